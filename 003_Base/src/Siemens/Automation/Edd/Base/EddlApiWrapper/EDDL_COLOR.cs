@@ -1,0 +1,27 @@
+namespace Siemens.Automation.Edd.Base.EddlApiWrapper
+{
+	/// <summary>
+	/// Colours packed as 0xRRGGBB. For example, RED 16711680 = 0xFF0000 and ORANGE 16753920 =
+	/// 0xFFA500. Black is 0, which is also the enum default.
+	/// </summary>
+	public enum EDDL_COLOR
+	{
+		DD_COLOR_AQUA = 65535,
+		DD_COLOR_BLACK = 0,
+		DD_COLOR_BLUE = 255,
+		DD_COLOR_FUCHSIA = 16711935,
+		DD_COLOR_GRAY = 8421504,
+		DD_COLOR_GREEN = 32768,
+		DD_COLOR_LIME = 65280,
+		DD_COLOR_MAROON = 8388608,
+		DD_COLOR_NAVY = 128,
+		DD_COLOR_OLIVE = 8421376,
+		DD_COLOR_PURPLE = 8388736,
+		DD_COLOR_RED = 16711680,
+		DD_COLOR_SILVER = 12632256,
+		DD_COLOR_TEAL = 32896,
+		DD_COLOR_WHITE = 16777215,
+		DD_COLOR_YELLOW = 16776960,
+		DD_COLOR_ORANGE = 16753920
+	}
+}

@@ -1,0 +1,32 @@
+namespace Siemens.Automation.Edd.Base.EddlApiWrapper
+{
+	/// <summary>
+	/// Each line type is a distinct bit from 2^0 to 2^21, but there is no [Flags]. DATA is 1, while
+	/// DATA1 to DATA16 run from 64 to 2097152, leaving 2 to 32 for limits and transparency.
+	/// </summary>
+	public enum EDDL_LINE_TYPE
+	{
+		DD_LINE_TYPE_DATA = 1,
+		DD_LINE_TYPE_LOW_LOW_LIMIT = 2,
+		DD_LINE_TYPE_LOW_LIMIT = 4,
+		DD_LINE_TYPE_HIGH_LIMIT = 8,
+		DD_LINE_TYPE_HIGH_HIGH_LIMIT = 16,
+		DD_LINE_TYPE_TRANSPARENT = 32,
+		DD_LINE_TYPE_DATA1 = 64,
+		DD_LINE_TYPE_DATA2 = 128,
+		DD_LINE_TYPE_DATA3 = 256,
+		DD_LINE_TYPE_DATA4 = 512,
+		DD_LINE_TYPE_DATA5 = 1024,
+		DD_LINE_TYPE_DATA6 = 2048,
+		DD_LINE_TYPE_DATA7 = 4096,
+		DD_LINE_TYPE_DATA8 = 8192,
+		DD_LINE_TYPE_DATA9 = 16384,
+		DD_LINE_TYPE_DATA10 = 32768,
+		DD_LINE_TYPE_DATA11 = 65536,
+		DD_LINE_TYPE_DATA12 = 131072,
+		DD_LINE_TYPE_DATA13 = 262144,
+		DD_LINE_TYPE_DATA14 = 524288,
+		DD_LINE_TYPE_DATA15 = 1048576,
+		DD_LINE_TYPE_DATA16 = 2097152
+	}
+}

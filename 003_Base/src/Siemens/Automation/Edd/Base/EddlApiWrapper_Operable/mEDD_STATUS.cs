@@ -1,0 +1,886 @@
+namespace Siemens.Automation.Edd.Base.EddlApiWrapper_Operable
+{
+	/// <summary>
+	/// Each member has an explicit value, so the numbers stay fixed whatever order the members are
+	/// listed in. A value that is persisted or crossed to another layer must keep its number.
+	/// Adding a member means picking an unused number inside its block, because several blocks skip
+	/// values (for example, -1876889592 is not assigned). The underlying type is int, and the
+	/// lowest value here, -1876951039, is well above int.MinValue, -2147483648.
+	/// </summary>
+	public enum mEDD_STATUS
+	{
+		//---------------------- General success codes
+		IDSE_SUCCESS = 0,
+		/// <summary>
+		/// Success values are 0 and 1, and the abort value below is the positive 666. Every other
+		/// member is negative, so a test of "less than zero" separates these three from all the
+		/// others. A test of "not zero" treats SUCCESS_NO_RESULTS and PROCESS_ABORT alike.
+		/// </summary>
+		IDSE_SUCCESS_NO_RESULTS = 1,
+
+		//---------------------- General error codes
+		IDSE_PROCESS_ABORT = 666,
+		/// <summary>
+		/// Block bases step by about 4096. This general block starts at -1876951039, and the
+		/// object-model block at -1876946943 is 4096 higher. The description block at -1876942848
+		/// and the communication block at -1876938752 follow in the same steps. A new code has to
+		/// stay inside its own block's span so it cannot collide with the next block.
+		/// </summary>
+		IDSE_ERROR = -1876951039,
+		IDSE_NOT_IMPLEMENTED = -1876951038,
+		IDSE_NOT_SUPPORTED = -1876951037,
+
+		// ------------------- OM Interface error codes
+		IDSE_OM_PARAM_EMPTY = -1876946943,
+		/// <summary>
+		/// The object-model sub-block runs from -1876946943 up to -1876946916, as listed. The
+		/// attribute codes then start at -1876946896, leaving the values in between unassigned.
+		/// </summary>
+		IDSE_OM_PARAM_INVALID = -1876946942,
+		IDSE_OM_MAX_OBJECTS = -1876946941,
+		IDSE_OM_CANNOT_DELETE_OBJECT = -1876946940,
+		IDSE_OM_CANNOT_CREATE_OBJECT = -1876946939,
+		IDSE_OM_WRITE_LOCK = -1876946938,
+		IDSE_OM_EXTERN_LOCKED = -1876946937,
+		IDSE_OM_MEMORY_ERROR = -1876946936,
+		IDSE_OM_HANDLE_NOT_EXIST = -1876946935,
+		IDSE_OM_NO_CATALOG_PATH = -1876946934,
+		IDSE_OM_WRONG_OBJECT_TYPE = -1876946933,
+		IDSE_OM_USER_LOCK = -1876946932,
+		IDSE_OM_CANNOT_FREE_OBJECT = -1876946931,
+		IDSE_OM_WRONG_OBJECT_SECTION = -1876946930,
+		IDSE_OM_EMPTY_LIST = -1876946929,
+
+		IDSE_OM_OBJECT_MODIFIED = -1876946928,
+		IDSE_OM_WITH_ONLINE_OBJECT = -1876946927,
+		IDSE_OM_OBJECT_DEACTIVATE = -1876946926,
+		IDSE_OM_NO_BACKUP_OBJECT = -1876946925,
+		IDSE_OM_CANNOT_FIND_OBJECT = -1876946924,
+		IDSE_OM_CANNOT_LOAD_SETTINGS_XML = -1876946923,
+		IDSE_OM_EDD_WRAPPER_NOT_FOUND = -1876946922,
+
+		IDSE_OM_EDD_WRITE_INVALID_VALUE = -1876946921,
+		IDSE_OM_CALLBACK_ALREADY_EXIST = -1876946920,
+		IDSE_OM_FORBIDDEN_ON_TRANSACTION = -1876946919,
+		IDSE_OM_FUNCTION_FORBIDDEN_WHEN_CONNECTED = -1876946918,
+		IDSE_OM_EDD_READ_INVALID_VALUE = -1876946917,
+		IDSE_OM_EDD_WRITE_INVALID_VALUE_FOR_DATATYPE = -1876946916,
+
+		//------------------- Attribute error codes
+		IDSE_OM_ATTR_NOT_FOUND = -1876946896,
+		/// <summary>
+		/// The attribute codes are contiguous from -1876946896 to -1876946880. The message codes
+		/// that follow continue the same run up to -1876946876, so members from both groups sit in
+		/// one numeric sequence.
+		/// </summary>
+		IDSE_OM_ATTR_NOT_IN_EDD = -1876946895,
+		IDSE_OM_ATTR_ATTRLIST_NOT_FOUND = -1876946894,
+		IDSE_OM_ATTR_CANNOT_CREATE = -1876946893,
+		IDSE_OM_ATTR_CANNOT_CREATE_DEFAULT = -1876946892,
+		IDSE_OM_ATTR_UNIT_UPDATE = -1876946891,
+		IDSE_OM_ATTR_REFRESH_UPDATE = -1876946890,
+		IDSE_OM_ATTR_COMMUNICATION_READ = -1876946889,
+		IDSE_OM_ATTR_CANNOT_DELETE = -1876946888,
+		IDSE_OM_ATTR_CANNOT_FIND_UNIT = -1876946887,
+		IDSE_OM_ATTR_NAME_NOT_UNIQUE = -1876946886,
+		IDSE_OM_ATTR_VALIDITY_FALSE = -1876946885,
+		IDSE_OM_ATTR_TRANSACTION_LOCKED = -1876946884,
+		IDSE_OM_ATTR_WRITE_VERIFY = -1876946883,
+		IDSE_OM_ATTR_NOT_A_VARIABLE = -1876946882,
+		IDSE_OM_INTERNAL_ERROR = -1876946881,
+		IDSE_OM_AUTOCREATE = -1876946880,
+
+		//-------------- Message codes from DD (EDD part of OM).
+		IDSE_OM_CHECK_CONFIGURATION = -1876946879,
+		IDSE_OM_INITACTIONS = -1876946878,
+		IDSE_OM_PRE_READ_ACTION_FAILED = -1876946877,
+		IDSE_OM_PRE_WRITE_ACTION_FAILED = -1876946876,
+
+		//-------------- Error codes for Interface - OM values.
+		IDSE_OM_NO_ASSIGNMENT_TO_INTERFACE = -1876946864,
+		IDSE_OM_ASSIGNED_INTERFACE_NOT_FOUND = -1876946863,
+
+		//------------ Communication error codes regarding OM values.
+		IDSE_OM_COMM_CANNOT_CREATE_WRAPPER = -1876946848,
+		/// <summary>
+		/// This group starts at -1876946848 and continues at -1876946844. The three values between
+		/// them are not assigned to any member.
+		/// </summary>
+		IDSE_OM_COMM_LIB_ERROR = -1876946844,
+		IDSE_OM_COMM_IDENTCHECK_ERROR = -1876946843,
+		IDSE_OM_COMM_CANNOT_FIND_DLL = -1876946842,
+		IDSE_OM_COMM_NOT_ALL_PARAMS = -1876946841,
+		IDSE_OM_COMM_DEVICE_WRITE_PROTECTED = -1876946840,
+
+		//------------ DD Interface error codes
+		IDSE_DD_COMPILE_ERROR = -1876942848,
+		IDSE_DD_ATTRIBUTE_NOT_FOUND = -1876942847,
+		IDSE_DD_BAD_OBJECT_TYPE = -1876942846,
+		IDSE_DD_CALLBACK_PTR_NULL = -1876942845,
+		IDSE_DD_CANNOT_LOAD_DLL = -1876942844,
+		IDSE_DD_FUNTION_PTR_NOT_EXIST = -1876942843,
+		IDSE_DD_FILE_OPEN_ERROR = -1876942842,
+		/// <summary>
+		/// The description interface codes jump from -1876942842 to -1876942832. The interpreter
+		/// codes start at -1876942816, the translation codes at -1876942784, and EXECUTION_DENIED
+		/// at -1876942768, so each sub-group begins 16 or 32 above the previous one.
+		/// </summary>
+		IDSE_DD_INVALID_BUFFER = -1876942832,
+		IDSE_DD_BUFFER_TOO_SHORT = -1876942831,
+		IDSE_DD_INCOMPLETE_DATA = -1876942830,
+		IDSE_DD_INVALID_INDEX = -1876942829,
+		IDSE_DD_UNKNOWN_TYPE = -1876942828,
+
+		//------------ Interpreter error codes
+		IDSE_DD_METHOD_ERROR = -1876942816,
+		IDSE_DD_NOT_IMPLEMENTED = -1876942815,
+		IDSE_DD_CANNOT_LOAD_METHOD = -1876942814,
+		IDSE_DD_DESTINATION_TOO_SMALL = -1876942813,
+		IDSE_DD_INVALID_CMD = -1876942812,
+		IDSE_DD_INVALID_OPERATION = -1876942811,
+		IDSE_DD_INVALID_DATA_CONVERT = -1876942810,
+		IDSE_DD_INVALID_FORMAT = -1876942809,
+		IDSE_DD_INDEX_OUT_OF_RANGE = -1876942808,
+		IDSE_DD_INTYPE_ERR = -1876942807,
+		IDSE_DD_METHOD_INFO_EMPTY = -1876942806,
+		IDSE_DD_NULL_OBJECT = -1876942805,
+		IDSE_DD_NO_MSG_FOUND = -1876942804,
+		IDSE_DD_PARAM_INFO_EMPTY = -1876942803,
+		IDSE_DD_PARAM_EMPTY = -1876942802,
+		IDSE_DD_PARAM_INVALID = -1876942801,
+		IDSE_DD_VALUE_EMPTY = -1876942800,
+		IDSE_DD_STACK_NOT_EMPTY = -1876942799,
+		IDSE_DD_SYN_PROMPT = -1876942798,
+		IDSE_DD_UNKNOWN_OPCODE = -1876942797,
+		IDSE_DD_ZERO_DIV = -1876942796,
+		IDSE_DD_SYM_FILE_NOT_FOUND = -1876942795,
+		IDSE_DD_DATA_CONVERT_ERR = -1876942794,
+		IDSE_DD_NO_DATA_SEGMENT = -1876942793,
+		IDSE_DD_PARAM_SYMBOL_NOT_FOUND = -1876942792,
+
+		//------------ Translation error codes
+		IDSE_DD_ACCESS_OBJECTLIST = -1876942784,
+
+		//------------ Translation error codes, Dictionary interface.
+		IDSE_DD_COMPILE_DICTIONARY_ERROR = -1876942783,
+		/// <summary>
+		/// The dictionary codes continue directly from ACCESS_OBJECTLIST at -1876942784 without a
+		/// gap, even though they sit under a separate heading.
+		/// </summary>
+		IDSE_DD_DICKEY_EXISTS_SAME_TEXT = -1876942782,
+		IDSE_DD_DICKEY_EXISTS_DIFF_TEXT = -1876942781,
+		IDSE_DD_DICTIONARY_NOT_FOUND = -1876942780,
+		IDSE_DD_DICTIONARY_KEY_NOT_FOUND = -1876942779,
+
+		//------------ New error codes
+		IDSE_DD_EXECUTION_DENIED = -1876942768,
+
+		//------------ Communication error codes.
+
+		IDSE_COMM_PARAMS = -1876938752,
+		/// <summary>
+		/// The communication block uses one unbroken run from -1876938752 up to -1876938501, across
+		/// every protocol heading that follows. Inserting a value anywhere inside it would collide
+		/// with a neighbour, so new communication codes have to go after -1876938501 and below the
+		/// next block.
+		/// </summary>
+		IDSE_COMM_MEMORY = -1876938751,
+		IDSE_COMM_RESOURCES = -1876938750,
+		IDSE_COMM_STATE = -1876938749,
+		IDSE_COMM_USER_ABORT = -1876938748,
+		IDSE_COMM_USER_TIMEOUT = -1876938747,
+		IDSE_COMM_NOT_IMPLEMENTED = -1876938746,
+		IDSE_COMM_UNSUPPORTED = -1876938745,
+		IDSE_COMM_DLL_MISSING = -1876938744,
+		IDSE_COMM_HARDCODED_TIMEOUT = -1876938743,
+
+		/// <summary>
+		/// The headings that follow divide the range by cause, not by value: the numbers simply
+		/// keep counting up by one from the previous member.
+		/// </summary>
+		IDSE_COMM_CON_DISAPPEARED = -1876938742,
+		IDSE_COMM_OBJECT_LOCKED = -1876938741,
+		IDSE_COMM_ADDR_IN_USE = -1876938740,
+		IDSE_COMM_NEED_SMASTER_MODE = -1876938739,
+		IDSE_COMM_DEVICE_NOT_FOUND = -1876938738,
+		IDSE_COMM_ADDR_NOT_CHANGED = -1876938737,
+		IDSE_COMM_DEVICE_LOST = -1876938736,
+		IDSE_COMM_OPEN_FAIL_DEFAULT = -1876938735,
+
+		//------------ Communication error codes. Generic errors
+		IDSE_COMM_CON_RESET_DEFAULT = -1876938734,
+		IDSE_COMM_RESPONSE_TOO_SHORT = -1876938733,
+		IDSE_COMM_RESPONSE_TOO_LONG = -1876938732,
+		IDSE_COMM_BUG = -1876938731,
+		IDSE_COMM_PA_DIR_INVALID = -1876938730,
+		IDSE_COMM_PA_UNKNOWN_BLOCK = -1876938729,
+		IDSE_COMM_OPEN_FAIL_NO_ROUTE = -1876938728,
+		IDSE_COMM_OPEN_FAIL_NO_DSGW = -1876938727,
+		IDSE_COMM_OPEN_FAIL_NEED_DSGW = -1876938726,
+		IDSE_COMM_OPEN_FAIL_NOTSUPP = -1876938725,
+
+		//------------ Communication error codes. Protocol errors / generic
+		IDSE_COMM_DPT_ERROR_DEFAULT = -1876938724,
+		/// <summary>
+		/// The protocol error codes hold one value per protocol, followed by the DPV1 detail codes
+		/// in a contiguous run from -1876938723 to -1876938699.
+		/// </summary>
+		IDSE_COMM_DPT_ERROR_FMS = -1876938723,
+		IDSE_COMM_DPT_ERROR_HART = -1876938722,
+		IDSE_COMM_DPT_ERROR_DPV1 = -1876938721,
+		IDSE_COMM_DPT_ERROR_DPV1_READ = -1876938720,
+		IDSE_COMM_DPT_ERROR_DPV1_WRITE = -1876938719,
+		IDSE_COMM_DPT_ERROR_DPV1_MODULEFAIL = -1876938718,
+		IDSE_COMM_DPT_ERROR_DPV1_VERSION = -1876938717,
+		IDSE_COMM_DPT_ERROR_DPV1_NOT_SUPPORTED = -1876938716,
+		IDSE_COMM_DPT_ERROR_DPV1_INVALID_INDEX = -1876938715,
+		IDSE_COMM_DPT_ERROR_DPV1_WRITE_LEN = -1876938714,
+		IDSE_COMM_DPT_ERROR_DPV1_INVALID_SLOT = -1876938713,
+		IDSE_COMM_DPT_ERROR_DPV1_TYPE = -1876938712,
+		IDSE_COMM_DPT_ERROR_DPV1_INVALID_AREA = -1876938711,
+		IDSE_COMM_DPT_ERROR_DPV1_STATE = -1876938710,
+		IDSE_COMM_DPT_ERROR_DPV1_ACCESS_DENIED = -1876938709,
+		IDSE_COMM_DPT_ERROR_DPV1_INVALID_RANGE = -1876938708,
+		IDSE_COMM_DPT_ERROR_DPV1_INVALID_PARAM = -1876938707,
+		IDSE_COMM_DPT_ERROR_DPV1_INVALID_TYPE = -1876938706,
+		IDSE_COMM_DPT_ERROR_DPV1_READ_CONSTRAIN = -1876938705,
+		IDSE_COMM_DPT_ERROR_DPV1_WRITE_CONSTRAIN = -1876938704,
+		IDSE_COMM_DPT_ERROR_DPV1_RES_BUSY = -1876938703,
+		IDSE_COMM_DPT_ERROR_DPV1_RES_UNAVAILABLE = -1876938702,
+		IDSE_COMM_DPT_ERROR_DPV1_RES_SOMETHING = -1876938701,
+		IDSE_COMM_DPT_ERROR_DPV1_USER = -1876938700,
+		IDSE_COMM_DPT_ERROR_DPV1_RESERVED = -1876938699,
+
+
+		//------------ S7 specific communication error codes
+		IDSE_COMM_S7DOS_MEMORY = -1876938698,
+		/// <summary>
+		/// The S7DOS codes continue the communication run, and the two later S7DOS codes are placed
+		/// at -1876938503 and -1876938502 instead of here. Code that checks for S7DOS codes by
+		/// value range therefore has to cover both places.
+		/// </summary>
+		IDSE_COMM_S7DOS_RESOURCES = -1876938697,
+		IDSE_COMM_S7DOS_PARAMS = -1876938696,
+		IDSE_COMM_S7DOS_NOT_IMPLEMENTED = -1876938695,
+		IDSE_COMM_S7DOS_EPROM = -1876938694,
+		IDSE_COMM_S7DOS_RESERVED = -1876938693,
+		IDSE_COMM_S7DOS_CPU = -1876938692,
+		IDSE_COMM_S7DOS_TBI = -1876938691,
+		IDSE_COMM_S7DOS_OPEN_FAIL_TIMEOUT = -1876938690,
+		IDSE_COMM_S7DOS_TRANSACT_TIMEOUT = -1876938689,
+		IDSE_COMM_S7DOS_OPEN_REJECTED = -1876938688,
+		IDSE_COMM_S7DOS_GENERIC = -1876938687,
+
+		//------------ Communication error codes by FF-specific reasons.	
+
+		// PD, ident or open
+		IDSE_COMM_FF_OPEN_FAIL = -1876938686,
+		// PD or DD, ident, open, con
+		IDSE_COMM_FF_CON_FAIL = -1876938685,
+		// generic
+		IDSE_COMM_FF_BROKEN = -1876938684,
+		// ident
+		IDSE_COMM_FF_NOT_OPERATIONAL_OPEN = -1876938683,
+		// any call via LI
+		IDSE_COMM_FF_NOT_OPERATIONAL = -1876938682,
+		// PD or DD transact (connection already exisits)
+		IDSE_COMM_FF_TRANSACT = -1876938681,
+
+		// Link Layer (LL) specific errors
+		IDSE_COMM_FF_UNSUPPORTED_LINK = -1876938680,
+		/// <summary>
+		/// The FF codes run from -1876938686 to -1876938666 in one sequence, covering the
+		/// connection, link-layer and application-layer groups.
+		/// </summary>
+		IDSE_COMM_FF_REQ_FAILED_LINK = -1876938679,
+		IDSE_COMM_FF_REQ_REJECTED = -1876938678,
+		IDSE_COMM_FF_REQ_TIMEOUT = -1876938677,
+		IDSE_COMM_FF_REQ_ABORTED_LINK = -1876938676,
+		IDSE_COMM_FF_REQ_BUSY = -1876938675,
+		IDSE_COMM_FF_LINK_GENERIC = -1876938674,
+
+		// Application Layer (AP) specific errors
+		IDSE_COMM_FF_OD_VERSION_MISMATCH = -1876938673,   // ident, device identified by different object dict
+		IDSE_COMM_FF_PROFILE_NUM_MISMATCH = -1876938672,   // ident, different OD profile number
+		IDSE_COMM_FF_UNSUPPORTED = -1876938671,
+		IDSE_COMM_FF_HARDWARE_FAULT = -1876938670,
+		IDSE_COMM_FF_FIRMWARE_FAULT = -1876938669,
+		IDSE_COMM_FF_REQ_FAILED = -1876938668,
+		IDSE_COMM_FF_REQ_ABORTED = -1876938667,
+		IDSE_COMM_FF_PROTOCOL_GENERIC = -1876938666,
+
+		//------------ Communication error codes by RIO-specific reasons.
+
+		// PD, ident or open
+		IDSE_COMM_RIO_OPEN_FAIL = -1876938665,               // see reason
+																																  // DD/EDD: ComDev::open dptState Ndef					0x00
+																																  //         ComDev::dptConnect dptCon 3w				0x01
+																																  // PD: dptOpen ServerDpt::open conOp.MCC_place.mcc_place_error	Rdef				0x00
+																																  //     dptOpen ServerDpt::open conOp.MCC_initiate.mcc_assoc_errror	Rustasotype			0x01
+																																  //     dptOpen ServerDpt::open FFStackServer::findLASLink			No_such_LAS			0x02
+																																  //     dptOpen ServerDpt::open dptCon 3w			DE_MATCH			0x01
+
+		// PD or DD, ident, open, con
+		IDSE_COMM_RIO_CON_FAIL = -1876938664,               // C3 Prot. and low level comm error
+																																  // DD: ComDev::dptConnect dptCon 3w				MPSW_CPU_NOT_LICENSED		0x27
+																																  //     ComDev::dptConnect dptCon 3u				MPSW_CPU_NOT_LICENSED		0x27
+																																  //     ComDev::dptConnect dptCon 3x				MPSW_CPU_NOT_LICENSED		0x27
+																																  //     ComDev::dptConnect dptCon 3y				MPSW_CPU_NOT_LICENSED		0x27
+																																  // PD: ServerDpt::open conOp.MCC_place.mcc_place_error	SEC_ENTRY_POINT_BY_AP 		0x26
+																																  //     ServerDpt::open FFStackServer::findLASLinkT	No_LAS_Available		0x03
+																																  //     ServerDpt::open FFStackServer::findLASLinkT	Not_Interoperable		0x28
+																																  // dptState generic
+																																  //     any call open, state or client management dptAccess	Generic			0x00
+																																  //     any call ok, close dptAccess			Generic				0x00
+
+		// PD or DD
+		IDSE_COMM_RIO_TRANSACT = -1876938663,               // any call via LI, connection already exists
+																																  // PD:
+																																  //     see DD: dpt_state Ndef in PD range
+																																  // DD:
+																																  //     any call other than open or ident, state or client management dpt_state Ndef
+																																  //     any call other than open or ident, state or client management dpt_state Failure
+
+		// generic
+		IDSE_COMM_RIO_BROKEN = -1876938662,               // any call via LI
+																																  // DD/EDD: ComDev::ok dptState Ndef 			      0x00
+																																  // DD/EDD: ComDev::close dptState (any)		      0x00
+																																  // DD: any call other than open or ident dpt_state Unknown
+
+		// specific errors
+		IDSE_COMM_RIO_DIRECTORY = -1876938661,               // device identified by different directory
+																																  // PD: dptOpen ServerDpt::open dptCon 3w				DE_MATCH			0x03
+
+		IDSE_COMM_RIO_CLIENT_MGMT = -1876938660,               // PD and DD, client management call
+																																  // DD: ComDev::client dptState Failure		      0x00
+
+		IDSE_COMM_RIO_GENERIC = -1876938659,               // any call
+																																  // DD/EDD: ComDev::any dptState (any)		      0x00
+																																  // DD/EDD: ComDev::any dptState (any)		      0x00
+																																  // DD/EDD: ComDev::any dptState (any)		      0x00
+																																  // DD/EDD: ComDev::any dptState (any)		      0x00
+																																  // DD/EDD: ComDev::any dptState (any)		      0x00
+
+		//------------ Communication error codes by module-specific reasons.
+		IDSE_COMM_MODULE_BROKEN = -1876938658,
+		/// <summary>
+		/// The module codes, -1876938658 to -1876938654, are followed directly by the channel
+		/// codes, -1876938653 to -1876938647, with no gap between the two groups.
+		/// </summary>
+		IDSE_COMM_MODULE_CMD_DENIED = -1876938657,
+		IDSE_COMM_MODULE_CONFIG = -1876938656,
+		IDSE_COMM_MODULE_STATE = -1876938655,
+		IDSE_COMM_MODULE_GENERIC = -1876938654,
+		IDSE_COMM_CHAN_WIREBREAK = -1876938653,
+		IDSE_COMM_CHAN_HART = -1876938652,
+		IDSE_COMM_CHAN_SHORT = -1876938651,
+		IDSE_COMM_CHAN_LOW_CURRENT = -1876938650,
+		IDSE_COMM_CHAN_CONFIG = -1876938649,
+		IDSE_COMM_CHAN_BUSY = -1876938648,
+		IDSE_COMM_CHAN_GENERIC = -1876938647,
+
+		//------------ Communication error codes by HART-specific reasons.
+		IDSE_COMM_HART_LINE_BUSY = -1876938646,
+		/// <summary>
+		/// The HART codes here run to -1876938620. Further HART response codes sit from -1876938512
+		/// to -1876938505, so all HART codes do not form one range.
+		/// </summary>
+		IDSE_COMM_HART_TIMEOUT = -1876938645,
+		IDSE_COMM_HART_CHECKSUM = -1876938644,
+		IDSE_COMM_HART_UART = -1876938643,
+		IDSE_COMM_HART_LINE_FAULT = -1876938642,
+		IDSE_COMM_HART_INVALID_RESPONSE = -1876938641,
+		IDSE_COMM_HART_GENERIC = -1876938640,
+		IDSE_COMM_HART_REM_CHECKSUM = -1876938639,
+		IDSE_COMM_HART_REM_COMERROR = -1876938638,
+		IDSE_COMM_HART_RC_INVALID_SELECTION = -1876938637,
+		IDSE_COMM_HART_RC_PARAM_TOO_LARGE = -1876938636,
+		IDSE_COMM_HART_RC_PARAM_TOO_SMALL = -1876938635,
+		IDSE_COMM_HART_RC_INVALID_DEV_VAR_IDX = -1876938634,
+		IDSE_COMM_HART_RC_INVALID_UNIT_CODE = -1876938633,
+		IDSE_COMM_HART_RC_INVALID_DEV_VAR_IDX_CTX = -1876938632,
+		IDSE_COMM_HART_RC_INVALID_EXT_CMD_NUM = -1876938631,
+		IDSE_COMM_HART_RC_TOO_FEW_DATABYTES = -1876938630,
+		IDSE_COMM_HART_RC_WRITE_PROTECTED = -1876938629,
+		IDSE_COMM_HART_RC_ACCESS_RESTRICTED = -1876938628,
+		IDSE_COMM_HART_RC_DEVICE_BUSY = -1876938627,
+		IDSE_COMM_HART_RC_DR_INIT = -1876938626,
+		IDSE_COMM_HART_RC_DR_RUN = -1876938625,
+		IDSE_COMM_HART_RC_DR_DEAD = -1876938624,
+		IDSE_COMM_HART_RC_DR_CONFLICT = -1876938623,
+		IDSE_COMM_HART_RC_COMMAND_NOT_IMPLEMENTED = -1876938622,
+		IDSE_COMM_HART_RC_MODIFIED_BY_DEVICE = -1876938621,
+		IDSE_COMM_HART_RC_GENERIC = -1876938620,
+
+		//------------ New error code block for Integration of EDD - OM & FS.
+		IDSE_COMM_MISS_INFO_S7 = -1876938619,
+		/// <summary>
+		/// These follow the HART codes without a gap and end at -1876938609, just before the
+		/// PROFIBUS PA group begins.
+		/// </summary>
+		IDSE_COMM_MISS_INFO_EDDOM = -1876938618,
+		IDSE_COMM_MISS_INFO_DD = -1876938617,
+		IDSE_COMM_OBJECTMODEL = -1876938616,
+		IDSE_COMM_EDDAPI = -1876938615,
+		IDSE_COMM_AUTAPI = -1876938614,
+		IDSE_COMM_MISS_INFO_GENERIC = -1876938613,
+		IDSE_COMM_NOSTDPC = -1876938612,
+		IDSE_COMM_NOINTERFACE = -1876938611,
+		IDSE_COMM_NOSTDCOMMPATH = -1876938610,
+		IDSE_COMM_OPEN_FAIL_NET = -1876938609,
+
+		//------------ PROFIBUS PA specific communication error codes
+		IDSE_COMM_NOT_HERE = -1876938608,
+		IDSE_COMM_INVALID_DEVICE_ADDRESS = -1876938607,
+		IDSE_COMM_TAG_IN_USE = -1876938606,
+		IDSE_COMM_BUSS_PARAM_WRITE_ERROR = -1876938605,
+		IDSE_COMM_EDD_CB_BUG = -1876938604,
+		IDSE_COMM_PSTAT_NO_READ_CMD = -1876938603,
+		IDSE_COMM_PSTAT_NO_WRITE_CMD = -1876938602,
+		IDSE_COMM_PSTAT_MAPPING_FAIL = -1876938601,
+		IDSE_COMM_PSTAT_BYTES_MISSING = -1876938600,
+		IDSE_COMM_PSTAT_PRE_ACTION_FAIL = -1876938599,
+		IDSE_COMM_PSTAT_POST_ACTION_FAIL = -1876938598,
+
+		//------------ Communication error codes by IOL-specific reasons.
+		IDSE_COMM_IOL_OPEN_FAIL = -1876938597,
+		/// <summary>
+		/// The IOL codes take 41 consecutive values, from -1876938597 to -1876938557.
+		/// </summary>
+		IDSE_COMM_IOL_CON_FAIL = -1876938596,
+		IDSE_COMM_IOL_TRANSACT = -1876938595,
+		IDSE_COMM_IOL_BROKEN = -1876938594,
+		IDSE_COMM_IOL_OPEN_TIMEOUT = -1876938593,
+		IDSE_COMM_IOL_TRANS_TIMEOUT = -1876938592,
+		IDSE_COMM_IOL_GENERIC = -1876938591,
+		IDSE_COMM_IOL_CALL_CONFLICT = -1876938590,
+		IDSE_COMM_IOL_WRONG_CALL = -1876938589,
+		IDSE_COMM_IOL_PORT_OCCUPIED = -1876938588,
+		IDSE_COMM_IOL_PORT_BLOCKED = -1876938587,
+		IDSE_COMM_IOL_WRONG_INDEX = -1876938586,
+		IDSE_COMM_IOL_WRONG_PORT = -1876938585,
+		IDSE_COMM_IOL_PDU_LEN = -1876938584,
+		IDSE_COMM_IOL_WRONG_SUBINDEX = -1876938583,
+		IDSE_COMM_IOL_NO_SPDU_SVC = -1876938582,
+		IDSE_COMM_IOL_MODULE_GENERIC = -1876938581,
+		IDSE_COMM_IOL_PORT_FUNCTION = -1876938580,
+		IDSE_COMM_IOL_NO_DEVICE = -1876938579,
+		IDSE_COMM_IOL_PORT_MODE = -1876938578,
+		IDSE_COMM_IOL_GOT_INVALID_SPDU_ACK = -1876938577,
+		IDSE_COMM_IOL_NEG_SVC_RESPONSE = -1876938576,
+		IDSE_COMM_IOL_PORT_GENERIC = -1876938575,
+		IDSE_COMM_IOL_BUFFER_TOO_SMALL = -1876938574,
+		IDSE_COMM_IOL_CHECKSUM = -1876938573,
+		IDSE_COMM_IOL_SVC_ID_INVALID = -1876938572,
+		IDSE_COMM_IOL_SVC_ID_UNKNOWN = -1876938571,
+		IDSE_COMM_IOL_APP = -1876938570,
+		IDSE_COMM_IOL_INDEX_UNAVAILABLE = -1876938569,
+		IDSE_COMM_IOL_SUBINDEX_UNAVAILABLE = -1876938568,
+		IDSE_COMM_IOL_SERVICE_UNAVAILABLE = -1876938567,
+		IDSE_COMM_IOL_SERVICE_UNAVAILABLE_L = -1876938566,
+		IDSE_COMM_IOL_SERVICE_UNAVAILABLE_R = -1876938565,
+		IDSE_COMM_IOL_ACCESS_DENIED = -1876938564,
+		IDSE_COMM_IOL_VALUE_OUT_OF_RANGE = -1876938563,
+		IDSE_COMM_IOL_VALUE_ABOVE_LIMIT = -1876938562,
+		IDSE_COMM_IOL_VALUE_BELOW_LIMIT = -1876938561,
+		IDSE_COMM_IOL_INTERFERING_PARAM = -1876938560,
+		IDSE_COMM_IOL_APP_FAILURE_DEVICE = -1876938559,
+		IDSE_COMM_IOL_APP_NOT_READY = -1876938558,
+		IDSE_COMM_IOL_DEV_GENERIC = -1876938557,
+
+		//------------ Parameterization interface
+		IDSE_COMM_PD_PARAM_NUM_INVALID = -1876938556,
+		/// <summary>
+		/// The parameterization codes take consecutive values from -1876938556 to -1876938528. The
+		/// RESERVED_V2 members hold their own numbers in that run.
+		/// </summary>
+		IDSE_COMM_PD_PARAM_UNCHANGEABLE = -1876938555,
+		IDSE_COMM_PD_VALUE_NOT_IN_LIMITS = -1876938554,
+		IDSE_COMM_PD_SUBINDEX_INVALID = -1876938553,
+		IDSE_COMM_PD_PARAM_IS_NOT_ARRAY = -1876938552,
+		IDSE_COMM_PD_PARAM_TYPE_MISMATCH = -1876938551,
+		IDSE_COMM_PD_PARAM_ZERO_VALUE_ONLY = -1876938550,
+		IDSE_COMM_PD_DESC_UNCHANGEABLE = -1876938549,
+		IDSE_COMM_PD_RESERVED_V2_NO_WRITE = -1876938548,
+		IDSE_COMM_PD_DESC_UNAVAILABLE = -1876938547,
+		IDSE_COMM_PD_RESERVED_V2_WRONG_GRP = -1876938546,
+		IDSE_COMM_PD_ACCESS_DENIED = -1876938545,
+		IDSE_COMM_PD_RESERVED_V2_WRONG_PW = -1876938544,
+		IDSE_COMM_PD_RESERVED_V2_CYCLIC_NO_TEXT = -1876938543,
+		IDSE_COMM_PD_RESERVED_V2_CYCLIC_NO_NAME = -1876938542,
+		IDSE_COMM_PD_TEXT_UNAVAILABLE = -1876938541,
+		IDSE_COMM_PD_RESERVED_V2_NO_PPO_WRITE = -1876938540,
+		IDSE_COMM_PD_STATE_CONFLICT = -1876938539,
+		IDSE_COMM_PD_RESERVED_V2_OTHER = -1876938538,
+		IDSE_COMM_PD_RESERVED_V2_CYCLIC_NO_VALUE = -1876938537,
+		IDSE_COMM_PD_PARAM_VALUE_INVALID = -1876938536,
+		IDSE_COMM_PD_RESP_TOO_LONG = -1876938535,
+		IDSE_COMM_PD_ADDRESS_INVALID = -1876938534,
+		IDSE_COMM_PD_PARAM_FORMAT_INVALID = -1876938533,
+		IDSE_COMM_PD_PARAM_NUM_VALUE_NUM_MISMATCH = -1876938532,
+		IDSE_COMM_PD_UNKNOWN_AXIS_OR_DO = -1876938531,
+		IDSE_COMM_PD_TEXT_UNCHANGEABLE = -1876938530,
+		IDSE_COMM_PD_RESERVED = -1876938529,
+		IDSE_COMM_PD_MANUFACTURER = -1876938528,
+
+		//------------ Communication error codes by PROFIBUS-specific reasons.
+		IDSE_COMM_PD_BROKEN = -1876938527,
+		/// <summary>
+		/// PD_BROKEN and PD_GENERIC continue the same run as the parameterization codes above.
+		/// </summary>
+		IDSE_COMM_PD_GENERIC = -1876938526,
+
+		//------------ Further Profibus error-codes
+		IDSE_COMM_RESPONSE_TOO_SHORT_FAIL = -1876938525,
+
+		//------------ Communication error codes by Modbus RTU-specific reasons.
+		IDSE_COMM_MB_DEV_NEG_ACKN = -1876938524,
+		/// <summary>
+		/// The Modbus codes run from -1876938524 to -1876938513.
+		/// </summary>
+		IDSE_COMM_MB_GENERIC = -1876938523,
+		IDSE_COMM_MB_INVALID_RESPONSE = -1876938522,
+		IDSE_COMM_MB_CHECKSUM = -1876938521,
+		IDSE_COMM_MB_TIMEOUT = -1876938520,
+		IDSE_COMM_MB_DEV_INVALID_FUNC = -1876938519,
+		IDSE_COMM_MB_DEV_INVALID_ADDR = -1876938518,
+		IDSE_COMM_MB_DEV_INVALID_VALUE = -1876938517,
+		IDSE_COMM_MB_DEV_PENDING_CMD = -1876938516,
+		IDSE_COMM_MB_DEV_BUSY = -1876938515,
+		IDSE_COMM_MB_DEV_MEM_PARITY = -1876938514,
+		IDSE_COMM_MB_DEV_FAILURE = -1876938513,
+
+		//Hart Fix response codes 
+		IDSE_COMM_HART_RC_DD = -1876938512,
+		/// <summary>
+		/// The second HART group starts at -1876938512 and directly follows the Modbus codes.
+		/// </summary>
+		IDSE_COMM_HART_RC_LOWRANGE_TOO_HIGH = -1876938511,
+		IDSE_COMM_HART_RC_LOWRANGE_TOO_LOW = -1876938510,
+		IDSE_COMM_HART_RC_UPRANGE_TOO_HIGH = -1876938509,
+		IDSE_COMM_HART_RC_UPRANGE_TOO_LOW = -1876938508,
+		IDSE_COMM_HART_RC_UPLOWRANGE_OUTOFLIM = -1876938507,
+
+		IDSE_COMM_HART_OPEN_FAILED = -1876938506,
+
+		IDSE_COMM_HART_ADDR_INVALID = -1876938505,
+		/// <summary>
+		/// CON_RESET_RETRY belongs to the general connection codes by name, but numerically it sits
+		/// after the HART codes, at -1876938504. It is not next to CON_RESET_DEFAULT at
+		/// -1876938734.
+		/// </summary>
+		IDSE_COMM_CON_RESET_RETRY = -1876938504,
+
+		//------------ further S7DOS communication error codes
+		IDSE_COMM_S7DOS_CPU_FEW_PROT_LEVEL = -1876938503,
+		IDSE_COMM_S7DOS_CPU_INCORRECT_PASSWORD = -1876938502,
+
+		/// <summary>
+		/// -1876938501 is the highest value used in the communication run so far.
+		/// </summary>
+		IDSE_COMM_CYCLIC_CYCLE_MISSING = -1876938501,
+
+		//--------------------Communication error codes without reason.
+		IDSE_COMM_NOREAD = -1876889600,     //-188693(9/6)2000..188693(9/6)2899
+		/// <summary>
+		/// This block starts at -1876889600, which is 49152 above the communication base of
+		/// -1876938752 and outside the run above. Its values are not contiguous: -1876889592,
+		/// -1876889577 and several others are skipped.
+		/// </summary>
+		IDSE_COMM_NOWRITE = -1876889599,
+		IDSE_COMM_MODULEFAIL = -1876889598,
+		IDSE_COMM_BADVERSION = -1876889597,
+		IDSE_COMM_NOTSUPPORTED = -1876889596,
+		IDSE_COMM_USERSPECIFIC = -1876889595,
+		IDSE_COMM_BADINDEX = -1876889594,
+		IDSE_COMM_BADSLOT = -1876889593,
+		IDSE_COMM_BADAREA = -1876889591,
+		IDSE_COMM_BADSTATE = -1876889590,
+		IDSE_COMM_NOACCESS = -1876889589,
+		IDSE_COMM_BADRANGE = -1876889588,
+		IDSE_COMM_BADPARAM = -1876889587,
+		IDSE_COMM_BADTYPE = -1876889586,
+		IDSE_COMM_READCONSTRAINT = -1876889585,
+		IDSE_COMM_WRITECONSTRAINT = -1876889584,
+		IDSE_COMM_BUSY = -1876889583,
+		IDSE_COMM_UNAVAILABLE = -1876889582,
+		IDSE_COMM_RESERVED = -1876889581,
+		IDSE_COMM_BADWRITELENGTH = -1876889580,
+		IDSE_COMM_NOSLAVE = -1876889579,
+		IDSE_COMM_ABORT = -1876889578,
+		IDSE_COMM_ERROR = -1876889575,
+		IDSE_COMM_SET_ADDRESS_NOT_POSSIBLE = -1876889574,
+		IDSE_COMM_CABLE_BREAK = -1876889570,
+		IDSE_COMM_NO_DIRECTORY = -1876889569,
+		IDSE_COMM_INVALID_DIRECTORY = -1876889568,
+		IDSE_COMM_NO_CONNECTION = -1876889563,
+		IDSE_COMM_CLOSED = -1876889562,
+		IDSE_COMM_BADCOMMAND = -1876889560,
+		IDSE_COMM_NO_GATEWAY = -1876889555,
+		IDSE_COMM_COMPORT_IN_USE = -1876889553,
+		IDSE_COMM_RETRY_TIMEOUT = -1876889552,
+		IDSE_COMM_INHERITED_ERROR = -1876889551,
+		IDSE_COMM_SCAN_INCOMPLETE = -1876889548,
+		IDSE_COMM_PROGRESS_ABORT = -1876889547,
+
+		//--------------------Catalog ---> Component XML Errors
+		IDSE_CATALOG_COMPONENTXML_INVALID = -1876934655,     // -1803 Codeblock
+		/// <summary>
+		/// The catalog block starts at -1876934655, which is 4097 above the communication base. The
+		/// "Codeblock" notes label sub-groups that each start at a multiple of 16 from -1876934656.
+		/// For example, -1876934640 is 16 higher and -1876934624 is 32 higher.
+		/// </summary>
+		IDSE_CATALOG_COMPONENTXML_DOMEXCEPTION = -1876934654,
+		IDSE_CATALOG_COMPONENTXML_COMPONENTID_MISSING = -1876934653,
+		IDSE_CATALOG_COMPONENTXML_REQ_ATTRIBUTE_MISSING = -1876934652,
+		IDSE_CATALOG_COMPONENTXML_NOT_FOUND = -1876934651,
+		IDSE_CATALOG_COMPONENTXML_NO_COMPONENTS_FOUND = -1876934650,
+		IDSE_CATALOG_COMPONENTXML_EXISTENT = -1876934649,
+		IDSE_CATALOG_ERROR_TRANSFORMING_EDDXML = -1876934648,
+
+		//--------------------Catalog	--->Import
+		IDSE_CATALOG_COMPONENT_ALREADY_EXISTS = -1876934640,     // Codeblock -1804
+		/// <summary>
+		/// -1876934639 is not assigned, so the import group is not contiguous.
+		/// </summary>
+		IDSE_CATALOG_NO_FILES_TO_IMPORT_FOUND = -1876934638,     // Codeblock -1804
+		IDSE_CATALOG_PSG_ERROR_IMPORTING_DEVICE = -1876934637,     // Codeblock -1804
+		IDSE_CATALOG_PSG_ERROR_IMPORTING_RACK = -1876934636,     // Codeblock -1804
+		IDSE_CATALOG_CANT_OPEN_TMPFILE = -1876934635,     // Codeblock -1804
+		IDSE_CATALOG_NO_HART_PROTOCOL_FOUND = -1876934634,     // Codeblock -1804
+		IDSE_CATALOG_IOLINK_CONVERSION_ERROR = -1876934633,     // Codeblock -1804
+		IDSE_CATALOG_COMPONENT_ALREADY_EXISTS_WITH_SAME_DEVICE_REVISION = -1876934632,     // Codeblock -1804
+		IDSE_CATALOG_COMPONENT_ALREADY_EXISTS_WITH_DIFFERENT_DEVICE_REVISION = -1876934631,     // Codeblock -1804
+		IDSE_CATALOG_COMPONENT_ALREADY_EXISTS_WITH_SAME_DD_REVISION = -1876934630,     // Codeblock -1804
+		IDSE_CATALOG_COMPONENT_ALREADY_EXISTS_WITH_DIFFERENT_DD_REVISION = -1876934629,     // Codeblock -1804
+		IDSE_CATALOG_IMPORT_ERROR = -1876934628,
+		IDSE_CATALOG_USER_ABORT = -1876934627,
+
+		//--------------------------- Catalog--->Export
+		IDSE_CATALOG_WRITE_ERROR = -1876934624,     //CodeBlock -1804
+		IDSE_CATALOG_DELETE_FILE_ERROR = -1876934623,     //CodeBlock -1804
+		IDSE_CATALOG_ERROR_FILECOPY = -1876934622,     //CodeBlock -1804
+		IDSE_CATALOG_ERROR_CANT_CREATE_TMP_DIRECTORY = -1876934621,     //CodeBlock -1804
+
+		//--------------------------- Catalog Catalog-->CatalogNavigator
+		IDSE_CATALOG_OUT_OF_MEMORY_EXCEPTION = -1876934608,     //CodeBlock -1805
+		/// <summary>
+		/// Each catalog sub-group takes a fresh 16-value slot: -1876934608, -1876934592,
+		/// -1876934576, -1876934560 and -1876934544 follow each other in steps of 16.
+		/// </summary>
+		IDSE_CATALOG_XMLEXCEPTION = -1876934607,
+		IDSE_CATALOG_INVALID = -1876934606,
+		IDSE_CATALOG_DOMEXCEPTION = -1876934605,
+		IDSE_CATALOG_COMPONENTPATH_ISEMPTY = -1876934604,
+		IDSE_CATALOG_MANUFACTURER_NOT_FOUND = -1876934603,
+
+
+		IDSE_CATALOG_COMPONENT_PARENT_NOT_FOUND = -1876934592,     //CodeBlock -1806
+		IDSE_CATALOG_CATALOG_FOLDER_PARENT_NOT_FOUND = -1876934591,
+		IDSE_CATALOG_COMPONENT_NOT_FOUND = -1876934590,
+		IDSE_CATALOG_ATTRIBUTE_NOT_FOUND = -1876934589,
+		IDSE_CATALOG_FILE_PATH_TOO_LONG = -1876934588,
+		IDSE_CATALOG_ATTRIBUTE_ALREADY_AVAILABLE = -1876934587,
+
+		//--------------------Delete
+		IDSE_CATALOG_CATALOG_ROOT_CANT_BE_DELETED = -1876934576,     //CodeBlock -1807
+		IDSE_CATALOG_CANT_DELETE_BASE_CATALOG = -1876934575,
+		IDSE_CATALOG_DONT_DELETE_FOLDERS = -1876934574,
+		IDSE_CATALOG_CANT_REPLACE = -1876934573,
+
+		//--------------------Relations
+		IDSE_CATALOG_NO_COMPONENT_RELATIONS_FOUND = -1876934560,     //CodeBlock -1808
+		IDSE_CATALOG_NO_REFERENCING_COMPONENTS = -1876934559,
+		/// <summary>
+		/// -1876934558 is not assigned between these two members.
+		/// </summary>
+		IDSE_CATALOG_CARDINALITY_EXPLOITED = -1876934557,
+		IDSE_CATALOG_NO_POSSIBLE_RELATION = -1876934556,
+		IDSE_CATALOG_INVALID_COMPONENT_PATH = -1876934555,
+
+		//--------------------Initial Values
+		IDSE_CATALOG_INITIAL_VALUES_VALUE_EMPTY = -1876934544,     //CodeBlock -1809
+		IDSE_CATALOG_INITIAL_VALUES_VARIABLE_NOT_FOUND = -1876934543,
+
+		//--------------------Other
+		IDSE_CATALOG_EDD_COMPILE_ERROR = -1876934528,     //CodeBlock -1810
+																																	//new purpose
+
+		IDSE_CATALOG_PURPOSE_NOT_FOUND = -1876934512,     //CodeBlock -1811
+																																	//new Devices Converter
+
+		IDSE_DEVICES_CONVERTER_CORRELATION_FILE_NOT_FOUND = -1876934496,     //CodeBlock -1812
+		/// <summary>
+		/// The converter codes run from -1876934496 to -1876934485. The system-integration file
+		/// codes and compatibility file codes then continue at -1876934480 and -1876934472.
+		/// </summary>
+		IDSE_DEVICES_CONVERTER_UNKNOWN_ATTRIBUTE = -1876934495,
+		IDSE_DEVICES_CONVERTER_CANNOT_WRITE_FILE = -1876934494,
+		IDSE_DEVICES_CONVERTER_CLASSIFICATION_CORRELATION_FILE_NOT_FOUND = -1876934493,
+		IDSE_DEVICES_CONVERTER_DEFAULT_VALUE_INVALID = -1876934492,
+		//new Attribute Renaming Converter
+
+		IDSE_CATALOG_CONVERTER_CONVERSION_ERROR = -1876934491,       //CodeBlock -1813
+		IDSE_CATALOG_CONVERTER_CONVERSION_WARNING = -1876934490,
+		IDSE_CATALOG_CONVERTER_FILETYPENOTSUPPORTED = -1876934489,
+		IDSE_CATALOG_CONVERTER_CANNOT_WRITE_FILE = -1876934488,
+		IDSE_CATALOG_CONVERTER_CFF_CL_PERMA_BLOCK_MISSING = -1876934487,
+		IDSE_CATALOG_CONVERTER_CFF_CL_BLOCK_TYPE_MISSING = -1876934486,
+		IDSE_CATALOG_CONVERTER_CFF_CL_DEFAULT_BLOCK_MISSING = -1876934485,
+
+		IDSE_CATALOG_SYSINTFILE_INCOMPATIBLE = -1876934480,
+		IDSE_CATALOG_SYSINTFILE_SCHEMA_ERROR = -1876934479,
+
+
+		// Attribute Compatibility Converter attribute related
+		IDSE_CATALOG_COMPATIFILE_READ_ERROR = -1876934472,
+		IDSE_CATALOG_COMPATIFILE_ATTR_NOT_FOUND = -1876934471,
+
+		//FDI
+		IDSE_CATALOG_FDI_COMM_PROTOCOL_NOT_SUPPORTED = -1876934464,           // Codeblock -1814
+
+																																	  //--------------------Catalog UI -->Import
+		IDSE_CATALOGUI_NO_COMPONENT_ID = -1876930544,     //Codeblock -1819
+		/// <summary>
+		/// The catalog UI block starts at -1876930544, which falls inside the 4096-wide span
+		/// between the catalog base and the platform base at -1876926463.
+		/// </summary>
+		IDSE_CATALOGUI_NO_POSITION_ENTRY = -1876930543,
+		IDSE_CATALOGUI_NO_COMPONENT_LABEL = -1876930542,
+		IDSE_CATALOGUI_COMPONENT_ALREADY_EXISTS = -1876930541,
+		IDSE_CATALOGUI_NO_COMPONENT_TYPE = -1876930540,
+
+		//--------------------Catalog UI -->Meta
+		IDSE_CATALOGUI_REMOVE_META_ERROR = -1876930528,     //Codeblock -1820
+		IDSE_CATALOGUI_GENERATE_META_ERROR = -1876930527,
+		IDSE_CATALOGUI_NO_COMPONENT = -1876930526,
+		IDSE_CATALOGUI_CREATE_INSTANCE_ERROR = -1876930525,
+		IDSE_CATALOGUI_FALSE = -1876930524,
+
+		//--------------------Catalog UI --> Others
+		IDSE_CATALOGUI_IMPORT_ERROR = -1876930512,     //Codeblock  -1821
+		/// <summary>
+		/// The async members here take -1876930495 and -1876930494. That is 17 and 18 above
+		/// IMPORT_ERROR, past the 16-value step used by the other sub-groups, and the next
+		/// sub-group starts at -1876930480.
+		/// </summary>
+		IDSE_CATALOGUI_IMPORT_ASYNC_ISBUSY = -1876930495,
+		IDSE_CATALOGUI_IMPORT_ASYNC_ERROR = -1876930494,
+
+		//--------------------Catalog UI --> ReadIn
+		IDSE_CATALOGUI_READ_ERROR = -1876930480,     //CodeBlock -1822
+		IDSE_CATALOGUI_READIN_ASYNC_ISBUSY = -1876930479,
+		IDSE_CATALOGUI_READIN_ASYNC_ERROR = -1876930478,
+
+
+		//-------------------PCatalogMgr --> Errors:
+		IDSE_PCATALOGMGR_INITIALVALUES_INCOMPLETE = -1876922367,     //CodeBlock -1824
+		/// <summary>
+		/// The product-catalog manager block starts at -1876922367, which is 4096 above the
+		/// platform base of -1876926463, even though it is listed before the platform codes.
+		/// </summary>
+		IDSE_PCATALOGMGR_IOREAD_ERROR = -1876922366,
+		IDSE_PCATALOGMGR_IOWRITE_ERROR = -1876922365,
+		IDSE_PCATALOGMGR_PARSE_TYPEATTRIBUTE_ERROR = -1876922364,
+		IDSE_PCATALOGMGR_REFERENCED_DLLS_NOT_FOUND = -1876922363,
+		IDSE_PCATALOGMGR_CONVERTER_HAS_INIT_ERRORS = -1876922362,
+		/// <summary>
+		/// NO_TYPEATTRIBUTES_FOUND is set at -1876922352, the start of the next 16-value slot, not
+		/// next to the codes above it.
+		/// </summary>
+		IDSE_PCATALOGMGR_NO_TYPEATTRIBUTES_FOUND = -1876922352,
+
+		//-------------------PCatalogMgr Collect 
+		IDSE_PCATALOGMGR_EDD_HAS_RACK_DEVICE = -1876922336,     //CodeBlock -1825
+		IDSE_PCATALOGMGR_EDD_RACK_DEVICE_INIT_ERRORS = -1876922335,
+		IDSE_PCATALOGMGR_RACK_DEVICE_DEVITEM_INCOMPLETE = -1876922334,
+
+		//-------------------PCatalogMgr Convert
+		IDSE_PCATALOGMGR_CONVERT_ERROR = -1876922320,     //CodeBlock -1826
+																																	//-------------------PCatalogMgr ConvertCollectAndUnify 
+		IDSE_PCATALOGMGR_CONVERT_COLLECT_DATA_ERROR = -1876922304,     //CodeBlock -1828
+		IDSE_PCATALOGMGR_CONVERT_COLLECT_DATA_UNIFYERROR = -1876922303,
+
+		//-------------------PCatalogMgr GenerateMeta 
+		IDSE_PCATALOGMGR_GENERATE_META_ERROR = -1876922288,     //CodeBlock -1829
+		IDSE_PCATALOGMGR_GENERATE_META_COT_ERROR = -1876922287,
+		IDSE_PCATALOGMGR_GENERATE_META_CAT_ERROR = -1876922286,
+		IDSE_PCATALOGMGR_GENERATE_META_LANG_ERROR = -1876922285,
+		IDSE_PCATALOGMGR_XMLNODE_IS_MISSING = -1876922284,
+		IDSE_PCATALOGMGR_ERROR = -1876922272,
+
+		//-------------------PCatalogMgr ReadEDD 
+		IDSE_PCATALOGMGR_READEDD_RELATIONS_ERROR = -1876922256,     //CODEBLOCK -1831
+
+		IDSE_PCATALOGMGR_READEDD_CATALOGENTRY_ERROR = -1876922240,     //CODEBLOCK -1832
+
+		IDSE_PCATALOGMGR_DELETE_META_ERROR = -1876922224,     // CODEBLOCK -1833
+
+		/// <summary>
+		/// These two codes continue after DELETE_META_ERROR at -1876922224, inside its slot.
+		/// </summary>
+		IDSE_PCATALOGMGR_SYSTEM_ATTR_PSG_DOESNT_EXIST = -1876922223,
+
+		IDSE_PCATALOGMGR_TYPEATTRIBUTE_OBJECTTYPE_NOT_FOUND = -1876922222,
+
+
+		//--------------------Platform
+		IDSE_PLATFORM_INITIALIZATION_ERROR = -1876926463,     //Codeblock -1817
+		/// <summary>
+		/// The platform block starts at -1876926463. -1876926461 is not assigned between
+		/// CLEANUP_ERROR and NOT_INITIALIZED.
+		/// </summary>
+		IDSE_PLATFORM_CLEANUP_ERROR = -1876926462,
+		IDSE_PLATFORM_NOT_INITIALIZED = -1876926460,
+		IDSE_PLATFORM_OBJECT_NOT_FOUND = -1876926459,
+		IDSE_PLATFORM_ATTRIBUTE_NOT_FOUND = -1876926458,
+		IDSE_PLATFORM_LOAD_PARENT_ERROR = -1876926457,
+		IDSE_PLATFORM_LOAD_CHILD_ERROR = -1876926456,
+
+		//-------------------Transactions
+		IDSE_PLATFORM_TRANSACTION_ALREADY_STARTED = -1876926455,       //Codeblock -1818
+		/// <summary>
+		/// TRANSACTION_ALREADY_STARTED at -1876926455 directly follows the platform codes, but the
+		/// remaining transaction codes begin at -1876926448.
+		/// </summary>
+		IDSE_PLATFORM_TRANSACTION_START_ERROR = -1876926448,
+		IDSE_PLATFORM_TRANSACTION_ROLLBACK_ERROR = -1876926447,
+		IDSE_PLATFORM_TRANSACTION_COMMIT_ERROR = -1876926446,
+		IDSE_PLATFORM_TRANSACTION_PROPAGATION_ERROR = -1876926445,
+		//-------------------Transactions
+		IDSE_PLATFORM_TRANSACTION_INVALID_OBJECT = -1876926444,
+		IDSE_PLATFORM_TRANSACTION_INVALID_HANDLE = -1876926443,
+
+		//-------------------Locking
+		IDSE_PLATFORM_OBJECT_ALREADY_LOCKED = -1876926442,
+		/// <summary>
+		/// The locking codes continue the transaction run up to -1876926440.
+		/// </summary>
+		IDSE_PLATFORM_OBJECT_IS_NOT_LOCKED = -1876926441,
+		IDSE_PLATFORM_COULD_NOT_GET_LOCKMODE = -1876926440,
+
+		//--------------------Conversion with interfaces
+		IDSE_PE_PARAMS = -1876918272,
+		/// <summary>
+		/// This block starts at -1876918272, which is 4095 above the product-catalog manager base
+		/// of -1876922367. Its members are contiguous up to -1876918261.
+		/// </summary>
+		IDSE_PE_MEMORY = -1876918271,
+		IDSE_PE_RESOURCES = -1876918270,
+		IDSE_PE_STATE = -1876918269,
+		IDSE_PE_USER_ABORT = -1876918268,
+		IDSE_PE_USER_TIMEOUT = -1876918267,
+		IDSE_PE_NOT_IMPLEMENTED = -1876918266,
+		IDSE_PE_UNSUPPORTED = -1876918265,
+		IDSE_PE_CONNECTION_FAILED = -1876918264,
+		IDSE_PE_NOT_CONNECTED = -1876918263,
+		IDSE_PE_OAM_TRANSFER_FAILED = -1876918262,
+		IDSE_PE_GO_ONLINE_CANCELED = -1876918261,
+		/// <summary>
+		/// These last two values are placed 243 and 244 above the rest of the block, apart from the
+		/// contiguous run above them.
+		/// </summary>
+		IDSE_PE_UNKNOWN_ERROR = -1876918018,
+		IDSE_PE_BUG = -1876918017,
+	}
+}

@@ -1,0 +1,30 @@
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+
+namespace RALBENEX.Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData
+{
+  [System.CodeDom.Compiler.GeneratedCode("Siemens.Automation.ObjectFrame.CodeGenerator", "13.00.00.00")]
+  internal sealed class ISendReceiveSettingsDataImplementation : FixedAttributeSet, ISendReceiveSettingsData, IAttributeSet
+  {
+    internal ISendReceiveSettingsDataImplementation(ICoreObject myCoreObject)
+      : base(myCoreObject, (AttributeSetId) 33689857)
+    {
+    }
+
+    public SendingOptions SendingOptionsEnum
+    {
+      get
+      {
+        CheckValidityForRead();
+        return (SendingOptions) this.ProtectedGetAttributeEnumInt32(0);
+      }
+      set
+      {
+        using (StateEnterForWrite())
+          this.ProtectedSetAttribute(0, (object) value, true, true, true);
+      }
+    }
+  }
+}

@@ -1,0 +1,18 @@
+using Siemens.Automation.ObjectFrame;
+
+namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
+{
+    public class ConnectionViewStarterBase : Siemens.Automation.FrameApplication.ViewStarterBase
+    {
+        public override object GetService(System.Type serviceType)
+        {
+            // Answers only ICoreObject requests, with the parent of the base object; every other
+            // request gets null.
+            if (serviceType == typeof(ICoreObject) && BaseCoreObject != null)
+            {
+                return base.BaseCoreObject.GetParent();
+            }
+            return null;
+        }
+    }
+}

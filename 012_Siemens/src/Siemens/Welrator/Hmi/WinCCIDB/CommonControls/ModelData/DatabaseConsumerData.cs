@@ -1,0 +1,166 @@
+namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData {
+	using System;
+	using Siemens.Automation.ObjectFrame;
+	using Siemens.Automation.ObjectFrame.Base;
+	using Siemens.Automation.ObjectFrame.Meta;
+	using Siemens.Automation.ObjectFrame.Private;
+	using Siemens.Automation.ObjectFrame.Support;
+	using Siemens.Automation.ObjectFrame.Support.Validation;
+	
+	/// <summary>
+	/// Generated class that pins the DatabaseConsumer model type to fixed numeric identifiers;
+	/// regenerate it rather than editing by hand, since stored data and other code match on these
+	/// numbers.
+	/// </summary>
+	[global::System.CodeDom.Compiler.GeneratedCodeAttribute("Siemens.Automation.ObjectFrame.CodeGenerator", "13.00.00.00")]
+	public static class DatabaseConsumerData {
+		/// <summary>
+		/// The type identifier every factory method in this class passes on, so all instances
+		/// created here share this one type.
+		/// </summary>
+		public static readonly TypeId TypeId = GeneratedCodeHelper.CreateTypeId(33686017);
+		
+		/// <summary>
+		/// The same number as InRelations.Children, so code may use either field for this relation.
+		/// </summary>
+		public static readonly RelationId Children = GeneratedCodeHelper.CreateRelationId(73729);
+		
+		public static readonly RelationId Comment = GeneratedCodeHelper.CreateRelationId(73743);
+		
+		public static readonly RelationId DerivesTo = GeneratedCodeHelper.CreateRelationId(73739);
+		
+		public static readonly RelationId Environment = GeneratedCodeHelper.CreateRelationId(73740);
+		
+		public static readonly RelationId InverseEntry = GeneratedCodeHelper.CreateRelationId(73785);
+		
+		public static readonly RelationId InverseInterfaceItems = GeneratedCodeHelper.CreateRelationId(233998);
+		
+		public static readonly RelationId InverseReferences = GeneratedCodeHelper.CreateRelationId(73771);
+		
+		public static readonly RelationId InverseResourceAllocatorObjects = GeneratedCodeHelper.CreateRelationId(73783);
+		
+		public static readonly RelationId InvisiblePartInverse = GeneratedCodeHelper.CreateRelationId(73779);
+		
+		public static readonly RelationId IsDerivedFrom = GeneratedCodeHelper.CreateRelationId(73738);
+		
+		public static readonly RelationId IsInstanceOf = GeneratedCodeHelper.CreateRelationId(73736);
+		
+		public static readonly RelationId IsTypeOf = GeneratedCodeHelper.CreateRelationId(73737);
+		
+		public static readonly RelationId Parent = GeneratedCodeHelper.CreateRelationId(73730);
+		
+		public static readonly RelationId PartInverse = GeneratedCodeHelper.CreateRelationId(73775);
+		
+		public static readonly RelationId RelatedPackage = GeneratedCodeHelper.CreateRelationId(270340);
+		
+		public static readonly RelationId TRefParent = GeneratedCodeHelper.CreateRelationId(73746);
+		
+		public static readonly RelationId Target = GeneratedCodeHelper.CreateRelationId(73731);
+		
+		public static readonly RelationId Textlists = GeneratedCodeHelper.CreateRelationId(4268036);
+		
+		public static readonly RelationId TextualReferences = GeneratedCodeHelper.CreateRelationId(73745);
+		
+		public static readonly RelationId VisiblePartInverse = GeneratedCodeHelper.CreateRelationId(73777);
+		
+		/// <summary>
+		/// Link is specific to this type; its counterpart on the other side is the Consumer
+		/// relation listed under InRelations.
+		/// </summary>
+		public static readonly RelationId Link = GeneratedCodeHelper.CreateRelationId(33685508);
+		
+		/// <summary>
+		/// Must equal the namespace plus the class name; code that looks the type up by this string
+		/// will miss it if the class is renamed and this is not.
+		/// </summary>
+		public static readonly string FullName = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.DatabaseConsumerData";
+		
+		/// <summary>
+		/// Creates an instance with no parent and no create parameters; both are passed as null.
+		/// </summary>
+		public static ICoreObject CreateInstance(ICoreContext context) {
+			return GeneratedCodeHelper.CreateInstance(context, TypeId, null, null);
+		}
+		
+		/// <summary>
+		/// Places the new instance under parent and passes null create parameters.
+		/// </summary>
+		public static ICoreObject CreateInstance(ICoreContext context, ICoreObject parent) {
+			return GeneratedCodeHelper.CreateInstance(context, TypeId, parent, null);
+		}
+		
+		/// <summary>
+		/// Passes parent and createParams through unchanged; either may be null, as the shorter
+		/// overloads do.
+		/// </summary>
+		public static ICoreObject CreateInstance(ICoreContext context, ICoreObject parent, ICreateParams createParams) {
+			return GeneratedCodeHelper.CreateInstance(context, TypeId, parent, createParams);
+		}
+		
+		/// <summary>
+		/// Creates count instances under one parent in a single call; what a count of zero or less
+		/// yields is left to GeneratedCodeHelper.
+		/// </summary>
+		public static ICoreObjectCollection CreateInstances(ICoreContext context, ICoreObject parent, int count) {
+			return GeneratedCodeHelper.CreateInstances(context, TypeId, parent, count, null);
+		}
+		
+		public static ICoreObjectCollection CreateInstances(ICoreContext context, ICoreObject parent, int count, ICreateParams createParams) {
+			return GeneratedCodeHelper.CreateInstances(context, TypeId, parent, count, createParams);
+		}
+		
+		/// <summary>
+		/// Relations seen from the other end, that is, relations on other objects that point at
+		/// this type.
+		/// </summary>
+		public static class InRelations {
+			
+			/// <summary>
+			/// Several identifiers here repeat those of the outer class, for example Children,
+			/// Parent and IsTypeOf.
+			/// </summary>
+			public static readonly RelationId RelatedObject = GeneratedCodeHelper.CreateRelationId(270339);
+			
+			public static readonly RelationId InterfaceItems = GeneratedCodeHelper.CreateRelationId(233997);
+			
+			public static readonly RelationId InvisibleParts = GeneratedCodeHelper.CreateRelationId(73778);
+			
+			public static readonly RelationId Parts = GeneratedCodeHelper.CreateRelationId(73774);
+			
+			public static readonly RelationId VisibleParts = GeneratedCodeHelper.CreateRelationId(73776);
+			
+			public static readonly RelationId Children = GeneratedCodeHelper.CreateRelationId(73729);
+			
+			public static readonly RelationId DerivesTo = GeneratedCodeHelper.CreateRelationId(73739);
+			
+			public static readonly RelationId IsDerivedFrom = GeneratedCodeHelper.CreateRelationId(73738);
+			
+			public static readonly RelationId IsInstanceOf = GeneratedCodeHelper.CreateRelationId(73736);
+			
+			public static readonly RelationId IsTypeOf = GeneratedCodeHelper.CreateRelationId(73737);
+			
+			public static readonly RelationId Parent = GeneratedCodeHelper.CreateRelationId(73730);
+			
+			public static readonly RelationId TRefParent = GeneratedCodeHelper.CreateRelationId(73746);
+			
+			public static readonly RelationId TextualReferences = GeneratedCodeHelper.CreateRelationId(73745);
+			
+			public static readonly RelationId Entry = GeneratedCodeHelper.CreateRelationId(73784);
+			
+			public static readonly RelationId InverseTarget = GeneratedCodeHelper.CreateRelationId(73756);
+			
+			public static readonly RelationId InverseComment = GeneratedCodeHelper.CreateRelationId(73744);
+			
+			public static readonly RelationId References = GeneratedCodeHelper.CreateRelationId(73770);
+			
+			public static readonly RelationId ResourceAllocatorObjects = GeneratedCodeHelper.CreateRelationId(73782);
+			
+			/// <summary>
+			/// The other end of Link in the outer class.
+			/// </summary>
+			public static readonly RelationId Consumer = GeneratedCodeHelper.CreateRelationId(33685507);
+			
+			public static readonly RelationId TextlistParent = GeneratedCodeHelper.CreateRelationId(4268035);
+		}
+	}
+}

@@ -1,0 +1,153 @@
+using System;
+using System.CodeDom.Compiler;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Automation.ObjectFrame.Meta;
+
+namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData
+{
+    [GeneratedCode("Siemens.Automation.ObjectFrame.CodeGenerator", "13.00.00.00")]
+    public static class OPCUASettingsData
+    {
+        public static ICoreObject CreateInstance(ICoreContext context)
+        {
+            return GeneratedCodeHelper.CreateInstance(context, TypeId,  null, null);
+        }
+
+        public static ICoreObject CreateInstance(ICoreContext context, ICoreObject parent)
+        {
+            return GeneratedCodeHelper.CreateInstance(context, TypeId,  parent, null);        
+        }
+
+        public static ICoreObject CreateInstance(ICoreContext context, ICoreObject parent, ICreateParams createParams)
+        {
+            return GeneratedCodeHelper.CreateInstance(context, TypeId,  parent, createParams);        
+        }
+
+        public static ICoreObjectCollection CreateInstances(ICoreContext context, ICoreObject parent, int count)
+        {
+            return GeneratedCodeHelper.CreateInstances(context, TypeId, parent, count, null);
+        }
+
+        public static ICoreObjectCollection CreateInstances(ICoreContext context, ICoreObject parent, int count, ICreateParams createParams)
+        {
+            return GeneratedCodeHelper.CreateInstances(context, TypeId, parent, count, createParams);
+        }
+
+        /// <summary>
+        /// TypeID for "OPCUASettingsData"
+        /// </summary>
+        public static readonly TypeId TypeId = GeneratedCodeHelper.CreateTypeId(33686292); 
+        public static readonly RelationId Children = GeneratedCodeHelper.CreateRelationId(73729);
+        public static readonly RelationId Comment = GeneratedCodeHelper.CreateRelationId(73743);
+        public static readonly RelationId DerivesTo = GeneratedCodeHelper.CreateRelationId(73739);
+        public static readonly RelationId Environment = GeneratedCodeHelper.CreateRelationId(73740);
+        public static readonly RelationId InverseEntry = GeneratedCodeHelper.CreateRelationId(73785);
+        public static readonly RelationId InverseInterfaceItems = GeneratedCodeHelper.CreateRelationId(233998);
+        public static readonly RelationId InverseReferences = GeneratedCodeHelper.CreateRelationId(73771);
+        public static readonly RelationId InverseResourceAllocatorObjects = GeneratedCodeHelper.CreateRelationId(73783);
+        public static readonly RelationId InvisiblePartInverse = GeneratedCodeHelper.CreateRelationId(73779);
+        public static readonly RelationId IsDerivedFrom = GeneratedCodeHelper.CreateRelationId(73738);
+        public static readonly RelationId IsInstanceOf = GeneratedCodeHelper.CreateRelationId(73736);
+        public static readonly RelationId IsTypeOf = GeneratedCodeHelper.CreateRelationId(73737);
+        public static readonly RelationId Parent = GeneratedCodeHelper.CreateRelationId(73730);
+        public static readonly RelationId PartInverse = GeneratedCodeHelper.CreateRelationId(73775);
+        public static readonly RelationId RelatedPackage = GeneratedCodeHelper.CreateRelationId(270340);
+        public static readonly RelationId TRefParent = GeneratedCodeHelper.CreateRelationId(73746);
+        public static readonly RelationId Target = GeneratedCodeHelper.CreateRelationId(73731);
+        public static readonly RelationId Textlists = GeneratedCodeHelper.CreateRelationId(4268036);
+        public static readonly RelationId TextualReferences = GeneratedCodeHelper.CreateRelationId(73745);
+        public static readonly RelationId VisiblePartInverse = GeneratedCodeHelper.CreateRelationId(73777);
+        public static readonly RelationId Link = GeneratedCodeHelper.CreateRelationId(33685510);
+        public static readonly RelationId SettingsToConsumerConnectionData = GeneratedCodeHelper.CreateRelationId(33686275);
+        public static readonly RelationId SettingsToProviderConnectionData = GeneratedCodeHelper.CreateRelationId(33686273);
+        public static readonly string FullName = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.OPCUASettingsData";
+
+        /// <summary>
+        /// <see cref="Siemens.Automation.ObjectFrame.Attributes.InrelationAttribute"/> helper class
+        /// </summary>
+        public static class InRelations
+        {
+            /// <summary>
+            /// Inrelation "RelatedObject"
+            /// </summary>
+            public static readonly RelationId RelatedObject = GeneratedCodeHelper.CreateRelationId(270339);
+            /// <summary>
+            /// Inrelation "InterfaceItems"
+            /// </summary>
+            public static readonly RelationId InterfaceItems = GeneratedCodeHelper.CreateRelationId(233997);
+            /// <summary>
+            /// Inrelation "InvisibleParts"
+            /// </summary>
+            public static readonly RelationId InvisibleParts = GeneratedCodeHelper.CreateRelationId(73778);
+            /// <summary>
+            /// Inrelation "Parts"
+            /// </summary>
+            public static readonly RelationId Parts = GeneratedCodeHelper.CreateRelationId(73774);
+            /// <summary>
+            /// Inrelation "VisibleParts"
+            /// </summary>
+            public static readonly RelationId VisibleParts = GeneratedCodeHelper.CreateRelationId(73776);
+            /// <summary>
+            /// Inrelation "Children"
+            /// </summary>
+            public static readonly RelationId Children = GeneratedCodeHelper.CreateRelationId(73729);
+            /// <summary>
+            /// Inrelation "DerivesTo"
+            /// </summary>
+            public static readonly RelationId DerivesTo = GeneratedCodeHelper.CreateRelationId(73739);
+            /// <summary>
+            /// Inrelation "IsDerivedFrom"
+            /// </summary>
+            public static readonly RelationId IsDerivedFrom = GeneratedCodeHelper.CreateRelationId(73738);
+            /// <summary>
+            /// Inrelation "IsInstanceOf"
+            /// </summary>
+            public static readonly RelationId IsInstanceOf = GeneratedCodeHelper.CreateRelationId(73736);
+            /// <summary>
+            /// Inrelation "IsTypeOf"
+            /// </summary>
+            public static readonly RelationId IsTypeOf = GeneratedCodeHelper.CreateRelationId(73737);
+            /// <summary>
+            /// Inrelation "Parent"
+            /// </summary>
+            public static readonly RelationId Parent = GeneratedCodeHelper.CreateRelationId(73730);
+            /// <summary>
+            /// Inrelation "TRefParent"
+            /// </summary>
+            public static readonly RelationId TRefParent = GeneratedCodeHelper.CreateRelationId(73746);
+            /// <summary>
+            /// Inrelation "TextualReferences"
+            /// </summary>
+            public static readonly RelationId TextualReferences = GeneratedCodeHelper.CreateRelationId(73745);
+            /// <summary>
+            /// Inrelation "Entry"
+            /// </summary>
+            public static readonly RelationId Entry = GeneratedCodeHelper.CreateRelationId(73784);
+            /// <summary>
+            /// Inrelation "InverseTarget"
+            /// </summary>
+            public static readonly RelationId InverseTarget = GeneratedCodeHelper.CreateRelationId(73756);
+            /// <summary>
+            /// Inrelation "InverseComment"
+            /// </summary>
+            public static readonly RelationId InverseComment = GeneratedCodeHelper.CreateRelationId(73744);
+            /// <summary>
+            /// Inrelation "References"
+            /// </summary>
+            public static readonly RelationId References = GeneratedCodeHelper.CreateRelationId(73770);
+            /// <summary>
+            /// Inrelation "ResourceAllocatorObjects"
+            /// </summary>
+            public static readonly RelationId ResourceAllocatorObjects = GeneratedCodeHelper.CreateRelationId(73782);
+            /// <summary>
+            /// Inrelation "Settings"
+            /// </summary>
+            public static readonly RelationId Settings = GeneratedCodeHelper.CreateRelationId(33685509);
+            /// <summary>
+            /// Inrelation "TextlistParent"
+            /// </summary>
+            public static readonly RelationId TextlistParent = GeneratedCodeHelper.CreateRelationId(4268035);
+        }
+    }
+}

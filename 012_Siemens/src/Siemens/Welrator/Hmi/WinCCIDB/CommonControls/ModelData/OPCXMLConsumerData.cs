@@ -1,0 +1,123 @@
+using System.CodeDom.Compiler;
+
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+
+namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData
+{
+    [GeneratedCode("Siemens.Automation.ObjectFrame.CodeGenerator", "13.00.00.00")]
+    public static class OPCXMLConsumerData
+    {
+        #region Public API
+
+        /// <summary>
+        /// Creates a new instance of type OPCXML_ConsumerData.
+        /// </summary>
+        /// <param name="context">The context where the new instance is created.</param>
+        /// <returns>The new instance.</returns>
+        public static ICoreObject CreateInstance(ICoreContext context)
+        {
+            return GeneratedCodeHelper.CreateInstance(context, TypeId, null);
+        }
+
+        /// <summary>
+        /// Creates a new instance of type OPCXML_ConsumerData.
+        /// </summary>
+        /// <param name="context">The context where the new instance is created.</param>
+        /// <param name="parent">The parent of the new instance.</param>
+        /// <returns>The new instance.</returns>
+        public static ICoreObject CreateInstance(ICoreContext context, ICoreObject parent)
+        {
+            return GeneratedCodeHelper.CreateInstance(context, TypeId, parent);
+        }
+
+        /// <summary>
+        /// Creates a new instance of type OPCXML_ConsumerData.
+        /// </summary>
+        /// <param name="context">The context where the new instance is created.</param>
+        /// <param name="parent">The parent of the new instance.</param>
+        /// <param name="createParams">Specifies additional parameters.</param>
+        /// <returns>The newly created instance.</returns>
+        public static ICoreObject CreateInstance(ICoreContext context, ICoreObject parent, ICreateParams createParams)
+        {
+            return GeneratedCodeHelper.CreateInstance(context, TypeId, parent, createParams);
+        }
+
+        /// <summary>
+        /// Creates multiple instances of type OPCXML_ConsumerData.
+        /// </summary>
+        /// <param name="context">The context where the new instance is created.</param>
+        /// <param name="parent">The parent of the new instance.</param>
+        /// <param name="count">The number of instances that should be created.</param>
+        /// <returns>The collections with all created instances.</returns>
+        public static ICoreObjectCollection CreateInstances(ICoreContext context, ICoreObject parent, int count)
+        {
+            return GeneratedCodeHelper.CreateInstances(context, TypeId, parent, count);
+        }
+
+        /// <summary>
+        /// Creates multiple instances of type OPCXML_ConsumerData.
+        /// </summary>
+        /// <param name="context">The context where the new instance is created.</param>
+        /// <param name="parent">The parent of the new instance.</param>
+        /// <param name="count">The number of instances that should be created.</param>
+        /// <param name="createParams">Specifies additional parameters.</param>
+        /// <returns>The collection with all created instances.</returns>
+        public static ICoreObjectCollection CreateInstances(ICoreContext context, ICoreObject parent, int count, ICreateParams createParams)
+        {
+            return GeneratedCodeHelper.CreateInstances(context, TypeId, parent, count, createParams);
+        }
+        #endregion
+
+        public static readonly TypeId TypeId = GeneratedCodeHelper.CreateTypeId(33686025);
+        public static readonly RelationId Children = GeneratedCodeHelper.CreateRelationId(73729);
+        public static readonly RelationId Comment = GeneratedCodeHelper.CreateRelationId(73743);
+        public static readonly RelationId DerivesTo = GeneratedCodeHelper.CreateRelationId(73739);
+        public static readonly RelationId Environment = GeneratedCodeHelper.CreateRelationId(73740);
+        public static readonly RelationId InverseEntry = GeneratedCodeHelper.CreateRelationId(73785);
+        public static readonly RelationId InverseInterfaceItems = GeneratedCodeHelper.CreateRelationId(233998);
+        public static readonly RelationId InverseReferences = GeneratedCodeHelper.CreateRelationId(73771);
+        public static readonly RelationId InverseResourceAllocatorObjects = GeneratedCodeHelper.CreateRelationId(73783);
+        public static readonly RelationId InvisiblePartInverse = GeneratedCodeHelper.CreateRelationId(73779);
+        public static readonly RelationId IsDerivedFrom = GeneratedCodeHelper.CreateRelationId(73738);
+        public static readonly RelationId IsInstanceOf = GeneratedCodeHelper.CreateRelationId(73736);
+        public static readonly RelationId IsTypeOf = GeneratedCodeHelper.CreateRelationId(73737);
+        public static readonly RelationId Parent = GeneratedCodeHelper.CreateRelationId(73730);
+        public static readonly RelationId PartInverse = GeneratedCodeHelper.CreateRelationId(73775);
+        public static readonly RelationId RelatedPackage = GeneratedCodeHelper.CreateRelationId(270340);
+        public static readonly RelationId TRefParent = GeneratedCodeHelper.CreateRelationId(73746);
+        public static readonly RelationId Target = GeneratedCodeHelper.CreateRelationId(73731);
+        public static readonly RelationId Textlists = GeneratedCodeHelper.CreateRelationId(4268036);
+        public static readonly RelationId TextualReferences = GeneratedCodeHelper.CreateRelationId(73745);
+        public static readonly RelationId VisiblePartInverse = GeneratedCodeHelper.CreateRelationId(73777);
+        public static readonly RelationId Link = GeneratedCodeHelper.CreateRelationId(33685508);
+
+        public static readonly string FullName = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.OPCXMLConsumerData";
+
+        public static class InRelations
+        {
+            public static readonly RelationId RelatedObject = GeneratedCodeHelper.CreateRelationId(270339);
+            public static readonly RelationId InterfaceItems = GeneratedCodeHelper.CreateRelationId(233997);
+            public static readonly RelationId InvisibleParts = GeneratedCodeHelper.CreateRelationId(73778);
+            public static readonly RelationId Parts = GeneratedCodeHelper.CreateRelationId(73774);
+            public static readonly RelationId VisibleParts = GeneratedCodeHelper.CreateRelationId(73776);
+            public static readonly RelationId Children = GeneratedCodeHelper.CreateRelationId(73729);
+            public static readonly RelationId DerivesTo = GeneratedCodeHelper.CreateRelationId(73739);
+            public static readonly RelationId IsDerivedFrom = GeneratedCodeHelper.CreateRelationId(73738);
+            public static readonly RelationId IsInstanceOf = GeneratedCodeHelper.CreateRelationId(73736);
+            public static readonly RelationId IsTypeOf = GeneratedCodeHelper.CreateRelationId(73737);
+            public static readonly RelationId Parent = GeneratedCodeHelper.CreateRelationId(73730);
+            public static readonly RelationId TRefParent = GeneratedCodeHelper.CreateRelationId(73746);
+            public static readonly RelationId TextualReferences = GeneratedCodeHelper.CreateRelationId(73745);
+            public static readonly RelationId Entry = GeneratedCodeHelper.CreateRelationId(73784);
+            public static readonly RelationId InverseTarget = GeneratedCodeHelper.CreateRelationId(73756);
+            public static readonly RelationId InverseComment = GeneratedCodeHelper.CreateRelationId(73744);
+            public static readonly RelationId References = GeneratedCodeHelper.CreateRelationId(73770);
+            public static readonly RelationId ResourceAllocatorObjects = GeneratedCodeHelper.CreateRelationId(73782);
+            public static readonly RelationId Consumer = GeneratedCodeHelper.CreateRelationId(33685507);
+            public static readonly RelationId TextlistParent = GeneratedCodeHelper.CreateRelationId(4268035);
+        }
+    }
+}

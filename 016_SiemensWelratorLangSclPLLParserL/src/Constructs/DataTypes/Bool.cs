@@ -1,0 +1,20 @@
+using Siemens.Welrator.Lang.API.TypeSystem;
+using Symbol = Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol;
+using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
+
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Resources;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Expression;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
+using Siemens.Welrator.PlcLanguages.SclPLL;
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
+using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
+
+namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
+{
+    /// <summary>
+    /// BOOL targets rely only on the inherited elementary check.
+    /// </summary>
+    internal class Bool : ElementaryTypes
+    {
+    }
+}

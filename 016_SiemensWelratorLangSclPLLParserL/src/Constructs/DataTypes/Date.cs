@@ -1,0 +1,31 @@
+using System;
+using Siemens.Welrator.Lang.API.Diagnostics;
+using Siemens.Welrator.Lang.API.Model;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Services.Overload;
+using Siemens.Welrator.Lang.API.Model.SclPll;
+using Siemens.Welrator.PlcLanguages.SclPLL;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.SemanticProcessing;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Compare;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ArithmeticLogical;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Target;
+using Siemens.Welrator.Lang.SclPLLParser.Utilities;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
+using Version = Siemens.Welrator.Lang.SclPLLParser.Utilities.Version;
+using Siemens.Welrator.Lang.API.TypeSystem;
+using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
+
+namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
+{
+    /// <summary>
+    /// Date Type
+    /// </summary>
+    internal class Date : ElementaryTypes, ISpecialType
+    {
+        /// <summary>
+        /// UInt is the integer type this class exposes as its signed or unsigned equivalent.
+        /// </summary>
+        private readonly ISplType m_EquivalentSignedOrUnsignedType = ((ISplCommonTypes)LegacyCommonTypesSupport.CommonTypes).UInt;
+        public ISplType EquivalentSignedOrUnsignedType => m_EquivalentSignedOrUnsignedType;
+    }
+}

@@ -1,0 +1,11 @@
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Expression;
+
+namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
+{
+    /// <summary>
+    /// No checks beyond the parameter base.
+    /// </summary>
+    internal class FBTRef : ParameterTypes
+    {
+    }
+}

@@ -1,0 +1,18 @@
+using Siemens.Welrator.Lang.API.TypeSystem;
+using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Resources;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Expression;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
+using Siemens.Welrator.PlcLanguages.SclPLL;
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
+
+
+namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
+{
+    /// <summary>
+    /// INT uses the elementary check unchanged.
+    /// </summary>
+    internal class Int : ElementaryTypes
+    {
+    }
+}

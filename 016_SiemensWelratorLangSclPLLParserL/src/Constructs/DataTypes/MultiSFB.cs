@@ -1,0 +1,54 @@
+using System;
+using Siemens.Welrator.Lang.API.Diagnostics;
+using Siemens.Welrator.Lang.API.Model;
+using Siemens.Welrator.Lang.API.SymbolInfo.SymbolService;
+using Siemens.Welrator.Lang.API.TypeSystem;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionFactor;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Symbol;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Target;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Services.Symbol;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Services.Overload;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Services;
+using Version = Siemens.Welrator.Lang.SclPLLParser.Utilities.Version;
+using SCLTypeSystem = Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
+using Siemens.Welrator.PlcLanguages.SclPLL;
+using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
+using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
+
+namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
+{
+    /// <summary>
+    /// Multi_SFB
+    /// </summary>
+    internal class MultiSFB : ParameterTypes
+    {
+
+        /// <summary>
+        /// Determines whether this instance is valid.
+        /// </summary>
+        /// <returns> Boolean value</returns>
+        public override bool IsValid()
+        {
+            bool returnValue = false;
+
+            if (!base.IsValid())
+            {
+                ReportError();
+                return returnValue;
+            }
+
+
+            // Unlike MultiFB, there is no statement-node shortcut. Every source goes through the
+            // FB type reference semantics.
+            returnValue = FBTRefSemantics();
+
+            if (!returnValue)
+            {
+                ReportError();
+            }
+            return returnValue;
+        }
+    }
+}

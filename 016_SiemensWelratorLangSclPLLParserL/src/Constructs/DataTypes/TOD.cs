@@ -1,0 +1,31 @@
+using System;
+using Siemens.Welrator.Lang.API.Diagnostics;
+using Siemens.Welrator.Lang.API.Model;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Services.Overload;
+using Siemens.Welrator.Lang.API.Model.SclPll;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.SemanticProcessing;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Compare;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ArithmeticLogical;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Target;
+using Siemens.Welrator.Lang.SclPLLParser.Utilities;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
+using Version = Siemens.Welrator.Lang.SclPLLParser.Utilities.Version;
+using Siemens.Welrator.Lang.API.TypeSystem;
+using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
+using Siemens.Welrator.PlcLanguages.SclPLL;
+
+namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
+{
+    /// <summary>
+    /// TOD Type
+    /// </summary>
+    internal class TOD : ElementaryTypes, ISpecialType
+    {
+        /// <summary>
+        /// UDInt is the integer type this class exposes as its signed or unsigned equivalent.
+        /// </summary>
+        private readonly ISplType m_EquivalentSignedOrUnsignedType = ((ISplCommonTypes)LegacyCommonTypesSupport.CommonTypes).UDInt;
+        public ISplType EquivalentSignedOrUnsignedType => m_EquivalentSignedOrUnsignedType;
+    }
+}

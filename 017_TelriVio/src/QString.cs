@@ -1,0 +1,28 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+[DebugInfoInPDB]
+[MiscellaneousBits(64)]
+[NativeCppClass]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+public struct QString
+{
+	/// <summary>
+	/// Copy helper for the 4-byte native QString. The copy is done by native code.
+	/// </summary>
+	[SpecialName]
+	public static unsafe void eve(QString* target, QString* source)
+	{
+		Module1.efx(target, source);
+	}
+
+	/// <summary>
+	/// Releases the native QString data through native code.
+	/// </summary>
+	[SpecialName]
+	public static unsafe void evf(QString* value)
+	{
+		Module1.efy(value);
+	}
+}

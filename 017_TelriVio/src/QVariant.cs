@@ -1,0 +1,28 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+[StructLayout(LayoutKind.Sequential, Size = 16)]
+[DebugInfoInPDB]
+[MiscellaneousBits(64)]
+[NativeCppClass]
+public struct QVariant
+{
+	/// <summary>
+	/// Copy helper for the 16-byte native QVariant. The copy is done by native code.
+	/// </summary>
+	[SpecialName]
+	public static unsafe void evo(QVariant* target, QVariant* source)
+	{
+		Module1.ejj(target, source);
+	}
+
+	/// <summary>
+	/// Destroys the native QVariant contents through native code.
+	/// </summary>
+	[SpecialName]
+	public static unsafe void evp(QVariant* value)
+	{
+		Module1.ejk(value);
+	}
+}

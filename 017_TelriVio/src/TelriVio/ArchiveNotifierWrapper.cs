@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+
+namespace TelriVio
+{
+	public partial class ArchiveNotifierWrapper : IDisposable
+	{
+		private unsafe SlArchiveSvcNotifier* m_pArchiveSvcNotifier;
+
+		private unsafe SlArchiveNotifierCb* m_pArchiveSvcNotifierCb;
+
+		private SlArchiveNotification m_dNotifier;
+
+		private OnNotifyDelegate m_OnNotifyDelegate;
+
+		/// <summary>
+		/// Explicit disposal calls evk, while the finalizer path calls evl instead.
+		/// </summary>
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				evk();
+				return;
+			}
+			evl();
+		}
+
+		/// <summary>
+		/// The finalizer is suppressed once cleanup has run.
+		/// </summary>
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+		}
+	}
+}

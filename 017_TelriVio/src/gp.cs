@@ -1,0 +1,25 @@
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using Microsoft.VisualC;
+
+[NativeCppClass]
+[MiscellaneousBits(64)]
+[DebugInfoInPDB]
+[StructLayout(LayoutKind.Sequential, Size = 4)]
+public struct gp
+{
+	/// <summary>
+	/// Copy and destroy helpers for the 4-byte native gp, both done by native code.
+	/// </summary>
+	[SpecialName]
+	public static unsafe void evq(gp* target, gp* source)
+	{
+		Module1.eha(target, source);
+	}
+
+	[SpecialName]
+	public static unsafe void evr(gp* value)
+	{
+		Module1.ehb(value);
+	}
+}

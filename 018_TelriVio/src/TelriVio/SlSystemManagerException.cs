@@ -1,0 +1,49 @@
+using System;
+using System.Runtime.Serialization;
+
+namespace TelriVio
+{
+    /// <summary>
+    /// Serializable so the exception can cross application-domain or remoting boundaries; keep the
+    /// protected constructor below.
+    /// </summary>
+    [Serializable]
+    public class SlSystemManagerException : SlExceptionBase
+    {
+        /// <summary>
+        /// Restores base state during deserialization.
+        /// </summary>
+        protected SlSystemManagerException(SerializationInfo info, StreamingContext context)
+            : base(info, context)
+        {
+
+        }
+
+        /// <summary>
+        /// Keeps the native error number and the causing exception.
+        /// </summary>
+        public SlSystemManagerException(string sMessage, int nErrorNumber, Exception InnerException)
+            : base(sMessage, nErrorNumber, InnerException)
+        {
+
+        }
+
+        public SlSystemManagerException(string sMessage, Exception InnerException)
+            : base(sMessage, InnerException)
+        {
+
+        }
+
+        public SlSystemManagerException(string sMessage, int nErrorNumber)
+            : base(sMessage, nErrorNumber)
+        {
+
+        }
+
+        public SlSystemManagerException(string sMessage)
+            : base(sMessage)
+        {
+
+        }
+    };
+}
