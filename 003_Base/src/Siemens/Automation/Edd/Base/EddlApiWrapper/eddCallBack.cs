@@ -1,7 +1,6 @@
 using System;
 using System.Security;
 
-using Siemens.Automation.Edd.Base.Common.Communication;
 
 namespace Siemens.Automation.Edd.Base.EddlApiWrapper
 {

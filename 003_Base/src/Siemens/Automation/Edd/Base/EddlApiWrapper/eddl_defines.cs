@@ -785,8 +785,8 @@ namespace Siemens.Automation.Edd.Base.EddlApiWrapper
     public struct mEDD_RELINFOITEM	/* Single relation table entry */
     {
         public string relID;              /* Relation-ID, maybe NULL for parent / child --- System-Max-Len  */
-        public EDD_RELTYPE relType;        /* RelationType                             */
-        public EDD_RELCOUPLING relCoupling;    /* relation type                  */
+        public mEDD_RELTYPE_BODY relType;        /* RelationType                             */
+        public mEDD_RELCOUPLING relCoupling;    /* relation type                  */
     };
     #pragma warning restore 0169
 
