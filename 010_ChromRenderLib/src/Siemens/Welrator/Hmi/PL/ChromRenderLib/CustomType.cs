@@ -39,7 +39,6 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
                 }
                 finally
                 {
-                    base.Finalize();
                 }
             }
         }

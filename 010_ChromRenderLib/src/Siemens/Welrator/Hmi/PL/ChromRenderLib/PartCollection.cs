@@ -49,7 +49,6 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
                 }
                 finally
                 {
-                    base.Finalize();
                 }
             }
         }

@@ -109,7 +109,6 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
                 }
                 finally
                 {
-                    base.Finalize();
                 }
             }
         }

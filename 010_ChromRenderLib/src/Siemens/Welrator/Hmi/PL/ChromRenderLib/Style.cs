@@ -56,7 +56,6 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
                 }
                 finally
                 {
-                    base.Finalize();
                 }
             }
         }

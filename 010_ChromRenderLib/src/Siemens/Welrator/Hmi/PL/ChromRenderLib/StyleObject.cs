@@ -50,7 +50,6 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
                 }
                 finally
                 {
-                    base.Finalize();
                 }
             }
         }
