@@ -15,9 +15,9 @@ namespace TelriVio
 
 		private ValueType m_actGuid;
 
-		private DataSvcWrapperCallback m_Callback;
+		private global::TelriVio.DataSvcWrapperCallback m_Callback;
 
-		private DataSvcWrapperMultiCallback m_MultiCallback;
+		private global::TelriVio.DataSvcWrapperMultiCallback m_MultiCallback;
 
 		private unsafe SlQMdList* m_pSlQMdList;
 

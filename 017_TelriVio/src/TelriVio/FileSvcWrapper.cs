@@ -7,7 +7,7 @@ namespace TelriVio
 	/// <summary>
 	///  File information.
 	/// </summary>
-	public class WrapperNode
+	public partial class WrapperNode
 	{
 		/// <summary>
 		/// Constructor;

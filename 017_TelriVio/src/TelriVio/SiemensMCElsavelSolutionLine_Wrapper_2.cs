@@ -31,7 +31,7 @@ namespace TelriVio
 	/// Holds one status snapshot behind getters. The arrays are returned as they are, not copied,
 	/// so callers share them.
 	/// </summary>
-	public class ArchiveWrapperStatus : IDisposable
+	public partial class ArchiveWrapperStatus : IDisposable
 	{
 		private int m_lRequestId;
 

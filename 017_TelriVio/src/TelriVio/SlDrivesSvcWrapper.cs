@@ -5,21 +5,6 @@ namespace TelriVio
 {
 
 /// <summary>
-/// Specialized EventArgs class for the DrivesSvcWrapper classes of the API library &lt;BR>
-/// to signalize availability of a new data block. &lt;BR>
-/// &lt;BR>
-/// </summary>
-public class SlSaveProgress
-{
-    /// <summary>
-    /// Data group of the save step being reported, as passed by the native progress callback.
-    /// </summary>
-    public SlQMdDlgTextEnum datagroup;
-    public string comment;
-    public string unused_string;
-}
-
-/// <summary>
 /// Handler delegate to receive new data after an onNewPipeData() call by the wrapper &lt;BR>
 /// on this interface. &lt;BR>
 /// &lt;BR>

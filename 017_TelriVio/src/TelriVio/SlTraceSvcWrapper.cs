@@ -3,22 +3,6 @@ using System;
 namespace TelriVio
 {
 
-// Delegates for events and exceptions
-public delegate void SlTraceSvcWrapperNewState();
-
-/// <summary>
-/// Raised when new binary trace data is available; the data is fetched through the wrapper, not
-/// passed in.
-/// </summary>
-public delegate void SlTraceSvcWrapperNewBinData();
-
-public delegate void SlTraceSvcWrapperDataCollectionFinshed();
-
-/// <summary>
-/// Receives the trace result as an XML string.
-/// </summary>
-public delegate void SlTraceSvcWrapperNewXmlData(string val);
-
 /// <summary>
 /// Specialized class to wrap the TraceDotNet.dll from SinScope Trace &lt;BR>
 /// These are wrapper functions for the TraceDotNet.dll IP &lt;BR>

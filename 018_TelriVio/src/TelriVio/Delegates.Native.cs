@@ -8,8 +8,6 @@ namespace TelriVio
     /// </summary>
     public unsafe delegate void OnCapProgressDelegate(int iPercent, QDateTime* timestamp);
     public unsafe delegate void OnDataChangedDelegate(SlCapErrorEnum eError, QVariant* vData, SlCapSupplementInfo* supplement);
-    public unsafe delegate void OnDisplayChangedDelegateNative(QString* szDisplay, QStringList* szVisibleApps, QStringList* szVisibleFrames);
-    public unsafe delegate void OnDisplayConfigurationChangedDelegateNative(QString* szDisplayConfig);
     public unsafe delegate void OnSaveProgressDelegate(SlQMdDlgTextEnum A_0, QString* A_1, QString* A_2);
     /// <summary>
     /// Bool parameters marshal as one byte (U1) to match a native C++ bool rather than the

@@ -44,11 +44,6 @@ namespace TelriVio
     public unsafe delegate void OnModifiedGUDsArchiveSvcDelegate(int lRequestID, QStringList* rstrGudList);
     public unsafe delegate void OnNewEventsDelegate(abk* A_0);
     public unsafe delegate void OnNewToolInfoDelegate(amt* A_0);
-    /// <summary>
-    /// One-byte bool marshalling matches a native C++ bool.
-    /// </summary>
-    public delegate void OnMirrorModeChangedDelegateNative([MarshalAs(UnmanagedType.U1)] bool mode);
-    public delegate void MirrorModeChanged([MarshalAs(UnmanagedType.U1)] bool bMirrorMode);
     public delegate void OnAlarmlistChangedDelegate();
     public delegate void OnEventListChangedDelegate(int A_0);
     public delegate void McpRequestAstServiceDelegate(int lRequestID, int lChannelNo);

@@ -5,8 +5,6 @@ namespace TelriVio
     #region Delegate
     public delegate void DataSvcWrapperCallback(ValueType guid,DataSvcItem item,DataSvcStatusWrapper status);
     public delegate void DataSvcWrapperMultiCallback(ValueType guid, DataSvcItem[] items, DataSvcStatusWrapper[] Status);
-    public delegate void DisplayChanged(string display, string[] visibleApps, string[] visibleFrames );
-    public delegate void DisplayConfigurationChanged(string displayConfig);
     #endregion
     #region Enums
     /// <summary>
