@@ -1007,19 +1007,19 @@ namespace Siemens.Elsavel.Operate.Services
                     // A value without a case here leaves a null entry at that position.
                     switch (components[i])
                     {
-                        case SetupArchiveComponent.CompileCycles: wrapperComponents[i] = WrapperSetupArchiveComponent.COMPILE_CYCLES;
+                        case SetupArchiveComponent.CompileCycles: wrapperComponents[i] = WrapperSetupArchiveComponent.CompileCycles;
                             break;
-                        case SetupArchiveComponent.DrivesAscii: wrapperComponents[i] = WrapperSetupArchiveComponent.DRIVE_DATA_ASCII;
+                        case SetupArchiveComponent.DrivesAscii: wrapperComponents[i] = WrapperSetupArchiveComponent.DrivesAscii;
                             break;
-                        case SetupArchiveComponent.DrivesBinary: wrapperComponents[i] = WrapperSetupArchiveComponent.DRIVE_DATA;
+                        case SetupArchiveComponent.DrivesBinary: wrapperComponents[i] = WrapperSetupArchiveComponent.DrivesBinary;
                             break;
-                        case SetupArchiveComponent.Hmi: wrapperComponents[i] = WrapperSetupArchiveComponent.HMI;
+                        case SetupArchiveComponent.Hmi: wrapperComponents[i] = WrapperSetupArchiveComponent.Hmi;
                             break;
-                        case SetupArchiveComponent.Ncu: wrapperComponents[i] = WrapperSetupArchiveComponent.NCU;
+                        case SetupArchiveComponent.Ncu: wrapperComponents[i] = WrapperSetupArchiveComponent.Ncu;
                             break;
-                        case SetupArchiveComponent.NcuAndCompensationData: wrapperComponents[i] = WrapperSetupArchiveComponent.NCU_WITH_VRF;
+                        case SetupArchiveComponent.NcuAndCompensationData: wrapperComponents[i] = WrapperSetupArchiveComponent.NcuAndCompensationData;
                             break;
-                        case SetupArchiveComponent.Plc: wrapperComponents[i] = WrapperSetupArchiveComponent.PLC;
+                        case SetupArchiveComponent.Plc: wrapperComponents[i] = WrapperSetupArchiveComponent.Plc;
                             break;
                     }
                 }
@@ -1092,7 +1092,7 @@ namespace Siemens.Elsavel.Operate.Services
             // The percentage is only meaningful for progress statuses, so it is logged only for
             // those.
             Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.ArchiveSvc, 0, "   Status = " + status.GetStatus().ToString());
-            if (status.GetStatus() == StatusType.kProgressLevel) 
+            if (status.GetStatus() == StatusType.Progress) 
                 Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.ArchiveSvc, 0, "   percentage = " + status.GetPercentage().ToString());
 
             // start status background worker      
@@ -1193,7 +1193,7 @@ namespace Siemens.Elsavel.Operate.Services
                     // check if implicit overwrite / new filename / confirm is backed-up since no client callback and user callback is registered  
                     if ((m_StatusChangedCallback == null) &&
                         (svcStatus.Request != ArchiveSvcRequest.Progress) &&
-                        (svcStatus.Request != ArchiveSvcRequest.Nothing))
+                        (svcStatus.Request != ArchiveSvcRequest.NoRequest))
                     {
                         // Without a status callback, the four question types are confirmed with
                         // true so the wrapper does not wait for an answer. Other non-progress
@@ -1215,7 +1215,7 @@ namespace Siemens.Elsavel.Operate.Services
                     // Client callback registered for status message ?
                     if ((m_StatusChangedCallback != null) &&
                         (svcStatus.Request != ArchiveSvcRequest.Progress) &&
-                        (svcStatus.Request != ArchiveSvcRequest.Nothing))
+                        (svcStatus.Request != ArchiveSvcRequest.NoRequest))
                     {
                         // Invoke client callback - confirm = false (Default: abort)
                         bool bConfirmed = false;

@@ -254,26 +254,26 @@ namespace Siemens.Elsavel.Operate.Services
             switch (driveType)
             {
                 case DriveType.NotSpecified:
-                    slCU = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_CU);
-                    slCM = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_CM);
-                    slD = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_D);
-                    slIO = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_IO);
-                    slLM = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_LM);
+                    slCU = m_DrivesWrapper.getDrives(SlDriveType.TYPE_CU);
+                    slCM = m_DrivesWrapper.getDrives(SlDriveType.TYPE_COM);
+                    slD = m_DrivesWrapper.getDrives(SlDriveType.TYPE_DC);
+                    slIO = m_DrivesWrapper.getDrives(SlDriveType.IO_COMP);
+                    slLM = m_DrivesWrapper.getDrives(SlDriveType.TYPE_LM);
                     break;
                 case DriveType.ControlUnit:
-                    slCU = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_CU);
+                    slCU = m_DrivesWrapper.getDrives(SlDriveType.TYPE_CU);
                     break;
                 case DriveType.ComModule:
-                    slCM = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_CM);
+                    slCM = m_DrivesWrapper.getDrives(SlDriveType.TYPE_COM);
                     break;
                 case DriveType.Drive:
-                    slD = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_D);
+                    slD = m_DrivesWrapper.getDrives(SlDriveType.TYPE_DC);
                     break;
                 case DriveType.IO:
-                    slIO = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_IO);
+                    slIO = m_DrivesWrapper.getDrives(SlDriveType.IO_COMP);
                     break;
                 case DriveType.LineModule:
-                    slLM = m_DrivesWrapper.getDrives(SlDriveType.SL_DRIVE_TYPE_LM);
+                    slLM = m_DrivesWrapper.getDrives(SlDriveType.TYPE_LM);
                     break;
                 // An undefined enum value yields an empty array, not null.
                 default:
@@ -799,19 +799,19 @@ namespace Siemens.Elsavel.Operate.Services
             // An unmapped wrapper type leaves DriveType at the value the new Drive starts with.
             switch (slD.m_lDriveType)
             {
-                case SlDriveType.SL_DRIVE_TYPE_IO:
+                case SlDriveType.IO_COMP:
                     drivesList[index].DriveType = DriveType.IO;
                     break;
-                case SlDriveType.SL_DRIVE_TYPE_CM:
+                case SlDriveType.TYPE_COM:
                     drivesList[index].DriveType = DriveType.ComModule;
                     break;
-                case SlDriveType.SL_DRIVE_TYPE_CU:
+                case SlDriveType.TYPE_CU:
                     drivesList[index].DriveType = DriveType.ControlUnit;
                     break;
-                case SlDriveType.SL_DRIVE_TYPE_D:
+                case SlDriveType.TYPE_DC:
                     drivesList[index].DriveType = DriveType.Drive;
                     break;
-                case SlDriveType.SL_DRIVE_TYPE_LM:
+                case SlDriveType.TYPE_LM:
                     drivesList[index].DriveType = DriveType.LineModule;
                     break;
                 default:
