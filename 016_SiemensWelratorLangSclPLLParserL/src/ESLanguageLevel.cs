@@ -7,6 +7,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         /// Values equal the major version number, so levels can be compared numerically.
         /// </summary>
         None = 0,
+        V2 = 2,
+        V11 = 11,
         V12 = 12,
         V13 = 13,
         V14 = 14,

@@ -3,7 +3,6 @@ using System.Linq;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.API.Parser.Nodes;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Microsoft.Win32;
@@ -49,7 +48,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         /// isWithinRange is an out parameter, so it is always assigned and callers may read it
         /// whatever symbol is returned.
         /// </summary>
-        ISymbol GetConstIdentInfo(ISCLNode constNode, ISplType[] allowedTypes, out bool isWithinRange, bool isSpecified);
+        ISymbol GetConstIdentInfo(ISCLNode constNode, ISplType[] allowedTypes, out bool isWithinRange, bool isSpecified = false);
 
         /// <summary>
         /// Overload that also takes the left-hand type, so a constant can be checked against the

@@ -1,6 +1,5 @@
 using Siemens.Automation.Basics.Collections.Generic;
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.Lang.API.Parser.Nodes;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic
 {

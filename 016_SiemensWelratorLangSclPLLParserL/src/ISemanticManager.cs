@@ -2,7 +2,6 @@ using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Automation.Basics.Collections.Generic;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
-using Siemens.Welrator.Lang.API.Parser.Nodes;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using System.Linq;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;

@@ -10,7 +10,6 @@ using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
-using Siemens.Welrator.PlcLanguages.Public.BlockInterface;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using static Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem.LegacyCommonTypesSupport;
 
@@ -149,7 +148,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         /// yields null with isWithinRange false.
         /// </summary>
         public ISymbol GetConstIdentInfo(ISCLNode constNode,
-            ISplType[] allowedTypes, out bool isWithinRange, bool isSpecified)
+            ISplType[] allowedTypes, out bool isWithinRange, bool isSpecified = false)
         {
             isWithinRange = false;
             if ((allowedTypes != null) && (allowedTypes.Length >= 1))

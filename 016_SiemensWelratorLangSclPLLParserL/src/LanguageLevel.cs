@@ -17,5 +17,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         LangLevel3 = 3,
         LangLevel5 = 5,
         LangLevel6 = 6,
+        WELRATOR_V01 = LangLevel1,
+        SCL4 = 4,
+        LL_V4 = 4,
+        Level5 = LangLevel5,
+        Level6 = LangLevel6,
     };
 }

@@ -3,8 +3,6 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
 	using System;
 	using Siemens.Welrator.PlcLanguages.SclPLL;
 	using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
-	using Siemens.Welrator.PlcLanguages.SclPLL.Toggles;
-	using ResourceMessage = Siemens.Welrator.PlcLanguages.SclPLL.ResourceMessage;
 
 	/// <summary>
 	/// This class builds the tree for a MLC comment assuming that the input passed comment node exists in the tree already

@@ -178,7 +178,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
 				ISCLNode syntaxValue = actExpression;
 				if (actExpression != null || UtilityClass.GetInstance.GetPrimdExpressionForNestedStructOrArray(expressionNode, out syntaxValue))
 				{
-					syntaxValue = TreeTraveller.GetInstance.GetSclSymVarNode(syntaxValue, out isIgnoredSclSymVar, m_LegacyIdentInfoTypeTranslator);
+					syntaxValue = TreeTraveller.GetInstance.GetSclSymVarNode(syntaxValue, ref isIgnoredSclSymVar, m_LegacyIdentInfoTypeTranslator);
 					// On S7-400 targets, when the block type translates to STRING, warning STL123
 					// is reported instead of STL108. The return keeps both from being reported.
 					if (m_ParserOptions.CurrentCpu == TargetCpu.S7400 && 

@@ -5,7 +5,6 @@ using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using System.Text;
-using Siemens.Welrator.PlcLanguages.SclPLL.Utilities;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic
 {

@@ -1,20 +1,10 @@
-using Siemens.Welrator.PlcLanguages.DataStructure; 
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.PlcLanguages.SclPLL.ConvToBLI;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandling;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
-using Siemens.Welrator.PlcLanguages.SclPLL.SCLConstInfo;
-using Siemens.Welrator.PlcLanguages.SclPLL.CompilerInfo;
-using Siemens.Welrator.PlcLanguages.SclPLL.ConstEvaluation;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.Lang;
 using Siemens.Welrator.Lang.Model;
-using Siemens.Welrator.Lang.TypeSystem;
-using Siemens.Welrator.Lang.TypeSystem.Internal;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.PlcLanguages.Public.BlockInterface;
-using Siemens.Welrator.PlcLanguages.MemoryLayout;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic
 {
@@ -25,7 +15,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
     internal class SclTreeNodeOperatorBase : ISclTreeNodeOperator
     {
 
-        public virtual bool DoSemantics(ISemanticManager semanticManager, SCLTree.IVisitable visitableNode)
+        public virtual bool DoSemantics(ISemanticManager semanticManager, IVisitable visitableNode)
         {
             return true;
         }

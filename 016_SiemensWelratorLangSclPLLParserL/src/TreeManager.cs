@@ -2,7 +2,6 @@ using System;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.Lang.SclPLLBase;
 using Siemens.Welrator.Lang.API.TypeSystem;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic

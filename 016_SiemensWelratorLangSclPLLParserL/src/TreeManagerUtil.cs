@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
-using Siemens.Welrator.PlcLanguages.Parser;
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.PlcLanguages.SclPLL.Toggles;
-using Siemens.Welrator.PlcLanguages.SclPLL.Utility;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic

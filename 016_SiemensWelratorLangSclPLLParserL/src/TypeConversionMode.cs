@@ -10,5 +10,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         /// </summary>
         IecComptibleMode = 0, // $STANDARD, Standard (default)
         ExtendedMode = 1, // $EXTENDED, Extended
+        StandardMode = IecComptibleMode,
+        Default = IecComptibleMode,
+        NormalMode = IecComptibleMode,
+        StrictMode = IecComptibleMode,
+        ZERO_CONVERSION = IecComptibleMode,
+        BackwardMode = ExtendedMode,
+        EnableTypeConversion = ExtendedMode,
     };
 }

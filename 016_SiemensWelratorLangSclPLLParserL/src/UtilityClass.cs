@@ -6,21 +6,14 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
     using System.Linq;
     using System.Text;
     using System.Text.RegularExpressions;
-    using Siemens.Automation.Core;
     using Siemens.Welrator.Lang.API.TypeSystem;
     using Siemens.Welrator.Lang.Model.Idents;
-    using Siemens.Welrator.Lang.SclPLLParser.CrossCompilationData;
     using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
-    using Siemens.Welrator.Lang.TypeSystem.Internal;
-    using Siemens.Welrator.Lang.Utilities;
     using Siemens.Welrator.PlcLanguages.BlockLogic;
     using Siemens.Welrator.PlcLanguages.SclPLL;
-    using Siemens.Welrator.PlcLanguages.SclPLL.SclParser;
-    using Siemens.Welrator.PlcLanguages.SclPLL.SclParser.Bytecode;
     using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
     using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
     using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
-    using Siemens.Welrator.Lang.PLInternal.BlockInterface;
     using Siemens.Welrator.Lang.API;
 
     public class UtilityClass
@@ -163,7 +156,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         /// <param name="messageId">Input ResourceMessage</param>
         /// <param name="objectArray">object for string formatting</param>
         /// <returns>ResourceMessage corresponding to the messageId</returns>
-        public string GetResourceString(ResourceMessage messageId, object[] objectArray)
+        public string GetResourceString(ResourceMessage messageId, params object[] objectArray)
         {
             // The message table is indexed by the enum's numeric value, so the ResourceMessage
             // values must stay in step with the order of that table.
@@ -1439,6 +1432,15 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         }
 
         /// <summary>
+        /// An antecedent symbol is one reached through an enclosing symbol (a member of a structure,
+        /// an element of an array): its storage is that of the symbol before it.
+        /// </summary>
+        public bool IsAntecedentSymbol(ISCLNode node)
+        {
+            return node?.Symbol != null && SymbolHelper.GetParentSymbol(node.Symbol) != null;
+        }
+
+        /// <summary>
         /// Determines whether the specified spl type is undefined type.
         /// </summary>
         /// <param name="spltype">The spl type.</param>
@@ -1576,7 +1578,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         /// <param name="expressionNode">Prime node will be searched in this expression node</param>
         /// <param name="varNode">The variable node.</param>
         /// <returns>true or false based on the result</returns>
-        public bool GetPrimdExpressionForNestedStructOrArray(ISCLExpression expressionNode, ref ISCLNode varNode)
+        public bool GetPrimdExpressionForNestedStructOrArray(ISCLExpression expressionNode, out ISCLNode varNode)
         {
             varNode = expressionNode;
             // Dot expressions are unwrapped first. If a dot node has no child, this loop never

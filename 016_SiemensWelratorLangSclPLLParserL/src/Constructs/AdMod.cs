@@ -1,9 +1,7 @@
 using System;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.SemanticErrorLogger;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.VisitorPattern;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.API.TypeSystem;

@@ -2,9 +2,7 @@
 
 
 using System.Linq;
-using Siemens.Welrator.Lang.Model.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
-using Siemens.Welrator.Lang.SCLTypes;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 

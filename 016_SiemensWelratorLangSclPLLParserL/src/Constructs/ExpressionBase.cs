@@ -484,7 +484,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs
 			errorNode = null;
 			// This reference-section check applies only to the S7_300 target; other CPUs never
 			// report it.
-			if(semanticManager.ParserOptions.CurrentCpu == TargetRuntimeSystem.S7_300) {
+			if(semanticManager.ParserOptions.CurrentCpu == TargetCpu.AS300400) {
 				// The left operand is checked first, so when both offend only the left ident
 				// becomes the error node.
 				if (IsDT_StringOperationInReferenceSection(semanticManager, leftOperand, leftTypeNode, out errorNode))

@@ -1,9 +1,4 @@
-using Siemens.Welrator.Lang.API.Core;
 
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Core;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Core.Types;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Services;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Services.Symbols;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem

@@ -55,7 +55,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
         /// check is reported.
         /// </summary>
         bool SetTypeForRightExprOfAssignment(ISemanticManager semanticManager, ISplType leftType, ISCLExpression expressionOperand,
-                                               bool isExplicitRangeCheckRequired, bool isBCD, string constValue, double minValue, double maxValue, bool isReportError, bool isConsiderLeftType);
+                                               bool isExplicitRangeCheckRequired = false, bool isBCD = false, string constValue = null, double minValue = 0, double maxValue = 0, bool isReportError = true, bool isConsiderLeftType = false);
 
         /// <summary>
         /// SetAnyIntTypeBasedOnRange
@@ -249,7 +249,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
         /// Comparison is the highest numeric value and the lowest priority. Adding a member between
         /// existing ones shifts the numbers of the members after it.
         /// </summary>
-        Comparison
+        Comparison,
+
+        None
     }
 
     /// <summary>

@@ -1,7 +1,4 @@
-using Siemens.Welrator.Lang.API.PLInterface;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.PlcLanguages.SclPLL;
-using Siemens.Welrator.Lang.SCLTypeSystem;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
 {

@@ -1,8 +1,4 @@
-using Siemens.Welrator.Lang.API.PLInterface;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.PlcLanguages.SclPLL;
-using Siemens.Welrator.Lang.SCLTypeSystem;
-using Siemens.Welrator.Lang.TypeSystem.Internal;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
 {

@@ -1,6 +1,3 @@
-using Siemens.Welrator.Lang.API.PLInterface;
-using Siemens.Welrator.Lang.SCLTypeSystem;
-using Siemens.Welrator.Lang.TypeSystem.Internal;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
 {

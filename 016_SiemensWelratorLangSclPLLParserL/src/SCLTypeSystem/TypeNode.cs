@@ -10,21 +10,6 @@ using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
 {
     /// <summary>
-    /// CPUs supported by SCL
-    /// </summary>
-    internal enum TargetCpu
-    {
-        /// <summary>
-        /// The numeric values 0 to 3 go into the cache key. AS999999999 has no type list and ends
-        /// in the assertion in GetSCLTypeNodes.
-        /// </summary>
-        AS300400 = 0,
-        AS1200,
-        AS1500,
-        AS999999999
-    }
-
-    /// <summary>
     /// utility class for creating supported SCL types for each cpu
     /// </summary>
     internal sealed class TypeNodeCreator

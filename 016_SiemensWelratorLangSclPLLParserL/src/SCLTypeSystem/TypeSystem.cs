@@ -477,7 +477,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
         /// <param name="isConsiderLeftType">Whether the left type is used for the constant</param>
         /// <returns>returns true or false</returns>
         public bool SetTypeForRightExprOfAssignment(ISemanticManager semanticManager, ISplType leftType, ISCLExpression expressionOperand,
-            bool isExplicitRangeCheckRequired, bool isBCD, string constValue, double minValue, double maxValue, bool isReportError, bool isConsiderLeftType)
+            bool isExplicitRangeCheckRequired = false, bool isBCD = false, string constValue = null, double minValue = 0, double maxValue = 0, bool isReportError = true, bool isConsiderLeftType = false)
         {
             bool retVal = true;
             ISCLExpression primExpr = null;

@@ -4,10 +4,7 @@ using System.Text.RegularExpressions;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.Parser.Shared;
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree.Details;
-using Siemens.Welrator.PlcLanguages.SclPLL.SCLTypes;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
@@ -120,7 +117,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
 
                 case TypeClass.USINT:
                     {
-                        Byte num1;
+                        byte num1;
                         // To check the range of the value.
                         if (byte.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out num1))
                         {
@@ -218,7 +215,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     break;
 
                 case TypeClass.BYTE:
-                    Byte byte1;
+                    byte byte1;
                     if (byte.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out byte1))
                     {
                         isValidRange = true;

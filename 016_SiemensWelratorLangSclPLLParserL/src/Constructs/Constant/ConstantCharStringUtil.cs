@@ -3,11 +3,9 @@ using System.Globalization;
 using System.Text.RegularExpressions;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.Parser.Shared;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Expression;
 using static Siemens.Welrator.PlcLanguages.SclPLL.SysHelper;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant

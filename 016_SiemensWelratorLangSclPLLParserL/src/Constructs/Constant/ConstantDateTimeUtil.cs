@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.API.TypeSystem.Types;
 
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;

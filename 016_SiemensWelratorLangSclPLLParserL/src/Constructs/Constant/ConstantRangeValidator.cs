@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.API.TypeSystem.Types;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using ISymbol = Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol;
 

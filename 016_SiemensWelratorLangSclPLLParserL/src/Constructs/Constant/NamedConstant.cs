@@ -1,6 +1,5 @@
 using System;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.API.TypeSystem.Types;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;

@@ -2,8 +2,6 @@ using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Symbol = Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol;
-using SymbolUtil = Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.SymbolUtil;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Resources;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
 

@@ -1,11 +1,9 @@
 using System.CodeDom.Compiler;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Array;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
-using Siemens.Welrator.Lang.TypeSystem.Internal;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;

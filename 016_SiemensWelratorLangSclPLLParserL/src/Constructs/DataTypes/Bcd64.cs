@@ -1,6 +1,4 @@
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Resources;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Expression;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;

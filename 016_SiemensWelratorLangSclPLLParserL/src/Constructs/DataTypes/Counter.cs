@@ -1,12 +1,7 @@
 using System.Diagnostics.CodeAnalysis;
-using Siemens.Welrator.Lang.API.Compare;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model;
-using Siemens.Welrator.PlcLanguages.Diagnostics.SclParser.AdvancedParser;
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.PlcLanguages.SclPLL.Diagnostics.SclParser.AdvancedParser.SCLTypeSystemDetail;
-using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree.Details;
-using Siemens.Welrator.PlcLanguages.SclPLL.SCLTypes;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
 

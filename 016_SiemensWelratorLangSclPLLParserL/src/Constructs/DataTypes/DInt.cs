@@ -2,8 +2,6 @@ using Siemens.Welrator.Lang.API.TypeSystem;
 using Symbol = Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Resources;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Expression;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;

@@ -17,7 +17,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
         /// Decides which conversion rules a check applies to.
         /// </summary>
         StatementAssignment,
-        ParameterAssignment
+        ParameterAssignment,
+        Direct = StatementAssignment,
+        OpenAssignment = ParameterAssignment
     };
 
     #endregion

@@ -1,24 +1,11 @@
 using System;
-using Siemens.Welrator.Lang.API.Diagnostics;
-using Siemens.Welrator.Lang.API.Model.SclPll;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Services;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Services.Overload;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Services.Symbol;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.SymbolInfo;
-using Siemens.Welrator.Lang.TypeSystem.Internal;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionFactor;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Symbol;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Common;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Target;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Ast;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SemanticAttributes;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 
 

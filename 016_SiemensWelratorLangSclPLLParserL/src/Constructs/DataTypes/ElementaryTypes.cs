@@ -5,7 +5,6 @@ using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Utility;
 using Symbol = Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant;
 

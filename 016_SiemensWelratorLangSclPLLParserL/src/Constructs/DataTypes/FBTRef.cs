@@ -1,4 +1,3 @@
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Expression;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
 {

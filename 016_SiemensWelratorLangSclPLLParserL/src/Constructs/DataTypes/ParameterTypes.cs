@@ -1,6 +1,5 @@
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Utility;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
@@ -49,7 +48,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
             // An instance must come from one of the listed block classes.
             if (_typeClass == TypeClass.FBT || _typeClass == TypeClass.FCT)
             {
-                TypeSystem.Internal.ISplBlockType _blockType = (RightSymbol.TypeInfo.Type as ISclInstanceType)?.InstanceOf as TypeSystem.Internal.ISplBlockType;
+                ISplBlockType _blockType = (RightSymbol.TypeInfo.Type as ISclInstanceType)?.InstanceOf as ISplBlockType;
                 if (_blockType == null || ((int)_blockType.BlockClass != 257
                     && _blockType.BlockClass != BlockClass.SFB
                     && _blockType.BlockClass != BlockClass.OB))

@@ -1,19 +1,11 @@
 using System.Diagnostics.CodeAnalysis;
-using Siemens.Welrator.Lang.API.Compare;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.Model.StructuredTypeSupport;
-using Siemens.Welrator.PlcLanguages.Diagnostics.SclParser.AdvancedParser;
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.PlcLanguages.SclPLL.Diagnostics.SclParser.AdvancedParser.SCLTypeSystemDetail;
-using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree.Details;
-using Siemens.Welrator.PlcLanguages.SclPLL.SCLTypes;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Expression;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Detail;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes

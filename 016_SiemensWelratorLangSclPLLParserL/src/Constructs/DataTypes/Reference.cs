@@ -1,9 +1,6 @@
 using System;
-using Siemens.Welrator.Lang.API.Diagnostics;
-using Siemens.Welrator.Lang.API.Model.SclPll;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Services;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;

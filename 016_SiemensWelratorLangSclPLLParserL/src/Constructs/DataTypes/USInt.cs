@@ -1,14 +1,5 @@
 using System;
-using Siemens.Welrator.Lang.API.Diagnostics;
-using Siemens.Welrator.Lang.API.Model;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Services.Overload;
-using Siemens.Welrator.Lang.API.Model.SclPll;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.SemanticProcessing;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Compare;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ArithmeticLogical;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Negate;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Target;
 using Siemens.Welrator.Lang.SclPLLParser.Utilities;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
 using Version = Siemens.Welrator.Lang.SclPLLParser.Utilities.Version;

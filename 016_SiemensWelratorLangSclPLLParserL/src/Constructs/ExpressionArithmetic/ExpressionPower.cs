@@ -5,7 +5,6 @@ using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.TypeSystem;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionArithmetic
 {
@@ -165,7 +164,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionArithmet
             }
             // With type conversion off, a constant integer base wider than 32 bits is an SCL_77
             // error. With conversion on, the same base falls through and gives LREAL.
-            if ((semanticManager.ParserOptions.CurrentTypeConversionMode == TargetPlcTypeConversion.Off) && ((baseTypeNode.TypeCategory & TypeCategories.AnyInt) == TypeCategories.AnyInt) && (baseTypeNode.Size > 32))
+            if ((semanticManager.ParserOptions.CurrentTypeConversionMode == TypeConversionMode.IecComptibleMode) && ((baseTypeNode.TypeCategory & TypeCategories.AnyInt) == TypeCategories.AnyInt) && (baseTypeNode.Size > 32))
             {
                 IsErrorReported = true;
                 semanticManager.ErrorHandler.ReportSemanticError(MessageId.SCL_77, expressionNode);

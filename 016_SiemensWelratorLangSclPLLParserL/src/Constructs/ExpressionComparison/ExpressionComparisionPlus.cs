@@ -2,18 +2,12 @@
 
 using System;
 using System.Linq;
-using Siemens.Automation.Services.FrontendSiSystem.Symbols.Internal;
-using Siemens.Automation.Services.FrontendSiSystem.TypeSystem;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.Model.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
-using Siemens.Welrator.Lang.TypeSystem.Internal;
-using Siemens.Welrator.Lang.TypeSystem.Internal.V2;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
-using Siemens.Welrator.PlcLanguages.SclPLL.ProgramModel;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using SclNodeType = Siemens.Welrator.PlcLanguages.SclPLL.SCLTree.SCLNodeType;
 

@@ -1,18 +1,12 @@
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionLogical
 {
-    using Siemens.Welrator.Lang.API.Parser;
     using Siemens.Welrator.Lang.API.TypeSystem;
-    using Siemens.Welrator.Lang.SclPLLParser.API;
-    using Siemens.Welrator.Lang.SclPLLParser.API.Constants;
     using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
-    using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable.VariableContext;
     using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
     using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck;
     using Siemens.Welrator.PlcLanguages.SclPLL;
     using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
     using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-    using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable.DataObject;
-    using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable.SingleLineInitialisation;
 
     /// <summary>
     /// Implements semantics and interpretation for Logical Expression constructs.
@@ -256,7 +250,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionLogical
 
             // The S5 CPU never counts as extended mode, whatever conversion mode is set. This flag
             // gates both the unsigned-to-bit remapping and the int-to-bit fallback further down.
-            bool isPlusCPUinExtendedMode = semanticManager.ParserOptions.CurrentCpu != CPU.PLC_S5 &&
+            bool isPlusCPUinExtendedMode = semanticManager.ParserOptions.CurrentCpu != TargetCpu.PLC_S5 &&
                                            semanticManager.ParserOptions.CurrentTypeConversionMode == TypeConversionMode.ExtendedMode;
 
             // After this Binary List node would be used to for getting resultant type.

@@ -1,4 +1,3 @@
-using Siemens.Welrator.Lang.SclPLLParser.Api.DataAccess;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary

@@ -1,6 +1,5 @@
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.Lang.API;
-using Siemens.Welrator.Lang.SclPLLParser.Api.DataAccess;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary
 {

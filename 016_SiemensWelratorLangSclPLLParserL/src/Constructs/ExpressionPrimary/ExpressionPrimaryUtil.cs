@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Linq;
 using Siemens.Welrator.Lang.API;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.SclPLLParser.Api.DataAccess;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.IdentExpr;
-using Siemens.Welrator.Lang.SclPLLParser.Utility;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem.LegacyCommonTypesSupport;
+using static Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem.LegacyCommonTypesSupport;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary
 {

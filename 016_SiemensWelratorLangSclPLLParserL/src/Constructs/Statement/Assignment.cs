@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using Siemens.Welrator.Lang.API.Diagnostics;
-using Siemens.Welrator.Lang.API.SclLocalization;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
@@ -11,7 +9,6 @@ using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Interface;
 
 using Siemens.Welrator.Lang.Model.Idents;
 
@@ -119,7 +116,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
                     //For Variant, there is need to categorize the allowed nil to the other data-types. Actual type will be assigned later by typecasting, if typecasting is not required then will remain as Variant.
                     if (semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(leftSymbol).TypeClass == TypeClass.Void)
                     {
-                        ISplType variantType = Array.Find<ISplType>(leftSymbol.ParameterInfo.ValidTypes, delegate (ISplType element) { return (element.TypeClass == TypeClass.Variant || Equals(element, SclTypes.VariantRef)); });
+                        ISplType variantType = System.Array.Find<ISplType>(leftSymbol.ParameterInfo.ValidTypes, delegate (ISplType element) { return (element.TypeClass == TypeClass.Variant || Equals(element, SclTypes.VariantRef)); });
                         if (variantType != null && (variantType.TypeClass == TypeClass.Variant || Equals(variantType, SclTypes.VariantRef)))
                         {
                             rightExpression.SplType = variantType;
@@ -669,7 +666,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
             // target; for S5Time a missing constant node is passed on rather than rejected.
             if (CheckRightValueExpr(leftType.TypeClass, rightvalueExpr, lhsIsS5TimeType))
             {
-                var rightValue = TreeTraveller.GetInstance.GetPrimcExpression(rightvalueExpr);
+                ISCLNode rightValue = TreeTraveller.GetInstance.GetPrimcExpression(rightvalueExpr);
                 rightValue = rightValue?.FirstChild;
                 if (rightValue == null && !lhsIsS5TimeType)
                 {
@@ -1266,7 +1263,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
                     return true;
             }
 
-            var rightValue = TreeTraveller.GetInstance.GetPrimcExpression(rightExpr);
+            ISCLNode rightValue = TreeTraveller.GetInstance.GetPrimcExpression(rightExpr);
             if (rightValue == null)
             {
                 return true;
@@ -1318,7 +1315,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
             {
                 return true;
             }
-            var rightValue = TreeTraveller.GetInstance.GetPrimcExpression(rightExpr);
+            ISCLNode rightValue = TreeTraveller.GetInstance.GetPrimcExpression(rightExpr);
             if (rightValue == null)
             {
                 return true;

@@ -2,7 +2,7 @@ using System;
 using Siemens.Automation.Basics;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
-using Siemens.Welrator.Lang.SCLPLCopenUtilities;
+using Siemens.Welrator.Lang.API.TypeSystem;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
 {

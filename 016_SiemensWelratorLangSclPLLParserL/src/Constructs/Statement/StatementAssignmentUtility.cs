@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Diagnostics;
 using System.Linq;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
 using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;

@@ -4,7 +4,6 @@ using Siemens.Automation.Basics;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.SCLPLCopenUtilities;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
 {

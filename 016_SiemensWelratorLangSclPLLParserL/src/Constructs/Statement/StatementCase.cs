@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
 using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.RangeManager;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;

@@ -1,15 +1,12 @@
 using System;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.API.TypeSystem.Resolver;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionArithmetic;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.SymbolInfo;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ExtendedTypeSystem;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
 {

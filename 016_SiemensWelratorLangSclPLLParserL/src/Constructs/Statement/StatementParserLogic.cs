@@ -443,7 +443,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement {
 
         private void CheckForPrimCConstNode(ISCLExpression forExpression,
             List<string> constantExpressionValueCollection, List<ISCLExpression> conditionalExpressionsCollection) {
-            string evaluateResult = String.Empty;
+            string evaluateResult = string.Empty;
             uint isBcd = 0;
             uint base_ = 0;
             // A literal constant is read through its PRIMC node; otherwise a symbolic constant is

@@ -2,25 +2,13 @@ using System;
 using System.Linq;
 using System.Runtime.CompilerServices;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.ExceptionHandling;
-using Siemens.Welrator.Lang.ExceptionHandling.Structure;
-using Siemens.Welrator.Lang.PLInternal;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Reference;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.StructManipulation;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.TypeChecker;
-using Siemens.Welrator.Lang.TypeSystem.Internal;
-using Siemens.Welrator.Lang.TypeSystem.Internal.Checker;
 using Siemens.Welrator.PlcLanguages;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
-using Siemens.Welrator.PlcLanguages.ExceptionHandling.ExceptionBase;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
-using Siemens.Welrator.PlcLanguages.SclPLL.Semantic.KeyTableManagement;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem.Checker;
-using Siemens.Welrator.Lang.PLInterface;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {

@@ -2,24 +2,12 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Runtime.CompilerServices;
-using Siemens.Welrator.Lang.ExceptionHandling;
-using Siemens.Welrator.Lang.ExceptionHandling.ExceptionHandler;
-using Siemens.Welrator.Lang.PLInterface;
-using Siemens.Welrator.Lang.ScclibLogic;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Reference;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.StructManipulation;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.TypeChecker;
-using Siemens.Welrator.Lang.TypeSystem.Internal;
-using Siemens.Welrator.Lang.TypeSystem.Internal.Checker;
 using Siemens.Welrator.PlcLanguages;
-using Siemens.Welrator.PlcLanguages.ExceptionHandling.ExceptionBase;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
-using Siemens.Welrator.PlcLanguages.SclPLL.Semantic.KeyTableManagement;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem.Checker;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {

@@ -1,20 +1,15 @@
 using System;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.PLInterface;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Reference;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.Strategy.ImplicitTypeConversionStrategy.Interface;
-using Siemens.Welrator.Lang.TypeSystem.Internal.Checker;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
 using Siemens.Welrator.PlcLanguages;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem.LegacyCommonTypesSupport;
-using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem.Checker;
+using static Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem.LegacyCommonTypesSupport;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {

@@ -1,24 +1,15 @@
 using System;
-using Siemens.Welrator.Lang.API.DiagHost;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ContainerWrapper;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Instructions;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
-using Siemens.Welrator.PlcLanguages.RuntimeBase;
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.PlcLanguages.SclPLL.IdentInfo;
-using Siemens.Welrator.PlcLanguages.SclPLL.Instructions;
-using Siemens.Welrator.PlcLanguages.SclPLL.Model;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.SymbolInfo;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
-using Siemens.Welrator.PlcLanguages.TypeSystem;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {
@@ -284,7 +275,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 }
                 if (parentSym.SymbolKind == SymbolKind.Instruction && parentSym.InstructionInfo != null)
                 {
-                    String sName = parentSym.InstructionInfo.InstructionIdent.Name;
+                    string sName = parentSym.InstructionInfo.InstructionIdent.Name;
                     // The names are compared case-insensitively and culture-invariantly, so
                     // "getsymbolname" also matches.
                     if (string.Compare(sName, "GetSymbolName", StringComparison.InvariantCultureIgnoreCase) == 0 ||

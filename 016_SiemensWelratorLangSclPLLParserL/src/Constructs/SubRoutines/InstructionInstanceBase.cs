@@ -146,7 +146,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 
             // TryGetSymbol gives no symbol for an unresolved identifier; return without a second
             // error report here.
-            if (!Logic.Constructs.SclTreeNodeOperatorBase.TryGetSymbol(semanticManager, sclIdent, out symbol))
+            if (!Logic.SclTreeNodeOperatorBase.TryGetSymbol(semanticManager, sclIdent, out symbol))
             {
                 return false;
             }
@@ -240,7 +240,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             if (sclNode.ClassType == SCLNodeType.SimpIc)
             {
 
-                if (!Logic.Constructs.SclTreeNodeOperatorBase.TryGetSymbol(semanticManager, sclIdent, out symbol))
+                if (!Logic.SclTreeNodeOperatorBase.TryGetSymbol(semanticManager, sclIdent, out symbol))
                 {
                     return false;
                 }
@@ -331,7 +331,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                     return false;
                 }
                 ISCLExpression currectNodeExp = sclNode.Parent as ISCLExpression;
-                if (Logic.Constructs.SclTreeNodeOperatorBase.TryGetSymbol(semanticManager, sclIdent, out symbol))
+                if (Logic.SclTreeNodeOperatorBase.TryGetSymbol(semanticManager, sclIdent, out symbol))
                 {
                     Siemens.Welrator.Lang.API.TypeSystem.ISplType nodeType = semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(symbol);
                     // An undefined type means the instance type could not be resolved. Otherwise
@@ -346,7 +346,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                         currectNodeExp.SplType = nodeType;
                     }
                 }
-                if(Logic.Constructs.SclTreeNodeOperatorBase.TryGetSymbol(semanticManager, prevSib as ISCLIdent, out symbol)) {
+                if(Logic.SclTreeNodeOperatorBase.TryGetSymbol(semanticManager, prevSib as ISCLIdent, out symbol)) {
                     // An ONr of -1 marks a member that is not a formal parameter, so it cannot be
                     // used as a qualifier on the instance.
                     if (symbol.ParameterInfo.ONr == -1)

@@ -1,18 +1,11 @@
 using System;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ContainerWrapper;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SourceLocation;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.PlcLanguages.SclPLL.Model;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes.Literals;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ValueAccess;
-using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.SymbolInfo;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
-using Siemens.Welrator.PlcLanguages.SclPLL.Instructions;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {

@@ -1,10 +1,7 @@
 using System;
-using Siemens.Welrator.Lang.API.DiagHost;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ContainerWrapper;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ValueAccess;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck;
@@ -12,7 +9,6 @@ using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.SymbolInfo;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines

@@ -1,20 +1,14 @@
 using System;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
-using Siemens.Welrator.Lang.SclPLLParser.CheckCode.Logic.Utilities;
 using Section = Siemens.Welrator.Lang.Model.Idents.Section;
-using IdentInfo_ParameterType = Siemens.Welrator.Lang.Model.Idents.ParameterType;
-using BlockInfo_BlockType = Siemens.Welrator.Lang.Model.Idents.BlockType;
-using Siemens.Welrator.Lang.SclPLLParser.CheckCode.Logic;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.SemanticActions;
 using SymItem = Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.Compatibility.IdentInfoSymbol;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using StandardFunctionCall = Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.StandardFunctionCall.StandardFunctionCall;
+using StandardFunctionCall = Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines.StandardFunctionCall;
 using ISCLNode = Siemens.Welrator.PlcLanguages.SclPLL.ISCLNode;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.IdentifierMethodArgument;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {

@@ -1,7 +1,5 @@
 using System;
-using Siemens.Welrator.Lang.Api.ParseTreeAlgorithm.PLL;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.API.Exceptions;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.PlcLanguages.PLInterface;

@@ -10,117 +10,14 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
     using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
     using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
     using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck;
-    using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.SclUtilityServices;
     using System;
     using System.Collections.Generic;
 
     /// <summary>
     /// The Class ParamAssignment.
     /// </summary>
-    internal class ParamAssignment : Assignment
+    internal partial class ParamAssignment : Assignment
     {
-        /// <summary>
-        /// The Right Expression Node.
-        /// </summary>
-        private ISCLExpression m_RightExpression;
-
-        /// <summary>
-        /// The Formal Ident Conditions.
-        /// </summary>
-        private IList<DataTypeConditions> m_FormalIdentConditions;
-
-        /// <summary>
-        /// States whether the lossy implicit conversions are allowed or not.
-        /// </summary>
-        private bool m_IsNotSupportedLossyImplicitConversion;
-
-        #region Properties
-
-        /// <summary>
-        /// Gets or sets the Left Type Node.
-        /// </summary>
-        /// <value>
-        /// The Left Type Node.
-        /// </value>
-        protected SclTypeNode LeftTypeNode { get; set; }
-
-        /// <summary>
-        /// Gets or sets the Right Type Node.
-        /// </summary>
-        /// <value>
-        /// The Right Type Node.
-        /// </value>
-        protected SclTypeNode RightTypeNode { get; set; }
-        
-        /// <summary>
-        /// Gets or sets the Right Symbol Section Type.
-        /// </summary>
-        /// <value>
-        /// The Callee Symbol Section Type.
-        /// </value>
-        protected Section RightSymbolInfoSection { get; set; }
-        /// <summary>
-        /// Gets or sets the Left Symbol Section Type.
-        /// </summary>
-        /// <value>
-        /// The Callee Symbol Section Type.
-        /// </value>
-        protected Section LeftSymbolInfoSection { get; set; }
-        /// <summary>
-        /// Gets or sets the Left Symbol Info Type.
-        /// </summary>
-        /// <value>
-        /// The Callee Symbol Info Type.
-        /// </value>
-        protected ISplType LeftSymbolInfoType { get; set; }
-
-        /// <summary>
-        /// Gets or sets the Right Symbol Info Type.
-        /// </summary>
-        /// <value>
-        /// The Special Call Symbol Info Type.
-        /// </value>
-        protected ISplType RightSymbolInfoType { get; set; }
-
-        /// <summary>
-        /// Gets or sets the Right Expression.
-        /// </summary>
-        /// <value>
-        /// The Right Expression.
-        /// </value>
-        protected ISCLExpression RightExpression { get; set; }
-
-        /// <summary>
-        /// Checks whether the implicit check is already done.
-        /// </summary>
-        protected bool IsImplicitCheckAlreadyPerformed { get; set; }
-
-        /// <summary>
-        /// Gets or sets the SCL Param Assign Node.
-        /// </summary>
-        /// <value>
-        /// The SCL Param Assign Node.
-        /// </value>
-        protected ISCLBaseNode ParamAssignNode { get; set; }
-
-        /// <summary>
-        /// Gets or sets the Callee identifier information type.
-        /// </summary>
-        /// <value>
-        /// The callee identifier information type.
-        /// </value>
-        protected ISplType CalleeIdentInfoType { get; set; }
-
-        /// <summary>
-        /// Gets or sets the Caller identifier information type.
-        /// </summary>
-        /// <value>
-        /// The Caller identifier information type.
-        /// </value>
-        protected ISplType CallerIdentInfoType { get; set; }
-
-        #endregion
-
         /// <summary>
         /// Determines whether the current Const to Var type assignment is valid or not.
         /// </summary>

@@ -2,20 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.Model.Builders;
-using Siemens.Welrator.Lang.PlcInternalModel;
-using Siemens.Welrator.Lang.PlcInternalModel.Helper;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExtendedTypeCheck;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SymbolHandling.Section;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.VarDeclName;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
-using Siemens.Welrator.PlcLanguages.BlockLogic.Internal;
-using Siemens.Welrator.PlcLanguages.ClassicModel;
-using Siemens.Welrator.PlcLanguages.ClassicModel.Idents;
-using Siemens.Welrator.PlcLanguages.PlcInternalModel.Cpu;
 using Siemens.Welrator.PlcLanguages.PLInterface;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
@@ -24,7 +14,6 @@ using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
 using SclIdents = Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedDataTypes;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
@@ -371,7 +360,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             }
 
             // -- v13.0_0.0.0.no.7: FL: Warning 74115 is not issued
-            if (isCallerMultiProcessed && semanticManager.ParserOptions.CurrentCpu == IecCpu.S7_1500)
+            if (isCallerMultiProcessed && semanticManager.ParserOptions.CurrentCpu == TargetCpu.AS1500)
             {
                 var rightType = semanticManager.LegacyIdentInfoTypeTranslator.TranslateExtendedType(GetLeftSymbolInfo());
                 if (rightType.TypeClass == TypeClass.TC_ANY || rightType.TypeClass == TypeClass.TC_VARIANT)

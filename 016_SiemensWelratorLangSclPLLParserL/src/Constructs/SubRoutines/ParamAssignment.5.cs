@@ -1,7 +1,5 @@
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.Messages;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.ParamAssignmentTypeRuleFramework;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.PLInterface;
 using Siemens.Welrator.PlcLanguages.SclPLL;

@@ -1,22 +1,11 @@
 using System;
 
-using Siemens.Automation.Basics.Settings;
-using Siemens.Welrator.Lang.PLInternal;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.Model.ITO;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Semantic;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.PlcLanguages.SclPLL.Ast;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Semantics.Semantic.Services.GetMetrics;
-using Siemens.Welrator.Lang.PLInterface.Download.ProgramInfo;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Semantic.Expr;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Utility;
-using Siemens.Welrator.Lang.PLInterface.ErrorHandler;
-using Siemens.Welrator.Lang.API.Service.ReservedNames;
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {
     internal partial class ParamAssignment : Assignment

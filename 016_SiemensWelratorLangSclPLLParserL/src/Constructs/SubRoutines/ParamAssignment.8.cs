@@ -1,27 +1,11 @@
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {
-  using Siemens.Welrator.Lang.API.Parse;
-  using Siemens.Welrator.Lang.API.Report;
   using Siemens.Welrator.Lang.API.TypeSystem;
-  using Siemens.Welrator.Lang.Model.Blocks;
-  using Siemens.Welrator.Lang.Model.DataTypes;
   using Siemens.Welrator.Lang.Model.Idents;
-  using Siemens.Welrator.Lang.Model.LibraryReference;
-  using Siemens.Welrator.Lang.Model.ParsingDetails;
-  using Siemens.Welrator.Lang.Model.Replace;
-  using Siemens.Welrator.Lang.Model.Statements;
   using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
-  using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Expression;
-  using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Idents;
   using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
-  using Siemens.Welrator.Lang.SclPLLParser.Logic.ExceptionSystem;
-  using Siemens.Welrator.Lang.SclPLLParser.Resources;
-  using Siemens.Welrator.Lang.TypeSystem.Internal;
   using Siemens.Welrator.PlcLanguages.SclPLL;
-  using Siemens.Welrator.PlcLanguages.SclPLL.ParameterAssignmentUtility;
   using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-  using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.Helper;
-  using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.Intern;
 
   internal partial class ParamAssignment : Assignment
   {

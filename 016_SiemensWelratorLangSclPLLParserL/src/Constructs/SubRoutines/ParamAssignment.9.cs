@@ -1,20 +1,9 @@
 using Siemens.Automation.Basics;
-using Siemens.Welrator.Lang.API.Model;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.CodeModel;
-using Siemens.Welrator.Lang.Exceptions;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.Model.InternalTypeModel;
-using Siemens.Welrator.Lang.Model.Translation;
-using Siemens.Welrator.Lang.Model.Translation.Routines;
-using Siemens.Welrator.Lang.Parser;
-using Siemens.Welrator.Lang.Parser.Constructs;
-using Siemens.Welrator.Lang.Parser.Constructs.Identifiers;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
-using Siemens.Welrator.PlcLanguages.SclPLL.CodeModel.Extended;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using S7SclPLLInternal = Siemens.Welrator.Lang.Model.InternalTypeModel.Types;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {

@@ -8,12 +8,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
     using Siemens.Welrator.PlcLanguages.SclPLL;
     using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
     using Siemens.Welrator.PlcLanguages.PLInterface;
-    using Siemens.Welrator.PLInterface.Miscellaneous;
 
     using SCLTypeSystem;
-    using SCLScopes;
     using Siemens.Welrator.Lang.API.TypeSystem;
-    using GenericFunctions;
     using TypeCategories = SCLTypeSystem.TypeCategories;
     using Siemens.Welrator.Lang.Model.Idents;
 

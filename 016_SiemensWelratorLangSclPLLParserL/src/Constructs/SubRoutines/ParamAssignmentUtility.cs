@@ -1768,7 +1768,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
         private bool IsConversionWithoutWarning(ISemanticManager semanticManager,PlcLanguages.SclPLL.ISCLExpression actualParamExpr, SCLTypeSystem.SclTypeNode formalTypeNode, SCLTypeSystem.SclTypeNode actualTypeNode)
         {
             bool isExistingInTruthTable = false;
-            if (semanticManager.ParserOptions.CurrentCpu == Options.ParserOptions.CpuType.S7300)
+            if (semanticManager.ParserOptions.CurrentCpu == TargetCpu.AS300400)
             {
                 return true;
             }
@@ -1820,7 +1820,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 }
                 // On S7-300, a constant POINTER given for a formal that accepts ANY binds to ANY
                 // directly.
-                if ((semanticManager.ParserOptions.CurrentCpu == Options.ParserOptions.CpuType.S7300) && tNodeSplTypeTypeClass == Lang.API.TypeSystem.TypeClass.TypeKind_Any && actualTypeNodeSplTypeTypeClass == Lang.API.TypeSystem.TypeClass.TypeKind_Pointer
+                if ((semanticManager.ParserOptions.CurrentCpu == TargetCpu.AS300400) && tNodeSplTypeTypeClass == Lang.API.TypeSystem.TypeClass.TypeKind_Any && actualTypeNodeSplTypeTypeClass == Lang.API.TypeSystem.TypeClass.TypeKind_Pointer
                     && actualParamExpr.SI == PlcLanguages.SclPLL.SCL_SYNTAXINFOTYPE.PLC_ADDRESS)
                 {
                     return tNodeSplType;

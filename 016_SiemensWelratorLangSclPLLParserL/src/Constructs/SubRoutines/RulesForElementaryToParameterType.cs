@@ -55,7 +55,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             RulesMapDictionary.Add(LTime, new ElementaryToVariantType());
             // ElementaryToParameterType adds no entries, so an Array row ends the lookup with no
             // further split.
-            RulesMapDictionary.Add(Array, new ElementaryToParameterType());
+            RulesMapDictionary.Add(TypeClass.Array, new ElementaryToParameterType());
         }
 	}
 

@@ -54,7 +54,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 			// while still sharing the Variant rules.
 			RulesMapForSclTypesDictionary.Add(VariantRef, new ParameterToVariantType());
 
-			RulesMapDictionary.Add(Array, new ParameterToParameterType());
+			RulesMapDictionary.Add(Siemens.Welrator.Lang.API.TypeSystem.TypeClass.Array, new ParameterToParameterType());
             // Unlike the elementary table, Instance here is resolved by section rather than by a
             // fixed row.
             RulesMapDictionary.Add(Instance, new ParameterToInstanceType());

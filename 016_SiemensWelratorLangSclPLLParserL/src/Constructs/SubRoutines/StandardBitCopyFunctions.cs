@@ -6,7 +6,6 @@ using Siemens.Welrator.PlcLanguages.PLInterface;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.Common;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
@@ -143,7 +142,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             sizeOfFirstNode = CalculateSizeOfFirstNode(semanticManager, secondVarNode, sizeOfFirstNode);
 
             if (!semanticManager.IdentCache.SyntaxCheckHelper
-                .FitsToOnlyArrayElements(firstVarNode.Symbol, conditions, sec, (int)DeclarationSection.InVar, ref errorInfo, condTypeClass))
+                .FitsToOnlyArrayElements(firstVarNode.Symbol, conditions, sec, (int)DeclarationSection.InVar, out errorInfo, condTypeClass))
             {
                 // If the help id does not parse, id stays at the default value of BlockLogicError
                 // and the error is reported without parameters.

@@ -1,14 +1,11 @@
 using System;
 using System.Diagnostics;
 using System.Globalization;
-using Siemens.Automation.Core.Foundation;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.SclPLLParser.Meta;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
-using Siemens.Welrator.PlcLanguages.StandardLibraryManager.V13;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {

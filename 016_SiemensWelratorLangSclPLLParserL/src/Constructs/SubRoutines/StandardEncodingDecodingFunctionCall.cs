@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.PLInterface;
-using Siemens.Welrator.Lang.SclPLLParser.Meta;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;

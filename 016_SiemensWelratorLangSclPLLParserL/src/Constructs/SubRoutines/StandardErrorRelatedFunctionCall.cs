@@ -1,12 +1,8 @@
 using System;
-using Siemens.Automation.Core.Foundation;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.PLInternal;
-using Siemens.Welrator.Lang.SclPLLParser.Meta;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-using Siemens.Welrator.PlcLanguages.StandardLibraryManager.V13;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {

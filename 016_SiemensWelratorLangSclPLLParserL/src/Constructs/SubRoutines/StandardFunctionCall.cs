@@ -9,7 +9,6 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
     using Siemens.Welrator.PlcLanguages.SclPLL;
     using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
     using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
-    using SpecializedSubOperators;
 
     #region STANDARDFUNCTIONCALLCLASS
 
@@ -480,7 +479,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             this.m_FunNameToFunCategoryMapTable.Add("MD", StandardFunctionCategory.AbsoluteIndexedAccessingFunction);
 
             // For Mnemonicism
-            if (parserOption.CurrentESLanguageLevel >= BuildDispatcher.LanguageLevel.Scl35_001)
+            if (parserOption.CurrentESLanguageLevel >= ESLanguageLevel.V15)
             {
                 this.AddEnglishMnemonicsInputAndOutputAddressing();
                 this.AddGermanMnemonicsInputAndOutputAddressing();
@@ -906,26 +905,4 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
     }
 
     #endregion STANDARDFUNCTIONCALLCLASS
-
-    #region STDFUNCNAMETOSTDFUNCATEGORYMAP_TEMPLATE
-
-    /// <summary>
-    /// Class of STDFUNCNAMETOSTDFUNCATEGORYMAP_TEMPLATE
-    /// </summary>
-    public class StdFunNameToStdFunCategoryMapTemplateDictionary : Dictionary<string, StandardFunctionCategory>
-    {
-    }
-
-    #endregion STDFUNCNAMETOSTDFUNCATEGORYMAP_TEMPLATE
-
-    #region STDFUNTOFUNBLOCKMAP_TEMPLATE
-
-    /// <summary>
-    /// Class of STDFUNTOFUNBLOCKMAP_TEMPLATE
-    /// </summary>
-    public class StdFunCategoryToStdFunObjectMapTemplateDictionary : Dictionary<StandardFunctionCategory, ISclTreeNodeOperator>
-    {
-    }
-
-    #endregion STDFUNTOFUNBLOCKMAP_TEMPLATE
 }

@@ -27,6 +27,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
         DataTypeConcatenationFunction,
         VariantHandlingFunction,
         IndirectAddressingFunction,
-        BitCopyFunction
+        BitCopyFunction,
+        MiscellaneousFunction
     }
 }

@@ -1,8 +1,5 @@
 using System.Diagnostics.CodeAnalysis;
 
-using Siemens.Welrator.Lang.SclPLL.Logic;
-using Siemens.Welrator.Lang.SclPLL.Logic.Constructs;
-using Siemens.Welrator.Lang.SclPLL.Logic.Constructs.Declaration;
 
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;

@@ -3,19 +3,12 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 
-using Siemens.Automation.Basics.AMConstraints;
 
 using Siemens.Welrator.Lang.API.TypeSystem;
 
-using Siemens.Welrator.Lang.SclPLL.Logic;
-using Siemens.Welrator.Lang.SclPLL.Logic.Constructs;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
-using Siemens.Welrator.Lang.SclPLL.Logic.Constructs.Declaration;
-using Siemens.Welrator.Lang.PLLInterface.IdentInfoSupport;
-using Siemens.Welrator.Lang.TypeSystemSupport;
 
 using Siemens.Welrator.PlcLanguages.SclPLL;
-using Siemens.Welrator.PlcLanguages.SclPLL.Common;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;

@@ -2,9 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 
-using Siemens.Welrator.Lang.SclPLL.Logic;
-using Siemens.Welrator.Lang.SclPLL.Logic.Constructs;
-using Siemens.Welrator.Lang.SclPLL.Logic.Constructs.Declaration;
 
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;

@@ -1,4 +1,3 @@
-using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.StandardFunctionCall;
 using System.Collections.Generic;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines

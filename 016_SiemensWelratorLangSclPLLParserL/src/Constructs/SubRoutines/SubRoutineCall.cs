@@ -3,13 +3,10 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Globalization;
 using System.Linq;
-using Siemens.Automation.CommonServices;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.FormatConversions;
 using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement;
-using Siemens.Welrator.Lang.SclPLLParser.Logic.ExpressionConstraint;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.PLInterface;
@@ -17,8 +14,6 @@ using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
-using Siemens.Welrator.PlcLanguages.TechnologicalService;
-using Siemens.Welrator.Safety.Interfaces;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 {

@@ -1,5 +1,4 @@
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines

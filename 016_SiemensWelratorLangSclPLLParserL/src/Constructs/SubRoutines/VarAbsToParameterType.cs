@@ -1,8 +1,5 @@
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model;
-using Siemens.Welrator.Lang.TypeSystem;
-using Siemens.Welrator.Lang.Model.Symbols;
-using Siemens.Welrator.Lang.Model.Types;
 using Siemens.Welrator.Lang.Model.Idents;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines

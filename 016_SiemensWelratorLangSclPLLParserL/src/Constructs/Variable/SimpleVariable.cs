@@ -1,12 +1,10 @@
 #region Using Directives
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 
 
 using System;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
-using Siemens.Welrator.Lang.Model.TypeSystem;
-using Siemens.Welrator.Lang.SCLTypes;
-using Siemens.Welrator.PlcLanguages.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using SclPll=Siemens.Welrator.PlcLanguages.SclPLL;
@@ -78,13 +76,13 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable
             enclosingNode.IsSpecifiedConst = true;
             // Arrays get the generic Array type instead of their own type. Structs keep their full
             // type and get UDT tagging.
-            if (type.TypeClass == TypeClasses.Array)
+            if (type.TypeClass == TypeClass.Array)
             {
                 identNode.SI = SCL_SYNTAXINFOTYPE.TAGGING_ADDRESS_ARRAY;
                 enclosingNode.SplType = SclTypes.Array;
             }
-            else if (type.TypeClass == TypeClasses.Struct ||
-                     type.TypeClass == TypeClasses.SystemStruct)
+            else if (type.TypeClass == TypeClass.Struct ||
+                     type.TypeClass == TypeClass.SystemStruct)
             {
                 identNode.SI = SCL_SYNTAXINFOTYPE.TAGGING_ADDRESS_UDT;
                 enclosingNode.SplType = type;
@@ -104,10 +102,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable
         {
             // The Return-section restriction applies only to these four type classes; other types
             // may be read from Return.
-            if (type.TypeClass == TypeClasses.Timer ||
-                type.TypeClass == TypeClasses.Counter ||
-                type.TypeClass == TypeClasses.QualifiedString ||
-                type.TypeClass == TypeClasses.Pointer)
+            if (type.TypeClass == TypeClass.Timer ||
+                type.TypeClass == TypeClass.Counter ||
+                type.TypeClass == TypeClass.QualifiedString ||
+                type.TypeClass == TypeClass.Pointer)
             {
                 if (section == Section.Return)
                 {

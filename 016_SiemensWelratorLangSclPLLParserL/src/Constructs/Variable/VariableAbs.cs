@@ -1,10 +1,8 @@
 #region Using Directives
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 
 using System;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.Model.TypeSystem;
-using Siemens.Welrator.Lang.SCLTypes;
-using Siemens.Welrator.PlcLanguages.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 

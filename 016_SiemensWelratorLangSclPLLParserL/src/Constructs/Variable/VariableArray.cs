@@ -1,12 +1,10 @@
 #region Using Directives
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 
 
 
 using System;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.Model.TypeSystem;
-using Siemens.Welrator.Lang.SCLTypes;
-using Siemens.Welrator.PlcLanguages.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
@@ -110,7 +108,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable
                         if (arrayIndexSymbol == null)
                         {
                             ISCLNode identNode = nextIndexExpressionNode;
-                            var status = UtilityClass.GetInstance.GetPrimdExpressionForNestedStructOrArray(indexExpression, ref identNode);
+                            var status = UtilityClass.GetInstance.GetPrimdExpressionForNestedStructOrArray(indexExpression, out identNode);
                              OutputInitializationChecks(ref arrayIndexSymbol, ref identNode, status, semanticManager.LegacyIdentInfoTypeTranslator);
                         }
 

@@ -1,7 +1,7 @@
 #region Using Directives
 
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 
-using Siemens.Welrator.PlcLanguages.SCLTree;
 
 
 #endregion

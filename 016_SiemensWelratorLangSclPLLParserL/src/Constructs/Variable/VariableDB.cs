@@ -1,4 +1,5 @@
 #region Using Directives
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 
 
 
@@ -6,8 +7,6 @@
 
 using System;
 using Siemens.Welrator.Lang.API.TypeSystem;
-using Siemens.Welrator.Lang.Model.TypeSystem;
-using Siemens.Welrator.PlcLanguages.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
@@ -95,15 +94,15 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable
         {
             ISplType type = semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(symbol);
             // For an array of DBs, the element type is what must be a DB type.
-            if (type.TypeClass == TypeClasses.Array)
+            if (type.TypeClass == TypeClass.Array)
             {
                 type = semanticManager.LegacyIdentInfoTypeTranslator.TranslateElementType(symbol);
             }
 
             // Only DBAny, DBVariant and Variant are accepted; anything else is error 0054.
-            if (type.TypeClass != TypeClasses.DBAny &&
-                type.TypeClass != TypeClasses.DBVariant &&
-                type.TypeClass != TypeClasses.Variant)
+            if (type.TypeClass != TypeClass.DBAny &&
+                type.TypeClass != TypeClass.DBVariant &&
+                type.TypeClass != TypeClass.Variant)
             {
                 semanticManager.ErrorHandler.ReportSemanticError(MessageId.SclSem0054, varDbNode);
                 isSemanticSuccess = false;

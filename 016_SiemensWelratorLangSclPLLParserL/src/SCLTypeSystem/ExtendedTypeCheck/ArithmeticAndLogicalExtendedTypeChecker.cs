@@ -1,9 +1,6 @@
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck
 {
     using Siemens.Welrator.PlcLanguages.SclPLL;
-    using Siemens.Welrator.PlcLanguages.SclPLL.ErrorHandling;
-    using Siemens.Welrator.PlcLanguages.SclPLL.Messages;
-    using Siemens.Welrator.PlcLanguages.SclPLL.ParserOptions;
     using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
     /// Class for Arithmetic and Logical expression related extended type check
@@ -13,10 +10,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
         /// The base constructor sets IecFlag from the same option, so setting it again here gives
         /// the same value; IEC conversion mode turns it on, every other mode turns it off.
         /// </summary>
-        public ArithmeticAndLogicalExtendedTypeChecker(ISemanticManager semanticManager, ISymbol targetOperand, ISymbol sourceOperand, bool isLeftSpecified, bool isRightSpecified, ISCLNode leftNode, ISCLNode rightNode)
+        public ArithmeticAndLogicalExtendedTypeChecker(ISemanticManager semanticManager, ISymbol targetOperand, ISymbol sourceOperand, bool isLeftSpecified, bool isRightSpecified, ISCLNode leftNode = null, ISCLNode rightNode = null)
             : base(semanticManager, targetOperand, sourceOperand, isLeftSpecified, isRightSpecified, leftNode, rightNode)
         {
-            if (this.SemanticManagerInstance.ParserOptions.CurrentTypeConversionMode == TypeConversion.IEC)
+            if (this.SemanticManagerInstance.ParserOptions.CurrentTypeConversionMode == TypeConversionMode.IecComptibleMode)
             {
                 this.IecFlag = true;
             }

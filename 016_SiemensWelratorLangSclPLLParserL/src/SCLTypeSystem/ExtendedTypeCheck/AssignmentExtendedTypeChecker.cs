@@ -1,13 +1,9 @@
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck
 {
     using System;
-    using System.Collections.Immutable;
     using Siemens.Welrator.Lang.API;
     using Siemens.Welrator.Lang.API.TypeSystem;
     using Siemens.Welrator.PlcLanguages.SclPLL;
-    using Siemens.Welrator.PlcLanguages.SclPLL.ErrorHandling;
-    using Siemens.Welrator.PlcLanguages.SclPLL.Messages;
-    using Siemens.Welrator.PlcLanguages.SclPLL.ParserOptions;
     using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
     /// Class for doing Asssignment related extended type check
@@ -26,7 +22,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
             ISCLNode rightNode)
             : base(semanticManager, targetOperand, sourceOperand, isLeftSpecified, isRightSpecified, leftNode, rightNode)
         {
-            if (this.SemanticManagerInstance.ParserOptions.CurrentTypeConversionMode == TypeConversion.IEC)
+            if (this.SemanticManagerInstance.ParserOptions.CurrentTypeConversionMode == TypeConversionMode.IecComptibleMode)
             {
                 this.IecFlag = true;
             }

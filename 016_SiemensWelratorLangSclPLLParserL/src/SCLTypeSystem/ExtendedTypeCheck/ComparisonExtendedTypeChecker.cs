@@ -3,9 +3,6 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
     using Siemens.Welrator.Lang.API;
     using Siemens.Welrator.Lang.API.TypeSystem;
     using Siemens.Welrator.PlcLanguages.SclPLL;
-    using Siemens.Welrator.PlcLanguages.SclPLL.ErrorHandling;
-    using Siemens.Welrator.PlcLanguages.SclPLL.Messages;
-    using Siemens.Welrator.PlcLanguages.SclPLL.ParserOptions;
     using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
     /// Class for comparison related extended type check
@@ -14,7 +11,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
         public ComparisonExtendedTypeChecker(ISemanticManager semanticManager, ISymbol targetOperand, ISymbol sourceOperand, bool isLeftSpecified, bool isRightSpecified, ISCLNode targetNode, ISCLNode sourceNode)
             : base(semanticManager, targetOperand, sourceOperand, isLeftSpecified, isRightSpecified, targetNode, sourceNode)
         {
-            if (this.SemanticManagerInstance.ParserOptions.CurrentTypeConversionMode == TypeConversion.IEC)
+            if (this.SemanticManagerInstance.ParserOptions.CurrentTypeConversionMode == TypeConversionMode.IecComptibleMode)
             {
                 this.IecFlag = true;
             }

@@ -3,9 +3,6 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
     using System;
     using Siemens.Welrator.Lang.API.TypeSystem;
     using Siemens.Welrator.PlcLanguages.SclPLL;
-    using Siemens.Welrator.PlcLanguages.SclPLL.ErrorHandling;
-    using Siemens.Welrator.PlcLanguages.SclPLL.Messages;
-    using Siemens.Welrator.PlcLanguages.SclPLL.ParserOptions;
     using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
     /// <summary>
@@ -28,7 +25,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
             : base(semanticManager, targetOperand, sourceOperand, isLeftSpecified, isRightSpecified, targetNode, sourceNode)
         {
             // IEC conversion mode sets IecFlag; every other mode clears it.
-            if (this.SemanticManagerInstance.ParserOptions.CurrentTypeConversionMode == TypeConversion.IEC)
+            if (this.SemanticManagerInstance.ParserOptions.CurrentTypeConversionMode == TypeConversionMode.IecComptibleMode)
             {
                 this.IecFlag = true;
             }

@@ -6,7 +6,6 @@ using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
-using Siemens.Automation.Basics.NLS;
 
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeCheck {
 
@@ -387,7 +386,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
       bool result = false;
       // Below ES language level V3.1, result stays false, so every assignment that reaches this
       // point is rejected.
-      if (this.SemanticManagerInstance.ParserOptions.CurrentESLanguageLevel >= LanguageLevel.LL_V3_1) {
+      if (this.SemanticManagerInstance.ParserOptions.CurrentESLanguageLevel >= ESLanguageLevel.V13) {
         if (SourceExtendedType.Equals(TargetExtendedType)) {
           // Equal types are accepted, except that an FC source still has to pass the subclass
           // check.
@@ -750,7 +749,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
         case TypeClass.Int:
           // On plus CPUs from ES level V3.1, these numeric source types are treated as DInt before
           // the comparison.
-          if (this.SemanticManagerInstance.ParserOptions.CurrentESLanguageLevel >= LanguageLevel.LL_V3_1 &&
+          if (this.SemanticManagerInstance.ParserOptions.CurrentESLanguageLevel >= ESLanguageLevel.V13 &&
             UtilityClass.GetInstance.IsPlusCPU(this.SemanticManagerInstance.ParserOptions.CurrentCpu)) {
             this.SourceExtendedType = this.SemanticManagerInstance.LegacyIdentInfoTypeTranslator.GetSplTypeFromSclDataType(DataType._Dint);
             this.SourceTypeNode = this.SemanticManagerInstance.ParserTypeSystem.GetSclTypeNode(SourceExtendedType);

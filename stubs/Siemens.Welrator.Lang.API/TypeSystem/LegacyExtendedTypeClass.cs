@@ -1,0 +1,11 @@
+// Stand-in: the outside type system's legacy type class names (Lang.API.TypeSystem.LegacyExtendedTypeClass).
+namespace Siemens.Welrator.Lang.API.TypeSystem
+{
+    public static partial class LegacyExtendedTypeClass
+    {
+        public const TypeClass ANY = TypeClass.ANY;
+        public const TypeClass BOOL = TypeClass.BOOL;
+        public const TypeClass UNSPEC_REAL = TypeClass.UNSPEC_REAL;
+        public const TypeClass UNSPEC_LREAL = TypeClass.UNSPEC_LREAL;
+    }
+}

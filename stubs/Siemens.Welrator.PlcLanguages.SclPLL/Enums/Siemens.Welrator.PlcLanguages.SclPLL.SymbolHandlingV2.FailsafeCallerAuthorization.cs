@@ -1,0 +1,7 @@
+// Stand-in: FailsafeCallerAuthorization of the outside SCL front end / type system; its names are those 016 reads.
+namespace Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2
+{
+    public enum FailsafeCallerAuthorization
+    {
+    }
+}
