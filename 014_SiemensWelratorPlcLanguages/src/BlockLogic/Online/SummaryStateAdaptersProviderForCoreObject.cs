@@ -38,6 +38,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
             m_CoreExtensionFacade = coreExtensionFacade;
         }
 
+        /// <summary>
+        /// The adapters whose states make up the summary state; a plain object has no children. Folders and
+        /// controller targets override this.
+        /// </summary>
+        public virtual System.Collections.Generic.IEnumerable<Siemens.Automation.Basics.DataBinding.IPropertyAdapter> GetChildPropertyAdapters()
+            => System.Linq.Enumerable.Empty<Siemens.Automation.Basics.DataBinding.IPropertyAdapter>();
+
         /// <inheritdoc/>
         event EventHandler ISummaryStateAdaptersProvider.ChildCollectionChanged
         {

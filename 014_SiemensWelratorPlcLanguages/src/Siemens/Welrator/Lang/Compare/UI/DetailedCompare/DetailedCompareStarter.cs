@@ -81,7 +81,7 @@ namespace Siemens.Welrator.Lang.Compare.UI.DetailedCompare
         private readonly ICompareHelperFacade m_CompareHelperFacade;
         private readonly IDetailedCompareHelper m_DetailedCompareHelper;
         private readonly DetailedCompareEnabledStateChecker m_EnabledStateCheck;
-        private BlockCompare.Helper m_Helper;
+        private PlcLanguages.BlockLogic.BlockCompare.Helper m_Helper;
 
         #endregion
 
@@ -842,7 +842,7 @@ namespace Siemens.Welrator.Lang.Compare.UI.DetailedCompare
             m_DetailedCompareHelper = DetailedCompareHelper.Instance;
             m_EnabledStateCheck = new DetailedCompareEnabledStateChecker(m_CompareHelperFacade, m_DetailedCompareHelper, m_IecplUtilitiesFacade);
 
-            m_Helper = new BlockCompare.Helper();
+            m_Helper = new PlcLanguages.BlockLogic.BlockCompare.Helper();
         }
 
         #endregion

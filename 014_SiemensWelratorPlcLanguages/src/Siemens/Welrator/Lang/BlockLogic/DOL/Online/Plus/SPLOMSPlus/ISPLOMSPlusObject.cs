@@ -1,5 +1,6 @@
 using System;
 using Siemens.Automation.OMSPlus.Managed;
+using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.Lang.API.TypeSystem;
 
 namespace Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.SPLOMSPlus

@@ -1,0 +1,265 @@
+// Part 014: types of the block-logic assembly that the first commit uses and does not hold.
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.Basics.Extensions;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.ClipboardService;
+using Siemens.Automation.CommonServices.CommonObjectIdService;
+using Siemens.Automation.CommonServices.Compare.Core;
+using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
+using Siemens.Automation.CommonServices.Library;
+using Siemens.Automation.CommonServices.Library.Model;
+using Siemens.Automation.CommonServices.Library.Utilities;
+using Siemens.Automation.CommonServices.ReleaseManagement;
+using Siemens.Automation.CommonServices.Utilities.TwoPhaseContruction;
+using Siemens.Automation.Diagnostics;
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.DomainModel.Units;
+using Siemens.Automation.DomainObject;
+using Siemens.Automation.DomainObject.ObjectFrameLegacy;
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.DomainServices.FolderService;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.AttributeId;
+using Siemens.Automation.ObjectFrame.BusinessLogic;
+using Siemens.Automation.ObjectFrame.Extensions;
+using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Automation.ObjectFrame.NameService;
+using Siemens.Automation.ProjectManager.StructuredContent.Folder;
+using Siemens.Automation.ReleaseManagement;
+using Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider;
+using Siemens.Automation.UserProjectManagement.BL.PrimaryProject;
+using Siemens.Welrator.Common.Toolbox;
+using Siemens.Welrator.HwConfiguration.Model;
+using Siemens.Welrator.Hwcn;
+using Siemens.Welrator.Hwcn.Itf;
+using Siemens.Welrator.Hwcn.ValueObject;
+using Siemens.Welrator.Lang.API.TypeSystem;
+using Siemens.Welrator.Lang.Block.Compiler.Internal.Elements;
+using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
+using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Compare.DOLExternal;
+using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
+using Siemens.Welrator.Lang.Compare.Utils;
+using Siemens.Welrator.Lang.CoreWrapper;
+using Siemens.Welrator.Lang.Documents.DocumentService;
+using Siemens.Welrator.Lang.Hook;
+using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
+using Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow;
+using Siemens.Welrator.Lang.Infrastructure.Impl;
+using Siemens.Welrator.Lang.Model;
+using Siemens.Welrator.Lang.Model.Blocks;
+using Siemens.Welrator.Lang.Model.Libraries;
+using Siemens.Welrator.Lang.Model.OOP;
+using Siemens.Welrator.Lang.Model.ProgUnit;
+using Siemens.Welrator.Lang.Model.Structures;
+using Siemens.Welrator.Lang.Online;
+using Siemens.Welrator.Lang.Online.Adapters;
+using Siemens.Welrator.Lang.Online.Impl;
+using Siemens.Welrator.Lang.Online.RequiredServices;
+using Siemens.Welrator.Lang.OnlinePeripheralAddress;
+using Siemens.Welrator.Lang.Platform.DOLExternal.ComplexData.ModelLayout;
+using Siemens.Welrator.Lang.Platform.DOLExternal.ConstantValueHandling;
+using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
+using Siemens.Welrator.Lang.ProgUnit.DOLExternal;
+using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
+using Siemens.Welrator.Lang.ProgUnit.MethodContainer;
+using Siemens.Welrator.Lang.SwTarget.DOLExternal;
+using Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget;
+using Siemens.Welrator.Lang.Toolbox.Tia;
+using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
+using Siemens.Welrator.Lang.Umac.DOLInternal.Util.AcpRootObjectSupport;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Compiler;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Compiler.Util.Extensions;
+using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Online.Browsables;
+using Siemens.Welrator.PlcLanguages.Common.Toolbox;
+using Siemens.Welrator.PlcLanguages.Compare;
+using Siemens.Welrator.PlcLanguages.CompareValueExtension.SystemModel;
+using Siemens.Welrator.PlcLanguages.Diagnostic;
+using Siemens.Welrator.PlcLanguages.FLGraphicEditor;
+using Siemens.Welrator.PlcLanguages.FingerprintService;
+using Siemens.Welrator.PlcLanguages.Fingerprints;
+using Siemens.Welrator.PlcLanguages.LibraryTypes;
+using Siemens.Welrator.PlcLanguages.OCCommon;
+using Siemens.Welrator.PlcLanguages.OOC;
+using Siemens.Welrator.PlcLanguages.Online;
+using Siemens.Welrator.PlcLanguages.PLInterface;
+using Siemens.Welrator.PlcLanguages.ProgUnit;
+using Siemens.Welrator.PlcLanguages.SplTagService;
+using Siemens.Welrator.PlcLanguages.StatementTextEditor;
+using Siemens.Welrator.PlcLanguages.TagTable;
+using Siemens.Welrator.PlcLanguages.Udt;
+using Siemens.Welrator.PlcLanguages.Utilities;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
+using Siemens.Welrator.Safety.Interfaces;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+
+namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
+{
+    public enum CompareScenarios
+    {
+        Offline2Memory,
+        Offline2Online,
+        Online2Memory,
+        OnlineOnline,
+        OnlineOffline,
+        LibraryCompare,
+        AssortmentOperation,
+        Offline,
+        Library,
+        Online,
+        ClassicPlc,
+        S7_1200_15000,
+        EditorContextCompare,
+        EditorContextCompareEventual,
+        Background,
+        CompareTwoFolders,
+        IsLibrary,
+        Checkpoint,
+        IsOpennessMode,
+        IsOnline,
+    }
+
+    public partial class DetailedCompareEnabledStateChecker
+    {
+        public dynamic ShouldBeEnabled(params object[] args) => null;
+        public DetailedCompareEnabledStateChecker(params object[] args) { }
+        public DetailedCompareEnabledStateChecker() { }
+    }
+
+    public partial class FLGCommentComparison
+    {
+        public partial class ConflictType { }
+        public dynamic Comment { get; set; }
+        public FLGCommentComparison(params object[] args) { }
+        public FLGCommentComparison() { }
+    }
+
+    public partial class FLGComparison
+    {
+        public virtual bool AddChild(IBaseComparison comparison) => default;
+        public virtual IReportable SubConflictReporter { get; set; }
+        public virtual bool HasSubConflict { get; set; }
+        public virtual IReportable ConflictReporter { get; set; }
+        public virtual object UniqueIdentifier { get; set; }
+        public virtual bool Equivalent(IBaseComparison evaluateTo, bool classicOnline) => default;
+        public virtual bool IsChild { get; set; }
+        public FLGComparison(params object[] args) { }
+        public FLGComparison() { }
+    }
+
+    public partial interface IDetailsTexts
+    {
+    }
+
+    public partial interface IIECPLCompareResult
+    {
+        CompareScenarios Scenario { get; }
+        ICoreObject OnlineCoreObject { get; }
+        ICoreObject CoreObject1 { get; }
+        ICoreObject CoreObject2 { get; }
+        OnlineCompareState OnlineCompareState { get; }
+        IDetailsTexts DetailsTexts { get; }
+        IPropertyComparisonResults Results { get; }
+    }
+
+    public partial interface IPropertyComparisonResults : IEnumerable<KeyValuePair<ComparedProperty, bool>>
+    {
+        bool Remove(ComparedProperty comparedProperty);
+        bool TryGet(ComparedProperty comparedProperty, out bool isEqual);
+        event EventHandler Changed;
+        bool Contains(ComparedProperty comparedProperty);
+    }
+
+    internal abstract partial class IdentComparison
+    {
+        public virtual bool VerifySymbol(IIdentComparer compareTo) => default;
+        public virtual bool VerifyAbsolute(IIdentComparer compareTo) => default;
+        public IdentComparison(params object[] args) { }
+        public IdentComparison() { }
+    }
+
+    public partial class LibraryTypeComparer
+    {
+        public LibraryTypeComparer(params object[] args) { }
+        public LibraryTypeComparer() { }
+    }
+
+    public partial class MatchingHelper
+    {
+        public MatchingHelper(params object[] args) { }
+        public MatchingHelper() { }
+        public static T DeterminePropertyValue<T>(params object[] args) => default;
+        public dynamic GetUnitContentMatcher(params object[] args) => null;
+        public dynamic GetRightMatch(params object[] args) => null;
+        public dynamic GetUnmatchedRightUnitsWithContents(params object[] args) => null;
+        public dynamic GetUnmatchedRights(params object[] args) => null;
+        public dynamic CollectObjectsFromPlc(params object[] args) => null;
+        public dynamic CollectObjectsFromUnit(params object[] args) => null;
+        public dynamic CreateUnitContentMatchers(params object[] args) => null;
+        public dynamic GetBrowsableName(params object[] args) => null;
+        public dynamic AddToMerger(params object[] args) => null;
+        public dynamic GetMethodLookupTables(params object[] args) => null;
+        public dynamic CollectObjectsFromLibrary(params object[] args) => null;
+        public T GetPairAttributes<T>(params object[] args) => default;
+        public dynamic CollectTagTables(params object[] args) => null;
+    }
+
+    internal abstract partial class OperandComparison
+    {
+        public virtual bool VerifyAbsolute(IIdentComparer compareTo) => default;
+        public virtual bool VerifySymbol(IIdentComparer compareTo) => default;
+        public OperandComparison(params object[] args) { }
+        public OperandComparison() { }
+    }
+
+    public partial class PlcContentRelevantPlcComparer
+    {
+        public PlcContentRelevantPlcComparer(params object[] args) { }
+        public PlcContentRelevantPlcComparer() { }
+        public dynamic Reset(params object[] args) => null;
+    }
+
+    public partial class PlcTagsFolderComparer
+    {
+        public PlcTagsFolderComparer(params object[] args) { }
+        public PlcTagsFolderComparer() { }
+    }
+
+    public partial class QueryHandler
+    {
+        public QueryHandler(params object[] args) { }
+        public QueryHandler() { }
+        public dynamic ExecuteQuery(params object[] args) => null;
+    }
+
+    public partial class SplCompareExtensionHandler
+    {
+        public SplCompareExtensionHandler(params object[] args) { }
+        public SplCompareExtensionHandler() { }
+        public dynamic TryGetDetailedCompareValueFromExtension(params object[] args) => null;
+    }
+
+    public partial class UnitCompareHelper
+    {
+        public dynamic AnyObjectNameInUnitExistsInOtherUnitOnTarget(params object[] args) => null;
+        public dynamic FindContainingUnitForBlockName(params object[] args) => null;
+        public dynamic BlockNameExistsInOtherUnitOnTarget(params object[] args) => null;
+        public dynamic BlockNameExistsInOtherUnit(params object[] args) => null;
+        public UnitCompareHelper(params object[] args) { }
+        public UnitCompareHelper() { }
+        public dynamic ObjectExistsOnTarget(params object[] args) => null;
+    }
+}

@@ -1,0 +1,6 @@
+// Part 014: the shared host stand-in holds some names in two namespaces that 014's files both import; these aliases
+// pick the one 014 uses.
+global using ImageResource = Siemens.Automation.Basics.Browsing.ImageResource;
+global using IWorkingContext = Siemens.Automation.Basics.IWorkingContext;
+global using DlcBase = Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase;
+global using CommandReturnCodes = Siemens.Automation.Basics.CommandReturnCodes;

@@ -1,0 +1,10 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+namespace Siemens.Automation.CommonServices.Compare.Core
+{
+    public enum ClientSyncActionState
+    {
+        Enabled,
+        Disabled,
+        NotHandled,
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+namespace Siemens.Automation.DomainModel
+{
+    public enum MainState
+    {
+        Unknown,
+        OnlineDiffer,
+        OnlineConsistent,
+        Partial,
+    }
+}

@@ -1,0 +1,9 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+namespace Siemens.Automation.DomainModel
+{
+    public enum OverlayState
+    {
+        InvalidOverlay,
+        Advice,
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+namespace Siemens.Automation.DomainServices
+{
+    public enum TargetOnlineState
+    {
+        CompareMode,
+        Online,
+        Offline,
+        Ready,
+    }
+}

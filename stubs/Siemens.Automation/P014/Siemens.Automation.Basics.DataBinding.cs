@@ -1,0 +1,64 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.Basics.Collections.Generic;
+using Siemens.Automation.Basics.Unification;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.Compare.Core;
+using Siemens.Automation.CommonServices.Library;
+using Siemens.Automation.CommonServices.Library.Model;
+using Siemens.Automation.CommonServices.Utilities.TwoPhaseContruction;
+using Siemens.Automation.Diagnostics;
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.DomainObject;
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.DomainServices.OnlineTreeService;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.BusinessLogic;
+using Siemens.Automation.ObjectFrame.Filter;
+using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Automation.ObjectFrame.Notification;
+using Siemens.Automation.OnlineAccess.DataClientInterface;
+using Siemens.Automation.UI.Dpi;
+using Siemens.Automation.Umac.Internal.LoadModules;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+
+namespace Siemens.Automation.Basics.DataBinding
+{
+    public partial interface IGenericPropertyAdapterProvider
+    {
+    }
+
+    public partial interface IPropertyAdapter
+    {
+        TypeConverter TypeConverter { get; }
+        object TypeEditor { get; }
+        event EventHandler<PropertyAdapterUpdateEventArgs> PropertyChanged;
+        void SetValueWithoutCommand(object value);
+        bool Browsable { get; }
+        bool Enable { get; }
+        object PropertyOwner { get; }
+        Type PropertyType { get; }
+    }
+
+    public partial interface IPropertyContainer
+    {
+        event EventHandler ObjectChanged;
+        IList<string> Properties { get; }
+    }
+
+    public partial interface IPropertyContainerExtender
+    {
+        IList<string> Properties { get; }
+        IPropertyAdapter this[string name] { get; }
+        event EventHandler ObjectChanged;
+    }
+
+    public partial class PropertyAdapterUpdateEventArgs : System.EventArgs
+    {
+    }
+}

@@ -1,0 +1,63 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.Basics.Collections.Generic;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
+using Siemens.Automation.CommonServices.Library;
+using Siemens.Automation.CommonServices.Library.Model;
+using Siemens.Automation.CommonServices.Notification;
+using Siemens.Automation.Diagnostics;
+using Siemens.Automation.DomainObject;
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.DomainServices.OnlineTreeService;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.BusinessLogic;
+using Siemens.Automation.ObjectFrame.Extensions;
+using Siemens.Automation.ObjectFrame.Filter;
+using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Automation.ObjectFrame.Notification;
+using Siemens.Automation.UI.Dpi;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Linq;
+
+namespace Siemens.Automation.DomainModel
+{
+    public partial interface ISummaryState
+    {
+        event EventHandler<EventArgs> SummaryStateChanged;
+    }
+
+    public partial interface ITagAddress
+    {
+        dynamic AddressMode { get; set; }
+        dynamic Part1 { get; set; }
+        dynamic Part2 { get; set; }
+        dynamic Part3 { get; set; }
+        dynamic Part4 { get; set; }
+        dynamic Part5 { get; set; }
+        dynamic Part6 { get; set; }
+        dynamic Part7 { get; set; }
+        dynamic Part8 { get; set; }
+        dynamic Part9 { get; set; }
+        dynamic Part10 { get; set; }
+    }
+
+    public partial class OfflineOnlineStatusEventArgs : System.EventArgs
+    {
+        public dynamic StatusDetails { get; set; }
+        public OfflineOnlineStatusEventArgs(params object[] args) { }
+        public OfflineOnlineStatusEventArgs() { }
+    }
+
+    public partial class SummaryState
+    {
+        public dynamic MainState { get; set; }
+        public dynamic OverlayState { get; set; }
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+using System;
+using System.Collections.Generic;
+
+namespace Siemens.Automation.ObjectFrame.Meta
+{
+    public partial interface IObjectTypeInfo
+    {
+    }
+
+    public partial struct TypeId
+    {
+    }
+}

@@ -1,0 +1,30 @@
+// Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using System;
+using System.Collections.Generic;
+
+namespace Siemens.Welrator.Lang.Compare.DOLExternal
+{
+    public partial interface ISplCompareEntity
+    {
+    }
+
+    public partial interface ISplCompareEntityId
+    {
+    }
+
+    public partial interface ISplCompareExtensionIdentifier
+    {
+    }
+
+    public partial interface ISplCompareResult
+    {
+    }
+
+    public partial interface ISplCoreObjectCompareEntity
+    {
+    }
+
+    public partial interface ISplDocumentCompareEntity
+    {
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using Siemens.Automation.Basics;
+using Siemens.Automation.OMSPlus.Managed;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using System;
+using System.Collections.Generic;
+
+namespace Siemens.Welrator.Lang.Online.Adapters.Connectivity.Oms
+{
+    public partial interface IOmsFeedbackContext
+    {
+        void LogOmsError(Error omsError);
+    }
+}

@@ -1,0 +1,43 @@
+// Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.Compare.Core;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.BusinessLogic;
+using Siemens.Automation.ObjectFrame.Extensions;
+using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService;
+using Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService.Handles;
+using Siemens.Welrator.Lang.Documents.UI.Browsables;
+using Siemens.Welrator.Lang.Model.Structures;
+using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
+using Siemens.Welrator.Lang.Toolbox.Tia;
+using Siemens.Welrator.PlcLanguages.Lib;
+using Siemens.Welrator.PlcLanguages.Online;
+using Siemens.Welrator.PlcLanguages.Utilities;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using Siemens.Welrator.Safety.Interfaces;
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+
+namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
+{
+    public partial interface ICoreExtensionFacade
+    {
+        T GetUnitService<T>(params object[] args);
+        dynamic GetWorkingContext(params object[] args);
+        dynamic GetBaseUnitData(params object[] args);
+        T GetService<T>(params object[] args);
+        T GetCommonService<T>(params object[] args);
+    }
+
+    public static partial class ServiceProviderExtensions
+    {
+        public static T GetService<T>(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => default;
+        public static T GetService<T>(this Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject businessLogicObject, params object[] args) => default;
+        public static dynamic GetBaseUnitData(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
+        public static dynamic TryGetService(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
+    }
+}
