@@ -626,7 +626,7 @@ namespace Siemens.Welrator.Hmi.Transfer
         #endregion IDownload
 
         #region IPostDownload
-         void IPostDownload.Init(int id, Siemens.Automation.CommonServices.ICommand command, Siemens.Automation.DomainServices.IMessagePathFactory messagePathFactory, Siemens.Automation.DomainServices.ILoadMessageHeadline loadMessageHeadline, Siemens.Automation.DomainServices.ILoadConnection loadConnection, Siemens.Automation.DomainServices.IDomainServiceProcessState domainServiceProcessState, Siemens.Automation.DomainServices.ILoadData loadData, Siemens.Automation.DomainServices.ILoadCommonData loadCommonData)
+         void IPostDownload.Init(int id, ICommand command, Siemens.Automation.DomainServices.IMessagePathFactory messagePathFactory, Siemens.Automation.DomainServices.ILoadMessageHeadline loadMessageHeadline, Siemens.Automation.DomainServices.ILoadConnection loadConnection, Siemens.Automation.DomainServices.IDomainServiceProcessState domainServiceProcessState, Siemens.Automation.DomainServices.ILoadData loadData, Siemens.Automation.DomainServices.ILoadCommonData loadCommonData)
         {
             
         }

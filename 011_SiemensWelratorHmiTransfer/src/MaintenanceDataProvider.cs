@@ -2,7 +2,6 @@ using System;
 using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.Release;
 using Siemens.Welrator.Hmi.Device;
-using Siemens.Welrator.Hmi.Transfer.Enum;
 using Siemens.Welrator.Hmi.Transfer.ScsFacade;
 using Siemens.Welrator.Hmi.HardwareCatalog;
 using Siemens.Welrator.Hmi.Utah.ModuleManagement;

@@ -1045,7 +1045,7 @@ namespace Siemens.Welrator.Hmi.Transfer
         {
             switch (maintenanceType)
             {
-                case "BACKRANSFER":
+                case "BACKTRANSFER":
                     maint.BackTransfer();
                     break;
                 case "BACKUP":

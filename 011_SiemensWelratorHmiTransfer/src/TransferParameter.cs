@@ -5,8 +5,6 @@ using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Hmi.Transfer.CommunicationAdapter;
-using Siemens.Welrator.Hmi.Transfer.DownloadService;
-using Siemens.Welrator.Hmi.Transfer.HmiCustomService;
 using Siemens.Welrator.Hmi.Transfer.Resources;
 using Siemens.Welrator.Hmi.Transfer.OamCustom.Interfaces;
 using Siemens.Welrator.Hmi.Utah.Device;

@@ -27,7 +27,6 @@ using Siemens.Automation.PackagingManagementOps;
 using Siemens.Welrator.Hmi.Common.Utils.Win32;
 using Siemens.Welrator.Hmi.Transfer.Unconfigured.HmiWorkingContext;
 using Siemens.Automation.ObjectFrame.Workbench;
-using Siemens.Welrator.Hmi.Transfer.DownloadService.Properties;
 using Siemens.Welrator.Hmi.Transfer.Unconfigured;
 using Siemens.Welrator.Hmi.Transfer.Wrapper.BackditchWrappers;
 using System.Windows.Forms;

@@ -4,7 +4,6 @@ using Siemens.Automation.Basics;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Hmi.Es2rt.Frame.ES2RTInterface;
 using Siemens.Welrator.Hmi.Es2rt.Frame.DownloadSupport;
-using Siemens.Welrator.Hmi.Transfer.DownloadService.Properties;
 using Siemens.Welrator.Hmi.Utah.Device;
 
 

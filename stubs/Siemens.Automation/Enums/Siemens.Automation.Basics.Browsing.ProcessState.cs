@@ -1,0 +1,13 @@
+// Stand-in (generated from the callers in part 011): enum Siemens.Automation.Basics.Browsing.ProcessState.
+namespace Siemens.Automation.Basics.Browsing
+{
+    public enum ProcessState
+    {
+        Ok,
+        Warnings,
+        Canceled,
+        Cancelling,
+        Interrupted,
+        Canceling,
+    }
+}

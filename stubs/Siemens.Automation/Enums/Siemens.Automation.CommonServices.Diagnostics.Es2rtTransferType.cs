@@ -1,0 +1,10 @@
+// Stand-in (generated from the callers in part 011): enum Siemens.Automation.CommonServices.Diagnostics.Es2rtTransferType.
+namespace Siemens.Automation.CommonServices.Diagnostics
+{
+    public enum Es2rtTransferType
+    {
+        Unknown,
+        Complete,
+        Incremental,
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in (generated from the callers in part 011): enum Siemens.Automation.CommonServices.ReleaseManagement.OnlineDialogExtensionProperties.
+namespace Siemens.Automation.CommonServices.ReleaseManagement
+{
+    public enum OnlineDialogExtensionProperties
+    {
+        CustomPropertyEditorControlExtension,
+        CustomLifelistControlSubstitute,
+        VersionCheckCustomizing,
+        LifelistTableColumnVisibility,
+        DeviceManagerIntegration,
+    }
+}

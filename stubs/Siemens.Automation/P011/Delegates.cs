@@ -1,0 +1,5 @@
+// Stand-in delegates of the engineering host framework that part 011 uses.
+namespace Siemens.Automation.OnlineAccess.OnlineInterface
+{
+    public delegate void OamChangeDelegate<TSender, TArgs>(TSender sender, TArgs e);
+}

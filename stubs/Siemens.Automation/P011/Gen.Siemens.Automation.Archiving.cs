@@ -1,0 +1,12 @@
+// Stand-in (generated from the callers in part 011): Siemens.Automation.Archiving, only the members part 011 uses.
+namespace Siemens.Automation.Archiving
+{
+    public partial class ArchivingServiceFacade
+    {
+        public static object DirectoryArchivingHelper { get; set; }
+    }
+    public partial interface ICompileDataProvider
+    {
+        global::Siemens.Automation.Basics.NameObjectCollection GetCompileData(global::Siemens.Automation.ObjectFrame.ICoreObject device);
+    }
+}

@@ -1,0 +1,34 @@
+// Stand-in (generated from the callers in part 011): Siemens.Automation.Basics.Browsing, only the members part 011 uses.
+namespace Siemens.Automation.Basics.Browsing
+{
+    public partial class BrowsableCollection
+    {
+        public virtual bool IsDisposed { get; set; }
+        public virtual void Remove(global::Siemens.Automation.Basics.Browsing.IBrowsable removeItem) { }
+    }
+    public partial class BrowsableCollectionContainer
+    {
+        public BrowsableCollectionContainer() { }
+        public BrowsableCollectionContainer(object targetCollection) { }
+        public virtual void AddCollection(global::Siemens.Automation.Basics.Browsing.BrowsableCollection bcPersistentStorages, bool arg1) { }
+    }
+    public partial interface IBrowsable
+    {
+    }
+    public partial interface IBrowsableTypeInfo
+    {
+        global::Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo[] GetBaseTypes();
+        string GetNameOfNameAttribute();
+        global::Siemens.Automation.Basics.MultiLanguageString GetLocalizedTypeName(bool plural);
+        global::Siemens.Automation.Basics.MultiLanguageString GetLocalizedAttributeName(string attributeName);
+        global::Siemens.Automation.Basics.ImageResource GetIcon();
+    }
+    public partial interface IGenericBrowserBrowsingExtension
+    {
+    }
+    public partial interface ILoadMessageReadyForLoadValues
+    {
+        object ERROR { get; }
+        object FATAL { get; }
+    }
+}

@@ -1,0 +1,32 @@
+// Stand-in (generated from the callers in part 011): Siemens.Automation.Basics.DataBinding, only the members part 011 uses.
+namespace Siemens.Automation.Basics.DataBinding
+{
+    public partial class ErrorState
+    {
+        public static object Error { get; set; }
+        public static object NoError { get; set; }
+        public static object ErrorWithoutPropertyRollback { get; set; }
+    }
+    public partial interface IErrorInfo
+    {
+        object ErrorState { get; set; }
+        string ErrorDescription { get; set; }
+    }
+    public partial interface IPropertyAdapter : global::System.IServiceProvider
+    {
+    }
+    public partial interface IPropertyContainer
+    {
+    }
+    public partial interface IPropertyContainerMerger
+    {
+    }
+    public partial interface IPropertyValidateValue
+    {
+        bool ValidateValue(object inputValue, global::System.ComponentModel.ITypeDescriptorContext typeContext, global::System.Globalization.CultureInfo cultureInfo, global::Siemens.Automation.Basics.DataBinding.IErrorInfo errorInfo);
+    }
+    public partial class PropertyAdapterUpdateEventArgs
+    {
+        public PropertyAdapterUpdateEventArgs(bool arg0, bool arg1) { }
+    }
+}

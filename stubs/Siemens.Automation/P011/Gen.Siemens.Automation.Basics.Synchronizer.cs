@@ -1,0 +1,17 @@
+// Stand-in (generated from the callers in part 011): Siemens.Automation.Basics.Synchronizer, only the members part 011 uses.
+namespace Siemens.Automation.Basics.Synchronizer
+{
+    public partial interface IJobbasedSynchronizeInvoke
+    {
+        bool InvokeRequired { get; }
+        void Invoke(global::System.Action arg0, object[] arg1, int jobID);
+        void EndJob(int jobID);
+        void BeginJob(int jobID);
+        void BeginInvoke(object arg0, object[] arg1, int jobID);
+    }
+    public partial interface ISynchronizer
+    {
+        void WaitForJob(int jobID);
+        int? CreateJobId();
+    }
+}

@@ -1,0 +1,15 @@
+// Stand-in (generated from the callers in part 011): Siemens.Automation.CommonServices.ReleaseManagement, only the members part 011 uses.
+namespace Siemens.Automation.CommonServices.ReleaseManagement
+{
+    public partial interface IOnlineDialogExtension
+    {
+    }
+    public partial interface IOnlineDialogExtensionControlToDialogInteraction
+    {
+    }
+    public partial interface IReleaseManagementService
+    {
+        bool AreProductsInstalled(global::Siemens.Automation.ObjectFrame.ICoreObject[] arg0);
+        object ProjectCompatibilityVersion { get; }
+    }
+}

@@ -1,0 +1,37 @@
+// Stand-in (generated from the callers in part 011): Siemens.Automation.CommonServices, only the members part 011 uses.
+namespace Siemens.Automation.CommonServices
+{
+    public partial class CommandReturnCodes
+    {
+        public static object COMMAND_NOT_IMPLEMENTED { get; set; }
+    }
+    public partial interface IDeviceTypeInfo
+    {
+        string InternalVersionString { get; }
+        string InternalName { get; }
+        string InternalVersionAndName { get; }
+        string OfficalDeviceName { get; }
+        string OfficalVersion { get; }
+    }
+    public partial interface IFeedbackContext
+    {
+        void SetShallAddToMessageList(bool arg0);
+        void SetTitle(string arg0, global::System.Type arg1, object arg2);
+    }
+    public partial interface IFeedbackService
+    {
+        object CreateFeedbackContext(string arg0);
+    }
+    public partial interface IMessageCell
+    {
+        object ConfirmationResult { get; }
+        object Text { get; }
+    }
+    public partial class MessageCellParameters
+    {
+        public MessageCellParameters(object arg0, string empty, bool arg2, object[] arg3) { }
+        public MessageCellParameters(object arg0, int arg1, global::Siemens.Automation.Basics.MultiLanguageString infoText, global::Siemens.Automation.Basics.MultiLanguageString detailedText, int value) { }
+        public MessageCellParameters(object arg0, int arg1, bool arg2, bool arg3, global::Siemens.Automation.Basics.MultiLanguageString captionText, global::Siemens.Automation.Basics.MultiLanguageString infoText, global::Siemens.Automation.Basics.MultiLanguageString detailedText, int arg7, int value) { }
+        public MessageCellParameters(object arg0, string arg1, string arg2) { }
+    }
+}

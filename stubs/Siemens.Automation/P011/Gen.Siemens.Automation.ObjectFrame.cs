@@ -1,0 +1,14 @@
+// Stand-in (generated from the callers in part 011): Siemens.Automation.ObjectFrame, only the members part 011 uses.
+namespace Siemens.Automation.ObjectFrame
+{
+    public partial interface ICoreAttributes
+    {
+        global::Siemens.Automation.ObjectFrame.ICoreObject Target { get; }
+    }
+    public partial interface ICoreObject
+    {
+        bool IsReadOnly { get; set; }
+        object WorkingContext();
+        string Guid { get; }
+    }
+}

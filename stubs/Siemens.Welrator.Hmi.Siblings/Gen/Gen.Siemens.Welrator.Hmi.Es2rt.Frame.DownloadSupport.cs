@@ -1,0 +1,22 @@
+// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Es2rt.Frame.DownloadSupport, only the members part 011 uses.
+namespace Siemens.Welrator.Hmi.Es2rt.Frame.DownloadSupport
+{
+    public partial interface IEs2rtDownloadProvider
+    {
+        void StopSimulationOrRuntime();
+        bool CanStartSimulation();
+        void Simulate(global::Siemens.Automation.ObjectFrame.SimulationType type, string targetScreen, string certificatePrivateKey);
+        void CleanUp();
+        void InitDownload(global::Siemens.Automation.DomainServices.IDownload downloadBL, global::Siemens.Automation.DomainServices.IMessagePathFactory msgPathFactory, global::Siemens.Automation.DomainServices.IDomainServiceProcessState processState, global::Siemens.Automation.DomainServices.ILoadMessageHeadline messageHeadline, global::Siemens.Automation.CommonServices.Diagnostics.Es2rtTransferType downloadMode);
+        bool CanCalculateTotalDownloadSize();
+        long CalculateTotalDownloadSize();
+        bool Download(string certificatePrivateKey);
+        void InitCheck(global::Siemens.Automation.DomainServices.IMessagePathFactory msgPathFactory, global::Siemens.Automation.DomainServices.ILoadMessageHeadline downloadMessageHeadline, global::Siemens.Automation.CommonServices.Diagnostics.Es2rtTransferType downloadMode);
+        bool CheckAndModifyDownloadRequest(object arg0);
+        bool IsSimulationRunning();
+    }
+    public partial interface IEs2rtDownloadService
+    {
+        global::Siemens.Welrator.Hmi.Es2rt.Frame.DownloadSupport.IEs2rtDownloadProvider CreateDownloadProvider(global::Siemens.Welrator.Hmi.Utah.Device.IHmiDevice device);
+    }
+}

@@ -1,0 +1,62 @@
+// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL, only the members part 011 uses.
+namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL
+{
+    public partial class HmiIlDownloadTaskManager : global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport.DownloadTaskManagerBase
+    {
+        public static string GetPathToDownloadTaskFile(string intermediateDirectory) { return default; }
+        public static string GetPathToDeltaDownloadTaskFile(string intermediateDirectory) { return default; }
+        public virtual void FinishDownload() { }
+        public static string GetProjectId(string pathToDownloadTaskFile) { return default; }
+        public static string GetRuntimeAddonId(string pathToDownloadTaskFile) { return default; }
+        public static string GetProjectSettingsFilePath(string intermediateDirectory) { return default; }
+    }
+    public partial class HmiScsUAClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IHmiScsClientSession
+    {
+        public HmiScsUAClientSession() { }
+        public HmiScsUAClientSession(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession clientSession) { }
+        public virtual bool IsLoggedIn() { return default; }
+        public virtual bool AbortFullDownload(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { return default; }
+        public virtual bool Login(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler, object arg1) { return default; }
+        public virtual void Dispose() { }
+    }
+    public partial class HmiScsUAGenericClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IHmiScsClientSession
+    {
+        public HmiScsUAGenericClientSession() { }
+        public HmiScsUAGenericClientSession(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession clientSession, global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.ISecureBehaviour secureBehaviour) { }
+        public virtual global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IHmiIlNetworkAttributeAccess HmiNetworkAttributeAccess { get; set; }
+        public virtual bool IsUnifiedComfort { get; set; }
+        public virtual global::Siemens.Welrator.Hmi.Utah.Device.ProjectTypes ProjectType { get; set; }
+        public virtual object ProgressService { get; set; }
+        public virtual bool IsLoggedIn() { return default; }
+        public virtual bool AbortFullDownload(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { return default; }
+        public virtual bool Login(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler, object arg1) { return default; }
+        public virtual void Dispose() { }
+    }
+    public partial interface IRandomNumberGenerator
+    {
+    }
+    public partial interface ISecureBehaviour
+    {
+    }
+    public partial interface ISecureTransferSupport
+    {
+        bool SupportServiceRemoting { get; }
+        bool ActivateEncryptedTransfer { get; }
+        object ConfirmSecureTransferPassword { get; }
+        object AllowUnEncryptedTransfer { get; }
+    }
+    public partial class RandomNumberGenerator : global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.IRandomNumberGenerator
+    {
+    }
+    public partial class RuntimeSecurityData
+    {
+        public virtual bool IsESSecured { get; set; }
+        public virtual object SecureTransferPassword { get; set; }
+        public virtual object IsUnsecuredTransferForFirstTimeAllowed { get; set; }
+    }
+    public partial class SecureBehaviour : global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.ISecureBehaviour
+    {
+        public SecureBehaviour() { }
+        public SecureBehaviour(global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.RuntimeSecurityData runtimeSecurityData, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession clientSession, global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.IRandomNumberGenerator randomNumberGenerator, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { }
+    }
+}

@@ -1,0 +1,1 @@
+// Stand-in placeholder (see project file).

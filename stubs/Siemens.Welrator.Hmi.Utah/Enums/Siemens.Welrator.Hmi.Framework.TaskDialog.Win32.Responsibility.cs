@@ -1,0 +1,8 @@
+// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Framework.TaskDialog.Win32.Responsibility.
+namespace Siemens.Welrator.Hmi.Framework.TaskDialog.Win32
+{
+    public enum Responsibility
+    {
+        Application,
+    }
+}

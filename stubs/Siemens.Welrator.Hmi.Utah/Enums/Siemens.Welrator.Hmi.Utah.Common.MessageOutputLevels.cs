@@ -1,0 +1,10 @@
+// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Utah.Common.MessageOutputLevels.
+namespace Siemens.Welrator.Hmi.Utah.Common
+{
+    public enum MessageOutputLevels
+    {
+        Low,
+        Error,
+        ErrorTextMessageBox,
+    }
+}

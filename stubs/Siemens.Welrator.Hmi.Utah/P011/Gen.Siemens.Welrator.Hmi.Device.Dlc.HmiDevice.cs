@@ -1,0 +1,21 @@
+// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Device.Dlc.HmiDevice, only the members part 011 uses.
+namespace Siemens.Welrator.Hmi.Device.Dlc.HmiDevice
+{
+    public partial class ApplicationBlock
+    {
+        public ApplicationBlock() { }
+        public ApplicationBlock(global::Siemens.Automation.Basics.IWorkingContext workingContext) { }
+        public virtual void UpdateToolbar() { }
+    }
+    public partial class HmiScreenData
+    {
+    }
+    public partial interface IDomainContext
+    {
+        object ModelParent { get; }
+    }
+    public partial interface IFeatureSet
+    {
+        bool IsEnabled(string arg0);
+    }
+}

@@ -1,0 +1,41 @@
+// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Utah.Device.Dlc.Common, only the members part 011 uses.
+namespace Siemens.Welrator.Hmi.Utah.Device.Dlc.Common
+{
+    public partial class DlcCommon
+    {
+        public static object GetPropertyValue(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, string propertyName) { return default; }
+    }
+    public partial class HmiObjectConstants
+    {
+        public static object GetHmiDeviceFromCoreObject(global::Siemens.Automation.ObjectFrame.ICoreObject deviceCore) { return default; }
+        public static global::Siemens.Welrator.Hmi.Utah.Common.Base.IHmiObject GetHmiObjectFromObject(global::Siemens.Automation.ObjectFrame.ICoreObject hmiDeviceData, bool arg1) { return default; }
+    }
+    public partial interface IAddressInfoExtension
+    {
+        bool SupportsSubnetRouting { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamAddress CreateAddressFromCustomData(global::Siemens.Automation.ObjectFrame.ICoreObject device, string connectionType, global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfiguration configuration, object customInputData);
+        string GetAddressString(global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamAddress address);
+        string GetAddressTypeString(global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamAddress address);
+        global::System.Collections.Generic.IList<global::Siemens.Automation.DomainServices.IConnectionPoint> GetConnectionPoints(global::Siemens.Automation.ObjectFrame.ICoreObject device, string connectionType, global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfiguration configuration);
+        global::System.Collections.Generic.IList<global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IRoutingPath> GetRoutingPaths(global::Siemens.Automation.ObjectFrame.ICoreObject device, string connectionType, global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfiguration configuration, global::Siemens.Automation.ObjectFrame.ICoreObject connectedSubnet);
+    }
+    public partial interface IBoard
+    {
+    }
+    public partial interface IOnlineAccessPath
+    {
+        bool ApplyCustomOnlineSettings(object target, global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IBoard connectionBoard, global::Siemens.Automation.DomainServices.IConnectionPoint connectionPoint, string arg3, object customInputaData);
+        object GetConnectionPoints(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IBoard board, string arg2);
+        object GetModes(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, string arg1);
+        object GetBoards(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, object mode, string arg2);
+    }
+    public partial interface IOnlineService
+    {
+        bool IsLifelistNode(global::Siemens.Automation.ObjectFrame.ICoreObject device);
+    }
+    public partial interface IRoutingPath
+    {
+        object TargetConnectionPoint { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamAddress Address { get; }
+    }
+}

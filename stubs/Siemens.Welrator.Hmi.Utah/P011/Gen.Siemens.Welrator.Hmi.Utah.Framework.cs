@@ -1,0 +1,5 @@
+// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Utah.Framework, only the members part 011 uses.
+namespace Siemens.Welrator.Hmi.Utah.Framework
+{
+    internal static partial class P011NamespaceMarker { }
+}

@@ -1,0 +1,8 @@
+// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Utah.SystemDiagnosis, only the members part 011 uses.
+namespace Siemens.Welrator.Hmi.Utah.SystemDiagnosis
+{
+    public partial class ErrorLogFile
+    {
+        public static void AddMessageToLogFile(object arg0, global::System.Exception exception) { }
+    }
+}

@@ -1,0 +1,22 @@
+// Stand-in (generated from the callers in part 011): Siemens.Welrator.HwConfiguration.Hmi.Model, only the members part 011 uses.
+namespace Siemens.Welrator.HwConfiguration.Hmi.Model
+{
+    public partial class BlCompileEventArgs
+    {
+        public virtual object CompileReturnValue { get; set; }
+    }
+    public partial class HmiApplicationData
+    {
+        public static global::System.Type FullName { get; set; }
+    }
+    public partial interface IAsyncCompile
+    {
+        event global::System.EventHandler<global::Siemens.Welrator.HwConfiguration.Hmi.Model.BlCompileEventArgs> CompileFinished;
+    }
+    public partial interface IHmiApplicationAttributes
+    {
+        string RuntimeCompilerFamily { get; }
+        string HmiRuntimeId { get; }
+        string DeviceApplicationType { get; }
+    }
+}
