@@ -12,8 +12,18 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         /// <summary>
         /// No other type can create an instance.
         /// </summary>
+        private static readonly ConstValueEvaluator m_Instance = new ConstValueEvaluator();
+
         private ConstValueEvaluator()
         {
+        }
+
+        /// <summary>
+        /// Gets the instance of the ConstValueEvaluator object
+        /// </summary>
+        public static ConstValueEvaluator GetInstance
+        {
+            get { return m_Instance; }
         }
 
         private string[] ConvertEachIntegralDigitToString(string valueData)

@@ -83,8 +83,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
             m_SclNodeToOperatorClassMap = new SclNodeToOperatorClassMap();
             // Must run before any TryGetSemanticHandler or IsCandidateForSemantics call, because
             // both read m_SemanticNodeTypeCollection.
-            CreateSemanticNodeTypeList();
             m_ParserOptions = parserOption;
+            CreateSemanticNodeTypeList();
             m_OutputInitializationStateChecker = new OutputInitializationStateChecker(m_ParserOptions, m_ErrorHandler, m_LegacyIdentInfoTypeTranslator);
             // The output initialization stacks are set up once per manager. Clear does not reset
             // them.
@@ -351,6 +351,18 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
             m_SemanticNodeTypeList.Add(SCL_SYNTAXINFOTYPE.SN_SCL_SDB_INSTANCE);
             m_SemanticNodeTypeList.Add(SCL_SYNTAXINFOTYPE.SN_SCL_SHORT_CALL);
             m_SemanticNodeTypeList.Add(SCL_SYNTAXINFOTYPE.SN_SCL_ERRORTYPE); 
+
+            // The handler table knows the node kinds by their SCL_SYN names; each kind it has a
+            // handler for is a semantic kind as well.
+            var handledKinds = new SclNodeToOperatorClassMap();
+            foreach (SCL_SYNTAXINFOTYPE si in Enum.GetValues(typeof(SCL_SYNTAXINFOTYPE)))
+            {
+                if (!handledKinds.MapTable.ContainsKey(si))
+                {
+                    handledKinds.AddOperatorClassToTable(si, this);
+                }
+            }
+            m_SemanticNodeTypeList.AddRange(handledKinds.MapTable.Keys);
 
             // The list is no longer extended after this point.
             m_SemanticNodeTypeList.TrimExcess();

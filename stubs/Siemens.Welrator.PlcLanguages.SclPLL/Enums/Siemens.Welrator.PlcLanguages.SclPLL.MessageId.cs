@@ -3,7 +3,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL
 {
     public enum MessageId
     {
-        UNDEFINED = 0,
+        UNDEFINED = STX_NO_ERROR,
         BlockInputParameterInconsistentlyAccessed = 1,
         CMsgERR_INVALID_INSTANCE_RIGHT_ARRAY_UNDEFINED = 2,
         CMsgERR_NOT_ASIGNABLE = 3,
@@ -186,7 +186,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL
         STX_INVALIDPARAMETERVALUE = 180,
         STX_INVALID_COUNTER_TIMER_CALL = 181,
         STX_INVALID_USE_OFBOOL = 182,
-        STX_NO_ERROR = 183,
+        STX_NO_ERROR = 0, // the default entry: no error
         STX_OPERANDS_NOT_SAME_TYPE = 184,
         STX_PLC_40102 = 185,
         STX_PLC_41041 = 186,

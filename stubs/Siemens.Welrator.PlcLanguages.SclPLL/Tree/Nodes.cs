@@ -165,16 +165,18 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL
             if (after != null) after.m_Prev = tail;
         }
 
+        /// <summary>This node or the first sibling after it of the kind.</summary>
         public ISCLNode GetNextSibOf(SCLNodeType type)
         {
-            for (SCLNode n = m_Next; n != null; n = n.m_Next)
+            for (SCLNode n = this; n != null; n = n.m_Next)
                 if (n.ClassType == type) return n;
             return null;
         }
 
+        /// <summary>This node or the nearest sibling before it of the kind.</summary>
         public ISCLNode GetPrevSibOf(SCLNodeType type)
         {
-            for (SCLNode n = m_Prev; n != null; n = n.m_Prev)
+            for (SCLNode n = this; n != null; n = n.m_Prev)
                 if (n.ClassType == type) return n;
             return null;
         }
@@ -203,8 +205,9 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL
     public partial class SCLExpression : SCLBaseNode, ISCLExpression
     {
         public SCLExpression(SCLNodeType classType) : base(classType) { }
-        public ISplType SplType { get; set; }
-        public ISplType OperationResultSplType { get; set; }
+        /// <summary>Undefined until the semantic checks type the expression.</summary>
+        public ISplType SplType { get; set; } = TypeSystem.LegacyCommonTypesSupport.CommonTypes.Undef;
+        public ISplType OperationResultSplType { get; set; } = TypeSystem.LegacyCommonTypesSupport.CommonTypes.Undef;
     }
 
     public partial class SCLIdent : SCLExpression, ISCLIdent

@@ -222,7 +222,6 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     }
                     break;
                 case TypeClass.WORD:
-                case TypeClass.UINT16:
                     UInt16 word1;
                     if (ushort.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out word1))
                     {
@@ -230,7 +229,6 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     }
                     break;
                 case TypeClass.DWORD:
-                case TypeClass.UINT32:
                     UInt32 dWordVal;
                     if (uint.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out dWordVal))
                     {

@@ -1,0 +1,81 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Siemens.Welrator.Lang.SclPLLParser.Logic;
+using Siemens.Welrator.PlcLanguages.SclPLL;
+using Siemens.Welrator.PlcLanguages.SclPLL.Parser;
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
+
+namespace Start
+{
+    /// <summary>016: the SCL compiler's semantic and tree stage. The start does the compiler's side: it reads an SCL
+    /// file with the stand-in parser (whose parser actions run through 016's TreeManager) and hands the tree to 016.</summary>
+    static class Part016
+    {
+        /// <summary>key=value arguments become the compile context; CPU defaults to 1500.</summary>
+        internal static Dictionary<string, object> Options(IEnumerable<string> args)
+        {
+            var options = new Dictionary<string, object> { { "CPU", "1500" } };
+            foreach (string a in args.Where(x => x.Contains("=")))
+            {
+                string[] kv = a.Split(new[] { '=' }, 2);
+                options[kv[0]] = kv[1];
+            }
+            return options;
+        }
+
+        internal static SclCompilation Compile(string[] a)
+        {
+            return SclCompilation.Parse(File.ReadAllText(a[0]), Options(a.Skip(1)));
+        }
+
+        static int Print(SclErrorSink errors)
+        {
+            foreach (SclMessage m in errors.Messages) Console.WriteLine(m);
+            Console.WriteLine(errors.Messages.Count == 0 ? "no messages" : errors.Messages.Count + " message(s)");
+            return errors.Messages.Any(m => m.Severity != MessageSeverity.Warning) ? 1 : 0;
+        }
+
+        internal static void PrintTree(ISCLNode node, int depth)
+        {
+            string text = node.FirstChild == null ? " '" + node.DeepText + "'" : string.Empty;
+            string si = (node as ISCLBaseNode) != null && node.SI != SCL_SYNTAXINFOTYPE.UNDEFINED ? " " + node.SI : string.Empty;
+            string type = (node as ISCLExpression)?.SplType != null ? " : " + ((ISCLExpression)node).SplType.Name : string.Empty;
+            Console.WriteLine(new string(' ', depth * 2) + node.ClassType + si + type + text);
+            for (ISCLNode c = node.FirstChild; c != null; c = c.NextSib) PrintTree(c, depth + 1);
+        }
+
+        static void Register()
+        {
+            Program.Add("scl-check", "<file.scl> [key=value...]", "016: semantic check of the SCL blocks; prints the messages", a =>
+            {
+                SclCompilation c = Compile(a);
+                c.CheckSemantics();
+                return Print(c.Errors);
+            });
+            Program.Add("scl-tree", "<file.scl> [key=value...]", "016: the tree the parser actions build (signed constants, comments, EOF)", a =>
+            {
+                SclCompilation c = Compile(a);
+                PrintTree(c.Root, 0);
+                return 0;
+            });
+            Program.Add("scl-recheck", "<file.scl> [key=value...]", "016: semantic check, then the constant re-check pass", a =>
+            {
+                SclCompilation c = Compile(a);
+                c.CheckSemantics();
+                ((IVisitable)c.Root).DoVisit(new CheckStatementsManager(c.SemanticManager));
+                PrintTree(c.Root, 0);
+                return Print(c.Errors);
+            });
+            Program.Add("scl-dump", "<file.scl> <dir> [key=value...]", "016: writes the tree as a Graphviz file <dir>/<file>.dot", a =>
+            {
+                SclCompilation c = SclCompilation.Parse(File.ReadAllText(a[0]), Options(a.Skip(2)));
+                string name = Path.GetFileNameWithoutExtension(a[0]);
+                new ParserTreeDumper().DumpTree(c.Root, name, a[1]);
+                foreach (string f in Directory.GetFiles(a[1], name + "*")) Console.WriteLine(f);
+                return 0;
+            });
+        }
+    }
+}

@@ -1,0 +1,372 @@
+// Stand-in: the outside SCL compiler's compile context (IPLLInfo), node factory, type translator and error sink.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Siemens.Welrator.Lang.API.TypeSystem;
+using Siemens.Welrator.Lang.Model.Idents;
+using Siemens.Welrator.Lang.SclPLLParser.Logic;
+using Siemens.Welrator.PlcLanguages.PLInterface;
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
+using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
+using Siemens.Welrator.PlcLanguages.SclPLL.TypeSystem;
+
+namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
+{
+    /// <summary>Creates the node class that belongs to each node kind.</summary>
+    public sealed class SclNodeCreator : ISCLNodeCreator
+    {
+        public ISCLNode Create(SCLNodeType type)
+        {
+            switch (type)
+            {
+                case SCLNodeType.Expression:
+                case SCLNodeType.SCLVariable:
+                    return new SCLExpression(type);
+                case SCLNodeType.Ident:
+                    return new SCLIdent(type);
+                case SCLNodeType.CONST:
+                    return new SCLConst(type);
+                case SCLNodeType.SCLStatement:
+                    return new SCLStatement(type);
+                case SCLNodeType.SCLSub:
+                    return new SCLSub(type);
+                case SCLNodeType.SymPa:
+                    return new SCLSymPa(type);
+                case SCLNodeType.SCLFile:
+                case SCLNodeType.B_Block:
+                case SCLNodeType.SCLStatements:
+                case SCLNodeType.CaseElemList:
+                case SCLNodeType.CaseBranch:
+                case SCLNodeType.RangeElem:
+                    return new SCLBaseNode(type);
+                default:
+                    return new SCLBlank(type);
+            }
+        }
+    }
+
+    /// <summary>One message the compile produced, with the node it is about.</summary>
+    public sealed class SclMessage
+    {
+        public string Id;
+        public MessageSeverity Severity;
+        public ISCLNode Node;
+        public object[] Arguments;
+
+        public int Line => (Node as SCLNode)?.Line ?? 0;
+
+        public override string ToString()
+        {
+            string args = Arguments == null || Arguments.Length == 0 ? string.Empty
+                : " (" + string.Join(", ", Arguments.Select(a => Convert.ToString(a, CultureInfo.InvariantCulture))) + ")";
+            return string.Format(CultureInfo.InvariantCulture, "{0} line {1}: {2} at '{3}'{4}",
+                Severity == MessageSeverity.Warning ? "warning" : "error", Line, Id, Node?.DeepText, args);
+        }
+    }
+
+    /// <summary>The error sink the compiler hands to 016: it keeps every message and marks its node.</summary>
+    public sealed class SclErrorSink : IParserError
+    {
+        public readonly List<SclMessage> Messages = new List<SclMessage>();
+
+        public bool LogSemanticErrorsOrWarnings { get; set; } = true;
+        public ISclParserResult ParserResult { get; set; }
+
+        bool Add(string id, ISCLNode node, MessageSeverity severity, object[] args)
+        {
+            Messages.Add(new SclMessage { Id = id, Node = node, Severity = severity, Arguments = args });
+            if (node != null)
+            {
+                if (severity == MessageSeverity.Warning) node.HasSemanticWarning = true;
+                else node.HasSemanticError = true;
+            }
+            return true;
+        }
+
+        public bool ReportError(MessageId messageId, ISCLNode node) => ReportError(messageId, node, null);
+        public bool ReportError(MessageId messageId, ISCLNode node, params object[] additionalText)
+        {
+            if (node != null) node.HasError = true;
+            return Add(messageId.ToString(), node, MessageSeverity.Error, additionalText);
+        }
+        public bool ReportSemanticError(MessageId messageId, ISCLNode node) => Add(messageId.ToString(), node, MessageSeverity.Error, null);
+        public bool ReportSemanticError(MessageId messageId, ISCLNode node, params object[] additionalText) => Add(messageId.ToString(), node, MessageSeverity.Error, additionalText);
+        public bool ReportSemanticError(string messageId, ISCLNode node, params object[] additionalText) => Add(messageId, node, MessageSeverity.Error, additionalText);
+        public bool ReportSemanticError(BlockLogic.BlockLogicError messageId, ISCLNode node) => Add(messageId.ToString(), node, MessageSeverity.Error, null);
+        public bool ReportSemanticError(BlockLogic.BlockLogicError messageId, ISCLNode node, params object[] additionalText) => Add(messageId.ToString(), node, MessageSeverity.Error, additionalText);
+        public bool ReportErrorMessage(IPLLMessage message, ISCLNode node) => Add(message.ToString(), node, message.Severity, message.GetAdditionalText());
+        public bool ReportErrorWithoutCreatingNewMessage(IPLLMessage message, ISCLNode node) => ReportErrorMessage(message, node);
+        public bool ReportSemanticWarning(MessageId messageId, ISCLNode node) => Add(messageId.ToString(), node, MessageSeverity.Warning, null);
+        public bool ReportSemanticWarning(MessageId messageId, ISCLNode node, params object[] additionalText) => Add(messageId.ToString(), node, MessageSeverity.Warning, additionalText);
+        public bool ReportSemanticWarning(BlockLogic.BlockLogicError messageId, ISCLNode node) => Add(messageId.ToString(), node, MessageSeverity.Warning, null);
+
+        public string DeleteExistingMessages(ISCLNode node, MessageSeverity severity)
+        {
+            var found = Messages.Where(m => m.Node == node && m.Severity == severity).ToList();
+            Messages.RemoveAll(found.Contains);
+            return found.Count == 0 ? null : found[0].Id;
+        }
+
+        public string DeleteExistingMessages(ISCLNode node)
+        {
+            var found = Messages.Where(m => m.Node == node).ToList();
+            Messages.RemoveAll(found.Contains);
+            if (node != null) node.HasSemanticError = node.HasError = false;
+            return found.Count == 0 ? null : found[0].Id;
+        }
+
+        public bool DoesMessageExistsForNode(long uid) => Messages.Any(m => m.Node != null && m.Node.UId == uid);
+    }
+
+    /// <summary>Translates a symbol to its type; the host's symbols carry their type directly.</summary>
+    public sealed class SclTypeTranslator : ILegacyIdentInfoTypeTranslator
+    {
+        public ISplType TranslateType(ISymbol symbol) => symbol?.TypeInfo?.Type ?? LegacyCommonTypesSupport.CommonTypes.Undef;
+
+        public ISplType TranslateElementType(ISymbol symbol)
+        {
+            ISplType type = TranslateType(symbol);
+            return (type as ISplArrayType)?.ElementType ?? type;
+        }
+
+        public ISplType TranslateExtendedType(ISymbol symbol) => TranslateType(symbol);
+
+        public ISplType GetSplTypefromTypeClass(TypeClass typeClass) => SclTypes2.FromTypeClass(typeClass);
+
+        public ISplType GetSplTypeFromSclDataType(DataType dataType)
+        {
+            TypeClass typeClass;
+            return Enum.TryParse(dataType.ToString(), true, out typeClass) ? SclTypes2.FromTypeClass(typeClass) : LegacyCommonTypesSupport.CommonTypes.Undef;
+        }
+    }
+
+    /// <summary>The common types by name and by type class, and the value range of each numeric type.</summary>
+    public static class SclTypes2
+    {
+        static readonly ISplCommonTypes Common = LegacyCommonTypesSupport.CommonTypes;
+
+        public static readonly Dictionary<string, ISplType> ByName = new Dictionary<string, ISplType>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "BOOL", Common.Bool }, { "BYTE", Common.Byte }, { "WORD", Common.Word }, { "DWORD", Common.DWord }, { "LWORD", Common.LWord },
+            { "SINT", Common.SInt }, { "INT", Common.Int }, { "DINT", Common.DInt }, { "LINT", Common.LInt },
+            { "USINT", Common.USInt }, { "UINT", Common.UInt }, { "UDINT", Common.UDInt }, { "ULINT", Common.ULInt },
+            { "REAL", Common.Real }, { "LREAL", Common.LReal }, { "CHAR", Common.Char }, { "WCHAR", Common.WChar },
+            { "STRING", Common.String }, { "WSTRING", Common.WString }, { "TIME", Common.Time }, { "LTIME", Common.LTime },
+            { "DATE", Common.Date }, { "TOD", Common.Time_Of_Day }, { "TIME_OF_DAY", Common.Time_Of_Day }, { "DT", Common.Date_And_Time },
+            { "DATE_AND_TIME", Common.Date_And_Time }, { "LDT", Common.LDT }, { "DTL", Common.DTL }, { "S5TIME", Common.S5Time },
+            { "VOID", Common.Void }, { "POINTER", Common.Pointer }, { "ANY", Common.Any },
+        };
+
+        /// <summary>Smallest to widest: the integer types in the order an untyped literal tries them.</summary>
+        public static readonly ISplType[] IntegerOrder = { Common.SInt, Common.USInt, Common.Int, Common.UInt, Common.DInt, Common.UDInt, Common.LInt, Common.ULInt };
+
+        public static ISplType FromTypeClass(TypeClass typeClass)
+        {
+            foreach (ISplType t in ByName.Values)
+                if (t.TypeClass == typeClass) return t;
+            return new SplType(typeClass, typeClass.ToString().ToUpperInvariant());
+        }
+
+        /// <summary>Value range of a numeric or bit type; false for any other type.</summary>
+        public static bool TryGetRange(ISplType type, out double min, out double max)
+        {
+            min = max = 0;
+            switch (type?.TypeClass ?? TypeClass.Undef)
+            {
+                case TypeClass.Bool: max = 1; return true;
+                case TypeClass.SInt: min = sbyte.MinValue; max = sbyte.MaxValue; return true;
+                case TypeClass.Int: min = short.MinValue; max = short.MaxValue; return true;
+                case TypeClass.DInt: min = int.MinValue; max = int.MaxValue; return true;
+                case TypeClass.LInt: min = long.MinValue; max = long.MaxValue; return true;
+                case TypeClass.USInt: case TypeClass.Byte: max = byte.MaxValue; return true;
+                case TypeClass.UInt: case TypeClass.Word: max = ushort.MaxValue; return true;
+                case TypeClass.UDInt: case TypeClass.DWord: max = uint.MaxValue; return true;
+                case TypeClass.ULInt: case TypeClass.LWord: max = ulong.MaxValue; return true;
+                case TypeClass.Real: min = -float.MaxValue; max = float.MaxValue; return true;
+                case TypeClass.LReal: min = -double.MaxValue; max = double.MaxValue; return true;
+                default: return false;
+            }
+        }
+    }
+
+    /// <summary>The front end's view of the type system: the common types and the data-type mapping.</summary>
+    public sealed class SclTypeSystemHost : ISclTypeSystem
+    {
+        static readonly SclTypeTranslator Translator = new SclTypeTranslator();
+        public ISplCommonTypes CommonTypes => LegacyCommonTypesSupport.CommonTypes;
+        public ISplType GetSplTypeFromSclDataType(DataType dataType) => Translator.GetSplTypeFromSclDataType(dataType);
+        public ISplType TryGetCommonTypeExtended(TypeClass typeClass) => SclTypes2.FromTypeClass(typeClass);
+    }
+
+    sealed class SymbolScope : ISymbolScope
+    {
+        public ISymbol Owner;
+        public string ContextSymbolDisplayName { get; set; }
+    }
+
+    /// <summary>
+    /// The compile context of one block: its declared symbols, the other blocks of the file, the
+    /// options dictionary, and the constant typing of literals.
+    /// </summary>
+    public sealed class SclCompileContext : IPLLInfo
+    {
+        public SclCompileContext(Dictionary<string, object> contextInfo)
+        {
+            ContextInfo = contextInfo;
+        }
+
+        public readonly Dictionary<string, Symbol> Globals = new Dictionary<string, Symbol>(StringComparer.OrdinalIgnoreCase);
+        public Symbol Block;
+
+        public ISCLNodeCreator NodeCreator { get; } = new SclNodeCreator();
+        public ISclTypeSystem TypeSystem { get; } = new SclTypeSystemHost();
+        public ILegacyIdentInfoTypeTranslator LegacyIdentInfoTypeTranslator { get; } = new SclTypeTranslator();
+        public ISyntaxCheckHelper SyntaxCheckHelper => null;
+        public ISymbol SelfBlock => Block;
+        public object ContextInfo { get; }
+        public System.Version ProjectVersion { get; } = new System.Version(15, 0);
+        public long LanguageLevel => 6;
+        public long ESLanguageLevel => 15;
+        public int BlockLanguage => 0;
+        public bool IsPLC1200V4_1OrHigher => true;
+        public bool IsLibMode => false;
+        public bool IsFPLC => false;
+        public bool IsCodedFBlock => false;
+
+        public ISymbolScope CreateScope(ScopeType scopeType, int index, ISymbol symbol = null, ISymbol[] dimensions = null)
+        {
+            return new SymbolScope { Owner = symbol };
+        }
+
+        /// <summary>Looks a name up in the scope's owner, else in the block, else among the file's blocks.</summary>
+        public ISymbol GetSymbol(string name, ISymbolScope scope, int uid, XRefAccessKind accessKind, bool isAssignmentInLongSyntax)
+        {
+            var owner = (scope as SymbolScope)?.Owner as Symbol;
+            if (owner != null) return owner.Members.FirstOrDefault(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase));
+            string key = name.TrimStart('#').Trim('"');
+            ISymbol local = Block?.Members.FirstOrDefault(m => string.Equals(m.Name, key, StringComparison.OrdinalIgnoreCase));
+            if (local != null) return local;
+            Symbol global;
+            return Globals.TryGetValue(key, out global) ? global : null;
+        }
+
+        public ISymbolComponent[] GetSymbolsForAbsolute(string name, ISymbolScope scope, int uid, XRefAccessKind accessKind, bool isAssignmentInLongSyntax)
+        {
+            ISymbol symbol = GetSymbol(name, scope, uid, accessKind, isAssignmentInLongSyntax);
+            return symbol == null ? new ISymbolComponent[0] : new ISymbolComponent[] { new SymbolComponent(symbol) };
+        }
+
+        /// <summary>
+        /// Types a literal: a typed literal (INT#5) has its own type, TRUE/FALSE are BOOL, a number
+        /// takes the first allowed type whose range holds it, else the smallest integer type or LREAL.
+        /// </summary>
+        public ISymbol GetConstInformation(string text, object node, XRefAccessKind accessKind, ISplType[] types, ISplType extendedLeftType)
+        {
+            var literal = SclLiteral.Parse(text);
+            var symbol = new Symbol(text, SymbolKind.Constant, literal.Type) { IsConst = true, ValueText = literal.ValueText, IsSpecifiedConst = literal.IsTyped };
+            if (literal.Type == null)
+            {
+                symbol.Type = LegacyCommonTypesSupport.CommonTypes.Undef;
+                symbol.IsValid = false;
+                return symbol;
+            }
+            if (!literal.IsTyped && literal.IsNumber)
+            {
+                ISplType fit = types?.FirstOrDefault(t => t != null && InRange(literal, t))
+                    ?? (literal.IsReal ? LegacyCommonTypesSupport.CommonTypes.LReal : SclTypes2.IntegerOrder.FirstOrDefault(t => InRange(literal, t)));
+                symbol.Type = fit ?? literal.Type;
+            }
+            symbol.IsValid = InRange(literal, symbol.Type) || !SclTypes2.TryGetRange(symbol.Type, out _, out _);
+            return symbol;
+        }
+
+        static bool InRange(SclLiteral literal, ISplType type)
+        {
+            double min, max;
+            if (!literal.IsNumber || !SclTypes2.TryGetRange(type, out min, out max)) return false;
+            if (literal.IsReal && type.TypeClass != TypeClass.Real && type.TypeClass != TypeClass.LReal) return false;
+            return literal.Value >= min && literal.Value <= max;
+        }
+
+        public bool CheckConstant(ISymbol symbol, ISplType type)
+        {
+            var literal = SclLiteral.Parse(symbol?.ConstantInfo?.ValueText ?? symbol?.Name);
+            double min, max;
+            if (!literal.IsNumber || !SclTypes2.TryGetRange(type, out min, out max)) return true;
+            return InRange(literal, type);
+        }
+
+        public bool CheckNode(ISCLNode node, out IPLLMessage message)
+        {
+            message = null;
+            return true;
+        }
+
+        public bool CheckDbFbCall(ISCLNode db, ISCLNode fb, ref IPLLMessage message) => true;
+        public bool UseDbFbSyntax(ISymbol db) => false;
+        public bool CheckFBTDataType(ISCLNode formal, ISCLNode actual, ref IPLLMessage message) => true;
+        public ILibElementSpecificSyntaxCheck GetLibSpecificSyntaxCheck(int cprType) => null;
+    }
+
+    /// <summary>The value of a literal as the lexer reads it: base prefixes, typed prefixes, booleans.</summary>
+    public sealed class SclLiteral
+    {
+        public ISplType Type;
+        public bool IsTyped, IsNumber, IsReal;
+        public double Value;
+        public string ValueText;
+
+        public static SclLiteral Parse(string text)
+        {
+            var result = new SclLiteral { ValueText = text };
+            if (string.IsNullOrEmpty(text)) return result;
+            string body = text.Replace("_", string.Empty);
+            int hash = body.IndexOf('#');
+            if (hash > 0 && !char.IsDigit(body[0]) && !(body[0] == '-' || body[0] == '+'))
+            {
+                string prefix = body.Substring(0, hash);
+                ISplType typed;
+                if (SclTypes2.ByName.TryGetValue(prefix, out typed))
+                {
+                    var inner = Parse(body.Substring(hash + 1));
+                    inner.Type = typed;
+                    inner.IsTyped = true;
+                    return inner;
+                }
+                if (prefix.Equals("T", StringComparison.OrdinalIgnoreCase)) { result.Type = LegacyCommonTypesSupport.CommonTypes.Time; result.IsTyped = true; return result; }
+                if (prefix.Equals("D", StringComparison.OrdinalIgnoreCase)) { result.Type = LegacyCommonTypesSupport.CommonTypes.Date; result.IsTyped = true; return result; }
+            }
+            if (body.Equals("TRUE", StringComparison.OrdinalIgnoreCase) || body.Equals("FALSE", StringComparison.OrdinalIgnoreCase))
+            {
+                result.Type = LegacyCommonTypesSupport.CommonTypes.Bool;
+                result.IsNumber = true;
+                result.Value = body.Equals("TRUE", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
+                result.ValueText = result.Value.ToString(CultureInfo.InvariantCulture);
+                return result;
+            }
+            if (body.StartsWith("'")) { result.Type = body.Length == 3 ? LegacyCommonTypesSupport.CommonTypes.Char : LegacyCommonTypesSupport.CommonTypes.String; return result; }
+            bool negative = body.StartsWith("-");
+            string digits = body.TrimStart('-', '+');
+            int baseNo = 10;
+            int baseMark = digits.IndexOf('#');
+            if (baseMark > 0)
+            {
+                int.TryParse(digits.Substring(0, baseMark), out baseNo);
+                digits = digits.Substring(baseMark + 1);
+                try { result.Value = Convert.ToUInt64(digits, baseNo); }
+                catch (Exception) { return result; }
+            }
+            else if (!double.TryParse(digits, NumberStyles.Float, CultureInfo.InvariantCulture, out result.Value))
+            {
+                return result;
+            }
+            if (negative) result.Value = -result.Value;
+            result.IsNumber = true;
+            result.IsReal = baseMark < 0 && (digits.Contains(".") || digits.IndexOf('e') >= 0 || digits.IndexOf('E') >= 0);
+            result.ValueText = result.Value.ToString("R", CultureInfo.InvariantCulture);
+            result.Type = result.IsReal ? LegacyCommonTypesSupport.CommonTypes.LReal : SclTypes2.IntegerOrder.FirstOrDefault(t => { double mi, ma; SclTypes2.TryGetRange(t, out mi, out ma); return result.Value >= mi && result.Value <= ma; });
+            return result;
+        }
+    }
+}

@@ -1,0 +1,523 @@
+// Stand-in: the outside SCL compiler's lexer and parser. Its parser actions build the tree through 016's TreeManager.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Text;
+using Siemens.Welrator.Lang.API.TypeSystem;
+using Siemens.Welrator.Lang.Model.Idents;
+using Siemens.Welrator.Lang.SclPLLParser.Logic;
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
+using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
+
+namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
+{
+    public enum TokenKind { Ident, Number, String, Op, LineComment, BlockComment, End }
+
+    public sealed class Token
+    {
+        public TokenKind Kind;
+        public string Text;
+        public int Line;
+        public override string ToString() => Kind + " '" + Text + "' line " + Line;
+    }
+
+    public static class SclLexer
+    {
+        static readonly string[] Ops = { ":=", "<>", "<=", ">=", "..", "**", "=>", "+", "-", "*", "/", "=", "<", ">", "(", ")", "[", "]", ";", ":", ",", "." };
+
+        public static List<Token> Read(string text)
+        {
+            var tokens = new List<Token>();
+            int i = 0, line = 1;
+            while (i < text.Length)
+            {
+                char c = text[i];
+                if (c == '\n') { line++; i++; continue; }
+                if (char.IsWhiteSpace(c)) { i++; continue; }
+                int start = i, startLine = line;
+                TokenKind kind;
+                if (c == '/' && i + 1 < text.Length && text[i + 1] == '/')
+                {
+                    while (i < text.Length && text[i] != '\n') i++;
+                    if (i < text.Length) i++;
+                    kind = TokenKind.LineComment;
+                    line++;
+                }
+                else if (c == '(' && i + 1 < text.Length && text[i + 1] == '*')
+                {
+                    int end = text.IndexOf("*)", i + 2, StringComparison.Ordinal);
+                    i = end < 0 ? text.Length : end + 2;
+                    kind = TokenKind.BlockComment;
+                }
+                else if (c == '\'')
+                {
+                    i++;
+                    while (i < text.Length && text[i] != '\'') i++;
+                    i++;
+                    kind = TokenKind.String;
+                }
+                else if (char.IsDigit(c))
+                {
+                    while (i < text.Length && (char.IsLetterOrDigit(text[i]) || text[i] == '_' || text[i] == '#'
+                        || (text[i] == '.' && i + 1 < text.Length && char.IsDigit(text[i + 1])))) i++;
+                    kind = TokenKind.Number;
+                }
+                else if (char.IsLetter(c) || c == '_' || c == '#' || c == '"')
+                {
+                    if (c == '"') { i++; while (i < text.Length && text[i] != '"') i++; i++; }
+                    else while (i < text.Length && (char.IsLetterOrDigit(text[i]) || text[i] == '_' || text[i] == '#')) i++;
+                    // A typed literal (INT#5, T#2s, 16#FF) runs on over its value.
+                    if (text[i - 1] == '#' || (i < text.Length && text[start] != '#' && text.Substring(start, i - start).Contains("#")))
+                    {
+                        while (i < text.Length && (char.IsLetterOrDigit(text[i]) || "_.#:-".IndexOf(text[i]) >= 0 || (text[i] == '\'' ))) i++;
+                        kind = TokenKind.Number;
+                    }
+                    else kind = TokenKind.Ident;
+                }
+                else
+                {
+                    string op = Array.Find(Ops, o => string.CompareOrdinal(text, i, o, 0, o.Length) == 0);
+                    if (op == null) throw new FormatException("line " + line + ": unexpected character '" + c + "'");
+                    i += op.Length;
+                    kind = TokenKind.Op;
+                }
+                tokens.Add(new Token { Kind = kind, Text = text.Substring(start, i - start), Line = startLine });
+            }
+            tokens.Add(new Token { Kind = TokenKind.End, Text = string.Empty, Line = line });
+            return tokens;
+        }
+    }
+
+    /// <summary>
+    /// Reads SCL blocks (FUNCTION, FUNCTION_BLOCK, ORGANIZATION_BLOCK) with their declarations and
+    /// statements. Each token goes to the end of the tree; each construct, once read, is wrapped
+    /// into its node by TreeManager.BuildTree, as the compiler's parser actions do.
+    /// </summary>
+    public sealed class SclParser
+    {
+        readonly List<Token> m_Tokens;
+        readonly SclCompileContext m_Context;
+        readonly ISemanticManager m_SemanticManager;
+        readonly TreeManager m_Tree;
+        readonly ISCLNodeCreator m_Creator;
+        readonly SclErrorSink m_Errors;
+        int m_Pos;
+
+        public SclParser(string text, SclCompileContext context, ISemanticManager semanticManager, SclErrorSink errors)
+        {
+            m_Tokens = SclLexer.Read(text);
+            m_Context = context;
+            m_SemanticManager = semanticManager;
+            m_Errors = errors;
+            m_Creator = context.NodeCreator;
+            Root = m_Creator.Create(SCLNodeType.SCLFile);
+            m_Tree = new TreeManager(Root);
+        }
+
+        public ISCLNode Root { get; }
+
+        Token Cur => m_Tokens[m_Pos];
+        bool Is(string text) => Cur.Kind != TokenKind.String && string.Equals(Cur.Text, text, StringComparison.OrdinalIgnoreCase);
+
+        public ISCLNode Parse()
+        {
+            while (Cur.Kind != TokenKind.End)
+            {
+                if (!SkipComment()) Block();
+            }
+            // The end-of-file token has no text; the tree manager drops such trailing nodes.
+            ISCLNode eof = m_Creator.Create(SCLNodeType.BlankNode);
+            m_Tree.AddLast(eof);
+            m_Tree.RemoveExtraEndOfFileTokenNodes(Root.LastChild);
+            return Root;
+        }
+
+        /// <summary>Appends the current token as a node of the given kind and moves on.</summary>
+        ISCLNode Take(SCLNodeType type = SCLNodeType.SCLTokNode)
+        {
+            ISCLNode node = m_Creator.Create(type);
+            node.TEBase = Cur.Text;
+            ((SCLNode)node).Line = Cur.Line;
+            m_Tree.AddLast(node);
+            m_Pos++;
+            return node;
+        }
+
+        ISCLNode Expect(string text, SCLNodeType type = SCLNodeType.SCLTokNode)
+        {
+            if (!Is(text)) throw new FormatException("line " + Cur.Line + ": '" + text + "' expected, found '" + Cur.Text + "'");
+            return Take(type);
+        }
+
+        /// <summary>Wraps the top-level nodes from first to the last one into a new node.</summary>
+        ISCLNode Wrap(SCLNodeType type, SCL_SYNTAXINFOTYPE si, ISCLNode first)
+        {
+            ISCLNode parent = m_Creator.Create(type);
+            parent.SI = si;
+            ((SCLNode)parent).Line = ((SCLNode)first).Line;
+            return m_Tree.BuildTree(parent, first, Root.LastChild);
+        }
+
+        bool SkipComment()
+        {
+            if (Cur.Kind == TokenKind.LineComment)
+            {
+                ISCLNode comment = m_Tree.BuildTreeForLineComment(m_SemanticManager, Cur.Text.EndsWith("\n") ? Cur.Text : Cur.Text + "\n");
+                ((SCLNode)comment).Line = Cur.Line;
+                m_Tree.AddLast(comment);
+                m_Pos++;
+                return true;
+            }
+            if (Cur.Kind == TokenKind.BlockComment)
+            {
+                Take(SCLNodeType.COMMENT);
+                return true;
+            }
+            return false;
+        }
+
+        void Block()
+        {
+            ISCLNode first = Root.LastChild == null ? null : Root.LastChild;
+            string kind = Cur.Text.ToUpperInvariant();
+            if (kind != "FUNCTION" && kind != "FUNCTION_BLOCK" && kind != "ORGANIZATION_BLOCK")
+                throw new FormatException("line " + Cur.Line + ": block expected, found '" + Cur.Text + "'");
+            ISCLNode start = Take();
+            string name = Cur.Text.Trim('"');
+            Take(SCLNodeType.SCLIdent);
+            ISplType returnType = LegacyCommonTypes.Void;
+            if (Is(":"))
+            {
+                Take();
+                returnType = TypeOf(Cur.Text);
+                Take();
+            }
+            var block = new Symbol(name, SymbolKind.SelfBlock, returnType) { IsBlock = true, ScopeType = ScopeType.GlobalScope };
+            m_Context.Globals[name] = block;
+            m_Context.Block = block;
+            if (kind == "FUNCTION" && returnType.TypeClass != TypeClass.Void)
+                block.Members.Add(new Symbol(name, SymbolKind.Variable, returnType) { Parent = block, Section = Section.RETURN, ONr = -1 });
+            while (Is("VAR") || Is("VAR_INPUT") || Is("VAR_OUTPUT") || Is("VAR_IN_OUT") || Is("VAR_TEMP") || SkipComment())
+            {
+                if (Cur.Kind == TokenKind.Ident) Declarations(block);
+            }
+            if (Is("BEGIN")) Take();
+            string end = "END_" + kind;
+            Statements(end);
+            Expect(end);
+            Wrap(SCLNodeType.B_Block, SCL_SYNTAXINFOTYPE.UNDEFINED, start);
+        }
+
+        static ISplCommonTypes LegacyCommonTypes => TypeSystem.LegacyCommonTypesSupport.CommonTypes;
+
+        ISplType TypeOf(string name)
+        {
+            ISplType type;
+            if (SclTypes2.ByName.TryGetValue(name, out type)) return type;
+            Symbol block;
+            if (m_Context.Globals.TryGetValue(name.Trim('"'), out block)) return new SplType(TypeClass.Fb, block.Name);
+            throw new FormatException("line " + Cur.Line + ": unknown type '" + name + "'");
+        }
+
+        void Declarations(Symbol block)
+        {
+            string section = Take().TEBase.ToUpperInvariant();
+            bool constant = false;
+            if (Is("CONSTANT")) { Take(); constant = true; }
+            Section sec = section == "VAR_INPUT" ? Section.INPUT : section == "VAR_OUTPUT" ? Section.OUTPUT
+                : section == "VAR_IN_OUT" ? Section.INOUT : section == "VAR_TEMP" ? Section.TEMP : constant ? Section.Constant : Section.STATIC;
+            while (!Is("END_VAR"))
+            {
+                if (SkipComment()) continue;
+                var names = new List<string> { Take(SCLNodeType.SCLIdent).TEBase };
+                while (Is(",")) { Take(); names.Add(Take(SCLNodeType.SCLIdent).TEBase); }
+                Expect(":");
+                ISplType type = TypeOf(Cur.Text);
+                Take();
+                if (Is("[")) { while (!Is("]")) Take(); Take(); }
+                string init = null;
+                if (Is(":="))
+                {
+                    Take();
+                    var text = new StringBuilder();
+                    while (!Is(";")) text.Append(Take().TEBase);
+                    init = text.ToString();
+                }
+                Expect(";");
+                foreach (string n in names)
+                {
+                    var symbol = new Symbol(n, constant ? SymbolKind.LocalConst : SymbolKind.Variable, type)
+                    {
+                        Parent = block, Section = sec, ONr = block.Members.Count, DefaultValue = init,
+                        IsConst = constant, ValueText = init, ScopeType = ScopeType.LocalScope,
+                    };
+                    block.Members.Add(symbol);
+                }
+            }
+            Take();
+        }
+
+        void Statements(params string[] enders)
+        {
+            while (Cur.Kind != TokenKind.End && Array.FindIndex(enders, Is) < 0)
+            {
+                if (!SkipComment()) Statement();
+            }
+        }
+
+        void Statement()
+        {
+            ISCLNode start;
+            if (Is(";")) { Take(); return; }
+            if (Is("IF"))
+            {
+                start = Take();
+                Condition();
+                Expect("THEN");
+                Statements("ELSIF", "ELSE", "END_IF");
+                while (Is("ELSIF")) { Take(); Condition(); Expect("THEN"); Statements("ELSIF", "ELSE", "END_IF"); }
+                if (Is("ELSE")) { Take(); Statements("END_IF"); }
+                Expect("END_IF");
+                EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_IF);
+            }
+            else if (Is("WHILE"))
+            {
+                start = Take();
+                Condition();
+                Expect("DO");
+                Statements("END_WHILE");
+                Expect("END_WHILE");
+                EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_WHILE);
+            }
+            else if (Is("REPEAT"))
+            {
+                start = Take();
+                Statements("UNTIL");
+                Expect("UNTIL");
+                Condition();
+                Expect("END_REPEAT");
+                EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_REPEAT);
+            }
+            else if (Is("FOR"))
+            {
+                start = Take();
+                ISCLNode control = Expression();
+                control.ClassType(SCLNodeType.CLNU_XSTMT);
+                Expect(":=");
+                Expression().ClassType(SCLNodeType.CLNU_XSTMT);
+                Expect("TO");
+                Expression().ClassType(SCLNodeType.CLNU_XSTMT);
+                if (Is("BY")) { Take(); Expression().ClassType(SCLNodeType.CLNU_XSTMT); }
+                Expect("DO");
+                Statements("END_FOR");
+                Expect("END_FOR");
+                EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_FOR);
+            }
+            else if (Is("CASE"))
+            {
+                start = Take();
+                Expression();
+                Expect("OF");
+                while (!Is("ELSE") && !Is("END_CASE"))
+                {
+                    if (SkipComment()) continue;
+                    ISCLNode branch = Root.LastChild;
+                    ISCLNode first = null;
+                    do
+                    {
+                        if (Is(",")) Take(SCLNodeType.Sep);
+                        ISCLNode label = Expression();
+                        first = first ?? label;
+                        if (Is(".."))
+                        {
+                            Take();
+                            Expression();
+                            Wrap(SCLNodeType.Range, SCL_SYNTAXINFOTYPE.UNDEFINED, label);
+                        }
+                        Wrap(SCLNodeType.RangeElem, SCL_SYNTAXINFOTYPE.UNDEFINED, label);
+                    }
+                    while (Is(","));
+                    Expect(":", SCLNodeType.Sep);
+                    // A branch ends where the next label list starts: a constant followed by ',' ':' or '..'.
+                    while (!Is("ELSE") && !Is("END_CASE") && !StartsLabel()) { if (!SkipComment()) Statement(); }
+                    Wrap(SCLNodeType.CaseElemList, SCL_SYNTAXINFOTYPE.UNDEFINED, first);
+                }
+                if (Is("ELSE")) { Take(); Statements("END_CASE"); }
+                Expect("END_CASE");
+                EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_CASE);
+            }
+            else if (Is("EXIT") || Is("CONTINUE") || Is("RETURN"))
+            {
+                string word = Cur.Text.ToUpperInvariant();
+                start = Take();
+                EndStatement(start, word == "EXIT" ? SCL_SYNTAXINFOTYPE.SCL_SYN_EXIT : word == "CONTINUE" ? SCL_SYNTAXINFOTYPE.SCL_SYN_CONTINUE : SCL_SYNTAXINFOTYPE.SCL_SYN_RETURN);
+            }
+            else if (Is("REGION"))
+            {
+                start = Take();
+                var name = new StringBuilder();
+                while (m_Tokens[m_Pos].Line == m_Tokens[m_Pos - 1].Line && Cur.Kind != TokenKind.End) { name.Append(Cur.Text); m_Pos++; }
+                ISCLNode mlc = MlcTreeCreator.GetInstance.BuildTreeForMultiLingualRegionName(m_SemanticManager, name.ToString());
+                if (mlc != null) m_Tree.AddLast(mlc);
+                else if (name.Length > 0) { var n = m_Creator.Create(SCLNodeType.SCLTokNode); n.TEBase = name.ToString(); m_Tree.AddLast(n); }
+                Statements("END_REGION");
+                Expect("END_REGION");
+                Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.UNDEFINED, start);
+            }
+            else
+            {
+                start = Expression();
+                if (Is(":="))
+                {
+                    Take(SCLNodeType.OPERATORTYPE);
+                    Expression();
+                    if (Is(";")) Take(SCLNodeType.Sep);
+                    Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.SCL_SYN_ASSIGNMENT_STMT, start);
+                }
+                else EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_PROCEDURE_CALL_STMT);
+            }
+        }
+
+        bool StartsLabel()
+        {
+            int p = m_Pos;
+            if (m_Tokens[p].Text == "-") p++;
+            if (m_Tokens[p].Kind != TokenKind.Number && m_Tokens[p].Kind != TokenKind.Ident) return false;
+            string next = m_Tokens[p + 1].Text;
+            return next == ":" || next == "," || next == "..";
+        }
+
+        /// <summary>A statement is its tokens in one container, under the statement node.</summary>
+        void EndStatement(ISCLNode start, SCL_SYNTAXINFOTYPE si)
+        {
+            if (Is(";")) Take(SCLNodeType.Sep);
+            ISCLNode body = Wrap(SCLNodeType.SCLStatements, SCL_SYNTAXINFOTYPE.UNDEFINED, start);
+            Wrap(SCLNodeType.SCLStatement, si, body);
+        }
+
+        void Condition()
+        {
+            Expression().ClassType(SCLNodeType.CLNU_XSTMT);
+        }
+
+        static readonly string[][] Levels =
+        {
+            new[] { "OR" }, new[] { "XOR" }, new[] { "AND", "&" }, new[] { "=", "<>" }, new[] { "<", "<=", ">", ">=" },
+            new[] { "+", "-" }, new[] { "*", "/", "MOD" }, new[] { "**" },
+        };
+
+        static readonly Dictionary<string, KeyValuePair<SCLNodeType, SCL_SYNTAXINFOTYPE>> Operators = new Dictionary<string, KeyValuePair<SCLNodeType, SCL_SYNTAXINFOTYPE>>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "OR", Pair(SCLNodeType.Or, SCL_SYNTAXINFOTYPE.SCL_SYN_OR) }, { "XOR", Pair(SCLNodeType.XOr, SCL_SYNTAXINFOTYPE.SCL_SYN_XOR) },
+            { "AND", Pair(SCLNodeType.ANDCmp, SCL_SYNTAXINFOTYPE.SCL_SYN_AND) }, { "&", Pair(SCLNodeType.ANDCmp, SCL_SYNTAXINFOTYPE.SCL_SYN_AND) },
+            { "=", Pair(SCLNodeType.Equal, SCL_SYNTAXINFOTYPE.SCL_SYN_EQ) }, { "<>", Pair(SCLNodeType.NotEqual, SCL_SYNTAXINFOTYPE.SCL_SYN_NE) },
+            { "<", Pair(SCLNodeType.Less, SCL_SYNTAXINFOTYPE.SCL_SYN_LT) }, { "<=", Pair(SCLNodeType.LessEqual, SCL_SYNTAXINFOTYPE.SCL_SYN_LE) },
+            { ">", Pair(SCLNodeType.Greater, SCL_SYNTAXINFOTYPE.SCL_SYN_GT) }, { ">=", Pair(SCLNodeType.GreatEqual, SCL_SYNTAXINFOTYPE.SCL_SYN_GE) },
+            { "+", Pair(SCLNodeType.Add, SCL_SYNTAXINFOTYPE.SCL_SYN_ADD) }, { "-", Pair(SCLNodeType.SubExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_SUB) },
+            { "*", Pair(SCLNodeType.MultExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_MULT) }, { "/", Pair(SCLNodeType.DividExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_DIV) },
+            { "MOD", Pair(SCLNodeType.ModExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_MOD) }, { "**", Pair(SCLNodeType.PowerExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_EXP) },
+        };
+
+        static KeyValuePair<SCLNodeType, SCL_SYNTAXINFOTYPE> Pair(SCLNodeType t, SCL_SYNTAXINFOTYPE s) => new KeyValuePair<SCLNodeType, SCL_SYNTAXINFOTYPE>(t, s);
+
+        ISCLNode Expression(int level = 0)
+        {
+            if (level == Levels.Length) return Unary();
+            ISCLNode left = Expression(level + 1);
+            while (Cur.Kind != TokenKind.String && Array.FindIndex(Levels[level], Is) >= 0)
+            {
+                var op = Operators[Cur.Text];
+                Take(op.Key);
+                Expression(level + 1);
+                left = Wrap(SCLNodeType.Expression, op.Value, left);
+            }
+            return left;
+        }
+
+        ISCLNode Unary()
+        {
+            if (Is("NOT"))
+            {
+                ISCLNode not = Take(SCLNodeType.Not);
+                Unary();
+                return Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SCL_SYN_NOT, not);
+            }
+            if (Is("-") || Is("+"))
+            {
+                ISCLNode sign = Take(SCLNodeType.SIGN);
+                ISCLNode operand = Unary();
+                bool isError;
+                ISCLNode constant;
+                // A sign before a literal folds into a signed literal; otherwise the tree manager
+                // builds the unary expression.
+                return m_Tree.BuildTreeForSignedConstExpression(m_SemanticManager, sign, operand, out isError, out constant);
+            }
+            return Primary();
+        }
+
+        ISCLNode Primary()
+        {
+            if (Is("("))
+            {
+                Take(SCLNodeType.LeftParenthesis);
+                ISCLNode inner = Expression();
+                Expect(")", SCLNodeType.RightParenthesis);
+                return inner;
+            }
+            if (Cur.Kind == TokenKind.Number || Cur.Kind == TokenKind.String || Is("TRUE") || Is("FALSE"))
+            {
+                string text = Cur.Text;
+                ISCLNode constant = Take(SCLNodeType.CONST);
+                constant.SI = LiteralKind(text);
+                constant.IsSpecifiedConst = text.IndexOf('#') > 0 && !char.IsDigit(text[0]);
+                bool inRange;
+                m_SemanticManager.IdentCacheChecker.GetConstIdentInfo(constant, new[] { m_SemanticManager.ParserOptions.ArithmeticMax }, out inRange);
+                return Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.Constant, constant);
+            }
+            if (Cur.Kind == TokenKind.Ident)
+            {
+                string name = Cur.Text;
+                ISCLNode ident = Take(SCLNodeType.SCLIdent);
+                ident.SI = SCL_SYNTAXINFOTYPE.SCL_SYN_IDENTIFIER;
+                ((IdentCacheChecker)m_SemanticManager.IdentCacheChecker).IsVariableExist(ident, name.Trim('"').TrimStart('#'), false);
+                if (Is("("))
+                {
+                    Take(SCLNodeType.LeftParenthesis);
+                    while (!Is(")"))
+                    {
+                        ISCLNode param = Cur.Kind == TokenKind.Ident && m_Tokens[m_Pos + 1].Text == ":=" ? Take(SCLNodeType.SymPa) : null;
+                        if (param != null) Take(SCLNodeType.OPERATORTYPE);
+                        Expression();
+                        if (param != null) Wrap(SCLNodeType.ParAs, SCL_SYNTAXINFOTYPE.UNDEFINED, param);
+                        if (Is(",")) Take(SCLNodeType.Sep);
+                    }
+                    Take(SCLNodeType.RightParenthesis);
+                    return Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SF_CALL, ident);
+                }
+                return Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.Ident, ident);
+            }
+            throw new FormatException("line " + Cur.Line + ": expression expected, found '" + Cur.Text + "'");
+        }
+
+        static SCL_SYNTAXINFOTYPE LiteralKind(string text)
+        {
+            string t = text.ToUpperInvariant();
+            if (t == "TRUE") return SCL_SYNTAXINFOTYPE.SCL_SYN_BOOLEAN_TRUE;
+            if (t == "FALSE") return SCL_SYNTAXINFOTYPE.SCL_SYN_BOOLEAN_FALSE;
+            if (t.StartsWith("'")) return t.Length == 3 ? SCL_SYNTAXINFOTYPE.SCL_SYN_CHARACTER : SCL_SYNTAXINFOTYPE.SCL_SYN_CHARACTER_STRING;
+            if (t.StartsWith("2#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER_BINARY;
+            if (t.StartsWith("8#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER_OCTAL;
+            if (t.StartsWith("16#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER_HEXA;
+            if (t.StartsWith("T#") || t.StartsWith("TIME#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_TIME;
+            if (t.StartsWith("D#") || t.StartsWith("DATE#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_DATE;
+            if (t.IndexOf('#') > 0) return SCL_SYNTAXINFOTYPE.SCL_SYN_TYPECONSTANT;
+            return t.Contains(".") || t.Contains("E") ? SCL_SYNTAXINFOTYPE.SCL_SYN_REAL : SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER;
+        }
+    }
+
+    static class NodeKindExtension
+    {
+        /// <summary>Gives a built node the kind its place in the statement calls for.</summary>
+        public static void ClassType(this ISCLNode node, SCLNodeType type) => ((SCLNode)node).ClassType = type;
+    }
+}
