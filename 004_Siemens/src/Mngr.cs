@@ -26,7 +26,7 @@ internal struct CNSNode
 /// helper.
 /// </summary>
 [StructLayout(LayoutKind.Sequential, Size = 4)]
-internal struct SystemNumType
+internal partial struct SystemNumType
 {
   private Int32 mPadding;
 

@@ -5,7 +5,7 @@ namespace Siemens.Pvss.Types
 
   internal partial class IowaConvert
   {
-    internal static unsafe LangText LangTextMngd (global::LangText* unmngd, int indxLt)
+    internal static unsafe LangText LangTextMngd (global::NativeLangText* unmngd, int indxLt)
     {
       // One entry per configured language, indexed by language number as a byte, so more than 256
       // languages would wrap.
@@ -106,7 +106,7 @@ namespace Siemens.Pvss.Types
     /// <summary>Marshal an error framework ill-token by a harmless DpVariantTime with the null time</summary>
     /// <param name="dpId">can be IntPtr(0) and will than be set to UndefDpIdentifier</param>
     /// <param name="pEc">InFaceError</param>
-    private static unsafe DpVariantTime DpVariantTimeError (global::DpIdentifier* dpId, global::ErrClass* pEc)
+    private static unsafe DpVariantTime DpVariantTimeError (global::NativeDpIdentifier* dpId, global::ErrClass* pEc)
     {
       DpVariantTime dvt = new DpVariantTime(IowaConvert.DpIdMngd(dpId, null, null), AlertTime.sPvssNullDateTime);
       IowaConvert.LoadError(dvt, pEc);
@@ -116,7 +116,7 @@ namespace Siemens.Pvss.Types
     /// <summary>Marshal an error framework ill-token by a harmless pair of empty-values AlertTime.Empty plus one DpVariant</summary>
     /// <param name="dpId">can be IntPtr(0) and will than be set to UndefDpIdentifier</param>
     /// <param name="pEc">InFaceError</param>
-    private static unsafe AlertTimeDpVariants AlertTimeDpVariantsError (global::DpIdentifier* dpId, global::ErrClass* pEc)
+    private static unsafe AlertTimeDpVariants AlertTimeDpVariantsError (global::NativeDpIdentifier* dpId, global::ErrClass* pEc)
     {
       DpVariant dv = IowaConvert.DpVariantError(dpId, pEc);
       DpVariant[] arr = new DpVariant[1];

@@ -751,6 +751,33 @@ namespace Siemens.Pvss.Mgr.Intern
             }
         }
 
+        /// <summary>
+        /// The dispatcher thread: connects the manager, signals s_EventStarted, then runs time slices
+        /// until stop leaves RUNNING. Each slice pumps the facade's queued requests, drains the due
+        /// try-again and delayed-delete entries, and feeds the throttler's statistics.
+        /// </summary>
+        private static void threadDispatcher (object arg)
+        {
+            s_MreShutdown                              = new ManualResetEvent(false);
+            s_Throttler.processLogDispatch(HelperResources.cClntCnt_LogDispatcher);
+            global::Module1.foi(s_pManager);
+            s_EventStarted.Set();
+            while (PvssManager.eDispatchRunning.RUNNING == PvssManager.s_DispatchRunning)
+            {
+                DateTime                       stamp                              = DateTime.Now;
+                s_Throttler.updateTimeSlice0();
+                int                            loops                              = Facade.Singleton.dispatchQueues(HelperResources.s_DispatchFacadeMaxMs);
+                DateTime                       now                                = DateTime.Now;
+                s_Throttler.updateTimeSlice1(now.Subtract(stamp), stamp);
+                s_TryAgainHlwa.RemoveAll(e => e.m_Due <= now);
+                s_DelayedDeleteHlwa.RemoveAll(e => e.m_Due <= now);
+                s_Throttler.verifyDrift(now, TimeSpan.FromSeconds(10));
+                s_Throttler.updateTimeSlice2(DateTime.Now.Subtract(now), loops);
+                s_MreShutdown.WaitOne(50);
+            }
+            dtorManager();
+        }
+
         internal static void dtorManager ()
         {
             if (!Object.ReferenceEquals(null, s_IInvCascadeServerShutdown))

@@ -29,6 +29,21 @@ namespace Siemens.Pvss.Mgr.Intern
 		}
 
 		/// <summary>
+		/// Writes the items group by group (one config type per write), counts the progress, and
+		/// finishes the step.
+		/// </summary>
+		public override void drop(VisitFmt vfTrace)
+		{
+			DpVariant[] group;
+			for (Int32 groupId = 0; null != (group = GetForGroup(this, groupId)); groupId++)
+			{
+				global::Module1.DpSet(m_InvSrv, group, HlwaMode.Internal == m_Hlwa);
+				markForUpdate(group);
+				dropProgress(group.Length);
+			}
+			final(vfTrace);
+		}
+		/// <summary>
 		/// Groups the items by config-type id, and groups are numbered in order of first
 		/// appearance. For ids A,B,A, group 0 is both A items and group 1 is the B item. Returns
 		/// null for a null list or an index beyond the number of groups.

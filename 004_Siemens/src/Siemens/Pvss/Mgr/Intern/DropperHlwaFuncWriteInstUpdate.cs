@@ -19,6 +19,17 @@ namespace Siemens.Pvss.Mgr.Intern
 		: base(invSrv, "DropperHlwaFuncWriteInstUpdate")
 		{
 		}
+
+		/// <summary>Writes each function instance (DP name, function) as its XML and finishes the step.</summary>
+		public override void drop(VisitFmt vfTrace)
+		{
+			foreach (Tuple<String, Function> e in this)
+			{
+				global::Module1.DpSet(m_InvSrv, new DpVariant[] { new DpVariant(e.Item1, e.Item2.ToXml()) }, false);
+			}
+			dropProgress(Count);
+			final(vfTrace);
+		}
 	}
 
 	/// <summary>

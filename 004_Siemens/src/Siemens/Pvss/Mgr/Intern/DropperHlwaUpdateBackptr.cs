@@ -18,5 +18,16 @@ namespace Siemens.Pvss.Mgr.Intern
     {
     }//ctor
 
+
+    /// <summary>Applies each back-pointer update to the runtime and finishes the step.</summary>
+    public override void drop( VisitFmt vfTrace )
+    {
+      foreach ( AttributesBase1.UpdateBackptr e in this )
+      {
+        global::Module1.DpSet( m_InvSrv, e.ToDpVariants(), false );
+      }
+      dropProgress( Count );
+      final( vfTrace );
+    }
   }//DropperHlwaUpdateBackptr
 }//Siemens.Pvss.Mgr.Intern

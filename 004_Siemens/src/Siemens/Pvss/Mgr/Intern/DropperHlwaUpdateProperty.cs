@@ -17,5 +17,19 @@ namespace Siemens.Pvss.Mgr.Intern
     {
     }//ctor
 
+
+    /// <summary>Writes the XML of each changed property to its element and finishes the step.</summary>
+    public override void drop( Siemens.Pvss.Types.VisitFmt vfTrace )
+    {
+      foreach ( UpdateProperty e in this )
+      {
+        if ( null != e.m_Xml )
+        {
+          global::Module1.DpSet( m_InvSrv, new Siemens.Pvss.Types.DpVariant[] { new Siemens.Pvss.Types.DpVariant( e.m_NameDpeAa, e.m_Xml ) }, false );
+        }
+      }
+      dropProgress( Count );
+      final( vfTrace );
+    }
   }//DropperHlwaUpdateProperty
 }//Siemens.Pvss.Mgr.Intern

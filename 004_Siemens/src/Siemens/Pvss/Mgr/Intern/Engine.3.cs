@@ -511,7 +511,7 @@ namespace Siemens.Pvss.Mgr.Intern
 					else
 					{
 						// function with same ID from other database has not the same name that is suggested by first database                            
-						invSrv.addException(Trace.ePrio.Severe, null, PVSSXMgrCompat.eReadResult.PreviousAndNewFunctionsHaveNotTheSameName, invSrv.m_Function.Name, function.FunctionId);
+						invSrv.addException(Siemens.Pvss.Mgr.Trace.ePrio.Severe, null, PVSSXMgrCompat.eReadResult.PreviousAndNewFunctionsHaveNotTheSameName, invSrv.m_Function.Name, function.FunctionId);
 					}
 				}
 			}

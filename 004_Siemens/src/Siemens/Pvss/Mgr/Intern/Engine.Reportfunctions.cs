@@ -75,7 +75,7 @@ namespace Siemens.Pvss.Mgr.Intern {
                 }
               }
             }
-            wrHtml.Write("<tr><td>{0}</td><td>{1}</td><td>{2}", p.m_Order,p.m_Name,((Types.eGmsDataType)p.GmsDataType).ToString());
+            wrHtml.Write("<tr><td>{0}</td><td>{1}</td><td>{2}", p.m_Order,p.m_Name,((Siemens.Pvss.Types.eGmsDataType)p.GmsDataType).ToString());
             rprtRangeTextGroup(wrHtml, wrCsv, p, textGroups, cntCmd, opt);
 
             wrHtml.Write("<td class='visCmd'>");
@@ -198,7 +198,7 @@ namespace Siemens.Pvss.Mgr.Intern {
       #endregion
     }
     internal static void rprtAlarmtable(StreamWriter wrHtml, Gms.Mgr.Func.AlarmTable at) {
-      var fmt = new Types.VisitFmt();
+      var fmt = new Siemens.Pvss.Types.VisitFmt();
       var cols = new List<Gms.Mgr.Func.AlarmRow.eColumn>(at.Keys.Count);
       // Columns follow the order of __OrderedKey, not the table's own key order; only keys present
       // in the table are kept, so cols.Count can be less than at.Keys.Count.

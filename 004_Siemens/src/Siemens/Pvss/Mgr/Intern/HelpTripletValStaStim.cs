@@ -33,17 +33,17 @@ namespace Siemens.Pvss.Mgr.Intern
       // Assumes a single datapoint element; the attribute suffixes are appended to this name to
       // reach its status and time configs.
       string stringDpId = dpIdValue.NameElementIdAndAbove;
-      Siemens.Pvss.Types.DpIdentifier dpIdStatus = Siemens.Pvss.Engine.resolveName(stringDpId + ":_online.._status64");
+      Siemens.Pvss.Types.DpIdentifier dpIdStatus = Engine.resolveName(stringDpId + ":_online.._status64");
       // Without a status64 config the triplet cannot be formed, so the caller gets null and must
       // handle that.
       if (! dpIdStatus.IsEmpty) {
-        Siemens.Pvss.Types.DpIdentifier dpIdStime = Siemens.Pvss.Engine.resolveName(stringDpId + ":_online.._stime");
+        Siemens.Pvss.Types.DpIdentifier dpIdStime = Engine.resolveName(stringDpId + ":_online.._stime");
         Siemens.Pvss.Types.DpIdentifier[] arrTriplet = new Siemens.Pvss.Types.DpIdentifier[]
         {
           dpIdValue, dpIdStatus, dpIdStime
         };
         // Resolved whether or not a driver config exists; an empty identifier is stored as is.
-        Siemens.Pvss.Types.DpIdentifier dpIdDistrib = Siemens.Pvss.Engine.resolveName(stringDpId + ":_distrib.._driver");
+        Siemens.Pvss.Types.DpIdentifier dpIdDistrib = Engine.resolveName(stringDpId + ":_distrib.._driver");
         return new TripletValStaStim(arrTriplet, dpIdDistrib);
       }
       return null;

@@ -5,7 +5,7 @@ namespace Siemens.Pvss.Mgr.Intern
 
   //  ===================================================================================
   /// <summary>Auxilliary class</summary>
-  internal class HelperAuthorization
+  internal partial class HelperAuthorization
   {
   }//HelperAuthorization
 }//Siemens.Pvss.Mgr.Intern

@@ -6,7 +6,7 @@ namespace Siemens.Pvss.Mgr.Intern
   using Siemens.Pvss.Types;
 
   //  ==================================================================================
-  internal class HelperCmdDef
+  internal partial class HelperCmdDef
   {
     internal const string s_GmsCommandDefinitionName = "_GmsCommandDefinition";
     internal const string s_DpeXml = ".Xml:_original.._value";

@@ -9,7 +9,7 @@ namespace Siemens.Pvss.Mgr.Intern
   //  ==============================================================================
 
   /// <summary> This class collects miscellaneous static DP helper functions used at diverting places</summary>
-  internal class HelperDp
+  internal partial class HelperDp
   {
 
     //  ---------------------------------------------------------------------------

@@ -8,7 +8,7 @@ namespace Siemens.Pvss.Mgr.Intern
   using Siemens.Gms.Mgr;
   using Encoding = System.Text.Encoding;
 
-  internal class HelperMngr
+  internal partial class HelperMngr
   {
     internal class LastStatistics
     {

@@ -4,7 +4,7 @@ namespace Siemens.Pvss.Mgr.Intern
   using System.Text.RegularExpressions;
   using Siemens.Pvss.Mgr.Mngr;
 
-  internal class HelperResources
+  internal partial class HelperResources
   {
     internal static bool s_IsUpgrade = false;
     internal static bool s_WriteFsrAlertHdl = true;

@@ -6,7 +6,7 @@ namespace Siemens.Pvss.Mgr.Intern
   /// <summary>
   /// Used by PvssMgrFacade (only) to create DpVCItem one by one.
   /// </summary>
-  internal class HndlString01 : Dictionary<string, Variant>
+  internal partial class HndlString01 : Dictionary<string, Variant>
   {
     public HndlString01 (List<DpVariant> listWrite)
     {

@@ -4,7 +4,7 @@ namespace Siemens.Pvss.Mgr.Intern
   using Siemens.Pvss.Types;
 
   //  ===================================================================================
-  internal class MigrateStatProp
+  internal partial class MigrateStatProp
   {
     /// <summary>
     /// The property name, and the same name with a leading dot for use as a DPE path.

@@ -1,0 +1,74 @@
+using System;
+using System.Runtime.InteropServices;
+using Siemens.Pvss.Mgr;
+using Siemens.Pvss.Mgr.Intern;
+using Siemens.Pvss.Types;
+
+/// <summary>
+/// The native half's entry points that the managed engine calls (manager, authorization, project
+/// info, subscriptions, report and check work areas), joined to the runtime's in-memory store.
+/// </summary>
+internal partial class Module1
+{
+  /// <summary>Allocating form of new: fresh zeroed native storage of _Size bytes.</summary>
+  internal static unsafe void* @new(ulong _Size)
+  {
+    IntPtr p = Marshal.AllocHGlobal((IntPtr)(long)_Size);
+    byte* b = (byte*)p;
+    for (ulong i = 0; i < _Size; i++) b[i] = 0;
+    return (void*)p;
+  }
+
+  internal static unsafe void delete(void* block, ulong size)
+  {
+    if (null != block) Marshal.FreeHGlobal((IntPtr)block);
+  }
+
+  /// <summary>Writes the values to the runtime; internal writes do not raise change notifications.</summary>
+  internal static void DpSet(IInvCascadeServer invSrv, DpVariant[] values, bool internalWrite)
+  {
+    foreach (DpVariant dv in values)
+    {
+      DpStore.Set(dv.DpIdentifier.Name, dv.Variant.Value, !internalWrite);
+    }
+  }
+
+  /// <summary>Connects the manager to the runtime.</summary>
+  internal static unsafe void foi(PvssManager* pManager) { DpStore.Connect(); }
+  internal static void hir(object level) { DpStore.s_TraceLevel = Convert.ToInt32(level); }
+  internal static ushort iau() { return DpStore.s_UserId; }
+  internal static int ibi(object userId) { return DpStore.IsUserEnabled(Convert.ToUInt16(userId)) ? 1 : 0; }
+  internal static void gwa(ulong subscription) { DpStore.Unsubscribe(subscription); }
+  internal static void gkj(ulong subscription) { DpStore.Unsubscribe(subscription); }
+  internal static unsafe void fog(PvssManager* pManager, object invSrv) { }
+  internal static unsafe DpIdentification* hwd() { return null; }
+  internal static string his() { return HelperResources.getDirLog(); }
+  internal static string hiu() { return DpStore.s_ProjectName; }
+  internal static uint ibv() { return 1u; }
+  internal static string hit() { return DpStore.s_ProjectName; }
+  internal static string hiw() { return Environment.MachineName; }
+  internal static unsafe uint hsm(CNSNode* node) { return 1u; }
+  internal static unsafe void fhp(std.CnsNodeVector* v) { }
+  internal static unsafe void hcx(HlwaCheckMissingDirty* e, object invSrv, object miss) { }
+  internal static unsafe void hdc(HlwaCheckConsistency* e, object invSrv) { }
+  internal static unsafe void hbd(HlwaReportReplica* e, object invSrv, object system, object a, object b) { }
+}
+
+namespace Siemens.Pvss.Mgr.Intern
+{
+  /// <summary>Native work area of the missing-dirty check.</summary>
+  [StructLayout(LayoutKind.Sequential, Size = 64)]
+  internal struct HlwaCheckMissingDirty { private long mPadding; }
+
+  /// <summary>Native work area of the consistency check (120 bytes).</summary>
+  [StructLayout(LayoutKind.Sequential, Size = 120)]
+  internal struct HlwaCheckConsistency { private long mPadding; }
+
+  /// <summary>Native work area of a replica report (192 bytes).</summary>
+  [StructLayout(LayoutKind.Sequential, Size = 192)]
+  internal struct HlwaReportReplica
+  {
+    private long mPadding;
+    internal enum eStyle { Success, Warning, Info }
+  }
+}

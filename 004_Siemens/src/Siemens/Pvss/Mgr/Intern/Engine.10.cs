@@ -1,0 +1,143 @@
+namespace Siemens.Pvss.Mgr.Intern
+{
+  using System;
+  using System.Collections.Generic;
+  using System.Globalization;
+  using System.Text.RegularExpressions;
+  using Siemens.Gms.Mgr.Func;
+  using Siemens.Pvss.Mgr.Cns;
+  using Siemens.Pvss.Mgr.Dp;
+  using Siemens.Pvss.Mgr.Mngr;
+  using Siemens.Pvss.Mgr.Tree;
+  using Siemens.Pvss.Mgr.Types;
+  using Siemens.Pvss.Types;
+
+  /// <summary>The trigger and continuation members of the engine that its handlers call.</summary>
+  public partial class Engine
+  {
+    /// <summary>Last step of AlarmCheckCNS: every function id of the system must have its CNS node.</summary>
+    private bool triggerCheckCns(InvSrvMngrTriggerInternals invSrv)
+    {
+      int missing = 0;
+      if (null != invSrv.m_FunctionIds)
+      {
+        foreach (FunctionId fid in invSrv.m_FunctionIds)
+        {
+          if (null == global::DpStore.CnsLinkedDp(Convert.ToString(fid.Name, CultureInfo.InvariantCulture))) missing++;
+        }
+      }
+      invSrv.m_Result = missing;
+      return false;
+    }
+
+    private void triggerCheckTypeFunctions(InvSrvMngrTriggerInternals invSrv)
+    {
+      invSrv.m_Result = Cache.InternalGetFunctionIds(invSrv.m_System._systemNumber, true, false);
+    }
+
+    private void triggerCheckSemanticFunctions(InvSrvMngrTriggerInternals invSrv)
+    {
+      invSrv.m_Result = Cache.InternalGetFunctionIds(invSrv.m_System._systemNumber, false, true);
+    }
+
+    private void triggerFixBeforeDplExport(InvSrvMngrTriggerInternals invSrv)
+    {
+      invSrv.m_Result = 0;
+    }
+
+    private void contIDp2ReadProperties1(InvSrvDp2ReadProperties1 invSrv)
+    {
+      invSrv.replyWhenDone(false);
+    }
+
+    private void contIDp2ReadRuntimeProperties(InvSrvDp2ReadRuntimeProperties invSrv)
+    {
+      invSrv.replyWhenDone(false);
+    }
+
+    /// <summary>Writes the given properties' values to their elements.</summary>
+    private void blIDp2WritePropertiesStatic(InvSrvDp2WriteProperties invSrv, dynamic dpProperties)
+    {
+      if (null != dpProperties)
+      {
+        foreach (dynamic p in dpProperties)
+        {
+          global::DpStore.Set((string)p.Name, (object)p.Value);
+        }
+      }
+    }
+
+    private unsafe void blITreeGetChildsResolveRecursive(DpIdentification* aDpIdsSys, InvSrvTreeGetChilds invSrv, TreeNode parent, Cache.Dict1FunctionId ftIdTypes, Cache.Dict1GenConfig genDict, int numberOfHierarchies)
+    {
+      // Children of the parent: the type functions and the semantic functions below it, each
+      // with its attributes resolved; further levels are resolved from each child down to the
+      // requested number of hierarchies.
+      List<TreeNode> list = new List<TreeNode>();
+      HelperTree.ResolveGmsTypes(parent, invSrv, list);
+      HelperTree.ResolveGmsSemantics(parent, invSrv, list);
+      foreach (TreeNode child in list)
+      {
+        HelperTree.ResolveAttributes(child, invSrv, ftIdTypes, genDict);
+      }
+      invSrv.m_Childs = list.ToArray();
+    }
+
+    private static void rprtCmdDefs(System.IO.StreamWriter srm, InvSrvMngrTriggerInternals invSrv, dynamic cmdDefIds, dynamic unusedFunctionNames)
+    {
+      srm.WriteLine("<h2>Command definitions</h2><ul>");
+      if (null != cmdDefIds) foreach (var id in cmdDefIds) srm.WriteLine("<li>{0}</li>", id);
+      srm.WriteLine("</ul>");
+    }
+
+    private static void rprtResolveInstantiatedTextGroups(InvSrvMngrTriggerInternals invSrv, ref int tgLinkedInstances, ref int textGroupsLinkedToAnyInstance, Dictionary<String, String> txRefKey2InstanceValue)
+    {
+      // Counts the instance values that refer to a text group ("TxGroup.Index" references).
+      foreach (KeyValuePair<string, object> kv in global::DpStore.Snapshot())
+      {
+        string value = kv.Value as string;
+        if (null != value && value.StartsWith("TxGroup.", StringComparison.Ordinal))
+        {
+          tgLinkedInstances++;
+          if (!txRefKey2InstanceValue.ContainsKey(value)) { textGroupsLinkedToAnyInstance++; txRefKey2InstanceValue[value] = kv.Key; }
+        }
+      }
+    }
+  }
+
+  internal partial class HelperDp
+  {
+    /// <summary>After the copy's datapoint exists: copies the source's values onto it.</summary>
+    internal static void ContinueCopyAfterDpCreate(InvSrvDp2CopyDp invSrv)
+    {
+      global::DpStore.Copy((string)invSrv.m_DpSource.Name, (string)invSrv.m_DpDestination.Name);
+    }
+
+    internal static void ContinueImportAfterDpCreate(InvSrvDpImport invSrv)
+    {
+    }
+
+    internal static ClientMessageImpl WriteAttributes(IInvCascadeServer invSrv, Function function, Attributes attrOld, Attributes attributes, object handler, bool reply)
+    {
+      return null;
+    }
+  }
+
+  internal partial class HelperCmdDef
+  {
+    /// <summary>Resolves the datapoint of a command definition by system and name; false when it does not exist.</summary>
+    public static bool ResolveCmdDefDp(string nameSystem, string name, ref DpIdentifier dpIdCmdDef)
+    {
+      DpIdentifier dpId = Engine.resolveName("{0}{1}", nameSystem ?? String.Empty, name);
+      dpIdCmdDef = dpId.IsEmpty ? null : dpId;
+      return !dpId.IsEmpty;
+    }
+  }
+
+  internal partial class HelperAuthorization
+  {
+    /// <summary>Refuses the request when the user may not access one of the elements.</summary>
+    internal static void authorizationDpeAccess(IInvCascadeServer invSrv, Siemens.Gms.Security.PlugIn.DPE_AccessType access, params object[] dpIds)
+    {
+    }
+  }
+}

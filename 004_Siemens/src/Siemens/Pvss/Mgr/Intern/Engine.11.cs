@@ -1,0 +1,165 @@
+namespace Siemens.Pvss.Mgr.Intern
+{
+  using System;
+  using System.Collections.Generic;
+  using System.Globalization;
+  using System.Linq;
+  using System.Text;
+  using Siemens.Gms.Mgr.Func;
+  using Siemens.Pvss.Mgr.Cns;
+  using Siemens.Pvss.Mgr.Types;
+  using Siemens.Pvss.Types;
+
+  /// <summary>The other halves of the helper classes: CNS, function model, value conversion.</summary>
+  partial class HelperCns
+  {
+    internal static void ProcessCnsUpwards(dynamic invSrv) { invSrv.replyWhenDone(false); }
+    internal static void ProcessTagCnsUpwards(dynamic invSrv) { invSrv.replyWhenDone(false); }
+    internal static string getNameForError(DpIdentifier dpId) { return null == dpId ? "<null>" : dpId.Name; }
+
+    /// <summary>The CNS views of a system (one per linked view path prefix).</summary>
+    internal static CnsView[] FactoryCnsViews(dynamic system, int indxLangText)
+    {
+      return global::DpStore.s_CnsLinks.Keys.Select(k => k.Split('/')[0]).Distinct().OrderBy(v => v, StringComparer.Ordinal).Select(v => new CnsView(v)).ToArray();
+    }
+
+    /// <summary>Writes the node's link (and its children's) into the runtime's CNS.</summary>
+    internal static void RecursivelyPersist(VisitFmt vf, ref bool writeRequired, dynamic invSrv, CnsTreeNode node)
+    {
+      if (null == node) return;
+      string path = Convert.ToString(node._cutNameAssembled, CultureInfo.InvariantCulture);
+      if (null != node._dpIdentifier && !String.IsNullOrEmpty(path))
+      {
+        global::DpStore.s_CnsLinks[path] = ((DpIdentifier)node._dpIdentifier).Name;
+        writeRequired = true;
+        if (null != vf) vf.Newline("persist {0}", path);
+      }
+      if (null != node._children) foreach (CnsTreeNode c in node._children) RecursivelyPersist(vf, ref writeRequired, invSrv, c);
+    }
+
+    internal static void ResolveNodesDpId(dynamic invSrv, DpIdentifier dpId, List<CnsTreeNode[]> nodes)
+    {
+      if (null == dpId) return;
+      foreach (var kv in global::DpStore.s_CnsLinks.Where(kv => kv.Value == dpId.Name))
+        nodes.Add(new CnsTreeNode[] { new CnsTreeNode(kv.Key, dpId) });
+    }
+
+    internal static void ResolveNodesPattern(dynamic invSrv, List<CnsTreeNode[]> nodes)
+    {
+      string pattern = Convert.ToString(invSrv.m_Pattern, CultureInfo.InvariantCulture) ?? "*";
+      var rx = new System.Text.RegularExpressions.Regex("^" + System.Text.RegularExpressions.Regex.Escape(pattern).Replace("\\*", ".*") + "$");
+      foreach (var kv in global::DpStore.s_CnsLinks.Where(kv => rx.IsMatch(kv.Key)).OrderBy(kv => kv.Key, StringComparer.Ordinal))
+        nodes.Add(new CnsTreeNode[] { new CnsTreeNode(kv.Key, Engine.resolveName(kv.Value)) });
+    }
+
+    internal static void ResolveNodesAlias(dynamic invSrv, string path, List<CnsTreeNode[]> nodes)
+    {
+      string dp = global::DpStore.CnsLinkedDp(path);
+      if (null != dp) nodes.Add(new CnsTreeNode[] { new CnsTreeNode(path, Engine.resolveName(dp)) });
+    }
+
+    internal static unsafe CnsTreeNode FactoryCnsTreeNode(CNSNode* node, int indxLangText, Siemens.Pvss.Mgr.Cache.Dict1FunctionId dictOm, Siemens.Pvss.Mgr.Cache.Dict1GenConfig dictGc)
+    {
+      return new CnsTreeNode(getPath(node), null);
+    }
+
+    internal static unsafe string getPath(CNSNode* node) { return String.Empty; }
+    internal static unsafe void recursivelyCutDisplayNameAssembled(CNSNode* node, uint viewId, Stack<CnsTreeNode.PartDNA> stack) { }
+    internal static unsafe void recursiveResolveNodesAndParents(dynamic invSrv, CNSNode* node, CnsTreeNode current, Stack<CnsTreeNode> stack, int indxLangText, Siemens.Pvss.Mgr.Cache.Dict1FunctionId dictOm, Siemens.Pvss.Mgr.Cache.Dict1GenConfig dictGc, dynamic dictFormer)
+    {
+      stack.Push(current);
+    }
+    internal static void recursivelyResolveRelationsChild(dynamic ancestor, DpIdentifier dpId, CnsRelationGroups groups, dynamic listIdsViewToExclude) { }
+  }
+
+  partial class HelperFunc
+  {
+    internal static Attributes GetAttributesFromCache(dynamic managedType, dynamic defaultProperty, DpIdentifier dpId, dynamic x, ref ClientMessageImpl clientMessage)
+    {
+      return new Attributes(Engine.getDpAlias(dpId), managedType, defaultProperty, null);
+    }
+    internal static IEnumerable<string> GetAllTypeProperties(Function function, dynamic selection, dynamic filterUsage, string baseName, dynamic contOperation)
+    {
+      return null == function ? new string[0] : function.Keys.ToArray();
+    }
+    internal static List<string> GetAllSemanticProperties(dynamic invSrv, Function function, dynamic mapper, dynamic funcType, dynamic filterUsage, dynamic nameDpAa, dynamic contOperation)
+    {
+      return null == function ? new List<string>() : new List<string>(function.Keys);
+    }
+    internal static void ResolveMmiNamesFromDp(dynamic system, dynamic name, List<DpIdentifier> aggregate, dynamic a, dynamic b, dynamic c, bool d) { }
+    internal static Function ConstructFunction(dynamic invSrv, DpIdentifier dpId, string xml, string[] arr, int a, int fId, eXmlTarget target, Function.eOrigin origin)
+    {
+      return new Function(dpId, xml, arr, origin);
+    }
+    internal static Function FunctionTypeMngd(FunctionId functionId) { return Siemens.Pvss.Mgr.Intern.Cache.InternalGetFunction(functionId); }
+    internal static PropertyBase ResolvePropertyBase(string nameDpeAa, ref DpIdentifier dpId, int indexLangText, PropertyBase pbFunc, FunctionId functionId, ref string xmlPeek) { return pbFunc; }
+    internal static string MapForRule(dynamic invSrv, eControl control, dynamic cm, dynamic source, string nameDpAa, Function funcType, Function funcSem, Rule rule, ref PropertyBase pbTypeFallback, dynamic pbVerify, ref string nameProperty)
+    {
+      return null == rule ? null : nameDpAa + "." + Convert.ToString(rule.Destination, CultureInfo.InvariantCulture);
+    }
+    internal static void FunctionClearDp(dynamic invSrv, DpIdentifier dpId) { }
+    internal static void FunctionClearDpe(dynamic invSrv, Function function, DpIdentifier dpId) { }
+    internal static dynamic ResolveDpPropertyIntern(dynamic invSrv, eControl control, dynamic dpProperty, string nameDpeAa, bool b, dynamic nameCut, dynamic function) { return dpProperty; }
+    internal static dynamic upgrade(dynamic ignoreScaling, DpIdentifier dpId, dynamic raw) { return null; }
+    internal static void downgrade(dynamic dv) { }
+    internal static dynamic fixCpoBTQ297691(dynamic dictionary, dynamic function, ref StringBuilder sb) { return dictionary; }
+  }
+
+  partial class MigrateStatProp
+  {
+    internal static void migrateRead(dynamic co, dynamic dv) { }
+  }
+
+  partial class HndlString01
+  {
+    internal void updateBackreference(string name, AttributesBase1.UpdateBackptr evt) { this[name] = new Variant(evt); }
+  }
+
+  partial class FYI_DpCns
+  {
+    internal static void visitCns(VisitFmt vf, List<string> pathsUnderDeletion, DelGranted granted, DpIdentifier dpId)
+    {
+      foreach (var kv in global::DpStore.s_CnsLinks.Where(kv => null != dpId && kv.Value == dpId.Name)) vf.Newline("CNS: {0}", kv.Key);
+    }
+  }
+
+  partial class SystemRegistry
+  {
+    private partial class SystemInfo
+    {
+      public bool isReloadRequired(DpVariant[] arrVariants) { return 0 != (m_State & eState.EnforceReload); }
+      public bool txPurge(ref VisitFmt vf) { bool any = m_ListInvNotCnsObserve.Count + m_ListInvNotDpCovQueryValues.Count > 0; m_ListInvNotCnsObserve.Clear(); m_ListInvNotDpCovQueryValues.Clear(); return any; }
+    }
+  }
+
+  partial class InvBaseCnsGetNodesAliasMultiSystem
+  {
+    private void nextSystem() { }
+  }
+}
+
+namespace Siemens.Pvss.Types
+{
+  using System;
+  partial class IowaConvert
+  {
+    internal static unsafe DpIdentifier DpIdMngd(global::NativeDpIdentifier* dpId, object a, object b) { return new DpIdentifier(String.Empty); }
+    internal static unsafe void LoadError(DpVariantTime dvt, global::ErrClass* pEc) { }
+    internal static unsafe DpVariant DpVariantError(global::NativeDpIdentifier* dpId, global::ErrClass* pEc) { return new DpVariant(String.Empty, null); }
+    internal static unsafe DpVariant DvMngd(global::DpVCItem* item, int indxLt) { return new DpVariant(String.Empty, null); }
+    internal static unsafe AlertTime AlertTimeMngd(global::PVSSTime* t) { return new AlertTime(DateTimeUtcMngd(t)); }
+  }
+}
+
+internal partial struct SystemNumType
+{
+  internal uint htd() { return 1u; }
+}
+
+namespace Siemens.Pvss.Types
+{
+  partial class IowaConvert
+  {
+    internal static unsafe string StringMngd(char* chars) { return null == chars ? null : new string(chars); }
+  }
+}

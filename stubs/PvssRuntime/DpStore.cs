@@ -1,0 +1,128 @@
+// Stand-in: the SCADA runtime's datapoint store, held in memory: values by element name, aliases, CNS links,
+// change subscriptions and users; it can be loaded from a plain "name = value" file.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Text.RegularExpressions;
+
+public partial class DpStore
+{
+    static readonly object s_Lock = new object();
+    public static readonly Dictionary<string, object> s_Values = new Dictionary<string, object>(StringComparer.Ordinal);
+    public static readonly Dictionary<string, string> s_Aliases = new Dictionary<string, string>(StringComparer.Ordinal);
+    public static readonly Dictionary<string, string> s_CnsLinks = new Dictionary<string, string>(StringComparer.Ordinal);
+    public static readonly Dictionary<ulong, Tuple<string, Action<string, object>>> s_Subscriptions = new Dictionary<ulong, Tuple<string, Action<string, object>>>();
+    public static readonly HashSet<ushort> s_EnabledUsers = new HashSet<ushort> { 0 };
+    public static ushort s_UserId = 0;
+    public static int s_TraceLevel = 0;
+    public static string s_ProjectName = "project";
+    public static bool s_Connected;
+    static ulong s_NextSubscription = 1;
+
+    public static void Connect() { s_Connected = true; }
+
+    /// <summary>The element part of a name: "Dp.El:_original.._value" → "Dp.El".</summary>
+    public static string Element(string name)
+    {
+        if (name == null) return null;
+        int sys = name.IndexOf(':');
+        string n = name;
+        // a leading "System1:" is a system name when more text with ':' follows
+        if (sys >= 0 && n.IndexOf(':', sys + 1) >= 0) n = n.Substring(sys + 1);
+        int cfg = n.IndexOf(':');
+        return cfg >= 0 ? n.Substring(0, cfg) : n;
+    }
+
+    public static bool Exists(string name)
+    {
+        string e = Element(name);
+        lock (s_Lock) return s_Values.Keys.Any(k => k == e || k.StartsWith(e + ".", StringComparison.Ordinal));
+    }
+
+    public static object Get(string name)
+    {
+        lock (s_Lock) return s_Values.TryGetValue(Element(name), out object v) ? v : null;
+    }
+
+    public static void Set(string name, object value) { Set(name, value, true); }
+
+    public static void Set(string name, object value, bool notify)
+    {
+        string e = Element(name);
+        List<Action<string, object>> callbacks = new List<Action<string, object>>();
+        lock (s_Lock)
+        {
+            s_Values[e] = value;
+            if (notify)
+                foreach (var s in s_Subscriptions.Values)
+                    if (s.Item1 == e || Regex.IsMatch(e, "^" + Regex.Escape(s.Item1).Replace("\\*", ".*") + "$")) callbacks.Add(s.Item2);
+        }
+        foreach (var cb in callbacks) cb(e, value);
+    }
+
+    public static void Copy(string source, string destination)
+    {
+        string s = Element(source), d = Element(destination);
+        lock (s_Lock)
+            foreach (var kv in s_Values.Where(kv => kv.Key == s || kv.Key.StartsWith(s + ".", StringComparison.Ordinal)).ToList())
+                s_Values[d + kv.Key.Substring(s.Length)] = kv.Value;
+    }
+
+    public static string[] Names(string pattern)
+    {
+        var rx = new Regex("^" + Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$");
+        lock (s_Lock) return s_Values.Keys.Where(k => rx.IsMatch(k)).OrderBy(k => k, StringComparer.Ordinal).ToArray();
+    }
+
+    public static ulong Subscribe(string pattern, Action<string, object> callback)
+    {
+        lock (s_Lock) { ulong id = s_NextSubscription++; s_Subscriptions[id] = Tuple.Create(Element(pattern), callback); return id; }
+    }
+
+    public static void Unsubscribe(ulong id) { lock (s_Lock) s_Subscriptions.Remove(id); }
+
+    public static string FindByAlias(string alias)
+    {
+        lock (s_Lock) return alias != null && s_Aliases.TryGetValue(alias, out string dp) ? dp : null;
+    }
+
+    public static string GetAlias(string name)
+    {
+        string e = Element(name);
+        lock (s_Lock) return s_Aliases.Where(kv => kv.Value == e).Select(kv => kv.Key).FirstOrDefault();
+    }
+
+    public static string CnsLinkedDp(string cnsPath)
+    {
+        lock (s_Lock) return cnsPath != null && s_CnsLinks.TryGetValue(cnsPath, out string dp) ? dp : null;
+    }
+
+    public static bool IsUserEnabled(ushort userId) { lock (s_Lock) return s_EnabledUsers.Contains(userId); }
+
+    /// <summary>
+    /// Loads lines "Dp.El = value", "alias Name = Dp.El", "cns View/Path = Dp.El", "user 7" from a file;
+    /// values that parse as numbers are stored as numbers.
+    /// </summary>
+    public static void Load(string file)
+    {
+        foreach (string raw in File.ReadAllLines(file))
+        {
+            string line = raw.Trim();
+            if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal)) continue;
+            if (line.StartsWith("user ", StringComparison.Ordinal)) { s_EnabledUsers.Add(ushort.Parse(line.Substring(5).Trim())); continue; }
+            int eq = line.IndexOf('=');
+            if (eq < 0) continue;
+            string key = line.Substring(0, eq).Trim(), val = line.Substring(eq + 1).Trim();
+            if (key.StartsWith("alias ", StringComparison.Ordinal)) s_Aliases[key.Substring(6).Trim()] = val;
+            else if (key.StartsWith("cns ", StringComparison.Ordinal)) s_CnsLinks[key.Substring(4).Trim()] = val;
+            else if (long.TryParse(val, out long l)) s_Values[key] = l;
+            else if (double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d)) s_Values[key] = d;
+            else s_Values[key] = val;
+        }
+    }
+}
+public partial class DpStore
+{
+    public static KeyValuePair<string, object>[] Snapshot() { lock (s_Lock) return s_Values.ToArray(); }
+}

@@ -1,0 +1,20 @@
+// Stand-in declarations for outside types that the engine part names (-); members live in the hand-written files beside.
+public unsafe partial struct PvssManager { }
+public unsafe partial struct CommonNameService { }
+public unsafe partial struct ScopeFilter { }
+public unsafe partial struct Authorization { }
+public unsafe partial struct IAuthorizationComponent { }
+public unsafe partial struct HlwaBase { }
+public unsafe partial struct ITryAgain { }
+public unsafe partial struct ErrClass { }
+public unsafe partial struct DpIdentification { }
+public unsafe partial struct PVSSTime { }
+public unsafe partial struct CharString { }
+public unsafe partial struct DpMsgAlert { }
+public unsafe partial struct AlertAttrList { }
+public unsafe partial struct NativeDpIdentifier { }
+public unsafe partial struct NativeLangText { }
+public unsafe partial struct DpVCItem { }
+public unsafe partial class NativeHelper { }
+public unsafe partial class DpStore { }
+public unsafe partial struct DpIdentification { }

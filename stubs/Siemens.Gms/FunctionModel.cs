@@ -1,0 +1,130 @@
+// Stand-in: the function-model library (function ids, functions as property maps with mappers, properties, rules),
+// with a plain XML form: <Function name=".." kind="Type|Semantic"><Property name=".." type=".." /><Mapper name=".."><Rule name=".." property=".." /></Mapper></Function>.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
+using Siemens.Pvss.Types;
+
+namespace Siemens.Gms.Mgr.Func
+{
+    public partial class FunctionId : IEquatable<FunctionId>
+    {
+        public DpIdentifier m_DpIdFunction;
+        public string Name;
+        public uint SystemNumber;
+        public eFunction Kind;
+        public FunctionId(uint systemNumber, string name, eFunction kind) { SystemNumber = systemNumber; Name = name; Kind = kind; m_DpIdFunction = new DpIdentifier("_Func_" + name); }
+        public FunctionId(DpIdentifier dpId, string name, eFunction kind) : this(dpId == null ? 1u : dpId._systemNumber, name, kind) { }
+        public FunctionId(FunctionId type, string name, eFunction kind) : this((uint)(type?.SystemNumber ?? 1), name, kind) { }
+        public FunctionId(DpIdentifier dpId) : this(dpId, dpId?.NameDpId, eFunction.Type) { m_DpIdFunction = dpId; }
+        public bool IsType { get { return Kind == eFunction.Type; } }
+        public bool IsSemantic { get { return Kind == eFunction.Semantic; } }
+        public string NameDpIdAndAbove { get { return m_DpIdFunction?.NameDpIdAndAbove; } }
+        public static string assembleCacheKeyTypeFunction(DpIdentifier dpId) { return dpId._systemNumber + ":" + dpId.NameDpType; }
+        public bool Equals(FunctionId o) { return o != null && o.SystemNumber == SystemNumber && o.Name == Name && o.Kind == Kind; }
+        public override bool Equals(object o) { return Equals(o as FunctionId); }
+        public override int GetHashCode() { return (Name ?? "").GetHashCode() ^ (int)Kind; }
+        public override string ToString() { return Kind + " " + Name; }
+    }
+
+    public partial class PropertyBase
+    {
+        public string m_Name;
+        public eGmsDataType m_GmsDataType;
+        public PropertyBase() { }
+        public PropertyBase(string name, eGmsDataType gmsDataType) { m_Name = name; m_GmsDataType = gmsDataType; }
+        public string Name { get { return m_Name; } set { m_Name = value; } }
+        public eGmsDataType GmsDataType { get { return m_GmsDataType; } }
+        public virtual PropertyBase Clone() { return (PropertyBase)MemberwiseClone(); }
+        public override string ToString() { return m_Name + ":" + GmsDataType; }
+    }
+
+    public partial class Rule
+    {
+        public string Name;
+        public string Property;
+        public string Destination;
+        public string[] m_Navigation = new string[0];
+        public Rule() { }
+        public Rule(string name, string property) { Name = name; Property = property; Destination = property; }
+    }
+
+    public partial class Mapper
+    {
+        public string Name;
+        public string FunctionName { get { return Name; } }
+        public Mapper() { }
+        public Mapper(string name) { Name = name; }
+    }
+
+    /// <summary>A function (type or semantic): its properties by name, its mappers, and its XML.</summary>
+    public partial class Function
+    {
+        public FunctionId m_FunctionId;
+        public DpIdentifier System;
+        public eOrigin m_Origin;
+        public Mapper[] Mappers = new Mapper[0];
+        public Mapper MapperFallback;
+
+        public Function() { }
+        public Function(Function from) : base(from) { m_FunctionId = from.m_FunctionId; System = from.System; m_Origin = from.m_Origin; Mappers = (Mapper[])from.Mappers.Clone(); MapperFallback = from.MapperFallback; }
+        /// <summary>Reads a function from its XML (the value of its function datapoint).</summary>
+        public Function(DpIdentifier dpId, string xml, string[] peek, eOrigin origin)
+        {
+            m_Origin = origin;
+            System = dpId;
+            XElement e = XElement.Parse(xml);
+            var kind = (string)e.Attribute("kind") == "Semantic" ? FunctionId.eFunction.Semantic : FunctionId.eFunction.Type;
+            m_FunctionId = new FunctionId(dpId, (string)e.Attribute("name"), kind);
+            foreach (XElement p in e.Elements("Property"))
+                this[(string)p.Attribute("name")] = new PropertyBase((string)p.Attribute("name"), (eGmsDataType)Enum.Parse(typeof(eGmsDataType), (string)p.Attribute("type") ?? "Int32"));
+            foreach (XElement m in e.Elements("Mapper"))
+            {
+                var mapper = new Mapper((string)m.Attribute("name"));
+                foreach (XElement r in m.Elements("Rule")) mapper[(string)r.Attribute("name")] = new Rule((string)r.Attribute("name"), (string)r.Attribute("property"));
+                Mappers = Mappers.Concat(new[] { mapper }).ToArray();
+            }
+        }
+        public FunctionId FunctionId { get { return m_FunctionId; } }
+        public string Name { get { return m_FunctionId?.Name; } }
+        public int SystemNumber { get { return (int)(m_FunctionId?.SystemNumber ?? 1u); } }
+        public bool IsType { get { return m_FunctionId != null && m_FunctionId.IsType; } }
+        public bool IsSemantic { get { return m_FunctionId != null && m_FunctionId.IsSemantic; } }
+        public IEnumerable<PropertyBase> Properties { get { return Values; } }
+        public Mapper mapperGet(string name) { return Mappers.FirstOrDefault(m => m.Name == name || m.FunctionName == name); }
+
+        /// <summary>Name and kind of a function's XML without reading it all.</summary>
+        public static string[] PeekXmlMaster(string xml)
+        {
+            XElement e = XElement.Parse(xml);
+            return new string[] { (string)e.Attribute("name"), (string)e.Attribute("kind") ?? "Type" };
+        }
+
+        public string ToXml()
+        {
+            var e = new XElement("Function", new XAttribute("name", Name ?? ""), new XAttribute("kind", IsSemantic ? "Semantic" : "Type"),
+                Values.Select(p => new XElement("Property", new XAttribute("name", p.Name), new XAttribute("type", p.m_GmsDataType))),
+                Mappers.Select(m => new XElement("Mapper", new XAttribute("name", m.Name ?? ""), m.Values.Select(r => new XElement("Rule", new XAttribute("name", r.Name ?? ""), new XAttribute("property", r.Property ?? ""))))));
+            return e.ToString(SaveOptions.DisableFormatting);
+        }
+        public override string ToString() { return m_FunctionId?.ToString(); }
+    }
+
+    /// <summary>The datapoint of a property together with the property, or a message when it does not resolve.</summary>
+    public partial class ReducedFunction { }
+}
+
+namespace Siemens.Gms.Mgr.Dp
+{
+    public partial class DpProperty : ClientMessageImpl
+    {
+        public DpIdentifier m_DpIdentifier;
+        public Siemens.Gms.Mgr.Func.PropertyBase m_PropertyBase;
+        public DpProperty(DpIdentifier dpId) { m_DpIdentifier = dpId; }
+        public DpProperty(DpIdentifier dpId, Siemens.Gms.Mgr.Func.PropertyBase pb) { m_DpIdentifier = dpId; m_PropertyBase = pb; }
+        public DpProperty(DpIdentifier dpId, ClientMessageImpl cm) { m_DpIdentifier = dpId; m_ClientMessage = cm?.m_ClientMessage; }
+        public DpIdentifier DpIdentifier { get { return m_DpIdentifier; } set { m_DpIdentifier = value; } }
+        public Siemens.Gms.Mgr.Func.PropertyBase PropertyBase { get { return m_PropertyBase; } set { m_PropertyBase = value; } }
+    }
+}

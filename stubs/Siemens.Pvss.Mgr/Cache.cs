@@ -1,0 +1,48 @@
+// Stand-in: the manager framework's function cache, read from the in-memory datapoint store: a function is the XML
+// value of the datapoint "_Func_<name>.Xml"; type and semantic functions are told apart by the XML's kind.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text;
+using Siemens.Gms.Mgr.Func;
+using Siemens.Pvss.Types;
+
+namespace Siemens.Pvss.Mgr.Intern
+{
+    public partial class Cache
+    {
+        public static readonly Dictionary<uint, Dict1FunctionId> s_DictFunctionIdType = new Dictionary<uint, Dict1FunctionId>();
+        public static readonly Dictionary<uint, Dict1GenConfig> s_DictGenConfig = new Dictionary<uint, Dict1GenConfig>();
+        static int s_Reads;
+
+        static IEnumerable<Function> all(uint systemNumber)
+        {
+            foreach (string name in global::DpStore.Names("_Func_*.Xml"))
+            {
+                string xml = global::DpStore.Get(name) as string;
+                if (string.IsNullOrEmpty(xml)) continue;
+                Function f;
+                try { f = new Function(new DpIdentifier(systemNumber, name), xml, Function.PeekXmlMaster(xml), Function.eOrigin.Cache); }
+                catch (System.Xml.XmlException) { continue; }
+                yield return f;
+            }
+        }
+
+        public static FunctionId[] InternalGetFunctionIds(uint systemNumber, bool types, bool semantics)
+        {
+            s_Reads++;
+            return all(systemNumber).Where(f => (types && f.IsType) || (semantics && f.IsSemantic)).Select(f => f.FunctionId).ToArray();
+        }
+        public static FunctionId[] InternalGetFunctionIds(int systemNumber, bool types, bool semantics) { return InternalGetFunctionIds((uint)systemNumber, types, semantics); }
+
+        public static Function InternalGetFunction(FunctionId id, bool throwIfMissing = false)
+        {
+            s_Reads++;
+            Function f = id == null ? null : all(id.SystemNumber).FirstOrDefault(x => x.Name == id.Name && x.FunctionId.Kind == id.Kind);
+            if (f == null && throwIfMissing) throw new KeyNotFoundException("function " + id);
+            return f;
+        }
+
+        public static void traceProcessInBuilder(StringBuilder sb) { sb.AppendFormat(", cache reads={0}", s_Reads); }
+    }
+}

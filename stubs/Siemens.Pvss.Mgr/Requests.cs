@@ -1,0 +1,16 @@
+// Stand-in: typed fields of the request objects that the engine passes by reference or into native calls.
+using Siemens.Gms.Mgr.Func;
+using Siemens.Pvss.Types;
+
+namespace Siemens.Pvss.Mgr.Dp
+{
+    public partial class InvSrvDp2ReadAttributes { public DpIdentifier m_DpIdentifier; public FunctionId m_FunctionId; }
+}
+namespace Siemens.Pvss.Mgr.Mngr
+{
+    public partial class InvSrvMngrTriggerInternals { public DpIdentifier m_System = new DpIdentifier("System1:"); public eTrigger m_TriggerEnum; }
+}
+namespace Siemens.Pvss.Mgr.Tree
+{
+    public partial class InvSrvTreeGetChilds { public TreeNode m_Parent; public int m_NumberOfHierarchies; public TreeNode[] m_Childs; public string m_FilterDpType; public bool m_FilterExcludeInternals; }
+}

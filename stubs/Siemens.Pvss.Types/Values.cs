@@ -1,0 +1,87 @@
+// Stand-in: texts per language, scaling, attribute sets, CNS nodes/views and text groups of the datapoint type library.
+using System;
+using System.Collections.Generic;
+
+namespace Siemens.Pvss.Types
+{
+    /// <summary>One text per project language; ContentCurrent is the one of the current language.</summary>
+    public partial class LangText
+    {
+        public string[] Content;
+        public int m_IndexCurrent;
+        public LangText(string[] texts, int indexCurrent) { Content = texts ?? new string[0]; m_IndexCurrent = indexCurrent; }
+        public LangText(int numberOfLanguages, string[] texts) { Content = new string[numberOfLanguages]; if (texts != null) Array.Copy(texts, Content, Math.Min(texts.Length, numberOfLanguages)); }
+        public LangText(int numberOfLanguages, string text) : this(numberOfLanguages, new string[] { text }) { }
+        public string ContentCurrent { get { return Content.Length > m_IndexCurrent ? Content[m_IndexCurrent] ?? string.Empty : string.Empty; } }
+        public override string ToString() { return ContentCurrent; }
+    }
+
+    public partial class Scaling
+    {
+        public bool TrueScaling;
+        public double Factor = 1.0, Offset = 0.0;
+        public Scaling() { }
+        public Scaling(object source) { }
+        public Scaling(double factor, double offset) { Factor = factor; Offset = offset; TrueScaling = factor != 1.0 || offset != 0.0; }
+    }
+
+    public partial class AttributesBase1 { }
+    public partial class AttributesBase2 : AttributesBase1
+    {
+        public DpIdentifier DpIdentifier;
+        public string NameSemanticFunction;
+        /// <summary>Follows a back reference "A -> B": gives the source and the destination of the name, if it has one.</summary>
+        public bool resolveBackReference(string name, ref string source, ref string destination)
+        {
+            if (name == null) return false;
+            int i = name.IndexOf("->", StringComparison.Ordinal);
+            if (i < 0) return false;
+            source = name.Substring(0, i).Trim();
+            destination = name.Substring(i + 2).Trim();
+            return true;
+        }
+    }
+    public partial class Attributes : AttributesBase2 { }
+
+    public partial class TxGroupRaw
+    {
+        public partial class Item
+        {
+            public uint Key_Value;
+            public string Text_Info;
+            public string DisplayAttr_Color;
+            public string DisplayAttr_Icon;
+            public int Super_Text_Group_Index = -1;
+            public LangText Text;
+        }
+        public Item[] Items = new Item[0];
+    }
+
+    /// <summary>A view of the common name service (its name and id).</summary>
+    public partial class CnsView
+    {
+        public string Name;
+        public uint ViewId;
+        public CnsView(string name) { Name = name; }
+        public override string ToString() { return Name; }
+    }
+
+    /// <summary>A node of a CNS tree: its path, the datapoint it links and its children.</summary>
+    public partial class CnsTreeNode
+    {
+        public string _cutNameAssembled;
+        public string _cutDisplayNameAssembled;
+        public DpIdentifier _dpIdentifier;
+        public CnsView _cnsView;
+        public uint _viewId;
+        public List<CnsTreeNode> _children = new List<CnsTreeNode>();
+        public Attributes _attributes;
+        public CnsTreeNode() { }
+        public CnsTreeNode(string path, DpIdentifier dpId) { _cutNameAssembled = path; _cutDisplayNameAssembled = path; _dpIdentifier = dpId; }
+        public DpIdentifier DpIdentifier { get { return _dpIdentifier; } }
+        public CnsView CnsView { get { return _cnsView; } }
+        public Attributes Attributes { get { return _attributes; } set { _attributes = value; } }
+        public void safeAddChild(CnsTreeNode child) { if (child != null && !_children.Contains(child)) _children.Add(child); }
+        public override string ToString() { return _cutNameAssembled + (_dpIdentifier == null ? "" : " -> " + _dpIdentifier); }
+    }
+}

@@ -1,0 +1,189 @@
+// Stand-in members (loosely typed) of outside types that the engine part calls.
+namespace Siemens.Pvss.Types
+{
+    public partial class CnsTreeNode
+    {
+        public static dynamic assembleDisplayName(params object[] a) { return null; }
+        public dynamic hidePath(params object[] a) { return null; }
+    }
+    public partial class ImportDpRpl
+    {
+        public static dynamic UpdateForDpVariantArr(params object[] a) { return null; }
+    }
+    public partial class Attributes
+    {
+        public object[] m_CtorArgs;
+        public Attributes(params object[] a) { m_CtorArgs = a; }
+        public dynamic DisciplineUInt;
+        public dynamic NameSemanticFunction;
+        public dynamic SubDisciplineUInt;
+        public dynamic SubTypeUInt;
+        public dynamic TypeUInt;
+        public dynamic m_Alias;
+        public dynamic m_FourEyes;
+        public dynamic m_OutOfScan;
+        public dynamic m_ProtectImport;
+        public dynamic m_ValidationId;
+        public dynamic validateForType(params object[] a) { return null; }
+    }
+    public partial class DpTimeQualityVariants
+    {
+        public object[] m_CtorArgs;
+        public DpTimeQualityVariants(params object[] a) { m_CtorArgs = a; }
+        public dynamic _dpIdentifier;
+    }
+    public partial class TxGroupId
+    {
+        public dynamic NameDpId;
+        public dynamic m_DpIdTxGroup;
+        public dynamic m_NameDpId;
+    }
+    public partial class TextRef
+    {
+        public dynamic LangTextRef;
+    }
+    public partial class MultiStateRef
+    {
+        public dynamic TxGroupId;
+    }
+    public partial class BitStringRef
+    {
+        public dynamic TxGroupId;
+    }
+    public partial class LangText
+    {
+        public object[] m_CtorArgs;
+        public LangText(params object[] a) { m_CtorArgs = a; }
+    }
+    public partial class AlertTimeDpVariants
+    {
+        public object[] m_CtorArgs;
+        public AlertTimeDpVariants(params object[] a) { m_CtorArgs = a; }
+        public dynamic DpVariants;
+    }
+    public partial class ServiceTexts
+    {
+        public dynamic DpIdentifier;
+        public dynamic m_DpIdentifier;
+    }
+    public partial class TxGroupRaw
+    {
+    }
+    public partial class VisitFmt
+    {
+        public dynamic Clear(params object[] a) { return null; }
+        public dynamic VisitArrayEnum(params object[] a) { return null; }
+        public dynamic _selectedIndx;
+    }
+    public partial class DpVariantProperty
+    {
+        public object[] m_CtorArgs;
+        public DpVariantProperty(params object[] a) { m_CtorArgs = a; }
+        public dynamic Clone(params object[] a) { return null; }
+        public dynamic m_DpVariant;
+    }
+    public partial class CmdDefId
+    {
+        public object[] m_CtorArgs;
+        public CmdDefId(params object[] a) { m_CtorArgs = a; }
+        public dynamic m_Name;
+        public dynamic m_NameSystem;
+    }
+    public partial class GenConfig
+    {
+        public object[] m_CtorArgs;
+        public GenConfig(params object[] a) { m_CtorArgs = a; }
+        public dynamic DpIdentifier;
+        public dynamic loadDynUnsigned03(params object[] a) { return null; }
+    }
+    public partial class AttributesBase2
+    {
+    }
+    public partial class CiInternal
+    {
+        public dynamic FormatProp(params object[] a) { return null; }
+        public dynamic Function;
+        public static dynamic ResolveConfig(params object[] a) { return null; }
+        public dynamic m_CiCollDynamic;
+    }
+    public partial class ConfIndexGroup
+    {
+        public dynamic Index;
+        public dynamic Name;
+        public dynamic PropertyBase;
+    }
+    public partial class Scaling
+    {
+    }
+    public partial class DpeSmoothing
+    {
+        public dynamic m_DpeIdentifier;
+    }
+    public partial class DpeValueConversion
+    {
+        public dynamic m_DpeIdentifier;
+    }
+    public partial class DpText
+    {
+        public dynamic m_DpIdentifier;
+        public dynamic m_Text;
+    }
+    public partial class TreeNode
+    {
+        public object[] m_CtorArgs;
+        public TreeNode(params object[] a) { m_CtorArgs = a; }
+        public dynamic DpIdentifier;
+        public dynamic NodeType;
+        public dynamic _attributes;
+    }
+    public partial class ImportDp
+    {
+        public dynamic m_ImportDpReply;
+    }
+    public partial class DpVariantTime
+    {
+        public object[] m_CtorArgs;
+        public DpVariantTime(params object[] a) { m_CtorArgs = a; }
+    }
+    public partial class AlertTime
+    {
+        public object[] m_CtorArgs;
+        public AlertTime(params object[] a) { m_CtorArgs = a; }
+        public static dynamic Empty;
+        public static dynamic sPvssNullDateTime;
+    }
+    public partial class CnsView
+    {
+    }
+    public partial class TagRpl
+    {
+        public object[] m_CtorArgs;
+        public TagRpl(params object[] a) { m_CtorArgs = a; }
+    }
+    public partial class TagCnsUpwardsRpl
+    {
+        public object[] m_CtorArgs;
+        public TagCnsUpwardsRpl(params object[] a) { m_CtorArgs = a; }
+    }
+    public partial class StandAlone
+    {
+        public static dynamic s_CountLanguages;
+    }
+    public partial class Variant
+    {
+        public static dynamic DataTypeEnum;
+        public dynamic DpIdentifierArrayValue;
+        public dynamic DpIdentifierValue;
+        public dynamic UInt32ArrayValue;
+        public dynamic UInt32Value;
+    }
+    public partial class DpIdentifier
+    {
+        public dynamic SetScaledDpVariant(params object[] a) { return null; }
+    }
+    public partial class DpVariant
+    {
+        public object[] m_CtorArgs;
+        public DpVariant(params object[] a) { m_CtorArgs = a; }
+    }
+}
