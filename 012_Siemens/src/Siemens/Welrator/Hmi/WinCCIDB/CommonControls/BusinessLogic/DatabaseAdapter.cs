@@ -64,7 +64,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
       {
         // Stays null when no container is found, which makes the event accessors skip the
         // connection string subscription and makes FormulateConnectionString fail on use.
-        m_ConnStrAdap = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr];
+        m_ConnStrAdap = propertyContainer[ExtendedProperties.ConnectionStr];
       }
 
       // Get the ProviderConsumerData from CoreObject
@@ -123,7 +123,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
     {
       get
       {
-        return CommonConstants.IServerCredentialsExtDatabase;
+        return ExtendedProperties.Database;
       }
     }
 
@@ -136,18 +136,18 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
       {                
         IPropertyContainer propertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(m_CoreObject);
 
-        if (propertyContainer != null && propertyContainer.Properties.Contains(CommonConstants.IDatabaseProviderConsumerDataConnectionStr)
-          && propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr].PropertyValue != null)
+        if (propertyContainer != null && propertyContainer.Properties.Contains(ExtendedProperties.ConnectionStr)
+          && propertyContainer[ExtendedProperties.ConnectionStr].PropertyValue != null)
         {
           // Get connection string data from propertyContainer
-          string connectionData = (propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr].PropertyValue).ToString();
+          string connectionData = (propertyContainer[ExtendedProperties.ConnectionStr].PropertyValue).ToString();
 
           // Assign connectionstring by parsing the data
           SqlConnectionStringBuilder builder = ServerConnectionManager.SingletonInstance.SetFieldsOfConnectionString(connectionData);
 
           // Microsoft Access keeps the file path in Data Source, so the cell shows that; every
           // other type shows Initial Catalog.
-          if (ProviderConsumerData != null && ProviderConsumerData.DatabaseEnum == DatabaseOptions.MicrosoftAccess)
+          if (ProviderConsumerData != null && ProviderConsumerData.DatabaseEnum == DatabaseOptions.MSAccess)
           {
             if (builder != null)
             {
@@ -214,7 +214,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
 
           // Access uses a file path, so no database list is offered and null is returned, leaving
           // the cell as free text.
-          if (database != DatabaseOptions.MicrosoftAccess)
+          if (database != DatabaseOptions.MSAccess)
           {
             try
             {
@@ -251,7 +251,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         // Querying this service means that there the property needs to be validated
         // Validation is needed only for Microsoft Access
         // Hence need to check whether dbOption is Microsoft Access in which case we return the BaseConnectionString implementation
-        if (ProviderConsumerData != null && ProviderConsumerData.DatabaseEnum == DatabaseOptions.MicrosoftAccess)
+        if (ProviderConsumerData != null && ProviderConsumerData.DatabaseEnum == DatabaseOptions.MSAccess)
         {
           return this;
         }
@@ -343,14 +343,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
 
               // Keys are compared with a fixed culture so the match does not depend on the user's
               // locale; the original spelling of the key is written back unchanged.
-              switch (connectionDataValue.ToUpper(CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName)))
+              switch (connectionDataValue.ToUpper(CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo)))
               {
                 case "INITIAL CATALOG": 
                 case "DATABASE":                                        
                   // Example: "Data Source=srv;Initial Catalog=old;" with value "new" becomes "Data
                   // Source=srv;Initial Catalog=new;". If no catalog key exists, none is added.
                   tempConnectionData.AppendFormat(
-                      CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName),
+                      CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo),
                       "{0}{1}{2}{3}",
                       connectionDataValue, "=", value.ToString().Trim(), ";");
 
@@ -358,17 +358,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
                 case "DATA SOURCE":
                   // For Access the new value is the file path, which lives in Data Source; for
                   // other types Data Source holds the server name and is copied unchanged.
-                  if (ProviderConsumerData != null && ProviderConsumerData.DatabaseEnum == DatabaseOptions.MicrosoftAccess)
+                  if (ProviderConsumerData != null && ProviderConsumerData.DatabaseEnum == DatabaseOptions.MSAccess)
                   {
                     tempConnectionData.AppendFormat(
-                        CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName),
+                        CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo),
                         "{0}{1}{2}{3}",
                         connectionDataValue, "=", value.ToString().Trim(), ";");
                   }
                   else
                   {
                     tempConnectionData.AppendFormat(
-                        CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName),
+                        CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo),
                         "{0}{1}{2}{3}",
                         connectionDataValue, "=", nameValue[1].Trim(), ";");
                   }
@@ -376,7 +376,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
                   break;
                 default:
                   tempConnectionData.AppendFormat(
-                      CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName),
+                      CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo),
                       "{0}{1}{2}{3}",
                       connectionDataValue, "=", nameValue[1].Trim(), ";");
                   break;

@@ -134,10 +134,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
 
       if (propertyContainer != null)
       {
-        this.m_OptionsAdap = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataDatabaseEnum];
-        this.m_WindowsAuthAdap = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataWindowsAuthentication];
-        this.m_BlankPwdAdap = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataAllowBlankPwd];
-        this.m_ConnStrAdap = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr];
+        this.m_OptionsAdap = propertyContainer[ExtendedProperties.DatabaseOptionEnum];
+        this.m_WindowsAuthAdap = propertyContainer[ExtendedProperties.WindowsAuth];
+        this.m_BlankPwdAdap = propertyContainer[ExtendedProperties.AllowBlankPwd];
+        this.m_ConnStrAdap = propertyContainer[ExtendedProperties.ConnectionStr];
       }
     }
     #endregion   
@@ -150,7 +150,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
     {
       get
       {
-        return CommonConstants.IServerCredentialsExtPassword;
+        return ExtendedProperties.Password;
       }
     }
          
@@ -163,11 +163,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
       {     
         IPropertyContainer propertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(m_CoreObject);
 
-        if (propertyContainer != null && propertyContainer.Properties != null && propertyContainer.Properties.Contains(CommonConstants.IDatabaseProviderConsumerDataConnectionStr)
-         && propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr].PropertyValue != null)
+        if (propertyContainer != null && propertyContainer.Properties != null && propertyContainer.Properties.Contains(ExtendedProperties.ConnectionStr)
+         && propertyContainer[ExtendedProperties.ConnectionStr].PropertyValue != null)
         {
           // Get connection string data from propertyContainer
-          string connectionData = (propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr].PropertyValue).ToString();
+          string connectionData = (propertyContainer[ExtendedProperties.ConnectionStr].PropertyValue).ToString();
 
           // Assign connectionstring by parsing the data
           SqlConnectionStringBuilder builder = ServerConnectionManager.SingletonInstance.SetFieldsOfConnectionString(connectionData);
@@ -229,10 +229,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
     {
       IPropertyContainer propertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(m_CoreObject);
 
-      if (propertyContainer != null && propertyContainer.Properties != null && propertyContainer.Properties.Contains(CommonConstants.IDatabaseProviderConsumerDataConnectionStr))
+      if (propertyContainer != null && propertyContainer.Properties != null && propertyContainer.Properties.Contains(ExtendedProperties.ConnectionStr))
       {
         //// Reference to the ConnectionString
-        IPropertyAdapter connectionStr = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr];
+        IPropertyAdapter connectionStr = propertyContainer[ExtendedProperties.ConnectionStr];
 
         if (connectionStr != null && connectionStr.PropertyValue != null)
         {
@@ -257,7 +257,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
               {
                 string connectionDataValue = (nameValue[0]).Trim();
 
-                string connecDataValue = connectionDataValue.ToUpper(CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName));
+                string connecDataValue = connectionDataValue.ToUpper(CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo));
                 
                 // To get the password token
                 if (connecDataValue == "PASSWORD" || connecDataValue == "JET OLEDB:DATABASE PASSWORD")
@@ -279,7 +279,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
           // was never stored leaves the string unchanged.
           if (isOld && !string.IsNullOrEmpty(newValue.ToString()))
           {
-            if (m_OptionsAdap != null && m_OptionsAdap.PropertyValue != null && (DatabaseOptions)m_OptionsAdap.PropertyValue == DatabaseOptions.MicrosoftAccess)
+            if (m_OptionsAdap != null && m_OptionsAdap.PropertyValue != null && (DatabaseOptions)m_OptionsAdap.PropertyValue == DatabaseOptions.MSAccess)
             {
               // Appends to the unparsed original string, so the result keeps the original spacing.
               // Example: "Data Source=a.mdb;" with "pw" becomes "Data Source=a.mdb;Jet
@@ -295,7 +295,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
 
           // This write raises the connection string adapter's PropertyChanged, which this class
           // also subscribes to, so the handler runs again from inside the setter.
-          propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr].PropertyValue = tempConnectionData;
+          propertyContainer[ExtendedProperties.ConnectionStr].PropertyValue = tempConnectionData;
         }
       }
     }
@@ -308,7 +308,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
     private void PasswordEmpty_PropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
     {
       // Both adapters must be non-null here; the cast gives false when the value is null.
-      if (Convert.ToBoolean(m_WindowsAuthAdap.PropertyValue, CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName)) || Convert.ToBoolean(m_BlankPwdAdap.PropertyValue, CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName)))
+      if (Convert.ToBoolean(m_WindowsAuthAdap.PropertyValue, CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo)) || Convert.ToBoolean(m_BlankPwdAdap.PropertyValue, CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo)))
       {
         // Writing an empty password through the setter removes it from the connection string and
         // notifies subscribers. It also changes the connection string, which raises this handler

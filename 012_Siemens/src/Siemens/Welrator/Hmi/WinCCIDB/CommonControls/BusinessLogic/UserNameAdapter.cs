@@ -123,9 +123,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
 
       if (propertyContainer != null)
       {
-        m_OptionsAdap = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataDatabaseEnum];
-        m_WindowsAuthAdap = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataWindowsAuthentication];
-        m_ConnStrAdap = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr];
+        m_OptionsAdap = propertyContainer[ExtendedProperties.DatabaseOptionEnum];
+        m_WindowsAuthAdap = propertyContainer[ExtendedProperties.WindowsAuth];
+        m_ConnStrAdap = propertyContainer[ExtendedProperties.ConnectionStr];
       }    
     }
     #endregion
@@ -138,7 +138,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
     {
       get
       {
-        return CommonConstants.IServerCredentialsExtUserName;
+        return ExtendedProperties.UserName;
       }
     }
    
@@ -151,10 +151,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
       {       
         IPropertyContainer propertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(m_CoreObject);
 
-        if (propertyContainer != null && propertyContainer.Properties != null && propertyContainer.Properties.Contains(CommonConstants.IDatabaseProviderConsumerDataConnectionStr) && propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr].PropertyValue != null)
+        if (propertyContainer != null && propertyContainer.Properties != null && propertyContainer.Properties.Contains(ExtendedProperties.ConnectionStr) && propertyContainer[ExtendedProperties.ConnectionStr].PropertyValue != null)
         {
           // Get connection string data from propertyContainer
-          string connectionData = (propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr].PropertyValue).ToString();
+          string connectionData = (propertyContainer[ExtendedProperties.ConnectionStr].PropertyValue).ToString();
 
           // Assign connectionstring by parsing the data
           SqlConnectionStringBuilder builder = ServerConnectionManager.SingletonInstance.SetFieldsOfConnectionString(connectionData);
@@ -222,9 +222,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
     {
       IPropertyContainer propertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(m_CoreObject);
 
-      if (propertyContainer != null && propertyContainer.Properties != null && propertyContainer.Properties.Contains(CommonConstants.IDatabaseProviderConsumerDataConnectionStr))
+      if (propertyContainer != null && propertyContainer.Properties != null && propertyContainer.Properties.Contains(ExtendedProperties.ConnectionStr))
       {
-        IPropertyAdapter connectionStr = propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr];
+        IPropertyAdapter connectionStr = propertyContainer[ExtendedProperties.ConnectionStr];
 
         //// Get connection string data and parse to assign corresponding values
         if (connectionStr.PropertyValue != null)
@@ -249,7 +249,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
               {
                 string connectionDataValue = (nameValue[0]).Trim();
 
-                string connecDataValue = connectionDataValue.ToUpper(CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName));
+                string connecDataValue = connectionDataValue.ToUpper(CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo));
 
                 // To get the user token
                 if (connecDataValue == "USER ID" || connecDataValue == "USER")
@@ -274,7 +274,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
             tempConnectionData = connectionData + "User" + "=" + newValue + ";";
           }
 
-          propertyContainer[CommonConstants.IDatabaseProviderConsumerDataConnectionStr].PropertyValue = tempConnectionData;
+          propertyContainer[ExtendedProperties.ConnectionStr].PropertyValue = tempConnectionData;
         }
       }
     }
@@ -301,7 +301,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
     {
       // Switching to Windows authentication clears the stored user name through the setter, so it
       // also leaves the connection string.
-      if (Convert.ToBoolean(m_WindowsAuthAdap.PropertyValue, CultureInfo.CreateSpecificCulture(CommonConstants.EnglishAmericaCultureInfoName)))
+      if (Convert.ToBoolean(m_WindowsAuthAdap.PropertyValue, CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo)))
       {
         PropertyValue = string.Empty;
       }

@@ -650,6 +650,28 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
         /// </summary>
         public const string DataTable = "DataTable";
 
+        /// <summary>
+        /// Column name and data type columns of the column browser's table, and their count.
+        /// </summary>
+        public const string ColumnNameColumn = "Column Name";
+        public const string DataTypeColumn = "Data Type";
+        public const int NoOfColumnsColumnBrowser = 2;
+
+        /// <summary>
+        /// Path and list separators.
+        /// </summary>
+        public const string BackSlash = "\\";
+        public const char COMMA = ',';
+
+        /// <summary>
+        /// Resource ids of the column browser's labels.
+        /// </summary>
+        public const string COM_ActiveLabelResX = "COM_ActiveLabelResX";
+        public const string COM_ColumnForDataValueResX = "COM_ColumnForDataValueResX";
+        public const string COM_ColumnForTimeStampColonResX = "COM_ColumnForTimeStampColonResX";
+        public const string COM_ColumnNameLabelResX = "COM_ColumnNameLabelResX";
+        public const string COM_DataTypeResX = "COM_DataTypeResX";
+
         #endregion
     }
 }

@@ -2,7 +2,7 @@ using Siemens.Automation.ObjectFrame;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
 {
-    public class ConnectionViewStarterBase : Siemens.Automation.FrameApplication.ViewStarterBase
+    public class ConnectionViewStarterBase : ViewStarterBase
     {
         public override object GetService(System.Type serviceType)
         {

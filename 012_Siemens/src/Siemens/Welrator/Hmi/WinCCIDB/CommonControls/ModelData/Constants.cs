@@ -45,6 +45,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData
         /// WinCCUA (4) counts as a server-based database for ServerAdapter, since it is nonzero.
         /// </summary>
         WinCCUA = 4,
+        /// <summary>
+        /// No database kind chosen.
+        /// </summary>
+        NOT_AVAILABLE = 5,
     }
 
     /// <summary>
@@ -2159,5 +2163,238 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData
             get;
             set;
         }
+    }
+
+    /// <summary>
+    /// Interface for WinCCOLEDBSettingsData
+    /// </summary>
+    public interface IWinCCOLEDBSettingsData : IAttributeSet
+    {
+        /// <summary>
+        /// Get or Set ArchiveLanguage
+        /// </summary>
+        string ArchiveLanguage
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set Events
+        /// </summary>
+        CoreArrayString Events
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set From
+        /// </summary>
+        string From
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set FromDataType
+        /// </summary>
+        string FromDataType
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set GroupSettingsArchive
+        /// </summary>
+        string GroupSettingsArchive
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set GroupSettingsTimeZone
+        /// </summary>
+        string GroupSettingsTimeZone
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set MaxTime
+        /// </summary>
+        int MaxTime
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set OLEDBOptionsEnum
+        /// </summary>
+        OLEDBGroupOptions OLEDBOptionsEnum
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set OPCItem
+        /// </summary>
+        string OPCItem
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set OPCItemDataType
+        /// </summary>
+        string OPCItemDataType
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set PlusMinusRadioButon
+        /// </summary>
+        bool PlusMinusRadioButon
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set PointintimedefinedinOPCitem
+        /// </summary>
+        bool PointintimedefinedinOPCitem
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set SelectedVariable
+        /// </summary>
+        CoreArrayString SelectedVariable
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set StartUpTimeZone
+        /// </summary>
+        string StartUpTimeZone
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set TimeSpanTimeZone
+        /// </summary>
+        string TimeSpanTimeZone
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set To
+        /// </summary>
+        string To
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set ToDataType
+        /// </summary>
+        string ToDataType
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set TransferNothing
+        /// </summary>
+        bool TransferNothing
+        {
+            get;
+            set;
+        }
+
+        /// <summary>
+        /// Get or Set VariableFilterArchive
+        /// </summary>
+        string VariableFilterArchive
+        {
+            get;
+            set;
+        }
+    }
+
+    /// <summary>
+    /// Enumeration for the sending options of the settings
+    /// </summary>
+    public enum SendingOptions
+    {
+        SendAfter
+    }
+
+    /// <summary>
+    /// Enumeration for the trigger expression's script language
+    /// </summary>
+    public enum ScriptingLanguage
+    {
+        VBScript = 0,
+        JScript = 1
+    }
+
+    /// <summary>
+    /// Enumeration for the multi-row handling of a where statement
+    /// </summary>
+    public enum ResultOptions
+    {
+        ErrorMsg = 0,
+        SubmitFirstLine = 1,
+        SubmitLastLine = 2,
+        SubmitAllLine = 3
+    }
+
+    /// <summary>
+    /// Enumeration for the suffix of an Excel file name
+    /// </summary>
+    public enum SuffixOfFileOptions
+    {
+    }
+
+    /// <summary>
+    /// Enumeration for the historian group options
+    /// </summary>
+    public enum PHGroupOptions
+    {
+    }
+
+    /// <summary>
+    /// Enumeration for the OLEDB group options
+    /// </summary>
+    public enum OLEDBGroupOptions
+    {
+    }
+
+    /// <summary>
+    /// Enumeration for the OPC UA authentication
+    /// </summary>
+    public enum OpcUaAuthentication
+    {
     }
 }

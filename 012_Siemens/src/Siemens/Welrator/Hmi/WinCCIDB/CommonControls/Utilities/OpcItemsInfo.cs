@@ -9,6 +9,17 @@ using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
 {
     /// <summary>
+    /// State of an OPC DA server after a connection attempt
+    /// </summary>
+    internal enum OpcdaServerState
+    {
+        NotConnected,
+        Failed,
+        CommFault,
+        Running
+    }
+
+    /// <summary>
     /// One browsed item: display name, .NET data type, access right text and full item id.
     /// </summary>
     internal class OpcItemsInfo

@@ -173,109 +173,109 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 switch (dataType)
                 {                
                     case "BaseDataType":
-                        retVal =  serverConnectionManager.DataTypeString(VarEnum.VT_I1);
+                        retVal =  serverConnectionManager.DataTypeString((int)VarEnum.VT_I1);
                         break;
                     case "Boolean":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BOOL);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BOOL);
                         break;
                     case "Byte":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_UI1);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_UI1);
                         break;
                     case "ByteString":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_UI8);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_UI8);
                         break;
                     case "DateTime":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_DATE);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_DATE);
                         break;
                     case "Double":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_R8);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_R8);
                         break;
                     case "Duration":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break; 
                     case "ExpandedNodeId":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "Float":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_R4);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_R4);
                         break;
                     case "Guid":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "HeaterStatus":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_UI4);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_UI4);
                         break;
                     case "ImagePNG":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "Int16":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_I2);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_I2);
                         break;
                     case "Int32":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_I4);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_I4);
                         break;
                     case "Int64":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_I8);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_I8);
                         break;
                     case "Integer":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_I2);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_I2);
                         break;
                     case "LocalizedText":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "NodeId":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "Number":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_R4);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_R4);
                         break;
                     case "NumericRange":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "Priority":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_I4);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_I4);
                         break;
                     case "QualifiedName":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "SByte":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_I1);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_I1);
                         break;
                     case "ServerState":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_I4);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_I4);
                         break;
                     case "StatusCode":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "String":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "UInt16":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_UI2);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_UI2);
                         break;
                     case "UInt32":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_UI4);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_UI4);
                         break;
                     case "UInt64":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_UI8);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_UI8);
                         break;
                     case "UInteger":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_UI2);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_UI2);
                         break;
                     case "UtcTime":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_DATE);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_DATE);
                         break;
                     case "XmlElement":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);
                         break;
                     case "Decimal":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_DECIMAL);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_DECIMAL);
                         break;
                     case "Single":
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_R4);
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_R4);
                         break;
                     default:
-                        retVal = serverConnectionManager.DataTypeString(VarEnum.VT_BSTR);                        
+                        retVal = serverConnectionManager.DataTypeString((int)VarEnum.VT_BSTR);                        
                         break;
                 }
             }

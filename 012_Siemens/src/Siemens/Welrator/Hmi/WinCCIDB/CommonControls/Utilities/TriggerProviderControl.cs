@@ -19,7 +19,6 @@ using Siemens.Welrator.Hmi.WinCCIDB.Common.PropertyAttributes;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities.BrowsableGrid;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities.BrowseGridAdapters;
 
 using MessageBox = Siemens.Automation.UI.Controls.MessageBox;
 using MessageBoxButtons = Siemens.Automation.UI.Controls.MessageBoxButtons;

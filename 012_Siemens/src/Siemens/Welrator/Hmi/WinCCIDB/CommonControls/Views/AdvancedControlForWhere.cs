@@ -182,19 +182,19 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 // If none is checked, the last value is returned.
                 if (ErrorMsgRadioButton.Checked)
                 {
-                    m_ResultOption = Convert.ToInt32(ResultOption.ErrorMsg, CultureInfo.CreateSpecificCulture("en-US"));
+                    m_ResultOption = Convert.ToInt32(ResultOptions.ErrorMsg, CultureInfo.CreateSpecificCulture("en-US"));
                 }
                 else if (SubmitfirstlineRadioButton.Checked)
                 {
-                    m_ResultOption = Convert.ToInt32(ResultOption.SubmitFirstLine, CultureInfo.CreateSpecificCulture("en-US"));
+                    m_ResultOption = Convert.ToInt32(ResultOptions.SubmitFirstLine, CultureInfo.CreateSpecificCulture("en-US"));
                 }
                 else if (SubmitlastlineRadioButton.Checked)
                 {
-                    m_ResultOption = Convert.ToInt32(ResultOption.SubmitLastLine, CultureInfo.CreateSpecificCulture("en-US"));
+                    m_ResultOption = Convert.ToInt32(ResultOptions.SubmitLastLine, CultureInfo.CreateSpecificCulture("en-US"));
                 }
                 else if (SubmitalllinesRadioButton.Checked)
                 {
-                    m_ResultOption = Convert.ToInt32(ResultOption.SubmitAllLine, CultureInfo.CreateSpecificCulture("en-US"));
+                    m_ResultOption = Convert.ToInt32(ResultOptions.SubmitAllLine, CultureInfo.CreateSpecificCulture("en-US"));
                 }
                 return m_ResultOption;
             }

@@ -143,13 +143,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 IPropertyContainer iicoreObjectPropertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(coreObject);
                 if (iicoreObjectPropertyContainer != null)
                 {
-                    tableComboAdap = iicoreObjectPropertyContainer[CommonConstants.TableAttributeIdStr];
-                    ColumnNameTextBox.Tag = CommonConstants.ColumnNameAttributeIdStr;
-                    dataTypeAdap = iicoreObjectPropertyContainer[CommonConstants.DataTypeAttributeIdStr];
+                    tableComboAdap = iicoreObjectPropertyContainer[ModelConstants.TableName];
+                    ColumnNameTextBox.Tag = ModelConstants.ColumnName;
+                    dataTypeAdap = iicoreObjectPropertyContainer[ModelConstants.DataType];
 
                     #region All adapters instatiation
-                    m_ConnectionNameAdapter = iicoreObjectPropertyContainer[CommonConstants.NameAttributeIdString];
-                    m_SelectedRowAdap = iicoreObjectPropertyContainer[CommonConstants.SelectedIndexAttributeIdStr];
+                    m_ConnectionNameAdapter = iicoreObjectPropertyContainer[ModelConstants.CoreAttributeName];
+                    m_SelectedRowAdap = iicoreObjectPropertyContainer[ModelConstants.SelectedIndex];
 
                     m_ViewAdapter = new ViewAdapter();
                     // The view adapter creates facades for this control from the container;
@@ -224,13 +224,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 IPropertyContainer iicoreObjectPropertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(coreObject);
                 if (iicoreObjectPropertyContainer != null)
                 {
-                    tableComboAdap = iicoreObjectPropertyContainer[CommonConstants.TableAttributeIdStr];
-                    ColumnNameTextBox.Tag = CommonConstants.ColumnNameAttributeIdStr;
-                    dataTypeAdap = iicoreObjectPropertyContainer[CommonConstants.DataTypeAttributeIdStr];
+                    tableComboAdap = iicoreObjectPropertyContainer[ModelConstants.TableName];
+                    ColumnNameTextBox.Tag = ModelConstants.ColumnName;
+                    dataTypeAdap = iicoreObjectPropertyContainer[ModelConstants.DataType];
 
                     #region All Adapters Instatiation
-                    m_ConnectionNameAdapter = iicoreObjectPropertyContainer[CommonConstants.NameAttributeIdString];
-                    m_SelectedRowAdap = iicoreObjectPropertyContainer[CommonConstants.SelectedIndexAttributeIdStr];
+                    m_ConnectionNameAdapter = iicoreObjectPropertyContainer[ModelConstants.CoreAttributeName];
+                    m_SelectedRowAdap = iicoreObjectPropertyContainer[ModelConstants.SelectedIndex];
 
                     m_ViewAdapter = new ViewAdapter();
                     m_ViewAdapter.CreateFacades(this, iicoreObjectPropertyContainer);
@@ -302,7 +302,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                     {
                         // Stored so that rewriting the CSV file in the double-click handler can
                         // choose UTF-8 instead of ASCII.
-                        m_IsutfFileFormatAdap = cosObjectPropertyContainer[CommonConstants.IscsvFileFormatUtf8];
+                        m_IsutfFileFormatAdap = cosObjectPropertyContainer[ModelConstants.IsUtfFileFormat];
                     }
                 }
                 else
@@ -332,8 +332,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 IPropertyContainer iPropertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(coreObject);
                 if (iPropertyContainer != null)
                 {
-                    m_ConnectionNameAdapter = iPropertyContainer[CommonConstants.NameAttributeIdString];
-                    m_SelectedRowAdap = iPropertyContainer[CommonConstants.SelectedIndexAttributeIdStr];
+                    m_ConnectionNameAdapter = iPropertyContainer[ModelConstants.CoreAttributeName];
+                    m_SelectedRowAdap = iPropertyContainer[ModelConstants.SelectedIndex];
                 }
 
                 ComboBoxFacade dataTypeComboBoxFacade = new ComboBoxFacade(DataTypeComboBox);
@@ -399,7 +399,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
             // The type name check is a case-insensitive substring test in a fixed culture, so any
             // type whose full name contains "consumer" passes it, and the configuration must also
             // carry the IColumnTimeStamp attribute set.
-            if (coreObject.GetObjectType().FullName.ToLower(CultureInfo.CreateSpecificCulture(CommonConstants.CaseConversionCulture)).Contains("Consumer".ToLower(CultureInfo.CreateSpecificCulture(CommonConstants.CaseConversionCulture)))
+            if (coreObject.GetObjectType().FullName.ToLower(CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo)).Contains("Consumer".ToLower(CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo)))
                 && consumerCoreObject != null && consumerCoreObject.GetAttributeSet(typeof(IColumnTimeStamp), false) != null)
             {
                 IPropertyContainer consumerConnnProp = CommonHelper.SingletonInstance.RetrievePropertyContainer(consumerCoreObject);
@@ -407,18 +407,18 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 {
                     // An adapter passed in by the caller takes precedence; the consumer's own
                     // table attribute is used only as a fallback.
-                    if (tableComboAdap == null && consumerConnnProp[CommonConstants.TableAttributeIdStr] != null)
+                    if (tableComboAdap == null && consumerConnnProp[ModelConstants.TableName] != null)
                     {
-                        tableComboAdap = consumerConnnProp[CommonConstants.TableAttributeIdStr];
+                        tableComboAdap = consumerConnnProp[ModelConstants.TableName];
                     }
 
                     #region Adapters Creation for Time Controls
                     // This facade is later overridden by activeChkBoxFacade, which wraps the same
                     // check box with an adapter that depends on the timestamp column.
                     CheckBoxFacade activeCheckBoxFacade = new CheckBoxFacade(ActiveCheckBox);
-                    activeCheckBoxFacade.Adapter = consumerConnnProp[CommonConstants.ActiveAttributeIdStr];
-                    IPropertyAdapter timecolComboAdap = consumerConnnProp[CommonConstants.TimeColumnAttributeIdStr];
-                    IPropertyAdapter activeCheckBoxAdap = consumerConnnProp[CommonConstants.ActiveAttributeIdStr];
+                    activeCheckBoxFacade.Adapter = consumerConnnProp[ModelConstants.TimeStampColumnActive];
+                    IPropertyAdapter timecolComboAdap = consumerConnnProp[ModelConstants.ColumnForTimeStamp];
+                    IPropertyAdapter activeCheckBoxAdap = consumerConnnProp[ModelConstants.TimeStampColumnActive];
                     #endregion
 
                     ComboBoxFacade timestampColComboFacade = new ComboBoxFacade(TimeStampColumnsComboBox);
@@ -434,7 +434,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                     }
                     else
                     {
-                        IPropertyAdapter csvFileNameAdap = consumerConnnProp[CommonConstants.CsvFileNameAttributeIdStr];
+                        IPropertyAdapter csvFileNameAdap = consumerConnnProp[ModelConstants.SelectedCsvFileName];
                         // CSV consumers take the columns from the file named by the file name
                         // attribute; the adapter is kept in a field so it can be refreshed after a
                         // column is appended to the file.
@@ -567,12 +567,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
         /// </summary>
         private void UpdateUI()
         {
-            ColumnBrowserGroupBox.MultiLanguageText = new MultiLanguageString("DB_ColumnsResX", CommonConstants.WinCCIDBCommonResx, CommonConstants.ResourcesNameSpace);
-            ColumnsFilterLabel.MultiLanguageText = new MultiLanguageString("DB_FilterResX", CommonConstants.WinCCIDBCommonResx, CommonConstants.ResourcesNameSpace);
-            DataTypeLabel.MultiLanguageText = new MultiLanguageString(CommonConstants.COM_DataTypeColonResX, CommonConstants.WinCCIDBCommonResx, CommonConstants.ResourcesNameSpace);
-            ColumnForDataValueLabel.MultiLanguageText = new MultiLanguageString(CommonConstants.COM_ColumnForDataValueResX, CommonConstants.WinCCIDBCommonResx, CommonConstants.ResourcesNameSpace);
-            TimeStampLabel.MultiLanguageText = new MultiLanguageString(CommonConstants.COM_ColumnForTimeStampColonResX, CommonConstants.WinCCIDBCommonResx, CommonConstants.ResourcesNameSpace);
-            ActiveCheckBox.MultiLanguageText = new MultiLanguageString(CommonConstants.COM_ActiveLabelResX, CommonConstants.WinCCIDBCommonResx, CommonConstants.ResourcesNameSpace);
+            ColumnBrowserGroupBox.MultiLanguageText = new MultiLanguageString("DB_ColumnsResX", CommonConstants.CommonAssembly, CommonConstants.CommonResources);
+            ColumnsFilterLabel.MultiLanguageText = new MultiLanguageString("DB_FilterResX", CommonConstants.CommonAssembly, CommonConstants.CommonResources);
+            DataTypeLabel.MultiLanguageText = new MultiLanguageString(ResourceIds.ComDataTypeColonResX, CommonConstants.CommonAssembly, CommonConstants.CommonResources);
+            ColumnForDataValueLabel.MultiLanguageText = new MultiLanguageString(CommonConstants.COM_ColumnForDataValueResX, CommonConstants.CommonAssembly, CommonConstants.CommonResources);
+            TimeStampLabel.MultiLanguageText = new MultiLanguageString(CommonConstants.COM_ColumnForTimeStampColonResX, CommonConstants.CommonAssembly, CommonConstants.CommonResources);
+            ActiveCheckBox.MultiLanguageText = new MultiLanguageString(CommonConstants.COM_ActiveLabelResX, CommonConstants.CommonAssembly, CommonConstants.CommonResources);
         }
 
         #endregion
@@ -626,7 +626,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
 
             // A fixed locale keeps the LIKE filter and case comparisons independent of the user's
             // culture.
-            m_ColumnData.Locale = CultureInfo.CreateSpecificCulture(CommonConstants.CaseConversionCulture);
+            m_ColumnData.Locale = CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo);
 
             // populate grid based on the provided datatable
             return this.PopulateGrid(string.Empty);
@@ -662,7 +662,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 }
 
                 // new dialog should not come up when user clicks on <Default Column> in grid
-                if (!columnNameStr.Equals(CommonConstants.DefaultColumnName) && string.IsNullOrEmpty(datatypeName))
+                if (!columnNameStr.Equals(CommonConstants.DefaultColumn) && string.IsNullOrEmpty(datatypeName))
                 {
                     // The dialog is created before the file check, but it is shown only when the
                     // CSV file exists.
@@ -814,31 +814,31 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                         this.m_SelectedRowvalue = Convert.ToString(selectedRowPropertyContainer[CommonConstants.ColumnNameColumn].PropertyValue, CommonConstants.FormatProviderCultureInfo);
 
                         // continue if variable are valid here column<DefaultColumn> is default
-                        if (this.m_SelectedRowvalue != CommonConstants.DefaultColumnName && !string.IsNullOrEmpty(dataTypeClr)
-                            && columnBrowserPropertyContainer[CommonConstants.ColumnNameAttributeIdStr] != null
-                            && columnBrowserPropertyContainer[CommonConstants.DataTypeAttributeIdStr] != null)
+                        if (this.m_SelectedRowvalue != CommonConstants.DefaultColumn && !string.IsNullOrEmpty(dataTypeClr)
+                            && columnBrowserPropertyContainer[ModelConstants.ColumnName] != null
+                            && columnBrowserPropertyContainer[ModelConstants.DataType] != null)
                         {
                             // assign value to db property container
                             m_ConnectionNameAdapter.PropertyValue
-                                = columnBrowserPropertyContainer[CommonConstants.ColumnNameAttributeIdStr].PropertyValue
+                                = columnBrowserPropertyContainer[ModelConstants.ColumnName].PropertyValue
                                 = m_SelectedRowvalue;
 
                             // get canonical data type
                             CanonicalDataType canonicalDataType = ServerConnectionManager.SingletonInstance.ClrtoCanonicalDataType(dataTypeClr);
 
                             // get datatype in string format
-                            columnBrowserPropertyContainer[CommonConstants.DataTypeAttributeIdStr].PropertyValue
+                            columnBrowserPropertyContainer[ModelConstants.DataType].PropertyValue
                                 = ServerConnectionManager.SingletonInstance.DataTypeString(canonicalDataType);
 
                             // to avoid invalid data field to connection
                             if (m_DataTypeAdap != null && m_ColumnNameAdap != null
-                                && columnBrowserPropertyContainer[CommonConstants.ColumnNameAttributeIdStr].PropertyValue != null && columnBrowserPropertyContainer[CommonConstants.DataTypeAttributeIdStr].PropertyValue != null)
+                                && columnBrowserPropertyContainer[ModelConstants.ColumnName].PropertyValue != null && columnBrowserPropertyContainer[ModelConstants.DataType].PropertyValue != null)
                             {
                                 // assign value to db property container
-                                m_DataTypeAdap.PropertyValue = columnBrowserPropertyContainer[CommonConstants.DataTypeAttributeIdStr].PropertyValue;
+                                m_DataTypeAdap.PropertyValue = columnBrowserPropertyContainer[ModelConstants.DataType].PropertyValue;
                                 // The caller's adapters are updated last and copy the values just
                                 // stored in the container, so both stay in sync.
-                                m_ColumnNameAdap.PropertyValue = columnBrowserPropertyContainer[CommonConstants.ColumnNameAttributeIdStr].PropertyValue;
+                                m_ColumnNameAdap.PropertyValue = columnBrowserPropertyContainer[ModelConstants.ColumnName].PropertyValue;
                             }
                         }
                     }
@@ -875,7 +875,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                     if ((m_ColumnGrid != null) && (ServerConnectionManager.SingletonInstance.DataTypeList().Contains(DataTypeComboBox.Text)))
                     {
                         // check selected value with selected value from grid
-                        if (!(Convert.ToString(m_ConnectionNameAdapter.PropertyValue, CultureInfo.CreateSpecificCulture(CommonConstants.CaseConversionCulture)) == ColumnNameTextBox.Text.Trim()))
+                        if (!(Convert.ToString(m_ConnectionNameAdapter.PropertyValue, CultureInfo.CreateSpecificCulture(CommonConstants.EnusCultureInfo)) == ColumnNameTextBox.Text.Trim()))
                         {
                             // update the adapter if match not found
                             m_ConnectionNameAdapter.PropertyValue = ColumnNameTextBox.Text.Trim();
@@ -902,9 +902,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 IPropertyContainer coreObjectPropertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(m_CoreObject);
 
                 // check whether coming from OPCProxy Connection. then return
-                if (coreObjectPropertyContainer != null && coreObjectPropertyContainer[CommonConstants.IsOPCConnectionAttributeIdStr] != null
-                    && coreObjectPropertyContainer[CommonConstants.IsOPCConnectionAttributeIdStr].PropertyValue != null
-                    && Convert.ToBoolean(coreObjectPropertyContainer[CommonConstants.IsOPCConnectionAttributeIdStr].PropertyValue, CommonConstants.FormatProviderCultureInfo))
+                if (coreObjectPropertyContainer != null && coreObjectPropertyContainer[ModelConstants.IsOpcConnection] != null
+                    && coreObjectPropertyContainer[ModelConstants.IsOpcConnection].PropertyValue != null
+                    && Convert.ToBoolean(coreObjectPropertyContainer[ModelConstants.IsOpcConnection].PropertyValue, CommonConstants.FormatProviderCultureInfo))
                 {
                     return;
                 }
@@ -922,7 +922,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
         {
             // Dragging is offered only for free text editor consumer connections, and never for
             // the default column row.
-            if (CommonHelper.SingletonInstance.IsFreeTextEditorConConn(m_CoreObject) && m_SelectedRowvalue != CommonConstants.DefaultColumnName)
+            if (CommonHelper.SingletonInstance.IsFreeTextEditorConConn(m_CoreObject) && m_SelectedRowvalue != CommonConstants.DefaultColumn)
             {
                 // used for nested and ado filter
                 if (ColumnNameTextBox != null && !string.IsNullOrEmpty(ColumnNameTextBox.Text))

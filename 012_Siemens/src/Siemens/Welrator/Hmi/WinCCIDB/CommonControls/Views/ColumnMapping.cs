@@ -10,7 +10,6 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.UI.Controls;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
-using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.DataBindingBase;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
 using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities;
 

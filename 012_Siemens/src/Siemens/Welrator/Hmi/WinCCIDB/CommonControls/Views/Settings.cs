@@ -48,12 +48,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
           {
             ComboBoxFacade schemaFacade = new ComboBoxFacade(this.ProvComboBox);
             IPropertyAdapter schemaAdapter = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ISchemaName.Schema"];
-            schemaFacade.Adapter = (IPropertyAdapter) new SchemaComboAdapter(linkedObject, schemaAdapter, (Siemens.Automation.Basics.DataBinding.Interpreters.IValueInterpreter) null);
+            schemaFacade.Adapter = (IPropertyAdapter) new SchemaComboAdapter(linkedObject, schemaAdapter, (IPropertyAdapter) null);
             ComboBoxFacade tableFacade = new ComboBoxFacade(this.ProvTableComboBox);
             IPropertyAdapter tableAdapter = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITableName.Table"];
             // The table adapter also takes the schema adapter, so the table list depends on the
             // schema currently chosen in the first combo box.
-            tableFacade.Adapter = (IPropertyAdapter) new TableComboAdapter(linkedObject, schemaAdapter, tableAdapter, (Siemens.Automation.Basics.DataBinding.Interpreters.IValueInterpreter) null);
+            tableFacade.Adapter = (IPropertyAdapter) new TableComboAdapter(linkedObject, schemaAdapter, tableAdapter, (IPropertyAdapter) null);
           }
         }
         // The result of this type check is discarded, so it has no effect on which adapters are

@@ -1,0 +1,11 @@
+// Stand-in (see the project file) for the outside types of this namespace that part 012 uses: only the members it calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Opc.Ua.Client
+{
+    public partial class Session { }
+    public partial class Subscription { }
+    public partial class KeepAliveEventArgs : EventArgs { }
+}

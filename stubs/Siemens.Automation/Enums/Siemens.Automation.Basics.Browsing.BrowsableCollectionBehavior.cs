@@ -1,0 +1,7 @@
+// Stand-in enum of the host framework (used by part 012).
+namespace Siemens.Automation.Basics.Browsing
+{
+    public enum BrowsableCollectionBehavior { Static, Dynamic,
+        None,
+    }
+}

@@ -1,0 +1,5 @@
+// Stand-in enum of the host framework (used by part 012).
+namespace Siemens.Automation.UI.Controls.Grid
+{
+    public enum ColumnDisplayStyle { Default, Text, Image, Label }
+}

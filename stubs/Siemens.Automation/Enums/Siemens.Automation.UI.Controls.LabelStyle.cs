@@ -1,0 +1,5 @@
+// Stand-in enum of the host framework (used by part 012).
+namespace Siemens.Automation.UI.Controls
+{
+    public enum LabelStyle { Default, Normal, Browser, TextBox }
+}

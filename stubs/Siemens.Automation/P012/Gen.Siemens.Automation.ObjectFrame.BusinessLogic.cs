@@ -1,0 +1,10 @@
+// Stand-in (plain) members of Siemens.Automation.ObjectFrame.BusinessLogic that part 012 calls, generated from its build errors.
+using System;
+
+namespace Siemens.Automation.ObjectFrame.BusinessLogic
+{
+    public partial interface IBusinessLogicConnector
+    {
+        dynamic SetBusinessLogic(params object[] args);
+    }
+}

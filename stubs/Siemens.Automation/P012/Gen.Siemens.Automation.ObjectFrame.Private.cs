@@ -1,0 +1,14 @@
+// Stand-in (plain) members of Siemens.Automation.ObjectFrame.Private that part 012 calls, generated from its build errors.
+using System;
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public partial class GeneratedCodeHelper
+    {
+        public static dynamic EstimateSizeOfStringArray(params object[] args) { return null; }
+    }
+    public partial class CoreArrayStringBuffer
+    {
+        public CoreArrayStringBuffer(params object[] args) { }
+    }
+}

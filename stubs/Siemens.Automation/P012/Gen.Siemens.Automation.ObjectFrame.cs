@@ -1,0 +1,10 @@
+// Stand-in (plain) members of Siemens.Automation.ObjectFrame that part 012 calls, generated from its build errors.
+using System;
+
+namespace Siemens.Automation.ObjectFrame
+{
+    public partial interface ICoreAttributes
+    {
+        dynamic Version { get; set; }
+    }
+}

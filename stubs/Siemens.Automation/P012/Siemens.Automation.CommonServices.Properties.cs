@@ -1,0 +1,9 @@
+// Stand-in for the host framework types of Siemens.Automation.CommonServices.Properties used by part 012: only the members it calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Siemens.Automation.CommonServices.Properties
+{
+    internal static class NamespaceP012Properties { }
+}

@@ -1,0 +1,62 @@
+// Stand-in for the host's tree control: a WinForms tree whose nodes, selection and expand events use the host node type.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using WF = System.Windows.Forms;
+
+namespace Siemens.Automation.UI.Controls
+{
+    public delegate void TreeViewCancelEventHandler(object sender, TreeViewCancelEventArgs e);
+
+    public partial class TreeView
+    {
+        public new TreeNodeCollection Nodes { get { return new TreeNodeCollection(base.Nodes); } }
+        public new TreeNode SelectedNode { get { return base.SelectedNode as TreeNode; } set { base.SelectedNode = value; } }
+        public new event TreeViewCancelEventHandler BeforeExpand;
+        protected override void OnBeforeExpand(WF.TreeViewCancelEventArgs e)
+        {
+            base.OnBeforeExpand(e);
+            if (BeforeExpand != null)
+            {
+                var args = new TreeViewCancelEventArgs(e.Node, e.Cancel, e.Action);
+                BeforeExpand(this, args);
+                e.Cancel = args.Cancel;
+            }
+        }
+    }
+
+    public partial class TreeNode
+    {
+        public TreeNode() { }
+        public TreeNode(string text) : base(text) { }
+        public TreeNode(string text, int imageIndex, int selectedImageIndex) : base(text, imageIndex, selectedImageIndex) { }
+        public new TreeNodeCollection Nodes { get { return new TreeNodeCollection(base.Nodes); } }
+        public new TreeNode Parent { get { return base.Parent as TreeNode; } }
+    }
+
+    /// <summary>The nodes of a tree or node, seen as host nodes.</summary>
+    public sealed class TreeNodeCollection : IEnumerable<TreeNode>
+    {
+        private readonly WF.TreeNodeCollection m_Inner;
+        internal TreeNodeCollection(WF.TreeNodeCollection inner) { m_Inner = inner; }
+        public TreeNode this[int index] { get { return m_Inner[index] as TreeNode; } }
+        public int Count { get { return m_Inner.Count; } }
+        public int Add(TreeNode node) { return m_Inner.Add(node); }
+        public TreeNode Add(string text) { var n = new TreeNode(text); m_Inner.Add(n); return n; }
+        public void AddRange(TreeNode[] nodes) { m_Inner.AddRange(nodes); }
+        public void Insert(int index, TreeNode node) { m_Inner.Insert(index, node); }
+        public void Remove(TreeNode node) { m_Inner.Remove(node); }
+        public void RemoveAt(int index) { m_Inner.RemoveAt(index); }
+        public void Clear() { m_Inner.Clear(); }
+        public bool Contains(TreeNode node) { return m_Inner.Contains(node); }
+        public int IndexOf(TreeNode node) { return m_Inner.IndexOf(node); }
+        public IEnumerator<TreeNode> GetEnumerator() { foreach (WF.TreeNode n in m_Inner) yield return n as TreeNode; }
+        IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public partial class ComboBox
+    {
+        /// <summary>The host combo box's hover highlighting switch.</summary>
+        public new bool MouseHover { get; set; }
+    }
+}

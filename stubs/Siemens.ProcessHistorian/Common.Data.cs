@@ -1,0 +1,12 @@
+// Stand-in (see the project file) for the outside types of this namespace that part 012 uses: only the members it calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Common.Data
+{
+    public partial class ClientId { }
+    public partial interface ISession { }
+    public partial interface IDataStorage { }
+    public partial interface IHmiLoggingTag { }
+}

@@ -1,0 +1,13 @@
+// Stand-in (see the project file) for the outside types of this namespace that part 012 uses: only the members it calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Siemens.ProcessHistorian.Api.v4
+{
+    public partial class PhApi { }
+    public partial interface ITag { }
+    public partial interface ILocalizedText { }
+    public partial interface IPreferredLanguageResolver { }
+    public partial class PreferredLanguageResolver : IPreferredLanguageResolver { }
+}

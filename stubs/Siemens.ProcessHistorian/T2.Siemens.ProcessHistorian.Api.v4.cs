@@ -1,0 +1,14 @@
+// Stand-in (see the project file) for the outside types of this namespace that part 012 uses: only the members it calls.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+
+namespace Siemens.ProcessHistorian.Api.v4
+{
+    public partial interface IConfigurationDataContext { }
+    public partial interface IDataSourceDescriptor { }
+}
+namespace Siemens.ProcessHistorian.Api.v4
+{
+    public partial interface IConfigurationDataContext : System.IDisposable { }
+}

@@ -1,0 +1,5 @@
+// Stand-in (see the project file) for the outside types of this namespace that part 012 uses: only the members it calls.
+namespace Siemens.Welrator.Hmi.WinCCIDB.Common
+{
+    public enum serverState { failed, running }
+}
