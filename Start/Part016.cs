@@ -3,6 +3,8 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Siemens.Welrator.Lang.SclPLLParser.Logic;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.Parser;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
@@ -20,7 +22,8 @@ namespace Start
             foreach (string a in args.Where(x => x.Contains("=")))
             {
                 string[] kv = a.Split(new[] { '=' }, 2);
-                options[kv[0]] = kv[1];
+                bool flag;
+                options[kv[0]] = bool.TryParse(kv[1], out flag) ? (object)flag : kv[1];
             }
             return options;
         }
@@ -67,6 +70,33 @@ namespace Start
                 ((IVisitable)c.Root).DoVisit(new CheckStatementsManager(c.SemanticManager));
                 PrintTree(c.Root, 0);
                 return Print(c.Errors);
+            });
+            Program.Add("scl-options", "[key=value...]", "016: the parser options a compile context gives (CPU, string length, language level...)", a =>
+            {
+                var o = new ParserOption(Options(a));
+                Console.WriteLine("cpu " + o.CurrentCpu + ", language level " + o.CurrentLanguageLevel + ", ES level " + o.CurrentESLanguageLevel);
+                Console.WriteLine("string length " + o.StrDefaultLength + ", conversion " + o.CurrentTypeConversionMode + ", mnemonic " + o.CurrentMnemonic);
+                Console.WriteLine("arithmetic max " + o.ArithmeticMax.Name + ", logical max " + o.LogicalMax.Name + ", unsigned max " + o.UNSignedMax.Name);
+                Console.WriteLine("optimized " + o.OptimizedBlock + ", trace " + o.EnableTrace + ", compile call " + o.IsCompileCall);
+                return 0;
+            });
+            Program.Add("scl-types", "<from> <to> [key=value...]", "016: the CPU's type database: both types and whether <from> converts to <to>", a =>
+            {
+                SclCompilation c = SclCompilation.Parse(string.Empty, Options(a.Skip(2)));
+                ISclParserTypeSystem ts = c.SemanticManager.ParserTypeSystem;
+                SclTypeNode from = ts.GetSclTypeNode(a[0].ToUpperInvariant()), to = ts.GetSclTypeNode(a[1].ToUpperInvariant());
+                foreach (SclTypeNode n in new[] { from, to })
+                    Console.WriteLine(n.SplType.Name + ": " + n.TypeCategory + " [" + n.MinValue + ".." + n.MaxValue + "]");
+                Console.WriteLine("implicit " + a[0] + " -> " + a[1] + ": " + ts.IsImplicitOrExtendedConversionPossible(to, from, AssignmentType.StatementAssignment));
+                Console.WriteLine("numeric types of " + c.Options.CurrentCpu + ": " + string.Join(" ", ts.GetSclTypeNodesOfAnyNum().Select(n => n.SplType.Name)));
+                return 0;
+            });
+            Program.Add("scl-literal", "<literal>", "016: base, decimal value, bit address and string length of an SCL literal", a =>
+            {
+                UtilityClass u = UtilityClass.GetInstance;
+                Console.WriteLine("base " + u.GetBaseInformation(a[0]) + ", decimal " + (ConstValueEvaluator.GetInstance.EvaluateIntegralConstValue(a[0]) ?? "-"));
+                Console.WriteLine("bit address " + u.ValidateBitAddressidentifierFirstPart(a[0]) + ", string length " + u.GetStringLength(a[0]));
+                return 0;
             });
             Program.Add("scl-dump", "<file.scl> <dir> [key=value...]", "016: writes the tree as a Graphviz file <dir>/<file>.dot", a =>
             {

@@ -218,6 +218,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 
         public readonly Dictionary<string, Symbol> Globals = new Dictionary<string, Symbol>(StringComparer.OrdinalIgnoreCase);
         public Symbol Block;
+        public Symbol FirstBlock => Globals.Values.FirstOrDefault(g => g.IsBlock);
 
         public ISCLNodeCreator NodeCreator { get; } = new SclNodeCreator();
         public ISclTypeSystem TypeSystem { get; } = new SclTypeSystemHost();
@@ -228,7 +229,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public System.Version ProjectVersion { get; } = new System.Version(15, 0);
         public long LanguageLevel => 6;
         public long ESLanguageLevel => 15;
-        public int BlockLanguage => 0;
+        /// <summary>The block language of SCL blocks.</summary>
+        public int BlockLanguage => ParserOption.IGNORE_VALUE;
         public bool IsPLC1200V4_1OrHigher => true;
         public bool IsLibMode => false;
         public bool IsFPLC => false;
@@ -271,14 +273,21 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 symbol.IsValid = false;
                 return symbol;
             }
+            // An untyped number takes the first requested type its form suits; whether the value
+            // fits that type is the range check's question (CheckConstant).
             if (!literal.IsTyped && literal.IsNumber)
             {
-                ISplType fit = types?.FirstOrDefault(t => t != null && InRange(literal, t))
-                    ?? (literal.IsReal ? LegacyCommonTypesSupport.CommonTypes.LReal : SclTypes2.IntegerOrder.FirstOrDefault(t => InRange(literal, t)));
-                symbol.Type = fit ?? literal.Type;
+                symbol.Type = types?.FirstOrDefault(t => t != null && Suits(literal, t)) ?? literal.Type;
             }
-            symbol.IsValid = InRange(literal, symbol.Type) || !SclTypes2.TryGetRange(symbol.Type, out _, out _);
             return symbol;
+        }
+
+        static bool Suits(SclLiteral literal, ISplType type)
+        {
+            double min, max;
+            if (!SclTypes2.TryGetRange(type, out min, out max)) return false;
+            bool realType = type.TypeClass == TypeClass.Real || type.TypeClass == TypeClass.LReal;
+            return literal.IsReal ? realType : type.TypeClass != TypeClass.Bool || literal.Value == 0 || literal.Value == 1;
         }
 
         static bool InRange(SclLiteral literal, ISplType type)

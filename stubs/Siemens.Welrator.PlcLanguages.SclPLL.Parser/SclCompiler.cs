@@ -20,7 +20,11 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             var c = new SclCompilation();
             c.Context = new SclCompileContext(contextInfo);
             c.Errors = new SclErrorSink();
-            c.Options = new ParserOption(contextInfo);
+            // The compiler knows the block interfaces before it reads the code: the first block
+            // of the source is the block being compiled.
+            SclParser.ReadInterfaces(source, c.Context);
+            c.Context.Block = c.Context.FirstBlock;
+            c.Options = new ParserOption(c.Context);
             var identCacheChecker = new IdentCacheChecker(c.Context, c.Errors, c.Options);
             c.SemanticManager = new SemanticManager(c.Errors, identCacheChecker, c.Options);
             c.Root = new SclParser(source, c.Context, c.SemanticManager, c.Errors).Parse();

@@ -103,6 +103,14 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         readonly SclErrorSink m_Errors;
         int m_Pos;
 
+        /// <summary>Reads only the blocks' interfaces (names, declarations) into the context.</summary>
+        public static void ReadInterfaces(string text, SclCompileContext context)
+        {
+            new SclParser(text, context, null, null) { m_InterfaceOnly = true }.Parse();
+        }
+
+        bool m_InterfaceOnly;
+
         public SclParser(string text, SclCompileContext context, ISemanticManager semanticManager, SclErrorSink errors)
         {
             m_Tokens = SclLexer.Read(text);
@@ -160,6 +168,11 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 
         bool SkipComment()
         {
+            if (m_InterfaceOnly && (Cur.Kind == TokenKind.LineComment || Cur.Kind == TokenKind.BlockComment))
+            {
+                m_Pos++;
+                return true;
+            }
             if (Cur.Kind == TokenKind.LineComment)
             {
                 ISCLNode comment = m_Tree.BuildTreeForLineComment(m_SemanticManager, Cur.Text.EndsWith("\n") ? Cur.Text : Cur.Text + "\n");
@@ -192,18 +205,28 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 returnType = TypeOf(Cur.Text);
                 Take();
             }
-            var block = new Symbol(name, SymbolKind.SelfBlock, returnType) { IsBlock = true, ScopeType = ScopeType.GlobalScope };
-            m_Context.Globals[name] = block;
+            // The interface pass has declared the block already; the full pass reuses its symbols.
+            Symbol block;
+            bool declared = m_Context.Globals.TryGetValue(name, out block) && !m_InterfaceOnly;
+            if (!declared)
+            {
+                block = new Symbol(name, SymbolKind.SelfBlock, returnType) { IsBlock = true, ScopeType = ScopeType.GlobalScope };
+                m_Context.Globals[name] = block;
+                if (kind == "FUNCTION" && returnType.TypeClass != TypeClass.Void)
+                    block.Members.Add(new Symbol(name, SymbolKind.Variable, returnType) { Parent = block, Section = Section.RETURN, ONr = 0, ScopeType = ScopeType.SCOPE_LOCAL });
+            }
             m_Context.Block = block;
-            if (kind == "FUNCTION" && returnType.TypeClass != TypeClass.Void)
-                block.Members.Add(new Symbol(name, SymbolKind.Variable, returnType) { Parent = block, Section = Section.RETURN, ONr = -1 });
             while (Is("VAR") || Is("VAR_INPUT") || Is("VAR_OUTPUT") || Is("VAR_IN_OUT") || Is("VAR_TEMP") || SkipComment())
             {
-                if (Cur.Kind == TokenKind.Ident) Declarations(block);
+                if (Cur.Kind == TokenKind.Ident) Declarations(declared ? null : block);
             }
             if (Is("BEGIN")) Take();
             string end = "END_" + kind;
-            Statements(end);
+            if (m_InterfaceOnly)
+            {
+                while (!Is(end) && Cur.Kind != TokenKind.End) m_Pos++;
+            }
+            else Statements(end);
             Expect(end);
             Wrap(SCLNodeType.B_Block, SCL_SYNTAXINFOTYPE.UNDEFINED, start);
         }
@@ -244,7 +267,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     init = text.ToString();
                 }
                 Expect(";");
-                foreach (string n in names)
+                foreach (string n in block == null ? new List<string>() : names)
                 {
                     var symbol = new Symbol(n, constant ? SymbolKind.LocalConst : SymbolKind.Variable, type)
                     {

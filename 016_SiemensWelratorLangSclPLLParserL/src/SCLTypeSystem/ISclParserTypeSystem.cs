@@ -251,7 +251,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
         /// </summary>
         Comparison,
 
-        None
+        None = Arithmetic
     }
 
     /// <summary>

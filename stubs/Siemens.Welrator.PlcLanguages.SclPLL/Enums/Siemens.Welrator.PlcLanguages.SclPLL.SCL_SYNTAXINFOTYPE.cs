@@ -28,7 +28,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL
         COLON_CASES = 22,
         COMPARABLE = 23,
         CONCAT = 24,
-        CONSTANT = 25,
+        CONSTANT = SF_PrimC,
         CONTEXT_RETURN_VARIABLE = 26,
         COUNTER = 27,
         COUNT_OF_ELEMENTS = 28,

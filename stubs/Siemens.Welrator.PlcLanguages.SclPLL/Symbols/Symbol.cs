@@ -27,8 +27,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2
         public bool IsConstSymbol() => IsConst;
         public bool InstanceCallConsistent { get; set; } = true;
         public bool IsInstanceCallConsistent() => InstanceCallConsistent;
-        /// <summary>The enclosing symbol (struct, block or array) of a member.</summary>
-        public ISymbol Parent { get; set; }
+        /// <summary>The block or structure that declares the symbol.</summary>
+        public Symbol Parent { get; set; }
         /// <summary>The symbol of the declared type (UDT, FB) of an instance.</summary>
         public ISymbol TypeSymbol { get; set; }
         public List<ISymbol> Members { get; } = new List<ISymbol>();
@@ -46,7 +46,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2
         public IInstructionInfo InstructionInfo => SymbolKind == SymbolKind.Instruction ? this : null;
         public bool IsBlock { get; set; }
         public object DataSource => this;
-        public ISymbol ParentSymbol => Parent;
+        /// <summary>The enclosing structure of a member; a block's own declarations have none.</summary>
+        public ISymbol ParentSymbol => Parent != null && !Parent.IsBlock ? Parent : null;
 
         // basic info
         public Section Section { get; set; }
@@ -108,7 +109,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2
     /// <summary>Questions about symbols that the front end answers from its symbol table.</summary>
     public static partial class SymbolHelper
     {
-        public static ISymbol GetParentSymbol(ISymbol symbol) => (symbol as Symbol)?.Parent;
+        public static ISymbol GetParentSymbol(ISymbol symbol) => (symbol as Symbol)?.ParentSymbol;
 
         public static ISymbol GetTypeSymbol(ISymbol symbol) => (symbol as Symbol)?.TypeSymbol;
 
@@ -116,7 +117,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2
 
         public static bool IsLibraryOrBuiltInParameterSymbol(ISymbol symbol)
         {
-            var parent = GetParentSymbol(symbol);
+            var parent = (symbol as Symbol)?.Parent;
             return parent != null && (parent.SymbolKind == SymbolKind.Instruction || parent.SymbolKind == SymbolKind.SystemFunction);
         }
 

@@ -1,0 +1,90 @@
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Siemens.Welrator.Lang.SclPLLParser.Logic;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
+using Siemens.Welrator.PlcLanguages.SclPLL;
+using Siemens.Welrator.PlcLanguages.SclPLL.Parser;
+using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
+using Xunit;
+
+namespace Tests.Part016
+{
+    /// <summary>016's tree building, re-check pass, type system, options, dump and literal helpers.</summary>
+    public class TreeAndToolTests
+    {
+        const string Source = "FUNCTION \"F\" : VOID\nVAR_TEMP x : INT; END_VAR\nBEGIN\n// note\nx := -3 + 2;\nEND_FUNCTION\n";
+
+        static IEnumerable<ISCLNode> All(ISCLNode n)
+        {
+            yield return n;
+            for (ISCLNode c = n.FirstChild; c != null; c = c.NextSib)
+                foreach (ISCLNode d in All(c)) yield return d;
+        }
+
+        static SclCompilation Parse(string source, string cpu = "1500") =>
+            SclCompilation.Parse(source, new Dictionary<string, object> { { "CPU", cpu } });
+
+        [Fact]
+        public void TreeManagerFoldsSignsKeepsCommentsAndDropsEndOfFile()
+        {
+            var c = Parse(Source);
+            var nodes = All(c.Root).ToList();
+            Assert.Contains(nodes, n => n.ClassType == SCLNodeType.CONST && n.DeepText == "-3");
+            Assert.DoesNotContain(nodes, n => n.ClassType == SCLNodeType.SIGN);
+            Assert.Contains(nodes, n => n.ClassType == SCLNodeType.LINECOMMENT && n.TEBase == " note");
+            Assert.NotEqual(0, c.Root.LastChild.DeepText.Length);
+        }
+
+        [Fact]
+        public void RecheckLeavesUntypedConstantsUndefined()
+        {
+            var c = Parse(Source);
+            c.CheckSemantics();
+            ISCLNode two = All(c.Root).First(n => n.ClassType == SCLNodeType.CONST && n.DeepText == "2");
+            Assert.NotEqual(SCL_SYNTAXINFOTYPE.UNDEFINED, two.SI);
+            ((IVisitable)c.Root).DoVisit(new CheckStatementsManager(c.SemanticManager));
+            Assert.Equal(SCL_SYNTAXINFOTYPE.UNDEFINED, two.SI);
+            Assert.Equal("UNDEF", ((ISCLExpression)two.Parent).SplType.Name);
+        }
+
+        [Fact]
+        public void TypeDatabaseDependsOnTheCpu()
+        {
+            var ts = Parse(string.Empty, "300_400").SemanticManager.ParserTypeSystem;
+            Assert.True(ts.IsImplicitOrExtendedConversionPossible(ts.GetSclTypeNode("DINT"), ts.GetSclTypeNode("INT"), AssignmentType.StatementAssignment));
+            Assert.False(ts.IsImplicitOrExtendedConversionPossible(ts.GetSclTypeNode("INT"), ts.GetSclTypeNode("DINT"), AssignmentType.StatementAssignment));
+            Assert.DoesNotContain(ts.GetSclTypeNodesOfAnyNum(), n => n.SplType.Name == "LINT");
+            Assert.Contains(Parse(string.Empty).SemanticManager.ParserTypeSystem.GetSclTypeNodesOfAnyNum(), n => n.SplType.Name == "LINT");
+        }
+
+        [Fact]
+        public void OptionsComeFromTheContext()
+        {
+            var o = new ParserOption(new Dictionary<string, object> { { "CPU", "300_400" }, { "DefStringLen", "80" } });
+            Assert.Equal(TargetCpu.AS300400, o.CurrentCpu);
+            Assert.Equal(80u, o.StrDefaultLength);
+            Assert.Equal("DINT", o.ArithmeticMax.Name);
+        }
+
+        [Fact]
+        public void DumpWritesAGraphvizFile()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p016dump");
+            Directory.CreateDirectory(dir);
+            new ParserTreeDumper().DumpTree(Parse(Source).Root, "f", dir);
+            string dot = File.ReadAllText(Path.Combine(dir, "f.dot"));
+            Assert.Contains("digraph", dot);
+            Assert.Contains("SCLConst", dot);
+        }
+
+        [Fact]
+        public void LiteralHelpersReadBases()
+        {
+            Assert.Equal(16, UtilityClass.GetInstance.GetBaseInformation("16#FF"));
+            Assert.Equal("255", ConstValueEvaluator.GetInstance.EvaluateIntegralConstValue("16#FF"));
+            Assert.Equal("-10", ConstValueEvaluator.GetInstance.EvaluateIntegralConstValue("-2#1010"));
+            Assert.True(UtilityClass.GetInstance.ValidateBitAddressidentifierFirstPart("M10"));
+        }
+    }
+}
