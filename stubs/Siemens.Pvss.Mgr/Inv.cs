@@ -87,6 +87,11 @@ namespace Siemens.Pvss.Mgr.Types
 
         public virtual void executeBusinessLogic() { }
 
+        /// <summary>Runtime connections (subscriptions) of this request and the notifications they delivered.</summary>
+        public readonly List<ulong> m_Handles = new List<ulong>();
+        public readonly List<object> m_Notifications = new List<object>();
+        public virtual void notify(object notification) { lock (m_Notifications) m_Notifications.Add(notification); }
+
         /// <summary>Registers one more pending step; returns the count.</summary>
         public virtual int increment(bool bRegister)
         {

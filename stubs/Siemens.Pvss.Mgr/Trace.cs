@@ -56,8 +56,17 @@ namespace Siemens.Pvss.Mgr
 }
 namespace Siemens.Pvss.Mgr.Types
 {
+    /// <summary>The framework's request error: a numbered client message with its arguments.</summary>
     public partial class PvssMgrException
     {
+        public Siemens.Pvss.Types.ClientMessageImpl m_ClientMessage;
+        public PvssMgrException(System.Exception inner, Siemens.Pvss.Types.ClientMessageImpl cm) : base(cm == null ? inner?.Message : cm.ErrorExpanded, inner) { m_ClientMessage = cm; }
+        public string ErrorExpanded { get { return m_ClientMessage != null ? m_ClientMessage.ErrorExpanded : Message; } }
+        public int Number { get { return m_ClientMessage?.m_ClientMessage?.m_Number ?? 0; } }
+        public static PvssMgrException Create(System.Exception inner, string text = null) { return inner as PvssMgrException ?? new PvssMgrException(inner, new Siemens.Pvss.Types.ClientMessageImpl(0, text ?? inner?.Message)); }
+        public static PvssMgrException CreateWithClientMessage(System.Exception inner, Siemens.Pvss.Types.ClientMessageImpl cm) { return new PvssMgrException(inner, cm); }
+        public static PvssMgrException CreateWithClientMessage(System.Exception inner, int number, params object[] args) { return new PvssMgrException(inner, new Siemens.Pvss.Types.ClientMessageImpl(number, args)); }
         public static string ToString(System.Exception e) { return e == null ? string.Empty : e.GetType().Name + ": " + e.Message; }
+        public override string ToString() { return ErrorExpanded; }
     }
 }

@@ -13,23 +13,47 @@ namespace Siemens.Pvss.Mgr
         public bool m_Stopped;
         public readonly HashSet<Guid> m_UncountedSessions = new HashSet<Guid>();
 
+        /// <summary>The engine the requests go to; the manager host sets it.</summary>
+        public IPvssMgrEngine m_Engine;
+
         public void enqueue(InvBase inv) { lock (m_Queue) m_Queue.Enqueue(inv); }
+
+        /// <summary>Queues a request for its interface; the dispatcher thread hands it to the engine.</summary>
+        public void enqueue(eInvInterface e1, InvBase inv) { enqueue(new InvRoute(m_Engine, e1, inv)); }
+
+        sealed class InvRoute : InvBase
+        {
+            readonly IPvssMgrEngine m_Eng; readonly eInvInterface m_E1; readonly InvBase m_Inv;
+            public InvRoute(IPvssMgrEngine eng, eInvInterface e1, InvBase inv) : base("#Route#" + e1, inv) { m_Eng = eng; m_E1 = e1; m_Inv = inv; }
+            public override void executeBusinessLogic()
+            {
+                try { m_Eng.pmeBl(m_E1, m_Inv); }
+                catch (PvssMgrException e) { m_Inv.replyOnAbort(e); }
+                catch (Exception e) { m_Inv.replyOnAbort(PvssMgrException.Create(e, e.Message)); }
+            }
+        }
         public void enqueueNotify(InvBase inv) { lock (m_Notified) m_Notified.Add(inv); }
 
-        /// <summary>Executes the queued requests for at most maxMs; returns how many ran.</summary>
-        public int dispatchQueues(double maxMs)
+        /// <summary>How many requests each slice executed (slices that executed none are left out).</summary>
+        public readonly List<int> m_Slices = new List<int>();
+
+        /// <summary>Executes the queued requests for at most maxMs, each only while moreAllowed agrees; returns how many ran.</summary>
+        public int dispatchQueues(double maxMs, Func<bool> moreAllowed)
         {
             DateTime end = DateTime.Now.AddMilliseconds(maxMs);
             int n = 0;
             while (DateTime.Now < end)
             {
                 InvBase inv;
-                lock (m_Queue) { if (m_Stopped || m_Queue.Count == 0) break; inv = m_Queue.Dequeue(); }
+                lock (m_Queue) { if (m_Stopped || m_Queue.Count == 0) break; }
+                if (!moreAllowed()) break;
+                lock (m_Queue) inv = m_Queue.Dequeue();
                 try { inv.executeBusinessLogic(); }
                 catch (PvssMgrException e) { inv.replyOnAbort(e); }
                 catch (Exception e) { inv.replyOnAbort(PvssMgrException.Create(e, e.Message)); }
                 n++;
             }
+            if (n > 0) lock (m_Slices) m_Slices.Add(n);
             return n;
         }
 

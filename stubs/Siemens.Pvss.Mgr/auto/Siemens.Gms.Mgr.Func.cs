@@ -4,6 +4,7 @@ namespace Siemens.Gms.Mgr.Func
     public partial class InvSrvFuncRead
     {
         public dynamic m_Function;
+        public dynamic m_FunctionId;
         public dynamic m_FunctionTypeFromPvss;
     }
     public partial class InvSrvFuncGetProperties

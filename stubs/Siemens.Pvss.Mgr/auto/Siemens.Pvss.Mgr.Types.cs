@@ -3,10 +3,6 @@ namespace Siemens.Pvss.Mgr.Types
 {
     public partial class PvssMgrException
     {
-        public static dynamic Create(params object[] a) { return null; }
-        public static dynamic CreateWithClientMessage(params object[] a) { return null; }
-        public dynamic ErrorExpanded;
-        public dynamic m_ClientMessage;
     }
     public partial class ContextOperation
     {

@@ -766,7 +766,19 @@ namespace Siemens.Pvss.Mgr.Intern
             {
                 DateTime                       stamp                              = DateTime.Now;
                 s_Throttler.updateTimeSlice0();
-                int                            loops                              = Facade.Singleton.dispatchQueues(HelperResources.s_DispatchFacadeMaxMs);
+                // The facade pumps its queued requests while the throttler allows more; each one
+                // counts into the slice's facade weight, and the pending runtime work is the Pvss weight.
+                int                            loops                              = Facade.Singleton.dispatchQueues(HelperResources.s_DispatchFacadeMaxMs, () =>
+                {
+                    bool more = s_Throttler.isMoreAsynchPvssAllowed();
+                    if (more)
+                    {
+                        s_Throttler.m_CountFacade += 1;
+                        s_Throttler.m_WeightFacade += 1;
+                    }
+                    return more;
+                });
+                s_Throttler.m_WeightPvss                    = s_Throttler.m_CountPvss;
                 DateTime                       now                                = DateTime.Now;
                 s_Throttler.updateTimeSlice1(now.Subtract(stamp), stamp);
                 s_TryAgainHlwa.RemoveAll(e => e.m_Due <= now);

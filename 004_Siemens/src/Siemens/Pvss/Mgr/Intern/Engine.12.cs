@@ -1,0 +1,144 @@
+namespace Siemens.Pvss.Mgr.Intern
+{
+  using System;
+  using System.Collections.Generic;
+  using System.Linq;
+  using Siemens.Gms.Mgr.Func;
+  using Siemens.Pvss.Mgr.Alert;
+  using Siemens.Pvss.Mgr.Auth;
+  using Siemens.Pvss.Mgr.Cns;
+  using Siemens.Pvss.Mgr.Dp;
+  using Siemens.Pvss.Mgr.Mngr;
+  using Siemens.Pvss.Mgr.Tree;
+  using Siemens.Pvss.Mgr.Types;
+  using Siemens.Pvss.Types;
+
+  /// <summary>
+  /// The operation-context entry: routes a request by its interface to its handler while the
+  /// request's operation context is the current one. Subscriptions first connect to the runtime
+  /// and then continue in their cont* handler; reads that the runtime answers continue with its
+  /// answer.
+  /// </summary>
+  public partial class Engine
+  {
+    [ThreadStatic]
+    internal static ContextOperation s_ContextOperationCurrent;
+
+    public virtual void pmeBl(eInvInterface e1, IInv iInv)
+    {
+      ContextOperation previous = s_ContextOperationCurrent;
+      s_ContextOperationCurrent = ((InvBase)iInv).ContOperation;
+      try
+      {
+        switch (e1)
+        {
+          case eInvInterface.ICnsResolveViews: blICnsResolveViews((InvSrvCnsResolveViews)iInv); break;
+          case eInvInterface.ICnsPersist: blICnsPersist((InvSrvCnsPersist)iInv); break;
+          case eInvInterface.ICnsResolveNodes: blICnsResolveNodes((InvSrvCnsResolveNodes)iInv); break;
+          case eInvInterface.ICnsObserve: contSubscribeICnsObserve((InvSrvCnsObserve)iInv, subscribe((InvBase)iInv, "*")); break;
+          case eInvInterface.ICacheCompleteMaster: blICacheCompleteMaster((InvSrvCacheCompleteMaster)iInv); break;
+          case eInvInterface.IDp2ReadAttributes: blIDp2ReadAttributes((InvSrvDp2ReadAttributes)iInv); break;
+          case eInvInterface.IDp2ReadProperties1: blIDp2ReadProperties1((InvSrvDp2ReadProperties1)iInv); break;
+          case eInvInterface.IDp2ReadRuntimeProperties: blIDp2ReadRuntimeProperties((InvSrvDp2ReadRuntimeProperties)iInv); break;
+          case eInvInterface.IDp2WriteProperties: blIDp2WriteProperties((InvSrvDp2WriteProperties)iInv); break;
+          case eInvInterface.IDp2CopyDp: contIDp2CopyDp((InvSrvDp2CopyDp)iInv); break;
+          case eInvInterface.IDp2ResolveGlobalDps: blIDp2ResolveGlobalDps((InvSrvDp2ResolveGlobalDps)iInv); break;
+          case eInvInterface.IDp2Cov: contSubscribeIDp2Cov((InvSrvDp2Cov)iInv, subscribe((InvBase)iInv, null)); break;
+          case eInvInterface.IDp2CovRemove: blIDp2Remove((InvSubDp2CovRemove)iInv); break;
+          case eInvInterface.IDpResolveDp: blIDpResolveDp((InvSrvDpResolve)iInv); break;
+          case eInvInterface.IDpImport: contIDpImport((InvSrvDpImport)iInv); break;
+          case eInvInterface.IDpReadPeriod: blIDpReadPeriod((InvSrvDpReadPeriod)iInv); break;
+          case eInvInterface.IDpReadTag: contIDpReadTag((InvSrvDpReadTag)iInv, readTags((InvSrvDpReadTag)iInv)); break;
+          case eInvInterface.IDpReadTagCnsUpwards: blIDpReadTagCnsUpwards((InvSrvDpReadTagCnsUpwards)iInv); break;
+          case eInvInterface.IDpReadCnsUpwards: blIDpReadCnsUpwards((InvSrvDpReadCnsUpwards)iInv); break;
+          case eInvInterface.IDpCov: contSubscribeIDpCov((InvSrvDpCov)iInv, subscribe((InvBase)iInv, null)); break;
+          case eInvInterface.IDpCovQuery: contSubscribeIDpCovQuery((InvSrvDpCovQuery)iInv, subscribe((InvBase)iInv, null)); break;
+          case eInvInterface.IDpManip: hookSubscribeIDpManip((InvSrvDpManip)iInv); contSubscribeIDpManip((InvSrvDpManip)iInv, null); break;
+          case eInvInterface.IDpCovRemove: blIDpRemove((InvSubDpCovRemove)iInv); break;
+          case eInvInterface.ITreeGetChilds: blITreeGetChilds((InvSrvTreeGetChilds)iInv); break;
+          case eInvInterface.IFuncRead: readFunction((InvSrvFuncRead)iInv); break;
+          case eInvInterface.IFuncGetProperties: blIFuncGetProperties((InvSrvFuncGetProperties)iInv); break;
+          case eInvInterface.IAlertCov: contSubscribeIAlertCov((InvSrvAlertCov)iInv, subscribe((InvBase)iInv, "*")); break;
+          case eInvInterface.IAuthGetUserId: blIAuthGetUserId((InvSrvAuthGetUserId)iInv); break;
+          case eInvInterface.IAuthIsUserEnabled: blIAuthIsUserEnabled((InvSrvAuthIsUserEnabled)iInv); break;
+          case eInvInterface.IAuthCheckContext: blIAuthCheckContext((InvSrvAuthCheckContext)iInv); break;
+          case eInvInterface.IMngrInitDesktop: pmeBlInitDesktop(iInv); break;
+          default: pmeBlWithoutOcs(e1, iInv); break;
+        }
+      }
+      catch (PvssMgrException pmEx)
+      {
+        ((InvBase)iInv).replyOnAbort(pmEx);
+      }
+      finally
+      {
+        s_ContextOperationCurrent = previous;
+      }
+    }
+
+    /// <summary>
+    /// Connects a change subscription to the runtime for the request's identifiers (or the given
+    /// pattern); each change reaches the request as a notification. Returns the connect error.
+    /// </summary>
+    private static PvssMgrException subscribe(InvBase invSrv, string pattern)
+    {
+      List<string> names = new List<string>();
+      if (null != pattern) names.Add(pattern);
+      else
+      {
+        dynamic d = invSrv;
+        IEnumerable<DpIdentifier> ids = (IEnumerable<DpIdentifier>)d.m_DpIdentifiers;
+        if (null != ids) names.AddRange(ids.Select(i => i.NameElementIdAndAbove));
+      }
+      foreach (string name in names)
+      {
+        if (null == pattern && !global::DpStore.Exists(name))
+        {
+          return PvssMgrException.CreateWithClientMessage(null, (int)PvssMgrErrors.eErrors.ERR_DP_NOT_EXISTING_STATIC_ERROR, new object[] { name });
+        }
+        ulong handle = global::DpStore.Subscribe(name, (element, value) => invSrv.notify(new DpVariant(element, value)));
+        invSrv.m_Handles.Add(handle);
+      }
+      return null;
+    }
+
+    /// <summary>Reads the tags ("Dp.Tag = value" elements below each datapoint) the runtime holds for a tag request.</summary>
+    private static Tuple<int, Tuple<ClientMessageImpl, Dictionary<string, string>>[]> readTags(InvSrvDpReadTag invSrv)
+    {
+      DpIdentifier[] ids = invSrv.m_ArrDpId;
+      invSrv.m_ListIndexOrig = Enumerable.Range(0, ids.Length).ToList();
+      invSrv.m_ArrTagRpl = new TagRpl[ids.Length];
+      invSrv.increment(true);
+      var result = new Tuple<ClientMessageImpl, Dictionary<string, string>>[ids.Length];
+      for (int i = 0; i < ids.Length; i++)
+      {
+        string dp = ids[i].NameDpIdAndAbove;
+        if (!global::DpStore.Exists(dp))
+        {
+          result[i] = Tuple.Create(new ClientMessageImpl((int)PvssMgrErrors.eErrors.ERR_DP_NOT_EXISTING_STATIC_ERROR, dp), (Dictionary<string, string>)null);
+          continue;
+        }
+        var tags = new Dictionary<string, string>();
+        foreach (string name in global::DpStore.Names(dp + ".Tags.*"))
+        {
+          tags[name.Substring(dp.Length + 6)] = Convert.ToString(global::DpStore.Get(name), System.Globalization.CultureInfo.InvariantCulture);
+        }
+        result[i] = Tuple.Create((ClientMessageImpl)null, tags);
+      }
+      return Tuple.Create(ids.Length, result);
+    }
+
+    /// <summary>Reads a function from the runtime's function store and continues with it.</summary>
+    private void readFunction(InvSrvFuncRead invSrv)
+    {
+      invSrv.increment(true);
+      Function function = Cache.InternalGetFunction((FunctionId)invSrv.m_FunctionId, false);
+      if (null == function)
+      {
+        invSrv.replyOnAbort(PvssMgrException.CreateWithClientMessage(null, PVSSXMgrCompat.eReadResult.IDNotInSystem, invSrv.m_FunctionId));
+        return;
+      }
+      contFuncIFuncRead(invSrv, false, function);
+    }
+  }
+}
