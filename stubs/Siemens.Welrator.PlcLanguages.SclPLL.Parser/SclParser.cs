@@ -18,6 +18,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public TokenKind Kind;
         public string Text;
         public int Line;
+        public int Start;
         public override string ToString() => Kind + " '" + Text + "' line " + Line;
     }
 
@@ -81,9 +82,9 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     i += op.Length;
                     kind = TokenKind.Op;
                 }
-                tokens.Add(new Token { Kind = kind, Text = text.Substring(start, i - start), Line = startLine });
+                tokens.Add(new Token { Kind = kind, Text = text.Substring(start, i - start), Line = startLine, Start = start });
             }
-            tokens.Add(new Token { Kind = TokenKind.End, Text = string.Empty, Line = line });
+            tokens.Add(new Token { Kind = TokenKind.End, Text = string.Empty, Line = line, Start = text.Length });
             return tokens;
         }
     }
@@ -96,6 +97,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
     public sealed class SclParser
     {
         readonly List<Token> m_Tokens;
+        readonly string m_Text;
         readonly SclCompileContext m_Context;
         readonly ISemanticManager m_SemanticManager;
         readonly TreeManager m_Tree;
@@ -114,6 +116,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public SclParser(string text, SclCompileContext context, ISemanticManager semanticManager, SclErrorSink errors)
         {
             m_Tokens = SclLexer.Read(text);
+            m_Text = text;
             m_Context = context;
             m_SemanticManager = semanticManager;
             m_Errors = errors;
@@ -378,8 +381,10 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             else if (Is("REGION"))
             {
                 start = Take();
-                var name = new StringBuilder();
-                while (m_Tokens[m_Pos].Line == m_Tokens[m_Pos - 1].Line && Cur.Kind != TokenKind.End) { name.Append(Cur.Text); m_Pos++; }
+                // The region name is the rest of the line, as written.
+                int from = Cur.Start, to = from;
+                while (m_Tokens[m_Pos].Line == m_Tokens[m_Pos - 1].Line && Cur.Kind != TokenKind.End) { to = Cur.Start + Cur.Text.Length; m_Pos++; }
+                var name = new StringBuilder(m_Text.Substring(from, to - from));
                 ISCLNode mlc = MlcTreeCreator.GetInstance.BuildTreeForMultiLingualRegionName(m_SemanticManager, name.ToString());
                 if (mlc != null) m_Tree.AddLast(mlc);
                 else if (name.Length > 0) { var n = m_Creator.Create(SCLNodeType.SCLTokNode); n.TEBase = name.ToString(); m_Tree.AddLast(n); }

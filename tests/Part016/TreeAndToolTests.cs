@@ -13,7 +13,7 @@ namespace Tests.Part016
     /// <summary>016's tree building, re-check pass, type system, options, dump and literal helpers.</summary>
     public class TreeAndToolTests
     {
-        const string Source = "FUNCTION \"F\" : VOID\nVAR_TEMP x : INT; END_VAR\nBEGIN\n// note\nx := -3 + 2;\nEND_FUNCTION\n";
+        const string Source = "FUNCTION \"F\" : VOID\nVAR_TEMP x : INT; END_VAR\nBEGIN\n// note\nREGION (/*en-US: sum*/)\nx := -3 + 2;\nEND_REGION\nEND_FUNCTION\n";
 
         static IEnumerable<ISCLNode> All(ISCLNode n)
         {
@@ -33,6 +33,7 @@ namespace Tests.Part016
             Assert.Contains(nodes, n => n.ClassType == SCLNodeType.CONST && n.DeepText == "-3");
             Assert.DoesNotContain(nodes, n => n.ClassType == SCLNodeType.SIGN);
             Assert.Contains(nodes, n => n.ClassType == SCLNodeType.LINECOMMENT && n.TEBase == " note");
+            Assert.Contains(nodes, n => n.ClassType == SCLNodeType.MULTILINGUALCOMMENT_INNERSTRING && n.TEBase == "en-US: sum");
             Assert.NotEqual(0, c.Root.LastChild.DeepText.Length);
         }
 
