@@ -1,11 +1,70 @@
 // Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.Basics.Unification;
+using Siemens.Automation.CommonServices.Compare.Core;
+using Siemens.Automation.CommonServices.Library;
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.BusinessLogic;
+using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Identification;
+using Siemens.Welrator.Lang.Model.ProgUnit;
+using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
+using Siemens.Welrator.PlcLanguages.ApplicationProtection;
+using Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding;
+using Siemens.Welrator.PlcLanguages.Fingerprints;
+using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery;
+using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.Extensions;
+using Siemens.Welrator.PlcLanguages.GraphBlockLogic;
+using Siemens.Welrator.PlcLanguages.GraphBlockLogic.GraphProperties.PropertyItems;
+using Siemens.Welrator.PlcLanguages.Utilities;
+using Siemens.Welrator.PlcLanguages.Utilities.PlatformSupportInternal;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
 
 namespace Siemens.Welrator.Hwcn.OMS
 {
-    // The first commit imports this namespace; no type of it is used.
-    internal static class NamespaceStandIn
+    public partial class Criterion
     {
+        public static dynamic None { get; set; }
+    }
+
+    public partial class DynamicFingerprintPropertyAdapter
+    {
+        public DynamicFingerprintPropertyAdapter(params object[] args) { }
+        public DynamicFingerprintPropertyAdapter() { }
+    }
+
+    public partial class GraphVersions
+    {
+        public static dynamic CheckVersionCompability(params object[] args) => null;
+    }
+
+    public partial interface IBlockInternal
+    {
+        dynamic CurrentWriteProtectionState { get; set; }
+    }
+
+    public partial interface IDataBlock
+    {
+        dynamic dynamic { get; set; }
+    }
+
+    public partial class ManageCopyProtectionBase
+    {
+        public static dynamic IsCopyProtectionPasswordDefined(params object[] args) => null;
+    }
+
+    public partial class ProtectionMode
+    {
+        public static dynamic KnowHowProtect { get; set; }
     }
 }

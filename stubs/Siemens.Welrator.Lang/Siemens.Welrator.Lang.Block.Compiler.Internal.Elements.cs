@@ -1,11 +1,19 @@
 // Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.BusinessLogic;
+using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
+using Siemens.Welrator.PlcLanguages.FingerprintService;
+using Siemens.Welrator.PlcLanguages.Fingerprints;
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Siemens.Welrator.Lang.Block.Compiler.Internal.Elements
 {
-    // The first commit imports this namespace; no type of it is used.
-    internal static class NamespaceStandIn
+    public partial interface ICultureManager
     {
+        dynamic GetUsedCultures(params object[] args);
     }
 }

@@ -20,6 +20,7 @@ using Siemens.Automation.UserProjectManagement.BrowseContext;
 using Siemens.Welrator.HwConfiguration.Model;
 using Siemens.Welrator.HwConfiguration.Online.Model;
 using Siemens.Welrator.Hwcn.OMS;
+using Siemens.Welrator.Lang.Block.Compiler.Internal.Elements;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
@@ -41,6 +42,7 @@ using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.Lang.Types.Interfaces;
 using Siemens.Welrator.PlcLanguages.ApplicationProtection;
 using Siemens.Welrator.PlcLanguages.Extensions;
+using Siemens.Welrator.PlcLanguages.FingerprintService;
 using Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding;
 using Siemens.Welrator.PlcLanguages.Fingerprints;
 using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery;
@@ -60,6 +62,12 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB
 {
+    public partial interface IFingerprintContainerDynamic
+    {
+        dynamic Fingerprints { get; set; }
+        dynamic ComputeFingerprint(params object[] args);
+    }
+
     public partial class OBEventInfo
     {
         public dynamic RelationId { get; set; }

@@ -1,11 +1,57 @@
 // Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Diagnosis;
+using Siemens.Automation.Basics.Naming;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
+using Siemens.Welrator.Lang.BlockInterface.DOLInternal;
+using Siemens.Welrator.Lang.Blocks.DOLExternal;
+using Siemens.Welrator.Lang.Blocks.DOLInternal;
+using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
+using Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow;
+using Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow;
+using Siemens.Welrator.Lang.ObjectModel;
+using Siemens.Welrator.Lang.ObjectModel.Text;
+using Siemens.Welrator.Lang.PLInternal;
+using Siemens.Welrator.Lang.PLInternal.BlockInterface;
+using Siemens.Welrator.Lang.PLInternal.CodeObject;
+using Siemens.Welrator.Lang.PLInternal.Logging;
+using Siemens.Welrator.Lang.Toolbox.DotNet;
+using Siemens.Welrator.Lang.Types.DOLExternal;
+using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
+using Siemens.Welrator.Lang.Types.Interfaces;
+using Siemens.Welrator.PlcLanguages.PLInterface.BlockLogic.BlockInterface;
+using Siemens.Welrator.PlcLanguages.PLInterface.BlockLogic.BlockInterface.Members;
+using Siemens.Welrator.PlcLanguages.Utilities;
+using Siemens.Welrator.PlcLanguages.Utilities.Extensions;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
 using System;
 using System.Collections.Generic;
 
 namespace Siemens.Welrator.Lang.Blocks
 {
-    // The first commit imports this namespace; no type of it is used.
-    internal static class NamespaceStandIn
+    public partial interface IBLBlockInterfaceInternal
     {
+        dynamic HasRegeneratedInterface(params object[] args);
+    }
+
+    public partial interface IBlockInterfaceOnlineBinary
+    {
+        dynamic DissectOnlineBinary(params object[] args);
+    }
+
+    public partial interface ICompileUnitCollection
+    {
+    }
+
+    public partial class InternalRegenerateForCodeblock
+    {
+    }
+
+    public partial class OnlineBinary
+    {
+        public OnlineBinary(params object[] args) { }
+        public OnlineBinary() { }
     }
 }

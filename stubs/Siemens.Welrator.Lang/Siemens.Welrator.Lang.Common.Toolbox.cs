@@ -1,4 +1,6 @@
 // Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
 using System;
 using System.Collections.Generic;
 
@@ -6,5 +8,11 @@ namespace Siemens.Welrator.Lang.Common.Toolbox
 {
     public abstract partial class AbstractDlc : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs.AbstractDlc
     {
+    }
+
+    public partial interface IPlatformServiceContainer
+    {
+        dynamic IsDetaching { get; set; }
+        dynamic IsDetached { get; set; }
     }
 }

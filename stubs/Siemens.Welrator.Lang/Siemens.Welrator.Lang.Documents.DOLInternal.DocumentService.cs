@@ -15,9 +15,19 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService
 {
+    public partial interface IResolver
+    {
+        T Get<T>(params object[] args);
+    }
+
     public partial interface ISplDocumentHandleService
     {
         dynamic TryGetDocumentHandle(params object[] args);
+    }
+
+    public partial interface IUnitDocumentBrowsableResolver
+    {
+        dynamic Resolve(params object[] args);
     }
 
     public partial class SplDocument

@@ -1,5 +1,9 @@
 // Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
 using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Diagnosis;
+using Siemens.Welrator.Lang.BlockInterface.DOLInternal;
+using Siemens.Welrator.Lang.CodeGenClassic.DOLInternal;
+using Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow;
 using Siemens.Welrator.Lang.Platform.DOLExternal.ComplexData.ModelLayout;
 using Siemens.Welrator.Lang.Platform.DOLExternal.ConstantValueHandling;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
@@ -10,6 +14,12 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident
 {
+    public partial class ConflictType
+    {
+        public static dynamic OperandTypeDifferent { get; set; }
+        public static dynamic OperandDetailTypeDifferent { get; set; }
+    }
+
     public partial interface IBlockInterfaceInfo
     {
         dynamic BlockParameterInfos { get; set; }
@@ -34,6 +44,7 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident
     public partial interface IIdent
     {
         dynamic Display(params object[] args);
+        dynamic DisplayAbsolute(params object[] args);
     }
 
     public partial interface IInitInfo
@@ -49,5 +60,30 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident
         dynamic AnyVal { get; set; }
         dynamic StringVal { get; set; }
         dynamic ValueString { get; set; }
+    }
+
+    public partial interface IInstruction
+    {
+        dynamic GetInstructionUsageForLocation(params object[] args);
+    }
+
+    public partial interface IInstructionUsage
+    {
+        dynamic TemplateValueHandler { get; set; }
+        dynamic PrivateCompilerSelector { get; set; }
+    }
+
+    public partial class Ident
+    {
+    }
+
+    public partial class IdentInfo
+    {
+        public static dynamic GetCalleeType(params object[] args) => null;
+        public static dynamic IsTempAccess(params object[] args) => null;
+    }
+
+    public partial class m_ConflictType
+    {
     }
 }

@@ -1,11 +1,20 @@
 // Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Extensions;
+using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Welrator.Lang.Toolbox;
+using Siemens.Welrator.PlcLanguages.Extensions;
+using Siemens.Welrator.PlcLanguages.Store;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using System;
 using System.Collections.Generic;
 
 namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Utilities
 {
-    // The first commit imports this namespace; no type of it is used.
-    internal static class NamespaceStandIn
+    public partial class IdentManagerStaticHelper
     {
+        public static dynamic GetBLTag(params object[] args) => null;
     }
 }

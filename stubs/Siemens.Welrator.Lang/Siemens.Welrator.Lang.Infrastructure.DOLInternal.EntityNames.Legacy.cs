@@ -4,8 +4,7 @@ using System.Collections.Generic;
 
 namespace Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.Legacy
 {
-    // The first commit imports this namespace; no type of it is used.
-    internal static class NamespaceStandIn
+    public partial interface ICoreObjectValidator
     {
     }
 }

@@ -25,4 +25,9 @@ namespace Siemens.Welrator.Lang.PLInternal.BlockInterface
     {
         dynamic CompareInterfaces(params object[] args);
     }
+
+    public partial class Utilities
+    {
+        public static dynamic IsTextualView(params object[] args) => null;
+    }
 }

@@ -26,6 +26,7 @@ using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.OOP;
 using Siemens.Welrator.Lang.Model.ProgUnit;
+using Siemens.Welrator.Lang.Model.Structures;
 using Siemens.Welrator.Lang.ProgUnit.DOLExternal;
 using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.Lang.Umac.DOLInternal.Util.AcpRootObjectSupport;
@@ -35,6 +36,7 @@ using Siemens.Welrator.PlcLanguages.SplTagService;
 using Siemens.Welrator.PlcLanguages.Utilities;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
+using Siemens.Welrator.Safety.Interfaces;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -43,12 +45,37 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.ProgUnit.DOLInternal
 {
+    public partial interface IOnlineBlockService
+    {
+        dynamic GetOnlineOnlys(params object[] args);
+    }
+
     public partial interface ISplSwUnit
     {
         dynamic CoreObject { get; set; }
         dynamic Name { get; set; }
         dynamic IsDefaultUnit { get; set; }
         dynamic Author { get; set; }
+    }
+
+    public partial interface ISplSwUnitCodeElement
+    {
+        dynamic Unit { get; set; }
+        dynamic AccessQualifier { get; set; }
+        dynamic CoreObject { get; set; }
+    }
+
+    public partial interface ISplSwUnitManager
+    {
+        dynamic GetContainingUnit(params object[] args);
+        dynamic FindUnit(params object[] args);
+        dynamic CreateUnit(params object[] args);
+    }
+
+    public partial interface ISplSwUnitOnlineCache
+    {
+        dynamic GetOnlineOnlyUnitCodeElements(params object[] args);
+        dynamic GetRequestedOnlineOnlys(params object[] args);
     }
 
     public enum SplUnitCodeElementType

@@ -8,11 +8,39 @@ using Siemens.Welrator.PlcLanguages.StatementTextEditor;
 using Siemens.Welrator.PlcLanguages.Utilities;
 using System;
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml;
 
 namespace Siemens.Welrator.PlcLanguages.FLGraphicEditor
 {
+    public partial class BaseType
+    {
+        public static dynamic FUNANDN { get; set; }
+        public static dynamic FUNAND { get; set; }
+        public static dynamic MCR { get; set; }
+        public static dynamic TRIGGER { get; set; }
+        public static dynamic FUNOUTPUT { get; set; }
+        public static dynamic TBRANCH { get; set; }
+        public static dynamic ORWIRE { get; set; }
+        public static dynamic CALLFUN { get; set; }
+        public static dynamic CALLOP { get; set; }
+        public static dynamic Label { get; set; }
+    }
+
+    public partial class FLGObject
+    {
+    }
+
+    public partial interface IFLGCallReference
+    {
+        dynamic Operator { get; set; }
+    }
+
     public partial interface IFLGComment
     {
+        dynamic DisplayString { get; set; }
+        dynamic UId { get; set; }
+        dynamic Text { get; set; }
     }
 
     public partial interface IFLGElement
@@ -55,5 +83,20 @@ namespace Siemens.Welrator.PlcLanguages.FLGraphicEditor
         dynamic IsConnected { get; set; }
         dynamic IsEdgeDriven { get; set; }
         dynamic Section { get; set; }
+    }
+
+    public partial interface IFLGPolymorphicElement
+    {
+        dynamic VersionGuid { get; set; }
+    }
+
+    public partial interface ISupplyLineOutInfo
+    {
+        dynamic DisableLineOut { get; set; }
+    }
+
+    public partial class Options
+    {
+        public static dynamic None { get; set; }
     }
 }

@@ -65,7 +65,7 @@ namespace Siemens.Welrator.PlcLanguages.Online.RidService
         IGlobalRidService GetGlobalRidService();
     }
 
-    public enum OnlineRid : uint
+    public partial struct OnlineRid
     {
     }
 }

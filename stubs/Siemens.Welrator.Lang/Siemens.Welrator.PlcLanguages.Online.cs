@@ -1,4 +1,5 @@
 // Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using Blocks.DOLExternal;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.Basics.Collections.Generic;
@@ -21,6 +22,7 @@ using Siemens.Automation.ObjectFrame.Events;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.Notification;
+using Siemens.Automation.ObjectFrame.Relations;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.Platform.BrowseContext;
 using Siemens.Automation.Platform.BrowseContext.Infrastructure;
@@ -30,7 +32,14 @@ using Siemens.Automation.UserProjectManagement.BrowseContext;
 using Siemens.Welrator.HwConfiguration.Model;
 using Siemens.Welrator.HwConfiguration.Online.Model;
 using Siemens.Welrator.Hwcn.Itf;
+using Siemens.Welrator.Hwcn.Timers;
+using Siemens.Welrator.Lang;
+using Siemens.Welrator.Lang.Block.Compiler;
+using Siemens.Welrator.Lang.Block.Compiler.Internal;
+using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
+using Siemens.Welrator.Lang.BlockInterface.DOLInternal.Compile.ConfiguredTypes;
+using Siemens.Welrator.Lang.Blocks.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
 using Siemens.Welrator.Lang.Common.Toolbox;
@@ -54,15 +63,19 @@ using Siemens.Welrator.Lang.ProgUnit.OPcDotNet;
 using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.Lang.Toolbox.Tia;
 using Siemens.Welrator.Lang.Types.DOLExternal;
+using Siemens.Welrator.Lang.Types.DOLExternal.RuntimeId;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.Lang.Types.Interfaces;
 using Siemens.Welrator.PlcLanguages.Diagnostic;
 using Siemens.Welrator.PlcLanguages.Extensions;
 using Siemens.Welrator.PlcLanguages.FingerprintService;
 using Siemens.Welrator.PlcLanguages.Fingerprints;
+using Siemens.Welrator.PlcLanguages.FwData;
 using Siemens.Welrator.PlcLanguages.IecplServices;
 using Siemens.Welrator.PlcLanguages.Model;
+using Siemens.Welrator.PlcLanguages.Online.RidService;
 using Siemens.Welrator.PlcLanguages.PLInterface;
+using Siemens.Welrator.PlcLanguages.Platform.Block;
 using Siemens.Welrator.PlcLanguages.ProgUnit;
 using Siemens.Welrator.PlcLanguages.Utilities;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
@@ -85,6 +98,30 @@ namespace Siemens.Welrator.PlcLanguages.Online
         OfflineLessThanOnline,
         OfflineEqualToOnline,
         OfflineGreaterThanOnline,
+    }
+
+    public partial class CoreExtensions
+    {
+        public static T GetCommonService<T>(params object[] args) => default;
+        public static T GetService<T>(params object[] args) => default;
+        public static T TryLoadDlc<T>(params object[] args) => default;
+    }
+
+    public partial class DlcIds
+    {
+    }
+
+    public partial class EAMTZTagData
+    {
+        public static dynamic TypeId { get; set; }
+        public static dynamic FullName { get; set; }
+    }
+
+    public partial interface IIecplWorkingContextScopeFacade
+    {
+        dynamic IsScopeNotOffline(params object[] args);
+        dynamic IsScopeLifeList(params object[] args);
+        dynamic IsScopeCardReader(params object[] args);
     }
 
     public partial interface IOfflineOnlineStatus
@@ -122,6 +159,13 @@ namespace Siemens.Welrator.PlcLanguages.Online
         dynamic FindOfflineTarget(params object[] args);
         dynamic FindOnlineTarget(params object[] args);
         dynamic FindOfflineController(params object[] args);
+    }
+
+    public partial class InternalUtilities
+    {
+        public static dynamic CompareTimeStampsWithOnlinePrecision(params object[] args) => null;
+        public static dynamic ResolveCardReaderData(params object[] args) => null;
+        public static dynamic ResolveCardReaderData(object arg0, out string arg1, out string arg2, out string arg3, out string arg4, out string arg5) { arg1 = default; arg2 = default; arg3 = default; arg4 = default; arg5 = default; return default; }
     }
 
     public partial class PlcHwcnInfo

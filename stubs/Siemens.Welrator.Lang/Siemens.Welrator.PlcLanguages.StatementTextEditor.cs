@@ -32,6 +32,7 @@ namespace Siemens.Welrator.PlcLanguages.StatementTextEditor
     {
         dynamic Count { get; set; }
         dynamic UID { get; set; }
+        dynamic this[int index] { get; }
     }
 
     public partial interface ISTXSegment

@@ -37,9 +37,5 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs
 {
     public abstract partial class AbstractDlc
     {
-        protected virtual void OnPostAttach() { }
-        protected virtual bool OnAttach() => default;
-        protected virtual void OnPreDetach() { }
-        public static dynamic WorkingContext { get; set; }
     }
 }

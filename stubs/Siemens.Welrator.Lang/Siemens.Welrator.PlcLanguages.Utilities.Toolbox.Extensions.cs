@@ -1,21 +1,35 @@
 // Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.Compare.Core;
+using Siemens.Automation.CommonServices.Library;
+using Siemens.Automation.CommonServices.Library.Model;
+using Siemens.Automation.Diagnostics;
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
+using Siemens.Welrator.Hwcn.Itf;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService;
 using Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService.Handles;
 using Siemens.Welrator.Lang.Documents.UI.Browsables;
 using Siemens.Welrator.Lang.Model.Structures;
+using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
 using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
 using Siemens.Welrator.Lang.Toolbox.Tia;
+using Siemens.Welrator.PlcLanguages.Diagnostic;
+using Siemens.Welrator.PlcLanguages.FingerprintService;
+using Siemens.Welrator.PlcLanguages.Fingerprints;
 using Siemens.Welrator.PlcLanguages.Lib;
 using Siemens.Welrator.PlcLanguages.Online;
+using Siemens.Welrator.PlcLanguages.ProgUnit;
 using Siemens.Welrator.PlcLanguages.Utilities;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs;
 using Siemens.Welrator.Safety.Interfaces;
 using System;
 using System.Collections;
@@ -24,6 +38,11 @@ using System.Linq;
 
 namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 {
+    public partial class CoreExtensionFacade
+    {
+        public static dynamic Instance { get; set; }
+    }
+
     public partial interface ICoreExtensionFacade
     {
         T GetUnitService<T>(params object[] args);
@@ -39,5 +58,10 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
         public static T GetService<T>(this Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject businessLogicObject, params object[] args) => default;
         public static dynamic GetBaseUnitData(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
         public static dynamic TryGetService(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
+    }
+
+    public partial class WorkingContextExtensionFacade
+    {
+        public static dynamic Instance { get; set; }
     }
 }

@@ -39,11 +39,21 @@ namespace Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus
     {
         dynamic GetClassRidForBlock(params object[] args);
         dynamic GetInstanceRidForBlock(params object[] args);
+        dynamic GetClassRidForBlock(object arg0, out Siemens.Automation.OMSPlus.Managed.Rid arg1);
+        dynamic GetInstanceRidForBlock(object arg0, out Siemens.Automation.OMSPlus.Managed.Rid arg1);
     }
 
     public partial interface IMDDPlusServiceEdit
     {
         dynamic DBnumberDynRange { get; set; }
+    }
+
+    public partial class OmsPlusBlockUtilities2
+    {
+        public static dynamic SparseArrayGetSize(params object[] args) => null;
+        public static dynamic GetChildObjects(params object[] args) => null;
+        public static dynamic GetIdentES(params object[] args) => null;
+        public static dynamic GetAttributeValue(params object[] args) => null;
     }
 
     public partial class OmspErrorHandling

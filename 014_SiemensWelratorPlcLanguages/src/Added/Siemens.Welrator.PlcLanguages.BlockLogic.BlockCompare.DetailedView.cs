@@ -19,6 +19,7 @@ using Siemens.Welrator.Lang.Model.ProgUnit;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.PlcLanguages.ApplicationProtection;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
 using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;
 using Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding;

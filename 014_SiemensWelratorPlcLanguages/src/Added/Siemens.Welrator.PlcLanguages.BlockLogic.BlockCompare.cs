@@ -3,6 +3,7 @@ using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics.Extensions;
+using Siemens.Automation.Basics.Unification;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.ClipboardService;
 using Siemens.Automation.CommonServices.CommonObjectIdService;
@@ -26,33 +27,49 @@ using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.NameService;
+using Siemens.Automation.Platform.BrowseContext;
+using Siemens.Automation.Platform.BrowseContext.Infrastructure;
 using Siemens.Automation.ProjectManager.StructuredContent.Folder;
 using Siemens.Automation.ReleaseManagement;
 using Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider;
+using Siemens.Automation.Umac.Permission;
 using Siemens.Automation.UserProjectManagement.BL.PrimaryProject;
+using Siemens.Automation.UserProjectManagement.BrowseContext;
 using Siemens.Welrator.Common.Toolbox;
 using Siemens.Welrator.HwConfiguration.Model;
+using Siemens.Welrator.HwConfiguration.Online.Model;
 using Siemens.Welrator.Hwcn;
 using Siemens.Welrator.Hwcn.Itf;
+using Siemens.Welrator.Hwcn.OMS;
 using Siemens.Welrator.Hwcn.ValueObject;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Block.Compiler.Internal.Elements;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Blocks.DOLLib;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
 using Siemens.Welrator.Lang.Compare.Utils;
 using Siemens.Welrator.Lang.CoreWrapper;
+using Siemens.Welrator.Lang.Documents.DOLInternal;
+using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration;
+using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
+using Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService;
 using Siemens.Welrator.Lang.Documents.DocumentService;
 using Siemens.Welrator.Lang.Hook;
 using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
-using Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow;
+using Siemens.Welrator.Lang.Identification;
+using Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames;
+using Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.Legacy;
 using Siemens.Welrator.Lang.Infrastructure.Impl;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Blocks;
+using Siemens.Welrator.Lang.Model.Documents;
 using Siemens.Welrator.Lang.Model.Libraries;
 using Siemens.Welrator.Lang.Model.OOP;
+using Siemens.Welrator.Lang.Model.Online.Documents;
 using Siemens.Welrator.Lang.Model.ProgUnit;
 using Siemens.Welrator.Lang.Model.Structures;
 using Siemens.Welrator.Lang.Online;
@@ -66,25 +83,39 @@ using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
 using Siemens.Welrator.Lang.ProgUnit.DOLExternal;
 using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
 using Siemens.Welrator.Lang.ProgUnit.MethodContainer;
+using Siemens.Welrator.Lang.ProgUnit.OPcDotNet;
 using Siemens.Welrator.Lang.SwTarget.DOLExternal;
 using Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget;
 using Siemens.Welrator.Lang.Toolbox.Tia;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
+using Siemens.Welrator.Lang.Types.Interfaces;
 using Siemens.Welrator.Lang.Umac.DOLInternal.Util.AcpRootObjectSupport;
+using Siemens.Welrator.PlcLanguages.ApplicationProtection;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Compiler;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Compiler.Util.Extensions;
 using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Model.Blocks;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Online.Browsables;
 using Siemens.Welrator.PlcLanguages.Common.Toolbox;
 using Siemens.Welrator.PlcLanguages.Compare;
 using Siemens.Welrator.PlcLanguages.CompareValueExtension.SystemModel;
 using Siemens.Welrator.PlcLanguages.Diagnostic;
+using Siemens.Welrator.PlcLanguages.Extensions;
 using Siemens.Welrator.PlcLanguages.FLGraphicEditor;
 using Siemens.Welrator.PlcLanguages.FingerprintService;
+using Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding;
 using Siemens.Welrator.PlcLanguages.Fingerprints;
+using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery;
+using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.Extensions;
+using Siemens.Welrator.PlcLanguages.GraphBlockLogic;
+using Siemens.Welrator.PlcLanguages.GraphBlockLogic.GraphProperties.PropertyItems;
 using Siemens.Welrator.PlcLanguages.LibraryTypes;
+using Siemens.Welrator.PlcLanguages.Model;
 using Siemens.Welrator.PlcLanguages.OCCommon;
 using Siemens.Welrator.PlcLanguages.OOC;
 using Siemens.Welrator.PlcLanguages.Online;
@@ -95,6 +126,7 @@ using Siemens.Welrator.PlcLanguages.StatementTextEditor;
 using Siemens.Welrator.PlcLanguages.TagTable;
 using Siemens.Welrator.PlcLanguages.Udt;
 using Siemens.Welrator.PlcLanguages.Utilities;
+using Siemens.Welrator.PlcLanguages.Utilities.PlatformSupportInternal;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
@@ -108,6 +140,15 @@ using System.Linq;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 {
+    public partial class CompareHelperFacade
+    {
+        public static dynamic Instance { get; set; }
+    }
+
+    public partial class CompareItems
+    {
+    }
+
     public enum CompareScenarios
     {
         Offline2Memory,
@@ -139,28 +180,53 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public DetailedCompareEnabledStateChecker() { }
     }
 
-    public partial class FLGCommentComparison
+    public partial class DetailedCompareHelper
     {
-        public partial class ConflictType { }
-        public dynamic Comment { get; set; }
-        public FLGCommentComparison(params object[] args) { }
-        public FLGCommentComparison() { }
+        public static dynamic Instance { get; set; }
     }
 
-    public partial class FLGComparison
+    public partial class DetailedViewHelper
     {
-        public virtual bool AddChild(IBaseComparison comparison) => default;
-        public virtual IReportable SubConflictReporter { get; set; }
-        public virtual bool HasSubConflict { get; set; }
-        public virtual IReportable ConflictReporter { get; set; }
-        public virtual object UniqueIdentifier { get; set; }
-        public virtual bool Equivalent(IBaseComparison evaluateTo, bool classicOnline) => default;
-        public virtual bool IsChild { get; set; }
-        public FLGComparison(params object[] args) { }
-        public FLGComparison() { }
+        public static dynamic AreFeaturesSupported(params object[] args) => null;
+        public static dynamic GetPropertyAdapterValueAsString(params object[] args) => null;
+    }
+
+    public partial class EnvironmentType
+    {
+        public static dynamic Library { get; set; }
+        public static dynamic Simulation { get; set; }
+        public static dynamic RuntimeSoftware { get; set; }
+        public static dynamic Online { get; set; }
+        public static dynamic OPNS { get; set; }
+        public static dynamic Project { get; set; }
+    }
+
+    public partial class Feedback
+    {
+    }
+
+    public partial class Helper2
+    {
+        public static dynamic GetCultures(params object[] args) => null;
+        public static dynamic GetSafetyBlockChecksum(params object[] args) => null;
+        public static dynamic GetSafetyBlockChecksum(object arg0, out int arg1) { arg1 = default; return default; }
+    }
+
+    public partial class HighLevelCompare
+    {
+    }
+
+    public partial interface IBlockBase
+    {
+        dynamic Language { get; set; }
     }
 
     public partial interface IDetailsTexts
+    {
+        MultiLanguageString this[ClientId clientId] { get; }
+    }
+
+    public partial interface IECPLLibraryElementComparer
     {
     }
 
@@ -181,14 +247,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         bool TryGet(ComparedProperty comparedProperty, out bool isEqual);
         event EventHandler Changed;
         bool Contains(ComparedProperty comparedProperty);
+        bool this[ComparedProperty comparedProperty] { get; set; }
     }
 
-    internal abstract partial class IdentComparison
+    public partial class IdHelper
     {
-        public virtual bool VerifySymbol(IIdentComparer compareTo) => default;
-        public virtual bool VerifyAbsolute(IIdentComparer compareTo) => default;
-        public IdentComparison(params object[] args) { }
-        public IdentComparison() { }
+        public static dynamic Gen(params object[] args) => null;
+        public static dynamic GenModifyOnly(params object[] args) => null;
+        public static dynamic GenWithoutModify(params object[] args) => null;
     }
 
     public partial class LibraryTypeComparer
@@ -197,7 +263,15 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public LibraryTypeComparer() { }
     }
 
-    public partial class MatchingHelper
+    public partial class MatchLookupTable<T>
+    {
+        public MatchLookupTable(params object[] args) { }
+        public MatchLookupTable() { }
+        public dynamic AddLeftToRight(params object[] args) => null;
+        public dynamic AddUnmatchedRight(params object[] args) => null;
+    }
+
+    internal partial class MatchingHelper
     {
         public MatchingHelper(params object[] args) { }
         public MatchingHelper() { }
@@ -215,14 +289,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public dynamic CollectObjectsFromLibrary(params object[] args) => null;
         public T GetPairAttributes<T>(params object[] args) => default;
         public dynamic CollectTagTables(params object[] args) => null;
-    }
-
-    internal abstract partial class OperandComparison
-    {
-        public virtual bool VerifyAbsolute(IIdentComparer compareTo) => default;
-        public virtual bool VerifySymbol(IIdentComparer compareTo) => default;
-        public OperandComparison(params object[] args) { }
-        public OperandComparison() { }
+        public dynamic GetUnitContentMatcher(object arg0, object arg1, object arg2, out UnitContentMatcher arg3) { arg3 = default; return default; }
+        public dynamic GetUnitContentMatcher(object arg0, object arg1, object arg2, out dynamic arg3) { arg3 = default; return default; }
+        public T GetPairAttributes<T>(object arg0, object arg1, out IAttributeSet arg2, out IAttributeSet arg3) { arg2 = default; arg3 = default; return default; }
+        public dynamic AddToMerger(object arg0, object pairsShouldBeOnTheLeft, object arg2) { return default; }
+        public dynamic CollectObjectsFromPlc(object arg0, object arg1, object arg2, object getAllTechnoObjects, object getSiePlc) { return default; }
     }
 
     public partial class PlcContentRelevantPlcComparer
@@ -238,11 +309,18 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public PlcTagsFolderComparer() { }
     }
 
-    public partial class QueryHandler
+    public partial class QueryHandler : IDisposable
     {
         public QueryHandler(params object[] args) { }
         public QueryHandler() { }
         public dynamic ExecuteQuery(params object[] args) => null;
+        public void Dispose() { }
+    }
+
+    public partial class RightList
+    {
+        public static dynamic Count { get; set; }
+        public static dynamic GetEnumerator(params object[] args) => null;
     }
 
     public partial class SplCompareExtensionHandler
@@ -250,6 +328,29 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public SplCompareExtensionHandler(params object[] args) { }
         public SplCompareExtensionHandler() { }
         public dynamic TryGetDetailedCompareValueFromExtension(params object[] args) => null;
+        public dynamic TryGetDetailedCompareValueFromExtension(object arg0, object arg1, out object arg2) { arg2 = default; return default; }
+    }
+
+    public partial class TypeClass
+    {
+        public static dynamic UDT { get; set; }
+        public static dynamic STRUCT { get; set; }
+        public static dynamic DTL { get; set; }
+        public static dynamic DATE_AND_TIME_L { get; set; }
+        public static dynamic WORD_BLK { get; set; }
+        public static dynamic INT_BLK { get; set; }
+        public static dynamic ANY { get; set; }
+        public static dynamic ALARM { get; set; }
+        public static dynamic BACKUPTRIGGERINFO { get; set; }
+        public static dynamic ERRORTRIGGERINFO { get; set; }
+        public static dynamic WARNINGTRIGGERINFO { get; set; }
+        public static dynamic SHUTDOWNTRIGGERINFO { get; set; }
+        public static dynamic ALARM_UP { get; set; }
+        public static dynamic ERROR { get; set; }
+        public static dynamic WARNING { get; set; }
+        public static dynamic VARIANT { get; set; }
+        public static dynamic VOID { get; set; }
+        public static dynamic INT { get; set; }
     }
 
     public partial class UnitCompareHelper

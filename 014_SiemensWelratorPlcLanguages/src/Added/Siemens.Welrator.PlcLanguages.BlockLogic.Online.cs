@@ -55,6 +55,42 @@ using System.Linq;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
 {
+    public partial class ApplySorter
+    {
+    }
+
+    public partial class AttributeValueInfo
+    {
+        public AttributeValueInfo(params object[] args) { }
+        public AttributeValueInfo() { }
+    }
+
+    public partial class CloneFilter
+    {
+    }
+
+    public partial class Contains
+    {
+    }
+
+    public partial class CreateParams
+    {
+        public dynamic Initializer { get; set; }
+    }
+
+    public partial class GetEnumerator
+    {
+    }
+
+    public partial interface IAttributeSetInfo
+    {
+    }
+
+    public partial interface IAttributeSetInfoCollection
+    {
+        dynamic this[object key] { get; }
+    }
+
     public partial interface IInitializationData
     {
         IEnumerable<ICustomObjectInitializer> CustomInitializers { get; }
@@ -66,6 +102,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
         ICreateParams GetCreateParams();
         bool GetAttributeValue<T>(Type attributeSet, string attributeName, out T attributeValue);
         void SetAttributeValue(Type attributeSet, string attributeName, object attributeValue);
+    }
+
+    public partial interface IOnlineObjectData
+    {
     }
 
     public partial interface IOnlineTargetInfoDataProviderFactory
@@ -85,5 +125,17 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
     public partial interface IWorkingContextProvider
     {
         IWorkingContext WorkingContext { get; }
+    }
+
+    public partial class RemoveAt
+    {
+    }
+
+    public partial class ResumeEvents
+    {
+    }
+
+    public partial class SuspendEvents
+    {
     }
 }

@@ -6,7 +6,6 @@ using Siemens.Automation.Basics.Diagnosis;
 using Siemens.Automation.Basics.Diagnostics;
 using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.Basics.Naming;
-using Siemens.Automation.Basics.System;
 using Siemens.Automation.Basics.Unification;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.ClipboardService;
@@ -17,6 +16,7 @@ using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Automation.CommonServices.Library.Utilities;
+using Siemens.Automation.CommonServices.Notification;
 using Siemens.Automation.CommonServices.ReleaseManagement;
 using Siemens.Automation.Diagnostics;
 using Siemens.Automation.DomainModel;
@@ -32,6 +32,7 @@ using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.NameService;
+using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.Platform.BrowseContext;
 using Siemens.Automation.Platform.BrowseContext.Infrastructure;
@@ -86,6 +87,7 @@ using Siemens.Welrator.Lang.MetaModel.ProgUnit;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.Documents;
+using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.Model.Libraries;
 using Siemens.Welrator.Lang.Model.OOP;
 using Siemens.Welrator.Lang.Model.Online.Documents;
@@ -125,7 +127,9 @@ using Siemens.Welrator.PlcLanguages.ApplicationProtection;
 using Siemens.Welrator.PlcLanguages.BlockCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare._DetailedComparison._SCLComparison;
 using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Model.Blocks;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Online.Browsables;
@@ -194,6 +198,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         FBlocks,
         Standard,
         CBlocks,
+    }
+
+    public partial class BlockLogicException : System.Exception
+    {
+        public BlockLogicException(params object[] args) { }
+        public BlockLogicException() { }
     }
 
     public partial class CommonObjectId
@@ -405,6 +415,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         dynamic PLC { get; set; }
     }
 
+    public partial interface ICompilerDescriptionService
+    {
+        dynamic GetCompareHook(params object[] args);
+        dynamic GetOnlineExtensionHook(params object[] args);
+    }
+
     public partial interface ICoreObjectValidator
     {
         dynamic IsVersionedBlockInLib(params object[] args);
@@ -417,6 +433,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial interface IEntityNameProviderFactory
     {
         dynamic CreateEntityNameProvider(params object[] args);
+    }
+
+    public partial interface IExternalFeatureSet
+    {
+        dynamic IsOnlineTagTableSupported { get; set; }
     }
 
     public partial interface IFingerprint
@@ -474,6 +495,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
     }
 
+    public partial interface IPLCInfo
+    {
+        dynamic VersionInfo { get; set; }
+        T GetFeatureSet<T>(params object[] args);
+        dynamic IsClassicPLC { get; set; }
+    }
+
     public partial interface IPlcContentRelevantPlcComparer
     {
         dynamic IsOnlineReadProtected(params object[] args);
@@ -505,13 +533,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial interface ISignatureFacade
     {
         dynamic GetStructureSignature(params object[] args);
-    }
-
-    public partial interface ISplSwUnitManager
-    {
-        dynamic GetContainingUnit(params object[] args);
-        dynamic FindUnit(params object[] args);
-        dynamic CreateUnit(params object[] args);
     }
 
     public partial interface ISupervisionsComparator
@@ -555,6 +576,24 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         NameObjectCollection ComparisonOptions { get; }
         List<IEditScript> CompareInterfaces();
         List<IEditScript> CompareVisibleHeader();
+    }
+
+    public partial interface IWorkingContextServiceFacade
+    {
+        T GetCommonService<T>(params object[] args);
+    }
+
+    public partial class IecplLibraryTypeHelper
+    {
+        public static dynamic GetMainVisiblePartOfVersionCoreObject(params object[] args) => null;
+        public static dynamic GetVisiblePartOfMonoMasterCopy(params object[] args) => null;
+        public static dynamic GetVisiblePartOfMasterCopy(params object[] args) => null;
+    }
+
+    public partial class IecplUtilities
+    {
+        public static dynamic GetIECPLObject(params object[] args) => null;
+        public static dynamic GetTargetInfo(params object[] args) => null;
     }
 
     public enum Mnemonic

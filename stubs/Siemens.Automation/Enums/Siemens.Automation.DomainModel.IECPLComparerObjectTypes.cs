@@ -24,5 +24,11 @@ namespace Siemens.Automation.DomainModel
         GlobalDb,
         ExternSource,
         GenericLibraryInstances,
+        eUDTInst,
+        eUDTInstDB,
+        TagEntity,
+        BlockInterface,
+        Block,
+        Library,
     }
 }

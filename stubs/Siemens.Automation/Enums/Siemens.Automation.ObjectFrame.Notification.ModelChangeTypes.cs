@@ -8,5 +8,11 @@ namespace Siemens.Automation.ObjectFrame.Notification
         Creation,
         Content,
         Any,
+        CreatedObject,
+        AttributeChange,
+        All,
+        ObjectAttribute,
+        AttributeModified,
+        ObjectDeleted,
     }
 }

@@ -6,5 +6,11 @@ namespace Siemens.Automation.ObjectFrame.Notification
         Model,
         Write,
         UpdateBlockList,
+        Update,
+        Read,
+        ModelChange,
+        UpdateBl,
+        Do,
+        Undo,
     }
 }

@@ -42,11 +42,6 @@ namespace Siemens.Automation.Basics.Browsing
 {
     public partial class BrowsableCollection
     {
-        protected virtual void Dispose(bool disposing) { }
-        public dynamic Count { get; set; }
-        public dynamic Add(params object[] args) => null;
-        public BrowsableCollection(params object[] args) { }
-        public BrowsableCollection() { }
     }
 
     public partial class BrowsableCollectionChangedEventArgs : System.EventArgs
@@ -73,10 +68,6 @@ namespace Siemens.Automation.Basics.Browsing
 
     public partial interface IBrowsableCollection
     {
-        dynamic Count { get; set; }
-        dynamic ApplyFilter(params object[] args);
-        dynamic ApplySorter(params object[] args);
-        dynamic Behavior { get; set; }
     }
 
     public partial interface IBrowsableCollectionEvents
@@ -86,7 +77,6 @@ namespace Siemens.Automation.Basics.Browsing
 
     public partial interface IBrowsableTypeInfo
     {
-        dynamic GetNameOfNameAttribute(params object[] args);
         dynamic TypeName { get; set; }
     }
 
@@ -108,10 +98,7 @@ namespace Siemens.Automation.Basics.Browsing
 
     public partial class ImageResource
     {
-        public ImageResource(params object[] args) { }
-        public ImageResource() { }
         public dynamic IsValid { get; set; }
-        public dynamic Bitmap(params object[] args) => null;
         public dynamic Icon(params object[] args) => null;
     }
 

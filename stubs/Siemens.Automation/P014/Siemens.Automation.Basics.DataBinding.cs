@@ -35,14 +35,6 @@ namespace Siemens.Automation.Basics.DataBinding
 
     public partial interface IPropertyAdapter
     {
-        TypeConverter TypeConverter { get; }
-        object TypeEditor { get; }
-        event EventHandler<PropertyAdapterUpdateEventArgs> PropertyChanged;
-        void SetValueWithoutCommand(object value);
-        bool Browsable { get; }
-        bool Enable { get; }
-        object PropertyOwner { get; }
-        Type PropertyType { get; }
     }
 
     public partial interface IPropertyContainer
@@ -53,9 +45,6 @@ namespace Siemens.Automation.Basics.DataBinding
 
     public partial interface IPropertyContainerExtender
     {
-        IList<string> Properties { get; }
-        IPropertyAdapter this[string name] { get; }
-        event EventHandler ObjectChanged;
     }
 
     public partial class PropertyAdapterUpdateEventArgs : System.EventArgs

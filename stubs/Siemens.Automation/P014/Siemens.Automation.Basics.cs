@@ -16,6 +16,7 @@ using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.DomainServices.FolderService;
+using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
@@ -39,9 +40,6 @@ namespace Siemens.Automation.Basics
 {
     public partial class CommandResult
     {
-        public dynamic ReturnCode { get; set; }
-        public CommandResult(params object[] args) { }
-        public CommandResult() { }
     }
 
     public partial interface ICommand
@@ -78,11 +76,6 @@ namespace Siemens.Automation.Basics
 
     public partial interface IDlc
     {
-        PreDetachResults CanUnload { get; }
-        string ClassName { get; }
-        IDlc Clone(IWorkingContext workingContext);
-        void Detach();
-        void PreDetach();
     }
 
     public partial interface IWelratorStorage
@@ -106,8 +99,6 @@ namespace Siemens.Automation.Basics
 
     public partial class MultiLanguageString
     {
-        public MultiLanguageString(params object[] args) { }
-        public MultiLanguageString() { }
     }
 
     public partial class NameObjectCollection

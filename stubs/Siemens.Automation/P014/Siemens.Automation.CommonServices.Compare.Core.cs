@@ -42,7 +42,7 @@ namespace Siemens.Automation.CommonServices.Compare.Core
     {
         public EqualityCriteriaGroup(params object[] args) { }
         public EqualityCriteriaGroup() { }
-        public dynamic EqualityCriteria { get; set; }
+        public dynamic dynamic { get; set; }
     }
 
     public partial interface IClassifier

@@ -7,4 +7,8 @@ namespace Siemens.Automation.CommonServices.ReleaseManagement
     public partial interface IPackageContainerService
     {
     }
+
+    public partial interface IReleaseManagementService
+    {
+    }
 }

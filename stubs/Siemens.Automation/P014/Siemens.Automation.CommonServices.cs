@@ -11,6 +11,7 @@ using Siemens.Automation.CommonServices.Library.Utilities;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainServices;
+using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
@@ -34,7 +35,6 @@ namespace Siemens.Automation.CommonServices
     public partial interface IFeedbackContext
     {
         dynamic TitleMultiLanguageString { get; set; }
-        dynamic SetTitle(params object[] args);
     }
 
     public partial interface IFeedbackService
@@ -47,7 +47,5 @@ namespace Siemens.Automation.CommonServices
 
     public partial class MessageCellParameters
     {
-        public MessageCellParameters(params object[] args) { }
-        public MessageCellParameters() { }
     }
 }

@@ -3,7 +3,10 @@ using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.Basics.Collections.Generic;
 using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.ActionPackage;
+using Siemens.Automation.CommonServices.Compare.Core;
 using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
@@ -11,14 +14,20 @@ using Siemens.Automation.CommonServices.Notification;
 using Siemens.Automation.Diagnostics;
 using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainServices;
+using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.DomainServices.OnlineTreeService;
+using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Filter;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.Notification;
+using Siemens.Automation.Platform.BrowseContext;
+using Siemens.Automation.Platform.BrowseContext.Infrastructure;
 using Siemens.Automation.UI.Dpi;
+using Siemens.Automation.Umac.Permission;
+using Siemens.Automation.UserProjectManagement.BrowseContext;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -28,6 +37,17 @@ using System.Linq;
 
 namespace Siemens.Automation.DomainModel
 {
+    public partial class BaseUnitData
+    {
+        public static dynamic FullName { get; set; }
+    }
+
+    public partial class ControllerTargetData
+    {
+        public static dynamic Folders { get; set; }
+        public static dynamic FullName { get; set; }
+    }
+
     public partial interface ISummaryState
     {
         event EventHandler<EventArgs> SummaryStateChanged;

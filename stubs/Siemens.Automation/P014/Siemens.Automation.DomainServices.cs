@@ -15,6 +15,7 @@ using Siemens.Automation.CommonServices.SettingsService;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainServices.OnlineTreeService;
+using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;

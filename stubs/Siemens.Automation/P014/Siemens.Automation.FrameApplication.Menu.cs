@@ -15,16 +15,16 @@ namespace Siemens.Automation.FrameApplication.Menu
     {
         public DynamicCommandMenuItemParams(params object[] args) { }
         public DynamicCommandMenuItemParams() { }
-        public static dynamic NormalIcon { get; set; }
-        public static dynamic HelpId { get; set; }
-        public static dynamic Position { get; set; }
+        public dynamic NormalIcon { get; set; }
+        public dynamic HelpId { get; set; }
+        public dynamic Position { get; set; }
     }
 
     public partial class DynamicPopUpGroupMenuItemParams
     {
         public DynamicPopUpGroupMenuItemParams(params object[] args) { }
         public DynamicPopUpGroupMenuItemParams() { }
-        public static dynamic NormalIcon { get; set; }
+        public dynamic NormalIcon { get; set; }
     }
 
     public partial interface IDynamicGroupMenuItemStructure

@@ -18,7 +18,6 @@ namespace Siemens.Automation.ObjectFrame.BusinessLogic
 {
     public partial interface IBusinessLogicNotification
     {
-        void OnModelChanged(NotificationType notificationType, ModelChangeTypes modelChangeTypes, IModelChanges modelChanges);
     }
 
     public partial interface IBusinessLogicObject
@@ -27,6 +26,5 @@ namespace Siemens.Automation.ObjectFrame.BusinessLogic
 
     public partial interface IBusinessLogicObjectFactory
     {
-        IBusinessLogicObject CreateBusinessLogicObject(ICoreObject coreObject, int serviceCookie);
     }
 }

@@ -2,6 +2,7 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.DomainServices.OnlineTreeService;
+using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
 using System;
 using System.Collections;

@@ -48,6 +48,7 @@ namespace Siemens.Automation.ObjectFrame
     public partial class CoreTextAttribute : System.Attribute
     {
         public dynamic GetAllCultures(params object[] args) => null;
+        public dynamic this[object key] { get => null; set { } }
     }
 
     public partial interface IAttributeSet
@@ -92,6 +93,8 @@ namespace Siemens.Automation.ObjectFrame
         dynamic GetSourceOfIDB(params object[] args);
         dynamic GetMainVisiblePartOfVersionCoreObject(params object[] args);
         dynamic GetBrowsableType(params object[] args);
+        dynamic GetIECPLExpandoData(params object[] args);
+        dynamic GetMasterCopyOfVisiblePart(params object[] args);
     }
 
     public partial interface ICoreObjectCollection

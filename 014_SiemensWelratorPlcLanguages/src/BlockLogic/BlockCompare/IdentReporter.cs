@@ -31,6 +31,16 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         /// </summary>
         private IdentReporter m_TargetReporter;
 
+        /// <summary>
+        /// Reports the conflict of one ident; the absolute address is shown when symbolic names are not checked.
+        /// </summary>
+        internal IdentReporter(IIdentComparer ident, object uniqueId, bool useAbsoluteAddress)
+        {
+            m_Ident = ident;
+            m_UniqueId = uniqueId;
+            m_UseAbsoluteAddress = useAbsoluteAddress;
+        }
+
         #region Implementation of IReportable
 
         /// <summary>
@@ -204,6 +214,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             /// </summary>
             None = 0,
             OperandUnknown,
+            OperandTypeDifferent,
+            OperandDetailTypeDifferent,
             OperandSymbolConflict,
             OperandAbsoluteAddressConflict,
             LabelUnknown,

@@ -1,4 +1,10 @@
-// Stand-in (part 014): device online interface; only the members part 014 calls.
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+using Siemens.Automation.Basics.Collections.Generic;
+using Siemens.Automation.Basics.Extensions;
+using Siemens.Automation.Basics.Xml;
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -10,20 +16,33 @@ namespace Siemens.Automation.OMSPlus.Managed
 {
     public partial class Aid
     {
-        public Aid(params object[] args) { }
-        public Aid() { }
+    }
+
+    public partial class ArrayValueIterator : IDisposable
+    {
+        public dynamic SetIteratingValue(params object[] args) => null;
+        public dynamic Done(params object[] args) => null;
+        public dynamic ElementKey { get; set; }
+        public dynamic Next(params object[] args) => null;
+        public void Dispose() { }
+    }
+
+    public partial class ArrayValueType
+    {
+        public static dynamic Array { get; set; }
+        public static dynamic SPARSE { get; set; }
+        public static dynamic SIMPLE { get; set; }
     }
 
     public partial class Bitset16
     {
-        public static dynamic UInt16Value { get; set; }
+        public dynamic UInt16Value { get; set; }
     }
 
     public partial class ClientSession
     {
         public dynamic ObjectState { get; set; }
         public dynamic ProxyObjectRoot { get; set; }
-        public dynamic GetVariableRemote(params object[] args) => null;
         public dynamic SetVariableRemote(params object[] args) => null;
     }
 
@@ -34,12 +53,17 @@ namespace Siemens.Automation.OMSPlus.Managed
 
     public partial class Error
     {
-        public dynamic Succeeded { get; set; }
-        public dynamic Code { get; set; }
         public Error(params object[] args) { }
         public Error() { }
-        public dynamic Failed { get; set; }
         public dynamic CompleteCode { get; set; }
+    }
+
+    public partial class ErrorCode
+    {
+        public static dynamic OMS_INVALID_OBJECT { get; set; }
+        public static dynamic OMS_NOT_FOUND { get; set; }
+        public static dynamic OMS_VALUE_NOT_AVAILABLE { get; set; }
+        public static dynamic INVALID_ARGUMENT { get; set; }
     }
 
     public partial class FlagsObject
@@ -69,21 +93,19 @@ namespace Siemens.Automation.OMSPlus.Managed
 
     public partial class IncompleteLink
     {
-        public static dynamic AIDLink { get; set; }
-        public static dynamic RIDList { get; set; }
+        public dynamic AIDLink { get; set; }
+        public dynamic RIDList { get; set; }
     }
 
     public partial class Object
     {
         public dynamic SetSyncVariable(params object[] args) => null;
-        public dynamic GetVariable(params object[] args) => null;
         public dynamic GetVariableSubrange(params object[] args) => null;
         public dynamic GetLink(params object[] args) => null;
         public dynamic ClassObject { get; set; }
-        public dynamic RID { get; set; }
+        public dynamic dynamic { get; set; }
         public dynamic SetVariable(params object[] args) => null;
         public dynamic SetVariableSubrange(params object[] args) => null;
-        public dynamic Dispose(params object[] args) => null;
         public dynamic GetFlag(params object[] args) => null;
         public dynamic CalculateLoadMemorySize(params object[] args) => null;
         public dynamic GetIncompleteLinks(params object[] args) => null;
@@ -94,11 +116,6 @@ namespace Siemens.Automation.OMSPlus.Managed
         public dynamic GetStructFromID(params object[] args) => null;
     }
 
-    public enum ObjectStateType
-    {
-        OST_PERM,
-    }
-
     public partial class ProxyRoot
     {
         public dynamic GetObjectFromID(params object[] args) => null;
@@ -106,9 +123,7 @@ namespace Siemens.Automation.OMSPlus.Managed
 
     public partial class Rid
     {
-        public Rid(params object[] args) { }
-        public Rid() { }
-        public dynamic RID { get; set; }
+        public dynamic dynamic { get; set; }
     }
 
     public partial class SPLBitset16
@@ -136,24 +151,6 @@ namespace Siemens.Automation.OMSPlus.Managed
         public dynamic SPLTimestampObject { get; set; }
     }
 
-    public enum ScalarValueType
-    {
-        SVT_Byte,
-        SVT_Word,
-        STRING,
-        BYTE,
-        UINT16,
-    }
-
-    public enum StorageFormat
-    {
-    }
-
-    [System.Flags]
-    public enum StorageWriteFlags
-    {
-    }
-
     public partial class Timespan
     {
         public Timespan(params object[] args) { }
@@ -167,15 +164,12 @@ namespace Siemens.Automation.OMSPlus.Managed
         public Timestamp() { }
     }
 
-    public partial class Value
+    public partial class Value : IDisposable
     {
-        public dynamic GetValue(params object[] args) => null;
-        public dynamic Dispose(params object[] args) => null;
         public dynamic SetValue(params object[] args) => null;
         public Value(params object[] args) { }
         public Value() { }
         public dynamic SetEmptyArrayValue(params object[] args) => null;
-        public dynamic ElementCount { get; set; }
         public dynamic SetEmptyValueScalar(params object[] args) => null;
     }
 

@@ -1,62 +1,55 @@
-// Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
-using Blocks.DOLExternal;
+// Part 014: types of the block-logic assembly that the first commit uses and does not hold.
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.Basics.Unification;
 using Siemens.Automation.CommonServices.Compare.Core;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.DomainModel;
+using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.Hwcn.OMS;
-using Siemens.Welrator.Hwcn.Timers;
-using Siemens.Welrator.Lang.BlockHandling.DOL.Services;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
-using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
-using Siemens.Welrator.Lang.BlockInterface.DOLInternal.Compile.ConfiguredTypes;
-using Siemens.Welrator.Lang.BlockInterface.Internal;
-using Siemens.Welrator.Lang.Blocks.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Identification;
-using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.ProgUnit;
-using Siemens.Welrator.Lang.Toolbox;
-using Siemens.Welrator.Lang.Types.DOLExternal.RuntimeId;
+using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
+using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
+using Siemens.Welrator.Lang.ProgUnit.MethodContainer;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.PlcLanguages.ApplicationProtection;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
+using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;
 using Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding;
 using Siemens.Welrator.PlcLanguages.Fingerprints;
 using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery;
 using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.Extensions;
-using Siemens.Welrator.PlcLanguages.FwData;
 using Siemens.Welrator.PlcLanguages.GraphBlockLogic;
 using Siemens.Welrator.PlcLanguages.GraphBlockLogic.GraphProperties.PropertyItems;
-using Siemens.Welrator.PlcLanguages.Online;
-using Siemens.Welrator.PlcLanguages.Online.RidService;
-using Siemens.Welrator.PlcLanguages.Online.RidService.BlockRidStructures;
+using Siemens.Welrator.PlcLanguages.OOC;
 using Siemens.Welrator.PlcLanguages.Utilities;
 using Siemens.Welrator.PlcLanguages.Utilities.PlatformSupportInternal;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Linq;
 
-namespace Siemens.Welrator
+namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare
 {
-    public partial interface IIECPLObject
+    public partial class DocumentUtilities
     {
-        dynamic TimeStamps { get; set; }
-        dynamic CurrentChangeState { get; set; }
-        dynamic Blocktype { get; set; }
-        dynamic Number { get; set; }
-        dynamic CoreObject { get; set; }
-        dynamic Subtype { get; set; }
-        dynamic Name { get; set; }
-        dynamic Kind { get; set; }
-        dynamic DlcLocater(params object[] args);
+        public static dynamic IsDocumentBrowsable(params object[] args) => null;
+        public static dynamic IsDocumentCoreObject(params object[] args) => null;
+        public static dynamic TryResolveCoreObjectForDocumentBrowsable(params object[] args) => null;
+        public static dynamic TryResolveCoreObjectForDocumentBrowsable(object arg0, out ICoreObject arg1) { arg1 = default; return default; }
+        public static dynamic TryResolveCoreObjectForDocumentBrowsable(object arg0, out dynamic arg1) { arg1 = default; return default; }
     }
 }

@@ -1,0 +1,113 @@
+// Part 014: types of the block-logic assembly that the first commit uses and does not hold.
+using Blocks.DOLExternal;
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.Basics.Unification;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.Compare.Core;
+using Siemens.Automation.CommonServices.Library;
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.DomainServices.OnlineTreeService;
+using Siemens.Automation.OMSPlus.Managed;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.BusinessLogic;
+using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Welrator.HwConfiguration.Basics.Basics;
+using Siemens.Welrator.HwConfiguration.Basics.Meta;
+using Siemens.Welrator.Hwcn.OMS;
+using Siemens.Welrator.Hwcn.Timers;
+using Siemens.Welrator.Lang.BlockHandling.DOL.Services;
+using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
+using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
+using Siemens.Welrator.Lang.BlockInterface.DOLInternal;
+using Siemens.Welrator.Lang.BlockInterface.DOLInternal.Compile.ConfiguredTypes;
+using Siemens.Welrator.Lang.BlockInterface.Internal;
+using Siemens.Welrator.Lang.BlockLogic;
+using Siemens.Welrator.Lang.Blocks.DOLExternal;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Compare.DOLExternal;
+using Siemens.Welrator.Lang.Compare.DOLInternal;
+using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService;
+using Siemens.Welrator.Lang.Identification;
+using Siemens.Welrator.Lang.Model.Blocks;
+using Siemens.Welrator.Lang.Model.ProgUnit;
+using Siemens.Welrator.Lang.Online.Adapters;
+using Siemens.Welrator.Lang.PLInternal.BlockInterface;
+using Siemens.Welrator.Lang.Toolbox;
+using Siemens.Welrator.Lang.Types.DOLExternal.RuntimeId;
+using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
+using Siemens.Welrator.PlcLanguages.ApplicationProtection;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
+using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
+using Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding;
+using Siemens.Welrator.PlcLanguages.Fingerprints;
+using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery;
+using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.Extensions;
+using Siemens.Welrator.PlcLanguages.FwData;
+using Siemens.Welrator.PlcLanguages.GraphBlockLogic;
+using Siemens.Welrator.PlcLanguages.GraphBlockLogic.GraphProperties.PropertyItems;
+using Siemens.Welrator.PlcLanguages.Online;
+using Siemens.Welrator.PlcLanguages.Online.RidService;
+using Siemens.Welrator.PlcLanguages.Online.RidService.BlockRidStructures;
+using Siemens.Welrator.PlcLanguages.Utilities;
+using Siemens.Welrator.PlcLanguages.Utilities.PlatformSupportInternal;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Linq;
+
+namespace Siemens.Welrator
+{
+    public partial interface IIECPLObject
+    {
+        dynamic TimeStamps { get; set; }
+        dynamic CurrentChangeState { get; set; }
+        dynamic Blocktype { get; set; }
+        dynamic Number { get; set; }
+        dynamic CoreObject { get; set; }
+        dynamic Subtype { get; set; }
+        dynamic Name { get; set; }
+        dynamic Kind { get; set; }
+        dynamic DlcLocater(params object[] args);
+    }
+
+    internal static partial class StandInOverloads
+    {
+        public static dynamic TryGetDefaultVersion(this global::Siemens.Welrator.PlcLanguages.Utilities.ITypeObject self, out IVersionObject arg0) { arg0 = default; return default; }
+        public static dynamic TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out IWorkingContextProvider arg0) { arg0 = default; return default; }
+        public static dynamic TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ISplCompareEntityProvider arg0) { arg0 = default; return default; }
+        public static dynamic TryGet(this global::Siemens.Welrator.Lang.Compare.DOLInternal.ISplCompareEntityProvider self, out ISplDocumentCompareEntity arg0) { arg0 = default; return default; }
+        public static dynamic TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ICoreObject arg0) { arg0 = default; return default; }
+        public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade self, object arg0, object isOnline) { return default; }
+        public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.Utilities.IecplUtilitiesFacade self, object arg0, object isOnline) { return default; }
+        public static T Get<T>(this global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.IResolver self, ref HashSet<ProgrammingLanguage> arg0, object arg1) { return default; }
+        public static dynamic TryCreateOnlineTarget(this global::Siemens.Automation.DomainServices.OnlineTreeService.ISwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
+        public static dynamic TryCreateOnlineTarget(this global::Siemens.Welrator.Lang.Online.Adapters.SwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
+        public static dynamic CallMethod(this global::Siemens.Welrator.HwConfiguration.Basics.Basics.IHwcnBasicsFacade self, object arg0, object arg1, object arg2, out object arg3) { arg3 = default; return default; }
+        public static T TryGetProperty<T>(this global::Siemens.Welrator.HwConfiguration.Basics.Meta.ITypePropertyService self, object arg0, object arg1, out string arg2) { arg2 = default; return default; }
+        public static dynamic GetOneUId(this global::Siemens.Welrator.Lang.BlockInterface.DOLInternal.ICommonUIdProvider self, out bool arg0) { arg0 = default; return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref ulong arg0) { return default; }
+        public static dynamic SetVariableRemote(this global::Siemens.Automation.OMSPlus.Managed.ClientSession self, object arg0, object arg1, object arg2, object arg3, ref int arg4) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref dynamic arg0) { return default; }
+        public static dynamic GetObjectFromID(this global::Siemens.Automation.OMSPlus.Managed.ProxyRoot self, object arg0, ref Siemens.Automation.OMSPlus.Managed.Object arg1) { return default; }
+        public static dynamic CalculateLoadMemorySize(this global::Siemens.Automation.OMSPlus.Managed.Object self, out uint arg0, object arg1, object arg2) { arg0 = default; return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref byte[] arg0) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref Siemens.Automation.OMSPlus.Managed.Bitset16 arg0) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref ushort arg0) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref Timespan arg0) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref Rid arg0) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref byte arg0) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref int arg0) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref bool arg0) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref uint arg0) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref Siemens.Automation.OMSPlus.Managed.Timestamp arg0) { return default; }
+        public static dynamic GetStructFromID(this global::Siemens.Automation.OMSPlus.Managed.Object self, object arg0, ref Struct arg1) { return default; }
+        public static dynamic SetTitle(this global::Siemens.Automation.CommonServices.IFeedbackContext self, object arg0, object arg1) { return default; }
+    }
+}

@@ -1,0 +1,25 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+namespace Siemens.Automation.Basics
+{
+    public enum CommandReturnCodes
+    {
+        CommandDenied,
+        UnhandledException,
+        RuntimeError,
+        Error,
+        DoNotProcess,
+        Ok,
+        noerror,
+        eOk,
+        Success,
+        OK,
+        COULD_NOT_HANDLE_COMMAND,
+        FAIL,
+        Completed,
+        Aborted,
+        COMMAND_NOT_IMPLEMENTED,
+        INVALID_PARAMETERS,
+        SUCCESS,
+        Failure,
+    }
+}

@@ -1,0 +1,8 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+namespace Siemens.Automation.OMSPlus.Managed
+{
+    public enum ObjectStateType
+    {
+        OST_PERM,
+    }
+}

@@ -1,0 +1,12 @@
+// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+namespace Siemens.Automation.OMSPlus.Managed
+{
+    public enum ScalarValueType
+    {
+        SVT_Byte,
+        SVT_Word,
+        STRING,
+        BYTE,
+        UINT16,
+    }
+}

@@ -1,0 +1,19 @@
+// Stand-in (part 014): joining two multi-language texts, as the compare details texts do.
+namespace Siemens.Automation.Basics
+{
+    public partial class MultiLanguageString
+    {
+        private readonly string m_JoinedText;
+
+        private MultiLanguageString(string joinedText, bool joined)
+        {
+            m_JoinedText = joinedText;
+        }
+
+        /// <summary>The text of a joined string; null for others.</summary>
+        public string JoinedText => m_JoinedText;
+
+        public static MultiLanguageString operator +(MultiLanguageString left, MultiLanguageString right)
+            => new MultiLanguageString((left?.JoinedText ?? left?.ToString()) + (right?.JoinedText ?? right?.ToString()), true);
+    }
+}
