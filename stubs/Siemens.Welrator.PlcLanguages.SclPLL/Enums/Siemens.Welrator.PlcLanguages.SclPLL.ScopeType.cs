@@ -8,9 +8,9 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL
         DeRef = 2,
         FB = 3,
         FBInstance = 4,
-        Global = 5,
+        Global = GlobalScope,
         GlobalScope = 6,
         LocalScope = 7,
-        SCOPE_LOCAL = 8,
+        SCOPE_LOCAL = LocalScope,
     }
 }
