@@ -75,6 +75,25 @@ namespace Siemens.Welrator.Hmi.Transfer
         /// <summary>
         /// Begins to back transfer the device.
         /// </summary>
+        /// <summary>
+        /// Runs one command of the maintenance tool for the device (BACKUP, RESTORE, LICENSE, ADDON, OSUPDATE) with the
+        /// connection of the ProSave parameters, and waits for it.
+        /// </summary>
+        /// <returns>true when the tool reports the command as done.</returns>
+        protected bool StartProSaveAction(string command, string additionalParameter)
+        {
+            object languageId = System.Threading.Thread.CurrentThread.CurrentUICulture.LCID;
+            object error = null;
+            object reserved = null;
+            string deviceType = proSaveParameter != null && proSaveParameter.ProSaveName != null ? proSaveParameter.ProSaveName : DevMapping.ProSaveDeviceName;
+            string deviceLink = proSaveParameter != null ? proSaveParameter.TransferMode : null;
+            string deviceParameter = proSaveParameter != null ? proSaveParameter.TransferParameter : null;
+            AsyncExecuteCmdCaller caller = ProSaveAutomationEx.ExecuteCmd;
+            System.IAsyncResult pending = caller.BeginInvoke(deviceType, command, deviceLink, deviceParameter, additionalParameter, 0,
+                ref languageId, ref error, ref reserved, null, null);
+            return caller.EndInvoke(ref languageId, ref error, ref reserved, pending);
+        }
+
         public virtual void BackTransfer()
         {
         }

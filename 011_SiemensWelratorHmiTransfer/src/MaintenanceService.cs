@@ -58,6 +58,20 @@ namespace Siemens.Welrator.Hmi.Transfer
         /// <summary>
         /// Returns null, so this DLC provides no per-context copies.
         /// </summary>
+        /// <summary>
+        /// Follows the archiving of the project (undone in PreDetach): the project manager is loaded once here.
+        /// </summary>
+        public void PostAttach()
+        {
+            theProjectManager = WorkingContext.DlcManager.Load(s_ProjectManagerDlc) as IProjectManager;
+            if (theProjectManager != null && theProjectManager.CurrentCoreContextHandler != null)
+            {
+                theProjectManager.CurrentCoreContextHandler.PreArchive += CurrentCoreContextHandler_PreArchive;
+            }
+        }
+
+        private const string s_ProjectManagerDlc = "Siemens.Automation.CommonServices.ProjectManager";
+
         public IDlc Clone(IWorkingContext workingContext)
         {
             return null;

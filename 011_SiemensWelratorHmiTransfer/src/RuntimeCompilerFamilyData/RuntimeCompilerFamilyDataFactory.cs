@@ -60,7 +60,7 @@ namespace Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData
 
         public virtual bool IsSimulatorInstalled(string tiaVersion)
         {
-            return !string.IsNullOrEmpty(new RegistryWrapper().GetLocalServer32FromProgID(SimulatorProgID));
+            return !string.IsNullOrEmpty(RegistryWrapper.GetLocalServer32FromProgID(SimulatorProgID));
         }
 
         public bool IsSimulatorRunning()

@@ -28,15 +28,21 @@ namespace Siemens.Welrator.Hmi.Transfer.Wrapper
 			return value ?? defaultValue;
 		}
 
-		/// <summary>The server executable registered for a COM ProgID; null when the ProgID is not registered.</summary>
-		public string GetLocalServer32FromProgID(string progID)
+		string IRegistryWrapper.GetLocalServer32FromProgID(string progID)
 		{
-			string clsid = GetValue(ClassesRootKeyName + "\\" + progID + "\\CLSID", string.Empty) as string;
+			return GetLocalServer32FromProgID(progID);
+		}
+
+		/// <summary>The server executable registered for a COM ProgID; null when the ProgID is not registered.</summary>
+		internal static string GetLocalServer32FromProgID(string progID)
+		{
+			string classesRoot = Registry.ClassesRoot.Name;
+			string clsid = Registry.GetValue(classesRoot + "\\" + progID + "\\CLSID", string.Empty, null) as string;
 			if (string.IsNullOrEmpty(clsid))
 			{
 				return null;
 			}
-			return GetValue(ClassesRootKeyName + "\\CLSID\\" + clsid + "\\LocalServer32", string.Empty) as string;
+			return Registry.GetValue(classesRoot + "\\CLSID\\" + clsid + "\\LocalServer32", string.Empty, null) as string;
 		}
 
 		/// <summary>The registry key of a ProgID below HKEY_CLASSES_ROOT; null when it does not exist.</summary>

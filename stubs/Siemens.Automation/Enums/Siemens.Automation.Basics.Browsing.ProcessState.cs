@@ -3,11 +3,11 @@ namespace Siemens.Automation.Basics.Browsing
 {
     public enum ProcessState
     {
+        Cancelling,
+        Interrupted,
         Ok,
         Warnings,
         Canceled,
-        Cancelling,
-        Interrupted,
         Canceling,
     }
 }

@@ -3,11 +3,12 @@ namespace Siemens.Automation.Basics.FileService
 {
     public enum FileServiceStrategy
     {
+        DefaultFileSystem,
         RelativeFromCurrentInstallationDir,
         Standard,
-        DefaultFileSystem,
         ModuleInstallationRoot,
         Recovery,
         SearchInSideBySideUpdateContext,
+        Installation,
     }
 }

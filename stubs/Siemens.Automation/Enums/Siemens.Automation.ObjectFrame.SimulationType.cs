@@ -3,11 +3,11 @@ namespace Siemens.Automation.ObjectFrame
 {
     public enum SimulationType
     {
-        SimulationStandalone,
-        SimulationTag,
-        SimulationScript,
         Normal,
         TagSimulator,
         WithDebugger,
+        SimulationStandalone,
+        SimulationTag,
+        SimulationScript,
     }
 }

@@ -3,7 +3,7 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
 {
     public enum OamAddressFamily
     {
-        SCRIPT,
         Custom,
+        SCRIPT,
     }
 }

@@ -18,9 +18,9 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
         ITK,
         CP,
         TCPIP,
-        InternetProtocol,
         Mpi,
         IsoOverTcpRfc1006,
         Usb,
+        InternetProtocol,
     }
 }

@@ -4,8 +4,8 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     public enum OamSourceType
     {
         Online,
-        SUGGESTED,
-        Offline,
         Custom,
+        Offline,
+        SUGGESTED,
     }
 }

@@ -3,3 +3,11 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
 {
     public delegate void OamChangeDelegate<TSender, TArgs>(TSender sender, TArgs e);
 }
+
+namespace Siemens.Automation.OMSPlus.Managed
+{
+    public partial class ClientSession
+    {
+        public delegate void GetVariableRemoteCBHandler(object callbackData, Rid rid, Aid aid, Value retValue);
+    }
+}

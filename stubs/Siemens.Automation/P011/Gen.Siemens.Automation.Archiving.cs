@@ -3,10 +3,15 @@ namespace Siemens.Automation.Archiving
 {
     public partial class ArchivingServiceFacade
     {
-        public static object DirectoryArchivingHelper { get; set; }
+        public static global::Siemens.Automation.Archiving.IDirectoryArchivingHelper DirectoryArchivingHelper { get; set; }
     }
     public partial interface ICompileDataProvider
     {
         global::Siemens.Automation.Basics.NameObjectCollection GetCompileData(global::Siemens.Automation.ObjectFrame.ICoreObject device);
+    }
+    public partial interface IDirectoryArchivingHelper
+    {
+        void ArchiveDirectory(string arg0, string recipieZipFile, object arg2);
+        void ArchiveDirectory(string sourceDirName, string targetFileName);
     }
 }

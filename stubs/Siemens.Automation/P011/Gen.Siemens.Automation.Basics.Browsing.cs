@@ -26,9 +26,4 @@ namespace Siemens.Automation.Basics.Browsing
     public partial interface IGenericBrowserBrowsingExtension
     {
     }
-    public partial interface ILoadMessageReadyForLoadValues
-    {
-        object ERROR { get; }
-        object FATAL { get; }
-    }
 }

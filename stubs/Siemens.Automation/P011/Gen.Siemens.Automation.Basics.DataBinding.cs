@@ -9,7 +9,7 @@ namespace Siemens.Automation.Basics.DataBinding
     }
     public partial interface IErrorInfo
     {
-        object ErrorState { get; set; }
+        global::Siemens.Automation.Basics.DataBinding.ErrorState ErrorState { get; set; }
         string ErrorDescription { get; set; }
     }
     public partial interface IPropertyAdapter : global::System.IServiceProvider
@@ -24,9 +24,5 @@ namespace Siemens.Automation.Basics.DataBinding
     public partial interface IPropertyValidateValue
     {
         bool ValidateValue(object inputValue, global::System.ComponentModel.ITypeDescriptorContext typeContext, global::System.Globalization.CultureInfo cultureInfo, global::Siemens.Automation.Basics.DataBinding.IErrorInfo errorInfo);
-    }
-    public partial class PropertyAdapterUpdateEventArgs
-    {
-        public PropertyAdapterUpdateEventArgs(bool arg0, bool arg1) { }
     }
 }

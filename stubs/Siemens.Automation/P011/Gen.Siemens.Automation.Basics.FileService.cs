@@ -3,12 +3,22 @@ namespace Siemens.Automation.Basics.FileService
 {
     public partial class FilePath
     {
-        public static global::Siemens.Automation.Basics.FileService.FilePath CreateFilePath(object relativeFromCurrentInstallationDir, string arg1) { return default; }
+        public static global::Siemens.Automation.Basics.FileService.FilePath CreateFilePath(object defaultFileSystem, string arg1) { return default; }
         public virtual object RelativePath { get; set; }
         public static global::Siemens.Automation.Basics.FileService.FilePath CombineFilePath(global::Siemens.Automation.Basics.FileService.FilePath devMappingPath, string version) { return default; }
     }
     public partial class FileServiceFacade
     {
-        public static object FileService { get; set; }
+        public static global::Siemens.Automation.Basics.FileService.IFileService FileService { get; set; }
+    }
+    public partial interface IFileService
+    {
+        global::System.IO.Stream ReadFile(global::Siemens.Automation.Basics.FileService.FilePath fp);
+        bool ExistsFile(global::Siemens.Automation.Basics.FileService.FilePath fp);
+        string GetAbsolutePath(object fp);
+        bool ExistsDirectory(global::Siemens.Automation.Basics.FileService.FilePath rldDirectory);
+        bool FileExists(string arg0);
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.Basics.FileService.FilePath> GetDirectories(global::Siemens.Automation.Basics.FileService.FilePath arg0);
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.Basics.FileService.FilePath> GetFiles(global::Siemens.Automation.Basics.FileService.FilePath dir, string arg1);
     }
 }

@@ -4,7 +4,7 @@ namespace Siemens.Automation.Basics.Synchronizer
     public partial interface IJobbasedSynchronizeInvoke
     {
         bool InvokeRequired { get; }
-        void Invoke(global::System.Action arg0, object[] arg1, int jobID);
+        void Invoke(object arg0, object[] arg1, int jobID);
         void EndJob(int jobID);
         void BeginJob(int jobID);
         void BeginInvoke(object arg0, object[] arg1, int jobID);

@@ -1,36 +1,48 @@
 // Stand-in (generated from the callers in part 011): Siemens.Automation.Basics, only the members part 011 uses.
 namespace Siemens.Automation.Basics
 {
-    public partial class CommandResult
-    {
-        public CommandResult(object returnCode, object arg1, global::Siemens.Automation.CommonServices.IMessageCell messageCell) { }
-        public virtual object ReturnValue { get; set; }
-    }
-    public partial interface ICommand
-    {
-    }
     public partial interface ICommandProcessor
     {
+        global::Siemens.Automation.Basics.ICommand CreateCommand(string arg0, object coList);
+        global::Siemens.Automation.Basics.ICommand CreateCommand(string arg0, object commandObjects, global::Siemens.Automation.Basics.NameObjectCollection arguments);
     }
     public partial interface ICommandTarget
     {
     }
+    public partial interface ICurrentCoreContextHandler
+    {
+        event global::System.EventHandler<global::System.ComponentModel.CancelEventArgs> PreArchive;
+        global::Siemens.Automation.Basics.IProject Project { get; }
+    }
     public partial interface IDlc
     {
+    }
+    public partial interface IDlcManager
+    {
+        object Load(string arg0);
+        object Load(string arg0, bool arg1);
     }
     public partial class ImageResource
     {
         public ImageResource(global::System.Reflection.Assembly assembly, string fullName, string arg2) { }
     }
+    public partial interface IPersistenceWorkingContext
+    {
+        global::Siemens.Automation.Basics.IDlcManager DlcManager { get; }
+    }
+    public partial interface IProject
+    {
+        global::Siemens.Automation.Basics.IPersistenceWorkingContext PersistenceWorkingContext { get; }
+    }
     public partial interface IProjectManager
     {
-        object CurrentCoreContextHandler { get; }
         string CurrentProjectPath { get; }
+        global::Siemens.Automation.Basics.ICurrentCoreContextHandler CurrentCoreContextHandler { get; }
     }
     public partial interface IViewFrame
     {
-        object GetService(global::System.Type arg0);
         void Activate(bool arg0);
+        object GetService(global::System.Type arg0);
     }
     public partial interface IWorkingContextProvider
     {
@@ -38,26 +50,24 @@ namespace Siemens.Automation.Basics
     }
     public partial class MultiLanguageString
     {
-        public MultiLanguageString(string arg0, global::System.Type arg1) { }
+        public virtual string ToString(global::System.Globalization.CultureInfo currentUICulture) { return default; }
     }
     public partial class MultilingualText
     {
+        public virtual string ToString(global::System.Globalization.CultureInfo currentUICulture) { return default; }
     }
     public partial class MultilingualTextFactory
     {
-        public static object CreateResourceBased(string arg0, global::System.Type arg1) { return default; }
         public static global::Siemens.Automation.Basics.MultilingualText CreateResourceBased(string arg0, global::System.Type arg1, global::Siemens.Automation.Basics.MultilingualText arg2) { return default; }
+        public static global::Siemens.Automation.Basics.MultilingualText CreateResourceBased(string arg0, global::System.Type arg1) { return default; }
     }
     public partial class NameObjectCollection
     {
         public virtual object AllKeys { get; set; }
     }
-    public partial class ServiceProviderHelper
-    {
-        public static object AccessService<T>(object coreObject) { return default; }
-    }
     public partial class WorkingContext
     {
-        public static object ApplicationWorkingContextInBusinessLogic { get; set; }
+        public static global::Siemens.Automation.Basics.IWorkingContext ApplicationWorkingContextInBusinessLogic { get; set; }
+        public virtual global::Siemens.Automation.Basics.IDlcManager DlcManager { get; set; }
     }
 }

@@ -7,9 +7,14 @@ namespace Siemens.Automation.CommonServices.ReleaseManagement
     public partial interface IOnlineDialogExtensionControlToDialogInteraction
     {
     }
+    public partial interface IProjectCompatibilityVersion
+    {
+        string Major { get; }
+        object Minor { get; }
+    }
     public partial interface IReleaseManagementService
     {
+        global::Siemens.Automation.CommonServices.ReleaseManagement.IProjectCompatibilityVersion ProjectCompatibilityVersion { get; }
         bool AreProductsInstalled(global::Siemens.Automation.ObjectFrame.ICoreObject[] arg0);
-        object ProjectCompatibilityVersion { get; }
     }
 }

@@ -1,10 +1,6 @@
 // Stand-in (generated from the callers in part 011): Siemens.Automation.CommonServices, only the members part 011 uses.
 namespace Siemens.Automation.CommonServices
 {
-    public partial class CommandReturnCodes
-    {
-        public static object COMMAND_NOT_IMPLEMENTED { get; set; }
-    }
     public partial interface IDeviceTypeInfo
     {
         string InternalVersionString { get; }
@@ -16,7 +12,9 @@ namespace Siemens.Automation.CommonServices
     public partial interface IFeedbackContext
     {
         void SetShallAddToMessageList(bool arg0);
+        void Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy displayStrategy, global::Siemens.Automation.CommonServices.MessageCellParameters arg3, object arg4, global::Siemens.Automation.CommonServices.IMessageCell parentMessageCell);
         void SetTitle(string arg0, global::System.Type arg1, object arg2);
+        object Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy onlyLogFile);
     }
     public partial interface IFeedbackService
     {
@@ -24,7 +22,7 @@ namespace Siemens.Automation.CommonServices
     }
     public partial interface IMessageCell
     {
-        object ConfirmationResult { get; }
+        global::Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult ConfirmationResult { get; }
         object Text { get; }
     }
     public partial class MessageCellParameters

@@ -1,8 +1,22 @@
 // Stand-in (generated from the callers in part 011): Siemens.Automation.DomainModel, only the members part 011 uses.
 namespace Siemens.Automation.DomainModel
 {
-    public partial class ControllerTargetData
+    public static partial class BaseDeviceItemData
     {
+        public static string LogicalContainer { get; set; }
+        public static object FullName { get; set; }
+    }
+    public partial class CardReaderSlotData
+    {
+    }
+    public static partial class FolderData
+    {
+        public static object FullName { get; set; }
+        public static string Parent { get; set; }
+    }
+    public partial interface IBoardConfiguration
+    {
+        object GetAttributeSet(global::System.Type arg0);
     }
     public partial interface IOamIdentification
     {
@@ -19,12 +33,9 @@ namespace Siemens.Automation.DomainModel
     public partial class OnlineControllerTargetData
     {
     }
-    public partial class OnlineDialogCustomUserControlActions
-    {
-    }
     public partial class TargetConnectionInfo
     {
-        public virtual object BoardConfiguration { get; set; }
+        public virtual global::Siemens.Automation.DomainModel.IBoardConfiguration BoardConfiguration { get; set; }
         public virtual object AssignedSubnet { get; set; }
         public virtual object Address { get; set; }
         public virtual object ConnectionPoint { get; set; }

@@ -4,8 +4,8 @@ namespace Siemens.Automation.DomainServices.Interfaces
     public partial interface IDirectoryMappingService
     {
         bool ValidateOnlineBrowsable(global::Siemens.Automation.Basics.Browsing.IBrowsable browsableParent);
-        global::Siemens.Automation.DomainServices.Interfaces.IDMSMappingInfo ResolveDirectoryPath(global::Siemens.Automation.Basics.Browsing.IBrowsable arg0);
         void RegisterDMSNotifier(object arg0);
+        global::Siemens.Automation.DomainServices.Interfaces.IDMSMappingInfo ResolveDirectoryPath(global::Siemens.Automation.Basics.Browsing.IBrowsable arg0);
         void UnregisterDMSNotifier(object arg0);
     }
     public partial interface IDMSMappingInfo
@@ -18,6 +18,6 @@ namespace Siemens.Automation.DomainServices.Interfaces
     }
     public partial interface ILegitimationService
     {
-        bool Legitimate(object arg0, global::Siemens.Automation.DomainServices.NeededProtectionLevel neededProtectionLevel, bool arg2);
+        bool Legitimate(object arg0, global::Siemens.Automation.DomainServices.NeededProtectionLevel neededProtectionLevel, bool useCache);
     }
 }

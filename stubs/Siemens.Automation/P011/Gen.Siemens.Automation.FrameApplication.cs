@@ -7,7 +7,7 @@ namespace Siemens.Automation.FrameApplication
     }
     public partial class HelpProviderManager
     {
-        public static void ShowContextHelp(global::Siemens.Automation.OnlineHelp.HelpTopicReference href) { }
+        public virtual void ShowContextHelp(global::Siemens.Automation.OnlineHelp.HelpTopicReference href) { }
     }
     public partial interface IDialogFrame
     {

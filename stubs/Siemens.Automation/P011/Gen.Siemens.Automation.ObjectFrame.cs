@@ -8,7 +8,7 @@ namespace Siemens.Automation.ObjectFrame
     public partial interface ICoreObject
     {
         bool IsReadOnly { get; set; }
-        object WorkingContext();
+        global::Siemens.Automation.Basics.WorkingContext WorkingContext();
         string Guid { get; }
     }
 }

@@ -1,9 +1,17 @@
 // Stand-in (generated from the callers in part 011): Siemens.Automation.OnlineAccess.OnlineInterface, only the members part 011 uses.
 namespace Siemens.Automation.OnlineAccess.OnlineInterface
 {
+    public partial class FilterResult
+    {
+        public virtual global::System.Collections.Generic.IList<global::Siemens.Automation.OnlineAccess.OnlineInterface.INode> FindAll(global::System.Delegate arg0) { return default; }
+    }
+    public partial interface IAddress : global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamAddress
+    {
+        string FamilyName { get; }
+    }
     public partial interface IConnection
     {
-        object Node { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.INode Node { get; }
         void Disconnect();
         void Dispose();
         object State { get; }
@@ -15,16 +23,29 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     public partial interface IHmiUsbAddress
     {
     }
+    public partial interface IInternetProtocolAddress
+    {
+        byte[] GetAddressBytes();
+    }
     public partial interface IMediumAddress
     {
         global::Siemens.Automation.OnlineAccess.OnlineInterface.OamProtocolType ProtocolType { get; }
         byte[] SubnetId { get; }
     }
+    public partial interface INextS7GatewayAddress : global::Siemens.Automation.OnlineAccess.OnlineInterface.IMediumAddress
+    {
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.OamProtocolType ProtocolType { get; }
+    }
     public partial interface INode
     {
-        object Address { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.IAddress Address { get; }
         global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfiguration Configuration { get; }
-        object Source { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.ISource Source { get; }
+        global::System.Collections.Generic.List<object> SupportedConnectionTypes { get; }
+    }
+    public partial interface INodes : global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.OnlineAccess.OnlineInterface.INode>
+    {
+        global::System.Collections.Generic.List<global::Siemens.Automation.OnlineAccess.OnlineInterface.INode> Filter(global::Siemens.Automation.OnlineAccess.OnlineInterface.OamSourceType arg0);
     }
     public partial interface IOamAddress
     {
@@ -49,11 +70,11 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     public partial interface IOamConfiguration
     {
         string Name { get; }
-        object ParameterControl { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.IParameterControl ParameterControl { get; }
         string ConfigurationType { get; }
         string DisplayName { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.INodes Nodes { get; }
         global::System.Collections.Generic.IList<string> SupportedProtocolTypes { get; }
-        object Nodes { get; }
         global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamLocalBoard Board { get; }
     }
     public partial interface IOamConfigurationExtension
@@ -65,10 +86,6 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
         string ProtocolTypeName { get; }
         bool GetAttributeValue(string attribute);
     }
-    public partial interface IOamConfigurationExtensionProvider
-    {
-        global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfigurationExtension> ScanConfigurationExtensions(string extensionId, global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamLocalBoard context);
-    }
     public partial interface IOamConnectionAbortNotificationExtension
     {
     }
@@ -78,20 +95,16 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
         int Connect();
         int Disconnect();
     }
-    public partial interface IOamConnectionExtensionProvider
-    {
-        global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConnectionExtension CreateConnectionExtension(string extensionId, global::Siemens.Automation.OnlineAccess.OnlineInterface.INode context);
-    }
     public partial interface IOamInternetProtocolAddress
     {
-        object InternetProtocolAddress { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.IInternetProtocolAddress InternetProtocolAddress { get; }
     }
     public partial interface IOamLocalBoard
     {
-        object Name { get; }
-        object Number { get; }
-        object BoardType { get; }
-        object Configurations { get; }
+        string Name { get; }
+        int Number { get; }
+        string BoardType { get; }
+        global::System.Collections.Generic.List<object> Configurations { get; }
     }
     public partial interface IOamMpiAddress
     {
@@ -108,8 +121,8 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     public partial interface IOamS7USBAddress
     {
         object DeviceAddress { get; }
-        string SerialNumber { get; }
         int ProductId { get; }
+        string SerialNumber { get; }
     }
     public partial interface IOamSoftbusAddress
     {
@@ -120,14 +133,23 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
         global::Siemens.Automation.OMSPlus.Managed.ClientSession ClientSession { get; }
         object State { get; }
     }
+    public partial interface IParameterControl
+    {
+        void Read();
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamParameterProxy GetParameter(string arg0);
+    }
     public partial interface IPeripheralBase
     {
+    }
+    public partial interface ISource
+    {
+        bool HasFlag(global::Siemens.Automation.OnlineAccess.OnlineInterface.OamSourceType online);
     }
     public partial interface ISPS7Address
     {
         bool S7Routing { get; }
         global::Siemens.Automation.OnlineAccess.OnlineInterface.IMediumAddress RemoteStationAddress { get; }
-        object NextS7GatewayAddress { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.INextS7GatewayAddress NextS7GatewayAddress { get; }
         char Slot { get; }
         char Rack { get; }
     }

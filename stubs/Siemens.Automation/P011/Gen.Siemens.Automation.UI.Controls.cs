@@ -8,31 +8,59 @@ namespace Siemens.Automation.UI.Controls
     }
     public partial class DialogWindow
     {
-        public virtual object Theme { get; set; }
-        public virtual object HelpProviderManager { get; set; }
+        public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; }
+        public virtual global::Siemens.Automation.FrameApplication.HelpProviderManager HelpProviderManager { get; set; }
     }
     public partial class GroupBox
     {
-        public virtual object EffectiveClientRectangle { get; set; }
-        public virtual object Theme { get; set; }
+        public virtual global::Siemens.Automation.UI.Controls.IEffectiveClientRectangle EffectiveClientRectangle { get; set; }
+        public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; }
+    }
+    public partial interface IColor
+    {
+        global::System.Drawing.Color DialogDark { get; }
+        global::System.Drawing.Color Dialog { get; }
+        global::System.Drawing.Color White { get; }
+        global::System.Drawing.Color Error { get; }
+    }
+    public partial interface IDeltaOnlineLoadOnEventType
+    {
+        object LifeListField { get; }
+    }
+    public partial interface IEffectiveClientRectangle
+    {
+        int Right { get; }
+        int Bottom { get; }
+        int Left { get; }
+        int Top { get; }
+        global::System.Drawing.Point Location { get; }
+        int Width { get; }
+    }
+    public partial interface IMacVersion
+    {
+        object MAC { get; }
     }
     public partial class IPAddress : global::System.Windows.Forms.UserControl
     {
     }
+    public partial interface ITheme
+    {
+        global::Siemens.Automation.UI.Controls.IColor Color { get; }
+    }
     public partial class MacAddressInput : global::System.Windows.Forms.UserControl
     {
+        public virtual object Type { get; set; }
     }
     public partial class TextBox
     {
-        public virtual object Theme { get; set; }
+        public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; }
     }
     public partial class UserControl
     {
-        public virtual object OnlineDialogCustomUserControlActions { get; set; }
-        public virtual object RuntimeCompilerFamilyDataFactory { get; set; }
-        public virtual object DeltaOnlineLoadUserResponse { get; set; }
         public virtual object ThemeManager { get; set; }
-        public virtual object DeltaOnlineLoadOnEventType { get; set; }
-        public virtual object MacVersion { get; set; }
+        public virtual global::Siemens.Automation.DomainModel.OnlineDialogCustomUserControlActions OnlineDialogCustomUserControlActions { get; set; }
+        public virtual global::Siemens.Automation.UI.Controls.IMacVersion MacVersion { get; set; }
+        public virtual object DeltaOnlineLoadUserResponse { get; set; }
+        public virtual global::Siemens.Automation.UI.Controls.IDeltaOnlineLoadOnEventType DeltaOnlineLoadOnEventType { get; set; }
     }
 }

@@ -11,9 +11,9 @@ namespace Siemens.Welrator.Hmi.Es2rt.Frame.DownloadSupport
         bool CanCalculateTotalDownloadSize();
         long CalculateTotalDownloadSize();
         bool Download(string certificatePrivateKey);
+        bool IsSimulationRunning();
         void InitCheck(global::Siemens.Automation.DomainServices.IMessagePathFactory msgPathFactory, global::Siemens.Automation.DomainServices.ILoadMessageHeadline downloadMessageHeadline, global::Siemens.Automation.CommonServices.Diagnostics.Es2rtTransferType downloadMode);
         bool CheckAndModifyDownloadRequest(object arg0);
-        bool IsSimulationRunning();
     }
     public partial interface IEs2rtDownloadService
     {

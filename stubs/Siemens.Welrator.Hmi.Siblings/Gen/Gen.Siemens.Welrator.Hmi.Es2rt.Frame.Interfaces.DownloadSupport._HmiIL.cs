@@ -10,27 +10,21 @@ namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL
         public static string GetRuntimeAddonId(string pathToDownloadTaskFile) { return default; }
         public static string GetProjectSettingsFilePath(string intermediateDirectory) { return default; }
     }
-    public partial class HmiScsUAClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IHmiScsClientSession
+    public partial class HmiScsUAClientSession
     {
-        public HmiScsUAClientSession() { }
-        public HmiScsUAClientSession(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession clientSession) { }
-        public virtual bool IsLoggedIn() { return default; }
-        public virtual bool AbortFullDownload(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { return default; }
-        public virtual bool Login(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler, object arg1) { return default; }
-        public virtual void Dispose() { }
+        public HmiScsUAClientSession(object clientSession) { }
     }
-    public partial class HmiScsUAGenericClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IHmiScsClientSession
+    public partial class HmiScsUAGenericClientSession
     {
-        public HmiScsUAGenericClientSession() { }
-        public HmiScsUAGenericClientSession(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession clientSession, global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.ISecureBehaviour secureBehaviour) { }
-        public virtual global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IHmiIlNetworkAttributeAccess HmiNetworkAttributeAccess { get; set; }
+        public HmiScsUAGenericClientSession(object clientSession, object secureBehaviour) { }
+        public virtual object HmiNetworkAttributeAccess { get; set; }
         public virtual bool IsUnifiedComfort { get; set; }
-        public virtual global::Siemens.Welrator.Hmi.Utah.Device.ProjectTypes ProjectType { get; set; }
-        public virtual object ProgressService { get; set; }
-        public virtual bool IsLoggedIn() { return default; }
-        public virtual bool AbortFullDownload(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { return default; }
-        public virtual bool Login(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler, object arg1) { return default; }
-        public virtual void Dispose() { }
+        public virtual object ProjectType { get; set; }
+        public virtual global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.IProgressService ProgressService { get; set; }
+    }
+    public partial interface IProgressService
+    {
+        global::Siemens.Automation.CommonServices.IFeedbackService FeedbackService { get; set; }
     }
     public partial interface IRandomNumberGenerator
     {

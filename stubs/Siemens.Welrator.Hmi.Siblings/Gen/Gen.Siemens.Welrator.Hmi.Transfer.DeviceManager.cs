@@ -7,14 +7,14 @@ namespace Siemens.Welrator.Hmi.Transfer.DeviceManager
     }
     public partial interface IRuntimeFileInstaller
     {
-        bool Install(object fileToInstall, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler);
+        bool Install(object filesToInstall, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler);
         bool UnInstall(string[] addinIDs, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler);
     }
     public partial class OMSDeviceManagerClient : global::Siemens.Welrator.Hmi.Transfer.DeviceManager.IRuntimeFileInstaller
     {
         public OMSDeviceManagerClient() { }
         public OMSDeviceManagerClient(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.OmsClientSession highestConnectionLevel) { }
-        public virtual bool Install(object fileToInstall, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { return default; }
+        public virtual bool Install(object filesToInstall, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { return default; }
         public virtual bool UnInstall(string[] addinIDs, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { return default; }
     }
 }

@@ -5,6 +5,5 @@ namespace Siemens.Welrator.Hmi.Transfer.DownloadReleaseManagement
     {
         public ScsToClassicReleaseManagementService() { }
         public ScsToClassicReleaseManagementService(global::Siemens.Automation.OnlineAccess.OnlineInterface.INode context, object arg1, object arg2) { }
-        public virtual object CheckReleaseManagement { get; set; }
     }
 }

@@ -20,7 +20,7 @@ namespace Siemens.Welrator.Hmi.Transfer.OMSFileReader
     public partial interface IRuntimeUpdateFileReader
     {
         bool Read(string file);
-        object PRCV { get; }
+        global::System.Collections.Generic.IList<byte> PRCV { get; }
         global::System.Collections.Generic.IList<byte> ReleaseNumber { get; }
         global::System.Collections.Generic.IList<byte> RTCV { get; }
     }
@@ -29,7 +29,7 @@ namespace Siemens.Welrator.Hmi.Transfer.OMSFileReader
         public RuntimeUpdateFileReader() { }
         public RuntimeUpdateFileReader(string pathToModel) { }
         public virtual bool Read(string file) { return default; }
-        public virtual object PRCV { get; set; }
+        public virtual global::System.Collections.Generic.IList<byte> PRCV { get; set; }
         public virtual global::System.Collections.Generic.IList<byte> ReleaseNumber { get; set; }
         public virtual global::System.Collections.Generic.IList<byte> RTCV { get; set; }
     }

@@ -1,16 +1,11 @@
 // Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Transfer.ScsFacade, only the members part 011 uses.
 namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
 {
-    public enum AddressType
-    {
-        Ethernet,
-        Routing,
-    }
     public enum DownloadModes
     {
+        DeltaDownload,
         Full,
         FullDownload,
-        DeltaDownload,
     }
     public partial interface IDelayProgress
     {
@@ -21,15 +16,14 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
     public partial interface IHmiScsClientSession
     {
         bool IsLoggedIn();
-        bool AbortFullDownload(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler);
-        bool Login(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler, object arg1);
+        bool Login(object messageHandler, object arg1);
+        bool AbortFullDownload(object messageHandler);
         void Dispose();
     }
     public partial interface IMessageHandler
     {
         bool IsCanceled { get; }
         string Password { get; }
-        void Handle(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.ScsServerTransferMessageCode omsReturnCode, string[] applicationSpecificReturnCode);
         void Handle(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.ScsClientTransferMessageCode messageCode);
         void HandleOfflineDownloadMessages(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.ScsClientTransferMessageCode messageCode);
         void HandleOfflineDownloadMessages(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.ScsClientTransferMessageCode messageCode, string[] additionalTexts);
@@ -38,22 +32,26 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
     public partial interface IOMSAddress
     {
         bool S7Routing { get; }
-        object RemoteStationAddress { get; }
+        global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IRemoteStationAddress RemoteStationAddress { get; }
         global::Siemens.Automation.OnlineAccess.OnlineInterface.IMediumAddress NextS7GatewayAddress { get; }
     }
     public partial interface IOmsClientSession
     {
         bool Logout(object arg0);
         bool Login(object arg0, global::System.Func<bool> rmCallback);
-        bool TryGetClientSession(out global::Siemens.Automation.OMSPlus.Managed.ClientSession clientSource, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler);
         bool IsLoggedIn { get; }
+        bool TryGetClientSession(out global::Siemens.Automation.OMSPlus.Managed.ClientSession clientSource, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler);
     }
     public partial interface IOmsConnectionHelper
     {
         string LocalOmsAddressString { get; }
         string RemoteOmsAddressString { get; }
-        global::Siemens.Welrator.Hmi.Transfer.ScsFacade.AddressType AddressType { get; }
+        global::Siemens.Welrator.Hmi.Transfer.AddressType AddressType { get; }
         bool IsRoutedConnection { get; }
+    }
+    public partial interface IRemoteStationAddress
+    {
+        byte[] SubnetId { get; }
     }
     public partial class OmsClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession
     {
@@ -61,8 +59,8 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
         public OmsClientSession(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsConnectionHelper helper) { }
         public virtual bool Logout(object arg0) { return default; }
         public virtual bool Login(object arg0, global::System.Func<bool> rmCallback) { return default; }
-        public virtual bool TryGetClientSession(out global::Siemens.Automation.OMSPlus.Managed.ClientSession clientSource, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { clientSource = default; return default; }
         public virtual bool IsLoggedIn { get; set; }
+        public virtual bool TryGetClientSession(out global::Siemens.Automation.OMSPlus.Managed.ClientSession clientSource, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { clientSource = default; return default; }
     }
     public partial class OmsClientSessionLoginHelper
     {
@@ -75,33 +73,38 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
         ANY_OMS_ERROR,
         COMMUNICATION_LOST,
         OMS_TOO_MANY_SESSIONS,
+        OMS_WARNING_NO_PARTNER,
+        AQOMS_ERR_PARTNER_ENDED,
+        OMS_PARTNER_ABORT,
         OMS_DEFAULT_ERROR,
         OMS_CONNECTION_LOST,
         OMS_TOO_MANYSESSIONS_ON_TARGET,
         OMS_OK,
-        OMS_WARNING_NO_PARTNER,
-        AQOMS_ERR_PARTNER_ENDED,
-        OMS_PARTNER_ABORT,
-    }
-    public partial class ProSaveAutomationEx
-    {
     }
     public enum ScsClientTransferMessageCode
     {
+        ScsClient_Failed_Login,
+        ScsClient_Failed_ConnectionAddressInvalid,
         NotLoggedInCannotChangeDate,
         OSupdateStarted,
         OSupdateSucceeded,
         OSupdateFailed,
+        OMS_SCS_DELTA_DOWNLOAD_RESTRICTION_FULL_DOWNLOAD_NECESSARY,
+        OMS_SCS_DHCP_ENABLED_FULL_DOWNLOAD,
+        OMS_SCS_NEW_IP_NOT_REACHABLE_FULL_DOWNLOAD,
+        OMS_SCS_NEW_IP_NOT_REACHABLE_FULL_DOWNLOAD_ONPNIE,
         ScsClient_Warning_OSUpdateSkippedSincePCSImageMissing,
         ScsClient_Failed_PreparePCSImage,
         ScsClient_Failed_SignatureInvalid,
         ScsClient_Failed_SignatureExpired,
         ScsClient_Failed_SignatureCorrupted,
+        ScsBackupStarted,
+        ScsUpdateOSStarted,
+        ScsUpdateOSSuccess,
+        ScsUpdateOSFailed,
+        ScsUpdateOSCanceled,
         DynamicTransferSourceProjectCorrupted,
-        OMS_SCS_DELTA_DOWNLOAD_RESTRICTION_FULL_DOWNLOAD_NECESSARY,
-        OMS_SCS_DHCP_ENABLED_FULL_DOWNLOAD,
-        OMS_SCS_NEW_IP_NOT_REACHABLE_FULL_DOWNLOAD,
-        OMS_SCS_NEW_IP_NOT_REACHABLE_FULL_DOWNLOAD_ONPNIE,
+        DynamicTransferWriteProtect,
         HMI_SECURETRANSFER_UNSECURETRANSFERFORFIRSTTIME,
         HMI_SECURETRANSFER_PASSWORD_EMPTY,
         HMI_SECURETRANSFERRESETPASSWORD_ERROR,
@@ -143,17 +146,9 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
         HMI_UNIFIED_COMFORT_PNIE_MAJOR_IMAGE_UPGRADE_ERROR,
         HMI_UNIFIED_COMFORT_PNIE_MINOR_IMAGE_DOWNGRADE_WARNING,
         HMI_UNIFIED_COMFORT_PNIE_MINOR_IMAGE_UPGRADE_WARNING,
-        DynamicTransferWriteProtect,
-        ScsBackupStarted,
-        ScsUpdateOSStarted,
-        ScsUpdateOSSuccess,
-        ScsUpdateOSFailed,
-        ScsUpdateOSCanceled,
     }
     public enum ScsServerTransferMessageCode
     {
-        ScsServer_Info_GenericMessage,
-        HMI_TRANSFER_SCS_PROTOCOL_ERROR,
         OMS_SCS_KEEP_OLD_HMI_RUNTIME_PROJECT_FULL_DOWNLOAD,
         OMS_SCS_USE_OLD_HMI_RUNTIME_PROJECT_DELTA_DOWNLOAD,
         OMS_SCS_USE_NEW_HMI_RUNTIME_PROJECT_FULL_DOWNLOAD,
@@ -172,7 +167,8 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
         OMS_SCS_CANCEL_DN_DELETE_PROJECT_MANUALLY_PERFORM_DN_MANUALLY,
         OMS_SCS_REPEAT_DOWNLOAD,
         ScsServiceError,
-        ScsTransferAskForCancel,
+        HMI_TRANSFER_SCS_PROTOCOL_ERROR,
+        ScsServer_Info_GenericMessage,
         OMS_SCS_ERROR_INTERNAL,
         OMS_SCS_ERROR_PROJECT_DIR_NOT_CREATED,
         OMS_SCS_DELTA_DOWNLOAD_RESTRICTION_FULL_DOWNLOAD_NECESSARY,
@@ -196,6 +192,7 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
         OMS_SCS_ERROR_DRIVE_LETTER_NOT_VALID,
         OMS_SCS_ERROR_OPERATION_NOT_VALID,
         OMS_SCS_KEEP_OLD_HMI_RUNTIME_PROJECT,
+        ScsTransferAskForCancel,
         HMI_TRANSFER_IMAGE_DOWNGRADE_REQUIRED,
         HMI_TRANSFER_IMAGE_UPGRADE_REQUIRED,
         HMI_TRANSFER_RUNTIME_DOWNGRADE_REQUIRED,

@@ -7,6 +7,11 @@ namespace Siemens.Welrator.Hmi.Device.Dlc.HmiDevice
         public ApplicationBlock(global::Siemens.Automation.Basics.IWorkingContext workingContext) { }
         public virtual void UpdateToolbar() { }
     }
+    public partial class FeatureSet : global::Siemens.Welrator.Hmi.Device.Dlc.HmiDevice.IFeatureSet
+    {
+        public static global::Siemens.Welrator.Hmi.Device.Dlc.HmiDevice.IFeatureSet Current { get; set; }
+        public virtual bool IsEnabled(string arg0) { return default; }
+    }
     public partial class HmiScreenData
     {
     }

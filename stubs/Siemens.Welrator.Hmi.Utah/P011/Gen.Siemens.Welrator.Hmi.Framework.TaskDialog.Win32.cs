@@ -6,12 +6,12 @@ namespace Siemens.Welrator.Hmi.Framework.TaskDialog.Win32
         global::Siemens.Welrator.Hmi.Framework.TaskDialog.Win32.ILoadSettingService Download();
         void FinishDownload();
         void Cancel();
-        object LoadState { get; }
+        global::Siemens.Welrator.Hmi.Framework.TaskDialog.Win32.LoadState LoadState { get; }
         global::Siemens.Welrator.Hmi.Framework.TaskDialog.Win32.ILoadSettingService PrepareDownload(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, global::Siemens.Automation.Basics.NameObjectCollection settings);
     }
     public partial interface ILoadSetting
     {
-        object State { get; }
+        global::Siemens.Welrator.Hmi.Framework.TaskDialog.Win32.LoadSettingState State { get; }
         string MessageId { get; }
     }
     public partial interface ILoadSettingSelection
@@ -37,7 +37,7 @@ namespace Siemens.Welrator.Hmi.Framework.TaskDialog.Win32
         public virtual string Message { get; set; }
         public virtual object ServiceId { get; set; }
     }
-    public partial class UserException
+    public partial class UserException : global::System.Exception
     {
     }
 }

@@ -3,14 +3,23 @@ namespace Siemens.Welrator.Hmi.Global.Common.Services
 {
     public partial class AppPaths
     {
-        public static object Instance { get; set; }
+        public static global::Siemens.Welrator.Hmi.Global.Common.Services.IInstance Instance { get; set; }
+    }
+    public partial class GetThemeResult
+    {
+        public virtual global::Siemens.Automation.UI.Controls.IColor Color { get; set; }
     }
     public partial interface IDeviceFolderPaths
     {
         string GetIntermediateHmiDeviceFolder(object coreObject);
     }
+    public partial interface IInstance
+    {
+        string GetSubdirectory(string arg0);
+        global::Siemens.Welrator.Hmi.Global.Common.Services.GetThemeResult GetTheme();
+    }
     public partial interface IMessageOutputResult
     {
-        object ConfirmationResult { get; }
+        global::Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult ConfirmationResult { get; }
     }
 }

@@ -1,26 +1,13 @@
 // Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Utah.Common.Services, only the members part 011 uses.
 namespace Siemens.Welrator.Hmi.Utah.Common.Services
 {
-    public partial class DownloadData
+    public partial class GetLastCompileInfoResult
     {
-        public DownloadData() { }
-        public DownloadData(global::Siemens.Automation.OnlineAccess.OnlineInterface.IConnection connect, global::Siemens.Automation.ObjectFrame.ICoreObject rt, global::Siemens.Automation.DomainServices.IMessagePathFactory messagePathFactory, global::Siemens.Automation.DomainServices.ILoadMessageHeadline loadMessageHeadline, global::Siemens.Automation.DomainServices.ILoadData loadData, global::Siemens.Automation.DomainServices.IDomainServiceProcessState domainServiceProcessState, global::Siemens.Automation.DomainServices.IDownload downloadBusinessLogic) { }
-        public virtual object ProjectName { get; set; }
-        public virtual object DeviceName { get; set; }
-        public virtual global::Siemens.Automation.ObjectFrame.ICoreObject TargetToLoad { get; set; }
-        public virtual global::Siemens.Automation.DomainServices.ILoadMessageHeadline LoadMessageHeadline { get; set; }
-        public virtual global::Siemens.Automation.OnlineAccess.OnlineInterface.IConnection Connection { get; set; }
-        public virtual global::Siemens.Automation.DomainServices.IDomainServiceProcessState DomainServiceProcessState { get; set; }
-        public virtual global::Siemens.Automation.DomainServices.ILoadData LoadData { get; set; }
-        public virtual global::Siemens.Automation.DomainServices.IMessagePathFactory MessagePathFactory { get; set; }
+        public virtual global::System.DateTime GetDateOfLastDownload() { return default; }
     }
     public partial interface IEs2rtBrokerInfoDlc
     {
-        void UpdateLastDownloadInfo(global::Siemens.Automation.ObjectFrame.ICoreObject coreTargetToLoad, global::System.DateTime utcNow);
-        object GetLastCompileInfo(object target);
-    }
-    public partial interface IFirmwareInstaller
-    {
-        bool Install(object messageHandler);
+        void UpdateLastDownloadInfo(global::Siemens.Automation.ObjectFrame.ICoreObject target, global::System.DateTime utcNow);
+        global::Siemens.Welrator.Hmi.Utah.Common.Services.GetLastCompileInfoResult GetLastCompileInfo(object target);
     }
 }

@@ -8,11 +8,6 @@ namespace Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan
     {
         public virtual object SelectedObject { get; set; }
     }
-    public partial class CharacterRestrictionFlags
-    {
-        public static global::Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan.CharacterRestrictionFlags RegularExpressionFormat { get; set; }
-        public static global::Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan.CharacterRestrictionFlags AllowedCharacterSets { get; set; }
-    }
     public partial class CharacterRestrictionParameters
     {
         public virtual string ValueToValidate { get; set; }
@@ -35,10 +30,6 @@ namespace Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan
     public partial interface ICharacterRestrictionService
     {
         bool CheckCharacterRestrictions(global::Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan.CharacterRestrictionParameters checkParams, out global::Siemens.Automation.Basics.MultiLanguageString errorString);
-    }
-    public partial interface IConfigObject
-    {
-        object AttributeAccess { get; }
     }
     public partial interface IFileSystemFilter
     {

@@ -5,6 +5,10 @@ namespace Siemens.Welrator.Hmi.Utah.Device.Dlc.Common
     {
         public static object GetPropertyValue(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, string propertyName) { return default; }
     }
+    public static partial class HmiApplicationRtId
+    {
+        public static object Unified { get; set; }
+    }
     public partial class HmiObjectConstants
     {
         public static object GetHmiDeviceFromCoreObject(global::Siemens.Automation.ObjectFrame.ICoreObject deviceCore) { return default; }
@@ -35,7 +39,11 @@ namespace Siemens.Welrator.Hmi.Utah.Device.Dlc.Common
     }
     public partial interface IRoutingPath
     {
-        object TargetConnectionPoint { get; }
+        global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.ITargetConnectionPoint TargetConnectionPoint { get; }
         global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamAddress Address { get; }
+    }
+    public partial interface ITargetConnectionPoint
+    {
+        string ActualInterfaceType { get; }
     }
 }

@@ -12,16 +12,16 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
     {
         public virtual bool Success { get; set; }
         public virtual void SetErrorState(object userAbortAction) { }
-        public virtual object ErrorType { get; set; }
+        public virtual global::Siemens.Welrator.HwConfiguration.Basics.Meta.FileHandlingErrorType ErrorType { get; set; }
     }
     public partial interface IComponentRelationInfo
     {
-        object Name { get; }
+        global::System.Collections.Generic.List<object> Name { get; }
         global::System.Collections.Generic.IList<global::Siemens.Welrator.HwConfiguration.Basics.Meta.IRelatedConfigObjectTypeInfo> RelatedConfigObjectTypes { get; }
     }
     public partial interface IConfigObjectTypeInfo
     {
-        bool GetTypeAttributeAsString(string arg0, out string deviceMapping);
+        bool GetTypeAttributeAsString(string arg0, out string fwVersion);
         global::System.Collections.Generic.IList<global::Siemens.Welrator.HwConfiguration.Basics.Meta.IComponentRelationInfo> ComponentRelations { get; }
     }
     public partial interface IFeedbackServiceContext

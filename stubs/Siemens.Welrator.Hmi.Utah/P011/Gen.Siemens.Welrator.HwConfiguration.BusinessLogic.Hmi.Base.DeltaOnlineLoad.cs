@@ -15,6 +15,6 @@ namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeltaOnlineLoa
     }
     public partial interface IHmiDeviceCommon
     {
-        object RuntimeCompilerFamily { get; }
+        string RuntimeCompilerFamily { get; }
     }
 }

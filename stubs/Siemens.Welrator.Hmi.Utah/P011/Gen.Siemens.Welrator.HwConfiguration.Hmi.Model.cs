@@ -3,11 +3,11 @@ namespace Siemens.Welrator.HwConfiguration.Hmi.Model
 {
     public partial class BlCompileEventArgs
     {
-        public virtual object CompileReturnValue { get; set; }
+        public virtual global::Siemens.Welrator.HwConfiguration.Hmi.Model.CompileReturnValue CompileReturnValue { get; set; }
     }
     public partial class HmiApplicationData
     {
-        public static global::System.Type FullName { get; set; }
+        public static object FullName { get; set; }
     }
     public partial interface IAsyncCompile
     {

@@ -1,9 +1,13 @@
 // Stand-in (generated from the callers in part 011): Siemens.Welrator.HwConfiguration.Model, only the members part 011 uses.
 namespace Siemens.Welrator.HwConfiguration.Model
 {
+    public static partial class DeviceItemData
+    {
+        public static string DeviceItemNodes { get; set; }
+    }
     public partial interface IConfigBaseData
     {
-        object ConfigObjectTypeName { get; }
+        string ConfigObjectTypeName { get; }
         global::Siemens.Automation.ObjectFrame.ICoreObject CoreObject { get; }
     }
     public partial interface IDeviceItemData
@@ -11,11 +15,11 @@ namespace Siemens.Welrator.HwConfiguration.Model
         int PositionNumber { get; }
         string FwVersion { get; }
     }
-    public partial interface IGenericAttributeSet
-    {
-        object GetAttribute(string expandoAddressIdentifier);
-    }
     public partial interface IPersistentExpandoData
     {
+    }
+    public static partial class NodeData
+    {
+        public static string Subnet { get; set; }
     }
 }

@@ -1,0 +1,8 @@
+// Stand-in (generated from the callers in part 011): enum Siemens.Automation.DomainServices.ErrorCodeLocal.
+namespace Siemens.Automation.DomainServices
+{
+    public enum ErrorCodeLocal
+    {
+        ERR_OS_INCOMPATIBLE,
+    }
+}

@@ -1,0 +1,11 @@
+// Stand-in (generated from the callers in part 011): Siemens.Automation.CommonServices.FeedbackService, only the members part 011 uses.
+namespace Siemens.Automation.CommonServices.FeedbackService
+{
+    public partial interface ITransferProxy
+    {
+        event global::System.Func<string, string, global::Siemens.Welrator.Hmi.Transfer.enTrCeResult, int, int, int> NewMessageBox;
+        event global::System.Action<string, bool> NewProgressText;
+        event global::System.Action<int> NewProgressValue;
+        event global::System.Action TransferFinished;
+    }
+}

@@ -1,5 +1,0 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces, only the members part 011 uses.
-namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces
-{
-    internal static partial class P011NamespaceMarker { }
-}

@@ -1,0 +1,21 @@
+// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Utah.Common.Services, only the members part 011 uses.
+namespace Siemens.Welrator.Hmi.Utah.Common.Services
+{
+    public partial class DownloadData
+    {
+        public DownloadData() { }
+        public DownloadData(global::Siemens.Automation.OnlineAccess.OnlineInterface.IConnection connect, global::Siemens.Automation.ObjectFrame.ICoreObject rt, global::Siemens.Automation.DomainServices.IMessagePathFactory messagePathFactory, global::Siemens.Automation.DomainServices.ILoadMessageHeadline loadMessageHeadline, global::Siemens.Automation.DomainServices.ILoadData loadData, global::Siemens.Automation.DomainServices.IDomainServiceProcessState domainServiceProcessState, global::Siemens.Automation.DomainServices.IDownload downloadBusinessLogic) { }
+        public virtual string ProjectName { get; set; }
+        public virtual string DeviceName { get; set; }
+        public virtual global::Siemens.Automation.ObjectFrame.ICoreObject TargetToLoad { get; set; }
+        public virtual global::Siemens.Automation.DomainServices.ILoadMessageHeadline LoadMessageHeadline { get; set; }
+        public virtual global::Siemens.Automation.OnlineAccess.OnlineInterface.IConnection Connection { get; set; }
+        public virtual global::Siemens.Automation.DomainServices.IDomainServiceProcessState DomainServiceProcessState { get; set; }
+        public virtual global::Siemens.Automation.DomainServices.ILoadData LoadData { get; set; }
+        public virtual global::Siemens.Automation.DomainServices.IMessagePathFactory MessagePathFactory { get; set; }
+    }
+    public partial interface IFirmwareInstaller
+    {
+        bool Install(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler);
+    }
+}

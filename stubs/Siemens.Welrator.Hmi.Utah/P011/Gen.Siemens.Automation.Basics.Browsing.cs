@@ -1,0 +1,9 @@
+// Stand-in (generated from the callers in part 011): Siemens.Automation.Basics.Browsing, only the members part 011 uses.
+namespace Siemens.Automation.Basics.Browsing
+{
+    public partial class ILoadMessageReadyForLoadValues
+    {
+        public static global::Siemens.Welrator.Hmi.Utah.Common.Base.LoadMessageStatus ERROR { get; set; }
+        public static global::Siemens.Welrator.Hmi.Utah.Common.Base.LoadMessageStatus FATAL { get; set; }
+    }
+}
