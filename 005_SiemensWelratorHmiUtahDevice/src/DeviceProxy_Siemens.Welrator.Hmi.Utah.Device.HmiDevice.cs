@@ -34,7 +34,7 @@ public class DeviceProxy_Siemens_Welrator_Hmi_Utah_Device_HmiDevice : DeviceProx
 		}
 	}
 
-	public override Siemens.Welrator.Hmi.Device.Base.Api.IHmiDeviceProxy CreateProxy (Siemens.Welrator.Hmi.Utah.Common.Base.IHmiObject hmiObject)
+	public override Siemens.Welrator.Hmi.Utah.Device.IHmiDeviceProxy CreateProxy (Siemens.Welrator.Hmi.Utah.Common.Base.IHmiObject hmiObject)
 	{return new DeviceProxy_Siemens_Welrator_Hmi_Utah_Device_HmiDevice((Siemens.Welrator.Hmi.Utah.Device.HmiDevice)hmiObject);}
 
   private static bool IsNotRegistered = true;
@@ -925,7 +925,7 @@ public class DeviceProxy_Siemens_Welrator_Hmi_Utah_Device_HmiDevice : DeviceProx
 
     [Siemens.Welrator.Hmi.Utah.Common.Base.NotClonedAttribute]
     [global::System.ComponentModel.CategoryAttribute("General")]
-    [global::Siemens.Welrator.Hmi.Utah.Device.RangeAttribute(MinValue = 0, MaxValue = 10000)]
+    [global::Siemens.Welrator.Hmi.Utah.Common.Base.RangeAttribute(MinValue = 0, MaxValue = 10000)]
     public global::System.Int32 RegularlyMinutes
     {
 			get

@@ -273,7 +273,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		[NoCache(true)]
 		[MapProperty("StatusbarFont")]
 		[Category("UTAH_TextFormat")]
-		[Editor(typeof(FontEditor), typeof(UITypeEditor))]
+		[Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor))]
 		[TypeConverter(typeof(UIFontTypeConverter))]
 		public System.Drawing.Font StatusbarFont {
 			get { 

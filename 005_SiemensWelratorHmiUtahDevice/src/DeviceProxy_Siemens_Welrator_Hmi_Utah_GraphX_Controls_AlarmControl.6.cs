@@ -63,7 +63,7 @@ public partial class DeviceProxy_Siemens_Welrator_Hmi_Utah_GraphX_Controls_Alarm
 // reports the outcome of that lookup.
 if(!TimeBase_IsValid((TimeBase)currentValue))
          {  
-            object value_13 = this.GetDefaultValue("TimeBase", ref res);
+            object value_13 = this.GetDefaultValue("TimeBase", out res);
               if (res != PropertyResults.Ok)
                      { return (TimeBase) value_13; }
          }

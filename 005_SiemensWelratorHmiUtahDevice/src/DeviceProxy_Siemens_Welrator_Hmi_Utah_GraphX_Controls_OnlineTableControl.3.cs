@@ -91,7 +91,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
                 // baseHmiObject, because the getter does not write the fallback back.
                 if ((this.RTPersistence_IsValid(val) == false)) {
                     Siemens.Welrator.Hmi.Utah.Common.Base.PropertyResults status = default(Siemens.Welrator.Hmi.Utah.Common.Base.PropertyResults);
-                    object defaultValue = this.GetDefaultValue("RTPersistence", ref status);
+                    object defaultValue = this.GetDefaultValue("RTPersistence", out status);
                     // If the store reports ThrowNotImplemented, the default is not used and the
                     // invalid value is returned unchanged. No exception is raised here despite the
                     // status name.

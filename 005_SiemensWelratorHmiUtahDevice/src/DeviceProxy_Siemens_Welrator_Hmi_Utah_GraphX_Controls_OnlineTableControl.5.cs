@@ -47,7 +47,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
        [SupportedDynamicTypesAttribute(SupportedDynamicTypes.None)]
        [HandleAsAttribute("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle")]
        [Category("UTAH_TextFormat")]
-       [Editor(typeof(FontEditor), typeof(UITypeEditor))]
+       [Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor))]
        [DefaultValue(typeof(System.Drawing.Font), "Tahoma, 16px")]
        [TypeConverter(typeof(UIFontTypeConverter))]
        public System.Drawing.Font StatusbarFont
@@ -316,7 +316,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 // editor.
                 if (!TimeBase_IsValid(rsValue))
                 {
-                    object reqTimeBase = GetDefaultValue("TimeBase", ref propResult);
+                    object reqTimeBase = GetDefaultValue("TimeBase", out propResult);
                     // When no default is registered for "TimeBase", the invalid stored value is
                     // returned unchanged. The caller can therefore still receive a value outside
                     // the three allowed members.

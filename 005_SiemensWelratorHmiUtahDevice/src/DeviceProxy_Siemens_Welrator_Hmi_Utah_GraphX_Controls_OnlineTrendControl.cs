@@ -473,7 +473,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
             }
         }
 
-        [DefaultValue(typeof(Font), "Tahoma, 16px"), SupportedDynamicTypes(SupportedDynamicTypes.None), FontStyleRange, Editor(typeof(FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), NoCache(true), MapProperty("CtlFont"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), Category("UTAH_TextFormat")]
+        [DefaultValue(typeof(Font), "Tahoma, 16px"), SupportedDynamicTypes(SupportedDynamicTypes.None), FontStyleRange, Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), NoCache(true), MapProperty("CtlFont"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), Category("UTAH_TextFormat")]
         public Font Font
         {
             get
@@ -1116,7 +1116,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
             }
         }
    
-        [DefaultValue(typeof(Font), "Tahoma, 16px"), SupportedDynamicTypes(SupportedDynamicTypes.None), FontStyleRange, Editor(typeof(FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), NoCache(true), MapProperty("StatusbarFont"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), Category("UTAH_TextFormat")]
+        [DefaultValue(typeof(Font), "Tahoma, 16px"), SupportedDynamicTypes(SupportedDynamicTypes.None), FontStyleRange, Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), NoCache(true), MapProperty("StatusbarFont"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), Category("UTAH_TextFormat")]
         public Font StatusbarFont
         {
             get

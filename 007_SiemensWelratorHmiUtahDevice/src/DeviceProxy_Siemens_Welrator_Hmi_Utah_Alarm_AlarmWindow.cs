@@ -188,7 +188,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         // Only Alarms and AlarmsAndWarnings count as valid; anything else is replaced by the
         // registered default.
         if (!AlarmSource_IsValid(currentValue)) {
-            object defaultValue = GetDefaultValue("AlarmSource", ref result);
+            object defaultValue = GetDefaultValue("AlarmSource", out result);
             // With NoData there is no default to use, so the invalid stored value is returned
             // unchanged.
             if (result != PropertyResults.NoData)
@@ -373,7 +373,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         FillStyle currentValue = (FillStyle) GetIndexedValue("ButtonBackFillStyle", typeof(FillStyle));
         PropertyResults result = default(PropertyResults);
         if (!ButtonBackFillStyle_IsValid(currentValue)) {
-            object defaultValue = GetDefaultValue("ButtonBackFillStyle", ref result);
+            object defaultValue = GetDefaultValue("ButtonBackFillStyle", out result);
             if (result != PropertyResults.NoData)
                 currentValue = (FillStyle) defaultValue;
         }
@@ -478,7 +478,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         Siemens.Welrator.Hmi.Utah.Alarm.ButtonBarStyle currentValue = (Siemens.Welrator.Hmi.Utah.Alarm.ButtonBarStyle) GetIndexedValue("ButtonBarStyle", typeof(Siemens.Welrator.Hmi.Utah.Alarm.ButtonBarStyle));
         PropertyResults result = default(PropertyResults);
         if (!ButtonBarStyle_IsValid(currentValue)) {
-            object defaultValue = GetDefaultValue("ButtonBarStyle", ref result);
+            object defaultValue = GetDefaultValue("ButtonBarStyle", out result);
             if (result != PropertyResults.NoData)
                 currentValue = (Siemens.Welrator.Hmi.Utah.Alarm.ButtonBarStyle) defaultValue;
         }
@@ -697,7 +697,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         LineStyle currentValue = (LineStyle) GetIndexedValue("ButtonEdgeStyle", typeof(LineStyle));
         PropertyResults result = default(PropertyResults);
         if (!ButtonEdgeStyle_IsValid(currentValue)) {
-            object defaultValue = GetDefaultValue("ButtonEdgeStyle", ref result);
+            object defaultValue = GetDefaultValue("ButtonEdgeStyle", out result);
             if (result != PropertyResults.NoData)
                 currentValue = (LineStyle) defaultValue;
         }
@@ -1968,7 +1968,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         FlashingType currentValue = (FlashingType) GetIndexedValue("Flashing", typeof(FlashingType));
         PropertyResults result = default(PropertyResults);
         if (!Flashing_IsValid(currentValue)) {
-            object defaultValue = GetDefaultValue("Flashing", ref result);
+            object defaultValue = GetDefaultValue("Flashing", out result);
             if (result != PropertyResults.NoData)
                 currentValue = (FlashingType) defaultValue;
         }
@@ -3498,7 +3498,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
 
     // **** Start of Editor presentation logic
 
-    [Editor(typeof(FontEditor), typeof(UITypeEditor))]
+    [Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor))]
 
 
     // **** End of Editor presentation logic
@@ -3634,7 +3634,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         FillStyle currentValue = (FillStyle) GetIndexedValue("TableHeaderBackFillStyle", typeof(FillStyle));
         PropertyResults result = default(PropertyResults);
         if (!TableHeaderBackFillStyle_IsValid(currentValue)) {
-            object defaultValue = GetDefaultValue("TableHeaderBackFillStyle", ref result);
+            object defaultValue = GetDefaultValue("TableHeaderBackFillStyle", out result);
             if (result != PropertyResults.NoData)
                 currentValue = (FillStyle) defaultValue;
         }
@@ -3851,7 +3851,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         LineStyle currentValue = (LineStyle) GetIndexedValue("TableHeaderEdgeStyle", typeof(LineStyle));
         PropertyResults result = default(PropertyResults);
         if (!TableHeaderEdgeStyle_IsValid(currentValue)) {
-            object defaultValue = GetDefaultValue("TableHeaderEdgeStyle", ref result);
+            object defaultValue = GetDefaultValue("TableHeaderEdgeStyle", out result);
             if (result != PropertyResults.NoData)
                 currentValue = (LineStyle) defaultValue;
         }
@@ -3979,7 +3979,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
 
     // **** Start of Editor presentation logic
 
-    [Editor(typeof(FontEditor), typeof(UITypeEditor))]
+    [Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor))]
 
 
     // **** End of Editor presentation logic
@@ -4696,7 +4696,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         Siemens.Welrator.Hmi.Utah.Alarm.AlarmViewBasicMode currentValue = (Siemens.Welrator.Hmi.Utah.Alarm.AlarmViewBasicMode) GetIndexedValue("ViewType", typeof(Siemens.Welrator.Hmi.Utah.Alarm.AlarmViewBasicMode));
         PropertyResults result = default(PropertyResults);
         if (!ViewType_IsValid(currentValue)) {
-            object defaultValue = GetDefaultValue("ViewType", ref result);
+            object defaultValue = GetDefaultValue("ViewType", out result);
             if (result != PropertyResults.NoData)
                 currentValue = (Siemens.Welrator.Hmi.Utah.Alarm.AlarmViewBasicMode) defaultValue;
         }
@@ -4749,7 +4749,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         Siemens.Welrator.Hmi.Utah.Alarm.AlarmViewBasicMode currentValue = (Siemens.Welrator.Hmi.Utah.Alarm.AlarmViewBasicMode) GetIndexedValue("ViewTypeForSaveStream", typeof(Siemens.Welrator.Hmi.Utah.Alarm.AlarmViewBasicMode));
         PropertyResults result = default(PropertyResults);
         if (!ViewTypeForSaveStream_IsValid(currentValue)) {
-            object defaultValue = GetDefaultValue("ViewTypeForSaveStream", ref result);
+            object defaultValue = GetDefaultValue("ViewTypeForSaveStream", out result);
             if (result != PropertyResults.NoData)
                 currentValue = (Siemens.Welrator.Hmi.Utah.Alarm.AlarmViewBasicMode) defaultValue;
         }

@@ -296,7 +296,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 // as the default when one is registered.
                 if (!this.ButtonBackFillStyle_IsValid(property))
                 {
-                    object defaultValue = base.GetDefaultValue("ButtonBackFillStyle", ref results);
+                    object defaultValue = base.GetDefaultValue("ButtonBackFillStyle", out results);
                     // The default is used only when one exists. Otherwise the cast below would be
                     // applied to a value that does not represent a default.
                     if (results != PropertyResults.RT_DEFAULT_VALUE_NOT_EXISTING)
@@ -431,7 +431,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 // value is kept when no default is registered.
                 if (!this.ButtonEdgeStyle_IsValid(property))
                 {
-                    object defaultValue = base.GetDefaultValue("ButtonEdgeStyle", ref results);
+                    object defaultValue = base.GetDefaultValue("ButtonEdgeStyle", out results);
                     if (results != PropertyResults.RT_DEFAULT_VALUE_NOT_EXISTING)
                     {
                         property = (LineStyle) defaultValue;
@@ -626,7 +626,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
             }
         }
 
-        [Browsable(true), Category("UTAH_TextFormat"), TypeConverter(typeof(UIFontTypeConverter)), Editor(typeof(FontEditor), typeof(UITypeEditor)), MapProperty("ComboboxFont"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), NoCache(true), DefaultValue(typeof(Font), "Tahoma,15px"), FontStyleRange]
+        [Browsable(true), Category("UTAH_TextFormat"), TypeConverter(typeof(UIFontTypeConverter)), Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), MapProperty("ComboboxFont"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), NoCache(true), DefaultValue(typeof(Font), "Tahoma,15px"), FontStyleRange]
         public Font ComboboxFont
         {
             get
@@ -924,7 +924,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 // Same fallback rule, over the same three line styles as ButtonEdgeStyle.
                 if (!this.EdgeStyle_IsValid(property))
                 {
-                    object defaultValue = base.GetDefaultValue("EdgeStyle", ref results);
+                    object defaultValue = base.GetDefaultValue("EdgeStyle", out results);
                     if (results != PropertyResults.RT_DEFAULT_VALUE_NOT_EXISTING)
                     {
                         property = (LineStyle) defaultValue;
@@ -1163,7 +1163,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
             }
         }
 
-        [HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), MapProperty("Font"), Category("UTAH_TextFormat"), TypeConverter(typeof(UIFontTypeConverter)), Editor(typeof(FontEditor), typeof(UITypeEditor)), DefaultValue(typeof(Font), "Tahoma,15px"), FontStyleRange, NoCache(true), Browsable(true)]
+        [HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), MapProperty("Font"), Category("UTAH_TextFormat"), TypeConverter(typeof(UIFontTypeConverter)), Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), DefaultValue(typeof(Font), "Tahoma,15px"), FontStyleRange, NoCache(true), Browsable(true)]
         public Font Font
         {
             get
@@ -1189,7 +1189,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
             }
         }
 
-        [MapProperty("HeaderFont"), Browsable(true), Category("UTAH_TextFormat"), TypeConverter(typeof(UIFontTypeConverter)), Editor(typeof(FontEditor), typeof(UITypeEditor)), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), NoCache(true), DefaultValue(typeof(Font), "Tahoma,15px"), FontStyleRange]
+        [MapProperty("HeaderFont"), Browsable(true), Category("UTAH_TextFormat"), TypeConverter(typeof(UIFontTypeConverter)), Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), NoCache(true), DefaultValue(typeof(Font), "Tahoma,15px"), FontStyleRange]
         public Font HeaderFont
         {
             get
@@ -1630,7 +1630,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 // registered default when one exists, otherwise as the stored value.
                 if (!this.SimpleView_IsValid(property))
                 {
-                    object defaultValue = base.GetDefaultValue("SimpleView", ref results);
+                    object defaultValue = base.GetDefaultValue("SimpleView", out results);
                     if (results != PropertyResults.RT_DEFAULT_VALUE_NOT_EXISTING)
                     {
                         property = (ViewTypeEs) defaultValue;
@@ -1667,7 +1667,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
             }
         }
 
-        [MapProperty("StatuslineFont"), Category("UTAH_TextFormat"), Browsable(true), Editor(typeof(FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), DefaultValue(typeof(Font), "Tahoma,15px"), FontStyleRange, HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), NoCache(true)]
+        [MapProperty("StatuslineFont"), Category("UTAH_TextFormat"), Browsable(true), Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), DefaultValue(typeof(Font), "Tahoma,15px"), FontStyleRange, HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), NoCache(true)]
         public Font StatuslineFont
         {
             get
@@ -1775,7 +1775,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 PropertyResults results = new PropertyResults();
                 if (!this.TableHeaderBackFillStyle_IsValid(property))
                 {
-                    object defaultValue = base.GetDefaultValue("TableHeaderBackFillStyle", ref results);
+                    object defaultValue = base.GetDefaultValue("TableHeaderBackFillStyle", out results);
                     if (results != PropertyResults.RT_DEFAULT_VALUE_NOT_EXISTING)
                     {
                         property = (FillStyle) defaultValue;
@@ -1907,7 +1907,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 // is invalid here and falls back to the default.
                 if (!this.TableHeaderEdgeStyle_IsValid(property))
                 {
-                    object defaultValue = base.GetDefaultValue("TableHeaderEdgeStyle", ref results);
+                    object defaultValue = base.GetDefaultValue("TableHeaderEdgeStyle", out results);
                     if (results != PropertyResults.RT_DEFAULT_VALUE_NOT_EXISTING)
                     {
                         property = (LineStyle) defaultValue;
@@ -2281,7 +2281,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 // EdgeStyle, in a different order.
                 if (!this.TextualObjectsEdgeStyle_IsValid(property))
                 {
-                    object defaultValue = base.GetDefaultValue("TextualObjectsEdgeStyle", ref results);
+                    object defaultValue = base.GetDefaultValue("TextualObjectsEdgeStyle", out results);
                     if (results != PropertyResults.RT_DEFAULT_VALUE_NOT_EXISTING)
                     {
                         property = (LineStyle) defaultValue;

@@ -329,7 +329,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
                     // The default comes from the base class's attribute lookup, not from the
                     // DefaultValue attribute directly. Changing the attribute alone may not change
                     // what is substituted here.
-                    object defaultValue = base.GetDefaultValue("EdgeStyle", ref results);
+                    object defaultValue = base.GetDefaultValue("EdgeStyle", out results);
                     // Results is created fresh for each read and filled by GetDefaultValue. Only
                     // the AlwaysUseIgnoreValue outcome suppresses the substitution.
                     if (results != PropertyResults.AlwaysUseIgnoreValue)
@@ -391,7 +391,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
                 PropertyResults results = new PropertyResults();
                 if (!this.Flashing_IsValid(flashing))
                 {
-                    object defaultValue = base.GetDefaultValue("Flashing", ref results);
+                    object defaultValue = base.GetDefaultValue("Flashing", out results);
                     if (results != PropertyResults.AlwaysUseIgnoreValue)
                     {
                         flashing = (FlashingType) defaultValue;
@@ -714,7 +714,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
             }
         }
 
-        [Category("UTAH_TextFormat"), Editor(typeof(FontEditor), typeof(UITypeEditor)), FontStyleRange(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline), MapProperty("Font"), PropertyChangedEvent, DefaultValue(typeof(Font), "Tahoma,15px"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), SupportedDynamicTypes, NoCache(true), TypeConverter(typeof(UIFontTypeConverter))]
+        [Category("UTAH_TextFormat"), Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), FontStyleRange(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline), MapProperty("Font"), PropertyChangedEvent, DefaultValue(typeof(Font), "Tahoma,15px"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), SupportedDynamicTypes, NoCache(true), TypeConverter(typeof(UIFontTypeConverter))]
         public Font TableFont
         {
             // Mapped through GetNearestFont, so the returned font may differ from the one stored.
@@ -771,7 +771,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
                 PropertyResults results = new PropertyResults();
                 if (!this.TableHeaderBackFillStyle_IsValid(tableHeaderBackFillStyle))
                 {
-                    object defaultValue = base.GetDefaultValue("TableHeaderBackFillStyle", ref results);
+                    object defaultValue = base.GetDefaultValue("TableHeaderBackFillStyle", out results);
                     if (results != PropertyResults.AlwaysUseIgnoreValue)
                     {
                         tableHeaderBackFillStyle = (FillStyle) defaultValue;
@@ -887,7 +887,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
                 PropertyResults results = new PropertyResults();
                 if (!this.TableHeaderEdgeStyle_IsValid(tableHeaderEdgeStyle))
                 {
-                    object defaultValue = base.GetDefaultValue("TableHeaderEdgeStyle", ref results);
+                    object defaultValue = base.GetDefaultValue("TableHeaderEdgeStyle", out results);
                     if (results != PropertyResults.AlwaysUseIgnoreValue)
                     {
                         tableHeaderEdgeStyle = (LineStyle) defaultValue;
@@ -951,7 +951,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
             return currentValue;
         }
 
-        [PropertyChangedEvent, Category("UTAH_TextFormat"), Editor(typeof(FontEditor), typeof(UITypeEditor)), FontStyleRange(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline), MapProperty("HeaderFont"), SupportedDynamicTypes, DefaultValue(typeof(Font), "Tahoma,15px"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), NoCache(true), TypeConverter(typeof(UIFontTypeConverter))]
+        [PropertyChangedEvent, Category("UTAH_TextFormat"), Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), FontStyleRange(FontStyle.Bold | FontStyle.Italic | FontStyle.Underline), MapProperty("HeaderFont"), SupportedDynamicTypes, DefaultValue(typeof(Font), "Tahoma,15px"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), NoCache(true), TypeConverter(typeof(UIFontTypeConverter))]
         public Font TableHeaderFont
         {
             get => 
@@ -1113,7 +1113,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
                 PropertyResults results = new PropertyResults();
                 if (!this.ViewType_IsValid(viewType))
                 {
-                    object defaultValue = base.GetDefaultValue("ViewType", ref results);
+                    object defaultValue = base.GetDefaultValue("ViewType", out results);
                     if (results != PropertyResults.AlwaysUseIgnoreValue)
                     {
                         viewType = (PasswordViewType) defaultValue;

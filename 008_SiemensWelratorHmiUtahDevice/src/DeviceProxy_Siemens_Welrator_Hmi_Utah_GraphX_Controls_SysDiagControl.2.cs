@@ -579,7 +579,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
                 if ((this.RTPersistence_IsValid(value) == false)) {
                     // The default is requested only when the stored value is invalid. A valid
                     // value is returned unchanged, with no extra lookup.
-                    object defaultValue = base.GetDefaultValue("RTPersistence", ref result);
+                    object defaultValue = base.GetDefaultValue("RTPersistence", out result);
                     // The default replaces the invalid value only when the result differs from
                     // ReturnValueOfGetDefaults. Otherwise the invalid stored value is returned
                     // unchanged.

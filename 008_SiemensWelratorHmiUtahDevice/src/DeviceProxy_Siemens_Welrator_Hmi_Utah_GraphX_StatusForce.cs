@@ -1148,7 +1148,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		// The proxy key "TableFont" maps to "Font" on the control. Reading passes through
 		// GetNearestFont, and the value can be null if no Font is stored.
-		[Category("UTAH_TextFormat"), DefaultValue(typeof(Font), "Tahoma,17px"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), Editor(typeof(FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), PropertyChangedEvent, SupportedDynamicTypes(), FontStyleRange(), NoCache(true), MapProperty("Font")]
+		[Category("UTAH_TextFormat"), DefaultValue(typeof(Font), "Tahoma,17px"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), PropertyChangedEvent, SupportedDynamicTypes(), FontStyleRange(), NoCache(true), MapProperty("Font")]
 		public Font TableFont
 		{
 			get
@@ -1384,7 +1384,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		// The proxy key "TableHeaderFont" maps to "HeaderFont". It is also the font named in the
 		// class-level FontPropertyName.
-		[Category("UTAH_TextFormat"), DefaultValue(typeof(Font), "Tahoma,17px"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), Editor(typeof(FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), PropertyChangedEvent, SupportedDynamicTypes(), FontStyleRange(), NoCache(true), MapProperty("HeaderFont")]
+		[Category("UTAH_TextFormat"), DefaultValue(typeof(Font), "Tahoma,17px"), HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle"), Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.FontEditor), typeof(UITypeEditor)), TypeConverter(typeof(UIFontTypeConverter)), PropertyChangedEvent, SupportedDynamicTypes(), FontStyleRange(), NoCache(true), MapProperty("HeaderFont")]
 		public Font TableHeaderFont
 		{
 			get

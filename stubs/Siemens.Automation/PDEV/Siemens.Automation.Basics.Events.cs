@@ -1,0 +1,7 @@
+// Stand-in for the host framework's delayed-record event delegate (PDEV), forwarded by the device proxies.
+using System;
+
+namespace Siemens.Automation.Basics.Events
+{
+    public delegate void RecordDelayEventHandler(object sender, EventArgs e);
+}

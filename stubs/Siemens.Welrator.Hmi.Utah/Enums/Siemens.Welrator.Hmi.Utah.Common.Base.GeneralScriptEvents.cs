@@ -1,0 +1,9 @@
+// Stand-in enum of the HMI object model (PDEV): the members the device proxies name.
+namespace Siemens.Welrator.Hmi.Utah.Common.Base
+{
+    public enum GeneralScriptEvents
+    {
+        OnActivate,
+        OnDeactivate
+    }
+}

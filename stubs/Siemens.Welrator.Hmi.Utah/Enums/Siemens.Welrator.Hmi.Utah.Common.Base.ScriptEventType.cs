@@ -1,0 +1,18 @@
+// Stand-in enum of the HMI object model (PDEV): the members the device proxies name.
+namespace Siemens.Welrator.Hmi.Utah.Common.Base
+{
+    public enum ScriptEventType
+    {
+        StandardEventActivate,
+        StandardEventClick,
+        StandardEventObjectChange,
+        StandardEventPressKeyboard,
+        StandardEventPressLeft,
+        StandardEventPressRight,
+        StandardEventReleaseKeyboard,
+        StandardEventReleaseLeft,
+        StandardEventReleaseRight,
+        Activate,
+        Deactivate
+    }
+}

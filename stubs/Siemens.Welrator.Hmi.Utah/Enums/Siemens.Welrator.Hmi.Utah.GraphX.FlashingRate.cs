@@ -1,0 +1,8 @@
+// Stand-in enum of the HMI object model (PDEV): the members the device proxies name.
+namespace Siemens.Welrator.Hmi.Utah.GraphX
+{
+    public enum FlashingRate
+    {
+        Medium
+    }
+}

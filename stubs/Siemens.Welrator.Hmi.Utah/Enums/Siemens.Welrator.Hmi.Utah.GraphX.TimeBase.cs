@@ -1,0 +1,17 @@
+// Stand-in enum of the HMI object model (PDEV): the members the device proxies name.
+namespace Siemens.Welrator.Hmi.Utah.GraphX
+{
+    public enum TimeBase
+    {
+        DeviceSetting,
+        Server,
+        Local,
+        Manual_UTC,
+        Manual_LocalTime,
+        Ms,
+        Ns,
+        RTClient,
+        UTCTime,
+        LocalTime
+    }
+}

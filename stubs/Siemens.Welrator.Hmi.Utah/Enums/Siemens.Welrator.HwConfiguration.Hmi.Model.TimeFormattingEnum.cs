@@ -1,0 +1,8 @@
+// Stand-in enum of the HMI object model (PDEV): the members the device proxies name.
+namespace Siemens.Welrator.HwConfiguration.Hmi.Model
+{
+    public enum TimeFormattingEnum
+    {
+
+    }
+}

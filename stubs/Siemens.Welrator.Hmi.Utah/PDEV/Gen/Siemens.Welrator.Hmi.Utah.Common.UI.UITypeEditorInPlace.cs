@@ -1,0 +1,22 @@
+// Stand-in types of the HMI object model and host (PDEV), namespace Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace: only what the device proxies name.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+
+namespace Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace
+{
+    public partial class UIBooleanCheckBoxEditor : UITypeEditor
+    {
+    }
+
+    public partial class UIObjectPickerEditor : UITypeEditor
+    {
+    }
+
+    public partial class UISpinEditorPrxLimits : UITypeEditor
+    {
+    }
+}

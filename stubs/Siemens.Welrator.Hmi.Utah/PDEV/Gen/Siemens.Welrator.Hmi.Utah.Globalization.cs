@@ -1,0 +1,18 @@
+// Stand-in types of the HMI object model and host (PDEV), namespace Siemens.Welrator.Hmi.Utah.Globalization: only what the device proxies name.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+
+namespace Siemens.Welrator.Hmi.Utah.Globalization
+{
+    public partial class HmiLanguageAndFontSettings : Siemens.Welrator.Hmi.Utah.Common.Base.HmiObject
+    {
+    }
+
+    public partial class UIImageTypeConverter : TypeConverter
+    {
+    }
+}

@@ -1,0 +1,14 @@
+// Stand-in types of the HMI object model and host (PDEV), namespace Siemens.Welrator.Hmi.Utah.GraphX.Controls.SysDiagViewer.Designers: only what the device proxies name.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
+using System.Drawing.Design;
+
+namespace Siemens.Welrator.Hmi.Utah.GraphX.Controls.SysDiagViewer.Designers
+{
+    public partial class ScreenItemViewSysDiagControlDesigner
+    {
+    }
+}
