@@ -1,58 +1,55 @@
+using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using Siemens.Welrator.PlcLanguages.SclPLL.Parser;
 using Xunit;
 
 namespace Tests.Part016
 {
-    /// <summary>016 checks the tree the SCL parser builds: types, names, constants, CASE labels.</summary>
+    /// <summary>016 checks the tree the SCL parser builds: types, names, constants, CASE labels, outputs.</summary>
     public class SemanticCheckTests
     {
-        internal static SclCompilation Check(string source, string cpu = "1500", params KeyValuePair<string, object>[] options)
+        /// <summary>Compiles an example file of Part016/scl with the options given as key=value.</summary>
+        internal static List<string> Check(string file, params string[] options)
         {
-            var context = new Dictionary<string, object> { { "CPU", cpu } };
-            foreach (var o in options) context[o.Key] = o.Value;
-            var c = SclCompilation.Parse(source, context);
+            var context = new Dictionary<string, object> { { "CPU", "1500" } };
+            foreach (string[] kv in options.Select(o => o.Split('='))) context[kv[0]] = bool.Parse(kv[1]);
+            string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Part016", "scl", file);
+            var c = SclCompilation.Parse(File.ReadAllText(path), context);
             c.CheckSemantics();
-            return c;
+            return c.Errors.Messages.Select(m => m.Id + "@" + m.Line).ToList();
         }
-
-        const string Head = "FUNCTION_BLOCK \"Mixer\"\nVAR_INPUT speed : INT; on : BOOL; END_VAR\nVAR count : DINT; END_VAR\nBEGIN\n";
 
         [Fact]
         public void CleanBlockGivesNoMessage()
         {
-            var c = Check(Head + "count := speed * 2 + -3;\nIF count > 10 THEN count := count - 1; END_IF;\nEND_FUNCTION_BLOCK\n");
-            Assert.Empty(c.Errors.Messages);
+            Assert.Empty(Check("scale.scl"));
         }
 
         [Fact]
         public void FaultsAreReportedWithTheirIds()
         {
-            var c = Check(Head + "count := speed + on;\ncount := missing;\nCASE speed OF 1..5: count := 1; 4: count := 2; END_CASE;\nWHILE speed DO count := 1; END_WHILE;\nEND_FUNCTION_BLOCK\n");
-            var ids = c.Errors.Messages.Select(m => m.Id + "@" + m.Line).ToList();
-            Assert.Contains("STX_SCL_90021@5", ids);
-            Assert.Contains("STR_UNKNOWN_IDENT@6", ids);
-            Assert.Contains("STX_CASE_RANGES_OVERLAP@7", ids);
-            Assert.Contains("STxSem_NotLegalTypeInExpression@8", ids);
-        }
-    
-
-        [Fact]
-        public void IecModeRangeChecksConstants()
-        {
-            const string source = "FUNCTION \"C\" : VOID\nVAR_TEMP small : SINT; END_VAR\nBEGIN\nsmall := 300;\nsmall := 100;\nEND_FUNCTION\n";
-            Assert.Empty(Check(source).Errors.Messages);
-            var iec = Check(source, "1500", new KeyValuePair<string, object>("IECCheck", true));
-            Assert.Equal(new[] { "SCLP_GRM_CONSTANT_OUT_OF_RANGE@4" }, iec.Errors.Messages.Select(m => m.Id + "@" + m.Line));
+            var ids = Check("mixer.scl", "IECCheck=true");
+            Assert.Contains("STX_SCL_90021@13", ids);
+            Assert.Contains("STR_UNKNOWN_IDENT@14", ids);
+            Assert.Contains("SCLP_GRM_CONSTANT_OUT_OF_RANGE@15", ids);
+            Assert.Contains("STX_CASE_RANGES_OVERLAP@17", ids);
+            Assert.Contains("STX_CASE_RANGES_OVERLAP@18", ids);
+            Assert.Contains("STxSem_NotLegalTypeInExpression@20", ids);
         }
 
         [Fact]
-        public void OutputReadBeforeItIsWrittenWarns()
+        public void ConstantsAreRangeCheckedOnlyInIecMode()
         {
-            const string source = "FUNCTION \"O\" : VOID\nVAR_INPUT a : INT; END_VAR\nVAR_OUTPUT q : INT; r : INT; END_VAR\nBEGIN\nr := a;\nr := q + 1;\nq := r;\nr := q;\nEND_FUNCTION\n";
-            var c = Check(source, "1500", new KeyValuePair<string, object>("IsCompileCall", true));
-            Assert.Equal(new[] { "STL108@6" }, c.Errors.Messages.Select(m => m.Id + "@" + m.Line));
+            Assert.DoesNotContain("SCLP_GRM_CONSTANT_OUT_OF_RANGE@15", Check("mixer.scl"));
+        }
+
+        [Fact]
+        public void OutputReadBeforeItIsWrittenWarnsInACompile()
+        {
+            Assert.Equal(new[] { "STL108@11" }, Check("outputs.scl", "IsCompileCall=true"));
+            Assert.Empty(Check("outputs.scl"));
         }
     }
 }
