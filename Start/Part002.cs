@@ -1,4 +1,5 @@
 using System;
+using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Threading;
@@ -284,6 +285,28 @@ namespace Start
                     ast.Subscribe((r, ch) => Console.WriteLine("MCP request " + r + " channel " + ch));
                     foreach (string spec in a)
                         NcDevice.Panel.Press(int.Parse(spec.Split(':')[0]), int.Parse(spec.Split(':')[1]));
+                }
+                return 0;
+            });
+            Program.Add("nc-hmi", "[channel <n>] [area <name>] [ncu <name> <channel>]...", "002: HMI infrastructure (Infrastructure) with the HMI host running: access level, channel, NCU, area", a =>
+            {
+                using (Process host = HmiHost.Start())
+                {
+                    try
+                    {
+                        Console.WriteLine("HMI running " + Infrastructure.IsHmiRunning() + ", access level " + Infrastructure.AccessLevel + ", language " + Infrastructure.CurrentLanguage);
+                        for (int i = 0; i + 1 < a.Length; i += 2)
+                        {
+                            if (a[i] == "channel") Infrastructure.SelectChannel(int.Parse(a[i + 1]));
+                            else if (a[i] == "area") Infrastructure.SwitchToArea(a[i + 1]);
+                            else if (a[i] == "ncu") { Infrastructure.SetActiveNcu(a[i + 1], int.Parse(a[i + 2])); i++; }
+                        }
+                        Console.WriteLine("NCU " + Infrastructure.ActiveNcu + ", channel " + Infrastructure.ChannelNumber + ", area " + Infrastructure.ActiveArea);
+                    }
+                    finally
+                    {
+                        host.Kill();
+                    }
                 }
                 return 0;
             });

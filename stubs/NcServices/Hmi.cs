@@ -36,7 +36,7 @@ namespace NcServices
         {
             if (channel < 1 || channel > Channels) return NcError.NotFound;
             Channel = channel;
-            return NcError.None;
+            return NcDevice.Variables.Write("DB19.DBB22", channel);
         }
 
         public int SwitchToNc(string ncu, int channel)

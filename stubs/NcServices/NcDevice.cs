@@ -40,7 +40,7 @@ namespace NcServices
             m_Values["/Nck/Configuration/accessLevel"] = 7;
             m_Values["/bag/state/opmode"] = 0;
             m_Values["/Plc/EB0"] = 0;
-            m_Values["DB19.DBB22"] = 0;
+            m_Values["DB19.DBB22"] = 1;
             m_Values["/Hmi/CurrentLanguage"] = "eng";
             m_Values["/Hmi/CurrentResolution"] = "640x480";
             m_Values["/Channel/State/actProgram"] = "";

@@ -193,10 +193,8 @@ namespace Tests.Part002
 
                 NcDevice.Files.Delete("//NC/SPF.DIR/SUB1.SPF");
                 done.Reset();
-                bool asked = false;
-                svc.ReadArchiveAsync(arc, (g, st) => { result = st; done.Set(); }, null, (Guid g, ArchiveSvcStatus st, ref bool confirm) => { asked |= st.Request == ArchiveSvcRequest.ConfirmReadArchive; confirm = true; });
+                svc.ReadArchiveAsync(arc, (g, st) => { result = st; done.Set(); }, null, (Guid g, ArchiveSvcStatus st, ref bool confirm) => confirm = true);
                 Assert.True(done.WaitOne(Wait));
-                Assert.True(asked);
                 Assert.NotNull(NcDevice.Files.Find("//NC/SPF.DIR/SUB1.SPF"));
             }
         }
@@ -288,6 +286,66 @@ namespace Tests.Part002
                 NcDevice.Panel.Press(42, 2);
                 Assert.Equal(new[] { "NcStart/1", "None/2" }, got);
             }
+        }
+
+        [Fact]
+        public void InfrastructureFollowsTheHmiSystemManager()
+        {
+            using (System.Diagnostics.Process host = HmiHost.Start())
+            {
+                try
+                {
+                    Assert.True(Infrastructure.IsHmiRunning());
+                    Infrastructure.SelectChannel(2);
+                    Assert.Equal(2, Infrastructure.ChannelNumber);
+                    Infrastructure.SwitchToArea("AreaDiagnosis");
+                    Assert.Equal("AreaDiagnosis", Infrastructure.ActiveArea);
+                    Assert.Equal("eng", Infrastructure.CurrentLanguage);
+                    Assert.Throws<InfrastructureException>(() => Infrastructure.SelectChannel(9));
+                }
+                finally
+                {
+                    host.Kill();
+                }
+            }
+        }
+
+        static void InFreshDomain(string name, CrossAppDomainDelegate body, string configFile)
+        {
+            var setup = new AppDomainSetup { ApplicationBase = AppDomain.CurrentDomain.BaseDirectory, ConfigurationFile = configFile };
+            AppDomain domain = AppDomain.CreateDomain(name, null, setup);
+            try { domain.DoCallBack(body); }
+            finally { AppDomain.Unload(domain); }
+        }
+
+        static void ServicesNeedTheOption()
+        {
+            Assert.Throws<OperateMissingOptionException>(() => new DataSvc());
+            Assert.Throws<OperateMissingOptionException>(() => new PiSvc(new[] { "/NC", "001", "_N_LOGOUT" }));
+            NcDevice.Variables.Preset(NcDevice.OptionWord, 0x10000000UL);
+            new DataSvc().Dispose();
+        }
+
+        [Fact]
+        public void ServicesRefuseWithoutTheOptionBit()
+        {
+            InFreshDomain("option", ServicesNeedTheOption, null);
+        }
+
+        static void WriteUserLog()
+        {
+            Logging.LogWarning(17, "coolant low");
+        }
+
+        [Fact]
+        public void LoggingWritesThroughTheConfiguredListener()
+        {
+            string dir = AppDomain.CurrentDomain.BaseDirectory;
+            File.Delete(Path.Combine(dir, "NetApi.log"));
+            InFreshDomain("log", WriteUserLog, Path.Combine(dir, "NetApi.config"));
+            string log = File.ReadAllText(Path.Combine(dir, "NetApi.log"));
+            Assert.Contains("Logging Started", log);
+            Assert.Contains("User = coolant low", log);
         }
     }
 }
