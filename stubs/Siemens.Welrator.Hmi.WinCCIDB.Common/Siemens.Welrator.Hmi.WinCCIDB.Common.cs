@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.Common
 {
-    public partial class Resources { }
+
     public partial class OPCXML_DataAccess { }
     public partial class ReplyBase { }
     public partial class ServerStatus { }

@@ -8,5 +8,6 @@ namespace Siemens.Automation.Basics
         TargetUndoable,
         NoEffect,
         NotApplicable,
+        DoesNotChangeObjects,
     }
 }

@@ -92,11 +92,3 @@ namespace Siemens.Automation.Basics.DataBinding.Interpreters
 namespace Siemens.Welrator.Hmi.WinCCIDB.Common
 {
 }
-
-namespace Siemens.Automation.Basics
-{
-    public partial class CommandReturnCodes
-    {
-        public static readonly CommandReturnCodes Success = new CommandReturnCodes();
-    }
-}

@@ -5,6 +5,6 @@ namespace Siemens.Automation.ObjectFrame.BusinessLogic
 {
     public partial interface IBusinessLogicConnector
     {
-        dynamic SetBusinessLogic(params object[] args);
+        void SetBusinessLogic(int serviceCookie, object businessLogic);
     }
 }

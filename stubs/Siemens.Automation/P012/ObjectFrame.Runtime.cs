@@ -68,6 +68,13 @@ namespace Siemens.Automation.ObjectFrame.Private
                 }
                 else
                 {
+                    ParameterInfo[] declared = method.GetParameters();
+                    if (declared.Length > 0 && declared[declared.Length - 1].IsDefined(typeof(ParamArrayAttribute), false))
+                    {
+                        var expanded = args.Take(args.Length - 1).ToList();
+                        expanded.AddRange((object[])args[args.Length - 1] ?? new object[0]);
+                        args = expanded.ToArray();
+                    }
                     MethodInfo m = Find(method, args);
                     if (m == null)
                     {
@@ -75,7 +82,8 @@ namespace Siemens.Automation.ObjectFrame.Private
                     }
                     result = m.Invoke(Target, args);
                 }
-                return new ReturnMessage(result, args, args.Length, call.LogicalCallContext, call);
+                object[] outArgs = args.Length == call.Args.Length ? args : call.Args;
+                return new ReturnMessage(result, outArgs, outArgs.Length, call.LogicalCallContext, call);
             }
             catch (TargetInvocationException ex)
             {
@@ -131,6 +139,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         internal static readonly Dictionary<Type, IAttributeSetFactory> AttributeSetFactories = new Dictionary<Type, IAttributeSetFactory>();
         internal static readonly Dictionary<Type, object> ValueFactories = new Dictionary<Type, object>();
         internal static readonly Dictionary<int, string> TypeNames = new Dictionary<int, string>();
+        internal static readonly Dictionary<int, Type> TypeClasses = new Dictionary<int, Type>();
         internal static readonly Dictionary<string, int> RelationIds = new Dictionary<string, int>(StringComparer.OrdinalIgnoreCase);
         private static readonly HashSet<Assembly> s_Registered = new HashSet<Assembly>();
 
@@ -159,6 +168,7 @@ namespace Siemens.Automation.ObjectFrame.Private
                     if (fullName == null || typeId == null || typeId.FieldType != typeof(TypeId)) continue;
                     string name = (string)fullName.GetValue(null);
                     TypeNames[((TypeId)typeId.GetValue(null)).Value] = name;
+                    TypeClasses[((TypeId)typeId.GetValue(null)).Value] = t;
                     foreach (FieldInfo f in t.GetFields(BindingFlags.Public | BindingFlags.Static).Where(f => f.FieldType == typeof(RelationId)))
                     {
                         RelationIds[name + "." + f.Name] = ((RelationId)f.GetValue(null)).Value;
@@ -256,7 +266,12 @@ namespace Siemens.Automation.ObjectFrame.Private
             return new Scope();
         }
 
-        protected object ProtectedGetAttribute(int slot) { return Store.GetValue(m_Id.Value, slot); }
+        /// <summary>An array value is kept as its shared buffer and handed out as a new array over it (copy on write).</summary>
+        protected object ProtectedGetAttribute(int slot)
+        {
+            object v = Store.GetValue(m_Id.Value, slot);
+            return v is CoreArrayBuffer ? ((CoreArrayBuffer)v).CreateCoreArray() : v;
+        }
         protected string ProtectedGetAttributeString(int slot) { return (string)ProtectedGetAttribute(slot) ?? string.Empty; }
         protected bool ProtectedGetAttributeBool(int slot) { return Convert.ToBoolean(ProtectedGetAttribute(slot) ?? false); }
         protected int ProtectedGetAttributeInt32(int slot) { return Convert.ToInt32(ProtectedGetAttribute(slot) ?? 0); }
@@ -266,6 +281,8 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         protected void ProtectedSetAttribute(int slot, object value, bool notify, bool undoable, bool checkAccess)
         {
+            if (value is ICoreArrayInternal) value = ((ICoreArrayInternal)value).Buffer.Clone();
+            else if (value is ICopyOnModifySupport && value.GetType().IsValueType) value = ((ICopyOnModifySupport)value).Clone();
             Store.SetValue(m_Id.Value, slot, value);
         }
 
@@ -319,7 +336,8 @@ namespace Siemens.Automation.ObjectFrame.Private
             m_Context = context;
             m_TypeId = typeId;
             m_Parent = parent;
-            Proxy = StandInProxy.Create<ICoreObject>(this, typeof(IServiceProvider));
+            Proxy = StandInProxy.Create<ICoreObject>(this, typeof(IServiceProvider), typeof(Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicConnector),
+                                                     typeof(Siemens.Automation.ObjectFrame.Events.ICoreObjectEvents));
         }
 
         public ICoreObject Proxy { get; private set; }
@@ -338,10 +356,22 @@ namespace Siemens.Automation.ObjectFrame.Private
         public ICoreContext Context { get { return m_Context.Proxy; } }
         public ICoreContext GetContext() { return m_Context.Proxy; }
         public TypeId GetTypeId() { return m_TypeId; }
+
+        /// <summary>The model type of the object: the generated static class that holds its type id.</summary>
+        public Type GetObjectType() { Type t; return ModelRegistry.TypeClasses.TryGetValue(m_TypeId.Value, out t) ? t : null; }
         public string GetName() { return m_Name; }
         public void SetName(string name) { m_Name = name; }
+
+        /// <summary>The business logic objects registered on the object, by service cookie; their extenders add properties.</summary>
+        internal readonly SortedDictionary<int, object> BusinessLogic = new SortedDictionary<int, object>();
+        public void SetBusinessLogic(int serviceCookie, object businessLogic) { BusinessLogic[serviceCookie] = businessLogic; }
+
+        public event Siemens.Automation.ObjectFrame.Events.CoreObjectEventHandler LinkCreatedEvent;
+        public event Siemens.Automation.ObjectFrame.Events.CoreObjectEventHandler LinkDeletedEvent;
         public void Delete() { IsDeleted = true; }
         public bool IsTypeOf(string typeName) { return TypeName == typeName; }
+
+        internal IEnumerable<Type> SetTypes { get { return m_Sets.Keys; } }
 
         public IAttributeSet GetAttributeSet(Type type, bool create)
         {
@@ -454,6 +484,12 @@ namespace Siemens.Automation.ObjectFrame.Private
         {
             IPropertyAdapter adapter;
             if (m_Adapters.TryGetValue(name, out adapter)) return adapter;
+            var store = (StandInCoreObject)StandInProxy.TargetOf(m_CoreObject);
+            foreach (IServiceProvider logic in store.BusinessLogic.Values.OfType<IServiceProvider>())
+            {
+                var extender = logic.GetService(typeof(IPropertyContainerExtender)) as IPropertyContainerExtender;
+                if (extender != null && extender.Properties.Contains(name)) return extender[name];
+            }
             int dot = name.LastIndexOf('.');
             if (dot <= 0) return null;
             Type setType = ModelRegistry.AttributeSetFactories.Keys.FirstOrDefault(t => t.FullName == name.Substring(0, dot));
@@ -466,6 +502,19 @@ namespace Siemens.Automation.ObjectFrame.Private
         }
 
         public void set_Item(string name, IPropertyAdapter adapter) { m_Adapters[name] = adapter; }
+
+        /// <summary>The names of the object's properties: those of its attribute sets and those its business logic adds.</summary>
+        public IList<string> get_Properties()
+        {
+            var store = (StandInCoreObject)StandInProxy.TargetOf(m_CoreObject);
+            var names = new List<string>(store.SetTypes.SelectMany(t => t.GetProperties().Select(p => t.FullName + "." + p.Name)));
+            foreach (IServiceProvider logic in store.BusinessLogic.Values.OfType<IServiceProvider>())
+            {
+                var extender = logic.GetService(typeof(IPropertyContainerExtender)) as IPropertyContainerExtender;
+                if (extender != null) names.AddRange(extender.Properties);
+            }
+            return names.Distinct().ToList();
+        }
     }
 
     /// <summary>A property adapter over a getter and a setter; it raises PropertyChanged when the value is set.</summary>

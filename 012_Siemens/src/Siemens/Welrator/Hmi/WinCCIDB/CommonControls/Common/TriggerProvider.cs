@@ -272,14 +272,14 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
                 triggerSettingsData.TransactionSecItem = triggerProvXMLDoc.GetElementsByTagName("TransactionItem").Count > 0 ? triggerProvXMLDoc.GetElementsByTagName("TransactionItem")[0].InnerText : string.Empty;
                 //Script related
                 triggerSettingsData.Expression = triggerProvXMLDoc.GetElementsByTagName("Expression").Count > 0 ? triggerProvXMLDoc.GetElementsByTagName("Expression")[0].InnerText : string.Empty;
-                // This searches for an element named ScriptLanguage, but WriteTriggerGroupNode
-                // stores the language as an attribute. An element is therefore required for a
-                // JScript value to be read.
-                if (triggerProvXMLDoc.GetElementsByTagName("ScriptLanguage").Count > 0)
+                // The language is the ScriptLanguage attribute of TriggerExpression, as
+                // WriteTriggerGroupNode stores it.
+                XmlElement triggerExpression = triggerProvXMLDoc.GetElementsByTagName("TriggerExpression").Count > 0 ? triggerProvXMLDoc.GetElementsByTagName("TriggerExpression")[0] as XmlElement : null;
+                if (triggerExpression != null && triggerExpression.HasAttribute("ScriptLanguage"))
                 {
                     // Any text other than exactly "VBScript" becomes JScript, and that includes
                     // text that differs only by case.
-                    triggerSettingsData.ScriptingStyle = triggerProvXMLDoc.GetElementsByTagName("ScriptLanguage")[0].InnerText == "VBScript" ? ScriptingLanguage.VBScript : ScriptingLanguage.JScript;
+                    triggerSettingsData.ScriptingStyle = triggerExpression.GetAttribute("ScriptLanguage") == "VBScript" ? ScriptingLanguage.VBScript : ScriptingLanguage.JScript;
                 }
                 else 
                 {

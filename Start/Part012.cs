@@ -1,0 +1,208 @@
+#if PART012
+using System;
+using System.Data;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using System.Xml.XPath;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views;
+
+namespace Start
+{
+    /// <summary>
+    /// 012: the IDB add-in's shared library. The start does the host's part: a core context whose objects store the
+    /// model (factories registered by the generated naming), one link with its provider, consumer, settings and
+    /// connection list, and the calls the add-in's plug-ins make on it.
+    /// </summary>
+    public static class Part012
+    {
+        /// <summary>The model of one IDB link, as the host keeps it: the link parents the other objects and links them.</summary>
+        public sealed class IdbLink
+        {
+            public ICoreContext Context;
+            public ICoreObject Link, Provider, Consumer, Settings, ConnectionList;
+            public ICoreObject[] Connections;
+        }
+
+        public static IdbLink NewLink(string connectionString, DatabaseOptions option, int connections)
+        {
+            var m = new IdbLink();
+            m.Context = StandInCoreContext.Create(typeof(LinkData).Assembly);
+            m.Link = LinkData.CreateInstance(m.Context);
+            m.Provider = DatabaseProviderData.CreateInstance(m.Context, m.Link);
+            m.Consumer = OPCDAConsumerData.CreateInstance(m.Context, m.Link);
+            m.Settings = DatabaseSettingsData.CreateInstance(m.Context, m.Link);
+            m.ConnectionList = ConnectionListData.CreateInstance(m.Context, m.Link);
+            // The attribute sets a settings object of this model has.
+            foreach (Type set in new[] { typeof(IWhereStatement), typeof(IMultiRowHandling), typeof(ITriggerSettingsData), typeof(IOPCServerData), typeof(ITimeUnit), typeof(IUpdateTime), typeof(IErrorMessage) })
+                m.Settings.GetAttributeSet(set, true);
+            m.Link.AddLink(LinkData.Provider, m.Provider);
+            m.Link.AddLink(LinkData.Consumer, m.Consumer);
+            m.Link.AddLink(LinkData.Settings, m.Settings);
+            m.Link.AddLink(LinkData.ConnectionList, m.ConnectionList);
+            var db = (IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), true);
+            db.ConnectionStr = connectionString;
+            db.DatabaseEnum = option;
+            m.Connections = new ICoreObject[connections];
+            for (int i = 0; i < connections; i++)
+            {
+                ICoreObject c = DatabaseProviderConnectionData.CreateInstance(m.Context, m.ConnectionList);
+                m.ConnectionList.AddLink(ConnectionListData.Connection, c);
+                ICoreObject providerColumn = DatabaseProviderConnectionData.CreateInstance(m.Context, c);
+                ((IOPCConnection)providerColumn.GetAttributeSet(typeof(IOPCConnection), true)).IsOPCConnection = false;
+                var data = (IConnectionData)c.GetAttributeSet(typeof(IConnectionData), true);
+                data.ShortDescProvider = "Column" + (i + 1);
+                data.ShortDescConsumer = "Tag" + (i + 1);
+                data.ProviderConnectionType = providerColumn;
+                m.Connections[i] = c;
+            }
+            return m;
+        }
+
+        static void Register()
+        {
+            Program.Add("idb-model", "<connection-string> <connections>", "012: build an IDB link model in a core context and read it back through its attribute sets and links", a =>
+            {
+                IdbLink m = NewLink(a[0], DatabaseOptions.MySQL, int.Parse(a[1]));
+                var ts = (ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), true);
+                var list = new TPConnectionList();
+                list.Add(new ITPConnectionData { AliasName = "T1", TriggerItem = "Plant.Tank.Level", DataType = "VT_R4", AccessRights = AccessTypeOption.Readable });
+                ts.TPConnectionList = list;
+                ts.Expression = "T1 > 5";
+                Console.WriteLine("link " + m.Link.GetObjectType().FullName);
+                Console.WriteLine("provider " + CommonHelper.SingletonInstance.ProviderConfigFromSettings(m.Settings).GetObjectType().Name
+                                  + " " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).DatabaseEnum);
+                Console.WriteLine("connection string " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
+                foreach (ICoreObject c in CommonHelper.SingletonInstance.ConnectionsFromSettings(m.Settings))
+                    Console.WriteLine("connection " + ((IConnectionData)c.GetAttributeSet(typeof(IConnectionData), false)).ShortDescProvider
+                                      + " -> " + ((IConnectionData)c.GetAttributeSet(typeof(IConnectionData), false)).ShortDescConsumer);
+                var back = (ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false);
+                Console.WriteLine("trigger items " + back.TPConnectionList.Count + " first " + back.TPConnectionList[0].TriggerItem + ", expression " + back.Expression);
+                return 0;
+            });
+
+            Program.Add("idb-helpers", "<update-rate> <COM_MilliSecmsResX|COM_SecondLabelResX|COM_MinuteResX|COM_HoursResX> <file-path>", "012: navigate settings/connections, convert an update rate, validate a file path, name the view of each connection", a =>
+            {
+                IdbLink m = NewLink("Provider=SQLOLEDB.1;Data Source=localhost", DatabaseOptions.MSSQL, 2);
+                CommonHelper h = CommonHelper.SingletonInstance;
+                Console.WriteLine("settings of connection 1 is the link's settings: " + (h.SettingsFromConnection(m.Connections[0]) == m.Settings));
+                Console.WriteLine("consumer of connection 2: " + h.ConsumerConfigFromConsumerConnection(m.Connections[1]).GetObjectType().Name);
+                Console.WriteLine("connection list of consumer is the link's: " + (h.ConnectionListFromConsumerConfig(m.Consumer) == m.ConnectionList));
+                Console.WriteLine("view " + CommonHelper.GetViewName(m.Connections[0]));
+                Console.WriteLine("provider is an OPC kind: " + CommonHelper.TypeOfProviderConsumer(m.Provider) + ", consumer: " + CommonHelper.TypeOfProviderConsumer(m.Consumer));
+                IPropertyContainer settings = h.RetrievePropertyContainer(m.Settings);
+                IPropertyAdapter unit = settings["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITimeUnit.TimeUnit"];
+                IPropertyAdapter rate = settings["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IUpdateTime.UpdateTime"];
+                object entered = a[0];
+                IPropertyAdapter shown = StandInPropertyAdapter.Create("entered", () => entered, v => entered = v, typeof(object));
+                unit.PropertyValue = a[1];
+                h.SetUpdatedRate(unit, rate, a[0]);
+                Console.WriteLine("update rate " + a[0] + " " + a[1] + " stored as " + rate.PropertyValue + " ms, shown as " + h.GetUpdatedRate(unit, rate, shown) + " " + a[1]);
+                Console.WriteLine("file path check: '" + h.ValidateFilePathName(a[2]) + "'");
+                return 0;
+            });
+
+            Program.Add("idb-props", "<connection-string> <new-server> <new-user> <ErrorMessage|ChangeAllRows>", "012: the property-grid business logic of a database provider: credentials, database option, hidden-password string, error-message option", a =>
+            {
+                IdbLink m = NewLink(a[0], DatabaseOptions.MSSQL, 0);
+                new ServerCredentialsLogicFactory().CreateBusinessLogicObject(m.Provider, 1);
+                new DatabaseOptionsLogicFactory().CreateBusinessLogicObject(m.Provider, 2);
+                new HiddenPwdConnectionStringLogicFactory().CreateBusinessLogicObject(m.Provider, 3);
+                new ErrorMessageOptionsLogicFactory().CreateBusinessLogicObject(m.Settings, 4);
+                IPropertyContainer grid = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider);
+                const string ext = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.";
+                foreach (string p in new[] { "IServerCredentialsExt.ServerName", "IServerCredentialsExt.Database", "IServerCredentialsExt.UserName", "IDatabaseAttributesExt.DatabaseOption", "IDatabaseAttributesExt.HiddenPwdConnectionString" })
+                    Console.WriteLine(p + " = " + grid[ext + p]?.PropertyValue);
+                grid[ext + "IServerCredentialsExt.ServerName"].PropertyValue = a[1];
+                grid[ext + "IServerCredentialsExt.UserName"].PropertyValue = a[2];
+                Console.WriteLine("connection string now " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
+                Console.WriteLine("shown as " + grid[ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"]?.PropertyValue);
+                IPropertyContainer settings = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Settings);
+                IPropertyAdapter errorOption = settings[ext + "ModelData.IErrorMessageAttributesExt.ErrorMessageHandlingOption"];
+                Console.WriteLine("error message option " + errorOption.PropertyValue);
+                errorOption.PropertyValue = a[3];
+                Console.WriteLine("error message option set to " + ((IErrorMessage)m.Settings.GetAttributeSet(typeof(IErrorMessage), false)).ErrorMessageHandling);
+                return 0;
+            });
+
+            Program.Add("idb-connstr", "<option> <connection-string>", "012: normalise a provider connection string, name its database and type, remove the password, list the data types", a =>
+            {
+                var opt = (DatabaseOptions)Enum.Parse(typeof(DatabaseOptions), a[0]);
+                ServerConnectionManager s = ServerConnectionManager.SingletonInstance;
+                string cs = s.SetConnectionString(opt, a[1]);
+                Console.WriteLine("connection string " + cs);
+                Console.WriteLine("database " + s.SelectedDatabaseName(cs) + ", type " + s.DatabaseType(cs));
+                Console.WriteLine("without password " + s.RemovePassword(cs, opt));
+                Console.WriteLine("data types " + string.Join(",", s.IdbDataTypeList(opt)));
+                return 0;
+            });
+
+            Program.Add("idb-schema", "<odbc-connection-string> [table]", "012: browse a live MySQL/MariaDB database through ODBC: databases, tables, columns, procedures", a =>
+            {
+                ServerConnectionManager s = ServerConnectionManager.SingletonInstance;
+                string cs = s.SetConnectionString(DatabaseOptions.MySQL, a[0]);
+                Console.WriteLine("connection string " + cs);
+                Console.WriteLine("tables " + string.Join(",", s.DatabaseTables(null, DatabaseOptions.MySQL, cs)));
+                Console.WriteLine("procedures " + string.Join(",", s.DatabaseProcs(null, DatabaseOptions.MySQL, cs)));
+                if (a.Length > 1)
+                {
+                    DataTable cols = s.ColumnsList(DatabaseOptions.MySQL, cs, a[1], true);
+                    Console.WriteLine("columns " + string.Join(",", cols.Columns.Cast<DataColumn>().Select(c => c.ColumnName + ":" + c.DataType.Name)));
+                    foreach (DataRow r in s.ColumnsDetail(null, a[1], cs, DatabaseOptions.MySQL).Rows) Console.WriteLine("column " + string.Join(" | ", r.ItemArray));
+                }
+                return 0;
+            });
+
+            Program.Add("idb-where", "<table> <where> <order-by>", "012: write a settings object's where statement as XML and read it back into another", a =>
+            {
+                IdbLink m = NewLink("Driver={MySQL ODBC 3.51 Driver};Server=localhost", DatabaseOptions.MySQL, 2);
+                var w = (IWhereStatement)m.Settings.GetAttributeSet(typeof(IWhereStatement), true);
+                w.Where = a[1];
+                w.OrderBy = a[2];
+                IXPathNavigable xml = WhereStatement.WriteWhereStatementXmlNode(m.Settings, a[0]);
+                Console.WriteLine(((XmlNode)xml).OuterXml);
+                IdbLink other = NewLink("", DatabaseOptions.MySQL, 0);
+                bool ok = WhereStatement.SetWhereStatementCoreObject(other.Settings, xml);
+                var back = (IWhereStatement)other.Settings.GetAttributeSet(typeof(IWhereStatement), false);
+                Console.WriteLine("read back " + ok + ": where '" + back?.Where + "' order by '" + back?.OrderBy + "' from '" + back?.From + "'");
+                return 0;
+            });
+
+            Program.Add("idb-trigger", "<VBScript|JScript> <expression> <item>...", "012: write an OPC trigger provider and trigger group as XML and read them back", a =>
+            {
+                IdbLink m = NewLink("", DatabaseOptions.MySQL, 0);
+                var server = (IOPCServerData)m.Settings.GetAttributeSet(typeof(IOPCServerData), true);
+                server.OPCServer = "OPC.SimulationServer";
+                server.NodeName = "localhost";
+                var ts = (ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), true);
+                ts.ScriptingStyle = (ScriptingLanguage)Enum.Parse(typeof(ScriptingLanguage), a[0]);
+                ts.Expression = a[1];
+                var list = new TPConnectionList();
+                for (int i = 2; i < a.Length; i++)
+                    list.Add(new ITPConnectionData { AliasName = "T" + (i - 1), TriggerItem = a[i], DataType = "VT_I4", AccessRights = AccessTypeOption.Readable });
+                ts.TPConnectionList = list;
+                var doc = new XmlDocument();
+                XmlElement root = doc.CreateElement("TriggerProvider");
+                doc.AppendChild(root);
+                root.AppendChild(doc.ImportNode((XmlNode)TriggerProvider.WriteProviderNode(m.Settings), true));
+                root.AppendChild(doc.ImportNode((XmlNode)TriggerProvider.WriteTriggerGroupNode(m.Settings), true));
+                Console.WriteLine(root.OuterXml);
+                IdbLink other = NewLink("", DatabaseOptions.MySQL, 0);
+                bool ok = TriggerProvider.ReadTriggerProviderNode(other.Settings, root);
+                var back = (ITriggerSettingsData)other.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false);
+                var srv = (IOPCServerData)other.Settings.GetAttributeSet(typeof(IOPCServerData), false);
+                Console.WriteLine("read back " + ok + ": server " + srv?.OPCServer + " on " + srv?.NodeName + ", " + back?.ScriptingStyle + " '" + back?.Expression + "', items "
+                                  + string.Join(",", (back?.TPConnectionList ?? new TPConnectionList()).Select(t => t.TriggerItem)));
+                return 0;
+            });
+        }
+    }
+}
+#endif

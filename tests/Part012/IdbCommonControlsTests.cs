@@ -1,0 +1,155 @@
+#if PART012
+using System;
+using System.Data.Odbc;
+using System.Linq;
+using System.Xml;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData;
+using Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities;
+
+using Xunit;
+
+namespace Tests.Part012
+{
+    /// <summary>012: the IDB add-in's model, connection strings, property-grid logic, XML of where statements and triggers, and plug-in helpers.</summary>
+    public class IdbCommonControlsTests
+    {
+        private const string Ext = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.";
+
+        [Fact]
+        public void ModelKeepsAttributesArraysAndLinksOfOneLink()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("Driver={MySQL ODBC 3.51 Driver};Server=db1", DatabaseOptions.MySQL, 3);
+            var ts = (ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false);
+            var list = new TPConnectionList();
+            list.Add(new ITPConnectionData { AliasName = "T1", TriggerItem = "Plant.Level" });
+            ts.TPConnectionList = list;
+            list.Add(new ITPConnectionData { AliasName = "T2", TriggerItem = "Plant.Temp" });
+
+            Assert.Single(ts.TPConnectionList);
+            Assert.Equal("Plant.Level", ts.TPConnectionList[0].TriggerItem);
+            Assert.Equal(DatabaseOptions.MySQL, ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).DatabaseEnum);
+            Assert.Equal(new[] { "Column1", "Column2", "Column3" },
+                         CommonHelper.SingletonInstance.ConnectionsFromSettings(m.Settings).Cast<ICoreObject>()
+                             .Select(c => ((IConnectionData)c.GetAttributeSet(typeof(IConnectionData), false)).ShortDescProvider));
+        }
+
+        [Fact]
+        public void HelpersNavigateBetweenConnectionsSettingsAndConfigurations()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MSSQL, 2);
+            CommonHelper h = CommonHelper.SingletonInstance;
+            Assert.Same(m.Settings, h.SettingsFromConnection(m.Connections[1]));
+            Assert.Same(m.Consumer, h.ConsumerConfigFromConsumerConnection(m.Connections[0]));
+            Assert.Same(m.Provider, h.ProviderConfigFromSettings(m.Settings));
+            Assert.Same(m.ConnectionList, h.ConnectionListFromConsumerConfig(m.Consumer));
+            Assert.Null(h.ConnectionsFromSettings(null));
+            Assert.Equal("Siemens.Welrator.Hmi.WinCCIDB.Database.DBProviderMappingView", CommonHelper.GetViewName(m.Connections[0]));
+            Assert.False(CommonHelper.TypeOfProviderConsumer(m.Provider));
+            Assert.True(CommonHelper.TypeOfProviderConsumer(m.Consumer));
+        }
+
+        [Fact]
+        public void UpdateRateIsStoredInMillisecondsWithinItsLimits()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MSSQL, 0);
+            CommonHelper h = CommonHelper.SingletonInstance;
+            IPropertyContainer settings = h.RetrievePropertyContainer(m.Settings);
+            IPropertyAdapter unit = settings[Ext + "ModelData.ITimeUnit.TimeUnit"];
+            IPropertyAdapter rate = settings[Ext + "ModelData.IUpdateTime.UpdateTime"];
+            object entered = null;
+            IPropertyAdapter shown = StandInPropertyAdapter.Create("entered", () => entered, v => entered = v, typeof(object));
+
+            unit.PropertyValue = "COM_SecondLabelResX";
+            h.SetUpdatedRate(unit, rate, "90");
+            Assert.Equal("90000", rate.PropertyValue);
+            Assert.Equal("90", h.GetUpdatedRate(unit, rate, shown));
+
+            unit.PropertyValue = "COM_MilliSecmsResX";
+            h.SetUpdatedRate(unit, rate, "5");
+            Assert.Equal("10", rate.PropertyValue);
+            Assert.Throws<ArgumentNullException>(() => h.GetUpdatedRate(unit, null, shown));
+        }
+
+        [Fact]
+        public void ConnectionStringsAreNormalisedPerDatabaseKind()
+        {
+            ServerConnectionManager s = ServerConnectionManager.SingletonInstance;
+            string cs = s.SetConnectionString(DatabaseOptions.MSSQL, "Data Source=srv01;Initial Catalog=plant;User ID=sa;Password=pw");
+            Assert.StartsWith("Provider=SQLOLEDB.1;", cs);
+            Assert.Equal("plant", s.SelectedDatabaseName(cs));
+            Assert.Equal(DatabaseOptions.MSSQL, s.DatabaseType(cs));
+            Assert.Contains("Password=;", s.RemovePassword(cs, DatabaseOptions.MSSQL));
+            string my = s.SetConnectionString(DatabaseOptions.MySQL, "Server=db1;Database=plant;User ID=u;Password=p");
+            Assert.StartsWith("Driver={MySQL ODBC 3.51 Driver};Server=db1;Database=plant;", my);
+            Assert.Equal(DatabaseOptions.MySQL, s.DatabaseType(my));
+        }
+
+        [Fact]
+        public void LiveMariaDbIsBrowsedThroughOdbc()
+        {
+            ServerConnectionManager s = ServerConnectionManager.SingletonInstance;
+            string cs = s.SetConnectionString(DatabaseOptions.MySQL, "Server=localhost;Database=plant;User ID=idb;Password=idb");
+            using (var c = new OdbcConnection(cs))
+            {
+                c.Open();
+                new OdbcCommand("CREATE TABLE IF NOT EXISTS t012 (id INT PRIMARY KEY, level DOUBLE)", c).ExecuteNonQuery();
+            }
+            Assert.Contains("t012", s.DatabaseTables(null, DatabaseOptions.MySQL, cs));
+            Assert.Equal(new[] { "id", "level" }, s.ColumnsList(DatabaseOptions.MySQL, cs, "t012", true).Columns.Cast<System.Data.DataColumn>().Select(col => col.ColumnName));
+        }
+
+        [Fact]
+        public void CredentialsInThePropertyGridRewriteTheConnectionString()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("Data Source=srv01;Initial Catalog=plant;User ID=sa;Password=secret", DatabaseOptions.MSSQL, 0);
+            new ServerCredentialsLogicFactory().CreateBusinessLogicObject(m.Provider, 1);
+            new HiddenPwdConnectionStringLogicFactory().CreateBusinessLogicObject(m.Provider, 2);
+            IPropertyContainer grid = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider);
+
+            grid[Ext + "IServerCredentialsExt.ServerName"].PropertyValue = "srv02";
+
+            Assert.Contains("Data Source=srv02;", ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
+            string shown = (string)grid[Ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"].PropertyValue;
+            Assert.DoesNotContain("secret", shown);
+            Assert.Contains("Data Source=srv02;", shown);
+        }
+
+        [Fact]
+        public void WhereStatementXmlIsReadBackIntoSettings()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MySQL, 2);
+            var xml = (XmlNode)Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.WhereStatement.WriteWhereStatementXmlNode(m.Settings, "tank");
+            Assert.Equal("SQLGroup", xml.Name);
+            Assert.NotNull(xml.SelectSingleNode("SQLString/From"));
+            Start.Part012.IdbLink other = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0);
+            Assert.True(Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.WhereStatement.SetWhereStatementCoreObject(other.Settings, xml));
+        }
+
+        [Fact]
+        public void TriggerProviderXmlKeepsLanguageExpressionAndItems()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0);
+            var ts = (ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false);
+            ts.ScriptingStyle = ScriptingLanguage.JScript;
+            ts.Expression = "T1 > 5";
+            var list = new TPConnectionList();
+            list.Add(new ITPConnectionData { AliasName = "T1", TriggerItem = "Plant.Level", AccessRights = AccessTypeOption.Writable });
+            ts.TPConnectionList = list;
+            var group = (XmlNode)TriggerProvider.WriteTriggerGroupNode(m.Settings);
+
+            Start.Part012.IdbLink other = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0);
+            Assert.True(TriggerProvider.ReadTriggerProviderNode(other.Settings, group));
+            var back = (ITriggerSettingsData)other.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false);
+            Assert.Equal(ScriptingLanguage.JScript, back.ScriptingStyle);
+            Assert.Equal("T1 > 5", back.Expression);
+            Assert.Equal(AccessTypeOption.Writable, back.TPConnectionList[0].AccessRights);
+            Assert.Throws<ArgumentNullException>(() => { TriggerProvider.ReadTriggerProviderNode(other.Settings, null); });
+        }
+    }
+}
+#endif
