@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.SclPLLParser.Logic;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
@@ -42,9 +43,11 @@ namespace Start
 
         internal static void PrintTree(ISCLNode node, int depth)
         {
-            string text = node.FirstChild == null ? " '" + node.DeepText + "'" : string.Empty;
+            string own = node.TEBase ?? (node.FirstChild == null ? node.DeepText : null);
+            string text = own != null ? " '" + own + "'" : string.Empty;
             string si = (node as ISCLBaseNode) != null && node.SI != SCL_SYNTAXINFOTYPE.UNDEFINED ? " " + node.SI : string.Empty;
-            string type = (node as ISCLExpression)?.SplType != null ? " : " + ((ISCLExpression)node).SplType.Name : string.Empty;
+            ISplType splType = (node as ISCLExpression)?.SplType;
+            string type = splType != null && splType.TypeClass != TypeClass.Undef ? " : " + splType.Name : string.Empty;
             Console.WriteLine(new string(' ', depth * 2) + node.ClassType + si + type + text);
             for (ISCLNode c = node.FirstChild; c != null; c = c.NextSib) PrintTree(c, depth + 1);
         }
