@@ -288,13 +288,15 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("nc-hmi", "[channel <n>] [area <name>] [ncu <name> <channel>]...", "002: HMI infrastructure (Infrastructure) with the HMI host running: access level, channel, NCU, area", a =>
+            Program.Add("nc-hmi", "[lang <code>] [channel <n>] [area <name>] [ncu <name> <channel>]...", "002: HMI infrastructure (Infrastructure) with the HMI host running: language, resolution, access level, channel, NCU, area", a =>
             {
-                using (Process host = HmiHost.Start())
+                int lang = Array.IndexOf(a, "lang");
+                using (Process host = HmiHost.Start(lang >= 0 ? a[lang + 1] : "eng", "800x600"))
                 {
                     try
                     {
-                        Console.WriteLine("HMI running " + Infrastructure.IsHmiRunning() + ", access level " + Infrastructure.AccessLevel + ", language " + Infrastructure.CurrentLanguage);
+                        ScreenResolution res = Infrastructure.CurrentResolution;
+                        Console.WriteLine("HMI running " + Infrastructure.IsHmiRunning() + ", access level " + Infrastructure.AccessLevel + ", language " + Infrastructure.CurrentLanguage + ", resolution " + res.X + "x" + res.Y);
                         for (int i = 0; i + 1 < a.Length; i += 2)
                         {
                             if (a[i] == "channel") Infrastructure.SelectChannel(int.Parse(a[i + 1]));

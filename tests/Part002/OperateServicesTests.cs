@@ -291,7 +291,7 @@ namespace Tests.Part002
         [Fact]
         public void InfrastructureFollowsTheHmiSystemManager()
         {
-            using (System.Diagnostics.Process host = HmiHost.Start())
+            using (System.Diagnostics.Process host = HmiHost.Start("eng", "800x600"))
             {
                 try
                 {
