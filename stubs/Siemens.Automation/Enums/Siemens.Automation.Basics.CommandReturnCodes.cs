@@ -21,5 +21,12 @@ namespace Siemens.Automation.Basics
         INVALID_PARAMETERS,
         SUCCESS,
         Failure,
+        Succeeded,
+        ExecutionDenied,
+        Successful,
+        InvalidParameters,
+        UnknownError,
+        NoProcessingTarget,
+        Failed,
     }
 }

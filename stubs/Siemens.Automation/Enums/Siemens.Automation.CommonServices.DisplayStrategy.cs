@@ -28,5 +28,8 @@ namespace Siemens.Automation.CommonServices
         Logbook,
         GuiOnly,
         InformationWindowInspector,
+        Online,
+        AlwaysVisible,
+        ApplyToFirstCell,
     }
 }

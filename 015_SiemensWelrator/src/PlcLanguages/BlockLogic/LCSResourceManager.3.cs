@@ -9,6 +9,7 @@ using Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService;
 using Siemens.Welrator.Lang.CrossDataTypes.Interfaces;
 using Siemens.Welrator.Lang.CrossPLNativeInterfaces.Interfaces;
 using Siemens.Welrator.Lang.Types.DOLExternal;
+using TypeSystem = Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {

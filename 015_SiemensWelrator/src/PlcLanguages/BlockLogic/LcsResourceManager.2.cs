@@ -1,6 +1,7 @@
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Attributes.Exceptions;
 using System;
+using Siemens.Welrator.Lang.PlcLibrary.DOLExternal;
 using System.Globalization;
 using System.Text;
 using System.Xml;

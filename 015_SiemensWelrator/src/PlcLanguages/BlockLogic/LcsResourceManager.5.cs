@@ -183,7 +183,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         reader.Read();
                         break;
                     case "AdditionalArguments":
-                        this.Read_Element_AdditionalArguments(reader, internalElementNode);
+                        Read_Element_AdditionalArguments(reader, internalElementNode);
                         reader.Read();
                         break;
                     case "DLCServiceID":
@@ -268,11 +268,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         internalElementNode.CreatedByLibVersion = text2;
                         int num4;
                         int num5;
-                        this.DisplayVersionToMajorMinorVersions(text2, out num4, out num5);
+                        DisplayVersionToMajorMinorVersions(text2, out num4, out num5);
                         // CompareDisplayVersions returning a positive value means the element
                         // version is newer than the library that created it. For example, element
                         // "V2.1" with library "V2.0" is rejected.
-                        if (versionCheckExemptLibGuid != internalElementNode.LibGuid && 0 < this.CompareDisplayVersions(internalElementNode.Version, internalElementNode.CreatedByLibVersion))
+                        if (versionCheckExemptLibGuid != internalElementNode.LibGuid && 0 < CompareDisplayVersions(internalElementNode.Version, internalElementNode.CreatedByLibVersion))
                         {
                             throw new BlockLogicException("Element-DisplayVersion: " + internalElementNode.Version + " is higher than Library-DisplayVersion: " + internalElementNode.CreatedByLibVersion);
                         }
@@ -336,7 +336,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                             }
                             int num7;
                             int num8;
-                            this.DisplayVersionToMajorMinorVersions(text4, out num7, out num8);
+                            DisplayVersionToMajorMinorVersions(text4, out num7, out num8);
                             // In a SwitchMinor library, the exact created-by version is implied
                             // and must not be listed. Otherwise the whole created-by major version
                             // is implied. The indexer requires that CreatedByLibVersion has

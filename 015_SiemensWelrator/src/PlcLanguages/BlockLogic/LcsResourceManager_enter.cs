@@ -1,4 +1,5 @@
 using System;
+using Siemens.Welrator.Lang.PlcLibrary.DOLExternal;
 using System.Xml;
 using System.Collections.Generic;
 using System.Globalization;

@@ -3045,7 +3045,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
           IEnumerable<IDlcMetaInfo> dlcInfos = m_WorkingContext.DlcManager.FindDlcMetaInfos(dlcFilter);
           foreach (IDlcMetaInfo ifo in dlcInfos)
           {
-            IDlc dlc = m_WorkingContext.DlcManager.Load(ifo.ServiceId);
+            IDlc dlc = (IDlc)m_WorkingContext.DlcManager.Load(ifo.ServiceId);
             if (dlc != null)
             {
               ILibraryVersionServiceNotification library = dlc as ILibraryVersionServiceNotification;

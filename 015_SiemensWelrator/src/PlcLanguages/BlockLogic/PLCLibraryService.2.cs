@@ -301,7 +301,7 @@ private List<ICoreObject> CopyReferencedCalleesAndSetLink(ICoreObject projectLib
 		if (libraryOwnerProxy.IsTypeOf(IECPLInstructionData.FullName))
 		{
 			SetDependsOnLink(projectLibraryTargetProxy, projectOwnerProxy);
-			var partFromIECPLInstruction = GetPartFromIECPLInstruction(libraryOwnerProxy, text2, controllerTarget, forCallees: true);
+			var partFromIECPLInstruction = GetPartFromIECPLInstruction(libraryOwnerProxy, text2, controllerTarget);
 			var result2 = CopyLibraryPartToProject(partFromIECPLInstruction, projectOwnerProxy, controllerTarget, undertakeVersion, out var addToDependentLibObjects2, patchedBlocksFxFromNumHt);
 			if (addToDependentLibObjects2)
 			{

@@ -14,6 +14,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     using Siemens.Automation.DomainObject;
     using Siemens.Automation.DomainObject.ObjectLocking;
     using Siemens.Automation.DomainServices.FolderService;
+    using BlockType = Siemens.Welrator.Lang.Model.Idents.BlockType;
     using Siemens.Automation.DomainServices.Util.BL;
     using Siemens.Automation.DomainServices.VersionSupportService;
     using Siemens.Automation.ObjectFrame;
@@ -298,7 +299,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
             // If the part is already in the program, it is reused instead of copied again, and
             // only its dependencies are checked for recreation.
-            ICoreObject originalPartInProject = this.LibraryPartAlreadyInProgram(controllerTarget, projectLibraryTargetBlockOwnerProxy, attributeSet);
+            ICoreObject originalPartInProject = LibraryPartAlreadyInProgram(controllerTarget, projectLibraryTargetBlockOwnerProxy, attributeSet);
             if (originalPartInProject != null)
             {
                 this.CheckRecreateDependencies(originalPartInProject);
@@ -324,7 +325,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             ICoreContext context = controllerTarget.Context;
             // The offline scope copies the object. Other scopes create the copy through CreateCopy
             // and never renumber, so newNumber stays -1.
-            if (!this.IsScopeNotOffline(controllerTarget))
+            if (!IsScopeNotOffline(controllerTarget))
             {
                 if (blockWithNumber && this.m_LibraryContentService.LibraryVersionService.VersionStorageIsAllowed(controllerTarget))
                 {
@@ -346,7 +347,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 // by the copy. The copy must happen inside this using block.
                 using (new PlcLibraryServiceCopyInitialization(context.Id, libraryPart.Id, delegate (ICoreObject c)
                 {
-                    this.DoCopyOrCreateSystemLibraryElementAndSetDerivedFromLink(c, projectLibraryTargetBlockOwnerProxy);
+                    DoCopyOrCreateSystemLibraryElementAndSetDerivedFromLink(c, projectLibraryTargetBlockOwnerProxy);
                 }))
                 {
                     ICoreObject[] copies = appropriateParent.Context.CopyObjects(new ICoreObject[] { libraryPart }, appropriateParent);
@@ -366,7 +367,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 IGeneralBlockSourceData sourceData = libraryPart.GetAttributeSet<IGeneralBlockSourceData>();
                 using (new PlcLibraryServiceCreateInitialization(context.Id, libraryPartAttributes.VersionId, sourceData.OriginalPartName, delegate (ICoreObject c)
                 {
-                    this.DoCopyOrCreateSystemLibraryElementAndSetDerivedFromLink(c, projectLibraryTargetBlockOwnerProxy);
+                    DoCopyOrCreateSystemLibraryElementAndSetDerivedFromLink(c, projectLibraryTargetBlockOwnerProxy);
                 }))
                 {
                     originalPartInProject = CreateCopy.CreateCopyObject(libraryPart, appropriateFolder);
@@ -385,7 +386,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                     copiedObjects.Add(callee);
                 }
             }
-            if (blockWithNumber && !this.IsScopeNotOffline(controllerTarget))
+            if (blockWithNumber && !IsScopeNotOffline(controllerTarget))
             {
                 this.RenumerationPatchOfCopiedPart(originalPartInProject, controllerTarget, copiedObjects, patchedBlocksFxFromNumHt);
             }
@@ -449,7 +450,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 throw new ArgumentException("part is not a system library element!");
             }
             ICoreObject target = part.GetTarget();
-            if (this.IsScopeNotOffline(target))
+            if (IsScopeNotOffline(target))
             {
                 throw new BlockLogicException("method is intended to be used for OFFLINE cases only!");
             }

@@ -2,6 +2,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {
     using System;
     using System.Collections.Generic;
+    using System.Linq;
     using System.Xml;
     using System.Drawing;
     using Siemens.Automation.Basics;

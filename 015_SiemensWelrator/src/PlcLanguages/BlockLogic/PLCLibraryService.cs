@@ -13,6 +13,7 @@ using Siemens.Automation.ObjectFrame.Attributes;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.DomainServices.FolderService;
+using BlockType = Siemens.Welrator.Lang.Model.Idents.BlockType;
 using Siemens.Welrator.Lang.LibraryBlock;
 using Siemens.Automation.ReleaseManagement;
 using Siemens.Welrator.Lang.Make;
@@ -372,7 +373,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
             foreach (IDlcMetaInfo functionalUnitInfo in notificationFunctionalUnits)
             {
-                IDlc functionalUnit = WorkingContext.DlcManager.Load(functionalUnitInfo.ServiceId);
+                IDlc functionalUnit = (IDlc)WorkingContext.DlcManager.Load(functionalUnitInfo.ServiceId);
 
                 if (functionalUnit != null)
                 {

@@ -296,7 +296,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             bool isInterfaceUndertakeStorageAllowed = false;
 
             XmlDocument elementTaskCardSettingsDocument = LibraryVersionService.InitializeElementTaskCardSettings();
-            XmlElement initialTaskCardSettingsNode = LibraryVersionService.GetInitialLibraryTaskCardSettingsNode();
+            XmlDocument initialTaskCardSettingsNode = LibraryVersionService.GetInitialLibraryTaskCardSettingsNode();
             XmlDocument xmlPLCLibraryElementvVersionStorage = LibraryVersionService.InitializeLibraryElementVersionStorage();
             List<Guid> versionGuidListToUpgrade = new List<Guid>();
             // The loop below runs until one version has been stored for every type. A type that

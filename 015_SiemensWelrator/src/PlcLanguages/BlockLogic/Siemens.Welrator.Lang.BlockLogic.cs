@@ -3,6 +3,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     using System;
     using System.Collections.Generic;
     using System.Linq;
+    using Siemens.Automation.Basics;
     using Siemens.Automation.Basics.Collections.Generic;
     using Siemens.Automation.CommonServices.Library;
     using Siemens.Automation.ObjectFrame;

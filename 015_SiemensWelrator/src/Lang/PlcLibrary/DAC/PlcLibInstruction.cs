@@ -20,7 +20,7 @@ using Siemens.Welrator.Lang.PLInternal.BlockInterface;
 using Siemens.Welrator.Lang.PlcLibrary.Meta;
 using Siemens.Welrator.Lang.Public;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
-using Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager;
+using static Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager;
 using Siemens.Welrator.PlcLanguages.Public.BlockInterface;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;

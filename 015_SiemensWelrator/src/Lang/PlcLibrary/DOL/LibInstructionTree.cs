@@ -6,7 +6,7 @@ using Siemens.Automation.DomainModel;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
-using Siemens.Welrator.PlcLanguages.BlockLogic.LCSDefines;
+using static Siemens.Welrator.PlcLanguages.BlockLogic.LCSDefines;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 
 namespace Siemens.Welrator.Lang.PlcLibrary.DOL

@@ -6,7 +6,7 @@ using Siemens.Automation.ObjectFrame.Filter;
 using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.Lang.PlcLibrary.DOLExternal;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
-using Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager;
+using static Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager;
 using BlockLocation = Siemens.Welrator.PlcLanguages.BlockLogic.BlockLocation;
 using ObjectFrameTypeSystem = Siemens.Welrator.PlcLanguages.BlockLogic.ObjectFrameTypeSystem;
 

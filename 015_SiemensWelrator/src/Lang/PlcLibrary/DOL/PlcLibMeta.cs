@@ -4,7 +4,7 @@ using System.Collections.Generic;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Collections.Generic;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
-using Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager;
+using static Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager;
 using Siemens.Welrator.PlcLanguages.Utilities;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using Siemens.Welrator.PlcLanguages.LibraryService;

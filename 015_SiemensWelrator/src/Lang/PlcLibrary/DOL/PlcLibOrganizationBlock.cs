@@ -14,6 +14,7 @@ using Siemens.Welrator.Lang.SwTarget.Interfaces;
 using Siemens.Welrator.Lang.Symbols.Internal.TARGET;
 using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.Lang.Types.DOLExternal;
+using RuntimeId = Siemens.Welrator.Lang.Types.DOLExternal.RuntimeId;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.Public.BlockInterface;

@@ -7,6 +7,7 @@ using Siemens.Welrator.Lang.PlcLibrary.DOLInternal;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserver;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using BlockClass = Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass;
 
 
 namespace Siemens.Welrator.Lang.PlcLibrary.DOL

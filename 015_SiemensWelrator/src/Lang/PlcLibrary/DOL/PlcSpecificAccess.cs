@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using System.Linq;
 using Siemens.Automation.Basics.Collections.Generic;
+using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Extensions;
@@ -279,7 +280,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
             }
             // Accepts any filter result but MDDSchlecht, which is looser than IsSupportedByMDD,
             // where only ok passes.
-            LCSFilterResults result = LibraryContentService.CheckMddAttributes(plcSpecific, PLC.MDD);
+            LCSFilterResults result = Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService.CheckMddAttributes(plcSpecific, PLC.MDD);
             return result != LCSFilterResults.MDDSchlecht;
         }
 
@@ -508,7 +509,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
                 return false;
             }
 
-            LCSFilterResults result = LibraryContentService.CheckMddAttributes(plcSpecific, PLC.MDD);
+            LCSFilterResults result = Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService.CheckMddAttributes(plcSpecific, PLC.MDD);
             // Only an ok result counts as supported.
             return result == LCSFilterResults.ok;
         }

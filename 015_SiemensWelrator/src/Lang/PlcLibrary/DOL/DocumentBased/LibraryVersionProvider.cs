@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.DomainObject.ObjectFrameLegacy;
 using Siemens.Automation.ObjectFrame;

@@ -1,0 +1,56 @@
+// Missing own types (Siemens.Welrator.Lang.Library.SystemLibrary.DOL): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL
+{
+    public enum ChangedProperty
+    {
+        ADD,
+        REMOVE,
+    }
+
+    public enum ChangeReason
+    {
+        SYSTEM_LIBRARY_CHANGE,
+        LIBRARY_VERSION_UPDATE,
+    }
+
+    public partial class DeclarationKind
+    {
+        public static dynamic NamedValueType { get; set; }
+    }
+
+    public partial class DocumentServiceFeatures
+    {
+        public static dynamic None { get; set; }
+    }
+
+    public partial interface IChangeInfoNamedValue
+    {
+    }
+
+    public partial interface IChangeInfoNamedValueType
+    {
+    }
+
+    public partial interface IHashStore
+    {
+    }
+
+    public partial interface INamedValueTypesLookup
+    {
+        global::System.Collections.Generic.IList<global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType> GetNamedValueTypes(global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.SplDocumentId splDocumentId);
+        global::System.Collections.Generic.IList<global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType> GetNamedValueTypes();
+        global::System.Collections.Generic.IList<global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType> GetNamedValueTypes(string entityName, string @namespace);
+        global::System.Collections.Generic.IList<global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType> GetNamedValueTypes(string fqn);
+    }
+
+    public partial interface ISplDocumentServiceTiaFactory
+    {
+        dynamic CreateGlobalService(dynamic none);
+    }
+
+    public partial class RaiseEvents
+    {
+        public static void RaiseEventsAndAggregateExceptions(global::System.Collections.Generic.IEnumerable<global::System.EventHandler<global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs>> subscribers, object arg1, global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs changedNamedValueTypesEventArgs) { throw new System.NotImplementedException(); }
+    }
+
+}

@@ -1,0 +1,9 @@
+// Missing own types (Siemens.Welrator.Lang.NamedValueTypes.DOLExternal.DomainObjects): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.NamedValueTypes.DOLExternal.DomainObjects
+{
+    public partial interface INamedValueTypesCheck
+    {
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.Declaration.INamedValueTypeMessage> GetMessages(global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.SplDocumentId splDocumentId);
+    }
+
+}

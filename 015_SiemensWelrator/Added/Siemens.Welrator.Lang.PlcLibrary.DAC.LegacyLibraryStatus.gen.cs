@@ -1,0 +1,9 @@
+// Missing own types (Siemens.Welrator.Lang.PlcLibrary.DAC.LegacyLibraryStatus): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.PlcLibrary.DAC.LegacyLibraryStatus
+{
+    public partial class RefToKind
+    {
+        public static dynamic NoInternalElement { get; set; }
+    }
+
+}

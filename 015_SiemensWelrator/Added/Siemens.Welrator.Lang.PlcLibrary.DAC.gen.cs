@@ -1,0 +1,15 @@
+// Missing own types (Siemens.Welrator.Lang.PlcLibrary.DAC): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.PlcLibrary.DAC
+{
+    public partial class GeneralBlockSourceData
+    {
+        public static global::System.Type FullName { get; set; }
+    }
+
+    public partial class LookupByLibObject : global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupCriteria
+    {
+        public dynamic LibElement { get; set; }
+        public dynamic InstructionOrProxyOrLibElement { get; set; }
+    }
+
+}

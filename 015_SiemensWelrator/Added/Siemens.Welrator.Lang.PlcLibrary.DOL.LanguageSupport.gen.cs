@@ -1,0 +1,8 @@
+// Missing own types (Siemens.Welrator.Lang.PlcLibrary.DOL.LanguageSupport): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.PlcLibrary.DOL.LanguageSupport
+{
+    public partial interface IRestrictedSymbolsDataProvider
+    {
+    }
+
+}

@@ -1,0 +1,33 @@
+// Missing own types (Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService
+{
+    public partial class ForbidFurthermoreUseConditions
+    {
+        public dynamic ForbidFurthermoreUseBooleanFeatures { get; set; }
+        public dynamic ForbidFurthermoreUseIntegerFeatures { get; set; }
+    }
+
+    public partial interface ISysLibResourceManagerInternal
+    {
+        global::Siemens.Automation.ObjectFrame.ICoreObject LookupLibTypeByVersionId(global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementVersionId versionId);
+        global::Siemens.Automation.ObjectFrame.ICoreObject[] GetTypeCoreObjectCollFromLib(global::Siemens.Welrator.PlcLanguages.PLInternal.PlcLibraryPartInformation pi);
+        global::Siemens.Automation.ObjectFrame.ICoreObject GetOBCoreObjectFromLib(int number, bool classic);
+        string GetLibraryPLCFamily(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget);
+    }
+
+    public partial class LCSImageResource
+    {
+        public dynamic ImageResourceID { get; set; }
+        public object SmallImageListAssemblyName { get; set; }
+        public object SmallImageListResourceName { get; set; }
+        public object BigImageListAssemblyName { get; set; }
+        public object BigImageListResourceName { get; set; }
+    }
+
+    public partial class StringExtensions
+    {
+        public static string EscapeForLikeQuery(string name) { throw new System.NotImplementedException(); }
+        public static bool Contains(string stringEsVersion, char arg1) { throw new System.NotImplementedException(); }
+    }
+
+}

@@ -1,0 +1,29 @@
+// Missing own types (Siemens.Welrator.Lang.PlcLibrary.DOLExternal.Meta): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.PlcLibrary.DOLExternal.Meta
+{
+    public partial class BlobMode
+    {
+        public static dynamic Read { get; set; }
+    }
+
+    public partial interface IImplementationDetails
+    {
+        dynamic PartName { get; set; }
+        dynamic PlcScopes { get; set; }
+        string TypeOfCompiler { get; set; }
+        System.Collections.Generic.Dictionary<string, System.Collections.Generic.List<dynamic>> TemplateParameter { get; set; }
+        dynamic TemplateParameterUDT { get; set; }
+        string Data { get; set; }
+    }
+
+    public partial class LibraryPool
+    {
+        public static string ShareString(string text) { return text == null ? null : string.Intern(text); }
+    }
+
+    public partial class SecureXmlExtensions
+    {
+        public static dynamic CreateStandardXmlReaderSettings() { throw new System.NotImplementedException(); }
+    }
+
+}

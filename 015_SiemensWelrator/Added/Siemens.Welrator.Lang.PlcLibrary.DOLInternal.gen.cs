@@ -1,0 +1,22 @@
+// Missing own types (Siemens.Welrator.Lang.PlcLibrary.DOLInternal): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.PlcLibrary.DOLInternal
+{
+    public partial interface IPlcLibTargetAccessInternal
+    {
+        void CacheInstructionProxy(global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementVersionId versionGuid, global::Siemens.Automation.ObjectFrame.ICoreObject instructionProxy);
+        void CacheLibElement(global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementVersionId versionGuid, global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject part);
+        void OnProfileChanged();
+        void LoadMetaAsync();
+        void FillLookupCache();
+        global::System.IDisposable LockLibElementCache(bool disallowCopyToPlc);
+    }
+
+    public partial class SplDocument
+    {
+        public dynamic Path { get; set; }
+        public string Name { get; set; }
+        public dynamic Id { get; set; }
+        public SplDocument(object invalid, string name, string[] arg2) { }
+    }
+
+}

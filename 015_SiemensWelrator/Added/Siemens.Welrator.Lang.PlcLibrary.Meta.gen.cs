@@ -1,0 +1,19 @@
+// Missing own types (Siemens.Welrator.Lang.PlcLibrary.Meta): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.PlcLibrary.Meta
+{
+    public partial interface IExpandoAttributeAccess
+    {
+        dynamic GetExpandoDataRaw(string arg0, string arg1);
+    }
+
+    public partial class InstructionData
+    {
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId IsDerivedFrom = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(2013);
+    }
+
+    public partial class PlcLibInstructionParam
+    {
+        public PlcLibInstructionParam(dynamic libTp, uint minCard, uint maxCard, dynamic cardinality) { }
+    }
+
+}

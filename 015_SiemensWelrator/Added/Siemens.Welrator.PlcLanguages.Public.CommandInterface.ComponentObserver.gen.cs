@@ -1,0 +1,21 @@
+// Missing own types (Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserver): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserver
+{
+    public partial interface IPlcLibraryLookup
+    {
+        global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement Find(global::Siemens.Welrator.PlcLanguages.BlockLogic.LookupByClassicHeader criteria, global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupContext context);
+        global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement Find(global::Siemens.Welrator.PlcLanguages.BlockLogic.LookupOrganizationBlock criteria);
+        global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement Find(global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupCriteria concretePartCriteria, global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupContext context, string typeName, global::Siemens.Welrator.Lang.PlcLibrary.DOL.LibElementVersion version);
+        global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement Find(global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupCriteria concretePartCriteria, global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupContext context, global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementTypeId typeId);
+        global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement Find(global::Siemens.Welrator.Lang.PlcLibrary.DAC.LookupByLibObject criteria);
+        global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement Find(global::Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserver.LookupByAddress criteria, global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupContext context);
+    }
+
+    public partial class LookupByAddress : global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupCriteria
+    {
+        public dynamic BlockType { get; set; }
+        public int Number { get; set; }
+        public bool ConflictFreeSfx { get; set; }
+    }
+
+}

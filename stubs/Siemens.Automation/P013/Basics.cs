@@ -1,0 +1,17 @@
+// Stand-in for the engineering host framework (Siemens.Automation.Basics): texts from plain strings and string helpers.
+namespace Siemens.Automation.Basics
+{
+    public partial class MultiLanguageString
+    {
+        public static implicit operator MultiLanguageString(string text) { return new MultiLanguageString(text); }
+        public static implicit operator string(MultiLanguageString text) { return (object)text == null ? null : text.ToString(); }
+    }
+}
+
+namespace Siemens.Automation.Basics.Extensions
+{
+    public static partial class StringExtensions
+    {
+        public static bool IsNullOrEmpty(this string text) { return string.IsNullOrEmpty(text); }
+    }
+}

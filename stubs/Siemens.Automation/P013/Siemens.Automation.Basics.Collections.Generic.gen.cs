@@ -1,0 +1,9 @@
+// Stand-in for the engineering host framework (Siemens.Automation.Basics.Collections.Generic): only the members the parts call. // stubgen
+namespace Siemens.Automation.Basics.Collections.Generic
+{
+    public partial class PEHashSet<T>
+    {
+        public void AddRange(object versions) { throw new System.NotImplementedException(); }
+    }
+
+}

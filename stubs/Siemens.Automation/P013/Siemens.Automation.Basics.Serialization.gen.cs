@@ -1,0 +1,9 @@
+// Stand-in for the engineering host framework (Siemens.Automation.Basics.Serialization): only the members the parts call. // stubgen
+namespace Siemens.Automation.Basics.Serialization
+{
+    public partial interface IIECPLTimeStamps
+    {
+        global::System.IDisposable LockoutChanges();
+    }
+
+}

@@ -1,0 +1,14 @@
+// Stand-in for the engineering host framework (Siemens.Automation.Basics.Xml): only the members the parts call. // stubgen
+namespace Siemens.Automation.Basics.Xml
+{
+    public partial class BlockLogicResource
+    {
+        public static dynamic Assembly { get; set; }
+    }
+
+    public partial class SecureXmlDocument
+    {
+        public void LoadXml(string contentData) { throw new System.NotImplementedException(); }
+    }
+
+}

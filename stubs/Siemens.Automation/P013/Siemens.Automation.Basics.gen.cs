@@ -1,0 +1,95 @@
+// Stand-in for the engineering host framework (Siemens.Automation.Basics): only the members the parts call. // stubgen
+namespace Siemens.Automation.Basics
+{
+    public partial class CommandResult
+    {
+        public global::Siemens.Automation.Basics.CommandReturnCodes ReturnCode { get; set; }
+        public dynamic ReturnValue { get; set; }
+    }
+
+    public partial class DlcManagerException : System.Exception
+    {
+        public DlcManagerException(string arg0) { }
+    }
+
+    public partial interface ICommand
+    {
+        dynamic WorkingContext { get; set; }
+        global::Siemens.Automation.Basics.NameObjectCollection Arguments { get; set; }
+        global::Siemens.Automation.ObjectFrame.ICorePersistence ContextObject { get; set; }
+    }
+
+    public partial interface ICommandProcessor
+    {
+        global::Siemens.Automation.Basics.ICommand CreateCommand(string arg0);
+        void Execute(global::Siemens.Automation.Basics.ICommand closeCommand);
+        event System.EventHandler<System.EventArgs> Executed;
+        bool IsCommandBeingExecuted { get; set; }
+    }
+
+    public partial interface ICommandTarget
+    {
+        object Execute(global::Siemens.Automation.Basics.ICommand command);
+    }
+
+    public partial interface IDlc
+    {
+        global::Siemens.Automation.Basics.PreDetachResults CanUnload { get; }
+        string ClassName { get; }
+        void PreDetach();
+        void Detach();
+        global::Siemens.Automation.Basics.IDlc Clone(global::Siemens.Automation.Basics.IWorkingContext workingContext);
+        bool Attach(global::Siemens.Automation.Basics.IWorkingContext workingContext);
+        void PostAttach();
+        global::Siemens.Automation.Basics.IWorkingContext WorkingContext { get; }
+    }
+
+    public partial interface IDlcManager
+    {
+    }
+
+    public partial class ImageResource
+    {
+        public ImageResource(global::System.Type instructionProfileResourcesType, string arg1) { }
+        public global::System.Drawing.Image Bitmap(global::System.Drawing.Size arg0) { throw new System.NotImplementedException(); }
+    }
+
+    public partial interface IWorkingContext
+    {
+        global::Siemens.Automation.Basics.IDlcManager DlcManager { get; }
+        T GetCommonService<T>();
+        global::Siemens.Automation.Basics.IDlcResolver DlcResolver { get; }
+        string Scope { get; }
+        event System.EventHandler WorkingContextClosingEvent;
+        global::Siemens.Automation.ObjectFrame.ICorePersistence GetCorePersistence();
+        global::Siemens.Automation.Basics.WorkingContextEnvironment WorkingContextEnvironment { get; }
+        string ApplicationId { get; }
+        T LoadDlc<T>(string arg0);
+        void Close();
+    }
+
+    public partial class MultiLanguageString
+    {
+        public MultiLanguageString(string arg0) { }
+        public MultiLanguageString(string dBDefaultNameResID, string stringResourceAssembly, string stringResourceName) { }
+        public bool IsValid { get; set; }
+        public MultiLanguageString(string arg0, string arg1, string arg2, string currentProjectDisplayVersion, object arg4) { }
+    }
+
+    public partial class NameObjectCollection
+    {
+        public bool HasKeys { get; set; }
+    }
+
+    public partial class PlatformEnvironment
+    {
+        public static dynamic RootDirectory { get; set; }
+        public static dynamic MetaDirectory { get; set; }
+    }
+
+    public static partial class StandInExtensions
+    {
+        public static void ReportSuccess(this object self, object rootInfoObject) { throw new System.NotImplementedException(); }
+    }
+
+}

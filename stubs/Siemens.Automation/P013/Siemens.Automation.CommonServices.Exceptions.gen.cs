@@ -1,0 +1,9 @@
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Exceptions): only the members the parts call. // stubgen
+namespace Siemens.Automation.CommonServices.Exceptions
+{
+    public partial interface IInterfaceVersionData
+    {
+        global::System.DateTime InterfaceModified { get; set; }
+    }
+
+}

@@ -1,0 +1,8 @@
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Library.Core.Communication): only the members the parts call. // stubgen
+namespace Siemens.Automation.CommonServices.Library.Core.Communication
+{
+    public partial interface IFlushHook
+    {
+    }
+
+}

@@ -1,0 +1,10 @@
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Library.Model): only the members the parts call. // stubgen
+namespace Siemens.Automation.CommonServices.Library.Model
+{
+    public partial interface IVersionInfo
+    {
+        dynamic Version { get; set; }
+        dynamic FinalizationTime { get; set; }
+    }
+
+}

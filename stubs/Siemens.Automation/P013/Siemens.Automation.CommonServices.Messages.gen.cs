@@ -1,0 +1,10 @@
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Messages): only the members the parts call. // stubgen
+namespace Siemens.Automation.CommonServices.Messages
+{
+    public partial interface IClassifier
+    {
+        dynamic HasDomainProperty(global::Siemens.Automation.ObjectFrame.ICoreObject block, string arg1);
+        object GetDomainPropertyValue(global::Siemens.Automation.ObjectFrame.ICoreObject block, string arg1);
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for the engineering host framework (Siemens.Automation.DomainObject.ObjectFrameLegacy.Extensions): only the members the parts call. // stubgen
+namespace Siemens.Automation.DomainObject.ObjectFrameLegacy.Extensions
+{
+    public partial interface IInstruction
+    {
+        string VersionId { get; set; }
+    }
+
+}

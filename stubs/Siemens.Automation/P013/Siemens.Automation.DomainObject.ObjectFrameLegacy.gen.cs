@@ -1,0 +1,9 @@
+// Stand-in for the engineering host framework (Siemens.Automation.DomainObject.ObjectFrameLegacy): only the members the parts call. // stubgen
+namespace Siemens.Automation.DomainObject.ObjectFrameLegacy
+{
+    public partial interface ICoreToDomainObjectSupport
+    {
+        object TryGetDomainObject(global::System.Type iSplSwTarget, global::Siemens.Automation.ObjectFrame.ICoreObject target);
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for the engineering host framework (Siemens.Automation.DomainObject.ObjectLocking): only the members the parts call. // stubgen
+namespace Siemens.Automation.DomainObject.ObjectLocking
+{
+    public partial interface IPropertyDirectAccess
+    {
+        void SetValueWithoutCommand(string arg0, int number);
+    }
+
+}

@@ -1,0 +1,10 @@
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame.Query): only the members the parts call. // stubgen
+namespace Siemens.Automation.ObjectFrame.Query
+{
+    public partial interface IMakeConsistencyInfoItem
+    {
+        dynamic BlockObject { get; set; }
+        dynamic Action { get; set; }
+    }
+
+}

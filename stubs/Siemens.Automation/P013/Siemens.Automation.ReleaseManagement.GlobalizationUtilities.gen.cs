@@ -1,0 +1,8 @@
+// Stand-in for the engineering host framework (Siemens.Automation.ReleaseManagement.GlobalizationUtilities): only the members the parts call. // stubgen
+namespace Siemens.Automation.ReleaseManagement.GlobalizationUtilities
+{
+    public partial interface IBlockCompileSupport
+    {
+    }
+
+}

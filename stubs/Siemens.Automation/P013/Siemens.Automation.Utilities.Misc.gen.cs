@@ -1,0 +1,11 @@
+// Stand-in for the engineering host framework (Siemens.Automation.Utilities.Misc): only the members the parts call. // stubgen
+namespace Siemens.Automation.Utilities.Misc
+{
+    public partial interface IByCopyInstanceObject
+    {
+        bool HasVersion();
+        global::Siemens.Automation.CommonServices.Library.IVersionObject GetVersion();
+        bool IsInWork();
+    }
+
+}

@@ -1,0 +1,16 @@
+// Stand-in for the engineering host framework (Siemens.Automation.Basics): the working context members that other parts call.
+namespace Siemens.Automation.Basics
+{
+    public partial class WorkingContext
+    {
+        private bool m_IsDetaching;
+        private bool m_IsDetached;
+        private IWorkingContext m_ParentWorkingContext;
+
+        dynamic IWorkingContext.IsDetaching { get { return m_IsDetaching; } set { m_IsDetaching = value; } }
+        dynamic IWorkingContext.IsDetached { get { return m_IsDetached; } set { m_IsDetached = value; } }
+        dynamic IWorkingContext.ParentWorkingContext { get { return m_ParentWorkingContext; } set { m_ParentWorkingContext = value; } }
+        dynamic IWorkingContext.FingerprintContainerDiscoveryService(params object[] args) { return GetCommonService<object>(); }
+        dynamic IWorkingContext.IsOpennessModeActive(params object[] args) { return false; }
+    }
+}

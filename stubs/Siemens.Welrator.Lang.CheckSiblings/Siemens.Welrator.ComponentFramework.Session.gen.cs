@@ -1,0 +1,11 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.ComponentFramework.Session): only the members the parts call. // stubgen
+namespace Siemens.Welrator.ComponentFramework.Session
+{
+    public partial class OpenProjectParams
+    {
+        public OpenProjectParams(string projPath) { }
+        public dynamic Access { get; set; }
+        public bool Silent { get; set; }
+    }
+
+}

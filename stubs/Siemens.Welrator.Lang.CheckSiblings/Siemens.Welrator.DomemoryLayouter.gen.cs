@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.DomemoryLayouter): only the members the parts call. // stubgen
+namespace Siemens.Welrator.DomemoryLayouter
+{
+    public partial class OnlineSWObjectData
+    {
+        public static global::System.Type FullName { get; set; }
+    }
+
+}

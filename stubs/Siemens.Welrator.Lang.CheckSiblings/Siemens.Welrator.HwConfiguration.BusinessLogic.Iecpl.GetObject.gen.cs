@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl.GetObject): only the members the parts call. // stubgen
+namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl.GetObject
+{
+    public partial class InterfaceEditorType
+    {
+        public static int Text { get; set; }
+    }
+
+}

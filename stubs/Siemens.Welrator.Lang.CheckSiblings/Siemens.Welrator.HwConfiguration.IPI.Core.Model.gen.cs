@@ -1,0 +1,40 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.HwConfiguration.IPI.Core.Model): only the members the parts call. // stubgen
+namespace Siemens.Welrator.HwConfiguration.IPI.Core.Model
+{
+    public partial class ByCopyVersionObject
+    {
+        public static object FullName { get; set; }
+    }
+
+    public partial class HWObjectData
+    {
+        public static dynamic DeviceItems { get; set; }
+    }
+
+    public partial interface IPackageContainer
+    {
+        dynamic Name { get; set; }
+    }
+
+    public partial interface IPackageContainerSupport : System.Collections.Generic.IEnumerable<global::Siemens.Welrator.HwConfiguration.IPI.Core.Model.IPackageContainer>
+    {
+        void Remove(global::Siemens.Welrator.HwConfiguration.IPI.Core.Model.IPackageContainer pc);
+        void Add(global::Siemens.Welrator.HwConfiguration.IPI.Core.Model.IPackageContainer newPackageContainer);
+    }
+
+    public partial class IPIControllerTargetData
+    {
+        public static object FullName { get; set; }
+    }
+
+    public partial class PackageVersion
+    {
+        public PackageVersion(string arg0) { }
+    }
+
+    public partial class ProjectVersionConstants
+    {
+        public static dynamic Current { get; set; }
+    }
+
+}

@@ -1,0 +1,45 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.HwConfiguration.Model): only the members the parts call. // stubgen
+namespace Siemens.Welrator.HwConfiguration.Model
+{
+    public partial class CoreExtensions
+    {
+        public static dynamic DlcLocater(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget) { throw new System.NotImplementedException(); }
+    }
+
+    public partial class DlcIds
+    {
+        public static dynamic Iecpl { get; set; }
+    }
+
+    public partial interface IConfigBaseData
+    {
+        string ConfigObjectTypeName { get; set; }
+    }
+
+    public partial interface ILibraryVersionServiceNotification
+    {
+        void NotifyLibraryVersionChange(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, global::System.Guid libGuid, string libDisplayVersion, string prevVersion);
+    }
+
+    public partial interface ISplTransactionManager
+    {
+        void NotifyAtEndOfTransaction(object fireStorageChangedEventInternal, object doAction);
+    }
+
+    public partial class LVSStorageChangedEventArgs : System.EventArgs
+    {
+        public LVSStorageChangedEventArgs(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, global::Siemens.Welrator.Lang.SharedServices.Transactions.StorageChangedKind storageKind, global::System.Collections.Generic.List<global::System.Guid> arg2, bool doAction) { }
+    }
+
+    public partial class ProgramInformationResultData
+    {
+        public static string FullName { get; set; }
+        public static dynamic TypeId { get; set; }
+    }
+
+    public partial class S7ControllerTargetData
+    {
+        public static string FullName { get; set; }
+    }
+
+}

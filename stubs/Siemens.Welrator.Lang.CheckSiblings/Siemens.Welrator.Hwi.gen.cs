@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Hwi): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Hwi
+{
+    public partial interface ISwBlock
+    {
+        dynamic CoreObject { get; set; }
+    }
+
+}

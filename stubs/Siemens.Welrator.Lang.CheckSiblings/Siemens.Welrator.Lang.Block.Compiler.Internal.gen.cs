@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Block.Compiler.Internal): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Block.Compiler.Internal
+{
+    public partial class SecureXmlReaderSettings
+    {
+        public static global::System.Xml.XmlReaderSettings CreateXmlReaderSettings() { throw new System.NotImplementedException(); }
+    }
+
+}

@@ -1,0 +1,23 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Blocks.DOLExternal): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Blocks.DOLExternal
+{
+    public partial class BlockKind
+    {
+        public static dynamic LibraryType { get; set; }
+        public static dynamic Fb { get; set; }
+        public static dynamic Fc { get; set; }
+    }
+
+    public partial class SplFolder
+    {
+        public static global::Siemens.Welrator.Lang.Blocks.DOLExternal.SplFolder ProgramResources { get; set; }
+        public static global::Siemens.Welrator.Lang.Blocks.DOLExternal.SplFolder TechnologicalParams { get; set; }
+        public static global::Siemens.Welrator.Lang.Blocks.DOLExternal.SplFolder Types { get; set; }
+    }
+
+    public partial class TimestampConverter
+    {
+        public static long DateTimeToTimeId(object interfaceModified) { throw new System.NotImplementedException(); }
+    }
+
+}

@@ -1,0 +1,16 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Common.BlockInterface): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Common.BlockInterface
+{
+    public partial interface IInterfaceAccess
+    {
+        dynamic Section { get; set; }
+        int RefId { get; set; }
+        uint[] IdPath { get; set; }
+        string Display();
+        dynamic AccessObjects { get; set; }
+        object GetMember();
+        dynamic IdentManager { get; set; }
+        dynamic IdentState { get; set; }
+    }
+
+}

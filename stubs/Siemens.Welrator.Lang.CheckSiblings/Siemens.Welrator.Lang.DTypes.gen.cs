@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.DTypes): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.DTypes
+{
+    public partial interface ICallPatcherFactory
+    {
+        global::Siemens.Automation.ObjectFrame.Extensions.ICallPatcher CreateCallPatcher(object codeBlock);
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.FLDiagram.DOL.PlusGenerator.Extension): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.FLDiagram.DOL.PlusGenerator.Extension
+{
+    public partial interface IFLDWire
+    {
+        dynamic GetReference();
+    }
+
+}

@@ -1,0 +1,8 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.IdentManager.DOL.Administration.Interfaces): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.IdentManager.DOL.Administration.Interfaces
+{
+    public partial class IdentCheckResult
+    {
+    }
+
+}

@@ -1,0 +1,10 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.IdentManager.DOL.Workflow): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.IdentManager.DOL.Workflow
+{
+    public partial class IndexAccessKindCUC
+    {
+        public IndexAccessKindCUC(global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager, object consistencyLogger) { }
+        public bool CheckAndRepair(bool repair) { throw new System.NotImplementedException(); }
+    }
+
+}

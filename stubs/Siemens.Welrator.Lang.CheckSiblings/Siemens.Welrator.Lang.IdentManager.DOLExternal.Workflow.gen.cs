@@ -1,0 +1,50 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow
+{
+    public partial interface IBaseIdentManager
+    {
+        global::System.IDisposable Register(object all);
+    }
+
+    public partial class IdentManagerRegisterMode
+    {
+        public static dynamic All { get; set; }
+    }
+
+    public partial class IdentSearchMode
+    {
+        public static dynamic Default { get; set; }
+        public static dynamic Instance { get; set; }
+        public static dynamic All { get; set; }
+    }
+
+    public partial interface IIdentManagerExternal
+    {
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.IIdent> GetIdentsByType(global::System.Type iNamedValueTypeIdent, bool arg1, object arg2);
+    }
+
+    public partial interface IIdentXRefInfo
+    {
+        System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow.IIdentXRefLocation> Locations { get; set; }
+    }
+
+    public partial interface IIdentXRefLocation
+    {
+        dynamic AccessKind { get; set; }
+        int NetID { get; set; }
+        int UID { get; set; }
+    }
+
+    public partial interface INamedValueTypeUniqueIdentification
+    {
+        string Id { get; set; }
+    }
+
+    public partial class XRefAccessKind
+    {
+        public static dynamic NamedValueTypeTypeRefByLocalInterface { get; set; }
+        public static dynamic NamedValueTypeTypeRefByGlobalInterface { get; set; }
+        public static dynamic NamedValueTypeTypeRefBySymbolStructure { get; set; }
+    }
+
+}

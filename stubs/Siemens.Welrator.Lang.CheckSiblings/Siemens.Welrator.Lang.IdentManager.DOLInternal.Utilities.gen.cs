@@ -1,0 +1,13 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.IdentManager.DOLInternal.Utilities): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Utilities
+{
+    public partial class IdentManagerStaticHelper
+    {
+        public static void RemoveExistingIdentContainerAtCopiedObject(dynamic copy, global::Siemens.Automation.ObjectFrame.ICoreObject curChild) { throw new System.NotImplementedException(); }
+    }
+
+    public partial class IdentManagerUtilities
+    {
+    }
+
+}

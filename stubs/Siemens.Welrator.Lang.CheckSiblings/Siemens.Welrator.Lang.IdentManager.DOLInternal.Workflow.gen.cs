@@ -1,0 +1,12 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow
+{
+    public partial interface IIdentManager
+    {
+        dynamic ExternalContext { get; set; }
+        global::System.IDisposable Register(object writeReadable);
+        dynamic GetIdentsByType(global::System.Type iInstruction, bool arg1, object instance);
+        dynamic WorkingContext { get; set; }
+    }
+
+}

@@ -1,0 +1,8 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Library.Aom): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Library.Aom
+{
+    public partial class LcsDocument
+    {
+    }
+
+}

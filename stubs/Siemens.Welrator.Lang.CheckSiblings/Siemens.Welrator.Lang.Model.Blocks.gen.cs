@@ -1,0 +1,184 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Model.Blocks): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Model.Blocks
+{
+    public partial class CodeBlockData
+    {
+        public static global::System.Type FullName { get; set; }
+        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId IsDerivedFrom = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(2013);
+        public static dynamic Sources { get; set; }
+    }
+
+    public partial class CompileNeededFor
+    {
+        public static dynamic none { get; set; }
+        public static dynamic Any { get; set; }
+        public static dynamic NoRecompileNeeded { get; set; }
+        public static dynamic symbols { get; set; }
+        public static dynamic CodeOnly { get; set; }
+    }
+
+    public partial class CoreLibraryObject
+    {
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisibleParts = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1009);
+        public static dynamic Parts { get; set; }
+    }
+
+    public partial class CoreXmlBlob
+    {
+        public int Length { get; set; }
+        public global::System.Xml.XmlDocument LoadAsXmlDocument() { throw new System.NotImplementedException(); }
+        public void SaveFromXmlDocument(global::System.Xml.XmlDocument libraryTaskCardSettingsCurrent) { throw new System.NotImplementedException(); }
+        public dynamic GetStream(dynamic read) { throw new System.NotImplementedException(); }
+    }
+
+    public partial class DataBlockData
+    {
+        public static global::System.Type FullName { get; set; }
+        public static dynamic TypeId { get; set; }
+        public static dynamic GeneratedFromMaster { get; set; }
+        public static dynamic IsGeneratedFrom { get; set; }
+    }
+
+    public enum DatablockType
+    {
+        UDT,
+        FBT,
+        SDT,
+        OB,
+        FB,
+        InstanceDbWithImplicitPart,
+        Undef,
+        Global,
+        InstanceDBforInstalledFB,
+    }
+
+    public partial class FunctionBlockTemplateData
+    {
+        public static object FullName { get; set; }
+        public static dynamic TypeId { get; set; }
+    }
+
+    public partial class GlobalContext
+    {
+        public static dynamic CurrentContext { get; set; }
+        public static dynamic ForceLibVersion { get; set; }
+        public static dynamic ContextType { get; set; }
+    }
+
+    public partial class IECPLInstructionData
+    {
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DependsOnInverse = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1005);
+        public static string FullName { get; set; }
+        public static object TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisiblePartInverse = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1006);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisibleParts = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1007);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DependsOn = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1008);
+        public static dynamic GenericInterfaceComments { get; set; }
+    }
+
+    public partial class IECPLInstructionProxyData
+    {
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject CreateInstance(dynamic context, global::Siemens.Automation.ObjectFrame.ICoreObject destinationFolder, global::Siemens.Automation.DomainModel.CreateParams createParams) { throw new System.NotImplementedException(); }
+        public static global::System.Type FullName { get; set; }
+        public static object TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DerivesTo = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1003);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DependsOn = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1004);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId IsDerivedFrom = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(2013);
+    }
+
+    public partial class IECPLLibraryTypeData
+    {
+        public static string FullName { get; set; }
+        public static dynamic TypeId { get; set; }
+    }
+
+    public partial interface IExpandoInformationData
+    {
+    }
+
+    public partial interface IGeneralBlockSourceData
+    {
+        dynamic BlockType { get; set; }
+        int Number { get; set; }
+        dynamic TargetGroup { get; set; }
+        string OriginalPartName { get; set; }
+        dynamic CoreObject { get; set; }
+        dynamic BlockLanguage { get; set; }
+        dynamic Comment { get; set; }
+        dynamic CompileArtifacts { get; set; }
+    }
+
+    public partial interface IGenericAttributeSet
+    {
+        dynamic Names { get; set; }
+        dynamic GetEnumerator();
+        object GetAttribute(string attributeName);
+        void SetAttribute(string attributeName, object attributeType);
+        dynamic Values { get; set; }
+    }
+
+    public partial interface ITargetInfoContainer : global::Siemens.Welrator.PlcLanguages.BlockLogic.IPLCInfo
+    {
+        dynamic MDD { get; set; }
+        dynamic PlcScope { get; set; }
+        dynamic IsClassicPLC { get; set; }
+        global::Siemens.Automation.ObjectFrame.BusinessLogic.SaveService.IPlcVersionInfo VersionInfo { get; set; }
+    }
+
+    public partial class OBUtil
+    {
+        public static bool IsLanguagAllowedForOB(object subtype, global::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage language) { throw new System.NotImplementedException(); }
+    }
+
+    public enum ProgrammingLanguage
+    {
+        SCL,
+        TIAPLCTEXT,
+        Unknown,
+        AWL,
+        SoftKnetPLK,
+        CFC,
+        SFC,
+        IECSFC,
+        KOP,
+        KOP_INLINE,
+        KOP_INLINE_DEPRECATED,
+        FUP_KOP,
+        FUP,
+        FUP_INLINE,
+        FUP_INLINE_DEPRECATED,
+        HiGraph,
+        IECHiGraph,
+        GRAPH,
+        DB,
+        STL,
+        F_STL,
+        LAD,
+        FBD,
+        F_LAD,
+        F_FBD,
+        NotSet,
+    }
+
+    public static partial class StandInExtensions
+    {
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetSelectedCoreObject(this object self) { throw new System.NotImplementedException(); }
+        public static void AddRange(this global::System.Collections.Generic.IList<global::Siemens.Automation.ObjectFrame.ICoreObject> self, global::Siemens.Automation.ObjectFrame.ICoreObject[] arg0) { throw new System.NotImplementedException(); }
+        public static bool IsEmpty(this string self) { throw new System.NotImplementedException(); }
+        public static void Clear(this object self) { throw new System.NotImplementedException(); }
+    }
+
+    public partial class SystemDatatypeData
+    {
+        public static dynamic TypeId { get; set; }
+        public static string FullName { get; set; }
+    }
+
+    public partial class UserTypeData
+    {
+        public static object FullName { get; set; }
+        public static object TypeId { get; set; }
+    }
+
+}

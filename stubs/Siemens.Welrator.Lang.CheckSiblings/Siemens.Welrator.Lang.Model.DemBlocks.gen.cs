@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Model.DemBlocks): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Model.DemBlocks
+{
+    public enum OperandScope
+    {
+        Interface,
+    }
+
+}

@@ -1,0 +1,30 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Model.Structures): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Model.Structures
+{
+    public partial class BlockInterfaceContainerBase
+    {
+        public static global::System.Type FullName { get; set; }
+    }
+
+    public partial interface IInterfaceLibraryData
+    {
+        string Version { get; set; }
+        string PartName { get; set; }
+    }
+
+    public partial interface IRelationInfoCollection : System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.PLInternal.BlockInterface.IRelationInfo>
+    {
+    }
+
+    public partial interface ITimestampData
+    {
+        dynamic StructureModified { get; set; }
+        global::System.DateTime InterfaceModified { get; set; }
+    }
+
+    public partial class TargetData
+    {
+        public static dynamic InverseTarget { get; set; }
+    }
+
+}

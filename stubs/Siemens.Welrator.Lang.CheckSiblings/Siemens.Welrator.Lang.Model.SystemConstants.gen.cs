@@ -1,0 +1,10 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Model.SystemConstants): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Model.SystemConstants
+{
+    public partial class BlockAttribute
+    {
+        public static dynamic IecCheck { get; set; }
+        public static dynamic CompileOnlySymbolicAccess { get; set; }
+    }
+
+}

@@ -1,0 +1,8 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service
+{
+    public partial interface INamedValueTypesParserServiceFactory
+    {
+    }
+
+}

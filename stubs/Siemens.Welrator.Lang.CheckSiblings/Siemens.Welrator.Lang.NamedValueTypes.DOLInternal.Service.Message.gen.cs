@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message
+{
+    public partial class ChangedNamedValueTypesEventArgs : System.EventArgs
+    {
+        public ChangedNamedValueTypesEventArgs(object changeInfoNamedValueTypes, object action) { }
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.PL.Interface): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.PL.Interface
+{
+    public partial interface ICorePersistenceDiagnostics
+    {
+        dynamic ProjectMeta { get; set; }
+    }
+
+}

@@ -1,0 +1,28 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.PLInternal.BlockInterface): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.PLInternal.BlockInterface
+{
+    public partial class InterfaceModelHelper
+    {
+        public static dynamic GetLibraryPartContainer(dynamic context, dynamic arg1) { throw new System.NotImplementedException(); }
+        public static dynamic GetParts(global::Siemens.Automation.ObjectFrame.ICoreObject sourceRoot) { throw new System.NotImplementedException(); }
+        public static dynamic GetLibraryRootPart(global::Siemens.Automation.ObjectFrame.ICoreObject part) { throw new System.NotImplementedException(); }
+        public static System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.ICoreObject> EnumerateDependentLibElementsToCopyToPlcOnline(global::Siemens.Automation.ObjectFrame.ICoreObject partInLibrary) { throw new System.NotImplementedException(); }
+        public static System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.ICoreObject> EnumerateDependentLibElementsToCopyToPlc(global::Siemens.Automation.ObjectFrame.ICoreObject partInProject) { throw new System.NotImplementedException(); }
+        public static global::Siemens.Automation.CommonServices.Exceptions.IInterfaceVersionData GetRootData(global::Siemens.Automation.ObjectFrame.ICoreObject libraryRootPart) { throw new System.NotImplementedException(); }
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetRootPart(global::Siemens.Automation.ObjectFrame.ICoreObject generatedElement) { throw new System.NotImplementedException(); }
+        public static object GetLibElementFromRoot(global::Siemens.Automation.ObjectFrame.ICoreObject objectToCheck, global::Siemens.Automation.ObjectFrame.ICoreObject target) { throw new System.NotImplementedException(); }
+        public static global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.ICoreObject> EnumerateAllExternals(global::Siemens.Automation.ObjectFrame.ICoreObject iface) { throw new System.NotImplementedException(); }
+    }
+
+    public partial interface IRelationInfo
+    {
+        bool IsDeep { get; set; }
+        global::Siemens.Automation.ObjectFrame.Meta.RelationId Id { get; set; }
+    }
+
+    public partial class Utilities
+    {
+        public static bool IsTextualView(object coreObject) { throw new System.NotImplementedException(); }
+    }
+
+}

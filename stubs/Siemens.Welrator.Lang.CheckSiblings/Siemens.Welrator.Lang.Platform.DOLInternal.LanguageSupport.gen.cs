@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Platform.DOLInternal.LanguageSupport): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Platform.DOLInternal.LanguageSupport
+{
+    public partial interface IRestrictedSymbolsScope
+    {
+        dynamic CheckMode { get; set; }
+    }
+
+}

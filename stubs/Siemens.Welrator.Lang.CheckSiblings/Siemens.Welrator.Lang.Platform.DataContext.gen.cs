@@ -1,0 +1,10 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Platform.DataContext): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Platform.DataContext
+{
+    public partial class TargetGroup
+    {
+        public static dynamic Classic { get; set; }
+        public static dynamic Unified { get; set; }
+    }
+
+}

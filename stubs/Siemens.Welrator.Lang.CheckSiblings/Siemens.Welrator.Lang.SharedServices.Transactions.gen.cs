@@ -1,0 +1,10 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.SharedServices.Transactions): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.SharedServices.Transactions
+{
+    public enum StorageChangedKind
+    {
+        Library,
+        Element,
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.SwTarget.DOLExternal): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.SwTarget.DOLExternal
+{
+    public partial interface ITargetInfoCache
+    {
+        dynamic GetTargetInfoContainer(object coreObject);
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService
+{
+    public partial interface ISwTargetService
+    {
+        dynamic Targets { get; set; }
+    }
+
+}

@@ -1,0 +1,8 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider
+{
+    public partial interface INamedValueType
+    {
+    }
+
+}

@@ -1,0 +1,8 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.Declaration): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.Declaration
+{
+    public partial interface INamedValueTypeMessage
+    {
+    }
+
+}

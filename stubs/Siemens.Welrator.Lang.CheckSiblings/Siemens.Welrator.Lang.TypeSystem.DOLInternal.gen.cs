@@ -1,0 +1,8 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.TypeSystem.DOLInternal): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.TypeSystem.DOLInternal
+{
+    public partial class TypeConverterExtensions
+    {
+    }
+
+}

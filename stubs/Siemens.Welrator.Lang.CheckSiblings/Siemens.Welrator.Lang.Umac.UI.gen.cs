@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Umac.UI): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Umac.UI
+{
+    public partial class FeatureToggles
+    {
+        public static dynamic SplModifyOfflinePlcProgram { get; set; }
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Upgrade): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Upgrade
+{
+    public partial interface ICompileUnitData
+    {
+        dynamic ProgrammingLanguage { get; set; }
+    }
+
+}

@@ -1,0 +1,16 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.UserInputHandling.CheckRepair): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.UserInputHandling.CheckRepair
+{
+    public partial class DIContainer
+    {
+        public DIContainer(object arg0) { }
+        public dynamic ObjectChecks { get; set; }
+    }
+
+    public partial interface ILookup<T1, T2>
+    {
+        bool ContainsKey(dynamic id);
+        dynamic this[dynamic typeId] { get; set; }
+    }
+
+}

@@ -1,0 +1,14 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang
+{
+    public partial class CyclicInterruptEventData
+    {
+        public static global::System.Type FullName { get; set; }
+    }
+
+    public static partial class StandInExtensions
+    {
+        public static object GetCommonService(this object self) { throw new System.NotImplementedException(); }
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.BlockInterface): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.BlockInterface
+{
+    public partial class Section
+    {
+        public static dynamic Return { get; set; }
+    }
+
+}

@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Fingerprints.Discovery): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.Fingerprints.Discovery
+{
+    public partial interface IFingerprintContainerCheckFactory
+    {
+        dynamic CreateInstance();
+    }
+
+}

@@ -1,0 +1,14 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.PLInterface): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.PLInterface
+{
+    public partial class DateTimeExtensions
+    {
+        public static global::System.DateTime EnhancedUtcNow { get; set; }
+    }
+
+    public partial interface ICyclicInterruptEventData
+    {
+        int CyclicTime { get; set; }
+    }
+
+}

@@ -1,0 +1,29 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.PLInternal): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.PLInternal
+{
+    public partial class PlcLibraryPartInformation
+    {
+        public PlcLibraryPartInformation(long value, object family, object name, object author, object version, object nONE, int maxValue) { }
+        public dynamic ExtFamily { get; set; }
+        public dynamic ExtProducer { get; set; }
+        public dynamic ExtName { get; set; }
+        public dynamic ExtVersion { get; set; }
+        public dynamic InterfaceModifiedId { get; set; }
+        public dynamic Type { get; set; }
+        public dynamic Number { get; set; }
+        public PlcLibraryPartInformation(long arg0, string arg1, string arg2, string arg3, string arg4, object t, int arg6) { }
+    }
+
+    public partial class PLCLibraryUtilities
+    {
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetProjectLibraryType(global::Siemens.Automation.ObjectFrame.ICoreContext targetContext, global::Siemens.Automation.ObjectFrame.ICoreObject libObject) { throw new System.NotImplementedException(); }
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetLibraryDataObject(dynamic rootObjects) { throw new System.NotImplementedException(); }
+        public static string GetLibraryPartName(global::Siemens.Automation.ObjectFrame.ICoreObject deletedObject) { throw new System.NotImplementedException(); }
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject[] FindLibraryTypeInPlcProgramm(string originalPartName, global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, object undefined, string arg3) { throw new System.NotImplementedException(); }
+        public static bool IsBuiltIn(global::Siemens.Automation.ObjectFrame.ICoreObject typeCo) { throw new System.NotImplementedException(); }
+        public static bool IsCustomerForbiddenInstruction(global::Siemens.Automation.ObjectFrame.ICoreObject co) { throw new System.NotImplementedException(); }
+        public static string GetLibraryPartDisplayName(global::Siemens.Automation.ObjectFrame.ICoreObject libraryPart) { throw new System.NotImplementedException(); }
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetInstructionFromProxy(global::Siemens.Automation.ObjectFrame.ICoreObject instructionOrProxyData) { throw new System.NotImplementedException(); }
+    }
+
+}

@@ -1,0 +1,8 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Platform.Interfaces): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.Platform.Interfaces
+{
+    public partial interface IPLCInfo
+    {
+    }
+
+}

@@ -1,0 +1,8 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Repair): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.Repair
+{
+    public partial interface IClassifier
+    {
+    }
+
+}

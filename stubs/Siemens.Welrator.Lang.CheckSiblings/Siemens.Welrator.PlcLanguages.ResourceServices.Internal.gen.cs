@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.ResourceServices.Internal): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.ResourceServices.Internal
+{
+    public partial class ProjectProfileChangedEventArgs : System.EventArgs
+    {
+        public ProjectProfileChangedEventArgs(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, bool doNotification) { }
+    }
+
+}

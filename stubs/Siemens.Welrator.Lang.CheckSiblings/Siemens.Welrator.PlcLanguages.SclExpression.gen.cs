@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.SclExpression): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.SclExpression
+{
+    public partial class ProjectVersionChangedEventArgs : System.EventArgs
+    {
+        public global::System.Version CurrentProjectVersion { get; set; }
+    }
+
+}

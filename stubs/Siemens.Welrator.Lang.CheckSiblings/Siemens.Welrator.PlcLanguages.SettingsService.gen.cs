@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.SettingsService): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.SettingsService
+{
+    public partial interface ISCLInitService
+    {
+        void Init(object copiedBlock);
+    }
+
+}

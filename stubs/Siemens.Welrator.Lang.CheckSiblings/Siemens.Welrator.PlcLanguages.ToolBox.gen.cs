@@ -1,0 +1,9 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.ToolBox): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.ToolBox
+{
+    public partial class ProjectVersionConstants
+    {
+        public static global::System.Version Current { get; set; }
+    }
+
+}

@@ -1,0 +1,11 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Utilities.Collections): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.Utilities.Collections
+{
+    public partial interface ICheckAndRepairOnUpload
+    {
+        dynamic CanDo(object splObject, object consistencyService);
+        dynamic DoLowLevel(object splObject, object consistencyService);
+        dynamic Do(object splObject, object consistencyService);
+    }
+
+}

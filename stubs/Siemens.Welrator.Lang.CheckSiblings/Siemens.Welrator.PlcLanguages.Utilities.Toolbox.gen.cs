@@ -1,0 +1,11 @@
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Utilities.Toolbox): only the members the parts call. // stubgen
+namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox
+{
+    public partial class BlockInterfaceBaseData
+    {
+        public static object CurrentLibraryInterface { get; set; }
+        public static dynamic InterfaceComments { get; set; }
+        public static object CurrentInterface { get; set; }
+    }
+
+}

@@ -1,0 +1,129 @@
+// Stand-in for the sibling toolbox assemblies (Siemens.Welrator.PlcLanguages.Utilities.Toolbox, Lang.Toolbox): the helpers the parts call.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Xml;
+
+namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox
+{
+    public static partial class Misc
+    {
+        public static KeyValuePair<TKey, TValue> MakePair<TKey, TValue>(TKey key, TValue value) { return new KeyValuePair<TKey, TValue>(key, value); }
+        public static Tuple<T1, T2, T3> MakeTuple<T1, T2, T3>(T1 first, T2 second, T3 third) { return Tuple.Create(first, second, third); }
+    }
+
+    public static partial class ToolboxExtensions
+    {
+        public static bool IsNullOrEmpty(this string text) { return string.IsNullOrEmpty(text); }
+        public static bool IsNotNullOrEmpty(this string text) { return !string.IsNullOrEmpty(text); }
+        public static bool IsNotEmpty(this string text) { return !string.IsNullOrEmpty(text); }
+
+        /// <summary>The value stored under the key, or the type's default when there is none.</summary>
+        public static TValue TryGetValue<TKey, TValue>(this IDictionary<TKey, TValue> dictionary, TKey key)
+        {
+            TValue value;
+            return key != null && dictionary.TryGetValue(key, out value) ? value : default(TValue);
+        }
+
+        public static void AddRange<T>(this ICollection<T> collection, IEnumerable<T> items)
+        {
+            if (items == null) return;
+            foreach (T item in items) collection.Add(item);
+        }
+
+        public static Guid ParseGuidAttribute(this XmlReader reader, string name)
+        {
+            string text = reader.GetAttribute(name);
+            return string.IsNullOrEmpty(text) ? Guid.Empty : new Guid(text);
+        }
+
+        public static uint ParseUIntAttribute(this XmlReader reader, string name)
+        {
+            string text = reader.GetAttribute(name);
+            return string.IsNullOrEmpty(text) ? 0u : uint.Parse(text, CultureInfo.InvariantCulture);
+        }
+
+        public static string ParseStringAttribute(this XmlReader reader, string name) { return reader.GetAttribute(name); }
+
+        public static T ParseAttribute<T>(this XmlReader reader, string name, Func<string, T> parse)
+        {
+            string text = reader.GetAttribute(name);
+            return text == null ? default(T) : parse(text);
+        }
+
+        /// <summary>The names of the child elements of the current element, the reader on each in turn.</summary>
+        public static IEnumerable<string> EnumerateSubElements(this XmlReader reader)
+        {
+            if (reader.IsEmptyElement) yield break;
+            int depth = reader.Depth;
+            while (reader.Read() && reader.Depth > depth)
+            {
+                if (reader.NodeType == XmlNodeType.Element && reader.Depth == depth + 1) yield return reader.Name;
+            }
+        }
+    }
+}
+
+namespace Siemens.Welrator.Lang
+{
+    public static partial class TupleExtensions
+    {
+        public static Tuple<T1, T2> MakeTuple<T1, T2>(this T1 first, T2 second) { return Tuple.Create(first, second); }
+    }
+}
+
+namespace Siemens.Welrator.Lang.Toolbox.ApplicationContext
+{
+    /// <summary>Whether the host runs a context of kind T (library generation and the like); this host runs none.</summary>
+    public static partial class ApplicationContext<T>
+    {
+        public static bool IsRunning { get { return false; } }
+    }
+
+    public static partial class MockedUnitTestContext
+    {
+        public static bool IsRunning { get { return false; } }
+    }
+
+    public static partial class UnitTestContext
+    {
+        public static bool IsRunning { get { return false; } }
+    }
+
+    public static partial class ApplicationContext
+    {
+        public static partial class MockedUnitTestContext
+        {
+            public static bool IsRunning { get { return false; } }
+        }
+
+        public static partial class UnitTestContext
+        {
+            public static bool IsRunning { get { return false; } }
+        }
+    }
+}
+
+namespace Siemens.Welrator.Lang.Model.Idents
+{
+    public enum BlockType
+    {
+        Unknown,
+        OB,
+        FB,
+        FC,
+        DB,
+        SFB,
+        SFC,
+        UDT,
+        SDT,
+    }
+}
+
+namespace Siemens.Welrator.PlcLanguages.Blocks.Public.CompilationServices
+{
+    /// <summary>The compiler's view of the instruction library.</summary>
+    public static partial class IecLib
+    {
+    }
+}
