@@ -41,10 +41,4 @@ namespace Siemens.Welrator.HwConfiguration.Model
     {
         public static dynamic FullName { get; set; }
     }
-
-    public partial class DlcManagerException : System.Exception
-    {
-        public DlcManagerException(params object[] args) { }
-        public DlcManagerException() { }
-    }
 }

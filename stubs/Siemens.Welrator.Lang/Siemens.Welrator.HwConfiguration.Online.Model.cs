@@ -71,10 +71,6 @@ namespace Siemens.Welrator.HwConfiguration.Online.Model
         public static dynamic TypeId { get; set; }
     }
 
-    public partial class OnlineControllerTargetData
-    {
-    }
-
     public partial class OnlineDataBlockData
     {
         public static dynamic TypeId { get; set; }
@@ -113,11 +109,6 @@ namespace Siemens.Welrator.HwConfiguration.Online.Model
     public partial class ServiceProviderHelper
     {
         public static T AccessService<T>(params object[] args) => default;
-    }
-
-    public partial class TagTableData
-    {
-        public static dynamic TypeId { get; set; }
     }
 
     public partial class VersionObjectBase

@@ -9,6 +9,7 @@ using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
+using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.Hwcn.OMS;
 using Siemens.Welrator.Hwcn.Timers;
@@ -22,6 +23,7 @@ using Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow;
 using Siemens.Welrator.Lang.Identification;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.ProgUnit;
+using Siemens.Welrator.Lang.Model.Structures;
 using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.Lang.Types.DOLExternal.RuntimeId;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
@@ -60,6 +62,8 @@ namespace Siemens.Welrator.Lang.BlockHandling.DOLExternal
 
     public enum ProgrammingLanguage
     {
+        Cpu,
+        AbsolutelyConstant,
         SCL,
         STL,
         MCComp,

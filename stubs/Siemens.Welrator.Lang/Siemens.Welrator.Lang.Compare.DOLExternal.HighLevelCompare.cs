@@ -92,6 +92,7 @@ namespace Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare
 
     public partial interface IDeleteBlocksCommandAccess
     {
+        dynamic ExecuteDeleteBlocks(params object[] args);
     }
 
     public partial interface IDocumentUserLibraryElement
@@ -140,12 +141,6 @@ namespace Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare
 
     public partial class ReturnCode
     {
-    }
-
-    public partial class StringExtensions
-    {
-        public static dynamic IsNotEmpty(params object[] args) => null;
-        public static dynamic IsEmpty(params object[] args) => null;
     }
 
     public partial class UnitElementAccess

@@ -1,6 +1,7 @@
 // Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.Compare.Core;
 using Siemens.Automation.CommonServices.Diff.Utilities;
@@ -43,6 +44,7 @@ using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
 using System;
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 
 namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration
@@ -54,6 +56,7 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integratio
 
     public partial interface ITiaDocumentDataServiceFactory
     {
+        dynamic Create(params object[] args);
     }
 
     public partial class UnitNameFromDocumentResolver
@@ -62,5 +65,6 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integratio
         public static dynamic IsNamedValueTypeDocument(params object[] args) => null;
         public static dynamic TryExtractPathWithinUnit(params object[] args) => null;
         public static dynamic TryExtractPathWithinUnit(object arg0, out dynamic arg1) { arg1 = default; return default; }
+        public static dynamic TryExtractUnitName(params object[] args) => null;
     }
 }

@@ -76,12 +76,6 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         public static dynamic FullName { get; set; }
     }
 
-    public partial class EAMTZTagTableData
-    {
-        public static dynamic TypeId { get; set; }
-        public static dynamic FullName { get; set; }
-    }
-
     public partial interface IGeneralBlockSourceData
     {
         dynamic BlockLanguage { get; set; }

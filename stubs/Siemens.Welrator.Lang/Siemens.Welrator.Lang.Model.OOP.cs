@@ -67,11 +67,6 @@ namespace Siemens.Welrator.Lang.Model.OOP
     {
     }
 
-    public partial interface IVersionInfo
-    {
-        dynamic VersionGuid { get; set; }
-    }
-
     public partial class LibraryData
     {
         public static dynamic TypeId { get; set; }

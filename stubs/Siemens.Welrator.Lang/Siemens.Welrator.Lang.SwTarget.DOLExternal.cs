@@ -21,6 +21,7 @@ namespace Siemens.Welrator.Lang.SwTarget.DOLExternal
 
     public partial interface ICommonObjectIdService
     {
+        dynamic TryGetCommonObjectId(params object[] args);
     }
 
     public partial interface ISplSwTarget

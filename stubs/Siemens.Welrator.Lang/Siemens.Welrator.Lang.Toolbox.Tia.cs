@@ -16,9 +16,7 @@ using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.NameService;
-using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider;
-using Siemens.Automation.Umac.Internal.LoadModules;
 using Siemens.Automation.UserProjectManagement.BL.PrimaryProject;
 using Siemens.Welrator.HwConfiguration.Model;
 using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
@@ -28,7 +26,6 @@ using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.OOP;
 using Siemens.Welrator.Lang.Model.ProgUnit;
 using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
-using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.Lang.Umac.DOLInternal.Util.AcpRootObjectSupport;
 using Siemens.Welrator.PlcLanguages.Fingerprints;
 using Siemens.Welrator.PlcLanguages.LibraryTypes;
@@ -44,11 +41,6 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.Toolbox.Tia
 {
-    public partial interface IAttributeChange
-    {
-        dynamic AttributeName { get; set; }
-    }
-
     public partial interface IIECPLTimeStamps
     {
         dynamic CodeModified { get; set; }

@@ -30,11 +30,6 @@ namespace Siemens.Welrator.Lang.Toolbox
         public T LoadDlc<T>(params object[] args) => default;
     }
 
-    public partial interface IOMSConnection
-    {
-        dynamic ClientSession { get; set; }
-    }
-
     public partial class ProjectVersionUtil
     {
         public static dynamic ToProjectVersion(params object[] args) => null;

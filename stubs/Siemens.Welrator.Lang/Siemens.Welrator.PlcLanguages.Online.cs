@@ -93,6 +93,7 @@ namespace Siemens.Welrator.PlcLanguages.Online
     {
         TargetDisconnected,
         None,
+        Advice,
         Unexpected,
         Unknown,
         OfflineLessThanOnline,
@@ -109,12 +110,6 @@ namespace Siemens.Welrator.PlcLanguages.Online
 
     public partial class DlcIds
     {
-    }
-
-    public partial class EAMTZTagData
-    {
-        public static dynamic TypeId { get; set; }
-        public static dynamic FullName { get; set; }
     }
 
     public partial interface IIecplWorkingContextScopeFacade

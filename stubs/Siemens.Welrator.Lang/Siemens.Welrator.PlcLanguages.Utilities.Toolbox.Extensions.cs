@@ -58,6 +58,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
         public static T GetService<T>(this Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject businessLogicObject, params object[] args) => default;
         public static dynamic GetBaseUnitData(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
         public static dynamic TryGetService(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
+        public static dynamic GetProjectContext(this Siemens.Automation.Basics.IWorkingContext self, params object[] args) => default;
     }
 
     public partial class WorkingContextExtensionFacade

@@ -4,14 +4,9 @@ using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.Basics.Collections.Generic;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.CommonServices;
-using Siemens.Automation.CommonServices.Compare.Core;
 using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
-using Siemens.Automation.CommonServices.Library;
-using Siemens.Automation.CommonServices.Library.Model;
-using Siemens.Automation.Diagnostics;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainServices;
-using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.DomainServices.OnlineTreeService;
 using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
@@ -22,33 +17,17 @@ using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.ObjectFrame.Relations;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
-using Siemens.Automation.Platform.BrowseContext;
-using Siemens.Automation.Platform.BrowseContext.Infrastructure;
-using Siemens.Automation.Umac.Permission;
 using Siemens.Automation.UserProjectManagement.BL;
-using Siemens.Automation.UserProjectManagement.BrowseContext;
 using Siemens.Welrator.HwConfiguration.Model;
-using Siemens.Welrator.HwConfiguration.Online.Model;
-using Siemens.Welrator.Hwcn.Itf;
 using Siemens.Welrator.Lang;
 using Siemens.Welrator.Lang.Block.Compiler;
 using Siemens.Welrator.Lang.Block.Compiler.Internal;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
-using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
-using Siemens.Welrator.Lang.Blocks.DOLLib;
-using Siemens.Welrator.Lang.Documents.DOLInternal;
-using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration;
-using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
-using Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService;
 using Siemens.Welrator.Lang.FLDiagram.Workspace.IEC;
 using Siemens.Welrator.Lang.IdentManager.DOLInternal.Utilities;
 using Siemens.Welrator.Lang.MetaModel.ProgUnit;
-using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.Documents;
-using Siemens.Welrator.Lang.Model.Libraries;
-using Siemens.Welrator.Lang.Model.OOP;
-using Siemens.Welrator.Lang.Model.Online.Documents;
 using Siemens.Welrator.Lang.Model.ProgUnit;
 using Siemens.Welrator.Lang.Online.Adapters.Support;
 using Siemens.Welrator.Lang.PLInterface;
@@ -58,27 +37,19 @@ using Siemens.Welrator.Lang.PLInternal.BlockInterface.Internal;
 using Siemens.Welrator.Lang.Platform.IEC.Target.CodeUnit;
 using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
 using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
-using Siemens.Welrator.Lang.ProgUnit.OPcDotNet;
 using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.Lang.Toolbox.Extensions;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
-using Siemens.Welrator.Lang.Types.Interfaces;
-using Siemens.Welrator.PlcLanguages.Diagnostic;
 using Siemens.Welrator.PlcLanguages.Extensions;
-using Siemens.Welrator.PlcLanguages.FingerprintService;
-using Siemens.Welrator.PlcLanguages.Fingerprints;
-using Siemens.Welrator.PlcLanguages.Model;
 using Siemens.Welrator.PlcLanguages.Model.ProgramSources;
 using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.PlcLanguages.Online.RidService;
 using Siemens.Welrator.PlcLanguages.Platform.Block;
 using Siemens.Welrator.PlcLanguages.Presentation.BlockLogic;
-using Siemens.Welrator.PlcLanguages.ProgUnit;
 using Siemens.Welrator.PlcLanguages.ProgramSource;
 using Siemens.Welrator.PlcLanguages.StatementTextEditor;
 using Siemens.Welrator.PlcLanguages.Store;
 using Siemens.Welrator.PlcLanguages.Utilities;
-using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
 using System;
 using System.Collections.Generic;
@@ -98,11 +69,5 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox
     public partial class LoadParams
     {
         public dynamic ReturnDeletedObjects { get; set; }
-    }
-
-    public partial class WelratorConstantTagData
-    {
-        public static dynamic TypeId { get; set; }
-        public static dynamic FullName { get; set; }
     }
 }

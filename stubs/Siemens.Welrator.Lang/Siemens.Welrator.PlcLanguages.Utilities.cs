@@ -12,18 +12,15 @@ using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Automation.CommonServices.Library.Utilities;
-using Siemens.Automation.CommonServices.ReleaseManagement;
 using Siemens.Automation.CommonServices.SettingsService;
 using Siemens.Automation.Diagnostics;
 using Siemens.Automation.DomainModel;
-using Siemens.Automation.DomainModel.Units;
 using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.DomainServices.OnlineTreeService;
 using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.AttributeId;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
@@ -33,8 +30,6 @@ using Siemens.Automation.ObjectFrame.Relations;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.Platform.BrowseContext;
 using Siemens.Automation.Platform.BrowseContext.Infrastructure;
-using Siemens.Automation.ProjectManager.StructuredContent.Folder;
-using Siemens.Automation.ReleaseManagement;
 using Siemens.Automation.UI.Dpi;
 using Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider;
 using Siemens.Automation.Umac.Permission;
@@ -47,7 +42,6 @@ using Siemens.Welrator.Hwcn.Itf;
 using Siemens.Welrator.Hwcn.OMS;
 using Siemens.Welrator.Hwcn.ValueObject;
 using Siemens.Welrator.Lang;
-using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Block.Compiler;
 using Siemens.Welrator.Lang.Block.Compiler.Internal;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
@@ -57,7 +51,6 @@ using Siemens.Welrator.Lang.Blocks.DOLLib;
 using Siemens.Welrator.Lang.Common.Toolbox;
 using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
 using Siemens.Welrator.Lang.Compare.Utils;
-using Siemens.Welrator.Lang.CoreWrapper;
 using Siemens.Welrator.Lang.Documents.DOLInternal;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration;
 using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
@@ -66,7 +59,6 @@ using Siemens.Welrator.Lang.Documents.DocumentService;
 using Siemens.Welrator.Lang.FLDiagram.Workspace.IEC;
 using Siemens.Welrator.Lang.IdentManager.ProgrammingEngine;
 using Siemens.Welrator.Lang.Identification;
-using Siemens.Welrator.Lang.Infrastructure.Impl;
 using Siemens.Welrator.Lang.MetaModel.ProgUnit;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Blocks;
@@ -79,7 +71,6 @@ using Siemens.Welrator.Lang.Online;
 using Siemens.Welrator.Lang.Online.Adapters;
 using Siemens.Welrator.Lang.Online.Impl;
 using Siemens.Welrator.Lang.Online.RequiredServices;
-using Siemens.Welrator.Lang.OnlinePeripheralAddress;
 using Siemens.Welrator.Lang.PLInterface;
 using Siemens.Welrator.Lang.PLInternal.BlockInterface;
 using Siemens.Welrator.Lang.PLInternal.BlockInterface.Internal;
@@ -110,7 +101,6 @@ using Siemens.Welrator.PlcLanguages.Lib;
 using Siemens.Welrator.PlcLanguages.Library;
 using Siemens.Welrator.PlcLanguages.LibraryTypes;
 using Siemens.Welrator.PlcLanguages.Model;
-using Siemens.Welrator.PlcLanguages.OCCommon;
 using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.PlcLanguages.PLInterface;
 using Siemens.Welrator.PlcLanguages.Platform.Block;
@@ -132,14 +122,6 @@ using System.Linq;
 
 namespace Siemens.Welrator.PlcLanguages.Utilities
 {
-    public partial class CoreLibraryRootType
-    {
-        public static dynamic Instance { get; set; }
-        public static dynamic TypeIdent { get; set; }
-        public static dynamic TypeGuid { get; set; }
-        public static dynamic Global { get; set; }
-    }
-
     public abstract partial class DlcBaseWithServices
     {
     }
@@ -162,10 +144,6 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
     public partial interface ICoreExtensionServiceFacade
     {
         T GetUnitService<T>(params object[] args);
-    }
-
-    public partial interface ICoreLibAttributes
-    {
     }
 
     public partial interface IDomainContext

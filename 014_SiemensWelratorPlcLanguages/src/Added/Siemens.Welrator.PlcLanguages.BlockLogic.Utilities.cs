@@ -53,4 +53,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
     {
         public static dynamic Platform { get; set; }
     }
+
+    public partial class IecplUtilitiesFacade
+    {
+    }
 }

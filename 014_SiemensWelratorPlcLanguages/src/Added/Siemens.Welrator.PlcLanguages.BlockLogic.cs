@@ -211,15 +211,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public static dynamic EmptyId { get; set; }
     }
 
-    public partial class CompareResult
-    {
-        public CompareResult(params object[] args) { }
-        public CompareResult() { }
-        public static dynamic CompareReturnCodes { get; set; }
-        public dynamic Results { get; set; }
-        public dynamic ReturnCode { get; set; }
-    }
-
     public enum ComparedProperty
     {
         IsSafetyEqual,
@@ -321,26 +312,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         ModifyTimeStamp,
     }
 
-    public enum EditReason
-    {
-        sourceAppended,
-        sourceRemoved,
-        CheckOnly,
-        MergeOnly,
-        SourceOnly,
-        TargetOnly,
-        SourceAndTarget,
-        Addition,
-        Modification,
-        Comment,
-        Title,
-        KeyConflict,
-        Deletion,
-        Insertion,
-        Modify,
-        unequalSizes,
-    }
-
     public partial class FingerprintId
     {
         public FingerprintId(params object[] args) { }
@@ -368,6 +339,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         IReportable SubConflictReporter { get; }
         bool HasSubConflict { get; }
         abstract object UniqueIdentifier { get; }
+        bool IsMinorConflict { get; }
     }
 
     public partial interface IBlock
@@ -604,16 +576,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
         VersionWinAC2010SP3,
         VersionNotCompatible,
-    }
-
-    public partial class ResultEntry
-    {
-        public dynamic Reason { get; set; }
-        public dynamic SourceIndex { get; set; }
-        public dynamic TargetIndex { get; set; }
-        public dynamic Reporter { get; set; }
-        public ResultEntry(params object[] args) { }
-        public ResultEntry() { }
     }
 
     public partial class TargetInfoChanged

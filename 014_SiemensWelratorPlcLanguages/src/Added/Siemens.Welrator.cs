@@ -35,6 +35,7 @@ using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.ProgUnit;
 using Siemens.Welrator.Lang.Online.Adapters;
 using Siemens.Welrator.Lang.PLInternal.BlockInterface;
+using Siemens.Welrator.Lang.SwTarget.DOLExternal;
 using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.Lang.Types.DOLExternal.RuntimeId;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
@@ -109,5 +110,11 @@ namespace Siemens.Welrator
         public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref Siemens.Automation.OMSPlus.Managed.Timestamp arg0) { return default; }
         public static dynamic GetStructFromID(this global::Siemens.Automation.OMSPlus.Managed.Object self, object arg0, ref Struct arg1) { return default; }
         public static dynamic SetTitle(this global::Siemens.Automation.CommonServices.IFeedbackContext self, object arg0, object arg1) { return default; }
+        public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref string arg0) { return default; }
+        public static dynamic TryGetCommonObjectId(this global::Siemens.Welrator.Lang.SwTarget.DOLExternal.ICommonObjectIdService self, object arg0, object arg1, out dynamic arg2) { arg2 = default; return default; }
+        public static dynamic Log(this global::Siemens.Automation.CommonServices.IFeedbackContext self, object arg0, object arg1, object arg2, object arg3, object arg4) { return default; }
+        public static dynamic MultiLanguageString(this global::Siemens.Automation.Basics.MultiLanguageString self, object arg0, object arg1, object arg2, object arg3) { return default; }
+        public static dynamic GetRelatedObjects(this global::Siemens.Automation.Basics.Browsing.IBrowsable self, object arg0) { return default; }
+        public static dynamic GetIECPLExpandoData(this global::Siemens.Automation.ObjectFrame.ICoreObject self) { return default; }
     }
 }

@@ -7,5 +7,6 @@ namespace Siemens.Automation.DomainServices
         Online,
         Offline,
         Ready,
+        Connected,
     }
 }

@@ -39,8 +39,6 @@ namespace Siemens.Automation.Basics.DataBinding
 
     public partial interface IPropertyContainer
     {
-        event EventHandler ObjectChanged;
-        IList<string> Properties { get; }
     }
 
     public partial interface IPropertyContainerExtender

@@ -42,6 +42,10 @@ namespace Siemens.Automation.Basics
     {
     }
 
+    public partial class DlcManagerException : System.Exception
+    {
+    }
+
     public partial interface ICommand
     {
         dynamic CommandObjects { get; set; }
@@ -57,7 +61,6 @@ namespace Siemens.Automation.Basics
     public partial interface ICommandTarget
     {
         string CreateMacro(ICommand command);
-        CommandResult Execute(ICommand command);
         void GetDescription(ICommand command, out MultiLanguageString simpleDescription, out MultiLanguageString detailedDescription, out MultiLanguageString tooltipText);
         TargetUndoBehavior GetUndoBehavior(ICommand command);
         bool IsResponsible(ICommand command);

@@ -7,17 +7,19 @@ using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.ActionPackage;
 using Siemens.Automation.CommonServices.Compare.Core;
+using Siemens.Automation.CommonServices.Diff.Utilities;
 using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Automation.CommonServices.Notification;
+using Siemens.Automation.CommonServices.ReleaseManagement;
 using Siemens.Automation.Diagnostics;
-using Siemens.Automation.DomainObject;
+using Siemens.Automation.DomainModel.Units;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.DomainServices.OnlineTreeService;
-using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.AttributeId;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Filter;
@@ -25,14 +27,12 @@ using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.Platform.BrowseContext;
 using Siemens.Automation.Platform.BrowseContext.Infrastructure;
-using Siemens.Automation.UI.Dpi;
+using Siemens.Automation.ProjectManager.StructuredContent.Folder;
+using Siemens.Automation.ReleaseManagement;
 using Siemens.Automation.Umac.Permission;
 using Siemens.Automation.UserProjectManagement.BrowseContext;
 using System;
-using System.Collections;
 using System.Collections.Generic;
-using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 
 namespace Siemens.Automation.DomainModel
@@ -46,6 +46,26 @@ namespace Siemens.Automation.DomainModel
     {
         public static dynamic Folders { get; set; }
         public static dynamic FullName { get; set; }
+    }
+
+    public partial class CoreLibraryRootType
+    {
+        public static dynamic Instance { get; set; }
+        public static dynamic TypeIdent { get; set; }
+        public static dynamic TypeGuid { get; set; }
+        public static dynamic Global { get; set; }
+    }
+
+    public partial class EAMTZTagData
+    {
+    }
+
+    public partial class EAMTZTagTableData
+    {
+    }
+
+    public partial interface ICoreLibAttributes
+    {
     }
 
     public partial interface ISummaryState
@@ -75,9 +95,22 @@ namespace Siemens.Automation.DomainModel
         public OfflineOnlineStatusEventArgs() { }
     }
 
+    public partial class OnlineControllerTargetData
+    {
+    }
+
     public partial class SummaryState
     {
         public dynamic MainState { get; set; }
         public dynamic OverlayState { get; set; }
+    }
+
+    public partial class TagTableData
+    {
+        public static dynamic TypeId { get; set; }
+    }
+
+    public partial class WelratorConstantTagData
+    {
     }
 }

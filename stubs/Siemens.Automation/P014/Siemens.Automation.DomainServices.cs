@@ -2,6 +2,7 @@
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.Basics.Collections.Generic;
+using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.ClipboardService;
@@ -9,11 +10,10 @@ using Siemens.Automation.CommonServices.Compare.Core;
 using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
-using Siemens.Automation.CommonServices.Library.Utilities;
 using Siemens.Automation.CommonServices.Notification;
 using Siemens.Automation.CommonServices.SettingsService;
+using Siemens.Automation.Diagnostics;
 using Siemens.Automation.DomainModel;
-using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainServices.OnlineTreeService;
 using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
@@ -27,7 +27,6 @@ using Siemens.Automation.UserProjectManagement.BL.PrimaryProject;
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using System.Drawing;
 using System.Linq;
 
 namespace Siemens.Automation.DomainServices

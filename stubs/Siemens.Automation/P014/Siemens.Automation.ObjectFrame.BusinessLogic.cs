@@ -16,6 +16,10 @@ using System.Linq;
 
 namespace Siemens.Automation.ObjectFrame.BusinessLogic
 {
+    public partial interface IBusinessLogicConnector
+    {
+    }
+
     public partial interface IBusinessLogicNotification
     {
     }

@@ -14,4 +14,9 @@ namespace Siemens.Automation.ObjectFrame.Events
     {
         public dynamic Object { get; set; }
     }
+
+    public partial interface ICoreObjectEvents
+    {
+        event EventHandler ObjectDeletedEvent;
+    }
 }

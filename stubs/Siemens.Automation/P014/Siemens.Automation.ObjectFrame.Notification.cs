@@ -4,6 +4,7 @@ using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.Basics.Collections.Generic;
 using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
+using Siemens.Automation.CommonServices.Notification;
 using Siemens.Automation.CommonServices.SettingsService;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainServices;
@@ -19,6 +20,10 @@ using System.Linq;
 
 namespace Siemens.Automation.ObjectFrame.Notification
 {
+    public partial interface IAttributeChange
+    {
+    }
+
     public partial interface IModelChanges
     {
     }
@@ -30,6 +35,8 @@ namespace Siemens.Automation.ObjectFrame.Notification
     public partial interface IObjectChanges
     {
         dynamic IsCreated { get; set; }
+        dynamic IsLinksChanged { get; set; }
+        dynamic GetChangedLinks(params object[] args);
     }
 
     public partial class NotificationId

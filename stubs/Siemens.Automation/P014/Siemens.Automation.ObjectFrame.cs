@@ -93,8 +93,8 @@ namespace Siemens.Automation.ObjectFrame
         dynamic GetSourceOfIDB(params object[] args);
         dynamic GetMainVisiblePartOfVersionCoreObject(params object[] args);
         dynamic GetBrowsableType(params object[] args);
-        dynamic GetIECPLExpandoData(params object[] args);
         dynamic GetMasterCopyOfVisiblePart(params object[] args);
+        dynamic GetIepclFolder(params object[] args);
     }
 
     public partial interface ICoreObjectCollection

@@ -1,4 +1,7 @@
 // Stand-in (part 014): engineering host framework; only the members part 014 calls.
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.OMSPlus.Managed;
+using Siemens.Automation.ObjectFrame;
 using System;
 using System.Collections.Generic;
 
@@ -13,6 +16,10 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     }
 
     public partial interface ILanguageServiceProvider
+    {
+    }
+
+    public partial interface IOMSConnection
     {
     }
 

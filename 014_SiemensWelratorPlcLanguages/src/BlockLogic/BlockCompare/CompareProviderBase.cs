@@ -215,6 +215,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         protected IHelper m_Helper;
 
+        // LibraryCompareProvider reads the facade and the helper under these names.
+        protected IIecplFacade m_IecplFacade => IecplFacade;
+
+        protected IHelper Helper => m_Helper;
+
         protected ISupervisionsComparator m_SupervisionsComparator;
         /// <summary>
         /// Called just after this instance has been attached to its worker object. Other services might not have

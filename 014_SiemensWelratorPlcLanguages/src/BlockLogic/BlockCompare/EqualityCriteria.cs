@@ -54,6 +54,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         /// Textual Interface Editor
         /// </summary>
         TextualInterfaceEditor = 1 << 18,
+
+        /// <summary>MasterCopyReference</summary>
+        MasterCopyReference = 1 << 20,
         /// <summary>
         /// Compares program code without comments: Network title, comments, floating comments
         /// </summary>

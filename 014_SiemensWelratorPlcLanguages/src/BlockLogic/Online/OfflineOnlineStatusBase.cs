@@ -44,7 +44,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
 		private static readonly IList<string> s_PropertyList = new string[]
 		{
 			CompareStatePropertyName,
-			nameof(PropertyAdapterIECPLCompareResult.IECPLCompareResult),
+			nameof(BlockCompare.IECPLCompareResult),
 			nameof(PropertyAdapterStatusIcon.StatusIcon)
 		};
 
@@ -255,7 +255,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
 						break;
 					}
 
-					case nameof(PropertyAdapterIECPLCompareResult.IECPLCompareResult):
+					case nameof(BlockCompare.IECPLCompareResult):
 					{
                         requestedAdapter = new PropertyAdapterIECPLCompareResult(m_CoreObject);
 						break;

@@ -204,11 +204,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView
             }
 
             var targetInfo = IecplUtilities.GetTargetInfo(left);
-            // Exactly one of ClassicPlc and Ultrascale2Plc is set. A missing target info counts as
-            // Ultrascale2Plc.
+            // Exactly one of ClassicScenario and PlusScenario is set. A missing target info counts as
+            // PlusScenario.
             m_CommonScenario |= targetInfo != null && targetInfo.PLC.IsClassicPLC
-                ? Filters.ClassicPlc
-                : Filters.Ultrascale2Plc;
+                ? Filters.ClassicScenario
+                : Filters.PlusScenario;
 
             // Online or offline is decided by the right object alone. Read protection is only
             // checked online, and it is reset to false offline so that a value from an earlier
@@ -359,7 +359,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView
                 return filter;
             }
 
-            filter |= block.PLC.IsClassicPLC ? Filters.ClassicPlcBlock : Filters.Ultrascale2PlcBlock;
+            filter |= block.PLC.IsClassicPLC ? Filters.ClassicBlock : Filters.PlusBlock;
 
             if (block.Blocktype == BlockClass.OB)
             {

@@ -8,6 +8,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView
         /// <summary>
         /// Each option is one bit, so options combine with bitwise OR and are tested by mask.
         /// </summary>
+        None = 0,
+
         ShowNaValues = 1 << 0,
 
         // 0x01
