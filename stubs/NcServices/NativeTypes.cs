@@ -5,10 +5,7 @@ public struct NodeInfo { }
 public struct NodeInfoExtList { }
 public struct NodeInfoList { }
 public struct QByteArray { }
-public struct QDateTime { }
-public struct QString { }
 public struct QStringList { }
-public struct QVariant { }
 public struct SlAeEventList { }
 public struct SlAeSvcAlarmSourceCb { }
 public struct SlAeSvcAlarmlistCb { }
