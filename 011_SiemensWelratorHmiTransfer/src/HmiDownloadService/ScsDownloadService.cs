@@ -360,7 +360,7 @@ namespace Siemens.Welrator.Hmi.Transfer.HmiDownloadService
         private bool ImageUpgrade(int id, ICoreObject target, IMessageHandler messageHandler)
         {
             Tracer.AddLogEntry("PreOsDownload", m_dataPool[id].ProjectName, m_dataPool[id].DeviceName);
-            IFirmwareInstaller firmwareInstaller = DeviceManagerClientFactory.CreateFirmwareInstaller(target, m_dataPool[id].Connection.Node);
+            IESFirmwareInstaller firmwareInstaller = DeviceManagerClientFactory.CreateFirmwareInstaller(target, m_dataPool[id].Connection.Node);
             bool upgradeSucceded = firmwareInstaller.Install(messageHandler);
             Tracer.AddLogEntry("PostOsDownload", m_dataPool[id].ProjectName, m_dataPool[id].DeviceName);
             return upgradeSucceded;

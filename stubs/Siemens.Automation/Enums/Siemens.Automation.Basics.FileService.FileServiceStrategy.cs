@@ -9,6 +9,5 @@ namespace Siemens.Automation.Basics.FileService
         ModuleInstallationRoot,
         Recovery,
         SearchInSideBySideUpdateContext,
-        Installation,
     }
 }

@@ -8,6 +8,5 @@ namespace Siemens.Automation.CommonServices.FeedbackService
         Yes,
         Restart,
         Abort,
-        Ok,
     }
 }

@@ -6,11 +6,8 @@ namespace Siemens.Automation.Basics.Browsing
         public virtual bool IsDisposed { get; set; }
         public virtual void Remove(global::Siemens.Automation.Basics.Browsing.IBrowsable removeItem) { }
     }
-    public partial class BrowsableCollectionContainer
+    public partial class BrowsableCollectionContainer : global::Siemens.Automation.Basics.Browsing.BrowsableCollection
     {
-        public BrowsableCollectionContainer() { }
-        public BrowsableCollectionContainer(object targetCollection) { }
-        public virtual void AddCollection(global::Siemens.Automation.Basics.Browsing.BrowsableCollection bcPersistentStorages, bool arg1) { }
     }
     public partial interface IBrowsable
     {

@@ -3,9 +3,9 @@ namespace Siemens.Automation.Basics.DataBinding
 {
     public partial class ErrorState
     {
-        public static object Error { get; set; }
-        public static object NoError { get; set; }
-        public static object ErrorWithoutPropertyRollback { get; set; }
+        public static global::Siemens.Automation.Basics.DataBinding.ErrorState Error { get; set; }
+        public static global::Siemens.Automation.Basics.DataBinding.ErrorState NoError { get; set; }
+        public static global::Siemens.Automation.Basics.DataBinding.ErrorState ErrorWithoutPropertyRollback { get; set; }
     }
     public partial interface IErrorInfo
     {
@@ -17,6 +17,8 @@ namespace Siemens.Automation.Basics.DataBinding
     }
     public partial interface IPropertyContainer
     {
+        event global::System.EventHandler ObjectChanged;
+        global::System.Collections.Generic.IList<string> Properties { get; }
     }
     public partial interface IPropertyContainerMerger
     {

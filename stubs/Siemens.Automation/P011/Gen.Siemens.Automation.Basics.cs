@@ -19,7 +19,6 @@ namespace Siemens.Automation.Basics
     }
     public partial interface IDlcManager
     {
-        object Load(string arg0);
         object Load(string arg0, bool arg1);
     }
     public partial class ImageResource
@@ -63,7 +62,7 @@ namespace Siemens.Automation.Basics
     }
     public partial class NameObjectCollection
     {
-        public virtual object AllKeys { get; set; }
+        public virtual string[] AllKeys { get; set; }
     }
     public partial class WorkingContext
     {

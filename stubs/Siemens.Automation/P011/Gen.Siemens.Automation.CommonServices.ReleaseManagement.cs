@@ -14,7 +14,7 @@ namespace Siemens.Automation.CommonServices.ReleaseManagement
     }
     public partial interface IReleaseManagementService
     {
-        global::Siemens.Automation.CommonServices.ReleaseManagement.IProjectCompatibilityVersion ProjectCompatibilityVersion { get; }
+        global::System.Version ProjectCompatibilityVersion { get; }
         bool AreProductsInstalled(global::Siemens.Automation.ObjectFrame.ICoreObject[] arg0);
     }
 }

@@ -14,11 +14,11 @@ namespace Siemens.Automation.CommonServices
         void SetShallAddToMessageList(bool arg0);
         void Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy displayStrategy, global::Siemens.Automation.CommonServices.MessageCellParameters arg3, object arg4, global::Siemens.Automation.CommonServices.IMessageCell parentMessageCell);
         void SetTitle(string arg0, global::System.Type arg1, object arg2);
-        object Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy onlyLogFile);
+        global::Siemens.Welrator.Hmi.Global.Common.Services.IMessageOutputResult Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy onlyLogFile);
     }
     public partial interface IFeedbackService
     {
-        object CreateFeedbackContext(string arg0);
+        global::Siemens.Welrator.HwConfiguration.Basics.Meta.IFeedbackServiceContext CreateFeedbackContext(string arg0);
     }
     public partial interface IMessageCell
     {

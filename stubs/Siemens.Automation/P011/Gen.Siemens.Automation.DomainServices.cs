@@ -31,7 +31,7 @@ namespace Siemens.Automation.DomainServices
     {
         object TryConnect(global::Siemens.Automation.ObjectFrame.ICoreObject dataObject, string arg1, object openByUser, object arg3);
         void DisposeConnection(object arg0);
-        object GetRoutingPaths(global::Siemens.Automation.ObjectFrame.ICoreObject device, string arg1, global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfiguration configuration, global::Siemens.Automation.ObjectFrame.ICoreObject connectedSubnet, bool arg4);
+        global::System.Collections.Generic.IList<global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IRoutingPath> GetRoutingPaths(global::Siemens.Automation.ObjectFrame.ICoreObject device, string arg1, global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfiguration configuration, global::Siemens.Automation.ObjectFrame.ICoreObject connectedSubnet, bool arg4);
         global::System.Collections.Generic.IList<global::Siemens.Automation.DomainServices.IConnectionPoint> GetDeviceConnectionPoints(global::Siemens.Automation.ObjectFrame.ICoreObject device, string arg1, global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfiguration configuration, bool arg3);
     }
     public partial interface ILoadCommonData
@@ -41,13 +41,13 @@ namespace Siemens.Automation.DomainServices
     {
         global::Siemens.Automation.OnlineAccess.OnlineInterface.IConnection GetConnectionOfConnectionType(string arg0);
         global::Siemens.Automation.DomainServices.IOnlineItemAccess OnlineItemAccess { get; }
-        object ConnectionTypes { get; }
+        global::System.Collections.Generic.IList<string> ConnectionTypes { get; }
         global::Siemens.Automation.ObjectFrame.ICoreObject OfflineTarget { get; }
         object CardReaderSlot { get; }
     }
     public partial interface ILoadData
     {
-        object LoadType { get; }
+        string LoadType { get; }
         object BusinessLogicLoadInfo { get; set; }
     }
     public partial interface IMessagePathFactory

@@ -5,9 +5,9 @@ namespace Siemens.Automation.FrameApplication
     {
         public static global::Siemens.Automation.FrameApplication.IDialogFrameButton GetButton(global::Siemens.Automation.FrameApplication.IDialogFrame dialogFrame, string arg1) { return default; }
     }
-    public partial class HelpProviderManager
+    public static partial class HelpProviderManager
     {
-        public virtual void ShowContextHelp(global::Siemens.Automation.OnlineHelp.HelpTopicReference href) { }
+        public static bool ShowContextHelp(global::Siemens.Automation.OnlineHelp.HelpTopicReference href) { return default; }
     }
     public partial interface IDialogFrame
     {

@@ -14,8 +14,8 @@ namespace Siemens.Automation.OMSPlus.Managed
     }
     public partial class Error
     {
-        public virtual bool Failed { get; set; }
         public virtual bool Succeeded { get; set; }
+        public virtual bool Failed { get; set; }
         public virtual object Code { get; set; }
     }
     public partial class ErrorCode
@@ -98,8 +98,8 @@ namespace Siemens.Automation.OMSPlus.Managed
     public partial class Value
     {
         public virtual global::Siemens.Automation.OMSPlus.Managed.Error GetValue(uint i, ref global::Siemens.Automation.OMSPlus.Managed.Value folderEntry) { return default; }
+        public virtual global::Siemens.Automation.OMSPlus.Managed.Error CopyValue(global::Siemens.Automation.OMSPlus.Managed.Value retValue) { return default; }
         public virtual uint ElementCount { get; set; }
         public virtual void Dispose() { }
-        public virtual global::Siemens.Automation.OMSPlus.Managed.Error CopyValue(global::Siemens.Automation.OMSPlus.Managed.Value retValue) { return default; }
     }
 }

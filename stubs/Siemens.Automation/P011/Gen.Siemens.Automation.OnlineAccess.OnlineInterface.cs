@@ -104,7 +104,7 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
         string Name { get; }
         int Number { get; }
         string BoardType { get; }
-        global::System.Collections.Generic.List<object> Configurations { get; }
+        global::System.Collections.Generic.List<global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfiguration> Configurations { get; }
     }
     public partial interface IOamMpiAddress
     {
@@ -130,8 +130,8 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     }
     public partial interface IOMSConnection
     {
-        global::Siemens.Automation.OMSPlus.Managed.ClientSession ClientSession { get; }
         object State { get; }
+        global::Siemens.Automation.OMSPlus.Managed.ClientSession ClientSession { get; }
     }
     public partial interface IParameterControl
     {

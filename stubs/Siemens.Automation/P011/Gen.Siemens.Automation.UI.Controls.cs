@@ -9,7 +9,7 @@ namespace Siemens.Automation.UI.Controls
     public partial class DialogWindow
     {
         public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; }
-        public virtual global::Siemens.Automation.FrameApplication.HelpProviderManager HelpProviderManager { get; set; }
+        public virtual global::Siemens.Automation.UI.Controls.IHelpProviderManager HelpProviderManager { get; set; }
     }
     public partial class GroupBox
     {
@@ -57,10 +57,8 @@ namespace Siemens.Automation.UI.Controls
     }
     public partial class UserControl
     {
-        public virtual object ThemeManager { get; set; }
         public virtual global::Siemens.Automation.DomainModel.OnlineDialogCustomUserControlActions OnlineDialogCustomUserControlActions { get; set; }
         public virtual global::Siemens.Automation.UI.Controls.IMacVersion MacVersion { get; set; }
-        public virtual object DeltaOnlineLoadUserResponse { get; set; }
         public virtual global::Siemens.Automation.UI.Controls.IDeltaOnlineLoadOnEventType DeltaOnlineLoadOnEventType { get; set; }
     }
 }

@@ -3,7 +3,7 @@ namespace Siemens.Automation.CommonServices.FeedbackService
 {
     public partial interface ITransferProxy
     {
-        event global::System.Func<string, string, global::Siemens.Welrator.Hmi.Transfer.enTrCeResult, int, int, int> NewMessageBox;
+        global::Siemens.Welrator.Hmi.Transfer.NewMessageBoxHandler NewMessageBox { get; set; }
         event global::System.Action<string, bool> NewProgressText;
         event global::System.Action<int> NewProgressValue;
         event global::System.Action TransferFinished;

@@ -6,8 +6,12 @@ namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiCeSmar
         public static string GetPathToDownloadTaskFile(string generatesDirectory) { return default; }
         public static string GetProjectSettingsFilePath(string generatesDirectory) { return default; }
     }
-    public partial class HmiScsClientSession
+    public partial class HmiScsClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IHmiScsClientSession
     {
         public HmiScsClientSession(object clientSession) { }
+        public virtual bool IsLoggedIn() { return default; }
+        public virtual bool Login(object messageHandler, object arg1) { return default; }
+        public virtual bool AbortFullDownload(object messageHandler) { return default; }
+        public virtual void Dispose() { }
     }
 }

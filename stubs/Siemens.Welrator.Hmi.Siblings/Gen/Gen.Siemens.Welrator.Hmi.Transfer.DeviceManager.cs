@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Hmi.Transfer.DeviceManager
 {
     public partial class AddonHelper
     {
-        public static object GetFilesToInstallFromAddonIds(string[] addonIDs, string addonFolderPath, string modelPath) { return default; }
+        public static global::System.Collections.Generic.List<string> GetFilesToInstallFromAddonIds(string[] addonIDs, string addonFolderPath, string modelPath) { return default; }
     }
     public partial interface IRuntimeFileInstaller
     {

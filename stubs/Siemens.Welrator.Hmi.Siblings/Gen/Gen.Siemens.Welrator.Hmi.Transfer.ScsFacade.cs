@@ -7,7 +7,7 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
         Full,
         FullDownload,
     }
-    public partial interface IDelayProgress
+    public partial interface IDelayProgress : global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.IProgressService
     {
     }
     public partial interface IHmiIlNetworkAttributeAccess

@@ -6,14 +6,6 @@ namespace Siemens.Welrator.Hmi.Transfer
         Ethernet,
         Routing,
     }
-    public enum enTrCeResult
-    {
-        RES_ERR_DEFAULT,
-        RES_ERR_INVALID_USER_INPUT,
-        RES_ERR_CONNECTION_FAILURE,
-        RES_OK,
-        eMakeHmiresultNoOstransferCurrentos,
-    }
     public partial class RuntimeInteropServiceWrapper
     {
         public static object GetVariantWrapper(object arg0) { return default; }
@@ -22,11 +14,9 @@ namespace Siemens.Welrator.Hmi.Transfer
     }
     public partial class SmartTransferProxy : global::Siemens.Automation.CommonServices.FeedbackService.ITransferProxy
     {
-        public virtual event global::System.Func<string, string, global::Siemens.Welrator.Hmi.Transfer.enTrCeResult, int, int, int> NewMessageBox;
         public virtual event global::System.Action<string, bool> NewProgressText;
         public virtual event global::System.Action<int> NewProgressValue;
         public virtual event global::System.Action TransferFinished;
-        public virtual uint TryTransfer(string transferInfoFile, int arg1, global::Siemens.Welrator.Hmi.Transfer.WaitForJobHandler waitHandler, string smartTransferDllPath) { return default; }
         public virtual event global::System.Action<global::Siemens.Welrator.Hmi.Transfer.TAnimation> NewAnimation;
     }
     public partial class TAnimation

@@ -14,8 +14,4 @@ namespace Siemens.Welrator.Hmi.Utah.Common.Services
         public virtual global::Siemens.Automation.DomainServices.ILoadData LoadData { get; set; }
         public virtual global::Siemens.Automation.DomainServices.IMessagePathFactory MessagePathFactory { get; set; }
     }
-    public partial interface IFirmwareInstaller
-    {
-        bool Install(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler);
-    }
 }

@@ -18,7 +18,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         string HmiStationName { get; }
         string DeviceApplicationType { get; }
         object DeviceTypeInternal { get; }
-        int GetDeviceTypeInfo(string arg0, object deviceTypeInternal);
+        object GetDeviceTypeInfo(string arg0, object deviceTypeInternal);
         global::Siemens.Welrator.HwConfiguration.Hmi.Model.TransferModeEnum TransferMode { get; set; }
         bool UseDeviceAddress { get; set; }
         string FileTargetDir { get; set; }

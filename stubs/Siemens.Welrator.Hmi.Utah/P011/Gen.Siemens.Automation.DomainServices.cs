@@ -23,7 +23,7 @@ namespace Siemens.Automation.DomainServices
         int SelectedComboBoxItem { get; }
         void SetInputValue(string inputValue, bool arg1);
         void SelectComboBoxItem(int arg0, bool arg1);
-        object ServiceId { get; }
+        string ServiceId { get; }
     }
     public partial interface ILoadMessageCategoryLine
     {
@@ -40,6 +40,6 @@ namespace Siemens.Automation.DomainServices
         global::Siemens.Automation.DomainServices.ILoadMessage LookForMessage(object coreObject, string arg1, string arg2);
         global::Siemens.Automation.DomainServices.ILoadMessageCategoryLine AddCategoryLine(string categoryName, string s_ServiceId, string messageCategoryId);
         void RemoveCategoryLine(object categoryLine);
-        object CategoryNames { get; }
+        global::System.Collections.Generic.List<string> CategoryNames { get; }
     }
 }

@@ -31,11 +31,11 @@ namespace Siemens.Welrator.Hmi.Framework.TaskDialog.Win32
     {
         global::Siemens.Automation.Basics.IViewFrame[] FindToolWindows(string arg0, object application);
     }
-    public partial class LoadUserException
+    public partial class LoadUserException : global::System.Exception
     {
         public virtual string MessageId { get; set; }
         public virtual string Message { get; set; }
-        public virtual object ServiceId { get; set; }
+        public virtual string ServiceId { get; set; }
     }
     public partial class UserException : global::System.Exception
     {

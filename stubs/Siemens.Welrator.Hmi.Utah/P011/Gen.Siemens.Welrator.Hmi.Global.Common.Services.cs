@@ -18,8 +18,4 @@ namespace Siemens.Welrator.Hmi.Global.Common.Services
         string GetSubdirectory(string arg0);
         global::Siemens.Welrator.Hmi.Global.Common.Services.GetThemeResult GetTheme();
     }
-    public partial interface IMessageOutputResult
-    {
-        global::Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult ConfirmationResult { get; }
-    }
 }

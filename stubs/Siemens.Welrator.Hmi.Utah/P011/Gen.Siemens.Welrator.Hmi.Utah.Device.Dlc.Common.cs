@@ -29,21 +29,12 @@ namespace Siemens.Welrator.Hmi.Utah.Device.Dlc.Common
     public partial interface IOnlineAccessPath
     {
         bool ApplyCustomOnlineSettings(object target, global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IBoard connectionBoard, global::Siemens.Automation.DomainServices.IConnectionPoint connectionPoint, string arg3, object customInputaData);
-        object GetConnectionPoints(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IBoard board, string arg2);
-        object GetModes(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, string arg1);
-        object GetBoards(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, object mode, string arg2);
+        global::System.Collections.Generic.IList<global::Siemens.Automation.DomainServices.IConnectionPoint> GetConnectionPoints(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IBoard board, string arg2);
+        global::System.Collections.Generic.List<global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IConnectionMode> GetModes(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, string arg1);
+        global::System.Collections.Generic.List<global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IBoard> GetBoards(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, object mode, string arg2);
     }
     public partial interface IOnlineService
     {
         bool IsLifelistNode(global::Siemens.Automation.ObjectFrame.ICoreObject device);
-    }
-    public partial interface IRoutingPath
-    {
-        global::Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.ITargetConnectionPoint TargetConnectionPoint { get; }
-        global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamAddress Address { get; }
-    }
-    public partial interface ITargetConnectionPoint
-    {
-        string ActualInterfaceType { get; }
     }
 }

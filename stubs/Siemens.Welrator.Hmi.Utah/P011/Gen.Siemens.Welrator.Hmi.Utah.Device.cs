@@ -3,8 +3,8 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 {
     public static partial class DeviceData
     {
-        public static string DeviceItems { get; set; }
-        public static object FullName { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.RelationId DeviceItems { get; set; }
+        public static string FullName { get; set; }
     }
     public partial class HmiDeviceData
     {

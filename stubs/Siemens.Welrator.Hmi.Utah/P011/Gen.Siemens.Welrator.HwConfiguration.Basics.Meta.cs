@@ -24,10 +24,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
         bool GetTypeAttributeAsString(string arg0, out string fwVersion);
         global::System.Collections.Generic.IList<global::Siemens.Welrator.HwConfiguration.Basics.Meta.IComponentRelationInfo> ComponentRelations { get; }
     }
-    public partial interface IFeedbackServiceContext
-    {
-        void SetTitle(string title, global::System.Type arg1, object arg2);
-    }
     public partial interface IRelatedConfigObjectTypeInfo
     {
         global::Siemens.Welrator.HwConfiguration.Basics.Meta.IConfigObjectTypeInfo RelatedConfigObjectType { get; }

@@ -6,9 +6,6 @@ namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeltaOnlineLoa
         public DeltaOnlineLoadParameters() { }
         public DeltaOnlineLoadParameters(global::Siemens.Automation.ObjectFrame.ICoreObject applicationData, object lifeListField, string arg2, dynamic fullName, string propertyName) { }
     }
-    public partial class DeltaOnlineLoadUserResponse
-    {
-    }
     public partial interface IDeltaOnlineLoadService
     {
         global::Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeltaOnlineLoad.DeltaOnlineLoadUserResponse GetUserConsent(global::Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeltaOnlineLoad.DeltaOnlineLoadParameters parameters);

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.HwConfiguration.Model
 {
     public static partial class DeviceItemData
     {
-        public static string DeviceItemNodes { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.RelationId DeviceItemNodes { get; set; }
     }
     public partial interface IConfigBaseData
     {
@@ -20,6 +20,6 @@ namespace Siemens.Welrator.HwConfiguration.Model
     }
     public static partial class NodeData
     {
-        public static string Subnet { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.RelationId Subnet { get; set; }
     }
 }
