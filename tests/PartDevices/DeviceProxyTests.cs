@@ -47,6 +47,9 @@ namespace Tests.Devices
             Assert.Equal(FillStyle.LinearGradientUp, (FillStyle)proxy.ButtonBackFillStyle);
             proxy.ButtonBackFillStyle = FillStyle.RadialGradient;
             Assert.Equal(FillStyle.Solid, (FillStyle)proxy.ButtonBackFillStyle);
+            // The host may hold an enum as its number: the getter still unboxes the exact type.
+            host["ButtonBackFillStyle"] = (int)FillStyle.LinearGradientRight;
+            Assert.Equal(FillStyle.LinearGradientRight, (FillStyle)proxy.ButtonBackFillStyle);
             proxy.BorderColor = Color.Red;
             Assert.Equal(Color.Red, (Color)proxy.BorderColor);
             Assert.Equal(new[] { "BorderWidth = 10 (stored 12, valid False)" }, PartDevices.View("StandardTP700P_PE1501", "GraphX_Controls_SysDiagControl", new[] { "BorderWidth=12" }).Skip(1).ToArray());
