@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using System.Xml;
 using System.Xml.XPath;
+using Siemens.Automation.Basics;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Automation.Basics.DataBinding;
@@ -65,6 +66,17 @@ namespace Start
             }
             return m;
         }
+
+        static System.Collections.Generic.IEnumerable<Siemens.Automation.UI.Controls.Grid.Grid> Grids(System.Windows.Forms.Control c)
+        {
+            foreach (System.Windows.Forms.Control k in c.Controls)
+            {
+                if (k is Siemens.Automation.UI.Controls.Grid.Grid) yield return (Siemens.Automation.UI.Controls.Grid.Grid)k;
+                foreach (var g in Grids(k)) yield return g;
+            }
+        }
+
+        static int Count(System.Windows.Forms.Control c) { int n = 0; foreach (System.Windows.Forms.Control k in c.Controls) n += 1 + Count(k); return n; }
 
         static void Register()
         {
@@ -129,6 +141,48 @@ namespace Start
                 Console.WriteLine("error message option " + errorOption.PropertyValue);
                 errorOption.PropertyValue = a[3];
                 Console.WriteLine("error message option set to " + ((IErrorMessage)m.Settings.GetAttributeSet(typeof(IErrorMessage), false)).ErrorMessageHandling);
+                return 0;
+            });
+
+            Program.Add("idb-views", "<csv-file> [screenshot.png]", "012: show the server configuration, column mapping and column browser (CSV header) of a link once in a window", a =>
+            {
+                IdbLink m = NewLink("Data Source=srv01;Initial Catalog=plant;User ID=sa;Password=pw", DatabaseOptions.MSSQL, 1);
+                IWorkingContext wc = Siemens.Automation.Basics.StandInWorkingContext.Create();
+                var csv = (ICSVConsumerData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerData), true);
+                csv.CSVPath = Path.GetDirectoryName(Path.GetFullPath(a[0]));
+                ((ICSVConsumerConnectionData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerConnectionData), true)).CsvFileName = Path.GetFileName(a[0]);
+                string[] columns = CommonHelper.SingletonInstance.GelColumnNames(m.Connections[0]);
+                Console.WriteLine("CSV columns " + string.Join(",", columns));
+                var table = new DataTable();
+                table.Columns.Add(CommonConstants.ColumnNameColumn);
+                table.Columns.Add(CommonConstants.DataTypeColumn);
+                foreach (string c in columns) table.Rows.Add(c, "VT_BSTR");
+                using (var form = new System.Windows.Forms.Form { Text = "IDB 012", Width = 900, Height = 700 })
+                {
+                    var views = new System.Windows.Forms.Control[]
+                    {
+                        new ServerConfiguration(m.Provider),
+                        new ColumnMapping(m.Connections[0], wc, "DB_ConnectionResX", false),
+                        new ColumnBrowser(table, m.Connections[0], wc, ServerConnectionManager.SingletonInstance.IdbDataTypeList(DatabaseOptions.MSSQL)),
+                    };
+                    var panel = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true };
+                    panel.Controls.AddRange(views);
+                    form.Controls.Add(panel);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    foreach (System.Windows.Forms.Control v in views)
+                        Console.WriteLine(v.GetType().Name + " shown " + v.Visible + ", " + Count(v) + " controls, grid rows: "
+                                          + string.Join(" / ", Grids(v).Select(g => string.Join(",", g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value))))));
+                    if (a.Length > 1)
+                    {
+                        using (var bmp = new System.Drawing.Bitmap(form.Width, form.Height))
+                        {
+                            form.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, form.Width, form.Height));
+                            bmp.Save(a[1]);
+                        }
+                    }
+                    form.Close();
+                }
                 return 0;
             });
 

@@ -24,6 +24,7 @@ namespace Siemens.Automation.UI.Controls.Grid
         public System.Windows.Forms.Control BaseControl { get; set; }
         public Siemens.Automation.FrameApplication.BrowsableGridSupport.ViewMode GridViewMode { get; set; }
         public event Siemens.Automation.UI.Controls.MouseDoubleClickEventHandler GridMouseDoubleClick;
+        public event Siemens.Automation.UI.Controls.EditEventHandler EndEdit;
     }
 
 

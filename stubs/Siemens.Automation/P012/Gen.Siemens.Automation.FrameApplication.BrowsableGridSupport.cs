@@ -5,18 +5,13 @@ namespace Siemens.Automation.FrameApplication.BrowsableGridSupport
 {
     public partial class BrowsableGridColumnInfo
     {
-        public dynamic ColumnWidth { get; set; }
-        public dynamic ResourceAssemblyName { get; set; }
-        public dynamic ResourceId { get; set; }
-        public dynamic ResourceName { get; set; }
-        public dynamic CellPainter { get; set; }
-        public dynamic ReadOnly { get; set; }
-        public dynamic ColumnName { get; set; }
-        public dynamic DisplayStyle { get; set; }
-    }
-    public partial class BrowsableGridCreator
-    {
-        public static dynamic CreateGrid(params object[] args) { return null; }
-        public static dynamic UpdateGrid(params object[] args) { return null; }
+        public dynamic ColumnWidth { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ResourceAssemblyName { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ResourceId { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ResourceName { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic CellPainter { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ReadOnly { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ColumnName { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic DisplayStyle { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
 }

@@ -5,7 +5,7 @@ namespace Siemens.Automation.ObjectFrame.Private
 {
     public partial class GeneratedCodeHelper
     {
-        public static dynamic EstimateSizeOfStringArray(params object[] args) { return null; }
+        public static dynamic EstimateSizeOfStringArray(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
     }
     public partial class CoreArrayStringBuffer
     {

@@ -5,32 +5,41 @@ namespace Siemens.Automation.UI.Controls.Grid
 {
     public partial class Grid
     {
-        public dynamic Bodies { get; set; }
-        public dynamic RowHeader { get; set; }
+        public dynamic RowHeader { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public GridBody Body { get; } = new GridBody();
-        public dynamic GridLayout { get; set; }
-        public dynamic BaseControl { get; set; }
-        public dynamic SelectionMode { get; set; }
+        public dynamic GridLayout { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic BaseControl { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic SelectionMode { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class SelectEventArgs
     {
-        public dynamic SelectedAreas { get; set; }
+        public dynamic SelectedAreas { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class GridMouseEventArgs
     {
-        public dynamic ColumnIdentifier { get; set; }
-        public dynamic RowIdentifier { get; set; }
+        public dynamic ColumnIdentifier { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic RowIdentifier { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class Selection
     {
-        public dynamic SelectionAreaList { get; set; }
+        public dynamic SelectionAreaList { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class SelectionDescription
     {
-        public dynamic SelectedRowsHash { get; set; }
+        public dynamic SelectedRowsHash { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial interface IGridElementAccess
     {
         dynamic Columns { get; set; }
+    }
+    public partial class SelectionManager
+    {
+        public dynamic CreateSelection(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
+    }
+    public partial class GridBody
+    {
+        public dynamic Columns { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic Rows { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic EditCell(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
     }
 }

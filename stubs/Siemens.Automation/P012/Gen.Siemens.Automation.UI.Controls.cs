@@ -5,118 +5,118 @@ namespace Siemens.Automation.UI.Controls
 {
     public partial class DialogWindow
     {
-        public dynamic ShowAcknowledgeArea { get; set; }
-        public dynamic OkButton { get; set; }
-        public dynamic RejectButton { get; set; }
+        public dynamic ShowAcknowledgeArea { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic OkButton { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic RejectButton { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class SpeedySplitter
     {
-        public dynamic MaximumPosition { get; set; }
-        public dynamic MaximumPositionLabel { get; set; }
-        public dynamic MinExtra { get; set; }
-        public dynamic MinimumPositionLabel { get; set; }
-        public dynamic MinSize { get; set; }
-        public dynamic NormalPosition { get; set; }
-        public dynamic IsTwoStopPosition { get; set; }
+        public dynamic MaximumPosition { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MaximumPositionLabel { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MinExtra { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MinimumPositionLabel { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MinSize { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic NormalPosition { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic IsTwoStopPosition { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class StyleInfo
     {
-        public dynamic FontColor { get; set; }
-        public dynamic FolderOpenedIconIndex { get; set; }
-        public dynamic Font { get; set; }
-        public dynamic BackColor { get; set; }
-        public dynamic ObjectIconIndex { get; set; }
+        public dynamic FontColor { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic FolderOpenedIconIndex { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic Font { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic BackColor { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ObjectIconIndex { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class TreeView
     {
-        public dynamic FolderDefaultStyle { get; set; }
-        public dynamic ShowGroupLines { get; set; }
-        public dynamic ShowObjectIcons { get; set; }
-        public dynamic AdaptiveHorizontalScroll { get; set; }
-        public dynamic AllowRunTimeDataValidation { get; set; }
-        public dynamic DisplayContextMenu { get; set; }
-        public dynamic PixelsPerUnit { get; set; }
-        public dynamic ShowSeperateLineWhileDrag { get; set; }
-        public dynamic AllowEdit { get; set; }
+        public dynamic FolderDefaultStyle { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ShowGroupLines { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ShowObjectIcons { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic AdaptiveHorizontalScroll { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic AllowRunTimeDataValidation { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic DisplayContextMenu { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic PixelsPerUnit { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ShowSeperateLineWhileDrag { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic AllowEdit { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class TreeNode
     {
-        public dynamic ShowExpandCollapseArrowAlways { get; set; }
-        public dynamic CollapseAll(params object[] args) { return null; }
-        public dynamic Style { get; set; }
+        public dynamic ShowExpandCollapseArrowAlways { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic CollapseAll(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
+        public dynamic Style { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class TreeViewCancelEventArgs
     {
-        public dynamic AffectedNodes(params object[] args) { return null; }
+        public dynamic AffectedNodes(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
     }
     public partial class MessageBox
     {
-        public static dynamic Show(params object[] args) { return null; }
+        public static dynamic Show(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
     }
     public partial class GroupBox
     {
-        public dynamic GroupBoxStyle { get; set; }
-        public dynamic MultiLanguageText { get; set; }
-        public dynamic LineColor { get; set; }
+        public dynamic GroupBoxStyle { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic LineColor { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class RadioButton
     {
-        public dynamic AreaRectangle { get; set; }
-        public dynamic LabelLines { get; set; }
-        public dynamic MultiLanguageText { get; set; }
+        public dynamic AreaRectangle { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic LabelLines { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class ComboBox
     {
-        public dynamic ComoBoxDropDownListWidth { get; set; }
-        public dynamic DisplayContextMenu { get; set; }
-        public dynamic ImageList { get; set; }
-        public dynamic MultiLanguageText { get; set; }
-        public dynamic PromptText { get; set; }
-        public dynamic SeparatorsList { get; set; }
-        public dynamic ShowPromptText { get; set; }
-        public dynamic ShowUnitText { get; set; }
-        public dynamic UnitText { get; set; }
+        public dynamic ComoBoxDropDownListWidth { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic DisplayContextMenu { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ImageList { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic PromptText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic SeparatorsList { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ShowPromptText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ShowUnitText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic UnitText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class Label
     {
-        public dynamic LabelLines { get; set; }
-        public dynamic SchemaType { get; set; }
-        public dynamic Style { get; set; }
-        public dynamic MultiLanguageText { get; set; }
+        public dynamic LabelLines { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic SchemaType { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic Style { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class Button
     {
-        public dynamic IconDisabled { get; set; }
-        public dynamic IconDown { get; set; }
-        public dynamic IconNormal { get; set; }
-        public dynamic IconOver { get; set; }
-        public dynamic MultiLanguageText { get; set; }
+        public dynamic IconDisabled { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic IconDown { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic IconNormal { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic IconOver { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class TextBox
     {
-        public dynamic ShouldValidateValue { get; set; }
-        public dynamic TypeEditorStyle { get; set; }
+        public dynamic ShouldValidateValue { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic TypeEditorStyle { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class EditEventArgs
     {
-        public dynamic RowIdentifiers { get; set; }
+        public dynamic RowIdentifiers { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class CheckBox
     {
-        public dynamic AreaRectangle { get; set; }
-        public dynamic LabelLines { get; set; }
-        public dynamic ReadOnly { get; set; }
-        public dynamic MultiLanguageText { get; set; }
+        public dynamic AreaRectangle { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic LabelLines { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ReadOnly { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class ErrorProvider
     {
-        public static dynamic RegisterErrorProvider(params object[] args) { return null; }
+        public static dynamic RegisterErrorProvider(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
     }
     public partial class PlatformOpenFileDialog
     {
-        public dynamic Filter { get; set; }
-        public dynamic ShowDialog(params object[] args) { return null; }
-        public dynamic FileName { get; set; }
+        public dynamic Filter { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        public dynamic ShowDialog(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
+        public dynamic FileName { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class TreeNode
     {

@@ -60,7 +60,9 @@ namespace Siemens.Automation.ObjectFrame.Private
                 object result;
                 if (method.DeclaringType == typeof(object))
                 {
-                    result = method.Name == "GetType" ? m_Interfaces[0] : method.Invoke(Target, args);
+                    result = method.Name == "GetType" ? m_Interfaces[0]
+                           : method.Name == "Equals" ? (object)ReferenceEquals(Target, TargetOf(args[0]))
+                           : method.Invoke(Target, args);
                 }
                 else if (method.DeclaringType.IsInstanceOfType(Target))
                 {

@@ -54,6 +54,12 @@ namespace Siemens.Automation.UI.Controls
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
     }
 
+    public partial class TextBox : System.ComponentModel.ISupportInitialize
+    {
+        public void BeginInit() { }
+        public void EndInit() { }
+    }
+
     public partial class ComboBox
     {
         /// <summary>The host combo box's hover highlighting switch.</summary>
