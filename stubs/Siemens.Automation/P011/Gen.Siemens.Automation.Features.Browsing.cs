@@ -1,5 +1,6 @@
 // Stand-in (generated from the callers in part 011): Siemens.Automation.Features.Browsing, only the members part 011 uses.
 namespace Siemens.Automation.Features.Browsing
 {
-    internal static partial class P011NamespaceMarker { }
+    /// <summary>Marks the namespace, which part 011 imports and whose types it does not use.</summary>
+    public static partial class P011NamespaceMarker { }
 }

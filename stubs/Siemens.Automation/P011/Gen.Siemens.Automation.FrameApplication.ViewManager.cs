@@ -1,5 +1,6 @@
 // Stand-in (generated from the callers in part 011): Siemens.Automation.FrameApplication.ViewManager, only the members part 011 uses.
 namespace Siemens.Automation.FrameApplication.ViewManager
 {
-    internal static partial class P011NamespaceMarker { }
+    /// <summary>Marks the namespace, which part 011 imports and whose types it does not use.</summary>
+    public static partial class P011NamespaceMarker { }
 }
