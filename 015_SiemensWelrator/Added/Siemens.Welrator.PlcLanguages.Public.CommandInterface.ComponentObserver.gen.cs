@@ -18,4 +18,9 @@ namespace Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserve
         public bool ConflictFreeSfx { get; set; }
     }
 
+    public partial class PlcLibUtilities
+    {
+        public static dynamic IsValid(object arg0, global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement found) { throw new System.NotImplementedException(); }
+    }
+
 }

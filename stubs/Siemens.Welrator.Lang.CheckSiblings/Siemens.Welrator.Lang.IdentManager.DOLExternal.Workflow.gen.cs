@@ -9,6 +9,10 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow
     public partial class IdentManagerRegisterMode
     {
         public static dynamic All { get; set; }
+        public static object WriteReadable { get; set; }
+        public static dynamic TemporaryManager { get; set; }
+        public static dynamic ConsumerOnly { get; set; }
+        public static object KeepChanged { get; set; }
     }
 
     public partial class IdentSearchMode
@@ -21,6 +25,8 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow
     public partial interface IIdentManagerExternal
     {
         global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.IIdent> GetIdentsByType(global::System.Type iNamedValueTypeIdent, bool arg1, object arg2);
+        global::System.IDisposable Register(object consumerOnly);
+        object Get(int value);
     }
 
     public partial interface IIdentXRefInfo

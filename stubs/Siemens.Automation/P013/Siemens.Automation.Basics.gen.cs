@@ -46,6 +46,7 @@ namespace Siemens.Automation.Basics
 
     public partial interface IDlcManager
     {
+        object Load(string arg0);
     }
 
     public partial class ImageResource
@@ -79,17 +80,6 @@ namespace Siemens.Automation.Basics
     public partial class NameObjectCollection
     {
         public bool HasKeys { get; set; }
-    }
-
-    public partial class PlatformEnvironment
-    {
-        public static dynamic RootDirectory { get; set; }
-        public static dynamic MetaDirectory { get; set; }
-    }
-
-    public static partial class StandInExtensions
-    {
-        public static void ReportSuccess(this object self, object rootInfoObject) { throw new System.NotImplementedException(); }
     }
 
 }

@@ -5,12 +5,6 @@ namespace Siemens.Automation.ObjectFrame.Meta
     {
     }
 
-    public partial interface ICheckPersistence
-    {
-        bool Do(object splObject, bool repair, object service);
-        bool Do(global::Siemens.Automation.ObjectFrame.ICorePersistence persistence, global::Siemens.Automation.ObjectFrame.ICoreContext context, bool repair, object service);
-    }
-
     public partial interface IMetaInfo
     {
         dynamic GetObjectType(object fullName);

@@ -130,7 +130,9 @@ namespace Siemens.Automation.Basics
         string IWorkingContext.ApplicationId { get { return m_ApplicationId; } }
         WorkingContextEnvironment IWorkingContext.WorkingContextEnvironment { get { return m_Environment; } }
         ICorePersistence IWorkingContext.GetCorePersistence() { return GetCommonService<ICorePersistence>(); }
-        object IDlcManager.Load(string id) { return LoadById(id); }
-        object IDlcManager.Load(string id, bool attach) { return LoadById(id); }
+        /// <summary>Loads (attaches on first use) the DLC registered under the id.</summary>
+        public object Load(string id) { return LoadById(id); }
+
+        public object Load(string id, bool attach) { return LoadById(id); }
     }
 }

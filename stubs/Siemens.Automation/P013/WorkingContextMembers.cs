@@ -7,10 +7,10 @@ namespace Siemens.Automation.Basics
         private bool m_IsDetached;
         private IWorkingContext m_ParentWorkingContext;
 
-        dynamic IWorkingContext.IsDetaching { get { return m_IsDetaching; } set { m_IsDetaching = value; } }
-        dynamic IWorkingContext.IsDetached { get { return m_IsDetached; } set { m_IsDetached = value; } }
-        dynamic IWorkingContext.ParentWorkingContext { get { return m_ParentWorkingContext; } set { m_ParentWorkingContext = value; } }
-        dynamic IWorkingContext.FingerprintContainerDiscoveryService(params object[] args) { return GetCommonService<object>(); }
-        dynamic IWorkingContext.IsOpennessModeActive(params object[] args) { return false; }
+        public dynamic IsDetaching { get { return m_IsDetaching; } set { m_IsDetaching = value; } }
+        public dynamic IsDetached { get { return m_IsDetached; } set { m_IsDetached = value; } }
+        public dynamic ParentWorkingContext { get { return m_ParentWorkingContext; } set { m_ParentWorkingContext = value; } }
+        public dynamic FingerprintContainerDiscoveryService(params object[] args) { return GetCommonService<object>(); }
+        public dynamic IsOpennessModeActive(params object[] args) { return false; }
     }
 }

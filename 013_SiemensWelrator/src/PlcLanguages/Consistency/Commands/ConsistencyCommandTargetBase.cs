@@ -353,9 +353,9 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Commands
       {
         ICheckConsistencyInfo repairChildHeader = CheckConsistencyInfo.CreateSystemInfoNode(sumMessage, MessageKind.Info, "Repair");
 
-        foreach (KeyValuePair<ICheckConsistencyMessageCode, int> repair in m_RepairStatistics)
+        foreach (KeyValuePair<ICheckConsistencyMessageCode, int> repairEntry in m_RepairStatistics)
         {
-          CheckConsistencyInfo.CreateSystemInfoNode(repairChildHeader, MessageKind.Info, "{0}  :  {1} occurences", repair.Key.ToString(), repair.Value.ToString());
+          CheckConsistencyInfo.CreateSystemInfoNode(repairChildHeader, MessageKind.Info, "{0}  :  {1} occurences", repairEntry.Key.ToString(), repairEntry.Value.ToString());
         }
       }
 
@@ -1007,9 +1007,9 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Commands
       {
         sumMessage += "@Repair";
 
-        foreach (KeyValuePair<ICheckConsistencyMessageCode, int> repair in m_RepairStatistics)
+        foreach (KeyValuePair<ICheckConsistencyMessageCode, int> repairEntry in m_RepairStatistics)
         {
-          string text = string.Format("@\t{0}  :  {1} occurences", repair.Key, repair.Value);
+          string text = string.Format("@\t{0}  :  {1} occurences", repairEntry.Key, repairEntry.Value);
           sumMessage += text;
         }
       }

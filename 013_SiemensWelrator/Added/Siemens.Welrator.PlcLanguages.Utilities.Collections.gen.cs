@@ -1,7 +1,7 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Utilities.Collections): only the members the parts call. // stubgen
+// Missing own types (Siemens.Welrator.PlcLanguages.Utilities.Collections): only the members the parts call. // stubgen
 namespace Siemens.Welrator.PlcLanguages.Utilities.Collections
 {
-    public partial interface ICheckAndRepairOnUpload
+    public partial interface ICheckAndRepairOnUpload : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
         dynamic CanDo(object splObject, object consistencyService);
         dynamic DoLowLevel(object splObject, object consistencyService);

@@ -1,0 +1,64 @@
+// Missing own types (Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks
+{
+    public partial class CompileUnitData
+    {
+        public static dynamic ElementComments { get; set; }
+    }
+
+    public partial class CoreEnum
+    {
+        public dynamic GetValue() { throw new System.NotImplementedException(); }
+    }
+
+    public partial class DeviceItemData
+    {
+        public static dynamic FullName { get; set; }
+    }
+
+    public partial class GenericAccessMode
+    {
+        public static dynamic Read { get; set; }
+    }
+
+    public partial class GenericInterfaceMode
+    {
+        public static dynamic Typed { get; set; }
+    }
+
+    public partial interface IAttributeSetInfo
+    {
+    }
+
+    public partial interface ICompileUnitCommentData
+    {
+        dynamic Comment { get; set; }
+    }
+
+    public partial interface IGeneralDataBlockSourceData
+    {
+        dynamic Type { get; set; }
+    }
+
+    public partial interface IIecplObjectReleaseState
+    {
+        int GetCurrentReleaseCount();
+    }
+
+    public partial class Parent4SourceData
+    {
+        public static dynamic Sources { get; set; }
+        public static object FullName { get; set; }
+    }
+
+    public partial class TagCommentCategoryData
+    {
+        public static dynamic FullName { get; set; }
+    }
+
+    public partial class TargetGroup
+    {
+        public static dynamic Application { get; set; }
+    }
+
+}

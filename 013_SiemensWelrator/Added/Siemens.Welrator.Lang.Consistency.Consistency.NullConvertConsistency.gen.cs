@@ -1,0 +1,18 @@
+// Missing own types (Siemens.Welrator.Lang.Consistency.Consistency.NullConvertConsistency): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.Consistency.Consistency.NullConvertConsistency
+{
+    public partial interface ILogWriter
+    {
+        void WriteLine(string arg0);
+    }
+
+    public partial interface INullConvertVerifierFactory
+    {
+    }
+
+    public partial interface IPackageInfo
+    {
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.Meta.IObjectTypeInfo> ObjectTypes { get; set; }
+    }
+
+}

@@ -1,0 +1,9 @@
+// Missing own types (Siemens.Welrator.Lang.IdentManager): only the members the parts call. // stubgen
+namespace Siemens.Welrator.Lang.IdentManager
+{
+    public partial class IdentManagerConsistencyLogger
+    {
+        public IdentManagerConsistencyLogger(global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyMessageProvider messageProvider, object logService) { }
+    }
+
+}

@@ -1,0 +1,53 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Xml;
+using Siemens.Welrator.Lang.PlcLibrary.DAC.LanguageSupport;
+using Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased;
+using Xunit;
+
+namespace Tests.Part013
+{
+    /// <summary>015: the system library content and the library naming that the library services rest on.</summary>
+    public class PlcLibraryTests
+    {
+        [Fact]
+        public void InstructionSymbolsComeFromTheShippedContent()
+        {
+            string content = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Lib", "Combining", "content.xml");
+            using (XmlReader reader = XmlReader.Create(content))
+            {
+                var symbols = new InstructionSymbolsDataProvider().ReadDataFromContentXml(reader).OrderBy(s => s).ToArray();
+                Assert.Equal(new[] { "IEC_COUNTER", "IEC_TIMER" }, symbols);
+            }
+        }
+
+        [Fact]
+        public void ContentWithoutElementsIsAnUnknownFormat()
+        {
+            using (XmlReader reader = XmlReader.Create(new StringReader("<Content><UIContent /></Content>")))
+                Assert.Throws<InvalidOperationException>(() => new InstructionSymbolsDataProvider().ReadDataFromContentXml(reader).ToList());
+        }
+
+        [Fact]
+        public void DisplayVersionsTakeOnlyVMajorDotMinor()
+        {
+            LibraryDisplayVersion version;
+            Assert.True(LibraryDisplayVersion.TryParse("V2.10", out version));
+            Assert.Equal("V2.10", version.ToString());
+            Assert.False(LibraryDisplayVersion.TryParse("V02.1", out version));
+            Assert.False(LibraryDisplayVersion.TryParse("V2.1.0", out version));
+            Assert.Throws<ArgumentException>(() => LibraryDisplayVersion.Parse("2.1"));
+        }
+
+        [Fact]
+        public void LibraryNamesMapToGuids()
+        {
+            Guid modbus = LibraryGuidMapper.GetGuid("MODBUS_TCP");
+            Assert.Equal(new Guid("134BE666-DA27-437C-A56A-673B0F5FB38F"), modbus);
+            Assert.Equal("MODBUS_TCP", LibraryGuidMapper.GetName(modbus));
+            Assert.Equal(Guid.Empty, LibraryGuidMapper.GetGuid("no such library"));
+            Assert.Equal(Guid.Empty, LibraryGuidMapper.GetGuid(null));
+        }
+    }
+}
