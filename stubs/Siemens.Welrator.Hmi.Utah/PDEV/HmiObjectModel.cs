@@ -34,12 +34,6 @@ namespace Siemens.Welrator.Hmi.Utah.Common.Base
             set { m_Properties[propertyName] = value; }
         }
 
-        /// <summary>True when the property holds a value.</summary>
-        public bool HasValue(string propertyName)
-        {
-            return m_Properties.ContainsKey(propertyName);
-        }
-
         /// <summary>Names of the properties that hold a value.</summary>
         public ICollection Names
         {
@@ -86,11 +80,6 @@ namespace Siemens.Welrator.Hmi.Utah.Common.Base
     /// <summary>A reference to a host object.</summary>
     public partial class HmiObjectHandle
     {
-        public HmiObjectHandle() { }
-
-        public HmiObjectHandle(IHmiObject target) { Target = target; }
-
-        public IHmiObject Target { get; set; }
     }
 
     /// <summary>Host type names, registered with the assembly that holds them, resolved to the host types.</summary>
