@@ -37,7 +37,6 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 case SCLNodeType.B_Block:
                 case SCLNodeType.SCLStatements:
                 case SCLNodeType.CaseElemList:
-                case SCLNodeType.CaseBranch:
                 case SCLNodeType.RangeElem:
                     return new SCLBaseNode(type);
                 default:
@@ -349,6 +348,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             if (body.Equals("TRUE", StringComparison.OrdinalIgnoreCase) || body.Equals("FALSE", StringComparison.OrdinalIgnoreCase))
             {
                 result.Type = LegacyCommonTypesSupport.CommonTypes.Bool;
+                result.IsTyped = true;
                 result.IsNumber = true;
                 result.Value = body.Equals("TRUE", StringComparison.OrdinalIgnoreCase) ? 1 : 0;
                 result.ValueText = result.Value.ToString(CultureInfo.InvariantCulture);

@@ -495,12 +495,20 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             if (Cur.Kind == TokenKind.Number || Cur.Kind == TokenKind.String || Is("TRUE") || Is("FALSE"))
             {
                 string text = Cur.Text;
+                bool isString = Cur.Kind == TokenKind.String;
                 ISCLNode constant = Take(SCLNodeType.CONST);
                 constant.SI = LiteralKind(text);
-                constant.IsSpecifiedConst = text.IndexOf('#') > 0 && !char.IsDigit(text[0]);
+                // A literal whose form fixes its type (INT#5, T#5s, 'text', TRUE) is a specified constant.
+                constant.IsSpecifiedConst = (text.IndexOf('#') > 0 && !char.IsDigit(text[0])) || isString
+                    || text.Equals("TRUE", StringComparison.OrdinalIgnoreCase) || text.Equals("FALSE", StringComparison.OrdinalIgnoreCase);
                 bool inRange;
-                m_SemanticManager.IdentCacheChecker.GetConstIdentInfo(constant, new[] { m_SemanticManager.ParserOptions.ArithmeticMax }, out inRange);
-                return Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.Constant, constant);
+                constant.Symbol = m_SemanticManager.IdentCacheChecker.GetConstIdentInfo(constant, new[] { m_SemanticManager.ParserOptions.ArithmeticMax }, out inRange);
+                ISCLNode wrapper = Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.Constant, constant);
+                wrapper.IsSpecifiedConst = constant.IsSpecifiedConst;
+                // A specified constant has its type from the start; the others get theirs from use.
+                if (constant.IsSpecifiedConst && constant.Symbol != null)
+                    ((ISCLExpression)wrapper).SplType = m_Context.LegacyIdentInfoTypeTranslator.TranslateType(constant.Symbol);
+                return wrapper;
             }
             if (Cur.Kind == TokenKind.Ident)
             {

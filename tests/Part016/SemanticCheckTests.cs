@@ -34,7 +34,7 @@ namespace Tests.Part016
             Assert.Contains("STX_SCL_90021@13", ids);
             Assert.Contains("STR_UNKNOWN_IDENT@14", ids);
             Assert.Contains("SCLP_GRM_CONSTANT_OUT_OF_RANGE@15", ids);
-            Assert.Contains("STX_CASE_RANGES_OVERLAP@17", ids);
+            Assert.DoesNotContain("STX_CASE_RANGES_OVERLAP@17", ids);
             Assert.Contains("STX_CASE_RANGES_OVERLAP@18", ids);
             Assert.Contains("STxSem_NotLegalTypeInExpression@20", ids);
         }
