@@ -52,6 +52,17 @@ namespace Start
             for (ISCLNode c = node.FirstChild; c != null; c = c.NextSib) PrintTree(c, depth + 1);
         }
 
+        static ISCLNode Find(ISCLNode node, Func<ISCLNode, bool> match)
+        {
+            if (match(node)) return node;
+            for (ISCLNode c = node.FirstChild; c != null; c = c.NextSib)
+            {
+                ISCLNode found = Find(c, match);
+                if (found != null) return found;
+            }
+            return null;
+        }
+
         static void Register()
         {
             Program.Add("scl-check", "<file.scl> [key=value...]", "016: semantic check of the SCL blocks; prints the messages", a =>
@@ -83,7 +94,7 @@ namespace Start
                 Console.WriteLine("optimized " + o.OptimizedBlock + ", trace " + o.EnableTrace + ", compile call " + o.IsCompileCall);
                 return 0;
             });
-            Program.Add("scl-types", "<from> <to> [key=value...]", "016: the CPU's type database: both types and whether <from> converts to <to>", a =>
+            Program.Add("scl-types", "<from> <to> [key=value...]", "016: the CPU's type database: both types, whether <from> converts to <to>, result types of a op b", a =>
             {
                 SclCompilation c = SclCompilation.Parse(string.Empty, Options(a.Skip(2)));
                 ISclParserTypeSystem ts = c.SemanticManager.ParserTypeSystem;
@@ -92,6 +103,15 @@ namespace Start
                     Console.WriteLine(n.SplType.Name + ": " + n.TypeCategory + " [" + n.MinValue + ".." + n.MaxValue + "]");
                 Console.WriteLine("implicit " + a[0] + " -> " + a[1] + ": " + ts.IsImplicitOrExtendedConversionPossible(to, from, AssignmentType.StatementAssignment));
                 Console.WriteLine("numeric types of " + c.Options.CurrentCpu + ": " + string.Join(" ", ts.GetSclTypeNodesOfAnyNum().Select(n => n.SplType.Name)));
+                // The result type of a binary operation: the check types a + b over two variables.
+                foreach (string op in new[] { "+", "*", "AND", "<" })
+                {
+                    SclCompilation e = SclCompilation.Parse("FUNCTION \"T\" : VOID\nVAR_TEMP a : " + a[0] + "; b : " + a[1] + "; END_VAR\nBEGIN\na := a " + op + " b;\nEND_FUNCTION\n", Options(a.Skip(2)));
+                    e.CheckSemantics();
+                    ISCLNode opNode = Find(e.Root, n => n.ClassType == SCLNodeType.Expression && n.DeepText == "a" + op + "b");
+                    SclMessage error = e.Errors.Messages.FirstOrDefault(m => m.Node == opNode);
+                    Console.WriteLine("a " + op + " b: " + (error != null ? error.Id : ((ISCLExpression)opNode).SplType.Name));
+                }
                 return 0;
             });
             Program.Add("scl-literal", "<literal>", "016: base, decimal value, bit address and string length of an SCL literal", a =>

@@ -57,6 +57,11 @@ namespace Tests.Part016
             Assert.False(ts.IsImplicitOrExtendedConversionPossible(ts.GetSclTypeNode("INT"), ts.GetSclTypeNode("DINT"), AssignmentType.StatementAssignment));
             Assert.DoesNotContain(ts.GetSclTypeNodesOfAnyNum(), n => n.SplType.Name == "LINT");
             Assert.Contains(Parse(string.Empty).SemanticManager.ParserTypeSystem.GetSclTypeNodesOfAnyNum(), n => n.SplType.Name == "LINT");
+
+            var c = Parse("FUNCTION \"T\" : VOID\nVAR_TEMP a : INT; b : DINT; END_VAR\nBEGIN\nb := a + b;\nEND_FUNCTION\n");
+            c.CheckSemantics();
+            var sum = (ISCLExpression)All(c.Root).First(n => n.SI == SCL_SYNTAXINFOTYPE.SCL_SYN_ADD);
+            Assert.Equal("DINT", sum.SplType.Name);
         }
 
         [Fact]
