@@ -59,13 +59,14 @@ namespace Tests.Devices
         public void CreateProxyAndGetTargetTypeRegisterOnceThenResolve()
         {
             HmiObject host;
-            object proxy = PartDevices.CreateProxy("StandardTP700P_PE1711", "GraphX_HmiScreenItem", out host);
+            // 001's proxy hands its host object on as a property table.
+            object proxy = PartDevices.CreateProxy("HMIClient_PE1305", "GraphX_HmiDotNetScreenItem", out host);
             object second = proxy.GetType().GetMethod("CreateProxy").Invoke(proxy, new object[] { host });
             Assert.NotSame(proxy, second);
             Assert.Same(proxy.GetType(), second.GetType());
-            Assert.Null(TypeResolver.Resolve("Siemens.Welrator.Hmi.Utah.GraphX.HmiScreenItem.Unregistered"));
-            Assert.Equal(typeof(HmiScreenItem), proxy.GetType().GetMethod("GetTargetType").Invoke(null, null));
-            Assert.True(TypeResolver.IsRegistered("Siemens.Welrator.Hmi.Utah.GraphX.HmiScreenItem"));
+            Assert.Null(TypeResolver.Resolve("Siemens.Welrator.Hmi.Utah.GraphX.HmiDotNetScreenItem.Unregistered"));
+            Assert.Equal(typeof(HmiDotNetScreenItem), proxy.GetType().GetMethod("GetTargetType").Invoke(null, null));
+            Assert.True(TypeResolver.IsRegistered("Siemens.Welrator.Hmi.Utah.GraphX.HmiDotNetScreenItem"));
         }
 
         [Fact]

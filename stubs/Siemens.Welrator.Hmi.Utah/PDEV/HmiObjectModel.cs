@@ -24,7 +24,7 @@ namespace Siemens.Welrator.Hmi.Utah.Common.Base
     }
 
     /// <summary>A host object: its properties are kept by name.</summary>
-    public partial class HmiObject : IPropertyAccess
+    public partial class HmiObject : IPropertyTable
     {
         private readonly Dictionary<string, object> m_Properties = new Dictionary<string, object>();
 
