@@ -76,6 +76,47 @@ namespace Start
             }
         }
 
+        /// <summary>Expands every tree node of a browser, selects each in turn, and prints the tree and the grid rows.</summary>
+        static void PrintBrowser(System.Windows.Forms.Control browser)
+        {
+            foreach (var tree in Descendants<System.Windows.Forms.TreeView>(browser))
+            {
+                var open = new System.Collections.Generic.Queue<System.Windows.Forms.TreeNode>(tree.Nodes.Cast<System.Windows.Forms.TreeNode>());
+                while (open.Count > 0)
+                {
+                    System.Windows.Forms.TreeNode n = open.Dequeue();
+                    n.Expand();
+                    System.Windows.Forms.Application.DoEvents();
+                    foreach (System.Windows.Forms.TreeNode k in n.Nodes) open.Enqueue(k);
+                }
+                foreach (System.Windows.Forms.TreeNode n in All(tree.Nodes))
+                {
+                    tree.SelectedNode = n;
+                    System.Windows.Forms.Application.DoEvents();
+                    Console.WriteLine("node " + n.FullPath + ": " + string.Join(",", Grids(browser).SelectMany(g => g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>()
+                        .Select(r => string.Join("|", r.Cells.Cast<System.Windows.Forms.DataGridViewCell>().Select(c => Convert.ToString(c.Value)))))));
+                }
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<System.Windows.Forms.TreeNode> All(System.Windows.Forms.TreeNodeCollection nodes)
+        {
+            foreach (System.Windows.Forms.TreeNode n in nodes)
+            {
+                yield return n;
+                foreach (var k in All(n.Nodes)) yield return k;
+            }
+        }
+
+        static System.Collections.Generic.IEnumerable<T> Descendants<T>(System.Windows.Forms.Control c) where T : System.Windows.Forms.Control
+        {
+            foreach (System.Windows.Forms.Control k in c.Controls)
+            {
+                if (k is T) yield return (T)k;
+                foreach (var d in Descendants<T>(k)) yield return d;
+            }
+        }
+
         static int Count(System.Windows.Forms.Control c) { int n = 0; foreach (System.Windows.Forms.Control k in c.Controls) n += 1 + Count(k); return n; }
 
         static void Register()
@@ -181,6 +222,44 @@ namespace Start
                             bmp.Save(a[1]);
                         }
                     }
+                    form.Close();
+                }
+                return 0;
+            });
+
+            Program.Add("idb-browse-opcda", "<prog-id> <item-id>...", "012: install an OPC DA server with the given items on this machine, then list servers and items in the OPC DA browsers", a =>
+            {
+                Opc.Da.Server.Install(a[0], new[] { Opc.Specification.COM_DA_20, Opc.Specification.COM_DA_30 }, a.Skip(1).ToDictionary(i => i, i => typeof(double)));
+                IdbLink m = NewLink("", DatabaseOptions.MySQL, 0);
+                ICoreObject connection = OPCDAProviderConnectionData.CreateInstance(m.Context, m.ConnectionList);
+                IWorkingContext wc = Siemens.Automation.Basics.StandInWorkingContext.Create();
+                var found = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Opc.Specification, Opc.Server>>();
+                new OpcDataAccessServer().BrowserOpcServer(found, "localhost");
+                Console.WriteLine("servers " + string.Join(",", found.Select(f => f.Value.Name + "(" + f.Key.ID + ")")));
+                using (var form = new System.Windows.Forms.Form { Width = 800, Height = 600 })
+                {
+                    var browser = new OpcdaItemBrowser(a[0], "localhost", "", connection, wc) { Dock = System.Windows.Forms.DockStyle.Fill };
+                    form.Controls.Add(browser);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    PrintBrowser(browser);
+                    form.Close();
+                }
+                return 0;
+            });
+
+            Program.Add("idb-browse-opcxml", "<port> <item-path>...", "012: run an XML-DA server stand-in on this machine with the given items (a/b/c) and list them in the XML-DA item browser", a =>
+            {
+                using (var server = new Siemens.Welrator.Hmi.WinCCIDB.Common.OpcXmlDaStandInServer(int.Parse(a[0]), a.Skip(1)))
+                using (var form = new System.Windows.Forms.Form { Width = 800, Height = 600 })
+                {
+                    IdbLink m = NewLink("", DatabaseOptions.MySQL, 0);
+                    ICoreObject connection = OPCXMLProviderConnectionData.CreateInstance(m.Context, m.ConnectionList);
+                    var browser = new Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities.OPCXMLItemBrowser.OpcXmlItemBrowserCtrl(server.Url, connection, Siemens.Automation.Basics.StandInWorkingContext.Create()) { Dock = System.Windows.Forms.DockStyle.Fill };
+                    form.Controls.Add(browser);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    PrintBrowser(browser);
                     form.Close();
                 }
                 return 0;

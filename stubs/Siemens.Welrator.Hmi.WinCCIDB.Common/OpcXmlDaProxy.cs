@@ -1,6 +1,7 @@
 // Stand-in for the XML-DA web service proxy of the sibling assembly: GetStatus and Browse posted as small XML requests to Url.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.IO;
 using System.Net;
 using System.Text;
@@ -31,13 +32,19 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.Common
             {
                 list.Add(new BrowseElement { Name = e.GetAttribute("Name"), ItemName = e.GetAttribute("ItemName"), ItemPath = e.GetAttribute("ItemPath"),
                                              HasChildren = e.GetAttribute("HasChildren") == "true", IsItem = e.GetAttribute("IsItem") == "true",
-                                             Properties = new ItemProperty[0] });
+                                             Properties = e.SelectNodes("Property").Cast<XmlElement>().Select(ToProperty).ToArray() });
             }
             elements = list.ToArray();
             errors = new OPCError[0];
             moreElements = false;
             continuationPoint = null;
             return new ReplyBase { ServerState = serverState.running };
+        }
+
+        private static ItemProperty ToProperty(XmlElement p)
+        {
+            string name = p.GetAttribute("Name"), value = p.GetAttribute("Value");
+            return new ItemProperty { Name = new XmlQualifiedName(name), Value = name == "dataType" ? (object)new XmlQualifiedName(value, "http://www.w3.org/2001/XMLSchema") : value };
         }
 
         private static string SecurityElement(string text) { return System.Security.SecurityElement.Escape(text ?? string.Empty); }

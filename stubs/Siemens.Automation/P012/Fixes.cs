@@ -45,10 +45,26 @@ namespace Siemens.Automation.UI.Controls.Grid
 
 namespace Siemens.Automation.UI.Controls
 {
+    public partial class StyleInfo
+    {
+        public int FolderOpenedIconIndex { get; set; } = -1;
+        public int ObjectIconIndex { get; set; } = -1;
+    }
+
     public partial class TreeNode
     {
-        public TreeNode(string text, StyleInfo style) : base(text) { Style = style; }
-        public TreeNode(string text, StyleInfo style, TreeViewNodeType nodeType) : base(text) { Style = style; }
+        /// <summary>A node styled as a folder (an opened-folder icon) can be expanded before its children are known.</summary>
+        public TreeNode(string text, StyleInfo style) : base(text)
+        {
+            Style = style;
+            if (style != null && style.FolderOpenedIconIndex >= 0) ShowExpandCollapseArrowAlways = true;
+        }
+        /// <summary>A folder-like node (group, branch, folder) can be expanded before its children are known.</summary>
+        public TreeNode(string text, StyleInfo style, TreeViewNodeType nodeType) : base(text)
+        {
+            Style = style;
+            if (nodeType != TreeViewNodeType.Item && nodeType != TreeViewNodeType.Object) ShowExpandCollapseArrowAlways = true;
+        }
     }
 }
 

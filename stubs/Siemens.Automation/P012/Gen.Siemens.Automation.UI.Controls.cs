@@ -22,10 +22,8 @@ namespace Siemens.Automation.UI.Controls
     public partial class StyleInfo
     {
         public dynamic FontColor { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic FolderOpenedIconIndex { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic Font { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic BackColor { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic ObjectIconIndex { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class TreeView
     {
@@ -41,13 +39,11 @@ namespace Siemens.Automation.UI.Controls
     }
     public partial class TreeNode
     {
-        public dynamic ShowExpandCollapseArrowAlways { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic CollapseAll(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
         public dynamic Style { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class TreeViewCancelEventArgs
     {
-        public dynamic AffectedNodes(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
     }
     public partial class MessageBox
     {

@@ -32,6 +32,14 @@ namespace Siemens.Automation.UI.Controls
         public TreeNode(string text, int imageIndex, int selectedImageIndex) : base(text, imageIndex, selectedImageIndex) { }
         public new TreeNodeCollection Nodes { get { return new TreeNodeCollection(base.Nodes); } }
         public new TreeNode Parent { get { return base.Parent as TreeNode; } }
+
+        /// <summary>The host tree shows the expand arrow of such a node before its children are known: a placeholder child stands for them.</summary>
+        public bool ShowExpandCollapseArrowAlways
+        {
+            get { return m_ArrowAlways; }
+            set { m_ArrowAlways = value; if (value && base.Nodes.Count == 0) base.Nodes.Add(new TreeNode(string.Empty)); }
+        }
+        private bool m_ArrowAlways;
     }
 
     /// <summary>The nodes of a tree or node, seen as host nodes.</summary>
@@ -52,6 +60,11 @@ namespace Siemens.Automation.UI.Controls
         public int IndexOf(TreeNode node) { return m_Inner.IndexOf(node); }
         public IEnumerator<TreeNode> GetEnumerator() { foreach (WF.TreeNode n in m_Inner) yield return n as TreeNode; }
         IEnumerator IEnumerable.GetEnumerator() { return GetEnumerator(); }
+    }
+
+    public partial class TreeViewCancelEventArgs
+    {
+        public TreeNode[] AffectedNodes() { return Node is TreeNode ? new[] { (TreeNode)Node } : new TreeNode[0]; }
     }
 
     public partial class TextBox : System.ComponentModel.ISupportInitialize
