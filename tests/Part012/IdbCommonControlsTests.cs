@@ -150,6 +150,29 @@ namespace Tests.Part012
             Assert.Equal(AccessTypeOption.Writable, back.TPConnectionList[0].AccessRights);
             Assert.Throws<ArgumentNullException>(() => { TriggerProvider.ReadTriggerProviderNode(other.Settings, null); });
         }
+        [Fact]
+        public void CsvHeaderGivesTheColumnNamesOfAConnection()
+        {
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("en-US");
+            string dir = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t012-" + Guid.NewGuid().ToString("N"));
+            System.IO.Directory.CreateDirectory(dir);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(dir, "tank.csv"), "Time:Stamp, Tank:Level ,Tank:Temp\n1,2,3\n");
+            Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MSSQL, 1);
+            ((ICSVConsumerData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerData), true)).CSVPath = dir;
+            ((ICSVConsumerConnectionData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerConnectionData), true)).CsvFileName = "tank.csv";
+            Assert.Equal(new[] { "Stamp", "Level", "Temp" }, CommonHelper.SingletonInstance.GelColumnNames(m.Connections[0]));
+            Assert.Empty(CommonHelper.SingletonInstance.GelColumnNames(Start.Part012.NewLink("", DatabaseOptions.MSSQL, 1).Connections[0]));
+        }
+
+        [Fact]
+        public void OpcDaServersAreListedPerSpecification()
+        {
+            Opc.Da.Server.Install("T012.Sim.1", new[] { Opc.Specification.COM_DA_20 }, new System.Collections.Generic.Dictionary<string, Type> { { "A.B", typeof(int) } });
+            var found = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Opc.Specification, Opc.Server>>();
+            new OpcDataAccessServer().BrowserOpcServer(found, "localhost");
+            Assert.Contains(found, f => f.Value.Name == "T012.Sim.1" && f.Key.ID == Opc.Specification.COM_DA_20.ID);
+            Assert.DoesNotContain(found, f => f.Value.Name == "T012.Sim.1" && f.Key.ID == Opc.Specification.COM_DA_30.ID);
+        }
     }
 }
 #endif
