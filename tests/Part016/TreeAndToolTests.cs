@@ -38,6 +38,16 @@ namespace Tests.Part016
         }
 
         [Fact]
+        public void TreeManagerRefusesMissingNodes()
+        {
+            var c = Parse(Source);
+            var tree = new TreeManager(c.Root);
+            var ex = Assert.Throws<ParserException>(() => tree.BuildTree(null, c.Root.FirstChild));
+            Assert.Contains("Unexpected null reference.", ex.Message);
+            Assert.Throws<ParserException>(() => tree.BuildTreeForSignedConstExpression(c.SemanticManager, c.Root, c.Root.FirstChild, out _, out _));
+        }
+
+        [Fact]
         public void RecheckLeavesUntypedConstantsUndefined()
         {
             var c = Parse(Source);
