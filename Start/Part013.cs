@@ -1,6 +1,9 @@
 using System;
 using System.Linq;
 using Siemens.Automation.Basics;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.LibraryModel;
 using Siemens.Welrator.Lang.PlcLibrary.DAC.LanguageSupport;
 using Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased;
 
@@ -8,7 +11,7 @@ namespace Start
 {
     /// <summary>013/015: the PLC library services (015). The system library content lies under the installation root,
     /// which is the program's directory unless a command names another one.</summary>
-    static class Part013
+    public static class Part013
     {
         static void Register()
         {
@@ -19,6 +22,14 @@ namespace Start
                 foreach (string symbol in symbols) Console.WriteLine(symbol);
                 Console.WriteLine(symbols.Count + " instruction symbols");
                 return 0;
+            });
+            Program.Add("plclib-hash", "<stored hex> [<checked hex>]", "015: store a system library hash in the library data object and validate a hash against it", a =>
+            {
+                WorkingContext context = CreateLibraryContext();
+                context.Get<IHashStore>().StoreHashValue(ParseHex(a[0]));
+                bool equal = context.Get<IHashValidator>().IsEqualToStoredHash(a.Length > 1 ? ParseHex(a[1]) : null, true);
+                Console.WriteLine("stored " + BitConverter.ToString(ParseHex(a[0])) + "; " + (a.Length > 1 ? a[1] : "no hash") + (equal ? " matches" : " does not match"));
+                return equal ? 0 : 1;
             });
             Program.Add("plclib-version", "<V<major>.<minor>>", "015: parse a library display version", a =>
             {
@@ -44,6 +55,28 @@ namespace Start
                 Console.WriteLine(guid == Guid.Empty ? "unknown library " + a[0] : guid.ToString().ToUpperInvariant());
                 return guid == Guid.Empty ? 1 : 0;
             });
+        }
+
+        /// <summary>The host's side for the system library: a working context with the library's core context (one root
+        /// object, the library data) and the library DLCs that work on it.</summary>
+        public static WorkingContext CreateLibraryContext()
+        {
+            var context = new WorkingContext(true, WorkingContextEnvironment.Default, "Library", "SystemLibrary");
+            context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () =>
+            {
+                IDlc coreContext = StandInCoreContext.CreateDlc();
+                ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).CreateRootObject(GeneratedCodeHelper.CreateTypeId(1));
+                return coreContext;
+            }, DlcMode.Singleton, typeof(ICoreContext));
+            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashStore", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashStore(), DlcMode.Singleton, typeof(IHashStore));
+            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashValidator", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashValidator(), DlcMode.Singleton, typeof(IHashValidator));
+            return context;
+        }
+
+        static byte[] ParseHex(string hex)
+        {
+            hex = hex.Replace("-", "");
+            return Enumerable.Range(0, hex.Length / 2).Select(i => Convert.ToByte(hex.Substring(2 * i, 2), 16)).ToArray();
         }
     }
 }

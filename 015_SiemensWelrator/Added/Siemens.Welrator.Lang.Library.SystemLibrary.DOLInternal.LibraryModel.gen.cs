@@ -3,10 +3,12 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.LibraryModel
 {
     public partial interface IHashStore
     {
+        void StoreHashValue(byte[] hashValue);
     }
 
     public partial interface IHashValidator
     {
+        bool IsEqualToStoredHash(byte[] hash, bool libraryContainsFiles);
     }
 
     public partial interface ISystemLibraryElement

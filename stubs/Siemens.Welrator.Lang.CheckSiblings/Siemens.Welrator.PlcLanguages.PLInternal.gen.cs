@@ -17,7 +17,8 @@ namespace Siemens.Welrator.PlcLanguages.PLInternal
     public partial class PLCLibraryUtilities
     {
         public static global::Siemens.Automation.ObjectFrame.ICoreObject GetProjectLibraryType(global::Siemens.Automation.ObjectFrame.ICoreContext targetContext, global::Siemens.Automation.ObjectFrame.ICoreObject libObject) { throw new System.NotImplementedException(); }
-        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetLibraryDataObject(dynamic rootObjects) { throw new System.NotImplementedException(); }
+        /// <summary>The library data object: the root object of the library's core context.</summary>
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetLibraryDataObject(System.Collections.IEnumerable rootObjects) { if (rootObjects != null) foreach (global::Siemens.Automation.ObjectFrame.ICoreObject root in rootObjects) return root; return null; }
         public static string GetLibraryPartName(global::Siemens.Automation.ObjectFrame.ICoreObject deletedObject) { throw new System.NotImplementedException(); }
         public static global::Siemens.Automation.ObjectFrame.ICoreObject[] FindLibraryTypeInPlcProgramm(string originalPartName, global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, object undefined, string arg3) { throw new System.NotImplementedException(); }
         public static bool IsBuiltIn(global::Siemens.Automation.ObjectFrame.ICoreObject typeCo) { throw new System.NotImplementedException(); }

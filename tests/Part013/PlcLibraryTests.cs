@@ -51,3 +51,31 @@ namespace Tests.Part013
         }
     }
 }
+
+namespace Tests.Part013
+{
+    using Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.LibraryModel;
+
+    /// <summary>015: the system library hash kept in the library data object, through the DLCs as the start joins them.</summary>
+    public class LibraryHashTests
+    {
+        [Fact]
+        public void TheValidatorComparesWithTheStoredHash()
+        {
+            var context = Start.Part013.CreateLibraryContext();
+            context.Get<IHashStore>().StoreHashValue(new byte[] { 0x0A, 0x1B });
+            Assert.True(context.Get<IHashValidator>().IsEqualToStoredHash(new byte[] { 0x0A, 0x1B }, true));
+            Assert.False(context.Get<IHashValidator>().IsEqualToStoredHash(new byte[] { 0x0A }, true));
+            Assert.False(context.Get<IHashValidator>().IsEqualToStoredHash(null, true));
+        }
+
+        [Fact]
+        public void ALibraryWithoutFilesAndWithoutHashIsValid()
+        {
+            var context = Start.Part013.CreateLibraryContext();
+            Assert.True(context.Get<IHashValidator>().IsEqualToStoredHash(new byte[] { 1 }, false));
+            context.Get<IHashStore>().StoreHashValue(new byte[] { 2 });
+            Assert.False(context.Get<IHashValidator>().IsEqualToStoredHash(new byte[] { 1 }, false));
+        }
+    }
+}

@@ -11,6 +11,10 @@ namespace Siemens.Automation.DomainModel
         public static dynamic TypeId { get; set; }
     }
 
+    public partial class CoreLibraryObject
+    {
+    }
+
     public partial class CoreLibraryRootType
     {
         public static dynamic System { get; set; }

@@ -1,6 +1,7 @@
 using Siemens.Automation.Basics.Collections.Generic;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.DomainModel;
+using CoreLibraryObject = Siemens.Welrator.Lang.Model.Blocks.CoreLibraryObject;
 using Siemens.Automation.DomainObject.ObjectFrameLegacy;
 using Siemens.Automation.DomainObject.ObjectFrameLegacy.Extensions;
 using Siemens.Automation.DomainServices.EmptyValueCheckService;

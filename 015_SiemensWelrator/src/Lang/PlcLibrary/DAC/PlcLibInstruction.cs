@@ -6,6 +6,7 @@ using System.Text;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Collections.Generic;
 using Siemens.Automation.DomainModel;
+using CoreLibraryObject = Siemens.Welrator.Lang.Model.Blocks.CoreLibraryObject;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
