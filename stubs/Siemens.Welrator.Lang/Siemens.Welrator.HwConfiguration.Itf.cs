@@ -16,9 +16,10 @@ using System.Linq;
 
 namespace Siemens.Welrator.HwConfiguration.Itf
 {
-    public partial class StartsWithFilter
+    public partial class StartsWithFilter : global::Siemens.Automation.Basics.Browsing.IBrowsingFilter
     {
         public StartsWithFilter(params object[] args) { }
         public StartsWithFilter() { }
+        bool global::Siemens.Automation.Basics.Browsing.IBrowsingFilter.MatchesFilter(IBrowsable browsable) { return default; }
     }
 }

@@ -12,6 +12,7 @@ using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Identification;
 using Siemens.Welrator.Lang.Model.ProgUnit;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
@@ -37,10 +38,22 @@ namespace Siemens.Welrator.Hwcn.OMS
         public static dynamic None { get; set; }
     }
 
-    public partial class DynamicFingerprintPropertyAdapter
+    public partial class DynamicFingerprintPropertyAdapter : global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter
     {
         public DynamicFingerprintPropertyAdapter(params object[] args) { }
         public DynamicFingerprintPropertyAdapter() { }
+        bool global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.Browsable { get => default; }
+        bool global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.Enable { get => default; }
+        event global::System.EventHandler<global::Siemens.Automation.Basics.DataBinding.PropertyAdapterUpdateEventArgs> global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.PropertyChanged { add { } remove { } }
+        string global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.PropertyName { get => default; }
+        object global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.PropertyOwner { get => default; }
+        global::System.Type global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.PropertyType { get => default; }
+        object global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.PropertyValue { get => default; set { } }
+        bool global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.ReadOnly { get => default; }
+        void global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.SetValueWithoutCommand(object value) { }
+        global::System.ComponentModel.TypeConverter global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.TypeConverter { get => default; }
+        object global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter.TypeEditor { get => default; }
+        object System.IServiceProvider.GetService(System.Type serviceType) => null;
     }
 
     public partial class GraphVersions
@@ -55,7 +68,7 @@ namespace Siemens.Welrator.Hwcn.OMS
 
     public partial interface IDataBlock
     {
-        dynamic dynamic { get; set; }
+        dynamic DatablockType { get; set; }
     }
 
     public partial class ManageCopyProtectionBase

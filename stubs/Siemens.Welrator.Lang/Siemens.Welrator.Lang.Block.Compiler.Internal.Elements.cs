@@ -3,6 +3,7 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.PlcLanguages.FingerprintService;
 using Siemens.Welrator.PlcLanguages.Fingerprints;
@@ -14,6 +15,6 @@ namespace Siemens.Welrator.Lang.Block.Compiler.Internal.Elements
 {
     public partial interface ICultureManager
     {
-        dynamic GetUsedCultures(params object[] args);
+        IEnumerable<dynamic> GetUsedCultures(params object[] args);
     }
 }

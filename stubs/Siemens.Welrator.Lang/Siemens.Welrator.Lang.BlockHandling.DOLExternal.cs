@@ -19,6 +19,7 @@ using Siemens.Welrator.Lang.BlockInterface.DOLInternal.Compile.ConfiguredTypes;
 using Siemens.Welrator.Lang.Blocks.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow;
 using Siemens.Welrator.Lang.Identification;
 using Siemens.Welrator.Lang.Model.Blocks;
@@ -54,10 +55,10 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.BlockHandling.DOLExternal
 {
-    public partial class ChangeState
+    public enum ChangeState
     {
-        public static dynamic NotChanged { get; set; }
-        public static dynamic Created { get; set; }
+        NotChanged,
+        Created,
     }
 
     public enum ProgrammingLanguage

@@ -37,7 +37,7 @@ namespace Siemens.Welrator.Lang.BlockInterface.DOLInternal
     {
     }
 
-    public partial interface IAwlStatementCompilerInternal
+    public partial interface IAwlStatementCompilerInternal : global::Siemens.Welrator.Lang.BlockInterface.DOLInternal.IAwlStatementCompiler
     {
         dynamic UpdateXRefLocations(params object[] args);
         dynamic GetXmlToCompileUnit(params object[] args);

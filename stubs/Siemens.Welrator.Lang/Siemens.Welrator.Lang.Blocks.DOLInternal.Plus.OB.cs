@@ -24,6 +24,7 @@ using Siemens.Welrator.Lang.Block.Compiler.Internal.Elements;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Documents.DOLInternal;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration;
 using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
@@ -64,7 +65,7 @@ namespace Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB
 {
     public partial interface IFingerprintContainerDynamic
     {
-        dynamic Fingerprints { get; set; }
+        IEnumerable<dynamic> Fingerprints { get; set; }
         dynamic ComputeFingerprint(params object[] args);
     }
 

@@ -45,10 +45,6 @@ namespace Siemens.Welrator.Lang.Blocks
     {
     }
 
-    public partial class InternalRegenerateForCodeblock
-    {
-    }
-
     public partial class OnlineBinary
     {
         public OnlineBinary(params object[] args) { }

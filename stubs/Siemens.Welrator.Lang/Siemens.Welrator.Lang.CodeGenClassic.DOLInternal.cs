@@ -16,7 +16,7 @@ namespace Siemens.Welrator.Lang.CodeGenClassic.DOLInternal
 
     public partial interface IAwlStatementInternal
     {
-        dynamic dynamic { get; set; }
+        dynamic UIdProvider { get; set; }
         dynamic CreateSpecialIndirektIdentIfNeeded(params object[] args);
         dynamic Operands { get; set; }
         dynamic CallInfo { get; set; }

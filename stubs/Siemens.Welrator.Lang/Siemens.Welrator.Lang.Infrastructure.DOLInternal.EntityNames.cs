@@ -6,5 +6,6 @@ namespace Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames
 {
     public partial interface IEntityNameProviderFactory
     {
+        dynamic CreateEntityNameProvider(params object[] args);
     }
 }

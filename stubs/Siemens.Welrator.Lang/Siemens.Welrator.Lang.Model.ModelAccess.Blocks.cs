@@ -12,12 +12,12 @@ namespace Siemens.Welrator.Lang.Model.ModelAccess.Blocks
     {
     }
 
-    public partial class PlusBinaryArtifacts
+    public enum PlusBinaryArtifacts
     {
-        public static dynamic blocksignature { get; set; }
-        public static dynamic metabinary { get; set; }
-        public static dynamic optimizeinfo { get; set; }
-        public static dynamic immediateValues { get; set; }
+        blocksignature,
+        metabinary,
+        optimizeinfo,
+        immediateValues,
     }
 
     public enum PlusBinaryType

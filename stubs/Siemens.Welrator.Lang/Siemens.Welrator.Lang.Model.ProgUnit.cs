@@ -31,6 +31,7 @@ using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
 using Siemens.Welrator.Lang.Documents.DOLInternal;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration;
@@ -75,7 +76,7 @@ namespace Siemens.Welrator.Lang.Model.ProgUnit
     public partial class LibraryTypeHelper
     {
         public static dynamic GetMasterCopyOfVisiblePart(params object[] args) => null;
-        public static dynamic GetAllDependencies(params object[] args) => null;
+        public static IEnumerable<dynamic> GetAllDependencies(params object[] args) => System.Linq.Enumerable.Empty<dynamic>();
         public static dynamic CreateLibraryInstantiateCommand(params object[] args) => null;
     }
 

@@ -18,7 +18,7 @@ namespace Siemens.Welrator.Lang.Model.Structures
 {
     public partial interface IFingerprintProvider
     {
-        dynamic Fingerprints { get; set; }
+        IEnumerable<dynamic> Fingerprints { get; set; }
     }
 
     public partial interface ITimestampData

@@ -34,7 +34,7 @@ namespace Siemens.Welrator.Lang.Platform.DOLExternal.ComplexData.ModelLayout
     public partial interface ISplSwType
     {
         dynamic Rid { get; set; }
-        dynamic dynamic { get; set; }
+        dynamic TypeClass { get; set; }
     }
 
     public partial class OperandScope

@@ -7,11 +7,11 @@ using System.Collections.Generic;
 
 namespace Siemens.Welrator.Lang.Platform.DOLExternal.ConstantValueHandling
 {
-    public partial class Format
+    public enum Format
     {
-        public static dynamic DT { get; set; }
-        public static dynamic S7_ANY { get; set; }
-        public static dynamic STRING { get; set; }
+        DT,
+        S7_ANY,
+        STRING,
     }
 
     public partial class S7Any

@@ -24,6 +24,7 @@ using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.Platform.BrowseContext;
 using Siemens.Automation.Platform.BrowseContext.Infrastructure;
+using Siemens.Automation.ReleaseManagement;
 using Siemens.Automation.Umac.Permission;
 using Siemens.Automation.UserProjectManagement.BrowseContext;
 using Siemens.Welrator.HwConfiguration.Model;
@@ -31,6 +32,7 @@ using Siemens.Welrator.HwConfiguration.Online.Model;
 using Siemens.Welrator.Hwcn.Itf;
 using Siemens.Welrator.Hwcn.Timers;
 using Siemens.Welrator.Lang;
+using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.BlockHandling.DOL.Services;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
@@ -40,6 +42,7 @@ using Siemens.Welrator.Lang.Blocks.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
 using Siemens.Welrator.Lang.Common.Toolbox;
+using Siemens.Welrator.Lang.CoreWrapper;
 using Siemens.Welrator.Lang.Documents.DOLInternal;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration;
 using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
@@ -135,5 +138,8 @@ namespace Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem
         SDT,
         FBT,
         SDB,
+        CB,
+        Mth,
+        Udt,
     }
 }

@@ -24,10 +24,6 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.Types.DOLExternal
 {
-    public partial class AddService
-    {
-    }
-
     public partial interface ICoreExtensionDlcFacade
     {
         dynamic GetWorkingContext(params object[] args);

@@ -19,6 +19,6 @@ namespace Siemens.Welrator.Lang
 
     public partial class ModelAccess
     {
-        public partial class IModelAccess<T> { }
+        public partial class IModelAccess<T> { public bool InstanceExists => false; public dynamic ModelAccess => null; }
     }
 }

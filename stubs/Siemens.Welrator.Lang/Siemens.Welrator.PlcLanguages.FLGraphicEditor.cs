@@ -13,18 +13,18 @@ using System.Xml;
 
 namespace Siemens.Welrator.PlcLanguages.FLGraphicEditor
 {
-    public partial class BaseType
+    public enum BaseType
     {
-        public static dynamic FUNANDN { get; set; }
-        public static dynamic FUNAND { get; set; }
-        public static dynamic MCR { get; set; }
-        public static dynamic TRIGGER { get; set; }
-        public static dynamic FUNOUTPUT { get; set; }
-        public static dynamic TBRANCH { get; set; }
-        public static dynamic ORWIRE { get; set; }
-        public static dynamic CALLFUN { get; set; }
-        public static dynamic CALLOP { get; set; }
-        public static dynamic Label { get; set; }
+        FUNANDN,
+        FUNAND,
+        MCR,
+        TRIGGER,
+        FUNOUTPUT,
+        TBRANCH,
+        ORWIRE,
+        CALLFUN,
+        CALLOP,
+        Label,
     }
 
     public partial class FLGObject
@@ -36,14 +36,14 @@ namespace Siemens.Welrator.PlcLanguages.FLGraphicEditor
         dynamic Operator { get; set; }
     }
 
-    public partial interface IFLGComment
+    public partial interface IFLGComment : global::Siemens.Welrator.PlcLanguages.FLGraphicEditor.IFLGObject
     {
         dynamic DisplayString { get; set; }
         dynamic UId { get; set; }
         dynamic Text { get; set; }
     }
 
-    public partial interface IFLGElement
+    public partial interface IFLGElement : global::Siemens.Welrator.PlcLanguages.FLGraphicEditor.IFLGObject
     {
         dynamic BaseTypeId { get; set; }
         dynamic TypeId { get; set; }

@@ -10,9 +10,12 @@ using System.Collections.Generic;
 
 namespace Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding
 {
-    public partial class FingerprintPropertyContainer
+    public partial class FingerprintPropertyContainer : global::Siemens.Automation.Basics.DataBinding.IPropertyContainer
     {
         public FingerprintPropertyContainer(params object[] args) { }
         public FingerprintPropertyContainer() { }
+        event global::System.EventHandler global::Siemens.Automation.Basics.DataBinding.IPropertyContainer.ObjectChanged { add { } remove { } }
+        global::System.Collections.Generic.IList<string> global::Siemens.Automation.Basics.DataBinding.IPropertyContainer.Properties { get => default; }
+        global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter global::Siemens.Automation.Basics.DataBinding.IPropertyContainer.this[string fqname] { get => default; }
     }
 }

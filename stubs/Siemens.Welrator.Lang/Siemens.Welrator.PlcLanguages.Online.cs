@@ -110,6 +110,7 @@ namespace Siemens.Welrator.PlcLanguages.Online
 
     public partial class DlcIds
     {
+        public static dynamic Platform { get; set; }
     }
 
     public partial interface IIecplWorkingContextScopeFacade

@@ -12,7 +12,7 @@ using System.Xml;
 
 namespace Siemens.Welrator.PlcLanguages.StatementTextEditor.Export
 {
-    public partial class AwlOperator
+    public enum AwlOperator
     {
     }
 

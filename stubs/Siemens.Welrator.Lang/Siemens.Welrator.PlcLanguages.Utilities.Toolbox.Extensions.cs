@@ -11,7 +11,6 @@ using Siemens.Automation.Diagnostics;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Welrator.Hwcn.Itf;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService;
@@ -54,11 +53,6 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 
     public static partial class ServiceProviderExtensions
     {
-        public static T GetService<T>(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => default;
-        public static T GetService<T>(this Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject businessLogicObject, params object[] args) => default;
-        public static dynamic GetBaseUnitData(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
-        public static dynamic TryGetService(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
-        public static dynamic GetProjectContext(this Siemens.Automation.Basics.IWorkingContext self, params object[] args) => default;
     }
 
     public partial class WorkingContextExtensionFacade

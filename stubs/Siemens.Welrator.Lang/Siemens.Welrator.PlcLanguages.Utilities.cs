@@ -19,7 +19,6 @@ using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.DomainServices.OnlineTreeService;
-using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
@@ -27,9 +26,9 @@ using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.NameService;
 using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.ObjectFrame.Relations;
-using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.Platform.BrowseContext;
 using Siemens.Automation.Platform.BrowseContext.Infrastructure;
+using Siemens.Automation.ReleaseManagement;
 using Siemens.Automation.UI.Dpi;
 using Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider;
 using Siemens.Automation.Umac.Permission;
@@ -42,6 +41,7 @@ using Siemens.Welrator.Hwcn.Itf;
 using Siemens.Welrator.Hwcn.OMS;
 using Siemens.Welrator.Hwcn.ValueObject;
 using Siemens.Welrator.Lang;
+using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Block.Compiler;
 using Siemens.Welrator.Lang.Block.Compiler.Internal;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
@@ -49,17 +49,17 @@ using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.Updat
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
 using Siemens.Welrator.Lang.Common.Toolbox;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
 using Siemens.Welrator.Lang.Compare.Utils;
+using Siemens.Welrator.Lang.CoreWrapper;
 using Siemens.Welrator.Lang.Documents.DOLInternal;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration;
 using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
 using Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService;
 using Siemens.Welrator.Lang.Documents.DocumentService;
-using Siemens.Welrator.Lang.FLDiagram.Workspace.IEC;
 using Siemens.Welrator.Lang.IdentManager.ProgrammingEngine;
 using Siemens.Welrator.Lang.Identification;
-using Siemens.Welrator.Lang.MetaModel.ProgUnit;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.Documents;
@@ -71,10 +71,6 @@ using Siemens.Welrator.Lang.Online;
 using Siemens.Welrator.Lang.Online.Adapters;
 using Siemens.Welrator.Lang.Online.Impl;
 using Siemens.Welrator.Lang.Online.RequiredServices;
-using Siemens.Welrator.Lang.PLInterface;
-using Siemens.Welrator.Lang.PLInternal.BlockInterface;
-using Siemens.Welrator.Lang.PLInternal.BlockInterface.Internal;
-using Siemens.Welrator.Lang.Platform.IEC.Target.CodeUnit;
 using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
 using Siemens.Welrator.Lang.ProgUnit.DOLExternal;
 using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
@@ -105,9 +101,7 @@ using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.PlcLanguages.PLInterface;
 using Siemens.Welrator.PlcLanguages.Platform.Block;
 using Siemens.Welrator.PlcLanguages.ProgUnit;
-using Siemens.Welrator.PlcLanguages.SoftwareBracket;
 using Siemens.Welrator.PlcLanguages.SplTagService;
-using Siemens.Welrator.PlcLanguages.StatementTextEditor;
 using Siemens.Welrator.PlcLanguages.TagTable;
 using Siemens.Welrator.PlcLanguages.Utilities.PlatformSupportInternal;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
@@ -129,11 +123,6 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
     public partial class DlcExtensions
     {
         public static T GetService<T>(params object[] args) => default;
-    }
-
-    public partial class DlcLoadFilter
-    {
-        public dynamic InterfaceIds { get; set; }
     }
 
     public partial class DpiAwarenessHelper
@@ -173,6 +162,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
     public partial interface IIecplTargetFacade
     {
         dynamic GetControllerTarget(params object[] args);
+        dynamic IsClassicPLC(params object[] args);
     }
 
     public partial interface IOnlineTagTableBrowsableCache
@@ -191,21 +181,6 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
         T GetCommonService<T>(params object[] args);
     }
 
-    public partial class IecplUtilitiesFacade
-    {
-        public static IecplUtilitiesFacade Instance { get; } = new IecplUtilitiesFacade();
-        public dynamic GetCoreObjectFromBrowsable(params object[] args) => null;
-        public dynamic IsScopeNotOffline(params object[] args) => null;
-        public dynamic GetControllerTarget(params object[] args) => null;
-        public dynamic IsScopeLifeList(params object[] args) => null;
-        public dynamic IsScopeProject(params object[] args) => null;
-        public dynamic GetBusinessLogicBlock(params object[] args) => null;
-        public dynamic IsFailsafeCompliant(params object[] args) => null;
-        public dynamic IsFailsafeBlock(params object[] args) => null;
-        public dynamic IsPlusPLC(params object[] args) => null;
-        public dynamic GetTargetInfo(params object[] args) => null;
-    }
-
     public partial class QueryObjectType
     {
         public static dynamic Tag { get; set; }
@@ -214,6 +189,6 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
 
     public partial class QueryParams
     {
-        public dynamic dynamic { get; set; }
+        public dynamic ObjectType { get; set; }
     }
 }

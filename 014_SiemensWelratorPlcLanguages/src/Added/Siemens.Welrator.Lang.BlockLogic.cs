@@ -7,6 +7,7 @@ using Siemens.Automation.Basics.DataBinding;
 using Siemens.Automation.Basics.Extensions;
 using Siemens.Automation.Basics.Unification;
 using Siemens.Automation.Basics.Xml;
+using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.Compare.Core;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.DomainModel;
@@ -16,6 +17,7 @@ using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.Hwcn.OMS;
 using Siemens.Welrator.Hwcn.Timers;
+using Siemens.Welrator.Lang;
 using Siemens.Welrator.Lang.BlockHandling.DOL.Services;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
@@ -25,18 +27,26 @@ using Siemens.Welrator.Lang.BlockLogicInterfaces;
 using Siemens.Welrator.Lang.Blocks.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Extensions;
+using Siemens.Welrator.Lang.FLDiagram.Workspace.IEC;
 using Siemens.Welrator.Lang.Identification;
 using Siemens.Welrator.Lang.Loader.AsomWriter.DAC.IfrHash;
 using Siemens.Welrator.Lang.Loader.AsomWriter.DAC.Omsp.IfrHash;
 using Siemens.Welrator.Lang.Loader.AsomWriter.DACPrivate;
 using Siemens.Welrator.Lang.Loader.AsomWriter.DACPrivate.IfrHash;
+using Siemens.Welrator.Lang.MetaModel.ProgUnit;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.Model.ModelAccess.Blocks;
 using Siemens.Welrator.Lang.Model.ProgUnit;
 using Siemens.Welrator.Lang.Model.Structures;
+using Siemens.Welrator.Lang.PLInterface;
+using Siemens.Welrator.Lang.PLInternal.BlockInterface;
+using Siemens.Welrator.Lang.PLInternal.BlockInterface.Internal;
 using Siemens.Welrator.Lang.Platform.DOLExternal.Extensions;
+using Siemens.Welrator.Lang.Platform.IEC.Target.CodeUnit;
+using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
 using Siemens.Welrator.Lang.Toolbox;
 using Siemens.Welrator.Lang.Types.DOLExternal.RuntimeId;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
@@ -58,9 +68,11 @@ using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.PlcLanguages.Online.RidService;
 using Siemens.Welrator.PlcLanguages.Online.RidService.BlockRidStructures;
 using Siemens.Welrator.PlcLanguages.SPLPlatformToolbox.Extensions;
+using Siemens.Welrator.PlcLanguages.StatementTextEditor;
 using Siemens.Welrator.PlcLanguages.Utilities;
 using Siemens.Welrator.PlcLanguages.Utilities.PlatformSupportInternal;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
 using System;
 using System.Collections.Generic;
 using System.ComponentModel;
@@ -82,7 +94,7 @@ namespace Siemens.Welrator.Lang.BlockLogic
         public static dynamic LibraryBlock { get; set; }
     }
 
-    public partial class BlockReader
+    public partial class BlockReader : global::Siemens.Automation.OMSPlus.Managed.IDataInterfaceReader
     {
         public BlockReader(params object[] args) { }
         public BlockReader() { }
@@ -92,13 +104,14 @@ namespace Siemens.Welrator.Lang.BlockLogic
     {
     }
 
-    public partial class CompilerFlags
+    [System.Flags]
+    public enum CompilerFlags
     {
-        public static dynamic None { get; set; }
-        public static dynamic IecCheckMask { get; set; }
+        None,
+        IecCheckMask,
     }
 
-    public partial class ControllerAreaReader
+    public partial class ControllerAreaReader : global::Siemens.Automation.OMSPlus.Managed.IDataInterfaceReader
     {
         public ControllerAreaReader(params object[] args) { }
         public ControllerAreaReader() { }
@@ -126,7 +139,7 @@ namespace Siemens.Welrator.Lang.BlockLogic
         public static dynamic CreateInitializer(params object[] args) => null;
     }
 
-    public partial class DataInterfaceReader
+    public partial class DataInterfaceReader : global::Siemens.Automation.OMSPlus.Managed.IDataInterfaceReader
     {
         public DataInterfaceReader(params object[] args) { }
         public DataInterfaceReader() { }
@@ -143,7 +156,7 @@ namespace Siemens.Welrator.Lang.BlockLogic
     {
     }
 
-    public partial class FunctionalObjectReader
+    public partial class FunctionalObjectReader : global::Siemens.Automation.OMSPlus.Managed.IDataInterfaceReader
     {
         public FunctionalObjectReader(params object[] args) { }
         public FunctionalObjectReader() { }
@@ -178,6 +191,7 @@ namespace Siemens.Welrator.Lang.BlockLogic
     {
         dynamic GetESLanguageLevel(params object[] args);
         dynamic HardwareOBsUseStandardRid(params object[] args);
+        dynamic GetSupportedCompileUnitLanguages(params object[] args);
     }
 
     public partial interface IOAccessErrorEventData
@@ -255,6 +269,7 @@ namespace Siemens.Welrator.Lang.BlockLogic
     {
         public RId2(params object[] args) { }
         public RId2() { }
+        public static explicit operator uint(RId2 value) => default;
     }
 
     public partial class RIdCreationHelper
@@ -284,10 +299,6 @@ namespace Siemens.Welrator.Lang.BlockLogic
     public partial class SecureXmlTextReader
     {
         public static dynamic Create(params object[] args) => null;
-    }
-
-    public partial class SetTypeSafeBlobValue
-    {
     }
 
     public partial class StartupEventData
@@ -336,6 +347,7 @@ namespace Siemens.Welrator.Lang.BlockLogic
     {
         public TypeRId(params object[] args) { }
         public TypeRId() { }
+        public static explicit operator ushort(TypeRId value) => default;
     }
 
     public partial class UpdateEventData

@@ -12,25 +12,20 @@ using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Automation.CommonServices.Library.Utilities;
-using Siemens.Automation.CommonServices.ReleaseManagement;
 using Siemens.Automation.CommonServices.Utilities.TwoPhaseContruction;
 using Siemens.Automation.Diagnostics;
 using Siemens.Automation.DomainModel;
-using Siemens.Automation.DomainModel.Units;
 using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainObject.ObjectFrameLegacy;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.AttributeId;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.NameService;
 using Siemens.Automation.Platform.BrowseContext;
 using Siemens.Automation.Platform.BrowseContext.Infrastructure;
-using Siemens.Automation.ProjectManager.StructuredContent.Folder;
-using Siemens.Automation.ReleaseManagement;
 using Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider;
 using Siemens.Automation.Umac.Permission;
 using Siemens.Automation.UserProjectManagement.BL.PrimaryProject;
@@ -42,28 +37,27 @@ using Siemens.Welrator.Hwcn;
 using Siemens.Welrator.Hwcn.Itf;
 using Siemens.Welrator.Hwcn.OMS;
 using Siemens.Welrator.Hwcn.ValueObject;
-using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Block.Compiler.Internal.Elements;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
 using Siemens.Welrator.Lang.Compare.Utils;
-using Siemens.Welrator.Lang.CoreWrapper;
 using Siemens.Welrator.Lang.Documents.DOLInternal;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration;
 using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
 using Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService;
 using Siemens.Welrator.Lang.Documents.DocumentService;
+using Siemens.Welrator.Lang.FingerprintInfrastructure;
 using Siemens.Welrator.Lang.Hook;
 using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
 using Siemens.Welrator.Lang.Identification;
 using Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames;
 using Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.Legacy;
-using Siemens.Welrator.Lang.Infrastructure.Impl;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.Documents;
@@ -71,12 +65,10 @@ using Siemens.Welrator.Lang.Model.Libraries;
 using Siemens.Welrator.Lang.Model.OOP;
 using Siemens.Welrator.Lang.Model.Online.Documents;
 using Siemens.Welrator.Lang.Model.ProgUnit;
-using Siemens.Welrator.Lang.Model.Structures;
 using Siemens.Welrator.Lang.Online;
 using Siemens.Welrator.Lang.Online.Adapters;
 using Siemens.Welrator.Lang.Online.Impl;
 using Siemens.Welrator.Lang.Online.RequiredServices;
-using Siemens.Welrator.Lang.OnlinePeripheralAddress;
 using Siemens.Welrator.Lang.Platform.DOLExternal.ComplexData.ModelLayout;
 using Siemens.Welrator.Lang.Platform.DOLExternal.ConstantValueHandling;
 using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
@@ -116,7 +108,6 @@ using Siemens.Welrator.PlcLanguages.GraphBlockLogic;
 using Siemens.Welrator.PlcLanguages.GraphBlockLogic.GraphProperties.PropertyItems;
 using Siemens.Welrator.PlcLanguages.LibraryTypes;
 using Siemens.Welrator.PlcLanguages.Model;
-using Siemens.Welrator.PlcLanguages.OCCommon;
 using Siemens.Welrator.PlcLanguages.OOC;
 using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.PlcLanguages.PLInterface;
@@ -130,7 +121,6 @@ using Siemens.Welrator.PlcLanguages.Utilities.PlatformSupportInternal;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
-using Siemens.Welrator.Safety.Interfaces;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -143,10 +133,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
     public partial class CompareHelperFacade
     {
         public static dynamic Instance { get; set; }
-    }
-
-    public partial class CompareItems
-    {
     }
 
     public enum CompareScenarios
@@ -226,7 +212,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         MultiLanguageString this[ClientId clientId] { get; }
     }
 
-    public partial interface IECPLLibraryElementComparer
+    public partial interface IECPLLibraryElementComparer : global::System.Collections.Generic.IComparer<Siemens.Automation.ObjectFrame.ICoreObject>
     {
     }
 
@@ -239,6 +225,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         OnlineCompareState OnlineCompareState { get; }
         IDetailsTexts DetailsTexts { get; }
         IPropertyComparisonResults Results { get; }
+        ICoreObject OfflineCoreObject { get; }
+        bool IsSupported { get; }
     }
 
     public partial interface IPropertyComparisonResults : IEnumerable<KeyValuePair<ComparedProperty, bool>>
@@ -257,53 +245,23 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public static dynamic GenWithoutModify(params object[] args) => null;
     }
 
-    public partial class LibraryTypeComparer
+    internal partial class LibraryTypeComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
     {
         public LibraryTypeComparer(params object[] args) { }
         public LibraryTypeComparer() { }
     }
 
-    public partial class MatchLookupTable<T>
-    {
-        public MatchLookupTable(params object[] args) { }
-        public MatchLookupTable() { }
-        public dynamic AddLeftToRight(params object[] args) => null;
-        public dynamic AddUnmatchedRight(params object[] args) => null;
-    }
-
-    internal partial class MatchingHelper
-    {
-        public MatchingHelper(params object[] args) { }
-        public MatchingHelper() { }
-        public static T DeterminePropertyValue<T>(params object[] args) => default;
-        public dynamic GetUnitContentMatcher(params object[] args) => null;
-        public dynamic GetRightMatch(params object[] args) => null;
-        public dynamic GetUnmatchedRightUnitsWithContents(params object[] args) => null;
-        public dynamic GetUnmatchedRights(params object[] args) => null;
-        public dynamic CollectObjectsFromPlc(params object[] args) => null;
-        public dynamic CollectObjectsFromUnit(params object[] args) => null;
-        public dynamic CreateUnitContentMatchers(params object[] args) => null;
-        public dynamic GetBrowsableName(params object[] args) => null;
-        public dynamic AddToMerger(params object[] args) => null;
-        public dynamic GetMethodLookupTables(params object[] args) => null;
-        public dynamic CollectObjectsFromLibrary(params object[] args) => null;
-        public T GetPairAttributes<T>(params object[] args) => default;
-        public dynamic CollectTagTables(params object[] args) => null;
-        public dynamic GetUnitContentMatcher(object arg0, object arg1, object arg2, out UnitContentMatcher arg3) { arg3 = default; return default; }
-        public dynamic GetUnitContentMatcher(object arg0, object arg1, object arg2, out dynamic arg3) { arg3 = default; return default; }
-        public T GetPairAttributes<T>(object arg0, object arg1, out IAttributeSet arg2, out IAttributeSet arg3) { arg2 = default; arg3 = default; return default; }
-        public dynamic AddToMerger(object arg0, object pairsShouldBeOnTheLeft, object arg2) { return default; }
-        public dynamic CollectObjectsFromPlc(object arg0, object arg1, object arg2, object getAllTechnoObjects, object getSiePlc) { return default; }
-    }
-
-    public partial class PlcContentRelevantPlcComparer
+    public partial class PlcContentRelevantPlcComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.IPlcContentRelevantPlcComparer
     {
         public PlcContentRelevantPlcComparer(params object[] args) { }
         public PlcContentRelevantPlcComparer() { }
         public dynamic Reset(params object[] args) => null;
+        public dynamic AreCulturesEqual(params object[] args) => null;
+        public dynamic IsOnlineProjectVersionSupported(params object[] args) => null;
+        public dynamic IsOnlineReadProtected(params object[] args) => null;
     }
 
-    public partial class PlcTagsFolderComparer
+    internal partial class PlcTagsFolderComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
     {
         public PlcTagsFolderComparer(params object[] args) { }
         public PlcTagsFolderComparer() { }
@@ -315,6 +273,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public QueryHandler() { }
         public dynamic ExecuteQuery(params object[] args) => null;
         public void Dispose() { }
+        public dynamic Query(params object[] args) => null;
     }
 
     public partial class RightList

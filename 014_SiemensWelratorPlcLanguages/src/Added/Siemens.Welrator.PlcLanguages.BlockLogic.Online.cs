@@ -73,7 +73,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
     {
     }
 
-    public partial class CreateParams
+    public partial class CreateParams : global::Siemens.Automation.ObjectFrame.ICreateParams
     {
         public dynamic Initializer { get; set; }
     }

@@ -1,28 +1,44 @@
 // Part 014: types of the block-logic assembly that the first commit uses and does not hold.
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.Basics.DataBinding;
+using Siemens.Automation.Basics.Extensions;
+using Siemens.Automation.Basics.Unification;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.Compare.Core;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Automation.DomainModel;
+using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainServices.FolderService;
+using Siemens.Automation.DomainServices.OnlineTreeService;
+using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.Platform.BrowseContext;
 using Siemens.Automation.Platform.BrowseContext.Infrastructure;
+using Siemens.Automation.UI.Dpi;
 using Siemens.Automation.Umac.Permission;
 using Siemens.Automation.UserProjectManagement.BrowseContext;
 using Siemens.Welrator.HwConfiguration.Model;
 using Siemens.Welrator.HwConfiguration.Online.Model;
+using Siemens.Welrator.Hwcn.OMS;
+using Siemens.Welrator.Lang;
+using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Documents.DOLInternal;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration;
 using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
 using Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService;
+using Siemens.Welrator.Lang.FLDiagram.Workspace.IEC;
+using Siemens.Welrator.Lang.Identification;
+using Siemens.Welrator.Lang.MetaModel.ProgUnit;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.Documents;
@@ -30,21 +46,43 @@ using Siemens.Welrator.Lang.Model.Libraries;
 using Siemens.Welrator.Lang.Model.OOP;
 using Siemens.Welrator.Lang.Model.Online.Documents;
 using Siemens.Welrator.Lang.Model.ProgUnit;
+using Siemens.Welrator.Lang.PLInterface;
+using Siemens.Welrator.Lang.PLInternal.BlockInterface;
+using Siemens.Welrator.Lang.PLInternal.BlockInterface.Internal;
+using Siemens.Welrator.Lang.Platform.IEC.Target.CodeUnit;
+using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
 using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
 using Siemens.Welrator.Lang.ProgUnit.OPcDotNet;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.Lang.Types.Interfaces;
+using Siemens.Welrator.PlcLanguages.ApplicationProtection;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
+using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Model.Blocks;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
 using Siemens.Welrator.PlcLanguages.Extensions;
+using Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding;
 using Siemens.Welrator.PlcLanguages.Fingerprints;
+using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery;
+using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.Extensions;
+using Siemens.Welrator.PlcLanguages.GraphBlockLogic;
+using Siemens.Welrator.PlcLanguages.GraphBlockLogic.GraphProperties.PropertyItems;
 using Siemens.Welrator.PlcLanguages.Model;
 using Siemens.Welrator.PlcLanguages.Online;
+using Siemens.Welrator.PlcLanguages.SoftwareBracket;
+using Siemens.Welrator.PlcLanguages.StatementTextEditor;
 using Siemens.Welrator.PlcLanguages.Utilities;
+using Siemens.Welrator.PlcLanguages.Utilities.PlatformSupportInternal;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
 using System;
 using System.Collections.Generic;
+using System.ComponentModel;
+using System.Drawing;
 using System.Linq;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
@@ -54,7 +92,23 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
         public static dynamic Platform { get; set; }
     }
 
-    public partial class IecplUtilitiesFacade
+    public partial class IecplUtilitiesFacade : global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade
     {
+        public static IecplUtilitiesFacade Instance { get; } = new IecplUtilitiesFacade();
+        public dynamic GetCoreObjectFromBrowsable(params object[] args) => null;
+        public dynamic IsScopeNotOffline(params object[] args) => null;
+        public dynamic GetControllerTarget(params object[] args) => null;
+        public dynamic IsScopeLifeList(params object[] args) => null;
+        public dynamic IsScopeProject(params object[] args) => null;
+        public dynamic GetBusinessLogicBlock(params object[] args) => null;
+        public dynamic IsFailsafeCompliant(params object[] args) => null;
+        public dynamic IsFailsafeBlock(params object[] args) => null;
+        public dynamic IsPlusPLC(params object[] args) => null;
+        public dynamic GetTargetInfo(params object[] args) => null;
+        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetIECPLObject(params object[] args) { return default; }
+        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetPlcFeatureSetProvider(params object[] args) { return default; }
+        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsClassicPLC(params object[] args) { return default; }
+        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsInsideLibraryEnvironment(params object[] args) { return default; }
+        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsScopeCardReader(params object[] args) { return default; }
     }
 }

@@ -11,23 +11,19 @@ using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.ClipboardService;
 using Siemens.Automation.CommonServices.CommonObjectIdService;
 using Siemens.Automation.CommonServices.Compare.Core;
-using Siemens.Automation.CommonServices.Diff.Utilities;
 using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Automation.CommonServices.Library.Utilities;
 using Siemens.Automation.CommonServices.Notification;
-using Siemens.Automation.CommonServices.ReleaseManagement;
 using Siemens.Automation.Diagnostics;
 using Siemens.Automation.DomainModel;
-using Siemens.Automation.DomainModel.Units;
 using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainObject.ObjectFrameLegacy;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Automation.ObjectFrame.AttributeId;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
@@ -36,7 +32,6 @@ using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.Platform.BrowseContext;
 using Siemens.Automation.Platform.BrowseContext.Infrastructure;
-using Siemens.Automation.ProjectManager.StructuredContent.Folder;
 using Siemens.Automation.ReleaseManagement;
 using Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider;
 using Siemens.Automation.Umac.Permission;
@@ -64,6 +59,7 @@ using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.Updat
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
 using Siemens.Welrator.Lang.Compare;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
 using Siemens.Welrator.Lang.Compare.Utils;
@@ -74,15 +70,11 @@ using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
 using Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService;
 using Siemens.Welrator.Lang.Documents.DocumentService;
 using Siemens.Welrator.Lang.FLDiagram.Workspace.IEC;
-using Siemens.Welrator.Lang.FingerprintInfrastructure;
 using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
 using Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow;
 using Siemens.Welrator.Lang.IdentManager.DOLInternal.Utilities;
 using Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow;
 using Siemens.Welrator.Lang.Identification;
-using Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames;
-using Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.Legacy;
-using Siemens.Welrator.Lang.Infrastructure.Impl;
 using Siemens.Welrator.Lang.MetaModel.ProgUnit;
 using Siemens.Welrator.Lang.Model;
 using Siemens.Welrator.Lang.Model.Blocks;
@@ -99,7 +91,6 @@ using Siemens.Welrator.Lang.Online;
 using Siemens.Welrator.Lang.Online.Adapters;
 using Siemens.Welrator.Lang.Online.Impl;
 using Siemens.Welrator.Lang.Online.RequiredServices;
-using Siemens.Welrator.Lang.OnlinePeripheralAddress;
 using Siemens.Welrator.Lang.PLInterface;
 using Siemens.Welrator.Lang.PLInterface.Services;
 using Siemens.Welrator.Lang.PLInternal;
@@ -111,7 +102,6 @@ using Siemens.Welrator.Lang.Platform.IEC.Target.CodeUnit;
 using Siemens.Welrator.Lang.ProDiagSv.BL.Fingerprint;
 using Siemens.Welrator.Lang.ProgUnit.DOLExternal;
 using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
-using Siemens.Welrator.Lang.ProgUnit.MethodContainer;
 using Siemens.Welrator.Lang.ProgUnit.OPcDotNet;
 using Siemens.Welrator.Lang.SwTarget.DOLExternal;
 using Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget;
@@ -132,7 +122,6 @@ using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare._DetailedComparison._SCLComparison;
 using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Model.Blocks;
-using Siemens.Welrator.PlcLanguages.BlockLogic.Online.Browsables;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Utilities;
 using Siemens.Welrator.PlcLanguages.Blocks;
 using Siemens.Welrator.PlcLanguages.Common.Toolbox;
@@ -151,8 +140,6 @@ using Siemens.Welrator.PlcLanguages.GraphBlockLogic;
 using Siemens.Welrator.PlcLanguages.GraphBlockLogic.GraphProperties.PropertyItems;
 using Siemens.Welrator.PlcLanguages.LibraryTypes;
 using Siemens.Welrator.PlcLanguages.Model;
-using Siemens.Welrator.PlcLanguages.OCCommon;
-using Siemens.Welrator.PlcLanguages.OOC;
 using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.PlcLanguages.PLInterface;
 using Siemens.Welrator.PlcLanguages.PLInterface.BlockLogic.BlockInterface;
@@ -189,15 +176,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
     public partial class AcpRootObject
     {
-    }
-
-    public enum BlockFilterSetting
-    {
-        All,
-        None,
-        FBlocks,
-        Standard,
-        CBlocks,
     }
 
     public partial class BlockLogicException : System.Exception
@@ -312,6 +290,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         ModifyTimeStamp,
     }
 
+    public partial class FeedbackBlocklogic
+    {
+    }
+
     public partial class FingerprintId
     {
         public FingerprintId(params object[] args) { }
@@ -363,6 +345,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         dynamic CompileUnits { get; set; }
         dynamic GetLanguageService(params object[] args);
         T GetService<T>(params object[] args);
+        dynamic WorkingContext { get; set; }
     }
 
     public partial interface IBlockComparer
@@ -378,7 +361,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         List<IEditScript> CompareNetworks(INetworkPair networkPair, IFeedbackContext feedbackContext);
     }
 
-    public partial interface ICodeBlock
+    public partial interface ICodeBlock : global::Siemens.Welrator.PlcLanguages.BlockLogic.IBlock
     {
         dynamic CompileUnits { get; set; }
         dynamic CoreObject { get; set; }
@@ -393,18 +376,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         dynamic GetOnlineExtensionHook(params object[] args);
     }
 
-    public partial interface ICoreObjectValidator
-    {
-        dynamic IsVersionedBlockInLib(params object[] args);
-    }
-
     public partial interface IElementCommentDictionary
     {
-    }
-
-    public partial interface IEntityNameProviderFactory
-    {
-        dynamic CreateEntityNameProvider(params object[] args);
     }
 
     public partial interface IExternalFeatureSet
@@ -425,7 +398,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         dynamic TryGetFingerprint(params object[] args);
         dynamic ComputeFingerprint(params object[] args);
         dynamic ComputeFingerprints(params object[] args);
-        dynamic Fingerprints { get; set; }
+        IEnumerable<dynamic> Fingerprints { get; set; }
     }
 
     public partial interface IFingerprintContainerDiscoveryService
@@ -476,9 +449,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
     public partial interface IPlcContentRelevantPlcComparer
     {
-        dynamic IsOnlineReadProtected(params object[] args);
-        dynamic IsOnlineProjectVersionSupported(params object[] args);
         dynamic AreCulturesEqual(params object[] args);
+        dynamic IsOnlineProjectVersionSupported(params object[] args);
+        dynamic IsOnlineReadProtected(params object[] args);
     }
 
     public partial interface IPlcVersionInfo

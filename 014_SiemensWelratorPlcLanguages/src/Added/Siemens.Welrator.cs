@@ -27,6 +27,7 @@ using Siemens.Welrator.Lang.BlockLogic;
 using Siemens.Welrator.Lang.Blocks.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.Lang.Compare.DOLInternal;
 using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService;
@@ -45,6 +46,7 @@ using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
 using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Utilities;
 using Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding;
 using Siemens.Welrator.PlcLanguages.Fingerprints;
 using Siemens.Welrator.PlcLanguages.Fingerprints.Discovery;
@@ -86,7 +88,6 @@ namespace Siemens.Welrator
         public static dynamic TryGet(this global::Siemens.Welrator.Lang.Compare.DOLInternal.ISplCompareEntityProvider self, out ISplDocumentCompareEntity arg0) { arg0 = default; return default; }
         public static dynamic TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ICoreObject arg0) { arg0 = default; return default; }
         public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade self, object arg0, object isOnline) { return default; }
-        public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.Utilities.IecplUtilitiesFacade self, object arg0, object isOnline) { return default; }
         public static T Get<T>(this global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.IResolver self, ref HashSet<ProgrammingLanguage> arg0, object arg1) { return default; }
         public static dynamic TryCreateOnlineTarget(this global::Siemens.Automation.DomainServices.OnlineTreeService.ISwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
         public static dynamic TryCreateOnlineTarget(this global::Siemens.Welrator.Lang.Online.Adapters.SwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
@@ -116,5 +117,18 @@ namespace Siemens.Welrator
         public static dynamic MultiLanguageString(this global::Siemens.Automation.Basics.MultiLanguageString self, object arg0, object arg1, object arg2, object arg3) { return default; }
         public static dynamic GetRelatedObjects(this global::Siemens.Automation.Basics.Browsing.IBrowsable self, object arg0) { return default; }
         public static dynamic GetIECPLExpandoData(this global::Siemens.Automation.ObjectFrame.ICoreObject self) { return default; }
+        public static T GetService<T>(this Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject businessLogicObject, params object[] args) => default;
+        public static dynamic GetBaseUnitData(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
+        public static dynamic GetProjectContext(this Siemens.Automation.Basics.IWorkingContext self, params object[] args) => default;
+        public static T GetService<T>(this global::Siemens.Automation.Basics.Browsing.IBrowsable browsable) => browsable is T t ? t : default;
+        public static bool TryGetService<T>(this global::Siemens.Automation.Basics.Browsing.IBrowsable browsable, out T service) { service = browsable is T t ? t : default; return service != null; }
+        public static T LoadByDlcId<T>(this global::Siemens.Automation.Basics.IDlcManager dlcManager, object dlcId) => default;
+        public static IReadOnlyList<T> GetAll<T>(this global::Siemens.Automation.Basics.IDlcResolver resolver) => new List<T>();
+        public static dynamic GetProjectContext(this global::Siemens.Automation.Basics.IWorkingContext workingContext) => workingContext;
+        public static System.Drawing.Size LogicalToDeviceSize(this System.Drawing.Size size) => size;
+        public static System.DateTime ConvertPLCToESTime(this ulong plcTime) => System.DateTime.FromFileTimeUtc(0).AddTicks((long)(plcTime / 100));
+        public static void WriteNotNullAttribute(this System.Xml.XmlWriter writer, string name, string value) { if (value != null) writer.WriteAttributeString(name, value); }
+        public static dynamic GetFlag(this global::Siemens.Automation.OMSPlus.Managed.Object self, object arg0, ref bool arg1) { return default; }
+        public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.BlockLogic.Utilities.IecplUtilitiesFacade self, object arg0, object isOnline) { return default; }
     }
 }

@@ -50,5 +50,11 @@ namespace Siemens.Automation.ObjectFrame
         UseProxies,
         Proxy,
         ReadOnlyProperties,
+        AllLinks,
+        CaseNonSensitive,
+        Children,
+        ExcludadeInjectedLinks,
+        FollowInheritance,
+        ResolveInheritance,
     }
 }

@@ -42,7 +42,7 @@ namespace Siemens.Automation.CommonServices.Compare.Core
     {
         public EqualityCriteriaGroup(params object[] args) { }
         public EqualityCriteriaGroup() { }
-        public dynamic dynamic { get; set; }
+        public Dictionary<string, string> EqualityCriteria { get; } = new Dictionary<string, string>();
     }
 
     public partial interface IClassifier
@@ -61,9 +61,6 @@ namespace Siemens.Automation.CommonServices.Compare.Core
 
     public partial interface IMatchLookupTable<T>
     {
-        dynamic GetRightMatch(params object[] args);
-        dynamic GetUnmatchedRights(params object[] args);
-        dynamic UnmatchedRightsCount { get; set; }
     }
 
     public partial interface IMatching
@@ -93,12 +90,5 @@ namespace Siemens.Automation.CommonServices.Compare.Core
 
     public partial class SortedPairMergeHelper<T1, T2>
     {
-        public virtual IMatchLookupTable<T1> Merge() => default;
-        public dynamic AddRight(params object[] args) => null;
-        public dynamic Clear(params object[] args) => null;
-        public dynamic AddLeft(params object[] args) => null;
-        public SortedPairMergeHelper(params object[] args) { }
-        public SortedPairMergeHelper() { }
-        public dynamic LeftList { get; set; }
     }
 }

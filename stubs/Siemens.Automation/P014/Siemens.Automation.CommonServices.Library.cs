@@ -9,13 +9,18 @@ using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainServices;
+using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.NameService;
+using Siemens.Automation.Platform.BrowseContext;
+using Siemens.Automation.Platform.BrowseContext.Infrastructure;
 using Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider;
+using Siemens.Automation.Umac.Permission;
 using Siemens.Automation.UserProjectManagement.BL.PrimaryProject;
+using Siemens.Automation.UserProjectManagement.BrowseContext;
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -26,5 +31,11 @@ namespace Siemens.Automation.CommonServices.Library
     public partial interface IPrimaryProjectManager
     {
         dynamic PrimaryProject { get; set; }
+    }
+
+    public partial interface IVersionObject
+    {
+        dynamic GetTypeObject(params object[] args);
+        dynamic GetInstanceOfVersionOnTarget(params object[] args);
     }
 }

@@ -42,10 +42,21 @@ namespace Siemens.Automation.DomainModel
         public static dynamic FullName { get; set; }
     }
 
+    public partial class ControllerEventData
+    {
+        public static dynamic TypeId { get; set; }
+        public static dynamic Handler { get; set; }
+    }
+
     public partial class ControllerTargetData
     {
         public static dynamic Folders { get; set; }
         public static dynamic FullName { get; set; }
+    }
+
+    public partial class CoreLibraryObject
+    {
+        public static dynamic VisibleParts { get; set; }
     }
 
     public partial class CoreLibraryRootType
@@ -62,6 +73,11 @@ namespace Siemens.Automation.DomainModel
 
     public partial class EAMTZTagTableData
     {
+    }
+
+    public partial class FolderData
+    {
+        public static dynamic TypeId { get; set; }
     }
 
     public partial interface ICoreLibAttributes
@@ -86,6 +102,16 @@ namespace Siemens.Automation.DomainModel
         dynamic Part8 { get; set; }
         dynamic Part9 { get; set; }
         dynamic Part10 { get; set; }
+    }
+
+    public partial class LibraryMasterCopyData
+    {
+        public static dynamic TypeId { get; set; }
+    }
+
+    public partial class LibraryTypeData
+    {
+        public static dynamic IsInstanceOf { get; set; }
     }
 
     public partial class OfflineOnlineStatusEventArgs : System.EventArgs

@@ -68,10 +68,17 @@ namespace Siemens.Automation.OMSPlus.Managed
 
     public partial class FlagsObject
     {
+        public static explicit operator uint(FlagsObject value) => default;
+    }
+
+    public partial class GetVariableRemoteResult
+    {
+        public dynamic Failed { get; set; }
     }
 
     public partial class GlobalAID
     {
+        public static explicit operator uint(GlobalAID value) => default;
     }
 
     public partial class GuardedObject
@@ -103,7 +110,7 @@ namespace Siemens.Automation.OMSPlus.Managed
         public dynamic GetVariableSubrange(params object[] args) => null;
         public dynamic GetLink(params object[] args) => null;
         public dynamic ClassObject { get; set; }
-        public dynamic dynamic { get; set; }
+        public dynamic RID { get; set; }
         public dynamic SetVariable(params object[] args) => null;
         public dynamic SetVariableSubrange(params object[] args) => null;
         public dynamic GetFlag(params object[] args) => null;
@@ -123,7 +130,7 @@ namespace Siemens.Automation.OMSPlus.Managed
 
     public partial class Rid
     {
-        public dynamic dynamic { get; set; }
+        public dynamic RID { get; set; }
     }
 
     public partial class SPLBitset16
@@ -151,6 +158,12 @@ namespace Siemens.Automation.OMSPlus.Managed
         public dynamic SPLTimestampObject { get; set; }
     }
 
+    public partial class StructValue : IDisposable
+    {
+        public void Dispose() { }
+        public dynamic SetStruct(params object[] args) => null;
+    }
+
     public partial class Timespan
     {
         public Timespan(params object[] args) { }
@@ -171,6 +184,7 @@ namespace Siemens.Automation.OMSPlus.Managed
         public Value() { }
         public dynamic SetEmptyArrayValue(params object[] args) => null;
         public dynamic SetEmptyValueScalar(params object[] args) => null;
+        public Error SetStructField(uint fieldId, object fieldValue) => new Error();
     }
 
     public partial class ValueType

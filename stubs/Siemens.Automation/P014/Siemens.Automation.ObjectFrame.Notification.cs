@@ -36,7 +36,7 @@ namespace Siemens.Automation.ObjectFrame.Notification
     {
         dynamic IsCreated { get; set; }
         dynamic IsLinksChanged { get; set; }
-        dynamic GetChangedLinks(params object[] args);
+        IEnumerable<dynamic> GetChangedLinks(params object[] args);
     }
 
     public partial class NotificationId

@@ -69,7 +69,7 @@ namespace Siemens.Automation.ObjectFrame
         dynamic GetNotificationService(params object[] args);
     }
 
-    public partial interface ICoreObject
+    public partial interface ICoreObject : global::Siemens.Automation.Basics.Browsing.IBrowsable
     {
         T TryLoadDlc<T>(params object[] args);
         T AccessService<T>(params object[] args);
@@ -95,10 +95,16 @@ namespace Siemens.Automation.ObjectFrame
         dynamic GetBrowsableType(params object[] args);
         dynamic GetMasterCopyOfVisiblePart(params object[] args);
         dynamic GetIepclFolder(params object[] args);
+        dynamic GetChildren(params object[] args);
     }
 
     public partial interface ICoreObjectCollection
     {
+    }
+
+    public partial interface ICorePersistence
+    {
+        dynamic IsReadOnly { get; set; }
     }
 
     public partial interface ICreateParams

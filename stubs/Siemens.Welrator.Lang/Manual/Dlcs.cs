@@ -84,5 +84,11 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
 {
     public abstract partial class DlcBaseWithServices : Toolbox.DlcBase
     {
+        private readonly System.Collections.Generic.Dictionary<System.Type, object> m_Services = new System.Collections.Generic.Dictionary<System.Type, object>();
+
+        /// <summary>Offers <paramref name="service"/> under the interface <paramref name="serviceType"/>.</summary>
+        protected void AddService(System.Type serviceType, object service) => m_Services[serviceType] = service;
+
+        public object GetService(System.Type serviceType) => serviceType != null && m_Services.TryGetValue(serviceType, out object service) ? service : null;
     }
 }

@@ -7,7 +7,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
   /// AllFailsafe (1 | 6 = 7).
   /// </summary>
   [Flags]
-  internal enum BlockFilter : int
+  internal enum BlockFilterSetting : int
   {
     Standard = 1,
     CBlocks = 2,

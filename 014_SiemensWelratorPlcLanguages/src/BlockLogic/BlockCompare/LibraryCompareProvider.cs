@@ -5,6 +5,7 @@ using Siemens.Automation.DomainModel;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ReleaseManagement;
 using Siemens.Welrator.Lang.API.TypeSystem;
+using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.Lang.CoreWrapper;
 using Siemens.Welrator.PlcLanguages.Utilities;
 

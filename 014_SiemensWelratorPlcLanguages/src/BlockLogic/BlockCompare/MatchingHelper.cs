@@ -1,0 +1,192 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.CommonServices.Compare.Core;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Lang.FingerprintInfrastructure;
+using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
+
+namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
+{
+    /// <summary>
+    /// The matching steps the content matchers share: merging left and right objects by name, reading the
+    /// matches back as name/id pairs, filtering blocks and collecting the objects of a PLC, unit or library.
+    /// </summary>
+    internal sealed class MatchingHelper : IMatchingHelper
+    {
+        private readonly IHelper m_Helper;
+
+        public MatchingHelper(IHelper helper)
+        {
+            m_Helper = helper;
+        }
+
+        public Dictionary<ObjectId, IMatchLookupTable<ObjectId>> GetMethodLookupTables<TMatchKey>(
+            SortedPairMergeHelper<ObjectId, TMatchKey> merger, IMatchLookupTable<ObjectId> cbLookup,
+            ICoreContext leftCoreContext, ICoreContext rightCoreContext)
+        {
+            // One lookup table of methods per matched class.
+            var result = new Dictionary<ObjectId, IMatchLookupTable<ObjectId>>();
+            foreach (KeyValuePair<ObjectId, TMatchKey> left in merger.LeftList)
+            {
+                ObjectId right = cbLookup.GetRightMatch(left.Key);
+                var methodMerger = new SortedPairMergeHelper<ObjectId, string>(StringComparer.InvariantCultureIgnoreCase);
+                FillClassMerger(left.Key, methodMerger, true, leftCoreContext, rightCoreContext);
+                if (right != ObjectId.Null)
+                    FillClassMerger(right, methodMerger, false, leftCoreContext, rightCoreContext);
+                result[left.Key] = methodMerger.Merge();
+            }
+            return result;
+        }
+
+        public string GetBrowsableName(IBrowsable browsable) => (browsable as ICoreObject)?.GetName() ?? browsable?.ToString();
+
+        public bool GetPairAttributes<T>(ICoreObject left, ICoreObject right, out IAttributeSet attrsLeft, out IAttributeSet attrsRight)
+        {
+            attrsLeft = left?.GetAttributeSet(typeof(T)) as IAttributeSet;
+            attrsRight = right?.GetAttributeSet(typeof(T)) as IAttributeSet;
+            return attrsLeft != null && attrsRight != null;
+        }
+
+        public NameObjectIdPair GetRightMatch(IBrowsable left, IMatchLookupTable<ObjectId> lookupTable) => GetRightMatch(left as ICoreObject, lookupTable);
+
+        public NameObjectIdPair GetRightMatch(ICoreObject left, IMatchLookupTable<ObjectId> lookupTable)
+        {
+            if (left == null || lookupTable == null)
+                return NameObjectIdPair.Null;
+            ObjectId right = lookupTable.GetRightMatch(left.Id);
+            return right == ObjectId.Null ? NameObjectIdPair.Null : new NameObjectIdPair(left.GetName(), right);
+        }
+
+        public IEnumerable<NameObjectIdPair> GetUnmatchedRights(ICoreObject rightContainer, IMatchLookupTable<ObjectId> lookupTable, BlockFilterSetting blockFilter = BlockFilterSetting.All)
+        {
+            if (rightContainer == null || lookupTable == null)
+                yield break;
+            foreach (ObjectId id in lookupTable.GetUnmatchedRights())
+            {
+                ICoreObject right = rightContainer.Context.LookupInstance(id);
+                if (right != null && !IsBlockFiltered(right, blockFilter))
+                    yield return new NameObjectIdPair(right.GetName(), id);
+            }
+        }
+
+        /// <summary>True when the filter leaves the block out: fail-safe blocks need the F filter, others the standard one.</summary>
+        public bool IsBlockFiltered(ICoreObject coreObject, BlockFilterSetting blockFilter)
+        {
+            if (blockFilter == BlockFilterSetting.All || coreObject == null || !m_Helper.IsBlock(coreObject))
+                return false;
+            bool isFailsafe = IecplUtilitiesFacade.Instance.IsFailsafeBlock(coreObject) == true;
+            return isFailsafe ? (blockFilter & BlockFilterSetting.AllFailsafe) == 0 : (blockFilter & BlockFilterSetting.Standard) == 0;
+        }
+
+        bool IMatchingHelper.DeterminePropertyValue<TAttributeSet, TAttribute>(ICoreObject element, TAttribute propertyValueToCheck, string propertyName)
+            => DeterminePropertyValue<TAttributeSet, TAttribute>(element, propertyValueToCheck, propertyName);
+
+        /// <summary>True when the attribute <paramref name="propertyName"/> of the attribute set equals the value.</summary>
+        public static bool DeterminePropertyValue<TAttributeSet, TAttribute>(ICoreObject element, TAttribute propertyValueToCheck, string propertyName)
+        {
+            object attributeSet = element?.GetAttributeSet(typeof(TAttributeSet));
+            object value = attributeSet?.GetType().GetProperty(propertyName)?.GetValue(attributeSet);
+            return value != null && Equals(value, propertyValueToCheck);
+        }
+
+        public void AddToMerger(SortedPairMergeHelper<ObjectId, ICoreObject> merger, bool pairsShouldBeOnTheLeft, IEnumerable<ICoreObject> coreObjects)
+        {
+            foreach (ICoreObject coreObject in coreObjects ?? Enumerable.Empty<ICoreObject>())
+            {
+                if (pairsShouldBeOnTheLeft)
+                    merger.AddLeft(coreObject.Id, coreObject);
+                else
+                    merger.AddRight(coreObject.Id, coreObject);
+            }
+        }
+
+        public Tuple<Dictionary<ICoreObject, UnitContentMatcher>, Dictionary<ICoreObject, UnitContentMatcher>> CreateUnitContentMatchers(
+            IEnumerable<ObjectId> leftUnitIds, IMatchLookupTable<ObjectId> unitLookupTable, ICoreObject leftContainer,
+            ICoreObject rightContainer, BlockFilterSetting blockFilter, bool isLeftClassic, bool isOnlineCompare)
+        {
+            var matched = new Dictionary<ICoreObject, UnitContentMatcher>();
+            var unmatchedRights = new Dictionary<ICoreObject, UnitContentMatcher>();
+            foreach (ObjectId leftId in leftUnitIds ?? Enumerable.Empty<ObjectId>())
+            {
+                ICoreObject leftUnit = leftContainer.Context.LookupInstance(leftId);
+                ObjectId rightId = unitLookupTable.GetRightMatch(leftId);
+                ICoreObject rightUnit = rightId == ObjectId.Null ? null : rightContainer.Context.LookupInstance(rightId);
+                if (leftUnit != null)
+                    matched[leftUnit] = new UnitContentMatcher(leftUnit as IBrowsable, rightUnit as IBrowsable, blockFilter, isLeftClassic, isOnlineCompare, IecplUtilitiesFacade.Instance, null);
+            }
+            foreach (ObjectId rightId in unitLookupTable.GetUnmatchedRights())
+            {
+                ICoreObject rightUnit = rightContainer.Context.LookupInstance(rightId);
+                if (rightUnit != null)
+                    unmatchedRights[rightUnit] = new UnitContentMatcher(null, rightUnit as IBrowsable, blockFilter, isLeftClassic, isOnlineCompare, IecplUtilitiesFacade.Instance, null);
+            }
+            return Tuple.Create(matched, unmatchedRights);
+        }
+
+        public bool GetUnitContentMatcher(ICoreObject leftObject, ISplSwUnitManager leftUnitManager,
+            Dictionary<ICoreObject, UnitContentMatcher> matchedUnitContentMatchers, out UnitContentMatcher unitContentMatcher)
+        {
+            unitContentMatcher = null;
+            ICoreObject unit = leftUnitManager?.GetContainingUnit(leftObject) as ICoreObject;
+            return unit != null && matchedUnitContentMatchers != null && matchedUnitContentMatchers.TryGetValue(unit, out unitContentMatcher);
+        }
+
+        public Dictionary<ObjectType, IEnumerable<ICoreObject>> CollectObjectsFromUnit(ISplSwUnit unit)
+            => Classify((unit as ICoreObject)?.GetChildren() ?? Enumerable.Empty<ICoreObject>());
+
+        public Dictionary<ObjectType, IEnumerable<ICoreObject>> CollectObjectsFromPlc(QueryHandler queryHandler, IBrowsable plc, bool isOnlineCompare, bool getAllTechnoObjects, bool getSiePlc)
+        {
+            var result = Classify(queryHandler?.Query(plc as ICoreObject) ?? (plc as ICoreObject)?.GetChildren() ?? Enumerable.Empty<ICoreObject>());
+            if (!getAllTechnoObjects)
+                result.Remove(ObjectType.TO);
+            return result;
+        }
+
+        public Dictionary<ObjectType, IEnumerable<ICoreObject>> CollectObjectsFromLibrary(QueryHandler queryHandler, IBrowsable container,
+            Automation.CommonServices.ReleaseManagement.IPackageContainerService packageContainerService)
+            => Classify(queryHandler?.Query(container as ICoreObject) ?? (container as ICoreObject)?.GetChildren() ?? Enumerable.Empty<ICoreObject>());
+
+        public IEnumerable<ICoreObject> CollectTagTables(IBrowsable unit)
+            => ((unit as ICoreObject)?.GetChildren() ?? Enumerable.Empty<ICoreObject>()).Where(m_Helper.IsTagTable).ToList();
+
+        public IEnumerable<NameObjectIdPair> GetUnmatchedRightUnitsWithContents(IBrowsable leftContainer, Dictionary<ICoreObject, UnitContentMatcher> unmatchedRightUnitContentMatchers)
+            => (unmatchedRightUnitContentMatchers ?? new Dictionary<ICoreObject, UnitContentMatcher>()).Keys.Select(unit => new NameObjectIdPair(unit.GetName(), unit.Id)).ToList();
+
+        public void FillClassMerger(ObjectId classId, SortedPairMergeHelper<ObjectId, string> merger, bool isOnLeftSide, ICoreContext leftCoreContext, ICoreContext rightCoreContext)
+        {
+            ICoreObject classObject = (isOnLeftSide ? leftCoreContext : rightCoreContext)?.LookupInstance(classId);
+            foreach (ICoreObject method in (classObject?.GetChildren() ?? Enumerable.Empty<ICoreObject>()).Where(m_Helper.IsMethodData))
+            {
+                if (isOnLeftSide)
+                    merger.AddLeft(method.Id, method.GetName());
+                else
+                    merger.AddRight(method.Id, method.GetName());
+            }
+        }
+
+        private Dictionary<ObjectType, IEnumerable<ICoreObject>> Classify(IEnumerable<ICoreObject> objects)
+        {
+            var result = new Dictionary<ObjectType, List<ICoreObject>>();
+            foreach (ICoreObject coreObject in objects)
+            {
+                ObjectType? type = m_Helper.IsOB(coreObject) ? ObjectType.OB
+                    : m_Helper.IsClassData(coreObject) ? ObjectType.CB
+                    : m_Helper.IsMethodData(coreObject) ? ObjectType.Mth
+                    : m_Helper.IsDataBlockData(coreObject) ? ObjectType.DB
+                    : m_Helper.IsCodeBlockData(coreObject) ? ObjectType.FC
+                    : m_Helper.IsUdt(coreObject) ? ObjectType.Udt
+                    : m_Helper.IsTagTable(coreObject) ? ObjectType.TagTable
+                    : m_Helper.IsTechnologicalObject(coreObject) ? ObjectType.TO
+                    : (ObjectType?)null;
+                if (type == null)
+                    continue;
+                if (!result.TryGetValue(type.Value, out List<ICoreObject> list))
+                    result[type.Value] = list = new List<ICoreObject>();
+                list.Add(coreObject);
+            }
+            return result.ToDictionary(pair => pair.Key, pair => (IEnumerable<ICoreObject>)pair.Value);
+        }
+    }
+}

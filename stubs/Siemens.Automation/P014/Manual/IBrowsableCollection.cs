@@ -1,0 +1,10 @@
+// Stand-in (part 014): the browsable-collection members part 014 calls.
+namespace Siemens.Automation.Basics.Browsing
+{
+    public partial interface IBrowsableCollection
+    {
+        BrowsableCollectionBehavior Behavior { get; }
+        void ApplyFilter(IBrowsingFilter filter);
+        void ApplySorter(IBrowsingSorter sorter);
+    }
+}

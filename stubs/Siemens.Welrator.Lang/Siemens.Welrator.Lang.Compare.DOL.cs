@@ -1,0 +1,10 @@
+// Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+using System;
+using System.Collections.Generic;
+
+namespace Siemens.Welrator.Lang.Compare.DOL
+{
+    public partial class SplCompareExtensionHandler
+    {
+    }
+}
