@@ -41,14 +41,21 @@ namespace Start
             return errors.Messages.Any(m => m.Severity != MessageSeverity.Warning) ? 1 : 0;
         }
 
+        /// <summary>The first declared name of an enum value that has several names.</summary>
+        static string Name(Enum value)
+        {
+            Type t = value.GetType();
+            return Enum.GetNames(t).First(n => Enum.Parse(t, n).Equals(value));
+        }
+
         internal static void PrintTree(ISCLNode node, int depth)
         {
             string own = node.TEBase ?? (node.FirstChild == null ? node.DeepText : null);
             string text = own != null ? " '" + own + "'" : string.Empty;
-            string si = (node as ISCLBaseNode) != null && node.SI != SCL_SYNTAXINFOTYPE.UNDEFINED ? " " + node.SI : string.Empty;
+            string si = (node as ISCLBaseNode) != null && node.SI != SCL_SYNTAXINFOTYPE.UNDEFINED ? " " + Name(node.SI) : string.Empty;
             ISplType splType = (node as ISCLExpression)?.SplType;
             string type = splType != null && splType.TypeClass != TypeClass.Undef ? " : " + splType.Name : string.Empty;
-            Console.WriteLine(new string(' ', depth * 2) + node.ClassType + si + type + text);
+            Console.WriteLine(new string(' ', depth * 2) + Name(node.ClassType) + si + type + text);
             for (ISCLNode c = node.FirstChild; c != null; c = c.NextSib) PrintTree(c, depth + 1);
         }
 
@@ -88,8 +95,8 @@ namespace Start
             Program.Add("scl-options", "[key=value...]", "016: the parser options a compile context gives (CPU, string length, language level...)", a =>
             {
                 var o = new ParserOption(Options(a));
-                Console.WriteLine("cpu " + o.CurrentCpu + ", language level " + o.CurrentLanguageLevel + ", ES level " + o.CurrentESLanguageLevel);
-                Console.WriteLine("string length " + o.StrDefaultLength + ", conversion " + o.CurrentTypeConversionMode + ", mnemonic " + o.CurrentMnemonic);
+                Console.WriteLine("cpu " + Name(o.CurrentCpu) + ", language level " + Name(o.CurrentLanguageLevel) + ", ES level " + Name(o.CurrentESLanguageLevel));
+                Console.WriteLine("string length " + o.StrDefaultLength + ", conversion " + Name(o.CurrentTypeConversionMode) + ", mnemonic " + o.CurrentMnemonic);
                 Console.WriteLine("arithmetic max " + o.ArithmeticMax.Name + ", logical max " + o.LogicalMax.Name + ", unsigned max " + o.UNSignedMax.Name);
                 Console.WriteLine("optimized " + o.OptimizedBlock + ", trace " + o.EnableTrace + ", compile call " + o.IsCompileCall);
                 return 0;
@@ -102,7 +109,7 @@ namespace Start
                 foreach (SclTypeNode n in new[] { from, to })
                     Console.WriteLine(n.SplType.Name + ": " + n.TypeCategory + " [" + n.MinValue + ".." + n.MaxValue + "]");
                 Console.WriteLine("implicit " + a[0] + " -> " + a[1] + ": " + ts.IsImplicitOrExtendedConversionPossible(to, from, AssignmentType.StatementAssignment));
-                Console.WriteLine("numeric types of " + c.Options.CurrentCpu + ": " + string.Join(" ", ts.GetSclTypeNodesOfAnyNum().Select(n => n.SplType.Name)));
+                Console.WriteLine("numeric types of " + Name(c.Options.CurrentCpu) + ": " + string.Join(" ", ts.GetSclTypeNodesOfAnyNum().Select(n => n.SplType.Name)));
                 // The result type of a binary operation: the check types a + b over two variables.
                 foreach (string op in new[] { "+", "*", "AND", "<" })
                 {
