@@ -26,10 +26,10 @@ public partial class DpStore
     public static string Element(string name)
     {
         if (name == null) return null;
-        int sys = name.IndexOf(':');
         string n = name;
-        // a leading "System1:" is a system name when more text with ':' follows
-        if (sys >= 0 && n.IndexOf(':', sys + 1) >= 0) n = n.Substring(sys + 1);
+        int sys = n.IndexOf(':');
+        // a leading "System1:" is a system name: a config part starts with '_'
+        if (sys >= 0 && (sys + 1 == n.Length || n[sys + 1] != '_')) n = n.Substring(sys + 1);
         int cfg = n.IndexOf(':');
         return cfg >= 0 ? n.Substring(0, cfg) : n;
     }

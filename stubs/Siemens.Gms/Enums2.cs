@@ -3,7 +3,7 @@ namespace Siemens.Gms
 {
     public static partial class DataTypes
     {
-        public const Siemens.Pvss.Types.eGmsDataType _BOOL = Siemens.Pvss.Types.eGmsDataType.Bool, _INT = Siemens.Pvss.Types.eGmsDataType.Int32, _UINT = Siemens.Pvss.Types.eGmsDataType.Uint32, _REAL = Siemens.Pvss.Types.eGmsDataType.Real, _ENUM = Siemens.Pvss.Types.eGmsDataType.Map, _BITSTRING = Siemens.Pvss.Types.eGmsDataType.Bit32, _TEXT = Siemens.Pvss.Types.eGmsDataType.Text;
+        public const Siemens.Pvss.Types.eGmsDataType _BOOL = Siemens.Pvss.Types.eGmsDataType.Bool, _INT = Siemens.Pvss.Types.eGmsDataType.Int32, _UINT = Siemens.Pvss.Types.eGmsDataType.Uint32, _REAL = Siemens.Pvss.Types.eGmsDataType.Float, _ENUM = Siemens.Pvss.Types.eGmsDataType.Map, _BITSTRING = Siemens.Pvss.Types.eGmsDataType.Bit32, _TEXT = Siemens.Pvss.Types.eGmsDataType.Text;
     }
 }
 namespace Siemens.Gms.Mgr.Dp

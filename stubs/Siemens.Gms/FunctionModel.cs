@@ -8,8 +8,10 @@ using Siemens.Pvss.Types;
 
 namespace Siemens.Gms.Mgr.Func
 {
-    public partial class FunctionId : IEquatable<FunctionId>
+    public partial class FunctionId : IEquatable<FunctionId>, IComparable<FunctionId>, IComparable
     {
+        public int CompareTo(FunctionId o) { int c = string.CompareOrdinal(Name, o?.Name); return c != 0 ? c : Kind.CompareTo(o.Kind); }
+        public int CompareTo(object o) { return CompareTo(o as FunctionId); }
         public DpIdentifier m_DpIdFunction;
         public string Name;
         public uint SystemNumber;
@@ -28,8 +30,10 @@ namespace Siemens.Gms.Mgr.Func
         public override string ToString() { return Kind + " " + Name; }
     }
 
-    public partial class PropertyBase
+    public partial class PropertyBase : IComparable<PropertyBase>, IComparable
     {
+        public int CompareTo(PropertyBase o) { return string.CompareOrdinal(m_Name, o?.m_Name); }
+        public int CompareTo(object o) { return CompareTo(o as PropertyBase); }
         public string m_Name;
         public eGmsDataType m_GmsDataType;
         public PropertyBase() { }
@@ -40,8 +44,10 @@ namespace Siemens.Gms.Mgr.Func
         public override string ToString() { return m_Name + ":" + GmsDataType; }
     }
 
-    public partial class Rule
+    public partial class Rule : IComparable<Rule>, IComparable
     {
+        public int CompareTo(Rule o) { return string.CompareOrdinal(Name, o?.Name); }
+        public int CompareTo(object o) { return CompareTo(o as Rule); }
         public string Name;
         public string Property;
         public string Destination;
@@ -78,7 +84,7 @@ namespace Siemens.Gms.Mgr.Func
             var kind = (string)e.Attribute("kind") == "Semantic" ? FunctionId.eFunction.Semantic : FunctionId.eFunction.Type;
             m_FunctionId = new FunctionId(dpId, (string)e.Attribute("name"), kind);
             foreach (XElement p in e.Elements("Property"))
-                this[(string)p.Attribute("name")] = new PropertyBase((string)p.Attribute("name"), (eGmsDataType)Enum.Parse(typeof(eGmsDataType), (string)p.Attribute("type") ?? "Int32"));
+                this[(string)p.Attribute("name")] = PropertyBase.Create((string)p.Attribute("name"), (eGmsDataType)Enum.Parse(typeof(eGmsDataType), (string)p.Attribute("type") ?? "Int32"));
             foreach (XElement m in e.Elements("Mapper"))
             {
                 var mapper = new Mapper((string)m.Attribute("name"));

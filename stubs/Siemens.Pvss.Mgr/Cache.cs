@@ -46,3 +46,31 @@ namespace Siemens.Pvss.Mgr.Intern
         public static void traceProcessInBuilder(StringBuilder sb) { sb.AppendFormat(", cache reads={0}", s_Reads); }
     }
 }
+
+namespace Siemens.Pvss.Mgr.Intern
+{
+    /// <summary>Text groups and command definitions of the store: "_TxGroup_&lt;Name&gt;.&lt;key&gt; = text", "_CmdDef_&lt;Name&gt;.Xml = ...".</summary>
+    public partial class Cache
+    {
+        public static TxGroupId[] GetTxGroupIds(uint systemNumber)
+        {
+            return global::DpStore.Names("_TxGroup_*").Select(n => n.Substring(0, n.IndexOf('.'))).Distinct().Select(n => new TxGroupId(n)).ToArray();
+        }
+
+        public static TxGroupRaw GetTxGroupRaw(TxGroupId id, int indexLangText)
+        {
+            var raw = new TxGroupRaw();
+            raw.Items = global::DpStore.Names(id.m_NameDpId + ".*").Select(n => new TxGroupRaw.Item
+            {
+                Key_Value = uint.TryParse(n.Substring(n.LastIndexOf('.') + 1), out uint k) ? k : 0u,
+                Text = new LangText(Siemens.Pvss.Mgr.Mngr.LanguageDef.s_NumberOfLanguages, Convert.ToString(global::DpStore.Get(n))),
+            }).ToArray();
+            return raw;
+        }
+
+        public static string[] GetCmdDefIds(uint systemNumber)
+        {
+            return global::DpStore.Names("_CmdDef_*.Xml").Select(n => n.Substring(8, n.Length - 12)).ToArray();
+        }
+    }
+}

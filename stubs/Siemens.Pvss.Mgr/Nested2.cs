@@ -19,6 +19,7 @@ namespace Siemens.Pvss.Mgr.Mngr
             public System.Collections.Generic.List<string> Paths = new System.Collections.Generic.List<string>();
             public int m_PmonPort;
             public int m_CcomMngrId;
+            public int CountLangs = 2;
         }
         public static partial class OnInit
         {

@@ -14,3 +14,11 @@ namespace Siemens.Pvss.Mgr.Tree
 {
     public partial class InvSrvTreeGetChilds { public TreeNode m_Parent; public int m_NumberOfHierarchies; public TreeNode[] m_Childs; public string m_FilterDpType; public bool m_FilterExcludeInternals; }
 }
+namespace Siemens.Pvss.Mgr.Dp
+{
+    public partial class InvSrvDpCov { public DpIdentifier[] m_DpIdentifiers; public System.Collections.Generic.Dictionary<int, System.Tuple<ulong, DpVariant[]>> m_DictSrv = new System.Collections.Generic.Dictionary<int, System.Tuple<ulong, DpVariant[]>>(); }
+}
+namespace Siemens.Pvss.Mgr.Cns
+{
+    public partial class InvSrvCnsResolveNodes { public string m_Pattern; }
+}

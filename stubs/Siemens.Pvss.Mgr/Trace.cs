@@ -18,7 +18,8 @@ namespace Siemens.Pvss.Mgr
             lock (s_Lines) s_Lines.Add(level + ": " + text);
             if (s_Echo) Console.Error.WriteLine(level + ": " + text);
         }
-        public static void Deb(string format, params object[] args) { lock (s_Lines) s_Lines.Add("DEB: " + fmt(format, args)); }
+        /// <summary>Debug lines are kept; they are echoed only when the environment variable TRCWRP_DEBUG is set.</summary>
+        public static void Deb(string format, params object[] args) { string t = fmt(format, args); lock (s_Lines) s_Lines.Add("DEB: " + t); if (Environment.GetEnvironmentVariable("TRCWRP_DEBUG") != null) Console.Error.WriteLine("DEB: " + t); }
         public static void Err(string format, params object[] args) { Write("ERR", fmt(format, args)); }
         public static void Err(object context, string format, params object[] args) { Write("ERR", context + ": " + fmt(format, args)); }
         public static void ErrNoStack(string format, params object[] args) { Write("ERR", fmt(format, args)); }
@@ -63,7 +64,7 @@ namespace Siemens.Pvss.Mgr.Types
         public PvssMgrException(System.Exception inner, Siemens.Pvss.Types.ClientMessageImpl cm) : base(cm == null ? inner?.Message : cm.ErrorExpanded, inner) { m_ClientMessage = cm; }
         public string ErrorExpanded { get { return m_ClientMessage != null ? m_ClientMessage.ErrorExpanded : Message; } }
         public int Number { get { return m_ClientMessage?.m_ClientMessage?.m_Number ?? 0; } }
-        public static PvssMgrException Create(System.Exception inner, string text = null) { return inner as PvssMgrException ?? new PvssMgrException(inner, new Siemens.Pvss.Types.ClientMessageImpl(0, text ?? inner?.Message)); }
+        public static PvssMgrException Create(System.Exception inner, string text = null) { if (inner != null && !(inner is PvssMgrException)) TrcWrp.Deb("{0}", inner.ToString()); return inner as PvssMgrException ?? new PvssMgrException(inner, new Siemens.Pvss.Types.ClientMessageImpl(0, text ?? inner?.Message)); }
         public static PvssMgrException CreateWithClientMessage(System.Exception inner, Siemens.Pvss.Types.ClientMessageImpl cm) { return new PvssMgrException(inner, cm); }
         public static PvssMgrException CreateWithClientMessage(System.Exception inner, int number, params object[] args) { return new PvssMgrException(inner, new Siemens.Pvss.Types.ClientMessageImpl(number, args)); }
         public static string ToString(System.Exception e) { return e == null ? string.Empty : e.GetType().Name + ": " + e.Message; }

@@ -29,10 +29,15 @@ namespace Siemens.Pvss.Mgr
             {
                 try { m_Eng.pmeBl(m_E1, m_Inv); }
                 catch (PvssMgrException e) { m_Inv.replyOnAbort(e); }
-                catch (Exception e) { m_Inv.replyOnAbort(PvssMgrException.Create(e, e.Message)); }
+                catch (Exception e) { TrcWrp.Exc(e, m_Inv, "{0}", e.StackTrace); m_Inv.replyOnAbort(PvssMgrException.Create(e, e.Message)); }
             }
         }
         public void enqueueNotify(InvBase inv) { lock (m_Notified) m_Notified.Add(inv); }
+        /// <summary>Delivers a reply to its request.</summary>
+        public void enqueueReply1(InvRplBase rpl) { rpl.deliver(); }
+        /// <summary>Whether requests come through the signed communication stack (web sessions) rather than the desktop.</summary>
+        public bool IncludeCcomStackServer;
+        public readonly SessionManager SessionManager = new SessionManager();
 
         /// <summary>How many requests each slice executed (slices that executed none are left out).</summary>
         public readonly List<int> m_Slices = new List<int>();

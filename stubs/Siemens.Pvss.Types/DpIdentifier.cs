@@ -4,7 +4,7 @@ using System.Text.RegularExpressions;
 
 namespace Siemens.Pvss.Types
 {
-    public partial class DpIdentifier : IVisitFmt, IEquatable<DpIdentifier>
+    public partial class DpIdentifier : IVisitFmt, IEquatable<DpIdentifier>, IComparable<DpIdentifier>, IComparable
     {
         public string _name;
         public string _nameOriginal;
@@ -12,8 +12,18 @@ namespace Siemens.Pvss.Types
         public uint _systemNumber = 1;
         public bool _isEmpty;
         public static readonly DpIdentifier Empty = new DpIdentifier(string.Empty) { _isEmpty = true };
-        public static readonly Regex RegexDpId = new Regex(@"^(?:(?<sys>[^:.]+):)?(?<dp>[^.:]+)(?<el>(?:\.[^.:]+)*)(?::(?<cfg>_[^.]+)(?:\.(?<det>[^.]*))?(?:\.(?<att>_\w+))?)?$");
-        public static readonly Regex __regexParaDpeIndexed = new Regex(@"^(?<base>.*)\[(?<index>\d+)\]$");
+        /// <summary>
+        /// The reference syntax: an alias "[Sys:]@Alias", a CNS path "Sys.View:Tree/Path", a parameter with a property
+        /// "[Sys:]Dp[.El]#TypeProperty" or "[Sys:]Dp/SemanticProperty", or an element "[Sys:]Dp.El"; each may end in
+        /// ":_config[.detail][._attribute]".
+        /// </summary>
+        public static readonly Regex RegexDpId = new Regex(@"^(?:(?<ParaSystem>[A-Za-z_]\w*:)?@(?<AliasSysDpDpe>[^:@]+)"
+            + @"|(?<CnsSysDp>(?<CnsSystem>[A-Za-z_]\w*)\.(?<CnsView>[A-Za-z_]\w*):(?<CnsTree>[^_:][^:]*))(?<FunctionHierarchy>)"
+            + @"|(?<ParaSysDp>(?<ParaSystem>[A-Za-z_]\w*:)?[A-Za-z_][\w\-]*)(?<ParaDpe>(?:\.[\w\[\]]+)*)(?:#(?<PropertyAndBelowType>[\w\.]+)|/(?<PropertyAndBelowSem>[\w\.]+))"
+            + @"|(?<ParaSystem>[A-Za-z_]\w*:)?[A-Za-z_][\w\-]*(?:\.[\w\[\]]+)*)"
+            + @"(?::(?<ParaConfig>_\w+)(?:\.(?<ParaDetail>\w*))?(?:\.(?<ParaAttr>_\w+))?)?$");
+        static readonly Regex s_Parts = new Regex(@"^(?:(?<sys>[A-Za-z_]\w*):(?!_))?(?<dp>[^.:]*)(?<el>(?:\.[^.:]+)*)(?::(?<cfg>_[^.]+)(?:\.(?<det>[^.]*))?(?:\.(?<att>_\w+))?)?$");
+        public static readonly Regex __regexParaDpeIndexed = new Regex(@"^(?<ParaDpe>.*)\[(?<index>\d+)\](?::(?<ParaConfig>_\w+)(?:\.(?<ParaDetail>\w*))?(?:\.(?<ParaAttr>_\w+))?)?$");
 
         public DpIdentifier() : this(string.Empty) { }
         public DpIdentifier(string name) { _name = name ?? string.Empty; _nameOriginal = _name; _isEmpty = _name.Length == 0; }
@@ -21,7 +31,7 @@ namespace Siemens.Pvss.Types
         public DpIdentifier(uint systemNumber, string name) : this(name) { _systemNumber = systemNumber; }
         public DpIdentifier(uint systemNumber, uint dpId) : this("#" + dpId) { _systemNumber = systemNumber; }
 
-        Match M { get { return RegexDpId.Match(_name ?? string.Empty); } }
+        Match M { get { return s_Parts.Match(_name ?? string.Empty); } }
         string part(string g) { Match m = M; return m.Success ? m.Groups[g].Value : string.Empty; }
 
         public string Name { get { return _name; } }
@@ -58,6 +68,7 @@ namespace Siemens.Pvss.Types
         public DpIdentifier ToDpId() { return new DpIdentifier(NameDpId) { _systemNumber = _systemNumber }; }
         public DpIdentifier ToConfigType() { return new DpIdentifier(NameConfigTypeAndAbove) { _systemNumber = _systemNumber }; }
         public uint ToSystemNumber() { return _systemNumber; }
+        public uint SystemNumber { get { return _systemNumber; } }
         public DpIdentifier Clone() { return (DpIdentifier)MemberwiseClone(); }
         public void TransferIgnoreScaling(DpIdentifier from) { if (from != null) IgnoreScaling = from.IgnoreScaling; }
         public void TransferScaling(DpIdentifier from) { TransferIgnoreScaling(from); }
@@ -74,6 +85,8 @@ namespace Siemens.Pvss.Types
             if (!id.M.Success) invalid = name;
         }
 
+        public int CompareTo(DpIdentifier o) { return string.CompareOrdinal(_name, o?._name); }
+        public int CompareTo(object o) { return CompareTo(o as DpIdentifier); }
         public void Visit(VisitFmt vf) { vf.Append(_name); }
         public bool Equals(DpIdentifier other) { return other != null && string.Equals(_name, other._name, StringComparison.Ordinal); }
         public override bool Equals(object obj) { return Equals(obj as DpIdentifier); }

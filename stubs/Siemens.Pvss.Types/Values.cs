@@ -85,3 +85,35 @@ namespace Siemens.Pvss.Types
         public override string ToString() { return _cutNameAssembled + (_dpIdentifier == null ? "" : " -> " + _dpIdentifier); }
     }
 }
+
+namespace Siemens.Pvss.Types
+{
+    public partial class TxGroupId : IComparable<TxGroupId>, IComparable
+    {
+        public int CompareTo(TxGroupId o) { return string.CompareOrdinal(m_NameDpId, o?.m_NameDpId); }
+        public int CompareTo(object o) { return CompareTo(o as TxGroupId); }
+        public string m_NameDpId;
+        public TxGroupId(string nameDpId) { m_NameDpId = nameDpId; }
+        public string NameDpId { get { return m_NameDpId; } }
+        public string Name { get { return m_NameDpId; } }
+        public override string ToString() { return m_NameDpId; }
+    }
+}
+
+namespace Siemens.Pvss.Types
+{
+    /// <summary>The tags read for one datapoint, or the message why they could not be read.</summary>
+    public partial class TagRpl
+    {
+        public DpIdentifier m_DpId;
+        public System.Collections.Generic.Dictionary<string, string> m_Tags;
+        public ClientMessageImpl m_ClientMessage;
+        public TagRpl(DpIdentifier dpId, System.Collections.Generic.Dictionary<string, string> tags) { m_DpId = dpId; m_Tags = tags; }
+        public TagRpl(DpIdentifier dpId, ClientMessageImpl cm) { m_DpId = dpId; m_ClientMessage = cm; }
+        public override string ToString()
+        {
+            return m_DpId + ": " + (m_ClientMessage != null ? "error " + m_ClientMessage.ErrorExpanded
+                : string.Join(", ", System.Linq.Enumerable.Select(m_Tags, kv => kv.Key + "=" + kv.Value)));
+        }
+    }
+}

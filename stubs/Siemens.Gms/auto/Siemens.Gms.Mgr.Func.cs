@@ -55,7 +55,6 @@ namespace Siemens.Gms.Mgr.Func
         public dynamic AlarmTableField;
         public dynamic AlarmTableWorkstation;
         public dynamic AllowedForAny;
-        public dynamic CompareTo(params object[] a) { return null; }
         public dynamic HostingFunction;
         public dynamic IsSemanticProperty;
         public dynamic IsTypeProperty;
@@ -124,22 +123,13 @@ namespace Siemens.Gms.Mgr.Func
     }
     public partial class PropertyGmsReal
     {
-        public dynamic Default;
-        public dynamic Max;
-        public dynamic Min;
-        public dynamic Unit;
         public dynamic m_Resolution;
     }
     public partial class PropertyGmsEnum
     {
-        public dynamic Default;
-        public dynamic Max;
-        public dynamic Min;
-        public dynamic MultiStateRef;
     }
     public partial class PropertyGmsBitString
     {
-        public dynamic BitStringRef;
         public dynamic Default;
         public dynamic FirstBit;
         public dynamic LastBit;
@@ -147,23 +137,12 @@ namespace Siemens.Gms.Mgr.Func
     }
     public partial class PropertyGmsBool
     {
-        public dynamic Default;
-        public dynamic False;
-        public dynamic True;
     }
     public partial class PropertyGmsInt
     {
-        public dynamic Default;
-        public dynamic Max;
-        public dynamic Min;
-        public dynamic Unit;
     }
     public partial class PropertyGmsUint
     {
-        public dynamic Default;
-        public dynamic Max;
-        public dynamic Min;
-        public dynamic Unit;
     }
     public partial class AlarmCell
     {

@@ -101,7 +101,6 @@ namespace Siemens.Pvss.Mgr.Dp
     public partial class InvSrvDpCov
     {
         public dynamic ContCall;
-        public dynamic m_DictSrv;
     }
     public partial class InvSubDpCovRemove
     {

@@ -3,10 +3,7 @@ namespace Siemens.Pvss.Mgr.Intern
 {
     public partial class Cache
     {
-        public static dynamic GetCmdDefIds(params object[] a) { return null; }
         public static dynamic GetReducedFunction(params object[] a) { return null; }
-        public static dynamic GetTxGroupIds(params object[] a) { return null; }
-        public static dynamic GetTxGroupRaw(params object[] a) { return null; }
         public static dynamic InternalGetCommandDefinition(params object[] a) { return null; }
         public static dynamic InternalGetGenConfig(params object[] a) { return null; }
         public static dynamic InternalGetGlobalDps(params object[] a) { return null; }

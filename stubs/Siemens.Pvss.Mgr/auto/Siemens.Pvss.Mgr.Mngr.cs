@@ -18,7 +18,6 @@ namespace Siemens.Pvss.Mgr.Mngr
         public dynamic m_CountExternalNodes;
         public dynamic m_FunctionIds;
         public dynamic m_Progress;
-        public dynamic m_Result;
         public dynamic m_Strings;
         public dynamic m_TriggerArg;
     }
@@ -28,11 +27,9 @@ namespace Siemens.Pvss.Mgr.Mngr
     }
     public partial class LanguageDef
     {
-        public static dynamic s_ArrProject;
     }
     public partial class ManagerInfo
     {
-        public static dynamic s_OnInit;
     }
     public partial class InvSrvMngrInitWeb
     {
@@ -50,7 +47,5 @@ namespace Siemens.Pvss.Mgr.Mngr
     }
     public partial class LanguageDef
     {
-        public static dynamic s_ArrDotNetLocale;
-        public static dynamic s_NumberOfLanguages;
     }
 }

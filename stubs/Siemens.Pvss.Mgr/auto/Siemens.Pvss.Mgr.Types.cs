@@ -6,7 +6,6 @@ namespace Siemens.Pvss.Mgr.Types
     }
     public partial class ContextOperation
     {
-        public dynamic SessionId;
         public dynamic verifySignature(params object[] a) { return null; }
     }
     public partial class InvTraceTrace

@@ -3,10 +3,6 @@ namespace Siemens.Pvss.Mgr
 {
     public partial class CmdLineArgs
     {
-        public static dynamic s_Argv0Full;
-        public static dynamic s_Argv0Shortened;
-        public static dynamic s_CacheNoCmdDef;
-        public static dynamic s_IsLibraryImport;
     }
     public partial class DispStat
     {
@@ -30,25 +26,8 @@ namespace Siemens.Pvss.Mgr
         public static dynamic HardNoStack(params object[] a) { return null; }
         public static dynamic HardWarning(params object[] a) { return null; }
     }
-    public partial class InvRplAuthGetUserId
-    {
-        public object[] m_CtorArgs;
-        public InvRplAuthGetUserId(params object[] a) { m_CtorArgs = a; }
-    }
-    public partial class InvRplAuthIsUserEnabled
-    {
-        public object[] m_CtorArgs;
-        public InvRplAuthIsUserEnabled(params object[] a) { m_CtorArgs = a; }
-    }
-    public partial class InvRplAuthCheckContext
-    {
-        public object[] m_CtorArgs;
-        public InvRplAuthCheckContext(params object[] a) { m_CtorArgs = a; }
-    }
     public partial class SystemLookup
     {
-        public static dynamic AllSystemsOnline;
-        public static dynamic OwnSystem;
     }
     public partial class InvNotDpManipDelete
     {
@@ -60,16 +39,8 @@ namespace Siemens.Pvss.Mgr
         public object[] m_CtorArgs;
         public InvNotDpManipCreate(params object[] a) { m_CtorArgs = a; }
     }
-    public partial class HelperFormat
-    {
-        public static dynamic Array(params object[] a) { return null; }
-        public static dynamic StringAsIs(params object[] a) { return null; }
-    }
     public partial class Trc_
     {
-        public static dynamic IsVer2(params object[] a) { return null; }
-        public static dynamic VerWithStack(params object[] a) { return null; }
-        public static dynamic eMod;
     }
     public partial class ResolveFilter
     {

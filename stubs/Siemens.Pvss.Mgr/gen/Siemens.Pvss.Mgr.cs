@@ -11,9 +11,6 @@ namespace Siemens.Pvss.Mgr
     public unsafe partial interface IException { }
     public unsafe partial class InvNotDpManipCreate : Siemens.Pvss.Mgr.Types.InvBase { }
     public unsafe partial class InvNotDpManipDelete : Siemens.Pvss.Mgr.Types.InvBase { }
-    public unsafe partial class InvRplAuthCheckContext : Siemens.Pvss.Mgr.Types.InvBase { }
-    public unsafe partial class InvRplAuthGetUserId : Siemens.Pvss.Mgr.Types.InvBase { }
-    public unsafe partial class InvRplAuthIsUserEnabled : Siemens.Pvss.Mgr.Types.InvBase { }
     public unsafe partial interface IDpReply { }
     public unsafe partial interface IDp2Reply { }
     public unsafe partial interface ICnsReply { }

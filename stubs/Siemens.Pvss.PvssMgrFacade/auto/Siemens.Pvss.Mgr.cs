@@ -3,11 +3,8 @@ namespace Siemens.Pvss.Mgr
 {
     public partial class Facade
     {
-        public dynamic IncludeCcomStackServer;
-        public dynamic SessionManager;
         public dynamic doIDpReadQuery(params object[] a) { return null; }
         public dynamic dumpSessionConnectionSubscription(params object[] a) { return null; }
-        public dynamic enqueueReply1(params object[] a) { return null; }
         public dynamic onDistManagerSystemNums(params object[] a) { return null; }
     }
 }

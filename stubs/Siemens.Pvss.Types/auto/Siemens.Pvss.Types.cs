@@ -34,9 +34,7 @@ namespace Siemens.Pvss.Types
     }
     public partial class TxGroupId
     {
-        public dynamic NameDpId;
         public dynamic m_DpIdTxGroup;
-        public dynamic m_NameDpId;
     }
     public partial class TextRef
     {
@@ -45,6 +43,7 @@ namespace Siemens.Pvss.Types
     public partial class MultiStateRef
     {
         public dynamic TxGroupId;
+        public dynamic m_TxGroupId;
     }
     public partial class BitStringRef
     {
@@ -147,18 +146,9 @@ namespace Siemens.Pvss.Types
     }
     public partial class AlertTime
     {
-        public object[] m_CtorArgs;
-        public AlertTime(params object[] a) { m_CtorArgs = a; }
-        public static dynamic Empty;
-        public static dynamic sPvssNullDateTime;
     }
     public partial class CnsView
     {
-    }
-    public partial class TagRpl
-    {
-        public object[] m_CtorArgs;
-        public TagRpl(params object[] a) { m_CtorArgs = a; }
     }
     public partial class TagCnsUpwardsRpl
     {
@@ -167,11 +157,9 @@ namespace Siemens.Pvss.Types
     }
     public partial class StandAlone
     {
-        public static dynamic s_CountLanguages;
     }
     public partial class Variant
     {
-        public static dynamic DataTypeEnum;
         public dynamic DpIdentifierArrayValue;
         public dynamic DpIdentifierValue;
         public dynamic UInt32ArrayValue;

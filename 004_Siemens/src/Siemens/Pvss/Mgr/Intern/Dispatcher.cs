@@ -124,7 +124,7 @@ namespace Siemens.Pvss.Mgr.Intern
                     // FileMode.Create truncates any earlier trace of this manager.
                     // FileShare.ReadWrite lets other processes read the file while it is being
                     // written.
-                    m_Writer                                   = new StreamWriter(new FileStream(String.Format(CultureInfo.InvariantCulture, "{0}Log\\Dispatcher_{1}({2}).log", dirLog, Siemens.Pvss.Mgr.CmdLineArgs.s_Argv0Shortened, HelperResources.getPvssMgrOwnerId(HelperResources.getManLnr())), FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.Default);
+                    m_Writer                                   = new StreamWriter(new FileStream(String.Format(CultureInfo.InvariantCulture, "{0}Log/Dispatcher_{1}({2}).log", dirLog, Siemens.Pvss.Mgr.CmdLineArgs.s_Argv0Shortened, HelperResources.getPvssMgrOwnerId(HelperResources.getManLnr())), FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.Default);
                     m_Writer.WriteLine            ("Usage:  +--------------------------------------------------------------------------------+");
                     m_Writer.WriteLine            ("        | Secify the below shown bits either as '-logDispatcher=<bit set>' cmd line      |");
                     m_Writer.WriteLine            ("        | argument or write them at runtime in the .LogDispatcher DPE of your            |");

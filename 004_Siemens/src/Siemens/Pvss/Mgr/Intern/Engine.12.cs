@@ -138,6 +138,9 @@ namespace Siemens.Pvss.Mgr.Intern
         invSrv.replyOnAbort(PvssMgrException.CreateWithClientMessage(null, PVSSXMgrCompat.eReadResult.IDNotInSystem, invSrv.m_FunctionId));
         return;
       }
+      // The runtime's own view of a type function is its datapoint type, which the store keeps
+      // as the function's elements.
+      if (function.IsType) invSrv.m_FunctionTypeFromPvss = new Function(function);
       contFuncIFuncRead(invSrv, false, function);
     }
   }

@@ -79,12 +79,12 @@ namespace Siemens.Pvss.Mgr.Intern
             StreamWriter srmrts = null;
             try
             {
-                string fname4ReportAll = String.Format(CultureInfo.InvariantCulture, "{0}Log\\ReportMeta.htm", ManagerInfo.s_OnInit.ProjectCurrent.Path);
+                string fname4ReportAll = String.Format(CultureInfo.InvariantCulture, "{0}Log/ReportMeta.htm", ManagerInfo.s_OnInit.ProjectCurrent.Path);
                 // FileMode.Create truncates any earlier report, and FileShare.ReadWrite lets the
                 // file be viewed while it is still being written.
                 srm = new StreamWriter(new FileStream(fname4ReportAll, FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.Default);
                 // Both writers use the system ANSI code page through Encoding.Default, not UTF-8.
-                srmrts = new StreamWriter(new FileStream(String.Format(CultureInfo.InvariantCulture, "{0}Log\\ReportMetaRangeToShort.csv", ManagerInfo.s_OnInit.ProjectCurrent.Path), FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.Default);
+                srmrts = new StreamWriter(new FileStream(String.Format(CultureInfo.InvariantCulture, "{0}Log/ReportMetaRangeToShort.csv", ManagerInfo.s_OnInit.ProjectCurrent.Path), FileMode.Create, FileAccess.Write, FileShare.ReadWrite), Encoding.Default);
                 // The headers are written before any section, so rprtStop must stay last to close
                 // what rprtStart opened.
                 rprtStart(srm, srmrts);
@@ -195,7 +195,7 @@ namespace Siemens.Pvss.Mgr.Intern
 
         internal static unsafe void triggerReportCustomization(InvSrvMngrTriggerInternals invSrv)
         {
-            string fpath = String.Format(CultureInfo.InvariantCulture, "{0}Log\\", ManagerInfo.s_OnInit.ProjectCurrent.Path);
+            string fpath = String.Format(CultureInfo.InvariantCulture, "{0}Log/", ManagerInfo.s_OnInit.ProjectCurrent.Path);
             // Earlier customization reports are removed first. A file that cannot be deleted, for
             // example because it is still open, is skipped so the rebuild goes on.
             string[] fnames = Directory.GetFiles(fpath, "Customization*.htm");
@@ -287,7 +287,7 @@ namespace Siemens.Pvss.Mgr.Intern
             StreamWriter sw = null;
             string fName;
             int retries = 0;
-            fName = String.Format(CultureInfo.InvariantCulture, "{0}Log\\SessConnSub{1}.txt", ManagerInfo.s_OnInit.ProjectCurrent.Path, CmdLineArgs.s_Argv0Full);
+            fName = String.Format(CultureInfo.InvariantCulture, "{0}Log/SessConnSub{1}.txt", ManagerInfo.s_OnInit.ProjectCurrent.Path, CmdLineArgs.s_Argv0Full);
             if (true == File.Exists(fName))
             {
                 // This picks the first free suffix. If SessConnSubX.txt exists, it tries
@@ -296,7 +296,7 @@ namespace Siemens.Pvss.Mgr.Intern
                 while (true == File.Exists(fName))
                 {
                     ++retries;
-                    fName = String.Format(CultureInfo.InvariantCulture, "{0}Log\\SessConnSub{1}({2}).txt", ManagerInfo.s_OnInit.ProjectCurrent.Path, CmdLineArgs.s_Argv0Full, retries);
+                    fName = String.Format(CultureInfo.InvariantCulture, "{0}Log/SessConnSub{1}({2}).txt", ManagerInfo.s_OnInit.ProjectCurrent.Path, CmdLineArgs.s_Argv0Full, retries);
                 }
             }
             Exception excp = null;

@@ -22,6 +22,20 @@ namespace Siemens.Pvss.Mgr.Intern
   /// </summary>
   public partial class Engine
   {
+    /// <summary>
+    /// The engine's patterns: library names ("Lib__Item", the library is the part before "__",
+    /// after an optional "_Kind_" prefix), the characters HTML encoding replaces (with
+    /// htmlEncodeEvaluator), and the property split of references.
+    /// </summary>
+    static Engine()
+    {
+      s_RegexLibrary = new Regex(@"^(?:_[A-Za-z]+_)?(?<lib>[A-Za-z][A-Za-z0-9]*)__", RegexOptions.Compiled);
+      s_RegexHtmlEncode = new Regex(@"(?<lt><)|(?<gt>>)|(?<sp> (?= ))|(?<amp>&)", RegexOptions.Compiled);
+      s_MeHtmlEncode = new MatchEvaluator(htmlEncodeEvaluator);
+      s_RegexSplitAt = new Regex(@"@", RegexOptions.Compiled);
+      s_RegexOpenFunction = new Siemens.Gms.Comm.Regex.RegexOpenFunction();
+    }
+
     // ---------------------------------------------------------------- name resolution
 
     /// <summary>
@@ -34,20 +48,24 @@ namespace Siemens.Pvss.Mgr.Intern
       return DpIdentifier.Resolve(name);
     }
 
-    /// <summary>Resolves a name relative to a system; a name without system gets the given one.</summary>
-    internal static DpIdentifier resolveNameSmart(string name, string system, string appendix, object conf, object details, object attributes)
+    /// <summary>
+    /// Resolves a reference given as its parts: the base (system and datapoint), an element or
+    /// property appendix, and the config, detail and attribute. The full name is used for
+    /// messages only.
+    /// </summary>
+    internal static DpIdentifier resolveNameSmart(string name, string baseName, string appendix, string conf, string details, string attributes)
     {
-      string full = name;
-      if (!String.IsNullOrEmpty(system) && full.IndexOf(':') < 0) full = system.TrimEnd(':') + ":" + full;
-      if (!String.IsNullOrEmpty(appendix)) full += appendix;
-      return resolveName(full);
+      string element = baseName ?? String.Empty;
+      if (!String.IsNullOrEmpty(appendix)) element += appendix.StartsWith(".", StringComparison.Ordinal) ? appendix : "." + appendix;
+      if (!String.IsNullOrEmpty(conf)) element += ":" + conf + "." + details + "." + (String.IsNullOrEmpty(attributes) ? "_value" : attributes);
+      return resolveName(element);
     }
 
     /// <summary>Resolves an alias (a CNS path or a datapoint alias) to the datapoint that carries it.</summary>
-    internal static DpIdentifier resolveAlias(string name, string alias, object conf, object details, object attributes)
+    internal static DpIdentifier resolveAlias(string name, string alias, string conf, string details, string attributes)
     {
       string dp = global::DpStore.FindByAlias(alias);
-      return null == dp ? null : resolveName(dp);
+      return null == dp ? new DpIdentifier(name) { _isEmpty = true } : resolveNameSmart(name, dp, null, conf, details, attributes);
     }
 
     /// <summary>Resolves a CNS node name to the datapoint it links; returns null when there is none.</summary>

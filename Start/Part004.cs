@@ -1,0 +1,199 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using Siemens.Gms.Mgr.Func;
+using Siemens.Pvss.Mgr;
+using Siemens.Pvss.Mgr.Alert;
+using Siemens.Pvss.Mgr.Auth;
+using Siemens.Pvss.Mgr.Cns;
+using Siemens.Pvss.Mgr.Dp;
+using Siemens.Pvss.Mgr.Intern;
+using Siemens.Pvss.Mgr.Mngr;
+using Siemens.Pvss.Mgr.Types;
+using Siemens.Pvss.Types;
+
+namespace Start
+{
+    /// <summary>
+    /// 004: the datapoint manager engine. The start does the manager host's part: it loads the project's
+    /// datapoint store (&lt;project&gt;/dp.txt), creates the engine, initialises it from a command line, starts
+    /// it as a desktop manager, and sends each request through the facade to the dispatcher thread.
+    /// </summary>
+    public static class Part004
+    {
+        static readonly TimeSpan c_Wait = TimeSpan.FromSeconds(20);
+
+        /// <summary>Loads the project and initialises the engine (resource init, then desktop init, which starts the dispatcher).</summary>
+        public static Engine Init(string project, params string[] args)
+        {
+            string store = Path.Combine(project, "dp.txt");
+            if (File.Exists(store)) DpStore.Load(store);
+            DpIdentifier.ExistsResolver = DpStore.Exists;
+            Directory.CreateDirectory(Path.Combine(project, "Log"));
+            // The manager's project info, as the host hands it over on start.
+            ManagerInfo.s_OnInit.ProjectCurrent = new ManagerInfo.ProjectInfo(Path.GetFullPath(project).TrimEnd('/') + "/");
+            Engine engine = Engine.Singleton;
+            Facade.Singleton.m_Engine = engine;
+            string trace = null;
+            string rc = engine.pmeBlResourceInit(string.Join(" ", new[] { "-proj", project }.Concat(args)), ref trace);
+            if (rc != null) throw new ArgumentException(rc);
+            Console.WriteLine("init: " + trace);
+            engine.pmeBlInitDesktop(new InvSrvMngrInitDesktop());
+            Console.WriteLine("dispatcher: " + PvssManager.s_DispatchRunning);
+            return engine;
+        }
+
+        /// <summary>Sends a request through the facade and waits for its reply; prints an abort.</summary>
+        public static T Send<T>(eInvInterface e1, T inv) where T : InvBase
+        {
+            Facade.Singleton.enqueue(e1, inv);
+            if (!inv.waitDone(c_Wait)) throw new TimeoutException(e1 + " got no reply");
+            if (inv.PmEx != null) Console.WriteLine("aborted: " + inv.PmEx.ErrorExpanded);
+            return inv;
+        }
+
+        static void Register()
+        {
+            Program.Add("pvss-lifecycle", "<project> [-arg=value ...]", "004: init the engine from a command line, start the dispatcher, terminate", a =>
+            {
+                Engine engine = Init(a[0], a.Skip(1).ToArray());
+                engine.pmeBlWithoutOcs(eInvInterface.IMngrTerminateDesktop, new InvSrvMngrTerminateDesktop());
+                Thread.Sleep(200);
+                Console.WriteLine("after terminate: " + PvssManager.s_DispatchRunning);
+                return 0;
+            });
+            Program.Add("pvss-sessions", "<project> <sessions> <remove>", "004: start web sessions (licence-counted), remove some; print the web-client count", a =>
+            {
+                Engine engine = Init(a[0]);
+                var guids = new List<Guid>();
+                for (int i = 0; i < int.Parse(a[1]); i++)
+                {
+                    var web = new InvSrvMngrInitWeb { m_GuidSession = Guid.NewGuid(), m_IncludeForLicenceCounting = true };
+                    engine.pmeBlWithoutOcs(eInvInterface.IMngrInitWeb, web);
+                    engine.pmeWcfSessionAdd((Guid)web.m_GuidSession);
+                    guids.Add((Guid)web.m_GuidSession);
+                }
+                Console.WriteLine("web clients: " + DpStore.Get(ManagerInfo.OnInit.DotNetMngrDp + ".WebClients"));
+                foreach (Guid g in guids.Take(int.Parse(a[2]))) engine.pmeWcfSessionRemove(g, true);
+                Console.WriteLine("web clients: " + DpStore.Get(ManagerInfo.OnInit.DotNetMngrDp + ".WebClients"));
+                return 0;
+            });
+            Program.Add("pvss-throttle", "<project> <facadeWeightMax> <requests>", "004: queue trace requests; print how many the dispatcher ran per time slice", a =>
+            {
+                Engine engine = Init(a[0], "-dispatchFacadeWeightMax=" + a[1]);
+                var list = new List<InvTraceMark>();
+                for (int i = 0; i < int.Parse(a[2]); i++) { var m = new InvTraceMark { m_Text = "mark " + i }; list.Add(m); Facade.Singleton.enqueue(eInvInterface.ITraceMark, m); }
+                Thread.Sleep(1000);
+                Console.WriteLine("slices: " + string.Join(",", Facade.Singleton.m_Slices));
+                Console.WriteLine("more allowed: " + engine.pmeMorePvssRequestAllowed());
+                return 0;
+            });
+            Program.Add("pvss-dp", "<project> resolve <name> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value>", "004: datapoint services", a =>
+            {
+                Init(a[0]);
+                switch (a[1])
+                {
+                    case "resolve":
+                        var r = Send(eInvInterface.IDpResolveDp, new InvSrvDpResolve { m_DpIdentifier = new DpIdentifier(a[2]) });
+                        DpIdentifier id = r.m_DpIdentifier;
+                        Console.WriteLine("resolved: " + id + (id.IsEmpty || !DpStore.Exists(id.Name) ? " (no such datapoint)" : ""));
+                        break;
+                    case "tags":
+                        var t = Send(eInvInterface.IDpReadTag, new InvSrvDpReadTag { m_ArrDpId = a.Skip(2).Select(n => new DpIdentifier(n)).ToArray(), m_Keys = new HashSet<string>() });
+                        foreach (var rpl in (TagRpl[])t.m_ArrTagRpl) Console.WriteLine(rpl);
+                        break;
+                    case "copy":
+                        Send(eInvInterface.IDp2CopyDp, new InvSrvDp2CopyDp { m_DpSource = new DpIdentifier(a[2]), m_DpDestination = new DpIdentifier(a[3]) });
+                        foreach (string n in DpStore.Names(a[3] + ".*")) Console.WriteLine(n + " = " + DpStore.Get(n));
+                        break;
+                    case "subscribe":
+                        var cov = Send(eInvInterface.IDpCov, new InvSrvDpCov { m_DpIdentifiers = new[] { new DpIdentifier(a[2]) } });
+                        DpStore.Set(a[2], a[3]);
+                        foreach (object n in cov.m_Notifications) Console.WriteLine("changed: " + n);
+                        break;
+                }
+                return 0;
+            });
+            Program.Add("pvss-cns", "<project> views | nodes <pattern> | alias <path> | persist <path> <dp>", "004: name-service views and nodes", a =>
+            {
+                Init(a[0]);
+                switch (a[1])
+                {
+                    case "views":
+                        var v = Send(eInvInterface.ICnsResolveViews, new InvSrvCnsResolveViews());
+                        foreach (var view in (CnsView[])v.m_CnsViewsResolved) Console.WriteLine("view: " + view);
+                        break;
+                    case "nodes":
+                    case "alias":
+                        var n = Send(eInvInterface.ICnsResolveNodes, new InvSrvCnsResolveNodes { m_Kind = a[1] == "nodes" ? InvSrvCnsResolveNodes.eKind.ByPattern : InvSrvCnsResolveNodes.eKind.ByData, m_Pattern = a[2], m_Path = a[2] });
+                        foreach (CnsTreeNode[] path in (List<CnsTreeNode[]>)n.m_Nodes) Console.WriteLine("node: " + string.Join(" / ", path.Select(x => x.ToString())));
+                        break;
+                    case "persist":
+                        Send(eInvInterface.ICnsPersist, new InvSrvCnsPersist { m_CnsTreeNode = new CnsTreeNode(a[2], new DpIdentifier(a[3])) });
+                        Console.WriteLine("linked: " + DpStore.CnsLinkedDp(a[2]));
+                        break;
+                }
+                return 0;
+            });
+            Program.Add("pvss-func", "<project> read <type|semantic> <name> | list", "004: function model: read a function, list the type functions", a =>
+            {
+                Init(a[0]);
+                if (a[1] == "list")
+                {
+                    foreach (FunctionId id in Cache.InternalGetFunctionIds(1u, true, true)) Console.WriteLine("function: " + id);
+                    return 0;
+                }
+                var kind = a[2] == "semantic" ? FunctionId.eFunction.Semantic : FunctionId.eFunction.Type;
+                var f = Send(eInvInterface.IFuncRead, new InvSrvFuncRead { m_FunctionId = new FunctionId(1u, a[3], kind) });
+                if (f.m_Function != null)
+                    foreach (PropertyBase p in ((Function)f.m_Function).Values) Console.WriteLine("property: " + p);
+                return 0;
+            });
+            Program.Add("pvss-alert", "<project> <dp.el> <value>", "004: subscribe to alerts, change a value; print the notifications", a =>
+            {
+                Init(a[0]);
+                var al = Send(eInvInterface.IAlertCov, new InvSrvAlertCov());
+                DpStore.Set(a[1], a[2]);
+                foreach (object n in al.m_Notifications) Console.WriteLine("alert: " + n);
+                return 0;
+            });
+            Program.Add("pvss-auth", "<project> userid | enabled <user> | context <session>", "004: authorization: user id, user enabled, context check", a =>
+            {
+                Init(a[0]);
+                switch (a[1])
+                {
+                    case "userid": Console.WriteLine("user id: " + Send(eInvInterface.IAuthGetUserId, new InvSrvAuthGetUserId()).m_Result); break;
+                    case "enabled": Console.WriteLine("enabled: " + Send(eInvInterface.IAuthIsUserEnabled, new InvSrvAuthIsUserEnabled { m_UserId = ushort.Parse(a[2]) }).m_Result); break;
+                    case "context":
+                        Facade.Singleton.IncludeCcomStackServer = true;
+                        Guid g = Guid.Parse(a[2]);
+                        Facade.Singleton.SessionManager.m_Sessions[g] = "session";
+                        var ctx = new ContextOperation { SessionId = g, m_Signature = g.ToString("N") };
+                        Console.WriteLine("valid: " + Send(eInvInterface.IAuthCheckContext, new InvSrvAuthCheckContext { m_ContextToCheck = ctx }).m_Result);
+                        break;
+                }
+                return 0;
+            });
+            Program.Add("pvss-trigger", "<project> <trigger>", "004: maintenance trigger (ReportFunction, CheckTypeFunction, ...); reports go to <project>/Log", a =>
+            {
+                Engine engine = Init(a[0]);
+                var t = new InvSrvMngrTriggerInternals { m_TriggerEnum = (eTrigger)Enum.Parse(typeof(eTrigger), a[1]) };
+                Send(eInvInterface.IMngrTriggerInternals, t);
+                Console.WriteLine("result: " + t.m_Result);
+                foreach (string f in Directory.GetFiles(Path.Combine(a[0], "Log"))) Console.WriteLine("file: " + Path.GetFileName(f));
+                return 0;
+            });
+            Program.Add("pvss-trace", "<project> <session> <text>", "004: trace a text for a session and mark the trace", a =>
+            {
+                Engine engine = Init(a[0]);
+                // Trace requests get no reply; the facade hands them to the engine without operation context.
+                engine.pmeBlWithoutOcs(eInvInterface.ITraceTrace, new InvTraceTrace { m_SessionName = a[1], m_Text = a[2] });
+                engine.pmeBlWithoutOcs(eInvInterface.ITraceMark, new InvTraceMark { m_Text = "mark" });
+                foreach (string l in TrcWrp.s_Lines.Where(l => l.StartsWith("TRC") || l.StartsWith("MARK"))) Console.WriteLine(l);
+                return 0;
+            });
+        }
+    }
+}

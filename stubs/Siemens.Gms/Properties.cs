@@ -1,0 +1,35 @@
+// Stand-in: the function model's typed properties (ranges, defaults, unit and state texts) and the factory by data type.
+using System;
+using Siemens.Pvss.Types;
+
+namespace Siemens.Gms.Mgr.Func
+{
+    public partial class PropertyGmsBool { public bool Default; public TextRef False; public TextRef True; }
+    public partial class PropertyGmsInt { public int Min = int.MinValue; public int Max = int.MaxValue; public int Default; public TextRef Unit; }
+    public partial class PropertyGmsUint { public uint Min = 0; public uint Max = uint.MaxValue; public uint Default; public TextRef Unit; }
+    public partial class PropertyGmsReal { public double Min = double.MinValue; public double Max = double.MaxValue; public double Default; public TextRef Unit; }
+    public partial class PropertyGmsEnum { public uint Min = 0; public uint Max = uint.MaxValue; public uint Default; public MultiStateRef MultiStateRef; }
+    public partial class PropertyGmsBitString { public BitStringRef BitStringRef; }
+
+    public partial class PropertyBase
+    {
+        /// <summary>A property of the class that belongs to the data type.</summary>
+        public static PropertyBase Create(string name, eGmsDataType type)
+        {
+            PropertyBase p;
+            switch (type)
+            {
+                case eGmsDataType.Bool: p = new PropertyGmsBool(); break;
+                case eGmsDataType.Int32: case eGmsDataType.Int64: p = new PropertyGmsInt(); break;
+                case eGmsDataType.Uint32: case eGmsDataType.Uint64: p = new PropertyGmsUint(); break;
+                case eGmsDataType.Float: case eGmsDataType.Real: p = new PropertyGmsReal(); break;
+                case eGmsDataType.Map: p = new PropertyGmsEnum(); break;
+                case eGmsDataType.Bit32: case eGmsDataType.Bit64: p = new PropertyGmsBitString(); break;
+                default: p = new PropertyBase(); break;
+            }
+            p.m_Name = name;
+            p.m_GmsDataType = type;
+            return p;
+        }
+    }
+}

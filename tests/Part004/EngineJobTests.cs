@@ -1,0 +1,157 @@
+using System;
+using System.Diagnostics;
+using System.IO;
+using Xunit;
+
+namespace Tests.Part004
+{
+    /// <summary>
+    /// 004's jobs, each run from the start as its own manager process (the engine is a process-wide
+    /// singleton) on a copy of the example project.
+    /// </summary>
+    public class EngineJobTests
+    {
+        static string Project()
+        {
+            string dir = Path.Combine(Path.GetTempPath(), "p004-" + Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(dir);
+            File.Copy(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Part004", "dp.txt"), Path.Combine(dir, "dp.txt"));
+            return dir;
+        }
+
+        // The start from the test's own folder (the runner may load the assemblies from a shadow copy).
+        static readonly string Exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(typeof(Start.Program).Assembly.Location));
+
+        static string Run(params string[] args)
+        {
+            string exe = Exe;
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
+            { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
+            using (var p = Process.Start(psi))
+            {
+                string err = null;
+                p.ErrorDataReceived += (s, e) => err += e.Data + "\n";
+                p.BeginErrorReadLine();
+                string output = p.StandardOutput.ReadToEnd();
+                Assert.True(p.WaitForExit(60000), "start did not end");
+                Assert.True(0 == p.ExitCode, output + err);
+                return output;
+            }
+        }
+
+        [Fact]
+        public void LifecycleStartsAndStopsTheDispatcher()
+        {
+            string o = Run("pvss-lifecycle", Project(), "-timeoutDispatcherStart=10");
+            Assert.Contains("timeoutDispatcherStart=10", o);
+            Assert.Contains("dispatcher: RUNNING", o);
+            Assert.Contains("after terminate: STOPPED", o);
+        }
+
+        [Fact]
+        public void UnknownCommandLineArgumentFailsTheInit()
+        {
+            string exe = Exe;
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + exe + "\" pvss-lifecycle \"" + Project() + "\" -bogus=1") { RedirectStandardError = true, RedirectStandardOutput = true, UseShellExecute = false });
+            string err = p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(1, p.ExitCode);
+            Assert.Contains("unknown arguments: -bogus=1", err);
+        }
+
+        [Fact]
+        public void WebSessionsAreCountedUpAndDown()
+        {
+            string o = Run("pvss-sessions", Project(), "3", "1");
+            Assert.Contains("web clients: 3\n", o);
+            Assert.Contains("web clients: 2\n", o);
+        }
+
+        [Fact]
+        public void ThrottlerLimitsRequestsPerSlice()
+        {
+            string o = Run("pvss-throttle", Project(), "2", "5");
+            Assert.Contains("slices: 2,2,1", o);
+            Assert.Contains("more allowed: True", o);
+        }
+
+        [Fact]
+        public void DatapointResolveTagsCopyAndSubscribe()
+        {
+            string proj = Project();
+            Assert.Contains("resolved: System1:Pump1.Speed\n", Run("pvss-dp", proj, "resolve", "System1:Pump1.Speed"));
+            Assert.Contains("resolved: Pump1\n", Run("pvss-dp", proj, "resolve", "@PumpNorth"));
+            Assert.Contains("(no such datapoint)", Run("pvss-dp", proj, "resolve", "System1:Nope.X"));
+            string tags = Run("pvss-dp", proj, "tags", "Pump1", "Nope");
+            Assert.Contains("Pump1: Location=Hall A, Vendor=Acme", tags);
+            Assert.Contains("Nope: error", tags);
+            Assert.Contains("Pump3.Speed = 1200", Run("pvss-dp", proj, "copy", "Pump1", "Pump3"));
+            Assert.Contains("changed: Pump1.Speed=1500", Run("pvss-dp", proj, "subscribe", "Pump1.Speed", "1500"));
+        }
+
+        [Fact]
+        public void SubscribingToAMissingDatapointIsAborted()
+        {
+            string o = Run("pvss-dp", Project(), "subscribe", "Nope.X", "1");
+            Assert.Contains("aborted:", o);
+            Assert.DoesNotContain("changed:", o);
+        }
+
+        [Fact]
+        public void NameServiceViewsNodesAndPersist()
+        {
+            string proj = Project();
+            Assert.Contains("view: Plant", Run("pvss-cns", proj, "views"));
+            string nodes = Run("pvss-cns", proj, "nodes", "Plant/Hall A/*");
+            Assert.Contains("node: Plant/Hall A/Pump1 -> Pump1", nodes);
+            Assert.DoesNotContain("Pump2", nodes);
+            Assert.Contains("linked: Pump3", Run("pvss-cns", proj, "persist", "Plant/Hall C/Pump3", "Pump3"));
+        }
+
+        [Fact]
+        public void FunctionModelReadsAFunction()
+        {
+            string o = Run("pvss-func", Project(), "read", "type", "Pump");
+            Assert.DoesNotContain("aborted", o);
+            Assert.Contains("property: Speed:Int32", o);
+            Assert.Contains("property: Running:Bool", o);
+            Assert.Contains("aborted:", Run("pvss-func", Project(), "read", "type", "Missing"));
+        }
+
+        [Fact]
+        public void AlertSubscriptionIsNotified()
+        {
+            Assert.Contains("alert: Valve1.Position=40", Run("pvss-alert", Project(), "Valve1.Position", "40"));
+        }
+
+        [Fact]
+        public void AuthorizationUsersAndContexts()
+        {
+            string proj = Project();
+            Assert.Contains("enabled: True", Run("pvss-auth", proj, "enabled", "7"));
+            Assert.Contains("enabled: False", Run("pvss-auth", proj, "enabled", "9"));
+            Assert.Contains("user id: 0", Run("pvss-auth", proj, "userid"));
+            Assert.Contains("valid: True", Run("pvss-auth", proj, "context", Guid.NewGuid().ToString()));
+        }
+
+        [Fact]
+        public void ReportFunctionWritesTheReportUnderLog()
+        {
+            string proj = Project();
+            string o = Run("pvss-trigger", proj, "ReportFunction");
+            Assert.DoesNotContain("aborted", o);
+            string html = File.ReadAllText(Path.Combine(proj, "Log", "ReportMeta.htm"));
+            Assert.Contains("name='F-Pump'", html);
+            Assert.Contains("name='F-PumpStation'", html);
+            Assert.Contains("name='T-_TxGroup_States'", html);
+        }
+
+        [Fact]
+        public void TraceWritesTheSessionText()
+        {
+            string o = Run("pvss-trace", Project(), "S1", "hello");
+            Assert.Contains("TRC: [S1] hello", o);
+            Assert.Contains("MARK: mark", o);
+        }
+    }
+}
