@@ -3,7 +3,6 @@ namespace Siemens.Automation.Archiving
 {
     public partial class ArchivingServiceFacade
     {
-        public static global::Siemens.Automation.Archiving.IDirectoryArchivingHelper DirectoryArchivingHelper { get; set; }
     }
     public partial interface ICompileDataProvider
     {

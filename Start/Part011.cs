@@ -1,0 +1,105 @@
+#if P011
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
+using Siemens.Automation.OnlineAccess.OnlineInterface.Custom;
+using Siemens.Welrator.Hmi.Transfer;
+using Siemens.Welrator.Hmi.Transfer.Browsing;
+using Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces;
+using Siemens.Welrator.Hmi.Transfer.InternalDownloadBL;
+using Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData;
+using Siemens.Welrator.Hmi.Transfer.ScsFacade;
+
+namespace Start
+{
+    /// <summary>011: the HMI transfer plug-in. The start does the host's part: it loads the plug-in's DLCs by class name,
+    /// hands in the boards, process states and files a host would, and prints what the plug-in answers.</summary>
+    public static class Part011
+    {
+        internal const string Assembly011 = "Siemens.Welrator.Hmi.Transfer";
+
+        /// <summary>Creates a DLC of the plug-in by its class name and attaches it, as the host's DLC manager does.</summary>
+        public static T LoadDlc<T>(string className) where T : class
+        {
+            Type type = Type.GetType(className + ", " + Assembly011, true);
+            IDlc dlc = (IDlc)Activator.CreateInstance(type, true);
+            dlc.Attach(new WorkingContext(true, default(WorkingContextEnvironment), "p011"));
+            return dlc as T;
+        }
+
+        /// <summary>A local board of the online access, as the host lists them.</summary>
+        public sealed class Board : IOamLocalBoard
+        {
+            public string Name { get; set; }
+            public int Number { get; set; }
+            public string BoardType { get; set; }
+            public List<IOamConfiguration> Configurations { get; } = new List<IOamConfiguration>();
+        }
+
+        /// <summary>The process state a download shows its progress in.</summary>
+        public sealed class ProcessStateView : IDomainServiceProcessState
+        {
+            public readonly List<string> Shown = new List<string>();
+            public event Siemens.Welrator.Hmi.Transfer.TransferProxies.ProcessStateEventHandler ProcessStateChangedEvent;
+            public void IncreaseProgressValue(IDownload downloadBL, long value) { }
+            public string ActionInfo { get { return Shown.LastOrDefault(); } set { Shown.Add(value); } }
+            public ProcessState ActualProcessState { get { return ProcessState.Ok; } }
+        }
+
+        static void Register()
+        {
+            Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
+            {
+                IFileValidator[] validators = { new ComfortBackupFileValidator(), new ComfortImageFileValidator(), new SmaRTBackupFileValidator(), new SmaRTImageFileValidator() };
+                foreach (string file in a)
+                {
+                    byte[] data = File.ReadAllBytes(file);
+                    string[] accepted = validators.Where(v => v.HasValidName(Path.GetFileName(file)) && v.HasValidContent(data)).Select(v => v.GetType().Name).ToArray();
+                    Console.WriteLine(Path.GetFileName(file) + ": " + (accepted.Length == 0 ? "no validator" : string.Join(", ", accepted)));
+                }
+                return 0;
+            });
+            Program.Add("p011-oam", "<extensionId> <boardType> [boardName]", "011: the custom online-access extensions the transfer's service hands the host for a board", a =>
+            {
+                IServiceProvider service = LoadDlc<IServiceProvider>("Siemens.Welrator.Hmi.Transfer.HmiCustomService");
+                var configurations = (IOamConfigurationExtensionProvider)service.GetService(typeof(IOamConfigurationExtensionProvider));
+                var board = new Board { Name = a.Length > 2 ? a[2] : a[1], Number = 1, BoardType = a[1] };
+                foreach (IOamConfigurationExtension extension in configurations.ScanConfigurationExtensions(a[0], board))
+                    Console.WriteLine("configuration " + extension.GetType().Name + " type " + extension.ConfigurationType + " protocol " + extension.ProtocolTypeName);
+                var boards = (IOamBoardExtensionProvider)service.GetService(typeof(IOamBoardExtensionProvider));
+                foreach (IOamBoardExtension extension in boards.ScanBoardExtensions(a[0]))
+                    Console.WriteLine("board " + extension.BoardType + " #" + extension.Number + " virtual " + extension.GetAttributeValue("IsVirtual"));
+                return 0;
+            });
+            Program.Add("p011-progress", "<serverMessageCode>...", "011: the progress message handler of the factory shows each session message in the process state", a =>
+            {
+                var factory = LoadDlc<IMessageHandlerFactory>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessageHandlerFactory");
+                var state = new ProcessStateView();
+                IMessageHandler handler = factory.CreateProgressMessageHandler(state, action => action(), null, null, null, null);
+                foreach (string code in a)
+                    handler.Handle((ScsServerTransferMessageCode)Enum.Parse(typeof(ScsServerTransferMessageCode), code), new string[0]);
+                foreach (string shown in state.Shown)
+                    Console.WriteLine("progress: " + shown);
+                return 0;
+            });
+            Program.Add("p011-zip", "<folder> <zip>", "011: zips a transfer folder as the transfer archive does", a =>
+            {
+                ZipErrorCode result = DownloadUtils.ZipFolder(a[0], a[1]);
+                Console.WriteLine("zip " + result + (File.Exists(a[1]) ? " " + new FileInfo(a[1]).Length + " bytes" : ""));
+                return result == ZipErrorCode.OK ? 0 : 1;
+            });
+            Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
+            {
+                IRuntimeCompilerFamilyData data = RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(a[0]);
+                Console.WriteLine(data.GetType().Name + " process " + data.Processname + " scada " + data.IsScada + " runtime " + data.GetRuntimeType(null));
+                return 0;
+            });
+        }
+    }
+}
+#endif
