@@ -42,6 +42,15 @@ namespace Start
                 Console.WriteLine(version + " (major " + version.Major + ", minor " + version.Minor + ")");
                 return 0;
             });
+            Program.Add("plclib-compare", "<V<major>.<minor>> <V<major>.<minor>>", "015: order two library display versions as the library content does", a =>
+            {
+                int major, minor;
+                Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager.DisplayVersionToMajorMinorVersions(a[0], out major, out minor);
+                int order = Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager.CompareDisplayVersions(a[0], a[1]);
+                Console.WriteLine(Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager.MajorMinorVersionToDisplayVersion(major, minor)
+                                  + (order > 0 ? " > " : order < 0 ? " < " : " = ") + a[1]);
+                return 0;
+            });
             Program.Add("plclib-guid", "<library name | guid>", "015: the GUID of a system library name, or the name of a GUID", a =>
             {
                 Guid guid;

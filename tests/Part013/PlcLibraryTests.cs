@@ -41,6 +41,15 @@ namespace Tests.Part013
         }
 
         [Fact]
+        public void DisplayVersionsCompareNumerically()
+        {
+            Assert.Equal(1, Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager.CompareDisplayVersions("V01.10", "V01.09"));
+            Assert.Equal(-1, Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager.CompareDisplayVersions("V1.9", "V2.0"));
+            Assert.Equal(0, Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager.CompareDisplayVersions("V2.3", "V02.03"));
+            Assert.Throws<IndexOutOfRangeException>(() => Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager.CompareDisplayVersions("2.3", "V2.3"));
+        }
+
+        [Fact]
         public void LibraryNamesMapToGuids()
         {
             Guid modbus = LibraryGuidMapper.GetGuid("MODBUS_TCP");
