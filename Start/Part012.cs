@@ -89,7 +89,7 @@ namespace Start
                     System.Windows.Forms.Application.DoEvents();
                     foreach (System.Windows.Forms.TreeNode k in n.Nodes) open.Enqueue(k);
                 }
-                foreach (System.Windows.Forms.TreeNode n in All(tree.Nodes))
+                foreach (System.Windows.Forms.TreeNode n in All(tree.Nodes).Where(n => n.Text.Length > 0))
                 {
                     tree.SelectedNode = n;
                     System.Windows.Forms.Application.DoEvents();
@@ -260,6 +260,33 @@ namespace Start
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
                     PrintBrowser(browser);
+                    form.Close();
+                }
+                return 0;
+            });
+
+            Program.Add("idb-browse-opcua", "<endpoint-url> <variable-path>...", "012: install an OPC UA server with the given variables (a/b/c) on this machine and list them in the OPC UA browsers", a =>
+            {
+                Opc.Ua.InstalledServers.Install(a[0], a.Skip(1).ToDictionary(v => v, v => "Double"));
+                IdbLink m = NewLink("", DatabaseOptions.MySQL, 0);
+                m.Link.RemoveLink(LinkData.Provider, m.Provider);
+                m.Provider = OPCUAProviderData.CreateInstance(m.Context, m.Link);
+                m.Link.AddLink(LinkData.Provider, m.Provider);
+                var ua = (IOPCUAServerData)m.Provider.GetAttributeSet(typeof(IOPCUAServerData), true);
+                ua.OPCSelectedServer = a[0];
+                ua.SecurityPolicy = "http://opcfoundation.org/UA/SecurityPolicy#None";
+                ua.MessageSecurityMode = "None";
+                ICoreObject connection = OPCUAProviderConnectionData.CreateInstance(m.Context, m.ConnectionList);
+                using (var form = new System.Windows.Forms.Form { Width = 800, Height = 600 })
+                {
+                    var servers = new OpcUAServerBrowser(m.Settings) { Dock = System.Windows.Forms.DockStyle.Left };
+                    var items = new OpcUAItemBrowser(a[0], connection, Siemens.Automation.Basics.StandInWorkingContext.Create()) { Dock = System.Windows.Forms.DockStyle.Fill };
+                    form.Controls.Add(items);
+                    form.Controls.Add(servers);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    PrintBrowser(servers);
+                    PrintBrowser(items);
                     form.Close();
                 }
                 return 0;

@@ -11,18 +11,4 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.Common
     {
         public dynamic ServerState { get; set; }
     }
-    public partial class OpcUaDataAccessClientAPI
-    {
-        public dynamic BrowseRoot(params object[] args) { return null; }
-        public dynamic Disconnect(params object[] args) { return null; }
-        public dynamic GetEndpoints(params object[] args) { return null; }
-        public static dynamic GetSecurityPolicy(params object[] args) { return null; }
-        public static dynamic GetSecurityMode(params object[] args) { return null; }
-        public dynamic GetMatchingEndpoint(params object[] args) { return null; }
-        public dynamic Session { get; set; }
-        public dynamic Connect(params object[] args) { return null; }
-        public dynamic BrowseNode(params object[] args) { return null; }
-        public dynamic ReadNode(params object[] args) { return null; }
-        public dynamic FindServers(params object[] args) { return null; }
-    }
 }

@@ -59,11 +59,11 @@ namespace Siemens.Automation.UI.Controls
             Style = style;
             if (style != null && style.FolderOpenedIconIndex >= 0) ShowExpandCollapseArrowAlways = true;
         }
-        /// <summary>A folder-like node (group, branch, folder) can be expanded before its children are known.</summary>
+        /// <summary>A folder-like node (group, branch, folder, or an object styled as a folder) can be expanded before its children are known.</summary>
         public TreeNode(string text, StyleInfo style, TreeViewNodeType nodeType) : base(text)
         {
             Style = style;
-            if (nodeType != TreeViewNodeType.Item && nodeType != TreeViewNodeType.Object) ShowExpandCollapseArrowAlways = true;
+            if (nodeType != TreeViewNodeType.Item && (nodeType != TreeViewNodeType.Object || (style != null && style.FolderOpenedIconIndex >= 0))) ShowExpandCollapseArrowAlways = true;
         }
     }
 }

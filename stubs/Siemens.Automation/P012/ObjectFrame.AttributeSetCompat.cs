@@ -8,17 +8,17 @@ namespace Siemens.Automation.ObjectFrame.Private
         private readonly Dictionary<string, object> m_Extra = new Dictionary<string, object>();
         private T GetExtra<T>(string name) { object v; return m_Extra.TryGetValue(name, out v) ? (T)v : default(T); }
         dynamic IAttributeSet.OriginalLibrary { get { return GetExtra<object>("OriginalLibrary"); } set { m_Extra["OriginalLibrary"] = value; } }
-        dynamic IAttributeSet.VersionId { get { return GetExtra<object>("VersionId"); } set { m_Extra["VersionId"] = value; } }
         dynamic IAttributeSet.TemplateParameter { get { return GetExtra<object>("TemplateParameter"); } set { m_Extra["TemplateParameter"] = value; } }
         dynamic IAttributeSet.LibParameter { get { return GetExtra<object>("LibParameter"); } set { m_Extra["LibParameter"] = value; } }
+        bool IAttributeSet.Default { get { return GetExtra<bool>("Default"); } set { m_Extra["Default"] = value; } }
         dynamic IAttributeSet.MajorVersion { get { return GetExtra<object>("MajorVersion"); } set { m_Extra["MajorVersion"] = value; } }
         dynamic IAttributeSet.MinorVersion { get { return GetExtra<object>("MinorVersion"); } set { m_Extra["MinorVersion"] = value; } }
         dynamic IAttributeSet.SubminorVersion { get { return GetExtra<object>("SubminorVersion"); } set { m_Extra["SubminorVersion"] = value; } }
         dynamic IAttributeSet.Version { get { return GetExtra<object>("Version"); } set { m_Extra["Version"] = value; } }
-        bool IAttributeSet.Default { get { return GetExtra<bool>("Default"); } set { m_Extra["Default"] = value; } }
         dynamic IAttributeSet.BlockType { get { return GetExtra<object>("BlockType"); } set { m_Extra["BlockType"] = value; } }
-        string IAttributeSet.OriginalPartName { get { return GetExtra<string>("OriginalPartName"); } set { m_Extra["OriginalPartName"] = value; } }
+        dynamic IAttributeSet.VersionId { get { return GetExtra<object>("VersionId"); } set { m_Extra["VersionId"] = value; } }
         dynamic IAttributeSet.TypeObjectId { get { return GetExtra<object>("TypeObjectId"); } set { m_Extra["TypeObjectId"] = value; } }
+        string IAttributeSet.OriginalPartName { get { return GetExtra<string>("OriginalPartName"); } set { m_Extra["OriginalPartName"] = value; } }
         int IAttributeSet.Number { get { return GetExtra<int>("Number"); } set { m_Extra["Number"] = value; } }
         dynamic IAttributeSet.CoreObject { get { return CoreObject; } set { } }
         bool IAttributeSet.HasNamespace { get { return GetExtra<bool>("HasNamespace"); } set { m_Extra["HasNamespace"] = value; } }
