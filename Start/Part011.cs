@@ -93,6 +93,22 @@ namespace Start
                 Console.WriteLine("zip " + result + (File.Exists(a[1]) ? " " + new FileInfo(a[1]).Length + " bytes" : ""));
                 return result == ZipErrorCode.OK ? 0 : 1;
             });
+            Program.Add("p011-osupdate", "<deviceMapping.xml> <deviceIp> [image]", "011: OS update of a panel through the maintenance tool, then waits for the panel to answer", a =>
+            {
+                var mapping = new DeviceMapping(Path.GetFullPath(a[0]));
+                IESFirmwareInstaller installer = new ESFirmwareInstallerPS(mapping, "LOG", "ETHERNET", a[1]);
+                if (a.Length > 2)
+                    installer.ImageFilePath = a[2];
+                var factory = LoadDlc<IMessageHandlerFactory>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessageHandlerFactory");
+                var state = new ProcessStateView();
+                bool done = installer.Install(factory.CreateProgressMessageHandler(state, action => action(), null, null, null, null));
+                foreach (string shown in state.Shown)
+                    Console.WriteLine("message: " + shown);
+                foreach (string command in ProSaveAutomationExClass.Journal)
+                    Console.WriteLine("tool: " + command);
+                Console.WriteLine(done ? "OS update done" : "OS update failed");
+                return done ? 0 : 1;
+            });
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {
                 IRuntimeCompilerFamilyData data = RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(a[0]);

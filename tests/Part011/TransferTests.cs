@@ -81,6 +81,45 @@ namespace Tests.Part011
             Assert.NotEqual(ZipErrorCode.OK, DownloadUtils.ZipFolder(Path.Combine(dir, "missing"), Path.Combine(dir, "x.zip")));
         }
 
+        /// <summary>The installer waits for the panel to switch off; the test's panel is at once back.</summary>
+        private sealed class PromptInstaller : ESFirmwareInstallerPS
+        {
+            public PromptInstaller(DeviceMapping mapping, string address) : base(mapping, "LOG", "ETHERNET", address) { }
+
+            protected override int DeviceTurnOffTime() { return 0; }
+        }
+
+        private static DeviceMapping Mapping(string dir, string proSaveSection)
+        {
+            string file = Path.Combine(dir, "DeviceMapping_test.xml");
+            File.WriteAllText(file, "<DeviceMapping><Device TransferDll=\"transfer.dll\" />" + (proSaveSection == null ? "" : "<ProsSave><device Section=\"" + proSaveSection + "\" /></ProsSave>")
+                + "<GenerateImage><Datastore ImageName=\"panel.fwf\" ImageFolderName=\"IMG\" /></GenerateImage></DeviceMapping>");
+            return new DeviceMapping(file);
+        }
+
+        [Fact]
+        public void OsUpdateRunsTheToolForThePanelAndReportsAToolRefusal()
+        {
+            string dir = NewFolder();
+            string image = Path.Combine(dir, "panel.fwf");
+            File.WriteAllText(image, "image");
+            var factory = global::Start.Part011.LoadDlc<IMessageHandlerFactory>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessageHandlerFactory");
+
+            var state = new global::Start.Part011.ProcessStateView();
+            IESFirmwareInstaller installer = new PromptInstaller(Mapping(dir, "PANEL_TP700"), "127.0.0.1") { ImageFilePath = image };
+            Assert.True(installer.Install(factory.CreateProgressMessageHandler(state, a => a(), null, null, null, null)));
+            Assert.Contains(ProSaveAutomationExClass.Journal, c => c.StartsWith("OSUPDATE|PANEL_TP700|ETHERNET|127.0.0.1|") && c.Contains("panel.fwf"));
+
+            var refused = new global::Start.Part011.ProcessStateView();
+            IESFirmwareInstaller noTool = new PromptInstaller(Mapping(dir, null), "127.0.0.1") { ImageFilePath = image };
+            Assert.False(noTool.Install(factory.CreateProgressMessageHandler(refused, a => a(), null, null, null, null)));
+            Assert.Equal("ScsClient_Warning_OSUpdateSkippedSincePCSImageMissing", refused.Shown.Last());
+
+            IESFirmwareInstaller noImage = new PromptInstaller(Mapping(dir, "PANEL_TP700"), "127.0.0.1") { ImageFilePath = Path.Combine(dir, "missing.fwf") };
+            Assert.False(noImage.Install(factory.CreateProgressMessageHandler(refused, a => a(), null, null, null, null)));
+            Assert.Equal("ScsClient_Failed_PreparePCSImage", refused.Shown.Last());
+        }
+
         [Fact]
         public void FamilyFactoryPicksTheFamilyByPrefixAndRejectsOthers()
         {

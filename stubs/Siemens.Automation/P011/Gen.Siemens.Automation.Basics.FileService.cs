@@ -3,13 +3,9 @@ namespace Siemens.Automation.Basics.FileService
 {
     public partial class FilePath
     {
-        public static global::Siemens.Automation.Basics.FileService.FilePath CreateFilePath(object defaultFileSystem, string arg1) { return default; }
-        public virtual object RelativePath { get; set; }
-        public static global::Siemens.Automation.Basics.FileService.FilePath CombineFilePath(global::Siemens.Automation.Basics.FileService.FilePath devMappingPath, string version) { return default; }
     }
     public partial class FileServiceFacade
     {
-        public static global::Siemens.Automation.Basics.FileService.IFileService FileService { get; set; }
     }
     public partial interface IFileService
     {

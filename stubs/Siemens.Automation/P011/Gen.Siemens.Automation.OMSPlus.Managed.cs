@@ -92,7 +92,6 @@ namespace Siemens.Automation.OMSPlus.Managed
     }
     public partial class Rid
     {
-        public Rid(object arg0) { }
         public Rid() { }
     }
     public partial class Value
