@@ -3,7 +3,6 @@ namespace Siemens.Automation.ObjectFrame.Meta
 {
     public partial interface ICheckPersistence : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
-        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool Do(global::Siemens.Automation.ObjectFrame.ICorePersistence persistence, global::Siemens.Automation.ObjectFrame.ICoreContext context, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
     }
 

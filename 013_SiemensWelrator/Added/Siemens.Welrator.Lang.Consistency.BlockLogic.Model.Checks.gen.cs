@@ -13,7 +13,7 @@ namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks
 
     public partial class DeviceItemData
     {
-        public static dynamic FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks.DeviceItemData";
     }
 
     public partial class GenericAccessMode
@@ -48,12 +48,12 @@ namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks
     public partial class Parent4SourceData
     {
         public static dynamic Sources { get; set; }
-        public static object FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks.Parent4SourceData";
     }
 
     public partial class TagCommentCategoryData
     {
-        public static dynamic FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks.TagCommentCategoryData";
     }
 
     public partial class TargetGroup

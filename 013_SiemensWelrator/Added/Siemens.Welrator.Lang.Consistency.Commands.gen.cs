@@ -27,13 +27,13 @@ namespace Siemens.Welrator.Lang.Consistency.Commands
 
     public partial class LibraryBlockInterfaceContainer
     {
-        public static object TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3029);
     }
 
     public partial class LibraryData
     {
-        public static object TypeId { get; set; }
-        public static object FullName { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3020);
+        public const string FullName = "Siemens.Welrator.Lang.Consistency.Commands.LibraryData";
     }
 
 }

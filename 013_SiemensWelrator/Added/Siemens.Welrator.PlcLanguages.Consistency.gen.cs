@@ -32,17 +32,6 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         Usertype,
     }
 
-    public partial class CheckConsistencyLogger
-    {
-        public static dynamic NullLogger { get; set; }
-        public static global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyLogger Create(dynamic resultInfo, object logAction, string coreObject) { throw new System.NotImplementedException(); }
-        public dynamic WriteOutput { get; set; }
-        public static dynamic Create(object rootInfoObject, object writeOutput) { throw new System.NotImplementedException(); }
-        public static dynamic Create(global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo rootInfoObject, object writeOutput, string componentIdentifier, object[] arg3) { throw new System.NotImplementedException(); }
-        public static global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyLogger Create(global::System.Action<global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo> logAction, string arg1, dynamic arg2, dynamic arg3, dynamic arg4) { throw new System.NotImplementedException(); }
-        public static void AddChildMessageToParent(global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo summaryMessage, object rootMessage) { throw new System.NotImplementedException(); }
-    }
-
     public enum CheckMode
     {
         OnlyLowLevel,
@@ -57,19 +46,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
 
     public partial class ConsistencyLoggerBase
     {
-        public ConsistencyLoggerBase(global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyMessageProvider messageProvider, object logService) { }
-        public void ReportSuccess(object arg0) { throw new System.NotImplementedException(); }
-        public void Log(int advProg_Unit_General_UnitIDIsNotValid, object check, object param1) { throw new System.NotImplementedException(); }
-        public void Log(int advProg_Unit_General_IsNotKnownFromUnitManger, object check) { throw new System.NotImplementedException(); }
-        public void Log(int advProg_Unit_General_ConsistencyBetweenCodeElementAndUnit, object check, object name, object arg3, object name4, object arg5) { throw new System.NotImplementedException(); }
-        public ConsistencyLoggerBase(global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyMessageProvider messageProvider, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyLogger logService) { }
-        public void Log(int arg0, object notRepaired, object arg2, string empty) { throw new System.NotImplementedException(); }
-    }
-
-    public partial class ConsistencyMessages
-    {
-        public static dynamic GetProvider(int arg0, string arg1) { throw new System.NotImplementedException(); }
-        public static dynamic GetLogStringForSplObject(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { throw new System.NotImplementedException(); }
+        public void ReportSuccess(global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo arg0) { throw new System.NotImplementedException(); }
     }
 
     public enum ConsistencyMessageTags
@@ -87,15 +64,6 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
 
     public partial interface ICheckConsistencyInfo
     {
-        global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo> ChildMessages { get; set; }
-        dynamic Class { get; set; }
-        dynamic Message { get; set; }
-        dynamic MessageCode { get; set; }
-        dynamic ParentMessage { get; set; }
-        bool ContainsRelevantChildMessages { get; set; }
-        dynamic GotoNavigator { get; set; }
-        bool IsSystemNode { get; set; }
-        dynamic UserKHPBlockState { get; set; }
         dynamic ErrorCount { get; set; }
         dynamic CriticalWarningCount { get; set; }
         dynamic WarningCount { get; set; }
@@ -103,7 +71,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
 
     public partial interface ICheckConsistencyLogger
     {
-        global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo RootInfoObject { get; set; }
+        void ReportSuccess(global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo rootInfoObject);
     }
 
     public partial interface ICheckConsistencyService
@@ -132,60 +100,53 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
     public partial interface ICheckOnFlush : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
         bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool CanDo(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject);
-        bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
+        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
     }
 
     public partial interface ICheckOnMake : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
-        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
+        bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
+        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
     }
 
     public partial interface ICheckOnMigrate : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
-        bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService checkConsistencyService);
+        bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
     }
 
     public partial interface ICheckOnTransaction : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
-        int ProductId { get; }
-        dynamic ComponentShortId { get; set; }
-        dynamic ComponentIdentifier { get; set; }
-        global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.Meta.TypeId> SupportedTypes { get; }
-        bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService checkConsistencyService);
+        bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
+        int ProductId { get; }
+        System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.Meta.TypeId> SupportedTypes { get; }
     }
 
     public partial interface ICheckOnUpgrade : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
-        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
+        bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
+        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
     }
 
     public partial interface IConsistencyMessageProvider
     {
-        dynamic GetMessages(object creation);
+        dynamic GetMessages(global::Siemens.Welrator.PlcLanguages.Consistency.MessageContext creation);
+    }
+
+    public partial interface IConsistencyProvider
+    {
     }
 
     public partial interface IMultiObjectCheckOnTransaction : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
-        dynamic ProductId { get; set; }
-        dynamic ComponentShortId { get; set; }
-        dynamic ComponentIdentifier { get; set; }
-        global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.Meta.TypeId> SupportedTypes { get; set; }
+        int ProductId { get; }
+        System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.Meta.TypeId> SupportedTypes { get; }
         dynamic CanDo(global::System.Collections.Generic.IList<global::Siemens.Welrator.PlcLanguages.Consistency.SplObjectInfo> splObjectInstances, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService consistencyService);
         bool DoLowLevel(global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo> splObjects, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService consistencyService);
         bool Do(global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo> splObjects, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService consistencyService);
@@ -193,11 +154,9 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
 
     public partial interface IPeRepairObject : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
+        bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
         bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService checkConsistencyService);
-        bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
-        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, bool repair, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
     }
 
     public partial interface ISplObjectInfo

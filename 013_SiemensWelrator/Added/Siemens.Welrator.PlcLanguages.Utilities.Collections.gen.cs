@@ -3,9 +3,9 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Collections
 {
     public partial interface ICheckAndRepairOnUpload : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider
     {
-        dynamic CanDo(object splObject, object consistencyService);
-        dynamic DoLowLevel(object splObject, object consistencyService);
-        dynamic Do(object splObject, object consistencyService);
+        bool CanDo(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
+        bool DoLowLevel(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
+        bool Do(global::Siemens.Welrator.PlcLanguages.Consistency.ISplObjectInfo splObject, global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyService service);
     }
 
 }

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
 {
     public partial class GeneralBlockSourceData
     {
-        public static global::System.Type FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.PlcLibrary.DAC.GeneralBlockSourceData";
     }
 
     public partial class LookupByLibObject : global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupCriteria

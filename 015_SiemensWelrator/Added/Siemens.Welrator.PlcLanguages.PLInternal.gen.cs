@@ -20,7 +20,7 @@ namespace Siemens.Welrator.PlcLanguages.PLInternal
         global::System.Collections.Generic.List<string> GetPrivateCompiler(global::Siemens.Welrator.Lang.Model.Idents.IGenericInterfaceData genIf, global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget);
         bool MatchesImportInformation(global::Siemens.Automation.ObjectFrame.ICoreObject libraryBlock, global::Siemens.Welrator.Lang.Model.Blocks.DatablockType datablockType, int number, string targetContext, global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget);
         global::Siemens.Welrator.PlcLanguages.BlockLogic.IPLCLibraryElement FindPlcTypeByVersionGuid(global::System.Guid versionGuid, global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget);
-        global::Siemens.Automation.ObjectFrame.ICoreObject CopyPlcLibraryObjectToProject(global::Siemens.Welrator.PlcLanguages.BlockLogic.IPLCLibraryElement libraryElement, global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, bool undertakeVersion);
+        global::Siemens.Automation.ObjectFrame.ICoreObject CopyPlcLibraryObjectToProject(global::Siemens.Welrator.PlcLanguages.BlockLogic.IPLCLibraryElement libraryElement, global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, bool undertakeVersion = false);
         bool PerformRenumberingInPnv(global::Siemens.Welrator.PlcLanguages.BlockLogic.ICodeBlock blockInPnv, int newNum);
     }
 

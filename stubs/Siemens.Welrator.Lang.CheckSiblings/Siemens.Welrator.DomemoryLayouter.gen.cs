@@ -3,7 +3,7 @@ namespace Siemens.Welrator.DomemoryLayouter
 {
     public partial class OnlineSWObjectData
     {
-        public static global::System.Type FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.DomemoryLayouter.OnlineSWObjectData";
     }
 
 }

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.HwConfiguration.IPI.Core.Model
 {
     public partial class ByCopyVersionObject
     {
-        public static object FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.HwConfiguration.IPI.Core.Model.ByCopyVersionObject";
     }
 
     public partial class HWObjectData
@@ -24,7 +24,7 @@ namespace Siemens.Welrator.HwConfiguration.IPI.Core.Model
 
     public partial class IPIControllerTargetData
     {
-        public static object FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.HwConfiguration.IPI.Core.Model.IPIControllerTargetData";
     }
 
     public partial class PackageVersion

@@ -34,7 +34,7 @@ namespace Siemens.Welrator.HwConfiguration.Model
     public partial class ProgramInformationResultData
     {
         public static string FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3014);
     }
 
     public partial class S7ControllerTargetData

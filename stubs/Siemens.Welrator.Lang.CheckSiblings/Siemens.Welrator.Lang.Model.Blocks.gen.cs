@@ -3,8 +3,8 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 {
     public partial class CodeBlockData
     {
-        public static global::System.Type FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Blocks.CodeBlockData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3008);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId IsDerivedFrom = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(2013);
         public static dynamic Sources { get; set; }
     }
@@ -21,7 +21,8 @@ namespace Siemens.Welrator.Lang.Model.Blocks
     public partial class CoreLibraryObject
     {
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisibleParts = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1009);
-        public static dynamic Parts { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId Parts = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1010);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId Children = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1011);
     }
 
     public partial class CoreXmlBlob
@@ -34,8 +35,8 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 
     public partial class DataBlockData
     {
-        public static global::System.Type FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Blocks.DataBlockData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3017);
         public static dynamic GeneratedFromMaster { get; set; }
         public static dynamic IsGeneratedFrom { get; set; }
     }
@@ -55,8 +56,8 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 
     public partial class FunctionBlockTemplateData
     {
-        public static object FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Blocks.FunctionBlockTemplateData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3012);
     }
 
     public partial class GlobalContext
@@ -70,7 +71,7 @@ namespace Siemens.Welrator.Lang.Model.Blocks
     {
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DependsOnInverse = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1005);
         public static string FullName { get; set; }
-        public static object TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3007);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisiblePartInverse = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1006);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisibleParts = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1007);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DependsOn = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1008);
@@ -80,8 +81,8 @@ namespace Siemens.Welrator.Lang.Model.Blocks
     public partial class IECPLInstructionProxyData
     {
         public static global::Siemens.Automation.ObjectFrame.ICoreObject CreateInstance(dynamic context, global::Siemens.Automation.ObjectFrame.ICoreObject destinationFolder, global::Siemens.Automation.DomainModel.CreateParams createParams) { throw new System.NotImplementedException(); }
-        public static global::System.Type FullName { get; set; }
-        public static object TypeId { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionProxyData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3006);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DerivesTo = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1003);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DependsOn = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1004);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId IsDerivedFrom = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(2013);
@@ -90,7 +91,7 @@ namespace Siemens.Welrator.Lang.Model.Blocks
     public partial class IECPLLibraryTypeData
     {
         public static string FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3005);
     }
 
     public partial interface IExpandoInformationData
@@ -171,14 +172,14 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 
     public partial class SystemDatatypeData
     {
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3018);
         public static string FullName { get; set; }
     }
 
     public partial class UserTypeData
     {
-        public static object FullName { get; set; }
-        public static object TypeId { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Blocks.UserTypeData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3009);
     }
 
 }

@@ -3,8 +3,8 @@ namespace Siemens.Welrator.Lang.Model.Debugging
 {
     public partial class VarTableData
     {
-        public static object FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Debugging.VarTableData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3019);
     }
 
 }

@@ -3,13 +3,13 @@ namespace Siemens.Welrator.Lang.Model.Idents
 {
     public partial class IdentBaseData
     {
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3011);
     }
 
     public partial class IdentContainerData
     {
         public static global::Siemens.Automation.ObjectFrame.Meta.RelationId IdentCoreObjects { get; set; }
-        public static global::System.Type FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Idents.IdentContainerData";
         public static global::Siemens.Automation.ObjectFrame.Meta.RelationId CoreObject2IdentContainer { get; set; }
     }
 

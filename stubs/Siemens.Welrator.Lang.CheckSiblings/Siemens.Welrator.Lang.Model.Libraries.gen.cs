@@ -3,13 +3,13 @@ namespace Siemens.Welrator.Lang.Model.Libraries
 {
     public partial class CodeBlockDataByCopyTypeObject
     {
-        public static object FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.CodeBlockDataByCopyTypeObject";
         public static dynamic TypeObjectToVersionObject { get; set; }
     }
 
     public partial class CodeBlockDataByCopyVersionObject
     {
-        public static object FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.CodeBlockDataByCopyVersionObject";
         public static global::Siemens.Automation.ObjectFrame.Meta.RelationId IsTypeOf { get; set; }
     }
 
@@ -22,7 +22,7 @@ namespace Siemens.Welrator.Lang.Model.Libraries
 
     public partial class DeviceData
     {
-        public static dynamic FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.DeviceData";
         public static dynamic DeviceItems { get; set; }
     }
 
@@ -48,13 +48,13 @@ namespace Siemens.Welrator.Lang.Model.Libraries
 
     public partial class UserTypeDataByCopyTypeObject
     {
-        public static object FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.UserTypeDataByCopyTypeObject";
         public static dynamic TypeObjectToVersionObject { get; set; }
     }
 
     public partial class UserTypeDataByCopyVersionObject
     {
-        public static object FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.UserTypeDataByCopyVersionObject";
         public static global::Siemens.Automation.ObjectFrame.Meta.RelationId IsTypeOf { get; set; }
     }
 

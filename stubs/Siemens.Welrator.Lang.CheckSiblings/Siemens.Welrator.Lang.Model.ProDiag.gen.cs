@@ -3,13 +3,13 @@ namespace Siemens.Welrator.Lang.Model.ProDiag
 {
     public partial class BlockInstSupervisionContainerData
     {
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3026);
         public static string FullName { get; set; }
     }
 
     public partial class SupervisionContainerData
     {
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3025);
         public static string FullName { get; set; }
     }
 

@@ -3,8 +3,8 @@ namespace Siemens.Welrator.Lang.Model.ProgUnit
 {
     public partial class UnitData
     {
-        public static object FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.ProgUnit.UnitData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3022);
         public static dynamic Children { get; set; }
     }
 

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Model.Structures
 {
     public partial class BlockInterfaceContainerBase
     {
-        public static global::System.Type FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.Model.Structures.BlockInterfaceContainerBase";
     }
 
     public partial interface IInterfaceLibraryData

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang
 {
     public partial class CyclicInterruptEventData
     {
-        public static global::System.Type FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.Lang.CyclicInterruptEventData";
     }
 
     public static partial class StandInExtensions

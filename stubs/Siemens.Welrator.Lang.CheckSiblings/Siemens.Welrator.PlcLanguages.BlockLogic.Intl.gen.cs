@@ -3,14 +3,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Intl
 {
     public partial class BlockInterfaceContainer
     {
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3004);
         public static dynamic CreateInstance(dynamic context, dynamic folder) { throw new System.NotImplementedException(); }
     }
 
     public partial class CoreText
     {
-        public static dynamic FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public const string FullName = "Siemens.Welrator.PlcLanguages.BlockLogic.Intl.CoreText";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3001);
     }
 
     public partial class GenericAccessMode
@@ -29,12 +29,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Intl
 
     public partial class InterfaceCommentsPartData
     {
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3003);
     }
 
     public partial class InterfacePartData
     {
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3002);
     }
 
     public partial class InterfaceVersionRootData
@@ -44,12 +44,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Intl
 
     public partial class OnlineCodeBlockData
     {
-        public static dynamic FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.PlcLanguages.BlockLogic.Intl.OnlineCodeBlockData";
     }
 
     public partial class OnlineUserTypeData
     {
-        public static dynamic FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.PlcLanguages.BlockLogic.Intl.OnlineUserTypeData";
     }
 
 }

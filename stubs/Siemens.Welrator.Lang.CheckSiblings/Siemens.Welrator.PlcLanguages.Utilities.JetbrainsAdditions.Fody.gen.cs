@@ -8,13 +8,13 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.JetbrainsAdditions.Fody
 
     public partial class TechnologicalDataBlockData
     {
-        public static dynamic FullName { get; set; }
-        public static object TypeId { get; set; }
+        public const string FullName = "Siemens.Welrator.PlcLanguages.Utilities.JetbrainsAdditions.Fody.TechnologicalDataBlockData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3027);
     }
 
     public partial class VarTableForceData
     {
-        public static object TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3028);
     }
 
 }

@@ -28,7 +28,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Properties
 
     public partial class IpiInstance
     {
-        public static object FullName { get; set; }
+        public const string FullName = "Siemens.Welrator.PlcLanguages.Utilities.Properties.IpiInstance";
     }
 
     public partial interface IProgressService

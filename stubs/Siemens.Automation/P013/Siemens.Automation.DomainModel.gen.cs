@@ -3,12 +3,12 @@ namespace Siemens.Automation.DomainModel
 {
     public partial class CardReaderSlotData
     {
-        public static dynamic FullName { get; set; }
+        public const string FullName = "Siemens.Automation.DomainModel.CardReaderSlotData";
     }
 
     public partial class ControllerTargetData
     {
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3013);
     }
 
     public partial class CoreLibraryObject
@@ -34,15 +34,15 @@ namespace Siemens.Automation.DomainModel
 
     public partial class EAMTZTagData
     {
-        public static object FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public const string FullName = "Siemens.Automation.DomainModel.EAMTZTagData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3023);
         public static dynamic DataTypeRef { get; set; }
     }
 
     public partial class EAMTZTagTableData
     {
         public static string FullName { get; set; }
-        public static object TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3021);
         public static dynamic Children { get; set; }
     }
 
@@ -68,8 +68,8 @@ namespace Siemens.Automation.DomainModel
 
     public partial class IECPLSequence
     {
-        public static dynamic TypeId { get; set; }
-        public static global::System.Type FullName { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3010);
+        public const string FullName = "Siemens.Automation.DomainModel.IECPLSequence";
     }
 
     public partial interface ILoadObject
@@ -97,7 +97,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class LibraryMasterCopyData
     {
-        public static dynamic FullName { get; set; }
+        public const string FullName = "Siemens.Automation.DomainModel.LibraryMasterCopyData";
         public static dynamic VisibleParts { get; set; }
     }
 
@@ -115,24 +115,24 @@ namespace Siemens.Automation.DomainModel
     public partial class ProgramInformationSourceData
     {
         public static string FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3015);
     }
 
     public partial class ProjectData
     {
-        public static dynamic FullName { get; set; }
+        public const string FullName = "Siemens.Automation.DomainModel.ProjectData";
     }
 
     public partial class TagTableData
     {
         public static dynamic Content { get; set; }
-        public static object FullName { get; set; }
+        public const string FullName = "Siemens.Automation.DomainModel.TagTableData";
     }
 
     public partial class WelratorConstantTagData
     {
-        public static object FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public const string FullName = "Siemens.Automation.DomainModel.WelratorConstantTagData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3024);
     }
 
 }

@@ -4,7 +4,7 @@ namespace Siemens.Automation.ObjectFrame.Extensions
     public partial class BlockCommentCategoryData
     {
         public static string FullName { get; set; }
-        public static dynamic TypeId { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3016);
     }
 
     public partial class CoreLibraryType

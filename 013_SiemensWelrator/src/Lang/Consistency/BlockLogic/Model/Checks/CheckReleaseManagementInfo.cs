@@ -14,6 +14,7 @@ namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks
     using Siemens.Welrator.HwConfiguration.Model;
     using Siemens.Welrator.Lang.Model;
     using Siemens.Welrator.Lang.Model.Blocks;
+    using CoreLibraryObject = Siemens.Welrator.Lang.Model.Blocks.CoreLibraryObject;
     using Siemens.Welrator.Lang.Model.Libraries;
     using Siemens.Welrator.PlcLanguages.BlockLogic;
     using Siemens.Welrator.PlcLanguages.Consistency;
