@@ -31,6 +31,7 @@ namespace Start
             string store = Path.Combine(project, "dp.txt");
             if (File.Exists(store)) DpStore.Load(store);
             DpIdentifier.ExistsResolver = DpStore.Exists;
+            DpIdentifier.DpTypeResolver = DpStore.DpType;
             Directory.CreateDirectory(Path.Combine(project, "Log"));
             // The manager's project info, as the host hands it over on start.
             ManagerInfo.s_OnInit.ProjectCurrent = new ManagerInfo.ProjectInfo(Path.GetFullPath(project).TrimEnd('/') + "/");
@@ -90,7 +91,7 @@ namespace Start
                 Console.WriteLine("more allowed: " + engine.pmeMorePvssRequestAllowed());
                 return 0;
             });
-            Program.Add("pvss-dp", "<project> resolve <name> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value>", "004: datapoint services", a =>
+            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value>", "004: datapoint services", a =>
             {
                 Init(a[0]);
                 switch (a[1])
@@ -99,6 +100,10 @@ namespace Start
                         var r = Send(eInvInterface.IDpResolveDp, new InvSrvDpResolve { m_DpIdentifier = new DpIdentifier(a[2]) });
                         DpIdentifier id = r.m_DpIdentifier;
                         Console.WriteLine("resolved: " + id + (id.IsEmpty || !DpStore.Exists(id.Name) ? " (no such datapoint)" : ""));
+                        break;
+                    case "attrs":
+                        var at = Send(eInvInterface.IDp2ReadAttributes, new InvSrvDp2ReadAttributes { m_DpIdentifier = new DpIdentifier(a[2]) });
+                        if (at.PmEx == null) Console.WriteLine("attributes: function=" + at.m_FunctionId + ", alias=" + ((Attributes)at.m_Attributes).m_CtorArgs[0]);
                         break;
                     case "tags":
                         var t = Send(eInvInterface.IDpReadTag, new InvSrvDpReadTag { m_ArrDpId = a.Skip(2).Select(n => new DpIdentifier(n)).ToArray(), m_Keys = new HashSet<string>() });
@@ -116,7 +121,7 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("pvss-cns", "<project> views | nodes <pattern> | alias <path> | persist <path> <dp>", "004: name-service views and nodes", a =>
+            Program.Add("pvss-cns", "<project> views | nodes <pattern> | alias <path> | children | persist <path> <dp>", "004: name-service views and nodes", a =>
             {
                 Init(a[0]);
                 switch (a[1])
@@ -130,6 +135,10 @@ namespace Start
                         var n = Send(eInvInterface.ICnsResolveNodes, new InvSrvCnsResolveNodes { m_Kind = a[1] == "nodes" ? InvSrvCnsResolveNodes.eKind.ByPattern : InvSrvCnsResolveNodes.eKind.ByData, m_Pattern = a[2], m_Path = a[2] });
                         foreach (CnsTreeNode[] path in (List<CnsTreeNode[]>)n.m_Nodes) Console.WriteLine("node: " + string.Join(" / ", path.Select(x => x.ToString())));
                         break;
+                    case "children":
+                        var tc = Send(eInvInterface.ITreeGetChilds, new Siemens.Pvss.Mgr.Tree.InvSrvTreeGetChilds { m_Parent = new TreeNode(SystemLookup.OwnSystem), m_NumberOfHierarchies = 1 });
+                        foreach (TreeNode c in tc.m_Childs) Console.WriteLine("child: " + c);
+                        break;
                     case "persist":
                         Send(eInvInterface.ICnsPersist, new InvSrvCnsPersist { m_CnsTreeNode = new CnsTreeNode(a[2], new DpIdentifier(a[3])) });
                         Console.WriteLine("linked: " + DpStore.CnsLinkedDp(a[2]));
@@ -137,12 +146,27 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("pvss-func", "<project> read <type|semantic> <name> | list", "004: function model: read a function, list the type functions", a =>
+            Program.Add("pvss-func", "<project> read|props <type|semantic> <name> | list | cache", "004: function model: read a function or its property names, list the functions, load them as master data", a =>
             {
                 Init(a[0]);
                 if (a[1] == "list")
                 {
                     foreach (FunctionId id in Cache.InternalGetFunctionIds(1u, true, true)) Console.WriteLine("function: " + id);
+                    return 0;
+                }
+                if (a[1] == "cache")
+                {
+                    // The master data are the function datapoints' XML values.
+                    var values = DpStore.Names("_Func_*.Xml").Select(n => new DpVariant(n, DpStore.Get(n))).ToArray();
+                    var c = Send(eInvInterface.ICacheCompleteMaster, new InvSrvCacheCompleteMaster { m_ArrDpVariant = values, m_CachePart = eCachePart.Complete });
+                    foreach (Function fn in (Function[])c.m_ArrFunction) Console.WriteLine("cached: " + fn.FunctionId + " (" + fn.Count + " properties)");
+                    return 0;
+                }
+                if (a[1] == "props")
+                {
+                    var k = a[2] == "semantic" ? FunctionId.eFunction.Semantic : FunctionId.eFunction.Type;
+                    var gp = Send(eInvInterface.IFuncGetProperties, new InvSrvFuncGetProperties { m_FunctionId = new FunctionId(1u, a[3], k) });
+                    if (gp.m_Properties != null) Console.WriteLine("properties: " + string.Join(",", (string[])gp.m_Properties));
                     return 0;
                 }
                 var kind = a[2] == "semantic" ? FunctionId.eFunction.Semantic : FunctionId.eFunction.Type;

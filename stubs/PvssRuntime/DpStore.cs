@@ -13,6 +13,7 @@ public partial class DpStore
     public static readonly Dictionary<string, string> s_Aliases = new Dictionary<string, string>(StringComparer.Ordinal);
     public static readonly Dictionary<string, string> s_CnsLinks = new Dictionary<string, string>(StringComparer.Ordinal);
     public static readonly Dictionary<ulong, Tuple<string, Action<string, object>>> s_Subscriptions = new Dictionary<ulong, Tuple<string, Action<string, object>>>();
+    public static readonly Dictionary<string, string> s_DpTypes = new Dictionary<string, string>(StringComparer.Ordinal);
     public static readonly HashSet<ushort> s_EnabledUsers = new HashSet<ushort> { 0 };
     public static ushort s_UserId = 0;
     public static int s_TraceLevel = 0;
@@ -98,10 +99,13 @@ public partial class DpStore
         lock (s_Lock) return cnsPath != null && s_CnsLinks.TryGetValue(cnsPath, out string dp) ? dp : null;
     }
 
+    /// <summary>The datapoint type of a datapoint (its first name part), or null.</summary>
+    public static string DpType(string dp) { lock (s_Lock) return dp != null && s_DpTypes.TryGetValue(Element(dp).Split('.')[0], out string t) ? t : null; }
+
     public static bool IsUserEnabled(ushort userId) { lock (s_Lock) return s_EnabledUsers.Contains(userId); }
 
     /// <summary>
-    /// Loads lines "Dp.El = value", "alias Name = Dp.El", "cns View/Path = Dp.El", "user 7" from a file;
+    /// Loads lines "Dp.El = value", "type Dp = DpType", "alias Name = Dp.El", "cns View/Path = Dp.El", "user 7" from a file;
     /// values that parse as numbers are stored as numbers.
     /// </summary>
     public static void Load(string file)
@@ -114,7 +118,8 @@ public partial class DpStore
             int eq = line.IndexOf('=');
             if (eq < 0) continue;
             string key = line.Substring(0, eq).Trim(), val = line.Substring(eq + 1).Trim();
-            if (key.StartsWith("alias ", StringComparison.Ordinal)) s_Aliases[key.Substring(6).Trim()] = val;
+            if (key.StartsWith("type ", StringComparison.Ordinal)) s_DpTypes[key.Substring(5).Trim()] = val;
+            else if (key.StartsWith("alias ", StringComparison.Ordinal)) s_Aliases[key.Substring(6).Trim()] = val;
             else if (key.StartsWith("cns ", StringComparison.Ordinal)) s_CnsLinks[key.Substring(4).Trim()] = val;
             else if (long.TryParse(val, out long l)) s_Values[key] = l;
             else if (double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d)) s_Values[key] = d;

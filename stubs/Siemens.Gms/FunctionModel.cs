@@ -117,8 +117,14 @@ namespace Siemens.Gms.Mgr.Func
         public override string ToString() { return m_FunctionId?.ToString(); }
     }
 
-    /// <summary>The datapoint of a property together with the property, or a message when it does not resolve.</summary>
-    public partial class ReducedFunction { }
+    /// <summary>The part of a type function that instances need: its id, managed type and default property.</summary>
+    public partial class ReducedFunction
+    {
+        public FunctionId FunctionId;
+        public string m_ManagedType;
+        public string m_DefaultProperty;
+        public ReducedFunction(Function f) { FunctionId = f.FunctionId; m_ManagedType = f.Name; m_DefaultProperty = f.Keys.OrderBy(k => k, StringComparer.Ordinal).FirstOrDefault(); }
+    }
 }
 
 namespace Siemens.Gms.Mgr.Dp

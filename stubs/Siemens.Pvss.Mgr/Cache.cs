@@ -43,6 +43,13 @@ namespace Siemens.Pvss.Mgr.Intern
             return f;
         }
 
+        public static ReducedFunction InternalGetReducedFunction(FunctionId id)
+        {
+            Function f = InternalGetFunction(id, false);
+            return f == null ? null : new ReducedFunction(f);
+        }
+        public static ReducedFunction GetReducedFunction(FunctionId id) { return InternalGetReducedFunction(id); }
+
         public static void traceProcessInBuilder(StringBuilder sb) { sb.AppendFormat(", cache reads={0}", s_Reads); }
     }
 }

@@ -6,8 +6,6 @@ namespace Siemens.Pvss.Mgr
     public static partial class PVSSXMgrCompat { public static partial class eReadResult { public const int OK = 1200; public const int ConfigErrCnsDatabase = 1201; public const int DPIdentifierInvalid = 1202; public const int FbbWorkerFailed = 1203; public const int IDNotInSystem = 1204; public const int NotRegistered = 1205; public const int PreviousAndNewFunctionsHaveNotTheSameName = 1206; } }
     public partial class CnsMgrException { public static partial class cre { public enum CnsMgrException_Kind { CnsMngrOk = 1400, CnsMngrDropperException, CnsMngrDropperIncomplete, CnsMngrInvalidDp, CnsMngrInvalidName } } }
     public static partial class BlifImpl { public enum ePropSelect { ALL, ADD_SEMANTIC_INSTANCE_ONLY } }
-    public enum NodeType { Node0, Node1, DPTYPE, Node2, Node6, OM_INSTANCE }
-    public enum eNodeType { DPTYPE, OM_INSTANCE }
 }
 namespace Siemens.Gms.Security.PlugIn
 {

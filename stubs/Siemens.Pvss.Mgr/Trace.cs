@@ -30,7 +30,7 @@ namespace Siemens.Pvss.Mgr
         public static void War(Exception exc, object context, string format = null, params object[] args) { Write("WAR", context + ": " + exc.Message + (format == null ? "" : " " + fmt(format, args))); }
         public static void Exc(Exception exc, string format, object[] args) { Write("EXC", exc.Message + " " + fmt(format, args)); }
         public static void WarUncondWithStack(int code, string text) { Write("WAR", code + ": " + text); }
-        public static void Exc(Exception exc, object context, string format = null, params object[] args) { Write("EXC", context + ": " + exc.Message + (format == null ? "" : " " + fmt(format, args))); }
+        public static void Exc(Exception exc, object context, string format = null, params object[] args) { Deb("{0}", exc.ToString()); Write("EXC", context + ": " + exc.Message + (format == null ? "" : " " + fmt(format, args))); }
     }
 }
 

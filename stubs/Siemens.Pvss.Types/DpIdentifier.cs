@@ -14,12 +14,12 @@ namespace Siemens.Pvss.Types
         public static readonly DpIdentifier Empty = new DpIdentifier(string.Empty) { _isEmpty = true };
         /// <summary>
         /// The reference syntax: an alias "[Sys:]@Alias", a CNS path "Sys.View:Tree/Path", a parameter with a property
-        /// "[Sys:]Dp[.El]#TypeProperty" or "[Sys:]Dp/SemanticProperty", or an element "[Sys:]Dp.El"; each may end in
+        /// "[Sys:]Dp", "[Sys:]Dp[.El]#TypeProperty" or "[Sys:]Dp/SemanticProperty", or an element "[Sys:]Dp.El" that may end in
         /// ":_config[.detail][._attribute]".
         /// </summary>
         public static readonly Regex RegexDpId = new Regex(@"^(?:(?<ParaSystem>[A-Za-z_]\w*:)?@(?<AliasSysDpDpe>[^:@]+)"
             + @"|(?<CnsSysDp>(?<CnsSystem>[A-Za-z_]\w*)\.(?<CnsView>[A-Za-z_]\w*):(?<CnsTree>[^_:][^:]*))(?<FunctionHierarchy>)"
-            + @"|(?<ParaSysDp>(?<ParaSystem>[A-Za-z_]\w*:)?[A-Za-z_][\w\-]*)(?<ParaDpe>(?:\.[\w\[\]]+)*)(?:#(?<PropertyAndBelowType>[\w\.]+)|/(?<PropertyAndBelowSem>[\w\.]+))"
+            + @"|(?<ParaSysDp>(?<ParaSystem>[A-Za-z_]\w*:)?[A-Za-z_][\w\-]*)(?:(?<ParaDpe>(?:\.[\w\[\]]+)*)#(?<PropertyAndBelowType>[\w\.]+)|/(?<PropertyAndBelowSem>[\w\.]+))?(?=$)"
             + @"|(?<ParaSystem>[A-Za-z_]\w*:)?[A-Za-z_][\w\-]*(?:\.[\w\[\]]+)*)"
             + @"(?::(?<ParaConfig>_\w+)(?:\.(?<ParaDetail>\w*))?(?:\.(?<ParaAttr>_\w+))?)?$");
         static readonly Regex s_Parts = new Regex(@"^(?:(?<sys>[A-Za-z_]\w*):(?!_))?(?<dp>[^.:]*)(?<el>(?:\.[^.:]+)*)(?::(?<cfg>_[^.]+)(?:\.(?<det>[^.]*))?(?:\.(?<att>_\w+))?)?$");
@@ -42,7 +42,7 @@ namespace Siemens.Pvss.Types
         public string NameElementIdAndAbove { get { return part("dp") + part("el"); } }
         public string NameConfigTypeAndAbove { get { string c = part("cfg"); return NameElementIdAndAbove + (c.Length == 0 ? ":_original" : ":" + c); } }
         public string NameConfigTypeAndBelow { get { string c = part("cfg"); return c.Length == 0 ? "_original.._value" : c + "." + part("det") + "." + (part("att").Length == 0 ? "_value" : part("att")); } }
-        public string NameDpType { get { return _nameDpType ?? DpTypeResolver?.Invoke(NameDpId); } }
+        public string NameDpType { get { return _nameDpType ?? (_nameDpType = DpTypeResolver?.Invoke(NameDpId)); } }
         public uint _attribute;
         public bool IsEmpty { get { return _isEmpty || string.IsNullOrEmpty(_name); } }
         public bool HasNumericIdIncludeDpType { get { return false; } }
@@ -62,6 +62,7 @@ namespace Siemens.Pvss.Types
         {
             var id = new DpIdentifier(name);
             if (ExistsResolver != null && !ExistsResolver(id.NameElementIdAndAbove)) id._isEmpty = true;
+            if (DpTypeResolver != null) id._nameDpType = DpTypeResolver(id.NameDpId);
             return id;
         }
 

@@ -82,6 +82,8 @@ namespace Tests.Part004
             Assert.Contains("resolved: System1:Pump1.Speed\n", Run("pvss-dp", proj, "resolve", "System1:Pump1.Speed"));
             Assert.Contains("resolved: Pump1\n", Run("pvss-dp", proj, "resolve", "@PumpNorth"));
             Assert.Contains("(no such datapoint)", Run("pvss-dp", proj, "resolve", "System1:Nope.X"));
+            Assert.Contains("attributes: function=Type Pump, alias=PumpNorth", Run("pvss-dp", proj, "attrs", "System1:Pump1"));
+            Assert.Contains("aborted:", Run("pvss-dp", proj, "attrs", "System1:Nope"));
             string tags = Run("pvss-dp", proj, "tags", "Pump1", "Nope");
             Assert.Contains("Pump1: Location=Hall A, Vendor=Acme", tags);
             Assert.Contains("Nope: error", tags);
@@ -106,6 +108,9 @@ namespace Tests.Part004
             Assert.Contains("node: Plant/Hall A/Pump1 -> Pump1", nodes);
             Assert.DoesNotContain("Pump2", nodes);
             Assert.Contains("linked: Pump3", Run("pvss-cns", proj, "persist", "Plant/Hall C/Pump3", "Pump3"));
+            string children = Run("pvss-cns", proj, "children");
+            Assert.Contains("child: Node2 Pump", children);
+            Assert.Contains("child: Node3 PumpStation", children);
         }
 
         [Fact]
@@ -116,6 +121,10 @@ namespace Tests.Part004
             Assert.Contains("property: Speed:Int32", o);
             Assert.Contains("property: Running:Bool", o);
             Assert.Contains("aborted:", Run("pvss-func", Project(), "read", "type", "Missing"));
+            Assert.Contains("properties: Running,Speed", Run("pvss-func", Project(), "props", "type", "Pump"));
+            string cache = Run("pvss-func", Project(), "cache");
+            Assert.Contains("cached: Type Pump (2 properties)", cache);
+            Assert.Contains("cached: Semantic PumpStation (1 properties)", cache);
         }
 
         [Fact]

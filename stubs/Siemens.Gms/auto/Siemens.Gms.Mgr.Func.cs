@@ -34,10 +34,7 @@ namespace Siemens.Gms.Mgr.Func
     }
     public partial class ReducedFunction
     {
-        public dynamic FunctionId;
         public dynamic ReducedProperties;
-        public dynamic m_DefaultProperty;
-        public dynamic m_ManagedType;
         public dynamic mapperGet(params object[] a) { return null; }
     }
     public partial class FunctionId

@@ -3,11 +3,9 @@ namespace Siemens.Pvss.Mgr.Intern
 {
     public partial class Cache
     {
-        public static dynamic GetReducedFunction(params object[] a) { return null; }
         public static dynamic InternalGetCommandDefinition(params object[] a) { return null; }
         public static dynamic InternalGetGenConfig(params object[] a) { return null; }
         public static dynamic InternalGetGlobalDps(params object[] a) { return null; }
-        public static dynamic InternalGetReducedFunction(params object[] a) { return null; }
     }
     public partial class ContextITrace
     {

@@ -127,14 +127,6 @@ namespace Siemens.Pvss.Types
         public dynamic m_DpIdentifier;
         public dynamic m_Text;
     }
-    public partial class TreeNode
-    {
-        public object[] m_CtorArgs;
-        public TreeNode(params object[] a) { m_CtorArgs = a; }
-        public dynamic DpIdentifier;
-        public dynamic NodeType;
-        public dynamic _attributes;
-    }
     public partial class ImportDp
     {
         public dynamic m_ImportDpReply;

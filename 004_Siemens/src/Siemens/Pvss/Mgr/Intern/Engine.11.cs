@@ -78,9 +78,10 @@ namespace Siemens.Pvss.Mgr.Intern
     {
       return new Attributes(Engine.getDpAlias(dpId), managedType, defaultProperty, null);
     }
-    internal static IEnumerable<string> GetAllTypeProperties(Function function, dynamic selection, dynamic filterUsage, string baseName, dynamic contOperation)
+    /// <summary>The property names of a type function, in name order.</summary>
+    internal static List<string> GetAllTypeProperties(Function function, dynamic selection, dynamic filterUsage, string baseName, dynamic contOperation)
     {
-      return null == function ? new string[0] : function.Keys.ToArray();
+      return null == function ? new List<string>() : function.Keys.OrderBy(k => k, StringComparer.Ordinal).ToList();
     }
     internal static List<string> GetAllSemanticProperties(dynamic invSrv, Function function, dynamic mapper, dynamic funcType, dynamic filterUsage, dynamic nameDpAa, dynamic contOperation)
     {
