@@ -73,7 +73,7 @@ namespace Start
                     Console.WriteLine("configuration " + extension.GetType().Name + " type " + extension.ConfigurationType + " protocol " + extension.ProtocolTypeName);
                 var boards = (IOamBoardExtensionProvider)service.GetService(typeof(IOamBoardExtensionProvider));
                 foreach (IOamBoardExtension extension in boards.ScanBoardExtensions(a[0]))
-                    Console.WriteLine("board " + extension.BoardType + " #" + extension.Number + " virtual " + extension.GetAttributeValue("IsVirtual"));
+                    Console.WriteLine("board " + extension.Name + " (" + extension.BoardType + ") #" + extension.Number + " virtual " + extension.GetAttributeValue("IsVirtual"));
                 return 0;
             });
             Program.Add("p011-progress", "<serverMessageCode>...", "011: the progress message handler of the factory shows each session message in the process state", a =>
