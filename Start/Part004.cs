@@ -121,7 +121,7 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("pvss-cns", "<project> views | nodes <pattern> | alias <path> | children | persist <path> <dp>", "004: name-service views and nodes", a =>
+            Program.Add("pvss-cns", "<project> views | nodes <pattern> | alias <path> | observe <filter> <dp.el> <value> | children | persist <path> <dp>", "004: name-service views and nodes", a =>
             {
                 Init(a[0]);
                 switch (a[1])
@@ -134,6 +134,13 @@ namespace Start
                     case "alias":
                         var n = Send(eInvInterface.ICnsResolveNodes, new InvSrvCnsResolveNodes { m_Kind = a[1] == "nodes" ? InvSrvCnsResolveNodes.eKind.ByPattern : InvSrvCnsResolveNodes.eKind.ByData, m_Pattern = a[2], m_Path = a[2] });
                         foreach (CnsTreeNode[] path in (List<CnsTreeNode[]>)n.m_Nodes) Console.WriteLine("node: " + string.Join(" / ", path.Select(x => x.ToString())));
+                        break;
+                    case "observe":
+                        var ob = Send(eInvInterface.ICnsObserve, new InvSrvCnsObserve());
+                        Engine.Singleton.pmeBlWithoutOcs(eInvInterface.ICnsSetFilter, new InvSubCnsSetFilter { Subscription = ob, m_ArrFilterFull = new[] { a[2] }, m_ArrFilterAfterSystem = new[] { a[2] } });
+                        Console.WriteLine("filter: " + string.Join(",", (string[])ob.m_ArrFilterFull) + ", notified: " + Facade.Singleton.m_Notified.Count);
+                        DpStore.Set(a[3], a[4]);
+                        foreach (object o in ob.m_Notifications) Console.WriteLine("observed: " + o);
                         break;
                     case "children":
                         var tc = Send(eInvInterface.ITreeGetChilds, new Siemens.Pvss.Mgr.Tree.InvSrvTreeGetChilds { m_Parent = new TreeNode(SystemLookup.OwnSystem), m_NumberOfHierarchies = 1 });

@@ -108,6 +108,9 @@ namespace Tests.Part004
             Assert.Contains("node: Plant/Hall A/Pump1 -> Pump1", nodes);
             Assert.DoesNotContain("Pump2", nodes);
             Assert.Contains("linked: Pump3", Run("pvss-cns", proj, "persist", "Plant/Hall C/Pump3", "Pump3"));
+            string observe = Run("pvss-cns", proj, "observe", "Plant/*", "Pump2.Speed", "950");
+            Assert.Contains("filter: Plant/*, notified: 1", observe);
+            Assert.Contains("observed: Pump2.Speed=950", observe);
             string children = Run("pvss-cns", proj, "children");
             Assert.Contains("child: Node2 Pump", children);
             Assert.Contains("child: Node3 PumpStation", children);
