@@ -8,6 +8,6 @@ namespace Siemens.Automation.Basics.Browsing
         Ok,
         Warnings,
         Canceled,
-        Canceling,
+        Canceling = Cancelling,
     }
 }

@@ -3,6 +3,5 @@ namespace Siemens.Automation.CommonServices.SettingsService
 {
     public partial interface ISettingsService
     {
-        void SetValue<T>(string s_ShowSimulateSelectedScreenAgainSettingString, bool arg1);
     }
 }

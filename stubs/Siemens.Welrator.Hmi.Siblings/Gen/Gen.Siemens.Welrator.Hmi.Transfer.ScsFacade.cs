@@ -5,7 +5,7 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
     {
         DeltaDownload,
         Full,
-        FullDownload,
+        FullDownload = Full,
     }
     public partial interface IDelayProgress : global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.IProgressService
     {
