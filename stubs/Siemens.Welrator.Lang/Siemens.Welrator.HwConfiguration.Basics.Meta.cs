@@ -20,6 +20,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
 
     public partial interface ITypePropertyService
     {
-        T TryGetProperty<T>(params object[] args);
+        bool TryGetProperty<T>(object info, string propertyName, out T value);
     }
 }

@@ -46,19 +46,14 @@ using System.Linq;
 
 namespace Siemens.Welrator.HwConfiguration.Online.Model
 {
-    public partial interface IDlcMetaInfo
-    {
-        dynamic ServiceId { get; set; }
-    }
-
     public partial interface IFolderUtilities
     {
-        dynamic CanCreateFolder(params object[] args);
+        bool? CanCreateFolder(params object[] args);
     }
 
     public partial interface IPlcVersionInfoAllPlcs
     {
-        dynamic IsPlcSupported { get; set; }
+        bool IsPlcSupported { get; set; }
     }
 
     public partial interface ITypeInfo

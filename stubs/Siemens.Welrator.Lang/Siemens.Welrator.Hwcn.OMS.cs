@@ -33,11 +33,6 @@ using System.Linq;
 
 namespace Siemens.Welrator.Hwcn.OMS
 {
-    public partial class Criterion
-    {
-        public static dynamic None { get; set; }
-    }
-
     public partial class DynamicFingerprintPropertyAdapter : global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter
     {
         public DynamicFingerprintPropertyAdapter(params object[] args) { }
@@ -73,7 +68,7 @@ namespace Siemens.Welrator.Hwcn.OMS
 
     public partial class ManageCopyProtectionBase
     {
-        public static dynamic IsCopyProtectionPasswordDefined(params object[] args) => null;
+        public static bool IsCopyProtectionPasswordDefined(params object[] args) => false;
     }
 
     public partial class ProtectionMode

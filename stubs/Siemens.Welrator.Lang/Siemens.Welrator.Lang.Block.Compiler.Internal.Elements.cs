@@ -15,6 +15,6 @@ namespace Siemens.Welrator.Lang.Block.Compiler.Internal.Elements
 {
     public partial interface ICultureManager
     {
-        IEnumerable<dynamic> GetUsedCultures(params object[] args);
+        IEnumerable<System.Globalization.CultureInfo> GetUsedCultures(params object[] args);
     }
 }

@@ -65,7 +65,7 @@ namespace Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB
 {
     public partial interface IFingerprintContainerDynamic
     {
-        IEnumerable<dynamic> Fingerprints { get; set; }
+        IEnumerable<Siemens.Welrator.PlcLanguages.Fingerprints.IFingerprint> Fingerprints { get; }
         dynamic ComputeFingerprint(params object[] args);
     }
 

@@ -33,7 +33,7 @@ namespace Siemens.Welrator.Lang.Blocks
 {
     public partial interface IBLBlockInterfaceInternal
     {
-        dynamic HasRegeneratedInterface(params object[] args);
+        bool HasRegeneratedInterface(params object[] args);
     }
 
     public partial interface IBlockInterfaceOnlineBinary
@@ -41,7 +41,7 @@ namespace Siemens.Welrator.Lang.Blocks
         dynamic DissectOnlineBinary(params object[] args);
     }
 
-    public partial interface ICompileUnitCollection
+    public partial interface ICompileUnitCollection : System.Collections.IEnumerable
     {
     }
 

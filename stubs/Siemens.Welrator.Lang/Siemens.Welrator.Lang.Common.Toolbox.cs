@@ -12,7 +12,9 @@ namespace Siemens.Welrator.Lang.Common.Toolbox
 
     public partial interface IPlatformServiceContainer
     {
-        dynamic IsDetaching { get; set; }
-        dynamic IsDetached { get; set; }
+        bool IsDetaching { get; set; }
+        bool IsDetached { get; set; }
+        object GetService(Type serviceType);
+        object GetService(string serviceName);
     }
 }

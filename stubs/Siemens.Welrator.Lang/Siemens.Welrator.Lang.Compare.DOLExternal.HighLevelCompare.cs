@@ -50,8 +50,8 @@ namespace Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare
 
     public partial class AcpRootObjectHelper
     {
-        public static dynamic TryGetFromDomainObject(params object[] args) => null;
-        public static dynamic TryGetFromDomainObject(object arg0, out dynamic arg1) { arg1 = default; return default; }
+        public static bool TryGetFromDomainObject(params object[] args) => false;
+        public static bool TryGetFromDomainObject(object arg0, out dynamic arg1) { arg1 = default; return default; }
     }
 
     public partial class ConflictResolution
@@ -132,7 +132,7 @@ namespace Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare
 
     public partial class IecplLibraryTypeHelperInternal
     {
-        public static dynamic IsInWorkLibraryTypeInstance(params object[] args) => null;
+        public static bool IsInWorkLibraryTypeInstance(params object[] args) => false;
     }
 
     public partial class RecoverableException : System.Exception

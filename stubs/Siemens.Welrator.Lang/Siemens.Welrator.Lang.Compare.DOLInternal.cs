@@ -15,6 +15,6 @@ namespace Siemens.Welrator.Lang.Compare.DOLInternal
 {
     public partial interface ISplCompareEntityProvider
     {
-        dynamic TryGet(params object[] args);
+        bool TryGet(params object[] args);
     }
 }

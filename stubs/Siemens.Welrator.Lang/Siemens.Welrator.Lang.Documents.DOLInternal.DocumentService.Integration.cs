@@ -61,10 +61,9 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integratio
 
     public partial class UnitNameFromDocumentResolver
     {
-        public static dynamic IsTypeInUnitPath(params object[] args) => null;
-        public static dynamic IsNamedValueTypeDocument(params object[] args) => null;
-        public static dynamic TryExtractPathWithinUnit(params object[] args) => null;
-        public static dynamic TryExtractPathWithinUnit(object arg0, out dynamic arg1) { arg1 = default; return default; }
-        public static dynamic TryExtractUnitName(params object[] args) => null;
+        public static bool IsTypeInUnitPath(params object[] args) => false;
+        public static bool IsNamedValueTypeDocument(params object[] args) => false;
+        public static bool TryExtractUnitName(string path, out string unitName) { unitName = null; if (string.IsNullOrEmpty(path)) return false; int i = path.IndexOfAny(new[] { '/', '\\' }); if (i <= 0) return false; unitName = path.Substring(0, i); return true; }
+        public static bool TryExtractPathWithinUnit(string path, out string[] pathWithinUnit) { pathWithinUnit = null; if (string.IsNullOrEmpty(path)) return false; var parts = path.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries); if (parts.Length < 2) return false; pathWithinUnit = parts.Skip(1).ToArray(); return true; }
     }
 }

@@ -22,7 +22,7 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService
 
     public partial interface ISplDocumentHandleService
     {
-        dynamic TryGetDocumentHandle(params object[] args);
+        bool TryGetDocumentHandle(params object[] args);
     }
 
     public partial interface IUnitDocumentBrowsableResolver

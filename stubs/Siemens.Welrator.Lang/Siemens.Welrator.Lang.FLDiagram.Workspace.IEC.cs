@@ -21,10 +21,6 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.FLDiagram.Workspace.IEC
 {
-    public partial interface IInternalFeatureSet
-    {
-    }
-
     public partial class LazyValue
     {
         public static dynamic Get(params object[] args) => null;

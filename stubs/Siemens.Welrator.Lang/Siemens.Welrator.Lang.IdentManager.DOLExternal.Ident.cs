@@ -80,10 +80,6 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident
     public partial class IdentInfo
     {
         public static dynamic GetCalleeType(params object[] args) => null;
-        public static dynamic IsTempAccess(params object[] args) => null;
-    }
-
-    public partial class m_ConflictType
-    {
+        public static bool IsTempAccess(params object[] args) => false;
     }
 }

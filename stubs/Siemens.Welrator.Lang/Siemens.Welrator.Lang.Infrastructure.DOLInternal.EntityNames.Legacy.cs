@@ -6,6 +6,6 @@ namespace Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.Legacy
 {
     public partial interface ICoreObjectValidator
     {
-        dynamic IsVersionedBlockInLib(params object[] args);
+        bool IsVersionedBlockInLib(params object[] args);
     }
 }

@@ -18,7 +18,7 @@ namespace Siemens.Welrator.Lang.Model.Structures
 {
     public partial interface IFingerprintProvider
     {
-        IEnumerable<dynamic> Fingerprints { get; set; }
+        IEnumerable<Siemens.Welrator.PlcLanguages.Fingerprints.IFingerprint> Fingerprints { get; }
     }
 
     public partial interface ITimestampData

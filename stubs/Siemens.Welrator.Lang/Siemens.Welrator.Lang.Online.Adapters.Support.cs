@@ -18,8 +18,8 @@ using System.Collections.Generic;
 
 namespace Siemens.Welrator.Lang.Online.Adapters.Support
 {
-    public partial interface IBrowsableTypeInfoExtender
+    public static partial class IBrowsableTypeInfoExtender
     {
-        dynamic IsTypeOf(params object[] args);
+        public static bool IsTypeOf(params object[] args) => false;
     }
 }

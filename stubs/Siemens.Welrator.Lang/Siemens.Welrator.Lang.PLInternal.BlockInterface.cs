@@ -28,6 +28,6 @@ namespace Siemens.Welrator.Lang.PLInternal.BlockInterface
 
     public partial class Utilities
     {
-        public static dynamic IsTextualView(params object[] args) => null;
+        public static bool IsTextualView(params object[] args) => false;
     }
 }

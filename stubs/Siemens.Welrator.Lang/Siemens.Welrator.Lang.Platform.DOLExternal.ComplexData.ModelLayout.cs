@@ -24,11 +24,11 @@ namespace Siemens.Welrator.Lang.Platform.DOLExternal.ComplexData.ModelLayout
 
     public partial interface IInterfaceAccess
     {
-        dynamic IsFCParaAccess(params object[] args);
+        bool IsFCParaAccess(params object[] args);
         dynamic ParaNum { get; set; }
         dynamic RelOffset { get; set; }
         dynamic AbsOffset { get; set; }
-        dynamic IsFBParaStatAccess(params object[] args);
+        bool IsFBParaStatAccess(params object[] args);
     }
 
     public partial interface ISplSwType

@@ -53,8 +53,8 @@ namespace Siemens.Welrator.Lang.ProgUnit.DOLInternal
     public partial interface ISplSwUnit
     {
         dynamic CoreObject { get; set; }
-        dynamic Name { get; set; }
-        dynamic IsDefaultUnit { get; set; }
+        string Name { get; }
+        bool IsDefaultUnit { get; set; }
         dynamic Author { get; set; }
     }
 

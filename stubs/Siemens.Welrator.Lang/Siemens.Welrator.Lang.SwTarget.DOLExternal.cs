@@ -15,14 +15,14 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.SwTarget.DOLExternal
 {
-    public partial class CommonObjectIdFormat
+    public enum CommonObjectIdFormat
     {
-        public static dynamic SubSystemIndependent { get; set; }
+        SubSystemIndependent,
     }
 
     public partial interface ICommonObjectIdService
     {
-        dynamic TryGetCommonObjectId(params object[] args);
+        bool TryGetCommonObjectId(params object[] args);
     }
 
     public partial interface ISplSwTarget

@@ -35,6 +35,6 @@ namespace Siemens.Welrator.Lang.Types.DOLExternal
 
     public partial class ProjectStateHelper
     {
-        public static dynamic IsFromReferenceProject(params object[] args) => null;
+        public static bool IsFromReferenceProject(params object[] args) => false;
     }
 }

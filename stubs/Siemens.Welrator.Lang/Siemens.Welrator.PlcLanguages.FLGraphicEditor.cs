@@ -72,16 +72,16 @@ namespace Siemens.Welrator.PlcLanguages.FLGraphicEditor
         dynamic UId { get; set; }
     }
 
-    public partial interface IFLGPin
+    public partial interface IFLGPin : IFLGObject
     {
         dynamic Operand { get; set; }
         dynamic Specifier { get; set; }
         dynamic DataType { get; set; }
         dynamic Owner { get; set; }
         dynamic UId { get; set; }
-        dynamic IsNegated { get; set; }
-        dynamic IsConnected { get; set; }
-        dynamic IsEdgeDriven { get; set; }
+        bool IsNegated { get; set; }
+        bool IsConnected { get; set; }
+        bool IsEdgeDriven { get; set; }
         dynamic Section { get; set; }
     }
 

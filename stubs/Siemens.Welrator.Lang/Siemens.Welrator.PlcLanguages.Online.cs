@@ -115,9 +115,9 @@ namespace Siemens.Welrator.PlcLanguages.Online
 
     public partial interface IIecplWorkingContextScopeFacade
     {
-        dynamic IsScopeNotOffline(params object[] args);
-        dynamic IsScopeLifeList(params object[] args);
-        dynamic IsScopeCardReader(params object[] args);
+        bool IsScopeNotOffline(params object[] args);
+        bool IsScopeLifeList(params object[] args);
+        bool IsScopeCardReader(params object[] args);
     }
 
     public partial interface IOfflineOnlineStatus
@@ -146,7 +146,7 @@ namespace Siemens.Welrator.PlcLanguages.Online
 
     public partial interface ISplOnlineService
     {
-        dynamic IsOnlineObject(params object[] args);
+        bool IsOnlineObject(params object[] args);
         dynamic FindOfflineObject(params object[] args);
         dynamic FindOnlineObject(params object[] args);
         dynamic GetOnlineState(params object[] args);

@@ -28,11 +28,11 @@ using System.Xml;
 
 namespace Siemens.Welrator.PlcLanguages.StatementTextEditor
 {
-    public partial interface ISTXLine
+    public partial interface ISTXLine : IEnumerable<ISTXSegment>
     {
-        dynamic Count { get; set; }
+        int Count { get; }
         dynamic UID { get; set; }
-        dynamic this[int index] { get; }
+        ISTXSegment this[int index] { get; }
     }
 
     public partial interface ISTXSegment

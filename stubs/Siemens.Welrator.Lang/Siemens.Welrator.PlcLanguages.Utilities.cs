@@ -142,27 +142,28 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
 
     public partial interface IIecplFacade
     {
-        dynamic GetCoreObjectFromBrowsable(params object[] args);
+        ICoreObject GetCoreObjectFromBrowsable(IBrowsable browsable, bool includingIgnored = false);
         dynamic GetTargetInfo(params object[] args);
         dynamic GetIECPLObject(params object[] args);
-        dynamic IsClassicPLC(params object[] args);
+        bool IsClassicPLC(params object[] args);
         dynamic GetControllerTarget(params object[] args);
-        dynamic IsPlusPLC(params object[] args);
+        bool IsPlusPLC(params object[] args);
         dynamic GetPlcFeatureSetProvider(params object[] args);
-        dynamic IsScopeLifeList(params object[] args);
-        dynamic IsScopeCardReader(params object[] args);
-        dynamic IsInsideLibraryEnvironment(params object[] args);
+        bool IsScopeLifeList(params object[] args);
+        bool IsScopeCardReader(params object[] args);
+        bool IsInsideLibraryEnvironment(params object[] args);
         dynamic GetBusinessLogicBlock(params object[] args);
     }
 
     public partial interface IIecplNavigationFacade
     {
+        ICoreObject GetCoreObjectFromBrowsable(IBrowsable browsable, bool includingIgnored = false);
     }
 
     public partial interface IIecplTargetFacade
     {
         dynamic GetControllerTarget(params object[] args);
-        dynamic IsClassicPLC(params object[] args);
+        bool IsClassicPLC(params object[] args);
     }
 
     public partial interface IOnlineTagTableBrowsableCache
@@ -173,7 +174,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
 
     public partial interface ITypeObject
     {
-        dynamic TryGetDefaultVersion(params object[] args);
+        bool TryGetDefaultVersion(params object[] args);
     }
 
     public partial interface IWorkingContextExtensionFacade

@@ -145,11 +145,11 @@ namespace Siemens.Welrator.Lang.BlockLogic
         public DataInterfaceReader() { }
     }
 
-    public partial class DatablockType
+    public enum DatablockType
     {
-        public static dynamic Shared { get; set; }
-        public static dynamic TypeDb { get; set; }
-        public static dynamic Array { get; set; }
+        Shared,
+        TypeDb,
+        Array,
     }
 
     public partial class DiagnosticErrorEventData

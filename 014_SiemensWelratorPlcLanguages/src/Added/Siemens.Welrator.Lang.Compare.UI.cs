@@ -44,7 +44,7 @@ namespace Siemens.Welrator.Lang.Compare.UI
 {
     public partial class ConnectResult
     {
-        public dynamic IsSuccess { get; set; }
+        public bool IsSuccess { get; set; }
     }
 
     public partial class FeatureToggles
@@ -59,8 +59,8 @@ namespace Siemens.Welrator.Lang.Compare.UI
 
     public partial interface IConnectionService
     {
-        dynamic TryConnect(params object[] args);
-        dynamic TryConnect(object arg0, object arg1, object arg2, out IConnectionSurrogate arg3);
+        bool TryConnect(params object[] args);
+        bool TryConnect(object arg0, object arg1, object arg2, out IConnectionSurrogate arg3);
     }
 
     public partial interface IConnectionSurrogate
@@ -69,8 +69,8 @@ namespace Siemens.Welrator.Lang.Compare.UI
 
     public partial interface IOnlineTagTableBL
     {
-        dynamic IsSupported(params object[] args);
-        dynamic IsSupported(out IMessageCell arg0);
+        bool IsSupported(params object[] args);
+        bool IsSupported(out IMessageCell arg0);
     }
 
     public partial class NeededProtectionLevel

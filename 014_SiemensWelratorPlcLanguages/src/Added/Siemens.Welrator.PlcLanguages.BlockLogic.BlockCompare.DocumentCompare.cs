@@ -47,10 +47,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare
 {
     public partial class DocumentUtilities
     {
-        public static dynamic IsDocumentBrowsable(params object[] args) => null;
-        public static dynamic IsDocumentCoreObject(params object[] args) => null;
-        public static dynamic TryResolveCoreObjectForDocumentBrowsable(params object[] args) => null;
-        public static dynamic TryResolveCoreObjectForDocumentBrowsable(object arg0, out ICoreObject arg1) { arg1 = default; return default; }
-        public static dynamic TryResolveCoreObjectForDocumentBrowsable(object arg0, out dynamic arg1) { arg1 = default; return default; }
+        public static bool IsDocumentBrowsable(params object[] args) => false;
+        public static bool IsDocumentCoreObject(params object[] args) => false;
+        public static bool TryResolveCoreObjectForDocumentBrowsable(params object[] args) => false;
+        public static bool TryResolveCoreObjectForDocumentBrowsable(object arg0, out ICoreObject arg1) { arg1 = default; return default; }
+        public static bool TryResolveCoreObjectForDocumentBrowsable(object arg0, out dynamic arg1) { arg1 = default; return default; }
     }
 }

@@ -212,10 +212,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         MultiLanguageString this[ClientId clientId] { get; }
     }
 
-    public partial interface IECPLLibraryElementComparer : global::System.Collections.Generic.IComparer<Siemens.Automation.ObjectFrame.ICoreObject>
-    {
-    }
-
     public partial interface IIECPLCompareResult
     {
         CompareScenarios Scenario { get; }
@@ -247,8 +243,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
     internal partial class LibraryTypeComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
     {
-        public LibraryTypeComparer(params object[] args) { }
-        public LibraryTypeComparer() { }
+        public LibraryTypeComparer(params object[] args) : base(new Helper()) { }
+        public LibraryTypeComparer() : base(new Helper()) { }
     }
 
     public partial class PlcContentRelevantPlcComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.IPlcContentRelevantPlcComparer
@@ -257,14 +253,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public PlcContentRelevantPlcComparer() { }
         public dynamic Reset(params object[] args) => null;
         public dynamic AreCulturesEqual(params object[] args) => null;
-        public dynamic IsOnlineProjectVersionSupported(params object[] args) => null;
-        public dynamic IsOnlineReadProtected(params object[] args) => null;
+        public bool IsOnlineProjectVersionSupported(params object[] args) => false;
+        public bool IsOnlineReadProtected(params object[] args) => false;
     }
 
     internal partial class PlcTagsFolderComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
     {
-        public PlcTagsFolderComparer(params object[] args) { }
-        public PlcTagsFolderComparer() { }
+        public PlcTagsFolderComparer(params object[] args) : base(new Helper()) { }
+        public PlcTagsFolderComparer() : base(new Helper()) { }
     }
 
     public partial class QueryHandler : IDisposable
@@ -286,8 +282,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
     {
         public SplCompareExtensionHandler(params object[] args) { }
         public SplCompareExtensionHandler() { }
-        public dynamic TryGetDetailedCompareValueFromExtension(params object[] args) => null;
-        public dynamic TryGetDetailedCompareValueFromExtension(object arg0, object arg1, out object arg2) { arg2 = default; return default; }
+        public bool TryGetDetailedCompareValueFromExtension(params object[] args) => false;
+        public bool TryGetDetailedCompareValueFromExtension(object arg0, object arg1, out object arg2) { arg2 = default; return default; }
     }
 
     public partial class TypeClass

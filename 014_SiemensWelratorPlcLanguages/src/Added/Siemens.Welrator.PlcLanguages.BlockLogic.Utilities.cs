@@ -95,20 +95,21 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
     public partial class IecplUtilitiesFacade : global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade
     {
         public static IecplUtilitiesFacade Instance { get; } = new IecplUtilitiesFacade();
-        public dynamic GetCoreObjectFromBrowsable(params object[] args) => null;
-        public dynamic IsScopeNotOffline(params object[] args) => null;
+        public ICoreObject GetCoreObjectFromBrowsable(IBrowsable browsable, bool includingIgnored = false) => browsable as ICoreObject;
+        public bool IsScopeNotOffline(params object[] args) => false;
         public dynamic GetControllerTarget(params object[] args) => null;
-        public dynamic IsScopeLifeList(params object[] args) => null;
-        public dynamic IsScopeProject(params object[] args) => null;
+        public bool IsScopeLifeList(params object[] args) => false;
+        public bool IsScopeProject(params object[] args) => false;
         public dynamic GetBusinessLogicBlock(params object[] args) => null;
-        public dynamic IsFailsafeCompliant(params object[] args) => null;
-        public dynamic IsFailsafeBlock(params object[] args) => null;
-        public dynamic IsPlusPLC(params object[] args) => null;
+        public bool IsFailsafeCompliant(params object[] args) => false;
+        public bool IsFailsafeBlock(params object[] args) => false;
+        public bool IsPlusPLC(params object[] args) => false;
         public dynamic GetTargetInfo(params object[] args) => null;
         dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetIECPLObject(params object[] args) { return default; }
         dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetPlcFeatureSetProvider(params object[] args) { return default; }
-        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsClassicPLC(params object[] args) { return default; }
-        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsInsideLibraryEnvironment(params object[] args) { return default; }
-        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsScopeCardReader(params object[] args) { return default; }
+        public dynamic GetCoreObjectFromBrowsable(object arg0, object includingIgnored) { return default; }
+        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsClassicPLC(params object[] args) { return default; }
+        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsInsideLibraryEnvironment(params object[] args) { return default; }
+        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsScopeCardReader(params object[] args) { return default; }
     }
 }

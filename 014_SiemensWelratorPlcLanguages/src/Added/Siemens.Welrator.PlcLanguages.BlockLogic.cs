@@ -294,22 +294,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
     }
 
-    public partial class FingerprintId
-    {
-        public FingerprintId(params object[] args) { }
-        public FingerprintId() { }
-        public static dynamic CallerMemoryLayout { get; set; }
-        public static dynamic StructureMemoryLayout { get; set; }
-        public static dynamic General { get; set; }
-        public static dynamic Runtime { get; set; }
-        public static dynamic VersionControlInterface { get; set; }
-        public static dynamic UserLibraryInterface { get; set; }
-        public static dynamic Code { get; set; }
-        public static dynamic ProgramCodeWithOutComments { get; set; }
-        public static dynamic Interface { get; set; }
-        public static dynamic Comments { get; set; }
-    }
-
     public partial interface IAttributeInfo
     {
     }
@@ -338,8 +322,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         dynamic Language { get; set; }
         dynamic DlcLocater(params object[] args);
         dynamic ControllerTarget { get; set; }
-        dynamic IsOnlineBlock(params object[] args);
-        dynamic IsClassicTargetContext(params object[] args);
+        bool IsOnlineBlock(params object[] args);
+        bool IsClassicTargetContext(params object[] args);
         dynamic LoadableBinary { get; set; }
         dynamic BlockInterface { get; set; }
         dynamic CompileUnits { get; set; }
@@ -382,23 +366,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
     public partial interface IExternalFeatureSet
     {
-        dynamic IsOnlineTagTableSupported { get; set; }
-    }
-
-    public partial interface IFingerprint
-    {
-        dynamic Id { get; set; }
-        dynamic IsEnabled { get; set; }
-        dynamic IsValid { get; set; }
-        dynamic RawData { get; set; }
-    }
-
-    public partial interface IFingerprintContainer
-    {
-        dynamic TryGetFingerprint(params object[] args);
-        dynamic ComputeFingerprint(params object[] args);
-        dynamic ComputeFingerprints(params object[] args);
-        IEnumerable<dynamic> Fingerprints { get; set; }
+        bool IsOnlineTagTableSupported { get; set; }
     }
 
     public partial interface IFingerprintContainerDiscoveryService
@@ -444,14 +412,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
         dynamic VersionInfo { get; set; }
         T GetFeatureSet<T>(params object[] args);
-        dynamic IsClassicPLC { get; set; }
+        bool IsClassicPLC { get; set; }
     }
 
     public partial interface IPlcContentRelevantPlcComparer
     {
         dynamic AreCulturesEqual(params object[] args);
-        dynamic IsOnlineProjectVersionSupported(params object[] args);
-        dynamic IsOnlineReadProtected(params object[] args);
+        bool IsOnlineProjectVersionSupported(params object[] args);
+        bool IsOnlineReadProtected(params object[] args);
     }
 
     public partial interface IPlcVersionInfo
@@ -482,7 +450,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
     public partial interface ISupervisionsComparator
     {
-        dynamic IsSupervisionConfigurationEqual(params object[] args);
+        bool IsSupervisionConfigurationEqual(params object[] args);
     }
 
     public partial interface ITargetInfoCache
@@ -494,13 +462,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
         dynamic VersionInfo { get; set; }
         dynamic CompatibilityVersion { get; set; }
-        event EventHandler TargetInfoChanged;
+        event TargetInfoChanged TargetInfoChanged;
     }
 
     public partial interface ITiaDocumentData
     {
-        dynamic Name { get; set; }
-        dynamic Path { get; set; }
+        string Name { get; }
+        string Path { get; }
     }
 
     public partial interface IUserDataType
@@ -549,9 +517,5 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
         VersionWinAC2010SP3,
         VersionNotCompatible,
-    }
-
-    public partial class TargetInfoChanged
-    {
     }
 }

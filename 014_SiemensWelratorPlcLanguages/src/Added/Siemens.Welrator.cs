@@ -82,15 +82,15 @@ namespace Siemens.Welrator
 
     internal static partial class StandInOverloads
     {
-        public static dynamic TryGetDefaultVersion(this global::Siemens.Welrator.PlcLanguages.Utilities.ITypeObject self, out IVersionObject arg0) { arg0 = default; return default; }
-        public static dynamic TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out IWorkingContextProvider arg0) { arg0 = default; return default; }
-        public static dynamic TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ISplCompareEntityProvider arg0) { arg0 = default; return default; }
-        public static dynamic TryGet(this global::Siemens.Welrator.Lang.Compare.DOLInternal.ISplCompareEntityProvider self, out ISplDocumentCompareEntity arg0) { arg0 = default; return default; }
-        public static dynamic TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ICoreObject arg0) { arg0 = default; return default; }
+        public static bool TryGetDefaultVersion(this global::Siemens.Welrator.PlcLanguages.Utilities.ITypeObject self, out IVersionObject arg0) { arg0 = default; return default; }
+        public static bool TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out IWorkingContextProvider arg0) { arg0 = default; return default; }
+        public static bool TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ISplCompareEntityProvider arg0) { arg0 = default; return default; }
+        public static bool TryGet(this global::Siemens.Welrator.Lang.Compare.DOLInternal.ISplCompareEntityProvider self, out ISplDocumentCompareEntity arg0) { arg0 = default; return default; }
+        public static bool TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ICoreObject arg0) { arg0 = default; return default; }
         public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade self, object arg0, object isOnline) { return default; }
         public static T Get<T>(this global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.IResolver self, ref HashSet<ProgrammingLanguage> arg0, object arg1) { return default; }
-        public static dynamic TryCreateOnlineTarget(this global::Siemens.Automation.DomainServices.OnlineTreeService.ISwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
-        public static dynamic TryCreateOnlineTarget(this global::Siemens.Welrator.Lang.Online.Adapters.SwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
+        public static bool TryCreateOnlineTarget(this global::Siemens.Automation.DomainServices.OnlineTreeService.ISwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
+        public static bool TryCreateOnlineTarget(this global::Siemens.Welrator.Lang.Online.Adapters.SwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
         public static dynamic CallMethod(this global::Siemens.Welrator.HwConfiguration.Basics.Basics.IHwcnBasicsFacade self, object arg0, object arg1, object arg2, out object arg3) { arg3 = default; return default; }
         public static T TryGetProperty<T>(this global::Siemens.Welrator.HwConfiguration.Basics.Meta.ITypePropertyService self, object arg0, object arg1, out string arg2) { arg2 = default; return default; }
         public static dynamic GetOneUId(this global::Siemens.Welrator.Lang.BlockInterface.DOLInternal.ICommonUIdProvider self, out bool arg0) { arg0 = default; return default; }
@@ -112,7 +112,7 @@ namespace Siemens.Welrator
         public static dynamic GetStructFromID(this global::Siemens.Automation.OMSPlus.Managed.Object self, object arg0, ref Struct arg1) { return default; }
         public static dynamic SetTitle(this global::Siemens.Automation.CommonServices.IFeedbackContext self, object arg0, object arg1) { return default; }
         public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref string arg0) { return default; }
-        public static dynamic TryGetCommonObjectId(this global::Siemens.Welrator.Lang.SwTarget.DOLExternal.ICommonObjectIdService self, object arg0, object arg1, out dynamic arg2) { arg2 = default; return default; }
+        public static bool TryGetCommonObjectId(this global::Siemens.Welrator.Lang.SwTarget.DOLExternal.ICommonObjectIdService self, object arg0, object arg1, out dynamic arg2) { arg2 = default; return default; }
         public static dynamic Log(this global::Siemens.Automation.CommonServices.IFeedbackContext self, object arg0, object arg1, object arg2, object arg3, object arg4) { return default; }
         public static dynamic MultiLanguageString(this global::Siemens.Automation.Basics.MultiLanguageString self, object arg0, object arg1, object arg2, object arg3) { return default; }
         public static dynamic GetRelatedObjects(this global::Siemens.Automation.Basics.Browsing.IBrowsable self, object arg0) { return default; }
@@ -130,5 +130,9 @@ namespace Siemens.Welrator
         public static void WriteNotNullAttribute(this System.Xml.XmlWriter writer, string name, string value) { if (value != null) writer.WriteAttributeString(name, value); }
         public static dynamic GetFlag(this global::Siemens.Automation.OMSPlus.Managed.Object self, object arg0, ref bool arg1) { return default; }
         public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.BlockLogic.Utilities.IecplUtilitiesFacade self, object arg0, object isOnline) { return default; }
+        public static T GetService<T>(this object owner) => owner is IServiceProvider provider ? (T)provider.GetService(typeof(T)) : owner is T service ? service : default(T);
+        public static List<byte> ReadContentAsBinHex(this System.Xml.XmlReader reader) { var bytes = new List<byte>(); var buffer = new byte[256]; int read; while ((read = reader.ReadContentAsBinHex(buffer, 0, buffer.Length)) > 0) for (int i = 0; i < read; i++) bytes.Add(buffer[i]); return bytes; }
+        public static IEnumerable<object> Load(this global::Siemens.Automation.Basics.IDlcManager dlcManager, global::Siemens.Automation.DomainObject.DlcLoadFilter filter) => new object[0];
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject LookupInstance(this global::Siemens.Automation.ObjectFrame.ICoreContext context, global::Siemens.Automation.ObjectFrame.ObjectId id, object loadParameters) => context.LookupInstance(id);
     }
 }

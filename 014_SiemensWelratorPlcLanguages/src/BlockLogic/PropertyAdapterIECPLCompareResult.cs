@@ -302,7 +302,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         onlineCompareState == OnlineCompareState.Equal ||
                         onlineCompareState == OnlineCompareState.Undefined)
                     {
-                        IECPLCompareManager.Compare(m_CoreObject, null, null);
+                        IECPLCompareManager.Compare(m_CoreObject);
                     }
                     else if (onlineCompareState == OnlineCompareState.NotApplicable)
                     {
@@ -310,7 +310,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         // depends on m_IECPLCompareResult having been set during that call.
                         if (m_IECPLCompareResult is null)
                         {
-                            IECPLCompareManager.Compare(m_CoreObject, null, null);
+                            IECPLCompareManager.Compare(m_CoreObject);
                         }
                         var comparedProperties = m_IECPLCompareResult.Results.ToArray();
                         foreach (var comparedProperty in comparedProperties)

@@ -46,7 +46,7 @@ namespace Siemens.Automation.Basics.Browsing
 
     public partial class BrowsableCollectionChangedEventArgs : System.EventArgs
     {
-        public dynamic HasHints { get; set; }
+        public bool HasHints { get; set; }
     }
 
     public partial class BrowsingAttributeReference
@@ -72,7 +72,7 @@ namespace Siemens.Automation.Basics.Browsing
 
     public partial interface IBrowsableCollectionEvents
     {
-        event EventHandler CollectionChangedEvent;
+        event EventHandler<BrowsableCollectionChangedEventArgs> CollectionChangedEvent;
     }
 
     public partial interface IBrowsableTypeInfo
@@ -98,8 +98,7 @@ namespace Siemens.Automation.Basics.Browsing
 
     public partial class ImageResource
     {
-        public dynamic IsValid { get; set; }
-        public dynamic Icon(params object[] args) => null;
+        public bool IsValid { get; set; }
     }
 
     public partial class PropertyBrowsable

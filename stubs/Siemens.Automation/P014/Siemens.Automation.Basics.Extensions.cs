@@ -25,7 +25,7 @@ namespace Siemens.Automation.Basics.Extensions
 {
     public partial class StringExtensions
     {
-        public static dynamic IsNotEmpty(params object[] args) => null;
-        public static dynamic IsEmpty(params object[] args) => null;
+        public static bool IsNotEmpty(params object[] args) => false;
+        public static bool IsEmpty(params object[] args) => false;
     }
 }

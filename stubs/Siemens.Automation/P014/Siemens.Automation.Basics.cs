@@ -113,6 +113,6 @@ namespace Siemens.Automation.Basics
         public dynamic AllValues { get; set; }
         public NameObjectCollection(params object[] args) { }
         public NameObjectCollection() { }
-        public dynamic Contains(params object[] args) => null;
+        public bool Contains(params object[] args) => false;
     }
 }

@@ -42,7 +42,7 @@ namespace Siemens.Automation.CommonServices.Compare.Core
     {
         public EqualityCriteriaGroup(params object[] args) { }
         public EqualityCriteriaGroup() { }
-        public Dictionary<string, string> EqualityCriteria { get; } = new Dictionary<string, string>();
+        public Dictionary<string, object> EqualityCriteria { get; } = new Dictionary<string, object>();
     }
 
     public partial interface IClassifier

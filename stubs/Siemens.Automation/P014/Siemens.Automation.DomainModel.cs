@@ -80,6 +80,11 @@ namespace Siemens.Automation.DomainModel
         public static dynamic TypeId { get; set; }
     }
 
+    public static partial class FolderParentData
+    {
+        public static dynamic Folders { get; set; }
+    }
+
     public partial interface ICoreLibAttributes
     {
     }

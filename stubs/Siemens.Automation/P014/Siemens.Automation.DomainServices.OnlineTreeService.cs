@@ -75,6 +75,6 @@ namespace Siemens.Automation.DomainServices.OnlineTreeService
 
     public partial class OnlineContentUpdatedNotification
     {
-        public dynamic HasChangedMatches { get; set; }
+        public bool HasChangedMatches { get; set; }
     }
 }

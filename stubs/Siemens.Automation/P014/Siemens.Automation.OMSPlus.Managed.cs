@@ -74,6 +74,8 @@ namespace Siemens.Automation.OMSPlus.Managed
     public partial class GetVariableRemoteResult
     {
         public dynamic Failed { get; set; }
+        public static implicit operator Error(GetVariableRemoteResult result) => new Error();
+        public static implicit operator GetVariableRemoteResult(Error error) => new GetVariableRemoteResult();
     }
 
     public partial class GlobalAID
@@ -131,6 +133,7 @@ namespace Siemens.Automation.OMSPlus.Managed
     public partial class Rid
     {
         public dynamic RID { get; set; }
+        public Rid(uint value) { RID = value; }
     }
 
     public partial class SPLBitset16

@@ -17,6 +17,6 @@ namespace Siemens.Automation.ObjectFrame.Events
 
     public partial interface ICoreObjectEvents
     {
-        event EventHandler ObjectDeletedEvent;
+        event EventHandler<CoreObjectEventArgs> ObjectDeletedEvent;
     }
 }

@@ -89,13 +89,14 @@ namespace Siemens.Automation.ObjectFrame
         dynamic GetCoreSubtype(params object[] args);
         dynamic SetAttributes(params object[] args);
         dynamic IsControllerTarget(params object[] args);
-        dynamic GetUnitService { get; set; }
+        T GetUnitService<T>(params object[] args);
         dynamic GetSourceOfIDB(params object[] args);
         dynamic GetMainVisiblePartOfVersionCoreObject(params object[] args);
         dynamic GetBrowsableType(params object[] args);
         dynamic GetMasterCopyOfVisiblePart(params object[] args);
         dynamic GetIepclFolder(params object[] args);
         dynamic GetChildren(params object[] args);
+        object GetService(Type serviceType);
     }
 
     public partial interface ICoreObjectCollection

@@ -72,6 +72,8 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox
 
         IDlc IDlc.Clone(IWorkingContext workingContext) => (IDlc)MemberwiseClone();
 
+        protected bool IsAttached => WorkingContext != null;
+
         protected virtual void Attach() { }
 
         protected virtual void PreDetach() { }

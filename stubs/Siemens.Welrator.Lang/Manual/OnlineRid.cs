@@ -16,6 +16,8 @@ namespace Siemens.Welrator.PlcLanguages.Online.RidService
 
         public static explicit operator uint(OnlineRid rid) => rid.Value;
 
+        public static explicit operator OnlineRid(Siemens.Automation.OMSPlus.Managed.Rid rid) => new OnlineRid((uint)rid.RID);
+
         public static bool operator ==(OnlineRid left, OnlineRid right) => left.Value == right.Value;
 
         public static bool operator !=(OnlineRid left, OnlineRid right) => left.Value != right.Value;

@@ -215,10 +215,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         protected IHelper m_Helper;
 
-        // LibraryCompareProvider reads the facade and the helper under these names.
+        // LibraryCompareProvider reads the facade, the helper and the matching helper under these names.
         protected IIecplFacade m_IecplFacade => IecplFacade;
 
         protected IHelper Helper => m_Helper;
+
+        protected MatchingHelper MatchingHelper => new MatchingHelper(m_Helper);
 
         protected ISupervisionsComparator m_SupervisionsComparator;
         /// <summary>

@@ -16,7 +16,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         }
 
         /// <summary>The compared object of the graphic editor.</summary>
-        internal IFLGObject FLGObject { get; }
+        internal IFLGObject FLGObject { get; set; }
 
         public override bool Equivalent(IBaseComparison evaluateTo, bool classicOnline)
         {

@@ -15,7 +15,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         internal IIdent Ident { get; }
 
-        public IdentReporter.ConflictType ConflictType { get; set; }
+        protected IdentReporter.ConflictType m_ConflictType;
+
+        public IdentReporter.ConflictType ConflictType
+        {
+            get => m_ConflictType;
+            set => m_ConflictType = value;
+        }
 
         public virtual string DisplayName => Ident?.Display();
 

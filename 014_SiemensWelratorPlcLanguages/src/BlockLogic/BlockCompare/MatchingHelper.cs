@@ -80,11 +80,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             return isFailsafe ? (blockFilter & BlockFilterSetting.AllFailsafe) == 0 : (blockFilter & BlockFilterSetting.Standard) == 0;
         }
 
-        bool IMatchingHelper.DeterminePropertyValue<TAttributeSet, TAttribute>(ICoreObject element, TAttribute propertyValueToCheck, string propertyName)
-            => DeterminePropertyValue<TAttributeSet, TAttribute>(element, propertyValueToCheck, propertyName);
-
         /// <summary>True when the attribute <paramref name="propertyName"/> of the attribute set equals the value.</summary>
-        public static bool DeterminePropertyValue<TAttributeSet, TAttribute>(ICoreObject element, TAttribute propertyValueToCheck, string propertyName)
+        public bool DeterminePropertyValue<TAttributeSet, TAttribute>(ICoreObject element, TAttribute propertyValueToCheck, string propertyName)
         {
             object attributeSet = element?.GetAttributeSet(typeof(TAttributeSet));
             object value = attributeSet?.GetType().GetProperty(propertyName)?.GetValue(attributeSet);
@@ -134,11 +131,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         }
 
         public Dictionary<ObjectType, IEnumerable<ICoreObject>> CollectObjectsFromUnit(ISplSwUnit unit)
-            => Classify((unit as ICoreObject)?.GetChildren() ?? Enumerable.Empty<ICoreObject>());
+            => Classify(ChildrenOf(unit as ICoreObject));
 
         public Dictionary<ObjectType, IEnumerable<ICoreObject>> CollectObjectsFromPlc(QueryHandler queryHandler, IBrowsable plc, bool isOnlineCompare, bool getAllTechnoObjects, bool getSiePlc)
         {
-            var result = Classify(queryHandler?.Query(plc as ICoreObject) ?? (plc as ICoreObject)?.GetChildren() ?? Enumerable.Empty<ICoreObject>());
+            var result = Classify(queryHandler?.Query(plc as ICoreObject) as IEnumerable<ICoreObject> ?? ChildrenOf(plc as ICoreObject));
             if (!getAllTechnoObjects)
                 result.Remove(ObjectType.TO);
             return result;
@@ -146,10 +143,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         public Dictionary<ObjectType, IEnumerable<ICoreObject>> CollectObjectsFromLibrary(QueryHandler queryHandler, IBrowsable container,
             Automation.CommonServices.ReleaseManagement.IPackageContainerService packageContainerService)
-            => Classify(queryHandler?.Query(container as ICoreObject) ?? (container as ICoreObject)?.GetChildren() ?? Enumerable.Empty<ICoreObject>());
+            => Classify(queryHandler?.Query(container as ICoreObject) as IEnumerable<ICoreObject> ?? ChildrenOf(container as ICoreObject));
 
         public IEnumerable<ICoreObject> CollectTagTables(IBrowsable unit)
-            => ((unit as ICoreObject)?.GetChildren() ?? Enumerable.Empty<ICoreObject>()).Where(m_Helper.IsTagTable).ToList();
+            => (ChildrenOf(unit as ICoreObject)).Where(c => m_Helper.IsTagTable(c)).ToList();
 
         public IEnumerable<NameObjectIdPair> GetUnmatchedRightUnitsWithContents(IBrowsable leftContainer, Dictionary<ICoreObject, UnitContentMatcher> unmatchedRightUnitContentMatchers)
             => (unmatchedRightUnitContentMatchers ?? new Dictionary<ICoreObject, UnitContentMatcher>()).Keys.Select(unit => new NameObjectIdPair(unit.GetName(), unit.Id)).ToList();
@@ -157,7 +154,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public void FillClassMerger(ObjectId classId, SortedPairMergeHelper<ObjectId, string> merger, bool isOnLeftSide, ICoreContext leftCoreContext, ICoreContext rightCoreContext)
         {
             ICoreObject classObject = (isOnLeftSide ? leftCoreContext : rightCoreContext)?.LookupInstance(classId);
-            foreach (ICoreObject method in (classObject?.GetChildren() ?? Enumerable.Empty<ICoreObject>()).Where(m_Helper.IsMethodData))
+            foreach (ICoreObject method in ChildrenOf(classObject).Where(c => m_Helper.IsMethodData(c)))
             {
                 if (isOnLeftSide)
                     merger.AddLeft(method.Id, method.GetName());
@@ -165,6 +162,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
                     merger.AddRight(method.Id, method.GetName());
             }
         }
+
+        private static IEnumerable<ICoreObject> ChildrenOf(ICoreObject coreObject)
+            => (coreObject?.GetChildren() as IEnumerable<ICoreObject>) ?? Enumerable.Empty<ICoreObject>();
 
         private Dictionary<ObjectType, IEnumerable<ICoreObject>> Classify(IEnumerable<ICoreObject> objects)
         {

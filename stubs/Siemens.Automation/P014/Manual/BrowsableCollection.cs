@@ -6,7 +6,7 @@ using System.Linq;
 
 namespace Siemens.Automation.Basics.Browsing
 {
-    public partial class BrowsableCollection : IBrowsableCollection, IEnumerable<IBrowsable>, IDisposable
+    public partial class BrowsableCollection : IBrowsableCollection, IBrowsableCollectionEvents, IEnumerable<IBrowsable>, IDisposable
     {
         private readonly List<IBrowsable> m_Items = new List<IBrowsable>();
         private IBrowsingFilter m_Filter;
@@ -14,6 +14,11 @@ namespace Siemens.Automation.Basics.Browsing
 
         public BrowsableCollection()
         {
+        }
+
+        public BrowsableCollection(BrowsableCollectionBehavior behavior)
+        {
+            Behavior = behavior;
         }
 
         public BrowsableCollection(IEnumerable<IBrowsable> items)
@@ -37,7 +42,7 @@ namespace Siemens.Automation.Basics.Browsing
         public IBrowsable this[int index] => m_Items[index];
 
         /// <summary>Raised after the content changed, unless events are suspended.</summary>
-        public event EventHandler CollectionChanged;
+        public event EventHandler<BrowsableCollectionChangedEventArgs> CollectionChangedEvent;
 
         public virtual void Add(IBrowsable item)
         {
@@ -81,7 +86,7 @@ namespace Siemens.Automation.Basics.Browsing
         private void OnChanged()
         {
             if (m_SuspendCount == 0)
-                CollectionChanged?.Invoke(this, EventArgs.Empty);
+                CollectionChangedEvent?.Invoke(this, new BrowsableCollectionChangedEventArgs());
         }
 
         public IEnumerator<IBrowsable> GetEnumerator() => m_Items.GetEnumerator();

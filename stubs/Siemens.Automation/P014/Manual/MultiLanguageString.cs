@@ -10,6 +10,12 @@ namespace Siemens.Automation.Basics
             m_JoinedText = joinedText;
         }
 
+        /// <summary>A text named by its id in a resource set; the id stands for the text.</summary>
+        public MultiLanguageString(string textId, string resourceSetName)
+            : this(textId, true)
+        {
+        }
+
         /// <summary>The text of a joined string; null for others.</summary>
         public string JoinedText => m_JoinedText;
 

@@ -836,7 +836,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView
 
                 foreach (Node<IDetailedViewElement> current in containerElement)
                 {
-                    if (current.Value is ContainerElement child && child.Criterion != Criterion.None)
+                    if (current.Value is ContainerElement child && child.Criterion != EqualityCriteria.None)
                     {
                         crieriaGroup.EqualityCriteria.Add(child.Criterion.ToString(), current.Value.Name);
                     }
