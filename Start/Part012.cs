@@ -85,6 +85,7 @@ namespace Start
                 while (open.Count > 0)
                 {
                     System.Windows.Forms.TreeNode n = open.Dequeue();
+                    tree.SelectedNode = n;
                     n.Expand();
                     System.Windows.Forms.Application.DoEvents();
                     foreach (System.Windows.Forms.TreeNode k in n.Nodes) open.Enqueue(k);
@@ -287,6 +288,28 @@ namespace Start
                     System.Windows.Forms.Application.DoEvents();
                     PrintBrowser(servers);
                     PrintBrowser(items);
+                    form.Close();
+                }
+                return 0;
+            });
+
+            Program.Add("idb-browse-ph", "<data-source> <tag>...", "012: give the historian on this machine a data source with the given tags and list them in the historian tag browser", a =>
+            {
+                Siemens.ProcessHistorian.Api.v4.PhApi.AddDataSource(a[0], ProcessHistorianHelper.DssClientId.ToString(), ProcessHistorianHelper.DsnClientId.ToString());
+                foreach (string tag in a.Skip(1)) Siemens.ProcessHistorian.Api.v4.PhApi.AddTag(tag, "Float", "Analog");
+                IdbLink m = NewLink("", DatabaseOptions.MySQL, 0);
+                m.Link.RemoveLink(LinkData.Provider, m.Provider);
+                m.Provider = PHProviderData.CreateInstance(m.Context, m.Link);
+                m.Link.AddLink(LinkData.Provider, m.Provider);
+                m.Provider.GetAttributeSet(typeof(IPHProviderData), true);
+                ICoreObject connection = PHProviderConnectionData.CreateInstance(m.Context, m.ConnectionList);
+                using (var form = new System.Windows.Forms.Form { Width = 800, Height = 600 })
+                {
+                    var browser = new PHTagPropertiesBrowser(Environment.MachineName, connection, Siemens.Automation.Basics.StandInWorkingContext.Create()) { Dock = System.Windows.Forms.DockStyle.Fill };
+                    form.Controls.Add(browser);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    PrintBrowser(browser);
                     form.Close();
                 }
                 return 0;

@@ -17,7 +17,7 @@ namespace Siemens.Automation.FrameApplication
 
 namespace Siemens.Automation.UI.Controls.Grid
 {
-    public partial class GridBody
+    public partial class GridBody : IGridElementAccess
     {
         public SelectionManager SelectionManager { get; } = new SelectionManager();
         public GridDragDrop GridDragDrop { get; } = new GridDragDrop();

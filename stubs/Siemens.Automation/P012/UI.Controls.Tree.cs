@@ -10,7 +10,8 @@ namespace Siemens.Automation.UI.Controls
 
     public partial class TreeView
     {
-        public new TreeNodeCollection Nodes { get { return new TreeNodeCollection(base.Nodes); } }
+        /// <summary>The host tree selects its first root node when it is added, so that the node a view expands first is the selected one.</summary>
+        public new TreeNodeCollection Nodes { get { return new TreeNodeCollection(base.Nodes, this); } }
         public new TreeNode SelectedNode { get { return base.SelectedNode as TreeNode; } set { base.SelectedNode = value; } }
         public new event TreeViewCancelEventHandler BeforeExpand;
         protected override void OnBeforeExpand(WF.TreeViewCancelEventArgs e)
@@ -46,10 +47,16 @@ namespace Siemens.Automation.UI.Controls
     public sealed class TreeNodeCollection : IEnumerable<TreeNode>
     {
         private readonly WF.TreeNodeCollection m_Inner;
-        internal TreeNodeCollection(WF.TreeNodeCollection inner) { m_Inner = inner; }
+        private readonly TreeView m_Tree;
+        internal TreeNodeCollection(WF.TreeNodeCollection inner, TreeView tree = null) { m_Inner = inner; m_Tree = tree; }
         public TreeNode this[int index] { get { return m_Inner[index] as TreeNode; } }
         public int Count { get { return m_Inner.Count; } }
-        public int Add(TreeNode node) { return m_Inner.Add(node); }
+        public int Add(TreeNode node)
+        {
+            int i = m_Inner.Add(node);
+            if (m_Tree != null && m_Tree.SelectedNode == null) m_Tree.SelectedNode = node;
+            return i;
+        }
         public TreeNode Add(string text) { var n = new TreeNode(text); m_Inner.Add(n); return n; }
         public void AddRange(TreeNode[] nodes) { m_Inner.AddRange(nodes); }
         public void Insert(int index, TreeNode node) { m_Inner.Insert(index, node); }
