@@ -212,7 +212,8 @@ namespace Start
                 Engine engine = Init(a[0]);
                 var t = new InvSrvMngrTriggerInternals { m_TriggerEnum = (eTrigger)Enum.Parse(typeof(eTrigger), a[1]) };
                 Send(eInvInterface.IMngrTriggerInternals, t);
-                Console.WriteLine("result: " + t.m_Result);
+                Thread.Sleep(300); // a trigger that queried the runtime finishes when the answer is back
+                Console.WriteLine("result: " + (t.m_Result is Array r ? r.Length + " items" : t.m_Result));
                 foreach (string f in Directory.GetFiles(Path.Combine(a[0], "Log"))) Console.WriteLine("file: " + Path.GetFileName(f));
                 return 0;
             });

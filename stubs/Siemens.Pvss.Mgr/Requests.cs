@@ -8,7 +8,7 @@ namespace Siemens.Pvss.Mgr.Dp
 }
 namespace Siemens.Pvss.Mgr.Mngr
 {
-    public partial class InvSrvMngrTriggerInternals { public DpIdentifier m_System = new DpIdentifier("System1:"); public eTrigger m_TriggerEnum; }
+    public partial class InvSrvMngrTriggerInternals { public DpIdentifier m_System = new DpIdentifier("System1:"); public eTrigger m_TriggerEnum; public int m_CountExternalNodes; public string[] m_Strings; public System.Collections.Generic.List<FunctionId> m_FunctionIds; }
 }
 namespace Siemens.Pvss.Mgr.Tree
 {

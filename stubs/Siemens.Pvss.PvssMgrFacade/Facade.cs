@@ -1,6 +1,7 @@
 // Stand-in: the facade that hands requests (Inv*) to the engine: queues them, and the dispatcher thread executes them.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Siemens.Pvss.Mgr.Types;
 
 namespace Siemens.Pvss.Mgr
@@ -33,6 +34,30 @@ namespace Siemens.Pvss.Mgr
             }
         }
         public void enqueueNotify(InvBase inv) { lock (m_Notified) m_Notified.Add(inv); }
+        /// <summary>
+        /// Runs a datapoint query ("SELECT '.El:..' FROM 'pattern' ... WHERE _DPT = \"Type\"") against the store; its
+        /// answer (the element values) is handed back to the request later, on the dispatcher thread, by routing the
+        /// request to the engine again. Returns whether the query was accepted.
+        /// </summary>
+        public bool doIDpReadQuery(InvBase inv, string query)
+        {
+            var m = System.Text.RegularExpressions.Regex.Match(query, "SELECT '(?<el>[^:']*)[^']*' FROM '(?<from>[^']*)'.*_DPT = \"(?<type>\\w+)\"");
+            if (!m.Success) return false;
+            var values = new List<string>();
+            foreach (string dp in DpStore.Names(m.Groups["from"].Value).Select(n => n.Split('.')[0]).Distinct())
+                if (DpStore.DpType(dp) == m.Groups["type"].Value)
+                    foreach (string n in DpStore.Names(dp + m.Groups["el"].Value)) values.Add(Convert.ToString(DpStore.Get(n)));
+            enqueue(new InvContinue(inv, () => { ((dynamic)inv).m_Strings = values.ToArray(); m_Engine.pmeBl(eInvInterface.IMngrTriggerInternals, inv); }));
+            return true;
+        }
+
+        sealed class InvContinue : InvBase
+        {
+            readonly Action m_Action;
+            public InvContinue(InvBase inv, Action action) : base("#Continue#", inv) { m_Action = action; }
+            public override void executeBusinessLogic() { m_Action(); }
+        }
+
         /// <summary>Delivers a reply to its request.</summary>
         public void enqueueReply1(InvRplBase rpl) { rpl.deliver(); }
         /// <summary>Whether requests come through the signed communication stack (web sessions) rather than the desktop.</summary>

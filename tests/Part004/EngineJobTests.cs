@@ -159,6 +159,13 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void AlarmCheckCnsReportsExternalNodesMissingInTheNameService()
+        {
+            // The example's external node "Plant/Hall D/Pump9" has no name-service node.
+            Assert.Contains("result: 1 items", Run("pvss-trigger", Project(), "AlarmCheckCNS"));
+        }
+
+        [Fact]
         public void TraceWritesTheSessionText()
         {
             string o = Run("pvss-trace", Project(), "S1", "hello");

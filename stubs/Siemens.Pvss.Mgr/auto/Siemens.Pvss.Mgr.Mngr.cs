@@ -15,10 +15,7 @@ namespace Siemens.Pvss.Mgr.Mngr
     }
     public partial class InvSrvMngrTriggerInternals
     {
-        public dynamic m_CountExternalNodes;
-        public dynamic m_FunctionIds;
         public dynamic m_Progress;
-        public dynamic m_Strings;
         public dynamic m_TriggerArg;
     }
     public partial class InvBaseSetEtmTraceLevel

@@ -15,18 +15,18 @@ namespace Siemens.Pvss.Mgr.Intern
   /// <summary>The trigger and continuation members of the engine that its handlers call.</summary>
   public partial class Engine
   {
-    /// <summary>Last step of AlarmCheckCNS: every function id of the system must have its CNS node.</summary>
+    /// <summary>
+    /// Last step of AlarmCheckCNS: the external nodes the systems reported (m_Strings) must each
+    /// be a node of the name service; the ones that are not are the result.
+    /// </summary>
     private bool triggerCheckCns(InvSrvMngrTriggerInternals invSrv)
     {
-      int missing = 0;
-      if (null != invSrv.m_FunctionIds)
+      List<string> missing = new List<string>();
+      foreach (string node in invSrv.m_Strings ?? new string[0])
       {
-        foreach (FunctionId fid in invSrv.m_FunctionIds)
-        {
-          if (null == global::DpStore.CnsLinkedDp(Convert.ToString(fid.Name, CultureInfo.InvariantCulture))) missing++;
-        }
+        if (null == global::DpStore.CnsLinkedDp(node)) missing.Add(node);
       }
-      invSrv.m_Result = missing;
+      invSrv.m_Result = missing.ToArray();
       return false;
     }
 
