@@ -3,7 +3,6 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
-using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.PlcLanguages.FingerprintService;
 using Siemens.Welrator.PlcLanguages.Fingerprints;

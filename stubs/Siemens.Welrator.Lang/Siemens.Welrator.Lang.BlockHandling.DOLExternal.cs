@@ -19,7 +19,6 @@ using Siemens.Welrator.Lang.BlockInterface.DOLInternal.Compile.ConfiguredTypes;
 using Siemens.Welrator.Lang.Blocks.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
-using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow;
 using Siemens.Welrator.Lang.Identification;
 using Siemens.Welrator.Lang.Model.Blocks;

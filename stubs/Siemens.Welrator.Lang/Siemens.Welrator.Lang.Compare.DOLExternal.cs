@@ -14,17 +14,20 @@ namespace Siemens.Welrator.Lang.Compare.DOLExternal
 
     public partial interface ISplCompareExtensionIdentifier
     {
+        dynamic Compare(params object[] args);
+        string Id { get; }
+        object GetDetailedCompareValue(object entity);
     }
 
     public partial interface ISplCompareResult
     {
     }
 
-    public partial interface ISplCoreObjectCompareEntity
+    public partial interface ISplCoreObjectCompareEntity : Siemens.Welrator.Lang.Compare.DOLExternal.ISplCompareEntity
     {
     }
 
-    public partial interface ISplDocumentCompareEntity
+    public partial interface ISplDocumentCompareEntity : Siemens.Welrator.Lang.Compare.DOLExternal.ISplCompareEntity
     {
     }
 }

@@ -6,7 +6,6 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Interfaces;
 using Siemens.Automation.ObjectFrame.Ipo;
 using Siemens.Automation.UserProjectManagement.BL.Compare;
-using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using System;
 using System.Collections.Generic;

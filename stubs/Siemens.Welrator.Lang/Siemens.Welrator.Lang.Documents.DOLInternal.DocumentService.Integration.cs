@@ -52,6 +52,8 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integratio
     public partial interface IFolderService
     {
         dynamic FindAppropriateFolder(params object[] args);
+        dynamic CanCreateFolderByTypeName(params object[] args);
+        dynamic CreateFolderByTypeName(params object[] args);
     }
 
     public partial interface ITiaDocumentDataServiceFactory

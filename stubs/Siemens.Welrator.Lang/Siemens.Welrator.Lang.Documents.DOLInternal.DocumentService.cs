@@ -15,11 +15,6 @@ using System.Linq;
 
 namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService
 {
-    public partial interface IResolver
-    {
-        T Get<T>(params object[] args);
-    }
-
     public partial interface ISplDocumentHandleService
     {
         bool TryGetDocumentHandle(params object[] args);
@@ -27,7 +22,7 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService
 
     public partial interface IUnitDocumentBrowsableResolver
     {
-        dynamic Resolve(params object[] args);
+        IEnumerable<Siemens.Automation.Basics.Browsing.IBrowsable> Resolve(Siemens.Automation.ObjectFrame.ICoreObject unit, Func<SplDocument, bool> predicate);
     }
 
     public partial class SplDocument

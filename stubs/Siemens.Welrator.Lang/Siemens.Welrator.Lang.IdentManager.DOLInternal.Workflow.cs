@@ -5,6 +5,7 @@ using Siemens.Welrator.Lang;
 using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang.BlockInterface.DOLInternal;
 using Siemens.Welrator.Lang.CodeGenClassic.DOLInternal;
+using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
 using Siemens.Welrator.PlcLanguages.BlockCompare;
 using Siemens.Welrator.PlcLanguages.Blocks;
 using Siemens.Welrator.PlcLanguages.FLGraphicEditor;
@@ -22,5 +23,6 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow
     {
         dynamic WorkingContext { get; set; }
         dynamic Register(params object[] args);
+        Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.IIdent Get(object refId);
     }
 }

@@ -52,7 +52,7 @@ namespace Siemens.Welrator.Lang.ProgUnit.DOLInternal
 
     public partial interface ISplSwUnit
     {
-        dynamic CoreObject { get; set; }
+        Siemens.Automation.ObjectFrame.ICoreObject CoreObject { get; }
         string Name { get; }
         bool IsDefaultUnit { get; set; }
         dynamic Author { get; set; }

@@ -3,7 +3,6 @@ using Siemens.Automation.CommonServices.CommonObjectIdService;
 using Siemens.Automation.DomainObject.ObjectFrameLegacy;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Common.Toolbox;
-using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget;
 using Siemens.Welrator.PlcLanguages.CompareValueExtension.SystemModel;

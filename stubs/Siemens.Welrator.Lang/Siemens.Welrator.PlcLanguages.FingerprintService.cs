@@ -11,7 +11,6 @@ using Siemens.Automation.DomainObject.ObjectFrameLegacy;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Common.Toolbox;
 using Siemens.Welrator.Hwcn.Itf;
-using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.Lang.SwTarget.DOLExternal;
 using Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget;

@@ -27,7 +27,6 @@ using Siemens.Welrator.Lang.BlockLogicInterfaces;
 using Siemens.Welrator.Lang.Blocks.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
-using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Extensions;
 using Siemens.Welrator.Lang.FLDiagram.Workspace.IEC;
 using Siemens.Welrator.Lang.Identification;

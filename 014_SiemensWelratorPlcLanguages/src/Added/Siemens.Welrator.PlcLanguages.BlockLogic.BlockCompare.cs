@@ -12,7 +12,6 @@ using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Automation.CommonServices.Library.Utilities;
-using Siemens.Automation.CommonServices.Utilities.TwoPhaseContruction;
 using Siemens.Automation.Diagnostics;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainObject;
@@ -43,7 +42,6 @@ using Siemens.Welrator.Lang.BlockInterface.DOL.Services.MemoryLayoutSignature;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
-using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
 using Siemens.Welrator.Lang.Compare.Utils;
@@ -53,7 +51,6 @@ using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
 using Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService;
 using Siemens.Welrator.Lang.Documents.DocumentService;
 using Siemens.Welrator.Lang.FingerprintInfrastructure;
-using Siemens.Welrator.Lang.Hook;
 using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
 using Siemens.Welrator.Lang.Identification;
 using Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames;
@@ -232,13 +229,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         event EventHandler Changed;
         bool Contains(ComparedProperty comparedProperty);
         bool this[ComparedProperty comparedProperty] { get; set; }
+        int Count { get; }
     }
 
     public partial class IdHelper
     {
-        public static dynamic Gen(params object[] args) => null;
-        public static dynamic GenModifyOnly(params object[] args) => null;
-        public static dynamic GenWithoutModify(params object[] args) => null;
+        public static string Gen(params object[] args) => string.Join(".", args);
+        public static string GenModifyOnly(params object[] args) => string.Join(".", args);
+        public static string GenWithoutModify(params object[] args) => string.Join(".", args);
     }
 
     internal partial class LibraryTypeComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
@@ -276,14 +274,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
     {
         public static dynamic Count { get; set; }
         public static dynamic GetEnumerator(params object[] args) => null;
-    }
-
-    public partial class SplCompareExtensionHandler
-    {
-        public SplCompareExtensionHandler(params object[] args) { }
-        public SplCompareExtensionHandler() { }
-        public bool TryGetDetailedCompareValueFromExtension(params object[] args) => false;
-        public bool TryGetDetailedCompareValueFromExtension(object arg0, object arg1, out object arg2) { arg2 = default; return default; }
     }
 
     public partial class TypeClass

@@ -59,7 +59,6 @@ using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.Updat
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Blocks.DOLLib;
 using Siemens.Welrator.Lang.Compare;
-using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
 using Siemens.Welrator.Lang.Compare.Utils;

@@ -27,10 +27,8 @@ using Siemens.Welrator.Lang.BlockLogic;
 using Siemens.Welrator.Lang.Blocks.DOLExternal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Manageability.EventHandling.UpdateLastCompilationTimeStamp.Data.Internal;
 using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
-using Siemens.Welrator.Lang.Compare.DOL;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.Lang.Compare.DOLInternal;
-using Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService;
 using Siemens.Welrator.Lang.Identification;
 using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.ProgUnit;
@@ -88,7 +86,6 @@ namespace Siemens.Welrator
         public static bool TryGet(this global::Siemens.Welrator.Lang.Compare.DOLInternal.ISplCompareEntityProvider self, out ISplDocumentCompareEntity arg0) { arg0 = default; return default; }
         public static bool TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ICoreObject arg0) { arg0 = default; return default; }
         public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade self, object arg0, object isOnline) { return default; }
-        public static T Get<T>(this global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.IResolver self, ref HashSet<ProgrammingLanguage> arg0, object arg1) { return default; }
         public static bool TryCreateOnlineTarget(this global::Siemens.Automation.DomainServices.OnlineTreeService.ISwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
         public static bool TryCreateOnlineTarget(this global::Siemens.Welrator.Lang.Online.Adapters.SwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return default; }
         public static dynamic CallMethod(this global::Siemens.Welrator.HwConfiguration.Basics.Basics.IHwcnBasicsFacade self, object arg0, object arg1, object arg2, out object arg3) { arg3 = default; return default; }

@@ -30,6 +30,7 @@ namespace Siemens.Automation.ObjectFrame.Meta
 
     public partial interface IObjectTypeInfo
     {
+        dynamic Id { get; }
     }
 
     public partial struct TypeId

@@ -1,0 +1,23 @@
+// Stand-in (part 014): service ids of the platform DLCs.
+namespace Siemens.Welrator.PlcLanguages.Online
+{
+    /// <summary>Stand-in (part 014): the service ids of the platform DLCs part 014 loads by id.</summary>
+    public static partial class DlcIds
+    {
+        public static class Platform
+        {
+            public static class DomainServices
+            {
+                public const string FolderService = "Siemens.Automation.DomainServices.FolderService";
+            }
+
+            public static class CommonServices
+            {
+                public static class ReleaseManagement
+                {
+                    public const string ProductVersionService = "Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService";
+                }
+            }
+        }
+    }
+}
