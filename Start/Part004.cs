@@ -91,7 +91,7 @@ namespace Start
                 Console.WriteLine("more allowed: " + engine.pmeMorePvssRequestAllowed());
                 return 0;
             });
-            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value>", "004: datapoint services", a =>
+            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | write <dp> <property> <value> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value>", "004: datapoint services", a =>
             {
                 Init(a[0]);
                 switch (a[1])
@@ -104,6 +104,11 @@ namespace Start
                     case "attrs":
                         var at = Send(eInvInterface.IDp2ReadAttributes, new InvSrvDp2ReadAttributes { m_DpIdentifier = new DpIdentifier(a[2]) });
                         if (at.PmEx == null) Console.WriteLine("attributes: function=" + at.m_FunctionId + ", alias=" + ((Attributes)at.m_Attributes).m_CtorArgs[0]);
+                        break;
+                    case "write":
+                        // <dp> <property> <value>
+                        Send(eInvInterface.IDp2WriteProperties, new InvSrvDp2WriteProperties { m_DpProperties = new[] { new DpVariantProperty(new DpVariant(a[2], a[4]), a[3]) } });
+                        Console.WriteLine("written: " + a[2] + "." + a[3] + " = " + DpStore.Get(a[2] + "." + a[3]));
                         break;
                     case "tags":
                         var t = Send(eInvInterface.IDpReadTag, new InvSrvDpReadTag { m_ArrDpId = a.Skip(2).Select(n => new DpIdentifier(n)).ToArray(), m_Keys = new HashSet<string>() });

@@ -80,3 +80,19 @@ namespace Siemens.Pvss.Types
         public override string ToString() { return ErrorExpanded; }
     }
 }
+
+namespace Siemens.Pvss.Types
+{
+    /// <summary>A value for a property of a datapoint: the datapoint's value pair and the property's name.</summary>
+    public partial class DpVariantProperty
+    {
+        public DpVariant m_DpVariant;
+        public string m_PropertyName;
+        /// <summary>The property of the function model that the value belongs to, when it was resolved.</summary>
+        public object m_PropertyBase;
+        public DpVariantProperty(DpVariant dv, string propertyName) { m_DpVariant = dv; m_PropertyName = propertyName; }
+        public DpVariantProperty(DpVariant dv, object propertyBase) { m_DpVariant = dv; m_PropertyBase = propertyBase; }
+        public DpVariantProperty Clone() { return new DpVariantProperty(m_DpVariant?.Clone(), m_PropertyName); }
+        public override string ToString() { return m_DpVariant + " (" + m_PropertyName + ")"; }
+    }
+}

@@ -88,6 +88,7 @@ namespace Tests.Part004
             Assert.Contains("Pump1: Location=Hall A, Vendor=Acme", tags);
             Assert.Contains("Nope: error", tags);
             Assert.Contains("Pump3.Speed = 1200", Run("pvss-dp", proj, "copy", "Pump1", "Pump3"));
+            Assert.Contains("written: Pump1.Speed = 1750", Run("pvss-dp", proj, "write", "Pump1", "Speed", "1750"));
             Assert.Contains("changed: Pump1.Speed=1500", Run("pvss-dp", proj, "subscribe", "Pump1.Speed", "1500"));
         }
 

@@ -74,13 +74,6 @@ namespace Siemens.Pvss.Types
         public dynamic VisitArrayEnum(params object[] a) { return null; }
         public dynamic _selectedIndx;
     }
-    public partial class DpVariantProperty
-    {
-        public object[] m_CtorArgs;
-        public DpVariantProperty(params object[] a) { m_CtorArgs = a; }
-        public dynamic Clone(params object[] a) { return null; }
-        public dynamic m_DpVariant;
-    }
     public partial class CmdDefId
     {
         public object[] m_CtorArgs;

@@ -55,16 +55,21 @@ namespace Siemens.Pvss.Mgr.Intern
       invSrv.replyWhenDone(false);
     }
 
-    /// <summary>Writes the given properties' values to their elements.</summary>
-    private void blIDp2WritePropertiesStatic(InvSrvDp2WriteProperties invSrv, dynamic dpProperties)
+    /// <summary>
+    /// Writes each property value to the element its property names below the datapoint, through
+    /// one simple-write dropper, and replies when the dropper is done.
+    /// </summary>
+    private void blIDp2WritePropertiesStatic(InvSrvDp2WriteProperties invSrv, DpVariantProperty[] dpProperties)
     {
-      if (null != dpProperties)
+      invSrv.increment(true);
+      DropperHlwaDpSetSimple dropper = new DropperHlwaDpSetSimple(invSrv, DropperHlwaDpSetSimple.HlwaMode.Simple);
+      foreach (DpVariantProperty dvp in dpProperties ?? new DpVariantProperty[0])
       {
-        foreach (dynamic p in dpProperties)
-        {
-          global::DpStore.Set((string)p.Name, (object)p.Value);
-        }
+        DpIdentifier target = resolveName("{0}.{1}:_original.._value", dvp.m_DpVariant.DpIdentifier.NameDpIdAndAbove, dvp.m_PropertyName);
+        dropper.Add(new DpVariant(target, dvp.m_DpVariant.Variant.Value));
       }
+      dropper.launch(null, null);
+      invSrv.replyWhenDone(true);
     }
 
     private unsafe void blITreeGetChildsResolveRecursive(DpIdentification* aDpIdsSys, InvSrvTreeGetChilds invSrv, TreeNode parent, Cache.Dict1FunctionId ftIdTypes, Cache.Dict1GenConfig genDict, int numberOfHierarchies)
