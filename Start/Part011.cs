@@ -51,6 +51,13 @@ namespace Start
             public ProcessState ActualProcessState { get { return ProcessState.Ok; } }
         }
 
+        /// <summary>Sends the Enter key to a control as the message loop does before dispatching it.</summary>
+        public static bool PressEnter(System.Windows.Forms.Control control)
+        {
+            var message = System.Windows.Forms.Message.Create(control.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)(int)System.Windows.Forms.Keys.Return, IntPtr.Zero);
+            return control.PreProcessMessage(ref message);
+        }
+
         static void Register()
         {
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
@@ -108,6 +115,31 @@ namespace Start
                     Console.WriteLine("tool: " + command);
                 Console.WriteLine(done ? "OS update done" : "OS update failed");
                 return done ? 0 : 1;
+            });
+            Program.Add("p011-controls", "", "011: shows the online dialog's input controls once and presses Enter in each", a =>
+            {
+                var controls = new System.Windows.Forms.Control[]
+                {
+                    new Siemens.Welrator.Hmi.Transfer.OamCustom.HmiIpAddressInputControl(),
+                    new Siemens.Welrator.Hmi.Transfer.OamCustom.HmiMacAddressInputControl(),
+                    new Siemens.Welrator.Hmi.Transfer.OamCustom.HmiTextBoxControl(),
+                };
+                using (var form = new System.Windows.Forms.Form { Text = "p011" })
+                {
+                    var panel = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill };
+                    panel.Controls.AddRange(controls);
+                    form.Controls.Add(panel);
+                    form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    foreach (System.Windows.Forms.Control control in controls)
+                    {
+                        bool pressed = false;
+                        control.GetType().GetEvent("EnterPressed").AddEventHandler(control, new EventHandler((s, e) => pressed = true));
+                        Console.WriteLine(control.GetType().Name + " enter " + (PressEnter(control) && pressed ? "handled" : "not handled"));
+                    }
+                    form.Close();
+                }
+                return 0;
             });
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {

@@ -121,6 +121,23 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void InputControlsTakeEnterOnlyWhenSomeoneListens()
+        {
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var input = new Siemens.Welrator.Hmi.Transfer.OamCustom.HmiIpAddressInputControl();
+                form.Controls.Add(input);
+                form.Show();
+                Assert.False(global::Start.Part011.PressEnter(input));
+                int pressed = 0;
+                input.EnterPressed += (s, e) => pressed++;
+                Assert.True(global::Start.Part011.PressEnter(input));
+                Assert.Equal(1, pressed);
+                form.Close();
+            }
+        }
+
+        [Fact]
         public void FamilyFactoryPicksTheFamilyByPrefixAndRejectsOthers()
         {
             Assert.IsType<SmartRuntimeCompilerFamilyData>(RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData("SmartV2"));
