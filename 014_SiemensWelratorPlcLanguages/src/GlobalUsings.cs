@@ -1,6 +1,6 @@
 // Part 014: the shared host stand-in holds some names in two namespaces that 014's files both import; these aliases
 // pick the one 014 uses.
-global using ImageResource = Siemens.Automation.Basics.Browsing.ImageResource;
+global using ImageResource = Siemens.Automation.Basics.ImageResource;
 global using IWorkingContext = Siemens.Automation.Basics.IWorkingContext;
 global using DlcBase = Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase;
 global using CommandReturnCodes = Siemens.Automation.Basics.CommandReturnCodes;
@@ -33,3 +33,4 @@ global using IFingerprintContainer = Siemens.Welrator.PlcLanguages.Fingerprints.
 global using IInternalFeatureSet = Siemens.Welrator.Lang.BlockLogic.IInternalFeatureSet;
 global using IDlcMetaInfo = Siemens.Automation.DomainObject.IDlcMetaInfo;
 global using FolderParentData = Siemens.Automation.DomainModel.FolderParentData;
+global using ITiaDocumentData = Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.ITiaDocumentData;

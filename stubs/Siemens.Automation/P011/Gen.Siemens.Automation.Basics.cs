@@ -23,7 +23,7 @@ namespace Siemens.Automation.Basics
     }
     public partial class ImageResource
     {
-        public ImageResource(global::System.Reflection.Assembly assembly, string fullName, string arg2) { }
+        public bool IsValid { get; set; }
     }
     public partial interface IPersistenceWorkingContext
     {

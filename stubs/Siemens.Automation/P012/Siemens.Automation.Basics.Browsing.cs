@@ -11,5 +11,4 @@ namespace Siemens.Automation.Basics.Browsing
     public partial interface IBrowsingSorter { }
     public partial interface IBrowsableTypeInfo { }
     public partial interface IFormatterCache { }
-    public partial class ImageResource { }
 }

@@ -28,7 +28,7 @@ namespace Siemens.Automation.Basics.DataBinding
 
     public partial interface IPropertyContainer
     {
-        global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter this[string fqname] { get; set; }
+        global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter this[string fqname] { get; }
     }
 
     public partial interface IPropertyContainerExtender

@@ -23,13 +23,13 @@ namespace Siemens.Automation.Basics
     {
         global::Siemens.Automation.Basics.ICommand CreateCommand(string arg0);
         void Execute(global::Siemens.Automation.Basics.ICommand closeCommand);
-        event System.EventHandler<System.EventArgs> Executed;
+        event System.EventHandler<global::Siemens.Automation.CommonServices.CommandCancelEventArgs> Executed;
         bool IsCommandBeingExecuted { get; set; }
     }
 
     public partial interface ICommandTarget
     {
-        object Execute(global::Siemens.Automation.Basics.ICommand command);
+        global::Siemens.Automation.Basics.CommandResult Execute(global::Siemens.Automation.Basics.ICommand command);
     }
 
     public partial interface IDlc
@@ -52,7 +52,6 @@ namespace Siemens.Automation.Basics
     public partial class ImageResource
     {
         public ImageResource(global::System.Type instructionProfileResourcesType, string arg1) { }
-        public global::System.Drawing.Image Bitmap(global::System.Drawing.Size arg0) { throw new System.NotImplementedException(); }
     }
 
     public partial interface IWorkingContext

@@ -98,12 +98,16 @@ namespace Siemens.Automation.Basics.Browsing
 
     public partial class ImageResource
     {
-        public bool IsValid { get; set; }
     }
 
-    public partial class PropertyBrowsable
+    public partial class PropertyBrowsable : IBrowsable
     {
         public PropertyBrowsable(params object[] args) { }
         public PropertyBrowsable() { }
+        IBrowsableTypeInfo global::Siemens.Automation.Basics.Browsing.IBrowsable.GetBrowsableType() { return default; }
+        IBrowsableCollection global::Siemens.Automation.Basics.Browsing.IBrowsable.GetRelatedObjects(string[] relationNames, IBrowsingFilter filter, IBrowsingSorter sorter, string[] preloadAttributes, BrowsableCollectionBehavior collectionBehavior) { return default; }
+        bool global::Siemens.Automation.Basics.Browsing.IBrowsable.IsDeleted { get => default; }
+        bool global::Siemens.Automation.Basics.Browsing.IBrowsable.IsLink { get => default; }
+        bool global::Siemens.Automation.Basics.Browsing.IBrowsable.SupportsMultiRelationQuery { get => default; }
     }
 }

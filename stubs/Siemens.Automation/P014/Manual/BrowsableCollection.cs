@@ -58,19 +58,22 @@ namespace Siemens.Automation.Basics.Browsing
             OnChanged();
         }
 
-        public void ApplyFilter(IBrowsingFilter filter)
+        public bool ApplyFilter(IBrowsingFilter filter)
         {
             m_Filter = filter;
             if (filter != null)
                 m_Items.RemoveAll(b => !filter.MatchesFilter(b));
             OnChanged();
+            return true;
         }
 
         /// <summary>Sorts with the sorter when it compares browsables; other sorters leave the order as it is.</summary>
-        public void ApplySorter(IBrowsingSorter sorter)
+        public bool ApplySorter(IBrowsingSorter sorter)
         {
-            if (sorter is IComparer<IBrowsable> comparer)
-                m_Items.Sort(comparer);
+            if (!(sorter is IComparer<IBrowsable> comparer))
+                return false;
+            m_Items.Sort(comparer);
+            return true;
         }
 
         public IBrowsingFilter CloneFilter() => m_Filter;

@@ -4,7 +4,7 @@ namespace Siemens.Automation.Basics.Browsing
     public partial interface IBrowsableCollection
     {
         BrowsableCollectionBehavior Behavior { get; }
-        void ApplyFilter(IBrowsingFilter filter);
-        void ApplySorter(IBrowsingSorter sorter);
+        bool ApplyFilter(IBrowsingFilter filter);
+        bool ApplySorter(IBrowsingSorter sorter);
     }
 }

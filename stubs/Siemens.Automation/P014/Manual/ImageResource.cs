@@ -2,7 +2,7 @@
 using System.Drawing;
 using System.Reflection;
 
-namespace Siemens.Automation.Basics.Browsing
+namespace Siemens.Automation.Basics
 {
     public partial class ImageResource
     {
