@@ -23,6 +23,18 @@ namespace Start
                 Console.WriteLine(symbols.Count + " instruction symbols");
                 return 0;
             });
+            Program.Add("plclib-load", "[root]", "015: load the system library content (<root>/Lib/Combining/content.xml) and list it per PLC family", a =>
+            {
+                if (a.Length > 0) PlatformEnvironment.RootDirectory = a[0];
+                var content = new Siemens.Welrator.PlcLanguages.BlockLogic.LcsResourceManager(CreateLibraryContext(), true);
+                foreach (var plc in content.GetPlcInfos().OrderBy(p => p.PLC, StringComparer.Ordinal))
+                {
+                    Console.WriteLine(plc.PLC + ": " + plc.TypeBlockNameTypeGuidHt.Count + " named types, " + plc.SfbNumHtTypeGuidHt.Count + " SFBs, " + plc.VersionGuidVersionInfoHt.Count + " versions");
+                    foreach (var sfb in plc.SfbNumHtTypeGuidHt.OrderBy(e => e.Key))
+                        Console.WriteLine("  SFB " + sfb.Key + " -> " + sfb.Value);
+                }
+                return 0;
+            });
             Program.Add("plclib-hash", "<stored hex> [<checked hex>]", "015: store a system library hash in the library data object and validate a hash against it", a =>
             {
                 WorkingContext context = CreateLibraryContext();
@@ -77,6 +89,7 @@ namespace Start
                 ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).CreateRootObject(GeneratedCodeHelper.CreateTypeId(1));
                 return coreContext;
             }, DlcMode.Singleton, typeof(ICoreContext));
+            context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashStore", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashStore(), DlcMode.Singleton, typeof(IHashStore));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashValidator", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashValidator(), DlcMode.Singleton, typeof(IHashValidator));
             return context;

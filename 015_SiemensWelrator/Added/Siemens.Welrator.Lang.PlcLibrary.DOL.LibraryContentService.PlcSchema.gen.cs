@@ -1,9 +1,9 @@
-// Missing own types (Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.PlcSchema): only the members the parts call. // stubgen
+// Missing own types (Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.PlcSchema): only the members the parts call.
 namespace Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.PlcSchema
 {
-    public partial class GenericCollectionExtensions
+    internal static partial class GenericCollectionExtensions
     {
-        public static string[] ToArray(global::System.Collections.Generic.Dictionary<string, global::Siemens.Welrator.PlcLanguages.LibraryService.PlcInfoContainer>.KeyCollection keys) { throw new System.NotImplementedException(); }
+        /// <summary>A copy of the items, so that the collection may change while the copy is walked.</summary>
+        public static T[] ToArray<T>(global::System.Collections.Generic.IEnumerable<T> items) { return global::System.Linq.Enumerable.ToArray(items); }
     }
-
 }

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.PlcLanguages.ToolBox
 {
     public partial class ProjectVersionConstants
     {
-        public static global::System.Version Current { get; set; }
+        public static global::System.Version Current { get; set; } = new global::System.Version(11, 0, 0);
     }
 
 }
