@@ -23,7 +23,6 @@ namespace Siemens.Automation.Basics
     }
     public partial class ImageResource
     {
-        public bool IsValid { get; set; }
     }
     public partial interface IPersistenceWorkingContext
     {
