@@ -14,6 +14,6 @@ namespace Siemens.Welrator.Lang.Block.Compiler.Internal.Elements
 {
     public partial interface ICultureManager
     {
-        IEnumerable<System.Globalization.CultureInfo> GetUsedCultures(params object[] args);
+        System.Globalization.CultureInfo[] GetUsedCultures(params object[] args);
     }
 }

@@ -56,9 +56,20 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integratio
         dynamic CreateFolderByTypeName(params object[] args);
     }
 
+    public partial interface ITiaDocumentData
+    {
+        string Name { get; }
+        string Path { get; }
+    }
+
+    public partial interface ITiaDocumentDataService
+    {
+        IEnumerable<ITiaDocumentData> GetDocuments();
+    }
+
     public partial interface ITiaDocumentDataServiceFactory
     {
-        dynamic Create(params object[] args);
+        ITiaDocumentDataService Create(Siemens.Automation.ObjectFrame.ICoreObject target, Func<ITiaDocumentData, bool> filter);
     }
 
     public partial class UnitNameFromDocumentResolver

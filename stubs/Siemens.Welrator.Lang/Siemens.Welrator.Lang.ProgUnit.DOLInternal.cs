@@ -56,6 +56,7 @@ namespace Siemens.Welrator.Lang.ProgUnit.DOLInternal
         string Name { get; }
         bool IsDefaultUnit { get; set; }
         dynamic Author { get; set; }
+        string GetName(params object[] args);
     }
 
     public partial interface ISplSwUnitCodeElement

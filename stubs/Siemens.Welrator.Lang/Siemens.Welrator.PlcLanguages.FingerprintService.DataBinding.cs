@@ -16,6 +16,6 @@ namespace Siemens.Welrator.PlcLanguages.FingerprintService.DataBinding
         public FingerprintPropertyContainer() { }
         event global::System.EventHandler global::Siemens.Automation.Basics.DataBinding.IPropertyContainer.ObjectChanged { add { } remove { } }
         global::System.Collections.Generic.IList<string> global::Siemens.Automation.Basics.DataBinding.IPropertyContainer.Properties { get => default; }
-        global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter global::Siemens.Automation.Basics.DataBinding.IPropertyContainer.this[string fqname] { get => default; }
+        public global::Siemens.Automation.Basics.DataBinding.IPropertyAdapter this[string fqname] { get => null; set { } }
     }
 }

@@ -464,12 +464,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         event TargetInfoChanged TargetInfoChanged;
     }
 
-    public partial interface ITiaDocumentData
-    {
-        string Name { get; }
-        string Path { get; }
-    }
-
     public partial interface IUserDataType
     {
         dynamic Header { get; set; }

@@ -77,7 +77,7 @@ namespace Siemens.Automation.Basics.Browsing
 
     public partial interface IBrowsableTypeInfo
     {
-        dynamic TypeName { get; set; }
+        string TypeName { get; }
     }
 
     public partial interface IBrowsingFilter
@@ -94,10 +94,6 @@ namespace Siemens.Automation.Basics.Browsing
         bool SupportsMultiRelationQuery { get; }
         IBrowsableCollection GetAdditionalChildren(IBrowsable navigationObject, string[] relationNames, Siemens.Automation.Basics.Browsing.IBrowsingFilter filter, Siemens.Automation.Basics.Browsing.IBrowsingSorter sorter, IBrowsableCollection targetCollection);
         IBrowsableCollection GetChildren(IBrowsable navigationObject, string[] relationNames, Siemens.Automation.Basics.Browsing.IBrowsingFilter filter, Siemens.Automation.Basics.Browsing.IBrowsingSorter sorter, BrowsableCollectionBehavior collectionBehavior);
-    }
-
-    public partial class ImageResource
-    {
     }
 
     public partial class PropertyBrowsable : IBrowsable

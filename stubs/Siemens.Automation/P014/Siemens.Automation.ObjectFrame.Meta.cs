@@ -31,6 +31,7 @@ namespace Siemens.Automation.ObjectFrame.Meta
     public partial interface IObjectTypeInfo
     {
         dynamic Id { get; }
+        dynamic BusinessLogicInfos { get; }
     }
 
     public partial struct TypeId

@@ -47,7 +47,6 @@ namespace Siemens.Automation.ObjectFrame
 
     public partial class CoreTextAttribute : System.Attribute
     {
-        public dynamic GetAllCultures(params object[] args) => null;
         public dynamic this[object key] { get => null; set { } }
     }
 

@@ -16,6 +16,12 @@ namespace Siemens.Automation.Basics
         {
         }
 
+        /// <summary>A text named by its id in a resource set of an assembly, with its arguments.</summary>
+        public MultiLanguageString(string textId, string assemblyName, string resourceSetName, params object[] arguments)
+            : this(textId, true)
+        {
+        }
+
         /// <summary>The text of a joined string; null for others.</summary>
         public string JoinedText => m_JoinedText;
 

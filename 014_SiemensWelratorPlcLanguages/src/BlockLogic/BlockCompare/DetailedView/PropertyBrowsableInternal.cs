@@ -28,7 +28,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView
         /// <param name="rightProperty">IPropertyAdapter from the right constructed container for this property</param>
         /// <param name="children"><see cref="BrowsableCollection"/> for all the child <see cref="PropertyBrowsable"/> children for this property. Might be NULL</param>
         public PropertyBrowsableInternal(string id, MultiLanguageString name, IPropertyAdapter statusIconProperty,
-            IPropertyAdapter leftProperty, IPropertyAdapter rightProperty, BrowsableCollection children) : base(name, statusIconProperty, leftProperty, rightProperty, children)
+            IPropertyAdapter leftProperty, IPropertyAdapter rightProperty, BrowsableCollection children = null) : base(name, statusIconProperty, leftProperty, rightProperty, children)
         {
             // The same values also go to the base constructor. Children may be null, and
             // ContainerCompareStatusIcon then treats the row as having no children.

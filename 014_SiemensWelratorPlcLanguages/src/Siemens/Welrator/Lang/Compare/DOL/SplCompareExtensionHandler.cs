@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using System.Linq;
-using Siemens.Automation.Basics;
 using Siemens.Welrator.Lang.Compare.DOLExternal;
 using Siemens.Welrator.PlcLanguages.Compare.DOL;
 
@@ -12,16 +11,15 @@ namespace Siemens.Welrator.Lang.Compare.DOL
     /// </summary>
     internal sealed class SplCompareExtensionHandler : ISplCompareExtensionHandler
     {
-        private readonly IWorkingContext m_WorkingContext;
+        private readonly ISplCompareExtensionHookFactory m_HookFactory;
 
-        public SplCompareExtensionHandler(IWorkingContext workingContext)
+        public SplCompareExtensionHandler(ISplCompareExtensionHookFactory hookFactory)
         {
-            m_WorkingContext = workingContext;
+            m_HookFactory = hookFactory;
         }
 
         private IEnumerable<ISplCompareExtensionIdentifier> Extensions
-            => m_WorkingContext?.DlcResolver?.Get<ISplCompareExtensionHookFactory>()?.GetExtensions()
-               ?? Enumerable.Empty<ISplCompareExtensionIdentifier>();
+            => m_HookFactory?.GetExtensions() ?? Enumerable.Empty<ISplCompareExtensionIdentifier>();
 
         public void CallCompareExtensions<T>(SplCompareResult compareResult, T left, T right)
             where T : ISplCompareEntity
