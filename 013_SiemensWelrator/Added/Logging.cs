@@ -5,6 +5,8 @@ using System.Globalization;
 using System.Linq;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.PlcLanguages.Consistency.Facade;
+using Siemens.Welrator.Lang.Consistency.MessageOverview;
+using ICheckConsistencyMessageCode = Siemens.Welrator.PlcLanguages.Utilities.Properties.ICheckConsistencyMessageCode;
 
 namespace Siemens.Welrator.PlcLanguages.Consistency
 {
@@ -12,12 +14,12 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
     public partial interface ICheckConsistencyInfo
     {
         string Message { get; }
-        object MessageCode { get; }
+        ICheckConsistencyMessageCode MessageCode { get; }
         MessageKind Class { get; }
         ICheckConsistencyInfo ParentMessage { get; }
         IList<ICheckConsistencyInfo> ChildMessages { get; }
         bool IsSystemNode { get; }
-        object GotoNavigator { get; }
+        object GotoNavigator { get; set; }
         bool ContainsRelevantChildMessages { get; }
         dynamic UserKHPBlockState { get; set; }
     }
@@ -26,7 +28,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
     public partial interface ICheckConsistencyLogger
     {
         ICheckConsistencyInfo RootInfoObject { get; }
-        ICheckConsistencyInfo Add(MessageKind kind, object messageCode, string message, object gotoNavigator);
+        ICheckConsistencyInfo Add(MessageKind kind, ICheckConsistencyMessageCode messageCode, string message, object gotoNavigator);
         void ReportSuccess();
         void LogException(string message);
     }
@@ -75,7 +77,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
             ((CheckConsistencyInfo)child).SetParent(parent);
         }
 
-        public ICheckConsistencyInfo Add(MessageKind kind, object messageCode, string message, object gotoNavigator)
+        public ICheckConsistencyInfo Add(MessageKind kind, ICheckConsistencyMessageCode messageCode, string message, object gotoNavigator)
         {
             var info = new CheckConsistencyInfo(RootInfoObject, kind, messageCode, message, gotoNavigator, false);
             WriteOutput?.Invoke(info);
@@ -83,6 +85,13 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         }
 
         public void ReportSuccess() { Add(MessageKind.Success, null, "No inconsistencies found", null); }
+
+        /// <summary>Reports success below the given node (the root when none is given).</summary>
+        public void ReportSuccess(ICheckConsistencyInfo rootInfoObject)
+        {
+            var info = new CheckConsistencyInfo(rootInfoObject ?? RootInfoObject, MessageKind.Success, null, "No inconsistencies found", null, false);
+            WriteOutput?.Invoke(info);
+        }
 
         public void LogException(string message) { Add(MessageKind.Error, null, message, null); }
     }
@@ -101,11 +110,33 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
 
         public ICheckConsistencyInfo Log(int localId, MessageContext context, params object[] args)
         {
+            return Log(localId, context, (Siemens.Automation.Basics.TransactionSupport.ILocationNavigator)null, args);
+        }
+
+        /// <summary>Logs the message with a target the message list navigates to.</summary>
+        public ICheckConsistencyInfo Log(int localId, MessageContext context, Siemens.Automation.Basics.TransactionSupport.ILocationNavigator gotoNavigator, params object[] args)
+        {
             string text = MessageProvider.GetMessageText(localId, context);
-            if (args != null && args.Length > 0) text += " (" + string.Join(", ", args.Select(a => Convert.ToString(a, CultureInfo.InvariantCulture))) + ")";
+            if (args != null && args.Length > 0)
+            {
+                text = text.Contains("{0}") ? string.Format(CultureInfo.InvariantCulture, text, args)
+                    : text + " (" + string.Join(", ", args.Select(a => Convert.ToString(a, CultureInfo.InvariantCulture))) + ")";
+            }
             MessageKind kind = context == MessageContext.Repair || context == MessageContext.Repaired || context == MessageContext.RepairPerformed || context == MessageContext.RepairSuccess
                 ? MessageKind.Repaired : context == MessageContext.Debug ? MessageKind.Information : MessageKind.Error;
-            return BaseLogger.Add(kind, MessageProvider.ComponentShortId + localId.ToString("D3", CultureInfo.InvariantCulture), text, null);
+            return BaseLogger.Add(kind, new CheckConsistencyMessageCode(MessageProvider.ProductId, MessageProvider.ComponentShortId, null, localId, context), text, gotoNavigator);
+        }
+
+        /// <summary>A target that opens the element with the given id of a compile unit in its editor.</summary>
+        protected static Siemens.Automation.Basics.TransactionSupport.ILocationNavigator GetLocationNavigatorForOpenCompileUnitElementInEditor(object compileUnit, int uid)
+        {
+            return new CompileUnitElementNavigator { CompileUnit = compileUnit, Uid = uid };
+        }
+
+        private sealed class CompileUnitElementNavigator : Siemens.Automation.Basics.TransactionSupport.ILocationNavigator
+        {
+            public object CompileUnit;
+            public int Uid;
         }
 
         public void ReportSuccess() { BaseLogger.ReportSuccess(); }
@@ -113,10 +144,13 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
 
     public static partial class ConsistencyMessages
     {
-        /// <summary>The message texts of a component; a message without a catalogue entry is named by its number.</summary>
+        private static Dictionary<string, CatalogueReader.Entry> s_Catalogue;
+        private static readonly object s_Lock = new object();
+
+        /// <summary>The messages of a component as the message catalogue holds them.</summary>
         public static IConsistencyMessageProvider GetProvider(int productId, string componentShortId)
         {
-            return new NumberedMessageProvider(productId, componentShortId);
+            return new CatalogueMessageProvider(productId, componentShortId);
         }
 
         public static string GetLogStringForSplObject(ICoreObject coreObject)
@@ -124,12 +158,87 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
             return coreObject == null ? string.Empty : coreObject.ToString();
         }
 
-        private sealed class NumberedMessageProvider : IConsistencyMessageProvider
+        /// <summary>The catalogue, read once from the installation's message files, by product, component and local id.</summary>
+        private static Dictionary<string, CatalogueReader.Entry> Catalogue
         {
-            public NumberedMessageProvider(int productId, string shortId) { ProductId = productId; ComponentShortId = shortId; }
+            get
+            {
+                lock (s_Lock)
+                {
+                    if (s_Catalogue == null)
+                    {
+                        var reader = new CatalogueReader();
+                        reader.Read();
+                        s_Catalogue = reader.Entries;
+                    }
+                    return s_Catalogue;
+                }
+            }
+        }
+
+        private static string Key(int productId, string componentId, int localId)
+        {
+            return productId.ToString(CultureInfo.InvariantCulture) + "/" + componentId + "/" + localId.ToString(CultureInfo.InvariantCulture);
+        }
+
+        private sealed class CatalogueReader : ConsistencyMessageReaderBase
+        {
+            internal sealed class Entry : Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck.IConsistencyMessage
+            {
+                public int ProductId, LocalId;
+                public string ComponentId, ComponentScope, CheckText, RepairText;
+                public ICheckConsistencyMessageCode Code { get { return new CheckConsistencyMessageCode(ProductId, ComponentId, ComponentScope, LocalId, MessageContext.Check); } }
+                public ConsistencyMessageTags Tags { get; set; }
+                public string Description { get; set; }
+            }
+
+            internal readonly Dictionary<string, Entry> Entries = new Dictionary<string, Entry>();
+
+            internal void Read() { ReadMetaStreams(); }
+
+            protected override void OnReadMessage(System.Xml.Linq.XElement xMessage, int productId, string componentId, string componentScope)
+            {
+                var entry = new Entry
+                {
+                    ProductId = productId,
+                    ComponentId = componentId,
+                    ComponentScope = componentScope,
+                    LocalId = TranslateLocalId((string)xMessage.Attribute("localId")),
+                    CheckText = (string)xMessage.Element(ToXName("C")),
+                    RepairText = (string)xMessage.Element(ToXName("R")),
+                    Description = ((string)xMessage.Element(ToXName("CDescription")) ?? string.Empty).Trim()
+                };
+                foreach (var xTag in xMessage.Elements(ToXName("MessageTag")))
+                {
+                    entry.Tags |= (ConsistencyMessageTags)Enum.Parse(typeof(ConsistencyMessageTags), xTag.Value.Trim());
+                }
+                Entries[Key(productId, componentId, entry.LocalId)] = entry;
+            }
+        }
+
+        private sealed class CatalogueMessageProvider : IConsistencyMessageProvider
+        {
+            public CatalogueMessageProvider(int productId, string shortId) { ProductId = productId; ComponentShortId = shortId; }
             public string ComponentShortId { get; private set; }
             public int ProductId { get; private set; }
-            public string GetMessageText(int localId, MessageContext context) { return context + " message " + ComponentShortId + localId; }
+
+            /// <summary>The check text, or for a repair context the repair text; a message missing from the catalogue is named by its number.</summary>
+            public string GetMessageText(int localId, MessageContext context)
+            {
+                CatalogueReader.Entry entry;
+                if (Catalogue.TryGetValue(Key(ProductId, ComponentShortId, localId), out entry))
+                {
+                    bool repair = context == MessageContext.Repair || context == MessageContext.Repaired || context == MessageContext.RepairPerformed || context == MessageContext.RepairSuccess;
+                    string text = repair && entry.RepairText != null ? entry.RepairText : entry.CheckText;
+                    if (text != null) return text.Trim();
+                }
+                return context + " message " + ComponentShortId + localId.ToString("D3", CultureInfo.InvariantCulture);
+            }
+
+            public IEnumerable<Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck.IConsistencyMessage> GetMessages(MessageContext context)
+            {
+                return Catalogue.Values.Where(e => e.ProductId == ProductId && e.ComponentId == ComponentShortId).OrderBy(e => e.LocalId).ToList();
+            }
         }
     }
 }
@@ -140,7 +249,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Facade
     {
         private readonly List<ICheckConsistencyInfo> m_Children = new List<ICheckConsistencyInfo>();
 
-        public CheckConsistencyInfo(ICheckConsistencyInfo parent, MessageKind kind, object messageCode, string message, object gotoNavigator, bool isSystemNode)
+        public CheckConsistencyInfo(ICheckConsistencyInfo parent, MessageKind kind, ICheckConsistencyMessageCode messageCode, string message, object gotoNavigator, bool isSystemNode)
         {
             Class = kind;
             MessageCode = messageCode;
@@ -151,13 +260,22 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Facade
         }
 
         public string Message { get; private set; }
-        public object MessageCode { get; private set; }
+        public ICheckConsistencyMessageCode MessageCode { get; private set; }
         public MessageKind Class { get; private set; }
         public ICheckConsistencyInfo ParentMessage { get; private set; }
         public IList<ICheckConsistencyInfo> ChildMessages { get { return m_Children; } }
         public bool IsSystemNode { get; private set; }
-        public object GotoNavigator { get; private set; }
+        public object GotoNavigator { get; set; }
         public dynamic UserKHPBlockState { get; set; }
+
+        public int ErrorCount { get { return CountBelow(MessageKind.Error); } }
+        public int CriticalWarningCount { get { return CountBelow(MessageKind.CriticalWarning); } }
+        public int WarningCount { get { return CountBelow(MessageKind.Warning); } }
+
+        private int CountBelow(MessageKind kind)
+        {
+            return m_Children.Sum(c => (!c.IsSystemNode && c.Class == kind ? 1 : 0) + ((CheckConsistencyInfo)c).CountBelow(kind));
+        }
 
         /// <summary>Whether any message below is more than a system node.</summary>
         public bool ContainsRelevantChildMessages { get { return m_Children.Any(c => !c.IsSystemNode || c.ContainsRelevantChildMessages); } }

@@ -7,10 +7,6 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.CharConsistency
         Success,
     }
 
-    public partial interface IInvalidCharsLogger
-    {
-    }
-
     public partial interface IObjectCheck
     {
     }

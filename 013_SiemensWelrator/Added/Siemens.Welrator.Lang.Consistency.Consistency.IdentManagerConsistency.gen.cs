@@ -16,20 +16,20 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency
         public dynamic State { get; set; }
     }
 
-    public partial class CheckRepairInterfaceAccessesOfTypeLibrary
+    internal partial class CheckRepairInterfaceAccessesOfTypeLibrary
     {
         public CheckRepairInterfaceAccessesOfTypeLibrary(global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager, global::Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency.IMCheckAndRepairLogger consistencyLogger) { }
         public bool Do(bool repair) { throw new System.NotImplementedException(); }
     }
 
-    public partial class CheckRepairMissingBackRefsToSourceIdent
+    internal partial class CheckRepairMissingBackRefsToSourceIdent
     {
         public CheckRepairMissingBackRefsToSourceIdent(global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager, global::Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency.IMCheckAndRepairLogger consistencyLogger) { }
         public bool Check() { throw new System.NotImplementedException(); }
         public bool Repair() { throw new System.NotImplementedException(); }
     }
 
-    public partial class CheckRepairObsoleteBackReferences
+    internal partial class CheckRepairObsoleteBackReferences
     {
         public CheckRepairObsoleteBackReferences(global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager, global::Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency.IMCheckAndRepairLogger consistencyLogger) { }
         public bool Check() { throw new System.NotImplementedException(); }

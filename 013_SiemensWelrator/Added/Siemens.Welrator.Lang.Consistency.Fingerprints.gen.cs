@@ -3,12 +3,12 @@ namespace Siemens.Welrator.Lang.Consistency.Fingerprints
 {
     public partial interface IFingerprintContainerCheck
     {
-        System.Collections.Generic.List<dynamic> Check(object provider, global::Siemens.Welrator.PlcLanguages.Fingerprints.FingerprintId[] fingerprintsToCheck);
+        System.Collections.Generic.IEnumerable<global::Siemens.Welrator.PlcLanguages.Fingerprints.Verification.FingerprintCheckResult> Check(global::Siemens.Welrator.PlcLanguages.Fingerprints.Verification.FingerprintProvider provider, global::Siemens.Welrator.PlcLanguages.Fingerprints.FingerprintId[] fingerprintsToCheck);
     }
 
     public partial interface IFingerprintContainerDiscoveryService
     {
-        dynamic DiscoverContainer(object coreObj);
+        global::Siemens.Welrator.PlcLanguages.Fingerprints.Verification.DiscoveryResult DiscoverContainer(global::Siemens.Automation.ObjectFrame.ICoreObject coreObj);
     }
 
 }

@@ -7,9 +7,10 @@ namespace Siemens.Welrator.Lang.Consistency.Scl
         public bool Repair() { throw new System.NotImplementedException(); }
     }
 
-    public partial class SclBlocksCollector
+    /// <summary>The blocks an SCL check runs on, collected from the given roots.</summary>
+    public partial class SclBlocksCollector : global::System.Collections.Generic.List<global::Siemens.Automation.ObjectFrame.ICoreObject>
     {
-        public SclBlocksCollector(global::System.Collections.Generic.List<global::Siemens.Automation.ObjectFrame.ICoreObject> arg0) { }
+        public SclBlocksCollector(global::System.Collections.Generic.List<global::Siemens.Automation.ObjectFrame.ICoreObject> roots) : base(roots) { }
     }
 
     public partial class SclConsistencyManager

@@ -13,9 +13,5 @@ namespace Siemens.Welrator.Lang.Consistency.Settings
         public string[] InterfaceIds { get; set; }
     }
 
-    public partial interface IDlcMetaInfo
-    {
-        string ServiceId { get; set; }
-    }
 
 }

@@ -1,8 +1,9 @@
 // Missing own types (Siemens.Welrator.PlcLanguages.Consistency.Facade): only the members the parts call. // stubgen
 namespace Siemens.Welrator.PlcLanguages.Consistency.Facade
 {
-    public partial class CheckAndRepairContext : global::Siemens.Welrator.Lang.ModelAccess.Blocks.IActionContext
+    public partial class CheckAndRepairContext : global::Siemens.Welrator.Lang.ModelAccess.Blocks.IActionContext, System.IDisposable
     {
+        public void Dispose() { }
         public dynamic GetConsistencyCheckNetworkCache(object compileUnit) { throw new System.NotImplementedException(); }
     }
 

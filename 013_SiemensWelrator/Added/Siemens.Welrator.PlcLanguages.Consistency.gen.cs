@@ -49,24 +49,25 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         public void ReportSuccess(global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo arg0) { throw new System.NotImplementedException(); }
     }
 
+    [global::System.Flags]
     public enum ConsistencyMessageTags
     {
-        None,
-        TACheck,
-        CRTACheck,
-        ToBeFixedByCompiler,
-        ShowInCheckMarkEditors,
-        AvoidableInCurrentModeAndPhase,
-        IsCustomerCheck,
-        IsTransactionCheck,
-        IsMultiObjectTransactionCheck,
+        None = 0,
+        TACheck = 1,
+        CRTACheck = 2,
+        ToBeFixedByCompiler = 4,
+        ShowInCheckMarkEditors = 8,
+        AvoidableInCurrentModeAndPhase = 16,
+        IsCustomerCheck = 32,
+        IsTransactionCheck = 64,
+        IsMultiObjectTransactionCheck = 128,
     }
 
     public partial interface ICheckConsistencyInfo
     {
-        dynamic ErrorCount { get; set; }
-        dynamic CriticalWarningCount { get; set; }
-        dynamic WarningCount { get; set; }
+        int ErrorCount { get; }
+        int CriticalWarningCount { get; }
+        int WarningCount { get; }
     }
 
     public partial interface ICheckConsistencyLogger
@@ -136,7 +137,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
 
     public partial interface IConsistencyMessageProvider
     {
-        dynamic GetMessages(global::Siemens.Welrator.PlcLanguages.Consistency.MessageContext creation);
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck.IConsistencyMessage> GetMessages(global::Siemens.Welrator.PlcLanguages.Consistency.MessageContext creation);
     }
 
     public partial interface IConsistencyProvider

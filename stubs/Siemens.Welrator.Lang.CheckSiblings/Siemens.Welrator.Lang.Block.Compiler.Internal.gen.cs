@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Block.Compiler.Internal
 {
     public partial class SecureXmlReaderSettings
     {
-        public static global::System.Xml.XmlReaderSettings CreateXmlReaderSettings() { throw new System.NotImplementedException(); }
+        public static global::System.Xml.XmlReaderSettings CreateXmlReaderSettings() { return new global::System.Xml.XmlReaderSettings { DtdProcessing = global::System.Xml.DtdProcessing.Prohibit, XmlResolver = null }; }
     }
 
 }

@@ -5,9 +5,9 @@ namespace Siemens.Welrator.Lang.FLDiagram.DOL.DOLPrivate.FLDInterface
     {
         dynamic Serialization { get; set; }
         dynamic Dependency { get; set; }
-        dynamic References { get; set; }
-        dynamic Wires { get; set; }
-        dynamic Parts { get; set; }
+        global::System.Collections.Generic.IDictionary<int, IFLDReference> References { get; }
+        global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.FLDiagram.DOL.PlusGenerator.Extension.IFLDWire> Wires { get; }
+        global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.FLDiagram.DOL.DOLPrivate.GateInterface.IFLDPart> Parts { get; }
     }
 
     public partial interface IFLDReference

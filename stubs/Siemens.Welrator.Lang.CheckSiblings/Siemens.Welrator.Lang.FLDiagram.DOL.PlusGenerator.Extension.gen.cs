@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.FLDiagram.DOL.PlusGenerator.Extension
 {
     public partial interface IFLDWire
     {
-        dynamic GetReference();
+        global::Siemens.Welrator.Lang.FLDiagram.DOL.DOLPrivate.FLDInterface.IFLDReference GetReference();
     }
 
 }

@@ -16,11 +16,20 @@ namespace Siemens.Welrator.Lang.FLDiagram
         dynamic HasIndex { get; set; }
         uint? GetFixedTotalOffset();
         dynamic Type { get; set; }
-        dynamic GetMember();
+        IGlobalAccessMember GetMember();
+    }
+
+    /// <summary>The member a global access addresses, with its sub-members.</summary>
+    public partial interface IGlobalAccessMember
+    {
+        string Name { get; }
+        global::System.Collections.Generic.IEnumerable<IGlobalAccessMember> Children { get; }
+        dynamic MemoryLayout { get; }
     }
 
     public partial interface ISCLNode
     {
+        dynamic Symbol { get; }
     }
 
     public partial class Net : global::Siemens.Welrator.Lang.FLDiagram.DOL.DOLPrivate.FLDInterface.IFLDNet
@@ -28,9 +37,9 @@ namespace Siemens.Welrator.Lang.FLDiagram
         public Net(object compileUnit, global::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage programmingLanguage, object arg2, object arg3) { }
         public dynamic Serialization { get; set; }
         public dynamic Dependency { get; set; }
-        public dynamic References { get; set; }
-        public dynamic Wires { get; set; }
-        public dynamic Parts { get; set; }
+        public global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.FLDiagram.DOL.DOLPrivate.FLDInterface.IFLDReference> References { get; } = new global::System.Collections.Generic.Dictionary<int, global::Siemens.Welrator.Lang.FLDiagram.DOL.DOLPrivate.FLDInterface.IFLDReference>();
+        public global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.FLDiagram.DOL.PlusGenerator.Extension.IFLDWire> Wires { get; } = new global::System.Collections.Generic.Dictionary<int, global::Siemens.Welrator.Lang.FLDiagram.DOL.PlusGenerator.Extension.IFLDWire>();
+        public global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.FLDiagram.DOL.DOLPrivate.GateInterface.IFLDPart> Parts { get; } = new global::System.Collections.Generic.Dictionary<int, global::Siemens.Welrator.Lang.FLDiagram.DOL.DOLPrivate.GateInterface.IFLDPart>();
     }
 
     public partial class SCLInstanceProvider

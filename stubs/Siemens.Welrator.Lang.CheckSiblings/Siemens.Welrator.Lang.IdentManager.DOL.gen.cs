@@ -4,7 +4,7 @@ namespace Siemens.Welrator.Lang.IdentManager.DOL
     public partial interface IIMCheckConsistencyLogic
     {
         bool CheckAndRepairMissingDataTypeBlockLink(object identManager, bool arg1);
-        dynamic CheckAndRepairMultipleBlockInterfaceInfoIdents(global::System.Collections.Generic.Dictionary<int, global::Siemens.Welrator.Lang.IdentManager.DOL.Administration.Interfaces.IdentCheckResult> arg0, bool arg1);
+        dynamic CheckAndRepairMultipleBlockInterfaceInfoIdents(global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.IdentManager.DOL.Administration.Interfaces.IdentCheckResult> arg0, bool arg1);
         global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.IdentManager.DOL.Administration.Interfaces.IdentCheckResult> PrepareConsistencyCheck_CheckIdents();
         bool CheckAndRepairGlobalAccessData(global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.IdentManager.DOL.Administration.Interfaces.IdentCheckResult> indexedCheckResult, bool repair, object dBAccessWithoutPosition);
         dynamic CheckAndRepairGlobalAccessWrongOffset(global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.IdentManager.DOL.Administration.Interfaces.IdentCheckResult> indexedCheckResult, bool repair);

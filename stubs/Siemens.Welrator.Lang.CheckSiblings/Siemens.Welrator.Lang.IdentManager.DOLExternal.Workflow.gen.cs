@@ -17,9 +17,7 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow
 
     public partial class IdentSearchMode
     {
-        public static dynamic Default { get; set; }
-        public static dynamic Instance { get; set; }
-        public static dynamic All { get; set; }
+        public static readonly IdentSearchMode Default = new IdentSearchMode(), Instance = new IdentSearchMode(), All = new IdentSearchMode();
     }
 
     public partial interface IIdentManagerExternal

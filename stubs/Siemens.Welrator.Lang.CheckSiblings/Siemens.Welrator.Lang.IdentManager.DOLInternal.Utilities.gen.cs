@@ -10,7 +10,7 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Utilities
     {
         public static bool CanHostIdentManager(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, bool arg1) { throw new System.NotImplementedException(); }
         public static bool IsBlock(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { throw new System.NotImplementedException(); }
-        public static object GetIdentManagerFor(global::Siemens.Automation.ObjectFrame.ICoreObject coreObj) { throw new System.NotImplementedException(); }
+        public static global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager GetIdentManagerFor(global::Siemens.Automation.ObjectFrame.ICoreObject coreObj) { throw new System.NotImplementedException(); }
     }
 
 }

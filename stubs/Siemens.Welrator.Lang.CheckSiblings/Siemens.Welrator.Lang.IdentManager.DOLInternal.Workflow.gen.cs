@@ -5,7 +5,7 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow
     {
         dynamic ExternalContext { get; set; }
         global::System.IDisposable Register(object writeReadable);
-        dynamic GetIdentsByType(global::System.Type iInstruction, bool arg1, object instance);
+        global::System.Collections.IEnumerable GetIdentsByType(global::System.Type iInstruction, bool arg1, object instance);
         dynamic WorkingContext { get; set; }
     }
 

@@ -112,11 +112,11 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 
     public partial interface IGenericAttributeSet
     {
-        dynamic Names { get; set; }
+        global::System.Collections.ICollection Names { get; }
         dynamic GetEnumerator();
         object GetAttribute(string attributeName);
         void SetAttribute(string attributeName, object attributeType);
-        dynamic Values { get; set; }
+        global::System.Collections.ICollection Values { get; }
     }
 
     public partial interface ITargetInfoContainer : global::Siemens.Welrator.PlcLanguages.BlockLogic.IPLCInfo
@@ -165,7 +165,7 @@ namespace Siemens.Welrator.Lang.Model.Blocks
     public static partial class StandInExtensions
     {
         public static global::Siemens.Automation.ObjectFrame.ICoreObject GetSelectedCoreObject(this object self) { throw new System.NotImplementedException(); }
-        public static void AddRange(this global::System.Collections.Generic.IList<global::Siemens.Automation.ObjectFrame.ICoreObject> self, global::Siemens.Automation.ObjectFrame.ICoreObject[] arg0) { throw new System.NotImplementedException(); }
+        public static void AddRange(this global::System.Collections.Generic.IList<global::Siemens.Automation.ObjectFrame.ICoreObject> self, global::Siemens.Automation.ObjectFrame.ICoreObject[] arg0) { foreach (var item in arg0) self.Add(item); }
         public static bool IsEmpty(this string self) { throw new System.NotImplementedException(); }
         public static void Clear(this object self) { throw new System.NotImplementedException(); }
     }

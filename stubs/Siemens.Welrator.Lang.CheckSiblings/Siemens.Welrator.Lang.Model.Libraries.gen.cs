@@ -23,7 +23,7 @@ namespace Siemens.Welrator.Lang.Model.Libraries
     public partial class DeviceData
     {
         public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.DeviceData";
-        public static dynamic DeviceItems { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DeviceItems = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(2101);
     }
 
     public partial interface IFeatureSetProvider

@@ -10,7 +10,7 @@ namespace Siemens.Welrator.Lang.Model
 
     public static partial class StandInExtensions
     {
-        public static void AddRange(this global::System.Collections.Generic.IList<global::Siemens.Automation.ObjectFrame.ICoreObject> self, global::System.Collections.Generic.IList<global::Siemens.Automation.ObjectFrame.ICoreObject> coreObject) { throw new System.NotImplementedException(); }
+        public static void AddRange(this global::System.Collections.Generic.IList<global::Siemens.Automation.ObjectFrame.ICoreObject> self, global::System.Collections.Generic.IList<global::Siemens.Automation.ObjectFrame.ICoreObject> coreObject) { foreach (var item in coreObject) self.Add(item); }
     }
 
 }

@@ -3,10 +3,10 @@ namespace Siemens.Welrator.Lang.ProgUnit.DOLInternal
 {
     public partial interface ISplSwUnitCodeElement
     {
-        dynamic Unit { get; set; }
-        dynamic CoreObject { get; set; }
+        global::Siemens.Automation.DomainServices.ProgUnit.ISplSwUnit Unit { get; set; }
+        global::Siemens.Automation.ObjectFrame.ICoreObject CoreObject { get; set; }
         dynamic Manager { get; set; }
-        dynamic Name { get; set; }
+        string Name { get; set; }
     }
 
 }

@@ -5,6 +5,9 @@ namespace Siemens.Welrator.Lang.UserInputHandling.CheckRepair
     {
         public DIContainer(object arg0) { }
         public dynamic ObjectChecks { get; set; }
+
+        /// <summary>What the container reads from the one that creates it.</summary>
+        public partial interface IServices { }
     }
 
     public partial interface ILookup<T1, T2>

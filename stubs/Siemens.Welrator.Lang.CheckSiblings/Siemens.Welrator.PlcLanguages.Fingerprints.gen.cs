@@ -5,9 +5,11 @@ namespace Siemens.Welrator.PlcLanguages.Fingerprints
     {
         public static dynamic Code { get; set; }
         public static dynamic Comments { get; set; }
-        public FingerprintId(string arg0) { }
+        private readonly string m_Name;
+        public FingerprintId(string arg0) { m_Name = arg0; }
+        public override string ToString() { return m_Name; }
         public static dynamic Runtime { get; set; }
-        public static dynamic GetConfigurationNames(global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.PlcLanguages.Fingerprints.FingerprintId> fingerprints, string arg1) { throw new System.NotImplementedException(); }
+        public static string GetConfigurationNames(global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.PlcLanguages.Fingerprints.FingerprintId> fingerprints, string arg1) { return string.Join(arg1, global::System.Linq.Enumerable.Select(fingerprints, f => f.ToString())); }
     }
 
 }

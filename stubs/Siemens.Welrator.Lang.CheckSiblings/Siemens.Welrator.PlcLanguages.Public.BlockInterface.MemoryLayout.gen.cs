@@ -3,7 +3,15 @@ namespace Siemens.Welrator.PlcLanguages.Public.BlockInterface.MemoryLayout
 {
     public partial class LoadableCodeBlockDataAccess
     {
-        public static dynamic FromCodeBlock(object coreObject) { throw new System.NotImplementedException(); }
+        /// <summary>The loaded data of a code block; the stand-in has no loaded block instances.</summary>
+        public static LoadableCodeBlockDataAccess FromCodeBlock(object coreObject) { return new LoadableCodeBlockDataAccess(); }
+        public bool InstanceExists { get; private set; }
+        public LoadableCodeBlockModelAccess ModelAccess { get; private set; }
+    }
+
+    public partial class LoadableCodeBlockModelAccess
+    {
+        public global::Siemens.Welrator.Lang.Model.Blocks.CoreXmlBlob BlockDebugInformation { get; set; }
     }
 
 }

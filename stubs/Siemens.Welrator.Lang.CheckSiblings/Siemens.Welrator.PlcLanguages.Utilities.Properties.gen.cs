@@ -13,11 +13,10 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Properties
 
     public partial class ConsistencyLocationNavigator
     {
-        public static dynamic GetLocationNavigator(global::Siemens.Automation.ObjectFrame.ICoreObject selectedCoreObject, object invalid, object arg2, object arg3) { throw new System.NotImplementedException(); }
-    }
-
-    public partial interface ICheckConsistencyMessageCode
-    {
+        public static dynamic GetLocationNavigator(global::Siemens.Automation.ObjectFrame.ICoreObject selectedCoreObject, object invalid, object arg2, object arg3) { return new ConsistencyLocationNavigator { Target = selectedCoreObject, Kind = invalid, Fallback = arg3 }; }
+        public object Target { get; private set; }
+        public object Kind { get; private set; }
+        public object Fallback { get; private set; }
     }
 
     public partial interface IIecplObjectProtection
@@ -33,7 +32,21 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Properties
 
     public partial interface IProgressService
     {
-        dynamic BeginProgress(global::Siemens.Welrator.PlcLanguages.Utilities.Properties.BeginProgressParameters beginDataSet);
+        IProgress BeginProgress(global::Siemens.Welrator.PlcLanguages.Utilities.Properties.BeginProgressParameters beginDataSet);
+    }
+
+    public partial interface IProgress : System.IDisposable
+    {
+        void Update(UpdateParameters parameters);
+    }
+
+    /// <summary>Stand-in for the host's progress window: keeps the last step shown.</summary>
+    public sealed partial class PlainProgressService : IProgressService, IProgress
+    {
+        public UpdateParameters Last { get; private set; }
+        public IProgress BeginProgress(BeginProgressParameters beginDataSet) { return this; }
+        public void Update(UpdateParameters parameters) { Last = parameters; }
+        public void Dispose() { }
     }
 
     public partial class NavigationKind
@@ -44,7 +57,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Properties
 
     public partial class ProgressServiceAccess
     {
-        public static global::Siemens.Welrator.PlcLanguages.Utilities.Properties.IProgressService GetFromWorkingContext(global::Siemens.Automation.Basics.IWorkingContext workingContext) { throw new System.NotImplementedException(); }
+        public static global::Siemens.Welrator.PlcLanguages.Utilities.Properties.IProgressService GetFromWorkingContext(global::Siemens.Automation.Basics.IWorkingContext workingContext) { return workingContext.GetCommonService<IProgressService>() ?? new PlainProgressService(); }
     }
 
     public partial class ProgressType

@@ -38,7 +38,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 
     public static partial class StandInExtensions
     {
-        public static dynamic GetAttributeValue(this global::System.Xml.Linq.XElement self, string arg0) { throw new System.NotImplementedException(); }
+        public static string GetAttributeValue(this global::System.Xml.Linq.XElement self, string arg0) { var a = self.Attribute(arg0); return a == null ? null : a.Value; }
     }
 
     public partial class WorkingContextExtensionFacade

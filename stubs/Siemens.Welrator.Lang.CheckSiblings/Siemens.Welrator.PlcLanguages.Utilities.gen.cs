@@ -3,7 +3,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
 {
     public partial class LazyValue
     {
-        public static dynamic Get(ref object s_NoDependencyProvider, System.Func<dynamic> arg1) { throw new System.NotImplementedException(); }
+        public static T Get<T>(ref T field, System.Func<T> create) where T : class { return field ?? (field = create()); }
         public static dynamic Get(ref global::System.Version compatibilityVersion, object getCompatibilityVersion) { throw new System.NotImplementedException(); }
     }
 

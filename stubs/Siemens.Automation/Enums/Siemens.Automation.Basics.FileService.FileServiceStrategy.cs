@@ -9,5 +9,6 @@ namespace Siemens.Automation.Basics.FileService
         ModuleInstallationRoot,
         Recovery,
         SearchInSideBySideUpdateContext,
+        Installation,
     }
 }

@@ -8,5 +8,6 @@ namespace Siemens.Automation.CommonServices.FeedbackService
         Yes,
         Restart,
         Abort,
+        Ok,
     }
 }

@@ -13,5 +13,6 @@ namespace Siemens.Automation.Basics.Extensions
     public static partial class StringExtensions
     {
         public static bool IsNullOrEmpty(this string text) { return string.IsNullOrEmpty(text); }
+        public static bool IsNullOrEmpty(this global::Siemens.Automation.ObjectFrame.ICoreObjectCollection objects) { return objects == null || objects.Count == 0; }
     }
 }

@@ -9,7 +9,7 @@ namespace Siemens.Automation.Basics.FileService
 
     public partial class SecureXmlReaderSettings
     {
-        public static dynamic CreateXmlReaderSettings() { throw new System.NotImplementedException(); }
+        public static global::System.Xml.XmlReaderSettings CreateXmlReaderSettings() { return new global::System.Xml.XmlReaderSettings { DtdProcessing = global::System.Xml.DtdProcessing.Prohibit, XmlResolver = null }; }
     }
 
 }

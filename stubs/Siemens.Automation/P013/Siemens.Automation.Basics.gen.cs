@@ -22,7 +22,7 @@ namespace Siemens.Automation.Basics
     public partial interface ICommandProcessor
     {
         global::Siemens.Automation.Basics.ICommand CreateCommand(string arg0);
-        void Execute(global::Siemens.Automation.Basics.ICommand closeCommand);
+        global::Siemens.Automation.Basics.ICommand Execute(global::Siemens.Automation.Basics.ICommand command);
         event System.EventHandler<global::Siemens.Automation.CommonServices.CommandCancelEventArgs> Executed;
         bool IsCommandBeingExecuted { get; set; }
     }

@@ -3,7 +3,7 @@ namespace Siemens.Automation.DomainObject
 {
     public partial class DlcLoadFilter
     {
-        public global::System.Collections.Generic.List<string> InterfaceIds { get; set; }
+        public global::System.Collections.Generic.IList<string> InterfaceIds { get; set; }
     }
 
     public partial interface IDlcMetaInfo

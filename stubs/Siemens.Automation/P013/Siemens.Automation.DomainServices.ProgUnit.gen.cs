@@ -6,7 +6,9 @@ namespace Siemens.Automation.DomainServices.ProgUnit
         dynamic Id { get; set; }
         bool IsDefaultUnit { get; set; }
         dynamic Manager { get; set; }
-        dynamic Name { get; set; }
+        string Name { get; set; }
+        global::Siemens.Automation.ObjectFrame.ICoreObject CoreObject { get; }
+        global::System.Collections.IEnumerable GetCodeElements();
     }
 
     public partial class UnitUtilities

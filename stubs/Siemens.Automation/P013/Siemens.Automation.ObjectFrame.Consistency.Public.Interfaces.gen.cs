@@ -10,7 +10,11 @@ namespace Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces
         global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces.ICheck> GetChecks();
     }
 
-    public partial interface ICoreObjectCheckDynamic
+    public partial interface ICoreObjectCheckDynamic : ICheck
+    {
+    }
+
+    public partial interface IMultiObjectCheckDynamic : ICheck
     {
     }
 

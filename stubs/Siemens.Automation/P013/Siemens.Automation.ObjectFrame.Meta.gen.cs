@@ -7,7 +7,7 @@ namespace Siemens.Automation.ObjectFrame.Meta
 
     public partial interface IMetaInfo
     {
-        dynamic GetObjectType(object fullName);
+        IObjectTypeInfo GetObjectType(object fullName);
         dynamic Packages { get; set; }
     }
 
@@ -17,7 +17,9 @@ namespace Siemens.Automation.ObjectFrame.Meta
         dynamic Namespace { get; set; }
         bool IsAbstract { get; set; }
         string FullName { get; set; }
-        object Name { get; set; }
+        string Name { get; set; }
+        dynamic AttributeSets { get; }
+        dynamic GetRelations(object relationType);
     }
 
     public partial struct RelationId

@@ -13,6 +13,8 @@ namespace Siemens.Automation.ObjectFrame
 
     public partial class CoreTextAttribute
     {
+        /// <summary>The cultures the text holds a value for (the host's texts live in its project; this stand-in holds none).</summary>
+        public global::System.Collections.Generic.IEnumerable<global::System.Globalization.CultureInfo> GetAllCultures() { return new global::System.Globalization.CultureInfo[0]; }
         public global::Siemens.Automation.ObjectFrame.ICoreObject GetCategory(global::Siemens.Automation.ObjectFrame.ICoreObject objectToCheckRepair) { throw new System.NotImplementedException(); }
         public void UseCategory(object arg0) { throw new System.NotImplementedException(); }
     }
@@ -74,17 +76,18 @@ namespace Siemens.Automation.ObjectFrame
         bool IsTypeOf(object instructionProfileData);
         bool IsDeleted { get; set; }
         dynamic GetIECPLObject();
-        dynamic GetObjectType();
+        global::Siemens.Automation.ObjectFrame.Meta.IObjectTypeInfo GetObjectType();
         global::Siemens.Automation.Basics.IWorkingContext GetWorkingContext();
         global::Siemens.Automation.ObjectFrame.ICoreObject GetTarget();
         global::Siemens.Automation.ObjectFrame.ICoreContext Context { get; set; }
         T TryGetBlockBL<T>();
         T GetCommonService<T>();
         T GetAttributeSet<T>();
+        T GetAttributeSet<T>(bool throwIfMissing);
         dynamic GetTargetInfo();
         T GetExpandoAttribute<T>(string arg0);
         dynamic GetFirstLinkedObject(object derivesTo);
-        dynamic EnumerateLinkedObjects(global::Siemens.Automation.ObjectFrame.Meta.RelationId visibleParts);
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.ICoreObject> EnumerateLinkedObjects(global::Siemens.Automation.ObjectFrame.Meta.RelationId visibleParts);
         dynamic SelectBlocks(string arg0, string arg1, string arg2);
         dynamic RunQuery(object query);
         bool IsTransient { get; set; }

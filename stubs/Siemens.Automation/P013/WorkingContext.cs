@@ -95,7 +95,7 @@ namespace Siemens.Automation.Basics
 
         public IEnumerable<IDlcMetaInfo> FindDlcMetaInfos(DlcLoadFilter filter)
         {
-            List<string> wanted = filter != null ? filter.InterfaceIds : null;
+            IList<string> wanted = filter != null ? filter.InterfaceIds : null;
             return m_Dlcs.Values.Where(r => wanted == null || wanted.Count == 0 || r.InterfaceIds.Any(wanted.Contains)).Cast<IDlcMetaInfo>().ToList();
         }
 

@@ -261,6 +261,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return libWorkingContext.GetCorePersistence();
         }
 
+        /// <summary>The form the consistency check of the system library calls, with its command processor.</summary>
+        internal static ICorePersistence OpenLib(ICommandProcessor commandProcessor, string projPath, IWorkingContext workingContext, out IWorkingContext libWorkingContext)
+        {
+            return OpenLib(projPath, workingContext, out libWorkingContext);
+        }
+
         /// <summary>
         /// Runs when the owning working context closes. The project is closed only if it is still
         /// open.

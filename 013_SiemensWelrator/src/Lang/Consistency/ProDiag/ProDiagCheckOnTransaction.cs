@@ -50,7 +50,7 @@ namespace Siemens.Welrator.Lang.Consistency.ProDiag
             ICoreObject supervisionContainer = splObject.CoreObj;
 
             // This command processor is loaded but never used below.
-            var commandProcessor = (Siemens.Automation.CommonServices.ICommandProcessor)WorkingContext.DlcManager
+            var commandProcessor = (Siemens.Automation.Basics.ICommandProcessor)WorkingContext.DlcManager
                 .Load("Siemens.Automation.CommonServices.CommandProcessor");
             // The transaction check passes false, so it only checks and never repairs.
             GetProDiagSplConsistencyAdapter()

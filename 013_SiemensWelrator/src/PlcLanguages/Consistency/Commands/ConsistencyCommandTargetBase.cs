@@ -28,7 +28,7 @@ using Siemens.Automation.ObjectFrame.Extensions;
 using Siemens.Automation.ObjectFrame.CheckRepair;
 using Siemens.Automation.DomainModel;
 
-using CommandResult = Siemens.Automation.CommonServices.CommandResult;
+using CommandResult = Siemens.Automation.Basics.CommandResult;
 using Siemens.Automation.CommonServices.SettingsService;
 using System.Windows.Forms;
 

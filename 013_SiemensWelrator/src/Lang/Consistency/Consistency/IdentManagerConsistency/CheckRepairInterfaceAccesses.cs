@@ -240,6 +240,21 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency
   }
 
   /// <summary>
+  /// Whether the member of the interface access is found by name: its access path resolves in the
+  /// member view of the block.
+  /// </summary>
+  private bool GetMemberByName(IInterfaceAccess interfaceAccess)
+  {
+   if (View == null)
+   {
+    return false;
+   }
+   bool result;
+   AccessPath accessPath = IdentManagerInternalHelper.AccessObjects2AccessPath(interfaceAccess.AccessObjects, true, out result, m_IdentManager).AccessPath;
+   return result && View.Lookup(accessPath) != null;
+  }
+
+  /// <summary>
   /// Prueft, ob bei der Compilierung ein Fehler aufgetreten ist,
   /// dann kann die ID Pruefung an dieser Stelle ignoert werden.
   /// </summary>

@@ -157,7 +157,7 @@ namespace Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck
                 }
                 catch (LowLevelCheckException ex)
                 {
-                    var frameworkLogger = new Consistency.Consistency.CheckConsistencyFrameworkLogger(m_FrameworkMessageProvider, logger);
+                    var frameworkLogger = new Lang.Consistency.Consistency.CheckConsistencyFrameworkLogger(m_FrameworkMessageProvider, logger);
                     // A low-level failure is reported only as a warning when any SPL object
                     // already has a severe error, since the failure is then expected to follow
                     // from that error; otherwise it is an error carrying the inner exception text.
@@ -174,7 +174,7 @@ namespace Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck
                 }
                 catch (HighLevelCheckException ex)
                 {
-                    var frameworkLogger = new Consistency.Consistency.CheckConsistencyFrameworkLogger(m_FrameworkMessageProvider, logger);
+                    var frameworkLogger = new Lang.Consistency.Consistency.CheckConsistencyFrameworkLogger(m_FrameworkMessageProvider, logger);
                     // Same rule as for low-level failures: an existing severe error on any SPL
                     // object turns the failure into a warning.
                     if (m_SplObjectProvider.GetAllSplObjects().Any(result.HasSevereError))
