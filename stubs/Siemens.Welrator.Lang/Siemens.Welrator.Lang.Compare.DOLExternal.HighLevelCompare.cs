@@ -48,10 +48,14 @@ namespace Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare
         public AcpOperation() { }
     }
 
+    public partial class AcpRootObject
+    {
+    }
+
     public partial class AcpRootObjectHelper
     {
         public static bool TryGetFromDomainObject(params object[] args) => false;
-        public static bool TryGetFromDomainObject(object arg0, out dynamic arg1) { arg1 = default; return default; }
+        public static bool TryGetFromDomainObject(object arg0, out AcpRootObject arg1) { arg1 = default; return default; }
     }
 
     public partial class ConflictResolution

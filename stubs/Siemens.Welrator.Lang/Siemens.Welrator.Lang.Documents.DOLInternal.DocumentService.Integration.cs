@@ -60,6 +60,7 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integratio
     {
         string Name { get; }
         string Path { get; }
+        Siemens.Automation.ObjectFrame.ICoreObject CoreObject { get; }
     }
 
     public partial interface ITiaDocumentDataService
@@ -78,5 +79,6 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integratio
         public static bool IsNamedValueTypeDocument(params object[] args) => false;
         public static bool TryExtractUnitName(string path, out string unitName) { unitName = null; if (string.IsNullOrEmpty(path)) return false; int i = path.IndexOfAny(new[] { '/', '\\' }); if (i <= 0) return false; unitName = path.Substring(0, i); return true; }
         public static bool TryExtractPathWithinUnit(string path, out string[] pathWithinUnit) { pathWithinUnit = null; if (string.IsNullOrEmpty(path)) return false; var parts = path.Split(new[] { '/', '\\' }, StringSplitOptions.RemoveEmptyEntries); if (parts.Length < 2) return false; pathWithinUnit = parts.Skip(1).ToArray(); return true; }
+        public static bool TryExtractPathWithinUnit(string path, out string[] pathWithinUnit, out string unitName) { unitName = null; if (!TryExtractPathWithinUnit(path, out pathWithinUnit)) return false; return TryExtractUnitName(path, out unitName); }
     }
 }

@@ -173,10 +173,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public AcpOperationInfo() { }
     }
 
-    public partial class AcpRootObject
-    {
-    }
-
     public partial class BlockLogicException : System.Exception
     {
         public BlockLogicException(params object[] args) { }
@@ -425,7 +421,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
     }
 
-    public partial interface IPropertyAdapterExtend
+    public partial interface IPropertyAdapterExtend : Siemens.Automation.Basics.DataBinding.IPropertyAdapter
     {
     }
 

@@ -13,6 +13,7 @@ using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Meta;
+using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Welrator.HwConfiguration.Basics.Basics;
 using Siemens.Welrator.HwConfiguration.Basics.Meta;
 using Siemens.Welrator.Hwcn.OMS;
@@ -131,5 +132,8 @@ namespace Siemens.Welrator
         public static List<byte> ReadContentAsBinHex(this System.Xml.XmlReader reader) { var bytes = new List<byte>(); var buffer = new byte[256]; int read; while ((read = reader.ReadContentAsBinHex(buffer, 0, buffer.Length)) > 0) for (int i = 0; i < read; i++) bytes.Add(buffer[i]); return bytes; }
         public static IEnumerable<object> Load(this global::Siemens.Automation.Basics.IDlcManager dlcManager, global::Siemens.Automation.DomainObject.DlcLoadFilter filter) => new object[0];
         public static global::Siemens.Automation.ObjectFrame.ICoreObject LookupInstance(this global::Siemens.Automation.ObjectFrame.ICoreContext context, global::Siemens.Automation.ObjectFrame.ObjectId id, object loadParameters) => context.LookupInstance(id);
+        public static string NameValue(this global::Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => browsable?.ToString();
+        public static global::Siemens.Automation.ObjectFrame.Notification.NotificationId SubscribeNotification(this global::Siemens.Automation.ObjectFrame.Notification.INotificationService service, global::Siemens.Automation.ObjectFrame.Notification.NotificationType notificationType, global::Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes changeTypes, global::Siemens.Automation.ObjectFrame.Meta.TypeId typeId, Action<global::Siemens.Automation.ObjectFrame.Notification.NotificationType, global::Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes, global::Siemens.Automation.ObjectFrame.Notification.IModelChanges> handler) => default;
+        public static global::Siemens.Automation.ObjectFrame.Notification.NotificationId SubscribeNotification(this global::Siemens.Automation.ObjectFrame.Notification.INotificationService service, global::Siemens.Automation.ObjectFrame.Notification.NotificationType notificationType, global::Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes changeTypes, IEnumerable<global::Siemens.Automation.ObjectFrame.Meta.TypeId> typeIds, Action<global::Siemens.Automation.ObjectFrame.Notification.NotificationType, global::Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes, global::Siemens.Automation.ObjectFrame.Notification.IModelChanges> handler) => default;
     }
 }

@@ -82,10 +82,10 @@ namespace Siemens.Automation.CommonServices.Compare.Core
 
     public partial class Pair<T1, T2>
     {
-        public dynamic Left { get; set; }
-        public dynamic Right { get; set; }
-        public Pair(params object[] args) { }
+        public T1 Left { get; set; }
+        public T2 Right { get; set; }
         public Pair() { }
+        public Pair(T1 left, T2 right) { Left = left; Right = right; }
     }
 
     public partial class SortedPairMergeHelper<T1, T2>

@@ -21,6 +21,9 @@ namespace Siemens.Automation.Basics
 
         public string ResourceName { get; }
 
+        /// <summary>A resource is valid when it is named.</summary>
+        public bool IsValid => !string.IsNullOrEmpty(ResourceName);
+
         public Image Bitmap(Size size) => new Bitmap(size.Width, size.Height);
 
         public Icon Icon(Size size) => null;
