@@ -11,7 +11,6 @@ using Siemens.Automation.CommonServices.GenericBrowser.Extensions;
 using Siemens.Automation.CommonServices.Library;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Automation.DomainModel;
-using Siemens.Automation.DomainObject;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.DomainServices.FolderService;
 using Siemens.Automation.DomainServices.OnlineTreeService;
@@ -24,18 +23,12 @@ using Siemens.Automation.ObjectFrame.NameService;
 using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.ObjectFrame.Relations;
 using Siemens.Automation.OnlineAccess.DataClientInterface;
-using Siemens.Automation.Platform.BrowseContext;
-using Siemens.Automation.Platform.BrowseContext.Infrastructure;
-using Siemens.Automation.UI.Dpi;
 using Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider;
-using Siemens.Automation.Umac.Permission;
 using Siemens.Automation.UserProjectManagement.BL.PrimaryProject;
-using Siemens.Automation.UserProjectManagement.BrowseContext;
 using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
-using System.Drawing;
 using System.Linq;
 
 namespace Siemens.Automation.Basics.Browsing
@@ -77,7 +70,6 @@ namespace Siemens.Automation.Basics.Browsing
 
     public partial interface IBrowsableTypeInfo
     {
-        string TypeName { get; }
     }
 
     public partial interface IBrowsingFilter
