@@ -51,7 +51,6 @@ using Siemens.Welrator.Lang.Types.DOLExternal.RuntimeId;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.PlcLanguages.ApplicationProtection;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
-using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
 using Siemens.Welrator.PlcLanguages.BlockLogic.DataModelExtension.IFRProviders;
 using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;

@@ -29,7 +29,6 @@ using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
 using Siemens.Welrator.Lang.SharedServices;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
-using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
 using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.PlcLanguages.SplTagService;
 using Siemens.Welrator.PlcLanguages.Utilities;

@@ -82,7 +82,6 @@ using Siemens.Welrator.Lang.Umac.DOLInternal.Util.AcpRootObjectSupport;
 using Siemens.Welrator.PlcLanguages.ApplicationProtection;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView;
-using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Compiler;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Compiler.Util.Extensions;

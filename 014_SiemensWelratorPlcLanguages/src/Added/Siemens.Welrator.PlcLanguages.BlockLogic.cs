@@ -116,7 +116,6 @@ using Siemens.Welrator.PlcLanguages.ApplicationProtection;
 using Siemens.Welrator.PlcLanguages.BlockCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView;
-using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.Internal;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare._DetailedComparison._SCLComparison;
 using Siemens.Welrator.PlcLanguages.BlockLogic.LibraryTypes;

@@ -5,7 +5,7 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.Lang.Model.Documents;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 
-namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare;
+namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DocumentCompare;
 
 internal static class DocumentUtilities
 {
