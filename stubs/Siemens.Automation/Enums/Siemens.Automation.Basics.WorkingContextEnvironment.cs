@@ -6,6 +6,8 @@ namespace Siemens.Automation.Basics
         Compiler,
         Default,
         Tia,
+        LimitedOnline,
+        Offline,
     }
 
 }
