@@ -35,6 +35,23 @@ namespace Start
                 }
                 return 0;
             });
+            Program.Add("plclib-tree", "<plc family> [root]", "015: the instruction tree of a PLC family from the library content service, with the versions each element needs", a =>
+            {
+                if (a.Length > 1) PlatformEnvironment.RootDirectory = a[1];
+                var service = (Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService)((IWorkingContext)CreateLibraryContext()).DlcManager.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService");
+                Action<Siemens.Welrator.PlcLanguages.BlockLogic.IGuiNode, string> print = null;
+                print = (node, indent) =>
+                {
+                    var element = node as Siemens.Welrator.PlcLanguages.BlockLogic.IGuiElementNode;
+                    Console.WriteLine(indent + node.NameResId + (element == null ? "" : " " + element.Version + " type " + element.TypeGUID + " version " + element.VersionGUID
+                        + " needs [" + string.Join(" ", service.GetNeededElementVersions(element.VersionGUID) ?? new Guid[0]) + "]"));
+                    var folder = node as Siemens.Welrator.PlcLanguages.BlockLogic.IGuiStructureNode;
+                    if (folder != null) foreach (var child in folder.Children) print(child, indent + "  ");
+                };
+                var tree = service.GetUnprofiledBasicTree(e => Siemens.Welrator.PlcLanguages.BlockLogic.LCSFilterResults.NeutralResult, a[0]);
+                foreach (var node in tree) print(node, "");
+                return tree.Length == 0 ? 1 : 0;
+            });
             Program.Add("plclib-hash", "<stored hex> [<checked hex>]", "015: store a system library hash in the library data object and validate a hash against it", a =>
             {
                 WorkingContext context = CreateLibraryContext();
@@ -90,6 +107,7 @@ namespace Start
                 return coreContext;
             }, DlcMode.Singleton, typeof(ICoreContext));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService", () => new Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.BlockLogic.ILibraryContentService));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashStore", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashStore(), DlcMode.Singleton, typeof(IHashStore));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashValidator", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashValidator(), DlcMode.Singleton, typeof(IHashValidator));
             return context;

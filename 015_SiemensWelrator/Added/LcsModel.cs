@@ -22,6 +22,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             Parent = parent;
             LcsResourceManager = lcsResourceManager;
             InternalNodeList = new List<InternalNode>();
+            // A node joins its parent's children as it is made; the reader removes filtered ones again.
+            if (parent != null) parent.InternalNodeList.Add(this);
         }
 
         /// <summary>A copy of <paramref name="source"/> under another parent.</summary>
