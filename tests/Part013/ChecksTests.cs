@@ -1,0 +1,44 @@
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices.SettingsService;
+using Siemens.Welrator.Lang.Consistency.BlockInterface;
+using Siemens.Welrator.Lang.Consistency.Consistency;
+using Siemens.Welrator.Lang.Consistency.MessageOverview;
+using Siemens.Welrator.Lang.Consistency.BlockLogic.Model;
+using Siemens.Welrator.PlcLanguages.Consistency;
+using Xunit;
+
+namespace Tests.Part013
+{
+    /// <summary>013: the consistency checks' message catalogue and the check locator.</summary>
+    public class ChecksTests
+    {
+        [Fact]
+        public void ShippedMessageCatalogueIsValidAndReadWithRepairReferences()
+        {
+            Assert.All(ConsistencyMessageMetaValidator.ValidateAll(), state => Assert.True(state.IsValid, string.Join("; ", state.Errors)));
+            var messages = ConsistencyMessageReaderWithDetails.ReadMessages();
+            var referring = messages.Single(m => m.ComponentId == "CP" && m.LocalId == 258);
+            Assert.Equal("CP256", referring.RepairMessageFullId);
+            Assert.True(referring.IsRepairable);
+            Assert.False(messages.Single(m => m.ComponentId == "CP" && m.LocalId == 256).IsRepairable);
+        }
+
+        [Fact]
+        public void LocatorLoadsChecksByInterfaceLessThoseExcludedForTheMode()
+        {
+            var settings = new MemorySettingsService();
+            var context = new WorkingContext(true, WorkingContextEnvironment.Default, "Project");
+            context.AddCommonService<ISettingsService>(settings);
+            context.RegisterDlc(typeof(MxCheckAndRepair).FullName, () => new MxCheckAndRepair(), DlcMode.Singleton, typeof(ICheckObject), typeof(ICheckOnTransaction));
+            context.RegisterDlc(typeof(BICheckAndRepair).FullName, () => new BICheckAndRepair(), DlcMode.Singleton, typeof(ICheckObject));
+            settings.SetValue(@"Welrator/Lang/Consistency/IECPLCheckConsistencyExlcudes", typeof(BICheckAndRepair).FullName);
+            var locator = new CheckLocator(settings, ((IWorkingContext)context).DlcManager);
+
+            Assert.Equal(2, locator.FindChecks(typeof(ICheckObject)).Count);
+            Assert.IsType<MxCheckAndRepair>(Assert.Single(locator.LoadChecksWithoutExcludes<ICheckObject>(CheckConsistencyModes.IECPLCheckConsistency)));
+            Assert.Equal(2, locator.LoadChecksWithoutExcludes<ICheckObject>(CheckConsistencyModes.PECheckConsistency).Count);
+            Assert.IsType<MxCheckAndRepair>(Assert.Single(locator.LoadChecks<ICheckOnTransaction>()));
+        }
+    }
+}
