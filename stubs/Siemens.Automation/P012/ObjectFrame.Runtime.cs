@@ -360,7 +360,11 @@ namespace Siemens.Automation.ObjectFrame.Private
         public TypeId GetTypeId() { return m_TypeId; }
 
         /// <summary>The model type of the object: the generated static class that holds its type id.</summary>
-        public Type GetObjectType() { Type t; return ModelRegistry.TypeClasses.TryGetValue(m_TypeId.Value, out t) ? t : null; }
+        public Siemens.Automation.ObjectFrame.Meta.IObjectTypeInfo GetObjectType()
+        {
+            Type t;
+            return ModelRegistry.TypeClasses.TryGetValue(m_TypeId.Value, out t) ? StandInProxy.Create<Siemens.Automation.ObjectFrame.Meta.IObjectTypeInfo>(new StandInObjectTypeInfo(t)) : null;
+        }
         public string GetName() { return m_Name; }
         public void SetName(string name) { m_Name = name; }
 
@@ -567,5 +571,19 @@ namespace Siemens.Automation.ObjectFrame.Private
         {
             return (PropertyAdapterUpdateEventArgs)System.Runtime.Serialization.FormatterServices.GetUninitializedObject(typeof(PropertyAdapterUpdateEventArgs));
         }
+    }
+}
+
+namespace Siemens.Automation.ObjectFrame
+{
+    /// <summary>The type info of a model object: names of the generated static class that holds its type id.</summary>
+    public sealed class StandInObjectTypeInfo
+    {
+        private readonly System.Type m_Type;
+        public StandInObjectTypeInfo(System.Type type) { m_Type = type; }
+        public string FullName { get { return m_Type.FullName; } }
+        public string Name { get { return m_Type.Name; } }
+        public string Namespace { get { return m_Type.Namespace; } }
+        public bool IsTypeOf(object fullName) { return m_Type.FullName == (string)fullName; }
     }
 }

@@ -9,6 +9,6 @@ namespace Siemens.Automation.Basics.Browsing
     public partial interface IBrowsableCollection { }
     public partial interface IBrowsingFilter { }
     public partial interface IBrowsingSorter { }
-    public partial interface IBrowsableTypeInfo { }
+    public partial interface IBrowsableTypeInfo { string TypeName { get; } }
     public partial interface IFormatterCache { }
 }
