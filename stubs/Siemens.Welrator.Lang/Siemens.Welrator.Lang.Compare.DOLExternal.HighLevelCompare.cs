@@ -76,7 +76,7 @@ namespace Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare
 
     public partial class FunctionBlockTemplateData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
     }
 
     public partial interface IAcpMappingProvider

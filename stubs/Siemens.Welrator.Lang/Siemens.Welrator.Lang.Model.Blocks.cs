@@ -66,13 +66,13 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 {
     public partial class CodeBlockData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
         public static dynamic FullName { get; set; }
     }
 
     public partial class DataBlockData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
         public static dynamic FullName { get; set; }
     }
 
@@ -85,13 +85,13 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 
     public partial class OnlineEAMTZTagTableData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
         public static dynamic FullName { get; set; }
     }
 
     public partial class UserTypeData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
         public static dynamic FullName { get; set; }
     }
 }

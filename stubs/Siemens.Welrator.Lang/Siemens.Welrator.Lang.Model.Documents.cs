@@ -48,12 +48,12 @@ namespace Siemens.Welrator.Lang.Model.Documents
 {
     public partial class DocumentDataByCopyVersionObject
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
     }
 
     public partial class DocumentHandleData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
     }
 
     public partial class DocumentHandleDataByCopyTypeObject

@@ -60,7 +60,7 @@ namespace Siemens.Welrator.Lang.Model.OOP
 {
     public partial class ClassData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
     }
 
     public partial interface ISplCbClassDataInstance
@@ -69,17 +69,17 @@ namespace Siemens.Welrator.Lang.Model.OOP
 
     public partial class LibraryData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
         public static dynamic FullName { get; set; }
     }
 
     public partial class MethodData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
     }
 
     public partial class TechnologicalDataBlockData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
     }
 }

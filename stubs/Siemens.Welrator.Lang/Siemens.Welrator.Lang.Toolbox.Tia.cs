@@ -48,7 +48,7 @@ namespace Siemens.Welrator.Lang.Toolbox.Tia
 
     public partial class SystemDatatypeData
     {
-        public static dynamic TypeId { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; }
         public static dynamic FullName { get; set; }
     }
 }

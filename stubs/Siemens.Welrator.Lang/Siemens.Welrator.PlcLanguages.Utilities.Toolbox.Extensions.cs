@@ -55,8 +55,25 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
     {
     }
 
-    public partial class WorkingContextExtensionFacade
+    /// <summary>Loads DLCs and common services from a working context (its DLC manager by id, its common services by type).</summary>
+    public partial class WorkingContextExtensionFacade : global::Siemens.Welrator.PlcLanguages.Utilities.IWorkingContextExtensionFacade
     {
-        public static dynamic Instance { get; set; }
+        public static global::Siemens.Welrator.PlcLanguages.Utilities.IWorkingContextExtensionFacade Instance { get; set; } = new WorkingContextExtensionFacade();
+
+        public T GetCommonService<T>(params object[] args) => (args[0] as IWorkingContext) != null ? ((IWorkingContext)args[0]).GetCommonService<T>() : default(T);
+
+        public T LoadDlc<T>(params object[] args)
+        {
+            var dlc = TryLoadDlc<T>(args);
+            if (dlc == null)
+                throw new global::System.InvalidOperationException("DLC not found: " + args[1]);
+            return dlc;
+        }
+
+        public T TryLoadDlc<T>(params object[] args)
+        {
+            var wc = args[0] as IWorkingContext;
+            return wc?.DlcManager?.Load((string)args[1]) is T dlc ? dlc : default(T);
+        }
     }
 }

@@ -179,6 +179,8 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
     public partial interface IWorkingContextExtensionFacade
     {
         T GetCommonService<T>(params object[] args);
+        T LoadDlc<T>(params object[] args);
+        T TryLoadDlc<T>(params object[] args);
     }
 
     public partial class QueryObjectType

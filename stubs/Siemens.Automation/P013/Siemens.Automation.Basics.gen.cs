@@ -14,9 +14,9 @@ namespace Siemens.Automation.Basics
 
     public partial interface ICommand
     {
-        dynamic WorkingContext { get; set; }
+        global::Siemens.Automation.Basics.IWorkingContext WorkingContext { get; set; }
         global::Siemens.Automation.Basics.NameObjectCollection Arguments { get; set; }
-        global::Siemens.Automation.ObjectFrame.ICorePersistence ContextObject { get; set; }
+        object ContextObject { get; set; }
     }
 
     public partial interface ICommandProcessor
@@ -46,7 +46,7 @@ namespace Siemens.Automation.Basics
 
     public partial interface IDlcManager
     {
-        object Load(string arg0);
+        global::Siemens.Automation.Basics.IDlc Load(string arg0);
     }
 
     public partial class ImageResource

@@ -3,7 +3,7 @@ namespace Siemens.Automation.ObjectFrame.BusinessLogic
 {
     public partial interface IBusinessLogicConnector
     {
-        object GetBusinessLogic(string arg0);
+        global::Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject GetBusinessLogic(string arg0);
     }
 
     public partial interface IBusinessLogicNotification

@@ -14,7 +14,7 @@ namespace Siemens.Automation.ObjectFrame
     public partial class CoreTextAttribute
     {
         /// <summary>The cultures the text holds a value for (the host's texts live in its project; this stand-in holds none).</summary>
-        public global::System.Collections.Generic.IEnumerable<global::System.Globalization.CultureInfo> GetAllCultures() { return new global::System.Globalization.CultureInfo[0]; }
+        public global::System.Globalization.CultureInfo[] GetAllCultures() { return new global::System.Globalization.CultureInfo[0]; }
         public global::Siemens.Automation.ObjectFrame.ICoreObject GetCategory(global::Siemens.Automation.ObjectFrame.ICoreObject objectToCheckRepair) { throw new System.NotImplementedException(); }
         public void UseCategory(object arg0) { throw new System.NotImplementedException(); }
     }
@@ -101,7 +101,7 @@ namespace Siemens.Automation.ObjectFrame
         void AddLink(object currentLibraryInterface, dynamic copy);
         bool IsExactTypeOf(object typeId);
         global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.ObjectFrame.ICoreObject> EnumerateLinkedObjects(object derivesTo, bool arg1);
-        dynamic GetName();
+        string GetName();
         void RemoveLink(dynamic usedParts, global::Siemens.Automation.ObjectFrame.ICoreObject copy);
         void SetExpandoAttribute(string arg0, object hashValueBase16Encoded);
         global::Siemens.Automation.ObjectFrame.ICoreObject CopyObject(global::Siemens.Automation.ObjectFrame.ICoreObject visibleLibraryPart);
@@ -116,7 +116,7 @@ namespace Siemens.Automation.ObjectFrame
         global::Siemens.Automation.ObjectFrame.ICoreObject GetLinkedObject(object relation);
         dynamic RetrieveImplementations(object arg0, object arg1, object arg2);
         bool IsDeleting { get; set; }
-        object GetAttributeSet(global::System.Type iExpandoInformationData);
+        global::Siemens.Automation.ObjectFrame.IAttributeSet GetAttributeSet(global::System.Type iExpandoInformationData);
         void SetBusinessLogic(int serviceCookie, object arg1);
         void SetFlushFlag(int serviceCookie);
         global::Siemens.Automation.ObjectFrame.ICoreObject GetParent();
@@ -145,6 +145,7 @@ namespace Siemens.Automation.ObjectFrame
         object TryGetAttributeSet(global::System.Type iGeneralBlockSourceData);
         bool IsValidObject();
         global::Siemens.Automation.ObjectFrame.ICoreObjectCollection GetLinkedObjects(dynamic children, global::Siemens.Automation.ObjectFrame.Meta.IObjectTypeInfo tagType, global::Siemens.Automation.ObjectFrame.GetLinkedObjectsFlags lazyLoad);
+        global::Siemens.Automation.ObjectFrame.ICoreObjectCollection GetLinkedObjects(global::Siemens.Automation.ObjectFrame.Meta.RelationId relation, global::Siemens.Automation.ObjectFrame.Meta.IObjectTypeInfo[] types, global::Siemens.Automation.ObjectFrame.GetLinkedObjectsFlags flags);
         bool IsCodeBlockData();
         dynamic GetIECPLExpandoData();
     }
@@ -166,7 +167,7 @@ namespace Siemens.Automation.ObjectFrame
         bool IsProjectConversionActive { get; set; }
         dynamic RootObjects { get; set; }
         bool IsOpen { get; set; }
-        dynamic Meta { get; set; }
+        global::Siemens.Automation.ObjectFrame.Meta.IPersistenceMetaInfo Meta { get; set; }
         dynamic CreateObjectQuery(object resultExpression, object iterator, object arg2, object arg3);
         dynamic ProjectPath { get; set; }
     }

@@ -131,7 +131,7 @@ namespace Siemens.Automation.Basics
         WorkingContextEnvironment IWorkingContext.WorkingContextEnvironment { get { return m_Environment; } }
         ICorePersistence IWorkingContext.GetCorePersistence() { return GetCommonService<ICorePersistence>(); }
         /// <summary>Loads (attaches on first use) the DLC registered under the id.</summary>
-        public object Load(string id) { return LoadById(id); }
+        public IDlc Load(string id) { return LoadById(id); }
 
         public object Load(string id, bool attach) { return LoadById(id); }
     }

@@ -41,7 +41,8 @@ namespace Siemens.Automation.CommonServices
     {
     }
 
-    public partial interface IMessageCell
+    // A message cell is the result a host dialog answers with (011 reads it as IMessageOutputResult).
+    public partial interface IMessageCell : global::Siemens.Welrator.Hmi.Global.Common.Services.IMessageOutputResult
     {
     }
 

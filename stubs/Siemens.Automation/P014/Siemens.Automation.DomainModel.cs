@@ -50,7 +50,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class ControllerTargetData
     {
-        public static dynamic Folders { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.RelationId Folders { get; set; }
         public static dynamic FullName { get; set; }
     }
 
@@ -82,7 +82,7 @@ namespace Siemens.Automation.DomainModel
 
     public static partial class FolderParentData
     {
-        public static dynamic Folders { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.RelationId Folders { get; set; }
     }
 
     public partial interface ICoreLibAttributes

@@ -28,6 +28,18 @@ namespace Siemens.Automation.ObjectFrame.Meta
         public static dynamic Copy { get; set; }
     }
 
+    public partial interface IMetaInfo
+    {
+        IObjectTypeInfo GetObjectType(TypeId typeId);
+        dynamic GetAttributeSet(string fullName);
+    }
+
+    /// <summary>The meta information a persistence hands out; looked up by type name, a type is read in the form each caller takes.</summary>
+    public partial interface IPersistenceMetaInfo : IMetaInfo
+    {
+        dynamic GetObjectType(string fullName);
+    }
+
     public partial interface IObjectTypeInfo
     {
         dynamic Id { get; }

@@ -79,7 +79,8 @@ namespace Siemens.Automation.ObjectFrame
         T GetPropertyValue<T>(params object[] args);
         dynamic IsInsideUnit(params object[] args);
         dynamic GetContainingProgramUnit(params object[] args);
-        dynamic GetVersionObjectForCoreObjectInLibrary(params object[] args);
+        global::Siemens.Automation.ObjectFrame.ICoreObject GetVersionObjectForCoreObjectInLibrary(params object[] args);
+        global::System.Version GetVersionNumber();
         dynamic GetVisiblePartOfMonoMasterCopy(params object[] args);
         T LoadDlc<T>(params object[] args);
         dynamic IsFailsafeObject(params object[] args);
