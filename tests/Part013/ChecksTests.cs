@@ -1,3 +1,4 @@
+using System.IO;
 using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices.SettingsService;
@@ -22,6 +23,29 @@ namespace Tests.Part013
             Assert.Equal("CP256", referring.RepairMessageFullId);
             Assert.True(referring.IsRepairable);
             Assert.False(messages.Single(m => m.ComponentId == "CP" && m.LocalId == 256).IsRepairable);
+        }
+
+        [Fact]
+        public void CatalogueFileBreakingTheSchemaIsReportedWithItsLine()
+        {
+            string metaDirectory = PlatformEnvironment.MetaDirectory;
+            string root = Path.Combine(Path.GetTempPath(), "p013-meta-" + System.Guid.NewGuid().ToString("N"));
+            Directory.CreateDirectory(Path.Combine(root, "ConsistencyMessages"));
+            File.WriteAllText(Path.Combine(root, "ConsistencyMessages", "Broken.xml"),
+                "<ConsistencyMessages xmlns=\"http://www.vendor.example/2016/04/Welrator/ConsistencyMessages\">\n" +
+                "  <Component productId=\"34\" id=\"XX\" scope=\"Test\"><Message><C class=\"Error\">no id</C></Message></Component>\n</ConsistencyMessages>");
+            try
+            {
+                PlatformEnvironment.MetaDirectory = root + Path.DirectorySeparatorChar;
+                var state = Assert.Single(ConsistencyMessageMetaValidator.ValidateAll());
+                Assert.False(state.IsValid);
+                Assert.StartsWith("Line 2,", Assert.Single(state.Errors));
+            }
+            finally
+            {
+                PlatformEnvironment.MetaDirectory = metaDirectory;
+                Directory.Delete(root, true);
+            }
         }
 
         [Fact]

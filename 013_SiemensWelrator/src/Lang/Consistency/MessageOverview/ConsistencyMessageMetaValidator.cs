@@ -104,6 +104,7 @@ namespace Siemens.Welrator.Lang.Consistency.MessageOverview
 			// not weaken them.
 			var settings = SecureXmlReaderSettings.CreateXmlReaderSettings();
 			settings.Schemas = schemaSet;
+			settings.ValidationType = ValidationType.Schema;
 			settings.ValidationEventHandler += XmlReaderSettingsOnValidationEventHandler;
 			return settings;
 		}
