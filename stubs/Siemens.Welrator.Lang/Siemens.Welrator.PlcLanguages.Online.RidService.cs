@@ -57,6 +57,9 @@ namespace Siemens.Welrator.PlcLanguages.Online.RidService
     public partial interface IRidService
     {
         OnlineRid GetBlockRid(ICoreObject coreObject);
+        OnlineRid GetConfiguredTypeRid(OnlineRid rid);
+        BlockClass GetBlockTypeFromRid(OnlineRid blockRid);
+        int GetBlockNumberFromRid(OnlineRid blockRid);
     }
 
     public partial interface IRidServiceFactory

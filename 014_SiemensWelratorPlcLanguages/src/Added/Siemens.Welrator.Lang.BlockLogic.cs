@@ -187,8 +187,8 @@ namespace Siemens.Welrator.Lang.BlockLogic
 
     public partial interface IInternalFeatureSet
     {
-        dynamic GetESLanguageLevel(params object[] args);
-        dynamic HardwareOBsUseStandardRid(params object[] args);
+        System.Version GetESLanguageLevel(params object[] args);
+        bool HardwareOBsUseStandardRid(params object[] args);
         dynamic GetSupportedCompileUnitLanguages(params object[] args);
     }
 
