@@ -2,7 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.Basics;
+using System.Reflection;
 using Siemens.Automation.CommonServices.SettingsService;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces;
+using Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck;
 using Siemens.Welrator.Lang.Consistency.Consistency;
 using Siemens.Welrator.Lang.Consistency.MessageOverview;
 using Siemens.Welrator.PlcLanguages.Consistency;
@@ -50,6 +54,21 @@ namespace Start
                     foreach (object check in loaded) Console.WriteLine("  " + check.GetType().FullName);
                 }
                 return 0;
+            });
+            Program.Add("p013-transaction", "[project path]", "013: the transaction checks the framework offers the host: a low- and a high-level proxy per check with transaction messages in the catalogue", a =>
+            {
+                WorkingContext context = CreateCheckContext(new MemorySettingsService());
+                var persistence = new StandInCorePersistence { ProjectPath = a.Length > 0 ? a[0] : Environment.CurrentDirectory };
+                context.RegisterDlc(DlcIds.Platform.ObjectFrame.CorePersistence, () => persistence, DlcMode.Singleton);
+                context.AddCommonService<ICommandProcessor>(new CommandProcessor(context));
+                var registration = (IDlc)Activator.CreateInstance(typeof(TransactionConsistencyCheck).GetNestedType("Dlc", BindingFlags.NonPublic), true);
+                registration.Attach(context);
+                var checks = ((ICheckRegistration)registration).GetChecks().ToList();
+                foreach (ICheck check in checks)
+                    Console.WriteLine(check.GetType().Name + " " + check.GetType().GetProperty("DynamicCheckId").GetValue(check, null));
+                Console.WriteLine(checks.Count + " transaction checks");
+                registration.Detach();
+                return checks.Count == 0 ? 1 : 0;
             });
         }
 

@@ -2,7 +2,12 @@ using System.IO;
 using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices.SettingsService;
+using System.Reflection;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces;
 using Siemens.Welrator.Lang.Consistency.BlockInterface;
+using Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck;
+using Siemens.Welrator.Lang.Consistency.STL.Dlc;
 using Siemens.Welrator.Lang.Consistency.Consistency;
 using Siemens.Welrator.Lang.Consistency.MessageOverview;
 using Siemens.Welrator.Lang.Consistency.BlockLogic.Model;
@@ -63,6 +68,25 @@ namespace Tests.Part013
             Assert.IsType<MxCheckAndRepair>(Assert.Single(locator.LoadChecksWithoutExcludes<ICheckObject>(CheckConsistencyModes.IECPLCheckConsistency)));
             Assert.Equal(2, locator.LoadChecksWithoutExcludes<ICheckObject>(CheckConsistencyModes.PECheckConsistency).Count);
             Assert.IsType<MxCheckAndRepair>(Assert.Single(locator.LoadChecks<ICheckOnTransaction>()));
+        }
+
+        [Fact]
+        public void TransactionChecksAreOfferedAsLowAndHighLevelProxiesPerCatalogueSelection()
+        {
+            var context = new WorkingContext(true, WorkingContextEnvironment.Default, "Project");
+            context.AddCommonService<ISettingsService>(new MemorySettingsService());
+            context.AddCommonService<ICommandProcessor>(new CommandProcessor(context));
+            context.RegisterDlc(DlcIds.Platform.ObjectFrame.CorePersistence, () => new StandInCorePersistence(), DlcMode.Singleton);
+            context.RegisterDlc(typeof(STLCheckImplDetailsDlc).FullName, () => new STLCheckImplDetailsDlc(), DlcMode.Singleton, typeof(ICheckObject), typeof(ICheckOnTransaction));
+            var registration = (IDlc)System.Activator.CreateInstance(typeof(TransactionConsistencyCheck).GetNestedType("Dlc", BindingFlags.NonPublic), true);
+            registration.Attach(context);
+
+            var ids = ((ICheckRegistration)registration).GetChecks().Select(c => (string)c.GetType().GetProperty("DynamicCheckId").GetValue(c, null)).ToList();
+
+            Assert.Equal(2, ids.Count);
+            Assert.All(ids, id => Assert.Contains(".CRTA.CP.", id));
+            Assert.EndsWith(".LL", ids[0]);
+            Assert.EndsWith(".HL", ids[1]);
         }
     }
 }

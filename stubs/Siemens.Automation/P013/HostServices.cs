@@ -1,0 +1,85 @@
+// Stand-in for the engineering host framework: a command processor that hands commands to the registered command
+// targets, its commands, and an empty project persistence (the host's project store is not rebuilt).
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.ObjectFrame;
+
+namespace Siemens.Automation.Basics
+{
+    public partial class Command : ICommand
+    {
+        public IWorkingContext WorkingContext { get; set; }
+        public NameObjectCollection Arguments { get; set; } = new NameObjectCollection();
+        public object ContextObject { get; set; }
+        public dynamic CommandObjects { get; set; }
+        public dynamic CommandID { get; set; }
+        public dynamic CommandResult { get; set; }
+    }
+
+    /// <summary>Executes a command through the first registered target responsible for it, then tells the listeners.</summary>
+    public partial class CommandProcessor : ICommandProcessor
+    {
+        private readonly List<ICommandTarget> m_Targets = new List<ICommandTarget>();
+        private readonly IWorkingContext m_WorkingContext;
+
+        public CommandProcessor(IWorkingContext workingContext) { m_WorkingContext = workingContext; }
+
+        public event EventHandler<CommandCancelEventArgs> Executed;
+
+        public bool IsCommandBeingExecuted { get; set; }
+
+        public void AddTarget(ICommandTarget target) { m_Targets.Add(target); }
+
+        public ICommand CreateCommand(string commandId) { return CreateCommand(commandId, null, new NameObjectCollection()); }
+
+        public ICommand CreateCommand(string commandId, object commandObjects) { return CreateCommand(commandId, commandObjects, new NameObjectCollection()); }
+
+        public ICommand CreateCommand(string commandId, object commandObjects, NameObjectCollection arguments)
+        {
+            return new Command { CommandID = commandId, CommandObjects = commandObjects, Arguments = arguments ?? new NameObjectCollection(), WorkingContext = m_WorkingContext };
+        }
+
+        public ICommand Execute(ICommand command)
+        {
+            ICommandTarget target = m_Targets.FirstOrDefault(t => t.IsResponsible(command));
+            if (target == null) throw new InvalidOperationException("No command target for " + command.CommandID);
+            IsCommandBeingExecuted = true;
+            try { command.CommandResult = target.Execute(command); }
+            finally { IsCommandBeingExecuted = false; }
+            Executed?.Invoke(this, new CommandCancelEventArgs());
+            return command;
+        }
+
+        public dynamic UpdateUI(params object[] args) { return null; }
+    }
+}
+
+namespace Siemens.Automation.ObjectFrame
+{
+    /// <summary>An open project without objects, at the given path.</summary>
+    public partial class StandInCorePersistence : ICorePersistence, IDlc
+    {
+        public ICoreContext LibraryContext { get; set; }
+        public dynamic ProjectContext { get; set; }
+        public bool IsProjectConversionActive { get; set; }
+        public dynamic RootObjects { get; set; } = new List<ICoreObject>();
+        public bool IsOpen { get; set; } = true;
+        public Meta.IPersistenceMetaInfo Meta { get; set; }
+        public dynamic ProjectPath { get; set; }
+        public dynamic IsReadOnly { get; set; } = false;
+        public Filter.IQueryExpression CreateQuery(string queryStr) { throw new NotSupportedException("The stand-in project holds no objects to query"); }
+        public dynamic CreateObjectQuery(object resultExpression, object iterator, object arg2, object arg3) { throw new NotSupportedException("The stand-in project holds no objects to query"); }
+
+        public IWorkingContext WorkingContext { get; private set; }
+        bool IDlc.Attach(IWorkingContext workingContext) { WorkingContext = workingContext; return true; }
+        void IDlc.PostAttach() { }
+        void IDlc.PreDetach() { }
+        void IDlc.Detach() { WorkingContext = null; }
+        IDlc IDlc.Clone(IWorkingContext workingContext) { return this; }
+        PreDetachResults IDlc.CanUnload { get { return PreDetachResults.Ok; } }
+        string IDlc.ClassName { get { return GetType().FullName; } }
+    }
+}
