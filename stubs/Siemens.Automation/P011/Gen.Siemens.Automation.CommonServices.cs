@@ -12,9 +12,9 @@ namespace Siemens.Automation.CommonServices
     public partial interface IFeedbackContext
     {
         void SetShallAddToMessageList(bool arg0);
-        void Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy displayStrategy, global::Siemens.Automation.CommonServices.MessageCellParameters arg3, object arg4, global::Siemens.Automation.CommonServices.IMessageCell parentMessageCell);
+        global::Siemens.Automation.CommonServices.IMessageCell Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy displayStrategy, global::Siemens.Automation.CommonServices.MessageCellParameters arg3, object arg4, global::Siemens.Automation.CommonServices.IMessageCell parentMessageCell);
         void SetTitle(string arg0, global::System.Type arg1, object arg2);
-        global::Siemens.Welrator.Hmi.Global.Common.Services.IMessageOutputResult Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy onlyLogFile);
+        global::Siemens.Automation.CommonServices.IMessageCell Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy onlyLogFile);
     }
     public partial interface IFeedbackService
     {
