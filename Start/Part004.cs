@@ -91,7 +91,7 @@ namespace Start
                 Console.WriteLine("more allowed: " + engine.pmeMorePvssRequestAllowed());
                 return 0;
             });
-            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | write <dp> <property> <value> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value>", "004: datapoint services", a =>
+            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | props|runtime <dp> [property...] | write <dp> <property> <value> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value>", "004: datapoint services", a =>
             {
                 Init(a[0]);
                 switch (a[1])
@@ -104,6 +104,17 @@ namespace Start
                     case "attrs":
                         var at = Send(eInvInterface.IDp2ReadAttributes, new InvSrvDp2ReadAttributes { m_DpIdentifier = new DpIdentifier(a[2]) });
                         if (at.PmEx == null) Console.WriteLine("attributes: function=" + at.m_FunctionId + ", alias=" + ((Attributes)at.m_Attributes).m_CtorArgs[0]);
+                        break;
+                    case "props":
+                    case "runtime":
+                        // Without names the engine lists all the type function's properties.
+                        string[] names = a.Length > 3 ? a.Skip(3).ToArray() : null;
+                        dynamic pr = a[1] == "props"
+                            ? (InvBase)Send(eInvInterface.IDp2ReadProperties1, new InvSrvDp2ReadProperties1 { m_DpId = new DpIdentifier(a[2]), m_PropertyNamesOriginal = names })
+                            : Send(eInvInterface.IDp2ReadRuntimeProperties, new InvSrvDp2ReadRuntimeProperties { m_DpId = new DpIdentifier(a[2]), m_PropertyNamesOriginal = names });
+                        if (pr.PmEx == null)
+                            foreach (object pe in (System.Collections.IEnumerable)pr.m_PropertiesExtend)
+                                Console.WriteLine("property: " + pe.GetType().GetField("m_PropertyName").GetValue(pe) + " (" + ((Function)pr.m_FunctionType).FunctionId + ")");
                         break;
                     case "write":
                         // <dp> <property> <value>

@@ -101,6 +101,18 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void ReadPropertiesAndRuntimePropertiesListTheTypeFunctionsOrTheRequestedInOrder()
+        {
+            string proj = Project();
+            string all = Run("pvss-dp", proj, "props", "Valve1");
+            Assert.Contains("property: Position (Type Valve)", all);
+            Assert.DoesNotContain("Speed", all);
+            Assert.Contains("property: Speed (Type Pump)\nproperty: Running (Type Pump)\n", Run("pvss-dp", proj, "props", "Pump1", "Speed", "Running"));
+            Assert.Contains("aborted:", Run("pvss-dp", proj, "props", "Nope"));
+            Assert.Contains("property: Speed (Type Pump)", Run("pvss-dp", proj, "runtime", "Pump1", "Speed"));
+        }
+
+        [Fact]
         public void NameServiceViewsNodesAndPersist()
         {
             string proj = Project();
