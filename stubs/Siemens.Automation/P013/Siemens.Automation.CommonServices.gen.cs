@@ -7,7 +7,7 @@ namespace Siemens.Automation.CommonServices
 
     public partial interface IFeedbackContext
     {
-        void Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy show, global::Siemens.Automation.CommonServices.MessageCellParameters parameter);
+        global::Siemens.Automation.CommonServices.IMessageCell Log(string arg0, string arg1, global::Siemens.Automation.CommonServices.DisplayStrategy show, global::Siemens.Automation.CommonServices.MessageCellParameters parameter);
         void MakeMessageListViewsVisible();
         dynamic ActiveMessageList { get; set; }
         global::Siemens.Automation.CommonServices.IMessageCell LogDirect(object messageClass, int arg1, int arg2, global::Siemens.Automation.Basics.MultiLanguageString messageText, object arg4, bool arg5, object arg6, int arg7, object arg8, bool arg9, object arg10, object arg11, int arg12, int arg13, object arg14, object arg15, global::Siemens.Automation.CommonServices.IMessageCell parentCell);
