@@ -1,7 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
+using System.Xml;
 using Siemens.Welrator.Lang.BlockLogic;
 using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.RidService;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView;
 using Siemens.Welrator.PlcLanguages.Online.RidService;
 
 namespace Start
@@ -34,8 +38,49 @@ namespace Start
             return new RidServiceFactory().GetRidService(provider);
         }
 
+        /// <summary>One embedded detailed view description (e.g. "Block"), as 014's parser reads it, and the criteria
+        /// groups the detailed view provider offers over all six descriptions.</summary>
+        public static List<string> DetailedView(string name)
+        {
+            string resource = "Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView.Descriptions." + name
+                + (name.EndsWith(".xml") ? "" : "DetailedView.xml");
+            var document = new XmlDocument();
+            using (var stream = typeof(IDetailedViewConfigurationProvider).Assembly.GetManifestResourceStream(resource))
+            {
+                if (stream == null)
+                    throw new ArgumentException("no detailed view description " + resource);
+                document.Load(stream);
+            }
+            var lines = new List<string>();
+            AddNode(DetailedViewXmlParser.Parse(new[] { document }).Single(), "", lines);
+            IDetailedViewConfigurationProvider provider = new DetailedViewConfigurationProviderDlc();
+            lines.Add("criteria: " + string.Join(", ", provider.AllAvailableFilters.Values.SelectMany(g => g.EqualityCriteria.Keys).Distinct()));
+            return lines;
+        }
+
+        private static void AddNode(Node<IDetailedViewElement> node, string indent, List<string> lines)
+        {
+            var types = string.Join(";", node.Value.Filter.Types);
+            if (node.Value is PropertyElement property)
+                lines.Add(indent + "property " + property.Id + " -> " + property.PropertyId + (property.IsFingerprint ? " fingerprint" : "")
+                    + (property.IsCompareRelevant ? "" : " not compare relevant"));
+            else
+                lines.Add(indent + "container " + node.Value.Id + " criterion " + ((ContainerElement)node.Value).Criterion
+                    + (indent.Length == 0 && types.Length > 0 ? " types " + types : ""));
+            foreach (var child in node.Children)
+                AddNode(child, indent + "  ", lines);
+        }
+
         static void Register()
         {
+            Program.Add("p014-detailedview", "<Block|TagTable|Plc|OOPClass|Unit|Document>",
+                "014: one embedded detailed compare view description as the parser reads it, and the criteria the view provider offers", a =>
+            {
+                foreach (var line in DetailedView(a[0]))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
             Program.Add("p014-rid", "<language level, e.g. 15.0> <hw OBs use standard RID: true|false> <rid hex>...",
                 "014: runtime-id service chosen for a controller (V1/V2/V3), and for each RID its block class, number and configured type RID", a =>
             {
