@@ -137,7 +137,7 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("pvss-cns", "<project> views | nodes <pattern> | alias <path> | observe <filter> <dp.el> <value> | children | persist <path> <dp>", "004: name-service views and nodes", a =>
+            Program.Add("pvss-cns", "<project> views | nodes <pattern> | alias <path> | observe <filter> <dp.el> <value> | children | persist <path> <dp> | upwards <dp>", "004: name-service views and nodes", a =>
             {
                 Init(a[0]);
                 switch (a[1])
@@ -161,6 +161,10 @@ namespace Start
                     case "children":
                         var tc = Send(eInvInterface.ITreeGetChilds, new Siemens.Pvss.Mgr.Tree.InvSrvTreeGetChilds { m_Parent = new TreeNode(SystemLookup.OwnSystem), m_NumberOfHierarchies = 1 });
                         foreach (TreeNode c in tc.m_Childs) Console.WriteLine("child: " + c);
+                        break;
+                    case "upwards":
+                        var up = Send(eInvInterface.IDpReadCnsUpwards, new Siemens.Pvss.Mgr.Dp.InvSrvDpReadCnsUpwards { m_ArrDpId = new[] { new DpIdentifier(a[2]) }, m_ArrRpl = new Siemens.Pvss.Mgr.Dp.CnsUpwardsRpl[1], m_MaxAge = 0 });
+                        foreach (Siemens.Pvss.Mgr.Dp.CnsUpwardsRpl u in up.m_ArrRpl) Console.WriteLine("upwards: " + (u == null || u.m_CnsTreeNode == null ? "<none>" : u.m_CnsTreeNode.ToString()));
                         break;
                     case "persist":
                         Send(eInvInterface.ICnsPersist, new InvSrvCnsPersist { m_CnsTreeNode = new CnsTreeNode(a[2], new DpIdentifier(a[3])) });

@@ -130,6 +130,14 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void NameServiceReadsUpwardsFromADatapoint()
+        {
+            string proj = Project();
+            Assert.Contains("upwards: Plant/Hall B/Pump2 -> Pump2", Run("pvss-cns", proj, "upwards", "Pump2"));
+            Assert.Contains("upwards: <none>", Run("pvss-cns", proj, "upwards", "NoSuchDp"));
+        }
+
+        [Fact]
         public void FunctionModelReadsAFunction()
         {
             string o = Run("pvss-func", Project(), "read", "type", "Pump");

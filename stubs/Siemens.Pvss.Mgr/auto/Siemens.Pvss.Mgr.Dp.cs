@@ -71,6 +71,7 @@ namespace Siemens.Pvss.Mgr.Dp
     public partial class InvSrvDpReadCnsUpwards
     {
         public dynamic m_ArrRpl;
+        public dynamic m_ArrDpId;
         public dynamic m_MaxAge;
     }
     public partial class InvSrvDpCovQuery

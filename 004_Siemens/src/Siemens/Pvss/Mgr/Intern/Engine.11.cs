@@ -13,7 +13,22 @@ namespace Siemens.Pvss.Mgr.Intern
   /// <summary>The other halves of the helper classes: CNS, function model, value conversion.</summary>
   partial class HelperCns
   {
-    internal static void ProcessCnsUpwards(dynamic invSrv) { invSrv.replyWhenDone(false); }
+    /// <summary>For each requested datapoint, the CNS node it is linked under (first path in name order), replied through a follow-up at its index.</summary>
+    internal static void ProcessCnsUpwards(dynamic invSrv)
+    {
+      DpIdentifier[] ids = invSrv.m_ArrDpId;
+      for (int i = 0; i < ids.Length; i++)
+      {
+        string name = ids[i].Name;
+        string path = global::DpStore.s_CnsLinks.Where(kv => kv.Value == name).Select(kv => kv.Key).OrderBy(k => k, StringComparer.Ordinal).FirstOrDefault();
+        unsafe
+        {
+          var fu = new InvBaseReadCnsUpwardsFollowUp((Siemens.Pvss.Mgr.Dp.InvSrvDpReadCnsUpwards)invSrv, i, null);
+          if (null != path) fu.m_CnsTreeNode = new CnsTreeNode(path, ids[i]);
+          fu.done(new Siemens.Pvss.Mgr.Dp.CnsUpwardsRpl());
+        }
+      }
+    }
     internal static void ProcessTagCnsUpwards(dynamic invSrv) { invSrv.replyWhenDone(false); }
     internal static string getNameForError(DpIdentifier dpId) { return null == dpId ? "<null>" : dpId.Name; }
 
