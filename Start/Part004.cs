@@ -137,7 +137,7 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("pvss-cns", "<project> views | nodes <pattern> | alias <path> | observe <filter> <dp.el> <value> | children | persist <path> <dp> | upwards <dp>", "004: name-service views and nodes", a =>
+            Program.Add("pvss-cns", "<project> views | nodes <pattern> | alias <path> | observe <filter> <dp.el> <value> | children | persist <path> <dp> | upwards <dp> | tagsup <dp> [key...]", "004: name-service views and nodes", a =>
             {
                 Init(a[0]);
                 switch (a[1])
@@ -165,6 +165,10 @@ namespace Start
                     case "upwards":
                         var up = Send(eInvInterface.IDpReadCnsUpwards, new Siemens.Pvss.Mgr.Dp.InvSrvDpReadCnsUpwards { m_ArrDpId = new[] { new DpIdentifier(a[2]) }, m_ArrRpl = new Siemens.Pvss.Mgr.Dp.CnsUpwardsRpl[1], m_MaxAge = 0 });
                         foreach (Siemens.Pvss.Mgr.Dp.CnsUpwardsRpl u in up.m_ArrRpl) Console.WriteLine("upwards: " + (u == null || u.m_CnsTreeNode == null ? "<none>" : u.m_CnsTreeNode.ToString()));
+                        break;
+                    case "tagsup":
+                        var tu = Send(eInvInterface.IDpReadTagCnsUpwards, new Siemens.Pvss.Mgr.Dp.InvSrvDpReadTagCnsUpwards { m_ArrReq = new[] { new DpIdentifier(a[2]) }, m_Keys = new HashSet<string>(a.Skip(3)) });
+                        foreach (TagCnsUpwardsRpl r in tu.m_ArrListRpl[0]) Console.WriteLine("tags upwards: " + r);
                         break;
                     case "persist":
                         Send(eInvInterface.ICnsPersist, new InvSrvCnsPersist { m_CnsTreeNode = new CnsTreeNode(a[2], new DpIdentifier(a[3])) });

@@ -138,6 +138,17 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void NameServiceReadsTagsUpwardsFiltered()
+        {
+            string proj = Project();
+            File.AppendAllText(Path.Combine(proj, "dp.txt"), "cns Plant/Hall A = HallA\nHallA.Tags.Owner = Works\nHallA.Tags.Location = North\n");
+            string o = Run("pvss-cns", proj, "tagsup", "Pump1", "Location");
+            Assert.Contains("tags upwards: Plant/Hall A/Pump1 -> Pump1: Location=Hall A", o);
+            Assert.Contains("tags upwards: Plant/Hall A -> HallA: Location=North", o);
+            Assert.DoesNotContain("Owner", o);
+        }
+
+        [Fact]
         public void FunctionModelReadsAFunction()
         {
             string o = Run("pvss-func", Project(), "read", "type", "Pump");

@@ -139,6 +139,10 @@ namespace Siemens.Pvss.Types
     {
         public object[] m_CtorArgs;
         public TagCnsUpwardsRpl(params object[] a) { m_CtorArgs = a; }
+        public override string ToString()
+        {
+            return m_CtorArgs[0] + ": " + string.Join(", ", System.Linq.Enumerable.Select((System.Collections.Generic.Dictionary<string, string>)m_CtorArgs[1], kv => kv.Key + "=" + kv.Value));
+        }
     }
     public partial class StandAlone
     {

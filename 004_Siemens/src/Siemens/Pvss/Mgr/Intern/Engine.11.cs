@@ -29,7 +29,7 @@ namespace Siemens.Pvss.Mgr.Intern
         }
       }
     }
-    internal static void ProcessTagCnsUpwards(dynamic invSrv) { invSrv.replyWhenDone(false); }
+    internal static void ProcessTagCnsUpwards(dynamic invSrv) { Engine.Singleton.readTagsCnsUpwards((Siemens.Pvss.Mgr.Dp.InvSrvDpReadTagCnsUpwards)invSrv); }
     internal static string getNameForError(DpIdentifier dpId) { return null == dpId ? "<null>" : dpId.Name; }
 
     /// <summary>The CNS views of a system (one per linked view path prefix).</summary>

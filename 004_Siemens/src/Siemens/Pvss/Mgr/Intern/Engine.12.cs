@@ -128,6 +128,40 @@ namespace Siemens.Pvss.Mgr.Intern
       return Tuple.Create(ids.Length, result);
     }
 
+    /// <summary>
+    /// For each requested datapoint: its CNS node (first path in name order) and the nodes above it, with the
+    /// tags of the datapoint each is linked to; continues once per request with its results.
+    /// </summary>
+    internal void readTagsCnsUpwards(InvSrvDpReadTagCnsUpwards invSrv)
+    {
+      DpIdentifier[] reqs = invSrv.m_ArrReq;
+      invSrv.m_ArrListCnt = new List<CnsTreeNode>[reqs.Length];
+      invSrv.m_ArrListRpl = new List<TagCnsUpwardsRpl>[reqs.Length];
+      for (int idx = 0; idx < reqs.Length; idx++)
+      {
+        string name = reqs[idx].Name;
+        string path = global::DpStore.s_CnsLinks.Where(kv => kv.Value == name).Select(kv => kv.Key).OrderBy(k => k, StringComparer.Ordinal).FirstOrDefault();
+        var nodes = new List<CnsTreeNode>();
+        var results = new List<Tuple<ClientMessageImpl, Dictionary<string, string>>>();
+        for (string p = path; !String.IsNullOrEmpty(p); p = p.Contains("/") ? p.Substring(0, p.LastIndexOf('/')) : null)
+        {
+          string dp = global::DpStore.CnsLinkedDp(p);
+          nodes.Add(new CnsTreeNode(p, null == dp ? null : new DpIdentifier(dp)));
+          Dictionary<string, string> tags = null;
+          if (null != dp)
+          {
+            tags = new Dictionary<string, string>();
+            foreach (string n in global::DpStore.Names(dp + ".Tags.*"))
+              tags[n.Substring(dp.Length + 6)] = Convert.ToString(global::DpStore.Get(n), System.Globalization.CultureInfo.InvariantCulture);
+          }
+          results.Add(Tuple.Create((ClientMessageImpl)null, tags));
+        }
+        invSrv.m_ArrListCnt[idx] = nodes;
+        invSrv.increment(true);
+        contIDpReadTagCnsUpwards(invSrv, Tuple.Create(idx, results.ToArray()));
+      }
+    }
+
     /// <summary>Reads a function from the runtime's function store and continues with it.</summary>
     private void readFunction(InvSrvFuncRead invSrv)
     {
