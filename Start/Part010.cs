@@ -36,6 +36,8 @@ namespace Start
 
             EsScreenHandle_* ScreenHandle(string name) => (EsScreenHandle_*)m_screens[name].GetScreenHandle().ToPointer();
 
+            EsStyleHandle_* StyleHandle(string name) => (EsStyleHandle_*)m_styles[name].GetStyleHandle().ToPointer();
+
             IntPtr Display(string name)
             {
                 if (!m_displays.TryGetValue(name, out IntPtr client))
@@ -52,10 +54,10 @@ namespace Start
                     // set-up, through the engine
                     case "image": Module1.EsAddImage(m_model, Guid.Parse(a[1])); return null;
                     case "style": m_styles[a[1]] = new Style(m_model, Module1.EsCreateStyle(m_model, a[1])); return null;
-                    case "system-part": Module1.EsAddStyleSystemPart(m_model, (EsStyleHandle_*)m_styles[a[1]].GetStyleHandle().ToPointer(), int.Parse(a[2])); return null;
+                    case "system-part": Module1.EsAddStyleSystemPart(m_model, StyleHandle(a[1]), int.Parse(a[2])); return null;
                     case "style-object":
                     {
-                        var st = (EsStyleHandle_*)m_styles[a[1]].GetStyleHandle().ToPointer();
+                        var st = StyleHandle(a[1]);
                         m_styleObjects[a[2]] = new StyleObject(m_model, st, Module1.EsCreateStyleObject(m_model, st, Array.ConvertAll(a[3].Split(','), int.Parse)));
                         return null;
                     }
@@ -67,7 +69,12 @@ namespace Start
                         return null;
                     }
                     case "prop": Module1.EsSetPropertyOfScreenObject(m_model, ScreenHandle(a[1]), uint.Parse(a[2]), int.Parse(a[3]), a[4]); return null;
-                    case "parts": m_parts[a[2]] = new PartCollection(m_model, ScreenHandle(a[1]), Module1.EsCreatePartCollection(m_model, ScreenHandle(a[1]), Ids(a[3]))); return null;
+                    case "parts":
+                    {
+                        var sh = ScreenHandle(a[1]);
+                        m_parts[a[2]] = new PartCollection(m_model, sh, Module1.EsCreatePartCollection(m_model, sh, Ids(a[3])));
+                        return null;
+                    }
                     case "custom-type": m_customTypes[a[1]] = new CustomType(m_model, Module1.EsCreateCustomType(m_model, a[1])); return null;
                     // the jobs, through 010's wrappers
                     case "current-style": return Model.SetCurrentStyle(a[1] == "foreign" ? new ForeignStyle() : (IStyle)m_styles[a[1]]);

@@ -370,8 +370,9 @@ namespace HmiGfx
 
         internal static uint EsDisposeCustomType(EsScreenModelHandle_* m, EsCustomTypeHandle_* c)
         {
-            if (Model(m) == null || c == null) return CF_INVALID_POINTER;
-            Model(m).CustomTypes.Remove(c->Id);
+            GfxModel model = Model(m);
+            if (model == null || c == null) return CF_INVALID_POINTER;
+            model.CustomTypes.Remove(c->Id);
             FreeHandle(c);
             return CF_OK;
         }
