@@ -91,7 +91,7 @@ namespace Start
                 Console.WriteLine("more allowed: " + engine.pmeMorePvssRequestAllowed());
                 return 0;
             });
-            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | props|runtime <dp> [property...] | write <dp> <property> <value> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value>", "004: datapoint services", a =>
+            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | props|runtime <dp> [property...] | write <dp> <property> <value> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value> | period <dp.el> <from> <to>", "004: datapoint services", a =>
             {
                 Init(a[0]);
                 switch (a[1])
@@ -128,6 +128,13 @@ namespace Start
                     case "copy":
                         Send(eInvInterface.IDp2CopyDp, new InvSrvDp2CopyDp { m_DpSource = new DpIdentifier(a[2]), m_DpDestination = new DpIdentifier(a[3]) });
                         foreach (string n in DpStore.Names(a[3] + ".*")) Console.WriteLine(n + " = " + DpStore.Get(n));
+                        break;
+                    case "period":
+                        // <dp.el> <from> <to>: the values archived in the period (times in UTC)
+                        var styles = System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal;
+                        var rp = Send(eInvInterface.IDpReadPeriod, new InvSrvDpReadPeriod { m_DpIds = new[] { new DpIdentifier(a[2]) },
+                            m_TimeStart = DateTime.Parse(a[3], null, styles), m_TimeEnd = DateTime.Parse(a[4], null, styles) });
+                        foreach (DpTimeQualityVariants v in rp.m_DpTimeQualityVariants) Console.WriteLine("period: " + v);
                         break;
                     case "subscribe":
                         var cov = Send(eInvInterface.IDpCov, new InvSrvDpCov { m_DpIdentifiers = new[] { new DpIdentifier(a[2]) } });

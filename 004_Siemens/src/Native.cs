@@ -40,7 +40,29 @@ internal partial class Module1
   internal static int ibi(object userId) { return DpStore.IsUserEnabled(Convert.ToUInt16(userId)) ? 1 : 0; }
   internal static void gwa(ulong subscription) { DpStore.Unsubscribe(subscription); }
   internal static void gkj(ulong subscription) { DpStore.Unsubscribe(subscription); }
-  internal static unsafe void fog(PvssManager* pManager, object invSrv) { }
+  /// <summary>
+  /// Period read: answers each requested element (m_DpIdsForIowa, placed by m_IndxInReply) with the
+  /// values the runtime archived in the request's period; an element the runtime does not hold is invalid.
+  /// </summary>
+  internal static unsafe void fog(PvssManager* pManager, object invSrv)
+  {
+    var inv = (Siemens.Pvss.Mgr.Dp.InvSrvDpReadPeriod)invSrv;
+    DpIdentifier[] ids = inv.m_DpIdsForIowa;
+    int[] indx = inv.m_IndxInReply;
+    for (int ii = 0; ii < indx.Length; ii++)
+    {
+      if (Int32.MaxValue == indx[ii]) continue;
+      // A repeated identifier carries its first position offset by Int32.MinValue.
+      DpIdentifier id = ids[indx[ii] >= 0 ? indx[ii] : indx[ii] - Int32.MinValue];
+      string element = id.NameElementIdAndAbove;
+      var reply = new DpTimeQualityVariants(id, DpStore.Exists(element) ? PVSSXMgrCompat.eReadResult.OK : PVSSXMgrCompat.eReadResult.DPIdentifierInvalid, new object[] { id });
+      foreach (var h in DpStore.Period(element, inv.m_TimeStart, inv.m_TimeEnd))
+      {
+        reply._tqvs.Add(new TimeQualityVariant(h.Key, 0, new Variant(h.Value)));
+      }
+      inv.m_DpTimeQualityVariants[ii] = reply;
+    }
+  }
   internal static unsafe DpIdentification* hwd() { return null; }
   internal static string his() { return HelperResources.getDirLog(); }
   internal static string hiu() { return DpStore.s_ProjectName; }

@@ -1,5 +1,6 @@
 // Stand-in: the SCADA runtime's datapoint store, held in memory: values by element name, aliases, CNS links,
-// change subscriptions and users; it can be loaded from a plain "name = value" file.
+// change subscriptions, users and each element's value history (every write appends a timestamped value);
+// it can be loaded from a plain "name = value" file.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -14,6 +15,7 @@ public partial class DpStore
     public static readonly Dictionary<string, string> s_CnsLinks = new Dictionary<string, string>(StringComparer.Ordinal);
     public static readonly Dictionary<ulong, Tuple<string, Action<string, object>>> s_Subscriptions = new Dictionary<ulong, Tuple<string, Action<string, object>>>();
     public static readonly Dictionary<string, string> s_DpTypes = new Dictionary<string, string>(StringComparer.Ordinal);
+    public static readonly Dictionary<string, List<KeyValuePair<DateTime, object>>> s_History = new Dictionary<string, List<KeyValuePair<DateTime, object>>>(StringComparer.Ordinal);
     public static readonly HashSet<ushort> s_EnabledUsers = new HashSet<ushort> { 0 };
     public static ushort s_UserId = 0;
     public static int s_TraceLevel = 0;
@@ -55,11 +57,27 @@ public partial class DpStore
         lock (s_Lock)
         {
             s_Values[e] = value;
+            Archive(e, DateTime.UtcNow, value);
             if (notify)
                 foreach (var s in s_Subscriptions.Values)
                     if (s.Item1 == e || Regex.IsMatch(e, "^" + Regex.Escape(s.Item1).Replace("\\*", ".*") + "$")) callbacks.Add(s.Item2);
         }
         foreach (var cb in callbacks) cb(e, value);
+    }
+
+    static void Archive(string element, DateTime time, object value)
+    {
+        if (!s_History.TryGetValue(element, out var list)) s_History[element] = list = new List<KeyValuePair<DateTime, object>>();
+        list.Add(new KeyValuePair<DateTime, object>(time, value));
+    }
+
+    /// <summary>The element's archived values from <paramref name="from"/> to <paramref name="to"/> (both included), oldest first.</summary>
+    public static KeyValuePair<DateTime, object>[] Period(string name, DateTime from, DateTime to)
+    {
+        lock (s_Lock)
+            return s_History.TryGetValue(Element(name), out var list)
+                ? list.Where(h => h.Key >= from && h.Key <= to).OrderBy(h => h.Key).ToArray()
+                : new KeyValuePair<DateTime, object>[0];
     }
 
     public static void Copy(string source, string destination)
@@ -105,7 +123,8 @@ public partial class DpStore
     public static bool IsUserEnabled(ushort userId) { lock (s_Lock) return s_EnabledUsers.Contains(userId); }
 
     /// <summary>
-    /// Loads lines "Dp.El = value", "type Dp = DpType", "alias Name = Dp.El", "cns View/Path = Dp.El", "user 7" from a file;
+    /// Loads lines "Dp.El = value", "type Dp = DpType", "alias Name = Dp.El", "cns View/Path = Dp.El", "user 7" and
+    /// "history 2026-12-01T10:00:00Z Dp.El = value" (a value archived at that time) from a file;
     /// values that parse as numbers are stored as numbers.
     /// </summary>
     public static void Load(string file)
@@ -121,10 +140,20 @@ public partial class DpStore
             if (key.StartsWith("type ", StringComparison.Ordinal)) s_DpTypes[key.Substring(5).Trim()] = val;
             else if (key.StartsWith("alias ", StringComparison.Ordinal)) s_Aliases[key.Substring(6).Trim()] = val;
             else if (key.StartsWith("cns ", StringComparison.Ordinal)) s_CnsLinks[key.Substring(4).Trim()] = val;
-            else if (long.TryParse(val, out long l)) s_Values[key] = l;
-            else if (double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d)) s_Values[key] = d;
-            else s_Values[key] = val;
+            else if (key.StartsWith("history ", StringComparison.Ordinal))
+            {
+                string[] timeAndName = key.Substring(8).Trim().Split(new[] { ' ' }, 2);
+                Archive(timeAndName[1].Trim(), DateTime.Parse(timeAndName[0], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal), Parse(val));
+            }
+            else s_Values[key] = Parse(val);
         }
+    }
+
+    static object Parse(string val)
+    {
+        if (long.TryParse(val, out long l)) return l;
+        if (double.TryParse(val, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d)) return d;
+        return val;
     }
 }
 public partial class DpStore

@@ -117,3 +117,27 @@ namespace Siemens.Pvss.Types
         }
     }
 }
+
+namespace Siemens.Pvss.Types
+{
+    /// <summary>One archived value: its time, its quality (status bits) and the value.</summary>
+    public partial class TimeQualityVariant
+    {
+        public DateTime _time;
+        public ulong _quality;
+        public Variant _variant;
+        public TimeQualityVariant(DateTime time, ulong quality, Variant variant) { _time = time; _quality = quality; _variant = variant; }
+        public override string ToString() { return _time.ToString("yyyy-MM-ddTHH:mm:ssZ") + " " + _variant; }
+    }
+
+    /// <summary>The values a period read gave for one datapoint element, with the read's result and its arguments.</summary>
+    public partial class DpTimeQualityVariants
+    {
+        public DpIdentifier _dpIdentifier;
+        public int _readResult;
+        public object[] _args;
+        public List<TimeQualityVariant> _tqvs = new List<TimeQualityVariant>();
+        public DpTimeQualityVariants(DpIdentifier dpId, int readResult, object[] args) { _dpIdentifier = dpId; _readResult = readResult; _args = args; }
+        public override string ToString() { return _dpIdentifier + " (" + _readResult + "): " + string.Join(", ", _tqvs); }
+    }
+}

@@ -101,6 +101,15 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void ReadPeriodGivesTheArchivedValuesInThePeriod()
+        {
+            string proj = Project();
+            Assert.Contains("period: System1:Pump1.Speed (1200): 2026-12-01T09:00:00Z 1100, 2026-12-01T10:00:00Z 1200\n",
+                Run("pvss-dp", proj, "period", "System1:Pump1.Speed", "2026-12-01T08:30:00Z", "2026-12-01T10:00:00Z"));
+            Assert.Contains("period: System1:Nope.X (1202): \n", Run("pvss-dp", proj, "period", "System1:Nope.X", "2026-12-01T00:00:00Z", "2026-12-02T00:00:00Z"));
+        }
+
+        [Fact]
         public void ReadPropertiesAndRuntimePropertiesListTheTypeFunctionsOrTheRequestedInOrder()
         {
             string proj = Project();

@@ -26,12 +26,6 @@ namespace Siemens.Pvss.Types
         public dynamic m_ValidationId;
         public dynamic validateForType(params object[] a) { return null; }
     }
-    public partial class DpTimeQualityVariants
-    {
-        public object[] m_CtorArgs;
-        public DpTimeQualityVariants(params object[] a) { m_CtorArgs = a; }
-        public dynamic _dpIdentifier;
-    }
     public partial class TxGroupId
     {
         public dynamic m_DpIdTxGroup;
