@@ -39,7 +39,8 @@ namespace Siemens.Welrator.HwConfiguration.Model
 
     public partial class S7ControllerTargetData
     {
-        public static string FullName { get; set; }
+        public static string FullName { get; set; } = "Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3101);
     }
 
 }

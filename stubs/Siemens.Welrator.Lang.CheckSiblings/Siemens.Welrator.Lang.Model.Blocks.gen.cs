@@ -25,11 +25,25 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId Children = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1011);
     }
 
+    /// <summary>An XML document kept as its bytes in an attribute of a core object.</summary>
     public partial class CoreXmlBlob
     {
-        public int Length { get; set; }
-        public global::System.Xml.XmlDocument LoadAsXmlDocument() { throw new System.NotImplementedException(); }
-        public void SaveFromXmlDocument(global::System.Xml.XmlDocument libraryTaskCardSettingsCurrent) { throw new System.NotImplementedException(); }
+        private byte[] m_Bytes = new byte[0];
+        public int Length { get { return m_Bytes.Length; } }
+        public global::System.Xml.XmlDocument LoadAsXmlDocument()
+        {
+            var document = new global::System.Xml.XmlDocument();
+            using (var stream = new global::System.IO.MemoryStream(m_Bytes)) document.Load(stream);
+            return document;
+        }
+        public void SaveFromXmlDocument(global::System.Xml.XmlDocument document)
+        {
+            using (var stream = new global::System.IO.MemoryStream())
+            {
+                if (document != null) document.Save(stream);
+                m_Bytes = stream.ToArray();
+            }
+        }
         public dynamic GetStream(dynamic read) { throw new System.NotImplementedException(); }
     }
 

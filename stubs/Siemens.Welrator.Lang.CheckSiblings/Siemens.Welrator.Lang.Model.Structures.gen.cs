@@ -24,7 +24,7 @@ namespace Siemens.Welrator.Lang.Model.Structures
 
     public partial class TargetData
     {
-        public static dynamic InverseTarget { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId InverseTarget = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateRelationId(3212);
     }
 
 }

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.PlcLanguages.PLInterface
 {
     public partial class DateTimeExtensions
     {
-        public static global::System.DateTime EnhancedUtcNow { get; set; }
+        public static global::System.DateTime EnhancedUtcNow { get { return global::System.DateTime.UtcNow; } }
     }
 
     public partial interface ICyclicInterruptEventData

@@ -3,8 +3,8 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 {
     public partial class EnvironmentType
     {
-        public static dynamic ProjectLibraryContext { get; set; }
-        public static dynamic Project { get; set; }
+        public static dynamic ProjectLibraryContext { get; set; } = "ProjectLibraryContext";
+        public static dynamic Project { get; set; } = "Project";
     }
 
     public partial interface IInstructionProfileService

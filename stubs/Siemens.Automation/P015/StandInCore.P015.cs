@@ -1,0 +1,86 @@
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): what 015's PLC library jobs call on the host's core objects: the controller target above an object, business logic made by its factory DLC, flush flags written on save, the environment kind of a context.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.ObjectFrame.BusinessLogic;
+using Siemens.Automation.CommonServices.Library.Core.Communication;
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public sealed partial class StandInCoreContext
+    {
+        /// <summary>The kind of environment the objects live in (project, library...), as the host's model names it.</summary>
+        public object EnvironmentType { get; set; }
+
+        public bool IsReadOnly { get { return false; } }
+
+        /// <summary>Saving: every business logic whose object raised its flush flag writes its pending content.</summary>
+        public void Save()
+        {
+            foreach (StandInCoreObject obj in Objects.Where(o => o.FlushFlags.Count > 0).ToList())
+            {
+                foreach (int cookie in obj.FlushFlags.ToList())
+                {
+                    object logic;
+                    if (obj.BusinessLogic.TryGetValue(cookie, out logic) && logic is IFlushHook) ((IFlushHook)logic).Flush(obj.Proxy, false);
+                }
+                obj.FlushFlags.Clear();
+            }
+        }
+    }
+
+    public sealed partial class StandInCoreObject
+    {
+        /// <summary>The type ids the host's model counts as controller targets (PLCs).</summary>
+        public static readonly HashSet<int> ControllerTargetTypeIds = new HashSet<int>();
+
+        internal readonly HashSet<int> FlushFlags = new HashSet<int>();
+        private readonly Dictionary<string, int> m_FactoryCookies = new Dictionary<string, int>();
+
+        public bool IsTRef { get; set; }
+
+        /// <summary>The controller target the object belongs to: itself or the nearest parent that is one.</summary>
+        public ICoreObject GetTarget()
+        {
+            for (StandInCoreObject obj = this; obj != null; obj = (StandInCoreObject)StandInProxy.TargetOf(obj.m_Parent))
+            {
+                if (ControllerTargetTypeIds.Contains(obj.m_TypeId.Value)) return obj.Proxy;
+            }
+            return null;
+        }
+
+        public IWorkingContext GetWorkingContext() { return m_Context.WorkingContext; }
+
+        public void SetFlushFlag(int serviceCookie) { FlushFlags.Add(serviceCookie); }
+
+        /// <summary>The business logic of the object made by the factory DLC of that name, made once and kept under its cookie.</summary>
+        public IBusinessLogicObject GetBusinessLogic(string factoryName)
+        {
+            int cookie;
+            if (!m_FactoryCookies.TryGetValue(factoryName, out cookie))
+            {
+                var factory = (IBusinessLogicObjectFactory)GetWorkingContext().DlcManager.Load(factoryName);
+                cookie = BusinessLogic.Count == 0 ? 1 : BusinessLogic.Keys.Max() + 1;
+                m_FactoryCookies[factoryName] = cookie;
+                BusinessLogic[cookie] = factory.CreateBusinessLogicObject(Proxy, cookie);
+            }
+            object logic;
+            return BusinessLogic.TryGetValue(cookie, out logic) ? (IBusinessLogicObject)logic : null;
+        }
+    }
+
+    public sealed partial class StandInCoreContext
+    {
+        public IWorkingContext WorkingContext { get { return m_WorkingContext; } }
+    }
+}
+
+namespace Siemens.Automation.CommonServices.Library.Core.Communication
+{
+    /// <summary>Business logic that keeps content in memory and writes it into its object when the host saves.</summary>
+    public partial interface IFlushHook
+    {
+        Siemens.Automation.ProjectManager.FlushAction Flush(Siemens.Automation.ObjectFrame.ICoreObject target, bool flushAll);
+    }
+}
