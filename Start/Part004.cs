@@ -91,7 +91,7 @@ namespace Start
                 Console.WriteLine("more allowed: " + engine.pmeMorePvssRequestAllowed());
                 return 0;
             });
-            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | props|runtime <dp> [property...] | write <dp> <property> <value> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value> | period <dp.el> <from> <to>", "004: datapoint services", a =>
+            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | props|runtime <dp> [property...] | write <dp> <property> <value> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value> | period <dp.el> <from> <to> | import <file>", "004: datapoint services", a =>
             {
                 Init(a[0]);
                 switch (a[1])
@@ -135,6 +135,19 @@ namespace Start
                         var rp = Send(eInvInterface.IDpReadPeriod, new InvSrvDpReadPeriod { m_DpIds = new[] { new DpIdentifier(a[2]) },
                             m_TimeStart = DateTime.Parse(a[3], null, styles), m_TimeEnd = DateTime.Parse(a[4], null, styles) });
                         foreach (DpTimeQualityVariants v in rp.m_DpTimeQualityVariants) Console.WriteLine("period: " + v);
+                        break;
+                    case "import":
+                        // <file>: "type Dp = DpType" starts a datapoint, its "Dp.El = value" lines follow (as in dp.txt)
+                        var imports = new List<ImportDp>();
+                        foreach (string line in File.ReadAllLines(a[2]).Select(l => l.Trim()).Where(l => l.Contains("=") && !l.StartsWith("#")))
+                        {
+                            string key = line.Substring(0, line.IndexOf('=')).Trim(), val = line.Substring(line.IndexOf('=') + 1).Trim();
+                            if (key.StartsWith("type ")) imports.Add(new ImportDp(new DpIdentifier(key.Substring(5).Trim()), val));
+                            else imports.Last().m_DpVariants.Add(new DpVariant(key, val));
+                        }
+                        var im = Send(eInvInterface.IDpImport, new InvSrvDpImport { m_ArrImportDp = imports.ToArray() });
+                        foreach (ImportDpRpl rpl in im.m_ArrImportDpReply ?? new ImportDpRpl[0]) Console.WriteLine("imported: " + rpl + ", type " + DpStore.DpType(rpl.m_DpIdentifier.Name));
+                        foreach (ImportDp d in imports) foreach (string n in DpStore.Names(d.m_DpIdentifier.Name + ".*")) Console.WriteLine(n + " = " + DpStore.Get(n));
                         break;
                     case "subscribe":
                         var cov = Send(eInvInterface.IDpCov, new InvSrvDpCov { m_DpIdentifiers = new[] { new DpIdentifier(a[2]) } });
@@ -238,13 +251,14 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("pvss-trigger", "<project> <trigger>", "004: maintenance trigger (ReportFunction, CheckTypeFunction, ...); reports go to <project>/Log", a =>
+            Program.Add("pvss-trigger", "<project> <trigger> [arg]", "004: maintenance trigger (ReportFunction, CheckTypeFunction, UnitTest 1|2, ...); reports go to <project>/Log", a =>
             {
                 Engine engine = Init(a[0]);
-                var t = new InvSrvMngrTriggerInternals { m_TriggerEnum = (eTrigger)Enum.Parse(typeof(eTrigger), a[1]) };
+                var t = new InvSrvMngrTriggerInternals { m_TriggerEnum = (eTrigger)Enum.Parse(typeof(eTrigger), a[1]), m_TriggerArg = a.Length > 2 ? int.Parse(a[2]) : 0 };
                 Send(eInvInterface.IMngrTriggerInternals, t);
                 Thread.Sleep(300); // a trigger that queried the runtime finishes when the answer is back
                 Console.WriteLine("result: " + (t.m_Result is Array r ? r.Length + " items" : t.m_Result));
+                if (eTrigger.UnitTest == t.m_TriggerEnum) foreach (string n in DpStore.Names("Engine_DropperVariant*")) Console.WriteLine(n + " = " + DpStore.Get(n));
                 foreach (string f in Directory.GetFiles(Path.Combine(a[0], "Log"))) Console.WriteLine("file: " + Path.GetFileName(f));
                 return 0;
             });

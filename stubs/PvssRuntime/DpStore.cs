@@ -40,7 +40,15 @@ public partial class DpStore
     public static bool Exists(string name)
     {
         string e = Element(name);
-        lock (s_Lock) return s_Values.Keys.Any(k => k == e || k.StartsWith(e + ".", StringComparison.Ordinal));
+        lock (s_Lock) return s_DpTypes.ContainsKey(e) || s_Values.Keys.Any(k => k == e || k.StartsWith(e + ".", StringComparison.Ordinal));
+    }
+
+    /// <summary>Creates the datapoint with its type; false when it exists already.</summary>
+    public static bool Create(string dp, string dpType)
+    {
+        if (Exists(dp)) return false;
+        lock (s_Lock) s_DpTypes[Element(dp)] = dpType;
+        return true;
     }
 
     public static object Get(string name)

@@ -18,6 +18,7 @@ namespace Siemens.Pvss.Mgr.Dp
 {
     /// <summary>The period of a period read (both ends included).</summary>
     public partial class InvSrvDpReadPeriod { public System.DateTime m_TimeStart; public System.DateTime m_TimeEnd; }
+    public partial class InvSrvDpImport { public ImportDp[] m_ArrImportDp; public ImportDpRpl[] m_ArrImportDpReply; }
     public partial class InvSrvDpCov { public DpIdentifier[] m_DpIdentifiers; public System.Collections.Generic.Dictionary<int, System.Tuple<ulong, DpVariant[]>> m_DictSrv = new System.Collections.Generic.Dictionary<int, System.Tuple<ulong, DpVariant[]>>(); }
 }
 namespace Siemens.Pvss.Mgr.Cns

@@ -141,3 +141,35 @@ namespace Siemens.Pvss.Types
         public override string ToString() { return _dpIdentifier + " (" + _readResult + "): " + string.Join(", ", _tqvs); }
     }
 }
+
+namespace Siemens.Pvss.Types
+{
+    /// <summary>One datapoint to import: its name, its datapoint type and the element values to set; the reply once created.</summary>
+    public partial class ImportDp
+    {
+        public DpIdentifier m_DpIdentifier;
+        public string m_DpType;
+        public List<DpVariant> m_DpVariants = new List<DpVariant>();
+        public ImportDpRpl m_ImportDpReply;
+        public ImportDp(DpIdentifier dpId, string dpType) { m_DpIdentifier = dpId; m_DpType = dpType; }
+    }
+
+    /// <summary>The reply for one imported datapoint: Info bit 32 when it was created, and how many of its values were set.</summary>
+    public partial class ImportDpRpl : ClientMessageImpl
+    {
+        public const int s_Created = 32;
+        public DpIdentifier m_DpIdentifier;
+        public int m_CountSet;
+        public ImportDpRpl(DpIdentifier dpId, bool created) { m_DpIdentifier = dpId; Info = created ? s_Created : 0; }
+
+        /// <summary>Counts each value that was set to the reply of its datapoint.</summary>
+        public static void UpdateForDpVariantArr(ImportDpRpl[] arr, IEnumerable<DpVariant> enumDpVariants)
+        {
+            foreach (DpVariant dv in enumDpVariants)
+                foreach (ImportDpRpl rpl in arr)
+                    if (rpl.m_DpIdentifier.NameDpIdAndAbove == dv.DpIdentifier.NameDpIdAndAbove) rpl.m_CountSet++;
+        }
+
+        public override string ToString() { return m_DpIdentifier + " (" + (0 != (Info & s_Created) ? "created" : "existed") + ", " + m_CountSet + " values set)"; }
+    }
+}

@@ -110,6 +110,18 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void ImportCreatesMissingDatapointsAndSetsTheirValues()
+        {
+            string proj = Project(), file = Path.Combine(proj, "import.txt");
+            File.WriteAllText(file, "type Pump3 = Pump\nPump3.Speed = 800\nPump3.Running = 0\ntype Pump1 = Pump\nPump1.Speed = 1300\n");
+            string o = Run("pvss-dp", proj, "import", file);
+            Assert.Contains("imported: Pump3 (created, 2 values set), type Pump\n", o);
+            Assert.Contains("imported: Pump1 (existed, 1 values set), type Pump\n", o);
+            Assert.Contains("Pump3.Speed = 800\n", o);
+            Assert.Contains("Pump1.Speed = 1300\n", o);
+        }
+
+        [Fact]
         public void ReadPropertiesAndRuntimePropertiesListTheTypeFunctionsOrTheRequestedInOrder()
         {
             string proj = Project();
@@ -204,6 +216,18 @@ namespace Tests.Part004
         {
             // The example's external node "Plant/Hall D/Pump9" has no name-service node.
             Assert.Contains("result: 1 items", Run("pvss-trigger", Project(), "AlarmCheckCNS"));
+        }
+
+        [Fact]
+        public void UnitTestTriggerWritesThroughItsDropperChainAndRepliesForAnyArgument()
+        {
+            string o = Run("pvss-trigger", Project(), "UnitTest", "1");
+            // The chain runs e3, e1, e2: e2's value reaches DpeGmsInt1 last, e1's later entry DpePvssInt1.
+            Assert.Contains("Engine_DropperVariant1.DpeGmsInt1 = 10\n", o);
+            Assert.Contains("Engine_DropperVariant1.DpePvssInt1 = 2000\n", o);
+            string none = Run("pvss-trigger", Project(), "UnitTest", "0");
+            Assert.Contains("result:", none);
+            Assert.DoesNotContain("Engine_DropperVariant", none);
         }
 
         [Fact]

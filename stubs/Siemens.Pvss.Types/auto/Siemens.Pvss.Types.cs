@@ -6,10 +6,6 @@ namespace Siemens.Pvss.Types
         public static dynamic assembleDisplayName(params object[] a) { return null; }
         public dynamic hidePath(params object[] a) { return null; }
     }
-    public partial class ImportDpRpl
-    {
-        public static dynamic UpdateForDpVariantArr(params object[] a) { return null; }
-    }
     public partial class Attributes
     {
         public object[] m_CtorArgs;
@@ -113,10 +109,6 @@ namespace Siemens.Pvss.Types
     {
         public dynamic m_DpIdentifier;
         public dynamic m_Text;
-    }
-    public partial class ImportDp
-    {
-        public dynamic m_ImportDpReply;
     }
     public partial class DpVariantTime
     {

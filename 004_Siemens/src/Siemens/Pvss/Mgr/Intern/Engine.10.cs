@@ -117,8 +117,22 @@ namespace Siemens.Pvss.Mgr.Intern
       global::DpStore.Copy((string)invSrv.m_DpSource.Name, (string)invSrv.m_DpDestination.Name);
     }
 
+    /// <summary>
+    /// After the import's datapoints exist: sets the values of each through one simple-write
+    /// dropper, which counts each set value to its datapoint's reply.
+    /// </summary>
     internal static void ContinueImportAfterDpCreate(InvSrvDpImport invSrv)
     {
+      AllDpImport all = new AllDpImport(new List<DpVariant>[] { new List<DpVariant>() }, null, null);
+      foreach (ImportDp importDp in invSrv.m_ArrImportDp)
+      {
+        all.Add(importDp);
+        all.m_ArrList[0].AddRange(importDp.m_DpVariants);
+      }
+      DropperHlwaDpSetSimple dropper = new DropperHlwaDpSetSimple(invSrv, DropperHlwaDpSetSimple.HlwaMode.Simple);
+      dropper.AddRange(all.m_ArrList[0]);
+      dropper.loadForUpdate(invSrv.m_ArrImportDpReply);
+      dropper.launch(null, null);
     }
 
     internal static ClientMessageImpl WriteAttributes(IInvCascadeServer invSrv, Function function, Attributes attrOld, Attributes attributes, object handler, bool reply)

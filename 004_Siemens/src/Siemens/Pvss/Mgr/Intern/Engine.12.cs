@@ -46,7 +46,7 @@ namespace Siemens.Pvss.Mgr.Intern
           case eInvInterface.IDp2Cov: contSubscribeIDp2Cov((InvSrvDp2Cov)iInv, subscribe((InvBase)iInv, null)); break;
           case eInvInterface.IDp2CovRemove: blIDp2Remove((InvSubDp2CovRemove)iInv); break;
           case eInvInterface.IDpResolveDp: blIDpResolveDp((InvSrvDpResolve)iInv); break;
-          case eInvInterface.IDpImport: contIDpImport((InvSrvDpImport)iInv); break;
+          case eInvInterface.IDpImport: createImportDps((InvSrvDpImport)iInv); contIDpImport((InvSrvDpImport)iInv); break;
           case eInvInterface.IDpReadPeriod: blIDpReadPeriod((InvSrvDpReadPeriod)iInv); break;
           case eInvInterface.IDpReadTag: contIDpReadTag((InvSrvDpReadTag)iInv, readTags((InvSrvDpReadTag)iInv)); break;
           case eInvInterface.IDpReadTagCnsUpwards: blIDpReadTagCnsUpwards((InvSrvDpReadTagCnsUpwards)iInv); break;
@@ -159,6 +159,22 @@ namespace Siemens.Pvss.Mgr.Intern
         invSrv.m_ArrListCnt[idx] = nodes;
         invSrv.increment(true);
         contIDpReadTagCnsUpwards(invSrv, Tuple.Create(idx, results.ToArray()));
+      }
+    }
+
+    /// <summary>
+    /// First step of an import: creates in the runtime each datapoint that does not exist yet and
+    /// gives each its reply (Info bit 32 when created); the import continues after the creation.
+    /// </summary>
+    private static void createImportDps(InvSrvDpImport invSrv)
+    {
+      invSrv.increment(true);
+      ImportDp[] arr = invSrv.m_ArrImportDp;
+      invSrv.m_ArrImportDpReply = new ImportDpRpl[arr.Length];
+      for (int i = 0; i < arr.Length; i++)
+      {
+        bool created = global::DpStore.Create(arr[i].m_DpIdentifier.NameDpIdAndAbove, arr[i].m_DpType);
+        invSrv.m_ArrImportDpReply[i] = arr[i].m_ImportDpReply = new ImportDpRpl(arr[i].m_DpIdentifier, created);
       }
     }
 

@@ -342,8 +342,8 @@ namespace Siemens.Pvss.Mgr.Intern
                 e3.catenate(e1);
                 VisitFmt fmt = null;
                 Progress progress = null;
-                // Only trigger arguments 1 and 2 do anything; any other value returns without
-                // writing.
+                // Only trigger arguments 1 and 2 write; any other value launches the empty chain,
+                // which writes nothing and releases the droppers' registrations.
                 switch (invSrv.m_TriggerArg)
                 {
                     case 1:
@@ -406,6 +406,7 @@ namespace Siemens.Pvss.Mgr.Intern
                         e3.launch(fmt, progress);
                         break;
                     default:
+                        e3.launch(fmt, progress);
                         break;
                 }
             }
