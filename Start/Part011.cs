@@ -14,6 +14,8 @@ using Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces;
 using Siemens.Welrator.Hmi.Transfer.InternalDownloadBL;
 using Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData;
 using Siemens.Welrator.Hmi.Transfer.ScsFacade;
+using Siemens.Welrator.Hmi.Host;
+using Siemens.Welrator.HwConfiguration.Hmi.Model;
 
 namespace Start
 {
@@ -56,6 +58,77 @@ namespace Start
         {
             var message = System.Windows.Forms.Message.Create(control.Handle, 0x0100 /* WM_KEYDOWN */, (IntPtr)(int)System.Windows.Forms.Keys.Return, IntPtr.Zero);
             return control.PreProcessMessage(ref message);
+        }
+
+        /// <summary>
+        /// Adds a comfort panel to the project as the host's hardware catalogue describes it: the Transfer_* table of its device type,
+        /// its type attributes (device mapping file and transfer version of the installation) and its address.
+        /// </summary>
+        public static HmiDeviceStandIn ComfortPanel(HmiProjectStandIn project, string name, TransferModeEnum mode)
+        {
+            HmiDeviceStandIn device = project.AddDevice(name);
+            device["RuntimeCompilerFamily"] = "CeRT";
+            device["DeviceApplicationType"] = "HmiComfortPanel";
+            device["Transfer_TransferProtocol"] = "ComfortCE";
+            device["Transfer_ESInterfaces"] = new[] { "Ethernet", "MpiDp", "Usb" };
+            device["Transfer_OsUpdateWaitTime"] = 120000;
+            device["Transfer_SupportsPackNGo"] = true;
+            device["DeltaTransfer"] = DeltaTransferModeEnum.Active;
+            device.TransferMode = mode;
+            device.ComputerNameOrIP = "192.168.0.2";
+            device.MPIAddress = "1";
+            device.TypeAttributes["DeviceMapping"] = "DeviceMapping_TP700Comfort.xml";
+            device.TypeAttributes["TransferVersion"] = "V17";
+            device.TypeAttributes["FwVersion"] = "17.0.0.1";
+            device.TypeAttributes["OfficalDeviceName"] = "TP700 Comfort";
+            device.TypeAttributes["InternalName"] = "TP700Comfort";
+            device.TypeAttributes["InternalVersionString"] = "17.0.0.0";
+            return device;
+        }
+
+        /// <summary>The user at the transfer archive's dialog: picks a transfer mode by its id, the split size and the target file, or cancels.</summary>
+        public sealed class PackNGoUser : IPackNGoDialogCreator, IPackNGoDialog
+        {
+            public string Mode;
+            internal PackNGoDialogData Shown;
+            IPackNGoDialog IPackNGoDialogCreator.CreateDialog(System.Resources.ResourceManager resourceManager, PackNGoDialogData dialogData) { Shown = dialogData; return this; }
+            public ITransferMode SelectedTransferMode { get; set; }
+            public bool DoPackNGo { get { return TargetFileName != null; } }
+            public SplitSize SplitSize { get; set; }
+            public string TargetFileName { get; set; }
+            public System.Windows.Forms.DialogResult ShowDialog()
+            {
+                SelectedTransferMode = Shown.TransferModes.FirstOrDefault(m => m.ModeId == Mode) ?? SelectedTransferMode;
+                return DoPackNGo ? System.Windows.Forms.DialogResult.OK : System.Windows.Forms.DialogResult.Cancel;
+            }
+        }
+
+        /// <summary>Packs a device of the project as "Hmi.PackNGo" does: the worker over the device's application data, with the user's dialog choices.</summary>
+        public static void PackNGo(HmiProjectStandIn project, HmiDeviceStandIn device, PackNGoUser user)
+        {
+            var worker = new PackNGoWorker((Siemens.Automation.ObjectFrame.ICoreObject)device["ApplicationData"], project.WorkingContext, new HmiDownloadUtils()) { PackNGoDialogCreator = user };
+            worker.ShowDialog();
+        }
+
+        private static int PackNGoCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.Transfer_ETH);
+            var user = new PackNGoUser { TargetFileName = a[3], SplitSize = a.Length > 4 ? (SplitSize)Enum.Parse(typeof(SplitSize), a[4]) : SplitSize.none, Mode = a.Length > 5 ? a[5] : null };
+            PackNGo(project, device, user);
+            Console.WriteLine("dialog: " + user.Shown.DeviceName + " " + user.Shown.DeviceType + " " + user.Shown.DeviceVersion + ", modes " + string.Join(",", user.Shown.TransferModes.Select(m => m.ModeId)) + ", chosen " + user.SelectedTransferMode.ModeId);
+            foreach (string compiled in project.Compiler.Compiled)
+                Console.WriteLine("compiled: " + compiled);
+            foreach (var message in project.Feedback.Messages)
+                Console.WriteLine("message: " + message);
+            string folder = Path.GetDirectoryName(Path.GetFullPath(a[3]));
+            foreach (string file in Directory.GetFiles(folder, Path.GetFileNameWithoutExtension(a[3]) + ".*").OrderBy(f => f))
+                Console.WriteLine("volume: " + Path.GetFileName(file) + " " + new FileInfo(file).Length + " bytes");
+            if (File.Exists(a[3]))
+                using (var zip = System.IO.Compression.ZipFile.OpenRead(a[3]))
+                    foreach (var entry in zip.Entries)
+                        Console.WriteLine("entry: " + entry.FullName.Replace('\\', '/'));
+            return project.Feedback.Messages.Any(m => m.MessageId == "PACKNGO_FINISHED") ? 0 : 1;
         }
 
         static void Register()
@@ -141,6 +214,7 @@ namespace Start
                 }
                 return 0;
             });
+            Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {
                 IRuntimeCompilerFamilyData data = RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(a[0]);

@@ -13,6 +13,8 @@ using Siemens.Welrator.Hmi.Transfer.CustomOamIntegration.ConnectionExtension;
 using Siemens.Welrator.Hmi.Transfer.InternalDownloadBL;
 using Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData;
 using Siemens.Welrator.Hmi.Transfer.ScsFacade;
+using Siemens.Welrator.Hmi.Host;
+using Siemens.Welrator.HwConfiguration.Hmi.Model;
 using Xunit;
 
 namespace Tests.Part011
@@ -25,6 +27,62 @@ namespace Tests.Part011
             string dir = Path.Combine(Path.GetTempPath(), "p011-test-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
             return dir;
+        }
+
+        /// <summary>The example installation of the HMI product (device mapping, image, runtime and file list of a comfort panel).</summary>
+        private static string Install([System.Runtime.CompilerServices.CallerFilePath] string here = null)
+        {
+            return Path.GetFullPath(Path.Combine(Path.GetDirectoryName(here), "..", "..", "011_SiemensWelratorHmiTransfer", "example", "install"));
+        }
+
+        /// <summary>A project folder with the compiled output of a panel, and the host with that project open.</summary>
+        private static HmiProjectStandIn Project(string dir, int compiledBytes, out HmiDeviceStandIn panel)
+        {
+            string generates = Path.Combine(dir, "Panel_1", "Generates");
+            Directory.CreateDirectory(generates);
+            var data = new byte[compiledBytes];
+            new Random(1).NextBytes(data);
+            File.WriteAllBytes(Path.Combine(generates, "pdata.fwc"), data);
+            File.WriteAllText(Path.Combine(generates, "Recipe1.csv"), "Name;Value");
+            var project = new HmiProjectStandIn(Install(), dir);
+            panel = global::Start.Part011.ComfortPanel(project, "Panel_1", TransferModeEnum.Transfer_ETH);
+            return project;
+        }
+
+        [Fact]
+        public void TransferArchiveHoldsTheListedFilesAndConfigAndIsSplitIntoVolumes()
+        {
+            string dir = NewFolder();
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = Project(dir, 100, out panel);
+            global::Start.Part011.PackNGo(project, panel, new global::Start.Part011.PackNGoUser { TargetFileName = Path.Combine(dir, "small"), Mode = "MpiDp" });
+            using (ZipArchive zip = ZipFile.OpenRead(Path.Combine(dir, "small.zip")))
+            {
+                string[] names = zip.Entries.Select(e => e.FullName.Replace('\\', '/')).ToArray();
+                Assert.Contains("PackNGo/lib/ce.ini", names);
+                Assert.Contains("PackNGo/lib/TP700/runtime.ini", names);
+                Assert.Contains("PackNGo/data/TP700Comfort.fwf", names);
+                Assert.DoesNotContain("PackNGo/data/Recipe1.csv", names);
+                using (Stream config = zip.Entries.Single(e => e.Name == "transfer.config").Open())
+                {
+                    var address = System.Xml.Linq.XDocument.Load(config).Descendants().Single(e => e.Name.LocalName == "StationAddress");
+                    Assert.Equal("MpiDp", address.Parent.Name.LocalName);
+                    Assert.Equal("1", address.Value);
+                }
+            }
+
+            project = Project(NewFolder(), 3000000, out panel);
+            string target = Path.Combine(project.ProjectFolder, "big.zip");
+            global::Start.Part011.PackNGo(project, panel, new global::Start.Part011.PackNGoUser { TargetFileName = target, SplitSize = SplitSize.disk });
+            Assert.Equal(new[] { "big.z01", "big.z02", "big.zip" }, Directory.GetFiles(project.ProjectFolder, "big.*").Select(Path.GetFileName).OrderBy(n => n).ToArray());
+            Assert.Equal(1440000, new FileInfo(Path.Combine(project.ProjectFolder, "big.z01")).Length);
+            Assert.Contains(project.Feedback.Messages, m => m.MessageId == "PACKNGO_FINISHED");
+
+            File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "pdata.fwc"));
+            File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "Recipe1.csv"));
+            global::Start.Part011.PackNGo(project, panel, new global::Start.Part011.PackNGoUser { TargetFileName = Path.Combine(project.ProjectFolder, "none.zip") });
+            Assert.Equal("PACKNGO_COMPILEERROR", project.Feedback.Messages.Last().MessageId);
+            Assert.False(File.Exists(Path.Combine(project.ProjectFolder, "none.zip")));
         }
 
         [Fact]

@@ -53,7 +53,7 @@ namespace Siemens.Automation.UI.Controls
     }
     public partial class TextBox
     {
-        public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; }
+        public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; } = StandardTheme.Theme;
     }
     public partial class UserControl
     {

@@ -7,5 +7,6 @@ namespace Siemens.Welrator.HwConfiguration.Hmi.Model
         OnlyWarnings,
         AllOK,
         WarningsOccurred,
+        Error,
     }
 }

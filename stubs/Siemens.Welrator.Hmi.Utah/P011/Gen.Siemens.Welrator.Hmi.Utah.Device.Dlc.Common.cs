@@ -1,9 +1,9 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Utah.Device.Dlc.Common, only the members part 011 uses.
+// Stand-in (generated from the callers in part 011; the device lookups and property table read the HMI objects of HmiModel.P011.cs): Siemens.Welrator.Hmi.Utah.Device.Dlc.Common, only the members part 011 uses.
 namespace Siemens.Welrator.Hmi.Utah.Device.Dlc.Common
 {
     public partial class DlcCommon
     {
-        public static object GetPropertyValue(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, string propertyName) { return default; }
+        public static object GetPropertyValue(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, string propertyName) { var table = FindPropertyTable(coreObject); return table != null ? table[propertyName] : null; }
     }
     public static partial class HmiApplicationRtId
     {
@@ -11,8 +11,8 @@ namespace Siemens.Welrator.Hmi.Utah.Device.Dlc.Common
     }
     public partial class HmiObjectConstants
     {
-        public static object GetHmiDeviceFromCoreObject(global::Siemens.Automation.ObjectFrame.ICoreObject deviceCore) { return default; }
-        public static global::Siemens.Welrator.Hmi.Utah.Common.Base.IHmiObject GetHmiObjectFromObject(global::Siemens.Automation.ObjectFrame.ICoreObject hmiDeviceData, bool arg1) { return default; }
+        public static object GetHmiDeviceFromCoreObject(global::Siemens.Automation.ObjectFrame.ICoreObject deviceCore) { var hmi = FindHmiObject(deviceCore); return hmi != null ? hmi.Device : null; }
+        public static global::Siemens.Welrator.Hmi.Utah.Common.Base.IHmiObject GetHmiObjectFromObject(global::Siemens.Automation.ObjectFrame.ICoreObject hmiDeviceData, bool arg1) { return FindHmiObject(hmiDeviceData); }
     }
     public partial interface IAddressInfoExtension
     {
