@@ -37,6 +37,9 @@ namespace Siemens.Gms.Mgr.Func
 {
     public partial class Function
     {
+        /// <summary>The replicas the function is available in (none unless marked).</summary>
+        public bool[] m_ReplicaAvailable = new bool[0];
+        public bool[] ReplicaAvailable { get { return m_ReplicaAvailable; } }
         /// <summary>Marks the replicas as available; a renamed path is reported back.</summary>
         public void setReplicaAvailable(string[] list, ref string pathIfRenamed) { if (list != null && list.Length > 0) pathIfRenamed = list[0]; }
     }

@@ -10,7 +10,6 @@ namespace Siemens.Gms.Mgr.Func
         public dynamic ManagedType;
         public dynamic NameSystem;
         public dynamic Replica;
-        public dynamic ReplicaAvailable;
         public dynamic SubDiscipline;
         public dynamic SubType;
         public dynamic ToMetaXml(params object[] a) { return null; }
@@ -26,7 +25,6 @@ namespace Siemens.Gms.Mgr.Func
         public dynamic m_MapperFallback;
         public dynamic m_ReadAtLevel;
         public dynamic m_Replica;
-        public dynamic m_ReplicaAvailable;
         public dynamic m_SubDiscipline;
         public dynamic m_SubType;
         public dynamic m_Type;
