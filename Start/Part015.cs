@@ -15,6 +15,8 @@ namespace Start
     {
         static void Register()
         {
+            RegisterVersions();
+            RegisterPlcAccess();
             Program.Add("plclib-programinfo", "<plc family> <settings xml>", "015: store library task card settings in the program information of a PLC, save the project and read them back", a =>
             {
                 ICoreObject plc;
@@ -33,11 +35,49 @@ namespace Start
             });
         }
 
+        static void RegisterVersions()
+        {
+            Program.Add("plclib-libversion", "<plc family> <library guid> [<display version>]", "015: the versions of a system library a PLC may use, the one it shows, and the one stored in its program information", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject(a[0], out plc);
+                Guid library = Guid.Parse(a[1]);
+                var versions = (LibraryVersionService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService");
+                Console.WriteLine("library family: " + LCSDefines.GetLibraryPLCFamily(plc));
+                Console.WriteLine("applicable: " + string.Join(" ", versions.GetApplicableLibraryVersions(library, plc)));
+                Console.WriteLine("shown: " + versions.GetVisualizationLibDisplayVersionByLibGuid(plc, library));
+                if (a.Length > 2)
+                {
+                    versions.StoreLibDisplayVersionForLibGuid(plc, library, a[2], true);
+                    Console.WriteLine("stored: " + versions.GetStoredLibDisplayVersionByLibGuid(plc, library));
+                    ProgramInformationDataBL data;
+                    Console.WriteLine("program information: " + versions.GetLibraryTaskCardSettings(plc, out data).OuterXml);
+                }
+                return 0;
+            });
+        }
+
+        static void RegisterPlcAccess()
+        {
+            Program.Add("plclib-plcaccess", "<plc family> <type guid> [SFB<n>=<version>|SFC<n>=<version>...]", "015: the per-PLC library access (service provider and target accessor) on a PLC with the given system blocks: the family, the current version of a library type and whether the PLC supports it", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject(a[0], out plc, a.Skip(2).ToArray());
+                var provider = new Siemens.Welrator.Lang.PlcLibrary.DOL.PlcLibServiceProvider(StandInTargetInfo.Of(plc), null, new Siemens.Welrator.Lang.PlcLibrary.DOL.DlcLocater(context));
+                var access = new Siemens.Welrator.Lang.PlcLibrary.DOL.PlcLibTargetAccessor(provider);
+                var version = provider.PlcSpecific.GetCurrentVersionId(new Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementTypeId(Guid.Parse(a[1])));
+                Console.WriteLine("library family: " + provider.LibraryPLCFamily);
+                Console.WriteLine("current version: " + (version.IsValid ? version.ToString() : "none"));
+                Console.WriteLine("valid on the PLC: " + access.IsValidVersionOnCurrentTarget(version) + ", " + access.IsValid(version, null));
+                return version.IsValid ? 0 : 1;
+            });
+        }
+
         /// <summary>
         /// The host's side for a project: a working context of the project with its core context, one PLC (a controller
         /// target of the family) holding its program information object, and the block logic DLCs that work on them.
         /// </summary>
-        public static WorkingContext CreateProject(string family, out ICoreObject plc)
+        public static WorkingContext CreateProject(string family, out ICoreObject plc, params string[] systemBlocks)
         {
             ModelRegistry.Register(typeof(StandInTargetInfo).Assembly);
             StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
@@ -46,13 +86,31 @@ namespace Start
             context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", StandInCoreContext.CreateDlc, DlcMode.Singleton, typeof(ICoreContext));
             context.RegisterDlc("BlockLogic.ProgramInformationDataFactory", () => new ProgramInformationDataFactory(), DlcMode.Singleton, typeof(IProgramInformationDataFactory));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.MDDServiceFactory", () => new Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.StandInMDDServiceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IMDDServiceFactoryInternal));
+            context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
+            context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Siemens.Welrator.ComponentFramework.StandInTiaProjectManager(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.InstructionProfileService", () => new InstructionProfileService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IInstructionProfileService));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager", () => new SysLibResourceManager(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.ISysLibResourceManagerPrivate));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LCSResourceManager", () => new LcsResourceManager(), DlcMode.Singleton, typeof(LcsResourceManager));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService", () => new LibraryContentService(), DlcMode.Singleton, typeof(ILibraryContentService));
+            context.RegisterDlc("Siemens.Automation.DomainServices.CompileService.CompileCommands", () => new Siemens.Welrator.PlcLanguages.Bootstrap.StandInCompileCommands(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Bootstrap.ICompileCommandExtension));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService", () => new LibraryVersionService(), DlcMode.Singleton, typeof(ILibraryVersionService));
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
+            context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));
             core.EnvironmentType = Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.EnvironmentType.Project;
-            plc = core.CreateRootObject(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId);
-            plc.SetName("PLC_1");
-            plc.SetExpandoAttribute(StandInTargetInfo.PlcFamilyAttribute, family);
-            GeneratedCodeHelper.CreateInstance(core.Proxy, Siemens.Automation.DomainModel.ProgramInformationSourceData.TypeId, plc);
+            plc = AddPlc(context, "PLC_1", family, systemBlocks);
             return context;
+        }
+
+        /// <summary>A PLC of the family in the project: a controller target with its program information object.</summary>
+        public static ICoreObject AddPlc(WorkingContext context, string name, string family, params string[] systemBlocks)
+        {
+            var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
+            ICoreObject plc = core.CreateRootObject(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId);
+            plc.SetName(name);
+            plc.SetExpandoAttribute(StandInTargetInfo.PlcFamilyAttribute, family);
+            plc.SetExpandoAttribute(StandInTargetInfo.SystemBlocksAttribute, string.Join(" ", systemBlocks));
+            GeneratedCodeHelper.CreateInstance(core.Proxy, Siemens.Automation.DomainModel.ProgramInformationSourceData.TypeId, plc);
+            return plc;
         }
 
         static StandInCoreContext ProjectContext(ICoreObject obj)

@@ -1,5 +1,6 @@
 // Missing own types of the library content service: the defines that the content and version services share.
 using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {
@@ -11,7 +12,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         /// <summary>The PLC family under which the library content lists the elements of the controller target's PLC.</summary>
         public static string GetLibraryPLCFamily(ICoreObject controllerTarget)
         {
-            throw new System.NotImplementedException();
+            // The library family of the PLC's version info, as the per-PLC access reads it (PlcLibServiceProvider.LibraryPLCFamily).
+            return EnumConverter.ToString(((IPLCInfo)IecplUtilities.GetTargetInfo(controllerTarget)).VersionInfo.PlcLibraryFamily);
         }
     }
 

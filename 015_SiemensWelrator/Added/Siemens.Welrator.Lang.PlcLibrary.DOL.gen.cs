@@ -6,12 +6,14 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
         public static bool TryParseBlockAddress(string typeName, out global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass blockClass, out ushort blockNumber) { throw new System.NotImplementedException(); }
     }
 
+    /// <summary>Finds the DLCs and common services of one working context for the library services of a PLC.</summary>
     public partial class DlcLocater
     {
-        public T LoadDlc<T>(string arg0) { throw new System.NotImplementedException(); }
-        public DlcLocater(global::Siemens.Automation.Basics.IWorkingContext workingContext) { }
-        public object GetCommonService<T>() { throw new System.NotImplementedException(); }
-        public DlcLocater(object workingContext) { }
+        private readonly global::Siemens.Automation.Basics.IWorkingContext m_WorkingContext;
+        public DlcLocater(global::Siemens.Automation.Basics.IWorkingContext workingContext) { m_WorkingContext = workingContext; }
+        public DlcLocater(object workingContext) : this((global::Siemens.Automation.Basics.IWorkingContext)workingContext) { }
+        public T LoadDlc<T>(string dlcId) { return (T)(object)m_WorkingContext.DlcManager.Load(dlcId); }
+        public object GetCommonService<T>() { return m_WorkingContext.GetCommonService<T>(); }
     }
 
     public partial interface IBlockLookup

@@ -130,8 +130,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         NotVisible,
         All,
         Hidden,
-        MDDSchlecht,
-        ok,
+        // The device data check (LibraryContentService.CheckMddAttributes) answers NeutralResult when the PLC meets every
+        // requirement and CheckMDD when it does not; its callers read these under the names ok and MDDSchlecht.
+        MDDSchlecht = CheckMDD,
+        ok = NeutralResult,
         RemoveElemFromTree,
         AddElemToTree,
         RemoveElemAndChildFromTree,

@@ -13,16 +13,36 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         /// <summary>The expando attribute of a controller target that names its PLC family (as the hardware configuration sets it).</summary>
         public const string PlcFamilyAttribute = "PlcFamily";
 
+        /// <summary>The expando attribute that lists the system blocks the PLC has, as "SFB&lt;n&gt;=&lt;version&gt; SFC&lt;n&gt;=&lt;version&gt; ...".</summary>
+        public const string SystemBlocksAttribute = "SystemBlocks";
+
         public StandInTargetInfo(ICoreObject controllerTarget, PlcFamily family)
         {
             ControllerTarget = controllerTarget;
             VersionInfo = new StandInPlcVersionInfo { PlcLibraryFamily = family, ConfigTypeName = family.ToString() };
-            MDD = StandInProxy.Create<IMDDService>(new StandInDeviceData());
+            Device = new StandInDeviceData();
+            MDD = StandInProxy.Create<IMDDService>(Device);
+        }
+
+        /// <summary>The target info the hardware configuration gives for the controller target of an object (null without a family).</summary>
+        public static Siemens.Welrator.Lang.Model.Blocks.ITargetInfoContainer Of(ICoreObject obj)
+        {
+            ICoreObject target = obj?.GetTarget();
+            string family = target == null ? null : target.GetExpandoAttribute<string>(PlcFamilyAttribute);
+            if (family == null) return null;
+            var info = new StandInTargetInfo(target, EnumConverter.Parse<PlcFamily>(family));
+            foreach (string block in (target.GetExpandoAttribute<string>(SystemBlocksAttribute) ?? string.Empty).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
+            {
+                string[] numberVersion = block.Substring(3).Split('=');
+                (block.StartsWith("SFB") ? info.Device.SfbVersionDictionary : info.Device.SfcVersionDictionary)[int.Parse(numberVersion[0])] = int.Parse(numberVersion[1]);
+            }
+            return StandInProxy.Create<Siemens.Welrator.Lang.Model.Blocks.ITargetInfoContainer>(info);
         }
 
         public ICoreObject ControllerTarget { get; private set; }
         public StandInPlcVersionInfo VersionInfo { get; private set; }
         public IMDDService MDD { get; private set; }
+        public StandInDeviceData Device { get; private set; }
         public object PlcScope { get { return VersionInfo.PlcLibraryFamily; } }
         public bool IsOffline { get { return true; } }
     }
@@ -35,9 +55,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public dynamic ConfigTypeVersion { get; set; }
     }
 
-    /// <summary>Device data of a PLC without library defaults or language level: no default major version, no compile attributes.</summary>
+    /// <summary>Device data of a PLC: its system blocks with their versions; no library defaults, language level or compile attributes.</summary>
     public sealed class StandInDeviceData
     {
+        public readonly System.Collections.Generic.Dictionary<int, int> SfbVersionDictionary = new System.Collections.Generic.Dictionary<int, int>();
+        public readonly System.Collections.Generic.Dictionary<int, int> SfcVersionDictionary = new System.Collections.Generic.Dictionary<int, int>();
+        public object EditAttributes { get { return this; } }
         public object CompileAttributes { get { return null; } }
         public Siemens.Welrator.PlcLanguages.LibraryService.IMDDLibraryAttributes LibraryAttributes
         {
@@ -102,5 +125,71 @@ namespace RALBENEX.Siemens.Welrator.Lang.Block.Compiler.Internal.Interface
         {
             return new global::Siemens.Welrator.Lang.Block.Compiler.Internal.Interface.ProgramInformationSourceDataSet(obj);
         }
+    }
+}
+
+namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
+{
+    /// <summary>The toolbox's access to a working context's DLCs and common services.</summary>
+    public sealed class StandInWorkingContextFacade : IWorkingContextDlcFacade, Siemens.Automation.Utilities.IWorkingContextServiceFacade
+    {
+        public T LoadDlc<T>(IWorkingContext workingContext, string id) { return (T)(object)workingContext.DlcManager.Load(id); }
+        public T TryLoadDlc<T>(dynamic workingContext, string id) { return workingContext == null ? default(T) : LoadDlc<T>((IWorkingContext)workingContext, id); }
+        public T GetCommonService<T>(object workingContext) { return ((IWorkingContext)workingContext).GetCommonService<T>(); }
+    }
+}
+
+namespace Siemens.Welrator.ComponentFramework
+{
+    /// <summary>The host's project manager: opens a project folder as a project of its own (scope "Library"), with its store and core context.</summary>
+    public sealed class StandInTiaProjectManager : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, ITiaProjectManager
+    {
+        public Siemens.Automation.ProjectManager.ITiaProject OpenProject(Session.OpenProjectParams opp)
+        {
+            if (!System.IO.Directory.Exists(opp.ProjectPath)) throw new System.IO.DirectoryNotFoundException("No project at " + opp.ProjectPath);
+            var context = new WorkingContext(false, WorkingContextEnvironment.Default, "Library");
+            context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", StandInCoreContext.CreateDlc, DlcMode.Singleton, typeof(ICoreContext));
+            context.AddCommonService(StandInProjectStore.Create(context.Get<ICoreContext>(), context));
+            var project = new StandInTiaProject(context, opp.ProjectPath);
+            context.RegisterDlc("Siemens.Automation.ProjectManager.TiaProject", () => project, DlcMode.Singleton, typeof(Siemens.Automation.ProjectManager.ITiaProject));
+            return project;
+        }
+    }
+
+    /// <summary>An opened project: its working context and whether it is still open.</summary>
+    public sealed class StandInTiaProject : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, Siemens.Automation.ProjectManager.ITiaProject
+    {
+        private readonly WorkingContext m_Context;
+
+        public StandInTiaProject(WorkingContext context, string path) { m_Context = context; Path = path; State = Siemens.Welrator.Lang.Library.Interfaces.TiaProjectState.Open; }
+
+        public string Path { get; private set; }
+        dynamic Siemens.Automation.ProjectManager.ITiaProject.WorkingContext { get { return m_Context; } set { } }
+        public dynamic State { get; set; }
+
+        public void Close(object closeParams)
+        {
+            State = "Closed";
+            m_Context.Close();
+        }
+    }
+}
+
+namespace Siemens.Welrator.HwConfiguration.Model
+{
+    public sealed class StandInDlcLocater
+    {
+        private readonly IWorkingContext m_WorkingContext;
+        public StandInDlcLocater(IWorkingContext workingContext) { m_WorkingContext = workingContext; }
+        public T TryLoadDlc<T>(string id) { return (T)(object)m_WorkingContext.DlcManager.Load(id); }
+    }
+}
+
+namespace Siemens.Welrator.PlcLanguages.Bootstrap
+{
+    /// <summary>The host's compile commands: whether a compile runs now (set while the host compiles).</summary>
+    public sealed class StandInCompileCommands : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, ICompileCommandExtension
+    {
+        public bool CompileIsRunning { get; set; }
     }
 }

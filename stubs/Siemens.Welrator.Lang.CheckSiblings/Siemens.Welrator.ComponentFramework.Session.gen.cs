@@ -3,7 +3,8 @@ namespace Siemens.Welrator.ComponentFramework.Session
 {
     public partial class OpenProjectParams
     {
-        public OpenProjectParams(string projPath) { }
+        public OpenProjectParams(string projPath) { ProjectPath = projPath; }
+        public string ProjectPath { get; private set; }
         public dynamic Access { get; set; }
         public bool Silent { get; set; }
     }

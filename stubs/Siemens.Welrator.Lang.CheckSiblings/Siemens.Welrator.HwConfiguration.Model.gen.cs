@@ -3,7 +3,8 @@ namespace Siemens.Welrator.HwConfiguration.Model
 {
     public partial class CoreExtensions
     {
-        public static dynamic DlcLocater(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget) { throw new System.NotImplementedException(); }
+        /// <summary>Loads DLCs from the working context of the object's project.</summary>
+        public static dynamic DlcLocater(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget) { return new StandInDlcLocater(controllerTarget.GetWorkingContext()); }
     }
 
     public partial class DlcIds

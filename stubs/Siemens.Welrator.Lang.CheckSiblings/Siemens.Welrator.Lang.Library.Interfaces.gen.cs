@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Library.Interfaces
 {
     public partial class TiaProjectState
     {
-        public static dynamic Open { get; set; }
+        public static dynamic Open { get; set; } = "Open";
     }
 
 }

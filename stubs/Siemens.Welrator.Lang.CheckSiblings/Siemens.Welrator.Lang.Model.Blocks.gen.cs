@@ -84,7 +84,7 @@ namespace Siemens.Welrator.Lang.Model.Blocks
     public partial class IECPLInstructionData
     {
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DependsOnInverse = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1005);
-        public static string FullName { get; set; }
+        public static string FullName { get; set; } = "Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3007);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisiblePartInverse = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1006);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisibleParts = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1007);
@@ -104,7 +104,7 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 
     public partial class IECPLLibraryTypeData
     {
-        public static string FullName { get; set; }
+        public static string FullName { get; set; } = "Siemens.Welrator.Lang.Model.Blocks.IECPLLibraryTypeData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3005);
     }
 

@@ -6,14 +6,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public static T TryGetBlockBL<T>(global::Siemens.Automation.ObjectFrame.ICoreObject objectToInitialize) { throw new System.NotImplementedException(); }
         public static string GetCoreScope(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { throw new System.NotImplementedException(); }
         /// <summary>The target info of the controller target an object belongs to, or null when it has none or no family.</summary>
-        public static global::Siemens.Welrator.Lang.Model.Blocks.ITargetInfoContainer GetTargetInfo(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget)
-        {
-            global::Siemens.Automation.ObjectFrame.ICoreObject target = controllerTarget?.GetTarget();
-            string family = target == null ? null : target.GetExpandoAttribute<string>(StandInTargetInfo.PlcFamilyAttribute);
-            if (family == null) return null;
-            return global::Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<global::Siemens.Welrator.Lang.Model.Blocks.ITargetInfoContainer>(
-                new StandInTargetInfo(target, global::Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums.EnumConverter.Parse<global::Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums.PlcFamily>(family)));
-        }
+        public static global::Siemens.Welrator.Lang.Model.Blocks.ITargetInfoContainer GetTargetInfo(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget) { return StandInTargetInfo.Of(controllerTarget); }
         public static global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject GetIECPLObject(global::Siemens.Automation.ObjectFrame.ICoreObject codeBlock) { throw new System.NotImplementedException(); }
         public static object GetBusinessLogicBlock(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { throw new System.NotImplementedException(); }
     }

@@ -43,7 +43,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 
     public partial class WorkingContextExtensionFacade
     {
-        public static dynamic Instance { get; set; }
+        public static dynamic Instance { get; set; } = new StandInWorkingContextFacade();
     }
 
 }

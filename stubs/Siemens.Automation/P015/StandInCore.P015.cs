@@ -52,6 +52,9 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         public IWorkingContext GetWorkingContext() { return m_Context.WorkingContext; }
 
+        /// <summary>The store of the project the object lives in, as the project's working context serves it.</summary>
+        public ICorePersistence Persistence { get { return m_Context.WorkingContext?.GetCorePersistence(); } }
+
         public void SetFlushFlag(int serviceCookie) { FlushFlags.Add(serviceCookie); }
 
         /// <summary>The business logic of the object made by the factory DLC of that name, made once and kept under its cookie.</summary>

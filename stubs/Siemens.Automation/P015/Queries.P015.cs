@@ -1,0 +1,128 @@
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): an opened project's store with its core context, and the object queries run on it (only the form "SELECT ... FROM <type> <alias> [WHERE <alias>.<attribute set>.<property> = $<parameter>]").
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Text.RegularExpressions;
+using Siemens.Automation.Basics;
+using Siemens.Automation.CoreServices.Filter;
+using Siemens.Automation.ObjectFrame.Filter;
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    /// <summary>The store of an opened project (or library): its core context and the working context it was opened in.</summary>
+    public sealed partial class StandInProjectStore : IServiceProvider
+    {
+        private readonly StandInNotificationService m_Notifications = new StandInNotificationService();
+
+        private StandInProjectStore(ICoreContext context, IWorkingContext workingContext)
+        {
+            LibraryContext = context;
+            WorkingContext = workingContext;
+        }
+
+        public static ICorePersistence Create(ICoreContext context, IWorkingContext workingContext)
+        {
+            return StandInProxy.Create<ICorePersistence>(new StandInProjectStore(context, workingContext), typeof(IDlc));
+        }
+
+        public ICoreContext LibraryContext { get; private set; }
+        public IWorkingContext WorkingContext { get; private set; }
+        public bool IsOpen { get { return true; } }
+        public bool IsProjectConversionActive { get { return false; } }
+
+        public IQueryExpression CreateQuery(string text) { return StandInQuery.Create(text); }
+
+        public object GetService(Type serviceType)
+        {
+            return serviceType == typeof(Notification.INotificationService) ? StandInProxy.Create<Notification.INotificationService>(m_Notifications) : null;
+        }
+    }
+
+    /// <summary>The store's model change notifications: who listens to which object (the stand-in host sends none).</summary>
+    public sealed partial class StandInNotificationService
+    {
+        private readonly Dictionary<Notification.NotificationId, Tuple<ICoreObject, object>> m_Subscriptions = new Dictionary<Notification.NotificationId, Tuple<ICoreObject, object>>();
+
+        public int Count { get { return m_Subscriptions.Count; } }
+
+        public Notification.NotificationId SubscribeNotification(Notification.NotificationType type, Notification.ModelChangeTypes changes, ICoreObject coreObject, object handler)
+        {
+            var id = new Notification.NotificationId();
+            m_Subscriptions.Add(id, Tuple.Create(coreObject, handler));
+            return id;
+        }
+
+        public void UnsubscribeNotification(Notification.NotificationId id) { m_Subscriptions.Remove(id); }
+    }
+
+    /// <summary>A parsed object query with its parameters.</summary>
+    public sealed partial class StandInQuery
+    {
+        private static readonly Regex s_Form = new Regex(@"\bFROM\s+(?<type>[\w.]+)\s+(?<alias>\w+)\s*(WHERE\s+\k<alias>\.(?<set>\w+)\.(?<property>\w+)\s*=\s*\$(?<parameter>\w+)\s*)?$",
+                                                         RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private readonly Dictionary<string, StandInQueryParameter> m_Parameters = new Dictionary<string, StandInQueryParameter>();
+
+        private StandInQuery(Match form)
+        {
+            TypeName = form.Groups["type"].Value;
+            if (form.Groups["parameter"].Success)
+            {
+                SetName = form.Groups["set"].Value;
+                PropertyName = form.Groups["property"].Value;
+                m_Parameters[form.Groups["parameter"].Value] = new StandInQueryParameter();
+            }
+        }
+
+        public static IQueryExpression Create(string text)
+        {
+            Match form = s_Form.Match(text ?? string.Empty);
+            if (!form.Success) throw new NotSupportedException("The host stand-in does not run the query " + text);
+            var query = new StandInQuery(form);
+            return StandInProxy.Create<IQueryExpression>(query);
+        }
+
+        public string TypeName { get; private set; }
+        public string SetName { get; private set; }
+        public string PropertyName { get; private set; }
+
+        public IQueryParameterCollection Parameters { get { return StandInProxy.Create<IQueryParameterCollection>(this); } }
+
+        public object get_Item(string name)
+        {
+            StandInQueryParameter parameter;
+            if (!m_Parameters.TryGetValue(name, out parameter)) throw new ArgumentException("The query has no parameter " + name);
+            return parameter;
+        }
+
+        /// <summary>Whether an object of the store is a result: of the type, with the attribute equal to the parameter's value.</summary>
+        internal bool Matches(StandInCoreObject obj)
+        {
+            if (obj.IsDeleted || obj.TypeName != TypeName) return false;
+            if (SetName == null) return true;
+            Type setType = ModelRegistry.AttributeSetFactories.Keys.FirstOrDefault(t => t.Name == SetName);
+            object set = setType == null ? null : obj.GetAttributeSet(setType, true);
+            object value = set == null ? null : setType.GetProperty(PropertyName)?.GetValue(set, null);
+            return Equals(value, m_Parameters.Values.Single().Value);
+        }
+    }
+
+    public sealed partial class StandInQueryParameter
+    {
+        public object Value { get; set; }
+    }
+
+    public sealed partial class StandInCoreContext
+    {
+        /// <summary>Checks that the store can run the query (queries are made by the store, so they can).</summary>
+        public void PrepareQuery(IQueryExpression query)
+        {
+            if (!(StandInProxy.TargetOf(query) is StandInQuery)) throw new NotSupportedException("Not a query of the host stand-in");
+        }
+
+        public ICoreObjectCollection GetCoreObjectCollection(IQueryExpression query, object flags)
+        {
+            var q = (StandInQuery)StandInProxy.TargetOf(query);
+            return StandInCoreObjectCollection.Create(Objects.Where(q.Matches).Select(o => o.Proxy).ToList());
+        }
+    }
+}
