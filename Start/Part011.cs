@@ -131,6 +131,44 @@ namespace Start
             return project.Feedback.Messages.Any(m => m.MessageId == "PACKNGO_FINISHED") ? 0 : 1;
         }
 
+        /// <summary>The connection the online dialog makes to a panel at an Ethernet address, through the custom service's configuration.</summary>
+        public static Siemens.Automation.OnlineAccess.OnlineInterface.IConnection EthernetConnection(HmiDeviceStandIn device, string address)
+        {
+            IOamConfiguration configuration = LoadServiceStandIn.Configuration("Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiEthernetConfiguration", new Board { Name = "Ethernet", Number = 1, BoardType = "OAM_Ethernet" });
+            var data = new Siemens.Welrator.Hmi.Transfer.OamCustom.HmiEthernetAddressData { ComputerNameOrIpAddress = address };
+            return LoadServiceStandIn.Connection(Siemens.Welrator.Hmi.Transfer.OamCustom.HmiEthernetAddress.CreateFromCustomData(device.HmiDevice, configuration, data), configuration);
+        }
+
+        /// <summary>Downloads a device through the plug-in's DLC of that class name, as the host's load service does.</summary>
+        public static bool Download(HmiProjectStandIn project, LoadServiceStandIn load, string dlcClass, HmiDeviceStandIn device, Siemens.Automation.OnlineAccess.OnlineInterface.IConnection connection, string loadType, string mode)
+        {
+            var dlc = project.Load<IDlc>(dlcClass + ", " + Assembly011);
+            var arguments = new NameObjectCollection();
+            arguments.Add("AdditionalLoadInfo", mode);
+            return load.Download(dlc, device.CoreObject, "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiClassic", connection, loadType, arguments);
+        }
+
+        private static int DownloadCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.USB);
+            var load = new LoadServiceStandIn(project);
+            bool done = Download(project, load, "Siemens.Welrator.Hmi.Transfer.DownloadService", device, EthernetConnection(device, a[3]), "HmiOnline", a.Length > 4 ? a[4] : "COMPLETE");
+            Console.WriteLine("device: transfer mode " + device.TransferMode + ", address " + device.ComputerNameOrIP + ", last download " + (device["LastDownload"] != null ? "set" : "none"));
+            foreach (string compiled in project.Compiler.Compiled)
+                Console.WriteLine("compiled: " + compiled);
+            foreach (string step in load.Steps)
+                Console.WriteLine("step: " + step);
+            foreach (var line in load.Messages.Lines)
+                foreach (var message in line.Messages)
+                    Console.WriteLine("load message: " + line.Name + " " + message);
+            foreach (string shown in load.ProcessState.Shown)
+                Console.WriteLine("progress: " + shown);
+            Console.WriteLine("transferred " + load.ProcessState.Progress + " of " + load.ProcessState.Total + " bytes");
+            Console.WriteLine(done ? "download done" : "download failed");
+            return done ? 0 : 1;
+        }
+
         static void Register()
         {
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
@@ -215,6 +253,7 @@ namespace Start
                 return 0;
             });
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
+            Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA]", "011: download of a compiled comfort panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {
                 IRuntimeCompilerFamilyData data = RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(a[0]);

@@ -86,6 +86,29 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void DownloadSavesTheConnectionAddressInTheDeviceAndTransfersThroughTheFamilysLoader()
+        {
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = Project(NewFolder(), 100, out panel);
+            panel.TransferMode = TransferModeEnum.USB;
+            string root = NewFolder();
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+            Directory.CreateDirectory(Path.Combine(root, "10.0.0.5"));
+            var load = new LoadServiceStandIn(project);
+            Assert.True(global::Start.Part011.Download(project, load, "Siemens.Welrator.Hmi.Transfer.DownloadService", panel, global::Start.Part011.EthernetConnection(panel, "10.0.0.5"), "HmiOnline", "COMPLETE"));
+            Assert.Equal(TransferModeEnum.ETHERNET, panel.TransferMode);
+            Assert.Equal("10.0.0.5", panel.ComputerNameOrIP);
+            Assert.Equal(File.ReadAllBytes(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "pdata.fwc")), File.ReadAllBytes(Path.Combine(root, "10.0.0.5", "project", "pdata.fwc")));
+            Assert.Equal(load.ProcessState.Total, load.ProcessState.Progress);
+            Assert.NotNull(panel["LastDownload"]);
+
+            var unanswered = new LoadServiceStandIn(project);
+            Assert.False(global::Start.Part011.Download(project, unanswered, "Siemens.Welrator.Hmi.Transfer.DownloadService", panel, global::Start.Part011.EthernetConnection(panel, "10.0.0.6"), "HmiOnline", "COMPLETE"));
+            Assert.Equal("TRANSFER_CONNECTION_FAILURE", unanswered.Messages.Stopping.Single().MessageId);
+            Assert.DoesNotContain("download", unanswered.Steps);
+        }
+
+        [Fact]
         public void BackupAndImageFilesAreRecognisedByNameAndSignature()
         {
             var comfortBackup = new ComfortBackupFileValidator();

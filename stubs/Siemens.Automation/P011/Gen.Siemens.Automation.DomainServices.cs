@@ -63,7 +63,10 @@ namespace Siemens.Automation.DomainServices
     public partial class NeedCompile
     {
         public NeedCompile() { }
-        public NeedCompile(object coreObject, string arg1) { }
+        public NeedCompile(object coreObject, string arg1) { CoreObject = coreObject; CompileKind = arg1; }
+        /// <summary>The object to compile before the download, and what of it.</summary>
+        public object CoreObject { get; private set; }
+        public string CompileKind { get; private set; }
     }
     public partial class NeededProtectionLevel
     {

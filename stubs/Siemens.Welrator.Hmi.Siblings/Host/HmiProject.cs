@@ -144,6 +144,7 @@ namespace Siemens.Welrator.Hmi.Host
             WorkingContext.RegisterDlc("Siemens.Automation.CommonServices.FeedbackService", Feedback.AsDlc, DlcMode.Singleton, typeof(IFeedbackService));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.Es2rtBrokerDlc", () => Compiler, DlcMode.Singleton, typeof(IAsyncCompile));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.DeviceFolderPathsDlc", new DeviceFolders(this).Dlc<IDeviceFolderPaths>, DlcMode.Singleton, typeof(IDeviceFolderPaths));
+            WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.Es2rtBrokerInfoDlc", new BrokerInfo().Dlc<Siemens.Welrator.Hmi.Utah.Common.Services.IEs2rtBrokerInfoDlc>, DlcMode.Singleton, typeof(Siemens.Welrator.Hmi.Utah.Common.Services.IEs2rtBrokerInfoDlc));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Utah.Framework.ConfigurationService", new Configuration().Dlc<IConfiguration>, DlcMode.Singleton, typeof(IConfiguration));
             WorkingContext.Load("Siemens.Automation.ObjectFrame.CoreContext");
             CommandProcessor.AddTarget(StandInProxy.Create<ICommandTarget>(Compiler));
@@ -162,6 +163,7 @@ namespace Siemens.Welrator.Hmi.Host
             var device = new HmiDeviceStandIn(deviceData, name);
             device["ApplicationData"] = applicationData;
             device["Context"] = StandInProxy.Create<IContext>(new DeviceContext(WorkingContext));
+            ((StandInCoreObject)StandInProxy.TargetOf(deviceData)).AddLink("Siemens.Welrator.Hmi.Utah.Device.HmiDeviceData.HmiApplication", applicationData);
             deviceData.SetBusinessLogic(1, device.HmiDevice);
             Devices.Add(device);
             return device;
@@ -211,6 +213,23 @@ namespace Siemens.Welrator.Hmi.Host
         {
             public DeviceContext(IWorkingContext workingContext) { PeWorkingContext = workingContext; }
             public IWorkingContext PeWorkingContext { get; private set; }
+            public IDeviceTypeService AccessService<T>() { return StandInProxy.Create<IDeviceTypeService>(this); }
+            public string GetProjectId(ICoreObject deviceTarget) { return "Project"; }
+        }
+
+        /// <summary>The ES broker's record of the last download of each device (kept in the device's table as LastDownload).</summary>
+        private sealed class BrokerInfo : HostService
+        {
+            public void UpdateLastDownloadInfo(ICoreObject target, DateTime utcNow)
+            {
+                var device = HmiObjectConstantsOf(target);
+                if (device != null) device["LastDownload"] = utcNow;
+            }
+
+            private static IPropertyAccess HmiObjectConstantsOf(ICoreObject target)
+            {
+                return Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.HmiObjectConstants.GetHmiObjectFromObject(target, false) as IPropertyAccess;
+            }
         }
     }
 
@@ -231,7 +250,7 @@ namespace Siemens.Welrator.Hmi.Host
     /// The ES compiler's broker (a sibling product part, not rebuilt): "Application.Compile" of an HMI application finds the device's
     /// compiled output in the project folder and reports the compile finished, OK when the output is there, else with an error.
     /// </summary>
-    public sealed partial class EsCompilerStandIn : IDlc, IAsyncCompile
+    public sealed partial class EsCompilerStandIn : IDlc, IAsyncCompile, Siemens.Welrator.Hmi.Es2rt.Frame.DownloadSupport.IEs2rtDownloadService
     {
         private readonly HmiProjectStandIn m_Project;
         public EsCompilerStandIn(HmiProjectStandIn project) { m_Project = project; }
@@ -256,6 +275,12 @@ namespace Siemens.Welrator.Hmi.Host
         }
 
         public IWorkingContext WorkingContext { get; private set; }
+        /// <summary>The ES runtime's transfer of a device's compiled output to its panel.</summary>
+        public Siemens.Welrator.Hmi.Es2rt.Frame.DownloadSupport.IEs2rtDownloadProvider CreateDownloadProvider(IHmiDevice device)
+        {
+            return StandInProxy.Create<Siemens.Welrator.Hmi.Es2rt.Frame.DownloadSupport.IEs2rtDownloadProvider>(new PanelTransfer(m_Project, device));
+        }
+
         bool IDlc.Attach(IWorkingContext workingContext) { WorkingContext = workingContext; return true; }
         void IDlc.PostAttach() { }
         void IDlc.PreDetach() { }

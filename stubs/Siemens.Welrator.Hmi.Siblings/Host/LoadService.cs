@@ -1,0 +1,219 @@
+// Stand-in for the engineering host's load service and online access (part 011): the connection to a device through a board, configuration and address, the load message tree, the process state, and the run of a download through a plug-in's check-before-download, download and post-download steps.
+using System;
+using System.Collections;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
+using Siemens.Welrator.Hmi.Utah.Common.Base;
+
+namespace Siemens.Welrator.Hmi.Host
+{
+    /// <summary>
+    /// The host's load service over one project: a download of a target through the plug-in that serves the load type, step by step
+    /// (init, compile what the plug-in asks for, check, download, post-download); each step and each load message is logged.
+    /// </summary>
+    public sealed partial class LoadServiceStandIn
+    {
+        private readonly HmiProjectStandIn m_Project;
+        public readonly List<string> Steps = new List<string>();
+        public readonly Headline Messages = new Headline();
+        public readonly ProcessStateOfLoad ProcessState = new ProcessStateOfLoad();
+
+        public LoadServiceStandIn(HmiProjectStandIn project) { m_Project = project; }
+
+        /// <summary>A configuration of a board, as the online access makes it for a configuration type of a custom service.</summary>
+        public static IOamConfiguration Configuration(string configurationType, IOamLocalBoard board)
+        {
+            return StandInProxy.Create<IOamConfiguration>(new ConfigurationOf { ConfigurationType = configurationType, Board = board, Name = board.Name });
+        }
+
+        /// <summary>A connection to the node at the address (a custom service's address) under the configuration.</summary>
+        public static IConnection Connection(object address, IOamConfiguration configuration)
+        {
+            var node = StandInProxy.Create<INode>(new NodeOf { Address = StandInProxy.Create<IAddress>(address, address.GetType().GetInterfaces()), Configuration = configuration });
+            return StandInProxy.Create<IConnection>(new ConnectionOf { Node = node });
+        }
+
+        /// <summary>Downloads the target through the plug-in's DLC; false as soon as a step fails or a load message stops the load.</summary>
+        public bool Download(IDlc plugin, ICoreObject target, string connectionType, IConnection connection, string loadType, NameObjectCollection arguments)
+        {
+            ICommand command = m_Project.CommandProcessor.CreateCommand("Application.Download", new ArrayList { target }, arguments);
+            var loadConnection = StandInProxy.Create<ILoadConnection>(new LoadConnectionOf { OfflineTarget = target, ConnectionType = connectionType, Connection = connection });
+            var loadData = StandInProxy.Create<ILoadData>(new LoadDataOf { LoadType = loadType });
+            var common = StandInProxy.Create<ILoadCommonData>(new object());
+            var paths = StandInProxy.Create<IMessagePathFactory>(new MessagePaths(m_Project));
+            ILoadMessageHeadline headline = Messages.Proxy;
+            const int id = 1;
+
+            var check = plugin as ICheckBeforeDownload;
+            if (check != null)
+            {
+                check.Init(id, command, paths, headline, loadConnection, loadData, common);
+                var needCompile = new List<NeedCompile>();
+                if (Step("check for compile", check.CheckForNeedCompile(id, needCompile)) && needCompile.Count > 0)
+                {
+                    ICommand compile = m_Project.CommandProcessor.CreateCommand("Application.Compile", new ArrayList(needCompile.Select(n => n.CoreObject).Distinct().ToList()));
+                    m_Project.CommandProcessor.Execute(compile);
+                }
+                check.CheckBeforeDownload(id);
+                Steps.Add("check before download");
+                if (Messages.Stopping.Any())
+                {
+                    Steps.Add("stopped by " + string.Join(", ", Messages.Stopping.Select(m => m.MessageId)));
+                    check.Dispose();
+                    return false;
+                }
+            }
+            var download = (IDownload)plugin;
+            download.Init(id, command, paths, headline, loadConnection, ProcessState.Proxy, loadData, common);
+            if (download.CanCalculateTotalDownloadSize(id))
+            {
+                ProcessState.Total = download.CalculateTotalDownloadSize(id);
+            }
+            bool done = Step("pre device download", download.PreDeviceDownload(id))
+                        && Step("pre target download", download.PreTargetDownload(id))
+                        && Step("download", download.Download(id))
+                        && Step("post target download", download.PostTargetDownload(id))
+                        && Step("post device download", download.PostDeviceDownload(id));
+            download.Dispose();
+            var post = plugin as IPostDownload;
+            if (done && post != null)
+            {
+                post.Init(id, command, paths, headline, loadConnection, ProcessState.Proxy, loadData, common);
+                done = Step("post download check", post.Check(id)) && Step("post download action", post.DoAction(id));
+                post.Dispose();
+            }
+            check?.Dispose();
+            return done;
+        }
+
+        private bool Step(string name, bool result)
+        {
+            Steps.Add(name + (result ? "" : " failed"));
+            return result;
+        }
+
+        private sealed class ConfigurationOf
+        {
+            public string ConfigurationType { get; set; }
+            public IOamLocalBoard Board { get; set; }
+            public string Name { get; set; }
+            public string DisplayName { get { return Name; } }
+        }
+
+        private sealed class NodeOf
+        {
+            public IAddress Address { get; set; }
+            public IOamConfiguration Configuration { get; set; }
+        }
+
+        private sealed class ConnectionOf
+        {
+            public INode Node { get; set; }
+            public string Id { get { return Node.Address.Identifier; } }
+            public void Disconnect() { }
+            public void Dispose() { }
+        }
+
+        private sealed class LoadConnectionOf
+        {
+            public ICoreObject OfflineTarget { get; set; }
+            public string ConnectionType { get; set; }
+            public IConnection Connection { get; set; }
+            public IList<string> ConnectionTypes { get { return new List<string> { ConnectionType }; } }
+            public IConnection GetConnectionOfConnectionType(string connectionType) { return connectionType == ConnectionType ? Connection : null; }
+        }
+
+        private sealed class LoadDataOf
+        {
+            public string LoadType { get; set; }
+            public object BusinessLogicLoadInfo { get; set; }
+        }
+
+        private sealed class MessagePaths
+        {
+            private readonly HmiProjectStandIn m_Project;
+            public MessagePaths(HmiProjectStandIn project) { m_Project = project; }
+            public DisplayStrategy DisplayStrategy { get { return default(DisplayStrategy); } }
+            public IFeedbackContext FeedbackContext { get { return m_Project.Feedback.DefaultContext; } }
+            public IMessageCell GetMessageCell(IBrowsable target) { return null; }
+        }
+
+        /// <summary>The process state of the load: action texts shown and the progress against the total size.</summary>
+        public sealed class ProcessStateOfLoad
+        {
+            public readonly List<string> Shown = new List<string>();
+            public ProcessStateOfLoad() { Proxy = StandInProxy.Create<IDomainServiceProcessState>(this); }
+            public IDomainServiceProcessState Proxy { get; private set; }
+            public long Total { get; set; }
+            public long Progress { get; private set; }
+            public event Siemens.Welrator.Hmi.Transfer.TransferProxies.ProcessStateEventHandler ProcessStateChangedEvent;
+            public void IncreaseProgressValue(IDownload downloadBL, long value) { Progress += value; }
+            public string ActionInfo { get { return Shown.LastOrDefault(); } set { Shown.Add(value); } }
+            public Siemens.Automation.Basics.Browsing.ProcessState ActualProcessState { get { return Siemens.Automation.Basics.Browsing.ProcessState.Ok; } }
+        }
+
+        /// <summary>The load message tree: category lines holding messages; messages in a red state stop the load.</summary>
+        public sealed class Headline
+        {
+            public readonly List<CategoryLine> Lines = new List<CategoryLine>();
+            public Headline() { Proxy = StandInProxy.Create<ILoadMessageHeadline>(this); }
+            public ILoadMessageHeadline Proxy { get; private set; }
+            public List<string> CategoryNames { get { return Lines.Select(l => l.Name).ToList(); } }
+            public IEnumerable<Message> Stopping { get { return Lines.SelectMany(l => l.Messages).Where(m => m.ReadyForLoad == LoadMessageStatus.red_Related || m.ReadyForLoad == LoadMessageStatus.Stopped); } }
+            public ILoadMessageCategoryLine LookForCategoryLine(string name) { return Lines.Where(l => l.Name == name).Select(l => l.Proxy).FirstOrDefault(); }
+            public ILoadMessageCategoryLine AddCategoryLine(string name, object order, string serviceId, object categoryId) { return LookForCategoryLine(name) ?? Add(name); }
+            public ILoadMessageCategoryLine AddCategoryLine(string name, string serviceId, string categoryId) { return LookForCategoryLine(name) ?? Add(name); }
+            public void RemoveCategoryLine(object line) { Lines.RemoveAll(l => ReferenceEquals(l.Proxy, line)); }
+            public ILoadMessage LookForMessage(object target, string serviceId, string messageId)
+            {
+                return Lines.SelectMany(l => l.Messages).Where(m => m.MessageId == messageId && Equals(m.Target, target)).Select(m => m.Proxy).FirstOrDefault();
+            }
+            private ILoadMessageCategoryLine Add(string name)
+            {
+                var line = new CategoryLine(name);
+                Lines.Add(line);
+                return line.Proxy;
+            }
+        }
+
+        public sealed class CategoryLine
+        {
+            public readonly List<Message> Messages = new List<Message>();
+            public CategoryLine(string name) { Name = name; Proxy = StandInProxy.Create<ILoadMessageCategoryLine>(this); }
+            public string Name { get; private set; }
+            public ILoadMessageCategoryLine Proxy { get; private set; }
+            public IList<ILoadMessage> LoadMessageList { get { return Messages.Select(m => m.Proxy).ToList(); } }
+            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, object parameters) { return Add(target, serviceId, messageId); }
+            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, string[] parameters, CheckAgain checkAgain) { return Add(target, serviceId, messageId); }
+            public void AddMessage(ILoadMessage message) { if (!Messages.Any(m => ReferenceEquals(m.Proxy, message))) Messages.Add((Message)StandInProxy.TargetOf(message)); }
+            public ILoadMessage LookForMessage(ICoreObject target, string serviceId, string messageId) { return Messages.Where(m => m.MessageId == messageId && Equals(m.Target, target)).Select(m => m.Proxy).FirstOrDefault(); }
+            private ILoadMessage Add(ICoreObject target, string serviceId, string messageId)
+            {
+                var message = new Message { Target = target, ServiceId = serviceId, MessageId = messageId, ReadyForLoad = LoadMessageStatus.green };
+                Messages.Add(message);
+                return message.Proxy;
+            }
+        }
+
+        /// <summary>A load message; the user's answer is its input value.</summary>
+        public sealed class Message
+        {
+            public Message() { Proxy = StandInProxy.Create<ILoadMessage>(this); }
+            public ILoadMessage Proxy { get; private set; }
+            public ICoreObject Target { get; set; }
+            public string ServiceId { get; set; }
+            public string MessageId { get; set; }
+            public string InputValue { get; set; }
+            public LoadMessageStatus ReadyForLoad { get; set; }
+            public void SetInputValue(string inputValue, bool notify) { InputValue = inputValue; }
+            public override string ToString() { return MessageId + (InputValue != null ? "=" + InputValue : "") + " (" + ReadyForLoad + ")"; }
+        }
+    }
+}

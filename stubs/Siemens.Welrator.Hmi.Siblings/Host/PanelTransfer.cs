@@ -1,0 +1,99 @@
+// Stand-in for the ES runtime's panel transfer and the panels behind it (part 011; a device: plain): the panel at an address is the folder <device root>/<address> (setting P011_DEVICE_ROOT, else p011-device in the temp folder); a download copies the device's compiled output into its "project" folder.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using Siemens.Automation.CommonServices.Diagnostics;
+using Siemens.Automation.DomainServices;
+using Siemens.Welrator.Hmi.Utah.Common.Base;
+using Siemens.Welrator.Hmi.Utah.Device;
+using Siemens.Welrator.HwConfiguration.Hmi.Model;
+
+namespace Siemens.Welrator.Hmi.Host
+{
+    /// <summary>The transfer of one device's compiled output to its panel: checked, sized, copied (all files, or the changed ones in a delta transfer).</summary>
+    public sealed partial class PanelTransfer
+    {
+        private readonly HmiProjectStandIn m_Project;
+        private readonly IHmiDevice m_Device;
+        private ILoadMessageHeadline m_Headline;
+        private IDownload m_DownloadBL;
+        private IDomainServiceProcessState m_ProcessState;
+        private Es2rtTransferType m_Mode;
+
+        public PanelTransfer(HmiProjectStandIn project, IHmiDevice device)
+        {
+            m_Project = project;
+            m_Device = device;
+        }
+
+        public static string DeviceRoot
+        {
+            get
+            {
+                string root = Environment.GetEnvironmentVariable("P011_DEVICE_ROOT");
+                return string.IsNullOrEmpty(root) ? Path.Combine(Path.GetTempPath(), "p011-device") : root;
+            }
+        }
+
+        /// <summary>The panel's folder at the device's transfer address (file transfer: the target folder itself).</summary>
+        public static string PanelFolder(IHmiDevice device)
+        {
+            if (device.TransferMode == TransferModeEnum.FILE) return device.FileTargetDir;
+            string address = device.TransferMode == TransferModeEnum.ETHERNET ? device.ComputerNameOrIP
+                           : device.TransferMode == TransferModeEnum.SERIAL || device.TransferMode == TransferModeEnum.PPISERIAL ? device.SerialPort
+                           : device.TransferMode == TransferModeEnum.MPI ? "MPI" + device.MPIAddress : device.TransferMode.ToString();
+            return Path.Combine(DeviceRoot, address ?? string.Empty);
+        }
+
+        private string Compiled { get { return Path.Combine(m_Project.DeviceFolder(m_Device.CoreObject), "Generates"); } }
+
+        private string[] CompiledFiles { get { return Directory.Exists(Compiled) ? Directory.GetFiles(Compiled) : new string[0]; } }
+
+        public void InitCheck(IMessagePathFactory msgPathFactory, ILoadMessageHeadline headline, Es2rtTransferType mode) { m_Headline = headline; m_Mode = mode; }
+
+        public void InitDownload(IDownload downloadBL, IMessagePathFactory msgPathFactory, IDomainServiceProcessState processState, ILoadMessageHeadline headline, Es2rtTransferType mode)
+        {
+            m_DownloadBL = downloadBL;
+            m_ProcessState = processState;
+            m_Headline = headline;
+            m_Mode = mode;
+        }
+
+        /// <summary>Stops the load (a red message) when nothing is compiled or no panel answers at the address.</summary>
+        public bool CheckAndModifyDownloadRequest(object options)
+        {
+            string problem = CompiledFiles.Length == 0 ? "TransferInfoFileNotFound" : !Directory.Exists(PanelFolder(m_Device)) ? "TRANSFER_CONNECTION_FAILURE" : null;
+            if (problem == null) return true;
+            ILoadMessage message = m_Headline.AddCategoryLine("HMI_TRANSFER_ERROR", 1000, "HmiDownloadFeedback", "HMI_TRANSFER_ERROR")
+                                             .AddMessage(m_Device.CoreObject, "HmiDownloadFeedback", problem, null);
+            message.ReadyForLoad = LoadMessageStatus.red_Related;
+            return false;
+        }
+
+        public bool CanCalculateTotalDownloadSize() { return true; }
+
+        public long CalculateTotalDownloadSize() { return CompiledFiles.Sum(f => new FileInfo(f).Length); }
+
+        public bool Download(string certificatePrivateKey)
+        {
+            string panel = PanelFolder(m_Device);
+            if (!Directory.Exists(panel)) return false;
+            string project = Path.Combine(panel, "project");
+            if (m_Mode != Es2rtTransferType.Incremental && Directory.Exists(project)) Directory.Delete(project, true);
+            Directory.CreateDirectory(project);
+            foreach (string file in CompiledFiles)
+            {
+                string target = Path.Combine(project, Path.GetFileName(file));
+                long length = new FileInfo(file).Length;
+                if (m_Mode == Es2rtTransferType.Incremental && File.Exists(target) && File.ReadAllBytes(target).SequenceEqual(File.ReadAllBytes(file))) continue;
+                m_ProcessState.ActionInfo = "Transferring " + Path.GetFileName(file);
+                File.Copy(file, target, true);
+                m_ProcessState.IncreaseProgressValue(m_DownloadBL, length);
+            }
+            return true;
+        }
+
+        public void CleanUp() { }
+    }
+}
