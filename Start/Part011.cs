@@ -169,6 +169,68 @@ namespace Start
             return done ? 0 : 1;
         }
 
+        /// <summary>The user at the folder dialog: picks the folder and presses OK as soon as the dialog shows.</summary>
+        public static void AnswerFolderDialog(string folder)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (sender, e) =>
+            {
+                foreach (System.Windows.Forms.Form form in System.Windows.Forms.Application.OpenForms)
+                {
+                    var dialog = form.GetType().GetField("owner", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)?.GetValue(form) as System.Windows.Forms.FolderBrowserDialog;
+                    var ok = Controls(form).OfType<System.Windows.Forms.Button>().FirstOrDefault(b => b.DialogResult == System.Windows.Forms.DialogResult.OK || b.Text == "OK");
+                    if (dialog == null || ok == null) continue;
+                    timer.Stop();
+                    dialog.SelectedPath = folder;
+                    ok.PerformClick();
+                    return;
+                }
+            };
+            timer.Start();
+        }
+
+        private static IEnumerable<System.Windows.Forms.Control> Controls(System.Windows.Forms.Control parent)
+        {
+            foreach (System.Windows.Forms.Control child in parent.Controls)
+            {
+                yield return child;
+                foreach (System.Windows.Forms.Control grandChild in Controls(child))
+                    yield return grandChild;
+            }
+        }
+
+        /// <summary>"Hmi.OfflineTransfer" of a device through the command processor, the folder chosen by the user; the load service runs "HmiOffline" loads through the offline download service.</summary>
+        public static LoadServiceStandIn OfflineTransfer(HmiProjectStandIn project, HmiDeviceStandIn device, string folder)
+        {
+            var load = new LoadServiceStandIn(project);
+            load.LoadTypes["HmiOffline"] = project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.OfflineDownloadService, " + Assembly011);
+            project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService, " + Assembly011);
+            AnswerFolderDialog(folder);
+            project.CommandProcessor.Execute(project.CommandProcessor.CreateCommand("Hmi.OfflineTransfer", new System.Collections.ArrayList { device["ApplicationData"] }));
+            return load;
+        }
+
+        private static int OfflineCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.ETHERNET);
+            device["RuntimeCompilerFamily"] = "PcRT";
+            LoadServiceStandIn load = OfflineTransfer(project, device, Path.GetFullPath(a[3]));
+            foreach (string compiled in project.Compiler.Compiled)
+                Console.WriteLine("compiled: " + compiled);
+            foreach (string step in load.Steps)
+                Console.WriteLine("step: " + step);
+            foreach (var line in load.Messages.Lines)
+                foreach (var message in line.Messages)
+                    Console.WriteLine("load message: " + line.Name + " " + message);
+            string target = Path.Combine(Path.GetFullPath(a[3]), a[2]);
+            if (Directory.Exists(target))
+                foreach (string file in Directory.GetFiles(target))
+                    Console.WriteLine("written: " + Path.Combine(a[2], Path.GetFileName(file)) + " " + new FileInfo(file).Length + " bytes");
+            Console.WriteLine(load.LastResult ? "offline transfer done" : "offline transfer failed");
+            return load.LastResult ? 0 : 1;
+        }
+
         static void Register()
         {
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
@@ -254,6 +316,7 @@ namespace Start
             });
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
             Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA]", "011: download of a compiled comfort panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
+            Program.Add("p011-offline", "<install> <project> <device> <folder>", "011: offline transfer of a compiled PC station to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {
                 IRuntimeCompilerFamilyData data = RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(a[0]);

@@ -109,6 +109,25 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void OfflineTransferWritesTheCompiledStationIntoTheChosenFolder()
+        {
+            HmiDeviceStandIn station;
+            HmiProjectStandIn project = Project(NewFolder(), 100, out station);
+            station["RuntimeCompilerFamily"] = "PcRT";
+            string folder = NewFolder();
+            LoadServiceStandIn load = global::Start.Part011.OfflineTransfer(project, station, folder);
+            Assert.True(load.LastResult);
+            Assert.Equal(new[] { "Recipe1.csv", "pdata.fwc" }, Directory.GetFiles(Path.Combine(folder, "Panel_1")).Select(Path.GetFileName).OrderBy(n => n, StringComparer.Ordinal).ToArray());
+            Assert.Equal("HmiOffline", (string)load.CurrentCommand.Arguments["LoadTypes"]);
+
+            File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "pdata.fwc"));
+            File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "Recipe1.csv"));
+            load = global::Start.Part011.OfflineTransfer(project, station, NewFolder());
+            Assert.False(load.LastResult);
+            Assert.Equal("TransferInfoFileNotFound", load.Messages.Stopping.Single().MessageId);
+        }
+
+        [Fact]
         public void BackupAndImageFilesAreRecognisedByNameAndSignature()
         {
             var comfortBackup = new ComfortBackupFileValidator();

@@ -148,9 +148,13 @@ namespace Siemens.Welrator.Hmi.Host
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Utah.Framework.ConfigurationService", new Configuration().Dlc<IConfiguration>, DlcMode.Singleton, typeof(IConfiguration));
             WorkingContext.Load("Siemens.Automation.ObjectFrame.CoreContext");
             CommandProcessor.AddTarget(StandInProxy.Create<ICommandTarget>(Compiler));
+            CommandProcessor.AddTarget(StandInProxy.Create<ICommandTarget>(new LoadCommands(this)));
         }
 
         public readonly List<HmiDeviceStandIn> Devices = new List<HmiDeviceStandIn>();
+
+        /// <summary>The host's load service of the project.</summary>
+        public LoadServiceStandIn LoadService { get; set; }
 
         /// <summary>Adds an HMI device: its application data object linked to its device data object, which holds the device as business logic.</summary>
         public HmiDeviceStandIn AddDevice(string name)
@@ -187,6 +191,15 @@ namespace Siemens.Welrator.Hmi.Host
         public string DeviceFolder(ICoreObject device)
         {
             return Path.Combine(ProjectFolder, device.GetName());
+        }
+
+        /// <summary>The load commands the host's load service executes.</summary>
+        private sealed class LoadCommands
+        {
+            private readonly HmiProjectStandIn m_Project;
+            public LoadCommands(HmiProjectStandIn project) { m_Project = project; }
+            public bool IsResponsible(ICommand command) { return command.CommandID == "Application.Download" && m_Project.LoadService != null; }
+            public CommandResult Execute(ICommand command) { return m_Project.LoadService.Execute(command); }
         }
 
         private sealed class Installation

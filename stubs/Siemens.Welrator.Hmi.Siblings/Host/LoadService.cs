@@ -25,7 +25,32 @@ namespace Siemens.Welrator.Hmi.Host
         public readonly Headline Messages = new Headline();
         public readonly ProcessStateOfLoad ProcessState = new ProcessStateOfLoad();
 
-        public LoadServiceStandIn(HmiProjectStandIn project) { m_Project = project; }
+        public LoadServiceStandIn(HmiProjectStandIn project)
+        {
+            m_Project = project;
+            project.LoadService = this;
+        }
+
+        /// <summary>The plug-in DLC that serves each load type.</summary>
+        public readonly Dictionary<string, IDlc> LoadTypes = new Dictionary<string, IDlc>();
+
+        /// <summary>The download command being run (its arguments tell an offline transfer and its target folder).</summary>
+        public ICommand CurrentCommand { get; private set; }
+
+        public bool LastResult { get; private set; }
+
+        /// <summary>"Application.Download": each command object downloaded through the DLC of the load type the arguments name.</summary>
+        public CommandResult Execute(ICommand command)
+        {
+            var loadType = (string)command.Arguments["LoadTypes"];
+            IDlc plugin;
+            LastResult = LoadTypes.TryGetValue(loadType, out plugin);
+            foreach (ICoreObject target in ((IEnumerable)command.CommandObjects).OfType<ICoreObject>().ToList())
+            {
+                LastResult &= Run(plugin, command, target, null, null, loadType);
+            }
+            return command.CommandResult;
+        }
 
         /// <summary>A configuration of a board, as the online access makes it for a configuration type of a custom service.</summary>
         public static IOamConfiguration Configuration(string configurationType, IOamLocalBoard board)
@@ -44,6 +69,12 @@ namespace Siemens.Welrator.Hmi.Host
         public bool Download(IDlc plugin, ICoreObject target, string connectionType, IConnection connection, string loadType, NameObjectCollection arguments)
         {
             ICommand command = m_Project.CommandProcessor.CreateCommand("Application.Download", new ArrayList { target }, arguments);
+            return LastResult = Run(plugin, command, target, connectionType, connection, loadType);
+        }
+
+        private bool Run(IDlc plugin, ICommand command, ICoreObject target, string connectionType, IConnection connection, string loadType)
+        {
+            CurrentCommand = command;
             var loadConnection = StandInProxy.Create<ILoadConnection>(new LoadConnectionOf { OfflineTarget = target, ConnectionType = connectionType, Connection = connection });
             var loadData = StandInProxy.Create<ILoadData>(new LoadDataOf { LoadType = loadType });
             var common = StandInProxy.Create<ILoadCommonData>(new object());

@@ -1,8 +1,9 @@
-// Stand-in for the ES runtime's panel transfer and the panels behind it (part 011; a device: plain): the panel at an address is the folder <device root>/<address> (setting P011_DEVICE_ROOT, else p011-device in the temp folder); a download copies the device's compiled output into its "project" folder.
+// Stand-in for the ES runtime's panel transfer and the panels behind it (part 011; a device: plain): the panel at an address is the folder <device root>/<address> (setting P011_DEVICE_ROOT, else p011-device in the temp folder); a download copies the device's compiled output into its "project" folder; an offline transfer into a folder named after the device in the folder the user chose.
 using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices.Diagnostics;
 using Siemens.Automation.DomainServices;
 using Siemens.Welrator.Hmi.Utah.Common.Base;
@@ -46,6 +47,20 @@ namespace Siemens.Welrator.Hmi.Host
             return Path.Combine(DeviceRoot, address ?? string.Empty);
         }
 
+        /// <summary>An offline transfer goes to the folder the user chose for it, into a folder named after the device.</summary>
+        private string OfflineFolder
+        {
+            get
+            {
+                ICommand command = m_Project.LoadService != null ? m_Project.LoadService.CurrentCommand : null;
+                return command != null && true.Equals(command.Arguments["OfflineTransfer"]) ? (string)command.Arguments["TargetPath"] : null;
+            }
+        }
+
+        private string Panel { get { return OfflineFolder ?? PanelFolder(m_Device); } }
+
+        private string ProjectOnPanel { get { return OfflineFolder != null ? Path.Combine(OfflineFolder, m_Device.HmiStationName) : Path.Combine(Panel, "project"); } }
+
         private string Compiled { get { return Path.Combine(m_Project.DeviceFolder(m_Device.CoreObject), "Generates"); } }
 
         private string[] CompiledFiles { get { return Directory.Exists(Compiled) ? Directory.GetFiles(Compiled) : new string[0]; } }
@@ -63,7 +78,7 @@ namespace Siemens.Welrator.Hmi.Host
         /// <summary>Stops the load (a red message) when nothing is compiled or no panel answers at the address.</summary>
         public bool CheckAndModifyDownloadRequest(object options)
         {
-            string problem = CompiledFiles.Length == 0 ? "TransferInfoFileNotFound" : !Directory.Exists(PanelFolder(m_Device)) ? "TRANSFER_CONNECTION_FAILURE" : null;
+            string problem = CompiledFiles.Length == 0 ? "TransferInfoFileNotFound" : !Directory.Exists(Panel) ? "TRANSFER_CONNECTION_FAILURE" : null;
             if (problem == null) return true;
             ILoadMessage message = m_Headline.AddCategoryLine("HMI_TRANSFER_ERROR", 1000, "HmiDownloadFeedback", "HMI_TRANSFER_ERROR")
                                              .AddMessage(m_Device.CoreObject, "HmiDownloadFeedback", problem, null);
@@ -77,9 +92,8 @@ namespace Siemens.Welrator.Hmi.Host
 
         public bool Download(string certificatePrivateKey)
         {
-            string panel = PanelFolder(m_Device);
-            if (!Directory.Exists(panel)) return false;
-            string project = Path.Combine(panel, "project");
+            if (!Directory.Exists(Panel)) return false;
+            string project = ProjectOnPanel;
             if (m_Mode != Es2rtTransferType.Incremental && Directory.Exists(project)) Directory.Delete(project, true);
             Directory.CreateDirectory(project);
             foreach (string file in CompiledFiles)
