@@ -3,7 +3,16 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using System.Xml;
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.HwConfiguration.Online.Model;
 using Siemens.Welrator.Lang.BlockLogic;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
+using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.RidService;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView;
 using Siemens.Welrator.PlcLanguages.Online.RidService;
@@ -29,6 +38,80 @@ namespace Start
             public Version GetESLanguageLevel(params object[] args) { return m_LanguageLevel; }
             public bool HardwareOBsUseStandardRid(params object[] args) { return m_HardwareOBsUseStandardRid; }
             public dynamic GetSupportedCompileUnitLanguages(params object[] args) { return new string[0]; }
+        }
+
+        /// <summary>A project with one PLC that uses the given cultures (the first is the project language).</summary>
+        public static ICoreObject Project(params string[] cultures)
+        {
+            ICoreContext context = StandInCoreContext.Create();
+            foreach (var culture in cultures)
+                ((StandInCoreContext)StandInProxy.TargetOf(context)).GetCultureManager().AddUsedCulture(CultureInfo.GetCultureInfo(culture));
+            return GeneratedCodeHelper.CreateInstance(context, S7ControllerTargetData.TypeId);
+        }
+
+        /// <summary>
+        /// The explanation 014 gives for the compare state of a PLC's objects: the project (compatibility) version of the offline
+        /// PLC against the one the PLC device was loaded with (none: the PLC is not online).
+        /// </summary>
+        public static CompareStateExplanation StateExplanation(string offlineVersion, string onlineVersion)
+        {
+            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Tia, "Project");
+            IDlc coreContext = StandInCoreContext.CreateDlc();
+            coreContext.Attach(workingContext);
+            var targetInfo = new StandInTargetInfoCache();
+            var onlineService = new StandInSplOnlineService();
+            workingContext.AddCommonService<ITargetInfoCache>(targetInfo);
+            workingContext.AddCommonService<ISplOnlineService>(onlineService);
+
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance((ICoreContext)coreContext, S7ControllerTargetData.TypeId);
+            ((StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(plc)).SetCompatibilityVersion(Version.Parse(offlineVersion));
+            if (onlineVersion != null)
+            {
+                ICoreObject device = GeneratedCodeHelper.CreateInstance((ICoreContext)coreContext, S7ControllerOnlineTargetData.TypeId);
+                ((StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(device)).SetCompatibilityVersion(Version.Parse(onlineVersion));
+                onlineService.Pair(plc, device);
+            }
+            return new OnlineOfflineCompareStateExplanationProvider(plc).GetStateExplanation();
+        }
+
+        /// <summary>The PLC a block reports: its feature sets.</summary>
+        public sealed class StandInPlc
+        {
+            public FeatureSetProvider FeatureSetProvider { get; set; }
+            public bool IsClassicPLC { get; set; }
+        }
+
+        /// <summary>Code-level diff of two blocks through 014's block comparer: equality, the network pairs and each pair's edit scripts.</summary>
+        public static List<string> CodeDiff(string sourceText, string targetText, params string[] options)
+        {
+            ICoreObject plc = Project("en-US", "de-DE");
+            IFeedbackContext feedback = new StandInFeedbackService().DefaultContext;
+            var source = StandInCodeBlock.FromText(sourceText, plc);
+            var target = StandInCodeBlock.FromText(targetText, plc);
+            foreach (var block in new[] { source, target })
+            {
+                block.FeedbackContext = feedback;
+                block.PLC = new StandInPlc { FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(15, 1), true)) };
+            }
+            IBlockComparer comparer = new S7CodeBlockComparer();
+            NameObjectCollection comparison = null;
+            if (options.Length > 0)
+            {
+                comparison = new NameObjectCollection();
+                foreach (var option in options)
+                    comparison.Add(option, true);
+            }
+            var lines = new List<string>();
+            bool equal = comparer.CompareBlocks(new StandInElementFactory(source), new StandInElementFactory(target), comparison);
+            lines.Add("equal: " + equal);
+            foreach (INetworkPair pair in comparer.NetworkPairs)
+            {
+                lines.Add("network " + pair.SourceNetwork + " <-> " + pair.TargetNetwork);
+                foreach (EditScript script in comparer.CompareNetworks(pair))
+                    lines.Add("  " + script.Reason + " source " + (script.SourceObject ?? "-") + " target " + (script.TargetObject ?? "-")
+                        + ": " + (script.Description == null ? "" : script.Description.Text));
+            }
+            return lines;
         }
 
         /// <summary>The runtime-id service 014 picks for a controller of this language level.</summary>
@@ -78,6 +161,21 @@ namespace Start
             {
                 foreach (var line in DetailedView(a[0]))
                     Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-codediff", "<source block file> <target block file> [comparison option...]",
+                "014: code-level compare of two blocks (first line <class> <number> <language> <modified>, then NETWORK [title] and code lines): networks matched, lines diffed, edit scripts", a =>
+            {
+                foreach (var line in CodeDiff(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-explanation", "<offline PLC project version> [<PLC device project version>]",
+                "014: the explanation of the online/offline compare state by the project versions of the PLC and the PLC device", a =>
+            {
+                Console.WriteLine(StateExplanation(a[0], a.Length > 1 ? a[1] : null));
                 return 0;
             });
 

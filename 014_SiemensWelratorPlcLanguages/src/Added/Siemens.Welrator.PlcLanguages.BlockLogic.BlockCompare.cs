@@ -189,7 +189,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
     public partial class Helper2
     {
-        public static dynamic GetCultures(params object[] args) => null;
+        /// <summary>The cultures of the project a target lives in, from the culture manager of its context (the cultures in use;
+        /// the project keeps no others apart).</summary>
+        public static IEnumerable<System.Globalization.CultureInfo> GetCultures(ICoreObject target, bool usedCultures)
+        {
+            IEnumerable<System.Globalization.CultureInfo> cultures = target.Context.GetCultureManager().GetUsedCultures();
+            return cultures;
+        }
         public static dynamic GetSafetyBlockChecksum(params object[] args) => null;
         public static dynamic GetSafetyBlockChecksum(object arg0, out int arg1) { arg1 = default; return default; }
     }

@@ -110,7 +110,8 @@ namespace Siemens.Welrator
         public static dynamic SetTitle(this global::Siemens.Automation.CommonServices.IFeedbackContext self, object arg0, object arg1) { return default; }
         public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref string arg0) { return default; }
         public static bool TryGetCommonObjectId(this global::Siemens.Welrator.Lang.SwTarget.DOLExternal.ICommonObjectIdService self, object arg0, object arg1, out dynamic arg2) { arg2 = default; return default; }
-        public static dynamic Log(this global::Siemens.Automation.CommonServices.IFeedbackContext self, object arg0, object arg1, object arg2, object arg3, object arg4) { return default; }
+        /// <summary>Logging with message attributes and no parent cell.</summary>
+        public static global::Siemens.Automation.CommonServices.IMessageCell Log(this global::Siemens.Automation.CommonServices.IFeedbackContext self, string serviceId, string messageId, global::Siemens.Automation.CommonServices.DisplayStrategy displayStrategy, global::Siemens.Automation.CommonServices.MessageCellParameters parameters, object attributes) { return self.Log(serviceId, messageId, displayStrategy, parameters, attributes, null); }
         public static dynamic MultiLanguageString(this global::Siemens.Automation.Basics.MultiLanguageString self, object arg0, object arg1, object arg2, object arg3) { return default; }
         public static dynamic GetRelatedObjects(this global::Siemens.Automation.Basics.Browsing.IBrowsable self, object arg0) { return default; }
         public static dynamic GetIECPLExpandoData(this global::Siemens.Automation.ObjectFrame.ICoreObject self) { return default; }

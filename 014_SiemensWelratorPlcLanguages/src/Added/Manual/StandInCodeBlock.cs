@@ -1,0 +1,122 @@
+// Stand-in (part 014): a code block as the block editors' object model hands it to the block comparers: header, time stamps,
+// compile units (networks) and an element factory giving the compare elements of a network (SCL lines).
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.Linq;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.Lang;
+using Siemens.Welrator.Lang.Model.Blocks;
+using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare._DetailedComparison._SCLComparison;
+
+namespace Siemens.Welrator.PlcLanguages.BlockLogic
+{
+    /// <summary>A code block of a PLC.</summary>
+    public sealed class StandInCodeBlock : ICodeBlock
+    {
+        public dynamic Number { get; set; }
+        public dynamic TimeStamps { get; set; } = new StandInBlockTimeStamps();
+        public dynamic Header { get; set; } = new StandInBlockHeader();
+        public dynamic FeedbackContext { get; set; }
+        public dynamic Blocktype { get; set; }
+        public dynamic FlushFlag { get; set; }
+        public dynamic IdentManager { get; set; }
+        public dynamic PLC { get; set; }
+        public dynamic CoreObject { get; set; }
+        public dynamic Language { get; set; }
+        public dynamic ControllerTarget { get; set; }
+        public dynamic LoadableBinary { get; set; }
+        public dynamic BlockInterface { get; set; }
+        public dynamic CompileUnits { get; set; } = new List<StandInNetwork>();
+        public dynamic WorkingContext { get; set; }
+        public bool Online { get; set; }
+        public bool ClassicTargetContext { get; set; }
+
+        /// <summary>
+        /// A code block of a PLC as its editor saves it as text: a first line "&lt;block class&gt; &lt;number&gt; &lt;language&gt; &lt;code modified&gt;",
+        /// then "NETWORK [title]" lines, each followed by the network's code lines.
+        /// </summary>
+        public static StandInCodeBlock FromText(string text, ICoreObject plc)
+        {
+            string[] lines = text.Replace("\r", "").Split('\n');
+            string[] head = lines[0].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
+            var language = (ProgrammingLanguage)Enum.Parse(typeof(ProgrammingLanguage), head[2]);
+            DateTime modified = DateTime.Parse(head[3], CultureInfo.InvariantCulture);
+            var block = new StandInCodeBlock
+            {
+                Blocktype = (BlockClass)Enum.Parse(typeof(BlockClass), head[0]),
+                Number = int.Parse(head[1]),
+                Language = language,
+                ControllerTarget = plc,
+                CoreObject = GeneratedCodeHelper.CreateInstance(plc.Context, CodeBlockData.TypeId, plc),
+                TimeStamps = new StandInBlockTimeStamps { CodeModified = modified, LoadRelevantModified = modified },
+            };
+            var networks = (List<StandInNetwork>)block.CompileUnits;
+            foreach (string line in lines.Skip(1).Where(l => l.Trim().Length > 0))
+            {
+                if (line.StartsWith("NETWORK", StringComparison.Ordinal))
+                    networks.Add(new StandInNetwork { ProgrammingLanguage = language, Title = line.Substring(7).Trim() });
+                else
+                    networks.Last().Lines.Add(line);
+            }
+            return block;
+        }
+
+        public dynamic DlcLocater(params object[] args) { return null; }
+        public bool IsOnlineBlock(params object[] args) { return Online; }
+        public bool IsClassicTargetContext(params object[] args) { return ClassicTargetContext; }
+        public dynamic GetLanguageService(params object[] args) { return null; }
+        public T GetService<T>(params object[] args) { return this is T ? (T)(object)this : default(T); }
+    }
+
+    public sealed class StandInBlockHeader
+    {
+        public string Title { get; set; }
+        public string Comment { get; set; }
+        public string Author { get; set; }
+        public string Family { get; set; }
+        public string Version { get; set; }
+        public string HeaderName { get; set; }
+    }
+
+    public sealed class StandInBlockTimeStamps
+    {
+        public DateTime CodeModified { get; set; }
+        public DateTime LoadRelevantModified { get; set; }
+        public DateTime InterfaceModified { get; set; }
+        public DateTime Modified { get; set; }
+    }
+
+    /// <summary>One network (compile unit) and its code lines.</summary>
+    public sealed class StandInNetwork : IElementCommentDictionary
+    {
+        public ProgrammingLanguage ProgrammingLanguage { get; set; }
+        public string Title { get; set; }
+        public string Comment { get; set; }
+        public List<string> Lines { get; } = new List<string>();
+    }
+
+    /// <summary>One SCL line as the SCL editor exports it for a compare.</summary>
+    public sealed class StandInSclLine : ISCLCompareElement
+    {
+        public dynamic Text { get; set; }
+        public dynamic ID { get; set; }
+    }
+
+    /// <summary>The element factory of a block: the compare elements of one of its networks.</summary>
+    public sealed class StandInElementFactory : IElementFactory
+    {
+        public StandInElementFactory(StandInCodeBlock block) { Block = block; }
+
+        public dynamic Block { get; set; }
+
+        public dynamic GetElements(params object[] args)
+        {
+            var network = (StandInNetwork)args[0];
+            int index = ((List<StandInNetwork>)Block.CompileUnits).IndexOf(network) + 1;
+            return network.Lines.Select((line, i) => new StandInSclLine { Text = line, ID = index + "." + (i + 1) }).ToList();
+        }
+    }
+}

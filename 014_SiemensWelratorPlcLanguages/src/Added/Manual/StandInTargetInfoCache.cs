@@ -1,0 +1,48 @@
+// Stand-in (part 014): the target info cache of a project: per controller target (offline PLC or PLC device) the target info
+// it was read with, such as the compatibility (project) version of its software.
+using System;
+using System.Collections.Generic;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+
+namespace Siemens.Welrator.PlcLanguages.BlockLogic
+{
+    public sealed class StandInTargetInfoCache : ITargetInfoCache
+    {
+        private readonly Dictionary<object, StandInTargetInfoContainer> m_Containers = new Dictionary<object, StandInTargetInfoContainer>();
+
+        /// <summary>The target info of a target (made empty on first use).</summary>
+        public dynamic GetTargetInfoContainer(params object[] args)
+        {
+            object target = StandInProxy.TargetOf(args[0]);
+            StandInTargetInfoContainer container;
+            if (!m_Containers.TryGetValue(target, out container))
+                m_Containers[target] = container = new StandInTargetInfoContainer();
+            return container;
+        }
+    }
+
+    public sealed class StandInTargetInfoContainer : ITargetInfoContainer
+    {
+        public dynamic VersionInfo { get; set; }
+        public dynamic CompatibilityVersion { get; set; } = new StandInCompatibilityVersion(new Version());
+        public event TargetInfoChanged TargetInfoChanged;
+
+        /// <summary>The target info was read again with another compatibility version.</summary>
+        public void SetCompatibilityVersion(Version version)
+        {
+            CompatibilityVersion = new StandInCompatibilityVersion(version);
+            TargetInfoChanged?.Invoke();
+        }
+    }
+
+    /// <summary>A compatibility version as the target info holds it.</summary>
+    public sealed class StandInCompatibilityVersion
+    {
+        private readonly Version m_Version;
+
+        public StandInCompatibilityVersion(Version version) { m_Version = version; }
+
+        public Version ToVersion() { return m_Version; }
+    }
+}
