@@ -231,6 +231,31 @@ namespace Start
             return load.LastResult ? 0 : 1;
         }
 
+        /// <summary>Runs a command of the maintenance service on a device's application data through the command processor (arguments as name=value).</summary>
+        public static void MaintenanceCommand(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, params string[] arguments)
+        {
+            project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.MaintenanceService, " + Assembly011);
+            var collection = new NameObjectCollection();
+            foreach (string argument in arguments)
+                collection.Add(argument.Substring(0, argument.IndexOf('=')), argument.Substring(argument.IndexOf('=') + 1));
+            if (commandId == "Hmi.StopRuntime")
+                collection.Add("Device", device["ApplicationData"]);
+            project.CommandProcessor.Execute(project.CommandProcessor.CreateCommand(commandId, new System.Collections.ArrayList { device["ApplicationData"] }, collection));
+        }
+
+        private static int SimulateCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.ETHERNET);
+            MaintenanceCommand(project, device, "Hmi.Simulate", a.Skip(3).Select(s => "Simulation=" + s).ToArray());
+            foreach (string compiled in project.Compiler.Compiled)
+                Console.WriteLine("compiled: " + compiled);
+            Console.WriteLine("simulation: " + (device["Simulation"] ?? "not running"));
+            MaintenanceCommand(project, device, "Hmi.StopRuntime");
+            Console.WriteLine("after stop: " + (device["Simulation"] ?? "not running"));
+            return 0;
+        }
+
         static void Register()
         {
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
@@ -317,6 +342,7 @@ namespace Start
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
             Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA]", "011: download of a compiled comfort panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
             Program.Add("p011-offline", "<install> <project> <device> <folder>", "011: offline transfer of a compiled PC station to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
+            Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT]", "011: starts the simulation of a comfort panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {
                 IRuntimeCompilerFamilyData data = RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(a[0]);

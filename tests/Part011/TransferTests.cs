@@ -128,6 +128,23 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void SimulationStartsAfterACleanCompileThroughTheFamilysSimulatorAndStops()
+        {
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = Project(NewFolder(), 100, out panel);
+            global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate", "Simulation=SCRIPT");
+            Assert.StartsWith("SimulationScript on ", (string)panel["Simulation"]);
+            global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.StopRuntime");
+            Assert.Null(panel["Simulation"]);
+
+            File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "pdata.fwc"));
+            File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "Recipe1.csv"));
+            global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate");
+            Assert.Null(panel["Simulation"]);
+            Assert.Equal("Panel_1 (no compiled output)", project.Compiler.Compiled.Last());
+        }
+
+        [Fact]
         public void BackupAndImageFilesAreRecognisedByNameAndSignature()
         {
             var comfortBackup = new ComfortBackupFileValidator();

@@ -28,12 +28,26 @@ namespace Siemens.Automation.ObjectFrame.Private
             }
             return CreateObject(new TypeId(id), parent);
         }
+
+        /// <summary>The object of an id (null when the project holds none).</summary>
+        public ICoreObject LookupInstance(ObjectId objectId)
+        {
+            StandInCoreObject found = Objects.FirstOrDefault(o => !o.IsDeleted && o.HasId(objectId));
+            return found != null ? found.Proxy : null;
+        }
     }
 
     public sealed partial class StandInCoreObject : IWorkingContextProvider
     {
         /// <summary>The working context of the project the object belongs to.</summary>
         public IWorkingContext WorkingContext { get { return GetWorkingContext(); } }
+
+        private ObjectId m_Id;
+
+        /// <summary>The object's id in its project.</summary>
+        public ObjectId Id { get { return m_Id ?? (m_Id = new ObjectId()); } }
+
+        internal bool HasId(ObjectId objectId) { return m_Id != null && ReferenceEquals(m_Id, objectId); }
 
         /// <summary>The business logic objects registered on the object, by cookie.</summary>
         public IEnumerable<object> GetBusinessLogicObjects() { return BusinessLogic.Values.ToList(); }

@@ -3,10 +3,11 @@ namespace Siemens.Welrator.HwConfiguration.Hmi.Model
 {
     public enum CompileReturnValue
     {
+        // Part 011: the result of a compile is read under two names each (same value).
         OK,
         OnlyWarnings,
-        AllOK,
-        WarningsOccurred,
+        AllOK = OK,
+        WarningsOccurred = OnlyWarnings,
         Error,
     }
 }
