@@ -1,3 +1,4 @@
+extern alias siblings;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -10,6 +11,8 @@ using Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck;
 using Siemens.Welrator.Lang.Consistency.Consistency;
 using Siemens.Welrator.Lang.Consistency.MessageOverview;
 using Siemens.Welrator.PlcLanguages.Consistency;
+using System.IO;
+using Siemens.Automation.CommonServices.FeedbackService;
 
 namespace Start
 {
@@ -55,6 +58,14 @@ namespace Start
                 }
                 return 0;
             });
+            Program.Add("p013-check", "<project file> <object name> ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags) and print the result, the message tree, the output window and the log file", a =>
+                RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistency", a[0], a.Skip(1), ConfirmationResult.Cancel));
+            Program.Add("p013-repair", "<project file> <object name> ...", "013: check and repair the selected objects of a project (the user agrees to the repair disclaimer); a repair that fails is rolled back", a =>
+                RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistencyAndRepair", a[0], a.Skip(1), ConfirmationResult.Ok));
+            Program.Add("p013-pe-check", "<project file> <object name> ...", "013: the program editor's check of the selected objects; the findings go to the editor's check output", a =>
+                RunEditorCommand("IECPL.Consistency.PECheckConsistency", a[0], a.Skip(1)));
+            Program.Add("p013-pe-repair", "<project file> <object name> ...", "013: the program editor's check and repair of the selected objects; the findings go to the editor's check output", a =>
+                RunEditorCommand("IECPL.Consistency.PECheckConsistencyAndRepair", a[0], a.Skip(1)));
             Program.Add("p013-transaction", "[project path]", "013: the transaction checks the framework offers the host: a low- and a high-level proxy per check with transaction messages in the catalogue", a =>
             {
                 WorkingContext context = CreateCheckContext(new MemorySettingsService());
@@ -70,6 +81,58 @@ namespace Start
                 registration.Detach();
                 return checks.Count == 0 ? 1 : 0;
             });
+        }
+
+        /// <summary>Runs a consistency command of the consistency target on the named objects of a new project, as the
+        /// host does when the user picks it on a selection, and prints what it reports.</summary>
+        internal static int RunConsistencyCommand(string commandId, string projectFile, IEnumerable<string> selected, ConfirmationResult answer)
+        {
+            var project = new Part013Project(projectFile);
+            project.Output.Answer = answer;
+            ICommand command = project.Execute(commandId, selected.ToArray());
+            CommandResult result = command.CommandResult;
+            Console.WriteLine(commandId + ": " + result.ReturnCode);
+            var checkResult = result.ReturnValue as CheckAndRepairResult;
+            if (checkResult != null)
+            {
+                Console.WriteLine("result " + checkResult.Result + (checkResult.ExceptionOccuredDuringRepair ? ", exception during repair" : ""));
+                PrintMessage(checkResult.RootMessage, "  ");
+            }
+            else
+            {
+                Console.WriteLine("return value " + result.ReturnValue);
+            }
+            Console.WriteLine("output window:");
+            foreach (string line in project.Output.Lines()) Console.WriteLine("  " + line);
+            foreach (string log in Directory.GetFiles(Path.GetDirectoryName(Path.GetDirectoryName(Path.GetFullPath(projectFile))), "*_SPL_check*.txt").OrderBy(f => File.GetLastWriteTimeUtc(f)).Reverse().Take(1))
+            {
+                Console.WriteLine("log file " + log + ":");
+                foreach (string line in File.ReadAllLines(log)) Console.WriteLine("  " + line);
+            }
+            return checkResult != null && checkResult.Result && result.ReturnCode != CommandReturnCodes.Failed ? 0 : 1;
+        }
+
+        /// <summary>Runs a program editor's consistency command, handing in the editor's check output as the editor does.</summary>
+        internal static int RunEditorCommand(string commandId, string projectFile, IEnumerable<string> selected)
+        {
+            var project = new Part013Project(projectFile);
+            var editor = new Part013EditorOutput();
+            ICommand command = project.Execute(commandId, new NameObjectCollection { ["CheckRepairInfo"] = editor }, selected.ToArray());
+            CommandResult result = command.CommandResult;
+            Console.WriteLine(commandId + ": " + result.ReturnCode);
+            var checkResult = (CheckAndRepairResult)result.ReturnValue;
+            Console.WriteLine("result " + checkResult.Result + (checkResult.ExceptionOccuredDuringRepair ? ", exception during repair" : ""));
+            PrintMessage(checkResult.RootMessage, "  ");
+            Console.WriteLine("editor output:");
+            foreach (string line in editor.Lines) Console.WriteLine("  " + line);
+            return checkResult.Result ? 0 : 1;
+        }
+
+        static void PrintMessage(ICheckConsistencyInfo message, string indent)
+        {
+            if (message == null) return;
+            Console.WriteLine(indent + message.Class + (message.MessageCode != null ? " " + message.MessageCode : "") + ": " + message.Message);
+            foreach (ICheckConsistencyInfo child in message.ChildMessages) PrintMessage(child, indent + "  ");
         }
 
         /// <summary>The settings key under which the detailed settings control keeps the excluded checks of a mode.</summary>
@@ -93,5 +156,141 @@ namespace Start
             }
             return context;
         }
+    }
+}
+
+namespace Start
+{
+    using Siemens.Automation.CommonServices;
+    using Siemens.Automation.CommonServices.ReleaseManagement;
+    using Siemens.Automation.DomainModel;
+    using Siemens.Automation.ObjectFrame.Private;
+    using Siemens.Automation.ObjectFrame.Meta;
+    using CodeBlockData = siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData;
+    using DataBlockData = siblings::Siemens.Welrator.Lang.Model.Blocks.DataBlockData;
+    using TargetData = siblings::Siemens.Welrator.Lang.Model.Structures.TargetData;
+    using BlockInterfaceBaseData = siblings::Siemens.Welrator.PlcLanguages.Utilities.Toolbox.BlockInterfaceBaseData;
+
+    /// <summary>The project the host has open for the consistency commands: a project file, its object store with one PLC
+    /// (program blocks Main, FB1, DB1 in the program blocks folder; tag table Tags in the PLC tags folder), the output
+    /// window and the host services the commands load.</summary>
+    public sealed class Part013Project
+    {
+        private static readonly TypeId ProjectTypeId = GeneratedCodeHelper.CreateTypeId(3201);
+        private static readonly TypeId FolderTypeId = GeneratedCodeHelper.CreateTypeId(3202);
+        private readonly Dictionary<string, ICoreObject> m_Objects = new Dictionary<string, ICoreObject>();
+
+        /// <summary>Hands a block's business logic out as the code block interface that the consistency checks see (named
+        /// through the checks' assembly, since a second stand-in declares an interface of that name).</summary>
+        private static readonly System.Reflection.MethodInfo s_CreateCodeBlock = typeof(StandInProxy).GetMethod("Create").MakeGenericMethod(
+            typeof(CheckConsistencyManager).Assembly.GetReferencedAssemblies().Select(System.Reflection.Assembly.Load)
+                .Select(a => a.GetType("Siemens.Welrator.PlcLanguages.BlockLogic.ICodeBlock")).First(t => t != null));
+
+        static Part013Project()
+        {
+            // The model metadata of the project objects, as the host's model assemblies declare it.
+            ControllerTargetData.FullName = typeof(ControllerTargetData).FullName;
+            FolderData.FullName = typeof(FolderData).FullName;
+            EAMTZTagTableData.FullName = typeof(EAMTZTagTableData).FullName;
+            StandInCoreContext.DeclareType(ProjectTypeId, typeof(ProjectData));
+            StandInCoreContext.DeclareType(FolderTypeId, typeof(FolderData));
+            StandInCoreContext.DeclareType(ControllerTargetData.TypeId, typeof(ControllerTargetData));
+            StandInCoreContext.DeclareType(CodeBlockData.TypeId, typeof(CodeBlockData), typeof(BlockInterfaceBaseData));
+            StandInCoreContext.DeclareType(DataBlockData.TypeId, typeof(DataBlockData), typeof(BlockInterfaceBaseData));
+            StandInCoreContext.DeclareType(EAMTZTagTableData.TypeId, typeof(EAMTZTagTableData), typeof(TagTableData));
+            StandInCoreObject.ControllerTargetTypeIds.Add(ControllerTargetData.TypeId.Value);
+            StandInCoreAttributes.Register();
+        }
+
+        /// <summary>Opens a new project at the project file with the consistency target and the check plug-ins loaded.</summary>
+        public Part013Project(string projectFile)
+        {
+            Settings = new MemorySettingsService();
+            WorkingContext context = Part013Checks.CreateCheckContext(Settings);
+            Context = context;
+            projectFile = Path.GetFullPath(projectFile);
+            Directory.CreateDirectory(Path.GetDirectoryName(projectFile));
+            Output = new StandInFeedbackContext();
+            IDlc coreDlc = StandInCoreContext.CreateDlc();
+            Store = (StandInCoreContext)StandInProxy.TargetOf(coreDlc);
+            Persistence = new StandInCorePersistence { ProjectPath = projectFile, ProjectContext = Store.Proxy };
+            Store.Persistence = Persistence;
+            context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => coreDlc, DlcMode.Singleton, typeof(ICoreContext));
+            context.RegisterDlc(DlcIds.Platform.ObjectFrame.CorePersistence, () => Persistence, DlcMode.Singleton, typeof(ICorePersistence));
+            context.RegisterDlc("Siemens.Automation.CommonServices.SettingsService", () => (IDlc)((IWorkingContext)context).GetCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(), DlcMode.Singleton);
+            context.RegisterDlc("Siemens.Automation.CommonServices.FeedbackService", Output.CreateServiceDlc, DlcMode.Singleton);
+            var processor = new CommandProcessor(context);
+            context.AddCommonService<ICommandProcessor>(processor);
+            context.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", () => processor, DlcMode.Singleton);
+            context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService", () => new StandInProductVersionService(new Version(15, 1)), DlcMode.Singleton);
+            ((IWorkingContext)context).DlcManager.Load("Siemens.Automation.ObjectFrame.CoreContext");
+            ((IWorkingContext)context).DlcManager.Load(DlcIds.Platform.ObjectFrame.CorePersistence);
+
+            ICoreObject project = Add(ProjectTypeId, null, Path.GetFileNameWithoutExtension(projectFile));
+            ((StandInRootObjects)Persistence.RootObjects).Add("Project", project);
+            ICoreObject plc = Add(ControllerTargetData.TypeId, project, "PLC_1");
+            ICoreObject blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
+            ICoreObject tags = Add(FolderTypeId, plc, "PLC tags", "ControllerTagsFolder");
+            foreach (ICoreObject block in new[] { Add(CodeBlockData.TypeId, blocks, "Main"), Add(CodeBlockData.TypeId, blocks, "FB1"), Add(DataBlockData.TypeId, blocks, "DB1") })
+            {
+                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = s_CreateCodeBlock.Invoke(null, new object[] { new StandInBlockLogic(block.GetName(), 1), new Type[0] });
+                blocks.AddLink(FolderData.AggregatedElements, block);
+                plc.AddLink(TargetData.InverseTarget, block);
+            }
+            ICoreObject table = Add(EAMTZTagTableData.TypeId, tags, "Tags");
+            tags.AddLink(FolderData.AggregatedElements, table);
+            plc.AddLink(TargetData.InverseTarget, table);
+
+            Processor = processor;
+            IDlc target = new ConsistencyTarget();
+            target.Attach(context);
+            target.PostAttach();
+            processor.AddTarget((ICommandTarget)target);
+            processor.AddTarget(new StandInEditorCommands());
+        }
+
+        public WorkingContext Context { get; private set; }
+        public MemorySettingsService Settings { get; private set; }
+        public CommandProcessor Processor { get; private set; }
+
+        /// <summary>Runs a command on the named objects as the host does when the user picks it on a selection.</summary>
+        public ICommand Execute(string commandId, params string[] selected)
+        {
+            return Execute(commandId, new NameObjectCollection(), selected);
+        }
+
+        /// <summary>Runs a command with arguments on the named objects.</summary>
+        public ICommand Execute(string commandId, NameObjectCollection arguments, params string[] selected)
+        {
+            var selection = selected.Select(name => (object)new StandInSelectionItem(Get(name))).ToList();
+            return Processor.Execute(Processor.CreateCommand(commandId, selection, arguments));
+        }
+
+        public StandInCoreContext Store { get; private set; }
+        public StandInCorePersistence Persistence { get; private set; }
+        public StandInFeedbackContext Output { get; private set; }
+
+        public ICoreObject Get(string name)
+        {
+            ICoreObject obj;
+            if (!m_Objects.TryGetValue(name, out obj)) throw new ArgumentException("The project has no object " + name + " (it has " + string.Join(", ", m_Objects.Keys) + ")");
+            return obj;
+        }
+
+        private ICoreObject Add(TypeId type, ICoreObject parent, string name, string subtype = "")
+        {
+            ICoreObject obj = Store.CreateObject(type, parent, name);
+            obj.GetAttributeSet<ICoreAttributes>().Subtype = subtype;
+            m_Objects[name] = obj;
+            return obj;
+        }
+    }
+
+    /// <summary>The program editor's check output, handed to its consistency commands: one line a finding, with its type.</summary>
+    public sealed class Part013EditorOutput : Siemens.Welrator.PlcLanguages.Consistency.Commands.ICheckRepairInfo
+    {
+        public List<string> Lines { get; } = new List<string>();
+
+        public void Output(object type, string message) { Lines.Add(type + ": " + message); }
     }
 }

@@ -24,7 +24,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         dynamic UserKHPBlockState { get; set; }
     }
 
-    /// <summary>Writes the messages of a check run below a root node and hands each one to the output.</summary>
+    /// <summary>Keeps the messages of a check run below a root node; its output action is what the callers hand the root to.</summary>
     public partial interface ICheckConsistencyLogger
     {
         ICheckConsistencyInfo RootInfoObject { get; }
@@ -62,13 +62,20 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         /// <summary>A logger below a new system node named by the format under the given root.</summary>
         public static ICheckConsistencyLogger Create(ICheckConsistencyInfo rootInfoObject, Action<ICheckConsistencyInfo> writeOutput, string format, params object[] args)
         {
-            return new CheckConsistencyLogger(CheckConsistencyInfo.CreateSystemInfoNode(rootInfoObject, MessageKind.SystemNode, format, args), writeOutput);
+            return new CheckConsistencyLogger(CreateHeading(rootInfoObject, format, args), writeOutput);
         }
 
         /// <summary>A logger with a new root node named by the format.</summary>
         public static ICheckConsistencyLogger Create(Action<ICheckConsistencyInfo> writeOutput, string format, params object[] args)
         {
-            return new CheckConsistencyLogger(CheckConsistencyInfo.CreateSystemInfoNode(null, MessageKind.Root, format, args), writeOutput);
+            return new CheckConsistencyLogger(CreateHeading(null, format, args), writeOutput);
+        }
+
+        /// <summary>The heading node of a logger: a node of the message tree (not a framework system node) that holds the logged messages.</summary>
+        private static ICheckConsistencyInfo CreateHeading(ICheckConsistencyInfo parent, string format, object[] args)
+        {
+            string text = args == null || args.Length == 0 ? format : string.Format(CultureInfo.InvariantCulture, format, args);
+            return new CheckConsistencyInfo(parent, MessageKind.SystemNode, null, text, null, false) { m_IsHeading = true };
         }
 
         public static void AddChildMessageToParent(ICheckConsistencyInfo parent, ICheckConsistencyInfo child)
@@ -79,9 +86,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
 
         public ICheckConsistencyInfo Add(MessageKind kind, ICheckConsistencyMessageCode messageCode, string message, object gotoNavigator)
         {
-            var info = new CheckConsistencyInfo(RootInfoObject, kind, messageCode, message, gotoNavigator, false);
-            WriteOutput?.Invoke(info);
-            return info;
+            return new CheckConsistencyInfo(RootInfoObject, kind, messageCode, message, gotoNavigator, false);
         }
 
         public void ReportSuccess() { Add(MessageKind.Success, null, "No inconsistencies found", null); }
@@ -89,8 +94,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         /// <summary>Reports success below the given node (the root when none is given).</summary>
         public void ReportSuccess(ICheckConsistencyInfo rootInfoObject)
         {
-            var info = new CheckConsistencyInfo(rootInfoObject ?? RootInfoObject, MessageKind.Success, null, "No inconsistencies found", null, false);
-            WriteOutput?.Invoke(info);
+            new CheckConsistencyInfo(rootInfoObject ?? RootInfoObject, MessageKind.Success, null, "No inconsistencies found", null, false);
         }
 
         public void LogException(string message) { Add(MessageKind.Error, null, message, null); }
@@ -261,7 +265,15 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Facade
 
         public string Message { get; private set; }
         public ICheckConsistencyMessageCode MessageCode { get; private set; }
-        public MessageKind Class { get; private set; }
+        /// <summary>The kind of the message; a logger's heading takes the most severe kind of the messages below it.</summary>
+        public MessageKind Class
+        {
+            get { return m_IsHeading ? m_Children.Select(c => c.Class).Where(k => k <= MessageKind.Success).DefaultIfEmpty(MessageKind.SystemNode).Min() : m_Class; }
+            private set { m_Class = value; }
+        }
+
+        private MessageKind m_Class;
+        internal bool m_IsHeading;
         public ICheckConsistencyInfo ParentMessage { get; private set; }
         public IList<ICheckConsistencyInfo> ChildMessages { get { return m_Children; } }
         public bool IsSystemNode { get; private set; }
@@ -274,7 +286,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Facade
 
         private int CountBelow(MessageKind kind)
         {
-            return m_Children.Sum(c => (!c.IsSystemNode && c.Class == kind ? 1 : 0) + ((CheckConsistencyInfo)c).CountBelow(kind));
+            return m_Children.Sum(c => (!c.IsSystemNode && c.ChildMessages.Count == 0 && c.Class == kind ? 1 : 0) + ((CheckConsistencyInfo)c).CountBelow(kind));
         }
 
         /// <summary>Whether any message below is more than a system node.</summary>
@@ -295,7 +307,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Facade
 
         public static ICheckConsistencyInfo CreateSummaryNode(string format, int repairCount, int errorCount, int criticalWarningCount, int warningCount)
         {
-            return CreateSystemInfoNode(null, MessageKind.Root, format, repairCount, errorCount, criticalWarningCount, warningCount);
+            return CreateSystemInfoNode(null, MessageKind.System, format, repairCount, errorCount, criticalWarningCount, warningCount);
         }
 
         public override string ToString() { return Message; }

@@ -20,11 +20,6 @@ namespace Siemens.Welrator.Lang.Consistency.Commands
     {
     }
 
-    public partial interface IProductVersionService
-    {
-        dynamic DefaultProjectCompatibilityVersion { get; set; }
-    }
-
     public partial class LibraryBlockInterfaceContainer
     {
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3029);

@@ -3,7 +3,12 @@ namespace Siemens.Welrator.Lang.Consistency
 {
     public partial class OnDispose
     {
-        public static global::System.IDisposable DoNothing() { throw new System.NotImplementedException(); }
+        public static global::System.IDisposable DoNothing() { return new Nothing(); }
+
+        private sealed class Nothing : global::System.IDisposable
+        {
+            public void Dispose() { }
+        }
     }
 
 }

@@ -185,26 +185,28 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         RepairPerformed,
     }
 
+    /// <summary>The kind of a message, most severe first (the logging level filters and the error counts compare kinds).</summary>
     public enum MessageKind
     {
+        Critical,
+        Error,
+        CriticalWarning,
+        Warning,
+        Info,
+        Success,
+        System,
         CheckOnUpgrade,
         Root,
         Fatal,
         Query,
-        Warning,
-        Error,
-        Success,
         Information,
         Repaired,
-        CriticalWarning,
-        Info,
-        Critical,
-        SystemNode,
         NoSpecialKind,
         FatalError,
         SubLevelInformation,
         LogAsCollection,
-        System,
+        /// <summary>A heading node of the message tree (a checked object, a check component).</summary>
+        SystemNode = System,
     }
 
 }

@@ -584,6 +584,6 @@ namespace Siemens.Automation.ObjectFrame
         public string FullName { get { return m_Type.FullName; } }
         public string Name { get { return m_Type.Name; } }
         public string Namespace { get { return m_Type.Namespace; } }
-        public bool IsTypeOf(object fullName) { return m_Type.FullName == (string)fullName; }
+        public bool IsTypeOf(object fullName) { return m_Type.FullName == (fullName is System.Type ? ((System.Type)fullName).FullName : (string)fullName); }
     }
 }

@@ -65,7 +65,7 @@ namespace Siemens.Automation.ObjectFrame
         public ICoreContext LibraryContext { get; set; }
         public dynamic ProjectContext { get; set; }
         public bool IsProjectConversionActive { get; set; }
-        public dynamic RootObjects { get; set; } = new List<ICoreObject>();
+        public dynamic RootObjects { get; set; } = new Siemens.Automation.ObjectFrame.Private.StandInRootObjects();
         public bool IsOpen { get; set; } = true;
         public Meta.IPersistenceMetaInfo Meta { get; set; }
         public dynamic ProjectPath { get; set; }
@@ -81,5 +81,97 @@ namespace Siemens.Automation.ObjectFrame
         IDlc IDlc.Clone(IWorkingContext workingContext) { return this; }
         PreDetachResults IDlc.CanUnload { get { return PreDetachResults.Ok; } }
         string IDlc.ClassName { get { return GetType().FullName; } }
+    }
+}
+
+namespace Siemens.Automation.Basics
+{
+    public partial class CommandResult
+    {
+        public CommandResult(CommandReturnCodes returnCode) { ReturnCode = returnCode; }
+    }
+
+    /// <summary>An item the user selected in the project tree, as the host hands it to a command.</summary>
+    public sealed partial class StandInSelectionItem
+    {
+        private readonly ICoreObject m_CoreObject;
+
+        public StandInSelectionItem(ICoreObject coreObject) { m_CoreObject = coreObject; }
+
+        public ICoreObject GetSelectedCoreObject() { return m_CoreObject; }
+
+        public override string ToString() { return m_CoreObject.GetName(); }
+    }
+
+    /// <summary>The host's editors: the commands that close them (no editor is open in the stand-in).</summary>
+    public sealed partial class StandInEditorCommands : ICommandTarget
+    {
+        public bool IsResponsible(ICommand command) { return command.CommandID == "Application.CloseAllEditors"; }
+        public CommandResult Execute(ICommand command) { return new CommandResult(CommandReturnCodes.Succeeded); }
+        public bool UpdateCommandUI(ICommand command, ICommandUIUpdate updateUI) { return true; }
+        public TargetUndoBehavior GetUndoBehavior(ICommand command) { return TargetUndoBehavior.None; }
+        public string CreateMacro(ICommand command) { return null; }
+        public void GetDescription(ICommand command, out MultiLanguageString simpleDescription, out MultiLanguageString detailedDescription, out MultiLanguageString tooltipText)
+        {
+            simpleDescription = detailedDescription = tooltipText = null;
+        }
+    }
+}
+
+namespace Siemens.Automation.CommonServices.ReleaseManagement
+{
+    public partial interface IProductVersionService
+    {
+        Version DefaultProjectCompatibilityVersion { get; }
+    }
+
+    /// <summary>The product's version service: the compatibility version that new projects get.</summary>
+    public sealed partial class StandInProductVersionService : IProductVersionService, IDlc
+    {
+        public StandInProductVersionService(Version defaultProjectCompatibilityVersion) { DefaultProjectCompatibilityVersion = defaultProjectCompatibilityVersion; }
+
+        public Version DefaultProjectCompatibilityVersion { get; private set; }
+
+        public IWorkingContext WorkingContext { get; private set; }
+        bool IDlc.Attach(IWorkingContext workingContext) { WorkingContext = workingContext; return true; }
+        void IDlc.PostAttach() { }
+        void IDlc.PreDetach() { }
+        void IDlc.Detach() { WorkingContext = null; }
+        IDlc IDlc.Clone(IWorkingContext workingContext) { return this; }
+        PreDetachResults IDlc.CanUnload { get { return PreDetachResults.Ok; } }
+        string IDlc.ClassName { get { return GetType().FullName; } }
+    }
+}
+
+namespace Siemens.Automation.Basics
+{
+    /// <summary>The command processor as the DLC manager hands it out.</summary>
+    public partial class CommandProcessor : IDlc
+    {
+        bool IDlc.Attach(IWorkingContext workingContext) { return true; }
+        void IDlc.PostAttach() { }
+        void IDlc.PreDetach() { }
+        void IDlc.Detach() { }
+        IDlc IDlc.Clone(IWorkingContext workingContext) { return this; }
+        PreDetachResults IDlc.CanUnload { get { return PreDetachResults.Ok; } }
+        string IDlc.ClassName { get { return GetType().FullName; } }
+        IWorkingContext IDlc.WorkingContext { get { return m_WorkingContext; } }
+    }
+}
+
+namespace Siemens.Automation.CommonServices.SettingsService
+{
+    /// <summary>The settings service as the DLC manager hands it out.</summary>
+    public partial class MemorySettingsService : IDlc
+    {
+        private IWorkingContext m_WorkingContext;
+        bool IDlc.Attach(IWorkingContext workingContext) { m_WorkingContext = workingContext; return true; }
+        void IDlc.PostAttach() { }
+        void IDlc.PreDetach() { }
+        void IDlc.Detach() { m_WorkingContext = null; }
+        IDlc IDlc.Clone(IWorkingContext workingContext) { return this; }
+        PreDetachResults IDlc.CanUnload { get { return PreDetachResults.Ok; } }
+        string IDlc.ClassName { get { return GetType().FullName; } }
+        IWorkingContext IDlc.WorkingContext { get { return m_WorkingContext; } }
     }
 }

@@ -70,7 +70,8 @@ namespace Siemens.Automation.Basics
 
     public partial class MultiLanguageString
     {
-        public MultiLanguageString(string arg0) { }
+        /// <summary>A plain text (not from resources).</summary>
+        public MultiLanguageString(string text) : this(text, true) { }
         public MultiLanguageString(string dBDefaultNameResID, string stringResourceAssembly, string stringResourceName) { }
         public bool IsValid { get; set; }
         public MultiLanguageString(string arg0, string arg1, string arg2, string currentProjectDisplayVersion, object arg4) { }
@@ -78,7 +79,8 @@ namespace Siemens.Automation.Basics
 
     public partial class NameObjectCollection
     {
-        public bool HasKeys { get; set; }
+        /// <summary>Whether any value is stored.</summary>
+        public bool HasKeys { get { return Count > 0; } }
     }
 
 }

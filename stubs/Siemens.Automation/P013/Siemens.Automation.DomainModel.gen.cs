@@ -48,7 +48,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class FolderData
     {
-        public static dynamic AggregatedElements { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId AggregatedElements = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateRelationId(3211);
         public static dynamic Children { get; set; }
     }
 
@@ -125,7 +125,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class TagTableData
     {
-        public static dynamic Content { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId Content = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateRelationId(3213);
         public const string FullName = "Siemens.Automation.DomainModel.TagTableData";
     }
 

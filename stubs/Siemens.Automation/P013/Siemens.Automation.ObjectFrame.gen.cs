@@ -53,7 +53,7 @@ namespace Siemens.Automation.ObjectFrame
         dynamic CopyObjects(object arg0, global::Siemens.Automation.ObjectFrame.ICoreObject parent);
         dynamic RootObjects { get; set; }
         dynamic EnvironmentRootObject { get; set; }
-        dynamic Meta { get; set; }
+        global::Siemens.Automation.ObjectFrame.Meta.IMetaInfo Meta { get; }
         global::System.Guid Id { get; set; }
         void PrepareQuery(global::Siemens.Automation.ObjectFrame.Filter.IQueryExpression iecplInstructionDataQuery);
         dynamic Persistence { get; set; }

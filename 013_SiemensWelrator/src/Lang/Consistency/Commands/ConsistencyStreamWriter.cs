@@ -103,9 +103,8 @@ namespace Siemens.Welrator.Lang.Consistency.Commands
         /// <returns>File name.</returns>
         private string CreateFileName(string projectPath, string operationTitle)
         {
-            // Removes the last 14 characters of the project path, so the log sits next to the
-            // project. A path shorter than 14 characters throws.
-            string projectDir = projectPath.Substring(0, projectPath.Length - 14);
+            // The project's directory, so the log sits next to it.
+            string projectDir = Path.GetDirectoryName(projectPath);
             // get the version number of this assembly for feedback
             string assemblyVersion = Assembly.GetExecutingAssembly().GetName().Version.ToString();            
             // to make file name unique, create a name consisting of timestamp and SPL version.

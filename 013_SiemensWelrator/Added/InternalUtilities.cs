@@ -1,0 +1,27 @@
+// Missing sibling helpers (Siemens.Welrator.PlcLanguages.BlockLogic.InternalUtilities) as the consistency checks call them: the category of an object by
+// the environment it lives in. Declared here because the category is the consistency framework's own enum (the copy in 015's stand-ins cannot name it).
+using System;
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Lang.Model.Libraries;
+using Siemens.Welrator.PlcLanguages.Consistency;
+
+namespace Siemens.Welrator.PlcLanguages.BlockLogic
+{
+    public partial class InternalUtilities
+    {
+        /// <summary>The category of an object by its environment: in a project it is an offline object, in a type's version
+        /// object a user type element, in a library a library type element.</summary>
+        public static Category GetTypeCategory(ICoreObject coreObj, bool throwIfUnknown)
+        {
+            ICoreObject environment = coreObj.GetEnvironment();
+            if (environment != null && environment.IsTypeOf(typeof(ProjectData))) return Category.Offline;
+            if (environment != null && (environment.IsTypeOf(typeof(CodeBlockDataByCopyVersionObject)) || environment.IsTypeOf(typeof(UserTypeDataByCopyVersionObject)))) return Category.Usertype;
+            if (environment != null && environment.IsTypeOf(typeof(Siemens.Welrator.Lang.Consistency.Commands.LibraryData))) return Category.LibraryType;
+            throw new InvalidOperationException("The object " + coreObj.GetName() + " lives in no project or library.");
+        }
+
+        public static T GetLanguageService<T>(ICodeBlock codeBlock) { throw new NotImplementedException(); }
+        public static dynamic GetAddress(ICoreObject command) { throw new NotImplementedException(); }
+    }
+}

@@ -1,0 +1,166 @@
+// Stand-in for the host's project object store as 013's consistency commands read it: model types with the types they derive from, named objects, the model metadata, core attributes (subtype), links filtered by type, the environment and persistence of the objects.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.ObjectFrame.Meta;
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public sealed partial class StandInCoreContext
+    {
+        private static readonly Dictionary<string, string[]> s_BaseTypeNames = new Dictionary<string, string[]>();
+
+        /// <summary>Declares a model type as the host's metadata knows it: its id, the model class that names it and the model classes it derives from.</summary>
+        public static void DeclareType(TypeId typeId, Type modelClass, params Type[] baseClasses)
+        {
+            lock (s_BaseTypeNames)
+            {
+                ModelRegistry.TypeNames[typeId.Value] = modelClass.FullName;
+                ModelRegistry.TypeClasses[typeId.Value] = modelClass;
+                s_BaseTypeNames[modelClass.FullName] = baseClasses.Select(t => t.FullName).ToArray();
+            }
+        }
+
+        /// <summary>Whether a type is the given one or derives from it.</summary>
+        internal static bool IsDerivedFrom(string typeName, string baseName)
+        {
+            if (typeName == null || baseName == null) return false;
+            if (typeName == baseName) return true;
+            string[] bases;
+            lock (s_BaseTypeNames)
+            {
+                if (!s_BaseTypeNames.TryGetValue(typeName, out bases)) return false;
+            }
+            return bases.Any(b => IsDerivedFrom(b, baseName));
+        }
+
+        /// <summary>A new object of the type with the given name below the parent.</summary>
+        public ICoreObject CreateObject(TypeId typeId, ICoreObject parent, string name)
+        {
+            ICoreObject obj = CreateObject(typeId, parent);
+            obj.SetName(name);
+            return obj;
+        }
+
+        /// <summary>The project (or library) store that holds the objects.</summary>
+        public ICorePersistence Persistence { get; set; }
+
+        /// <summary>The model metadata: object types by full name.</summary>
+        public IMetaInfo Meta { get { return StandInProxy.Create<IMetaInfo>(new StandInMetaInfo()); } }
+    }
+
+    /// <summary>The host's model metadata: the type info of each declared model type.</summary>
+    public sealed partial class StandInMetaInfo
+    {
+        public IObjectTypeInfo GetObjectType(object fullName)
+        {
+            Type modelClass = ModelRegistry.TypeClasses.Values.FirstOrDefault(t => t.FullName == fullName as string);
+            return modelClass == null ? null : StandInProxy.Create<IObjectTypeInfo>(new StandInObjectTypeInfo(modelClass));
+        }
+    }
+
+    public sealed partial class StandInCoreObject
+    {
+        /// <summary>Whether the object is of the model class or of a type derived from it.</summary>
+        public bool IsTypeOf(Type modelClass) { return StandInCoreContext.IsDerivedFrom(TypeName, modelClass.FullName); }
+
+        /// <summary>The root object of the object's environment (the project or library it lives in).</summary>
+        public ICoreObject GetEnvironment()
+        {
+            StandInCoreObject obj = this;
+            while (obj.m_Parent != null) obj = (StandInCoreObject)StandInProxy.TargetOf(obj.m_Parent);
+            return obj.Proxy;
+        }
+
+        /// <summary>Linked objects by relation (null when there are none), only those of the given types.</summary>
+        public ICoreObjectCollection TryGetLinkedObjects(object relation, IObjectTypeInfo[] types, object flags)
+        {
+            string[] names = (types ?? new IObjectTypeInfo[0]).Where(t => t != null).Select(t => t.FullName).ToArray();
+            var linked = GetLinkedObjects(relation, GetLinkedObjectsFlags.LookInForwardLinks).Cast<ICoreObject>()
+                .Where(o => names.Any(n => StandInCoreContext.IsDerivedFrom(((StandInCoreObject)StandInProxy.TargetOf(o)).TypeName, n))).ToList();
+            return linked.Count == 0 ? null : StandInCoreObjectCollection.Create(linked);
+        }
+
+        /// <summary>Linked objects by relation, null when there are none.</summary>
+        public ICoreObjectCollection TryGetLinkedObjects(object relation, object flags)
+        {
+            var linked = GetLinkedObjects(relation, GetLinkedObjectsFlags.LookInForwardLinks);
+            return linked.Count == 0 ? null : linked;
+        }
+    }
+
+    /// <summary>The core attributes every object has (its subtype, comment, deletion state), kept as an attribute set of the object.</summary>
+    public sealed partial class StandInCoreAttributes
+    {
+        static StandInCoreAttributes()
+        {
+            ModelRegistry.AttributeSetFactories[typeof(ICoreAttributes)] = StandInProxy.Create<IAttributeSetFactory>(new Factory());
+        }
+
+        /// <summary>Makes the core attributes known to the object store.</summary>
+        public static void Register() { }
+
+        public object Subtype { get; set; } = string.Empty;
+        public object Comment { get; set; }
+        public bool IsDeleting { get; set; }
+        public bool IsDeleted { get; set; }
+        public bool IsShell { get; set; }
+
+        private sealed class Factory
+        {
+            public IAttributeSet CreateAttributeSet(ICoreObject obj) { return (IAttributeSet)StandInProxy.Create<ICoreAttributes>(new StandInCoreAttributes(), typeof(IAttributeSet)); }
+        }
+    }
+
+    /// <summary>The root objects of a project store, by their root name ("Project", "Library").</summary>
+    public sealed partial class StandInRootObjects : List<ICoreObject>
+    {
+        private readonly Dictionary<string, ICoreObject> m_ByName = new Dictionary<string, ICoreObject>();
+
+        public void Add(string rootName, ICoreObject root)
+        {
+            m_ByName[rootName] = root;
+            Add(root);
+        }
+
+        public ICoreObject GetObject(string rootName, bool throwIfMissing)
+        {
+            ICoreObject root;
+            if (m_ByName.TryGetValue(rootName, out root)) return root;
+            if (throwIfMissing) throw new KeyNotFoundException("No root object " + rootName);
+            return null;
+        }
+    }
+}
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public sealed partial class StandInCoreObjectCollection
+    {
+        /// <summary>A collection holds no resources of the store.</summary>
+        public void Dispose() { }
+    }
+}
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public sealed partial class StandInCoreObject
+    {
+        /// <summary>The business logic of a block (handed out as the block interface of the language that made it).</summary>
+        public object BusinessLogicBlock { get; set; }
+
+        public object GetBusinessLogicBlock() { return BusinessLogicBlock; }
+    }
+
+    /// <summary>The business logic of a block in the project: its name and number, whether it is know-how protected, its
+    /// language services (none).</summary>
+    public sealed partial class StandInBlockLogic
+    {
+        public StandInBlockLogic(string name, int number) { Name = name; Number = number; }
+
+        public object Name { get; set; }
+        public int Number { get; set; }
+        public bool IsKnowHowProtected { get; set; }
+        public object GetLanguageService(Type service) { return null; }
+    }
+}

@@ -1,0 +1,101 @@
+using System;
+using System.IO;
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices.FeedbackService;
+using Siemens.Welrator.PlcLanguages.Consistency;
+using Start;
+using Xunit;
+
+namespace Tests.Part013
+{
+    /// <summary>013: the consistency commands on the selected objects of a project, through the consistency target.</summary>
+    public class ConsistencyCommandTests
+    {
+        private static string NewProjectFile()
+        {
+            return Path.Combine(Path.GetTempPath(), "p013-" + Guid.NewGuid().ToString("N"), "Plant", "Plant.ap15");
+        }
+
+        [Fact]
+        public void CheckOfPlcChecksItsProgramAndTagsAndWritesTheLogBesideTheProject()
+        {
+            string projectFile = NewProjectFile();
+            var project = new Part013Project(projectFile);
+
+            CommandResult result = project.Execute("IECPL.Consistency.IECPLCheckConsistency", "PLC_1").CommandResult;
+
+            Assert.Equal(CommandReturnCodes.Successful, result.ReturnCode);
+            ICheckConsistencyInfo root = ((CheckAndRepairResult)result.ReturnValue).RootMessage;
+            Assert.Equal("Check Consistency (PLC_1)", root.Message);
+            Assert.Equal(new[] { "PLC_1", "Main", "FB1", "DB1", "Tags", "Level" }, root.ChildMessages.Select(m => m.Message.Split(' ').Last()));
+            string log = Assert.Single(Directory.GetFiles(Path.GetDirectoryName(Path.GetDirectoryName(projectFile)), "Plant_SPL_check_*.txt"));
+            Assert.Contains("Project Path: " + projectFile, File.ReadAllText(log));
+        }
+
+        [Fact]
+        public void RepairThatThrowsIsReportedAsRollbackAndFails()
+        {
+            var project = new Part013Project(NewProjectFile());
+            project.Output.Answer = ConfirmationResult.Ok;
+            project.Context.RegisterDlc("Tests.ThrowingRepair", () => new ThrowingRepair(), DlcMode.Singleton, typeof(ICheckObject));
+
+            CommandResult result = project.Execute("IECPL.Consistency.IECPLCheckConsistencyAndRepair", "Main").CommandResult;
+
+            Assert.Equal(CommandReturnCodes.Failed, result.ReturnCode);
+            Assert.True(((CheckAndRepairResult)result.ReturnValue).ExceptionOccuredDuringRepair);
+            Assert.Contains(project.Output.Cells, c => (string)c.Text == "Welrator-Lang-Consistency-Feedbacks/RepairRollback");
+        }
+
+        [Fact]
+        public void RepairDeclinedInTheDisclaimerChangesNothing()
+        {
+            var project = new Part013Project(NewProjectFile());
+            project.Context.RegisterDlc("Tests.ThrowingRepair", () => new ThrowingRepair(), DlcMode.Singleton, typeof(ICheckObject));
+
+            CommandResult result = project.Execute("IECPL.Consistency.IECPLCheckConsistencyAndRepair", "Main").CommandResult;
+
+            Assert.Equal(CommandReturnCodes.Succeeded, result.ReturnValue);
+            Assert.Equal(new[] { "Welrator-Lang-Consistency-Feedbacks/RepairDisclaimer" }, project.Output.Cells.Select(c => (string)c.Text));
+        }
+
+        [Fact]
+        public void EditorCheckSendsEachFindingWithItsObjectToTheEditorOutput()
+        {
+            var project = new Part013Project(NewProjectFile());
+            project.Context.RegisterDlc("Tests.WarningCheck", () => new WarningCheck(), DlcMode.Singleton, typeof(ICheckObject));
+            var editor = new Part013EditorOutput();
+
+            CommandResult result = project.Execute("IECPL.Consistency.PECheckConsistency", new NameObjectCollection { ["CheckRepairInfo"] = editor }, "Main").CommandResult;
+
+            Assert.Equal(CommandReturnCodes.Successful, result.ReturnCode);
+            Assert.Contains("Warning: interface changed - Siemens.Welrator.Lang.Model.Blocks.CodeBlockData Main", editor.Lines);
+        }
+
+        /// <summary>A check plug-in that finds a warning on every object.</summary>
+        private sealed class WarningCheck : BaseConsistencyProviderDlc, ICheckObject
+        {
+            public WarningCheck() { ComponentIdentifier = "Warning check"; ComponentShortId = "WC"; }
+            public bool CanDo(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
+            public bool DoLowLevel(ISplObjectInfo splObject, bool repair, ICheckConsistencyService service) { return true; }
+            public bool Do(ISplObjectInfo splObject, bool repair, ICheckConsistencyService service)
+            {
+                service.Logger.Add(MessageKind.Warning, null, "interface changed", null);
+                return true;
+            }
+        }
+
+        /// <summary>A check plug-in whose low-level repair fails.</summary>
+        private sealed class ThrowingRepair : BaseConsistencyProviderDlc, ICheckObject
+        {
+            public ThrowingRepair() { ComponentIdentifier = "Throwing repair"; ComponentShortId = "TR"; }
+            public bool CanDo(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
+            public bool DoLowLevel(ISplObjectInfo splObject, bool repair, ICheckConsistencyService service)
+            {
+                if (repair) throw new InvalidOperationException("repair failed");
+                return true;
+            }
+            public bool Do(ISplObjectInfo splObject, bool repair, ICheckConsistencyService service) { return true; }
+        }
+    }
+}
