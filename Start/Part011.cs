@@ -256,6 +256,82 @@ namespace Start
             return 0;
         }
 
+        /// <summary>A menu entry's state as the host's command UI keeps it.</summary>
+        public sealed class CommandUi
+        {
+            public bool Enabled { get; set; }
+            public bool Visible { get; set; }
+            public bool Checked { get; set; }
+        }
+
+        /// <summary>
+        /// The user at the host's dialog that selects an OS image for a card: picks the image and the options; the dialog's OK is
+        /// enabled as the plug-in's command UI says, then the image is transferred to the card ("Hmi.TransferImageToExternalMemory").
+        /// </summary>
+        public sealed class OsImageUser
+        {
+            private readonly HmiProjectStandIn m_Project;
+            private readonly ICommandTarget m_Plugin;
+            public string ImagePath;
+            public bool KeepLicenses, KeepSettings, LockSettings;
+            public object Refused;
+
+            public OsImageUser(HmiProjectStandIn project, ICommandTarget plugin) { m_Project = project; m_Plugin = plugin; }
+
+            public bool IsResponsible(ICommand command) { return command.CommandID == "Hwcn.SelectOsImage.ShowDialog"; }
+
+            public CommandResult Execute(ICommand command)
+            {
+                var arguments = new NameObjectCollection();
+                arguments.Add("ImagePath", ImagePath);
+                arguments.Add("KeepLicenses", KeepLicenses);
+                arguments.Add("KeepSettings", KeepSettings);
+                arguments.Add("LockSettings", LockSettings);
+                ICommand transfer = m_Project.CommandProcessor.CreateCommand("Hmi.TransferImageToExternalMemory", null, arguments);
+                var ok = new CommandUi();
+                m_Plugin.UpdateCommandUI(transfer, Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandUIUpdate>(ok));
+                if (!ok.Enabled)
+                {
+                    Refused = transfer.Arguments["ErrorText"] is MultiLanguageString ? ((MultiLanguageString)transfer.Arguments["ErrorText"]).ResourceId : "not enabled";
+                    return command.CommandResult;
+                }
+                return m_Project.CommandProcessor.Execute(transfer).CommandResult;
+            }
+        }
+
+        /// <summary>"Hmi.CreateOSImageOnCard" on the slot of a card reader holding the card (a folder): enabled as the plug-in's command UI says.</summary>
+        public static bool OsImageToCard(HmiProjectStandIn project, string cardFolder, Func<ICommandTarget, OsImageUser> user)
+        {
+            Siemens.Automation.ObjectFrame.ICoreObject slot = project.AddCardReaderSlot(cardFolder);
+            var plugin = project.Load<ICommandTarget>("Siemens.Welrator.Hmi.Transfer.Browsing.CreateOSImageOnCardCommandHandling, " + Assembly011);
+            project.CommandProcessor.AddTarget(Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandTarget>(user(plugin)));
+            ICommand create = project.CommandProcessor.CreateCommand("Hmi.CreateOSImageOnCard", new System.Collections.ArrayList { slot });
+            var entry = new CommandUi();
+            plugin.UpdateCommandUI(create, Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandUIUpdate>(entry));
+            if (entry.Enabled)
+                project.CommandProcessor.Execute(create);
+            return entry.Enabled;
+        }
+
+        private static int OsImageCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(".", ".");
+            OsImageUser user = null;
+            bool enabled = OsImageToCard(project, Path.GetFullPath(a[1]), plugin => user = new OsImageUser(project, plugin)
+            {
+                ImagePath = Path.GetFullPath(a[0]), KeepLicenses = a.Contains("keepLicenses"), KeepSettings = a.Contains("keepSettings"), LockSettings = a.Contains("lockSettings")
+            });
+            Console.WriteLine("menu entry " + (enabled ? "enabled" : "disabled (no card in the slot)"));
+            if (user.Refused != null)
+                Console.WriteLine("image refused: " + user.Refused);
+            foreach (var message in project.Feedback.Messages)
+                Console.WriteLine("message: " + message);
+            if (Directory.Exists(a[1]))
+                foreach (string file in Directory.GetFiles(a[1], "*", SearchOption.AllDirectories).OrderBy(f => f))
+                    Console.WriteLine("on card: " + file.Substring(a[1].TrimEnd('/').Length + 1) + (file.EndsWith(".config") ? " " + File.ReadAllText(file) : ""));
+            return enabled && user.Refused == null ? 0 : 1;
+        }
+
         static void Register()
         {
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
@@ -343,6 +419,7 @@ namespace Start
             Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA]", "011: download of a compiled comfort panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
             Program.Add("p011-offline", "<install> <project> <device> <folder>", "011: offline transfer of a compiled PC station to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
             Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT]", "011: starts the simulation of a comfort panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
+            Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {
                 IRuntimeCompilerFamilyData data = RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(a[0]);

@@ -145,6 +145,32 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void OsImageIsWrittenToTheCardWithItsConfigOnlyWhenCardAndImageAreValid()
+        {
+            string dir = NewFolder(), card = Path.Combine(dir, "card");
+            Directory.CreateDirectory(card);
+            string image = Path.Combine(dir, "panel.fwf");
+            File.WriteAllBytes(image, new byte[] { 0x03, 0xA1, 0x10, 0x20 });
+            var project = new HmiProjectStandIn(dir, dir);
+            Func<Siemens.Automation.Basics.ICommandTarget, global::Start.Part011.OsImageUser> user = plugin => new global::Start.Part011.OsImageUser(project, plugin) { ImagePath = image, KeepSettings = true, LockSettings = true };
+            Assert.True(global::Start.Part011.OsImageToCard(project, card, user));
+            string written = Path.Combine(card, "WELRATOR.HMI", "Firmware", "panel.fwf");
+            Assert.Equal(File.ReadAllBytes(image), File.ReadAllBytes(written));
+            var options = System.Xml.Linq.XDocument.Load(written + ".config").Descendants().ToDictionary(e => e.Name.LocalName, e => (string)e.Attribute("keep") + (string)e.Attribute("force"));
+            Assert.Equal("01", options["licenses"]);
+            Assert.Equal("11", options["usersettings"]);
+            Assert.True(File.Exists(Path.Combine(card, "Image_DMS.bin")));
+
+            File.WriteAllBytes(image, new byte[] { 0x58, 0x58, 0x10, 0x20 });
+            global::Start.Part011.OsImageUser refusing = null;
+            Assert.False(global::Start.Part011.OsImageToCard(project, Path.Combine(dir, "card2"), user));
+            Directory.CreateDirectory(Path.Combine(dir, "card3"));
+            Assert.True(global::Start.Part011.OsImageToCard(new HmiProjectStandIn(dir, dir), Path.Combine(dir, "card3"), p => refusing = user(p)));
+            Assert.Equal("PDS_Image.CreateOsImage.Dialog.InvalidFile", refusing.Refused);
+            Assert.Empty(Directory.GetFiles(Path.Combine(dir, "card3"), "*.fwf", SearchOption.AllDirectories));
+        }
+
+        [Fact]
         public void BackupAndImageFilesAreRecognisedByNameAndSignature()
         {
             var comfortBackup = new ComfortBackupFileValidator();

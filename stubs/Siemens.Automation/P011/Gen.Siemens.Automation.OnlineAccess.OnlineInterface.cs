@@ -166,9 +166,9 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     }
     public partial class OamMemoryCardState
     {
-        public static global::Siemens.Automation.OnlineAccess.OnlineInterface.OamMemoryCardState None { get; set; }
-        public static object SAMNotPLCAccessible { get; set; }
-        public static object Present { get; set; }
+        public static global::Siemens.Automation.OnlineAccess.OnlineInterface.OamMemoryCardState None { get; set; } = new OamMemoryCardState();
+        public static object SAMNotPLCAccessible { get; set; } = new OamMemoryCardState();
+        public static object Present { get; set; } = new OamMemoryCardState();
     }
     public partial class S7otbxdxWrapper
     {

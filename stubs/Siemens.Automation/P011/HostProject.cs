@@ -111,6 +111,12 @@ namespace Siemens.Automation.CommonServices
         /// <summary>The service as the DLC manager hands it out.</summary>
         public IDlc AsDlc() { return Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<IDlc>(this, typeof(IFeedbackService)); }
 
+        /// <summary>A context of its own for a part of the program (its messages go to the same list).</summary>
+        public Siemens.Welrator.HwConfiguration.Basics.Meta.IFeedbackServiceContext CreateFeedbackContext(string name)
+        {
+            return Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<Siemens.Welrator.HwConfiguration.Basics.Meta.IFeedbackServiceContext>(new Context(this));
+        }
+
         private IMessageCell Add(string category, string id, DisplayStrategy strategy)
         {
             ConfirmationResult answer;

@@ -123,6 +123,7 @@ namespace Siemens.Welrator.Hmi.Host
         public readonly CommandProcessor CommandProcessor;
         public readonly StandInFeedbackService Feedback = new StandInFeedbackService();
         public readonly EsCompilerStandIn Compiler;
+        public readonly CardReaderStandIn CardReader = new CardReaderStandIn();
         public readonly string ProjectFolder;
         public readonly string InstallFolder;
         private readonly StandInCoreContext m_CoreContext;
@@ -145,6 +146,7 @@ namespace Siemens.Welrator.Hmi.Host
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.Es2rtBrokerDlc", () => Compiler, DlcMode.Singleton, typeof(IAsyncCompile));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.DeviceFolderPathsDlc", new DeviceFolders(this).Dlc<IDeviceFolderPaths>, DlcMode.Singleton, typeof(IDeviceFolderPaths));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.Es2rtBrokerInfoDlc", new BrokerInfo().Dlc<Siemens.Welrator.Hmi.Utah.Common.Services.IEs2rtBrokerInfoDlc>, DlcMode.Singleton, typeof(Siemens.Welrator.Hmi.Utah.Common.Services.IEs2rtBrokerInfoDlc));
+            WorkingContext.RegisterDlc("Siemens.Automation.DomainServices.CardReaderService", CardReader.Dlc<Siemens.Automation.DomainServices.ICardReaderService>, DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.ICardReaderService));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Utah.Framework.ConfigurationService", new Configuration().Dlc<IConfiguration>, DlcMode.Singleton, typeof(IConfiguration));
             WorkingContext.Load("Siemens.Automation.ObjectFrame.CoreContext");
             CommandProcessor.AddTarget(StandInProxy.Create<ICommandTarget>(Compiler));
@@ -171,6 +173,15 @@ namespace Siemens.Welrator.Hmi.Host
             deviceData.SetBusinessLogic(1, device.HmiDevice);
             Devices.Add(device);
             return device;
+        }
+
+        /// <summary>A card reader slot of the host with the card whose content is the folder (the card's drive).</summary>
+        public ICoreObject AddCardReaderSlot(string cardFolder)
+        {
+            ICoreObject slot = m_CoreContext.CreateObjectOfType("Siemens.Automation.DomainModel.CardReaderSlotData", null);
+            slot.SetName("Card reader slot " + Path.GetFileName(cardFolder));
+            CardReader.Add(slot, cardFolder);
+            return slot;
         }
 
         /// <summary>Loads a DLC of a plug-in by its class name (as the DLC manager does) and registers it, and as command target when it is one.</summary>

@@ -7,5 +7,6 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
         FileNotFound,
         DirectoryNotFound,
         AccessViolation,
+        IOError,
     }
 }

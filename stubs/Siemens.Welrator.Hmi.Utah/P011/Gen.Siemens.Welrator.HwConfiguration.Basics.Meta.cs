@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.HwConfiguration.Basics.Meta, only the members part 011 uses.
+// Stand-in (generated from the callers in part 011; file actions run through FileIOHandler for real): Siemens.Welrator.HwConfiguration.Basics.Meta, only the members part 011 uses.
 namespace Siemens.Welrator.HwConfiguration.Basics.Meta
 {
     public partial class CardReaderNotActiveException
@@ -6,12 +6,22 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
     }
     public partial class FileIOHandler
     {
-        public static global::Siemens.Welrator.HwConfiguration.Basics.Meta.FileIOResult Execute(global::System.Action arg0) { return default; }
+        /// <summary>Runs a file action; a failing action gives a result that tells what went wrong.</summary>
+        public static global::Siemens.Welrator.HwConfiguration.Basics.Meta.FileIOResult Execute(global::System.Action arg0)
+        {
+            var result = new FileIOResult();
+            try { arg0(); }
+            catch (global::System.IO.FileNotFoundException) { result.SetErrorState(FileHandlingErrorType.FileNotFound); }
+            catch (global::System.IO.DirectoryNotFoundException) { result.SetErrorState(FileHandlingErrorType.DirectoryNotFound); }
+            catch (global::System.UnauthorizedAccessException) { result.SetErrorState(FileHandlingErrorType.AccessViolation); }
+            catch (global::System.IO.IOException) { result.SetErrorState(FileHandlingErrorType.IOError); }
+            return result;
+        }
     }
     public partial class FileIOResult
     {
-        public virtual bool Success { get; set; }
-        public virtual void SetErrorState(object userAbortAction) { }
+        public virtual bool Success { get; set; } = true;
+        public virtual void SetErrorState(object userAbortAction) { Success = false; ErrorType = (FileHandlingErrorType)userAbortAction; }
         public virtual global::Siemens.Welrator.HwConfiguration.Basics.Meta.FileHandlingErrorType ErrorType { get; set; }
     }
     public partial interface IComponentRelationInfo
