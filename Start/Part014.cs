@@ -74,6 +74,56 @@ namespace Start
             return new OnlineOfflineCompareStateExplanationProvider(plc).GetStateExplanation();
         }
 
+        /// <summary>
+        /// Compares a block of the project with the block of the same name on the PLC device through 014's compare manager
+        /// (loaded into the project's working context as the host does): the compare state and the result per compared property.
+        /// </summary>
+        public static List<string> CompareOnline(string offlineText, string onlineText, string offlineVersion = "16.0.0", string onlineVersion = "16.0.0")
+        {
+            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Tia, "Project");
+            IDlc coreContextDlc = StandInCoreContext.CreateDlc();
+            coreContextDlc.Attach(workingContext);
+            var coreContext = (ICoreContext)coreContextDlc;
+            ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).GetCultureManager().AddUsedCulture(CultureInfo.GetCultureInfo("en-US"));
+            var onlineService = new StandInSplOnlineService();
+            workingContext.AddCommonService<ISplOnlineService>(onlineService);
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory", () => new Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory(),
+                DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Compare.DOL.ISplCompareExtensionHookFactory));
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager", () => new IECPLCompareManager(),
+                DlcMode.Singleton, typeof(IIECPLCompareManager));
+
+            var targetInfo = new StandInTargetInfoCache();
+            workingContext.AddCommonService<ITargetInfoCache>(targetInfo);
+            StandInCoreAttributes.Register();
+            StandInCoreObject.ControllerTargetTypeIds.Add(S7ControllerTargetData.TypeId.Value);
+            StandInCoreObject.ControllerTargetTypeIds.Add(S7ControllerOnlineTargetData.TypeId.Value);
+
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject device = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            ((StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(plc)).SetCompatibilityVersion(Version.Parse(offlineVersion));
+            ((StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(device)).SetCompatibilityVersion(Version.Parse(onlineVersion));
+            var offline = StandInCodeBlock.FromText(offlineText, plc);
+            var online = StandInCodeBlock.FromText(onlineText, device, OnlineCodeBlockData.TypeId);
+            online.Online = true;
+            ((ICoreObject)online.CoreObject).GetCoreAttributes().Subtype = online.Blocktype.ToString();
+            onlineService.Pair(plc, device);
+            onlineService.Pair(offline.CoreObject, online.CoreObject);
+
+            var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
+            IIECPLCompareResult result = manager.Compare(offline.CoreObject, online.CoreObject);
+            var lines = new List<string> { "scenario: " + result.Scenario, "state: " + FirstName(result.OnlineCompareState) };
+            foreach (var property in result.Results)
+                lines.Add(property.Key + ": " + (property.Value ? "equal" : "different"));
+            return lines;
+        }
+
+        /// <summary>The first declared name of an enum value (the states have synonyms).</summary>
+        private static string FirstName(Enum value)
+        {
+            return Enum.GetNames(value.GetType()).First(name => Enum.Parse(value.GetType(), name).Equals(value));
+        }
+
         /// <summary>The PLC a block reports: its feature sets.</summary>
         public sealed class StandInPlc
         {
@@ -168,6 +218,15 @@ namespace Start
                 "014: code-level compare of two blocks (first line <class> <number> <language> <modified>, then NETWORK [title] and code lines): networks matched, lines diffed, edit scripts", a =>
             {
                 foreach (var line in CodeDiff(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-compare", "<offline block file> <online block file> [<PLC project version> <device project version>]",
+                "014: compare a block of the project with its counterpart on the PLC device (files as for p014-codediff): compare state and per-property results", a =>
+            {
+                var versions = a.Length > 3 ? new[] { a[2], a[3] } : new[] { "16.0.0", "16.0.0" };
+                foreach (var line in CompareOnline(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), versions[0], versions[1]))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -1,4 +1,4 @@
-// Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls.
+// Stand-in (part 014): sibling PLC-language assemblies; only the members part 014 calls (fingerprints compared by their raw data).
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.Basics.DataBinding;
@@ -31,7 +31,22 @@ namespace Siemens.Welrator.PlcLanguages.FingerprintService
 {
     public partial class FingerprintHelper
     {
-        public static dynamic CompareFingerprints(params object[] args) => null;
-        public static dynamic GetFingerprintContainer(params object[] args) => null;
+        /// <summary>Two fingerprints are equal when both are enabled and valid with the same raw data (cultures are not told apart).</summary>
+        public static bool CompareFingerprints(params object[] args)
+        {
+            var left = args[0] as IFingerprint;
+            var right = args[1] as IFingerprint;
+            if (left == null || right == null || !left.IsEnabled || !right.IsEnabled || !left.IsValid || !right.IsValid)
+                return left == null && right == null;
+            byte[] leftData = left.RawData;
+            byte[] rightData = right.RawData;
+            return leftData != null && rightData != null && leftData.SequenceEqual(rightData);
+        }
+
+        /// <summary>The fingerprint container of an object: its business logic that keeps its fingerprints.</summary>
+        public static IFingerprintContainer GetFingerprintContainer(params object[] args)
+        {
+            return (args[0] as ICoreObject)?.GetLogicObject<IFingerprintContainer>();
+        }
     }
 }

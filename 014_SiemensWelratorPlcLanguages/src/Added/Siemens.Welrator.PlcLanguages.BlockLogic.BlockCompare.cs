@@ -131,28 +131,30 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public static dynamic Instance { get; set; }
     }
 
+    /// <summary>What a comparison compares (flags): offline with offline or online (with offline), the PLC family, the context.</summary>
+    [System.Flags]
     public enum CompareScenarios
     {
-        Offline2Memory,
-        Offline2Online,
-        Online2Memory,
-        OnlineOnline,
-        OnlineOffline,
-        LibraryCompare,
-        AssortmentOperation,
-        Offline,
-        Library,
-        Online,
-        ClassicPlc,
-        S7_1200_15000,
-        EditorContextCompare,
-        EditorContextCompareEventual,
-        Background,
-        CompareTwoFolders,
-        IsLibrary,
-        Checkpoint,
-        IsOpennessMode,
-        IsOnline,
+        Offline = 0x1,
+        Online = 0x2,
+        OnlineOffline = Online,
+        Offline2Online = Online,
+        Library = 0x4,
+        ClassicPlc = 0x8,
+        S7_1200_15000 = 0x10,
+        EditorContextCompare = 0x20,
+        EditorContextCompareEventual = 0x40,
+        Background = 0x80,
+        CompareTwoFolders = 0x100,
+        IsLibrary = 0x200,
+        Checkpoint = 0x400,
+        IsOpennessMode = 0x800,
+        IsOnline = 0x1000,
+        LibraryCompare = 0x2000,
+        AssortmentOperation = 0x4000,
+        OnlineOnline = 0x8000,
+        Online2Memory = 0x10000,
+        Offline2Memory = 0x20000,
     }
 
     public partial class DetailedCompareEnabledStateChecker
@@ -197,7 +199,15 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             return cultures;
         }
         public static dynamic GetSafetyBlockChecksum(params object[] args) => null;
-        public static dynamic GetSafetyBlockChecksum(object arg0, out int arg1) { arg1 = default; return default; }
+        /// <summary>The safety checksum of a failsafe block; a standard block has none (false).</summary>
+        public static bool GetSafetyBlockChecksum(object block, out int blockChecksum)
+        {
+            blockChecksum = 0;
+            if (!IecplUtilitiesFacade.Instance.IsFailsafeBlock(block))
+                return false;
+            blockChecksum = (int)((dynamic)block).SafetyChecksum;
+            return true;
+        }
     }
 
     public partial class HighLevelCompare
@@ -250,15 +260,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public LibraryTypeComparer() : base(new Helper()) { }
     }
 
-    public partial class PlcContentRelevantPlcComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.IPlcContentRelevantPlcComparer
-    {
-        public PlcContentRelevantPlcComparer(params object[] args) { }
-        public PlcContentRelevantPlcComparer() { }
-        public dynamic Reset(params object[] args) => null;
-        public dynamic AreCulturesEqual(params object[] args) => null;
-        public bool IsOnlineProjectVersionSupported(params object[] args) => false;
-        public bool IsOnlineReadProtected(params object[] args) => false;
-    }
 
     internal partial class PlcTagsFolderComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
     {

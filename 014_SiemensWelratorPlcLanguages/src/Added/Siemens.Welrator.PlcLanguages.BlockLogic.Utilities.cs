@@ -102,7 +102,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
         public bool IsFailsafeBlock(params object[] args) => false;
         public bool IsPlusPLC(params object[] args) => false;
         public dynamic GetTargetInfo(params object[] args) => null;
-        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetIECPLObject(params object[] args) { return default; }
+        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetIECPLObject(params object[] args) { return IecplUtilities.GetIECPLObject((ICoreObject)args[0]); }
         dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetPlcFeatureSetProvider(params object[] args) { return default; }
         public dynamic GetCoreObjectFromBrowsable(object arg0, object includingIgnored) { return default; }
         bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsClassicPLC(params object[] args) { return default; }

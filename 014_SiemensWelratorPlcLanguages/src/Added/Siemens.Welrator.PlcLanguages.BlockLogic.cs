@@ -493,7 +493,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
     public partial class IecplUtilities
     {
-        public static dynamic GetIECPLObject(params object[] args) => null;
+        /// <summary>The PLC-language business logic (block, data type...) of a core object.</summary>
+        public static IIECPLObject GetIECPLObject(ICoreObject coreObject) => coreObject?.GetLogicObject<IIECPLObject>();
         public static dynamic GetTargetInfo(params object[] args) => null;
     }
 

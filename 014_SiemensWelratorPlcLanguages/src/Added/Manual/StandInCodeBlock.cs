@@ -5,16 +5,20 @@ using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.Lang.BlockHandling.DOLExternal;
 using Siemens.Welrator.Lang;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
 using Siemens.Welrator.Lang.Model.Blocks;
+using Siemens.Welrator.PlcLanguages.Fingerprints;
 using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare._DetailedComparison._SCLComparison;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {
     /// <summary>A code block of a PLC.</summary>
-    public sealed class StandInCodeBlock : ICodeBlock
+    public sealed class StandInCodeBlock : ICodeBlock, IIECPLObject, BlockCompare.IBlockBase, IFingerprintContainer, IFingerprintContainerDynamic
     {
         public dynamic Number { get; set; }
         public dynamic TimeStamps { get; set; } = new StandInBlockTimeStamps();
@@ -31,6 +35,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public dynamic BlockInterface { get; set; }
         public dynamic CompileUnits { get; set; } = new List<StandInNetwork>();
         public dynamic WorkingContext { get; set; }
+        public dynamic CurrentChangeState { get; set; } = ChangeState.NotChanged;
+        public dynamic Subtype { get; set; }
+        public dynamic Name { get; set; }
+        public dynamic Kind { get; set; }
         public bool Online { get; set; }
         public bool ClassicTargetContext { get; set; }
 
@@ -39,6 +47,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         /// then "NETWORK [title]" lines, each followed by the network's code lines.
         /// </summary>
         public static StandInCodeBlock FromText(string text, ICoreObject plc)
+        {
+            return FromText(text, plc, CodeBlockData.TypeId);
+        }
+
+        /// <summary>The block as the business logic of a new core object of the given model type below the PLC.</summary>
+        public static StandInCodeBlock FromText(string text, ICoreObject plc, TypeId blockType)
         {
             string[] lines = text.Replace("\r", "").Split('\n');
             string[] head = lines[0].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
@@ -50,9 +64,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 Number = int.Parse(head[1]),
                 Language = language,
                 ControllerTarget = plc,
-                CoreObject = GeneratedCodeHelper.CreateInstance(plc.Context, CodeBlockData.TypeId, plc),
+                CoreObject = GeneratedCodeHelper.CreateInstance(plc.Context, blockType, plc),
                 TimeStamps = new StandInBlockTimeStamps { CodeModified = modified, LoadRelevantModified = modified },
             };
+            block.Name = block.Blocktype + " " + block.Number;
+            ((StandInCoreObject)StandInProxy.TargetOf((ICoreObject)block.CoreObject)).SetBusinessLogic(1, block);
             var networks = (List<StandInNetwork>)block.CompileUnits;
             foreach (string line in lines.Skip(1).Where(l => l.Trim().Length > 0))
             {
@@ -64,11 +80,60 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return block;
         }
 
+        private readonly Dictionary<string, StandInFingerprint> m_Fingerprints = new Dictionary<string, StandInFingerprint>();
+
+        /// <summary>The fingerprints computed last (an online block's are those it was read with from the device).</summary>
+        public IEnumerable<IFingerprint> Fingerprints { get { if (m_Fingerprints.Count == 0) ComputeFingerprints(); return m_Fingerprints.Values.ToList(); } }
+
+        public IFingerprint TryGetFingerprint(params object[] args)
+        {
+            StandInFingerprint fingerprint;
+            return m_Fingerprints.TryGetValue(((FingerprintId)args[0]).Name, out fingerprint) ? fingerprint : null;
+        }
+
+        public dynamic ComputeFingerprint(params object[] args)
+        {
+            ComputeFingerprints();
+            return TryGetFingerprint(args[0]);
+        }
+
+        /// <summary>
+        /// Code: the language and code lines of all networks; General: the header attributes (type, number, name, title,
+        /// comment, author, family, version); RuntimeEx: what runs on the PLC (type, number, language and code lines, not titles).
+        /// </summary>
+        public dynamic ComputeFingerprints(params object[] args)
+        {
+            var networks = (List<StandInNetwork>)CompileUnits;
+            string code = string.Join("\n", networks.Select(n => n.ProgrammingLanguage + ":" + string.Join("\n", n.Lines)));
+            string header = string.Join("|", Blocktype, Number, Name, Header.Title, Header.Comment, Header.Author, Header.Family, Header.Version);
+            Put(FingerprintId.Code, code);
+            Put(FingerprintId.General, header);
+            Put(new FingerprintId("RuntimeEx"), Blocktype + "|" + Number + "|" + Language + "\n" + code);
+            return null;
+        }
+
+        private void Put(FingerprintId id, string content)
+        {
+            using (var sha = System.Security.Cryptography.SHA1.Create())
+                m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(content)));
+        }
+
         public dynamic DlcLocater(params object[] args) { return null; }
         public bool IsOnlineBlock(params object[] args) { return Online; }
         public bool IsClassicTargetContext(params object[] args) { return ClassicTargetContext; }
         public dynamic GetLanguageService(params object[] args) { return null; }
         public T GetService<T>(params object[] args) { return this is T ? (T)(object)this : default(T); }
+    }
+
+    /// <summary>One fingerprint: a hash of a part of the object's content.</summary>
+    public sealed class StandInFingerprint : IFingerprint
+    {
+        public StandInFingerprint(FingerprintId id, byte[] rawData) { Id = id; RawData = rawData; }
+
+        public FingerprintId Id { get; private set; }
+        public bool IsEnabled { get { return true; } }
+        public bool IsValid { get { return RawData != null; } }
+        public dynamic RawData { get; set; }
     }
 
     public sealed class StandInBlockHeader

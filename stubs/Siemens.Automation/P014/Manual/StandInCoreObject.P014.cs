@@ -1,9 +1,46 @@
-// Stand-in (part 014): the common services of the project an object belongs to, as the host hands them to a core object.
+// Stand-in (part 014): the common services of the project an object belongs to, and the business logic objects it carries, as the host hands them to a core object.
+using System.Linq;
+
 namespace Siemens.Automation.ObjectFrame.Private
 {
     public sealed partial class StandInCoreObject
     {
         /// <summary>A common service of the object's working context.</summary>
         public T GetCommonService<T>() { return GetWorkingContext().GetCommonService<T>(); }
+
+        /// <summary>Set by the host on the objects it reads from a PLC device (the online target); their children are online too.</summary>
+        public bool ReadFromDevice { get; set; }
+
+        /// <summary>Whether the object belongs to a PLC device rather than to the offline project.</summary>
+        public bool IsOnlineObject()
+        {
+            for (StandInCoreObject obj = this; obj != null; obj = (StandInCoreObject)StandInProxy.TargetOf(obj.m_Parent))
+            {
+                if (obj.ReadFromDevice) return true;
+            }
+            return false;
+        }
+
+        /// <summary>The type ids the host's model counts as software units.</summary>
+        public static readonly System.Collections.Generic.HashSet<int> UnitTypeIds = new System.Collections.Generic.HashSet<int>();
+
+        /// <summary>Whether the object lies below a software unit.</summary>
+        public bool IsInsideUnit()
+        {
+            for (var obj = (StandInCoreObject)StandInProxy.TargetOf(m_Parent); obj != null; obj = (StandInCoreObject)StandInProxy.TargetOf(obj.m_Parent))
+            {
+                if (UnitTypeIds.Contains(obj.m_TypeId.Value)) return true;
+            }
+            return false;
+        }
+
+        /// <summary>Objects are deleted at once; none is in the middle of being deleted.</summary>
+        public bool IsDeleting { get { return false; } }
+
+        /// <summary>The core attributes (subtype, comment...) of the object.</summary>
+        public ICoreAttributes GetCoreAttributes() { return (ICoreAttributes)GetAttributeSet(typeof(ICoreAttributes), true); }
+
+        /// <summary>The business logic object of the object that is a T.</summary>
+        public T GetLogicObject<T>() { return BusinessLogic.Values.OfType<T>().FirstOrDefault(); }
     }
 }

@@ -1,0 +1,22 @@
+using Xunit;
+
+namespace Tests.Part014
+{
+    /// <summary>014's compare manager compares a project block with its counterpart on the PLC device by their fingerprints.</summary>
+    public class CompareManagerTests
+    {
+        private const string Block = "FC 1 SCL 2024-05-01T10:00:00\nNETWORK Init\n#sum := 0;\n";
+
+        [Fact]
+        public void ChangedCodeOnDeviceMakesBlockNotConsistent()
+        {
+            var lines = Start.Part014.CompareOnline(Block, Block.Replace("#sum := 0;", "#sum := 1;"));
+
+            Assert.Equal("scenario: Offline2Online, S7_1200_15000", lines[0]);
+            Assert.Equal("state: NotConsistent", lines[1]);
+            Assert.Contains("Code: different", lines);
+            Assert.Contains("IsRuntimeEqual: different", lines);
+            Assert.Contains("Attributes: equal", lines);
+        }
+    }
+}
