@@ -332,6 +332,57 @@ namespace Start
             return enabled && user.Refused == null ? 0 : 1;
         }
 
+        /// <summary>The user at the host's connect-targets dialog: connects each target to the panel at the address.</summary>
+        public sealed class ConnectTargetsUser
+        {
+            private readonly HmiDeviceStandIn m_Device;
+            private readonly string m_Address;
+            public NameObjectCollection Asked;
+
+            public ConnectTargetsUser(HmiDeviceStandIn device, string address) { m_Device = device; m_Address = address; }
+
+            public bool Closed;
+
+            public bool IsResponsible(ICommand command) { return command.CommandID == "Application.ConnectTargetsDialog" && !Closed; }
+
+            public CommandResult Execute(ICommand command)
+            {
+                Asked = command.Arguments;
+                var connections = new Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, Siemens.Automation.OnlineAccess.OnlineInterface.IConnection>();
+                foreach (Siemens.Automation.ObjectFrame.ICoreObject target in (System.Collections.IEnumerable)command.CommandObjects)
+                    connections[target] = EthernetConnection(m_Device, m_Address);
+                return new CommandResult(CommandReturnCodes.OK) { ReturnValue = connections };
+            }
+        }
+
+        /// <summary>A maintenance command (Hmi.Backup, ...) with its MAINTENANCE argument, the connect dialog answered with the address.</summary>
+        public static ConnectTargetsUser Maintain(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, string maintenance, string address)
+        {
+            var user = new ConnectTargetsUser(device, address);
+            project.CommandProcessor.AddTarget(Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandTarget>(user));
+            MaintenanceCommand(project, device, commandId, "MAINTENANCE=" + maintenance);
+            user.Closed = true;
+            return user;
+        }
+
+        private static int MaintenanceCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.ETHERNET);
+            string maintenance = a[3].ToUpperInvariant();
+            string commandId = maintenance == "BACKUP" ? "Hmi.Backup" : maintenance == "RESTORE" ? "Hmi.Restore" : maintenance == "LICENCE" ? "Hmi.Licence"
+                             : maintenance == "OPTIONS" ? "Hmi.Options" : maintenance == "OSUPDATE" ? "Hmi.OSUpdate" : "Hmi.BootLoaderUpdate";
+            int journal = ProSaveAutomationExClass.Journal.Count;
+            ConnectTargetsUser user = Maintain(project, device, commandId, maintenance, a[4]);
+            if (user.Asked != null)
+                Console.WriteLine("connect dialog: " + user.Asked["DialogTitle"] + ", connection type " + string.Join(",", ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values));
+            foreach (var message in project.Feedback.Messages)
+                Console.WriteLine("message: " + message);
+            foreach (string command in ProSaveAutomationExClass.Journal.Skip(journal))
+                Console.WriteLine("tool: " + command);
+            return ProSaveAutomationExClass.Journal.Count > journal ? 0 : 1;
+        }
+
         static void Register()
         {
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
@@ -420,6 +471,13 @@ namespace Start
             Program.Add("p011-offline", "<install> <project> <device> <folder>", "011: offline transfer of a compiled PC station to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
             Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT]", "011: starts the simulation of a comfort panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);
+            Program.Add("p011-install-tool", "<folder>", "011: installs the maintenance tool stand-in in the folder (registered in the machine's registry, MONO_REGISTRY_PATH under Mono)", a =>
+            {
+                ProSaveInstallation.Install(Path.GetFullPath(a[0]));
+                Console.WriteLine("maintenance tool installed in " + Path.GetFullPath(a[0]));
+                return 0;
+            });
+            Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address>", "011: device maintenance through the maintenance service and the maintenance tool (needs the tool installed)", MaintenanceCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {
                 IRuntimeCompilerFamilyData data = RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(a[0]);

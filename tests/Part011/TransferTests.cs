@@ -171,6 +171,32 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void MaintenanceRunsOnlyWithTheToolInstalledAndSendsTheActionToThePanelAtTheChosenAddress()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", NewFolder());
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = Project(NewFolder(), 100, out panel);
+            ProSaveInstallation.Uninstall();
+            try
+            {
+                int before = ProSaveAutomationExClass.Journal.Count;
+                global::Start.Part011.ConnectTargetsUser user = global::Start.Part011.Maintain(project, panel, "Hmi.Backup", "BACKUP", "10.0.0.5");
+                Assert.Null(user.Asked);
+                Assert.Equal("PROSAVE_NOT_INSTALLED", project.Feedback.Messages.Last().MessageId);
+                Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
+
+                ProSaveInstallation.Install(NewFolder());
+                user = global::Start.Part011.Maintain(project, panel, "Hmi.BootLoaderUpdate", "BOOTLOADERUPDATE", "10.0.0.5");
+                Assert.Equal(new[] { "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiBootloaderClassic" }, ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values.ToArray());
+                Assert.StartsWith("OSUPDATE|PANEL_TP700|ETHERNET|10.0.0.5|/DOWNLOAD_BOOT ", ProSaveAutomationExClass.Journal.Last());
+            }
+            finally
+            {
+                ProSaveInstallation.Uninstall();
+            }
+        }
+
+        [Fact]
         public void BackupAndImageFilesAreRecognisedByNameAndSignature()
         {
             var comfortBackup = new ComfortBackupFileValidator();

@@ -135,6 +135,7 @@ namespace Siemens.Automation.CommonServices
             public IMessageCell Log(string category, string id, DisplayStrategy strategy, MessageCellParameters parameters, object owner, IMessageCell parent) { return m_Service.Add(category, id, strategy); }
             public void SetShallAddToMessageList(bool add) { m_Service.AddToMessageList = add; }
             public void SetTitle(string title, Type resourceType, object arguments) { }
+            public MultiLanguageString TitleMultiLanguageString { get; set; }
         }
     }
 }

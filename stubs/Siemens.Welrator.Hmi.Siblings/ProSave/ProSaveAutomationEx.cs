@@ -1,4 +1,4 @@
-// Stand-in for the device maintenance tool's automation interface (a device-side tool): plain, it records each command it is given.
+// Stand-in for the device maintenance tool's automation interface and its installation (a device-side tool): plain, it records each command it is given.
 using System.Collections.Generic;
 
 namespace Siemens.Welrator.Hmi.Transfer
@@ -31,8 +31,8 @@ namespace Siemens.Welrator.Hmi.Transfer
     }
 
     /// <summary>
-    /// The maintenance tool: answers the commands it knows (BACKUP, RESTORE, LICENSE, ADDON, OSUPDATE) as done for a device
-    /// type it is given, reports progress and the finish through its events, and keeps what it ran in <see cref="Journal"/>.
+    /// The maintenance tool: answers the commands it knows (BACKUP, RESTORE, ADDON, OSUPDATE) as done for a device
+    /// type it is given (LICENSE, the transfer of licence keys, is always refused), reports progress and the finish through its events, and keeps what it ran in <see cref="Journal"/>.
     /// </summary>
     public partial class ProSaveAutomationExClass : ProSaveAutomationEx
     {
@@ -88,6 +88,15 @@ namespace Siemens.Welrator.Hmi.Transfer
             {
                 Journal.Add(command + "|" + deviceType + "|" + deviceLink + "|" + deviceParameter + "|" + additionalParameter);
             }
+            if (command == "LICENSE")
+            {
+                // Licence keys are never transferred by the stand-in: the licence side always refuses.
+                m_lastError = "No licence key can be transferred";
+                m_lastErrorCode = 3u;
+                error = m_lastError;
+                EvExecCmdFinished?.Invoke(command, m_lastError);
+                return false;
+            }
             EvSetDlgText?.Invoke(command, command + " " + deviceType);
             EvSetProgress?.Invoke(command, 100);
             m_lastError = string.Empty;
@@ -108,6 +117,27 @@ namespace Siemens.Welrator.Hmi.Transfer
 
 namespace Siemens.Welrator.Hmi.Transfer
 {
+    /// <summary>
+    /// The installation of the maintenance tool on this machine: its folder (with the tool's program) registered where the
+    /// HMI plug-in looks for it (the machine's registry; under Mono at MONO_REGISTRY_PATH when that is set).
+    /// </summary>
+    public static partial class ProSaveInstallation
+    {
+        public const string Key = "SOFTWARE\\Wow6432Node\\Siemens\\Shared Tools\\PTProSave";
+
+        public static void Install(string folder)
+        {
+            System.IO.Directory.CreateDirectory(folder);
+            System.IO.File.WriteAllText(System.IO.Path.Combine(folder, "PTProSave.exe"), "maintenance tool stand-in: its commands run in ProSaveAutomationExClass");
+            Microsoft.Win32.Registry.SetValue(Microsoft.Win32.Registry.LocalMachine.Name + "\\" + Key, "Path", folder);
+        }
+
+        public static void Uninstall()
+        {
+            Microsoft.Win32.Registry.LocalMachine.DeleteSubKeyTree(Key, false);
+        }
+    }
+
     /// <summary>The tool's interface under the name of its automation library.</summary>
     public partial interface ProSaveAutomationEx : IProSaveAutomationEx
     {
