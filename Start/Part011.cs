@@ -383,6 +383,33 @@ namespace Start
             return ProSaveAutomationExClass.Journal.Count > journal ? 0 : 1;
         }
 
+        /// <summary>Adds a panel of the newer runtime (session transfer, SCS protocol) as the hardware catalogue describes it.</summary>
+        public static HmiDeviceStandIn UnifiedPanel(HmiProjectStandIn project, string name)
+        {
+            HmiDeviceStandIn device = ComfortPanel(project, name, TransferModeEnum.ETHERNET);
+            device["RuntimeCompilerFamily"] = "HmiILRt";
+            device["Runtime"] = Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.HmiApplicationRtId.Unified;
+            device["Transfer_TransferProtocol"] = "SCS";
+            device.TypeAttributes["DeviceMapping"] = "DeviceMapping_MTP700Unified.xml";
+            device.TypeAttributes["TransferName"] = "MTP700 Unified";
+            device.TypeAttributes["PRCV"] = "1.2.0.0";
+            device.TypeAttributes["ConfigObjectType"] = "MTP700Unified";
+            device.TypeAttributes["OfficalDeviceName"] = "MTP700 Unified";
+            return device;
+        }
+
+        private static int CompileInfoCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = a.Length > 3 && a[3] == "comfort" ? ComfortPanel(project, a[2], TransferModeEnum.ETHERNET) : UnifiedPanel(project, a[2]);
+            var collector = project.Load<Siemens.Automation.Archiving.ICompileDataProvider>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.CompileInformationCollector, " + Assembly011);
+            NameObjectCollection data = collector.GetCompileData(device.CoreObject);
+            foreach (var entry in data)
+                Console.WriteLine(entry.Key + " = " + (entry.Value is System.Collections.Generic.IEnumerable<byte> ? string.Join(".", (System.Collections.Generic.IEnumerable<byte>)entry.Value) : entry.Value ?? "(none)"));
+            Console.WriteLine(data.Count + " compile data");
+            return 0;
+        }
+
         static void Register()
         {
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
@@ -478,6 +505,7 @@ namespace Start
                 return 0;
             });
             Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address>", "011: device maintenance through the maintenance service and the maintenance tool (needs the tool installed)", MaintenanceCommand);
+            Program.Add("p011-compileinfo", "<install> <project> <device> [comfort]", "011: compile information of a panel of the newer runtime (versions, transfer name, folders) as the compile data provider collects it", CompileInfoCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {
                 IRuntimeCompilerFamilyData data = RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(a[0]);

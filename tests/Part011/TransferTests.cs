@@ -197,6 +197,21 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void CompileInformationOfANewerPanelComesFromItsTypeAndDeviceMappingAndOthersGetNone()
+        {
+            var project = new HmiProjectStandIn(Install(), NewFolder());
+            var collector = project.Load<Siemens.Automation.Archiving.ICompileDataProvider>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.CompileInformationCollector, Siemens.Welrator.Hmi.Transfer");
+            var data = collector.GetCompileData(global::Start.Part011.UnifiedPanel(project, "Unified_1").CoreObject);
+            Assert.Equal(new byte[] { 1, 2, 0, 0 }, (IEnumerable<byte>)data["PRCV"]);
+            Assert.Equal(new byte[] { 17, 0, 0, 1 }, (IEnumerable<byte>)data["RTCV"]);
+            Assert.Equal(new byte[] { 17, 0, 0, 0 }, (IEnumerable<byte>)data["ImgReleaseNo"]);
+            Assert.Equal("MTP700 Unified", data["TransferName"]);
+            Assert.Equal("MTP700", data["RuntimeAddonFolderName"]);
+            Assert.False(data.ContainsKey("RLDFilePath"));
+            Assert.Empty(collector.GetCompileData(global::Start.Part011.ComfortPanel(project, "Comfort_1", TransferModeEnum.ETHERNET).CoreObject));
+        }
+
+        [Fact]
         public void BackupAndImageFilesAreRecognisedByNameAndSignature()
         {
             var comfortBackup = new ComfortBackupFileValidator();

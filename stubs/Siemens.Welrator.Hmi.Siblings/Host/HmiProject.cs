@@ -68,6 +68,9 @@ namespace Siemens.Welrator.Hmi.Host
         public bool IsWinACMPInstalled { get { return Get<bool>("IsWinACMPInstalled"); } }
         public object RuntimeSettings { get { return StandInProxy.Create<Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.ISecureTransferSupport>(new RuntimeSettingsOf(this)); } }
 
+        /// <summary>The runtime the device's application is made for.</summary>
+        public object GetRuntime() { return this["Runtime"]; }
+
         /// <summary>A value of the device type's table (Transfer_* keys).</summary>
         public object GetDeviceTypeInfo(string key, object deviceTypeInternal) { return this[key]; }
 
@@ -79,6 +82,10 @@ namespace Siemens.Welrator.Hmi.Host
             {
                 return StandInProxy.Create<Siemens.Welrator.HwConfiguration.Basics.Meta.IConfigObjectTypeInfo>(new TypeInfoOf(this));
             }
+            if (serviceType == typeof(Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigObject))
+            {
+                return StandInProxy.Create<Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigObject>(new ConfigObjectOf(this));
+            }
             return null;
         }
 
@@ -89,6 +96,17 @@ namespace Siemens.Welrator.Hmi.Host
             private readonly HmiDeviceStandIn m_Device;
             public TypeInfoOf(HmiDeviceStandIn device) { m_Device = device; }
             public bool GetTypeAttributeAsString(string name, out string value) { return m_Device.TypeAttributes.TryGetValue(name, out value); }
+        }
+
+        /// <summary>The hardware configuration object of the device: its parent object is of the device's configuration object type.</summary>
+        private sealed class ConfigObjectOf
+        {
+            private readonly HmiDeviceStandIn m_Device;
+            public ConfigObjectOf(HmiDeviceStandIn device) { m_Device = device; }
+            public Siemens.Welrator.HwConfiguration.Basics.Basics.ILinkAccess LinkAccess { get { return StandInProxy.Create<Siemens.Welrator.HwConfiguration.Basics.Basics.ILinkAccess>(this); } }
+            public Siemens.Welrator.HwConfiguration.Basics.Basics.IParentObject ParentObject { get { return StandInProxy.Create<Siemens.Welrator.HwConfiguration.Basics.Basics.IParentObject>(this); } }
+            public Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigObjectType ConfigObjectType { get { return StandInProxy.Create<Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigObjectType>(this); } }
+            public string Name { get { string v; return m_Device.TypeAttributes.TryGetValue("ConfigObjectType", out v) ? v : null; } }
         }
 
         private sealed class DeviceTypeInfoOf
@@ -147,6 +165,7 @@ namespace Siemens.Welrator.Hmi.Host
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.DeviceFolderPathsDlc", new DeviceFolders(this).Dlc<IDeviceFolderPaths>, DlcMode.Singleton, typeof(IDeviceFolderPaths));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.Es2rtBrokerInfoDlc", new BrokerInfo().Dlc<Siemens.Welrator.Hmi.Utah.Common.Services.IEs2rtBrokerInfoDlc>, DlcMode.Singleton, typeof(Siemens.Welrator.Hmi.Utah.Common.Services.IEs2rtBrokerInfoDlc));
             WorkingContext.RegisterDlc("Siemens.Automation.DomainServices.CardReaderService", CardReader.Dlc<Siemens.Automation.DomainServices.ICardReaderService>, DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.ICardReaderService));
+            WorkingContext.RegisterDlc("Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeviceProxyMapping", new DeviceProxyMapping(this).Dlc<Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.IDeviceProxyMapping>, DlcMode.Singleton, typeof(Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.IDeviceProxyMapping));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Utah.Framework.ConfigurationService", new Configuration().Dlc<IConfiguration>, DlcMode.Singleton, typeof(IConfiguration));
             WorkingContext.Load("Siemens.Automation.ObjectFrame.CoreContext");
             CommandProcessor.AddTarget(StandInProxy.Create<ICommandTarget>(Compiler));
@@ -154,6 +173,9 @@ namespace Siemens.Welrator.Hmi.Host
         }
 
         public readonly List<HmiDeviceStandIn> Devices = new List<HmiDeviceStandIn>();
+
+        /// <summary>The hardware catalogue's runtime load description (RLD) file of each configuration object type that has one.</summary>
+        public readonly Dictionary<string, string> RldFiles = new Dictionary<string, string>();
 
         /// <summary>The host's load service of the project.</summary>
         public LoadServiceStandIn LoadService { get; set; }
@@ -225,6 +247,13 @@ namespace Siemens.Welrator.Hmi.Host
             private readonly HmiProjectStandIn m_Project;
             public DeviceFolders(HmiProjectStandIn project) { m_Project = project; }
             public string GetIntermediateHmiDeviceFolder(object coreObject) { return m_Project.DeviceFolder((ICoreObject)coreObject); }
+        }
+
+        private sealed class DeviceProxyMapping : HostService
+        {
+            private readonly HmiProjectStandIn m_Project;
+            public DeviceProxyMapping(HmiProjectStandIn project) { m_Project = project; }
+            public string GetRldFilenameByCot(object name) { string file; return name != null && m_Project.RldFiles.TryGetValue(name.ToString(), out file) ? file : null; }
         }
 
         private sealed class Configuration : HostService

@@ -5,9 +5,10 @@ namespace Siemens.Welrator.Hmi.Utah.Device.Dlc.Common
     {
         public static object GetPropertyValue(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, string propertyName) { var table = FindPropertyTable(coreObject); return table != null ? table[propertyName] : null; }
     }
-    public static partial class HmiApplicationRtId
+    /// <summary>The runtime an HMI application is made for (one instance a runtime).</summary>
+    public partial class HmiApplicationRtId
     {
-        public static object Unified { get; set; }
+        public static object Unified { get; set; } = new HmiApplicationRtId();
     }
     public partial class HmiObjectConstants
     {
