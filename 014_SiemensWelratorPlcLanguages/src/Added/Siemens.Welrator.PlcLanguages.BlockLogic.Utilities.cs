@@ -92,10 +92,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
     public partial class IecplUtilitiesFacade : global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade
     {
         public static IecplUtilitiesFacade Instance { get; } = new IecplUtilitiesFacade();
+        /// <summary>The scope of the working context in which the host shows the accessible devices.</summary>
+        public const string LifeListScope = "LifeList";
         public ICoreObject GetCoreObjectFromBrowsable(IBrowsable browsable, bool includingIgnored = false) => browsable as ICoreObject;
         public bool IsScopeNotOffline(params object[] args) => false;
-        public dynamic GetControllerTarget(params object[] args) => null;
-        public bool IsScopeLifeList(params object[] args) => false;
+        /// <summary>The controller target (PLC or PLC device) an object belongs to: itself or the nearest parent that is one.</summary>
+        public dynamic GetControllerTarget(params object[] args) => (args[0] as ICoreObject)?.GetTarget();
+        /// <summary>Whether the object lives in the working context of the accessible devices (life list), not in a project.</summary>
+        public bool IsScopeLifeList(params object[] args) => (args[0] as ICoreObject)?.GetWorkingContext()?.Scope == LifeListScope;
         public bool IsScopeProject(params object[] args) => false;
         public dynamic GetBusinessLogicBlock(params object[] args) => null;
         public bool IsFailsafeCompliant(params object[] args) => false;

@@ -4,5 +4,6 @@ namespace Siemens.Automation.OMSPlus.Managed
     public enum ObjectStateType
     {
         OST_PERM,
+        OST_TEMP,
     }
 }

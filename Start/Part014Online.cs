@@ -1,0 +1,122 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.DomainServices;
+using Siemens.Automation.OMSPlus.Managed;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Automation.OnlineAccess.OnlineInterface;
+using Siemens.Welrator.HwConfiguration.Online.Model;
+using Siemens.Welrator.Lang.Online.Adapters.Connectivity;
+using Siemens.Welrator.Lang.Online.Adapters.Connectivity.Oms;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Utilities;
+
+namespace Start
+{
+    /// <summary>014 online: what 014 does with a PLC device the host is connected to. The start does the host's side: working
+    /// contexts with the DLCs 014 serves registered by their service names, the device's objects, its connection and session.</summary>
+    public static class Part014Online
+    {
+        private const string FeedbackService = "Siemens.Automation.CommonServices.FeedbackService";
+        private const string OnlineFeedbackContextService = "Siemens.Welrator.PlcLanguages.BlockLogic.Online.OnlineFeedbackContextService";
+        private const string TargetInfoFactory = "Siemens.Welrator.PlcLanguages.BlockLogic.Online.OnlineTargetInfoDataProviderFactory";
+
+        /// <summary>
+        /// An online failure reported through 014's feedback context service, which an online working context loads beneath the
+        /// project's: the messages the project's feedback service got, in the order logged.
+        /// </summary>
+        public static List<string> OnlineFeedback(string failure, params string[] codes)
+        {
+            var project = new WorkingContext(true, WorkingContextEnvironment.Tia, "Project");
+            var feedback = new StandInFeedbackService();
+            project.RegisterDlc(FeedbackService, feedback.AsDlc, DlcMode.Singleton, typeof(IFeedbackService));
+            var online = new WorkingContext(false, WorkingContextEnvironment.Tia, "Online") { ParentWorkingContext = project };
+            online.RegisterDlc(OnlineFeedbackContextService, () => new OnlineFeedbackContextService(), DlcMode.Singleton,
+                typeof(IOmsFeedbackContext), typeof(IConnectionServiceFeedbackContext));
+
+            var context = online.Get<IConnectionServiceFeedbackContext>();
+            switch (failure)
+            {
+                case "connection":
+                    context.LogConnectionFailure(new OnlineException { ErrorServiceID = int.Parse(codes[0]), ErrorCode = int.Parse(codes[1]) });
+                    break;
+                case "rejected":
+                    context.LogConnectionRejected();
+                    break;
+                case "legitimation":
+                    context.LogLegitimationFailure();
+                    break;
+                case "cardreader":
+                    context.LogCardReaderOpenFailure(new CardReaderSlotOpenException { ErrorCode = int.Parse(codes[0]) });
+                    break;
+                default:
+                    throw new ArgumentException("no such failure: " + failure);
+            }
+            var lines = feedback.Messages.Select(m => "message " + m.Category + " " + m.MessageId + " " + m.Strategy).ToList();
+            ((IWorkingContext)online).DlcManager.Unload((IDlc)context);
+            return lines;
+        }
+
+        /// <summary>
+        /// The target info 014 reads from a PLC device: the provider its factory makes for the device (online in a project, or
+        /// among the accessible devices), over a connection of the device online interface whose session holds the device's
+        /// engineering version (null: a connection of another kind), and the project versions the provider gives.
+        /// </summary>
+        public static List<string> TargetInfo(string kind, string deviceVersion)
+        {
+            string scope = kind == "lifelist" ? IecplUtilitiesFacade.LifeListScope : kind == "online" ? "Project" : throw new ArgumentException("no such target kind: " + kind);
+            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Tia, scope);
+            IDlc coreContext = StandInCoreContext.CreateDlc();
+            coreContext.Attach(workingContext);
+            workingContext.RegisterDlc(TargetInfoFactory, () => new OnlineTargetInfoDataProviderFactory(), DlcMode.Singleton, typeof(IOnlineTargetInfoDataProviderFactory));
+            StandInCoreObject.ControllerTargetTypeIds.Add(S7ControllerOnlineTargetData.TypeId.Value);
+            ICoreObject device = GeneratedCodeHelper.CreateInstance((ICoreContext)coreContext, S7ControllerOnlineTargetData.TypeId);
+
+            IConnection connection = StandInConnection.Other("PLC_1");
+            if (deviceVersion != null)
+            {
+                var session = new StandInPlcSession();
+                session.SetAttribute(1, 2459, Version.Parse(deviceVersion).ToString(4).Split('.').Select(byte.Parse).ToArray());
+                connection = StandInConnection.Oms("PLC_1", session);
+            }
+            ITargetInfoDataProvider provider = ((IWorkingContext)workingContext).DlcResolver.Get<IOnlineTargetInfoDataProviderFactory>()
+                .CreateTargetInfoDataProvider(device, connection);
+            var lines = new List<string> { "provider " + provider.GetType().Name };
+            lines.Add("compatibility version " + Text(provider.GetCompatibilityVersion()));
+            lines.Add("minimal supported version " + Text(provider.GetMinimalSupportedVersion()));
+            if (kind == "lifelist")
+                lines.Add("maximal supported version " + Text(provider.GetMaximalSupportedVersion()));
+            return lines;
+        }
+
+        /// <summary>A project version: its name where it has one, else its four parts.</summary>
+        private static string Text(ProjectVersion version)
+        {
+            uint v = (uint)version;
+            return Enum.IsDefined(typeof(ProjectVersion), version) ? version.ToString() : string.Join(".", v >> 24, (v >> 16) & 0xFF, (v >> 8) & 0xFF, v & 0xFF);
+        }
+
+        static void Register()
+        {
+            Program.Add("p014-online-feedback", "<connection <service id> <error code>|rejected|legitimation|cardreader <error code>>",
+                "014: an online failure logged through the online feedback context service into the project's feedback service", a =>
+            {
+                foreach (var line in OnlineFeedback(a[0], a.Skip(1).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-targetinfo", "<online|lifelist> [<engineering version of the device, e.g. 2.9.1.0>]",
+                "014: the target info provider made for a PLC device (none: a connection without a device session) and its project versions", a =>
+            {
+                foreach (var line in TargetInfo(a[0], a.Length > 1 ? a[1] : null))
+                    Console.WriteLine(line);
+                return 0;
+            });
+        }
+    }
+}

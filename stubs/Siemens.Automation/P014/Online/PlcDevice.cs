@@ -1,0 +1,96 @@
+// Stand-in (part 014, online): the PLC device behind the device online interface (a device is not rebuilt): a client session that answers remote reads of the attribute values it holds, and the connection that carries it.
+using System.Collections.Generic;
+using Siemens.Automation.OMSPlus.Managed;
+using Siemens.Automation.ObjectFrame.Private;
+
+namespace Siemens.Automation.OMSPlus.Managed
+{
+    public partial class Aid
+    {
+        public Aid(uint aid) { AID = aid; }
+
+        /// <summary>The attribute id.</summary>
+        public uint AID { get; private set; }
+    }
+
+    public partial class Value
+    {
+        /// <summary>A value that holds no byte has none to give.</summary>
+        public virtual Error GetValue(ref byte value) { return StandInPlcSession.Result("OMS_VALUE_NOT_AVAILABLE"); }
+    }
+
+    /// <summary>A value the device sent: one byte, or an array of bytes.</summary>
+    public sealed class StandInOmsValue : Value
+    {
+        private readonly byte[] m_Elements;
+        private readonly byte m_Scalar;
+
+        public StandInOmsValue(byte[] elements) { m_Elements = elements; }
+
+        public StandInOmsValue(byte scalar) { m_Scalar = scalar; }
+
+        public override uint ElementCount { get { return m_Elements == null ? 0u : (uint)m_Elements.Length; } set { } }
+
+        public override Error GetValue(uint i, ref Value element)
+        {
+            if (m_Elements == null || i >= m_Elements.Length) return StandInPlcSession.Result("OMS_INVALID_ARGUMENT");
+            element = new StandInOmsValue(m_Elements[i]);
+            return StandInPlcSession.Result(null);
+        }
+
+        public override Error GetValue(ref byte value)
+        {
+            if (m_Elements != null) return StandInPlcSession.Result("OMS_INVALID_ARGUMENT");
+            value = m_Scalar;
+            return StandInPlcSession.Result(null);
+        }
+    }
+
+    /// <summary>
+    /// The session with a PLC device: it holds the attribute values of the device's objects (by object and attribute id) and
+    /// answers remote reads of them; its local proxy holds no objects, so readers go to the device.
+    /// </summary>
+    public sealed class StandInPlcSession : ClientSession
+    {
+        private readonly Dictionary<KeyValuePair<uint, uint>, byte[]> m_Attributes = new Dictionary<KeyValuePair<uint, uint>, byte[]>();
+
+        public StandInPlcSession()
+        {
+            ObjectState = ObjectStateType.OST_TEMP;
+            ProxyObjectRoot = new ProxyRoot();
+        }
+
+        /// <summary>The device holds this value of an attribute of one of its objects.</summary>
+        public void SetAttribute(uint rid, uint aid, params byte[] value) { m_Attributes[new KeyValuePair<uint, uint>(rid, aid)] = value; }
+
+        /// <summary>The result of a call: succeeded without an error code, else failed with it.</summary>
+        public static Error Result(string errorCode) { return new Error { Succeeded = errorCode == null, Failed = errorCode != null, Code = errorCode }; }
+
+        public override GetVariableRemoteResult GetVariableRemote(Rid rid, Aid aid, ref Value value, ref int feedbackId)
+        {
+            byte[] bytes;
+            bool found = m_Attributes.TryGetValue(new KeyValuePair<uint, uint>((uint)rid.RID, aid.AID), out bytes);
+            if (found) value = new StandInOmsValue(bytes);
+            return new GetVariableRemoteResult { Succeeded = found, Failed = !found };
+        }
+    }
+}
+
+namespace Siemens.Automation.OnlineAccess.OnlineInterface
+{
+    /// <summary>A connection to a device as the online access hands it out; a connection over the device online interface carries a client session.</summary>
+    public sealed class StandInConnection
+    {
+        private StandInConnection(string id, ClientSession session) { Id = id; ClientSession = session; }
+
+        public string Id { get; private set; }
+        public ClientSession ClientSession { get; private set; }
+        public object State { get { return "Connected"; } }
+
+        /// <summary>A connection over the device online interface with this session.</summary>
+        public static IConnection Oms(string id, ClientSession session) { return StandInProxy.Create<IConnection>(new StandInConnection(id, session), typeof(IOMSConnection)); }
+
+        /// <summary>A connection of another kind (no client session).</summary>
+        public static IConnection Other(string id) { return StandInProxy.Create<IConnection>(new StandInConnection(id, null)); }
+    }
+}

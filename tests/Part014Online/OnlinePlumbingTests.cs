@@ -1,0 +1,23 @@
+using Xunit;
+
+namespace Tests.Part014Online
+{
+    /// <summary>014's online plumbing: failures reported into the project's feedback, target info read from the PLC device.</summary>
+    public class OnlinePlumbingTests
+    {
+        [Fact]
+        public void OnlineFailuresAreLoggedInTheProjectsFeedbackService()
+        {
+            Assert.Equal(new[] { "message 140 5 Synchronous" }, Start.Part014Online.OnlineFeedback("connection", "140", "5"));
+            Assert.Equal(new[] { "message 140 53825 Analysing" }, Start.Part014Online.OnlineFeedback("legitimation"));
+        }
+
+        [Fact]
+        public void TargetInfoProviderIsChosenByTheDevicesScope()
+        {
+            Assert.Equal(new[] { "provider LifeListTargetInfoDataProvider", "compatibility version VersionNotCompatible",
+                "minimal supported version 21.0.0.0", "maximal supported version 21.0.0.0" }, Start.Part014Online.TargetInfo("lifelist", null));
+            Assert.Equal("provider OnlineTargetInfoDataProvider", Start.Part014Online.TargetInfo("online", null)[0]);
+        }
+    }
+}
