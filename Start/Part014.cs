@@ -74,19 +74,19 @@ namespace Start
             return new OnlineOfflineCompareStateExplanationProvider(plc).GetStateExplanation();
         }
 
-        /// <summary>
-        /// Compares a block of the project with the block of the same name on the PLC device through 014's compare manager
-        /// (loaded into the project's working context as the host does): the compare state and the result per compared property.
-        /// </summary>
-        public static List<string> CompareOnline(string offlineText, string onlineText, string offlineVersion = "16.0.0", string onlineVersion = "16.0.0")
+        /// <summary>A project whose PLC holds one block and a PLC device (online, paired with it) holding its counterpart.</summary>
+        private static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
+            out StandInCodeBlock offline, out StandInCodeBlock online)
         {
             var workingContext = new WorkingContext(true, WorkingContextEnvironment.Tia, "Project");
             IDlc coreContextDlc = StandInCoreContext.CreateDlc();
             coreContextDlc.Attach(workingContext);
             var coreContext = (ICoreContext)coreContextDlc;
             ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).GetCultureManager().AddUsedCulture(CultureInfo.GetCultureInfo("en-US"));
+            workingContext.AddCommonService<ICorePersistence>(StandInProjectStore.Create(coreContext, workingContext));
             var onlineService = new StandInSplOnlineService();
             workingContext.AddCommonService<ISplOnlineService>(onlineService);
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.Adapters.OfferedServices.SplOnlineServiceProvider", () => onlineService, DlcMode.Singleton);
             workingContext.RegisterDlc("Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory", () => new Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory(),
                 DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Compare.DOL.ISplCompareExtensionHookFactory));
             workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager", () => new IECPLCompareManager(),
@@ -95,6 +95,7 @@ namespace Start
             var targetInfo = new StandInTargetInfoCache();
             workingContext.AddCommonService<ITargetInfoCache>(targetInfo);
             StandInCoreAttributes.Register();
+            Siemens.Welrator.Lang.Model.StandInModelTypes.Declare();
             StandInCoreObject.ControllerTargetTypeIds.Add(S7ControllerTargetData.TypeId.Value);
             StandInCoreObject.ControllerTargetTypeIds.Add(S7ControllerOnlineTargetData.TypeId.Value);
 
@@ -103,19 +104,57 @@ namespace Start
             ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
             ((StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(plc)).SetCompatibilityVersion(Version.Parse(offlineVersion));
             ((StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(device)).SetCompatibilityVersion(Version.Parse(onlineVersion));
-            var offline = StandInCodeBlock.FromText(offlineText, plc);
-            var online = StandInCodeBlock.FromText(onlineText, device, OnlineCodeBlockData.TypeId);
+            offline = StandInCodeBlock.FromText(offlineText, plc);
+            online = StandInCodeBlock.FromText(onlineText, device, OnlineCodeBlockData.TypeId);
             online.Online = true;
             ((ICoreObject)online.CoreObject).GetCoreAttributes().Subtype = online.Blocktype.ToString();
             onlineService.Pair(plc, device);
             onlineService.Pair(offline.CoreObject, online.CoreObject);
 
+            return workingContext;
+        }
+
+        /// <summary>
+        /// Compares a block of the project with the block of the same name on the PLC device through 014's compare manager
+        /// (loaded into the project's working context as the host does): the compare state and the result per compared property.
+        /// </summary>
+        public static List<string> CompareOnline(string offlineText, string onlineText, string offlineVersion = "16.0.0", string onlineVersion = "16.0.0")
+        {
+            StandInCodeBlock offline, online;
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, offlineVersion, onlineVersion, out offline, out online);
             var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
             IIECPLCompareResult result = manager.Compare(offline.CoreObject, online.CoreObject);
             var lines = new List<string> { "scenario: " + result.Scenario, "state: " + FirstName(result.OnlineCompareState) };
             foreach (var property in result.Results)
                 lines.Add(property.Key + ": " + (property.Value ? "equal" : "different"));
             return lines;
+        }
+
+        /// <summary>
+        /// The online/offline status of the block on the PLC device, as the status business logic 014's factory DLC makes for
+        /// it shows it in the online tree: compare state, its explanation by project versions, whether it is valid.
+        /// </summary>
+        public static List<string> OnlineStatus(string offlineText, string onlineText, string offlineVersion = "16.0.0", string onlineVersion = "16.0.0")
+        {
+            StandInCodeBlock offline, online;
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, offlineVersion, onlineVersion, out offline, out online);
+            const string factoryName = "Welrator.PlcLanguages.OnlineOfflineStatusBLFactory";
+            workingContext.RegisterDlc(factoryName, () => (IDlc)Activator.CreateInstance(typeof(OfflineOnlineStatusBusinessLogicFactory), true),
+                DlcMode.Singleton, typeof(Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory), typeof(IOfflineOnlineStatusAccessor));
+
+            var factory = (Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory)workingContext.Load(factoryName);
+            ICoreObject onlineBlock = online.CoreObject;
+            var logic = factory.CreateBusinessLogicObject(onlineBlock, 2);
+            ((StandInCoreObject)StandInProxy.TargetOf(onlineBlock)).SetBusinessLogic(2, logic);
+            // Reading the PLC data finished: the blocks are compared, the result goes to the online block.
+            workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline.CoreObject, onlineBlock);
+            var status = (IOfflineOnlineStatus)((IServiceProvider)logic).GetService(typeof(IOfflineOnlineStatus));
+            return new List<string>
+            {
+                "state: " + FirstName(status.CompareState),
+                "explanation: " + status.StatusDetails.StateExplanation,
+                "valid: " + status.StateValid,
+            };
         }
 
         /// <summary>The first declared name of an enum value (the states have synonyms).</summary>
@@ -227,6 +266,15 @@ namespace Start
             {
                 var versions = a.Length > 3 ? new[] { a[2], a[3] } : new[] { "16.0.0", "16.0.0" };
                 foreach (var line in CompareOnline(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), versions[0], versions[1]))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-status", "<offline block file> <online block file> [<PLC project version> <device project version>]",
+                "014: online/offline status of the block on the PLC device (files as for p014-codediff): compare state, its explanation, validity", a =>
+            {
+                var versions = a.Length > 3 ? new[] { a[2], a[3] } : new[] { "16.0.0", "16.0.0" };
+                foreach (var line in OnlineStatus(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), versions[0], versions[1]))
                     Console.WriteLine(line);
                 return 0;
             });

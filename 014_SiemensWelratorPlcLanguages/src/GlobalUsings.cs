@@ -35,3 +35,4 @@ global using IDlcMetaInfo = Siemens.Automation.DomainObject.IDlcMetaInfo;
 global using FolderParentData = Siemens.Automation.DomainModel.FolderParentData;
 global using ITiaDocumentData = Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.ITiaDocumentData;
 global using AcpRootObject = Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare.AcpRootObject;
+global using IWorkingContextServiceFacade = Siemens.Automation.Utilities.IWorkingContextServiceFacade;

@@ -56,11 +56,13 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
     }
 
     /// <summary>Loads DLCs and common services from a working context (its DLC manager by id, its common services by type).</summary>
-    public partial class WorkingContextExtensionFacade : global::Siemens.Welrator.PlcLanguages.Utilities.IWorkingContextExtensionFacade
+    public partial class WorkingContextExtensionFacade : global::Siemens.Welrator.PlcLanguages.Utilities.IWorkingContextExtensionFacade, global::Siemens.Automation.Utilities.IWorkingContextServiceFacade
     {
         public static global::Siemens.Welrator.PlcLanguages.Utilities.IWorkingContextExtensionFacade Instance { get; set; } = new WorkingContextExtensionFacade();
 
         public T GetCommonService<T>(params object[] args) => (args[0] as IWorkingContext) != null ? ((IWorkingContext)args[0]).GetCommonService<T>() : default(T);
+
+        T global::Siemens.Automation.Utilities.IWorkingContextServiceFacade.GetCommonService<T>(object workingContext) => GetCommonService<T>(workingContext);
 
         public T LoadDlc<T>(params object[] args)
         {

@@ -479,10 +479,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         List<IEditScript> CompareVisibleHeader();
     }
 
-    public partial interface IWorkingContextServiceFacade
-    {
-        T GetCommonService<T>(params object[] args);
-    }
 
     public partial class IecplLibraryTypeHelper
     {

@@ -1,4 +1,4 @@
-// Stand-in (part 014): the PLC-language online service: which online object (PLC device) stands for which offline object of the project.
+// Stand-in (part 014): the PLC-language online service (and the DLC offering it): which online object (PLC device) stands for which offline object of the project.
 using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.ObjectFrame;
@@ -7,7 +7,7 @@ using Siemens.Automation.ObjectFrame.Private;
 namespace Siemens.Welrator.PlcLanguages.Online
 {
     /// <summary>Holds the offline/online pairs the host made when it went online (targets and their objects).</summary>
-    public sealed class StandInSplOnlineService : ISplOnlineService
+    public sealed class StandInSplOnlineService : ISplOnlineService, Siemens.Automation.Basics.IDlc, System.IServiceProvider
     {
         private readonly Dictionary<object, ICoreObject> m_OnlineOf = new Dictionary<object, ICoreObject>();
         private readonly Dictionary<object, ICoreObject> m_OfflineOf = new Dictionary<object, ICoreObject>();
@@ -34,5 +34,17 @@ namespace Siemens.Welrator.PlcLanguages.Online
         public dynamic GetOnlineState(params object[] args) { return m_OnlineOf.Count > 0; }
         public dynamic RegisterForOnline(params object[] args) { return null; }
         public dynamic UnregisterForOnline(params object[] args) { return null; }
+
+        /// <summary>As the DLC that offers the online service.</summary>
+        public object GetService(System.Type serviceType) { return serviceType == typeof(ISplOnlineService) ? this : null; }
+
+        public Siemens.Automation.Basics.IWorkingContext WorkingContext { get; private set; }
+        public bool Attach(Siemens.Automation.Basics.IWorkingContext workingContext) { WorkingContext = workingContext; return true; }
+        public void PostAttach() { }
+        public void PreDetach() { }
+        public void Detach() { }
+        public Siemens.Automation.Basics.IDlc Clone(Siemens.Automation.Basics.IWorkingContext workingContext) { return this; }
+        public Siemens.Automation.Basics.PreDetachResults CanUnload { get { return Siemens.Automation.Basics.PreDetachResults.Ok; } }
+        public string ClassName { get { return GetType().FullName; } }
     }
 }

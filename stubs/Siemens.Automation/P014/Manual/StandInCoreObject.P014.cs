@@ -40,6 +40,13 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>The core attributes (subtype, comment...) of the object.</summary>
         public ICoreAttributes GetCoreAttributes() { return (ICoreAttributes)GetAttributeSet(typeof(ICoreAttributes), true); }
 
+        /// <summary>The property of that name from the object's property container (null when it has none).</summary>
+        public Siemens.Automation.Basics.DataBinding.IPropertyAdapter TryGetPropertyAdapter(string name)
+        {
+            var properties = (Siemens.Automation.Basics.DataBinding.IPropertyContainer)GetService(typeof(Siemens.Automation.Basics.DataBinding.IPropertyContainer));
+            return properties[name];
+        }
+
         /// <summary>The business logic object of the object that is a T.</summary>
         public T GetLogicObject<T>() { return BusinessLogic.Values.OfType<T>().FirstOrDefault(); }
     }

@@ -1,0 +1,20 @@
+// Stand-in (part 014): the model metadata of the PLC-language model assemblies as the host's object store learns it: the block
+// types and the types they derive from.
+using Siemens.Automation.ObjectFrame.Private;
+
+namespace Siemens.Welrator.Lang.Model
+{
+    public static class StandInModelTypes
+    {
+        /// <summary>Declares the offline and online block types to the object store.</summary>
+        public static void Declare()
+        {
+            StandInCoreContext.DeclareType(Blocks.CodeBlockData.TypeId, typeof(Blocks.CodeBlockData));
+            StandInCoreContext.DeclareType(Blocks.DataBlockData.TypeId, typeof(Blocks.DataBlockData));
+            StandInCoreContext.DeclareType(HwConfiguration.Online.Model.OnlineCodeBlockData.TypeId, typeof(HwConfiguration.Online.Model.OnlineCodeBlockData),
+                typeof(Types.DOLExternal.OnlineObjectData));
+            StandInCoreContext.DeclareType(HwConfiguration.Online.Model.OnlineDataBlockData.TypeId, typeof(HwConfiguration.Online.Model.OnlineDataBlockData),
+                typeof(Types.DOLExternal.OnlineObjectData));
+        }
+    }
+}
