@@ -12,6 +12,7 @@ using Siemens.Welrator.Lang.Consistency.Consistency;
 using Siemens.Welrator.Lang.Consistency.MessageOverview;
 using Siemens.Welrator.PlcLanguages.Consistency;
 using System.IO;
+using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.FeedbackService;
 
 namespace Start
@@ -58,7 +59,7 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("p013-check", "<project file> <object name> ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags) and print the result, the message tree, the output window and the log file", a =>
+            Program.Add("p013-check", "<project file> <object name>|exclude=<check DLC id> ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags), with the checks the settings exclude, and print the result, the message tree, the output window and the log file", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistency", a[0], a.Skip(1), ConfirmationResult.Cancel));
             Program.Add("p013-repair", "<project file> <object name> ...", "013: check and repair the selected objects of a project (the user agrees to the repair disclaimer); a repair that fails is rolled back", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistencyAndRepair", a[0], a.Skip(1), ConfirmationResult.Ok));
@@ -66,6 +67,18 @@ namespace Start
                 RunEditorCommand("IECPL.Consistency.PECheckConsistency", a[0], a.Skip(1)));
             Program.Add("p013-pe-repair", "<project file> <object name> ...", "013: the program editor's check and repair of the selected objects; the findings go to the editor's check output", a =>
                 RunEditorCommand("IECPL.Consistency.PECheckConsistencyAndRepair", a[0], a.Skip(1)));
+            Program.Add("p013-hook", "compile|flush|make|migrate|upgrade <project file> <object name>", "013: the consistency check that compiling (flushing, making, migrating, upgrading) an object runs, with its messages below the caller's message", a =>
+            {
+                var project = new Part013Project(a[1]);
+                string hook = char.ToUpperInvariant(a[0][0]) + a[0].Substring(1);
+                IMessageCell parent = project.Output.Proxy.LogDirect(Siemens.Automation.ObjectFrame.CheckRepair.MessageClass.System, 0, 0, new MultiLanguageString(hook + " " + a[2]), null, false, null);
+                var arguments = new NameObjectCollection { ["ParentMessageCell"] = parent, ["FeedbackContext"] = project.Output.Proxy };
+                CommandResult result = project.Execute("IECPL.Consistency.DoCheckOn" + hook, arguments, a[2]).CommandResult;
+                Console.WriteLine("IECPL.Consistency.DoCheckOn" + hook + ": " + result.ReturnCode + ", check " + (result.ReturnValue is bool ? ((bool)result.ReturnValue ? "passed" : "failed") : (object)result.ReturnValue));
+                Console.WriteLine("output window:");
+                foreach (string line in project.Output.Lines()) Console.WriteLine("  " + line);
+                return result.ReturnValue is bool && (bool)result.ReturnValue ? 0 : 1;
+            });
             Program.Add("p013-transaction", "[project path]", "013: the transaction checks the framework offers the host: a low- and a high-level proxy per check with transaction messages in the catalogue", a =>
             {
                 WorkingContext context = CreateCheckContext(new MemorySettingsService());
@@ -89,7 +102,9 @@ namespace Start
         {
             var project = new Part013Project(projectFile);
             project.Output.Answer = answer;
-            ICommand command = project.Execute(commandId, selected.ToArray());
+            var excluded = selected.Where(s => s.StartsWith("exclude=", StringComparison.Ordinal)).Select(s => s.Substring("exclude=".Length)).ToList();
+            if (excluded.Count > 0) project.Settings.SetValue(ExcludesKey(CheckConsistencyModes.IECPLCheckConsistency), string.Join(";", excluded));
+            ICommand command = project.Execute(commandId, selected.Except(selected.Where(s => s.StartsWith("exclude=", StringComparison.Ordinal))).ToArray());
             CommandResult result = command.CommandResult;
             Console.WriteLine(commandId + ": " + result.ReturnCode);
             var checkResult = result.ReturnValue as CheckAndRepairResult;
@@ -182,9 +197,13 @@ namespace Start
 
         /// <summary>Hands a block's business logic out as the code block interface that the consistency checks see (named
         /// through the checks' assembly, since a second stand-in declares an interface of that name).</summary>
-        private static readonly System.Reflection.MethodInfo s_CreateCodeBlock = typeof(StandInProxy).GetMethod("Create").MakeGenericMethod(
-            typeof(CheckConsistencyManager).Assembly.GetReferencedAssemblies().Select(System.Reflection.Assembly.Load)
-                .Select(a => a.GetType("Siemens.Welrator.PlcLanguages.BlockLogic.ICodeBlock")).First(t => t != null));
+        private static readonly System.Reflection.MethodInfo s_CreateCodeBlock = typeof(StandInProxy).GetMethod("Create").MakeGenericMethod(ChecksType("Siemens.Welrator.PlcLanguages.BlockLogic.ICodeBlock"));
+        private static readonly Type s_BlockInterface = ChecksType("Siemens.Welrator.PlcLanguages.BlockLogic.IBlock");
+
+        private static Type ChecksType(string name)
+        {
+            return typeof(CheckConsistencyManager).Assembly.GetReferencedAssemblies().Select(System.Reflection.Assembly.Load).Select(a => a.GetType(name)).First(t => t != null);
+        }
 
         static Part013Project()
         {
@@ -228,12 +247,14 @@ namespace Start
 
             ICoreObject project = Add(ProjectTypeId, null, Path.GetFileNameWithoutExtension(projectFile));
             ((StandInRootObjects)Persistence.RootObjects).Add("Project", project);
+            ((StandInCoreObject)StandInProxy.TargetOf(project)).RootName = "Project";
             ICoreObject plc = Add(ControllerTargetData.TypeId, project, "PLC_1");
             ICoreObject blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
             ICoreObject tags = Add(FolderTypeId, plc, "PLC tags", "ControllerTagsFolder");
             foreach (ICoreObject block in new[] { Add(CodeBlockData.TypeId, blocks, "Main"), Add(CodeBlockData.TypeId, blocks, "FB1"), Add(DataBlockData.TypeId, blocks, "DB1") })
             {
-                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = s_CreateCodeBlock.Invoke(null, new object[] { new StandInBlockLogic(block.GetName(), 1), new Type[0] });
+                string name = block.GetName();
+                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = s_CreateCodeBlock.Invoke(null, new object[] { new StandInBlockLogic(name, name == "Main" ? "OB" : name.Substring(0, 2), 1), new[] { s_BlockInterface } });
                 blocks.AddLink(FolderData.AggregatedElements, block);
                 plc.AddLink(TargetData.InverseTarget, block);
             }

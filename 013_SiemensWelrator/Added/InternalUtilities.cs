@@ -22,6 +22,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         }
 
         public static T GetLanguageService<T>(ICodeBlock codeBlock) { throw new NotImplementedException(); }
-        public static dynamic GetAddress(ICoreObject command) { throw new NotImplementedException(); }
+        /// <summary>The address of a block: its block type and number (empty for objects that are no blocks).</summary>
+        public static dynamic GetAddress(ICoreObject coreObject)
+        {
+            var block = coreObject.GetBusinessLogicBlock() as ICodeBlock;
+            return block == null ? string.Empty : ((IBlock)block).Blocktype + " " + block.Number;
+        }
     }
 }

@@ -265,10 +265,10 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Facade
 
         public string Message { get; private set; }
         public ICheckConsistencyMessageCode MessageCode { get; private set; }
-        /// <summary>The kind of the message; a logger's heading takes the most severe kind of the messages below it.</summary>
+        /// <summary>The kind of the message; a logger's heading takes the most severe kind of the messages below it (success when there are none).</summary>
         public MessageKind Class
         {
-            get { return m_IsHeading ? m_Children.Select(c => c.Class).Where(k => k <= MessageKind.Success).DefaultIfEmpty(MessageKind.SystemNode).Min() : m_Class; }
+            get { return m_IsHeading ? m_Children.Select(c => c.Class).Where(k => k <= MessageKind.Success).DefaultIfEmpty(MessageKind.Success).Min() : m_Class; }
             private set { m_Class = value; }
         }
 

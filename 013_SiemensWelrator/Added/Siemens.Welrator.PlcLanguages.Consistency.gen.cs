@@ -195,7 +195,6 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         Info,
         Success,
         System,
-        CheckOnUpgrade,
         Root,
         Fatal,
         Query,
@@ -207,6 +206,8 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         LogAsCollection,
         /// <summary>A heading node of the message tree (a checked object, a check component).</summary>
         SystemNode = System,
+        /// <summary>The heading node of a check on upgrade.</summary>
+        CheckOnUpgrade = System,
     }
 
 }

@@ -1,10 +1,12 @@
 // Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.IPI.File.Model): only the members the parts call. // stubgen
 namespace Siemens.Welrator.Lang.IPI.File.Model
 {
-    public partial class ConsistencyCheckUserKHPBlockState
+    /// <summary>The state of a user know-how protected block during a consistency check.</summary>
+    public enum ConsistencyCheckUserKHPBlockState
     {
-        public static dynamic LockedInUserMode { get; set; }
-        public static dynamic OpenInUserMode { get; set; }
+        None,
+        OpenInUserMode,
+        LockedInUserMode,
     }
 
 }

@@ -2,7 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.FeedbackService;
+using Siemens.Automation.ObjectFrame.CheckRepair;
 using Siemens.Welrator.PlcLanguages.Consistency;
 using Start;
 using Xunit;
@@ -72,17 +74,45 @@ namespace Tests.Part013
             Assert.Contains("Warning: interface changed - Siemens.Welrator.Lang.Model.Blocks.CodeBlockData Main", editor.Lines);
         }
 
+        [Fact]
+        public void CompileHookFailsOnAnErrorAndLogsItBelowTheCallersMessage()
+        {
+            var project = new Part013Project(NewProjectFile());
+            project.Context.RegisterDlc("Tests.CompileCheck", () => new CompileCheck(), DlcMode.Singleton, typeof(ICheckOnCompile));
+            IMessageCell compiling = project.Output.Proxy.LogDirect(MessageClass.System, 0, 0, new MultiLanguageString("Compiling Main"), null, false, null);
+            var arguments = new NameObjectCollection { ["FeedbackContext"] = project.Output.Proxy, ["ParentMessageCell"] = compiling };
+
+            CommandResult result = project.Execute("IECPL.Consistency.DoCheckOnCompile", arguments, "Main").CommandResult;
+
+            Assert.False((bool)result.ReturnValue);
+            StandInMessageCell check = Assert.Single(project.Output.Cells).Children.Single(c => (string)c.Text == "Check on compile");
+            Assert.Contains(check.Children.Single(c => (string)c.Text == "Compile check").Children, c => (string)c.Text == "network 2 does not compile");
+        }
+
+        /// <summary>A compile check that finds an error in every object.</summary>
+        private sealed class CompileCheck : BaseConsistencyProviderDlc, ICheckOnCompile
+        {
+            public CompileCheck() { ComponentIdentifier = "Compile check"; ComponentShortId = "CO"; }
+            public bool CanDo(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
+            public bool DoLowLevel(ISplObjectInfo splObject, ICheckConsistencyService service)
+            {
+                service.Logger.Add(MessageKind.Error, null, "network 2 does not compile", null);
+                return false;
+            }
+            public bool Do(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
+        }
+
         /// <summary>A check plug-in that finds a warning on every object.</summary>
         private sealed class WarningCheck : BaseConsistencyProviderDlc, ICheckObject
         {
             public WarningCheck() { ComponentIdentifier = "Warning check"; ComponentShortId = "WC"; }
             public bool CanDo(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
-            public bool DoLowLevel(ISplObjectInfo splObject, bool repair, ICheckConsistencyService service) { return true; }
-            public bool Do(ISplObjectInfo splObject, bool repair, ICheckConsistencyService service)
+            public bool DoLowLevel(ISplObjectInfo splObject, bool repair, ICheckConsistencyService service)
             {
                 service.Logger.Add(MessageKind.Warning, null, "interface changed", null);
                 return true;
             }
+            public bool Do(ISplObjectInfo splObject, bool repair, ICheckConsistencyService service) { return true; }
         }
 
         /// <summary>A check plug-in whose low-level repair fails.</summary>

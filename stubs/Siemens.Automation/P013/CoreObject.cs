@@ -16,5 +16,8 @@ namespace Siemens.Automation.ObjectFrame
     {
         /// <summary>Whether an object with the given id is in the collection.</summary>
         bool Contains(ObjectId id);
+
+        /// <summary>The root object of the given root name ("Project", "Library").</summary>
+        ICoreObject GetObject(string rootName, bool throwIfMissing);
     }
 }

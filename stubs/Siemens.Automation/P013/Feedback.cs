@@ -24,6 +24,9 @@ namespace Siemens.Automation.CommonServices
         /// <summary>The top-level cells in the order they were logged.</summary>
         public List<StandInMessageCell> Cells { get; } = new List<StandInMessageCell>();
 
+        /// <summary>The message list the output window shows.</summary>
+        public List<StandInMessageCell> ActiveMessageList { get { return Cells; } }
+
         /// <summary>What the user answers a message that asks for confirmation.</summary>
         public ConfirmationResult Answer { get; set; } = ConfirmationResult.Cancel;
 

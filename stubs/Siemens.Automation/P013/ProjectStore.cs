@@ -156,11 +156,32 @@ namespace Siemens.Automation.ObjectFrame.Private
     /// language services (none).</summary>
     public sealed partial class StandInBlockLogic
     {
-        public StandInBlockLogic(string name, int number) { Name = name; Number = number; }
+        public StandInBlockLogic(string name, string blockType, int number) { Name = name; Blocktype = blockType; Number = number; }
 
+        public object Blocktype { get; set; }
         public object Name { get; set; }
         public int Number { get; set; }
         public bool IsKnowHowProtected { get; set; }
         public object GetLanguageService(Type service) { return null; }
+    }
+}
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public sealed partial class StandInCoreObject
+    {
+        /// <summary>The name under which a root object is known to its store ("Project", "Library"); null for others.</summary>
+        public string RootName { get; set; }
+    }
+
+    public sealed partial class StandInCoreObjectCollection
+    {
+        /// <summary>The root object of the given root name.</summary>
+        public ICoreObject GetObject(string rootName, bool throwIfMissing)
+        {
+            ICoreObject root = m_Items.FirstOrDefault(o => ((StandInCoreObject)StandInProxy.TargetOf(o)).RootName == rootName);
+            if (root == null && throwIfMissing) throw new KeyNotFoundException("No root object " + rootName);
+            return root;
+        }
     }
 }
