@@ -26,6 +26,7 @@ namespace Start
         {
             typeof(ICheckObject), typeof(ICheckOnCompile), typeof(ICheckOnFlush), typeof(ICheckOnMake), typeof(ICheckOnMigrate),
             typeof(ICheckOnUpgrade), typeof(ICheckOnTransaction), typeof(IMultiObjectCheckOnTransaction),
+            typeof(Siemens.Welrator.PlcLanguages.Utilities.Collections.ICheckAndRepairOnUpload),
         };
 
         static void Register()
@@ -78,6 +79,17 @@ namespace Start
                 Console.WriteLine("output window:");
                 foreach (string line in project.Output.Lines()) Console.WriteLine("  " + line);
                 return result.ReturnValue is bool && (bool)result.ReturnValue ? 0 : 1;
+            });
+            Program.Add("p013-upload", "<project file> <object name>", "013: the check and repair the upload of an object (code block, data block, user type) runs through the consistency service, with its messages below the upload's message", a =>
+            {
+                var project = new Part013Project(a[0]);
+                var service = project.Context.Get<Siemens.Welrator.Lang.Consistency.Commands.IConsistencyService>();
+                project.Output.Proxy.LogDirect(Siemens.Automation.ObjectFrame.CheckRepair.MessageClass.System, 0, 0, new MultiLanguageString("Upload " + a[1]), null, false, null);
+                bool consistent = service.CheckAndRepairOnUpload(project.Get(a[1]), project.Output.Proxy);
+                Console.WriteLine("check and repair on upload: " + (consistent ? "consistent" : "inconsistent"));
+                Console.WriteLine("output window:");
+                foreach (string line in project.Output.Lines()) Console.WriteLine("  " + line);
+                return consistent ? 0 : 1;
             });
             Program.Add("p013-transaction", "[project path]", "013: the transaction checks the framework offers the host: a low- and a high-level proxy per check with transaction messages in the catalogue", a =>
             {
@@ -241,6 +253,7 @@ namespace Start
             var processor = new CommandProcessor(context);
             context.AddCommonService<ICommandProcessor>(processor);
             context.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", () => processor, DlcMode.Singleton);
+            context.RegisterDlc("Siemens.Welrator.Lang.Consistency.ConsistencyService", () => new Siemens.Welrator.Lang.Consistency.ConsistencyService(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Consistency.Commands.IConsistencyService));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService", () => new StandInProductVersionService(new Version(15, 1)), DlcMode.Singleton);
             ((IWorkingContext)context).DlcManager.Load("Siemens.Automation.ObjectFrame.CoreContext");
             ((IWorkingContext)context).DlcManager.Load(DlcIds.Platform.ObjectFrame.CorePersistence);

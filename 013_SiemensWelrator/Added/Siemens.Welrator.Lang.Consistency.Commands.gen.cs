@@ -16,8 +16,10 @@ namespace Siemens.Welrator.Lang.Consistency.Commands
         public static dynamic VisibleParts { get; set; }
     }
 
+    /// <summary>The consistency service other components call: the check and repair of an uploaded object.</summary>
     public partial interface IConsistencyService
     {
+        bool CheckAndRepairOnUpload(global::Siemens.Automation.ObjectFrame.ICoreObject checkObject, global::Siemens.Automation.CommonServices.IFeedbackContext feedbackContext);
     }
 
     public partial class LibraryBlockInterfaceContainer

@@ -89,6 +89,36 @@ namespace Tests.Part013
             Assert.Contains(check.Children.Single(c => (string)c.Text == "Compile check").Children, c => (string)c.Text == "network 2 does not compile");
         }
 
+        [Fact]
+        public void UploadOfABlockIsCheckedAndRepairedBelowTheUploadMessageOtherObjectsAreNot()
+        {
+            var project = new Part013Project(NewProjectFile());
+            project.Context.RegisterDlc("Tests.UploadRepair", () => new UploadRepair(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Collections.ICheckAndRepairOnUpload));
+            var service = project.Context.Get<Siemens.Welrator.Lang.Consistency.Commands.IConsistencyService>();
+            project.Output.Proxy.LogDirect(MessageClass.System, 0, 0, new MultiLanguageString("Upload"), null, false, null);
+
+            Assert.True(service.CheckAndRepairOnUpload(project.Get("Tags"), project.Output.Proxy));
+            Assert.Empty(project.Output.Cells[0].Children);
+            Assert.False(service.CheckAndRepairOnUpload(project.Get("FB1"), project.Output.Proxy));
+
+            StandInMessageCell check = Assert.Single(project.Output.Cells[0].Children);
+            Assert.Equal("Check on upload", check.Text);
+            Assert.Equal("instance data renewed", check.Children.Single().Children.Single().Text);
+        }
+
+        /// <summary>An upload repair that renews the instance data and reports the object inconsistent.</summary>
+        private sealed class UploadRepair : BaseConsistencyProviderDlc, Siemens.Welrator.PlcLanguages.Utilities.Collections.ICheckAndRepairOnUpload
+        {
+            public UploadRepair() { ComponentIdentifier = "Upload repair"; ComponentShortId = "UR"; }
+            public bool CanDo(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
+            public bool DoLowLevel(ISplObjectInfo splObject, ICheckConsistencyService service)
+            {
+                service.Logger.Add(MessageKind.Error, null, "instance data renewed", null);
+                return false;
+            }
+            public bool Do(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
+        }
+
         /// <summary>A compile check that finds an error in every object.</summary>
         private sealed class CompileCheck : BaseConsistencyProviderDlc, ICheckOnCompile
         {

@@ -24,6 +24,9 @@ namespace Siemens.Automation.CommonServices
         /// <summary>The top-level cells in the order they were logged.</summary>
         public List<StandInMessageCell> Cells { get; } = new List<StandInMessageCell>();
 
+        /// <summary>The message logged last at the top of the output window.</summary>
+        public IMessageCell LastMessage { get { return Cells.Count == 0 ? null : Cells[Cells.Count - 1].Proxy; } }
+
         /// <summary>The message list the output window shows.</summary>
         public List<StandInMessageCell> ActiveMessageList { get { return Cells; } }
 
