@@ -91,6 +91,24 @@ namespace Start
                 foreach (string line in project.Output.Lines()) Console.WriteLine("  " + line);
                 return consistent ? 0 : 1;
             });
+            Program.Add("p013-settings", "[exclude=<check DLC id> ...]", "013: the consistency settings dialog (xvfb): the general settings and, per mode, the check components switched on and off as the settings store them; the user closes it with OK", a =>
+            {
+                var project = new Part013Project(Path.Combine(Path.GetTempPath(), "p013-settings", "Project", "Project.ap15"));
+                var excluded = a.Where(s => s.StartsWith("exclude=", StringComparison.Ordinal)).Select(s => s.Substring("exclude=".Length)).ToList();
+                if (excluded.Count > 0) project.Settings.SetValue(ExcludesKey(CheckConsistencyModes.IECPLCheckConsistency), string.Join(";", excluded));
+                CommandResult result = ShowAndClose(() => project.Execute("IECPL.Consistency.IECPLCheckConsistencySettings").CommandResult);
+                Console.WriteLine("IECPL.Consistency.IECPLCheckConsistencySettings: " + result.ReturnCode);
+                foreach (CheckConsistencyModes mode in new[] { CheckConsistencyModes.IECPLCheckConsistency, CheckConsistencyModes.PECheckConsistency, CheckConsistencyModes.CheckOnCompile })
+                    Console.WriteLine(ExcludesKey(mode) + " = " + (project.Settings.SettingExists(ExcludesKey(mode)) ? project.Settings.GetValue<string>(ExcludesKey(mode)) : "(not set)"));
+                return 0;
+            });
+            Program.Add("p013-overview", "", "013: the consistency message overview dialog (xvfb): every message of the catalogue; the user closes it with OK", a =>
+            {
+                var project = new Part013Project(Path.Combine(Path.GetTempPath(), "p013-settings", "Project", "Project.ap15"));
+                CommandResult result = ShowAndClose(() => project.Execute("IECPL.Consistency.IECPLCheckConsistencyMessageOverview").CommandResult);
+                Console.WriteLine("IECPL.Consistency.IECPLCheckConsistencyMessageOverview: " + result.ReturnCode);
+                return 0;
+            });
             Program.Add("p013-transaction", "[project path]", "013: the transaction checks the framework offers the host: a low- and a high-level proxy per check with transaction messages in the catalogue", a =>
             {
                 WorkingContext context = CreateCheckContext(new MemorySettingsService());
@@ -153,6 +171,43 @@ namespace Start
             Console.WriteLine("editor output:");
             foreach (string line in editor.Lines) Console.WriteLine("  " + line);
             return checkResult.Result ? 0 : 1;
+        }
+
+        /// <summary>Runs a command that shows a dialog; once the dialog is shown, prints what it shows and closes it with OK, as the user does.</summary>
+        public static CommandResult ShowAndClose(Func<CommandResult> run)
+        {
+            EventHandler idle = null;
+            idle = (sender, e) =>
+            {
+                System.Windows.Forms.Form dialog = System.Windows.Forms.Application.OpenForms.Cast<System.Windows.Forms.Form>().LastOrDefault();
+                if (dialog == null) return;
+                System.Windows.Forms.Application.Idle -= idle;
+                Console.WriteLine("dialog \"" + dialog.Text + "\"");
+                PrintControl(dialog, "  ");
+                dialog.DialogResult = System.Windows.Forms.DialogResult.OK;
+            };
+            System.Windows.Forms.Application.Idle += idle;
+            return run();
+        }
+
+        static void PrintControl(System.Windows.Forms.Control control, string indent)
+        {
+            foreach (System.Windows.Forms.Control child in control.Controls)
+            {
+                var page = child as System.Windows.Forms.TabPage;
+                var tree = child as System.Windows.Forms.TreeView;
+                var list = child as System.Windows.Forms.ListView;
+                if (page != null) Console.WriteLine(indent + "page " + page.Text);
+                else if (tree != null) Console.WriteLine(indent + child.Name + ": " + string.Join(", ", tree.Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text)));
+                else if (list != null)
+                {
+                    Console.WriteLine(indent + list.Items.Count + " messages");
+                    foreach (System.Windows.Forms.ListViewItem item in list.Items) Console.WriteLine(indent + "  " + string.Join(" | ", item.SubItems.Cast<System.Windows.Forms.ListViewItem.ListViewSubItem>().Select(i => i.Text)));
+                }
+                else if (child is System.Windows.Forms.CheckBox) Console.WriteLine(indent + child.Text + ": " + (((System.Windows.Forms.CheckBox)child).Checked ? "on" : "off"));
+                else if (child is System.Windows.Forms.ComboBox) Console.WriteLine(indent + child.Name + ": " + child.Text);
+                PrintControl(child, page != null ? indent + "  " : indent);
+            }
         }
 
         static void PrintMessage(ICheckConsistencyInfo message, string indent)

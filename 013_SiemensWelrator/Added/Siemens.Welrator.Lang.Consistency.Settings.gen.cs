@@ -36,7 +36,5 @@ namespace Siemens.Welrator.Lang.Consistency.Settings
             }
         }
 
-        public ConsistencySettings(ISettingsService settingsService, global::Siemens.Automation.Basics.IWorkingContext workingContext) { }
-        public void ShowDialog() { throw new NotImplementedException(); }
     }
 }

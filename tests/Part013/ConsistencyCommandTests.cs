@@ -119,6 +119,19 @@ namespace Tests.Part013
             public bool Do(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
         }
 
+        [Fact]
+        public void SettingsDialogKeepsOnlyExcludedChecksThatAreStillFound()
+        {
+            var project = new Part013Project(NewProjectFile());
+            const string key = "Welrator/Lang/Consistency/IECPLCheckConsistencyExlcudes";
+            project.Settings.SetValue(key, "Siemens.Welrator.Lang.Consistency.BlockInterface.BICheckAndRepair;Uninstalled.Check");
+
+            CommandResult result = Part013Checks.ShowAndClose(() => project.Execute("IECPL.Consistency.IECPLCheckConsistencySettings").CommandResult);
+
+            Assert.Equal(CommandReturnCodes.Successful, result.ReturnCode);
+            Assert.Equal("Siemens.Welrator.Lang.Consistency.BlockInterface.BICheckAndRepair", project.Settings.GetValue<string>(key));
+        }
+
         /// <summary>A compile check that finds an error in every object.</summary>
         private sealed class CompileCheck : BaseConsistencyProviderDlc, ICheckOnCompile
         {

@@ -1,9 +1,9 @@
-// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.ObjectsManagement): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.ObjectsManagement): 013's command files import the namespace and use none of its members.
 namespace Siemens.Automation.CommonServices.ObjectsManagement
 {
-    public partial class ConsistencyMessageOverview
+    /// <summary>Holds the host namespace that the consistency commands import.</summary>
+    internal static partial class StandInObjectsManagement
     {
-        public void ShowDialog() { throw new System.NotImplementedException(); }
     }
 
 }
