@@ -9,10 +9,13 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.HwConfiguration.Online.Model;
+using Siemens.Welrator.Lang.Blocks;
+using Siemens.Welrator.Lang.ObjectModel;
 using Siemens.Welrator.Lang.Online.Adapters.Connectivity;
 using Siemens.Welrator.Lang.Online.Adapters.Connectivity.Oms;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
+using Siemens.Welrator.PlcLanguages.BlockLogic.Regenerate;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Utilities;
 
 namespace Start
@@ -93,6 +96,36 @@ namespace Start
             return lines;
         }
 
+        /// <summary>
+        /// A classic data block uploaded from the PLC device, regenerated from its binary (bytes as hex text; the loadable
+        /// binary's header is its first bytes): whether body and interface need regenerating before and after, and the
+        /// interface data the block interface was handed.
+        /// </summary>
+        public static List<string> Regenerate(string binaryHex, int headerLength)
+        {
+            byte[] binary = binaryHex.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(b => Convert.ToByte(b, 16)).ToArray();
+            var modified = new DateTime(2026, 12, 1, 8, 0, 0, DateTimeKind.Utc);
+            var timeStamps = new StandInLockableTimeStamps { CodeModified = modified, InterfaceModified = modified, StructureModified = modified };
+            var blockInterface = new StandInBlockInterface();
+            var identManager = new StandInBlockIdentManager();
+            // The block class of the language type system (the start also sees 013's copy of it).
+            object dataBlock = Enum.Parse(typeof(IRegenerateClassicBlock).Assembly.GetType("Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass"), "DB");
+            var block = new StandInCodeBlock { Blocktype = dataBlock, Number = 1, Online = true, TimeStamps = timeStamps,
+                IdentManager = identManager, BlockInterface = blockInterface, LoadableBinary = new StandInLoadableBinary(binary, headerLength) };
+            block.Name = "DB 1";
+            IRegenerateClassicBlock regenerate = new RegenerateClassicBlock(block);
+            var lines = new List<string> { "body needs regeneration: " + regenerate.BodyNeedsRegeneration() };
+            lines.Add("body regenerated: " + regenerate.RegenerateBody(null));
+            lines.Add("interface data: " + (blockInterface.Dissected == null ? "none"
+                : BitConverter.ToString(blockInterface.Dissected.Data).Replace("-", " ") + " at " + new DateTime((long)blockInterface.Dissected.TimeStamp, DateTimeKind.Utc).ToString("u")));
+            lines.Add("ident manager registered for " + string.Join(", ", identManager.Registrations) + "; time stamps locked now: " + timeStamps.Lockouts);
+            lines.Add("body needs regeneration: " + regenerate.BodyNeedsRegeneration());
+            lines.Add("interface needs regeneration: " + regenerate.InterfaceNeedsRegeneration());
+            lines.Add("interface regenerated: " + regenerate.RegenerateInterface());
+            lines.Add("interface needs regeneration: " + regenerate.InterfaceNeedsRegeneration());
+            return lines;
+        }
+
         /// <summary>A project version: its name where it has one, else its four parts.</summary>
         private static string Text(ProjectVersion version)
         {
@@ -106,6 +139,14 @@ namespace Start
                 "014: an online failure logged through the online feedback context service into the project's feedback service", a =>
             {
                 foreach (var line in OnlineFeedback(a[0], a.Skip(1).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-regenerate", "<binary file (bytes as hex text)> <header length>",
+                "014: a classic data block uploaded from the PLC regenerated from its binary: interface data handed to the block interface", a =>
+            {
+                foreach (var line in Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1])))
                     Console.WriteLine(line);
                 return 0;
             });

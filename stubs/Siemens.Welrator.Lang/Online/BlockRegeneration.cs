@@ -1,0 +1,99 @@
+// Stand-in (part 014, online): the block model a classic block is regenerated into from its uploaded binary: the loadable binary, the block's time stamps and ident manager, and a block interface that keeps the online binary it is handed (the sibling dissects it into members).
+using System;
+using System.Collections.Generic;
+
+namespace Siemens.Welrator.Lang.ObjectModel
+{
+    /// <summary>Regenerates the interface and body of a classic block from its compiled (uploaded) binary.</summary>
+    public partial interface IRegenerateClassicBlock
+    {
+        bool InterfaceNeedsRegeneration();
+
+        bool BodyNeedsRegeneration();
+
+        bool RegenerateInterface();
+
+        bool RegenerateBody(IClassicLoadableBinary loadableBinary);
+    }
+
+    /// <summary>The binary of a classic block as uploaded from the PLC: the whole binary and its header.</summary>
+    public sealed class StandInLoadableBinary : IClassicLoadableBinary
+    {
+        public StandInLoadableBinary(byte[] binary, int headerLength)
+        {
+            Binary = binary;
+            Header = new byte[Math.Min(headerLength, binary.Length)];
+            Array.Copy(binary, Header, Header.Length);
+        }
+
+        public dynamic Binary { get; set; }
+        public dynamic Header { get; set; }
+    }
+}
+
+namespace Siemens.Welrator.Lang.Blocks
+{
+    public partial class OnlineBinary
+    {
+        public OnlineBinary(object arg0, object arg1, byte[] data, ulong timeStamp)
+        {
+            Data = data;
+            TimeStamp = timeStamp;
+        }
+
+        /// <summary>The binary part handed over.</summary>
+        public byte[] Data { get; private set; }
+
+        /// <summary>The time stamp it was made with (ticks).</summary>
+        public ulong TimeStamp { get; private set; }
+    }
+
+    /// <summary>The interface of an uploaded block: it keeps the online binary it was last handed.</summary>
+    public sealed class StandInBlockInterface : IBlockInterfaceOnlineBinary, IBLBlockInterfaceInternal
+    {
+        public OnlineBinary Dissected { get; private set; }
+
+        public dynamic DissectOnlineBinary(params object[] args)
+        {
+            Dissected = (OnlineBinary)args[1];
+            return null;
+        }
+
+        public bool HasRegeneratedInterface(params object[] args) { return Dissected != null; }
+    }
+
+    /// <summary>The time stamps of a block; while changes are locked out, the block's content may be rebuilt without touching them.</summary>
+    public sealed class StandInLockableTimeStamps
+    {
+        public DateTime CodeModified { get; set; }
+        public DateTime InterfaceModified { get; set; }
+        public DateTime StructureModified { get; set; }
+        public int Lockouts { get; private set; }
+
+        public IDisposable LockoutChanges()
+        {
+            Lockouts++;
+            return new StandInRelease(() => Lockouts--);
+        }
+    }
+
+    /// <summary>Ends a lock or registration when disposed.</summary>
+    public sealed class StandInRelease : IDisposable
+    {
+        private Action m_Release;
+        public StandInRelease(Action release) { m_Release = release; }
+        public void Dispose() { m_Release?.Invoke(); m_Release = null; }
+    }
+
+    /// <summary>The ident manager of a block: the registrations made on it, in order.</summary>
+    public sealed class StandInBlockIdentManager
+    {
+        public readonly List<string> Registrations = new List<string>();
+
+        public IDisposable Register(IdentManager.DOLExternal.Workflow.IdentManagerRegisterMode mode)
+        {
+            Registrations.Add(mode.ToString());
+            return new StandInRelease(null);
+        }
+    }
+}
