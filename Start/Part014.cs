@@ -74,31 +74,42 @@ namespace Start
             return new OnlineOfflineCompareStateExplanationProvider(plc).GetStateExplanation();
         }
 
-        /// <summary>A project whose PLC holds one block and a PLC device (online, paired with it) holding its counterpart.</summary>
-        private static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
-            out StandInCodeBlock offline, out StandInCodeBlock online)
+        /// <summary>A project with the services 014 uses (online service, target infos, compare manager) and the model types declared.</summary>
+        private static WorkingContext NewProject(out ICoreContext coreContext, out StandInSplOnlineService onlineService, out StandInTargetInfoCache targetInfo)
         {
             var workingContext = new WorkingContext(true, WorkingContextEnvironment.Tia, "Project");
             IDlc coreContextDlc = StandInCoreContext.CreateDlc();
             coreContextDlc.Attach(workingContext);
-            var coreContext = (ICoreContext)coreContextDlc;
+            coreContext = (ICoreContext)coreContextDlc;
             ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).GetCultureManager().AddUsedCulture(CultureInfo.GetCultureInfo("en-US"));
             workingContext.AddCommonService<ICorePersistence>(StandInProjectStore.Create(coreContext, workingContext));
-            var onlineService = new StandInSplOnlineService();
+            onlineService = new StandInSplOnlineService();
             workingContext.AddCommonService<ISplOnlineService>(onlineService);
-            workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.Adapters.OfferedServices.SplOnlineServiceProvider", () => onlineService, DlcMode.Singleton);
+            var service = onlineService;
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.Adapters.OfferedServices.SplOnlineServiceProvider", () => service, DlcMode.Singleton);
             workingContext.RegisterDlc("Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory", () => new Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory(),
                 DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Compare.DOL.ISplCompareExtensionHookFactory));
             workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager", () => new IECPLCompareManager(),
                 DlcMode.Singleton, typeof(IIECPLCompareManager));
 
-            var targetInfo = new StandInTargetInfoCache();
+            targetInfo = new StandInTargetInfoCache();
             workingContext.AddCommonService<ITargetInfoCache>(targetInfo);
             StandInCoreAttributes.Register();
             Siemens.Welrator.Lang.Model.StandInModelTypes.Declare();
             StandInCoreObject.ControllerTargetTypeIds.Add(S7ControllerTargetData.TypeId.Value);
             StandInCoreObject.ControllerTargetTypeIds.Add(S7ControllerOnlineTargetData.TypeId.Value);
 
+            return workingContext;
+        }
+
+        /// <summary>A project whose PLC holds one block and a PLC device (online, paired with it) holding its counterpart.</summary>
+        private static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
+            out StandInCodeBlock offline, out StandInCodeBlock online)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
             ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
             ICoreObject device = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerOnlineTargetData.TypeId);
             ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
@@ -131,8 +142,8 @@ namespace Start
         }
 
         /// <summary>
-        /// The online/offline status of the block on the PLC device, as the status business logic 014's factory DLC makes for
-        /// it shows it in the online tree: compare state, its explanation by project versions, whether it is valid.
+        /// The online/offline status of the block on the PLC device and of the block in the project, as the status business logic
+        /// 014's factory DLC makes for each shows it in the trees: compare state, its explanation by project versions, validity.
         /// </summary>
         public static List<string> OnlineStatus(string offlineText, string onlineText, string offlineVersion = "16.0.0", string onlineVersion = "16.0.0")
         {
@@ -143,18 +154,19 @@ namespace Start
                 DlcMode.Singleton, typeof(Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory), typeof(IOfflineOnlineStatusAccessor));
 
             var factory = (Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory)workingContext.Load(factoryName);
-            ICoreObject onlineBlock = online.CoreObject;
-            var logic = factory.CreateBusinessLogicObject(onlineBlock, 2);
-            ((StandInCoreObject)StandInProxy.TargetOf(onlineBlock)).SetBusinessLogic(2, logic);
-            // Reading the PLC data finished: the blocks are compared, the result goes to the online block.
-            workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline.CoreObject, onlineBlock);
-            var status = (IOfflineOnlineStatus)((IServiceProvider)logic).GetService(typeof(IOfflineOnlineStatus));
-            return new List<string>
+            var statuses = new List<KeyValuePair<string, IOfflineOnlineStatus>>();
+            foreach (var block in new[] { online, offline })
             {
-                "state: " + FirstName(status.CompareState),
-                "explanation: " + status.StatusDetails.StateExplanation,
-                "valid: " + status.StateValid,
-            };
+                ICoreObject coreObject = block.CoreObject;
+                var logic = factory.CreateBusinessLogicObject(coreObject, 2);
+                ((StandInCoreObject)StandInProxy.TargetOf(coreObject)).SetBusinessLogic(2, logic);
+                statuses.Add(new KeyValuePair<string, IOfflineOnlineStatus>(block.Online ? "PLC device" : "project",
+                    (IOfflineOnlineStatus)((IServiceProvider)logic).GetService(typeof(IOfflineOnlineStatus))));
+            }
+            // Reading the PLC data finished: the blocks are compared, the result goes to the online block.
+            workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline.CoreObject, online.CoreObject);
+            return statuses.Select(status => status.Key + ": state " + FirstName(status.Value.CompareState) + ", explanation " + status.Value.StatusDetails.StateExplanation
+                + ", valid " + status.Value.StateValid).ToList();
         }
 
         /// <summary>The first declared name of an enum value (the states have synonyms).</summary>
@@ -271,7 +283,7 @@ namespace Start
             });
 
             Program.Add("p014-status", "<offline block file> <online block file> [<PLC project version> <device project version>]",
-                "014: online/offline status of the block on the PLC device (files as for p014-codediff): compare state, its explanation, validity", a =>
+                "014: online/offline status of the block on the PLC device and of the one in the project (files as for p014-codediff): compare state, its explanation, validity", a =>
             {
                 var versions = a.Length > 3 ? new[] { a[2], a[3] } : new[] { "16.0.0", "16.0.0" };
                 foreach (var line in OnlineStatus(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), versions[0], versions[1]))

@@ -9,12 +9,4 @@ namespace Siemens.Welrator.Lang.Common.Toolbox
     public abstract partial class AbstractDlc : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DLCs.AbstractDlc
     {
     }
-
-    public partial interface IPlatformServiceContainer
-    {
-        bool IsDetaching { get; set; }
-        bool IsDetached { get; set; }
-        object GetService(Type serviceType);
-        object GetService(string serviceName);
-    }
 }

@@ -37,9 +37,21 @@ using System.Linq;
 
 namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 {
-    public partial class CoreExtensionFacade
+    /// <summary>The services of core objects: their working context, common services and business logic services.</summary>
+    public partial class CoreExtensionFacade : ICoreExtensionFacade, global::Siemens.Welrator.Lang.Types.DOLExternal.ICoreExtensionDlcFacade
     {
-        public static dynamic Instance { get; set; }
+        public static dynamic Instance { get; set; } = new CoreExtensionFacade();
+
+        /// <summary>The unit service of a PLC (a business logic of the PLC object; none when the PLC has no software units).</summary>
+        public T GetUnitService<T>(params object[] args) => (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject) is { } target ? target.GetLogicObject<T>() : default(T);
+
+        public dynamic GetWorkingContext(params object[] args) => (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject)?.GetWorkingContext();
+
+        public dynamic GetBaseUnitData(params object[] args) => null;
+
+        public T GetService<T>(params object[] args) => (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject) is { } coreObject ? coreObject.GetLogicObject<T>() : default(T);
+
+        public T GetCommonService<T>(params object[] args) => (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject) is { } coreObject ? coreObject.GetCommonService<T>() : default(T);
     }
 
     public partial interface ICoreExtensionFacade

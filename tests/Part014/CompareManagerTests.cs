@@ -17,6 +17,19 @@ namespace Tests.Part014
             Assert.Contains("Code: different", lines);
             Assert.Contains("IsRuntimeEqual: different", lines);
             Assert.Contains("Attributes: equal", lines);
+            Assert.Contains("IsCodeLanguageEqual: equal", lines);
+        }
+
+        [Fact]
+        public void DataBlocksAreComparedByTheDataBlockComparer()
+        {
+            const string dataBlock = "DB 2 SCL 2024-05-01T10:00:00\nNETWORK\nvalue : INT := 1;\n";
+
+            var lines = Start.Part014.CompareOnline(dataBlock, dataBlock);
+
+            Assert.Equal("state: InSync", lines[1]);
+            Assert.Contains("Code: equal", lines);
+            Assert.DoesNotContain("IsCodeLanguageEqual: equal", lines);
         }
     }
 }

@@ -2,17 +2,21 @@ using Xunit;
 
 namespace Tests.Part014
 {
-    /// <summary>The status business logic 014's factory makes for a block on the PLC device reads the compare result of the pair.</summary>
+    /// <summary>The status business logic 014's factory makes for a block (on the PLC device or in the project) reads the compare result of the pair.</summary>
     public class OnlineStatusTests
     {
         [Fact]
-        public void OnlineBlockShowsCompareStateOfItsPairAndExplanation()
+        public void BothBlocksShowCompareStateOfThePairAndExplanation()
         {
             const string block = "FC 1 SCL 2024-05-01T10:00:00\nNETWORK Init\n#sum := 0;\n";
 
             var lines = Start.Part014.OnlineStatus(block, block.Replace("#sum := 0;", "#sum := 1;"));
 
-            Assert.Equal(new[] { "state: NotConsistent", "explanation: OfflineEqualToOnline", "valid: True" }, lines);
+            Assert.Equal(new[]
+            {
+                "PLC device: state NotConsistent, explanation OfflineEqualToOnline, valid True",
+                "project: state NotConsistent, explanation OfflineEqualToOnline, valid True",
+            }, lines);
         }
     }
 }

@@ -31,7 +31,13 @@ namespace Siemens.Welrator.PlcLanguages.Online
         public dynamic FindOfflineTarget(params object[] args) { return Find(m_OfflineOf, args); }
         public dynamic FindOnlineTarget(params object[] args) { return Find(m_OnlineOf, args); }
         public dynamic FindOfflineController(params object[] args) { return Find(m_OfflineOf, args); }
-        public dynamic GetOnlineState(params object[] args) { return m_OnlineOf.Count > 0; }
+        /// <summary>A target is online while it is paired with its counterpart.</summary>
+        public dynamic GetOnlineState(params object[] args)
+        {
+            object target = args.Length > 0 && args[0] != null ? StandInProxy.TargetOf(args[0]) : null;
+            return target != null && (m_OnlineOf.ContainsKey(target) || m_OfflineOf.ContainsKey(target))
+                ? Siemens.Automation.DomainServices.TargetOnlineState.Online : Siemens.Automation.DomainServices.TargetOnlineState.Offline;
+        }
         public dynamic RegisterForOnline(params object[] args) { return null; }
         public dynamic UnregisterForOnline(params object[] args) { return null; }
 

@@ -47,6 +47,13 @@ namespace Siemens.Automation.ObjectFrame.Private
             return properties[name];
         }
 
+        /// <summary>The DLC of that id from the object's working context (default when none is registered under it).</summary>
+        public T TryLoadDlc<T>(string id)
+        {
+            Siemens.Automation.Basics.IWorkingContext workingContext = GetWorkingContext();
+            return workingContext != null && workingContext.DlcManager.Load(id) is T dlc ? dlc : default(T);
+        }
+
         /// <summary>The business logic object of the object that is a T.</summary>
         public T GetLogicObject<T>() { return BusinessLogic.Values.OfType<T>().FirstOrDefault(); }
     }
