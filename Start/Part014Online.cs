@@ -83,7 +83,9 @@ namespace Start
             if (deviceVersion != null)
             {
                 var session = new StandInPlcSession();
-                session.SetAttribute(1, 2459, Version.Parse(deviceVersion).ToString(4).Split('.').Select(byte.Parse).ToArray());
+                var version = Version.Parse(deviceVersion);
+                // the engineering version of the program unit (object 1): major, minor, build, revision
+                session.SetAttribute(1, 2459, (byte)version.Major, (byte)version.Minor, (byte)Math.Max(version.Build, 0), (byte)Math.Max(version.Revision, 0));
                 connection = StandInConnection.Oms("PLC_1", session);
             }
             ITargetInfoDataProvider provider = ((IWorkingContext)workingContext).DlcResolver.Get<IOnlineTargetInfoDataProviderFactory>()

@@ -13,11 +13,12 @@ namespace Tests.Part014Online
         }
 
         [Fact]
-        public void TargetInfoProviderIsChosenByTheDevicesScope()
+        public void TargetInfoProviderIsChosenByTheDevicesScopeAndReadsItsVersionFromTheDevice()
         {
             Assert.Equal(new[] { "provider LifeListTargetInfoDataProvider", "compatibility version VersionNotCompatible",
                 "minimal supported version 21.0.0.0", "maximal supported version 21.0.0.0" }, Start.Part014Online.TargetInfo("lifelist", null));
-            Assert.Equal("provider OnlineTargetInfoDataProvider", Start.Part014Online.TargetInfo("online", null)[0]);
+            Assert.Equal(new[] { "provider OnlineTargetInfoDataProvider", "compatibility version 2.9.1.0", "minimal supported version VersionWinAC2010SP3" },
+                Start.Part014Online.TargetInfo("online", "2.9.1.0"));
         }
     }
 }

@@ -497,10 +497,4 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public enum Mnemonic
     {
     }
-
-    public enum ProjectVersion
-    {
-        VersionWinAC2010SP3,
-        VersionNotCompatible,
-    }
 }
