@@ -77,7 +77,7 @@ namespace Start
         /// <summary>A project with the services 014 uses (online service, target infos, compare manager) and the model types declared.</summary>
         private static WorkingContext NewProject(out ICoreContext coreContext, out StandInSplOnlineService onlineService, out StandInTargetInfoCache targetInfo)
         {
-            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Tia, "Project");
+            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Offline, "Project");
             IDlc coreContextDlc = StandInCoreContext.CreateDlc();
             coreContextDlc.Attach(workingContext);
             coreContext = (ICoreContext)coreContextDlc;
@@ -87,6 +87,9 @@ namespace Start
             workingContext.AddCommonService<ISplOnlineService>(onlineService);
             var service = onlineService;
             workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.Adapters.OfferedServices.SplOnlineServiceProvider", () => service, DlcMode.Singleton);
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.Adapters.OfferedServices.SplOnlineStateChangedProvider", () => service, DlcMode.Singleton);
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.Notifications.INotificationService", () => new Siemens.Welrator.Lang.Online.Notifications.StandInOnlineNotificationRegistry(), DlcMode.Singleton);
+            workingContext.RegisterDlc("PlcLanguages.BlockLogic.OnlineBlockService", () => new Siemens.Welrator.Lang.ProgUnit.DOLInternal.StandInOnlineBlockService(), DlcMode.Singleton);
             workingContext.RegisterDlc("Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory", () => new Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory(),
                 DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Compare.DOL.ISplCompareExtensionHookFactory));
             workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager", () => new IECPLCompareManager(),
@@ -167,6 +170,25 @@ namespace Start
             workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline.CoreObject, online.CoreObject);
             return statuses.Select(status => status.Key + ": state " + FirstName(status.Value.CompareState) + ", explanation " + status.Value.StatusDetails.StateExplanation
                 + ", valid " + status.Value.StateValid).ToList();
+        }
+
+        /// <summary>
+        /// The blocks only the PLC device holds, as the online-only blocks extension service adds them below the PLC in the project
+        /// tree: the device holds the counterpart of the project block and the further blocks given.
+        /// </summary>
+        public static List<string> OnlineOnlyBlocks(string offlineText, string onlineText, params string[] furtherDeviceBlocks)
+        {
+            StandInCodeBlock offline, online;
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, "16.0.0", "16.0.0", out offline, out online);
+            ICoreObject device = online.ControllerTarget;
+            foreach (string text in furtherDeviceBlocks)
+                StandInCodeBlock.FromText(text, device, OnlineCodeBlockData.TypeId).Online = true;
+            var service = new OnlineOnlyBlocksExtensionService();
+            ((IDlc)service).Attach(workingContext);
+            var lines = new List<string>();
+            foreach (ICoreObject block in service.GetChildren((ICoreObject)offline.ControllerTarget, new[] { OnlineOnlyBlocksExtensionService.OnlineOnlyBlocks }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior)))
+                lines.Add(block.GetName());
+            return lines;
         }
 
         /// <summary>The first declared name of an enum value (the states have synonyms).</summary>
@@ -287,6 +309,14 @@ namespace Start
             {
                 var versions = a.Length > 3 ? new[] { a[2], a[3] } : new[] { "16.0.0", "16.0.0" };
                 foreach (var line in OnlineStatus(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), versions[0], versions[1]))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-onlineonly", "<offline block file> <online block file> <further device block file>...",
+                "014: the blocks only the PLC device holds, as the project tree shows them below the PLC (files as for p014-codediff)", a =>
+            {
+                foreach (var line in OnlineOnlyBlocks(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).Select(System.IO.File.ReadAllText).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });

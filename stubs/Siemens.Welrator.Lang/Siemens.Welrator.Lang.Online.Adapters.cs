@@ -34,5 +34,21 @@ namespace Siemens.Welrator.Lang.Online.Adapters
     {
         public dynamic CreateTarget(params object[] args) => null;
         public dynamic TryCreateOnlineTarget(params object[] args) => null;
+
+        /// <summary>The software view of a PLC device: made for online controller targets only.</summary>
+        public bool TryCreateOnlineTarget(object target, out Siemens.Automation.DomainServices.OnlineTreeService.ISwControllerTarget swTarget)
+        {
+            var coreObject = target as ICoreObject;
+            swTarget = coreObject != null && coreObject.IsOnlineObject() ? new SwControllerTarget(coreObject) : null;
+            return swTarget != null;
+        }
+    }
+
+    /// <summary>The software of a controller target (PLC device).</summary>
+    public sealed partial class SwControllerTarget : Siemens.Automation.DomainServices.OnlineTreeService.ISwControllerTarget
+    {
+        public SwControllerTarget(ICoreObject target) { Target = target; }
+
+        public ICoreObject Target { get; private set; }
     }
 }

@@ -89,7 +89,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
     {
     }
 
-    public partial class IecplUtilitiesFacade : global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade
+    public partial class IecplUtilitiesFacade : global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade, global::Siemens.Welrator.PlcLanguages.Utilities.IIecplTargetFacade,
+        global::Siemens.Welrator.PlcLanguages.Online.IIecplWorkingContextScopeFacade
     {
         public static IecplUtilitiesFacade Instance { get; } = new IecplUtilitiesFacade();
         /// <summary>The scope of the working context in which the host shows the accessible devices.</summary>
@@ -112,5 +113,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
         bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsClassicPLC(params object[] args) { return default; }
         bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsInsideLibraryEnvironment(params object[] args) { return default; }
         bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsScopeCardReader(params object[] args) { return default; }
+        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplTargetFacade.IsClassicPLC(params object[] args) { return ((global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade)this).IsClassicPLC(args); }
+        bool global::Siemens.Welrator.PlcLanguages.Online.IIecplWorkingContextScopeFacade.IsScopeCardReader(params object[] args) { return ((global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade)this).IsScopeCardReader(args); }
     }
 }

@@ -7,7 +7,7 @@ using Siemens.Automation.ObjectFrame.Private;
 namespace Siemens.Welrator.PlcLanguages.Online
 {
     /// <summary>Holds the offline/online pairs the host made when it went online (targets and their objects).</summary>
-    public sealed class StandInSplOnlineService : ISplOnlineService, Siemens.Automation.Basics.IDlc, System.IServiceProvider
+    public sealed class StandInSplOnlineService : ISplOnlineService, Siemens.Automation.ObjectFrame.ISplOnlineStateChangedProvider, Siemens.Automation.Basics.IDlc, System.IServiceProvider
     {
         private readonly Dictionary<object, ICoreObject> m_OnlineOf = new Dictionary<object, ICoreObject>();
         private readonly Dictionary<object, ICoreObject> m_OfflineOf = new Dictionary<object, ICoreObject>();
@@ -41,8 +41,24 @@ namespace Siemens.Welrator.PlcLanguages.Online
         public dynamic RegisterForOnline(params object[] args) { return null; }
         public dynamic UnregisterForOnline(params object[] args) { return null; }
 
-        /// <summary>As the DLC that offers the online service.</summary>
-        public object GetService(System.Type serviceType) { return serviceType == typeof(ISplOnlineService) ? this : null; }
+        private readonly List<object> m_StateObservers = new List<object>();
+
+        /// <summary>A paired target is online and ready.</summary>
+        public dynamic GetTargetDetailedOnlineState(params object[] args)
+        {
+            return (Siemens.Automation.DomainServices.TargetOnlineState)GetOnlineState(args) == Siemens.Automation.DomainServices.TargetOnlineState.Online
+                ? Siemens.Automation.DomainServices.OnlineTreeService.TargetDetailedOnlineState.Ok
+                : Siemens.Automation.DomainServices.OnlineTreeService.TargetDetailedOnlineState.None;
+        }
+
+        public dynamic RegisterForOnlineStateChanged(params object[] args) { m_StateObservers.Add(args[0]); return null; }
+        public dynamic UnRegisterForOnlineStateChanged(params object[] args) { m_StateObservers.Remove(args[0]); return null; }
+
+        /// <summary>As the DLC that offers the online service and the online state changes.</summary>
+        public object GetService(System.Type serviceType)
+        {
+            return serviceType == typeof(ISplOnlineService) || serviceType == typeof(Siemens.Automation.ObjectFrame.ISplOnlineStateChangedProvider) ? this : null;
+        }
 
         public Siemens.Automation.Basics.IWorkingContext WorkingContext { get; private set; }
         public bool Attach(Siemens.Automation.Basics.IWorkingContext workingContext) { WorkingContext = workingContext; return true; }

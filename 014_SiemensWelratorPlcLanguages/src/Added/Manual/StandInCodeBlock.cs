@@ -68,6 +68,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 TimeStamps = new StandInBlockTimeStamps { CodeModified = modified, LoadRelevantModified = modified },
             };
             block.Name = block.Blocktype + " " + block.Number;
+            ((ICoreObject)block.CoreObject).SetName(block.Name);
             ((StandInCoreObject)StandInProxy.TargetOf((ICoreObject)block.CoreObject)).SetBusinessLogic(1, block);
             var networks = (List<StandInNetwork>)block.CompileUnits;
             foreach (string line in lines.Skip(1).Where(l => l.Trim().Length > 0))

@@ -54,6 +54,12 @@ namespace Siemens.Automation.ObjectFrame.Private
             return workingContext != null && workingContext.DlcManager.Load(id) is T dlc ? dlc : default(T);
         }
 
+        /// <summary>The DLC of that id from the object's working context.</summary>
+        public T LoadDlc<T>(string id) { return (T)GetWorkingContext().DlcManager.Load(id); }
+
+        /// <summary>Raised when the object is deleted (the stand-in store deletes at once).</summary>
+        public event System.EventHandler<Siemens.Automation.ObjectFrame.Events.CoreObjectEventArgs> ObjectDeletedEvent;
+
         /// <summary>The business logic object of the object that is a T.</summary>
         public T GetLogicObject<T>() { return BusinessLogic.Values.OfType<T>().FirstOrDefault(); }
     }
