@@ -13,10 +13,19 @@ namespace Start
     /// <summary>015: the PLC library services on a project: a PLC of a family with its program information.</summary>
     public static class Part015
     {
+        /// <summary>What the host knows once: the model of the sibling assemblies, which types are PLCs, the block logic utilities.</summary>
+        static Part015()
+        {
+            ModelRegistry.Register(typeof(StandInTargetInfo).Assembly);
+            StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
+            Siemens.Automation.CommonServices.Library.IecplUtilitiesFacade.Instance = new StandInIecplUtilities();
+        }
+
         static void Register()
         {
             RegisterVersions();
             RegisterPlcAccess();
+            RegisterDocumentLibrary();
             Program.Add("plclib-programinfo", "<plc family> <settings xml>", "015: store library task card settings in the program information of a PLC, save the project and read them back", a =>
             {
                 ICoreObject plc;
@@ -73,19 +82,50 @@ namespace Start
             });
         }
 
+        static void RegisterDocumentLibrary()
+        {
+            Program.Add("plclib-libprovider", "<plc family> <library name> [<element version>...] [exchange]", "015: the document-based library's version provider on a PLC: which element versions of a system library the PLC's library version admits; exchanging the PLC resets its library target", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject(a[0], out plc);
+                var provider = (Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider");
+                provider.LibraryTargetReset += (sender, e) => Console.WriteLine("library target reset: " + e.Target.Name + " (" + e.Action + ")");
+                var target = (Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget)((Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport)context.Load("Siemens.Welrator.Lang.SwTarget.Legacy.CoreToSplDomainObjectSupport")).TryGetDomainObject(typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.ISplSwTarget), plc);
+                var predicate = provider.GetElementPredicate(target, a[1]);
+                Console.WriteLine(a[1] + " on " + target.Name + ": " + (predicate == null ? "no library version" : "element versions of the PLC's library version"));
+                foreach (string version in a.Skip(2).Where(v => v != "exchange"))
+                {
+                    var elementVersion = StandInProxy.Create<Siemens.Welrator.Lang.Library.SystemLibrary.DOL.LibraryModel.ISystemLibraryElementVersion>(new ElementVersion { Version = version });
+                    Console.WriteLine("  " + version + (predicate != null && predicate.Matches(null, elementVersion) ? " admitted" : " not admitted"));
+                }
+                if (a.Contains("exchange"))
+                    ((Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.StandInMDDServiceFactory)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.MDDServiceFactory")).ExchangePlc(plc, true);
+                return predicate == null ? 1 : 0;
+            });
+        }
+
+        /// <summary>A version of a library element as the document library lists it.</summary>
+        sealed class ElementVersion
+        {
+            public object Version { get; set; }
+        }
+
         /// <summary>
         /// The host's side for a project: a working context of the project with its core context, one PLC (a controller
         /// target of the family) holding its program information object, and the block logic DLCs that work on them.
         /// </summary>
         public static WorkingContext CreateProject(string family, out ICoreObject plc, params string[] systemBlocks)
         {
-            ModelRegistry.Register(typeof(StandInTargetInfo).Assembly);
-            StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
-            Siemens.Automation.CommonServices.Library.IecplUtilitiesFacade.Instance = new StandInIecplUtilities();
             var context = new WorkingContext(true, WorkingContextEnvironment.Default, "Project");
             context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", StandInCoreContext.CreateDlc, DlcMode.Singleton, typeof(ICoreContext));
             context.RegisterDlc("BlockLogic.ProgramInformationDataFactory", () => new ProgramInformationDataFactory(), DlcMode.Singleton, typeof(IProgramInformationDataFactory));
-            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.MDDServiceFactory", () => new Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.StandInMDDServiceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IMDDServiceFactoryInternal));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.MDDServiceFactory", () => new Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.StandInMDDServiceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IMDDServiceFactoryInternal), typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService.IMDDServiceFactory));
+            IDlc swTargets = StandInProxy.Create<IDlc>(new Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.StandInSwTargetProvider(typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.ISplSwTarget)),
+                typeof(Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport), typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IDomainToCoreObjectSupport));
+            context.RegisterDlc("Siemens.Welrator.Lang.SwTarget.SplSwTargetProvider", () => swTargets, DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IDomainToCoreObjectSupport));
+            context.RegisterDlc("Siemens.Welrator.Lang.SwTarget.Legacy.CoreToSplDomainObjectSupport", () => swTargets, DlcMode.Singleton, typeof(Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport));
+            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IUpdatePlcToLatestVersionNotificationAdapter));
+            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ILibraryVersionProvider));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
             context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Siemens.Welrator.ComponentFramework.StandInTiaProjectManager(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.InstructionProfileService", () => new InstructionProfileService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IInstructionProfileService));

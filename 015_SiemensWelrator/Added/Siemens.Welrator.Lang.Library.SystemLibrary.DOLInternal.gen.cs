@@ -41,12 +41,22 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal
 
     public partial class LibraryTargetResetEventArgs : System.EventArgs
     {
-        public LibraryTargetResetEventArgs(global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget target, object none) { }
+        public LibraryTargetResetEventArgs(global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget target, object action) { Target = target; Action = (LibraryChangedAction)action; }
+        public global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget Target { get; private set; }
+        public LibraryChangedAction Action { get; private set; }
     }
 
     public partial class LibraryVersionChangedEventArgs : System.EventArgs
     {
-        public LibraryVersionChangedEventArgs(global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget target, string libraryName, object previousVersion, object currentVersion, object action) { }
+        public LibraryVersionChangedEventArgs(global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget target, string libraryName, object previousVersion, object currentVersion, object action)
+        {
+            Target = target; LibraryName = libraryName; PreviousVersion = (ILibraryElementPredicate)previousVersion; CurrentVersion = (ILibraryElementPredicate)currentVersion; Action = (LibraryChangedAction)action;
+        }
+        public global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget Target { get; private set; }
+        public string LibraryName { get; private set; }
+        public ILibraryElementPredicate PreviousVersion { get; private set; }
+        public ILibraryElementPredicate CurrentVersion { get; private set; }
+        public LibraryChangedAction Action { get; private set; }
     }
 
     public partial class Result

@@ -19,7 +19,13 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased
     {
         public int Major { get; set; }
         public int Minor { get; set; }
-        public static bool TryParse(dynamic version, out global::Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersion libraryVersion) { throw new System.NotImplementedException(); }
+        /// <summary>Reads the version of a library element, "&lt;major&gt;.&lt;minor&gt;[.&lt;more&gt;]" with an optional leading V.</summary>
+        public static bool TryParse(dynamic version, out global::Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersion libraryVersion)
+        {
+            var match = global::System.Text.RegularExpressions.Regex.Match((string)version ?? string.Empty, @"^[Vv]?(\d+)\.(\d+)(\..*)?$");
+            libraryVersion = match.Success ? new LibraryVersion { Major = int.Parse(match.Groups[1].Value), Minor = int.Parse(match.Groups[2].Value) } : null;
+            return match.Success;
+        }
     }
 
     public partial class PlcFamily

@@ -83,14 +83,15 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 {
     /// <summary>The device data service factory: tells its listeners when a PLC is exchanged.</summary>
-    public sealed class StandInMDDServiceFactory : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, IMDDServiceFactoryInternal
+    public sealed class StandInMDDServiceFactory : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, IMDDServiceFactoryInternal, Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService.IMDDServiceFactory
     {
         public event EventHandler<Siemens.Automation.CommonServices.PLCExchangedEventArgs> PLCExchangedEvent;
         public dynamic LibElementDeleteLockedDevices { get; set; }
 
-        public void ExchangePlc(ICoreObject controllerTarget)
+        /// <summary>The hardware configuration exchanged the PLC (with or without updating its block library).</summary>
+        public void ExchangePlc(ICoreObject controllerTarget, bool updateBlockLibrary)
         {
-            PLCExchangedEvent?.Invoke(this, new Siemens.Automation.CommonServices.PLCExchangedEventArgs { ControllerTarget = controllerTarget });
+            PLCExchangedEvent?.Invoke(this, new Siemens.Automation.CommonServices.PLCExchangedEventArgs { ControllerTarget = controllerTarget, UpdateBL = updateBlockLibrary });
         }
 
         public void FireOnLibElementDeletedEvent(ICoreObject controllerTarget) { }
@@ -191,5 +192,48 @@ namespace Siemens.Welrator.PlcLanguages.Bootstrap
     public sealed class StandInCompileCommands : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, ICompileCommandExtension
     {
         public bool CompileIsRunning { get; set; }
+    }
+}
+
+namespace Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget
+{
+    /// <summary>The software target of a PLC: the PLC's program side as the language domain sees it.</summary>
+    public sealed class StandInSwTarget
+    {
+        public StandInSwTarget(ICoreObject controllerTarget) { ControllerTarget = controllerTarget; Id = Guid.NewGuid(); }
+        public ICoreObject ControllerTarget { get; private set; }
+        public dynamic Name { get { return ControllerTarget.GetName(); } set { } }
+        public object Id { get; set; }
+        public override string ToString() { return (string)Name; }
+    }
+
+    /// <summary>
+    /// The software target provider: one software target per controller target, and back. The targets are handed out
+    /// under ISwTarget and the further domain interfaces the host names.
+    /// </summary>
+    public sealed class StandInSwTargetProvider : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase
+    {
+        private readonly Type[] m_TargetInterfaces;
+        private readonly System.Collections.Generic.Dictionary<ICoreObject, ISwTarget> m_Targets = new System.Collections.Generic.Dictionary<ICoreObject, ISwTarget>();
+
+        public StandInSwTargetProvider(params Type[] targetInterfaces) { m_TargetInterfaces = targetInterfaces; }
+
+        public object TryGetDomainObject(Type domainType, ICoreObject controllerTarget)
+        {
+            if (controllerTarget == null || controllerTarget.GetTarget() == null) return null;
+            ISwTarget target;
+            if (!m_Targets.TryGetValue(controllerTarget.GetTarget(), out target))
+            {
+                target = StandInProxy.Create<ISwTarget>(new StandInSwTarget(controllerTarget.GetTarget()), m_TargetInterfaces);
+                m_Targets.Add(controllerTarget.GetTarget(), target);
+            }
+            return target;
+        }
+
+        public object TryGetCoreObject(Type domainType, object swTarget)
+        {
+            var target = StandInProxy.TargetOf(swTarget) as StandInSwTarget;
+            return target == null ? null : target.ControllerTarget;
+        }
     }
 }

@@ -8,7 +8,7 @@ namespace Tests.Part015
     /// <summary>015: library versions per PLC, kept in each PLC's program information.</summary>
     public class LibraryVersionTests
     {
-        static readonly Guid Library = new Guid("d1f4b2a0-5c3e-4e7a-9b1c-7f6e5d4c3b21");
+        static readonly Guid Library = new Guid("0DE300C4-F8C2-44D8-9CD8-97CE98037571");
 
         [Fact]
         public void AStoredLibraryVersionBelongsToItsPlc()
