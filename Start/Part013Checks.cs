@@ -109,6 +109,19 @@ namespace Start
                 Console.WriteLine("IECPL.Consistency.IECPLCheckConsistencyMessageOverview: " + result.ReturnCode);
                 return 0;
             });
+            Program.Add("p013-library", "[root]", "013: check the system library: the library project at <root>/Lib/Combining opened through the project manager, checked with the library's own settings and check plug-ins", a =>
+            {
+                if (a.Length > 0) PlatformEnvironment.RootDirectory = a[0];
+                var project = new Part013Project(Path.Combine(Path.GetTempPath(), "p013-library", "Project", "Project.ap15"));
+                CommandResult result = project.Execute("IECPL.Consistency.IECPLCheckConsistencyLibCombining").CommandResult;
+                Console.WriteLine("IECPL.Consistency.IECPLCheckConsistencyLibCombining: " + result.ReturnCode);
+                var checkResult = result.ReturnValue as CheckAndRepairResult;
+                Console.WriteLine(checkResult == null ? "return value " + result.ReturnValue : "result " + checkResult.Result);
+                if (checkResult != null) PrintMessage(checkResult.RootMessage, "  ");
+                Console.WriteLine("output window:");
+                foreach (string line in project.Output.Lines()) Console.WriteLine("  " + line);
+                return checkResult != null ? 0 : 1;
+            });
             Program.Add("p013-transaction", "[project path]", "013: the transaction checks the framework offers the host: a low- and a high-level proxy per check with transaction messages in the catalogue", a =>
             {
                 WorkingContext context = CreateCheckContext(new MemorySettingsService());
@@ -229,6 +242,13 @@ namespace Start
         {
             var context = new WorkingContext(true, WorkingContextEnvironment.Default, "Project");
             context.AddCommonService<ISettingsService>(settings);
+            RegisterChecks(context);
+            return context;
+        }
+
+        /// <summary>Registers every check plug-in of the consistency assembly under its full name with the check interfaces it implements, as the installation registers them.</summary>
+        internal static void RegisterChecks(WorkingContext context)
+        {
             foreach (Type type in typeof(CheckConsistencyManager).Assembly.GetTypes().Where(t => !t.IsAbstract && typeof(IDlc).IsAssignableFrom(t)))
             {
                 Type[] served = CheckInterfaces.Where(i => i.IsAssignableFrom(type)).ToArray();
@@ -236,7 +256,6 @@ namespace Start
                 Type dlcType = type;
                 context.RegisterDlc(type.FullName, () => (IDlc)Activator.CreateInstance(dlcType), DlcMode.Singleton, served);
             }
-            return context;
         }
     }
 }
@@ -251,6 +270,7 @@ namespace Start
     using CodeBlockData = siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData;
     using DataBlockData = siblings::Siemens.Welrator.Lang.Model.Blocks.DataBlockData;
     using TargetData = siblings::Siemens.Welrator.Lang.Model.Structures.TargetData;
+    using IECPLInstructionData = siblings::Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionData;
     using BlockInterfaceBaseData = siblings::Siemens.Welrator.PlcLanguages.Utilities.Toolbox.BlockInterfaceBaseData;
 
     /// <summary>The project the host has open for the consistency commands: a project file, its object store with one PLC
@@ -284,6 +304,8 @@ namespace Start
             StandInCoreContext.DeclareType(CodeBlockData.TypeId, typeof(CodeBlockData), typeof(BlockInterfaceBaseData));
             StandInCoreContext.DeclareType(DataBlockData.TypeId, typeof(DataBlockData), typeof(BlockInterfaceBaseData));
             StandInCoreContext.DeclareType(EAMTZTagTableData.TypeId, typeof(EAMTZTagTableData), typeof(TagTableData));
+            StandInCoreContext.DeclareType(Siemens.Welrator.Lang.Consistency.Commands.LibraryData.TypeId, typeof(Siemens.Welrator.Lang.Consistency.Commands.LibraryData));
+            StandInCoreContext.DeclareType(IECPLInstructionData.TypeId, typeof(IECPLInstructionData));
             StandInCoreObject.ControllerTargetTypeIds.Add(ControllerTargetData.TypeId.Value);
             StandInCoreAttributes.Register();
         }
@@ -299,7 +321,7 @@ namespace Start
             Output = new StandInFeedbackContext();
             IDlc coreDlc = StandInCoreContext.CreateDlc();
             Store = (StandInCoreContext)StandInProxy.TargetOf(coreDlc);
-            Persistence = new StandInCorePersistence { ProjectPath = projectFile, ProjectContext = Store.Proxy };
+            Persistence = new StandInCorePersistence { ProjectPath = projectFile, ProjectContext = Store };
             Store.Persistence = Persistence;
             context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => coreDlc, DlcMode.Singleton, typeof(ICoreContext));
             context.RegisterDlc(DlcIds.Platform.ObjectFrame.CorePersistence, () => Persistence, DlcMode.Singleton, typeof(ICorePersistence));
@@ -308,6 +330,7 @@ namespace Start
             var processor = new CommandProcessor(context);
             context.AddCommonService<ICommandProcessor>(processor);
             context.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", () => processor, DlcMode.Singleton);
+            context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Part013LibraryProjects(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
             context.RegisterDlc("Siemens.Welrator.Lang.Consistency.ConsistencyService", () => new Siemens.Welrator.Lang.Consistency.ConsistencyService(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Consistency.Commands.IConsistencyService));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService", () => new StandInProductVersionService(new Version(15, 1)), DlcMode.Singleton);
             ((IWorkingContext)context).DlcManager.Load("Siemens.Automation.ObjectFrame.CoreContext");
@@ -381,5 +404,37 @@ namespace Start
         public List<string> Lines { get; } = new List<string>();
 
         public void Output(object type, string message) { Lines.Add(type + ": " + message); }
+    }
+
+    /// <summary>The host's project manager as the consistency commands open the system library with it: 015's project
+    /// manager stand-in opens the library folder; the host then gives the library's working context its installed DLCs
+    /// (settings of its own, check plug-ins, product version), the library's store at the folder, and the library's root
+    /// object holding the instructions of the installed library content.</summary>
+    public sealed class Part013LibraryProjects : siblings::Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, Siemens.Welrator.ComponentFramework.ITiaProjectManager
+    {
+        public Siemens.Automation.ProjectManager.ITiaProject OpenProject(Siemens.Welrator.ComponentFramework.Session.OpenProjectParams opp)
+        {
+            var manager = new Siemens.Welrator.ComponentFramework.StandInTiaProjectManager();
+            ((IDlc)manager).Attach(WorkingContext);
+            Siemens.Automation.ProjectManager.ITiaProject project = manager.OpenProject(opp);
+            var context = (WorkingContext)project.WorkingContext;
+            var settings = new MemorySettingsService();
+            context.AddCommonService<ISettingsService>(settings);
+            context.RegisterDlc("Siemens.Automation.CommonServices.SettingsService", () => settings, DlcMode.Singleton);
+            context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService", () => new StandInProductVersionService(new Version(15, 1)), DlcMode.Singleton);
+            Part013Checks.RegisterChecks(context);
+            var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
+            var persistence = new StandInCorePersistence { ProjectPath = opp.ProjectPath, LibraryContext = core.Proxy, ProjectContext = core };
+            core.Persistence = persistence;
+            context.AddCommonService<ICorePersistence>(persistence);
+            context.RegisterDlc(DlcIds.Platform.ObjectFrame.CorePersistence, () => persistence, DlcMode.Singleton, typeof(ICorePersistence));
+            context.Load(DlcIds.Platform.ObjectFrame.CorePersistence);
+            ICoreObject library = core.CreateObject(Siemens.Welrator.Lang.Consistency.Commands.LibraryData.TypeId, null, "Library");
+            ((StandInCoreObject)StandInProxy.TargetOf(library)).RootName = "Library";
+            ((StandInRootObjects)persistence.RootObjects).Add("Library", library);
+            foreach (string instruction in new Siemens.Welrator.Lang.PlcLibrary.DAC.LanguageSupport.InstructionSymbolsDataProvider().GetInstructionSymbols())
+                core.CreateObject(IECPLInstructionData.TypeId, library, instruction);
+            return project;
+        }
     }
 }

@@ -120,6 +120,19 @@ namespace Tests.Part013
         }
 
         [Fact]
+        public void SystemLibraryIsOpenedAndItsInstructionsCheckedWithTheLibrarysPlugIns()
+        {
+            var project = new Part013Project(NewProjectFile());
+
+            CommandResult result = project.Execute("IECPL.Consistency.IECPLCheckConsistencyLibCombining").CommandResult;
+
+            ICheckConsistencyInfo root = ((CheckAndRepairResult)result.ReturnValue).RootMessage;
+            Assert.Equal("Check Consistency (Library)", root.Message);
+            Assert.Equal(new[] { "IEC_TIMER", "IEC_COUNTER", "Level" }, root.ChildMessages.Select(m => m.Message.Split(' ').Last()));
+            Assert.Contains(root.ChildMessages[0].ChildMessages, m => m.Message == "Model Checks");
+        }
+
+        [Fact]
         public void SettingsDialogKeepsOnlyExcludedChecksThatAreStillFound()
         {
             var project = new Part013Project(NewProjectFile());

@@ -19,5 +19,8 @@ namespace Siemens.Automation.ObjectFrame
 
         /// <summary>The root object of the given root name ("Project", "Library").</summary>
         ICoreObject GetObject(string rootName, bool throwIfMissing);
+
+        /// <summary>The root object of the given root name, null when there is none.</summary>
+        ICoreObject this[string rootName] { get; }
     }
 }

@@ -59,7 +59,7 @@ namespace Siemens.Automation.Basics
 
 namespace Siemens.Automation.ObjectFrame
 {
-    /// <summary>An open project without objects, at the given path.</summary>
+    /// <summary>An open project at the given path: its object store and the queries of its objects by type.</summary>
     public partial class StandInCorePersistence : ICorePersistence, IDlc
     {
         public ICoreContext LibraryContext { get; set; }
@@ -70,7 +70,7 @@ namespace Siemens.Automation.ObjectFrame
         public Meta.IPersistenceMetaInfo Meta { get; set; }
         public dynamic ProjectPath { get; set; }
         public dynamic IsReadOnly { get; set; } = false;
-        public Filter.IQueryExpression CreateQuery(string queryStr) { throw new NotSupportedException("The stand-in project holds no objects to query"); }
+        public Filter.IQueryExpression CreateQuery(string queryStr) { return Siemens.Automation.ObjectFrame.Private.StandInTypesQuery.Create(queryStr); }
         public dynamic CreateObjectQuery(object resultExpression, object iterator, object arg2, object arg3) { throw new NotSupportedException("The stand-in project holds no objects to query"); }
 
         public IWorkingContext WorkingContext { get; private set; }

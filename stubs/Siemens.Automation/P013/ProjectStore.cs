@@ -100,6 +100,13 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>Makes the core attributes known to the object store.</summary>
         public static void Register() { }
 
+        private readonly ICoreObject m_Object;
+
+        private StandInCoreAttributes(ICoreObject obj) { m_Object = obj; }
+
+        /// <summary>The root object of the environment the object lives in; none for the root itself.</summary>
+        public ICoreObject Environment { get { return m_Object.GetParent() == null ? null : ((StandInCoreObject)StandInProxy.TargetOf(m_Object)).GetEnvironment(); } }
+
         public object Subtype { get; set; } = string.Empty;
         public object Comment { get; set; }
         public bool IsDeleting { get; set; }
@@ -108,7 +115,7 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         private sealed class Factory
         {
-            public IAttributeSet CreateAttributeSet(ICoreObject obj) { return (IAttributeSet)StandInProxy.Create<ICoreAttributes>(new StandInCoreAttributes(), typeof(IAttributeSet)); }
+            public IAttributeSet CreateAttributeSet(ICoreObject obj) { return (IAttributeSet)StandInProxy.Create<ICoreAttributes>(new StandInCoreAttributes(obj), typeof(IAttributeSet)); }
         }
     }
 
@@ -182,6 +189,49 @@ namespace Siemens.Automation.ObjectFrame.Private
             ICoreObject root = m_Items.FirstOrDefault(o => ((StandInCoreObject)StandInProxy.TargetOf(o)).RootName == rootName);
             if (root == null && throwIfMissing) throw new KeyNotFoundException("No root object " + rootName);
             return root;
+        }
+    }
+}
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public sealed partial class StandInCoreObject
+    {
+        /// <summary>Whether the object is of exactly that type (not of a derived one).</summary>
+        public bool IsExactTypeOf(object typeId) { return typeId is TypeId && ((TypeId)typeId).Value == m_TypeId.Value; }
+    }
+
+    public sealed partial class StandInCoreObjectCollection
+    {
+        /// <summary>The root object of the given root name.</summary>
+        public ICoreObject get_Item(string rootName) { return GetObject(rootName, false); }
+    }
+
+    public sealed partial class StandInCoreContext
+    {
+        /// <summary>The objects a query of the store selects.</summary>
+        public ICoreObjectCollection GetCoreObjectCollection(Siemens.Automation.ObjectFrame.Filter.IQueryExpression query)
+        {
+            var types = (StandInTypesQuery)StandInProxy.TargetOf(query);
+            return StandInCoreObjectCollection.Create(Objects.Where(o => !o.IsDeleted && types.TypeNames.Any(t => IsDerivedFrom(o.TypeName, t))).Select(o => o.Proxy).ToList());
+        }
+    }
+
+    /// <summary>A query of the store for the objects of some types and the types derived from them:
+    /// "... SELECT target.OBJECTS FROM DERIVED(TYPES(&lt;type&gt;, ...)) target".</summary>
+    public sealed partial class StandInTypesQuery
+    {
+        private static readonly System.Text.RegularExpressions.Regex s_Form = new System.Text.RegularExpressions.Regex(@"\bFROM\s+DERIVED\(TYPES\((?<types>[^)]*)\)\)\s+\w+\s*$");
+
+        private StandInTypesQuery(string[] typeNames) { TypeNames = typeNames; }
+
+        public string[] TypeNames { get; private set; }
+
+        public static Siemens.Automation.ObjectFrame.Filter.IQueryExpression Create(string text)
+        {
+            var form = s_Form.Match(text ?? string.Empty);
+            if (!form.Success) throw new NotSupportedException("The host stand-in does not run the query " + text);
+            return StandInProxy.Create<Siemens.Automation.ObjectFrame.Filter.IQueryExpression>(new StandInTypesQuery(form.Groups["types"].Value.Split(',').Select(t => t.Trim()).Where(t => t.Length > 0).ToArray()));
         }
     }
 }
