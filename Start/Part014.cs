@@ -168,8 +168,14 @@ namespace Start
             }
             // Reading the PLC data finished: the blocks are compared, the result goes to the online block.
             workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline.CoreObject, online.CoreObject);
-            return statuses.Select(status => status.Key + ": state " + FirstName(status.Value.CompareState) + ", explanation " + status.Value.StatusDetails.StateExplanation
+            var lines = statuses.Select(status => status.Key + ": state " + FirstName(status.Value.CompareState) + ", explanation " + status.Value.StatusDetails.StateExplanation
                 + ", valid " + status.Value.StateValid).ToList();
+            // The project tree reads the compare result of the project block through the generic property adapter provider.
+            var adapters = new PropertyAdapterProvider();
+            ((IDlc)adapters).Attach(workingContext);
+            var result = (IIECPLCompareResult)adapters.GetPropertyAdapter("IECPLCompareResult", (ICoreObject)offline.CoreObject).PropertyValue;
+            lines.Add("project IECPLCompareResult: " + (result == null ? "none" : FirstName(result.OnlineCompareState)));
+            return lines;
         }
 
         /// <summary>
@@ -305,7 +311,7 @@ namespace Start
             });
 
             Program.Add("p014-status", "<offline block file> <online block file> [<PLC project version> <device project version>]",
-                "014: online/offline status of the block on the PLC device and of the one in the project (files as for p014-codediff): compare state, its explanation, validity", a =>
+                "014: online/offline status of the block on the PLC device and of the one in the project (files as for p014-codediff): compare state, its explanation, validity; the project block's compare result through the property adapter provider", a =>
             {
                 var versions = a.Length > 3 ? new[] { a[2], a[3] } : new[] { "16.0.0", "16.0.0" };
                 foreach (var line in OnlineStatus(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), versions[0], versions[1]))

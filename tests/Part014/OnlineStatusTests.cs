@@ -2,7 +2,8 @@ using Xunit;
 
 namespace Tests.Part014
 {
-    /// <summary>The status business logic 014's factory makes for a block (on the PLC device or in the project) reads the compare result of the pair.</summary>
+    /// <summary>The status business logic 014's factory makes for a block (on the PLC device or in the project) and the generic property
+    /// adapter provider read the compare result of the pair.</summary>
     public class OnlineStatusTests
     {
         [Fact]
@@ -16,6 +17,7 @@ namespace Tests.Part014
             {
                 "PLC device: state NotConsistent, explanation OfflineEqualToOnline, valid True",
                 "project: state NotConsistent, explanation OfflineEqualToOnline, valid True",
+                "project IECPLCompareResult: NotConsistent",
             }, lines);
         }
     }

@@ -60,7 +60,24 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>Raised when the object is deleted (the stand-in store deletes at once).</summary>
         public event System.EventHandler<Siemens.Automation.ObjectFrame.Events.CoreObjectEventArgs> ObjectDeletedEvent;
 
+        /// <summary>A service of the object (its property container...) by type.</summary>
+        public T GetService<T>() { return (T)GetService(typeof(T)); }
+
+        /// <summary>The browsable type of the object: its model type.</summary>
+        public Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo GetBrowsableType()
+        {
+            return StandInProxy.Create<Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo>(new StandInBrowsableTypeInfo(TypeName));
+        }
+
         /// <summary>The business logic object of the object that is a T.</summary>
         public T GetLogicObject<T>() { return BusinessLogic.Values.OfType<T>().FirstOrDefault(); }
+    }
+
+    /// <summary>The browsable type of an object: its name.</summary>
+    public sealed class StandInBrowsableTypeInfo
+    {
+        public StandInBrowsableTypeInfo(string typeName) { TypeName = typeName; }
+
+        public string TypeName { get; private set; }
     }
 }
