@@ -9,6 +9,8 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.HwConfiguration.Online.Model;
+using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus;
+using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.SPLOMSPlus;
 using Siemens.Welrator.Lang.Blocks;
 using Siemens.Welrator.Lang.ObjectModel;
 using Siemens.Welrator.Lang.Online.Adapters.Connectivity;
@@ -128,6 +130,26 @@ namespace Start
             return lines;
         }
 
+        /// <summary>
+        /// The ident ES of a block on the PLC device (an XML text the device holds under an attribute of the block object), read
+        /// through 014's device-object wrapper and parsed by its block utilities: the object type info, the browsable type and
+        /// the initial values by the block data they belong to.
+        /// </summary>
+        public static List<string> IdentES(uint attributeId, uint readAttributeId, string identES)
+        {
+            var device = new StandInOmsObject { Name = "DB 1" };
+            device.SetAttribute(attributeId, System.Text.Encoding.UTF8.GetBytes(identES));
+            Siemens.Automation.OMSPlus.Managed.Object block = device;
+            var mapper = (SPLOMSPlusObject)SPLOMSPlusObject.Create(ref block, false);
+            byte[] buffer = mapper.TryGetData<byte[]>(readAttributeId).value;
+            var initializer = new Siemens.Automation.Basics.Collections.Generic.PEDictionary<Type, Siemens.Automation.Basics.Collections.Generic.PEDictionary<string, object>>();
+            OmsPlusBlockUtilities.GetIdentESFromBuffer(buffer, initializer, out string typeInfo, out string browsableType);
+            var lines = new List<string> { "read " + buffer.Length + " bytes from " + mapper.Name, "object type info: " + (typeInfo ?? "none"), "browsable type: " + browsableType };
+            foreach (var data in initializer.OrderBy(d => d.Key.Name))
+                lines.Add(data.Key.Name + ": " + string.Join(", ", data.Value.OrderBy(v => v.Key).Select(v => v.Key + "=" + Convert.ToString(v.Value, System.Globalization.CultureInfo.InvariantCulture))));
+            return lines;
+        }
+
         /// <summary>A project version: its name where it has one, else its four parts.</summary>
         private static string Text(ProjectVersion version)
         {
@@ -149,6 +171,15 @@ namespace Start
                 "014: a classic data block uploaded from the PLC regenerated from its binary: interface data handed to the block interface", a =>
             {
                 foreach (var line in Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-identes", "<attribute id> <ident ES xml file>",
+                "014: the ident ES of a block the PLC device holds under the attribute, read through the device object wrapper and parsed into the block's initial data", a =>
+            {
+                uint aid = uint.Parse(a[0]);
+                foreach (var line in IdentES(aid, aid, System.IO.File.ReadAllText(a[1])))
                     Console.WriteLine(line);
                 return 0;
             });

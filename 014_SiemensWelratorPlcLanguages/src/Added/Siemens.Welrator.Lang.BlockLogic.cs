@@ -315,9 +315,10 @@ namespace Siemens.Welrator.Lang.BlockLogic
     {
     }
 
-    public partial class TargetGroup
+    /// <summary>The group of targets a block source is meant for.</summary>
+    public enum TargetGroup
     {
-        public static dynamic BT_S71500 { get; set; }
+        BT_S71500,
     }
 
     public partial class TimeDelayEventData

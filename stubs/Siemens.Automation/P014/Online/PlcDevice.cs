@@ -1,4 +1,4 @@
-// Stand-in (part 014, online): the PLC device behind the device online interface (a device is not rebuilt): a client session that answers remote reads of the attribute values it holds, and the connection that carries it.
+// Stand-in (part 014, online): the PLC device behind the device online interface (a device is not rebuilt): its objects and the attribute values they hold, a client session that answers remote reads of them, and the connection that carries it.
 using System.Collections.Generic;
 using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame.Private;
@@ -15,33 +15,49 @@ namespace Siemens.Automation.OMSPlus.Managed
 
     public partial class Value
     {
-        /// <summary>A value that holds no byte has none to give.</summary>
-        public virtual Error GetValue(ref byte value) { return StandInPlcSession.Result("OMS_VALUE_NOT_AVAILABLE"); }
+        /// <summary>What the device put into the value (a byte, a byte array...); null: nothing.</summary>
+        public object Content { get; set; }
+
+        public virtual Error GetValue(ref byte value) { return Get(ref value); }
+
+        public virtual Error GetValue(ref byte[] value) { return Get(ref value); }
+
+        private Error Get<T>(ref T value)
+        {
+            if (!(Content is T)) return StandInPlcSession.Result(Content == null ? "OMS_VALUE_NOT_AVAILABLE" : "OMS_INVALID_ARGUMENT");
+            value = (T)Content;
+            return StandInPlcSession.Result(null);
+        }
     }
 
-    /// <summary>A value the device sent: one byte, or an array of bytes.</summary>
+    /// <summary>A value the device sent that holds an array of bytes, element by element.</summary>
     public sealed class StandInOmsValue : Value
     {
-        private readonly byte[] m_Elements;
-        private readonly byte m_Scalar;
+        public StandInOmsValue(byte[] elements) { Content = elements; }
 
-        public StandInOmsValue(byte[] elements) { m_Elements = elements; }
-
-        public StandInOmsValue(byte scalar) { m_Scalar = scalar; }
-
-        public override uint ElementCount { get { return m_Elements == null ? 0u : (uint)m_Elements.Length; } set { } }
+        public override uint ElementCount { get { return (uint)((byte[])Content).Length; } set { } }
 
         public override Error GetValue(uint i, ref Value element)
         {
-            if (m_Elements == null || i >= m_Elements.Length) return StandInPlcSession.Result("OMS_INVALID_ARGUMENT");
-            element = new StandInOmsValue(m_Elements[i]);
+            var elements = (byte[])Content;
+            if (i >= elements.Length) return StandInPlcSession.Result("OMS_INVALID_ARGUMENT");
+            element = new Value { Content = elements[i] };
             return StandInPlcSession.Result(null);
         }
+    }
 
-        public override Error GetValue(ref byte value)
+    /// <summary>An object of the device (a block...): the attribute values it holds, by attribute id.</summary>
+    public sealed class StandInOmsObject : Object
+    {
+        private readonly Dictionary<uint, object> m_Attributes = new Dictionary<uint, object>();
+
+        public void SetAttribute(uint aid, object value) { m_Attributes[aid] = value; }
+
+        public override Error GetVariable(Aid aid, Value value)
         {
-            if (m_Elements != null) return StandInPlcSession.Result("OMS_INVALID_ARGUMENT");
-            value = m_Scalar;
+            object content;
+            if (!m_Attributes.TryGetValue(aid.AID, out content)) return StandInPlcSession.Result("OMS_NOT_FOUND");
+            value.Content = content;
             return StandInPlcSession.Result(null);
         }
     }
