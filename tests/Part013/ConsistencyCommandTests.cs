@@ -36,6 +36,20 @@ namespace Tests.Part013
         }
 
         [Fact]
+        public void EachCheckPlugInRunsOnTheObjectsItAppliesTo()
+        {
+            var project = new Part013Project(NewProjectFile());
+
+            ICheckConsistencyInfo root = ((CheckAndRepairResult)project.Execute("IECPL.Consistency.IECPLCheckConsistency", "Main", "Tags").CommandResult.ReturnValue).RootMessage;
+
+            var components = root.ChildMessages.Select(run => run.ChildMessages[0]).ToDictionary(o => o.Message.Split(' ').Last(), o => o.ChildMessages.Select(c => c.Message).ToList());
+            Assert.Contains("Model Checks", components["Main"]);
+            Assert.Contains("Model Checks", components["Tags"]);
+            Assert.Contains("STL Check Version in XML (C0022:CP:0033)", components["Main"]);
+            Assert.DoesNotContain(components["Tags"], c => c.StartsWith("STL", StringComparison.Ordinal));
+        }
+
+        [Fact]
         public void RepairThatThrowsIsReportedAsRollbackAndFails()
         {
             var project = new Part013Project(NewProjectFile());

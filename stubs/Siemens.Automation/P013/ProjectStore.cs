@@ -108,7 +108,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         public ICoreObject Environment { get { return m_Object.GetParent() == null ? null : ((StandInCoreObject)StandInProxy.TargetOf(m_Object)).GetEnvironment(); } }
 
         public object Subtype { get; set; } = string.Empty;
-        public object Comment { get; set; }
+        public object Comment { get; set; } = new CoreTextAttribute();
         public bool IsDeleting { get; set; }
         public bool IsDeleted { get; set; }
         public bool IsShell { get; set; }

@@ -41,7 +41,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class EAMTZTagTableData
     {
-        public static string FullName { get; set; }
+        public static string FullName { get; set; } = "Siemens.Automation.DomainModel.EAMTZTagTableData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3021);
         public static dynamic Children { get; set; }
     }
@@ -114,7 +114,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class ProgramInformationSourceData
     {
-        public static string FullName { get; set; }
+        public static string FullName { get; set; } = "Siemens.Automation.DomainModel.ProgramInformationSourceData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3015);
     }
 

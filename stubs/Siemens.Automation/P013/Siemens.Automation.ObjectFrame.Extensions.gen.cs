@@ -3,7 +3,7 @@ namespace Siemens.Automation.ObjectFrame.Extensions
 {
     public partial class BlockCommentCategoryData
     {
-        public static string FullName { get; set; }
+        public static string FullName { get; set; } = "Siemens.Automation.ObjectFrame.Extensions.BlockCommentCategoryData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3016);
     }
 

@@ -15,8 +15,10 @@ namespace Siemens.Automation.ObjectFrame
     {
         /// <summary>The cultures the text holds a value for (the host's texts live in its project; this stand-in holds none).</summary>
         public global::System.Globalization.CultureInfo[] GetAllCultures() { return new global::System.Globalization.CultureInfo[0]; }
-        public global::Siemens.Automation.ObjectFrame.ICoreObject GetCategory(global::Siemens.Automation.ObjectFrame.ICoreObject objectToCheckRepair) { throw new System.NotImplementedException(); }
-        public void UseCategory(object arg0) { throw new System.NotImplementedException(); }
+        private global::Siemens.Automation.ObjectFrame.ICoreObject m_Category;
+        /// <summary>The text category (comment category) the text uses, null when it uses none.</summary>
+        public global::Siemens.Automation.ObjectFrame.ICoreObject GetCategory(global::Siemens.Automation.ObjectFrame.ICoreObject owner) { return m_Category; }
+        public void UseCategory(object category) { m_Category = (global::Siemens.Automation.ObjectFrame.ICoreObject)category; }
     }
 
     public partial interface IAttributeSet
