@@ -152,10 +152,26 @@ namespace Start
         {
             StandInCodeBlock offline, online;
             WorkingContext workingContext = OnlineProject(offlineText, onlineText, offlineVersion, onlineVersion, out offline, out online);
+            var statuses = AttachStatusAndCompare(workingContext, offline, online);
+            var lines = statuses.Select(status => status.Key + ": state " + FirstName(status.Value.CompareState) + ", explanation " + status.Value.StatusDetails.StateExplanation
+                + ", valid " + status.Value.StateValid).ToList();
+            // The project tree reads the compare result of the project block through the generic property adapter provider.
+            var adapters = new PropertyAdapterProvider();
+            ((IDlc)adapters).Attach(workingContext);
+            var result = (IIECPLCompareResult)adapters.GetPropertyAdapter("IECPLCompareResult", (ICoreObject)offline.CoreObject).PropertyValue;
+            lines.Add("project IECPLCompareResult: " + (result == null ? "none" : FirstName(result.OnlineCompareState)));
+            return lines;
+        }
+
+        /// <summary>
+        /// The host's side of going online: the status business logic (made by 014's factory DLC) on both blocks, then the
+        /// compare when reading the PLC data finished (its result goes to the block on the device).
+        /// </summary>
+        private static List<KeyValuePair<string, IOfflineOnlineStatus>> AttachStatusAndCompare(WorkingContext workingContext, StandInCodeBlock offline, StandInCodeBlock online)
+        {
             const string factoryName = "Welrator.PlcLanguages.OnlineOfflineStatusBLFactory";
             workingContext.RegisterDlc(factoryName, () => (IDlc)Activator.CreateInstance(typeof(OfflineOnlineStatusBusinessLogicFactory), true),
                 DlcMode.Singleton, typeof(Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory), typeof(IOfflineOnlineStatusAccessor));
-
             var factory = (Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory)workingContext.Load(factoryName);
             var statuses = new List<KeyValuePair<string, IOfflineOnlineStatus>>();
             foreach (var block in new[] { online, offline })
@@ -168,14 +184,26 @@ namespace Start
             }
             // Reading the PLC data finished: the blocks are compared, the result goes to the online block.
             workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline.CoreObject, online.CoreObject);
-            var lines = statuses.Select(status => status.Key + ": state " + FirstName(status.Value.CompareState) + ", explanation " + status.Value.StatusDetails.StateExplanation
-                + ", valid " + status.Value.StateValid).ToList();
-            // The project tree reads the compare result of the project block through the generic property adapter provider.
+            return statuses;
+        }
+
+        /// <summary>
+        /// The summary state of the program blocks folder of the PLC (holding the project block), as the project tree shows it
+        /// through the generic property adapter provider.
+        /// </summary>
+        public static string FolderSummaryState(string offlineText, string onlineText)
+        {
+            StandInCodeBlock offline, online;
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, "16.0.0", "16.0.0", out offline, out online);
+            ICoreObject plc = offline.ControllerTarget;
+            ICoreObject folder = GeneratedCodeHelper.CreateInstance(plc.Context, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+            folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
+            ((StandInCoreObject)StandInProxy.TargetOf(folder)).AddLink(Siemens.Automation.DomainModel.FolderData.AggregatedElements, offline.CoreObject);
+            AttachStatusAndCompare(workingContext, offline, online);
             var adapters = new PropertyAdapterProvider();
             ((IDlc)adapters).Attach(workingContext);
-            var result = (IIECPLCompareResult)adapters.GetPropertyAdapter("IECPLCompareResult", (ICoreObject)offline.CoreObject).PropertyValue;
-            lines.Add("project IECPLCompareResult: " + (result == null ? "none" : FirstName(result.OnlineCompareState)));
-            return lines;
+            var state = (PropertyCompareStateInfo)adapters.GetPropertyAdapter("OnlineOwnCompareState", folder).PropertyValue;
+            return "state " + FirstName(state.CompareState) + ", explanation " + state.StateExplanation + ", valid " + state.StateValid;
         }
 
         /// <summary>
@@ -324,6 +352,13 @@ namespace Start
             {
                 foreach (var line in OnlineOnlyBlocks(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).Select(System.IO.File.ReadAllText).ToArray()))
                     Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-summary", "<offline block file> <online block file>",
+                "014: summary compare state of the program blocks folder holding the project block (files as for p014-codediff)", a =>
+            {
+                Console.WriteLine(FolderSummaryState(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])));
                 return 0;
             });
 

@@ -101,7 +101,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
         public dynamic GetControllerTarget(params object[] args) => (args[0] as ICoreObject)?.GetTarget();
         /// <summary>Whether the object lives in the working context of the accessible devices (life list), not in a project.</summary>
         public bool IsScopeLifeList(params object[] args) => (args[0] as ICoreObject)?.GetWorkingContext()?.Scope == LifeListScope;
-        public bool IsScopeProject(params object[] args) => false;
+        /// <summary>Whether the object lives in the working context of a project (not online, not a library).</summary>
+        public bool IsScopeProject(params object[] args) => (args[0] as ICoreObject)?.GetWorkingContext()?.Scope == "Project";
         public dynamic GetBusinessLogicBlock(params object[] args) => null;
         public bool IsFailsafeCompliant(params object[] args) => false;
         public bool IsFailsafeBlock(params object[] args) => false;

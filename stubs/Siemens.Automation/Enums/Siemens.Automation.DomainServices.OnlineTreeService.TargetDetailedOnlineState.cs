@@ -1,19 +1,20 @@
-// Stand-in (part 014): engineering host framework; only the members part 014 calls.
+// Stand-in (part 014): engineering host framework; only the members part 014 calls (the online states are a range that holds Ok).
 namespace Siemens.Automation.DomainServices.OnlineTreeService
 {
     public enum TargetDetailedOnlineState
     {
-        TargetIsConnected,
-        TargetIsRedundantStandby,
-        TargetOnlineButNotProgrammable,
-        TargetServicesDisabled,
-        TargetInOfflineModeBecauseNotFullyAccessible,
-        None,
-        Ok,
-        Connecting,
-        COMMUNICATING,
-        CommunicatingRunModeRunning,
-        Online,
-        OnlineWithWarningsInLimits,
+        TargetIsConnected = 0,
+        TargetIsRedundantStandby = 1,
+        TargetOnlineButNotProgrammable = 2,
+        TargetServicesDisabled = 3,
+        TargetInOfflineModeBecauseNotFullyAccessible = 4,
+        None = 5,
+        Connecting = 7,
+        COMMUNICATING = 8,
+        CommunicatingRunModeRunning = 9,
+        // The online states form a range (Online..OnlineWithWarningsInLimits); a target that is online without remarks is Ok.
+        Ok = 10,
+        Online = Ok,
+        OnlineWithWarningsInLimits = 11,
     }
 }

@@ -6,9 +6,11 @@ namespace Siemens.Welrator.Lang.Model
 {
     public static class StandInModelTypes
     {
-        /// <summary>Declares the offline and online block types to the object store.</summary>
+        /// <summary>Declares the folder, offline and online block types to the object store.</summary>
         public static void Declare()
         {
+            Siemens.Automation.DomainModel.FolderData.FullName = typeof(Siemens.Automation.DomainModel.FolderData).FullName;
+            StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.FolderData.TypeId, typeof(Siemens.Automation.DomainModel.FolderData));
             StandInCoreContext.DeclareType(Blocks.CodeBlockData.TypeId, typeof(Blocks.CodeBlockData));
             StandInCoreContext.DeclareType(Blocks.DataBlockData.TypeId, typeof(Blocks.DataBlockData));
             StandInCoreContext.DeclareType(HwConfiguration.Online.Model.OnlineCodeBlockData.TypeId, typeof(HwConfiguration.Online.Model.OnlineCodeBlockData),

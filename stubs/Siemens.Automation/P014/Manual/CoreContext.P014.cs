@@ -1,4 +1,5 @@
-// Stand-in (part 014): the project languages of a core context (the default language and the cultures the project uses).
+// Stand-in (part 014): the project languages of a core context (the default language and the cultures the project uses) and its
+// model change notifications.
 using System.Collections.Generic;
 using System.Globalization;
 
@@ -21,6 +22,13 @@ namespace Siemens.Automation.ObjectFrame.Private
         public CultureInfo DefaultLanguage { get { return m_Cultures.Used.Count > 0 ? m_Cultures.Used[0] : CultureInfo.InvariantCulture; } }
 
         public StandInCultureManager GetCultureManager() { return m_Cultures; }
+
+        /// <summary>The model change notifications of the project store the context belongs to.</summary>
+        public object GetNotificationService()
+        {
+            var store = WorkingContext == null ? null : WorkingContext.GetCorePersistence() as System.IServiceProvider;
+            return store == null ? null : store.GetService(typeof(Siemens.Automation.ObjectFrame.Notification.INotificationService));
+        }
     }
 
     /// <summary>The cultures a project uses.</summary>

@@ -63,10 +63,20 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>A service of the object (its property container...) by type.</summary>
         public T GetService<T>() { return (T)GetService(typeof(T)); }
 
-        /// <summary>The browsable type of the object: its model type.</summary>
+        /// <summary>The subtype in the object's core attributes (empty when it has none).</summary>
+        public string GetCoreSubtype()
+        {
+            var attributes = (ICoreAttributes)GetAttributeSet(typeof(ICoreAttributes), false);
+            return attributes == null ? string.Empty : (string)attributes.Subtype ?? string.Empty;
+        }
+
+        /// <summary>The browsable type of the object: its model type, refined by its subtype (e.g. a folder's kind).</summary>
         public Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo GetBrowsableType()
         {
-            return StandInProxy.Create<Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo>(new StandInBrowsableTypeInfo(TypeName));
+            var attributes = (ICoreAttributes)GetAttributeSet(typeof(ICoreAttributes), false);
+            string subtype = attributes == null ? null : attributes.Subtype as string;
+            return StandInProxy.Create<Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo>(
+                new StandInBrowsableTypeInfo(string.IsNullOrEmpty(subtype) ? TypeName : TypeName + "." + subtype));
         }
 
         /// <summary>The business logic object of the object that is a T.</summary>
