@@ -26,6 +26,7 @@ namespace Start
             RegisterVersions();
             RegisterPlcAccess();
             RegisterDocumentLibrary();
+            RegisterSystemLibrary();
             Program.Add("plclib-programinfo", "<plc family> <settings xml>", "015: store library task card settings in the program information of a PLC, save the project and read them back", a =>
             {
                 ICoreObject plc;
@@ -104,6 +105,26 @@ namespace Start
             });
         }
 
+        static void RegisterSystemLibrary()
+        {
+            Program.Add("plclib-syslib", "[<version guid>...]", "015: open the system library (<root>/Lib/Combining) as its own project for a project, look library types up by version GUID, close it with the project", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject("S71500", out plc);
+                var syslib = (SysLibResourceManager)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager");
+                var library = (Siemens.Welrator.ComponentFramework.StandInTiaProject)((IDlc)syslib.LibPersistence).WorkingContext.DlcResolver.Get<Siemens.Automation.ProjectManager.ITiaProject>();
+                Console.WriteLine("system library " + library.Path + ": " + library.State + ", scope " + ((IDlc)syslib.LibPersistence).WorkingContext.Scope);
+                foreach (string version in a)
+                {
+                    ICoreObject type = ((Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.ISysLibResourceManagerInternal)syslib).LookupLibTypeByVersionId(new Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementVersionId(Guid.Parse(version)));
+                    Console.WriteLine("  " + version + ": " + (type == null ? "no type object in the library" : type.GetName()));
+                }
+                context.Close();
+                Console.WriteLine("after the project closes: " + library.State + (syslib.LibPersistence == null ? ", released" : ""));
+                return 0;
+            });
+        }
+
         /// <summary>A version of a library element as the document library lists it.</summary>
         sealed class ElementVersion
         {
@@ -127,6 +148,7 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IUpdatePlcToLatestVersionNotificationAdapter));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ILibraryVersionProvider));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
+            context.RegisterDlc("Siemens.Automation.CommonServices.FeedbackService", () => new Siemens.Automation.CommonServices.StandInFeedbackService().AsDlc(), DlcMode.Singleton, typeof(Siemens.Automation.CommonServices.IFeedbackService));
             context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Siemens.Welrator.ComponentFramework.StandInTiaProjectManager(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.InstructionProfileService", () => new InstructionProfileService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IInstructionProfileService));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager", () => new SysLibResourceManager(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.ISysLibResourceManagerPrivate));

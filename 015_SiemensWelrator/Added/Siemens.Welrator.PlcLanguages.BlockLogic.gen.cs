@@ -7,8 +7,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
     public partial class BlockLogicException : System.Exception
     {
-        public BlockLogicException(string arg0) { }
-        public BlockLogicException(object versionGuid) { }
+        public BlockLogicException(string message) : base(message) { }
+        public BlockLogicException(object message) : base(System.Convert.ToString(message)) { }
     }
 
     public partial interface IBlock

@@ -87,3 +87,12 @@ namespace Siemens.Automation.CommonServices.Library.Core.Communication
         Siemens.Automation.ProjectManager.FlushAction Flush(Siemens.Automation.ObjectFrame.ICoreObject target, bool flushAll);
     }
 }
+
+namespace Siemens.Automation.CommonServices
+{
+    public sealed partial class StandInFeedbackService
+    {
+        /// <summary>The object that shows message boxes (none while a library closes silently).</summary>
+        public object MessageBoxObject { get; set; }
+    }
+}
