@@ -8,6 +8,7 @@ using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
+using Siemens.Welrator.HwConfiguration.Basics.Meta;
 using Siemens.Welrator.HwConfiguration.Online.Model;
 using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus;
 using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.SPLOMSPlus;
@@ -19,6 +20,7 @@ using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Regenerate;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Utilities;
+using Siemens.Welrator.PlcLanguages.Online;
 
 namespace Start
 {
@@ -69,7 +71,8 @@ namespace Start
         /// <summary>
         /// The target info 014 reads from a PLC device: the provider its factory makes for the device (online in a project, or
         /// among the accessible devices), over a connection of the device online interface whose session holds the device's
-        /// engineering version (null: a connection of another kind), and the project versions the provider gives.
+        /// engineering version (null: a connection of another kind), and the project versions and the hardware (from the
+        /// hardware configuration) the provider gives.
         /// </summary>
         public static List<string> TargetInfo(string kind, string deviceVersion)
         {
@@ -90,6 +93,17 @@ namespace Start
                 session.SetAttribute(1, 2459, (byte)version.Major, (byte)version.Minor, (byte)Math.Max(version.Build, 0), (byte)Math.Max(version.Revision, 0));
                 connection = StandInConnection.Oms("PLC_1", session);
             }
+            // the hardware configuration knows the configuration type the device reports
+            var hardware = new StandInHardwareConfiguration();
+            var type = new StandInConfigObjectTypeInfo { Name = "CPU-A", Version = new Version(2, 9) };
+            type.Properties["OrderNumber"] = "ORD-0001";
+            type.Properties["FwVersion"] = "V2.9.1";
+            hardware.SetConfigObjectType(device, type);
+            workingContext.AddCommonService<Siemens.Welrator.HwConfiguration.Basics.Basics.IHwcnBasicsFacade>(hardware);
+            workingContext.RegisterDlc("Siemens.Welrator.HwConfiguration.Basics.Meta.TypePropertyService", () => StandInProxy.Create<IDlc>(hardware, typeof(ITypePropertyService)),
+                DlcMode.Singleton, typeof(ITypePropertyService));
+            StandInCoreObject.DlcLocaterOf = o => new Siemens.Welrator.Lang.Toolbox.DlcLocater(o.GetWorkingContext());
+
             ITargetInfoDataProvider provider = ((IWorkingContext)workingContext).DlcResolver.Get<IOnlineTargetInfoDataProviderFactory>()
                 .CreateTargetInfoDataProvider(device, connection);
             var lines = new List<string> { "provider " + provider.GetType().Name };
@@ -97,6 +111,9 @@ namespace Start
             lines.Add("minimal supported version " + Text(provider.GetMinimalSupportedVersion()));
             if (kind == "lifelist")
                 lines.Add("maximal supported version " + Text(provider.GetMaximalSupportedVersion()));
+            PlcHwcnInfo hwcn;
+            lines.Add(provider.TryGetPlcHwcnInfo(out hwcn) ? "hardware " + hwcn.TypeName + " " + hwcn.TypeVersion + ", order number " + hwcn.OrderNumber
+                + ", firmware " + hwcn.FirmwareVersion : "hardware unknown");
             return lines;
         }
 

@@ -16,8 +16,10 @@ namespace Tests.Part014Online
         public void TargetInfoProviderIsChosenByTheDevicesScopeAndReadsItsVersionFromTheDevice()
         {
             Assert.Equal(new[] { "provider LifeListTargetInfoDataProvider", "compatibility version VersionNotCompatible",
-                "minimal supported version 21.0.0.0", "maximal supported version 21.0.0.0" }, Start.Part014Online.TargetInfo("lifelist", null));
-            Assert.Equal(new[] { "provider OnlineTargetInfoDataProvider", "compatibility version 2.9.1.0", "minimal supported version VersionWinAC2010SP3" },
+                "minimal supported version 21.0.0.0", "maximal supported version 21.0.0.0",
+                "hardware CPU-A 2.9, order number ORD-0001, firmware V2.9.1" }, Start.Part014Online.TargetInfo("lifelist", null));
+            Assert.Equal(new[] { "provider OnlineTargetInfoDataProvider", "compatibility version 2.9.1.0", "minimal supported version VersionWinAC2010SP3",
+                "hardware CPU-A 2.9, order number ORD-0001, firmware V2.9.1" },
                 Start.Part014Online.TargetInfo("online", "2.9.1.0"));
         }
     }
