@@ -19,9 +19,27 @@ using Xunit;
 
 namespace Tests.Part011
 {
-    /// <summary>011 is the HMI transfer plug-in; the host loads its DLCs by class name and hands in boards, states and files.</summary>
-    public class TransferTests
+    /// <summary>The host stand-in of 011 sets the process's installation and device folders: its tests run alone.</summary>
+    [CollectionDefinition("Part011 host", DisableParallelization = true)]
+    public class HostCollection
     {
+    }
+
+    /// <summary>011 is the HMI transfer plug-in; the host loads its DLCs by class name and hands in boards, states and files.</summary>
+    [Collection("Part011 host")]
+    public class TransferTests : IDisposable
+    {
+        private readonly string[] m_Settings = { "P011_INSTALL_DIR", "P011_DEVICE_ROOT" };
+        private readonly string[] m_Before;
+
+        public TransferTests() { m_Before = m_Settings.Select(Environment.GetEnvironmentVariable).ToArray(); }
+
+        public void Dispose()
+        {
+            for (int i = 0; i < m_Settings.Length; i++)
+                Environment.SetEnvironmentVariable(m_Settings[i], m_Before[i]);
+        }
+
         private static string NewFolder()
         {
             string dir = Path.Combine(Path.GetTempPath(), "p011-test-" + Guid.NewGuid().ToString("N"));
