@@ -577,13 +577,15 @@ namespace Siemens.Automation.ObjectFrame.Private
 namespace Siemens.Automation.ObjectFrame
 {
     /// <summary>The type info of a model object: names of the generated static class that holds its type id.</summary>
-    public sealed class StandInObjectTypeInfo
+    public sealed partial class StandInObjectTypeInfo
     {
         private readonly System.Type m_Type;
         public StandInObjectTypeInfo(System.Type type) { m_Type = type; }
         public string FullName { get { return m_Type.FullName; } }
         public string Name { get { return m_Type.Name; } }
         public string Namespace { get { return m_Type.Namespace; } }
+        /// <summary>The type id that the generated class holds.</summary>
+        public Siemens.Automation.ObjectFrame.Meta.TypeId Id { get { return (Siemens.Automation.ObjectFrame.Meta.TypeId)m_Type.GetField("TypeId").GetValue(null); } }
         public bool IsTypeOf(object fullName) { return m_Type.FullName == (fullName is System.Type ? ((System.Type)fullName).FullName : (string)fullName); }
     }
 }

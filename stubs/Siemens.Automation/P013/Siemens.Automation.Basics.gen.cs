@@ -72,9 +72,9 @@ namespace Siemens.Automation.Basics
     {
         /// <summary>A plain text (not from resources).</summary>
         public MultiLanguageString(string text) : this(text, true) { }
-        public MultiLanguageString(string dBDefaultNameResID, string stringResourceAssembly, string stringResourceName) { }
+        public MultiLanguageString(string dBDefaultNameResID, string stringResourceAssembly, string stringResourceName) : this(dBDefaultNameResID, true) { }
         public bool IsValid { get; set; }
-        public MultiLanguageString(string arg0, string arg1, string arg2, string currentProjectDisplayVersion, object arg4) { }
+        public MultiLanguageString(string arg0, string arg1, string arg2, string currentProjectDisplayVersion, object arg4) : this(arg0, true) { }
     }
 
     public partial class NameObjectCollection
