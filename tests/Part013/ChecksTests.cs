@@ -17,8 +17,16 @@ using Xunit;
 namespace Tests.Part013
 {
     /// <summary>013: the consistency checks' message catalogue and the check locator.</summary>
-    public class ChecksTests
+    public class ChecksTests : System.IDisposable
     {
+        // The catalogue's schema is read from the installation the program runs from; 011's host stand-in moves the
+        // installation of the whole process to its example (P011_INSTALL_DIR), so these tests run without it.
+        private readonly string m_InstallDir = System.Environment.GetEnvironmentVariable("P011_INSTALL_DIR");
+
+        public ChecksTests() { System.Environment.SetEnvironmentVariable("P011_INSTALL_DIR", null); }
+
+        public void Dispose() { System.Environment.SetEnvironmentVariable("P011_INSTALL_DIR", m_InstallDir); }
+
         [Fact]
         public void ShippedMessageCatalogueIsValidAndReadWithRepairReferences()
         {
