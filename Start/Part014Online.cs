@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
+using Siemens.Automation.DomainModel;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.OMSPlus.Managed;
 using Siemens.Automation.ObjectFrame;
@@ -70,24 +71,28 @@ namespace Start
 
         /// <summary>
         /// The target info 014 reads from a PLC device: the provider its factory makes for the device (online in a project, or
-        /// among the accessible devices), over a connection of the device online interface whose session holds the device's
+        /// among the accessible devices, or a PLC's memory card in a card reader slot: by its session), over a connection of the device online interface whose session holds the device's
         /// engineering version (null: a connection of another kind), and the project versions and the hardware (from the
         /// hardware configuration) the provider gives.
         /// </summary>
         public static List<string> TargetInfo(string kind, string deviceVersion)
         {
-            string scope = kind == "lifelist" ? IecplUtilitiesFacade.LifeListScope : kind == "online" ? "Project" : throw new ArgumentException("no such target kind: " + kind);
+            string scope = kind == "lifelist" ? IecplUtilitiesFacade.LifeListScope : kind == "online" || kind == "cardreader" ? "Project"
+                : throw new ArgumentException("no such target kind: " + kind);
             var workingContext = new WorkingContext(true, WorkingContextEnvironment.Tia, scope);
             IDlc coreContext = StandInCoreContext.CreateDlc();
             coreContext.Attach(workingContext);
             workingContext.RegisterDlc(TargetInfoFactory, () => new OnlineTargetInfoDataProviderFactory(), DlcMode.Singleton, typeof(IOnlineTargetInfoDataProviderFactory));
-            StandInCoreObject.ControllerTargetTypeIds.Add(S7ControllerOnlineTargetData.TypeId.Value);
-            ICoreObject device = GeneratedCodeHelper.CreateInstance((ICoreContext)coreContext, S7ControllerOnlineTargetData.TypeId);
+            // the PLC device, or the memory card of a PLC in a card reader slot
+            ICoreObject device = kind == "cardreader"
+                ? ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).CreateObjectOfType(typeof(CardReaderSlotData).FullName, null)
+                : GeneratedCodeHelper.CreateInstance((ICoreContext)coreContext, S7ControllerOnlineTargetData.TypeId);
+            StandInCoreObject.ControllerTargetTypeIds.Add(((StandInCoreObject)StandInProxy.TargetOf(device)).GetTypeId().Value);
 
             IConnection connection = StandInConnection.Other("PLC_1");
+            var session = new StandInPlcSession();
             if (deviceVersion != null)
             {
-                var session = new StandInPlcSession();
                 var version = Version.Parse(deviceVersion);
                 // the engineering version of the program unit (object 1): major, minor, build, revision
                 session.SetAttribute(1, 2459, (byte)version.Major, (byte)version.Minor, (byte)Math.Max(version.Build, 0), (byte)Math.Max(version.Revision, 0));
@@ -104,8 +109,10 @@ namespace Start
                 DlcMode.Singleton, typeof(ITypePropertyService));
             StandInCoreObject.DlcLocaterOf = o => new Siemens.Welrator.Lang.Toolbox.DlcLocater(o.GetWorkingContext());
 
-            ITargetInfoDataProvider provider = ((IWorkingContext)workingContext).DlcResolver.Get<IOnlineTargetInfoDataProviderFactory>()
-                .CreateTargetInfoDataProvider(device, connection);
+            if (kind == "cardreader" && deviceVersion == null)
+                throw new ArgumentException("a memory card holds the engineering version of its program: give it");
+            var factory = ((IWorkingContext)workingContext).DlcResolver.Get<IOnlineTargetInfoDataProviderFactory>();
+            ITargetInfoDataProvider provider = kind == "cardreader" ? factory.CreateTargetInfoDataProvider(device, session) : factory.CreateTargetInfoDataProvider(device, connection);
             var lines = new List<string> { "provider " + provider.GetType().Name };
             lines.Add("compatibility version " + Text(provider.GetCompatibilityVersion()));
             lines.Add("minimal supported version " + Text(provider.GetMinimalSupportedVersion()));
@@ -201,8 +208,8 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("p014-targetinfo", "<online|lifelist> [<engineering version of the device, e.g. 2.9.1.0>]",
-                "014: the target info provider made for a PLC device (none: a connection without a device session) and its project versions", a =>
+            Program.Add("p014-targetinfo", "<online|lifelist|cardreader> [<engineering version of the device, e.g. 2.9.1.0>]",
+                "014: the target info provider made for a PLC device or memory card (no version: a connection without a device session) with its project versions and hardware", a =>
             {
                 foreach (var line in TargetInfo(a[0], a.Length > 1 ? a[1] : null))
                     Console.WriteLine(line);

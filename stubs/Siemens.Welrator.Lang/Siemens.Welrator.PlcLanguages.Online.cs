@@ -160,7 +160,6 @@ namespace Siemens.Welrator.PlcLanguages.Online
     {
         public static dynamic CompareTimeStampsWithOnlinePrecision(params object[] args) => null;
         public static dynamic ResolveCardReaderData(params object[] args) => null;
-        public static bool ResolveCardReaderData(object arg0, out string arg1, out string arg2, out string arg3, out string arg4, out string arg5) { arg1 = default; arg2 = default; arg3 = default; arg4 = default; arg5 = default; return default; }
     }
 
     public partial class PlcHwcnInfo

@@ -21,6 +21,9 @@ namespace Tests.Part014Online
             Assert.Equal(new[] { "provider OnlineTargetInfoDataProvider", "compatibility version 2.9.1.0", "minimal supported version VersionWinAC2010SP3",
                 "hardware CPU-A 2.9, order number ORD-0001, firmware V2.9.1" },
                 Start.Part014Online.TargetInfo("online", "2.9.1.0"));
+            // a memory card: its session's proxy is asked first, the hardware is the card's PLC configuration
+            Assert.Equal(new[] { "provider CardReaderTargetInfoDataProvider", "compatibility version 2.9.1.0", "minimal supported version VersionWinAC2010SP3",
+                "hardware CPU-A 2.9, order number ORD-0001, firmware V2.9.1" }, Start.Part014Online.TargetInfo("cardreader", "2.9.1.0"));
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in (part 014, online): the hardware configuration's view of a PLC device (the configuration type it reports: name, version, firmware, order number), the DLC locator of an object, and the PLC's hardware info as the online target info hands it on.
+// Stand-in (part 014, online): the hardware configuration's view of a PLC device (the configuration type it reports: name, version, firmware, order number), the DLC locator of an object, the PLC's hardware info as the online target info hands it on, and the PLC configuration a memory card holds.
 using System;
 using System.Collections.Generic;
 using Siemens.Automation.Basics;
@@ -34,6 +34,13 @@ namespace Siemens.Welrator.HwConfiguration.Basics.Meta
 
         /// <summary>The online target reports this configuration type.</summary>
         public void SetConfigObjectType(ICoreObject onlineTarget, StandInConfigObjectTypeInfo type) { m_TypeOfTarget[StandInProxy.TargetOf(onlineTarget)] = type; }
+
+        /// <summary>The configuration type the target reports (null: none).</summary>
+        public StandInConfigObjectTypeInfo GetConfigObjectType(ICoreObject target)
+        {
+            StandInConfigObjectTypeInfo type;
+            return m_TypeOfTarget.TryGetValue(StandInProxy.TargetOf(target), out type) ? type : null;
+        }
 
         public object CallMethod(string methodName, string caller, NameObjectCollection parameters, out object result)
         {
@@ -83,6 +90,29 @@ namespace Siemens.Welrator.Lang.Toolbox
 
 namespace Siemens.Welrator.PlcLanguages.Online
 {
+    public partial class InternalUtilities
+    {
+        /// <summary>
+        /// The PLC configuration a memory card in a card reader slot holds, as the hardware configuration of the slot's working
+        /// context knows it: the order number, then the configuration type name and version, order number and firmware.
+        /// </summary>
+        public static bool ResolveCardReaderData(object cardReaderSlot, out string mlfb, out string typeName, out string typeVersion, out string orderNumber, out string firmwareVersion)
+        {
+            mlfb = typeName = typeVersion = orderNumber = firmwareVersion = null;
+            var slot = (ICoreObject)cardReaderSlot;
+            var hardware = slot.GetWorkingContext().GetCommonService<global::Siemens.Welrator.HwConfiguration.Basics.Basics.IHwcnBasicsFacade>()
+                as global::Siemens.Welrator.HwConfiguration.Basics.Meta.StandInHardwareConfiguration;
+            var type = hardware?.GetConfigObjectType(slot);
+            if (type == null) return false;
+            object value;
+            typeName = type.Name;
+            typeVersion = type.Version?.ToString();
+            mlfb = orderNumber = type.Properties.TryGetValue("OrderNumber", out value) ? (string)value : null;
+            firmwareVersion = type.Properties.TryGetValue("FwVersion", out value) ? (string)value : null;
+            return true;
+        }
+    }
+
     public partial class PlcHwcnInfo
     {
         /// <summary>The hardware of a PLC: its configuration type (name and version), order number and firmware version.</summary>

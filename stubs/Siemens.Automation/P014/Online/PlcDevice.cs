@@ -24,8 +24,37 @@ namespace Siemens.Automation.OMSPlus.Managed
 
         private Error Get<T>(ref T value)
         {
-            if (!(Content is T)) return StandInPlcSession.Result(Content == null ? "OMS_VALUE_NOT_AVAILABLE" : "OMS_INVALID_ARGUMENT");
+            if (!(Content is T)) return StandInPlcSession.Result(Content == null ? "OMS_VALUE_NOT_AVAILABLE" : "INVALID_ARGUMENT");
             value = (T)Content;
+            return StandInPlcSession.Result(null);
+        }
+    }
+
+    public partial class ErrorCode
+    {
+        // the codes the device answers with, each its name
+        private static readonly bool s_Named = Name();
+
+        private static bool Name()
+        {
+            OMS_INVALID_OBJECT = "OMS_INVALID_OBJECT";
+            OMS_NOT_FOUND = "OMS_NOT_FOUND";
+            OMS_VALUE_NOT_AVAILABLE = "OMS_VALUE_NOT_AVAILABLE";
+            INVALID_ARGUMENT = "INVALID_ARGUMENT";
+            return true;
+        }
+    }
+
+    /// <summary>The local proxy of a session: the device objects it holds copies of, by object id.</summary>
+    public partial class ProxyRoot
+    {
+        public readonly Dictionary<uint, Object> Objects = new Dictionary<uint, Object>();
+
+        public Error GetObjectFromID(uint rid, ref Object obj)
+        {
+            Object found;
+            if (!Objects.TryGetValue(rid, out found)) return StandInPlcSession.Result("OMS_NOT_FOUND");
+            obj = found;
             return StandInPlcSession.Result(null);
         }
     }
@@ -40,7 +69,7 @@ namespace Siemens.Automation.OMSPlus.Managed
         public override Error GetValue(uint i, ref Value element)
         {
             var elements = (byte[])Content;
-            if (i >= elements.Length) return StandInPlcSession.Result("OMS_INVALID_ARGUMENT");
+            if (i >= elements.Length) return StandInPlcSession.Result("INVALID_ARGUMENT");
             element = new Value { Content = elements[i] };
             return StandInPlcSession.Result(null);
         }
@@ -64,7 +93,7 @@ namespace Siemens.Automation.OMSPlus.Managed
 
     /// <summary>
     /// The session with a PLC device: it holds the attribute values of the device's objects (by object and attribute id) and
-    /// answers remote reads of them; its local proxy holds no objects, so readers go to the device.
+    /// answers remote reads of them; its local proxy starts without objects, so readers go to the device.
     /// </summary>
     public sealed class StandInPlcSession : ClientSession
     {
