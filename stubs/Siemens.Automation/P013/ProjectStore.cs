@@ -235,3 +235,17 @@ namespace Siemens.Automation.ObjectFrame.Private
         }
     }
 }
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public sealed partial class StandInCoreObject
+    {
+        /// <summary>The attribute set of that interface; when the object has none, an error or nothing as asked.</summary>
+        public T GetAttributeSet<T>(bool throwIfMissing)
+        {
+            object set = GetAttributeSet(typeof(T), true);
+            if (set == null && throwIfMissing) throw new InvalidOperationException(TypeName + " has no attribute set " + typeof(T).Name);
+            return (T)set;
+        }
+    }
+}
