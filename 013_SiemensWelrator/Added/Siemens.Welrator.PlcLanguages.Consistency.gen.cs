@@ -46,7 +46,8 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
 
     public partial class ConsistencyLoggerBase
     {
-        public void ReportSuccess(global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo arg0) { throw new System.NotImplementedException(); }
+        /// <summary>Reports success below the given node.</summary>
+        public void ReportSuccess(global::Siemens.Welrator.PlcLanguages.Consistency.ICheckConsistencyInfo parent) { BaseLogger.ReportSuccess(parent); }
     }
 
     [global::System.Flags]

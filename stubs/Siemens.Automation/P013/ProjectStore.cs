@@ -109,6 +109,8 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         public object Subtype { get; set; } = string.Empty;
         public object Comment { get; set; } = new CoreTextAttribute();
+        public object Protection { get; set; } = Siemens.Automation.ObjectFrame.Extensions.ProtectionMode.None;
+        public string Password { get; set; }
         public bool IsDeleting { get; set; }
         public bool IsDeleted { get; set; }
         public bool IsShell { get; set; }

@@ -71,11 +71,13 @@ namespace Siemens.Automation.ObjectFrame.Extensions
     {
     }
 
+    /// <summary>How an object is protected; each mode is a value of its own.</summary>
     public partial class ProtectionMode
     {
-        public static dynamic AccessProtection { get; set; }
-        public static dynamic KnowHowProtect { get; set; }
-        public static dynamic This { get; set; }
+        public static dynamic None { get; set; } = "None";
+        public static dynamic AccessProtection { get; set; } = "AccessProtection";
+        public static dynamic KnowHowProtect { get; set; } = "KnowHowProtect";
+        public static dynamic This { get; set; } = "This";
     }
 
 }
