@@ -19,6 +19,7 @@ namespace Start
             ModelRegistry.Register(typeof(StandInTargetInfo).Assembly);
             StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
             Siemens.Automation.CommonServices.Library.IecplUtilitiesFacade.Instance = new StandInIecplUtilities();
+            Siemens.Automation.Basics.DataBinding.CoreExtensionFacade.Instance = Siemens.Automation.Basics.DataBinding.StandInCoreExtensionFacade.Create();
         }
 
         static void Register()
@@ -27,6 +28,7 @@ namespace Start
             RegisterPlcAccess();
             RegisterDocumentLibrary();
             RegisterSystemLibrary();
+            RegisterInstructionProfiles();
             Program.Add("plclib-programinfo", "<plc family> <settings xml>", "015: store library task card settings in the program information of a PLC, save the project and read them back", a =>
             {
                 ICoreObject plc;
@@ -125,6 +127,42 @@ namespace Start
             });
         }
 
+        static void RegisterInstructionProfiles()
+        {
+            Program.Add("plclib-profile", "[Project|Library]", "015: the business logic of an instruction profile in a project (or library): it listens to its profile object and tells of the profile changes the store sends (do and update), until its last listener leaves", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject("S71500", a.Length > 0 ? a[0] : "Project", out plc);
+                ICoreObject profile;
+                var logic = AddInstructionProfile(context, "Profile_1", out profile);
+                var notifications = Notifications(plc);
+                EventHandler<Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.ProfileChangedEventArgs> changed = (sender, e) => Console.WriteLine("profile changed (" + (e.IsDo ? "do" : "update") + ")");
+                logic.ProfileChanged += changed;
+                Console.WriteLine(profile.GetName() + " in scope " + ((IWorkingContext)context).Scope + ": " + notifications.Count + " subscriptions");
+                notifications.Send(Siemens.Automation.ObjectFrame.Notification.NotificationType.ModelChange, Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes.CreatedObject, profile);
+                notifications.Send(Siemens.Automation.ObjectFrame.Notification.NotificationType.UpdateBl, Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes.CreatedObject, profile);
+                logic.ProfileChanged -= changed;
+                Console.WriteLine("after the last listener leaves: " + notifications.Count + " subscriptions");
+                return 0;
+            });
+        }
+
+        /// <summary>An instruction profile object in the project, with the business logic its factory DLC makes on it.</summary>
+        public static Siemens.Welrator.Lang.PlcLibrary.DOL.InstructionProfile.IInstructionProfileBusinessLogic AddInstructionProfile(WorkingContext context, string name, out ICoreObject profile)
+        {
+            const string factory = "Siemens.Welrator.PlcLanguages.BlockLogic.InstructionProfileBusinessLogicFactory";
+            context.RegisterDlc(factory, () => (IDlc)Activator.CreateInstance(typeof(InstructionProfileBusinessLogicFactory), true), DlcMode.Singleton, typeof(IBusinessLogicObjectFactory));
+            profile = ((StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>())).CreateRootObject(Siemens.Welrator.Lang.Model.Libraries.InstructionProfileData.TypeId);
+            profile.SetName(name);
+            return (Siemens.Welrator.Lang.PlcLibrary.DOL.InstructionProfile.IInstructionProfileBusinessLogic)((IBusinessLogicConnector)profile).GetBusinessLogic(factory);
+        }
+
+        /// <summary>The model change notifications of the store an object lives in, as the host sends them.</summary>
+        public static StandInNotificationService Notifications(ICoreObject obj)
+        {
+            return (StandInNotificationService)StandInProxy.TargetOf(((IServiceProvider)obj.Persistence).GetService(typeof(Siemens.Automation.ObjectFrame.Notification.INotificationService)));
+        }
+
         /// <summary>A version of a library element as the document library lists it.</summary>
         sealed class ElementVersion
         {
@@ -137,7 +175,13 @@ namespace Start
         /// </summary>
         public static WorkingContext CreateProject(string family, out ICoreObject plc, params string[] systemBlocks)
         {
-            var context = new WorkingContext(true, WorkingContextEnvironment.Default, "Project");
+            return CreateProject(family, "Project", out plc, systemBlocks);
+        }
+
+        /// <summary>The same in a working context of the given scope (a library's is "Library").</summary>
+        public static WorkingContext CreateProject(string family, string scope, out ICoreObject plc, params string[] systemBlocks)
+        {
+            var context = new WorkingContext(true, WorkingContextEnvironment.Default, scope);
             context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", StandInCoreContext.CreateDlc, DlcMode.Singleton, typeof(ICoreContext));
             context.RegisterDlc("BlockLogic.ProgramInformationDataFactory", () => new ProgramInformationDataFactory(), DlcMode.Singleton, typeof(IProgramInformationDataFactory));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.MDDServiceFactory", () => new Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.StandInMDDServiceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IMDDServiceFactoryInternal), typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService.IMDDServiceFactory));

@@ -10,8 +10,4 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC.AcpRootObjectSupport
     {
     }
 
-    public partial class InstructionProfileData
-    {
-    }
-
 }

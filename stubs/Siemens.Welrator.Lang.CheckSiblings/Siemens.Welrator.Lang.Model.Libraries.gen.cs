@@ -41,6 +41,13 @@ namespace Siemens.Welrator.Lang.Model.Libraries
         bool Default { get; set; }
     }
 
+    /// <summary>The model type of an instruction profile of a project.</summary>
+    public static partial class InstructionProfileData
+    {
+        public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.InstructionProfileData";
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3102);
+    }
+
     public partial interface IProjectCompatibilityFeatureSet
     {
         global::System.Version ProjectVersion();

@@ -4,7 +4,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial class IecplUtilities
     {
         public static T TryGetBlockBL<T>(global::Siemens.Automation.ObjectFrame.ICoreObject objectToInitialize) { throw new System.NotImplementedException(); }
-        public static string GetCoreScope(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { throw new System.NotImplementedException(); }
+        /// <summary>The scope ("Project", "Library", ...) of the working context an object lives in.</summary>
+        public static string GetCoreScope(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { return coreObject.GetWorkingContext().Scope; }
         /// <summary>The target info of the controller target an object belongs to, or null when it has none or no family.</summary>
         public static global::Siemens.Welrator.Lang.Model.Blocks.ITargetInfoContainer GetTargetInfo(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget) { return StandInTargetInfo.Of(controllerTarget); }
         public static global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject GetIECPLObject(global::Siemens.Automation.ObjectFrame.ICoreObject codeBlock) { throw new System.NotImplementedException(); }

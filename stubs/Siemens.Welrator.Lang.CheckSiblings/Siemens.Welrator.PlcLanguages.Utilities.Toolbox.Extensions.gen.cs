@@ -33,7 +33,8 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 
     public partial class ProfileChangedEventArgs : System.EventArgs
     {
-        public ProfileChangedEventArgs(bool isDo) { }
+        public ProfileChangedEventArgs(bool isDo) { IsDo = isDo; }
+        public bool IsDo { get; private set; }
     }
 
     public static partial class StandInExtensions

@@ -38,21 +38,75 @@ namespace Siemens.Automation.ObjectFrame.Private
         }
     }
 
-    /// <summary>The store's model change notifications: who listens to which object (the stand-in host sends none).</summary>
+    /// <summary>The store's model change notifications: who listens to which object, and the changes the host sends them.</summary>
     public sealed partial class StandInNotificationService
     {
-        private readonly Dictionary<Notification.NotificationId, Tuple<ICoreObject, object>> m_Subscriptions = new Dictionary<Notification.NotificationId, Tuple<ICoreObject, object>>();
+        private readonly Dictionary<Notification.NotificationId, Tuple<ICoreObject, object, Notification.NotificationType>> m_Subscriptions = new Dictionary<Notification.NotificationId, Tuple<ICoreObject, object, Notification.NotificationType>>();
 
         public int Count { get { return m_Subscriptions.Count; } }
 
         public Notification.NotificationId SubscribeNotification(Notification.NotificationType type, Notification.ModelChangeTypes changes, ICoreObject coreObject, object handler)
         {
             var id = new Notification.NotificationId();
-            m_Subscriptions.Add(id, Tuple.Create(coreObject, handler));
+            m_Subscriptions.Add(id, Tuple.Create(coreObject, handler, type));
             return id;
         }
 
         public void UnsubscribeNotification(Notification.NotificationId id) { m_Subscriptions.Remove(id); }
+
+        /// <summary>Sends a change of an object (with the names of its changed attributes) to those who listen to it for that notification type.</summary>
+        public void Send(Notification.NotificationType type, Notification.ModelChangeTypes changes, ICoreObject changed, params string[] attributes)
+        {
+            foreach (var subscription in m_Subscriptions.Where(s => s.Value.Item3 == type && Equals(s.Value.Item1.Id, changed.Id)).ToList())
+            {
+                var modelChanges = new StandInModelChanges(subscription.Key, changed.Id, attributes);
+                ((Delegate)subscription.Value.Item2).DynamicInvoke(type, changes, StandInProxy.Create<Notification.IModelChanges>(modelChanges));
+            }
+        }
+    }
+
+    /// <summary>The changes one notification carries: one object with the names of its changed attributes.</summary>
+    public sealed partial class StandInModelChanges
+    {
+        private readonly Notification.NotificationId m_NotificationId;
+        private readonly ObjectId m_Changed;
+        private readonly string[] m_Attributes;
+
+        public StandInModelChanges(Notification.NotificationId notificationId, ObjectId changed, string[] attributes)
+        {
+            m_NotificationId = notificationId;
+            m_Changed = changed;
+            m_Attributes = attributes;
+        }
+
+        public IEnumerable<ObjectId> GetChangedObjects(Notification.NotificationId notificationId)
+        {
+            return notificationId == m_NotificationId ? new[] { m_Changed } : new ObjectId[0];
+        }
+
+        public Notification.IObjectChanges GetObjectChanges(object id)
+        {
+            return StandInProxy.Create<Notification.IObjectChanges>(new StandInObjectChanges(Equals(id, m_Changed) ? m_Attributes : new string[0]));
+        }
+    }
+
+    public sealed partial class StandInObjectChanges
+    {
+        private readonly string[] m_Attributes;
+
+        public StandInObjectChanges(string[] attributes) { m_Attributes = attributes; }
+
+        public bool IsAttributesChanged { get { return m_Attributes.Length > 0; } }
+
+        public IEnumerable<Notification.IAttributeChange> GetChangedAttributes()
+        {
+            return m_Attributes.Select(a => StandInProxy.Create<Notification.IAttributeChange>(new StandInAttributeChange { AttributeName = a })).ToList();
+        }
+    }
+
+    public sealed partial class StandInAttributeChange
+    {
+        public string AttributeName { get; set; }
     }
 
     /// <summary>A parsed object query with its parameters.</summary>
