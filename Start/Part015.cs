@@ -29,6 +29,7 @@ namespace Start
             RegisterDocumentLibrary();
             RegisterSystemLibrary();
             RegisterInstructionProfiles();
+            RegisterExport();
             Program.Add("plclib-programinfo", "<plc family> <settings xml>", "015: store library task card settings in the program information of a PLC, save the project and read them back", a =>
             {
                 ICoreObject plc;
@@ -127,6 +128,27 @@ namespace Start
             });
         }
 
+        static void RegisterExport()
+        {
+            Program.Add("plclib-export", "<plc family> <library guid> <display version>", "015: store a library version on a PLC and export the PLC's library versions (element versions, library versions, element version storage) as signed XML", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject(a[0], out plc);
+                var versions = (LibraryVersionService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService");
+                versions.StoreLibDisplayVersionForLibGuid(plc, Guid.Parse(a[1]), a[2], true);
+                Console.WriteLine(ExportLibraryVersions(context, plc));
+                return 0;
+            });
+        }
+
+        /// <summary>The library versions of a PLC as the PLC library service exports them (signed XML).</summary>
+        public static string ExportLibraryVersions(WorkingContext context, ICoreObject plc)
+        {
+            var export = new System.IO.MemoryStream();
+            ((PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService")).ExportXml(export, plc);
+            return new System.IO.StreamReader(new System.IO.MemoryStream(export.ToArray()), System.Text.Encoding.UTF8).ReadToEnd();
+        }
+
         static void RegisterInstructionProfiles()
         {
             Program.Add("plclib-profile", "[Project|Library]", "015: the business logic of an instruction profile in a project (or library): it listens to its profile object and tells of the profile changes the store sends (do and update), until its last listener leaves", a =>
@@ -200,6 +222,7 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService", () => new LibraryContentService(), DlcMode.Singleton, typeof(ILibraryContentService));
             context.RegisterDlc("Siemens.Automation.DomainServices.CompileService.CompileCommands", () => new Siemens.Welrator.PlcLanguages.Bootstrap.StandInCompileCommands(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Bootstrap.ICompileCommandExtension));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService", () => new LibraryVersionService(), DlcMode.Singleton, typeof(ILibraryVersionService));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService));
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
             context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));
             core.EnvironmentType = Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.EnvironmentType.Project;
