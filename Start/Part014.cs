@@ -311,12 +311,64 @@ namespace Start
                 AddNode(child, indent + "  ", lines);
         }
 
+        /// <summary>
+        /// The detailed property compare view of two blocks of the project's PLC, as 014's detailed view provider builds it
+        /// for the compare editor: one row a property (left value, right value, compare status), grouped by criteria.
+        /// </summary>
+        public static List<string> DetailedCompare(string leftText, string rightText, params string[] criteria)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            var left = StandInCodeBlock.FromText(leftText, plc);
+            var right = StandInCodeBlock.FromText(rightText, plc);
+            foreach (var block in new[] { left, right })
+                block.PLC = new StandInPlc { FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(16, 0), true)) };
+            var provider = new DetailedViewConfigurationProviderDlc();
+            ((IDlc)provider).Attach(workingContext);
+            var lines = new List<string>();
+            AddRows(((IDetailedViewConfigurationProvider)provider).CreateUINodes(left.CoreObject, right.CoreObject, criteria.Length == 0 ? null : criteria), "", lines);
+            return lines;
+        }
+
+        private static void AddRows(Siemens.Automation.Basics.Browsing.BrowsableCollection rows, string indent, List<string> lines)
+        {
+            foreach (PropertyBrowsableInternal row in rows)
+            {
+                var status = row.StatusIconProperty == null ? "" : " [" + ((ImageResource)row.StatusIconProperty.PropertyValue)?.ResourceName + "]";
+                if (row.Children != null)
+                {
+                    lines.Add(indent + row.Name + status);
+                    AddRows(row.Children, indent + "  ", lines);
+                }
+                else
+                    lines.Add(indent + row.Name + " " + ValueOf(row, true) + " | " + ValueOf(row, false) + status);
+            }
+        }
+
+        /// <summary>One side's value of a compare row as the view shows it ("-" where the side has none).</summary>
+        private static string ValueOf(Siemens.Automation.Basics.Browsing.PropertyBrowsable row, bool left)
+        {
+            var adapter = left ? row.LeftProperty : row.RightProperty;
+            return adapter == null ? "-" : Convert.ToString(adapter.PropertyValue, CultureInfo.InvariantCulture);
+        }
+
         static void Register()
         {
             Program.Add("p014-detailedview", "<Block|TagTable|Plc|OOPClass|Unit|Document>",
                 "014: one embedded detailed compare view description as the parser reads it, and the criteria the view provider offers", a =>
             {
                 foreach (var line in DetailedView(a[0]))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-detailedcompare", "<left block file> <right block file> [criterion...]",
+                "014: detailed property compare of two blocks of the project (files as for p014-codediff): rows by criteria group, left | right value, compare status", a =>
+            {
+                foreach (var line in DetailedCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });

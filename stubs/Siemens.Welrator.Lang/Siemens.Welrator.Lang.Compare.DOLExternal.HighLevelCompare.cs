@@ -76,7 +76,7 @@ namespace Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare
 
     public partial class FunctionBlockTemplateData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400009);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400009);
     }
 
     public partial interface IAcpMappingProvider

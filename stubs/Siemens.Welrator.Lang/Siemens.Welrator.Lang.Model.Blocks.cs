@@ -66,13 +66,13 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 {
     public partial class CodeBlockData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000A);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000A);
         public static dynamic FullName { get; set; }
     }
 
     public partial class DataBlockData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000B);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000B);
         public static dynamic FullName { get; set; }
     }
 
@@ -85,13 +85,13 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 
     public partial class OnlineEAMTZTagTableData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000C);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000C);
         public static dynamic FullName { get; set; }
     }
 
     public partial class UserTypeData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000D);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000D);
         public static dynamic FullName { get; set; }
     }
 }

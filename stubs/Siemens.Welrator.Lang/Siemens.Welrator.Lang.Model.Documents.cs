@@ -48,12 +48,12 @@ namespace Siemens.Welrator.Lang.Model.Documents
 {
     public partial class DocumentDataByCopyVersionObject
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000E);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000E);
     }
 
     public partial class DocumentHandleData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000F);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140000F);
     }
 
     public partial class DocumentHandleDataByCopyTypeObject

@@ -48,7 +48,7 @@ namespace Siemens.Welrator.Lang.Model.Libraries
 {
     public partial class CodeBlockDataByCopyVersionObject
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400010);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400010);
     }
 
     public partial interface IECPLByCopyTypeObject
@@ -57,6 +57,6 @@ namespace Siemens.Welrator.Lang.Model.Libraries
 
     public partial class UserTypeDataByCopyVersionObject
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400011);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400011);
     }
 }

@@ -60,7 +60,7 @@ namespace Siemens.Welrator.Lang.Model.OOP
 {
     public partial class ClassData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400012);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400012);
     }
 
     public partial interface ISplCbClassDataInstance
@@ -69,17 +69,17 @@ namespace Siemens.Welrator.Lang.Model.OOP
 
     public partial class LibraryData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400013);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400013);
         public static dynamic FullName { get; set; }
     }
 
     public partial class MethodData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400014);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400014);
     }
 
     public partial class TechnologicalDataBlockData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400015);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400015);
     }
 }

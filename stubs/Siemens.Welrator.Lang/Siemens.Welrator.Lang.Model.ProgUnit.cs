@@ -82,6 +82,6 @@ namespace Siemens.Welrator.Lang.Model.ProgUnit
     public partial class UnitData
     {
         public static dynamic FullName { get; set; }
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400016);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400016);
     }
 }

@@ -48,7 +48,7 @@ namespace Siemens.Welrator.Lang.Toolbox.Tia
 
     public partial class SystemDatatypeData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400017);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400017);
         public static dynamic FullName { get; set; }
     }
 }

@@ -44,7 +44,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class ControllerEventData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400065);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400065);
         public static dynamic Handler { get; set; }
     }
 
@@ -77,7 +77,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class FolderData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400066);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400066);
     }
 
     public static partial class FolderParentData
@@ -111,7 +111,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class LibraryMasterCopyData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400067);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400067);
     }
 
     public partial class LibraryTypeData
@@ -138,7 +138,7 @@ namespace Siemens.Automation.DomainModel
 
     public partial class TagTableData
     {
-        public static global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400068);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400068);
     }
 
     public partial class WelratorConstantTagData

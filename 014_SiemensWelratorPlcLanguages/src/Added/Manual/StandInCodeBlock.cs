@@ -18,7 +18,8 @@ using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare._DetailedComparison.
 namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {
     /// <summary>A code block of a PLC.</summary>
-    public sealed class StandInCodeBlock : ICodeBlock, IIECPLObject, BlockCompare.IBlockBase, IFingerprintContainer, IFingerprintContainerDynamic
+    public sealed class StandInCodeBlock : ICodeBlock, IIECPLObject, BlockCompare.IBlockBase, IFingerprintContainer, IFingerprintContainerDynamic,
+        Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject
     {
         public dynamic Number { get; set; }
         public dynamic TimeStamps { get; set; } = new StandInBlockTimeStamps();
@@ -124,9 +125,45 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public bool IsClassicTargetContext(params object[] args) { return ClassicTargetContext; }
         public dynamic GetLanguageService(params object[] args) { return null; }
         public T GetService<T>(params object[] args) { return this is T ? (T)(object)this : default(T); }
+        object IServiceProvider.GetService(Type serviceType)
+        {
+            if (serviceType == typeof(Siemens.Automation.Basics.DataBinding.IPropertyContainerExtender))
+                return new StandInBlockProperties(this);
+            return serviceType.IsInstanceOfType(this) ? this : null;
+        }
+        ICoreObject Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject.CoreObject { get { return CoreObject; } set { CoreObject = value; } }
     }
 
     /// <summary>One fingerprint: a hash of a part of the object's content.</summary>
+    /// <summary>The properties a block adds to its core object's property container (general data and time stamps).</summary>
+    public sealed class StandInBlockProperties : Siemens.Automation.Basics.DataBinding.IPropertyContainerExtender
+    {
+        private readonly Dictionary<string, Func<object>> m_Values;
+
+        public StandInBlockProperties(StandInCodeBlock block)
+        {
+            m_Values = new Dictionary<string, Func<object>>
+            {
+                { "Name", () => block.Name }, { "Number", () => block.Number }, { "Author", () => block.Header.Author },
+                { "Family", () => block.Header.Family }, { "Version", () => block.Header.Version }, { "Comment", () => block.Header.Comment },
+                { "CodeModifiedDate", () => block.TimeStamps.CodeModified }, { "InterfaceModifiedDate", () => block.TimeStamps.InterfaceModified },
+            };
+        }
+
+        public event EventHandler ObjectChanged { add { } remove { } }
+
+        public IList<string> Properties { get { return m_Values.Keys.ToList(); } }
+
+        public Siemens.Automation.Basics.DataBinding.IPropertyAdapter this[string name]
+        {
+            get
+            {
+                Func<object> value;
+                return m_Values.TryGetValue(name, out value) ? StandInPropertyAdapter.Create(name, value, null, typeof(object)) : null;
+            }
+        }
+    }
+
     public sealed class StandInFingerprint : IFingerprint
     {
         public StandInFingerprint(FingerprintId id, byte[] rawData) { Id = id; RawData = rawData; }
