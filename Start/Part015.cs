@@ -130,12 +130,15 @@ namespace Start
 
         static void RegisterExport()
         {
-            Program.Add("plclib-export", "<plc family> <library guid> <display version>", "015: store a library version on a PLC and export the PLC's library versions (element versions, library versions, element version storage) as signed XML", a =>
+            Program.Add("plclib-export", "<plc family> <library guid> <display version> [<type guid>=<version guid>...]", "015: store a library version (and the given element versions) on a PLC and export the PLC's library versions (element versions, library versions, element version storage) as signed XML", a =>
             {
                 ICoreObject plc;
                 WorkingContext context = CreateProject(a[0], out plc);
                 var versions = (LibraryVersionService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService");
                 versions.StoreLibDisplayVersionForLibGuid(plc, Guid.Parse(a[1]), a[2], true);
+                var content = (LibraryContentService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService");
+                foreach (string[] element in a.Skip(3).Select(e => e.Split('=')))
+                    content.FreezeLibAndElementVersion(plc, Guid.Parse(element[0]), Guid.Parse(element[1]), true);
                 Console.WriteLine(ExportLibraryVersions(context, plc));
                 return 0;
             });
