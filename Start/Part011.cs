@@ -410,6 +410,80 @@ namespace Start
             return 0;
         }
 
+        /// <summary>
+        /// A download to a newer panel through the session, as the host's load service runs it: the connection extension of the
+        /// panel's connection logs in and hands out the check, download and post-download steps, which send what the family's
+        /// download behaviour lists; the user's load choices are the mode (COMPLETE or delta) and the runtime start.
+        /// </summary>
+        public static bool ScsDownload(HmiProjectStandIn project, LoadServiceStandIn load, HmiDeviceStandIn device, string address, string mode, bool startRuntime)
+        {
+            IConnection connection = EthernetConnection(device, address);
+            var provider = (IOamConnectionExtensionProvider)project.Load<IServiceProvider>("Siemens.Welrator.Hmi.Transfer.HmiCustomService, " + Assembly011).GetService(typeof(IOamConnectionExtensionProvider));
+            IOamConnectionExtension extension = provider.CreateConnectionExtension("Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiScsConnectionExtensionUnifiedComfort", connection.Node);
+            load.Steps.Add("connect" + (extension.Connect() == 0 ? "" : " failed"));
+            var steps = (IServiceProvider)extension;
+            var session = (IOmsClientSession)steps.GetService(typeof(IOmsClientSession));
+
+            var arguments = new NameObjectCollection();
+            arguments.Add("AdditionalLoadInfo", mode);
+            ICommand command = project.CommandProcessor.CreateCommand("Application.Download", new System.Collections.ArrayList { device.CoreObject }, arguments);
+            ITargetSpecificDownloadBehaviour behaviour = new TargetSpecificDownloadBehaviourFactory().CreateClientSpecificDownloadBehaviour(device.HmiDevice, project.WorkingContext);
+            behaviour.ConnectionAddress = address;
+            behaviour.InitializeDownload(command);
+            behaviour.StartRuntimeAfterDownload = startRuntime;
+            load.Messages.TargetText = device.HmiStationName;
+            var persistency = new PersistencyDlc();
+            project.WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessagePersistency", persistency.Dlc<IServiceProvider>, DlcMode.Singleton, typeof(IServiceProvider));
+            var factory = project.Load<IMessageHandlerFactory>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessageHandlerFactory, " + Assembly011);
+            IMessageHandler messages = factory.CreateDialogMessageHandler(device.CoreObject, load.Messages.Proxy, LoadServiceStandIn.LoadData("HmiOnline", null));
+
+            var checker = (IDownloadChecker)steps.GetService(typeof(IDownloadChecker));
+            checker.CheckBeforeDownload(messages, new HmiDownloadUtils().GetHmiDevice(device.CoreObject), behaviour, connection.Node);
+            load.Steps.Add("check before download, mode " + behaviour.GetDownloadMode());
+            if (load.Messages.Stopping.Any())
+            {
+                load.Steps.Add("stopped by " + string.Join(", ", load.Messages.Stopping.Select(m => m.MessageId)));
+                return false;
+            }
+            bool done = ((IDownloader)steps.GetService(typeof(IDownloader))).Download(messages, behaviour, new List<string>());
+            load.Steps.Add("download" + (done ? "" : " failed"));
+            var post = (IPostDownloader)steps.GetService(typeof(IPostDownloader));
+            if (done && post.Check(messages, behaviour))
+            {
+                done = post.DoPostDownloadAction(messages, behaviour);
+                load.Steps.Add("post download action" + (done ? "" : " failed"));
+            }
+            extension.Disconnect();
+            return done;
+        }
+
+        /// <summary>The host's DLC of the plug-in's message persistency: the user's load answers kept for the next load.</summary>
+        private sealed class PersistencyDlc : HostService
+        {
+            private readonly IMessagePersistency m_Persistency = new MessagePersistency();
+            public object GetService(Type serviceType) { return serviceType == typeof(IMessagePersistency) ? m_Persistency : null; }
+        }
+
+        private static int ScsDownloadCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = UnifiedPanel(project, a[2]);
+            var load = new LoadServiceStandIn(project);
+            bool done = ScsDownload(project, load, device, a[3], a.Length > 4 ? a[4] : "COMPLETE", a.Contains("start"));
+            foreach (string step in load.Steps)
+                Console.WriteLine("step: " + step);
+            foreach (var line in load.Messages.Lines)
+                foreach (var message in line.Messages)
+                    Console.WriteLine("load message: " + line.Name + " " + message);
+            string folder = ScsDeviceStandIn.FolderOf(a[3]);
+            if (Directory.Exists(folder))
+                foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f))
+                    Console.WriteLine("on device: " + file.Substring(folder.Length + 1) + " " + new FileInfo(file).Length + " bytes");
+            Console.WriteLine("runtime: " + (ScsDeviceStandIn.RunningProject ?? "not started"));
+            Console.WriteLine(done ? "download done" : "download failed");
+            return done ? 0 : 1;
+        }
+
         static void Register()
         {
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
@@ -495,6 +569,7 @@ namespace Start
             });
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
             Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA]", "011: download of a compiled comfort panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
+            Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked", ScsDownloadCommand);
             Program.Add("p011-offline", "<install> <project> <device> <folder>", "011: offline transfer of a compiled PC station to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
             Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT]", "011: starts the simulation of a comfort panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);

@@ -127,6 +127,36 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void SessionDownloadToANewerPanelSendsTheTaskFilesSectionsAndStartsItsRuntime()
+        {
+            string dir = NewFolder();
+            var project = new HmiProjectStandIn(Install(), dir);
+            HmiDeviceStandIn panel = global::Start.Part011.UnifiedPanel(project, "Unified_1");
+            string generates = Path.Combine(dir, "Unified_1", "Generates");
+            Directory.CreateDirectory(generates);
+            File.WriteAllText(Path.Combine(generates, "Screens.bin"), "Screen_1");
+            File.WriteAllText(Path.Combine(generates, "Recipes.bin"), "Recipe_1");
+            File.WriteAllText(Path.Combine(generates, "DownloadTask.xml"), "<DownloadTask ProjectId=\"P-1\"><Section Name=\"PROJECT\"><File Source=\"Generates\\Screens.bin\" Target=\"Project\\Screens.bin\" /></Section>"
+                + "<Section Name=\"RECIPE\"><File Source=\"Generates\\Recipes.bin\" Target=\"Project\\Recipes.bin\" /></Section></DownloadTask>");
+            string root = NewFolder();
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+            ScsDeviceStandIn.RunningProject = null;
+
+            var unanswered = new LoadServiceStandIn(project);
+            Assert.False(global::Start.Part011.ScsDownload(project, unanswered, panel, "127.0.0.1", "DELTA", true));
+            Assert.Contains("connect failed", unanswered.Steps);
+            Assert.Null(ScsDeviceStandIn.RunningProject);
+
+            Directory.CreateDirectory(Path.Combine(root, "127.0.0.1"));
+            var load = new LoadServiceStandIn(project);
+            Assert.True(global::Start.Part011.ScsDownload(project, load, panel, "127.0.0.1", "DELTA", true));
+            Assert.Contains("check before download, mode Full", load.Steps);
+            Assert.Equal("Screen_1", File.ReadAllText(Path.Combine(root, "127.0.0.1", "Project", "Screens.bin")));
+            Assert.Equal("Recipe_1", File.ReadAllText(Path.Combine(root, "127.0.0.1", "Project", "Recipes.bin")));
+            Assert.Equal("P-1", ScsDeviceStandIn.RunningProject);
+        }
+
+        [Fact]
         public void OfflineTransferWritesTheCompiledStationIntoTheChosenFolder()
         {
             HmiDeviceStandIn station;

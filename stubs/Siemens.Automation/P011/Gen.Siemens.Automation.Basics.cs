@@ -61,7 +61,7 @@ namespace Siemens.Automation.Basics
     }
     public partial class NameObjectCollection
     {
-        public virtual string[] AllKeys { get; set; }
+        public virtual string[] AllKeys { get { return System.Linq.Enumerable.ToArray(((System.Collections.Generic.Dictionary<string, object>)this).Keys); } }
     }
     public partial class WorkingContext
     {

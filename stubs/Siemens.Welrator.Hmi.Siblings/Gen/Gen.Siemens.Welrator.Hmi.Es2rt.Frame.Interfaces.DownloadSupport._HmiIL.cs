@@ -3,32 +3,16 @@ namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL
 {
     public partial class HmiIlDownloadTaskManager : global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport.DownloadTaskManagerBase
     {
-        public static string GetPathToDownloadTaskFile(string intermediateDirectory) { return default; }
-        public static string GetPathToDeltaDownloadTaskFile(string intermediateDirectory) { return default; }
-        public virtual void FinishDownload() { }
-        public static string GetProjectId(string pathToDownloadTaskFile) { return default; }
-        public static string GetRuntimeAddonId(string pathToDownloadTaskFile) { return default; }
-        public static string GetProjectSettingsFilePath(string intermediateDirectory) { return default; }
     }
     public partial class HmiScsUAClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IHmiScsClientSession
     {
-        public HmiScsUAClientSession(object clientSession) { }
-        public virtual bool IsLoggedIn() { return default; }
-        public virtual bool Login(object messageHandler, object arg1) { return default; }
-        public virtual bool AbortFullDownload(object messageHandler) { return default; }
-        public virtual void Dispose() { }
     }
     public partial class HmiScsUAGenericClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IHmiScsClientSession
     {
-        public HmiScsUAGenericClientSession(object clientSession, object secureBehaviour) { }
         public virtual object HmiNetworkAttributeAccess { get; set; }
         public virtual bool IsUnifiedComfort { get; set; }
         public virtual object ProjectType { get; set; }
         public virtual global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL.IProgressService ProgressService { get; set; }
-        public virtual bool IsLoggedIn() { return default; }
-        public virtual bool Login(object messageHandler, object arg1) { return default; }
-        public virtual bool AbortFullDownload(object messageHandler) { return default; }
-        public virtual void Dispose() { }
     }
     public partial interface IProgressService
     {

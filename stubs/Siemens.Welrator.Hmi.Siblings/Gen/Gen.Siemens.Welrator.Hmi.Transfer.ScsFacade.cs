@@ -55,11 +55,6 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
     }
     public partial class OmsClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession
     {
-        public OmsClientSession() { }
-        public OmsClientSession(global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsConnectionHelper helper) { }
-        public virtual bool Logout(object arg0) { return default; }
-        public virtual bool Login(object arg0, global::System.Func<bool> rmCallback) { return default; }
-        public virtual bool IsLoggedIn { get; set; }
         public virtual bool TryGetClientSession(out global::Siemens.Automation.OMSPlus.Managed.ClientSession clientSource, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { clientSource = default; return default; }
     }
     public partial class OmsClientSessionLoginHelper

@@ -65,6 +65,12 @@ namespace Siemens.Welrator.Hmi.Host
             return StandInProxy.Create<IConnection>(new ConnectionOf { Node = node });
         }
 
+        /// <summary>The load data of a load type, with the plug-in's load information (the user's choices at the load dialog).</summary>
+        public static ILoadData LoadData(string loadType, object businessLogicLoadInfo)
+        {
+            return StandInProxy.Create<ILoadData>(new LoadDataOf { LoadType = loadType, BusinessLogicLoadInfo = businessLogicLoadInfo });
+        }
+
         /// <summary>Downloads the target through the plug-in's DLC; false as soon as a step fails or a load message stops the load.</summary>
         public bool Download(IDlc plugin, ICoreObject target, string connectionType, IConnection connection, string loadType, NameObjectCollection arguments)
         {
@@ -194,8 +200,10 @@ namespace Siemens.Welrator.Hmi.Host
         public sealed class Headline
         {
             public readonly List<CategoryLine> Lines = new List<CategoryLine>();
-            public Headline() { Proxy = StandInProxy.Create<ILoadMessageHeadline>(this); }
+            public Headline() { Proxy = StandInProxy.Create<ILoadMessageHeadline>(this, typeof(ILoadMessage)); }
             public ILoadMessageHeadline Proxy { get; private set; }
+            /// <summary>The text of the headline's target (the device loaded).</summary>
+            public string TargetText { get; set; }
             public List<string> CategoryNames { get { return Lines.Select(l => l.Name).ToList(); } }
             public IEnumerable<Message> Stopping { get { return Lines.SelectMany(l => l.Messages).Where(m => m.ReadyForLoad == LoadMessageStatus.red_Related || m.ReadyForLoad == LoadMessageStatus.Stopped); } }
             public ILoadMessageCategoryLine LookForCategoryLine(string name) { return Lines.Where(l => l.Name == name).Select(l => l.Proxy).FirstOrDefault(); }

@@ -1,4 +1,4 @@
-// Stand-in for the session to a newer HMI device (a device: plain): the device is a folder on this machine that receives the files.
+// Stand-in for the session to a newer HMI device (a device: plain): the device at a session address is the folder <P011_DEVICE_ROOT>/<host>; it answers a login while the folder exists, receives the downloaded files and records the runtime start.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -21,22 +21,85 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
             }
         }
 
+        /// <summary>The folder of the device at a remote session address ("host:port"): &lt;root&gt;/&lt;host&gt;.</summary>
+        public static string FolderOf(string remoteAddress)
+        {
+            if (string.IsNullOrEmpty(remoteAddress))
+            {
+                return null;
+            }
+            int port = remoteAddress.LastIndexOf(':');
+            return Path.Combine(Root, port > 0 ? remoteAddress.Substring(0, port) : remoteAddress);
+        }
+
         /// <summary>The project the device's runtime was started with last; null before a start.</summary>
         public static string RunningProject { get; set; }
 
-        internal static bool Copy(IEnumerable<KeyValuePair<string, string>> files)
+        internal static bool Copy(object clientSession, IEnumerable<KeyValuePair<string, string>> files)
         {
-            if (files == null)
+            var session = clientSession as OmsClientSession;
+            if (files == null || session == null || !session.IsLoggedIn)
             {
                 return false;
             }
             foreach (KeyValuePair<string, string> file in files)
             {
-                string target = Path.Combine(Root, file.Value.TrimStart('\\', '/').Replace('\\', Path.DirectorySeparatorChar));
+                string target = Path.Combine(session.DeviceFolder, file.Value.TrimStart('\\', '/').Replace('\\', Path.DirectorySeparatorChar));
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file.Key, target, true);
             }
             return true;
+        }
+
+        internal static bool IsLoggedIn(object clientSession)
+        {
+            var session = clientSession as OmsClientSession;
+            return session != null && session.IsLoggedIn;
+        }
+
+        internal static bool Login(object clientSession, object messageHandler)
+        {
+            var session = clientSession as OmsClientSession;
+            return session != null && (session.IsLoggedIn || session.Login(messageHandler, null));
+        }
+
+        internal static bool StartRuntime(object clientSession, string projectId)
+        {
+            if (!IsLoggedIn(clientSession))
+            {
+                return false;
+            }
+            RunningProject = projectId;
+            return true;
+        }
+    }
+
+    /// <summary>The session to the device at the helper's remote address: logged in while the device's folder is there.</summary>
+    public partial class OmsClientSession
+    {
+        private readonly IOmsConnectionHelper m_Helper;
+
+        public OmsClientSession() { }
+
+        public OmsClientSession(IOmsConnectionHelper helper) { m_Helper = helper; }
+
+        /// <summary>The folder of the device the session reaches.</summary>
+        public string DeviceFolder { get { return m_Helper == null ? null : ScsDeviceStandIn.FolderOf(m_Helper.RemoteOmsAddressString); } }
+
+        public virtual bool IsLoggedIn { get; set; }
+
+        /// <summary>Logs in when the device answers (its folder exists) and the release check, if given, agrees.</summary>
+        public virtual bool Login(object messageHandler, Func<bool> rmCallback)
+        {
+            IsLoggedIn = DeviceFolder != null && Directory.Exists(DeviceFolder) && (rmCallback == null || rmCallback());
+            return IsLoggedIn;
+        }
+
+        public virtual bool Logout(object messageHandler)
+        {
+            bool wasLoggedIn = IsLoggedIn;
+            IsLoggedIn = false;
+            return wasLoggedIn;
         }
     }
 
@@ -54,11 +117,23 @@ namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiCeSmar
 {
     public partial class HmiScsClientSession
     {
-        public virtual bool FullDownload(IEnumerable<KeyValuePair<string, string>> files, IMessageHandler messageHandler) { return ScsDeviceStandIn.Copy(files); }
+        private readonly object m_ClientSession;
 
-        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(deltaList.Item1); }
+        public HmiScsClientSession(object clientSession) { m_ClientSession = clientSession; }
 
-        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { ScsDeviceStandIn.RunningProject = projectId; return true; }
+        public virtual bool IsLoggedIn() { return ScsDeviceStandIn.IsLoggedIn(m_ClientSession); }
+
+        public virtual bool Login(object messageHandler, object arg1) { return ScsDeviceStandIn.Login(m_ClientSession, messageHandler); }
+
+        public virtual bool AbortFullDownload(object messageHandler) { return true; }
+
+        public virtual void Dispose() { }
+
+        public virtual bool FullDownload(IEnumerable<KeyValuePair<string, string>> files, IMessageHandler messageHandler) { return ScsDeviceStandIn.Copy(m_ClientSession, files); }
+
+        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(m_ClientSession, deltaList.Item1); }
+
+        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { return ScsDeviceStandIn.StartRuntime(m_ClientSession, projectId); }
     }
 }
 
@@ -66,19 +141,43 @@ namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL
 {
     public partial class HmiScsUAClientSession
     {
-        public virtual bool FullDownload(IEnumerable<KeyValuePair<string, string>> files, IMessageHandler messageHandler) { return ScsDeviceStandIn.Copy(files); }
+        private readonly object m_ClientSession;
 
-        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(deltaList.Item1); }
+        public HmiScsUAClientSession(object clientSession) { m_ClientSession = clientSession; }
 
-        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { ScsDeviceStandIn.RunningProject = projectId; return true; }
+        public virtual bool IsLoggedIn() { return ScsDeviceStandIn.IsLoggedIn(m_ClientSession); }
+
+        public virtual bool Login(object messageHandler, object arg1) { return ScsDeviceStandIn.Login(m_ClientSession, messageHandler); }
+
+        public virtual bool AbortFullDownload(object messageHandler) { return true; }
+
+        public virtual void Dispose() { }
+
+        public virtual bool FullDownload(IEnumerable<KeyValuePair<string, string>> files, IMessageHandler messageHandler) { return ScsDeviceStandIn.Copy(m_ClientSession, files); }
+
+        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(m_ClientSession, deltaList.Item1); }
+
+        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { return ScsDeviceStandIn.StartRuntime(m_ClientSession, projectId); }
     }
 
     public partial class HmiScsUAGenericClientSession
     {
-        public virtual bool FullDownload(IEnumerable<KeyValuePair<string, string>> files, IMessageHandler messageHandler) { return ScsDeviceStandIn.Copy(files); }
+        private readonly object m_ClientSession;
 
-        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(deltaList.Item1); }
+        public HmiScsUAGenericClientSession(object clientSession, object secureBehaviour) { m_ClientSession = clientSession; }
 
-        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { ScsDeviceStandIn.RunningProject = projectId; return true; }
+        public virtual bool IsLoggedIn() { return ScsDeviceStandIn.IsLoggedIn(m_ClientSession); }
+
+        public virtual bool Login(object messageHandler, object arg1) { return ScsDeviceStandIn.Login(m_ClientSession, messageHandler); }
+
+        public virtual bool AbortFullDownload(object messageHandler) { return true; }
+
+        public virtual void Dispose() { }
+
+        public virtual bool FullDownload(IEnumerable<KeyValuePair<string, string>> files, IMessageHandler messageHandler) { return ScsDeviceStandIn.Copy(m_ClientSession, files); }
+
+        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(m_ClientSession, deltaList.Item1); }
+
+        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { return ScsDeviceStandIn.StartRuntime(m_ClientSession, projectId); }
     }
 }

@@ -22,13 +22,4 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         global::System.Collections.Generic.IList<global::Siemens.Automation.DomainServices.ILoadMessage> LoadMessageList { get; }
         int SelectedComboBoxItem { get; }
     }
-    public partial class ProjectTypes
-    {
-        public static object StorageCard { get; set; }
-        public static object SingleStationProject { get; set; }
-        public static global::Siemens.Welrator.Hmi.Utah.Device.ProjectTypes Runtime { get; set; }
-        public static global::Siemens.Welrator.Hmi.Utah.Device.ProjectTypes Simulation { get; set; }
-        public static global::Siemens.Welrator.Hmi.Utah.Device.ProjectTypes Undefined { get; set; }
-        public static global::Siemens.Welrator.Hmi.Utah.Device.ProjectTypes SimulatorOnly { get; set; }
-    }
 }
