@@ -304,6 +304,7 @@ namespace Start
             StandInCoreContext.DeclareType(CodeBlockData.TypeId, typeof(CodeBlockData), typeof(BlockInterfaceBaseData));
             StandInCoreContext.DeclareType(DataBlockData.TypeId, typeof(DataBlockData), typeof(BlockInterfaceBaseData));
             StandInCoreContext.DeclareType(EAMTZTagTableData.TypeId, typeof(EAMTZTagTableData), typeof(TagTableData));
+            StandInCoreContext.DeclareType(EAMTZTagData.TypeId, typeof(EAMTZTagData));
             StandInCoreContext.DeclareType(Siemens.Welrator.Lang.Consistency.Commands.LibraryData.TypeId, typeof(Siemens.Welrator.Lang.Consistency.Commands.LibraryData));
             StandInCoreContext.DeclareType(IECPLInstructionData.TypeId, typeof(IECPLInstructionData));
             StandInCoreObject.ControllerTargetTypeIds.Add(ControllerTargetData.TypeId.Value);
@@ -321,7 +322,7 @@ namespace Start
             Output = new StandInFeedbackContext();
             IDlc coreDlc = StandInCoreContext.CreateDlc();
             Store = (StandInCoreContext)StandInProxy.TargetOf(coreDlc);
-            Persistence = new StandInCorePersistence { ProjectPath = projectFile, ProjectContext = Store };
+            Persistence = new StandInCorePersistence { ProjectPath = projectFile, ProjectContext = Store, Meta = StandInProxy.Create<IPersistenceMetaInfo>(new StandInMetaInfo()) };
             Store.Persistence = Persistence;
             context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => coreDlc, DlcMode.Singleton, typeof(ICoreContext));
             context.RegisterDlc(DlcIds.Platform.ObjectFrame.CorePersistence, () => Persistence, DlcMode.Singleton, typeof(ICorePersistence));

@@ -36,14 +36,14 @@ namespace Siemens.Automation.DomainModel
     {
         public const string FullName = "Siemens.Automation.DomainModel.EAMTZTagData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3023);
-        public static dynamic DataTypeRef { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DataTypeRef = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateRelationId(3215);
     }
 
     public partial class EAMTZTagTableData
     {
         public static string FullName { get; set; } = "Siemens.Automation.DomainModel.EAMTZTagTableData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3021);
-        public static dynamic Children { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId Children = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateRelationId(3214);
     }
 
     public partial class FolderData
