@@ -140,6 +140,14 @@ namespace Start
                 foreach (string[] element in a.Skip(3).Select(e => e.Split('=')))
                     content.FreezeLibAndElementVersion(plc, Guid.Parse(element[0]), Guid.Parse(element[1]), true);
                 Console.WriteLine(ExportLibraryVersions(context, plc));
+                var export = new System.IO.MemoryStream();
+                ((PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService")).ExportXml(export, plc);
+                ICoreObject other;
+                WorkingContext target = CreateProject(a[0], out other);
+                ((PLCLibraryService)target.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService"))
+                    .ImportXmlForSysLibConvert(new System.IO.MemoryStream(export.ToArray()), other);
+                Console.WriteLine("imported into a second PLC:");
+                Console.WriteLine(ExportLibraryVersions(target, other));
                 return 0;
             });
         }

@@ -8,7 +8,6 @@ namespace Siemens.Automation.Basics.Xml
 
     public partial class SecureXmlDocument
     {
-        public void LoadXml(string contentData) { throw new System.NotImplementedException(); }
     }
 
 }
