@@ -5,6 +5,7 @@ using System.Linq;
 using System.Xml;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.Compare.Core;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Welrator.HwConfiguration.Online.Model;
@@ -348,6 +349,51 @@ namespace Start
             }
         }
 
+        /// <summary>
+        /// Matching of the blocks of two PLCs of the project, as 014's PLC content matcher does it for the compare editor: for each block
+        /// of the left PLC its counterpart on the right PLC (by name), then the right PLC's blocks without a left counterpart.
+        /// </summary>
+        public static List<string> MatchPlcs(string[] leftTexts, string[] rightTexts)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            workingContext.AddCommonService<Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.IFolderService>(
+                new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.StandInFolderService());
+            StandInCoreContext.DeclareType(S7ControllerTargetData.TypeId, typeof(S7ControllerTargetData));
+            var plcs = new List<ICoreObject>();
+            var leftBlocks = new List<StandInCodeBlock>();
+            foreach (var texts in new[] { leftTexts, rightTexts })
+            {
+                ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+                ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+                folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
+                foreach (string text in texts)
+                {
+                    var block = StandInCodeBlock.FromText(text, plc);
+                    ((ICoreObject)block.CoreObject).GetCoreAttributes().Subtype = block.Blocktype.ToString();
+                    if (plcs.Count == 0)
+                        leftBlocks.Add(block);
+                }
+                plcs.Add(plc);
+            }
+            var matcher = new PlcContentMatcher((Siemens.Automation.Basics.Browsing.IBrowsable)plcs[0], (Siemens.Automation.Basics.Browsing.IBrowsable)plcs[1],
+                BlockFilterSetting.All, false, false, Siemens.Welrator.PlcLanguages.BlockLogic.Utilities.IecplUtilitiesFacade.Instance,
+                Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.CoreExtensionFacade.Instance);
+            var lines = new List<string>();
+            foreach (var block in leftBlocks)
+            {
+                var type = (ObjectType)Enum.Parse(typeof(ObjectType), block.Blocktype.ToString());
+                NameObjectIdPair match = matcher.GetRightMatch((Siemens.Automation.Basics.Browsing.IBrowsable)block.CoreObject, type);
+                lines.Add(block.Name + " -> " + (match.ObjectId == null ? "none" : coreContext.LookupInstance((ObjectId)match.ObjectId).GetName()));
+            }
+            ICoreObject leftFolder = ((IEnumerable<ICoreObject>)plcs[0].GetChildren()).First(child => (string)child.GetCoreAttributes().Subtype == "ProgramBlocksFolder");
+            foreach (NameObjectIdPair unmatched in matcher.GetUnmatchedRights((Siemens.Automation.Basics.Browsing.IBrowsable)leftFolder))
+                lines.Add("only right: " + unmatched.Name);
+            return lines;
+        }
+
         /// <summary>One side's value of a compare row as the view shows it ("-" where the side has none).</summary>
         private static string ValueOf(Siemens.Automation.Basics.Browsing.PropertyBrowsable row, bool left)
         {
@@ -369,6 +415,15 @@ namespace Start
                 "014: detailed property compare of two blocks of the project (files as for p014-codediff): rows by criteria group, left | right value, compare status", a =>
             {
                 foreach (var line in DetailedCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-match", "<left PLC block file>... -- <right PLC block file>...",
+                "014: matching of the blocks of two PLCs for the compare editor (files as for p014-codediff): each left block's right counterpart, right-only blocks", a =>
+            {
+                int split = Array.IndexOf(a, "--");
+                foreach (var line in MatchPlcs(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -85,7 +85,7 @@ namespace Siemens.Welrator
         public static bool TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ISplCompareEntityProvider arg0) { arg0 = default; return default; }
         public static bool TryGet(this global::Siemens.Welrator.Lang.Compare.DOLInternal.ISplCompareEntityProvider self, out ISplDocumentCompareEntity arg0) { arg0 = default; return default; }
         public static bool TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ICoreObject arg0) { arg0 = default; return default; }
-        public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade self, object arg0, object isOnline) { return default; }
+        public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade self, object arg0, object isOnline) { return arg0 as global::Siemens.Automation.ObjectFrame.ICoreObject; }
         public static bool TryCreateOnlineTarget(this global::Siemens.Automation.DomainServices.OnlineTreeService.ISwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { arg1 = default; return self is global::Siemens.Welrator.Lang.Online.Adapters.SwControllerTargetFactory factory && factory.TryCreateOnlineTarget(arg0, out arg1); }
         public static bool TryCreateOnlineTarget(this global::Siemens.Welrator.Lang.Online.Adapters.SwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { return self.TryCreateOnlineTarget(arg0, out arg1); }
         public static dynamic CallMethod(this global::Siemens.Welrator.HwConfiguration.Basics.Basics.IHwcnBasicsFacade self, object arg0, object arg1, object arg2, out object arg3) { arg3 = default; return default; }
@@ -127,7 +127,7 @@ namespace Siemens.Welrator
         public static System.DateTime ConvertPLCToESTime(this ulong plcTime) => System.DateTime.FromFileTimeUtc(0).AddTicks((long)(plcTime / 100));
         public static void WriteNotNullAttribute(this System.Xml.XmlWriter writer, string name, string value) { if (value != null) writer.WriteAttributeString(name, value); }
         public static dynamic GetFlag(this global::Siemens.Automation.OMSPlus.Managed.Object self, object arg0, ref bool arg1) { return default; }
-        public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.BlockLogic.Utilities.IecplUtilitiesFacade self, object arg0, object isOnline) { return default; }
+        public static dynamic GetCoreObjectFromBrowsable(this global::Siemens.Welrator.PlcLanguages.BlockLogic.Utilities.IecplUtilitiesFacade self, object arg0, object isOnline) { return arg0 as global::Siemens.Automation.ObjectFrame.ICoreObject; }
         public static T GetService<T>(this object owner) => owner is IServiceProvider provider ? (T)provider.GetService(typeof(T)) : owner is T service ? service : default(T);
         public static List<byte> ReadContentAsBinHex(this System.Xml.XmlReader reader) { var bytes = new List<byte>(); var buffer = new byte[256]; int read; while ((read = reader.ReadContentAsBinHex(buffer, 0, buffer.Length)) > 0) for (int i = 0; i < read; i++) bytes.Add(buffer[i]); return bytes; }
         public static IEnumerable<object> Load(this global::Siemens.Automation.Basics.IDlcManager dlcManager, global::Siemens.Automation.DomainObject.DlcLoadFilter filter) => new object[0];

@@ -135,10 +135,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         public Dictionary<ObjectType, IEnumerable<ICoreObject>> CollectObjectsFromPlc(QueryHandler queryHandler, IBrowsable plc, bool isOnlineCompare, bool getAllTechnoObjects, bool getSiePlc)
         {
-            var result = Classify(queryHandler?.Query(plc as ICoreObject) as IEnumerable<ICoreObject> ?? ChildrenOf(plc as ICoreObject));
-            if (!getAllTechnoObjects)
-                result.Remove(ObjectType.TO);
-            return result;
+            // The technology objects stay listed either way: callers read their list in both cases.
+            return Classify(queryHandler?.Query(plc as ICoreObject) as IEnumerable<ICoreObject> ?? ChildrenOf(plc as ICoreObject));
         }
 
         public Dictionary<ObjectType, IEnumerable<ICoreObject>> CollectObjectsFromLibrary(QueryHandler queryHandler, IBrowsable container,
@@ -166,16 +164,24 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         private static IEnumerable<ICoreObject> ChildrenOf(ICoreObject coreObject)
             => (coreObject?.GetChildren() as IEnumerable<ICoreObject>) ?? Enumerable.Empty<ICoreObject>();
 
+        /// <summary>A code block is a function block by its subtype (as OBs are told apart).</summary>
+        private static bool IsFunctionBlock(ICoreObject coreObject)
+        {
+            string subtype = (coreObject.GetAttributeSet(typeof(ICoreAttributes)) as ICoreAttributes)?.Subtype;
+            return subtype != null && subtype.StartsWith("FB", StringComparison.OrdinalIgnoreCase);
+        }
+
         private Dictionary<ObjectType, IEnumerable<ICoreObject>> Classify(IEnumerable<ICoreObject> objects)
         {
-            var result = new Dictionary<ObjectType, List<ICoreObject>>();
+            // Every object type has its list, empty where the container holds none of that type.
+            var result = Enum.GetValues(typeof(ObjectType)).Cast<ObjectType>().ToDictionary(type => type, type => new List<ICoreObject>());
             foreach (ICoreObject coreObject in objects)
             {
                 ObjectType? type = m_Helper.IsOB(coreObject) ? ObjectType.OB
                     : m_Helper.IsClassData(coreObject) ? ObjectType.CB
                     : m_Helper.IsMethodData(coreObject) ? ObjectType.Mth
                     : m_Helper.IsDataBlockData(coreObject) ? ObjectType.DB
-                    : m_Helper.IsCodeBlockData(coreObject) ? ObjectType.FC
+                    : m_Helper.IsCodeBlockData(coreObject) ? (IsFunctionBlock(coreObject) ? ObjectType.FB : ObjectType.FC)
                     : m_Helper.IsUdt(coreObject) ? ObjectType.Udt
                     : m_Helper.IsTagTable(coreObject) ? ObjectType.TagTable
                     : m_Helper.IsTechnologicalObject(coreObject) ? ObjectType.TO
