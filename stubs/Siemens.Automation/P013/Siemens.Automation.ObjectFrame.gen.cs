@@ -41,7 +41,7 @@ namespace Siemens.Automation.ObjectFrame
 
     public partial interface ICoreAttributes
     {
-        dynamic Subtype { get; set; }
+        string Subtype { get; set; }
         bool IsDeleting { get; set; }
         bool IsDeleted { get; set; }
         object DerivedFrom { get; set; }
