@@ -1,0 +1,110 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
+
+namespace Start
+{
+    /// <summary>014: code-level compare of two data blocks / two user data types (their declared members).</summary>
+    public static class Part014Diff
+    {
+        private const string InterfaceComparer = "BlockInterface.InterfaceComparer";
+
+        /// <summary>
+        /// A data block or user data type as its editor saves it as text: a first line "&lt;block class&gt; &lt;number&gt; &lt;language&gt;
+        /// &lt;modified&gt;" (the modification of its declarations as well), then declaration lines "[RETAIN] name : type [:= initial value];".
+        /// </summary>
+        public static StandInCodeBlock DeclarationBlock(string text, ICoreObject plc, IFeedbackContext feedback)
+        {
+            string[] lines = text.Replace("\r", "").Split('\n');
+            StandInCodeBlock block = StandInCodeBlock.FromText(lines[0], plc);
+            block.TimeStamps.InterfaceModified = block.TimeStamps.CodeModified;
+            block.TimeStamps.Modified = block.TimeStamps.CodeModified;
+            block.FeedbackContext = feedback;
+            var declarations = new StandInBlockDeclarations();
+            declarations.Members.AddRange(lines.Skip(1).Select(StandInInterfaceMember.Parse).Where(member => member != null));
+            block.BlockInterface = declarations;
+            return block;
+        }
+
+        /// <summary>A project working context that offers the block interface comparer.</summary>
+        private static WorkingContext Project(out ICoreObject plc, out IFeedbackContext feedback)
+        {
+            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Offline, "Project");
+            workingContext.RegisterDlc(InterfaceComparer, () => new StandInInterfaceCompare(), DlcMode.Singleton,
+                typeof(Siemens.Welrator.Lang.PLInternal.BlockInterface.IInterfaceCompare));
+            plc = Part014.Project("en-US");
+            feedback = new StandInFeedbackService().DefaultContext;
+            return workingContext;
+        }
+
+        /// <summary>Compares two data blocks through 014's data block comparer: headers, then visible header and members as edit scripts.</summary>
+        public static List<string> DataDiff(string sourceText, string targetText, params string[] options)
+        {
+            ICoreObject plc;
+            IFeedbackContext feedback;
+            WorkingContext workingContext = Project(out plc, out feedback);
+            IBlockComparer comparer = new S7DataBlockComparer();
+            ((IDlc)comparer).Attach(workingContext);
+            bool equal = comparer.CompareBlocks(new StandInElementFactory(DeclarationBlock(sourceText, plc, feedback)),
+                new StandInElementFactory(DeclarationBlock(targetText, plc, feedback)), Options(options));
+            return Lines(equal, comparer.CompareVisibleHeader(feedback).Concat(comparer.CompareInterfaces()));
+        }
+
+        /// <summary>Compares two user data types through 014's user data type comparer (retain settings are not compared).</summary>
+        public static List<string> UserDataTypeDiff(string sourceText, string targetText, params string[] options)
+        {
+            ICoreObject plc;
+            IFeedbackContext feedback;
+            WorkingContext workingContext = Project(out plc, out feedback);
+            IUserDataTypeComparer comparer = new S7UserDataTypeComparer();
+            ((IDlc)comparer).Attach(workingContext);
+            bool equal = comparer.CompareBlocks(new StandInUserDataType(DeclarationBlock(sourceText, plc, feedback)) { FeedbackContext = feedback },
+                new StandInUserDataType(DeclarationBlock(targetText, plc, feedback)) { FeedbackContext = feedback }, Options(options));
+            return Lines(equal, comparer.CompareVisibleHeader().Concat(comparer.CompareInterfaces()));
+        }
+
+        private static NameObjectCollection Options(string[] options)
+        {
+            if (options.Length == 0)
+                return null;
+            var comparison = new NameObjectCollection();
+            foreach (var option in options)
+                comparison.Add(option, true);
+            return comparison;
+        }
+
+        private static List<string> Lines(bool equal, IEnumerable<IEditScript> scripts)
+        {
+            var lines = new List<string> { "equal: " + equal };
+            foreach (EditScript script in scripts)
+                lines.Add(script.Reason + " source " + (script.SourceObject ?? "-") + " target " + (script.TargetObject ?? "-")
+                    + ": " + (script.Description == null ? "" : script.Description.Text));
+            return lines;
+        }
+
+        public static void Register()
+        {
+            Program.Add("p014-datadiff", "<source data block file> <target data block file> [comparison option...]",
+                "014: code-level compare of two data blocks (first line <class> <number> <language> <modified>, then declarations "
+                + "[RETAIN] name : type [:= value];): members matched by name, changes as edit scripts", a =>
+            {
+                foreach (var line in DataDiff(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-udtdiff", "<source user data type file> <target user data type file> [comparison option...]",
+                "014: code-level compare of two user data types (files as for p014-datadiff): members matched by name, changes as edit scripts", a =>
+            {
+                foreach (var line in UserDataTypeDiff(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+        }
+    }
+}
