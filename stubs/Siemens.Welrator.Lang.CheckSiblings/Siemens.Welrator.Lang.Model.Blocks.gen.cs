@@ -181,7 +181,7 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         /// <summary>The core object of a selected item (an item of the project tree, or the core object itself).</summary>
         public static global::Siemens.Automation.ObjectFrame.ICoreObject GetSelectedCoreObject(this object self) { var item = self as global::Siemens.Automation.Basics.StandInSelectionItem; return item != null ? item.GetSelectedCoreObject() : self as global::Siemens.Automation.ObjectFrame.ICoreObject; }
         public static void AddRange(this global::System.Collections.Generic.IList<global::Siemens.Automation.ObjectFrame.ICoreObject> self, global::Siemens.Automation.ObjectFrame.ICoreObject[] arg0) { foreach (var item in arg0) self.Add(item); }
-        public static bool IsEmpty(this string self) { throw new System.NotImplementedException(); }
+        public static bool IsEmpty(this string self) { return string.IsNullOrEmpty(self); }
         public static void Clear(this object self) { throw new System.NotImplementedException(); }
     }
 

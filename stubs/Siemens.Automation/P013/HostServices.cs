@@ -15,7 +15,7 @@ namespace Siemens.Automation.Basics
         public NameObjectCollection Arguments { get; set; } = new NameObjectCollection();
         public object ContextObject { get; set; }
         public dynamic CommandObjects { get; set; }
-        public dynamic CommandID { get; set; }
+        public string CommandID { get; set; }
         public dynamic CommandResult { get; set; }
     }
 

@@ -107,6 +107,9 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>The root object of the environment the object lives in; none for the root itself.</summary>
         public ICoreObject Environment { get { return m_Object.GetParent() == null ? null : ((StandInCoreObject)StandInProxy.TargetOf(m_Object)).GetEnvironment(); } }
 
+        /// <summary>The controller target the object belongs to (none for objects outside a controller).</summary>
+        public ICoreObject Target { get { return m_Object.GetTarget(); } }
+
         public object Subtype { get; set; } = string.Empty;
         public object Comment { get; set; } = new CoreTextAttribute();
         public object Protection { get; set; } = Siemens.Automation.ObjectFrame.Extensions.ProtectionMode.None;

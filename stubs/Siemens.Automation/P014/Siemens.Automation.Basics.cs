@@ -52,7 +52,7 @@ namespace Siemens.Automation.Basics
     public partial interface ICommand
     {
         dynamic CommandObjects { get; set; }
-        dynamic CommandID { get; set; }
+        string CommandID { get; set; }
         dynamic CommandResult { get; set; }
     }
 
