@@ -4,6 +4,8 @@ using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
 
@@ -68,6 +70,38 @@ namespace Start
             return Lines(equal, comparer.CompareVisibleHeader().Concat(comparer.CompareInterfaces()));
         }
 
+        /// <summary>
+        /// Compares two tag tables of the project through 014's compare manager (loaded into the project's working context as the
+        /// host does): the result per compared property (by the fingerprints of the tables' content, constants and comments).
+        /// </summary>
+        public static List<string> TagTableCompare(string leftText, string rightText)
+        {
+            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Offline, "Project");
+            IDlc coreContextDlc = StandInCoreContext.CreateDlc();
+            coreContextDlc.Attach(workingContext);
+            var coreContext = (ICoreContext)coreContextDlc;
+            workingContext.AddCommonService<ICorePersistence>(StandInProjectStore.Create(coreContext, workingContext));
+            var onlineService = new StandInSplOnlineService();
+            workingContext.AddCommonService<ISplOnlineService>(onlineService);
+            workingContext.AddCommonService<ITargetInfoCache>(new StandInTargetInfoCache());
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.Adapters.OfferedServices.SplOnlineServiceProvider", () => onlineService, DlcMode.Singleton);
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory", () => new Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory(),
+                DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Compare.DOL.ISplCompareExtensionHookFactory));
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager", () => new IECPLCompareManager(),
+                DlcMode.Singleton, typeof(IIECPLCompareManager));
+            StandInCoreAttributes.Register();
+            Siemens.Welrator.Lang.Model.StandInModelTypes.Declare();
+            StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+
+            var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
+            IIECPLCompareResult result = manager.Compare(StandInTagTable.FromText(leftText, plc).CoreObject, StandInTagTable.FromText(rightText, plc).CoreObject);
+            var lines = new List<string> { "scenario: " + result.Scenario, "equal: " + ((IECPLCompareResult)result).IsEqual };
+            foreach (var property in result.Results)
+                lines.Add(property.Key + ": " + (property.Value ? "equal" : "different"));
+            return lines;
+        }
+
         private static NameObjectCollection Options(string[] options)
         {
             if (options.Length == 0)
@@ -89,6 +123,15 @@ namespace Start
 
         public static void Register()
         {
+            Program.Add("p014-tagtablecompare", "<left tag table file> <right tag table file>",
+                "014: compare two tag tables of the project (first line the table name, then tags name : type %address [// comment] "
+                + "and constants name : type := value [// comment]): the result per compared property", a =>
+            {
+                foreach (var line in TagTableCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
             Program.Add("p014-datadiff", "<source data block file> <target data block file> [comparison option...]",
                 "014: code-level compare of two data blocks (first line <class> <number> <language> <modified>, then declarations "
                 + "[RETAIN] name : type [:= value];): members matched by name, changes as edit scripts", a =>
