@@ -8,8 +8,10 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Utilities
 
     public partial class IdentManagerUtilities
     {
-        public static bool CanHostIdentManager(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, bool arg1) { throw new System.NotImplementedException(); }
-        public static bool IsBlock(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { throw new System.NotImplementedException(); }
+        /// <summary>Whether an object holds its own ident manager: blocks do; with <paramref name="excludeVirtualTypes"/> not their type references.</summary>
+        public static bool CanHostIdentManager(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject, bool excludeVirtualTypes) { return IsBlock(coreObject) && !(excludeVirtualTypes && coreObject.IsTRef); }
+        /// <summary>Whether an object is a code block or a data block.</summary>
+        public static bool IsBlock(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { return coreObject.IsTypeOf(typeof(global::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData)) || coreObject.IsTypeOf(typeof(global::Siemens.Welrator.Lang.Model.Blocks.DataBlockData)); }
         public static global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager GetIdentManagerFor(global::Siemens.Automation.ObjectFrame.ICoreObject coreObj) { throw new System.NotImplementedException(); }
     }
 

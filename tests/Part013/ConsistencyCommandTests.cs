@@ -42,11 +42,15 @@ namespace Tests.Part013
 
             ICheckConsistencyInfo root = ((CheckAndRepairResult)project.Execute("IECPL.Consistency.IECPLCheckConsistency", "Main", "Tags").CommandResult.ReturnValue).RootMessage;
 
-            var components = root.ChildMessages.Select(run => run.ChildMessages[0]).ToDictionary(o => o.Message.Split(' ').Last(), o => o.ChildMessages.Select(c => c.Message).ToList());
+            var checks = root.ChildMessages.Select(run => run.ChildMessages[0]).ToDictionary(o => o.Message.Split(' ').Last(), o => o.ChildMessages);
+            var components = checks.ToDictionary(o => o.Key, o => o.Value.Select(c => c.Message).ToList());
             Assert.Contains("Model Checks", components["Main"]);
-            Assert.Contains("Model Checks", components["Tags"]);
-            Assert.Contains("STL Check Version in XML (C0022:CP:0033)", components["Main"]);
+            Assert.Equal("No inconsistencies found", checks["Tags"].Single(c => c.Message == "Model Checks").ChildMessages.Single().Message);
+            Assert.Contains("STL Check and Repair XRef Details (C0022:CP:0102)", components["Main"]);
+            Assert.DoesNotContain("STL Check Version in XML (C0022:CP:0033)", components["Main"]);
             Assert.DoesNotContain(components["Tags"], c => c.StartsWith("STL", StringComparison.Ordinal));
+            Assert.Contains("IdentManager", components["Main"]);
+            Assert.DoesNotContain("IdentManager", components["Tags"]);
         }
 
         [Fact]
