@@ -341,12 +341,13 @@ namespace Start
             ((StandInRootObjects)Persistence.RootObjects).Add("Project", project);
             ((StandInCoreObject)StandInProxy.TargetOf(project)).RootName = "Project";
             ICoreObject plc = Add(ControllerTargetData.TypeId, project, "PLC_1");
+            plc.SetExpandoAttribute(siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.PlcFamilyAttribute, "S71500");
             ICoreObject blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
             ICoreObject tags = Add(FolderTypeId, plc, "PLC tags", "ControllerTagsFolder");
             foreach (ICoreObject block in new[] { Add(CodeBlockData.TypeId, blocks, "Main"), Add(CodeBlockData.TypeId, blocks, "FB1"), Add(DataBlockData.TypeId, blocks, "DB1") })
             {
                 string name = block.GetName();
-                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = s_CreateCodeBlock.Invoke(null, new object[] { new StandInBlockLogic(name, name == "Main" ? "OB" : name.Substring(0, 2), 1), new[] { s_BlockInterface } });
+                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = s_CreateCodeBlock.Invoke(null, new object[] { new StandInBlockLogic(name, name == "Main" ? "OB" : name.Substring(0, 2), 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(plc) }, new[] { s_BlockInterface } });
                 blocks.AddLink(FolderData.AggregatedElements, block);
                 plc.AddLink(TargetData.InverseTarget, block);
             }

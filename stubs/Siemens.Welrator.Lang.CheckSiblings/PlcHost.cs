@@ -73,6 +73,26 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         }
     }
 
+    /// <summary>The PLC a block belongs to, as its block logic sees it: its controller target and whether the target's family is one
+    /// of the Plus (S7-1200/1500) or of the classic (S7-300/400) PLCs.</summary>
+    public sealed class StandInPlcInfo
+    {
+        public StandInPlcInfo(ICoreObject controllerTarget) { ControllerTarget = controllerTarget; }
+
+        public ICoreObject ControllerTarget { get; private set; }
+        public bool IsPlusPLC { get { return Family != null && Family != PlcFamily.S7300 && Family != PlcFamily.S7400; } }
+        public bool IsClassicPLC { get { return Family == PlcFamily.S7300 || Family == PlcFamily.S7400; } }
+
+        private PlcFamily? Family
+        {
+            get
+            {
+                string family = ControllerTarget.GetExpandoAttribute<string>(StandInTargetInfo.PlcFamilyAttribute);
+                return family == null ? (PlcFamily?)null : EnumConverter.Parse<PlcFamily>(family);
+            }
+        }
+    }
+
     /// <summary>The block logic utilities' scope checks; the stand-in host holds offline projects only.</summary>
     public sealed class StandInIecplUtilities
     {

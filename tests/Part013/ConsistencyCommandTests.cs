@@ -50,6 +50,7 @@ namespace Tests.Part013
             Assert.DoesNotContain("STL Check Version in XML (C0022:CP:0033)", components["Main"]);
             Assert.DoesNotContain(components["Tags"], c => c.StartsWith("STL", StringComparison.Ordinal));
             Assert.Contains("IdentManager", components["Main"]);
+            Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "GlobalAccess Check (C0022:CP:0034)").Class);
             Assert.DoesNotContain("IdentManager", components["Tags"]);
         }
 

@@ -174,6 +174,8 @@ namespace Siemens.Automation.ObjectFrame.Private
         public object Name { get; set; }
         public int Number { get; set; }
         public bool IsKnowHowProtected { get; set; }
+        /// <summary>The PLC the block belongs to.</summary>
+        public object PLC { get; set; }
         /// <summary>Whether the protection is in force (no password has opened the block here).</summary>
         public bool IsKnowHowProtectionActive(bool forEdit) { return IsKnowHowProtected; }
         public object GetLanguageService(Type service) { return null; }
