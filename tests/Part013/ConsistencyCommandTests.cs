@@ -46,8 +46,7 @@ namespace Tests.Part013
             var components = checks.ToDictionary(o => o.Key, o => o.Value.Select(c => c.Message).ToList());
             Assert.Contains("Model Checks", components["Main"]);
             Assert.Equal("No inconsistencies found", checks["Tags"].Single(c => c.Message == "Model Checks").ChildMessages.Single().Message);
-            Assert.Contains("STL Check and Repair XRef Details (C0022:CP:0102)", components["Main"]);
-            Assert.DoesNotContain("STL Check Version in XML (C0022:CP:0033)", components["Main"]);
+            Assert.DoesNotContain(components["Main"], c => c.StartsWith("STL", StringComparison.Ordinal)); // no ident manager, no block source
             Assert.DoesNotContain(components["Tags"], c => c.StartsWith("STL", StringComparison.Ordinal));
             Assert.Contains("IdentManager", components["Main"]);
             Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "GlobalAccess Check (C0022:CP:0034)").Class);

@@ -164,6 +164,14 @@ namespace Siemens.Automation.ObjectFrame.Private
         public object GetBusinessLogicBlock() { return BusinessLogicBlock; }
     }
 
+    /// <summary>The compile units (networks) of a block, with the block they belong to.</summary>
+    public sealed partial class StandInCompileUnits : List<object>
+    {
+        public StandInCompileUnits(object parent) { Parent = parent; }
+
+        public object Parent { get; private set; }
+    }
+
     /// <summary>The business logic of a block in the project: its name and number, whether it is know-how protected, its
     /// language services (none).</summary>
     public sealed partial class StandInBlockLogic
@@ -176,6 +184,11 @@ namespace Siemens.Automation.ObjectFrame.Private
         public bool IsKnowHowProtected { get; set; }
         /// <summary>The PLC the block belongs to.</summary>
         public object PLC { get; set; }
+        /// <summary>The block's ident manager (none in the stand-in store).</summary>
+        public object IdentManager { get; set; }
+        private StandInCompileUnits m_CompileUnits;
+        /// <summary>The block's compile units (networks); the stand-in blocks have none.</summary>
+        public StandInCompileUnits CompileUnits { get { return m_CompileUnits ?? (m_CompileUnits = new StandInCompileUnits(this)); } }
         /// <summary>Whether the protection is in force (no password has opened the block here).</summary>
         public bool IsKnowHowProtectionActive(bool forEdit) { return IsKnowHowProtected; }
         public object GetLanguageService(Type service) { return null; }
