@@ -401,8 +401,61 @@ namespace Start
             return adapter == null ? "-" : Convert.ToString(adapter.PropertyValue, CultureInfo.InvariantCulture);
         }
 
+        /// <summary>
+        /// Quick compare as the host runs it, through its command processor: "select left object" on the first block, then "compare
+        /// to left selection" on the second; the selection command target hands the pair to the detailed compare starter, which
+        /// opens the block compare editor on both. Each command with its result, then the editors opened.
+        /// </summary>
+        public static List<string> QuickCompare(string leftText, string rightText)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            var left = StandInCodeBlock.FromText(leftText, plc);
+            var right = StandInCodeBlock.FromText(rightText, plc);
+            var processor = new CommandProcessor(workingContext);
+            workingContext.AddCommonService<ICommandProcessor>(processor);
+            workingContext.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", () => processor, DlcMode.Singleton, typeof(ICommandProcessor));
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare.CompareObjectPairManagerDlc",
+                () => new Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare.CompareObjectPairManagerDlc(), DlcMode.Singleton,
+                typeof(Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare.IQuickComparePairManagerFactory));
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Infrastructure.EntityNames", () => new Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.StandInEntityNames(),
+                DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.Legacy.ICoreObjectValidator),
+                typeof(Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.IEntityNameProviderFactory));
+            IDlc selection = new Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare.SelectionCommandTargetDlc();
+            IDlc starter = new Siemens.Welrator.Lang.Compare.UI.DetailedCompare.DetailedCompareStarter();
+            foreach (IDlc dlc in new[] { selection, starter })
+            {
+                dlc.Attach(workingContext);
+                dlc.PostAttach();
+                processor.AddTarget((ICommandTarget)dlc);
+            }
+            var editors = new StandInCompareEditors();
+            processor.AddTarget(editors);
+
+            var lines = new List<string>();
+            foreach (var step in new[] { Tuple.Create("IECPL.BlockLogic.QuickCompare.SelectLeftObject", (ICoreObject)left.CoreObject),
+                Tuple.Create("IECPL.BlockLogic.QuickCompare.CompareToLeftSelection", (ICoreObject)right.CoreObject) })
+            {
+                ICommand command = processor.Execute(processor.CreateCommand(step.Item1, new List<object> { step.Item2 }));
+                lines.Add(step.Item1 + " " + step.Item2.GetName() + ": " + ((CommandResult)command.CommandResult).ReturnCode);
+            }
+            lines.AddRange(editors.Opened);
+            return lines;
+        }
+
         static void Register()
         {
+            Program.Add("p014-quickcompare", "<left block file> <right block file>",
+                "014: quick compare of two blocks of the project through the host's command processor (select left, compare to left selection): command results and the compare editor opened", a =>
+            {
+                foreach (var line in QuickCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
             Program.Add("p014-detailedview", "<Block|TagTable|Plc|OOPClass|Unit|Document>",
                 "014: one embedded detailed compare view description as the parser reads it, and the criteria the view provider offers", a =>
             {

@@ -164,11 +164,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public DetailedCompareEnabledStateChecker() { }
     }
 
-    public partial class DetailedCompareHelper
-    {
-        public static dynamic Instance { get; set; }
-    }
-
     public partial class DetailedViewHelper
     {
         public static dynamic AreFeaturesSupported(params object[] args) => null;

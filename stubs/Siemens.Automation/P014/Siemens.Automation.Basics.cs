@@ -110,9 +110,10 @@ namespace Siemens.Automation.Basics
     public partial class NameObjectCollection
     {
         public dynamic Keys { get; set; }
-        public dynamic AllValues { get; set; }
+        /// <summary>The values in the order they were added (also those added by Add).</summary>
+        public dynamic AllValues { get { return System.Linq.Enumerable.ToArray(Values); } set { } }
         public NameObjectCollection(params object[] args) { }
         public NameObjectCollection() { }
-        public bool Contains(params object[] args) => false;
+        public bool Contains(string name) => name != null && ContainsKey(name);
     }
 }

@@ -1,0 +1,21 @@
+using Xunit;
+
+namespace Tests.Part014
+{
+    /// <summary>Quick compare through the host's command processor: the selection command target and the detailed compare starter.</summary>
+    public class StarterTests
+    {
+        [Fact]
+        public void CompareToLeftSelectionOpensTheBlockCompareEditorOnBothBlocks()
+        {
+            var lines = Start.Part014.QuickCompare("FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 2 SCL 2024-05-02T10:00:00\nNETWORK\n#a := 1;\n");
+
+            Assert.Equal(new[]
+            {
+                "IECPL.BlockLogic.QuickCompare.SelectLeftObject FC 1: Ok",
+                "IECPL.BlockLogic.QuickCompare.CompareToLeftSelection FC 2: Succeeded",
+                "IECPL.BlockEditorFrame.Compare: FC 1 | FC 2",
+            }, lines);
+        }
+    }
+}
