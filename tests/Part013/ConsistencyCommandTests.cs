@@ -48,7 +48,7 @@ namespace Tests.Part013
             Assert.Equal("No inconsistencies found", checks["Tags"].Single(c => c.Message == "Model Checks").ChildMessages.Single().Message);
             Assert.DoesNotContain(components["Main"], c => c.StartsWith("STL", StringComparison.Ordinal)); // no ident manager, no block source
             Assert.DoesNotContain(components["Tags"], c => c.StartsWith("STL", StringComparison.Ordinal));
-            Assert.Contains("IdentManager", components["Main"]);
+            Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "IdentManager").Class);
             Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "GlobalAccess Check (C0022:CP:0034)").Class);
             Assert.DoesNotContain("IdentManager", components["Tags"]);
         }

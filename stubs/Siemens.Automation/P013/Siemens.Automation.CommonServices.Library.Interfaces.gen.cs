@@ -3,10 +3,18 @@ namespace Siemens.Automation.CommonServices.Library.Interfaces
 {
     public partial class Logger
     {
-        public void LogException(string message) { throw new System.NotImplementedException(); }
+        private object m_MessageProvider;
+        private object m_Logger;
+
+        /// <summary>Whether the checks that log here repair what they find.</summary>
+        public bool Repair { get; private set; }
+
+        /// <summary>Logs the message of an exception that stopped a check as an error of the check.</summary>
+        public void LogException(string message) { ((dynamic)m_Logger).LogException(message); }
         public void LogInvalidConnectionState(string failedConnectionPortName) { throw new System.NotImplementedException(); }
-        public Logger(object s_ComponentShortId, object logger, bool repair) { }
-        public void SetLogger(object logger, bool repair) { throw new System.NotImplementedException(); }
+        public Logger(object messageProvider, object logger, bool repair) { m_MessageProvider = messageProvider; SetLogger(logger, repair); }
+        /// <summary>The checks log to another run's logger.</summary>
+        public void SetLogger(object logger, bool repair) { m_Logger = logger; Repair = repair; }
     }
 
 }
