@@ -432,7 +432,7 @@ namespace Start
                 dlc.PostAttach();
                 processor.AddTarget((ICommandTarget)dlc);
             }
-            var editors = new StandInCompareEditors();
+            var editors = new StandInHostCommands("IECPL.BlockEditorFrame.Compare", "Compare.StartOfflineTagDetail", "Compare.StartOnlineTagDetail");
             processor.AddTarget(editors);
 
             var lines = new List<string>();
@@ -442,7 +442,7 @@ namespace Start
                 ICommand command = processor.Execute(processor.CreateCommand(step.Item1, new List<object> { step.Item2 }));
                 lines.Add(step.Item1 + " " + step.Item2.GetName() + ": " + ((CommandResult)command.CommandResult).ReturnCode);
             }
-            lines.AddRange(editors.Opened);
+            lines.AddRange(editors.Executed);
             return lines;
         }
 

@@ -103,7 +103,8 @@ namespace Siemens.Welrator.PlcLanguages.Online
 
     public partial class CoreExtensions
     {
-        public static T GetCommonService<T>(params object[] args) => default;
+        /// <summary>A common service of the working context an object lives in.</summary>
+        public static T GetCommonService<T>(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) => coreObject.GetCommonService<T>();
         public static T GetService<T>(params object[] args) => default;
         public static T TryLoadDlc<T>(params object[] args) => default;
     }

@@ -13,7 +13,7 @@ namespace Tests.Part014
             Assert.Equal(new[]
             {
                 "IECPL.BlockLogic.QuickCompare.SelectLeftObject FC 1: Ok",
-                "IECPL.BlockLogic.QuickCompare.CompareToLeftSelection FC 2: Succeeded",
+                "IECPL.BlockLogic.QuickCompare.CompareToLeftSelection FC 2: Ok",
                 "IECPL.BlockEditorFrame.Compare: FC 1 | FC 2",
             }, lines);
         }

@@ -6,7 +6,7 @@ namespace Siemens.Welrator.Lang.Model
 {
     public static class StandInModelTypes
     {
-        /// <summary>Declares the folder, offline and online block types to the object store.</summary>
+        /// <summary>Declares the folder, offline and online block and PLC types to the object store.</summary>
         public static void Declare()
         {
             Siemens.Automation.DomainModel.FolderData.FullName = typeof(Siemens.Automation.DomainModel.FolderData).FullName;
@@ -16,6 +16,9 @@ namespace Siemens.Welrator.Lang.Model
             StandInCoreContext.DeclareType(HwConfiguration.Online.Model.OnlineCodeBlockData.TypeId, typeof(HwConfiguration.Online.Model.OnlineCodeBlockData),
                 typeof(Types.DOLExternal.OnlineObjectData));
             StandInCoreContext.DeclareType(HwConfiguration.Online.Model.OnlineDataBlockData.TypeId, typeof(HwConfiguration.Online.Model.OnlineDataBlockData),
+                typeof(Types.DOLExternal.OnlineObjectData));
+            StandInCoreContext.DeclareType(HwConfiguration.Online.Model.S7ControllerTargetData.TypeId, typeof(HwConfiguration.Online.Model.S7ControllerTargetData));
+            StandInCoreContext.DeclareType(HwConfiguration.Online.Model.S7ControllerOnlineTargetData.TypeId, typeof(HwConfiguration.Online.Model.S7ControllerOnlineTargetData),
                 typeof(Types.DOLExternal.OnlineObjectData));
         }
     }

@@ -1,4 +1,4 @@
-// Stand-in (part 014): the host's compare editors, opened by command; each opened editor is kept as its command id and the names of its two sides.
+// Stand-in (part 014): host commands the compare hands on (its compare editors, download and upload); each run is kept as its command id and the names of its objects.
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,19 +7,21 @@ using Siemens.Automation.ObjectFrame;
 
 namespace Siemens.Automation.CommonServices
 {
-    public sealed partial class StandInCompareEditors : ICommandTarget
+    public sealed partial class StandInHostCommands : ICommandTarget
     {
-        private static readonly string[] s_CommandIds = { "IECPL.BlockEditorFrame.Compare", "Compare.StartOfflineTagDetail", "Compare.StartOnlineTagDetail" };
+        private readonly string[] m_CommandIds;
 
-        /// <summary>The editors opened: command id, then the names of the left and the right object.</summary>
-        public List<string> Opened { get; } = new List<string>();
+        public StandInHostCommands(params string[] commandIds) { m_CommandIds = commandIds; }
 
-        public bool IsResponsible(ICommand command) { return s_CommandIds.Contains(command.CommandID); }
+        /// <summary>The commands run: command id, then the names of its objects.</summary>
+        public List<string> Executed { get; } = new List<string>();
+
+        public bool IsResponsible(ICommand command) { return m_CommandIds.Contains(command.CommandID); }
         public CommandResult Execute(ICommand command)
         {
-            IEnumerable sides = command.CommandObjects as IEnumerable ?? new object[0];
-            Opened.Add(command.CommandID + ": " + string.Join(" | ", sides.Cast<object>().Select(o => o is ICoreObject co ? co.GetName() : o?.ToString())));
-            return new CommandResult(CommandReturnCodes.Succeeded);
+            IEnumerable objects = command.CommandObjects as IEnumerable ?? new object[0];
+            Executed.Add(command.CommandID + ": " + string.Join(" | ", objects.Cast<object>().Select(o => o is ICoreObject co ? co.GetName() : o?.ToString())));
+            return new CommandResult(CommandReturnCodes.Ok);
         }
         public bool UpdateCommandUI(ICommand command, ICommandUIUpdate updateUI) { updateUI.Enabled = true; return true; }
         public TargetUndoBehavior GetUndoBehavior(ICommand command) { return TargetUndoBehavior.None; }
