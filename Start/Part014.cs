@@ -446,8 +446,48 @@ namespace Start
             return lines;
         }
 
+        /// <summary>
+        /// Sync of a compare result as the compare editor runs it through the host's command processor: the project block paired
+        /// with its counterpart on the PLC device, left to right (download) or right to left (upload). The sync command's result,
+        /// then the host's load commands it ran.
+        /// </summary>
+        public static List<string> Sync(string leftText, string rightText, bool leftToRight)
+        {
+            StandInCodeBlock left, right;
+            WorkingContext workingContext = OnlineProject(leftText, rightText, "16.0.0", "16.0.0", out left, out right);
+            var processor = new CommandProcessor(workingContext);
+            workingContext.AddCommonService<ICommandProcessor>(processor);
+            workingContext.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", () => processor, DlcMode.Singleton, typeof(ICommandProcessor));
+            StandInCoreObject.DlcLocaterOf = o => new Siemens.Welrator.Lang.Toolbox.DlcLocater(o.GetWorkingContext());
+            var sync = (IDlc)Activator.CreateInstance(typeof(LeftRightSync), true);
+            sync.Attach(workingContext);
+            sync.PostAttach();
+            processor.AddTarget((ICommandTarget)sync);
+            var load = new StandInHostCommands("Application.DownloadEx", "Application.Upload");
+            processor.AddTarget(load);
+
+            ICoreObject leftBlock = left.CoreObject, rightBlock = right.CoreObject;
+            var arguments = new NameObjectCollection();
+            arguments["LeftRoot"] = leftBlock.GetParent();
+            arguments["RightRoot"] = rightBlock.GetParent();
+            arguments["Selection"] = new List<Pair<Siemens.Automation.Basics.Browsing.IBrowsable, Siemens.Automation.Basics.Browsing.IBrowsable>> { new Pair<Siemens.Automation.Basics.Browsing.IBrowsable, Siemens.Automation.Basics.Browsing.IBrowsable>(leftBlock, rightBlock) };
+            string commandId = leftToRight ? LeftRightSync.LeftToRight : LeftRightSync.RightToLeft;
+            ICommand command = processor.Execute(processor.CreateCommand(commandId, new List<object> { leftBlock, rightBlock }, arguments));
+            var lines = new List<string> { commandId + " " + leftBlock.GetName() + ": " + ((CommandResult)command.CommandResult).ReturnCode };
+            lines.AddRange(load.Executed);
+            return lines;
+        }
+
         static void Register()
         {
+            Program.Add("p014-sync", "<left block file> <right block file> <left|right>",
+                "014: sync of a compare result through the host's command processor: the project block (left) and its counterpart on the PLC device (right), synced to the named side (right: download, left: upload); command result and the load commands run", a =>
+            {
+                foreach (var line in Sync(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a[2] == "right"))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
             Program.Add("p014-quickcompare", "<left block file> <right block file>",
                 "014: quick compare of two blocks of the project through the host's command processor (select left, compare to left selection): command results and the compare editor opened", a =>
             {

@@ -13,7 +13,14 @@ namespace Siemens.Automation.DomainServices.ProgUnit
 
     public partial class UnitUtilities
     {
-        public static dynamic GetContainingProgramUnit(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { throw new System.NotImplementedException(); }
+        /// <summary>The nearest parent that is a software unit (carries the unit's business logic), or null outside any unit.</summary>
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetContainingProgramUnit(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject)
+        {
+            for (var parent = coreObject?.GetParent(); parent != null; parent = parent.GetParent())
+                if (parent.GetLogicObject<ISplSwUnit>() != null)
+                    return parent;
+            return null;
+        }
     }
 
 }

@@ -85,6 +85,8 @@ namespace Siemens.Welrator.Lang.Toolbox
         public T GetCommonService<T>() { return m_WorkingContext.GetCommonService<T>(); }
 
         public T LoadDlc<T>(string id) { return (T)(object)m_WorkingContext.DlcManager.Load(id); }
+
+        public T TryLoadDlc<T>(string id) { return m_WorkingContext.DlcManager.Load(id) is T dlc ? dlc : default(T); }
     }
 }
 
