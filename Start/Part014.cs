@@ -76,7 +76,7 @@ namespace Start
         }
 
         /// <summary>A project with the services 014 uses (online service, target infos, compare manager) and the model types declared.</summary>
-        private static WorkingContext NewProject(out ICoreContext coreContext, out StandInSplOnlineService onlineService, out StandInTargetInfoCache targetInfo)
+        internal static WorkingContext NewProject(out ICoreContext coreContext, out StandInSplOnlineService onlineService, out StandInTargetInfoCache targetInfo)
         {
             var workingContext = new WorkingContext(true, WorkingContextEnvironment.Offline, "Project");
             IDlc coreContextDlc = StandInCoreContext.CreateDlc();

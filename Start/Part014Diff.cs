@@ -76,21 +76,10 @@ namespace Start
         /// </summary>
         public static List<string> TagTableCompare(string leftText, string rightText)
         {
-            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Offline, "Project");
-            IDlc coreContextDlc = StandInCoreContext.CreateDlc();
-            coreContextDlc.Attach(workingContext);
-            var coreContext = (ICoreContext)coreContextDlc;
-            workingContext.AddCommonService<ICorePersistence>(StandInProjectStore.Create(coreContext, workingContext));
-            var onlineService = new StandInSplOnlineService();
-            workingContext.AddCommonService<ISplOnlineService>(onlineService);
-            workingContext.AddCommonService<ITargetInfoCache>(new StandInTargetInfoCache());
-            workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.Adapters.OfferedServices.SplOnlineServiceProvider", () => onlineService, DlcMode.Singleton);
-            workingContext.RegisterDlc("Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory", () => new Siemens.Welrator.Lang.Compare.DOL.SplCompareExtensionHookFactory(),
-                DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Compare.DOL.ISplCompareExtensionHookFactory));
-            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager", () => new IECPLCompareManager(),
-                DlcMode.Singleton, typeof(IIECPLCompareManager));
-            StandInCoreAttributes.Register();
-            Siemens.Welrator.Lang.Model.StandInModelTypes.Declare();
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
             StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
             ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
 
