@@ -139,13 +139,12 @@ namespace Start
                 var content = (LibraryContentService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService");
                 foreach (string[] element in a.Skip(3).Select(e => e.Split('=')))
                     content.FreezeLibAndElementVersion(plc, Guid.Parse(element[0]), Guid.Parse(element[1]), true);
-                Console.WriteLine(ExportLibraryVersions(context, plc));
-                var export = new System.IO.MemoryStream();
-                ((PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService")).ExportXml(export, plc);
+                byte[] export = ExportLibraryVersionBytes(context, plc);
+                Console.WriteLine(Text(export));
                 ICoreObject other;
                 WorkingContext target = CreateProject(a[0], out other);
                 ((PLCLibraryService)target.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService"))
-                    .ImportXmlForSysLibConvert(new System.IO.MemoryStream(export.ToArray()), other);
+                    .ImportXmlForSysLibConvert(new System.IO.MemoryStream(export), other);
                 Console.WriteLine("imported into a second PLC:");
                 Console.WriteLine(ExportLibraryVersions(target, other));
                 return 0;
@@ -155,9 +154,20 @@ namespace Start
         /// <summary>The library versions of a PLC as the PLC library service exports them (signed XML).</summary>
         public static string ExportLibraryVersions(WorkingContext context, ICoreObject plc)
         {
+            return Text(ExportLibraryVersionBytes(context, plc));
+        }
+
+        /// <summary>The export as the file holds it (the signature covers these bytes).</summary>
+        public static byte[] ExportLibraryVersionBytes(WorkingContext context, ICoreObject plc)
+        {
             var export = new System.IO.MemoryStream();
             ((PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService")).ExportXml(export, plc);
-            return new System.IO.StreamReader(new System.IO.MemoryStream(export.ToArray()), System.Text.Encoding.UTF8).ReadToEnd();
+            return export.ToArray();
+        }
+
+        private static string Text(byte[] export)
+        {
+            return new System.IO.StreamReader(new System.IO.MemoryStream(export), System.Text.Encoding.UTF8).ReadToEnd();
         }
 
         static void RegisterInstructionProfiles()

@@ -40,15 +40,14 @@ namespace Tests.Part015
                 .StoreLibDisplayVersionForLibGuid(plc, Guid.Parse("0DE300C4-F8C2-44D8-9CD8-97CE98037571"), "V1.0", true);
             ((LibraryContentService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService"))
                 .FreezeLibAndElementVersion(plc, Guid.Parse("6b0c1b43-7c4c-4b0d-9a0e-2f3b1c9d0a11"), Guid.Parse("0b7d6f1e-3a52-4c0b-8e3f-1a2b3c4d5e61"), true);
-            var export = new System.IO.MemoryStream();
-            ((PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService")).ExportXml(export, plc);
+            byte[] export = Start.Part015.ExportLibraryVersionBytes(context, plc);
             var target = Start.Part015.CreateProject("S71500", out other);
             var service = (PLCLibraryService)target.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
 
-            byte[] altered = export.ToArray();
+            byte[] altered = (byte[])export.Clone();
             altered[altered.Length / 2] ^= 1;
             Assert.ThrowsAny<Exception>(() => service.ImportXmlForSysLibConvert(new System.IO.MemoryStream(altered), other));
-            service.ImportXmlForSysLibConvert(new System.IO.MemoryStream(export.ToArray()), other);
+            service.ImportXmlForSysLibConvert(new System.IO.MemoryStream(export), other);
             Assert.Equal(Start.Part015.ExportLibraryVersions(context, plc), Start.Part015.ExportLibraryVersions(target, other));
         }
     }
