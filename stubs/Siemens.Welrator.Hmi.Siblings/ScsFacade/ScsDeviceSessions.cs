@@ -115,56 +115,33 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
 
 namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiCeSmart
 {
-    public partial class HmiScsClientSession
+    public partial class HmiScsClientSession : Siemens.Welrator.Hmi.Transfer.ScsFacade.ScsClientSessionStandIn
     {
-        private readonly object m_ClientSession;
-
-        public HmiScsClientSession(object clientSession) { m_ClientSession = clientSession; }
-
-        public virtual bool IsLoggedIn() { return ScsDeviceStandIn.IsLoggedIn(m_ClientSession); }
-
-        public virtual bool Login(object messageHandler, object arg1) { return ScsDeviceStandIn.Login(m_ClientSession, messageHandler); }
-
-        public virtual bool AbortFullDownload(object messageHandler) { return true; }
-
-        public virtual void Dispose() { }
-
-        public virtual bool FullDownload(IEnumerable<KeyValuePair<string, string>> files, IMessageHandler messageHandler) { return ScsDeviceStandIn.Copy(m_ClientSession, files); }
-
-        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(m_ClientSession, deltaList.Item1); }
-
-        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { return ScsDeviceStandIn.StartRuntime(m_ClientSession, projectId); }
+        public HmiScsClientSession(object clientSession) : base(clientSession) { }
     }
 }
 
 namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiIL
 {
-    public partial class HmiScsUAClientSession
+    public partial class HmiScsUAClientSession : Siemens.Welrator.Hmi.Transfer.ScsFacade.ScsClientSessionStandIn
     {
-        private readonly object m_ClientSession;
-
-        public HmiScsUAClientSession(object clientSession) { m_ClientSession = clientSession; }
-
-        public virtual bool IsLoggedIn() { return ScsDeviceStandIn.IsLoggedIn(m_ClientSession); }
-
-        public virtual bool Login(object messageHandler, object arg1) { return ScsDeviceStandIn.Login(m_ClientSession, messageHandler); }
-
-        public virtual bool AbortFullDownload(object messageHandler) { return true; }
-
-        public virtual void Dispose() { }
-
-        public virtual bool FullDownload(IEnumerable<KeyValuePair<string, string>> files, IMessageHandler messageHandler) { return ScsDeviceStandIn.Copy(m_ClientSession, files); }
-
-        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(m_ClientSession, deltaList.Item1); }
-
-        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { return ScsDeviceStandIn.StartRuntime(m_ClientSession, projectId); }
+        public HmiScsUAClientSession(object clientSession) : base(clientSession) { }
     }
 
-    public partial class HmiScsUAGenericClientSession
+    public partial class HmiScsUAGenericClientSession : Siemens.Welrator.Hmi.Transfer.ScsFacade.ScsClientSessionStandIn
+    {
+        public HmiScsUAGenericClientSession(object clientSession, object secureBehaviour) : base(clientSession) { }
+    }
+}
+
+namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
+{
+    /// <summary>What the three session types of newer devices share: each call goes to the device behind the session.</summary>
+    public abstract class ScsClientSessionStandIn
     {
         private readonly object m_ClientSession;
 
-        public HmiScsUAGenericClientSession(object clientSession, object secureBehaviour) { m_ClientSession = clientSession; }
+        protected ScsClientSessionStandIn(object clientSession) { m_ClientSession = clientSession; }
 
         public virtual bool IsLoggedIn() { return ScsDeviceStandIn.IsLoggedIn(m_ClientSession); }
 
