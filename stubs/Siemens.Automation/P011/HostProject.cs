@@ -54,23 +54,6 @@ namespace Siemens.Automation.ObjectFrame.Private
     }
 }
 
-namespace Siemens.Automation.Basics
-{
-    public partial class CommandProcessor
-    {
-        public bool Attach(IWorkingContext workingContext) { return true; }
-        public void PostAttach() { }
-        public void PreDetach() { }
-        public void Detach() { }
-        public IDlc Clone(IWorkingContext workingContext) { return null; }
-        public PreDetachResults CanUnload { get { return PreDetachResults.Ok; } }
-        public string ClassName { get { return "Siemens.Automation.CommonServices.CommandProcessor"; } }
-
-        /// <summary>The command processor as the DLC manager hands it out.</summary>
-        public IDlc AsDlc() { return Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<IDlc>(this, typeof(ICommandProcessor)); }
-    }
-}
-
 namespace Siemens.Automation.CommonServices
 {
     /// <summary>One message the feedback service got: its category, id, how it was to be shown and how the user answered.</summary>

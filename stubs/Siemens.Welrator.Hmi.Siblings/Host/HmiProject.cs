@@ -159,7 +159,7 @@ namespace Siemens.Welrator.Hmi.Host
             IDlc coreContext = StandInCoreContext.CreateDlc();
             m_CoreContext = (StandInCoreContext)StandInProxy.TargetOf(coreContext);
             WorkingContext.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => coreContext, DlcMode.Singleton, typeof(ICoreContext));
-            WorkingContext.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", CommandProcessor.AsDlc, DlcMode.Singleton, typeof(ICommandProcessor));
+            WorkingContext.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", () => CommandProcessor, DlcMode.Singleton, typeof(ICommandProcessor));
             WorkingContext.RegisterDlc("Siemens.Automation.CommonServices.FeedbackService", Feedback.AsDlc, DlcMode.Singleton, typeof(IFeedbackService));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.Es2rtBrokerDlc", () => Compiler, DlcMode.Singleton, typeof(IAsyncCompile));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Es2rt.Frame.Broker.DeviceFolderPathsDlc", new DeviceFolders(this).Dlc<IDeviceFolderPaths>, DlcMode.Singleton, typeof(IDeviceFolderPaths));
