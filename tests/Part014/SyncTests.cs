@@ -5,13 +5,22 @@ namespace Tests.Part014
     /// <summary>Sync of a compare result (project block with its counterpart on the PLC device) through the host's command processor.</summary>
     public class SyncTests
     {
+        private const string Block = "FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n";
+
         [Fact]
         public void LeftToRightDownloadsTheProjectBlockAndRightToLeftUploadsTheDeviceBlock()
         {
-            const string block = "FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n";
+            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "Application.DownloadEx: FC 1" }, Start.Part014.Sync(Block, Block, true));
+            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "Application.Upload: FC 1" }, Start.Part014.Sync(Block, Block, false));
+        }
 
-            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "Application.DownloadEx: FC 1" }, Start.Part014.Sync(block, block, true));
-            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "Application.Upload: FC 1" }, Start.Part014.Sync(block, block, false));
+        [Fact]
+        public void ABlockOnOneSideIsLoadedToTheOtherSideOrDeletedFromItsOwn()
+        {
+            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "Application.DownloadEx: FC 1", "left: FC 1", "right: -" }, Start.Part014Sync.SyncOne(Block, null, true));
+            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "Application.Upload: FC 1", "left: -", "right: FC 1" }, Start.Part014Sync.SyncOne(null, Block, false));
+            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "IECPL.Prepare.CommonDelete: FC 1", "left: -", "right: -" }, Start.Part014Sync.SyncOne(Block, null, false));
+            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "Common.OnlineDelete: FC 1", "left: -", "right: -" }, Start.Part014Sync.SyncOne(null, Block, true));
         }
     }
 }

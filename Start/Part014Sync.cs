@@ -1,0 +1,107 @@
+using System;
+using System.Collections.Generic;
+using Siemens.Automation.Basics;
+using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.Compare.Core;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.HwConfiguration.Online.Model;
+using Siemens.Welrator.Lang.BlockLogic;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
+using Siemens.Welrator.PlcLanguages.Online;
+using Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare;
+
+namespace Start
+{
+    /// <summary>014: sync of compare results whose object stands on one side only (copied, loaded or deleted on the other).</summary>
+    public static class Part014Sync
+    {
+        /// <summary>
+        /// Sync of a compare result whose block stands only in the project (left) or only on the PLC device (right), through
+        /// the host's command processor: toward the other side it is downloaded or uploaded, toward its own side it is deleted.
+        /// The sync command's result, then the host's commands it ran.
+        /// </summary>
+        public static List<string> SyncOne(string leftText, string rightText, bool leftToRight)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject device = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            ICoreObject left = leftText == null ? null : (ICoreObject)StandInCodeBlock.FromText(leftText, plc).CoreObject;
+            ICoreObject right = null;
+            if (rightText != null)
+            {
+                var online = StandInCodeBlock.FromText(rightText, device, OnlineCodeBlockData.TypeId);
+                online.Online = true;
+                right = online.CoreObject;
+                right.GetCoreAttributes().Subtype = online.Blocktype.ToString();
+            }
+
+            return Run(workingContext, plc, device, left, right, leftToRight);
+        }
+
+        /// <summary>Runs a sync command on one selected pair as the compare editor does: roots and selection as its arguments.</summary>
+        private static List<string> Run(WorkingContext workingContext, ICoreObject leftRoot, ICoreObject rightRoot, ICoreObject left, ICoreObject right,
+            bool leftToRight)
+        {
+            var processor = new CommandProcessor(workingContext);
+            workingContext.AddCommonService<ICommandProcessor>(processor);
+            workingContext.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", () => processor, DlcMode.Singleton, typeof(ICommandProcessor));
+            StandInCoreObject.DlcLocaterOf = o => new Siemens.Welrator.Lang.Toolbox.DlcLocater(o.GetWorkingContext());
+            var sync = (IDlc)Activator.CreateInstance(typeof(LeftRightSync), true);
+            sync.Attach(workingContext);
+            sync.PostAttach();
+            processor.AddTarget((ICommandTarget)sync);
+            var load = new StandInHostCommands("Application.DownloadEx", "Application.Upload");
+            processor.AddTarget(load);
+            var delete = new StandInDeleteCommands();
+            processor.AddTarget(delete);
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare.DeleteBlocksService", () => new StandInDeleteBlocksService(),
+                DlcMode.Singleton, typeof(IDeleteBlocksCommandAccess));
+
+            var arguments = new NameObjectCollection();
+            arguments["LeftRoot"] = leftRoot;
+            arguments["RightRoot"] = rightRoot;
+            arguments["Selection"] = new List<Pair<IBrowsable, IBrowsable>> { new Pair<IBrowsable, IBrowsable>(left, right) };
+            string commandId = leftToRight ? LeftRightSync.LeftToRight : LeftRightSync.RightToLeft;
+            ICommand command = processor.Execute(processor.CreateCommand(commandId, new List<object> { left ?? right }, arguments));
+            var lines = new List<string> { commandId + " " + (left ?? right).GetName() + ": " + ((CommandResult)command.CommandResult).ReturnCode };
+            lines.AddRange(load.Executed);
+            lines.AddRange(delete.Executed);
+            lines.Add("left: " + Contents(leftRoot));
+            lines.Add("right: " + Contents(rightRoot));
+            return lines;
+        }
+
+        /// <summary>The names of the objects below a root (their own children in brackets), "-" for none.</summary>
+        private static string Contents(ICoreObject root)
+        {
+            var names = new List<string>();
+            foreach (ICoreObject child in root.GetChildren())
+                names.Add(child.GetChildren().Count == 0 ? child.GetName() : child.GetName() + " (" + Contents(child) + ")");
+            return names.Count == 0 ? "-" : string.Join(", ", names);
+        }
+
+        private static string ReadOrNone(string path)
+        {
+            return path == "-" ? null : System.IO.File.ReadAllText(path);
+        }
+
+        static void Register()
+        {
+            Program.Add("p014-sync-one", "<left block file|-> <right block file|-> <left|right>",
+                "014: sync of a compare result whose block stands only in the project (left) or only on the PLC device (right; - for the missing side), synced to the named side (to the other side: download or upload; to its own side: delete); command result and the host commands run", a =>
+            {
+                foreach (var line in SyncOne(ReadOrNone(a[0]), ReadOrNone(a[1]), a[2] == "right"))
+                    Console.WriteLine(line);
+                return 0;
+            });
+        }
+    }
+}
