@@ -94,7 +94,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     }
 
     /// <summary>The block logic utilities' scope checks; the stand-in host holds offline projects only.</summary>
-    public sealed class StandInIecplUtilities
+    public sealed partial class StandInIecplUtilities
     {
         public bool IsScopeNotOffline(ICoreObject scope) { return false; }
     }

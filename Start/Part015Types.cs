@@ -1,0 +1,90 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Notification;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.Lang.Model.Libraries;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
+
+namespace Start
+{
+    /// <summary>015: the active instruction profile of a project, as the instruction profile service follows the profiles.</summary>
+    public static class Part015Types
+    {
+        static void Register()
+        {
+            Program.Add("plclib-profilechange", "[Project|Library] [update] <create:<name>[:default]|default:<name>|clear:<name>|data:<name>|delete:<name>>...",
+                "015: instruction profiles change in a project (created, made or cleared default, profile data edited, deleted); the instruction profile service works out the active profile and tells the library content of each PLC", a =>
+            {
+                var args = a.ToList();
+                string scope = args.Count > 0 && (args[0] == "Project" || args[0] == "Library") ? Take(args) : "Project";
+                NotificationType type = args.Count > 0 && args[0] == "update" ? NotificationType.UpdateBl : NotificationType.ModelChange;
+                if (type == NotificationType.UpdateBl) Take(args);
+                ICoreObject plc;
+                WorkingContext context = Part015.CreateProject("S71500", scope, out plc);
+                var service = (IInstructionProfileService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.InstructionProfileService");
+                var content = (LibraryContentService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService");
+                content.ProjectProfileChangedEvent += (sender, e) => Console.WriteLine("  " + e.ControllerTarget.GetName() + ": profile changed (" + (e.DoNotification ? "do" : "update") + ")");
+                var profiles = new Dictionary<string, ICoreObject>();
+                foreach (string[] step in args.Select(s => s.Split(':')))
+                {
+                    Console.WriteLine(string.Join(":", step));
+                    ChangeProfile(context, plc, profiles, type, step);
+                    var active = (ICoreObject)service.ActiveProfile;
+                    Console.WriteLine("  active profile: " + (active == null ? "none" : active.GetName()));
+                }
+                return 0;
+            });
+        }
+
+        private static string Take(List<string> args)
+        {
+            string first = args[0];
+            args.RemoveAt(0);
+            return first;
+        }
+
+        /// <summary>Changes a profile as the user does and sends the store's notification to the listeners of instruction profiles.</summary>
+        public static void ChangeProfile(WorkingContext context, ICoreObject plc, IDictionary<string, ICoreObject> profiles, NotificationType type, params string[] step)
+        {
+            var notifications = Part015.Notifications(plc);
+            ICoreObject profile;
+            if (step[0] == "create")
+            {
+                profile = ((StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>())).CreateRootObject(InstructionProfileData.TypeId);
+                profile.SetName(step[1]);
+                Attributes(profile).Default = step.Length > 2 && step[2] == "default";
+                profiles[step[1]] = profile;
+                notifications.SendToTypeListeners(type, ModelChangeTypes.CreatedObject, profile, null);
+                return;
+            }
+            profile = profiles[step[1]];
+            switch (step[0])
+            {
+                case "default":
+                case "clear":
+                    bool old = Attributes(profile).Default;
+                    Attributes(profile).Default = step[0] == "default";
+                    notifications.SendToTypeListeners(type, ModelChangeTypes.AttributeChange, profile, new Dictionary<string, object> { { "Default", old } });
+                    break;
+                case "data":
+                    notifications.SendToTypeListeners(type, ModelChangeTypes.AttributeChange, profile, new Dictionary<string, object> { { "ProfileData", null } });
+                    break;
+                case "delete":
+                    profile.Delete();
+                    notifications.SendToTypeListeners(type, ModelChangeTypes.ObjectDeleted, profile, null);
+                    break;
+                default:
+                    throw new ArgumentException("unknown profile change: " + step[0]);
+            }
+        }
+
+        private static IInstructionProfileAttributes Attributes(ICoreObject profile)
+        {
+            return (IInstructionProfileAttributes)profile.GetAttributeSet(typeof(IInstructionProfileAttributes));
+        }
+    }
+}
