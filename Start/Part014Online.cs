@@ -174,6 +174,77 @@ namespace Start
             return lines;
         }
 
+        /// <summary>
+        /// The compare commands' menu entries for two code blocks of a project (files as for p014-codediff), as the host updates them
+        /// through its command processor before the user picks one: compare to the left selection (none yet), select the left block (then run), compare the right block to
+        /// it, and the detailed compare of both that the quick compare hands on.
+        /// </summary>
+        public static List<string> CompareEnabled(string leftText, string rightText)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject left = Block(leftText, plc), right = Block(rightText, plc);
+            var processor = new CommandProcessor(workingContext);
+            workingContext.AddCommonService<ICommandProcessor>(processor);
+            workingContext.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", () => processor, DlcMode.Singleton, typeof(ICommandProcessor));
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare.CompareObjectPairManagerDlc",
+                () => new Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare.CompareObjectPairManagerDlc(), DlcMode.Singleton,
+                typeof(Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare.IQuickComparePairManagerFactory));
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Infrastructure.EntityNames", () => new Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.StandInEntityNames(),
+                DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.Legacy.ICoreObjectValidator),
+                typeof(Siemens.Welrator.Lang.Infrastructure.DOLInternal.EntityNames.IEntityNameProviderFactory));
+            foreach (IDlc dlc in new IDlc[] { new Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare.SelectionCommandTargetDlc(),
+                new Siemens.Welrator.Lang.Compare.UI.DetailedCompare.DetailedCompareStarter() })
+            {
+                dlc.Attach(workingContext);
+                dlc.PostAttach();
+                processor.AddTarget((ICommandTarget)dlc);
+            }
+            processor.AddTarget(new StandInHostCommands("IECPL.BlockEditorFrame.Compare"));
+
+            const string select = "IECPL.BlockLogic.QuickCompare.SelectLeftObject", compareToLeft = "IECPL.BlockLogic.QuickCompare.CompareToLeftSelection";
+            var lines = new List<string> { MenuEntry.Of(processor, processor.CreateCommand(compareToLeft, new List<object> { right }), right.GetName()) };
+            lines.Add(MenuEntry.Of(processor, processor.CreateCommand(select, new List<object> { left }), left.GetName()));
+            lines.Add(select + " " + left.GetName() + " run: " + ((CommandResult)processor.Execute(processor.CreateCommand(select, new List<object> { left })).CommandResult).ReturnCode);
+            lines.Add(MenuEntry.Of(processor, processor.CreateCommand(compareToLeft, new List<object> { right }), right.GetName()));
+            ICommand detailed = processor.CreateCommand("Compare.StartDetailed");
+            detailed.Arguments.Add("left", left);
+            detailed.Arguments.Add("right", right);
+            detailed.Arguments.Add("rightRoot", plc);
+            lines.Add(MenuEntry.Of(processor, detailed, left.GetName() + " | " + right.GetName()));
+            return lines;
+        }
+
+        /// <summary>A code block of the PLC read from its text, its subtype the block class (as the host sets it).</summary>
+        private static ICoreObject Block(string text, ICoreObject plc)
+        {
+            var block = StandInCodeBlock.FromText(text, plc);
+            ICoreObject coreObject = block.CoreObject;
+            coreObject.GetCoreAttributes().Subtype = block.Blocktype.ToString();
+            return coreObject;
+        }
+
+        /// <summary>A menu entry of the host as the command processor updates it for a command.</summary>
+        private sealed class MenuEntry : ICommandUIUpdate
+        {
+            public MultiLanguageString Text { get; set; }
+            public System.Drawing.Icon Icon { get; set; }
+            public bool Visible { get; set; } = true;
+            public bool Enabled { get; set; }
+            public bool Checked { get; set; }
+            public bool RadioChecked { get; set; }
+
+            public static string Of(ICommandProcessor processor, ICommand command, string objects)
+            {
+                var entry = new MenuEntry();
+                processor.UpdateUI(entry, command);
+                return command.CommandID + " " + objects + ": " + (!entry.Visible ? "hidden" : entry.Enabled ? "enabled" : "disabled");
+            }
+        }
+
         /// <summary>A project version: its name where it has one, else its four parts.</summary>
         private static string Text(ProjectVersion version)
         {
@@ -187,6 +258,14 @@ namespace Start
                 "014: an online failure logged through the online feedback context service into the project's feedback service", a =>
             {
                 foreach (var line in OnlineFeedback(a[0], a.Skip(1).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-compare-enabled", "<left block file> <right block file>",
+                "014: the compare commands' menu entries for two blocks of the project (files as for p014-codediff): hidden, enabled or disabled, before and after the left block is selected", a =>
+            {
+                foreach (var line in CompareEnabled(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Tests.Part014
@@ -16,6 +17,23 @@ namespace Tests.Part014
                 "IECPL.BlockLogic.QuickCompare.CompareToLeftSelection FC 2: Ok",
                 "IECPL.BlockEditorFrame.Compare: FC 1 | FC 2",
             }, lines);
+        }
+
+        [Fact]
+        public void CompareCommandsAreEnabledOnlyForCodeBlocksOfOneType()
+        {
+            var lines = Start.Part014Online.CompareEnabled("FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FB 3 SCL 2024-05-02T10:00:00\nNETWORK\n#a := 1;\n");
+
+            Assert.Equal(new[]
+            {
+                "IECPL.BlockLogic.QuickCompare.CompareToLeftSelection FB 3: hidden",
+                "IECPL.BlockLogic.QuickCompare.SelectLeftObject FC 1: enabled",
+                "IECPL.BlockLogic.QuickCompare.SelectLeftObject FC 1 run: Ok",
+                "IECPL.BlockLogic.QuickCompare.CompareToLeftSelection FB 3: disabled",
+                "Compare.StartDetailed FC 1 | FB 3: disabled",
+            }, lines);
+            Assert.Equal("Compare.StartDetailed FC 1 | FC 2: enabled",
+                Start.Part014Online.CompareEnabled("FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n", "FC 2 SCL 2024-05-02T10:00:00\nNETWORK\n").Last());
         }
     }
 }

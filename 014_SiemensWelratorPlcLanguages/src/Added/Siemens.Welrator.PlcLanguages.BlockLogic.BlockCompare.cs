@@ -126,11 +126,6 @@ using System.Linq;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 {
-    public partial class CompareHelperFacade
-    {
-        public static dynamic Instance { get; set; }
-    }
-
     /// <summary>What a comparison compares (flags): offline with offline or online (with offline), the PLC family, the context.</summary>
     [System.Flags]
     public enum CompareScenarios
@@ -155,13 +150,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         OnlineOnline = 0x8000,
         Online2Memory = 0x10000,
         Offline2Memory = 0x20000,
-    }
-
-    public partial class DetailedCompareEnabledStateChecker
-    {
-        public dynamic ShouldBeEnabled(params object[] args) => null;
-        public DetailedCompareEnabledStateChecker(params object[] args) { }
-        public DetailedCompareEnabledStateChecker() { }
     }
 
     public partial class DetailedViewHelper

@@ -58,7 +58,7 @@ namespace Siemens.Automation.Basics
 
     public partial interface ICommandProcessor
     {
-        dynamic UpdateUI(params object[] args);
+        void UpdateUI(ICommandUIUpdate updateUI, ICommand command);
     }
 
     public partial interface ICommandTarget

@@ -51,7 +51,7 @@ using Siemens.Welrator.Lang.Documents.DOLInternal.Plus;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 {
-    internal class Helper : IHelper
+    internal class Helper : IHelper, Siemens.Welrator.Lang.Compare.UI.DetailedCompare.ICompareHelperFacade
     {
         #region "Fields"
         private const string TagsFolder = "Siemens.Automation.DomainModel.FolderData.ControllerTagsFolder";

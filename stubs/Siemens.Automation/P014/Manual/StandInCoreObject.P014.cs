@@ -89,5 +89,8 @@ namespace Siemens.Automation.ObjectFrame.Private
         public StandInBrowsableTypeInfo(string typeName) { TypeName = typeName; }
 
         public string TypeName { get; private set; }
+
+        /// <summary>The property that holds an object's name.</summary>
+        public string GetNameOfNameAttribute() { return "Name"; }
     }
 }
