@@ -6,12 +6,14 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Welrator.Lang.Model.Libraries;
+using Siemens.Welrator.Lang.Platform.DOLInternal.LanguageSupport;
+using Siemens.Welrator.Lang.PlcLibrary.DOL.LanguageSupport;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
 
 namespace Start
 {
-    /// <summary>015: the active instruction profile of a project, as the instruction profile service follows the profiles.</summary>
+    /// <summary>015: the active instruction profile of a project, as the instruction profile service follows the profiles; reserved instruction names.</summary>
     public static class Part015Types
     {
         static void Register()
@@ -38,6 +40,30 @@ namespace Start
                 }
                 return 0;
             });
+            Program.Add("plclib-restricted", "[nocheck] <symbol>...", "015: whether symbols are reserved as instruction names of the system library (<root>/Lib/Combining/content.xml), as the language platform asks the instruction symbols DLC (nocheck: a scope that does not check instructions)", a =>
+            {
+                var check = a.Length > 0 && a[0] == "nocheck" ? RestrictedSymbolsCheckMode.None : RestrictedSymbolsCheckMode.Instruction;
+                IRestrictedSymbolsDataProvider provider = LoadInstructionSymbols();
+                foreach (string symbol in a.Skip(check == RestrictedSymbolsCheckMode.None ? 1 : 0))
+                    Console.WriteLine(symbol + (provider.IsRestrictedSymbol(symbol, new SymbolsScope { CheckMode = check }) ? ": reserved instruction name" : ": free"));
+                return 0;
+            });
+        }
+
+        /// <summary>The instruction symbols DLC, as the language platform loads it from a working context.</summary>
+        public static IRestrictedSymbolsDataProvider LoadInstructionSymbols()
+        {
+            var context = new WorkingContext(true, WorkingContextEnvironment.Default, "Project");
+            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.LanguageSupport.InstructionSymbolsDataProviderDlc",
+                () => new InstructionSymbolsDataProviderDlc(),
+                DlcMode.Singleton, typeof(IRestrictedSymbolsDataProvider));
+            return context.Get<IRestrictedSymbolsDataProvider>();
+        }
+
+        /// <summary>The scope the language platform asks in.</summary>
+        public sealed class SymbolsScope : IRestrictedSymbolsScope
+        {
+            public RestrictedSymbolsCheckMode CheckMode { get; set; }
         }
 
         private static string Take(List<string> args)

@@ -3,6 +3,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL.LanguageSupport
 {
     public partial interface IRestrictedSymbolsDataProvider
     {
+        bool IsRestrictedSymbol(string symbol, global::Siemens.Welrator.Lang.Platform.DOLInternal.LanguageSupport.IRestrictedSymbolsScope scope);
     }
 
 }

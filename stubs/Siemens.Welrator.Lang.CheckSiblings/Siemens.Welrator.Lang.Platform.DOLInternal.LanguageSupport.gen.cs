@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Platform.DOLInternal.LanguageSupport
 {
     public partial interface IRestrictedSymbolsScope
     {
-        dynamic CheckMode { get; set; }
+        RestrictedSymbolsCheckMode CheckMode { get; }
     }
 
 }
