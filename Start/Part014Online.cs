@@ -14,6 +14,7 @@ using Siemens.Welrator.HwConfiguration.Online.Model;
 using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus;
 using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.SPLOMSPlus;
 using Siemens.Welrator.Lang.Blocks;
+using Siemens.Welrator.Lang.CodeGenClassic.DOLInternal;
 using Siemens.Welrator.Lang.ObjectModel;
 using Siemens.Welrator.Lang.Online.Adapters.Connectivity;
 using Siemens.Welrator.Lang.Online.Adapters.Connectivity.Oms;
@@ -125,11 +126,12 @@ namespace Start
         }
 
         /// <summary>
-        /// A classic data block uploaded from the PLC device, regenerated from its binary (bytes as hex text; the loadable
-        /// binary's header is its first bytes): whether body and interface need regenerating before and after, and the
-        /// interface data the block interface was handed.
+        /// A classic block uploaded from the PLC device, regenerated from its binary (bytes as hex text; the loadable binary's
+        /// header is its first bytes): whether body and interface need regenerating before and after, the interface data the
+        /// block interface was handed, and for a code block (its networks as uploaded) each network's STL code and the operands
+        /// it references, by the code generator (the start's working context loads it as the host does).
         /// </summary>
-        public static List<string> Regenerate(string binaryHex, int headerLength)
+        public static List<string> Regenerate(string binaryHex, int headerLength, string blockClass = "DB", int networks = 0)
         {
             byte[] binary = binaryHex.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(b => Convert.ToByte(b, 16)).ToArray();
             var modified = new DateTime(2026, 12, 1, 8, 0, 0, DateTimeKind.Utc);
@@ -137,15 +139,28 @@ namespace Start
             var blockInterface = new StandInBlockInterface();
             var identManager = new StandInBlockIdentManager();
             // The block class of the language type system (the start also sees 013's copy of it).
-            object dataBlock = Enum.Parse(typeof(IRegenerateClassicBlock).Assembly.GetType("Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass"), "DB");
-            var block = new StandInCodeBlock { Blocktype = dataBlock, Number = 1, Online = true, TimeStamps = timeStamps,
+            object blockType = Enum.Parse(typeof(IRegenerateClassicBlock).Assembly.GetType("Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass"), blockClass);
+            var block = new StandInCodeBlock { Blocktype = blockType, Number = 1, Online = true, TimeStamps = timeStamps,
                 IdentManager = identManager, BlockInterface = blockInterface, LoadableBinary = new StandInLoadableBinary(binary, headerLength) };
-            block.Name = "DB 1";
+            block.Name = blockClass + " 1";
+            var compileUnits = new StandInCompileUnitCollection();
+            if (blockClass != "DB")
+            {
+                var workingContext = new WorkingContext(false, WorkingContextEnvironment.Tia, "Online");
+                workingContext.RegisterDlc("Siemens.Welrator.Lang.CodeGenClassic.DOL.AwlRegenerator", () => new StandInAwlRegenerator(), DlcMode.SingletonNever);
+                block.WorkingContext = workingContext;
+                block.Language = Siemens.Welrator.Lang.BlockHandling.DOLExternal.ProgrammingLanguage.STL;
+                for (int network = 1; network <= networks; network++)
+                    compileUnits.Add(new StandInCompileUnit { Parent = block, RefID = network });
+                block.CompileUnits = compileUnits;
+            }
             IRegenerateClassicBlock regenerate = new RegenerateClassicBlock(block);
             var lines = new List<string> { "body needs regeneration: " + regenerate.BodyNeedsRegeneration() };
             lines.Add("body regenerated: " + regenerate.RegenerateBody(null));
             lines.Add("interface data: " + (blockInterface.Dissected == null ? "none"
                 : BitConverter.ToString(blockInterface.Dissected.Data).Replace("-", " ") + " at " + new DateTime((long)blockInterface.Dissected.TimeStamp, DateTimeKind.Utc).ToString("u")));
+            foreach (StandInCompileUnit network in compileUnits)
+                lines.Add("network " + network.RefID + ": " + string.Join("; ", network.Lines) + " (references " + string.Join(", ", network.XRefs) + ")");
             lines.Add("ident manager registered for " + string.Join(", ", identManager.Registrations) + "; time stamps locked now: " + timeStamps.Lockouts);
             lines.Add("body needs regeneration: " + regenerate.BodyNeedsRegeneration());
             lines.Add("interface needs regeneration: " + regenerate.InterfaceNeedsRegeneration());
@@ -270,10 +285,10 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("p014-regenerate", "<binary file (bytes as hex text)> <header length>",
-                "014: a classic data block uploaded from the PLC regenerated from its binary: interface data handed to the block interface", a =>
+            Program.Add("p014-regenerate", "<binary file (bytes as hex text)> <header length> [<code block class FC|FB|OB> <networks>]",
+                "014: a classic block uploaded from the PLC regenerated from its binary: a data block's interface data handed to the block interface, a code block's STL code by network", a =>
             {
-                foreach (var line in Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1])))
+                foreach (var line in a.Length > 3 ? Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1]), a[2], int.Parse(a[3])) : Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1])))
                     Console.WriteLine(line);
                 return 0;
             });

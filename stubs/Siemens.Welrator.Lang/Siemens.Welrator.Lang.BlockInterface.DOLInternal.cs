@@ -46,7 +46,7 @@ namespace Siemens.Welrator.Lang.BlockInterface.DOLInternal
 
     public partial interface ICommonUIdProvider
     {
-        dynamic GetOneUId(params object[] args);
+        int GetOneUId(out bool isNew);
     }
 
     public partial interface ICompileUnit

@@ -90,7 +90,6 @@ namespace Siemens.Welrator
         public static bool TryCreateOnlineTarget(this global::Siemens.Welrator.Lang.Online.Adapters.SwControllerTargetFactory self, object arg0, out ISwControllerTarget arg1) { return self.TryCreateOnlineTarget(arg0, out arg1); }
         public static dynamic CallMethod(this global::Siemens.Welrator.HwConfiguration.Basics.Basics.IHwcnBasicsFacade self, object arg0, object arg1, object arg2, out object arg3) { arg3 = default; return default; }
         public static T TryGetProperty<T>(this global::Siemens.Welrator.HwConfiguration.Basics.Meta.ITypePropertyService self, object arg0, object arg1, out string arg2) { arg2 = default; return default; }
-        public static dynamic GetOneUId(this global::Siemens.Welrator.Lang.BlockInterface.DOLInternal.ICommonUIdProvider self, out bool arg0) { arg0 = default; return default; }
         public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref ulong arg0) { return default; }
         public static dynamic SetVariableRemote(this global::Siemens.Automation.OMSPlus.Managed.ClientSession self, object arg0, object arg1, object arg2, object arg3, ref int arg4) { return default; }
         public static dynamic GetValue(this global::Siemens.Automation.OMSPlus.Managed.Value self, ref dynamic arg0) { return default; }

@@ -86,9 +86,16 @@ namespace Siemens.Welrator.Lang.Blocks
     }
 
     /// <summary>The ident manager of a block: the registrations made on it, in order.</summary>
-    public sealed class StandInBlockIdentManager
+    public sealed class StandInBlockIdentManager : IdentManager.DOLInternal.Workflow.IIdentManager
     {
         public readonly List<string> Registrations = new List<string>();
+
+        public dynamic WorkingContext { get; set; }
+
+        dynamic IdentManager.DOLInternal.Workflow.IIdentManager.Register(params object[] args) { return Register((IdentManager.DOLExternal.Workflow.IdentManagerRegisterMode)args[0]); }
+
+        /// <summary>The ident of a reference id: the stand-in keeps no idents.</summary>
+        public IdentManager.DOLExternal.Ident.IIdent Get(object refId) { return null; }
 
         public IDisposable Register(IdentManager.DOLExternal.Workflow.IdentManagerRegisterMode mode)
         {

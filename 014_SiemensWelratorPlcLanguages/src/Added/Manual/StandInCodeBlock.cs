@@ -120,7 +120,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(content)));
         }
 
-        public dynamic DlcLocater(params object[] args) { return null; }
+        public dynamic DlcLocater(params object[] args) { return WorkingContext == null ? null : new Siemens.Welrator.Lang.Toolbox.DlcLocater(WorkingContext); }
         public bool IsOnlineBlock(params object[] args) { return Online; }
         public bool IsClassicTargetContext(params object[] args) { return ClassicTargetContext; }
         public dynamic GetLanguageService(params object[] args) { return null; }

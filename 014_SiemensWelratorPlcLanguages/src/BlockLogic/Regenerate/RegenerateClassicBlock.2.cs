@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Diagnosis;
 using Siemens.Automation.Basics.Naming;
@@ -54,24 +55,68 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Regenerate
         }
 
         /// <summary>
-        /// Regenerates the STL code of a classic code block from its compiled binary.
+        /// Regenerates the STL code of a classic code block from its compiled binary: the code section after the header holds
+        /// the networks one after the other; the additional info after code and interface begins with the network table (the
+        /// number of networks, then the code length of each). Each network is regenerated into the block's compile unit of the
+        /// same position, then all are converted into the block's language; the interface section is handed to the block interface.
         /// </summary>
         private bool InternalRegenerateForCodeblock(IClassicLoadableBinary loadableBinary)
         {
-            byte[] binary = loadableBinary.Binary;
-            if (binary == null || binary.Length < c_BlockHeaderLength)
+            byte[] clb = loadableBinary.Binary;
+            if (clb == null || clb.Length < c_BlockHeaderLength || ConvertToInt(clb, c_OffsetTotalLength, false) != clb.Length)
             {
                 return false;
             }
 
-            var regenerateStl = new RegenerateSTL(m_Block.WorkingContext, m_Block as ICompileUnit, m_Block.IdentManager);
-            if (!regenerateStl.Regenerate(binary, m_Block as IOnlineCompileUnit))
+            int headerLength = loadableBinary.Header.Length;
+            int codeLength = ConvertToInt(clb, c_OffsetMc7Length, false);
+            int interfaceLength = ConvertToInt(clb, c_OffsetAsSsbLength, false);
+            int addInfoOffset = headerLength + codeLength + interfaceLength;
+            int addInfoLength = ConvertToInt(clb, c_OffsetAddInfoLength, false);
+            if (codeLength <= 0 || addInfoLength < 2 || addInfoOffset < headerLength || addInfoOffset > clb.Length - addInfoLength)
             {
                 return false;
             }
 
+            int networkCount = ConvertToUShort(clb, addInfoOffset, false);
+            ICompileUnit[] compileUnits = ((System.Collections.IEnumerable)m_Block.CompileUnits).Cast<ICompileUnit>().ToArray();
+            if (networkCount != compileUnits.Length || addInfoLength < 2 + 2 * networkCount)
+            {
+                return false;
+            }
+
+            int offset = headerLength;
+            for (int network = 0; network < networkCount; network++)
+            {
+                int length = ConvertToUShort(clb, addInfoOffset + 2 + 2 * network, false);
+                if (offset + length > headerLength + codeLength ||
+                    !Regenerate(new OnlineNetwork { Compilation = CopyTo(clb, offset, length) }, compileUnits[network]))
+                {
+                    return false;
+                }
+                offset += length;
+            }
+
+            if (!ConvertTo())
+            {
+                return false;
+            }
+
+            // The interface section follows the code, as a data block's interface data follows its header.
+            var blockInterfaceOnline = m_Block.BlockInterface as IBlockInterfaceOnlineBinary;
+            if (blockInterfaceOnline != null && interfaceLength > 0)
+            {
+                byte[] interfaceData = CopyTo(clb, headerLength + codeLength, interfaceLength);
+                blockInterfaceOnline.DissectOnlineBinary(null, new OnlineBinary(null, null, interfaceData, (ulong)m_Block.TimeStamps.StructureModified.Ticks), false);
+            }
             m_LastCodeModified = m_Block.TimeStamps.CodeModified;
             return true;
+        }
+
+        /// <summary>The compiled code of one network of the block as it came from the PLC.</summary>
+        private sealed class OnlineNetwork : IOnlineCompileUnit
+        {
+            public dynamic Compilation { get; set; }
         }
     }
 }
