@@ -450,7 +450,8 @@ namespace Siemens.Automation.ObjectFrame.Private
             {
                 return m_Properties ?? (m_Properties = StandInPropertyContainer.Create(Proxy));
             }
-            return null;
+            // Other services come from the object's business logic (e.g. the package containers of a controller target).
+            return BusinessLogic.Values.OfType<IServiceProvider>().Select(logic => logic.GetService(serviceType)).FirstOrDefault(service => service != null);
         }
 
         public override string ToString() { return TypeName + (m_Name != null ? " " + m_Name : string.Empty); }
