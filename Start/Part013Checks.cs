@@ -272,6 +272,7 @@ namespace Start
     using TargetData = siblings::Siemens.Welrator.Lang.Model.Structures.TargetData;
     using IECPLInstructionData = siblings::Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionData;
     using BlockInterfaceBaseData = siblings::Siemens.Welrator.PlcLanguages.Utilities.Toolbox.BlockInterfaceBaseData;
+    using siblings::Siemens.Welrator.HwConfiguration.IPI.Core.Model;
 
     /// <summary>The project the host has open for the consistency commands: a project file, its object store with one PLC
     /// (program blocks Main, FB1, DB1 in the program blocks folder; tag table Tags in the PLC tags folder), the output
@@ -334,6 +335,8 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Part013LibraryProjects(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
             context.RegisterDlc("Siemens.Welrator.Lang.Consistency.ConsistencyService", () => new Siemens.Welrator.Lang.Consistency.ConsistencyService(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Consistency.Commands.IConsistencyService));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService", () => new StandInProductVersionService(new Version(15, 1)), DlcMode.Singleton);
+            context.AddCommonService<Siemens.Automation.CommonServices.ReleaseManagement.IPackageContainerService>(new StandInPackageContainerService(
+                new StandInPackageContainer("Siemens.Welrator.Lang.S7Basic", "2.0.0.0.0"), new StandInPackageContainer("Siemens.Welrator.Lang.S7Plus", "2.0.0.0.0")));
             ((IWorkingContext)context).DlcManager.Load("Siemens.Automation.ObjectFrame.CoreContext");
             ((IWorkingContext)context).DlcManager.Load(DlcIds.Platform.ObjectFrame.CorePersistence);
 
@@ -342,6 +345,7 @@ namespace Start
             ((StandInCoreObject)StandInProxy.TargetOf(project)).RootName = "Project";
             ICoreObject plc = Add(ControllerTargetData.TypeId, project, "PLC_1");
             plc.SetExpandoAttribute(siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.PlcFamilyAttribute, "S71500");
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).SetBusinessLogic(1, new StandInPackageContainerSupport()); // no container assigned yet
             ICoreObject blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
             ICoreObject tags = Add(FolderTypeId, plc, "PLC tags", "ControllerTagsFolder");
             foreach (ICoreObject block in new[] { Add(CodeBlockData.TypeId, blocks, "Main"), Add(CodeBlockData.TypeId, blocks, "FB1"), Add(DataBlockData.TypeId, blocks, "DB1") })

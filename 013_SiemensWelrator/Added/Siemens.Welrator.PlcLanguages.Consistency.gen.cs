@@ -199,7 +199,6 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         Root,
         Fatal,
         Query,
-        Information,
         Repaired,
         NoSpecialKind,
         FatalError,
@@ -209,6 +208,8 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         SystemNode = System,
         /// <summary>The heading node of a check on upgrade.</summary>
         CheckOnUpgrade = System,
+        /// <summary>An information (the check output and the log file name it so; the output window's mapping calls it Info).</summary>
+        Information = Info,
     }
 
 }

@@ -27,11 +27,6 @@ namespace Siemens.Welrator.HwConfiguration.IPI.Core.Model
         public const string FullName = "Siemens.Welrator.HwConfiguration.IPI.Core.Model.IPIControllerTargetData";
     }
 
-    public partial class PackageVersion
-    {
-        public PackageVersion(string arg0) { }
-    }
-
     public partial class ProjectVersionConstants
     {
         public static dynamic Current { get; set; }

@@ -39,18 +39,23 @@ namespace Tests.Part013
         public void EachCheckPlugInRunsOnTheObjectsItAppliesTo()
         {
             var project = new Part013Project(NewProjectFile());
+            project.Get("Tags").SetName("Ta\u0007gs");
 
-            ICheckConsistencyInfo root = ((CheckAndRepairResult)project.Execute("IECPL.Consistency.IECPLCheckConsistency", "Main", "Tags").CommandResult.ReturnValue).RootMessage;
+            ICheckConsistencyInfo root = ((CheckAndRepairResult)project.Execute("IECPL.Consistency.IECPLCheckConsistency", "PLC_1").CommandResult.ReturnValue).RootMessage;
 
-            var checks = root.ChildMessages.Select(run => run.ChildMessages[0]).ToDictionary(o => o.Message.Split(' ').Last(), o => o.ChildMessages);
+            var checks = root.ChildMessages.Where(o => o.ChildMessages.Count > 0).ToDictionary(o => o.Message.Split(' ').Last(), o => o.ChildMessages);
             var components = checks.ToDictionary(o => o.Key, o => o.Value.Select(c => c.Message).ToList());
-            Assert.Contains("Model Checks", components["Main"]);
-            Assert.Equal("No inconsistencies found", checks["Tags"].Single(c => c.Message == "Model Checks").ChildMessages.Single().Message);
+            // The PLC's model checks read its package containers: a new PLC has none assigned.
+            Assert.Equal("MX025", checks["PLC_1"].Single(c => c.Message == "Model Checks").ChildMessages.Single().MessageCode.ToString());
+            Assert.DoesNotContain("Find invalid characters", components["PLC_1"]);
+            Assert.Equal("No inconsistencies found", checks["Main"].Single(c => c.Message == "BlockInterface").ChildMessages.Single().Message);
+            Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "Find invalid characters").Class);
+            Assert.Equal("The Name of Ta\u0007gs holds the invalid character U+0007 at position 2: TaU+0007gs", checks["Ta\u0007gs"].Single(c => c.Message == "Find invalid characters").ChildMessages.Single().Message);
+            Assert.Equal("No inconsistencies found", checks["Ta\u0007gs"].Single(c => c.Message == "Model Checks").ChildMessages.Single().Message);
             Assert.DoesNotContain(components["Main"], c => c.StartsWith("STL", StringComparison.Ordinal)); // no ident manager, no block source
-            Assert.DoesNotContain(components["Tags"], c => c.StartsWith("STL", StringComparison.Ordinal));
-            Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "IdentManager").Class);
-            Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "GlobalAccess Check (C0022:CP:0034)").Class);
-            Assert.DoesNotContain("IdentManager", components["Tags"]);
+            Assert.DoesNotContain(components["Ta\u0007gs"], c => c.StartsWith("STL", StringComparison.Ordinal));
+            Assert.Equal("The ident manager of the block could not be loaded.", checks["Main"].Single(c => c.Message == "IdentManager").ChildMessages.Single().Message);
+            Assert.DoesNotContain("IdentManager", components["Ta\u0007gs"]);
         }
 
         [Fact]

@@ -11,7 +11,8 @@ namespace Siemens.Automation.CommonServices.Library.Interfaces
 
         /// <summary>Logs the message of an exception that stopped a check as an error of the check.</summary>
         public void LogException(string message) { ((dynamic)m_Logger).LogException(message); }
-        public void LogInvalidConnectionState(string failedConnectionPortName) { throw new System.NotImplementedException(); }
+        /// <summary>Logs, as an error of the check, the connections of the block that the transaction checks found invalid.</summary>
+        public void LogInvalidConnectionState(string failedConnectionPortName) { ((dynamic)m_Logger).LogException("Invalid connection state: " + failedConnectionPortName); }
         public Logger(object messageProvider, object logger, bool repair) { m_MessageProvider = messageProvider; SetLogger(logger, repair); }
         /// <summary>The checks log to another run's logger.</summary>
         public void SetLogger(object logger, bool repair) { m_Logger = logger; Repair = repair; }
