@@ -46,6 +46,33 @@ namespace Start
             return Run(workingContext, plc, device, left, right, leftToRight);
         }
 
+        /// <summary>
+        /// Sync of a compare result of two PLCs of the project (offline), through the host's command processor: a block standing
+        /// on one side only is copied into the other side's program blocks folder, or deleted from its own side; a block on both
+        /// sides overwrites its counterpart. The sync command's result, the host's commands it ran and the PLCs' contents after it.
+        /// </summary>
+        public static List<string> SyncOffline(string leftText, string rightText, bool leftToRight)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            var plcs = new List<ICoreObject>();
+            var blocks = new List<ICoreObject>();
+            foreach (string text in new[] { leftText, rightText })
+            {
+                ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+                plc.SetName("PLC_" + (plcs.Count + 1));
+                ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+                folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
+                folder.SetName("Program blocks");
+                ((StandInCoreObject)StandInProxy.TargetOf(plc)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, folder);
+                plcs.Add(plc);
+                blocks.Add(text == null ? null : (ICoreObject)StandInCodeBlock.FromText(text, folder).CoreObject);
+            }
+            return Run(workingContext, plcs[0], plcs[1], blocks[0], blocks[1], leftToRight);
+        }
+
         /// <summary>Runs a sync command on one selected pair as the compare editor does: roots and selection as its arguments.</summary>
         private static List<string> Run(WorkingContext workingContext, ICoreObject leftRoot, ICoreObject rightRoot, ICoreObject left, ICoreObject right,
             bool leftToRight)
@@ -58,6 +85,15 @@ namespace Start
             sync.Attach(workingContext);
             sync.PostAttach();
             processor.AddTarget((ICommandTarget)sync);
+            var feedback = new StandInFeedbackService();
+            workingContext.RegisterDlc("Siemens.Automation.CommonServices.FeedbackService", feedback.AsDlc, DlcMode.Singleton, typeof(IFeedbackService));
+            workingContext.RegisterDlc("Siemens.Automation.ObjectFrame.NameService", () => new Siemens.Automation.ObjectFrame.NameService.StandInNameService(), DlcMode.Singleton,
+                typeof(Siemens.Automation.ObjectFrame.NameService.INameService));
+            var persistence = new StandInCorePersistence { ProjectContext = leftRoot.Context, Meta = StandInProxy.Create<Siemens.Automation.ObjectFrame.Meta.IPersistenceMetaInfo>(new StandInMetaInfo()) };
+            workingContext.RegisterDlc("Siemens.Automation.ObjectFrame.CorePersistence", () => persistence, DlcMode.Singleton);
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.SplTagService", () => new Siemens.Welrator.PlcLanguages.SplTagService.StandInSplTagService(), DlcMode.Singleton,
+                typeof(Siemens.Welrator.PlcLanguages.SplTagService.ISplTagService));
+            workingContext.AddCommonService<IIECPLSystemfolderService>(new StandInSystemfolderService());
             var load = new StandInHostCommands("Application.DownloadEx", "Application.Upload");
             processor.AddTarget(load);
             var delete = new StandInDeleteCommands();
@@ -74,6 +110,8 @@ namespace Start
             var lines = new List<string> { commandId + " " + (left ?? right).GetName() + ": " + ((CommandResult)command.CommandResult).ReturnCode };
             lines.AddRange(load.Executed);
             lines.AddRange(delete.Executed);
+            foreach (var message in feedback.Messages)
+                lines.Add("message: " + message.Text);
             lines.Add("left: " + Contents(leftRoot));
             lines.Add("right: " + Contents(rightRoot));
             return lines;
@@ -99,6 +137,14 @@ namespace Start
                 "014: sync of a compare result whose block stands only in the project (left) or only on the PLC device (right; - for the missing side), synced to the named side (to the other side: download or upload; to its own side: delete); command result and the host commands run", a =>
             {
                 foreach (var line in SyncOne(ReadOrNone(a[0]), ReadOrNone(a[1]), a[2] == "right"))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-sync-offline", "<left block file|-> <right block file|-> <left|right>",
+                "014: sync of a compare result of two PLCs of the project (PLC_1 left, PLC_2 right; - for a missing side), synced to the named side (a block on one side is copied into the other or deleted from its own; on both sides it overwrites its counterpart); command result, host commands run and the PLCs' contents", a =>
+            {
+                foreach (var line in SyncOffline(ReadOrNone(a[0]), ReadOrNone(a[1]), a[2] == "right"))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -63,17 +63,6 @@ namespace Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare
         public static dynamic Overwrite { get; set; }
     }
 
-    public partial class CopyParams
-    {
-        public CopyParams(params object[] args) { }
-        public CopyParams() { }
-        public dynamic Action { get; set; }
-        public dynamic CopyTransientObjects { get; set; }
-        public dynamic InvokeCanHooks { get; set; }
-        public dynamic CopyObjectList { get; set; }
-        public dynamic Add(params object[] args) => null;
-    }
-
     public partial class FunctionBlockTemplateData
     {
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x01400009);

@@ -22,5 +22,13 @@ namespace Tests.Part014
             Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "IECPL.Prepare.CommonDelete: FC 1", "left: -", "right: -" }, Start.Part014Sync.SyncOne(Block, null, false));
             Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "Common.OnlineDelete: FC 1", "left: -", "right: -" }, Start.Part014Sync.SyncOne(null, Block, true));
         }
+
+        [Fact]
+        public void BetweenTwoPlcsABlockOnOneSideIsCopiedIntoTheOtherOrDeletedFromItsOwn()
+        {
+            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "left: Program blocks (FC 1)", "right: Program blocks (FC 1)" }, Start.Part014Sync.SyncOffline(Block, null, true));
+            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "left: Program blocks (FC 1)", "right: Program blocks (FC 1)" }, Start.Part014Sync.SyncOffline(null, Block, false));
+            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "IECPL.Prepare.CommonDelete: FC 1", "left: Program blocks", "right: Program blocks" }, Start.Part014Sync.SyncOffline(null, Block, true));
+        }
     }
 }

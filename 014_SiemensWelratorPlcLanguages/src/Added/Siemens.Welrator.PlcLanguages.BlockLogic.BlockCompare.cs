@@ -291,7 +291,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
     {
         public dynamic AnyObjectNameInUnitExistsInOtherUnitOnTarget(params object[] args) => null;
         public dynamic FindContainingUnitForBlockName(params object[] args) => null;
-        public dynamic BlockNameExistsInOtherUnitOnTarget(params object[] args) => null;
         public dynamic BlockNameExistsInOtherUnit(params object[] args) => null;
         public UnitCompareHelper(params object[] args) { }
         public UnitCompareHelper() { }

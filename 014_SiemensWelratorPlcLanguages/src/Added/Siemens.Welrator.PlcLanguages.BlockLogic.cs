@@ -288,10 +288,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
     }
 
-    public partial interface IAttributeInfo
-    {
-    }
-
     public partial interface IBaseComparison
     {
         abstract bool Equivalent(IBaseComparison evaluateTo, bool classicOnline);
