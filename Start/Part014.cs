@@ -394,6 +394,63 @@ namespace Start
             return lines;
         }
 
+        /// <summary>
+        /// Matching and equality of the blocks of a PLC with the master copies of a library, as 014's library compare provider does
+        /// them for the compare editor (PLC left, library right): each block's library counterpart and the compare result of the
+        /// pair, then the library's master copies without a block counterpart.
+        /// </summary>
+        public static List<string> MatchWithLibrary(string[] plcTexts, string[] libraryTexts)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            workingContext.AddCommonService<Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.IFolderService>(
+                new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.StandInFolderService());
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView.DetailedViewConfigurationProviderDlc",
+                () => new DetailedViewConfigurationProviderDlc(), DlcMode.Singleton, typeof(IDetailedViewConfigurationProvider));
+            StandInCoreContext.DeclareType(S7ControllerTargetData.TypeId, typeof(S7ControllerTargetData));
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+            folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
+            Func<string, ICoreObject, StandInCodeBlock> newBlock = (text, parent) =>
+            {
+                var block = StandInCodeBlock.FromText(text, parent);
+                ((ICoreObject)block.CoreObject).GetCoreAttributes().Subtype = block.Blocktype.ToString();
+                return block;
+            };
+            var blocks = plcTexts.Select(text => newBlock(text, plc)).ToList();
+            ICoreObject library = Siemens.Welrator.Lang.Model.OOP.StandInLibrary.Create(coreContext, "Project library");
+            foreach (string text in libraryTexts)
+                Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(library, parent => newBlock(text, parent).CoreObject);
+
+            var provider = new LibraryCompareProvider();
+            ((IDlc)provider).Attach(workingContext);
+            ((IDlc)provider).PostAttach();
+            var matching = (IMatching)provider;
+            var equality = (IEquality)provider;
+            matching.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)plc, (Siemens.Automation.Basics.Browsing.IBrowsable)library, "All", null);
+            equality.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)plc, (Siemens.Automation.Basics.Browsing.IBrowsable)library, "All", null);
+            var lines = new List<string>();
+            foreach (var block in blocks)
+            {
+                var left = (Siemens.Automation.Basics.Browsing.IBrowsable)block.CoreObject;
+                NameObjectIdPair match = matching.GetRightMatch(left);
+                if (match.ObjectId == null)
+                {
+                    lines.Add(block.Name + " -> none");
+                    continue;
+                }
+                MultiLanguageString details;
+                CompareResults result = equality.LeafEquals(left, match.ObjectId, out details);
+                var masterCopy = (ICoreObject)((IServiceProvider)matching.GetRightBrowsable(match.ObjectId)).GetService(typeof(ICoreObject));
+                lines.Add(block.Name + " -> " + masterCopy.GetObjectType().Name + " " + masterCopy.GetName() + ": " + result);
+            }
+            foreach (NameObjectIdPair unmatched in matching.GetUnmatchedRights((Siemens.Automation.Basics.Browsing.IBrowsable)folder))
+                lines.Add("only in library: " + unmatched.Name);
+            return lines;
+        }
+
         /// <summary>One side's value of a compare row as the view shows it ("-" where the side has none).</summary>
         private static string ValueOf(Siemens.Automation.Basics.Browsing.PropertyBrowsable row, bool left)
         {
@@ -517,6 +574,15 @@ namespace Start
             {
                 int split = Array.IndexOf(a, "--");
                 foreach (var line in MatchPlcs(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-libmatch", "<PLC block file>... -- <library master copy block file>...",
+                "014: matching and equality of the blocks of a PLC with the master copies of a library for the compare editor (files as for p014-codediff): each block's library counterpart with the compare result, master copies without a block", a =>
+            {
+                int split = Array.IndexOf(a, "--");
+                foreach (var line in MatchWithLibrary(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Tests.Part014
 {
-    /// <summary>014's PLC content matcher pairs the blocks of two PLCs by name and type for the compare editor.</summary>
+    /// <summary>014's content matchers pair the blocks of two PLCs, or of a PLC and a library, by name and type for the compare editor.</summary>
     public class MatchingTests
     {
         [Fact]
@@ -13,6 +13,16 @@ namespace Tests.Part014
                 new[] { "FC 1 SCL 2024-05-02T10:00:00\nNETWORK\n#a := 1;\n", "OB 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n" });
 
             Assert.Equal(new[] { "FC 1 -> FC 1", "FC 2 -> none", "only right: OB 1" }, lines);
+        }
+
+        [Fact]
+        public void BlocksArePairedWithLibraryMasterCopiesAndCompared()
+        {
+            var lines = Start.Part014.MatchWithLibrary(
+                new[] { "FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "OB 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 2 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n" },
+                new[] { "FC 1 SCL 2024-05-02T10:00:00\nNETWORK\n#a := 1;\n", "OB 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 3 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n" });
+
+            Assert.Equal(new[] { "FC 1 -> LibraryMasterCopyData FC 1: Unequal", "OB 1 -> LibraryMasterCopyData OB 1: Equal", "FC 2 -> none", "only in library: FC 3" }, lines);
         }
     }
 }

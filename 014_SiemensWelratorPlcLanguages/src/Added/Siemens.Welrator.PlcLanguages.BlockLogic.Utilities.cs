@@ -90,7 +90,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
     }
 
     public partial class IecplUtilitiesFacade : global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade, global::Siemens.Welrator.PlcLanguages.Utilities.IIecplTargetFacade,
-        global::Siemens.Welrator.PlcLanguages.Online.IIecplWorkingContextScopeFacade
+        global::Siemens.Welrator.PlcLanguages.Online.IIecplWorkingContextScopeFacade, global::Siemens.Welrator.PlcLanguages.Utilities.IIecplNavigationFacade
     {
         public static IecplUtilitiesFacade Instance { get; } = new IecplUtilitiesFacade();
         /// <summary>The scope of the working context in which the host shows the accessible devices.</summary>

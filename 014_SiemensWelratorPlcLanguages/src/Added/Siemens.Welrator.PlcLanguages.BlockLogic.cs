@@ -479,8 +479,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial class IecplLibraryTypeHelper
     {
         public static dynamic GetMainVisiblePartOfVersionCoreObject(params object[] args) => null;
-        public static dynamic GetVisiblePartOfMonoMasterCopy(params object[] args) => null;
-        public static dynamic GetVisiblePartOfMasterCopy(params object[] args) => null;
+        /// <summary>The one object a master copy shows (its first visible part), or null.</summary>
+        public static ICoreObject GetVisiblePartOfMonoMasterCopy(ICoreObject masterCopy) => GetVisiblePartOfMasterCopy(masterCopy);
+        public static ICoreObject GetVisiblePartOfMasterCopy(ICoreObject masterCopy)
+            => ((System.Collections.Generic.IEnumerable<ICoreObject>)masterCopy?.GetLinkedObjects((object)Siemens.Automation.DomainModel.CoreLibraryObject.VisibleParts.Id, GetLinkedObjectsFlags.LookInForwardLinks))?.FirstOrDefault();
     }
 
     public partial class IecplUtilities

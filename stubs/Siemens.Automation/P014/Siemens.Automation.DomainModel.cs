@@ -56,15 +56,17 @@ namespace Siemens.Automation.DomainModel
 
     public partial class CoreLibraryObject
     {
-        public static dynamic VisibleParts { get; set; }
+        /// <summary>The relation of a library object (master copy) to the objects it shows (its visible parts).</summary>
+        public static dynamic VisibleParts { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1017);
     }
 
+    /// <summary>The kind of a library root, one object a kind.</summary>
     public partial class CoreLibraryRootType
     {
-        public static dynamic Instance { get; set; }
-        public static dynamic TypeIdent { get; set; }
-        public static dynamic TypeGuid { get; set; }
-        public static dynamic Global { get; set; }
+        public static dynamic Instance { get; set; } = new CoreLibraryRootType();
+        public static dynamic TypeIdent { get; set; } = new CoreLibraryRootType();
+        public static dynamic TypeGuid { get; set; } = new CoreLibraryRootType();
+        public static dynamic Global { get; set; } = new CoreLibraryRootType();
     }
 
     public partial class EAMTZTagData
@@ -116,7 +118,8 @@ namespace Siemens.Automation.DomainModel
 
     public partial class LibraryTypeData
     {
-        public static dynamic IsInstanceOf { get; set; }
+        /// <summary>The relation of a program object to the library type version it is an instance of.</summary>
+        public static dynamic IsInstanceOf { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1016);
     }
 
     public partial class OfflineOnlineStatusEventArgs : System.EventArgs

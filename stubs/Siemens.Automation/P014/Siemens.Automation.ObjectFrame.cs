@@ -82,6 +82,8 @@ namespace Siemens.Automation.ObjectFrame
         global::Siemens.Automation.ObjectFrame.ICoreObject GetVersionObjectForCoreObjectInLibrary(params object[] args);
         global::System.Version GetVersionNumber();
         dynamic GetVisiblePartOfMonoMasterCopy(params object[] args);
+        /// <summary>The objects linked by the relation given by its id (as a relation's Id is read).</summary>
+        global::Siemens.Automation.ObjectFrame.ICoreObjectCollection GetLinkedObjects(object relation, global::Siemens.Automation.ObjectFrame.GetLinkedObjectsFlags flags);
         T LoadDlc<T>(params object[] args);
         dynamic IsFailsafeObject(params object[] args);
         dynamic GetCoreService(params object[] args);

@@ -55,6 +55,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         /// <summary>The block as the business logic of a new core object of the given model type below the PLC.</summary>
         public static StandInCodeBlock FromText(string text, ICoreObject plc, TypeId blockType)
         {
+            StandInAttributeSets.Register(typeof(IGeneralBlockSourceData), coreObject => coreObject.GetLogicObject<StandInCodeBlock>() is StandInCodeBlock source
+                ? (IAttributeSet)StandInProxy.Create<IGeneralBlockSourceData>(new StandInBlockSource(source), typeof(IAttributeSet)) : null);
             string[] lines = text.Replace("\r", "").Split('\n');
             string[] head = lines[0].Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries);
             var language = (ProgrammingLanguage)Enum.Parse(typeof(ProgrammingLanguage), head[2]);
@@ -132,6 +134,16 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return serviceType.IsInstanceOfType(this) ? this : null;
         }
         ICoreObject Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject.CoreObject { get { return CoreObject; } set { CoreObject = value; } }
+    }
+
+    /// <summary>The block source attributes of a block's core object: its type, language and number.</summary>
+    public sealed class StandInBlockSource
+    {
+        private readonly StandInCodeBlock m_Block;
+        public StandInBlockSource(StandInCodeBlock block) { m_Block = block; }
+        public dynamic BlockType { get { return m_Block.Blocktype; } set { m_Block.Blocktype = value; } }
+        public dynamic BlockLanguage { get { return m_Block.Language; } set { m_Block.Language = value; } }
+        public dynamic Number { get { return m_Block.Number; } set { m_Block.Number = value; } }
     }
 
     /// <summary>One fingerprint: a hash of a part of the object's content.</summary>

@@ -84,7 +84,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public bool DeterminePropertyValue<TAttributeSet, TAttribute>(ICoreObject element, TAttribute propertyValueToCheck, string propertyName)
         {
             object attributeSet = element?.GetAttributeSet(typeof(TAttributeSet));
-            object value = attributeSet?.GetType().GetProperty(propertyName)?.GetValue(attributeSet);
+            object value = attributeSet == null ? null : typeof(TAttributeSet).GetProperty(propertyName)?.GetValue(attributeSet);
             return value != null && Equals(value, propertyValueToCheck);
         }
 
@@ -141,7 +141,19 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         public Dictionary<ObjectType, IEnumerable<ICoreObject>> CollectObjectsFromLibrary(QueryHandler queryHandler, IBrowsable container,
             Automation.CommonServices.ReleaseManagement.IPackageContainerService packageContainerService)
-            => Classify(queryHandler?.Query(container as ICoreObject) as IEnumerable<ICoreObject> ?? ChildrenOf(container as ICoreObject));
+        {
+            // A master copy is listed under the master-copy kind of the object it shows (an FC master copy as FCMasterCopy).
+            var objects = (queryHandler?.Query(container as ICoreObject) as IEnumerable<ICoreObject> ?? ChildrenOf(container as ICoreObject)).ToList();
+            Dictionary<ObjectType, IEnumerable<ICoreObject>> result = Classify(objects.Where(o => !m_Helper.IsMasterCopy(o)));
+            foreach (ICoreObject masterCopy in objects.Where(o => m_Helper.IsMasterCopy(o)))
+            {
+                ICoreObject visiblePart = IecplLibraryTypeHelper.GetVisiblePartOfMonoMasterCopy(masterCopy);
+                ObjectType? type = visiblePart == null ? null : TypeOf(visiblePart);
+                if (type != null && Enum.TryParse(type + "MasterCopy", out ObjectType masterCopyType))
+                    ((List<ICoreObject>)result[masterCopyType]).Add(masterCopy);
+            }
+            return result;
+        }
 
         public IEnumerable<ICoreObject> CollectTagTables(IBrowsable unit)
             => (ChildrenOf(unit as ICoreObject)).Where(c => m_Helper.IsTagTable(c)).ToList();
@@ -171,21 +183,26 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             return subtype != null && subtype.StartsWith("FB", StringComparison.OrdinalIgnoreCase);
         }
 
+        private ObjectType? TypeOf(ICoreObject coreObject)
+        {
+            return m_Helper.IsOB(coreObject) ? ObjectType.OB
+                : m_Helper.IsClassData(coreObject) ? ObjectType.CB
+                : m_Helper.IsMethodData(coreObject) ? ObjectType.Mth
+                : m_Helper.IsDataBlockData(coreObject) ? ObjectType.DB
+                : m_Helper.IsCodeBlockData(coreObject) ? (IsFunctionBlock(coreObject) ? ObjectType.FB : ObjectType.FC)
+                : m_Helper.IsUdt(coreObject) ? ObjectType.Udt
+                : m_Helper.IsTagTable(coreObject) ? ObjectType.TagTable
+                : m_Helper.IsTechnologicalObject(coreObject) ? ObjectType.TO
+                : (ObjectType?)null;
+        }
+
         private Dictionary<ObjectType, IEnumerable<ICoreObject>> Classify(IEnumerable<ICoreObject> objects)
         {
             // Every object type has its list, empty where the container holds none of that type.
             var result = Enum.GetValues(typeof(ObjectType)).Cast<ObjectType>().ToDictionary(type => type, type => new List<ICoreObject>());
             foreach (ICoreObject coreObject in objects)
             {
-                ObjectType? type = m_Helper.IsOB(coreObject) ? ObjectType.OB
-                    : m_Helper.IsClassData(coreObject) ? ObjectType.CB
-                    : m_Helper.IsMethodData(coreObject) ? ObjectType.Mth
-                    : m_Helper.IsDataBlockData(coreObject) ? ObjectType.DB
-                    : m_Helper.IsCodeBlockData(coreObject) ? (IsFunctionBlock(coreObject) ? ObjectType.FB : ObjectType.FC)
-                    : m_Helper.IsUdt(coreObject) ? ObjectType.Udt
-                    : m_Helper.IsTagTable(coreObject) ? ObjectType.TagTable
-                    : m_Helper.IsTechnologicalObject(coreObject) ? ObjectType.TO
-                    : (ObjectType?)null;
+                ObjectType? type = TypeOf(coreObject);
                 if (type == null)
                     continue;
                 if (!result.TryGetValue(type.Value, out List<ICoreObject> list))
