@@ -91,6 +91,47 @@ namespace Start
             return lines;
         }
 
+        /// <summary>
+        /// Compares two software units of the project's PLC through 014's compare manager (as for tag tables): the result per
+        /// compared property, by the fingerprints of the units' attributes, code elements and comments.
+        /// </summary>
+        public static List<string> UnitCompare(string leftText, string rightText)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+
+            var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
+            return Lines(manager.Compare(StandInUnit.FromText(leftText, plc).CoreObject, StandInUnit.FromText(rightText, plc).CoreObject));
+        }
+
+        /// <summary>
+        /// Compares two documents of the project's PLC through 014's compare manager (as for units): the result per compared property,
+        /// by the fingerprints of the documents' names and contents.
+        /// </summary>
+        public static List<string> DocumentCompare(string leftText, string rightText)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+
+            var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
+            return Lines(manager.Compare(StandInDocument.FromText(leftText, plc).CoreObject, StandInDocument.FromText(rightText, plc).CoreObject));
+        }
+
+        /// <summary>The scenario and equality of a compare result, then its result per compared property.</summary>
+        private static List<string> Lines(IIECPLCompareResult result)
+        {
+            var lines = new List<string> { "scenario: " + result.Scenario, "equal: " + ((IECPLCompareResult)result).IsEqual };
+            foreach (var property in result.Results)
+                lines.Add(property.Key + ": " + (property.Value ? "equal" : "different"));
+            return lines;
+        }
+
         private static NameObjectCollection Options(string[] options)
         {
             if (options.Length == 0)
@@ -117,6 +158,23 @@ namespace Start
                 + "and constants name : type := value [// comment]): the result per compared property", a =>
             {
                 foreach (var line in TagTableCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-unitcompare", "<left unit file> <right unit file>",
+                "014: compare two software units of the project (first line the unit name, then author <name>, comment <text> and "
+                + "element <block name> <access> lines): the result per compared property", a =>
+            {
+                foreach (var line in UnitCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-documentcompare", "<left document file> <right document file>",
+                "014: compare two documents of the project (first line the document name, then its content): the result per compared property", a =>
+            {
+                foreach (var line in DocumentCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
                     Console.WriteLine(line);
                 return 0;
             });

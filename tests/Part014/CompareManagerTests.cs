@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Tests.Part014
 {
-    /// <summary>014's compare manager compares a project block with its counterpart on the PLC device by their fingerprints.</summary>
+    /// <summary>014's compare manager compares a project block with its counterpart on the PLC device, and units and documents, by their fingerprints.</summary>
     public class CompareManagerTests
     {
         private const string Block = "FC 1 SCL 2024-05-01T10:00:00\nNETWORK Init\n#sum := 0;\n";
@@ -30,6 +30,31 @@ namespace Tests.Part014
             Assert.Equal("state: InSync", lines[1]);
             Assert.Contains("Code: equal", lines);
             Assert.DoesNotContain("IsCodeLanguageEqual: equal", lines);
+        }
+
+        [Fact]
+        public void UnitsAreComparedByAttributesCodeElementsAndComment()
+        {
+            const string unit = "Conveyor\nauthor Miller\ncomment Moves parts\nelement FC 1 public\nelement DB 2 private\n";
+
+            var lines = Start.Part014Diff.UnitCompare(unit, unit.Replace("DB 2 private", "DB 2 public"));
+
+            Assert.Equal("equal: False", lines[1]);
+            Assert.Contains("UnitCodeElementProperties: different", lines);
+            Assert.Contains("Attributes: equal", lines);
+            Assert.Contains("Comments: equal", lines);
+        }
+
+        [Fact]
+        public void DocumentsAreComparedByNameAndContent()
+        {
+            const string document = "Speeds.xml\n<speeds>\n  <conveyor>12</conveyor>\n</speeds>\n";
+
+            Assert.Contains("equal: True", Start.Part014Diff.DocumentCompare(document, document));
+            var lines = Start.Part014Diff.DocumentCompare(document, document.Replace("12", "15"));
+            Assert.Equal("equal: False", lines[1]);
+            Assert.Contains("Code: different", lines);
+            Assert.Contains("Attributes: equal", lines);
         }
     }
 }

@@ -1,0 +1,86 @@
+// Sibling-logic stand-in (part 014): a software unit of a PLC as the unit editor's business logic: its name, author, comment and
+// code elements (blocks with their access), and the fingerprints of its attributes, code elements and comment.
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.Lang.ProgUnit.DOLInternal;
+using Siemens.Welrator.Lang.Blocks.DOLInternal.Plus.OB;
+using Siemens.Welrator.PlcLanguages.Fingerprints;
+
+namespace Siemens.Welrator.PlcLanguages.BlockLogic
+{
+    /// <summary>
+    /// A software unit as its editor saves it as text: a first line with its name, then "author &lt;name&gt;", "comment &lt;text&gt;"
+    /// and "element &lt;block name&gt; &lt;access&gt;" lines (e.g. "element FC 1 public").
+    /// </summary>
+    public sealed class StandInUnit : ISplSwUnit, IFingerprintContainer, IFingerprintContainerDynamic
+    {
+        private readonly Dictionary<string, StandInFingerprint> m_Fingerprints = new Dictionary<string, StandInFingerprint>();
+
+        public ICoreObject CoreObject { get; private set; }
+        public string Name { get { return CoreObject.GetName(); } }
+        public bool IsDefaultUnit { get; set; }
+        public dynamic Author { get; set; }
+        public string Comment { get; set; }
+        /// <summary>Each code element: block name, access.</summary>
+        public List<string[]> CodeElements { get; } = new List<string[]>();
+
+        public string GetName(params object[] args) { return Name; }
+
+        /// <summary>The unit as the business logic of a new unit object below the PLC.</summary>
+        public static StandInUnit FromText(string text, ICoreObject plc)
+        {
+            string[] lines = text.Replace("\r", "").Split('\n');
+            StandInCoreContext.DeclareType(Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, typeof(Siemens.Welrator.Lang.Model.ProgUnit.UnitData));
+            var unit = new StandInUnit { CoreObject = GeneratedCodeHelper.CreateInstance(plc.Context, Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, plc) };
+            unit.CoreObject.SetName(lines[0].Trim());
+            ((StandInCoreObject)StandInProxy.TargetOf(unit.CoreObject)).SetBusinessLogic(1, unit);
+            foreach (string line in lines.Skip(1).Select(l => l.Trim()).Where(l => l.Length > 0))
+            {
+                int space = line.IndexOf(' ');
+                string keyword = space < 0 ? line : line.Substring(0, space), rest = space < 0 ? "" : line.Substring(space + 1).Trim();
+                if (keyword == "author")
+                    unit.Author = rest;
+                else if (keyword == "comment")
+                    unit.Comment = rest;
+                else if (keyword == "element")
+                {
+                    int last = rest.LastIndexOf(' ');
+                    unit.CodeElements.Add(new[] { rest.Substring(0, last), rest.Substring(last + 1) });
+                }
+            }
+            return unit;
+        }
+
+        public IEnumerable<IFingerprint> Fingerprints { get { if (m_Fingerprints.Count == 0) ComputeFingerprints(); return m_Fingerprints.Values.ToList(); } }
+
+        public IFingerprint TryGetFingerprint(params object[] args)
+        {
+            StandInFingerprint fingerprint;
+            return m_Fingerprints.TryGetValue(((FingerprintId)args[0]).Name, out fingerprint) ? fingerprint : null;
+        }
+
+        public dynamic ComputeFingerprint(params object[] args)
+        {
+            ComputeFingerprints();
+            return TryGetFingerprint(args[0]);
+        }
+
+        /// <summary>General: name and author; UnitCodeElementProperties: the code elements with their access; Comments: the comment.</summary>
+        public dynamic ComputeFingerprints(params object[] args)
+        {
+            Put(FingerprintId.General, new[] { Name, (string)Author });
+            Put(new FingerprintId("UnitCodeElementProperties"), CodeElements.OrderBy(e => e[0], StringComparer.OrdinalIgnoreCase).Select(e => e[0] + ":" + e[1]));
+            Put(FingerprintId.Comments, new[] { Comment });
+            return null;
+        }
+
+        private void Put(FingerprintId id, IEnumerable<string> content)
+        {
+            using (var sha = System.Security.Cryptography.SHA1.Create())
+                m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(string.Join("\n", content))));
+        }
+    }
+}
