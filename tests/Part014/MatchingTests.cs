@@ -19,10 +19,10 @@ namespace Tests.Part014
         public void BlocksArePairedWithLibraryMasterCopiesAndCompared()
         {
             var lines = Start.Part014.MatchWithLibrary(
-                new[] { "FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "OB 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 2 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n" },
-                new[] { "FC 1 SCL 2024-05-02T10:00:00\nNETWORK\n#a := 1;\n", "OB 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 3 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n" });
+                new[] { "FC 2 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "OB 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n" },
+                new[] { "FC 3 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 1 SCL 2024-05-02T10:00:00\nNETWORK\n#a := 1;\n", "OB 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n" });
 
-            Assert.Equal(new[] { "FC 1 -> LibraryMasterCopyData FC 1: Unequal", "OB 1 -> LibraryMasterCopyData OB 1: Equal", "FC 2 -> none", "only in library: FC 3" }, lines);
+            Assert.Equal(new[] { "FC 2 -> none", "FC 1 -> LibraryMasterCopyData FC 1: Unequal", "OB 1 -> LibraryMasterCopyData OB 1: Equal", "only in library: FC 3" }, lines);
         }
     }
 }

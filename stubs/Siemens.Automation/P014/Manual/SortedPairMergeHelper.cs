@@ -1,5 +1,5 @@
-// Stand-in (part 014): the compare editor's pair merge: left and right objects are added with a match key; the
-// merge pairs each right object with the first unpaired left object of an equal key.
+// Stand-in (part 014): the compare editor's pair merge: left and right objects are added with a match key and kept sorted by it;
+// the merge pairs each right object with the first unpaired left object of an equal key.
 using System.Collections.Generic;
 using System.Linq;
 
@@ -32,9 +32,16 @@ namespace Siemens.Automation.CommonServices.Compare.Core
 
         public List<KeyValuePair<T1, T2>> RightList { get; } = new List<KeyValuePair<T1, T2>>();
 
-        public void AddLeft(T1 lookupKey, T2 matchKey) => LeftList.Add(new KeyValuePair<T1, T2>(lookupKey, matchKey));
+        public void AddLeft(T1 lookupKey, T2 matchKey) => AddSorted(LeftList, lookupKey, matchKey);
 
-        public void AddRight(T1 lookupKey, T2 matchKey) => RightList.Add(new KeyValuePair<T1, T2>(lookupKey, matchKey));
+        public void AddRight(T1 lookupKey, T2 matchKey) => AddSorted(RightList, lookupKey, matchKey);
+
+        /// <summary>Keeps the list sorted by match key (entries of equal keys in the order added), as the merges walk both lists in order.</summary>
+        private void AddSorted(List<KeyValuePair<T1, T2>> list, T1 lookupKey, T2 matchKey)
+        {
+            int index = list.FindLastIndex(entry => m_Comparer.Compare(entry.Value, matchKey) <= 0) + 1;
+            list.Insert(index, new KeyValuePair<T1, T2>(lookupKey, matchKey));
+        }
 
         public void Clear()
         {
