@@ -53,24 +53,46 @@ namespace Start
         /// </summary>
         public static List<string> SyncOffline(string leftText, string rightText, bool leftToRight)
         {
+            return SyncBetweenPlcs(leftText, rightText, leftToRight, "ProgramBlocksFolder", "Program blocks", (text, folder) => StandInCodeBlock.FromText(text, folder).CoreObject);
+        }
+
+        /// <summary>
+        /// Sync of a compare result of two PLCs of the project (offline) whose tag table stands on one side only: it is copied into
+        /// the other side's PLC tags folder (beside that PLC's default tag table) or deleted from its own side.
+        /// </summary>
+        public static List<string> SyncTagTable(string leftText, string rightText, bool leftToRight)
+        {
+            StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
+            return SyncBetweenPlcs(leftText, rightText, leftToRight, "ControllerTagsFolder", "PLC tags", (text, folder) =>
+            {
+                ICoreObject defaultTable = StandInTagTable.FromText("Default tag table", folder).CoreObject;
+                defaultTable.GetCoreAttributes().IsUndeletable = true;
+                return text == null ? null : StandInTagTable.FromText(text, folder).CoreObject;
+            }, true);
+        }
+
+        /// <summary>Two PLCs of the project, each with the system folder of the given kind holding the object made from its text.</summary>
+        private static List<string> SyncBetweenPlcs(string leftText, string rightText, bool leftToRight, string folderKind, string folderName,
+            Func<string, ICoreObject, ICoreObject> make, bool makeWithoutText = false)
+        {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
             var plcs = new List<ICoreObject>();
-            var blocks = new List<ICoreObject>();
+            var objects = new List<ICoreObject>();
             foreach (string text in new[] { leftText, rightText })
             {
                 ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
                 plc.SetName("PLC_" + (plcs.Count + 1));
                 ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
-                folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
-                folder.SetName("Program blocks");
+                folder.GetCoreAttributes().Subtype = folderKind;
+                folder.SetName(folderName);
                 ((StandInCoreObject)StandInProxy.TargetOf(plc)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, folder);
                 plcs.Add(plc);
-                blocks.Add(text == null ? null : (ICoreObject)StandInCodeBlock.FromText(text, folder).CoreObject);
+                objects.Add(text == null && !makeWithoutText ? null : make(text, folder));
             }
-            return Run(workingContext, plcs[0], plcs[1], blocks[0], blocks[1], leftToRight);
+            return Run(workingContext, plcs[0], plcs[1], objects[0], objects[1], leftToRight);
         }
 
         /// <summary>Runs a sync command on one selected pair as the compare editor does: roots and selection as its arguments.</summary>
@@ -137,6 +159,14 @@ namespace Start
                 "014: sync of a compare result whose block stands only in the project (left) or only on the PLC device (right; - for the missing side), synced to the named side (to the other side: download or upload; to its own side: delete); command result and the host commands run", a =>
             {
                 foreach (var line in SyncOne(ReadOrNone(a[0]), ReadOrNone(a[1]), a[2] == "right"))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-sync-tagtable", "<left tag table file|-> <right tag table file|-> <left|right>",
+                "014: sync of a compare result of two PLCs of the project whose tag table stands on one side only (- for the missing side), synced to the named side (copied into the other PLC's tags beside its default tag table, or deleted from its own); command result, host commands run and the PLCs' contents", a =>
+            {
+                foreach (var line in SyncTagTable(ReadOrNone(a[0]), ReadOrNone(a[1]), a[2] == "right"))
                     Console.WriteLine(line);
                 return 0;
             });

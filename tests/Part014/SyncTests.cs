@@ -30,5 +30,14 @@ namespace Tests.Part014
             Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "left: Program blocks (FC 1)", "right: Program blocks (FC 1)" }, Start.Part014Sync.SyncOffline(null, Block, false));
             Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "IECPL.Prepare.CommonDelete: FC 1", "left: Program blocks", "right: Program blocks" }, Start.Part014Sync.SyncOffline(null, Block, true));
         }
+
+        [Fact]
+        public void ATagTableOnOneSideIsDeletedAsTagsBesideTheDefaultTagTable()
+        {
+            const string table = "Motors\nstart : Bool %I0.0\n";
+
+            Assert.Equal(new[] { "Compare.SyncRightToLeft Motors: Ok", "Common.Delete: Motors", "left: PLC tags (Default tag table)", "right: PLC tags (Default tag table)" },
+                Start.Part014Sync.SyncTagTable(table, null, false));
+        }
     }
 }
