@@ -1,3 +1,4 @@
+extern alias siblings;
 using System;
 using System.Linq;
 using System.Xml;
@@ -20,6 +21,7 @@ namespace Start
             StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
             Siemens.Automation.CommonServices.Library.IecplUtilitiesFacade.Instance = new StandInIecplUtilities();
             Siemens.Automation.Basics.DataBinding.CoreExtensionFacade.Instance = Siemens.Automation.Basics.DataBinding.StandInCoreExtensionFacade.Create();
+            StandInCoreObject.BusinessLogicFactories[siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.FullName] = StandInIecplBlock.Create;
         }
 
         static void Register()
@@ -30,6 +32,7 @@ namespace Start
             RegisterSystemLibrary();
             RegisterInstructionProfiles();
             RegisterExport();
+            RegisterCopy();
             Program.Add("plclib-programinfo", "<plc family> <settings xml>", "015: store library task card settings in the program information of a PLC, save the project and read them back", a =>
             {
                 ICoreObject plc;
@@ -151,6 +154,62 @@ namespace Start
             });
         }
 
+        static void RegisterCopy()
+        {
+            Program.Add("plclib-copy", "<plc family> <element> [<display version>] [SFB<n>=<version>|SFC<n>=<version>...] [FB<n>...]", "015: find a library element for a PLC with the given system blocks (by name, or name and display version) in the system library and copy its block into the PLC's program; a PLC with blocks of the given numbers already makes the copy take a free number", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject(a[0], out plc, a.Skip(2).Where(b => b.StartsWith("SF", StringComparison.Ordinal)).ToArray());
+                AttachTargetInfo(context, plc);
+                AddBlocks(plc, "Program blocks", a.Skip(2).Where(b => b.StartsWith("FB", StringComparison.Ordinal)).Select(b => int.Parse(b.Substring(2))).ToArray());
+                string version = a.Skip(2).FirstOrDefault(v => !v.StartsWith("SF", StringComparison.Ordinal) && !v.StartsWith("FB", StringComparison.Ordinal));
+                var service = (PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+                IPLCLibraryElement element = service.FindPlcLibraryElement(version == null ? a[1] : "DVER:" + a[1] + ":" + version, plc, LibraryElementNamespace.Default);
+                if (element == null)
+                {
+                    Console.WriteLine("no library element " + a[1] + " for the PLC");
+                    return 1;
+                }
+                ICoreObject block = service.CopyPlcLibraryObjectToProject(element, plc, true);
+                Console.WriteLine("copied " + DescribeBlock(block));
+                return 0;
+            });
+        }
+
+        /// <summary>The target info the hardware configuration keeps for a PLC, with the PLC's access to the system library.</summary>
+        public static void AttachTargetInfo(WorkingContext context, ICoreObject plc)
+        {
+            var provider = new Siemens.Welrator.Lang.PlcLibrary.DOL.PlcLibServiceProvider(StandInTargetInfo.Of(plc), null, new Siemens.Welrator.Lang.PlcLibrary.DOL.DlcLocater(context));
+            plc.SetExpandoAttribute(StandInTargetInfo.PlcLibraryAttribute, new Siemens.Welrator.Lang.PlcLibrary.DOL.PlcLibTargetAccessor(provider));
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = StandInTargetInfo.Of(plc);
+        }
+
+        /// <summary>The block source data of the PLC languages' model.</summary>
+        static readonly Type s_BlockSourceData = typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData);
+
+        /// <summary>A folder of the PLC's program with function blocks of the given numbers (FB&lt;n&gt;).</summary>
+        public static ICoreObject AddBlocks(ICoreObject plc, string folderName, params int[] numbers)
+        {
+            ICoreObject folder = GeneratedCodeHelper.CreateInstance(plc.Context, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+            folder.SetName(folderName);
+            foreach (int number in numbers)
+            {
+                ICoreObject block = GeneratedCodeHelper.CreateInstance(plc.Context, siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.TypeId, folder);
+                block.SetName("FB" + number);
+                dynamic data = StandInAttributeValues.Attach(block, s_BlockSourceData);
+                data.BlockType = siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.FB;
+                data.Number = number;
+            }
+            return folder;
+        }
+
+        /// <summary>The block a library element was copied to: its name, block class and number, and the folder it is in.</summary>
+        public static string DescribeBlock(ICoreObject block)
+        {
+            dynamic data = block.GetAttributeSet(s_BlockSourceData);
+            return block.GetName() + ": " + data.BlockType + " " + data.Number + " in " + block.GetParent().GetName();
+        }
+
         /// <summary>The library versions of a PLC as the PLC library service exports them (signed XML).</summary>
         public static string ExportLibraryVersions(WorkingContext context, ICoreObject plc)
         {
@@ -243,6 +302,8 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService", () => new LibraryContentService(), DlcMode.Singleton, typeof(ILibraryContentService));
             context.RegisterDlc("Siemens.Automation.DomainServices.CompileService.CompileCommands", () => new Siemens.Welrator.PlcLanguages.Bootstrap.StandInCompileCommands(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Bootstrap.ICompileCommandExtension));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService", () => new LibraryVersionService(), DlcMode.Singleton, typeof(ILibraryVersionService));
+            context.RegisterDlc("PlcLanguages.Blocklogic.SystemfolderService", () => new StandInIecplSystemfolderService(), DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.EmptyValueCheckService.IECPLSystemfolderService));
+            context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService()));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService));
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
             context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));

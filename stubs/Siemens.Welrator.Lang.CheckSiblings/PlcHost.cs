@@ -13,6 +13,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         /// <summary>The expando attribute of a controller target that names its PLC family (as the hardware configuration sets it).</summary>
         public const string PlcFamilyAttribute = "PlcFamily";
 
+        /// <summary>The expando attribute that holds the PLC's access to the system library (the host sets it up with the PLC).</summary>
+        public const string PlcLibraryAttribute = "PlcLibrary";
+
         /// <summary>The expando attribute that lists the system blocks the PLC has, as "SFB&lt;n&gt;=&lt;version&gt; SFC&lt;n&gt;=&lt;version&gt; ...".</summary>
         public const string SystemBlocksAttribute = "SystemBlocks";
 
@@ -30,7 +33,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             ICoreObject target = obj?.GetTarget();
             string family = target == null ? null : target.GetExpandoAttribute<string>(PlcFamilyAttribute);
             if (family == null) return null;
-            var info = new StandInTargetInfo(target, EnumConverter.Parse<PlcFamily>(family));
+            var info = new StandInTargetInfo(target, EnumConverter.Parse<PlcFamily>(family)) { PlcLibrary = target.GetExpandoAttribute<object>(PlcLibraryAttribute) };
             foreach (string block in (target.GetExpandoAttribute<string>(SystemBlocksAttribute) ?? string.Empty).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] numberVersion = block.Substring(3).Split('=');
@@ -42,6 +45,24 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public ICoreObject ControllerTarget { get; private set; }
         public StandInPlcVersionInfo VersionInfo { get; private set; }
         public IMDDService MDD { get; private set; }
+        public object PlcLibrary { get; private set; }
+        /// <summary>The environment of the PLC: a PLC of the open project.</summary>
+        public object Environment { get { return "Project"; } }
+
+        /// <summary>The services the PLC languages keep with the PLC (such as its library lookup cache).</summary>
+        public T TryGetService<T>() { object service; return Services.TryGetValue(typeof(T), out service) ? (T)service : default(T); }
+        public void AddService(object service) { Services[service.GetType()] = service; }
+        public void RemoveService<T>() { Services.Remove(typeof(T)); }
+
+        private System.Collections.Generic.Dictionary<Type, object> Services
+        {
+            get
+            {
+                var services = ControllerTarget.GetExpandoAttribute<System.Collections.Generic.Dictionary<Type, object>>("Services");
+                if (services == null) ControllerTarget.SetExpandoAttribute("Services", services = new System.Collections.Generic.Dictionary<Type, object>());
+                return services;
+            }
+        }
         public StandInDeviceData Device { get; private set; }
         public object PlcScope { get { return VersionInfo.PlcLibraryFamily; } }
         public bool IsOffline { get { return true; } }
@@ -61,6 +82,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public readonly System.Collections.Generic.Dictionary<int, int> SfbVersionDictionary = new System.Collections.Generic.Dictionary<int, int>();
         public readonly System.Collections.Generic.Dictionary<int, int> SfcVersionDictionary = new System.Collections.Generic.Dictionary<int, int>();
         public object EditAttributes { get { return this; } }
+        /// <summary>The numbers the PLC's function blocks and functions may have.</summary>
+        public StandInNumberRange FBRange { get; } = new StandInNumberRange { MinValue = 1, MaxValue = 65535 };
+        public StandInNumberRange FCRange { get; } = new StandInNumberRange { MinValue = 1, MaxValue = 65535 };
         public object CompileAttributes { get { return null; } }
         public Siemens.Welrator.PlcLanguages.LibraryService.IMDDLibraryAttributes LibraryAttributes
         {
@@ -71,6 +95,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             majorVersion = 0;
             return false;
         }
+    }
+
+    public sealed class StandInNumberRange
+    {
+        public int MinValue { get; set; }
+        public int MaxValue { get; set; }
     }
 
     /// <summary>The PLC a block belongs to, as its block logic sees it: its controller target and whether the target's family is one
@@ -106,7 +136,8 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
     public sealed class StandInMDDServiceFactory : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, IMDDServiceFactoryInternal, Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService.IMDDServiceFactory
     {
         public event EventHandler<Siemens.Automation.CommonServices.PLCExchangedEventArgs> PLCExchangedEvent;
-        public dynamic LibElementDeleteLockedDevices { get; set; }
+        /// <summary>The PLCs locked while library elements are deleted from them (none unless a deletion runs).</summary>
+        public dynamic LibElementDeleteLockedDevices { get; set; } = new System.Collections.Generic.HashSet<ICoreObject>();
 
         /// <summary>The hardware configuration exchanged the PLC (with or without updating its block library).</summary>
         public void ExchangePlc(ICoreObject controllerTarget, bool updateBlockLibrary)
@@ -162,7 +193,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 
 namespace Siemens.Welrator.ComponentFramework
 {
-    /// <summary>The host's project manager: opens a project folder as a project of its own (scope "Library"), with its store and core context.</summary>
+    /// <summary>The host's project manager: opens a project folder as a project of its own (scope "Library"), with its store and core context holding the objects the folder stores.</summary>
     public sealed class StandInTiaProjectManager : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, ITiaProjectManager
     {
         public Siemens.Automation.ProjectManager.ITiaProject OpenProject(Session.OpenProjectParams opp)
@@ -171,6 +202,7 @@ namespace Siemens.Welrator.ComponentFramework
             var context = new WorkingContext(false, WorkingContextEnvironment.Default, "Library");
             context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", StandInCoreContext.CreateDlc, DlcMode.Singleton, typeof(ICoreContext));
             context.AddCommonService(StandInProjectStore.Create(context.Get<ICoreContext>(), context));
+            ((StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>())).LoadProjectFile(opp.ProjectPath, GetType().Assembly, typeof(ICoreObject).Assembly);
             var project = new StandInTiaProject(context, opp.ProjectPath);
             context.RegisterDlc("Siemens.Automation.ProjectManager.TiaProject", () => project, DlcMode.Singleton, typeof(Siemens.Automation.ProjectManager.ITiaProject));
             return project;

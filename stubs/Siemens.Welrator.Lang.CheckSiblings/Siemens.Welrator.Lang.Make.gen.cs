@@ -8,15 +8,21 @@ namespace Siemens.Welrator.Lang.Make
         public static object ExternalCodeChanged { get; set; }
         public static object ExternalRecompileOnly { get; set; }
         public static object ExternalRebuild { get; set; }
-        public static dynamic None { get; set; }
-        public static dynamic CallStructure { get; set; }
-        public static dynamic InterfaceSourceAvailable { get; set; }
+        // Flags of the make level a block reached.
+        public static dynamic None { get; set; } = 0;
+        public static dynamic CallStructure { get; set; } = 1;
+        public static dynamic InterfaceSourceAvailable { get; set; } = 2;
     }
 
     public partial class MakeUtilities
     {
         public static bool SetCheckExternals(object coreObject, bool arg1) { throw new System.NotImplementedException(); }
-        public static void SetMakeLevel(global::Siemens.Automation.ObjectFrame.ICoreObject partInProject, object interfaceSourceAvailable, bool arg2) { throw new System.NotImplementedException(); }
+        /// <summary>Sets or clears make level flags of a block (kept with the block).</summary>
+        public static void SetMakeLevel(global::Siemens.Automation.ObjectFrame.ICoreObject partInProject, object interfaceSourceAvailable, bool arg2)
+        {
+            int level = partInProject.GetExpandoAttribute<int>("MakeLevel"), flags = System.Convert.ToInt32(interfaceSourceAvailable);
+            partInProject.SetExpandoAttribute("MakeLevel", arg2 ? level | flags : level & ~flags);
+        }
     }
 
 }

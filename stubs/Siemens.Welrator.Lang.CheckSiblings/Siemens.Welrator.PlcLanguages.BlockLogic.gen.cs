@@ -8,7 +8,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public static string GetCoreScope(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { return coreObject.GetWorkingContext().Scope; }
         /// <summary>The target info of the controller target an object belongs to, or null when it has none or no family.</summary>
         public static global::Siemens.Welrator.Lang.Model.Blocks.ITargetInfoContainer GetTargetInfo(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget) { return StandInTargetInfo.Of(controllerTarget); }
-        public static global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject GetIECPLObject(global::Siemens.Automation.ObjectFrame.ICoreObject codeBlock) { throw new System.NotImplementedException(); }
+        /// <summary>The IEC PL object (block logic) of a block, or null when it has none.</summary>
+        public static global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject GetIECPLObject(global::Siemens.Automation.ObjectFrame.ICoreObject codeBlock) { return (global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)codeBlock.GetIECPLObject(); }
         /// <summary>The business logic block of an object (its code block, data block...).</summary>
         public static object GetBusinessLogicBlock(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { return coreObject.GetBusinessLogicBlock(); }
     }

@@ -16,11 +16,19 @@ namespace Siemens.Welrator.PlcLanguages.PLInternal
 
     public partial class PLCLibraryUtilities
     {
-        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetProjectLibraryType(global::Siemens.Automation.ObjectFrame.ICoreContext targetContext, global::Siemens.Automation.ObjectFrame.ICoreObject libObject) { throw new System.NotImplementedException(); }
+        /// <summary>The type of the target project's library that stands for a type of the system library (copied in on first use).</summary>
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetProjectLibraryType(global::Siemens.Automation.ObjectFrame.ICoreContext targetContext, global::Siemens.Automation.ObjectFrame.ICoreObject libObject) { return ((global::Siemens.Automation.ObjectFrame.Private.StandInCoreContext)global::Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(targetContext)).GetLibraryTypeCopy(libObject); }
         /// <summary>The library data object: the root object of the library's core context.</summary>
         public static global::Siemens.Automation.ObjectFrame.ICoreObject GetLibraryDataObject(System.Collections.IEnumerable rootObjects) { if (rootObjects != null) foreach (global::Siemens.Automation.ObjectFrame.ICoreObject root in rootObjects) return root; return null; }
-        public static string GetLibraryPartName(global::Siemens.Automation.ObjectFrame.ICoreObject deletedObject) { throw new System.NotImplementedException(); }
-        public static global::Siemens.Automation.ObjectFrame.ICoreObject[] FindLibraryTypeInPlcProgramm(string originalPartName, global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, object undefined, string arg3) { throw new System.NotImplementedException(); }
+        /// <summary>The name of the library part a block is (or was copied from): its original part name, else its name.</summary>
+        public static string GetLibraryPartName(global::Siemens.Automation.ObjectFrame.ICoreObject deletedObject) { string name = deletedObject.TryGetAttributeSet<global::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>()?.OriginalPartName; return string.IsNullOrEmpty(name) ? deletedObject.GetName() : name; }
+        /// <summary>The objects of the PLC's program, of the listed model types ("CodeBlockData, UserTypeData"), that are copies of the library part of that name.</summary>
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject[] FindLibraryTypeInPlcProgramm(string originalPartName, global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, object undefined, string arg3)
+        {
+            var store = (global::Siemens.Automation.ObjectFrame.Private.StandInCoreContext)global::Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(controllerTarget.Context);
+            return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(System.Linq.Enumerable.SelectMany(arg3.Split(','), t => store.GetObjectsOfType("Siemens.Welrator.Lang.Model.Blocks." + t.Trim())),
+                o => Equals(o.GetTarget(), controllerTarget) && o.TryGetAttributeSet<global::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>()?.OriginalPartName == originalPartName));
+        }
         public static bool IsBuiltIn(global::Siemens.Automation.ObjectFrame.ICoreObject typeCo) { throw new System.NotImplementedException(); }
         public static bool IsCustomerForbiddenInstruction(global::Siemens.Automation.ObjectFrame.ICoreObject co) { throw new System.NotImplementedException(); }
         public static string GetLibraryPartDisplayName(global::Siemens.Automation.ObjectFrame.ICoreObject libraryPart) { throw new System.NotImplementedException(); }

@@ -153,7 +153,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         {
             if (obj.IsDeleted || obj.TypeName != TypeName) return false;
             if (SetName == null) return true;
-            Type setType = ModelRegistry.AttributeSetFactories.Keys.FirstOrDefault(t => t.Name == SetName);
+            Type setType = obj.SetTypes.Concat(ModelRegistry.AttributeSetFactories.Keys).FirstOrDefault(t => t.Name == SetName);
             object set = setType == null ? null : obj.GetAttributeSet(setType, true);
             object value = set == null ? null : setType.GetProperty(PropertyName)?.GetValue(set, null);
             return Equals(value, m_Parameters.Values.Single().Value);
@@ -173,10 +173,11 @@ namespace Siemens.Automation.ObjectFrame.Private
             if (!(StandInProxy.TargetOf(query) is StandInQuery)) throw new NotSupportedException("Not a query of the host stand-in");
         }
 
+        /// <summary>The objects of the store (with those of its library types' contexts) that the query selects.</summary>
         public ICoreObjectCollection GetCoreObjectCollection(IQueryExpression query, object flags)
         {
             var q = (StandInQuery)StandInProxy.TargetOf(query);
-            return StandInCoreObjectCollection.Create(Objects.Where(q.Matches).Select(o => o.Proxy).ToList());
+            return StandInCoreObjectCollection.Create(Objects.Concat(TypeContexts.SelectMany(c => c.Objects)).Where(q.Matches).Select(o => o.Proxy).ToList());
         }
     }
 }

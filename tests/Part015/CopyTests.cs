@@ -1,0 +1,40 @@
+using System;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Xunit;
+
+namespace Tests.Part015
+{
+    /// <summary>015: the PLC library service finds a library element for a PLC and copies its block into the PLC's program.</summary>
+    public class CopyTests
+    {
+        private static PLCLibraryService Project(out ICoreObject plc, params string[] systemBlocks)
+        {
+            var context = Start.Part015.CreateProject("S71500", out plc, systemBlocks);
+            Start.Part015.AttachTargetInfo(context, plc);
+            Start.Part015.AddBlocks(plc, "Program blocks", 3);
+            return (PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+        }
+
+        [Fact]
+        public void TheCopyTakesAFreeNumberWhenThePlcHasOneOfItsOwnAndTheElementVersionIsStored()
+        {
+            ICoreObject plc;
+            PLCLibraryService service = Project(out plc, "SFB3=1");
+
+            ICoreObject block = service.CopyPlcLibraryObjectToProject(service.FindPlcLibraryElement("DVER:IEC_TIMER:V1.0", plc, LibraryElementNamespace.Default), plc, true);
+
+            Assert.Equal("IEC_TIMER: FB 1 in SystemDataTypeFolder", Start.Part015.DescribeBlock(block));
+            var content = (LibraryContentService)plc.GetWorkingContext().DlcManager.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService");
+            Assert.Equal("0b7d6f1e-3a52-4c0b-8e3f-1a2b3c4d5e61", content.LibraryVersionService.GetStoredElementVersionGuidByTypeGuid(plc, Guid.Parse("6b0c1b43-7c4c-4b0d-9a0e-2f3b1c9d0a11")), StringComparer.OrdinalIgnoreCase);
+        }
+
+        [Fact]
+        public void APlcWithoutTheSystemBlockTheElementNeedsFindsNoElement()
+        {
+            ICoreObject plc;
+            PLCLibraryService service = Project(out plc);
+            Assert.Null(service.FindPlcLibraryElement("IEC_TIMER", plc, LibraryElementNamespace.Default));
+        }
+    }
+}
