@@ -282,6 +282,8 @@ namespace Start
         private static readonly TypeId ProjectTypeId = GeneratedCodeHelper.CreateTypeId(3201);
         private static readonly TypeId FolderTypeId = GeneratedCodeHelper.CreateTypeId(3202);
         private readonly Dictionary<string, ICoreObject> m_Objects = new Dictionary<string, ICoreObject>();
+        /// <summary>The release count of the block model; the blocks the project makes are up to date.</summary>
+        private const int BlockModelReleaseCount = 5;
 
         /// <summary>Hands a block's business logic out as the code block interface that the consistency checks see (named
         /// through the checks' assembly, since a second stand-in declares an interface of that name).</summary>
@@ -310,6 +312,7 @@ namespace Start
             StandInCoreContext.DeclareType(IECPLInstructionData.TypeId, typeof(IECPLInstructionData));
             StandInCoreObject.ControllerTargetTypeIds.Add(ControllerTargetData.TypeId.Value);
             StandInCoreAttributes.Register();
+            ModelRegistry.Register(typeof(CodeBlockData).Assembly);
         }
 
         /// <summary>Opens a new project at the project file with the consistency target and the check plug-ins loaded.</summary>
@@ -335,6 +338,8 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Part013LibraryProjects(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
             context.RegisterDlc("Siemens.Welrator.Lang.Consistency.ConsistencyService", () => new Siemens.Welrator.Lang.Consistency.ConsistencyService(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Consistency.Commands.IConsistencyService));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService", () => new StandInProductVersionService(new Version(15, 1)), DlcMode.Singleton);
+            context.AddCommonService(siblings::Siemens.Welrator.PlcLanguages.StringDefs.StandInBlockReleaseState.CreateBlockService(BlockModelReleaseCount));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.PLCrossRef.MakeConsistencyInfoService", () => new siblings::Siemens.Welrator.PlcLanguages.PLCrossRef.StandInMakeConsistencyInfoService(), DlcMode.Singleton);
             context.AddCommonService<Siemens.Automation.CommonServices.ReleaseManagement.IPackageContainerService>(new StandInPackageContainerService(
                 new StandInPackageContainer("Siemens.Welrator.Lang.S7Basic", "2.0.0.0.0"), new StandInPackageContainer("Siemens.Welrator.Lang.S7Plus", "2.0.0.0.0")));
             ((IWorkingContext)context).DlcManager.Load("Siemens.Automation.ObjectFrame.CoreContext");
@@ -351,7 +356,8 @@ namespace Start
             foreach (ICoreObject block in new[] { Add(CodeBlockData.TypeId, blocks, "Main"), Add(CodeBlockData.TypeId, blocks, "FB1"), Add(DataBlockData.TypeId, blocks, "DB1") })
             {
                 string name = block.GetName();
-                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = s_CreateCodeBlock.Invoke(null, new object[] { new StandInBlockLogic(name, name == "Main" ? "OB" : name.Substring(0, 2), 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(plc) }, new[] { s_BlockInterface } });
+                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = s_CreateCodeBlock.Invoke(null, new object[] { new StandInBlockLogic(name, name == "Main" ? "OB" : name.Substring(0, 2), 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(plc), CoreObject = block }, new[] { s_BlockInterface } });
+                block.SetExpandoAttribute("ReleaseCount", BlockModelReleaseCount);
                 blocks.AddLink(FolderData.AggregatedElements, block);
                 plc.AddLink(TargetData.InverseTarget, block);
             }

@@ -40,11 +40,6 @@ namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks
         dynamic Type { get; set; }
     }
 
-    public partial interface IIecplObjectReleaseState
-    {
-        int GetCurrentReleaseCount();
-    }
-
     public partial class Parent4SourceData
     {
         public static dynamic Sources { get; set; }

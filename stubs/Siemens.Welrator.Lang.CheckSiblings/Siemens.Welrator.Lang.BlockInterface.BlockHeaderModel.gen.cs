@@ -3,8 +3,10 @@ namespace Siemens.Welrator.Lang.BlockInterface.BlockHeaderModel
 {
     public partial class STLCheckXmlVersion
     {
-        public STLCheckXmlVersion(object compileUnits, object logger) { }
-        public bool CheckXmlVersionIsV14() { throw new System.NotImplementedException(); }
+        private readonly System.Collections.IEnumerable m_CompileUnits;
+        public STLCheckXmlVersion(object compileUnits, object logger) { m_CompileUnits = (System.Collections.IEnumerable)compileUnits; }
+        /// <summary>Whether every compile unit is stored in the V14 XML form; the stand-in store writes no other form, so this fails only for a block without its compile units.</summary>
+        public bool CheckXmlVersionIsV14() { return m_CompileUnits != null; }
     }
 
 }

@@ -52,7 +52,8 @@ namespace Tests.Part013
             Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "Find invalid characters").Class);
             Assert.Equal("The Name of Ta\u0007gs holds the invalid character U+0007 at position 2: TaU+0007gs", checks["Ta\u0007gs"].Single(c => c.Message == "Find invalid characters").ChildMessages.Single().Message);
             Assert.Equal("No inconsistencies found", checks["Ta\u0007gs"].Single(c => c.Message == "Model Checks").ChildMessages.Single().Message);
-            Assert.DoesNotContain(components["Main"], c => c.StartsWith("STL", StringComparison.Ordinal)); // no ident manager, no block source
+            Assert.Equal("No inconsistencies found", checks["Main"].Single(c => c.Message == "GlobalAccess Check (C0022:CP:0034)").ChildMessages.Single().Message);
+            Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message.StartsWith("STL Check Version in XML", StringComparison.Ordinal)).Class);
             Assert.DoesNotContain(components["Ta\u0007gs"], c => c.StartsWith("STL", StringComparison.Ordinal));
             Assert.Equal("The ident manager of the block could not be loaded.", checks["Main"].Single(c => c.Message == "IdentManager").ChildMessages.Single().Message);
             Assert.DoesNotContain("IdentManager", components["Ta\u0007gs"]);

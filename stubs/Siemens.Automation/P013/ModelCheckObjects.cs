@@ -28,3 +28,14 @@ namespace Siemens.Automation.ObjectFrame.Private
         }
     }
 }
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public sealed partial class StandInCoreObject
+    {
+        /// <summary>Whether the object was copied into its project from a library (as an instruction); objects made in the project are not.</summary>
+        public bool LibElement { get; set; }
+
+        public bool IsLibElement() { return LibElement; }
+    }
+}

@@ -95,6 +95,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         static StandInCoreAttributes()
         {
             ModelRegistry.AttributeSetFactories[typeof(ICoreAttributes)] = StandInProxy.Create<IAttributeSetFactory>(new Factory());
+            ModelRegistry.AttributeSetFactories[typeof(Siemens.Automation.ObjectFrame.Extensions.ICoreTypeObjectAttributes)] = StandInProxy.Create<IAttributeSetFactory>(new TypeObjectFactory());
         }
 
         /// <summary>Makes the core attributes known to the object store.</summary>
@@ -117,10 +118,24 @@ namespace Siemens.Automation.ObjectFrame.Private
         public bool IsDeleting { get; set; }
         public bool IsDeleted { get; set; }
         public bool IsShell { get; set; }
+        /// <summary>The object the object was derived from (none: made in its project).</summary>
+        public object DerivedFrom { get; set; }
 
         private sealed class Factory
         {
             public IAttributeSet CreateAttributeSet(ICoreObject obj) { return (IAttributeSet)StandInProxy.Create<ICoreAttributes>(new StandInCoreAttributes(obj), typeof(IAttributeSet)); }
+        }
+
+        /// <summary>The library type identity of an object (empty ids: it is no library type or version).</summary>
+        private sealed class TypeObjectAttributes
+        {
+            public Guid VersionId { get; set; }
+            public Guid TypeObjectId { get; set; }
+        }
+
+        private sealed class TypeObjectFactory
+        {
+            public IAttributeSet CreateAttributeSet(ICoreObject obj) { return (IAttributeSet)StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.ICoreTypeObjectAttributes>(new TypeObjectAttributes(), typeof(IAttributeSet)); }
         }
     }
 
@@ -184,6 +199,8 @@ namespace Siemens.Automation.ObjectFrame.Private
         public bool IsKnowHowProtected { get; set; }
         /// <summary>The PLC the block belongs to.</summary>
         public object PLC { get; set; }
+        /// <summary>The object of the store the block logic belongs to.</summary>
+        public object CoreObject { get; set; }
         /// <summary>The block's ident manager (none in the stand-in store).</summary>
         public object IdentManager { get; set; }
         private StandInCompileUnits m_CompileUnits;
