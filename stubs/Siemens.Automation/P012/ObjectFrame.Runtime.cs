@@ -102,6 +102,15 @@ namespace Siemens.Automation.ObjectFrame.Private
             string name = method.Name;
             int dot = name.LastIndexOf('.');
             if (dot >= 0) name = name.Substring(dot + 1);
+            // Among overloads, the one with the interface method's own parameter types is taken first.
+            Type[] declared = method.GetParameters().Select(p => p.ParameterType).ToArray();
+            MethodInfo exact = declared.Length == args.Length && !method.IsGenericMethod
+                ? Target.GetType().GetMethod(name, BindingFlags.Public | BindingFlags.Instance, null, declared, null) : null;
+            if (exact != null && (method.ReturnType == typeof(void) || method.ReturnType.IsAssignableFrom(exact.ReturnType)
+                                  || exact.ReturnType == typeof(object) || method.ReturnType == typeof(object)))
+            {
+                return exact;
+            }
             foreach (MethodInfo m in Target.GetType().GetMethods(BindingFlags.Public | BindingFlags.Instance))
             {
                 if (m.Name != name) continue;
