@@ -4,15 +4,15 @@ namespace Siemens.Automation.ObjectFrame.Notification
     [System.Flags]
     public enum ModelChangeTypes
     {
-        Link,
-        Creation,
-        Content,
-        Any,
-        CreatedObject,
-        AttributeChange,
-        All,
-        ObjectAttribute,
-        AttributeModified,
-        ObjectDeleted,
+        Link = 0x1,
+        Creation = 0x2,
+        Content = 0x4,
+        Any = 0xFF,
+        CreatedObject = 0x8,
+        AttributeChange = 0x10,
+        All = 0xFF,
+        ObjectAttribute = 0x20,
+        AttributeModified = 0x40,
+        ObjectDeleted = 0x80,
     }
 }
