@@ -21,10 +21,35 @@ namespace Siemens.Automation.ObjectFrame.Private
         private readonly Type[] m_Interfaces;
         public object Target { get; private set; }
 
-        private StandInProxy(Type main, object target, Type[] more) : base(main)
+        private static readonly Dictionary<string, Type> s_Joined = new Dictionary<string, Type>();
+
+        private StandInProxy(Type main, object target, Type[] more) : base(Joined(main, more))
         {
             Target = target;
             m_Interfaces = new[] { main }.Concat(more ?? new Type[0]).ToArray();
+        }
+
+        /// <summary>
+        /// The type a proxy with further interfaces stands for: one interface (named as the first) deriving from all of them, so
+        /// that the runtime reports a type holding all their members (after casts, it may report another proxy's interface).
+        /// </summary>
+        private static Type Joined(Type main, Type[] more)
+        {
+            Type[] all = new[] { main }.Concat(more ?? new Type[0]).ToArray();
+            if (all.Length == 1 || !all.All(t => t.IsInterface && t.IsVisible && !t.IsGenericType)) return main;
+            string key = string.Join(",", all.Select(t => t.AssemblyQualifiedName));
+            lock (s_Joined)
+            {
+                Type joined;
+                if (!s_Joined.TryGetValue(key, out joined))
+                {
+                    var assembly = System.Reflection.Emit.AssemblyBuilder.DefineDynamicAssembly(new AssemblyName("StandInProxy" + s_Joined.Count), System.Reflection.Emit.AssemblyBuilderAccess.Run);
+                    var type = assembly.DefineDynamicModule("Types").DefineType(main.FullName, TypeAttributes.Public | TypeAttributes.Interface | TypeAttributes.Abstract);
+                    foreach (Type t in all) type.AddInterfaceImplementation(t);
+                    s_Joined[key] = joined = type.CreateType();
+                }
+                return joined;
+            }
         }
 
         public static T Create<T>(object target, params Type[] more) where T : class
