@@ -58,7 +58,7 @@ namespace Start
 
         /// <summary>
         /// Sync of a compare result of two PLCs of the project (offline) whose tag table stands on one side only: it is copied into
-        /// the other side's PLC tags folder (beside that PLC's default tag table) or deleted from its own side.
+        /// the other side's PLC tags folder (beside that PLC's default tag table) or deleted from its own side as tags are.
         /// </summary>
         public static List<string> SyncTagTable(string leftText, string rightText, bool leftToRight)
         {

@@ -32,10 +32,12 @@ namespace Tests.Part014
         }
 
         [Fact]
-        public void ATagTableOnOneSideIsDeletedAsTagsBesideTheDefaultTagTable()
+        public void ATagTableOnOneSideIsCopiedBesideTheOtherDefaultTagTableOrDeletedAsTags()
         {
             const string table = "Motors\nstart : Bool %I0.0\n";
 
+            Assert.Equal(new[] { "Compare.SyncLeftToRight Motors: Ok", "left: PLC tags (Default tag table, Motors)", "right: PLC tags (Default tag table, Motors)" },
+                Start.Part014Sync.SyncTagTable(table, null, true));
             Assert.Equal(new[] { "Compare.SyncRightToLeft Motors: Ok", "Common.Delete: Motors", "left: PLC tags (Default tag table)", "right: PLC tags (Default tag table)" },
                 Start.Part014Sync.SyncTagTable(table, null, false));
         }
