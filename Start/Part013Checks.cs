@@ -350,6 +350,7 @@ namespace Start
             ((StandInCoreObject)StandInProxy.TargetOf(project)).RootName = "Project";
             ICoreObject plc = Add(ControllerTargetData.TypeId, project, "PLC_1");
             plc.SetExpandoAttribute(siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.PlcFamilyAttribute, "S71500");
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc); // as the hardware configuration keeps it
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).SetBusinessLogic(1, new StandInPackageContainerSupport()); // no container assigned yet
             ICoreObject blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
             ICoreObject tags = Add(FolderTypeId, plc, "PLC tags", "ControllerTagsFolder");

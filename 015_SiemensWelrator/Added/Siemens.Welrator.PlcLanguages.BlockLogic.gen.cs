@@ -190,14 +190,4 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
     }
 
-    public partial class PlcScope
-    {
-        public static dynamic S1500 { get; set; }
-        public static dynamic PlcScopePlus { get; set; }
-        public static dynamic S71500 { get; set; }
-        public static dynamic PlcProgram { get; set; }
-        public static global::Siemens.Welrator.PlcLanguages.BlockLogic.PlcScope Basic { get; set; }
-        public static global::Siemens.Welrator.PlcLanguages.BlockLogic.PlcScope None { get; set; }
-    }
-
 }

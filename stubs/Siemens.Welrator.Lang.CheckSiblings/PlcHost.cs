@@ -64,8 +64,32 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             }
         }
         public StandInDeviceData Device { get; private set; }
-        public object PlcScope { get { return VersionInfo.PlcLibraryFamily; } }
+        /// <summary>The scope of the PLC's family: the S7-1200 is a Basic PLC, the S7-1500 (also fail-safe) is of its own scope, others have none.</summary>
+        public PlcScope PlcScope
+        {
+            get
+            {
+                switch (VersionInfo.PlcLibraryFamily)
+                {
+                    case PlcFamily.S71200: return PlcScope.Basic;
+                    case PlcFamily.S71500:
+                    case PlcFamily.S71500F: return PlcScope.S71500;
+                    default: return PlcScope.None;
+                }
+            }
+        }
         public bool IsOffline { get { return true; } }
+    }
+
+    /// <summary>The scope of a PLC as the block logic tells its PLCs apart (S1500 is the S7-1500's scope under its other name).</summary>
+    public enum PlcScope
+    {
+        None,
+        Basic,
+        S71500,
+        S1500 = S71500,
+        PlcScopePlus,
+        PlcProgram,
     }
 
     public sealed class StandInPlcVersionInfo : Siemens.Automation.ObjectFrame.BusinessLogic.SaveService.IPlcVersionInfo

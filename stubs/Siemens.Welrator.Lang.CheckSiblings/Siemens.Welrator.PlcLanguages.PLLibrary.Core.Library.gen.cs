@@ -1,13 +1,17 @@
 // Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.PLLibrary.Core.Library): only the members the parts call. // stubgen
 namespace Siemens.Welrator.PlcLanguages.PLLibrary.Core.Library
 {
-    public partial class SPLCoreObjectEnvironmentType
+    /// <summary>Where an object lives (project or library, in the project library, a library instruction linked into the
+    /// program) and whether it is a code block; an object has several of these at once.</summary>
+    [System.Flags]
+    public enum SPLCoreObjectEnvironmentType
     {
-        public static dynamic Lib { get; set; }
-        public static dynamic LinkedLibraryInstruction { get; set; }
-        public static dynamic Project { get; set; }
-        public static dynamic ProjectLib { get; set; }
-        public static dynamic CodeBlock { get; set; }
+        None = 0,
+        Project = 1,
+        Lib = 2,
+        ProjectLib = 4,
+        LinkedLibraryInstruction = 8,
+        CodeBlock = 16,
     }
 
 }

@@ -45,8 +45,11 @@ namespace Tests.Part013
 
             var checks = root.ChildMessages.Where(o => o.ChildMessages.Count > 0).ToDictionary(o => o.Message.Split(' ').Last(), o => o.ChildMessages);
             var components = checks.ToDictionary(o => o.Key, o => o.Value.Select(c => c.Message).ToList());
-            // The PLC's model checks read its package containers: a new PLC has none assigned.
-            Assert.Equal("MX025", checks["PLC_1"].Single(c => c.Message == "Model Checks").ChildMessages.Single().MessageCode.ToString());
+            // The PLC's model checks read its package containers: a new PLC has none assigned; an S7-1500 needs the S7Plus one.
+            ICheckConsistencyInfo missing = checks["PLC_1"].Single(c => c.Message == "Model Checks").ChildMessages.Single();
+            Assert.Equal("MX025", missing.MessageCode.ToString());
+            Assert.Equal("S7 software package container missing (PLC_1, Siemens.Welrator.Lang.S7Plus)", missing.Message);
+            Assert.Equal("No inconsistencies found", checks["Main"].Single(c => c.Message == "Model Checks").ChildMessages.Single().Message);
             Assert.DoesNotContain("Find invalid characters", components["PLC_1"]);
             Assert.Equal("No inconsistencies found", checks["Main"].Single(c => c.Message == "BlockInterface").ChildMessages.Single().Message);
             Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "Find invalid characters").Class);
@@ -57,6 +60,12 @@ namespace Tests.Part013
             Assert.DoesNotContain(components["Ta\u0007gs"], c => c.StartsWith("STL", StringComparison.Ordinal));
             Assert.Equal("The ident manager of the block could not be loaded.", checks["Main"].Single(c => c.Message == "IdentManager").ChildMessages.Single().Message);
             Assert.DoesNotContain("IdentManager", components["Ta\u0007gs"]);
+
+            // The repair assigns the PLC the container of its scope.
+            var repaired = new Part013Project(NewProjectFile());
+            repaired.Output.Answer = ConfirmationResult.Ok;
+            repaired.Execute("IECPL.Consistency.IECPLCheckConsistencyAndRepair", "PLC_1");
+            Assert.Equal("Siemens.Welrator.Lang.S7Plus", (string)Assert.Single(repaired.Get("PLC_1").GetService<Siemens.Welrator.HwConfiguration.IPI.Core.Model.IPackageContainerSupport>()).Name);
         }
 
         [Fact]
