@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
 using Siemens.Automation.CommonServices;
@@ -69,6 +70,30 @@ namespace Start
                 defaultTable.GetCoreAttributes().IsUndeletable = true;
                 return text == null ? null : StandInTagTable.FromText(text, folder).CoreObject;
             }, true);
+        }
+
+        /// <summary>
+        /// Sync of a compare result of two PLCs of the project that support software units, whose block stands only in a unit of
+        /// the first (left) PLC: toward the second it is copied into the unit of the same name there (made when missing), toward
+        /// its own side it is deleted.
+        /// </summary>
+        public static List<string> SyncUnit(string unitText, string blockText, bool leftToRight)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            var plcs = new List<ICoreObject>();
+            var managers = new List<StandInUnitManager>();
+            for (int i = 1; i <= 2; i++)
+            {
+                ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+                plc.SetName("PLC_" + i);
+                plcs.Add(plc);
+                managers.Add(StandInUnitManager.For(plc));
+            }
+            ICoreObject unitBlocks = ((IEnumerable<ICoreObject>)managers[0].AddUnit(unitText).CoreObject.GetChildren()).First();
+            return Run(workingContext, plcs[0], plcs[1], StandInCodeBlock.FromText(blockText, unitBlocks).CoreObject, null, leftToRight);
         }
 
         /// <summary>Two PLCs of the project, each with the system folder of the given kind holding the object made from its text.</summary>
@@ -167,6 +192,14 @@ namespace Start
                 "014: sync of a compare result of two PLCs of the project whose tag table stands on one side only (- for the missing side), synced to the named side (copied into the other PLC's tags beside its default tag table, or deleted from its own); command result, host commands run and the PLCs' contents", a =>
             {
                 foreach (var line in SyncTagTable(ReadOrNone(a[0]), ReadOrNone(a[1]), a[2] == "right"))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-sync-unit", "<unit file> <block file> <left|right>",
+                "014: sync of a compare result of two PLCs of the project that support software units (PLC_1 left, PLC_2 right) whose block stands only in a unit of PLC_1, synced to the named side (copied into the unit of the same name on PLC_2, made when missing, or deleted from its own); command result, host commands run and the PLCs' contents", a =>
+            {
+                foreach (var line in SyncUnit(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a[2] == "right"))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -41,5 +41,16 @@ namespace Tests.Part014
             Assert.Equal(new[] { "Compare.SyncRightToLeft Motors: Ok", "Common.Delete: Motors", "left: PLC tags (Default tag table)", "right: PLC tags (Default tag table)" },
                 Start.Part014Sync.SyncTagTable(table, null, false));
         }
+
+        [Fact]
+        public void ABlockInAUnitIsCopiedIntoTheUnitOfTheSameNameOnTheOtherPlcOrDeletedFromItsOwn()
+        {
+            const string unit = "Motors\nauthor Ann\n";
+
+            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "left: Motors (Program blocks (FC 1))", "right: Motors (Program blocks (FC 1))" },
+                Start.Part014Sync.SyncUnit(unit, Block, true));
+            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "IECPL.Prepare.CommonDelete: FC 1", "left: Motors (Program blocks)", "right: -" },
+                Start.Part014Sync.SyncUnit(unit, Block, false));
+        }
     }
 }

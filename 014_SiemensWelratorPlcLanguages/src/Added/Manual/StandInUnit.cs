@@ -1,5 +1,5 @@
 // Sibling-logic stand-in (part 014): a software unit of a PLC as the unit editor's business logic: its name, author, comment and
-// code elements (blocks with their access), and the fingerprints of its attributes, code elements and comment.
+// code elements (blocks with their access), and the fingerprints of its attributes, code elements and comment; and the PLC's unit manager.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -20,14 +20,18 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         private readonly Dictionary<string, StandInFingerprint> m_Fingerprints = new Dictionary<string, StandInFingerprint>();
 
         public ICoreObject CoreObject { get; private set; }
-        public string Name { get { return CoreObject.GetName(); } }
+        public string Name { get { return CoreObject.GetName(); } set { CoreObject.SetName(value); } }
         public bool IsDefaultUnit { get; set; }
+        public dynamic Id { get; set; }
+        /// <summary>The unit manager of the PLC that holds the unit.</summary>
+        public dynamic Manager { get; set; }
         public dynamic Author { get; set; }
         public string Comment { get; set; }
         /// <summary>Each code element: block name, access.</summary>
         public List<string[]> CodeElements { get; } = new List<string[]>();
 
         public string GetName(params object[] args) { return Name; }
+        public System.Collections.IEnumerable GetCodeElements() { return CodeElements; }
 
         /// <summary>The unit as the business logic of a new unit object below the PLC.</summary>
         public static StandInUnit FromText(string text, ICoreObject plc)
@@ -81,6 +85,54 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         {
             using (var sha = System.Security.Cryptography.SHA1.Create())
                 m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(string.Join("\n", content))));
+        }
+    }
+
+    /// <summary>
+    /// The unit manager of a PLC that supports software units (its business logic): units stand below the PLC, each with its own
+    /// program blocks folder; an object belongs to the nearest unit above it.
+    /// </summary>
+    public sealed class StandInUnitManager : ISplSwUnitManager
+    {
+        private readonly ICoreObject m_Plc;
+
+        private StandInUnitManager(ICoreObject plc) { m_Plc = plc; }
+
+        /// <summary>Lets the PLC support software units.</summary>
+        public static StandInUnitManager For(ICoreObject plc)
+        {
+            var manager = new StandInUnitManager(plc);
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).SetBusinessLogic(2, manager);
+            return manager;
+        }
+
+        /// <summary>A unit made from its text, with its program blocks folder.</summary>
+        public StandInUnit AddUnit(string text)
+        {
+            StandInUnit unit = StandInUnit.FromText(text, m_Plc);
+            unit.Manager = this;
+            ICoreObject folder = GeneratedCodeHelper.CreateInstance(m_Plc.Context, Siemens.Automation.DomainModel.FolderData.TypeId, unit.CoreObject);
+            folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
+            folder.SetName("Program blocks");
+            ((StandInCoreObject)StandInProxy.TargetOf(unit.CoreObject)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, folder);
+            return unit;
+        }
+
+        public dynamic GetContainingUnit(params object[] args)
+        {
+            return Siemens.Automation.DomainServices.ProgUnit.UnitUtilities.GetContainingProgramUnit((ICoreObject)args[0])?.GetLogicObject<ISplSwUnit>();
+        }
+
+        public dynamic FindUnit(params object[] args)
+        {
+            return ((IEnumerable<ICoreObject>)m_Plc.GetChildren()).Select(child => child.GetLogicObject<ISplSwUnit>())
+                .FirstOrDefault(unit => unit != null && string.Equals(unit.Name, (string)args[0], StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>Arguments: the new unit's name (then its kind and template, unused here).</summary>
+        public dynamic CreateUnit(params object[] args)
+        {
+            return AddUnit((string)args[0]);
         }
     }
 }
