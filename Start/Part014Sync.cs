@@ -75,9 +75,9 @@ namespace Start
         /// <summary>
         /// Sync of a compare result of two PLCs of the project that support software units, whose block stands only in a unit of
         /// the first (left) PLC: toward the second it is copied into the unit of the same name there (made when missing), toward
-        /// its own side it is deleted.
+        /// its own side it is deleted. With another unit's text, the second PLC holds that unit with a block of the same name.
         /// </summary>
-        public static List<string> SyncUnit(string unitText, string blockText, bool leftToRight)
+        public static List<string> SyncUnit(string unitText, string blockText, bool leftToRight, string otherUnitText = null)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
@@ -93,6 +93,8 @@ namespace Start
                 managers.Add(StandInUnitManager.For(plc));
             }
             ICoreObject unitBlocks = ((IEnumerable<ICoreObject>)managers[0].AddUnit(unitText).CoreObject.GetChildren()).First();
+            if (otherUnitText != null)
+                StandInCodeBlock.FromText(blockText, ((IEnumerable<ICoreObject>)managers[1].AddUnit(otherUnitText).CoreObject.GetChildren()).First());
             return Run(workingContext, plcs[0], plcs[1], StandInCodeBlock.FromText(blockText, unitBlocks).CoreObject, null, leftToRight);
         }
 
@@ -196,10 +198,10 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("p014-sync-unit", "<unit file> <block file> <left|right>",
-                "014: sync of a compare result of two PLCs of the project that support software units (PLC_1 left, PLC_2 right) whose block stands only in a unit of PLC_1, synced to the named side (copied into the unit of the same name on PLC_2, made when missing, or deleted from its own); command result, host commands run and the PLCs' contents", a =>
+            Program.Add("p014-sync-unit", "<unit file> <block file> <left|right> [<other unit file>]",
+                "014: sync of a compare result of two PLCs of the project that support software units (PLC_1 left, PLC_2 right) whose block stands only in a unit of PLC_1, synced to the named side (copied into the unit of the same name on PLC_2, made when missing, or deleted from its own; refused when PLC_2 holds the other unit given, with a block of the same name); command result, host commands run, messages and the PLCs' contents", a =>
             {
-                foreach (var line in SyncUnit(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a[2] == "right"))
+                foreach (var line in SyncUnit(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a[2] == "right", a.Length > 3 ? System.IO.File.ReadAllText(a[3]) : null))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -43,7 +43,7 @@ namespace Tests.Part014
         }
 
         [Fact]
-        public void ABlockInAUnitIsCopiedIntoTheUnitOfTheSameNameOnTheOtherPlcOrDeletedFromItsOwn()
+        public void ABlockInAUnitIsCopiedIntoTheUnitOfTheSameNameOnTheOtherPlcOrDeletedFromItsOwnButNotBesideItsNameInAnotherUnit()
         {
             const string unit = "Motors\nauthor Ann\n";
 
@@ -51,6 +51,8 @@ namespace Tests.Part014
                 Start.Part014Sync.SyncUnit(unit, Block, true));
             Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "IECPL.Prepare.CommonDelete: FC 1", "left: Motors (Program blocks)", "right: -" },
                 Start.Part014Sync.SyncUnit(unit, Block, false));
+            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: CommandDenied", "message: FeedbackBlocklogic.BL_COPY_OBJECT_FROM_UNIT_SYNC_ACTION_DENIED",
+                "left: Motors (Program blocks (FC 1))", "right: Pumps (Program blocks (FC 1))" }, Start.Part014Sync.SyncUnit(unit, Block, true, "Pumps\n"));
         }
     }
 }

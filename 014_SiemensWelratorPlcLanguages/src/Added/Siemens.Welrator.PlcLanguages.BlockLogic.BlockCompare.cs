@@ -289,11 +289,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
     public partial class UnitCompareHelper
     {
-        public dynamic AnyObjectNameInUnitExistsInOtherUnitOnTarget(params object[] args) => null;
-        public dynamic FindContainingUnitForBlockName(params object[] args) => null;
-        public dynamic BlockNameExistsInOtherUnit(params object[] args) => null;
         public UnitCompareHelper(params object[] args) { }
         public UnitCompareHelper() { }
-        public dynamic ObjectExistsOnTarget(params object[] args) => null;
     }
 }

@@ -115,7 +115,8 @@ namespace Siemens.Welrator
         public static dynamic GetRelatedObjects(this global::Siemens.Automation.Basics.Browsing.IBrowsable self, object arg0) { return default; }
         public static dynamic GetIECPLExpandoData(this global::Siemens.Automation.ObjectFrame.ICoreObject self) { return default; }
         public static T GetService<T>(this Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject businessLogicObject, params object[] args) => default;
-        public static dynamic GetBaseUnitData(this Siemens.Automation.Basics.Browsing.IBrowsable browsable, params object[] args) => null;
+        /// <summary>The program unit the browsed object lies in, or null outside any unit.</summary>
+        public static Siemens.Automation.ObjectFrame.ICoreObject GetBaseUnitData(this Siemens.Automation.Basics.Browsing.IBrowsable browsable) => Siemens.Automation.DomainServices.ProgUnit.UnitUtilities.GetContainingProgramUnit(browsable.GetService<Siemens.Automation.ObjectFrame.ICoreObject>());
         public static dynamic GetProjectContext(this Siemens.Automation.Basics.IWorkingContext self, params object[] args) => default;
         public static T GetService<T>(this global::Siemens.Automation.Basics.Browsing.IBrowsable browsable) => browsable is T t ? t : default;
         public static bool TryGetService<T>(this global::Siemens.Automation.Basics.Browsing.IBrowsable browsable, out T service) { service = browsable is T t ? t : default; return service != null; }

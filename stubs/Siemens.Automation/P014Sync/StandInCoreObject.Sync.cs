@@ -1,4 +1,4 @@
-// Stand-in (part 014 sync): what the compare sync asks of an object of the store: the master copy it is the visible part of, a copy of it (paste).
+// Stand-in (part 014 sync): what the compare sync asks of an object of the store: the master copy it is the visible part of, its program unit, a copy of it (paste).
 using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.DomainModel;
@@ -14,6 +14,12 @@ namespace Siemens.Automation.ObjectFrame.Private
             StandInCoreObject masterCopy = m_Context.Objects.FirstOrDefault(o => !o.IsDeleted
                 && o.GetLinkedObjects(relation, GetLinkedObjectsFlags.LookInForwardLinks).Cast<ICoreObject>().Contains(Proxy));
             return masterCopy == null ? null : masterCopy.Proxy;
+        }
+
+        /// <summary>The program unit the object lies in (its nearest parent that is a unit); none outside any unit.</summary>
+        public ICoreObject GetContainingProgramUnit()
+        {
+            return Siemens.Automation.DomainServices.ProgUnit.UnitUtilities.GetContainingProgramUnit(Proxy);
         }
 
         /// <summary>
