@@ -339,6 +339,8 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.Lang.Consistency.ConsistencyService", () => new Siemens.Welrator.Lang.Consistency.ConsistencyService(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Consistency.Commands.IConsistencyService));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService", () => new StandInProductVersionService(new Version(15, 1)), DlcMode.Singleton);
             context.AddCommonService(siblings::Siemens.Welrator.PlcLanguages.StringDefs.StandInBlockReleaseState.CreateBlockService(BlockModelReleaseCount));
+            context.RegisterDlc("Siemens.Welrator.Lang.Common.Apis.BlockLogicExtraction", () => new siblings::Siemens.Welrator.Lang.Common.Apis.Interface.StandInBlockLogicExtraction(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.Common.Apis.Interface.IBlockLogicExtractionInterface));
+            context.RegisterDlc("PlcLanguages.IdentManager.IMCheckConsistencyLogicFactory", () => new siblings::Siemens.Welrator.Lang.IdentManager.DOLExternal.Consistency.StandInIMCheckConsistencyLogicFactory(), DlcMode.Singleton);
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.PLCrossRef.MakeConsistencyInfoService", () => new siblings::Siemens.Welrator.PlcLanguages.PLCrossRef.StandInMakeConsistencyInfoService(), DlcMode.Singleton);
             context.AddCommonService<Siemens.Automation.CommonServices.ReleaseManagement.IPackageContainerService>(new StandInPackageContainerService(
                 new StandInPackageContainer("Siemens.Welrator.Lang.S7Basic", "2.0.0.0.0"), new StandInPackageContainer("Siemens.Welrator.Lang.S7Plus", "2.0.0.0.0")));
@@ -357,7 +359,10 @@ namespace Start
             foreach (ICoreObject block in new[] { Add(CodeBlockData.TypeId, blocks, "Main"), Add(CodeBlockData.TypeId, blocks, "FB1"), Add(DataBlockData.TypeId, blocks, "DB1") })
             {
                 string name = block.GetName();
-                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = s_CreateCodeBlock.Invoke(null, new object[] { new StandInBlockLogic(name, name == "Main" ? "OB" : name.Substring(0, 2), 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(plc), CoreObject = block }, new[] { s_BlockInterface } });
+                var logic = new StandInBlockLogic(name, name == "Main" ? "OB" : name.Substring(0, 2), 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(plc), CoreObject = block };
+                object businessLogic = s_CreateCodeBlock.Invoke(null, new object[] { logic, new[] { s_BlockInterface } });
+                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = businessLogic;
+                logic.IdentManager = new siblings::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager(block, businessLogic, context);
                 block.SetExpandoAttribute("ReleaseCount", BlockModelReleaseCount);
                 blocks.AddLink(FolderData.AggregatedElements, block);
                 plc.AddLink(TargetData.InverseTarget, block);

@@ -21,7 +21,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             throw new InvalidOperationException("The object " + coreObj.GetName() + " lives in no project or library.");
         }
 
-        public static T GetLanguageService<T>(ICodeBlock codeBlock) { throw new NotImplementedException(); }
+        /// <summary>The block's language service of that type (its working context, for instance); none when the block offers none.</summary>
+        public static T GetLanguageService<T>(ICodeBlock codeBlock) { return (T)codeBlock.GetLanguageService(typeof(T)); }
         /// <summary>The address of a block: its block type and number (empty for objects that are no blocks).</summary>
         public static dynamic GetAddress(ICoreObject coreObject)
         {

@@ -16,36 +16,6 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency
         public dynamic State { get; set; }
     }
 
-    internal partial class CheckRepairInterfaceAccessesOfTypeLibrary
-    {
-        public CheckRepairInterfaceAccessesOfTypeLibrary(global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager, global::Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency.IMCheckAndRepairLogger consistencyLogger) { }
-        public bool Do(bool repair) { throw new System.NotImplementedException(); }
-    }
-
-    internal partial class CheckRepairMissingBackRefsToSourceIdent
-    {
-        public CheckRepairMissingBackRefsToSourceIdent(global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager, global::Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency.IMCheckAndRepairLogger consistencyLogger) { }
-        public bool Check() { throw new System.NotImplementedException(); }
-        public bool Repair() { throw new System.NotImplementedException(); }
-    }
-
-    internal partial class CheckRepairObsoleteBackReferences
-    {
-        public CheckRepairObsoleteBackReferences(global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager, global::Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency.IMCheckAndRepairLogger consistencyLogger) { }
-        public bool Check() { throw new System.NotImplementedException(); }
-        public bool Repair() { throw new System.NotImplementedException(); }
-    }
-
-    public partial interface IBaseIdentManagerInternal
-    {
-        dynamic WorkingContext { get; set; }
-    }
-
-    public partial class IdentManagerContextType
-    {
-        public static dynamic Block { get; set; }
-    }
-
     public partial class IdentManagerInternalHelper
     {
         public static dynamic AccessObjects2AccessPath(object accessObjects, bool arg1, out bool result, global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager) { throw new System.NotImplementedException(); }

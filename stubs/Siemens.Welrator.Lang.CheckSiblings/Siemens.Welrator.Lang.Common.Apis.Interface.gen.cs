@@ -5,4 +5,9 @@ namespace Siemens.Welrator.Lang.Common.Apis.Interface
     {
     }
 
+    /// <summary>The DLC that serves the extraction of a block's logic; the checks only hand it on.</summary>
+    public sealed class StandInBlockLogicExtraction : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, IBlockLogicExtractionInterface
+    {
+    }
+
 }

@@ -3,8 +3,15 @@ namespace Siemens.Welrator.Lang.Common.Apis.Types
 {
     public partial class STLCheckAndRepairTemplateValues
     {
-        public STLCheckAndRepairTemplateValues(object compileUnits, bool repair, object logger) { }
-        public bool Check() { throw new System.NotImplementedException(); }
+        private readonly System.Collections.IEnumerable m_CompileUnits;
+        public STLCheckAndRepairTemplateValues(object compileUnits, bool repair, object logger) { m_CompileUnits = (System.Collections.IEnumerable)compileUnits; }
+        /// <summary>The template parameters of the instructions in the block's STL networks must have values; a block without networks
+        /// has none. The stand-in reads no network.</summary>
+        public bool Check()
+        {
+            if (m_CompileUnits.GetEnumerator().MoveNext()) throw new System.NotSupportedException("The stand-in does not read the networks of a block");
+            return true;
+        }
     }
 
 }

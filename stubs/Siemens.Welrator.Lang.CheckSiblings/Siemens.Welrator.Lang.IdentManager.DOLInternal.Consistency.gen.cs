@@ -4,8 +4,9 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Consistency
     public partial class CheckRepairStructuredTagAccess
     {
         public CheckRepairStructuredTagAccess(global::System.Collections.Generic.IDictionary<int, global::Siemens.Welrator.Lang.IdentManager.DOL.Administration.Interfaces.IdentCheckResult> indexedCheckResult, global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager, object consistencyLogger) { }
-        public bool Check(bool arg0) { throw new System.NotImplementedException(); }
-        public bool Repair() { throw new System.NotImplementedException(); }
+        // The stand-in ident manager holds no structured tag accesses: nothing to check or repair.
+        public bool Check(bool arg0) { return true; }
+        public bool Repair() { return true; }
     }
 
 }

@@ -5,4 +5,12 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Model.Operand
     {
     }
 
+    /// <summary>The key of a symbolic dictionary entry: the symbol (member name).</summary>
+    public partial class SymbolicDictionaryKey : ISymbolicDictionaryKey
+    {
+        private readonly string m_Symbol;
+        public SymbolicDictionaryKey(string symbol) { m_Symbol = symbol; }
+        public override string ToString() { return m_Symbol; }
+    }
+
 }

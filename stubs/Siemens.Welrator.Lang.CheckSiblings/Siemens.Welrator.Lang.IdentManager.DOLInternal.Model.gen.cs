@@ -4,8 +4,9 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Model
     public partial class CheckRepairDepDbIdents
     {
         public CheckRepairDepDbIdents(global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IIdentManager identManager, object consistencyLogger) { }
-        public bool Check(bool arg0) { throw new System.NotImplementedException(); }
-        public bool Repair() { throw new System.NotImplementedException(); }
+        // The stand-in ident manager holds declared members and their accesses, no idents of dependent data blocks: nothing to check or repair.
+        public bool Check(bool arg0) { return true; }
+        public bool Repair() { return true; }
     }
 
 }

@@ -3,10 +3,10 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow
 {
     public partial interface IIdentManager
     {
-        dynamic ExternalContext { get; set; }
+        IdentManagerExternalContext ExternalContext { get; set; }
         global::System.IDisposable Register(object writeReadable);
         global::System.Collections.IEnumerable GetIdentsByType(global::System.Type iInstruction, bool arg1, object instance);
-        dynamic WorkingContext { get; set; }
+        global::Siemens.Automation.Basics.IWorkingContext WorkingContext { get; set; }
     }
 
 }

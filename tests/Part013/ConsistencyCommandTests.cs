@@ -58,7 +58,7 @@ namespace Tests.Part013
             Assert.Equal("No inconsistencies found", checks["Main"].Single(c => c.Message == "GlobalAccess Check (C0022:CP:0034)").ChildMessages.Single().Message);
             Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message.StartsWith("STL Check Version in XML", StringComparison.Ordinal)).Class);
             Assert.DoesNotContain(components["Ta\u0007gs"], c => c.StartsWith("STL", StringComparison.Ordinal));
-            Assert.Equal("The ident manager of the block could not be loaded.", checks["Main"].Single(c => c.Message == "IdentManager").ChildMessages.Single().Message);
+            Assert.Equal("No inconsistencies found", checks["Main"].Single(c => c.Message == "IdentManager").ChildMessages.Single().Message);
             Assert.DoesNotContain("IdentManager", components["Ta\u0007gs"]);
 
             // The repair assigns the PLC the container of its scope.

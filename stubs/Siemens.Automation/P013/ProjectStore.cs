@@ -188,7 +188,7 @@ namespace Siemens.Automation.ObjectFrame.Private
     }
 
     /// <summary>The business logic of a block in the project: its name and number, whether it is know-how protected, its
-    /// language services (none).</summary>
+    /// language services (its working context).</summary>
     public sealed partial class StandInBlockLogic
     {
         public StandInBlockLogic(string name, string blockType, int number) { Name = name; Blocktype = blockType; Number = number; }
@@ -201,14 +201,15 @@ namespace Siemens.Automation.ObjectFrame.Private
         public object PLC { get; set; }
         /// <summary>The object of the store the block logic belongs to.</summary>
         public object CoreObject { get; set; }
-        /// <summary>The block's ident manager (none in the stand-in store).</summary>
+        /// <summary>The block's ident manager (the project sets one on each of its blocks).</summary>
         public object IdentManager { get; set; }
         private StandInCompileUnits m_CompileUnits;
         /// <summary>The block's compile units (networks); the stand-in blocks have none.</summary>
         public StandInCompileUnits CompileUnits { get { return m_CompileUnits ?? (m_CompileUnits = new StandInCompileUnits(this)); } }
         /// <summary>Whether the protection is in force (no password has opened the block here).</summary>
         public bool IsKnowHowProtectionActive(bool forEdit) { return IsKnowHowProtected; }
-        public object GetLanguageService(Type service) { return null; }
+        /// <summary>The block's language services: the working context it lives in, no others.</summary>
+        public object GetLanguageService(Type service) { return service == typeof(Siemens.Automation.Basics.IWorkingContext) ? ((ICoreObject)CoreObject).GetWorkingContext() : null; }
     }
 }
 
