@@ -25,7 +25,7 @@ namespace Siemens.Automation.Basics.Extensions
 {
     public partial class StringExtensions
     {
-        public static bool IsNotEmpty(params object[] args) => false;
-        public static bool IsEmpty(params object[] args) => false;
+        public static bool IsNotEmpty(string text) => !string.IsNullOrEmpty(text);
+        public static bool IsEmpty(string text) => string.IsNullOrEmpty(text);
     }
 }
