@@ -53,7 +53,6 @@ namespace Siemens.Automation.Basics
             return command;
         }
 
-        public dynamic UpdateUI(params object[] args) { return null; }
     }
 }
 
