@@ -126,8 +126,9 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
                 text = text.Contains("{0}") ? string.Format(CultureInfo.InvariantCulture, text, args)
                     : text + " (" + string.Join(", ", args.Select(a => Convert.ToString(a, CultureInfo.InvariantCulture))) + ")";
             }
+            // A repair message has the class its catalogue entry gives repairs (Success), which the message list shows.
             MessageKind kind = context == MessageContext.Repair || context == MessageContext.Repaired || context == MessageContext.RepairPerformed || context == MessageContext.RepairSuccess
-                ? MessageKind.Repaired : context == MessageContext.Debug ? MessageKind.Information : MessageKind.Error;
+                ? MessageKind.Success : context == MessageContext.Debug ? MessageKind.Information : MessageKind.Error;
             return BaseLogger.Add(kind, new CheckConsistencyMessageCode(MessageProvider.ProductId, MessageProvider.ComponentShortId, null, localId, context), text, gotoNavigator);
         }
 

@@ -69,6 +69,32 @@ namespace Tests.Part013
         }
 
         [Fact]
+        public void IdentManagerCheckFindsAMissingBackReferenceAndTheRepairAddsIt()
+        {
+            // An access ident (2) refers to the declared member's ident (1), which lacks the back reference to it.
+            Func<Part013Project, Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.StandInIdent> newProject = project =>
+            {
+                var identManager = (Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager)((Siemens.Automation.ObjectFrame.Private.StandInBlockLogic)Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(project.Get("Main").GetBusinessLogicBlock())).IdentManager;
+                var member = new Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.StandInIdent(1, "Count");
+                identManager.Idents.AddRange(new[] { member, new Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.StandInIdent(2, "Count", member) });
+                return member;
+            };
+            var checkedProject = new Part013Project(NewProjectFile());
+            var unrepaired = newProject(checkedProject);
+
+            ICheckConsistencyInfo root = ((CheckAndRepairResult)checkedProject.Execute("IECPL.Consistency.IECPLCheckConsistency", "Main").CommandResult.ReturnValue).RootMessage;
+            ICheckConsistencyInfo finding = root.ChildMessages.First().ChildMessages.Single(c => c.Message == "IdentManager").ChildMessages.Single();
+            Assert.Equal("LS092", finding.MessageCode.ToString());
+            Assert.Empty(unrepaired.BackReferences);
+
+            var repairedProject = new Part013Project(NewProjectFile());
+            var repaired = newProject(repairedProject);
+            repairedProject.Output.Answer = ConfirmationResult.Ok;
+            repairedProject.Execute("IECPL.Consistency.IECPLCheckConsistencyAndRepair", "Main");
+            Assert.Equal(2, Assert.Single(repaired.BackReferences).RefId);
+        }
+
+        [Fact]
         public void RepairThatThrowsIsReportedAsRollbackAndFails()
         {
             var project = new Part013Project(NewProjectFile());
