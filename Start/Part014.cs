@@ -107,7 +107,7 @@ namespace Start
         }
 
         /// <summary>A project whose PLC holds one block and a PLC device (online, paired with it) holding its counterpart.</summary>
-        private static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
+        internal static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
             out StandInCodeBlock offline, out StandInCodeBlock online)
         {
             ICoreContext coreContext;
@@ -168,7 +168,7 @@ namespace Start
         /// The host's side of going online: the status business logic (made by 014's factory DLC) on both blocks, then the
         /// compare when reading the PLC data finished (its result goes to the block on the device).
         /// </summary>
-        private static List<KeyValuePair<string, IOfflineOnlineStatus>> AttachStatusAndCompare(WorkingContext workingContext, StandInCodeBlock offline, StandInCodeBlock online)
+        internal static List<KeyValuePair<string, IOfflineOnlineStatus>> AttachStatusAndCompare(WorkingContext workingContext, StandInCodeBlock offline, StandInCodeBlock online)
         {
             const string factoryName = "Welrator.PlcLanguages.OnlineOfflineStatusBLFactory";
             workingContext.RegisterDlc(factoryName, () => (IDlc)Activator.CreateInstance(typeof(OfflineOnlineStatusBusinessLogicFactory), true),

@@ -203,6 +203,53 @@ namespace Start
             ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
             ICoreObject left = Block(leftText, plc), right = Block(rightText, plc);
             var processor = new CommandProcessor(workingContext);
+            CompareCommands(workingContext, processor);
+
+            const string select = "IECPL.BlockLogic.QuickCompare.SelectLeftObject", compareToLeft = "IECPL.BlockLogic.QuickCompare.CompareToLeftSelection";
+            var lines = new List<string> { MenuEntry.Of(processor, processor.CreateCommand(compareToLeft, new List<object> { right }), right.GetName()) };
+            lines.Add(MenuEntry.Of(processor, processor.CreateCommand(select, new List<object> { left }), left.GetName()));
+            lines.Add(select + " " + left.GetName() + " run: " + ((CommandResult)processor.Execute(processor.CreateCommand(select, new List<object> { left })).CommandResult).ReturnCode);
+            lines.Add(MenuEntry.Of(processor, processor.CreateCommand(compareToLeft, new List<object> { right }), right.GetName()));
+            ICommand detailed = processor.CreateCommand("Compare.StartDetailed");
+            detailed.Arguments.Add("left", left);
+            detailed.Arguments.Add("right", right);
+            detailed.Arguments.Add("rightRoot", plc);
+            lines.Add(MenuEntry.Of(processor, detailed, left.GetName() + " | " + right.GetName()));
+            return lines;
+        }
+
+        /// <summary>
+        /// "Compare offline with online" as the host runs it through its command processor, on a project online with a PLC device
+        /// (files as for p014-status): the menu entry for the project block with a counterpart on the device and for one without
+        /// (its status as the status business logic gives it), then the command on the first and the compare editor it opens.
+        /// </summary>
+        public static List<string> CompareOnlineCommand(string offlineText, string onlineText, string unpairedText)
+        {
+            StandInCodeBlock offline, online;
+            WorkingContext workingContext = Part014.OnlineProject(offlineText, onlineText, "16.0.0", "16.0.0", out offline, out online);
+            ICoreObject block = offline.CoreObject, unpaired = Block(unpairedText, offline.ControllerTarget);
+            block.GetCoreAttributes().Subtype = offline.Blocktype.ToString();
+            // the host's offline/online link service: the pairs the online service holds
+            workingContext.RegisterDlc("Siemens.Automation.DomainServices.OfflineOnlineLinkService", () => (IDlc)workingContext.GetCommonService<ISplOnlineService>(),
+                DlcMode.Singleton, typeof(IOfflineOnlineLinkService));
+            Part014.AttachStatusAndCompare(workingContext, offline, online);
+            var processor = new CommandProcessor(workingContext);
+            StandInHostCommands editors = CompareCommands(workingContext, processor);
+
+            const string compareOnline = "IECPL.BlockLogic.QuickCompare.CompareOfflineWithOnline";
+            var lines = new List<string> { MenuEntry.Of(processor, processor.CreateCommand(compareOnline, new List<object> { block }), block.GetName()) };
+            lines.Add(MenuEntry.Of(processor, processor.CreateCommand(compareOnline, new List<object> { unpaired }), unpaired.GetName()));
+            lines.Add(compareOnline + " " + block.GetName() + " run: " + ((CommandResult)processor.Execute(processor.CreateCommand(compareOnline, new List<object> { block })).CommandResult).ReturnCode);
+            lines.AddRange(editors.Executed);
+            return lines;
+        }
+
+        /// <summary>
+        /// The host's command processor in the project with the compare commands' targets: the selection command target (with the
+        /// quick compare pair manager and entity names it loads) and the detailed compare starter, then the host's compare editor.
+        /// </summary>
+        private static StandInHostCommands CompareCommands(WorkingContext workingContext, CommandProcessor processor)
+        {
             workingContext.AddCommonService<ICommandProcessor>(processor);
             workingContext.RegisterDlc("Siemens.Automation.CommonServices.CommandProcessor", () => processor, DlcMode.Singleton, typeof(ICommandProcessor));
             workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare.CompareObjectPairManagerDlc",
@@ -218,19 +265,9 @@ namespace Start
                 dlc.PostAttach();
                 processor.AddTarget((ICommandTarget)dlc);
             }
-            processor.AddTarget(new StandInHostCommands("IECPL.BlockEditorFrame.Compare"));
-
-            const string select = "IECPL.BlockLogic.QuickCompare.SelectLeftObject", compareToLeft = "IECPL.BlockLogic.QuickCompare.CompareToLeftSelection";
-            var lines = new List<string> { MenuEntry.Of(processor, processor.CreateCommand(compareToLeft, new List<object> { right }), right.GetName()) };
-            lines.Add(MenuEntry.Of(processor, processor.CreateCommand(select, new List<object> { left }), left.GetName()));
-            lines.Add(select + " " + left.GetName() + " run: " + ((CommandResult)processor.Execute(processor.CreateCommand(select, new List<object> { left })).CommandResult).ReturnCode);
-            lines.Add(MenuEntry.Of(processor, processor.CreateCommand(compareToLeft, new List<object> { right }), right.GetName()));
-            ICommand detailed = processor.CreateCommand("Compare.StartDetailed");
-            detailed.Arguments.Add("left", left);
-            detailed.Arguments.Add("right", right);
-            detailed.Arguments.Add("rightRoot", plc);
-            lines.Add(MenuEntry.Of(processor, detailed, left.GetName() + " | " + right.GetName()));
-            return lines;
+            var editors = new StandInHostCommands("IECPL.BlockEditorFrame.Compare");
+            processor.AddTarget(editors);
+            return editors;
         }
 
         /// <summary>A code block of the PLC read from its text, its subtype the block class (as the host sets it).</summary>
@@ -281,6 +318,14 @@ namespace Start
                 "014: the compare commands' menu entries for two blocks of the project (files as for p014-codediff): hidden, enabled or disabled, before and after the left block is selected", a =>
             {
                 foreach (var line in CompareEnabled(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-compare-online", "<offline block file> <online block file> <offline block file without counterpart>",
+                "014: compare offline with online through the host's command processor, on a project online with a PLC device (files as for p014-status): menu entries for a block with and one without a counterpart, then the command's result and the compare editor opened", a =>
+            {
+                foreach (var line in CompareOnlineCommand(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), System.IO.File.ReadAllText(a[2])))
                     Console.WriteLine(line);
                 return 0;
             });

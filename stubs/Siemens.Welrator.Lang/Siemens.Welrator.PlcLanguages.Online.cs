@@ -148,7 +148,7 @@ namespace Siemens.Welrator.PlcLanguages.Online
     {
         bool IsOnlineObject(params object[] args);
         dynamic FindOfflineObject(params object[] args);
-        dynamic FindOnlineObject(params object[] args);
+        global::Siemens.Automation.ObjectFrame.ICoreObject FindOnlineObject(params object[] args);
         dynamic GetOnlineState(params object[] args);
         dynamic RegisterForOnline(params object[] args);
         dynamic UnregisterForOnline(params object[] args);

@@ -35,5 +35,20 @@ namespace Tests.Part014
             Assert.Equal("Compare.StartDetailed FC 1 | FC 2: enabled",
                 Start.Part014Online.CompareEnabled("FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n", "FC 2 SCL 2024-05-02T10:00:00\nNETWORK\n").Last());
         }
+
+        [Fact]
+        public void CompareOfflineWithOnlineIsOfferedOnlyForABlockWithACounterpartAndOpensTheCompareOfThePair()
+        {
+            var lines = Start.Part014Online.CompareOnlineCommand("FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 1;\n",
+                "FC 2 SCL 2024-05-02T10:00:00\nNETWORK\n#a := 0;\n");
+
+            Assert.Equal(new[]
+            {
+                "IECPL.BlockLogic.QuickCompare.CompareOfflineWithOnline FC 1: enabled",
+                "IECPL.BlockLogic.QuickCompare.CompareOfflineWithOnline FC 2: hidden",
+                "IECPL.BlockLogic.QuickCompare.CompareOfflineWithOnline FC 1 run: Ok",
+                "IECPL.BlockEditorFrame.Compare: FC 1 | FC 1",
+            }, lines);
+        }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in (part 014): the PLC-language online service (and the DLC offering it): which online object (PLC device) stands for which offline object of the project.
+// Stand-in (part 014): the PLC-language online service (and the DLC offering it, also as the host's offline/online link service): which online object (PLC device) stands for which offline object of the project.
 using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.ObjectFrame;
@@ -7,7 +7,8 @@ using Siemens.Automation.ObjectFrame.Private;
 namespace Siemens.Welrator.PlcLanguages.Online
 {
     /// <summary>Holds the offline/online pairs the host made when it went online (targets and their objects).</summary>
-    public sealed class StandInSplOnlineService : ISplOnlineService, Siemens.Automation.ObjectFrame.ISplOnlineStateChangedProvider, Siemens.Automation.Basics.IDlc, System.IServiceProvider
+    public sealed class StandInSplOnlineService : ISplOnlineService, Siemens.Automation.ObjectFrame.ISplOnlineStateChangedProvider, Siemens.Automation.Basics.IDlc, System.IServiceProvider,
+        Siemens.Automation.DomainServices.IOfflineOnlineLinkService
     {
         private readonly Dictionary<object, ICoreObject> m_OnlineOf = new Dictionary<object, ICoreObject>();
         private readonly Dictionary<object, ICoreObject> m_OfflineOf = new Dictionary<object, ICoreObject>();
@@ -27,7 +28,8 @@ namespace Siemens.Welrator.PlcLanguages.Online
 
         public bool IsOnlineObject(params object[] args) { return args.Length > 0 && args[0] != null && m_OfflineOf.ContainsKey(StandInProxy.TargetOf(args[0])); }
         public dynamic FindOfflineObject(params object[] args) { return Find(m_OfflineOf, args); }
-        public dynamic FindOnlineObject(params object[] args) { return Find(m_OnlineOf, args); }
+        public ICoreObject FindOnlineObject(params object[] args) { return Find(m_OnlineOf, args); }
+        public dynamic GetOnlineObject(params object[] args) { return Find(m_OnlineOf, args); }
         public dynamic FindOfflineTarget(params object[] args) { return Find(m_OfflineOf, args); }
         public dynamic FindOnlineTarget(params object[] args) { return Find(m_OnlineOf, args); }
         public dynamic FindOfflineController(params object[] args) { return Find(m_OfflineOf, args); }

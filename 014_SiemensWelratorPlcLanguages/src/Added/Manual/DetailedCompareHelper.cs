@@ -24,8 +24,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         public bool IsSystemKnowHowProtected(ICoreObject coreObject) => BlockProperty(coreObject, "IsSystemKnowHowProtected") is true;
 
-        public bool BlockTypesAreMatching(ICoreObject left, ICoreObject right) =>
-            left.GetBrowsableType().TypeName == right.GetBrowsableType().TypeName && left.GetCoreAttributes().Subtype == right.GetCoreAttributes().Subtype;
+        /// <summary>Both of one block type (FC, FB, OB...): a block in the project and its counterpart on the PLC device are of two object types.</summary>
+        public bool BlockTypesAreMatching(ICoreObject left, ICoreObject right) => left.GetCoreAttributes().Subtype == right.GetCoreAttributes().Subtype;
 
         public bool BlockLanguagesAreMatching(ICoreObject left, ICoreObject right) => GetBlockLanguage(left) == GetBlockLanguage(right);
 
