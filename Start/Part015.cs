@@ -7,6 +7,7 @@ using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Siemens.Welrator.PlcLanguages.PLInternal;
 using Siemens.Welrator.PlcLanguages.Utilities;
 
 namespace Start
@@ -21,7 +22,17 @@ namespace Start
             StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
             Siemens.Automation.CommonServices.Library.IecplUtilitiesFacade.Instance = new StandInIecplUtilities();
             Siemens.Automation.Basics.DataBinding.CoreExtensionFacade.Instance = Siemens.Automation.Basics.DataBinding.StandInCoreExtensionFacade.Create();
-            StandInCoreObject.BusinessLogicFactories[siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.FullName] = StandInIecplBlock.Create;
+            StandInCoreObject.BusinessLogicFactories[siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.FullName] = b => StandInIecplBlock.Create(b, IsOrganisationBlock(b) ? new[] { s_CodeBlock } : new Type[0]);
+        }
+
+        /// <summary>The code block logic interface of the PLC library's assembly (the language packages declare one of the same name).</summary>
+        private static readonly Type s_CodeBlock = typeof(PLCLibraryService).Assembly.GetType("Siemens.Welrator.PlcLanguages.BlockLogic.ICodeBlock");
+
+        /// <summary>Whether a block is an OB: the OB copy works on its code block logic; the system library's other blocks keep the library model of their parts.</summary>
+        private static bool IsOrganisationBlock(ICoreObject block)
+        {
+            var data = block.TryGetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>();
+            return data != null && Equals(data.BlockType, siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.OB);
         }
 
         static void Register()
@@ -174,6 +185,32 @@ namespace Start
                 Console.WriteLine("copied " + DescribeBlock(block));
                 return 0;
             });
+            Program.Add("plclib-copy-ob", "<plc family> <library OB number> <number> [<language>]", "015: find an organisation block of the system library for a PLC (classic or unified) by its number and copy it into the PLC's program blocks under the given number, in the given language (KOP unless given)", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject(a[0], out plc);
+                AttachTargetInfo(context, plc);
+                ICoreObject folder = AddBlocks(plc, "Program blocks");
+                ICoreObject block = CopyOrganisationBlock(context, plc, folder, int.Parse(a[1]), int.Parse(a[2]), a.Length > 3 ? a[3] : "KOP");
+                if (block == null)
+                {
+                    Console.WriteLine("no OB " + a[1] + " in the system library for the PLC");
+                    return 1;
+                }
+                Console.WriteLine("copied " + DescribeBlock(block) + ", language " + block.GetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>().BlockLanguage);
+                return 0;
+            });
+        }
+
+        /// <summary>The system library's OB of the number for the PLC, copied into the folder under the given number in the language (null: the library has no such OB).</summary>
+        public static ICoreObject CopyOrganisationBlock(WorkingContext context, ICoreObject plc, ICoreObject folder, int libraryNumber, int number, string language)
+        {
+            var service = (PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+            ICoreObject libraryOB = service.FindBlock(siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.OrgBlock, libraryNumber, plc);
+            if (libraryOB == null) return null;
+            return ((IPLCLibraryServiceInternal)service).CopyOrganisationblock(folder, libraryOB,
+                (siblings::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage)Enum.Parse(typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage), language), 0xFFFE,
+                new NameObjectCollection { { "Number", number } }).CoreObject;
         }
 
         /// <summary>The target info the hardware configuration keeps for a PLC, with the PLC's access to the system library.</summary>
@@ -303,7 +340,8 @@ namespace Start
             context.RegisterDlc("Siemens.Automation.DomainServices.CompileService.CompileCommands", () => new Siemens.Welrator.PlcLanguages.Bootstrap.StandInCompileCommands(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Bootstrap.ICompileCommandExtension));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService", () => new LibraryVersionService(), DlcMode.Singleton, typeof(ILibraryVersionService));
             context.RegisterDlc("PlcLanguages.Blocklogic.SystemfolderService", () => new StandInIecplSystemfolderService(), DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.EmptyValueCheckService.IECPLSystemfolderService));
-            context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService()));
+            context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService(), typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));
+            context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService));
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
             context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));

@@ -64,6 +64,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             }
         }
         public StandInDeviceData Device { get; private set; }
+        public bool IsClassicPLC { get { return new StandInPlcInfo(ControllerTarget).IsClassicPLC; } }
         /// <summary>The scope of the PLC's family: the S7-1200 is a Basic PLC, the S7-1500 (also fail-safe) is of its own scope, others have none.</summary>
         public PlcScope PlcScope
         {

@@ -20,9 +20,29 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         }
     }
 
-    /// <summary>The host's block service: the blocks of a PLC's program by block class and number, and the numbers still free.</summary>
+    /// <summary>The host's block service: the blocks of a PLC's program by block class and number, and the numbers still free;
+    /// the copy actions run on the copies of an object while they are registered; the release count of the block model (none released).</summary>
     public sealed class StandInBlockService
     {
+        public int ReleaseCount { get; set; }
+
+        public object GetCurrentReleaseCount() { return ReleaseCount; }
+
+        /// <summary>Registers an action the store runs on each copy of the object (with the original and the copy), until disposed.</summary>
+        public System.IDisposable RegisterCopyAction(ICoreObject libraryObject, System.Action<ICoreObject, ICoreObject> copyAction)
+        {
+            var registration = new KeyValuePair<ICoreObject, System.Action<ICoreObject, ICoreObject>>(libraryObject, copyAction);
+            StandInCoreContext.CopyActions.Add(registration);
+            return new Registration(() => StandInCoreContext.CopyActions.Remove(registration));
+        }
+
+        private sealed class Registration : System.IDisposable
+        {
+            private readonly System.Action m_Remove;
+            public Registration(System.Action remove) { m_Remove = remove; }
+            public void Dispose() { m_Remove(); }
+        }
+
         public ICoreObject[] FindBlockByAddress(ICoreObject blockParent, object dosType, int number)
         {
             return Blocks(blockParent).Where(b => Equals(b.Value.BlockType, dosType) && b.Value.Number == number).Select(b => b.Key).ToArray();
@@ -68,13 +88,51 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
         private StandInIecplBlock(ICoreObject coreObject) { CoreObject = coreObject; }
 
-        /// <summary>The block logic the PLC languages make for a block.</summary>
-        public static object Create(ICoreObject block)
+        /// <summary>The block logic the PLC languages make for a block (also serving the given block logic interfaces).</summary>
+        public static object Create(ICoreObject block, params System.Type[] more)
         {
-            return StandInProxy.Create<IIECPLObject>(new StandInIecplBlock(block), typeof(System.IServiceProvider));
+            return StandInProxy.Create<IIECPLObject>(new StandInIecplBlock(block), more.Concat(new[] { typeof(System.IServiceProvider) }).ToArray());
         }
 
+        public static object Create(ICoreObject block) { return Create(block, new System.Type[0]); }
+
         public ICoreObject CoreObject { get; private set; }
+
+        private IGeneralBlockSourceData Data { get { return CoreObject.GetAttributeSet<IGeneralBlockSourceData>(); } }
+        public string Name { get { return CoreObject.GetName(); } }
+        public int Number { get { return Data.Number; } set { Data.Number = value; } }
+        public bool AutoNumber { get { return Data.AutoNumber; } set { Data.AutoNumber = value; } }
+        public object Blocktype { get { return Data.BlockType; } }
+        public object Language { get { return Data.BlockLanguage; } set { Data.BlockLanguage = value; } }
+        /// <summary>The kind of block within its class (an OB's event class), kept with the block.</summary>
+        public object Subtype { get { return CoreObject.GetExpandoAttribute<object>("Subtype"); } }
+
+        /// <summary>The absolute name (block class and number, e.g. "OB30") sets the block's number.</summary>
+        public void SetAbsoluteName(string absoluteName)
+        {
+            Number = int.Parse(new string(absoluteName.SkipWhile(char.IsLetter).ToArray()), System.Globalization.CultureInfo.InvariantCulture);
+        }
+
+        private Siemens.Automation.ObjectFrame.Private.StandInCompileUnits m_CompileUnits;
+        public object CompileUnits { get { return m_CompileUnits ?? (m_CompileUnits = new Siemens.Automation.ObjectFrame.Private.StandInCompileUnits(this)); } }
+
+        /// <summary>The block's header (title, comment, author...): the block itself keeps it.</summary>
+        public object Header { get { return StandInProxy.Create<Siemens.Automation.UserProjectManagement.DL.IBlockHeader>(this); } }
+
+        /// <summary>Block attributes and expando block attributes are kept with the block under their names.</summary>
+        public void SetBlockAttribute(object attribute, bool value) { CoreObject.SetExpandoAttribute(attribute.ToString(), value); }
+        public void SetExpandoBlockAttribute(string name, object value) { CoreObject.SetExpandoAttribute(name, value); }
+
+        /// <summary>Runs the create hooks registered for the block (the stand-in host registers none).</summary>
+        public void ExecuteCreateHook(object hookingContext) { }
+
+        /// <summary>The block's object state: whether its derived data (compiled state, caches) is still valid.</summary>
+        public object ObjectState { get { return this; } }
+        public bool IsValid { get; private set; } = true;
+        public void Invalidate() { IsValid = false; }
+
+        /// <summary>The PLC the block is in.</summary>
+        public object PLC { get { return StandInBlockPlc.Of(CoreObject.GetTarget()); } }
         public object TimeStamps { get { return null; } }
 
         public IList<string> Properties { get { return new[] { Prefix + "Number", Prefix + "AutoNumber" }; } }
@@ -92,6 +150,42 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         {
             return serviceType == typeof(Siemens.Automation.Basics.DataBinding.IPropertyContainerExtender)
                 ? StandInProxy.Create<Siemens.Automation.Basics.DataBinding.IPropertyContainerExtender>(this) : null;
+        }
+    }
+}
+
+namespace Siemens.Welrator.PlcLanguages.BlockLogic
+{
+    /// <summary>
+    /// The PLC a block is in, as the block's logic sees it: its controller target, classic or Plus, its version info (library
+    /// family) and its feature set (the engineering functionality and language levels the PLC states, level 1 when it states none).
+    /// </summary>
+    public sealed class StandInBlockPlc
+    {
+        private readonly StandInPlcInfo m_Info;
+
+        private StandInBlockPlc(ICoreObject controllerTarget) { m_Info = new StandInPlcInfo(controllerTarget); }
+
+        public static IPLCInfo Of(ICoreObject controllerTarget)
+        {
+            return StandInProxy.Create<IPLCInfo>(new StandInBlockPlc(controllerTarget));
+        }
+
+        public ICoreObject ControllerTarget { get { return m_Info.ControllerTarget; } }
+        public bool IsClassicPLC { get { return m_Info.IsClassicPLC; } }
+        public bool IsPlusPLC { get { return m_Info.IsPlusPLC; } }
+        public object VersionInfo { get { return ((StandInTargetInfo)StandInProxy.TargetOf(StandInTargetInfo.Of(ControllerTarget))).VersionInfo; } }
+        public object FeatureSetProvider { get { return this; } }
+
+        public T GetFeatureSet<T>() where T : class { return StandInProxy.Create<T>(this); }
+
+        public System.Version GetESFunctionalityLevel() { return Level("ESFunctionalityLevel"); }
+        public System.Version GetESLanguageLevel() { return Level("ESLanguageLevel"); }
+
+        private System.Version Level(string name)
+        {
+            string level = ControllerTarget.GetExpandoAttribute<string>(name);
+            return level == null ? new System.Version(1, 0) : System.Version.Parse(level);
         }
     }
 }

@@ -16,7 +16,14 @@ namespace Siemens.Welrator.Lang.Make
 
     public partial class MakeUtilities
     {
-        public static bool SetCheckExternals(object coreObject, bool arg1) { throw new System.NotImplementedException(); }
+        /// <summary>Sets whether the make checks a block's externals (kept with the block); tells the value it had.</summary>
+        public static bool SetCheckExternals(object coreObject, bool arg1)
+        {
+            var block = (global::Siemens.Automation.ObjectFrame.ICoreObject)coreObject;
+            bool old = block.GetExpandoAttribute<bool>("CheckExternals");
+            block.SetExpandoAttribute("CheckExternals", arg1);
+            return old;
+        }
         /// <summary>Sets or clears make level flags of a block (kept with the block).</summary>
         public static void SetMakeLevel(global::Siemens.Automation.ObjectFrame.ICoreObject partInProject, object interfaceSourceAvailable, bool arg2)
         {

@@ -143,7 +143,11 @@ namespace Siemens.Welrator.Lang.Model.Blocks
 
     public partial class OBUtil
     {
-        public static bool IsLanguagAllowedForOB(object subtype, global::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage language) { throw new System.NotImplementedException(); }
+        /// <summary>Whether an OB may be written in the language: the languages of the program editors for OBs (ladder, function block diagram, statement list, structured text), whatever its subtype.</summary>
+        public static bool IsLanguagAllowedForOB(object subtype, global::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage language)
+        {
+            return language == ProgrammingLanguage.KOP || language == ProgrammingLanguage.FUP || language == ProgrammingLanguage.AWL || language == ProgrammingLanguage.STL || language == ProgrammingLanguage.SCL;
+        }
     }
 
     public enum ProgrammingLanguage

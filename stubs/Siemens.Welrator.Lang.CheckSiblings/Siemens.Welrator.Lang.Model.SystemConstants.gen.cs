@@ -3,8 +3,8 @@ namespace Siemens.Welrator.Lang.Model.SystemConstants
 {
     public partial class BlockAttribute
     {
-        public static dynamic IecCheck { get; set; }
-        public static dynamic CompileOnlySymbolicAccess { get; set; }
+        public static dynamic IecCheck { get; set; } = "IecCheck";
+        public static dynamic CompileOnlySymbolicAccess { get; set; } = "CompileOnlySymbolicAccess";
     }
 
 }

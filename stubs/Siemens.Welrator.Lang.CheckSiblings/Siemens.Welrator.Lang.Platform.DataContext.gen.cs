@@ -3,8 +3,8 @@ namespace Siemens.Welrator.Lang.Platform.DataContext
 {
     public partial class TargetGroup
     {
-        public static dynamic Classic { get; set; }
-        public static dynamic Unified { get; set; }
+        public static dynamic Classic { get; set; } = "Classic";
+        public static dynamic Unified { get; set; } = "Unified";
     }
 
 }

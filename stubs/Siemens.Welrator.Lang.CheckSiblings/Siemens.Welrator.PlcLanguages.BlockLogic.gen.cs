@@ -3,7 +3,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {
     public partial class IecplUtilities
     {
-        public static T TryGetBlockBL<T>(global::Siemens.Automation.ObjectFrame.ICoreObject objectToInitialize) { throw new System.NotImplementedException(); }
+        /// <summary>The block logic of an object when it is a T, else null.</summary>
+        public static T TryGetBlockBL<T>(global::Siemens.Automation.ObjectFrame.ICoreObject objectToInitialize) { return objectToInitialize.GetIECPLObject() is T logic ? logic : default(T); }
         /// <summary>The scope ("Project", "Library", ...) of the working context an object lives in.</summary>
         public static string GetCoreScope(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { return coreObject.GetWorkingContext().Scope; }
         /// <summary>The target info of the controller target an object belongs to, or null when it has none or no family.</summary>

@@ -30,6 +30,19 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void AnOrganisationBlockOfTheSystemLibraryIsCopiedIntoTheProgramBlocksUnderTheNumberGiven()
+        {
+            ICoreObject plc;
+            var context = Start.Part015.CreateProject("S71500", out plc);
+            Start.Part015.AttachTargetInfo(context, plc);
+            ICoreObject folder = Start.Part015.AddBlocks(plc, "Program blocks");
+
+            ICoreObject block = Start.Part015.CopyOrganisationBlock(context, plc, folder, 1, 30, "FUP");
+
+            Assert.Equal("Main: OB 30 in Program blocks", Start.Part015.DescribeBlock(block));
+        }
+
+        [Fact]
         public void APlcWithoutTheSystemBlockTheElementNeedsFindsNoElement()
         {
             ICoreObject plc;

@@ -23,7 +23,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// Reads the objects a project folder stores (project.xml, when there is one), with the model classes of the given
         /// assemblies: &lt;Object Type="model class" Name=".." [Relation="model class.relation field"] [OwnContext="true"]&gt;
         /// with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value&lt;/Value&gt; and nested objects
-        /// (children, linked from their parent by the relation).
+        /// (children, linked from their parent by the relation); the root's EnvironmentType names the kind of environment the objects live in.
         /// </summary>
         public void LoadProjectFile(string folder, params Assembly[] models)
         {
@@ -31,6 +31,7 @@ namespace Siemens.Automation.ObjectFrame.Private
             if (!System.IO.File.Exists(file)) return;
             var document = new XmlDocument();
             document.Load(file);
+            if (document.DocumentElement.HasAttribute("EnvironmentType")) EnvironmentType = document.DocumentElement.GetAttribute("EnvironmentType");
             foreach (XmlElement element in document.DocumentElement.SelectNodes("Object")) Load(element, null, models);
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): an opened project's store with its core context, and the object queries run on it (only the form "SELECT ... FROM <type> <alias> [WHERE <alias>.<attribute set>.<property> = $<parameter>]").
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): an opened project's store with its core context, and the object queries run on it (only the form "SELECT ... FROM <type> <alias> [WHERE <alias>.<attribute set>.<property> = $<parameter>|Enum(<enum>.<member>) [AND ...]]", its type named in full or under the namespaces it uses).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -112,18 +112,27 @@ namespace Siemens.Automation.ObjectFrame.Private
     /// <summary>A parsed object query with its parameters.</summary>
     public sealed partial class StandInQuery
     {
-        private static readonly Regex s_Form = new Regex(@"\bFROM\s+(?<type>[\w.]+)\s+(?<alias>\w+)\s*(WHERE\s+\k<alias>\.(?<set>\w+)\.(?<property>\w+)\s*=\s*\$(?<parameter>\w+)\s*)?$",
-                                                         RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex s_Form = new Regex(@"\bFROM\s+(?<type>[\w.]+)\s+(?<alias>\w+)\s*(WHERE\s+(?<where>.*?)\s*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex s_Condition = new Regex(@"^(?<alias>\w+)\.(?<set>\w+)\.(?<property>\w+)\s*=\s*(\$(?<parameter>\w+)|Enum\(\w+\.(?<member>\w+)\))$", RegexOptions.Singleline);
+        /// <summary>The full names the query's type may stand for: as written, or under one of the namespaces the query uses.</summary>
+        private readonly HashSet<string> m_TypeNames = new HashSet<string>();
         private readonly Dictionary<string, StandInQueryParameter> m_Parameters = new Dictionary<string, StandInQueryParameter>();
+        /// <summary>The WHERE conditions: attribute set, property, and the parameter or the enum member's name the value must equal.</summary>
+        private readonly List<Tuple<string, string, StandInQueryParameter, string>> m_Conditions = new List<Tuple<string, string, StandInQueryParameter, string>>();
 
-        private StandInQuery(Match form)
+        private StandInQuery(Match form, string query)
         {
             TypeName = form.Groups["type"].Value;
-            if (form.Groups["parameter"].Success)
+            m_TypeNames.Add(TypeName);
+            foreach (Match usingNamespace in Regex.Matches(query, @"\bUSING\s+(?<namespace>[\w.]+)", RegexOptions.IgnoreCase)) m_TypeNames.Add(usingNamespace.Groups["namespace"].Value + "." + TypeName);
+            if (!form.Groups["where"].Success) return;
+            foreach (string text in Regex.Split(form.Groups["where"].Value, @"\s+AND\s+", RegexOptions.IgnoreCase))
             {
-                SetName = form.Groups["set"].Value;
-                PropertyName = form.Groups["property"].Value;
-                m_Parameters[form.Groups["parameter"].Value] = new StandInQueryParameter();
+                Match condition = s_Condition.Match(text.Trim());
+                if (!condition.Success || condition.Groups["alias"].Value != form.Groups["alias"].Value) throw new NotSupportedException("The host stand-in does not run the condition " + text);
+                StandInQueryParameter parameter = null;
+                if (condition.Groups["parameter"].Success) m_Parameters[condition.Groups["parameter"].Value] = parameter = new StandInQueryParameter();
+                m_Conditions.Add(Tuple.Create(condition.Groups["set"].Value, condition.Groups["property"].Value, parameter, condition.Groups["member"].Value));
             }
         }
 
@@ -131,13 +140,11 @@ namespace Siemens.Automation.ObjectFrame.Private
         {
             Match form = s_Form.Match(text ?? string.Empty);
             if (!form.Success) throw new NotSupportedException("The host stand-in does not run the query " + text);
-            var query = new StandInQuery(form);
+            var query = new StandInQuery(form, text);
             return StandInProxy.Create<IQueryExpression>(query);
         }
 
         public string TypeName { get; private set; }
-        public string SetName { get; private set; }
-        public string PropertyName { get; private set; }
 
         public IQueryParameterCollection Parameters { get { return StandInProxy.Create<IQueryParameterCollection>(this); } }
 
@@ -148,15 +155,18 @@ namespace Siemens.Automation.ObjectFrame.Private
             return parameter;
         }
 
-        /// <summary>Whether an object of the store is a result: of the type, with the attribute equal to the parameter's value.</summary>
+        /// <summary>Whether an object of the store is a result: of the type, with each condition's attribute equal to its parameter's value or enum member.</summary>
         internal bool Matches(StandInCoreObject obj)
         {
-            if (obj.IsDeleted || obj.TypeName != TypeName) return false;
-            if (SetName == null) return true;
-            Type setType = obj.SetTypes.Concat(ModelRegistry.AttributeSetFactories.Keys).FirstOrDefault(t => t.Name == SetName);
-            object set = setType == null ? null : obj.GetAttributeSet(setType, true);
-            object value = set == null ? null : setType.GetProperty(PropertyName)?.GetValue(set, null);
-            return Equals(value, m_Parameters.Values.Single().Value);
+            if (obj.IsDeleted || !m_TypeNames.Contains(obj.TypeName)) return false;
+            foreach (var condition in m_Conditions)
+            {
+                Type setType = obj.SetTypes.Concat(ModelRegistry.AttributeSetFactories.Keys).FirstOrDefault(t => t.Name == condition.Item1);
+                object set = setType == null ? null : obj.GetAttributeSet(setType, true);
+                object value = set == null ? null : setType.GetProperty(condition.Item2)?.GetValue(set, null);
+                if (condition.Item3 != null ? !Equals(value, condition.Item3.Value) : value == null || !value.GetType().IsEnum || value.ToString() != condition.Item4) return false;
+            }
+            return true;
         }
     }
 
