@@ -18,7 +18,7 @@ using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare._DetailedComparison.
 namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {
     /// <summary>A code block of a PLC.</summary>
-    public sealed class StandInCodeBlock : ICodeBlock, IIECPLObject, BlockCompare.IBlockBase, IFingerprintContainer, IFingerprintContainerDynamic,
+    public sealed class StandInCodeBlock : StandInFingerprintContainer, ICodeBlock, IIECPLObject, BlockCompare.IBlockBase,
         Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject
     {
         public dynamic Number { get; set; }
@@ -84,28 +84,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return block;
         }
 
-        private readonly Dictionary<string, StandInFingerprint> m_Fingerprints = new Dictionary<string, StandInFingerprint>();
 
-        /// <summary>The fingerprints computed last (an online block's are those it was read with from the device).</summary>
-        public IEnumerable<IFingerprint> Fingerprints { get { if (m_Fingerprints.Count == 0) ComputeFingerprints(); return m_Fingerprints.Values.ToList(); } }
-
-        public IFingerprint TryGetFingerprint(params object[] args)
-        {
-            StandInFingerprint fingerprint;
-            return m_Fingerprints.TryGetValue(((FingerprintId)args[0]).Name, out fingerprint) ? fingerprint : null;
-        }
-
-        public dynamic ComputeFingerprint(params object[] args)
-        {
-            ComputeFingerprints();
-            return TryGetFingerprint(args[0]);
-        }
 
         /// <summary>
         /// Code: the language and code lines of all networks; General: the header attributes (type, number, name, title,
         /// comment, author, family, version); RuntimeEx: what runs on the PLC (type, number, language and code lines, not titles).
         /// </summary>
-        public dynamic ComputeFingerprints(params object[] args)
+        public override dynamic ComputeFingerprints(params object[] args)
         {
             var networks = (List<StandInNetwork>)CompileUnits;
             string code = string.Join("\n", networks.Select(n => n.ProgrammingLanguage + ":" + string.Join("\n", n.Lines)));
@@ -116,11 +101,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return null;
         }
 
-        private void Put(FingerprintId id, string content)
-        {
-            using (var sha = System.Security.Cryptography.SHA1.Create())
-                m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(content)));
-        }
 
         public dynamic DlcLocater(params object[] args) { return WorkingContext == null ? null : new Siemens.Welrator.Lang.Toolbox.DlcLocater(WorkingContext); }
         public bool IsOnlineBlock(params object[] args) { return Online; }
@@ -174,6 +154,37 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 return m_Values.TryGetValue(name, out value) ? StandInPropertyAdapter.Create(name, value, null, typeof(object)) : null;
             }
         }
+    }
+
+    /// <summary>An object's fingerprints by id: each the SHA-1 of the content it stands for, computed when first asked for.</summary>
+    public abstract class StandInFingerprintContainer : IFingerprintContainer, IFingerprintContainerDynamic
+    {
+        private readonly Dictionary<string, StandInFingerprint> m_Fingerprints = new Dictionary<string, StandInFingerprint>();
+
+        /// <summary>The fingerprints computed last (an online block's are those it was read with from the device).</summary>
+        public IEnumerable<IFingerprint> Fingerprints { get { if (m_Fingerprints.Count == 0) ComputeFingerprints(); return m_Fingerprints.Values.ToList(); } }
+
+        public IFingerprint TryGetFingerprint(params object[] args)
+        {
+            StandInFingerprint fingerprint;
+            return m_Fingerprints.TryGetValue(((FingerprintId)args[0]).Name, out fingerprint) ? fingerprint : null;
+        }
+
+        public dynamic ComputeFingerprint(params object[] args)
+        {
+            ComputeFingerprints();
+            return TryGetFingerprint(args[0]);
+        }
+
+        public abstract dynamic ComputeFingerprints(params object[] args);
+
+        protected void Put(FingerprintId id, string content)
+        {
+            using (var sha = System.Security.Cryptography.SHA1.Create())
+                m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(content ?? "")));
+        }
+
+        protected void Put(FingerprintId id, IEnumerable<string> content) { Put(id, string.Join("\n", content)); }
     }
 
     public sealed class StandInFingerprint : IFingerprint

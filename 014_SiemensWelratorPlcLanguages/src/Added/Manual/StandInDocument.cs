@@ -10,9 +10,8 @@ using Siemens.Welrator.PlcLanguages.Fingerprints;
 namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {
     /// <summary>A document as text: a first line with its name, then its content.</summary>
-    public sealed class StandInDocument : IFingerprintContainer, IFingerprintContainerDynamic
+    public sealed class StandInDocument : StandInFingerprintContainer
     {
-        private readonly Dictionary<string, StandInFingerprint> m_Fingerprints = new Dictionary<string, StandInFingerprint>();
 
         public ICoreObject CoreObject { get; private set; }
         public string Content { get; private set; }
@@ -32,32 +31,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return document;
         }
 
-        public IEnumerable<IFingerprint> Fingerprints { get { if (m_Fingerprints.Count == 0) ComputeFingerprints(); return m_Fingerprints.Values.ToList(); } }
-
-        public IFingerprint TryGetFingerprint(params object[] args)
-        {
-            StandInFingerprint fingerprint;
-            return m_Fingerprints.TryGetValue(((FingerprintId)args[0]).Name, out fingerprint) ? fingerprint : null;
-        }
-
-        public dynamic ComputeFingerprint(params object[] args)
-        {
-            ComputeFingerprints();
-            return TryGetFingerprint(args[0]);
-        }
 
         /// <summary>General: the name; Code: the content.</summary>
-        public dynamic ComputeFingerprints(params object[] args)
+        public override dynamic ComputeFingerprints(params object[] args)
         {
             Put(FingerprintId.General, CoreObject.GetName());
             Put(FingerprintId.Code, Content);
             return null;
         }
 
-        private void Put(FingerprintId id, string content)
-        {
-            using (var sha = System.Security.Cryptography.SHA1.Create())
-                m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(content ?? "")));
-        }
     }
 }

@@ -16,10 +16,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     /// A tag table as its editor saves it as text: a first line with its name, then tag lines "name : type address [// comment]"
     /// (e.g. "start : Bool %I0.0") and constant lines "name : type := value [// comment]".
     /// </summary>
-    public sealed class StandInTagTable : IFingerprintContainer, IFingerprintContainerDynamic
+    public sealed class StandInTagTable : StandInFingerprintContainer
     {
         private static readonly Regex s_Line = new Regex(@"^\s*(?<name>[\w""]+)\s*:\s*(?<type>\w+)\s*(:=\s*(?<value>[^/]+?)|(?<address>%[\w.]+))\s*(//\s*(?<comment>.*))?$");
-        private readonly Dictionary<string, StandInFingerprint> m_Fingerprints = new Dictionary<string, StandInFingerprint>();
 
         /// <summary>Each tag or constant: name, data type, address (tags) or value (constants), comment.</summary>
         public List<string[]> Tags { get; } = new List<string[]>();
@@ -42,25 +41,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return table;
         }
 
-        public IEnumerable<IFingerprint> Fingerprints { get { if (m_Fingerprints.Count == 0) ComputeFingerprints(); return m_Fingerprints.Values.ToList(); } }
-
-        public IFingerprint TryGetFingerprint(params object[] args)
-        {
-            StandInFingerprint fingerprint;
-            return m_Fingerprints.TryGetValue(((FingerprintId)args[0]).Name, out fingerprint) ? fingerprint : null;
-        }
-
-        public dynamic ComputeFingerprint(params object[] args)
-        {
-            ComputeFingerprints();
-            return TryGetFingerprint(args[0]);
-        }
 
         /// <summary>
         /// TagTableCompleteContent: names, types and addresses of the tags; TagTableCompleteConstants: names, types and values of the
         /// constants; CompleteComments: names and comments of both.
         /// </summary>
-        public dynamic ComputeFingerprints(params object[] args)
+        public override dynamic ComputeFingerprints(params object[] args)
         {
             Put(new FingerprintId("TagTableCompleteContent"), Tags.Select(t => t[0] + ":" + t[1] + "@" + t[2]));
             Put(new FingerprintId("TagTableCompleteConstants"), Constants.Select(t => t[0] + ":" + t[1] + "=" + t[2]));
@@ -68,10 +54,5 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return null;
         }
 
-        private void Put(FingerprintId id, IEnumerable<string> content)
-        {
-            using (var sha = System.Security.Cryptography.SHA1.Create())
-                m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(string.Join("\n", content))));
-        }
     }
 }

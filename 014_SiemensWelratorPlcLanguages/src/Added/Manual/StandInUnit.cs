@@ -15,9 +15,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     /// A software unit as its editor saves it as text: a first line with its name, then "author &lt;name&gt;", "comment &lt;text&gt;"
     /// and "element &lt;block name&gt; &lt;access&gt;" lines (e.g. "element FC 1 public").
     /// </summary>
-    public sealed class StandInUnit : ISplSwUnit, IFingerprintContainer, IFingerprintContainerDynamic
+    public sealed class StandInUnit : StandInFingerprintContainer, ISplSwUnit
     {
-        private readonly Dictionary<string, StandInFingerprint> m_Fingerprints = new Dictionary<string, StandInFingerprint>();
 
         public ICoreObject CoreObject { get; private set; }
         public string Name { get { return CoreObject.GetName(); } set { CoreObject.SetName(value); } }
@@ -58,22 +57,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return unit;
         }
 
-        public IEnumerable<IFingerprint> Fingerprints { get { if (m_Fingerprints.Count == 0) ComputeFingerprints(); return m_Fingerprints.Values.ToList(); } }
-
-        public IFingerprint TryGetFingerprint(params object[] args)
-        {
-            StandInFingerprint fingerprint;
-            return m_Fingerprints.TryGetValue(((FingerprintId)args[0]).Name, out fingerprint) ? fingerprint : null;
-        }
-
-        public dynamic ComputeFingerprint(params object[] args)
-        {
-            ComputeFingerprints();
-            return TryGetFingerprint(args[0]);
-        }
 
         /// <summary>General: name and author; UnitCodeElementProperties: the code elements with their access; Comments: the comment.</summary>
-        public dynamic ComputeFingerprints(params object[] args)
+        public override dynamic ComputeFingerprints(params object[] args)
         {
             Put(FingerprintId.General, new[] { Name, (string)Author });
             Put(new FingerprintId("UnitCodeElementProperties"), CodeElements.OrderBy(e => e[0], StringComparer.OrdinalIgnoreCase).Select(e => e[0] + ":" + e[1]));
@@ -81,11 +67,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return null;
         }
 
-        private void Put(FingerprintId id, IEnumerable<string> content)
-        {
-            using (var sha = System.Security.Cryptography.SHA1.Create())
-                m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(string.Join("\n", content))));
-        }
     }
 
     /// <summary>
