@@ -35,11 +35,6 @@ namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks
         dynamic Comment { get; set; }
     }
 
-    public partial interface IGeneralDataBlockSourceData
-    {
-        dynamic Type { get; set; }
-    }
-
     public partial class Parent4SourceData
     {
         public static dynamic Sources { get; set; }

@@ -1,4 +1,4 @@
-// Stand-in for the sibling block model's attribute sets of a block: its general source data (a block of the stand-in store has never been compiled, so no compile artifacts) and its expando information (the object's expando attributes); and the make consistency information of a PLC.
+// Stand-in for the sibling block model's attribute sets of a block: its general source data (a block of the stand-in store has never been compiled, so no compile artifacts), a data block's general source data (its kind) and its expando information (the object's expando attributes); and the make consistency information of a PLC.
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Private;
 
@@ -20,6 +20,18 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         public object CompileArtifacts { get; set; }
     }
 
+    /// <summary>The general source data of a data block.</summary>
+    public partial interface IGeneralDataBlockSourceData
+    {
+        DatablockType Type { get; set; }
+    }
+
+    /// <summary>The general source data of a data block: its kind (a data block the stand-in store makes is a global one).</summary>
+    public sealed class StandInGeneralDataBlockSourceData
+    {
+        public DatablockType Type { get; set; } = DatablockType.Global;
+    }
+
     /// <summary>The expando information of an object: the expando attributes it holds by name.</summary>
     public sealed class StandInExpandoInformationData
     {
@@ -39,6 +51,14 @@ namespace RALBENEX.Siemens.Welrator.Lang.Model.Blocks
         public IAttributeSet CreateAttributeSet(ICoreObject obj)
         {
             return (IAttributeSet)StandInProxy.Create<global::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>(new global::Siemens.Welrator.Lang.Model.Blocks.StandInGeneralBlockSourceData(obj), typeof(IAttributeSet));
+        }
+    }
+
+    internal sealed class IGeneralDataBlockSourceDataFactory : IAttributeSetFactory
+    {
+        public IAttributeSet CreateAttributeSet(ICoreObject obj)
+        {
+            return (IAttributeSet)StandInProxy.Create<global::Siemens.Welrator.Lang.Model.Blocks.IGeneralDataBlockSourceData>(new global::Siemens.Welrator.Lang.Model.Blocks.StandInGeneralDataBlockSourceData(), typeof(IAttributeSet));
         }
     }
 

@@ -50,6 +50,7 @@ namespace Tests.Part013
             Assert.Equal("MX025", missing.MessageCode.ToString());
             Assert.Equal("S7 software package container missing (PLC_1, Siemens.Welrator.Lang.S7Plus)", missing.Message);
             Assert.Equal("No inconsistencies found", checks["Main"].Single(c => c.Message == "Model Checks").ChildMessages.Single().Message);
+            Assert.Equal("No inconsistencies found", checks["DB1"].Single(c => c.Message == "Model Checks").ChildMessages.Single().Message);
             Assert.DoesNotContain("Find invalid characters", components["PLC_1"]);
             Assert.Equal("No inconsistencies found", checks["Main"].Single(c => c.Message == "BlockInterface").ChildMessages.Single().Message);
             Assert.Equal(MessageKind.Success, checks["Main"].Single(c => c.Message == "Find invalid characters").Class);
