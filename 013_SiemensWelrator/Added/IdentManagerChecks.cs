@@ -11,18 +11,24 @@ using Siemens.Welrator.PlcLanguages.PLLibrary.Core.Library;
 
 namespace Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency
 {
-    /// <summary>Each ident that refers to a source ident must be among the back references of that source ident; the repair adds
-    /// the missing back references.</summary>
-    internal partial class CheckRepairMissingBackRefsToSourceIdent
+    /// <summary>A check of the idents an ident manager holds, logging what it finds.</summary>
+    internal abstract class IdentManagerCheck
     {
-        private readonly IIdentManager m_IdentManager;
-        private readonly IMCheckAndRepairLogger m_ConsistencyLogger;
+        protected readonly IIdentManager m_IdentManager;
+        protected readonly IMCheckAndRepairLogger m_ConsistencyLogger;
 
-        public CheckRepairMissingBackRefsToSourceIdent(IIdentManager identManager, IMCheckAndRepairLogger consistencyLogger)
+        protected IdentManagerCheck(IIdentManager identManager, IMCheckAndRepairLogger consistencyLogger)
         {
             m_IdentManager = identManager;
             m_ConsistencyLogger = consistencyLogger;
         }
+    }
+
+    /// <summary>Each ident that refers to a source ident must be among the back references of that source ident; the repair adds
+    /// the missing back references.</summary>
+    internal partial class CheckRepairMissingBackRefsToSourceIdent : IdentManagerCheck
+    {
+        public CheckRepairMissingBackRefsToSourceIdent(IIdentManager identManager, IMCheckAndRepairLogger consistencyLogger) : base(identManager, consistencyLogger) { }
 
         public bool Check() { return Run(false); }
 
@@ -54,16 +60,9 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency
 
     /// <summary>A back reference is obsolete when the ident it names is no longer held by the ident manager or no longer refers to
     /// the ident that keeps it; the repair removes the obsolete back references.</summary>
-    internal partial class CheckRepairObsoleteBackReferences
+    internal partial class CheckRepairObsoleteBackReferences : IdentManagerCheck
     {
-        private readonly IIdentManager m_IdentManager;
-        private readonly IMCheckAndRepairLogger m_ConsistencyLogger;
-
-        public CheckRepairObsoleteBackReferences(IIdentManager identManager, IMCheckAndRepairLogger consistencyLogger)
-        {
-            m_IdentManager = identManager;
-            m_ConsistencyLogger = consistencyLogger;
-        }
+        public CheckRepairObsoleteBackReferences(IIdentManager identManager, IMCheckAndRepairLogger consistencyLogger) : base(identManager, consistencyLogger) { }
 
         public bool Check() { return Run(false); }
 
@@ -95,16 +94,9 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency
 
     /// <summary>In a library type (a type's version in the project library) each interface access must reach a member of the
     /// block's interface; an access that does not cannot be repaired here, the type has to be edited.</summary>
-    internal partial class CheckRepairInterfaceAccessesOfTypeLibrary
+    internal partial class CheckRepairInterfaceAccessesOfTypeLibrary : IdentManagerCheck
     {
-        private readonly IIdentManager m_IdentManager;
-        private readonly IMCheckAndRepairLogger m_ConsistencyLogger;
-
-        public CheckRepairInterfaceAccessesOfTypeLibrary(IIdentManager identManager, IMCheckAndRepairLogger consistencyLogger)
-        {
-            m_IdentManager = identManager;
-            m_ConsistencyLogger = consistencyLogger;
-        }
+        public CheckRepairInterfaceAccessesOfTypeLibrary(IIdentManager identManager, IMCheckAndRepairLogger consistencyLogger) : base(identManager, consistencyLogger) { }
 
         public bool Do(bool repair)
         {
