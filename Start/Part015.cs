@@ -40,6 +40,7 @@ namespace Start
             RegisterVersions();
             RegisterPlcAccess();
             RegisterDocumentLibrary();
+            RegisterNamedValueTypes();
             RegisterSystemLibrary();
             RegisterInstructionProfiles();
             RegisterExport();
@@ -108,7 +109,7 @@ namespace Start
                 WorkingContext context = CreateProject(a[0], out plc);
                 var provider = (Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider");
                 provider.LibraryTargetReset += (sender, e) => Console.WriteLine("library target reset: " + e.Target.Name + " (" + e.Action + ")");
-                var target = (Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget)((Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport)context.Load("Siemens.Welrator.Lang.SwTarget.Legacy.CoreToSplDomainObjectSupport")).TryGetDomainObject(typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.ISplSwTarget), plc);
+                var target = SwTargetOf(context, plc);
                 var predicate = provider.GetElementPredicate(target, a[1]);
                 Console.WriteLine(a[1] + " on " + target.Name + ": " + (predicate == null ? "no library version" : "element versions of the PLC's library version"));
                 foreach (string version in a.Skip(2).Where(v => v != "exchange"))
@@ -120,6 +121,41 @@ namespace Start
                     ((Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.StandInMDDServiceFactory)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.MDDServiceFactory")).ExchangePlc(plc, true);
                 return predicate == null ? 1 : 0;
             });
+        }
+
+        static void RegisterNamedValueTypes()
+        {
+            Program.Add("plclib-nvt", "<plc family> [<name>|<namespace>.<name>...]", "015: the system named value types a PLC may use, through its named value types source: the named-value-type documents of the system library (<root>/Lib/Combining/Documents), imported when they match the hash the library stores, of the libraries that serve the PLC's family, in the versions its library versions admit (all of them, or those of the given names)", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject(a[0], out plc);
+                RegisterDocumentLibraryDlcs(context);
+                var factory = (Siemens.Welrator.Lang.SharedServices.FeatureToggles.INamedValueTypesSourceFactory)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory");
+                var source = factory.CreateNamedValueTypesSource(SwTargetOf(context, plc));
+                source.Load();
+                var lookup = (Siemens.Welrator.Lang.Library.SystemLibrary.DOL.INamedValueTypesLookup)source;
+                var types = a.Length > 1 ? a.Skip(1).SelectMany(name => lookup.GetNamedValueTypes(name)).ToList() : lookup.GetNamedValueTypes();
+                foreach (siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueType type in types)
+                    Console.WriteLine(type.Id + " : " + type.BaseType + " (" + string.Join(", ", type.Values.Select(v => v.Key + " := " + v.Value)) + ")");
+                source.Shutdown();
+                return types.Count == 0 ? 1 : 0;
+            });
+        }
+
+        /// <summary>The DLCs of the document-based system library in the system library's working context, as the host registers them there.</summary>
+        public static void RegisterDocumentLibraryDlcs(WorkingContext context)
+        {
+            var syslib = (SysLibResourceManager)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager");
+            var library = (WorkingContext)((IDlc)syslib.LibPersistence).WorkingContext;
+            library.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentLibraryServiceFactoryDlc", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentLibraryServiceFactoryDlc(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.IDocumentLibraryServiceFactory));
+            library.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashValidator", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.HashValidator(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.LibraryModel.IHashValidator));
+            library.RegisterDlc("Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueTypesParserServiceFactory", () => new siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueTypesParserServiceFactory(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.INamedValueTypesParserServiceFactory));
+        }
+
+        /// <summary>The software target of a PLC.</summary>
+        public static Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget SwTargetOf(WorkingContext context, ICoreObject plc)
+        {
+            return (Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget)((Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport)context.Load("Siemens.Welrator.Lang.SwTarget.Legacy.CoreToSplDomainObjectSupport")).TryGetDomainObject(typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.ISplSwTarget), plc);
         }
 
         static void RegisterSystemLibrary()
@@ -339,6 +375,9 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService", () => new LibraryContentService(), DlcMode.Singleton, typeof(ILibraryContentService));
             context.RegisterDlc("Siemens.Automation.DomainServices.CompileService.CompileCommands", () => new Siemens.Welrator.PlcLanguages.Bootstrap.StandInCompileCommands(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Bootstrap.ICompileCommandExtension));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService", () => new LibraryVersionService(), DlcMode.Singleton, typeof(ILibraryVersionService));
+            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.SharedServices.FeatureToggles.INamedValueTypesSourceFactory));
+            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentLibraryElementsInfoProviderDlc", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentLibraryElementsInfoProviderDlc(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Infrastructure.DI.Library.SystemLibrary.IDocumentLibraryElementsInfoProviderFactory));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.TargetInfoCache", () => new StandInTargetInfoContainerCache(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.SwTarget.DOLExternal.ITargetInfoCache));
             context.RegisterDlc("PlcLanguages.Blocklogic.SystemfolderService", () => new StandInIecplSystemfolderService(), DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.EmptyValueCheckService.IECPLSystemfolderService));
             context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService(), typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));
             context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());

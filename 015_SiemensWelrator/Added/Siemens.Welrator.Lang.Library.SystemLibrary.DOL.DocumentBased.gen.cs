@@ -3,6 +3,9 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL.DocumentBased
 {
     public partial interface ILibraryFile
     {
+        string LibraryName { get; }
+        string Name { get; }
+        global::System.IO.Stream GetStream();
     }
 
 }

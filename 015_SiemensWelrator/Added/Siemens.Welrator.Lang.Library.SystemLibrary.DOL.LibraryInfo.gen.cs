@@ -3,15 +3,15 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL.LibraryInfo
 {
     public partial interface IDocumentLibraryElementsInfoProvider
     {
-        dynamic GetSystemLibraryElements(global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget swTarget, object uDT);
-        T GetBusinessLogic<T>(object systemLibraryElement);
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.LibraryModel.ISystemLibraryElement> GetSystemLibraryElements(global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget swTarget, LibraryElementKind kind);
+        T GetBusinessLogic<T>(global::Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.LibraryModel.ISystemLibraryElement systemLibraryElement);
         event System.EventHandler<global::Siemens.Automation.Basics.Extensions.LibraryElementChangeEventArgs> Changed;
     }
 
-    public partial class LibraryElementKind
+    public enum LibraryElementKind
     {
-        public static dynamic UDT { get; set; }
-        public static dynamic NamedValueType { get; set; }
+        UDT,
+        NamedValueType,
     }
 
 }

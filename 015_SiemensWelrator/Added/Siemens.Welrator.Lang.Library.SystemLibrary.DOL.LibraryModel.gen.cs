@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL.LibraryModel
 {
     public partial interface ISystemLibraryElementVersion
     {
-        dynamic Version { get; set; }
+        string Version { get; }
     }
 
 }

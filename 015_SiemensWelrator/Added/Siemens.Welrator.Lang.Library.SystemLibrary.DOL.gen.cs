@@ -31,10 +31,6 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL
     {
     }
 
-    public partial interface IHashStore
-    {
-    }
-
     public partial interface INamedValueTypesLookup
     {
         global::System.Collections.Generic.IList<global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType> GetNamedValueTypes(global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.SplDocumentId splDocumentId);

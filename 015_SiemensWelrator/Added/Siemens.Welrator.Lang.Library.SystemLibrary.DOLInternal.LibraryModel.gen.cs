@@ -14,16 +14,19 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.LibraryModel
     public partial interface ISystemLibraryElement
     {
         string GetFullyQualifiedName();
-        dynamic EntityName { get; set; }
-        string Namespace { get; set; }
-        dynamic Versions { get; set; }
+        string EntityName { get; }
+        string Namespace { get; }
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.Library.SystemLibrary.DOL.LibraryModel.ISystemLibraryElementVersion> Versions { get; }
     }
 
     public partial class LibraryPredicate
     {
-        public virtual bool Matches(global::Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.ILibrary library) { throw new System.NotImplementedException(); }
-        public static global::Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.LibraryModel.LibraryPredicate AlwaysMatches { get; set; }
-        public static global::Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.LibraryModel.LibraryPredicate NeverMatches { get; set; }
+        private readonly bool m_Matches;
+        protected LibraryPredicate() { }
+        private LibraryPredicate(bool matches) { m_Matches = matches; }
+        public virtual bool Matches(global::Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.ILibrary library) { return m_Matches; }
+        public static LibraryPredicate AlwaysMatches { get; } = new LibraryPredicate(true);
+        public static LibraryPredicate NeverMatches { get; } = new LibraryPredicate(false);
     }
 
 }

@@ -8,6 +8,8 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal
 
     public partial interface ILibraryDirectory
     {
+        Result WriteFile(string name, global::System.Collections.Generic.IReadOnlyList<string> relativePath, string content);
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.Library.SystemLibrary.DOL.DocumentBased.ILibraryFile> GetAllFiles();
     }
 
     public partial interface ILibraryElementPredicate
@@ -17,6 +19,7 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal
 
     public partial interface ILibraryVersionProvider
     {
+        ILibraryElementPredicate GetElementPredicate(global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget target, string libraryName);
     }
 
     public partial interface ISystemLibraryElementSelectionService : global::Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ILibraryVersionProvider
@@ -59,14 +62,21 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal
         public LibraryChangedAction Action { get; private set; }
     }
 
+    /// <summary>The messages of a library operation: informations and errors, in the order they were added.</summary>
     public partial class Result
     {
-        public static dynamic CreateEmpty() { throw new System.NotImplementedException(); }
-        public static dynamic CreateInformation(string fullName) { throw new System.NotImplementedException(); }
-        public static dynamic CreateError(string fullName) { throw new System.NotImplementedException(); }
-        public bool HasErrors { get; set; }
-        public dynamic Add(object libraryFile) { throw new System.NotImplementedException(); }
-        public void AddError(string arg0) { throw new System.NotImplementedException(); }
+        private readonly global::System.Collections.Generic.List<string> m_Errors = new global::System.Collections.Generic.List<string>();
+        private readonly global::System.Collections.Generic.List<string> m_Informations = new global::System.Collections.Generic.List<string>();
+
+        public static Result CreateEmpty() { return new Result(); }
+        public static Result CreateInformation(string message) { var result = new Result(); result.m_Informations.Add(message); return result; }
+        public static Result CreateError(string message) { var result = new Result(); result.AddError(message); return result; }
+        public bool HasErrors { get { return m_Errors.Count > 0; } }
+        public global::System.Collections.Generic.IReadOnlyList<string> Errors { get { return m_Errors; } }
+        public global::System.Collections.Generic.IReadOnlyList<string> Informations { get { return m_Informations; } }
+        /// <summary>Takes the messages of the other result into this one and returns this one.</summary>
+        public Result Add(Result other) { m_Errors.AddRange(other.m_Errors); m_Informations.AddRange(other.m_Informations); return this; }
+        public void AddError(string message) { m_Errors.Add(message); }
     }
 
 }

@@ -8,7 +8,8 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased
 
     public partial interface ILibrary
     {
-        dynamic PlcFamily { get; set; }
+        string Name { get; }
+        PlcFamily PlcFamily { get; }
     }
 
     public partial interface ISplSwTarget
@@ -28,9 +29,10 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased
         }
     }
 
-    public partial class PlcFamily
+    public enum PlcFamily
     {
-        public static dynamic Family1500 { get; set; }
+        Unknown,
+        Family1500,
     }
 
 }

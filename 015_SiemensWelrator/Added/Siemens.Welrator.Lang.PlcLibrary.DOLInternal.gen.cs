@@ -11,12 +11,4 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOLInternal
         global::System.IDisposable LockLibElementCache(bool disallowCopyToPlc);
     }
 
-    public partial class SplDocument
-    {
-        public dynamic Path { get; set; }
-        public string Name { get; set; }
-        public dynamic Id { get; set; }
-        public SplDocument(object invalid, string name, string[] arg2) { }
-    }
-
 }

@@ -218,7 +218,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 
 namespace Siemens.Welrator.ComponentFramework
 {
-    /// <summary>The host's project manager: opens a project folder as a project of its own (scope "Library"), with its store and core context holding the objects the folder stores.</summary>
+    /// <summary>The host's project manager: opens a project folder as a project of its own (scope "Library"), with its store and core context holding the objects the folder stores, and its document service.</summary>
     public sealed class StandInTiaProjectManager : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, ITiaProjectManager
     {
         public Siemens.Automation.ProjectManager.ITiaProject OpenProject(Session.OpenProjectParams opp)
@@ -230,6 +230,8 @@ namespace Siemens.Welrator.ComponentFramework
             ((StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>())).LoadProjectFile(opp.ProjectPath, GetType().Assembly, typeof(ICoreObject).Assembly);
             var project = new StandInTiaProject(context, opp.ProjectPath);
             context.RegisterDlc("Siemens.Automation.ProjectManager.TiaProject", () => project, DlcMode.Singleton, typeof(Siemens.Automation.ProjectManager.ITiaProject));
+            context.RegisterDlc("Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService.SplDocumentServiceTiaFactory", () => new Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService.StandInSplDocumentServiceTiaFactory(opp.ProjectPath),
+                DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService.ISplDocumentServiceTiaFactory));
             return project;
         }
     }

@@ -1,13 +1,6 @@
 // Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService): only the members the parts call. // stubgen
 namespace Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService
 {
-    public partial interface IDocumentLibraryService
-    {
-        dynamic Import(object libraryFile);
-        dynamic Export(object libraryDirectory, object hashStore);
-        dynamic ImportAndValidateConsistency(object libraryDirectory, dynamic hashValidator);
-    }
-
     public partial interface ISplDocumentServiceTiaFactory
     {
         global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.ISplDocumentService CreateGlobalService();

@@ -14,7 +14,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>The contexts of the library types the store holds (each type's content lives in a context whose environment root is the type).</summary>
         internal readonly List<StandInCoreContext> TypeContexts = new List<StandInCoreContext>();
 
-        /// <summary>The object the context's environment hangs from (a library type for a type's context).</summary>
+        /// <summary>The object the context's environment hangs from (a library type for a type's context; the first root object of a project read from its folder).</summary>
         public ICoreObject EnvironmentRootObject { get; set; }
 
         public Guid Id { get; } = Guid.NewGuid();
@@ -22,7 +22,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>
         /// Reads the objects a project folder stores (project.xml, when there is one), with the model classes of the given
         /// assemblies: &lt;Object Type="model class" Name=".." [Relation="model class.relation field"] [OwnContext="true"]&gt;
-        /// with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value&lt;/Value&gt; and nested objects
+        /// with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value&lt;/Value&gt;, &lt;Expando Name=".."&gt;text&lt;/Expando&gt; and nested objects
         /// (children, linked from their parent by the relation); the root's EnvironmentType names the kind of environment the objects live in.
         /// </summary>
         public void LoadProjectFile(string folder, params Assembly[] models)
@@ -33,6 +33,7 @@ namespace Siemens.Automation.ObjectFrame.Private
             document.Load(file);
             if (document.DocumentElement.HasAttribute("EnvironmentType")) EnvironmentType = document.DocumentElement.GetAttribute("EnvironmentType");
             foreach (XmlElement element in document.DocumentElement.SelectNodes("Object")) Load(element, null, models);
+            if (EnvironmentRootObject == null) EnvironmentRootObject = RootObjects.Cast<ICoreObject>().FirstOrDefault();
         }
 
         private void Load(XmlElement element, ICoreObject parent, Assembly[] models)
@@ -60,6 +61,7 @@ namespace Siemens.Automation.ObjectFrame.Private
                 object v = valueType.IsEnum ? Enum.Parse(valueType, value.InnerText) : valueType == typeof(Guid) ? (object)Guid.Parse(value.InnerText) : Convert.ChangeType(value.InnerText, valueType);
                 property.SetValue(obj.GetAttributeSet(setType), v, null);
             }
+            foreach (XmlElement expando in element.SelectNodes("Expando")) obj.SetExpandoAttribute(expando.GetAttribute("Name"), expando.InnerText);
             foreach (XmlElement child in element.SelectNodes("Object")) context.Load(child, obj, models);
         }
 

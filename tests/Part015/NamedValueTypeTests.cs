@@ -1,0 +1,117 @@
+using System;
+using System.IO;
+using System.Linq;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Lang.Infrastructure.DI.Library.SystemLibrary;
+using Siemens.Welrator.Lang.Library.SystemLibrary.DOL;
+using Siemens.Welrator.Lang.Library.SystemLibrary.DOL.DocumentBased;
+using Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service;
+using Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased;
+using Siemens.Welrator.Lang.SharedServices.FeatureToggles;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using Xunit;
+
+namespace Tests.Part015
+{
+    /// <summary>015: the system named value types a PLC may use, from the system library's documents, as the start joins them to a project.</summary>
+    public class NamedValueTypeTests
+    {
+        static INamedValueTypesSourceFactory SourceFactory(string family, out Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget target, out ICoreObject libraryData)
+        {
+            ICoreObject plc;
+            var context = Start.Part015.CreateProject(family, out plc);
+            Start.Part015.RegisterDocumentLibraryDlcs(context);
+            target = Start.Part015.SwTargetOf(context, plc);
+            var syslib = (SysLibResourceManager)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager");
+            libraryData = Enumerable.Cast<ICoreObject>((System.Collections.IEnumerable)syslib.LibPersistence.LibraryContext.RootObjects).First();
+            return (INamedValueTypesSourceFactory)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory");
+        }
+
+        static string Describe(Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType type)
+        {
+            var namedValueType = (NamedValueType)type;
+            return namedValueType.Id + ":" + string.Join(",", namedValueType.Values.Select(v => v.Key));
+        }
+
+        [Fact]
+        public void APlcGetsTheNamedValueTypesOfItsLibraryVersions()
+        {
+            var factory = SourceFactory("S71500", out var target, out _);
+            var lookup = (INamedValueTypesLookup)factory.CreateNamedValueTypesSource(target);
+
+            Assert.Equal(new[] { "CountDirection:Up,Down", "Siemens.Simatic.Timer.TimerMode:Pulse,OnDelay,OffDelay" }, lookup.GetNamedValueTypes().Select(Describe).OrderBy(d => d));
+            Assert.Equal("Siemens.Simatic.Timer.TimerMode:Pulse,OnDelay,OffDelay", Describe(Assert.Single(lookup.GetNamedValueTypes("Siemens.Simatic.Timer.TimerMode"))));
+            Assert.Single(lookup.GetNamedValueTypes("CountDirection"));
+            Assert.Empty(lookup.GetNamedValueTypes("TimerMode"));
+            Assert.Single(lookup.GetNamedValueTypes("TimerMode", "Siemens.Simatic.Timer"));
+        }
+
+        [Fact]
+        public void OnlyLibrariesOfThePlcsFamilyServeIt()
+        {
+            var factory = SourceFactory("S71200", out var target, out _);
+            Assert.Empty(((INamedValueTypesLookup)factory.CreateNamedValueTypesSource(target)).GetNamedValueTypes());
+        }
+
+        [Fact]
+        public void DocumentsThatDoNotMatchTheStoredHashAreNotUsedUntilTheyMatch()
+        {
+            var factory = SourceFactory("S71500", out var target, out var libraryData);
+            var lookup = (INamedValueTypesLookup)factory.CreateNamedValueTypesSource(target);
+            string stored = libraryData.GetExpandoAttribute<string>("SystemLibraryHash");
+
+            libraryData.SetExpandoAttribute("SystemLibraryHash", "00");
+            Assert.Contains("hash", Assert.Throws<InvalidOperationException>(() => lookup.GetNamedValueTypes()).Message);
+
+            libraryData.SetExpandoAttribute("SystemLibraryHash", stored);
+            Assert.Equal(2, lookup.GetNamedValueTypes().Count);
+        }
+
+        [Fact]
+        public void TheFeatureTogglesGateTheSourceAndTheProvider()
+        {
+            var factory = SourceFactory("S71500", out var target, out _);
+            try
+            {
+                FeatureSystemNamedValueTypes.Enabled.Remove(SubFeatureSystemNamedValueTypes.ACCESS_SYSTEM_NAMED_VALUE_TYPES_BY_DOCUMENT_SERVICE);
+                Assert.Null(factory.CreateNamedValueTypesSource(target));
+                FeatureSystemNamedValueTypes.Enabled.Add(SubFeatureSystemNamedValueTypes.ACCESS_SYSTEM_NAMED_VALUE_TYPES_BY_DOCUMENT_SERVICE);
+                FeatureSystemNamedValueTypes.Enabled.Remove(SubFeatureSystemNamedValueTypes.UsageBlockInterface);
+                Assert.Throws<NotSupportedException>(() => factory.CreateNamedValueTypesSource(target));
+            }
+            finally
+            {
+                FeatureSystemNamedValueTypes.Enabled.Add(SubFeatureSystemNamedValueTypes.ACCESS_SYSTEM_NAMED_VALUE_TYPES_BY_DOCUMENT_SERVICE);
+                FeatureSystemNamedValueTypes.Enabled.Add(SubFeatureSystemNamedValueTypes.UsageBlockInterface);
+            }
+        }
+
+        [Fact]
+        public void AFileThatIsNoValidNamedValueTypeFileIsAnErrorAndAddsNothing()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString());
+            Directory.CreateDirectory(folder);
+            try
+            {
+                var (_, service) = new DocumentLibraryServiceFactory(new NamedValueTypesParserServiceFactory()).Create();
+                Func<string, string, Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.Result> import = (name, content) =>
+                {
+                    File.WriteAllText(Path.Combine(folder, name), content);
+                    return service.Import(new LibraryFile(new FileInfoWrapper(Path.Combine(folder, name)), "Timer"));
+                };
+
+                Assert.True(import("a.xml", "<NamedValueTypes Version='1.0'><NamedValueType Kind='UDT' /></NamedValueTypes>").HasErrors);
+                Assert.True(import("b.xml", "<NamedValueTypes Version='1.0'><NamedValueType Kind='FB' Name='T' /></NamedValueTypes>").HasErrors);
+                Assert.True(import("c.xml", "<NamedValueTypes").HasErrors);
+                var readme = import("readme.txt", "text");
+                Assert.False(readme.HasErrors);
+                Assert.Single(readme.Informations);
+                Assert.Empty(service.Libraries);
+            }
+            finally
+            {
+                Directory.Delete(folder, true);
+            }
+        }
+    }
+}
