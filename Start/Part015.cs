@@ -41,6 +41,7 @@ namespace Start
             RegisterPlcAccess();
             RegisterDocumentLibrary();
             RegisterNamedValueTypes();
+            RegisterNamedValueTypeUsage();
             RegisterSystemLibrary();
             RegisterInstructionProfiles();
             RegisterExport();
@@ -139,6 +140,25 @@ namespace Start
                     Console.WriteLine(type.Id + " : " + type.BaseType + " (" + string.Join(", ", type.Values.Select(v => v.Key + " := " + v.Value)) + ")");
                 source.Shutdown();
                 return types.Count == 0 ? 1 : 0;
+            });
+        }
+
+        static void RegisterNamedValueTypeUsage()
+        {
+            Program.Add("plclib-nvt-usage", "<plc family> <name>|<namespace>.<name>=<access kind>[,<access kind>...]...", "015: the system named value types a PLC's program uses, with the library version it uses: of the named value types its ident manager holds with their cross references (NamedValueAccess, NamedValueTypeTypeRefByLocalInterface|ByGlobalInterface|BySymbolStructure), those used otherwise than as a type that the system library gives the PLC as named value types", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = CreateProject(a[0], out plc);
+                RegisterDocumentLibraryDlcs(context);
+                var identManager = new Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager(plc, null, context);
+                foreach (string[] ident in a.Skip(1).Select(arg => arg.Split('=')))
+                    identManager.Idents.Add(new Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.StandInNamedValueTypeIdent(identManager.Idents.Count + 1, ident[0],
+                        ident[1].Split(',').Select(kind => (Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow.XRefAccessKind)Enum.Parse(typeof(Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow.XRefAccessKind), kind)).ToArray()));
+                var usage = (Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ISystemNamedValueTypeUsageProvider)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypeInfoProvider");
+                var used = usage.GetAllSystemNamedValueTypes(context, SwTargetOf(context, plc), identManager);
+                foreach (var type in used)
+                    Console.WriteLine(type.Key + " " + type.Value);
+                return used.Count == 0 ? 1 : 0;
             });
         }
 
@@ -377,6 +397,7 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService", () => new LibraryVersionService(), DlcMode.Singleton, typeof(ILibraryVersionService));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.SharedServices.FeatureToggles.INamedValueTypesSourceFactory));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentLibraryElementsInfoProviderDlc", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentLibraryElementsInfoProviderDlc(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Infrastructure.DI.Library.SystemLibrary.IDocumentLibraryElementsInfoProviderFactory));
+            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypeInfoProvider", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypeInfoProvider(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ISystemNamedValueTypeUsageProvider));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.TargetInfoCache", () => new StandInTargetInfoContainerCache(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.SwTarget.DOLExternal.ITargetInfoCache));
             context.RegisterDlc("PlcLanguages.Blocklogic.SystemfolderService", () => new StandInIecplSystemfolderService(), DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.EmptyValueCheckService.IECPLSystemfolderService));
             context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService(), typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));

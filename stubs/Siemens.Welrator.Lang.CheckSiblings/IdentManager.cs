@@ -9,7 +9,7 @@ using Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow;
 
 namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow
 {
-    public partial class IdentManager : IIdentManager, IBaseIdentManagerInternal, IIdentManagerExternal
+    public partial class IdentManager : IIdentManager, IBaseIdentManagerInternal, IIdentManagerExternal, IBaseIdentManager
     {
         /// <summary>The ident manager of a block: the block, its business logic and the working context it lives in.</summary>
         public IdentManager(ICoreObject block, object blockLogic, IWorkingContext workingContext)
@@ -72,5 +72,28 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident
         IIdent SourceIdent { get; set; }
         /// <summary>The idents referring to this one.</summary>
         IList<IIdent> BackReferences { get; }
+    }
+}
+
+namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident
+{
+    /// <summary>An ident of a named value type (by its fully qualified name) with the cross references that use it.</summary>
+    public sealed class StandInNamedValueTypeIdent : StandInIdent, Siemens.Automation.DomainServices.Interfaces.INamedValueTypeIdent, IIdentXRefInfo, INamedValueTypeUniqueIdentification
+    {
+        public StandInNamedValueTypeIdent(int refId, string fullyQualifiedName, params XRefAccessKind[] accessKinds) : base(refId, fullyQualifiedName)
+        {
+            Locations = accessKinds.Select(kind => (IIdentXRefLocation)new Location { AccessKind = kind }).ToList();
+        }
+
+        public string Id { get { return Name; } set { Name = value; } }
+        public IEnumerable<IIdentXRefLocation> Locations { get; set; }
+        public object GetNamedValueType() { return this; }
+
+        private sealed class Location : IIdentXRefLocation
+        {
+            public dynamic AccessKind { get; set; }
+            public int NetID { get; set; }
+            public int UID { get; set; }
+        }
     }
 }

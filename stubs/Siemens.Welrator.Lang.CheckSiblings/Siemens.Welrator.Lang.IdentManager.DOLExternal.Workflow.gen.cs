@@ -44,11 +44,13 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow
         string Id { get; set; }
     }
 
-    public partial class XRefAccessKind
+    /// <summary>How a cross reference uses a named value type: as a type (in a local or global interface, in a symbol structure) or by one of its values.</summary>
+    public enum XRefAccessKind
     {
-        public static dynamic NamedValueTypeTypeRefByLocalInterface { get; set; }
-        public static dynamic NamedValueTypeTypeRefByGlobalInterface { get; set; }
-        public static dynamic NamedValueTypeTypeRefBySymbolStructure { get; set; }
+        NamedValueTypeTypeRefByLocalInterface,
+        NamedValueTypeTypeRefByGlobalInterface,
+        NamedValueTypeTypeRefBySymbolStructure,
+        NamedValueAccess,
     }
 
 }

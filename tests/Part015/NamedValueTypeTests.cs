@@ -2,6 +2,9 @@ using System;
 using System.IO;
 using System.Linq;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident;
+using Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow;
+using Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal;
 using Siemens.Welrator.Lang.Infrastructure.DI.Library.SystemLibrary;
 using Siemens.Welrator.Lang.Library.SystemLibrary.DOL;
 using Siemens.Welrator.Lang.Library.SystemLibrary.DOL.DocumentBased;
@@ -44,6 +47,25 @@ namespace Tests.Part015
             Assert.Single(lookup.GetNamedValueTypes("CountDirection"));
             Assert.Empty(lookup.GetNamedValueTypes("TimerMode"));
             Assert.Single(lookup.GetNamedValueTypes("TimerMode", "Siemens.Simatic.Timer"));
+        }
+
+        [Fact]
+        public void TheSystemNamedValueTypesAProgramUsesByValueAreReportedWithTheirLibraryVersion()
+        {
+            ICoreObject plc;
+            var context = Start.Part015.CreateProject("S71500", out plc);
+            Start.Part015.RegisterDocumentLibraryDlcs(context);
+            var identManager = new Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager(plc, null, context);
+            identManager.Idents.Add(new StandInNamedValueTypeIdent(1, "Siemens.Simatic.Timer.TimerState", XRefAccessKind.NamedValueTypeTypeRefByLocalInterface, XRefAccessKind.NamedValueAccess));
+            identManager.Idents.Add(new StandInNamedValueTypeIdent(2, "Siemens.Simatic.Timer.TimerState", XRefAccessKind.NamedValueAccess));
+            identManager.Idents.Add(new StandInNamedValueTypeIdent(3, "Siemens.Simatic.Timer.TimerMode", XRefAccessKind.NamedValueAccess));
+            identManager.Idents.Add(new StandInNamedValueTypeIdent(4, "CountDirection", XRefAccessKind.NamedValueTypeTypeRefByGlobalInterface, XRefAccessKind.NamedValueTypeTypeRefBySymbolStructure));
+            var usage = (ISystemNamedValueTypeUsageProvider)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypeInfoProvider");
+
+            var used = usage.GetAllSystemNamedValueTypes(context, Start.Part015.SwTargetOf(context, plc), identManager);
+
+            Assert.Equal("1.0", Assert.Single(used, u => u.Key == "Siemens.Simatic.Timer.TimerState").Value);
+            Assert.Single(used);
         }
 
         [Fact]
