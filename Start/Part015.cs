@@ -138,6 +138,8 @@ namespace Start
                 var types = a.Length > 1 ? a.Skip(1).SelectMany(name => lookup.GetNamedValueTypes(name)).ToList() : lookup.GetNamedValueTypes();
                 foreach (siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueType type in types)
                     Console.WriteLine(type.Id + " : " + type.BaseType + " (" + string.Join(", ", type.Values.Select(v => v.Key + " := " + v.Value)) + ")");
+                foreach (var declaration in ((Siemens.Welrator.Lang.NamedValueTypes.DOLExternal.Service.Eventing.INamedValueTypesDeclarationDataSource)source).GetDeclarationDatas())
+                    Console.WriteLine("declares " + declaration.Kind + " " + declaration.DeclaredName);
                 source.Shutdown();
                 return types.Count == 0 ? 1 : 0;
             });

@@ -13,9 +13,9 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL
         LIBRARY_VERSION_UPDATE,
     }
 
-    public partial class DeclarationKind
+    public enum DeclarationKind
     {
-        public static dynamic NamedValueType { get; set; }
+        NamedValueType,
     }
 
     public partial class DocumentServiceFeatures

@@ -40,8 +40,11 @@ namespace Tests.Part015
         public void APlcGetsTheNamedValueTypesOfItsLibraryVersions()
         {
             var factory = SourceFactory("S71500", out var target, out _);
-            var lookup = (INamedValueTypesLookup)factory.CreateNamedValueTypesSource(target);
+            var source = factory.CreateNamedValueTypesSource(target);
+            var lookup = (INamedValueTypesLookup)source;
 
+            Assert.Equal(new[] { "CountDirection", "Siemens.Simatic.Timer.TimerMode" },
+                ((Siemens.Welrator.Lang.NamedValueTypes.DOLExternal.Service.Eventing.INamedValueTypesDeclarationDataSource)source).GetDeclarationDatas().Select(d => d.DeclaredName).OrderBy(n => n));
             Assert.Equal(new[] { "CountDirection:Up,Down", "Siemens.Simatic.Timer.TimerMode:Pulse,OnDelay,OffDelay" }, lookup.GetNamedValueTypes().Select(Describe).OrderBy(d => d));
             Assert.Equal("Siemens.Simatic.Timer.TimerMode:Pulse,OnDelay,OffDelay", Describe(Assert.Single(lookup.GetNamedValueTypes("Siemens.Simatic.Timer.TimerMode"))));
             Assert.Single(lookup.GetNamedValueTypes("CountDirection"));
