@@ -126,7 +126,7 @@ namespace Start
 
         static void RegisterNamedValueTypes()
         {
-            Program.Add("plclib-nvt", "<plc family> [<name>|<namespace>.<name>...]", "015: the system named value types a PLC may use, through its named value types source: the named-value-type documents of the system library (<root>/Lib/Combining/Documents), imported when they match the hash the library stores, of the libraries that serve the PLC's family, in the versions its library versions admit (all of them, or those of the given names)", a =>
+            Program.Add("plclib-nvt", "<plc family> [<library>=<display version>...] [<name>|<namespace>.<name>...]", "015: the system named value types a PLC may use, through its named value types source: the named-value-type documents of the system library (<root>/Lib/Combining/Documents), imported when they match the hash the library stores, of the libraries that serve the PLC's family, in the versions its library versions admit (all of them, or those of the given names); a library version given is stored on the PLC first, and the source tells the named value types it removes and adds", a =>
             {
                 ICoreObject plc;
                 WorkingContext context = CreateProject(a[0], out plc);
@@ -134,10 +134,24 @@ namespace Start
                 var factory = (Siemens.Welrator.Lang.SharedServices.FeatureToggles.INamedValueTypesSourceFactory)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory");
                 var source = factory.CreateNamedValueTypesSource(SwTargetOf(context, plc));
                 source.Load();
+                ((Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSource)source).ChangeInfo += (sender, e) =>
+                {
+                    foreach (Siemens.Welrator.Lang.Library.SystemLibrary.DOL.IChangeInfoNamedValueType change in e.ChangeInfoNamedValueTypes)
+                        Console.WriteLine(e.ChangeReason + ": " + change.ChangedContent + " " + Describe(change.NamedValueType));
+                };
+                var versions = (LibraryVersionService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService");
+                foreach (string[] version in a.Skip(1).Where(arg => arg.Contains("=")).Select(arg => arg.Split('=')))
+                {
+                    versions.StoreLibDisplayVersionForLibGuid(plc, Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryGuidMapper.GetGuid(version[0]), version[1], true);
+                    // the store tells the change of the program information at the end of the transaction
+                    Notifications(plc).Send(Siemens.Automation.ObjectFrame.Notification.NotificationType.Do, Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes.AttributeModified,
+                        Siemens.Welrator.PlcLanguages.Utilities.ProgramInformation.GetProgramInformationObject(plc), "LibraryTaskCardSettingsCurrent");
+                }
                 var lookup = (Siemens.Welrator.Lang.Library.SystemLibrary.DOL.INamedValueTypesLookup)source;
-                var types = a.Length > 1 ? a.Skip(1).SelectMany(name => lookup.GetNamedValueTypes(name)).ToList() : lookup.GetNamedValueTypes();
-                foreach (siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueType type in types)
-                    Console.WriteLine(type.Id + " : " + type.BaseType + " (" + string.Join(", ", type.Values.Select(v => v.Key + " := " + v.Value)) + ")");
+                string[] names = a.Skip(1).Where(arg => !arg.Contains("=")).ToArray();
+                var types = names.Length > 0 ? names.SelectMany(name => lookup.GetNamedValueTypes(name)).ToList() : lookup.GetNamedValueTypes();
+                foreach (var type in types)
+                    Console.WriteLine(Describe(type));
                 foreach (var declaration in ((Siemens.Welrator.Lang.NamedValueTypes.DOLExternal.Service.Eventing.INamedValueTypesDeclarationDataSource)source).GetDeclarationDatas())
                     Console.WriteLine("declares " + declaration.Kind + " " + declaration.DeclaredName);
                 source.Shutdown();
@@ -162,6 +176,13 @@ namespace Start
                     Console.WriteLine(type.Key + " " + type.Value);
                 return used.Count == 0 ? 1 : 0;
             });
+        }
+
+        /// <summary>A named value type as a file declares it: its name, base type and values.</summary>
+        static string Describe(siblings::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType namedValueType)
+        {
+            var type = (siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueType)namedValueType;
+            return type.Id + " : " + type.BaseType + " (" + string.Join(", ", type.Values.Select(v => v.Key + " := " + v.Value)) + ")";
         }
 
         /// <summary>The DLCs of the document-based system library in the system library's working context, as the host registers them there.</summary>
@@ -400,6 +421,7 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.SharedServices.FeatureToggles.INamedValueTypesSourceFactory));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentLibraryElementsInfoProviderDlc", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentLibraryElementsInfoProviderDlc(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Infrastructure.DI.Library.SystemLibrary.IDocumentLibraryElementsInfoProviderFactory));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypeInfoProvider", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypeInfoProvider(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ISystemNamedValueTypeUsageProvider));
+            context.RegisterDlc(Siemens.Welrator.HwConfiguration.Model.DlcIds.Iecpl.SplTransactionManager, () => new Siemens.Welrator.HwConfiguration.Model.StandInSplTransactionManager(), DlcMode.Singleton, typeof(Siemens.Welrator.HwConfiguration.Model.ISplTransactionManager));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.TargetInfoCache", () => new StandInTargetInfoContainerCache(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.SwTarget.DOLExternal.ITargetInfoCache));
             context.RegisterDlc("PlcLanguages.Blocklogic.SystemfolderService", () => new StandInIecplSystemfolderService(), DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.EmptyValueCheckService.IECPLSystemfolderService));
             context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService(), typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));

@@ -29,6 +29,8 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL
 
     public partial interface IChangeInfoNamedValueType
     {
+        ChangedProperty ChangedContent { get; }
+        global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType NamedValueType { get; }
     }
 
     public partial interface INamedValueTypesLookup
@@ -46,7 +48,16 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL
 
     public partial class RaiseEvents
     {
-        public static void RaiseEventsAndAggregateExceptions(global::System.Collections.Generic.IEnumerable<global::System.EventHandler<global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs>> subscribers, object arg1, global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs changedNamedValueTypesEventArgs) { throw new System.NotImplementedException(); }
+        public static void RaiseEventsAndAggregateExceptions(global::System.Collections.Generic.IEnumerable<global::System.EventHandler<global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs>> subscribers, object arg1, global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs changedNamedValueTypesEventArgs)
+        {
+            var exceptions = new global::System.Collections.Generic.List<System.Exception>();
+            foreach (var subscriber in subscribers)
+            {
+                try { subscriber(arg1, changedNamedValueTypesEventArgs); }
+                catch (System.Exception e) { exceptions.Add(e); }
+            }
+            if (exceptions.Count > 0) throw new System.AggregateException(exceptions);
+        }
     }
 
 }

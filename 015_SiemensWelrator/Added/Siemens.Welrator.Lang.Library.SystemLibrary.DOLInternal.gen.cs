@@ -20,6 +20,7 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal
     public partial interface ILibraryVersionProvider
     {
         ILibraryElementPredicate GetElementPredicate(global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget target, string libraryName);
+        event System.EventHandler<LibraryVersionChangedEventArgs> LibraryVersionChanged;
     }
 
     public partial interface ISystemLibraryElementSelectionService : global::Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ILibraryVersionProvider

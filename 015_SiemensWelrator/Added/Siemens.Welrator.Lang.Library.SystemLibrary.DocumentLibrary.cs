@@ -229,7 +229,8 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL.DocumentBased
 
     /// <summary>
     /// The elements a software target may use: those of the libraries that serve the target, in the versions the target's
-    /// library versions admit (an element none of whose versions is admitted is left out).
+    /// library versions admit (an element none of whose versions is admitted is left out). A target's changed library version
+    /// is told as the elements it removes and adds, as a change of the library version.
     /// </summary>
     internal sealed class DocumentLibraryElementsInfoProvider : IDocumentLibraryElementsInfoProvider
     {
@@ -242,10 +243,10 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL.DocumentBased
             m_ServiceFactory = serviceFactory;
             m_PredicateFactory = predicateFactory;
             m_VersionProvider = versionProvider;
+            m_VersionProvider.LibraryVersionChanged += OnLibraryVersionChanged;
         }
 
-        /// <summary>Changes of the system library are not told: the libraries are imported once, when the service is made.</summary>
-        public event EventHandler<LibraryElementChangeEventArgs> Changed { add { } remove { } }
+        public event EventHandler<LibraryElementChangeEventArgs> Changed;
 
         public IEnumerable<ISystemLibraryElement> GetSystemLibraryElements(ISwTarget swTarget, LibraryElementKind kind)
         {
@@ -280,6 +281,25 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL.DocumentBased
             return library.Elements
                 .Select(element => new SystemLibraryElement(element.Kind, element.Namespace, element.EntityName, element.Versions.Where(version => predicate.Matches(element, version))))
                 .Where(element => element.Versions.Count > 0).ToList();
+        }
+
+        private void OnLibraryVersionChanged(object sender, LibraryVersionChangedEventArgs e)
+        {
+            DocumentLibrary library = GetLibraries().FirstOrDefault(l => l.Name == e.LibraryName);
+            if (library == null || !m_PredicateFactory.Create(e.Target).Matches(library))
+            {
+                return;
+            }
+            List<SystemLibraryElement> before = GetElements(library, e.PreviousVersion).ToList();
+            List<SystemLibraryElement> after = GetElements(library, e.CurrentVersion).ToList();
+            Func<SystemLibraryElement, SystemLibraryElement, bool> same = (x, y) => x.Kind == y.Kind && x.GetFullyQualifiedName() == y.GetFullyQualifiedName() && x.Versions.SequenceEqual(y.Versions);
+            Changed?.Invoke(this, new LibraryElementChangeEventArgs
+            {
+                SwTarget = e.Target,
+                AddedSystemLibraryElements = after.Where(a => !before.Any(b => same(a, b))).ToList(),
+                RemovedSystemLibraryElements = before.Where(b => !after.Any(a => same(a, b))).ToList(),
+                Action = LibraryChangedAction.SystemLibraryServerUpdated,
+            });
         }
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the sibling PLC-language assemblies behind the document-based system library: the feature toggles of system named value types, a project's document service (the documents a project folder keeps under Documents/), the parser of named-value-type files, and the target info cache.
+// Stand-in for the sibling PLC-language assemblies behind the document-based system library: the feature toggles of system named value types, a project's document service (the documents a project folder keeps under Documents/), the parser of named-value-type files, the transaction manager and the target info cache.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -171,6 +171,15 @@ namespace Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service
             if (value.Length == 0) throw new FormatException("<" + element.Name + "> has no " + attribute);
             return value;
         }
+    }
+}
+
+namespace Siemens.Welrator.HwConfiguration.Model
+{
+    /// <summary>The transaction manager: the host runs no transactions here, so what waits for a transaction's end runs at once.</summary>
+    public sealed class StandInSplTransactionManager : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase, ISplTransactionManager
+    {
+        public void NotifyAtEndOfTransaction(object notification, object argument) { ((Action<object>)notification)(argument); }
     }
 }
 

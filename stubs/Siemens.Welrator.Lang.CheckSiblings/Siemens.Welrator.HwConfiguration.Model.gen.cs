@@ -9,7 +9,10 @@ namespace Siemens.Welrator.HwConfiguration.Model
 
     public partial class DlcIds
     {
-        public static dynamic Iecpl { get; set; }
+        public static class Iecpl
+        {
+            public const string SplTransactionManager = "Siemens.Welrator.Lang.SharedServices.Transactions.SplTransactionManager";
+        }
     }
 
     public partial interface IConfigBaseData

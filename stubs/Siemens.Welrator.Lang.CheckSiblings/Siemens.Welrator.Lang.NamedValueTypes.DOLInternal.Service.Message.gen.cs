@@ -3,7 +3,9 @@ namespace Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message
 {
     public partial class ChangedNamedValueTypesEventArgs : System.EventArgs
     {
-        public ChangedNamedValueTypesEventArgs(object changeInfoNamedValueTypes, object action) { }
+        public ChangedNamedValueTypesEventArgs(System.Collections.IEnumerable changeInfoNamedValueTypes, object changeReason) { ChangeInfoNamedValueTypes = changeInfoNamedValueTypes; ChangeReason = changeReason; }
+        public System.Collections.IEnumerable ChangeInfoNamedValueTypes { get; }
+        public object ChangeReason { get; }
     }
 
 }

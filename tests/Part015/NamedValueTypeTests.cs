@@ -72,6 +72,39 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void AChangedLibraryVersionOfThePlcIsToldAsTheNamedValueTypesItRemovesAndAdds()
+        {
+            ICoreObject plc;
+            var context = Start.Part015.CreateProject("S71500", out plc);
+            ICoreObject other = Start.Part015.AddPlc(context, "PLC_2", "S71500");
+            Start.Part015.RegisterDocumentLibraryDlcs(context);
+            var factory = (INamedValueTypesSourceFactory)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory");
+            var source = (Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSource)factory.CreateNamedValueTypesSource(Start.Part015.SwTargetOf(context, plc));
+            var changes = new System.Collections.Generic.List<string>();
+            source.ChangeInfo += (sender, e) => changes.AddRange(e.ChangeInfoNamedValueTypes.Cast<IChangeInfoNamedValueType>().Select(c => e.ChangeReason + " " + c.ChangedContent + " " + Describe(c.NamedValueType)));
+            ((Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.INamedValueTypesSource)source).Load();
+            var versions = (LibraryVersionService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService");
+            Action<ICoreObject> changeTimerToV2 = target =>
+            {
+                versions.StoreLibDisplayVersionForLibGuid(target, LibraryGuidMapper.GetGuid("Timer"), "V2.0", true);
+                Start.Part015.Notifications(target).Send(Siemens.Automation.ObjectFrame.Notification.NotificationType.Do, Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes.AttributeModified,
+                    Siemens.Welrator.PlcLanguages.Utilities.ProgramInformation.GetProgramInformationObject(target), "LibraryTaskCardSettingsCurrent");
+            };
+
+            changeTimerToV2(other);
+            Assert.Empty(changes);
+
+            changeTimerToV2(plc);
+            Assert.Equal(new[]
+            {
+                "LIBRARY_VERSION_UPDATE ADD Siemens.Simatic.Timer.TimerMode:Pulse,OnDelay,OffDelay,Accumulate",
+                "LIBRARY_VERSION_UPDATE ADD Siemens.Simatic.Timer.TimerState:Idle,Running,Elapsed,Paused",
+                "LIBRARY_VERSION_UPDATE REMOVE Siemens.Simatic.Timer.TimerMode:Pulse,OnDelay,OffDelay",
+                "LIBRARY_VERSION_UPDATE REMOVE Siemens.Simatic.Timer.TimerState:Idle,Running,Elapsed",
+            }, changes);
+        }
+
+        [Fact]
         public void OnlyLibrariesOfThePlcsFamilyServeIt()
         {
             var factory = SourceFactory("S71200", out var target, out _);
