@@ -76,8 +76,9 @@ namespace Start
         /// Sync of a compare result of two PLCs of the project that support software units, whose block stands only in a unit of
         /// the first (left) PLC: toward the second it is copied into the unit of the same name there (made when missing), toward
         /// its own side it is deleted. With another unit's text, the second PLC holds that unit with a block of the same name.
+        /// With wholeUnit, the unit itself is synced (copied into the second PLC's program units folder, or deleted).
         /// </summary>
-        public static List<string> SyncUnit(string unitText, string blockText, bool leftToRight, string otherUnitText = null)
+        public static List<string> SyncUnit(string unitText, string blockText, bool leftToRight, string otherUnitText = null, bool wholeUnit = false)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
@@ -92,10 +93,11 @@ namespace Start
                 plcs.Add(plc);
                 managers.Add(StandInUnitManager.For(plc));
             }
-            ICoreObject unitBlocks = ((IEnumerable<ICoreObject>)managers[0].AddUnit(unitText).CoreObject.GetChildren()).First();
+            ICoreObject unit = managers[0].AddUnit(unitText).CoreObject;
             if (otherUnitText != null)
                 StandInCodeBlock.FromText(blockText, ((IEnumerable<ICoreObject>)managers[1].AddUnit(otherUnitText).CoreObject.GetChildren()).First());
-            return Run(workingContext, plcs[0], plcs[1], StandInCodeBlock.FromText(blockText, unitBlocks).CoreObject, null, leftToRight);
+            ICoreObject block = StandInCodeBlock.FromText(blockText, ((IEnumerable<ICoreObject>)unit.GetChildren()).First()).CoreObject;
+            return Run(workingContext, plcs[0], plcs[1], wholeUnit ? unit : block, null, leftToRight);
         }
 
         /// <summary>Two PLCs of the project, each with the system folder of the given kind holding the object made from its text.</summary>
@@ -202,6 +204,14 @@ namespace Start
                 "014: sync of a compare result of two PLCs of the project that support software units (PLC_1 left, PLC_2 right) whose block stands only in a unit of PLC_1, synced to the named side (copied into the unit of the same name on PLC_2, made when missing, or deleted from its own; refused when PLC_2 holds the other unit given, with a block of the same name); command result, host commands run, messages and the PLCs' contents", a =>
             {
                 foreach (var line in SyncUnit(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a[2] == "right", a.Length > 3 ? System.IO.File.ReadAllText(a[3]) : null))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-sync-wholeunit", "<unit file> <block file> <left|right> [<other unit file>]",
+                "014: as p014-sync-unit, but the unit itself is synced (copied with its blocks into PLC_2's program units folder, or deleted from its own side; refused when a block name of the unit stands in the other unit given on PLC_2)", a =>
+            {
+                foreach (var line in SyncUnit(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a[2] == "right", a.Length > 3 ? System.IO.File.ReadAllText(a[3]) : null, true))
                     Console.WriteLine(line);
                 return 0;
             });

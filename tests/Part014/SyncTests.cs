@@ -47,12 +47,23 @@ namespace Tests.Part014
         {
             const string unit = "Motors\nauthor Ann\n";
 
-            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "left: Motors (Program blocks (FC 1))", "right: Motors (Program blocks (FC 1))" },
+            Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: Ok", "left: Program units (Motors (Program blocks (FC 1)))", "right: Program units (Motors (Program blocks (FC 1)))" },
                 Start.Part014Sync.SyncUnit(unit, Block, true));
-            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "IECPL.Prepare.CommonDelete: FC 1", "left: Motors (Program blocks)", "right: -" },
+            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "IECPL.Prepare.CommonDelete: FC 1", "left: Program units (Motors (Program blocks))", "right: Program units" },
                 Start.Part014Sync.SyncUnit(unit, Block, false));
             Assert.Equal(new[] { "Compare.SyncLeftToRight FC 1: CommandDenied", "message: FeedbackBlocklogic.BL_COPY_OBJECT_FROM_UNIT_SYNC_ACTION_DENIED",
-                "left: Motors (Program blocks (FC 1))", "right: Pumps (Program blocks (FC 1))" }, Start.Part014Sync.SyncUnit(unit, Block, true, "Pumps\n"));
+                "left: Program units (Motors (Program blocks (FC 1)))", "right: Program units (Pumps (Program blocks (FC 1)))" }, Start.Part014Sync.SyncUnit(unit, Block, true, "Pumps\n"));
+        }
+
+        [Fact]
+        public void AWholeUnitIsCopiedIntoTheOtherPlcsProgramUnitsUnlessOneOfItsBlockNamesStandsInAnotherUnitThere()
+        {
+            const string unit = "Motors\nauthor Ann\n";
+
+            Assert.Equal(new[] { "Compare.SyncLeftToRight Motors: Ok", "left: Program units (Motors (Program blocks (FC 1)))", "right: Program units (Motors (Program blocks (FC 1)))" },
+                Start.Part014Sync.SyncUnit(unit, Block, true, null, true));
+            Assert.Equal(new[] { "Compare.SyncLeftToRight Motors: CommandDenied", "message: FeedbackBlocklogic.BL_COPY_UNIT_FROM_PLC_SYNC_ACTION_DENIED",
+                "left: Program units (Motors (Program blocks (FC 1)))", "right: Program units (Pumps (Program blocks (FC 1)))" }, Start.Part014Sync.SyncUnit(unit, Block, true, "Pumps\n", true));
         }
     }
 }

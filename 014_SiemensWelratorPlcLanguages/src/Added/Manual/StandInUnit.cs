@@ -18,7 +18,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public sealed class StandInUnit : StandInFingerprintContainer, ISplSwUnit
     {
 
-        public ICoreObject CoreObject { get; private set; }
+        public ICoreObject CoreObject { get; internal set; }
         public string Name { get { return CoreObject.GetName(); } set { CoreObject.SetName(value); } }
         public bool IsDefaultUnit { get; set; }
         public dynamic Id { get; set; }
@@ -32,7 +32,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public string GetName(params object[] args) { return Name; }
         public System.Collections.IEnumerable GetCodeElements() { return CodeElements; }
 
-        /// <summary>The unit as the business logic of a new unit object below the PLC.</summary>
+        /// <summary>The unit as the business logic of a new unit object below the PLC (or its program units folder).</summary>
         public static StandInUnit FromText(string text, ICoreObject plc)
         {
             string[] lines = text.Replace("\r", "").Split('\n');
@@ -70,16 +70,27 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     }
 
     /// <summary>
-    /// The unit manager of a PLC that supports software units (its business logic): units stand below the PLC, each with its own
-    /// program blocks folder; an object belongs to the nearest unit above it.
+    /// The unit manager of a PLC that supports software units (its business logic): units stand in the PLC's program units
+    /// folder, each with its own program blocks folder; an object belongs to the nearest unit above it, else to the PLC's
+    /// default unit (the PLC itself).
     /// </summary>
     public sealed class StandInUnitManager : ISplSwUnitManager
     {
         private readonly ICoreObject m_Plc;
+        private readonly ICoreObject m_UnitsFolder;
+        private readonly StandInUnit m_DefaultUnit;
 
-        private StandInUnitManager(ICoreObject plc) { m_Plc = plc; }
+        private StandInUnitManager(ICoreObject plc)
+        {
+            m_Plc = plc;
+            m_DefaultUnit = new StandInUnit { CoreObject = plc, IsDefaultUnit = true, Manager = this };
+            m_UnitsFolder = GeneratedCodeHelper.CreateInstance(plc.Context, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+            m_UnitsFolder.GetCoreAttributes().Subtype = "ProgramUnitsFolder";
+            m_UnitsFolder.SetName("Program units");
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, m_UnitsFolder);
+        }
 
-        /// <summary>Lets the PLC support software units.</summary>
+        /// <summary>Lets the PLC support software units (with its program units folder).</summary>
         public static StandInUnitManager For(ICoreObject plc)
         {
             var manager = new StandInUnitManager(plc);
@@ -87,10 +98,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return manager;
         }
 
-        /// <summary>A unit made from its text, with its program blocks folder.</summary>
+        /// <summary>A unit made from its text in the program units folder, with its program blocks folder.</summary>
         public StandInUnit AddUnit(string text)
         {
-            StandInUnit unit = StandInUnit.FromText(text, m_Plc);
+            StandInUnit unit = StandInUnit.FromText(text, m_UnitsFolder);
             unit.Manager = this;
             ICoreObject folder = GeneratedCodeHelper.CreateInstance(m_Plc.Context, Siemens.Automation.DomainModel.FolderData.TypeId, unit.CoreObject);
             folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
@@ -101,12 +112,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
         public dynamic GetContainingUnit(params object[] args)
         {
-            return Siemens.Automation.DomainServices.ProgUnit.UnitUtilities.GetContainingProgramUnit((ICoreObject)args[0])?.GetLogicObject<ISplSwUnit>();
+            return Siemens.Automation.DomainServices.ProgUnit.UnitUtilities.GetContainingProgramUnit((ICoreObject)args[0])?.GetLogicObject<ISplSwUnit>() ?? m_DefaultUnit;
         }
 
         public dynamic FindUnit(params object[] args)
         {
-            return ((IEnumerable<ICoreObject>)m_Plc.GetChildren()).Select(child => child.GetLogicObject<ISplSwUnit>())
+            return ((IEnumerable<ICoreObject>)m_UnitsFolder.GetChildren()).Select(child => child.GetLogicObject<ISplSwUnit>())
                 .FirstOrDefault(unit => unit != null && string.Equals(unit.Name, (string)args[0], StringComparison.OrdinalIgnoreCase));
         }
 
