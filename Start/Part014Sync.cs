@@ -100,6 +100,31 @@ namespace Start
             return Run(workingContext, plcs[0], plcs[1], wholeUnit ? unit : block, null, leftToRight);
         }
 
+        /// <summary>
+        /// Sync of a compare result of a PLC of the project (left) with the project library (right) whose library type (of a block)
+        /// is synced to the PLC: it is instantiated into the PLC's program blocks through the library (its default version's
+        /// block), replacing the PLC's block of that name when one is given.
+        /// </summary>
+        public static List<string> SyncLibraryType(string typeBlockText, string leftText)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            plc.SetName("PLC_1");
+            ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+            folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
+            folder.SetName("Program blocks");
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, folder);
+            ICoreObject left = leftText == null ? null : StandInCodeBlock.FromText(leftText, folder).CoreObject;
+            ICoreObject library = Siemens.Welrator.Lang.Model.OOP.StandInLibrary.Create(coreContext, "Project library");
+            ICoreObject type = Siemens.Welrator.Lang.Model.Libraries.StandInLibraryType.Add(library, "V1.0.0", parent => StandInCodeBlock.FromText(typeBlockText, parent).CoreObject);
+            workingContext.RegisterDlc("Siemens.Automation.CommonServices.Library.LibraryBrowserDlc", () => new Siemens.Welrator.Lang.Model.Libraries.StandInLibraryBrowser(library),
+                DlcMode.Singleton, typeof(Siemens.Automation.CommonServices.Library.ILibraryBrowser));
+            return Run(workingContext, plc, library, left, type, false, new Siemens.Welrator.Lang.Model.Libraries.StandInLibraryInstantiateCommand());
+        }
+
         /// <summary>Two PLCs of the project, each with the system folder of the given kind holding the object made from its text.</summary>
         private static List<string> SyncBetweenPlcs(string leftText, string rightText, bool leftToRight, string folderKind, string folderName,
             Func<string, ICoreObject, ICoreObject> make, bool makeWithoutText = false)
@@ -126,7 +151,7 @@ namespace Start
 
         /// <summary>Runs a sync command on one selected pair as the compare editor does: roots and selection as its arguments.</summary>
         private static List<string> Run(WorkingContext workingContext, ICoreObject leftRoot, ICoreObject rightRoot, ICoreObject left, ICoreObject right,
-            bool leftToRight)
+            bool leftToRight, Siemens.Welrator.Lang.Model.Libraries.StandInLibraryInstantiateCommand instantiate = null)
         {
             var processor = new CommandProcessor(workingContext);
             workingContext.AddCommonService<ICommandProcessor>(processor);
@@ -149,6 +174,8 @@ namespace Start
             processor.AddTarget(load);
             var delete = new StandInDeleteCommands();
             processor.AddTarget(delete);
+            if (instantiate != null)
+                processor.AddTarget(instantiate);
             workingContext.RegisterDlc("Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare.DeleteBlocksService", () => new StandInDeleteBlocksService(),
                 DlcMode.Singleton, typeof(IDeleteBlocksCommandAccess));
 
@@ -161,6 +188,8 @@ namespace Start
             var lines = new List<string> { commandId + " " + (left ?? right).GetName() + ": " + ((CommandResult)command.CommandResult).ReturnCode };
             lines.AddRange(load.Executed);
             lines.AddRange(delete.Executed);
+            if (instantiate != null)
+                lines.AddRange(instantiate.Executed);
             foreach (var message in feedback.Messages)
                 lines.Add("message: " + message.Text);
             lines.Add("left: " + Contents(leftRoot));
@@ -212,6 +241,14 @@ namespace Start
                 "014: as p014-sync-unit, but the unit itself is synced (copied with its blocks into PLC_2's program units folder, or deleted from its own side; refused when a block name of the unit stands in the other unit given on PLC_2)", a =>
             {
                 foreach (var line in SyncUnit(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a[2] == "right", a.Length > 3 ? System.IO.File.ReadAllText(a[3]) : null, true))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-sync-librarytype", "<type block file> [<left block file>]",
+                "014: sync of a compare result of PLC_1 (left) with the project library (right) whose library type, made from the block given, is synced to PLC_1: instantiated into its program blocks (replacing the left block given); command result, host commands run and the contents of PLC_1 and the library", a =>
+            {
+                foreach (var line in SyncLibraryType(System.IO.File.ReadAllText(a[0]), a.Length > 1 ? System.IO.File.ReadAllText(a[1]) : null))
                     Console.WriteLine(line);
                 return 0;
             });

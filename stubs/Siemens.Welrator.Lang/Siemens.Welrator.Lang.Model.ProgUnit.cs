@@ -76,7 +76,11 @@ namespace Siemens.Welrator.Lang.Model.ProgUnit
     {
         public static dynamic GetMasterCopyOfVisiblePart(params object[] args) => null;
         public static IEnumerable<dynamic> GetAllDependencies(params object[] args) => System.Linq.Enumerable.Empty<dynamic>();
-        public static dynamic CreateLibraryInstantiateCommand(params object[] args) => null;
+        /// <summary>The host's library command that instantiates a library type (its default version) or version into a folder.</summary>
+        public static ICommand CreateLibraryInstantiateCommand(ICommandProcessor commandProcessor, object targetFolder, object libraryElement)
+        {
+            return commandProcessor.CreateCommand("Library.Instantiate", new List<object> { libraryElement }, new NameObjectCollection { { "TargetFolder", targetFolder } });
+        }
     }
 
     public partial class UnitData

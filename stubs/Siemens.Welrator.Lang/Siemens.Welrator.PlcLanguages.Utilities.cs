@@ -173,7 +173,7 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
 
     public partial interface ITypeObject
     {
-        bool TryGetDefaultVersion(params object[] args);
+        bool TryGetDefaultVersion(out global::Siemens.Automation.CommonServices.Library.IVersionObject defaultVersion);
     }
 
     public partial interface IWorkingContextExtensionFacade

@@ -56,6 +56,15 @@ namespace Tests.Part014
         }
 
         [Fact]
+        public void ALibraryTypeIsInstantiatedIntoThePlcReplacingItsBlockOfThatName()
+        {
+            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "Library.Instantiate: FC 1", "left: Program blocks (FC 1)", "right: FC 1 (V1.0.0 (FC 1))" },
+                Start.Part014Sync.SyncLibraryType(Block, null));
+            Assert.Equal(new[] { "Compare.SyncRightToLeft FC 1: Ok", "IECPL.Prepare.CommonDelete: FC 1", "Library.Instantiate: FC 1", "left: Program blocks (FC 1)", "right: FC 1 (V1.0.0 (FC 1))" },
+                Start.Part014Sync.SyncLibraryType(Block, Block));
+        }
+
+        [Fact]
         public void AWholeUnitIsCopiedIntoTheOtherPlcsProgramUnitsUnlessOneOfItsBlockNamesStandsInAnotherUnitThere()
         {
             const string unit = "Motors\nauthor Ann\n";

@@ -478,7 +478,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
     public partial class IecplLibraryTypeHelper
     {
-        public static dynamic GetMainVisiblePartOfVersionCoreObject(params object[] args) => null;
+        /// <summary>The object a library version shows (its first visible part), or null.</summary>
+        public static ICoreObject GetMainVisiblePartOfVersionCoreObject(ICoreObject version) => GetVisiblePartOfMasterCopy(version);
         /// <summary>The one object a master copy shows (its first visible part), or null.</summary>
         public static ICoreObject GetVisiblePartOfMonoMasterCopy(ICoreObject masterCopy) => GetVisiblePartOfMasterCopy(masterCopy);
         public static ICoreObject GetVisiblePartOfMasterCopy(ICoreObject masterCopy)

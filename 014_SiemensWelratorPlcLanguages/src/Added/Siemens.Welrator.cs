@@ -80,7 +80,6 @@ namespace Siemens.Welrator
 
     internal static partial class StandInOverloads
     {
-        public static bool TryGetDefaultVersion(this global::Siemens.Welrator.PlcLanguages.Utilities.ITypeObject self, out IVersionObject arg0) { arg0 = default; return default; }
         public static bool TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out IWorkingContextProvider arg0) { arg0 = default; return default; }
         public static bool TryGetService(this global::Siemens.Automation.ObjectFrame.ICoreObject self, out ISplCompareEntityProvider arg0) { arg0 = default; return default; }
         public static bool TryGet(this global::Siemens.Welrator.Lang.Compare.DOLInternal.ISplCompareEntityProvider self, out ISplDocumentCompareEntity arg0) { arg0 = default; return default; }

@@ -77,7 +77,6 @@ namespace Siemens.Automation.ObjectFrame
         T GetService<T>(params object[] args);
         dynamic TryGetService(params object[] args);
         T GetPropertyValue<T>(params object[] args);
-        dynamic IsInsideUnit(params object[] args);
         dynamic GetContainingProgramUnit(params object[] args);
         global::Siemens.Automation.ObjectFrame.ICoreObject GetVersionObjectForCoreObjectInLibrary(params object[] args);
         global::System.Version GetVersionNumber();

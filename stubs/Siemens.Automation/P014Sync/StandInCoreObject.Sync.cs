@@ -1,4 +1,4 @@
-// Stand-in (part 014 sync): what the compare sync asks of an object of the store: the master copy it is the visible part of, its program unit, a copy of it (paste).
+// Stand-in (part 014 sync): what the compare sync asks of an object of the store: the master copy or version it is the visible part of, whether it lies in a unit, its program unit, a copy of it (paste).
 using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.DomainModel;
@@ -15,6 +15,9 @@ namespace Siemens.Automation.ObjectFrame.Private
                 && o.GetLinkedObjects(relation, GetLinkedObjectsFlags.LookInForwardLinks).Cast<ICoreObject>().Contains(Proxy));
             return masterCopy == null ? null : masterCopy.Proxy;
         }
+
+        /// <summary>The library version (or master copy) that shows this object as its visible part; none outside a library.</summary>
+        public ICoreObject GetVersionObjectForCoreObjectInLibrary() { return GetMasterCopyOfVisiblePart(); }
 
         /// <summary>The program unit the object lies in (its nearest parent that is a unit); none outside any unit.</summary>
         public ICoreObject GetContainingProgramUnit()
@@ -46,6 +49,18 @@ namespace Siemens.Automation.ObjectFrame.Private
             foreach (StandInCoreObject child in m_Context.Objects.Where(o => !o.IsDeleted && o.m_Parent == Proxy).ToList())
                 child.CopyTo(copyProxy);
             return copyProxy;
+        }
+    }
+}
+
+namespace Siemens.Automation.ObjectFrame.Extensions
+{
+    public static partial class CoreObjectUnitExtensions
+    {
+        /// <summary>Whether the object lies below a software unit; no object lies in none.</summary>
+        public static bool IsInsideUnit(this ICoreObject coreObject)
+        {
+            return coreObject != null && ((Private.StandInCoreObject)Private.StandInProxy.TargetOf(coreObject)).IsInsideUnit();
         }
     }
 }
