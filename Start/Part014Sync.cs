@@ -125,6 +125,29 @@ namespace Start
             return Run(workingContext, plc, library, left, type, false, new Siemens.Welrator.Lang.Model.Libraries.StandInLibraryInstantiateCommand());
         }
 
+        /// <summary>
+        /// Sync toward the project (right to left) of a compare result of a tag table of the project with its counterpart on the PLC
+        /// device, whose tag of the name the device holds as an online tag (no object of the store): the tag table's online tags are
+        /// updated into the offline tag table.
+        /// </summary>
+        public static List<string> SyncOnlineTag(string tableText, string tagName)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject device = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerOnlineTargetData.TypeId);
+            onlineService.Pair(plc, device);
+            StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
+            StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagData));
+            ICoreObject offlineTable = StandInTagTable.FromText(tableText, plc).CoreObject, onlineTable = StandInTagTable.FromText(tableText, device).CoreObject;
+            onlineService.Pair(offlineTable, onlineTable);
+            ICoreObject offlineTag = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.EAMTZTagData.TypeId, offlineTable);
+            offlineTag.SetName(tagName);
+            return Run(workingContext, offlineTable, onlineTable, offlineTag, Siemens.Automation.DomainServices.StandInOnlineTag.Browse(tagName), false);
+        }
+
         /// <summary>Two PLCs of the project, each with the system folder of the given kind holding the object made from its text.</summary>
         private static List<string> SyncBetweenPlcs(string leftText, string rightText, bool leftToRight, string folderKind, string folderName,
             Func<string, ICoreObject, ICoreObject> make, bool makeWithoutText = false)
@@ -150,7 +173,7 @@ namespace Start
         }
 
         /// <summary>Runs a sync command on one selected pair as the compare editor does: roots and selection as its arguments.</summary>
-        private static List<string> Run(WorkingContext workingContext, ICoreObject leftRoot, ICoreObject rightRoot, ICoreObject left, ICoreObject right,
+        private static List<string> Run(WorkingContext workingContext, ICoreObject leftRoot, ICoreObject rightRoot, ICoreObject left, IBrowsable right,
             bool leftToRight, Siemens.Welrator.Lang.Model.Libraries.StandInLibraryInstantiateCommand instantiate = null)
         {
             var processor = new CommandProcessor(workingContext);
@@ -170,7 +193,7 @@ namespace Start
             workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.SplTagService", () => new Siemens.Welrator.PlcLanguages.SplTagService.StandInSplTagService(), DlcMode.Singleton,
                 typeof(Siemens.Welrator.PlcLanguages.SplTagService.ISplTagService));
             workingContext.AddCommonService<IIECPLSystemfolderService>(new StandInSystemfolderService());
-            var load = new StandInHostCommands("Application.DownloadEx", "Application.Upload");
+            var load = new StandInHostCommands("Application.DownloadEx", "Application.Upload", "IECPL.BlockLogic.UpdateOnlineTagsToOffline");
             processor.AddTarget(load);
             var delete = new StandInDeleteCommands();
             processor.AddTarget(delete);
@@ -185,7 +208,7 @@ namespace Start
             arguments["Selection"] = new List<Pair<IBrowsable, IBrowsable>> { new Pair<IBrowsable, IBrowsable>(left, right) };
             string commandId = leftToRight ? LeftRightSync.LeftToRight : LeftRightSync.RightToLeft;
             ICommand command = processor.Execute(processor.CreateCommand(commandId, new List<object> { left ?? right }, arguments));
-            var lines = new List<string> { commandId + " " + (left ?? right).GetName() + ": " + ((CommandResult)command.CommandResult).ReturnCode };
+            var lines = new List<string> { commandId + " " + (left ?? (ICoreObject)right).GetName() + ": " + ((CommandResult)command.CommandResult).ReturnCode };
             lines.AddRange(load.Executed);
             lines.AddRange(delete.Executed);
             if (instantiate != null)
@@ -249,6 +272,14 @@ namespace Start
                 "014: sync of a compare result of PLC_1 (left) with the project library (right) whose library type, made from the block given, is synced to PLC_1: instantiated into its program blocks (replacing the left block given); command result, host commands run and the contents of PLC_1 and the library", a =>
             {
                 foreach (var line in SyncLibraryType(System.IO.File.ReadAllText(a[0]), a.Length > 1 ? System.IO.File.ReadAllText(a[1]) : null))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-sync-onlinetag", "<tag table file> <tag name>",
+                "014: sync toward the project of a compare result of a project tag table (left) with its counterpart on the PLC device (right) whose tag of the name is an online tag of the device: the online tags are updated into the offline tag table; command result, host commands run and both tag tables' contents", a =>
+            {
+                foreach (var line in SyncOnlineTag(System.IO.File.ReadAllText(a[0]), a[1]))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -65,6 +65,13 @@ namespace Tests.Part014
         }
 
         [Fact]
+        public void AnOnlineTagOfTheDeviceIsUpdatedIntoTheOfflineTagTable()
+        {
+            Assert.Equal(new[] { "Compare.SyncRightToLeft start: Ok", "IECPL.BlockLogic.UpdateOnlineTagsToOffline: Motors", "left: start", "right: -" },
+                Start.Part014Sync.SyncOnlineTag("Motors\nstart : Bool %I0.0\n", "start"));
+        }
+
+        [Fact]
         public void AWholeUnitIsCopiedIntoTheOtherPlcsProgramUnitsUnlessOneOfItsBlockNamesStandsInAnotherUnitThere()
         {
             const string unit = "Motors\nauthor Ann\n";

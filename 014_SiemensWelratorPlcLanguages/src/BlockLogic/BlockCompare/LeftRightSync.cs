@@ -1347,8 +1347,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
                 // Pair is a reference type here, so this writes the unwrapped right object back
                 // into the pair held by the command arguments, and later reads of the selection
                 // see it.
-                var rightCoreObject = (ICoreObject)m_Helper.GetMasterCopyFromWrapper(selection.Right);
-                selection.Right = (IBrowsable)rightCoreObject;
+                selection.Right = m_Helper.GetMasterCopyFromWrapper(selection.Right);
+                var rightCoreObject = selection.Right as ICoreObject;
 
                 if (rightCoreObject != null && m_Helper.IsMasterCopy(rightCoreObject))
                 {
@@ -1408,7 +1408,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
                 // If the right side is a master copy, use its visible part.
                 IBrowsable rightBrowsable;
-                if (selectionPair.Right != null && m_Helper.IsMasterCopy((ICoreObject)selectionPair.Right))
+                if (selectionPair.Right is ICoreObject && m_Helper.IsMasterCopy((ICoreObject)selectionPair.Right))
                 {
                     ICoreObject temp = ((ICoreObject)selectionPair.Right).GetVisiblePartOfMonoMasterCopy();
                     rightBrowsable = temp as IBrowsable;
