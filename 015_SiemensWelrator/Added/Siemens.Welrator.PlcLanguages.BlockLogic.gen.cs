@@ -5,10 +5,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
     }
 
+    [System.Serializable]
     public partial class BlockLogicException : System.Exception
     {
         public BlockLogicException(string message) : base(message) { }
         public BlockLogicException(object message) : base(System.Convert.ToString(message)) { }
+        protected BlockLogicException(System.Runtime.Serialization.SerializationInfo info, System.Runtime.Serialization.StreamingContext context) : base(info, context) { }
     }
 
     public partial interface IBlock

@@ -40,6 +40,8 @@ namespace Tests.Part015
             ICoreObject block = Start.Part015.CopyOrganisationBlock(context, plc, folder, 1, 30, "FUP");
 
             Assert.Equal("Main: OB 30 in Program blocks", Start.Part015.DescribeBlock(block));
+            var refused = Assert.ThrowsAny<System.Exception>(() => Start.Part015.CopyOrganisationBlock(context, plc, folder, 1, 31, "GRAPH"));
+            Assert.Equal("BlockLogicException: Invalid OB language 'GRAPH' for OB 'Main'", refused.GetType().Name + ": " + refused.Message);
         }
 
         [Fact]
