@@ -111,12 +111,8 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
-            plc.SetName("PLC_1");
-            ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
-            folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
-            folder.SetName("Program blocks");
-            ((StandInCoreObject)StandInProxy.TargetOf(plc)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, folder);
+            ICoreObject folder;
+            ICoreObject plc = AddPlc(coreContext, "PLC_1", "ProgramBlocksFolder", "Program blocks", out folder);
             ICoreObject left = leftText == null ? null : StandInCodeBlock.FromText(leftText, folder).CoreObject;
             ICoreObject library = Siemens.Welrator.Lang.Model.OOP.StandInLibrary.Create(coreContext, "Project library");
             ICoreObject type = Siemens.Welrator.Lang.Model.Libraries.StandInLibraryType.Add(library, "V1.0.0", parent => StandInCodeBlock.FromText(typeBlockText, parent).CoreObject);
@@ -160,16 +156,23 @@ namespace Start
             var objects = new List<ICoreObject>();
             foreach (string text in new[] { leftText, rightText })
             {
-                ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
-                plc.SetName("PLC_" + (plcs.Count + 1));
-                ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
-                folder.GetCoreAttributes().Subtype = folderKind;
-                folder.SetName(folderName);
-                ((StandInCoreObject)StandInProxy.TargetOf(plc)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, folder);
-                plcs.Add(plc);
+                ICoreObject folder;
+                plcs.Add(AddPlc(coreContext, "PLC_" + (plcs.Count + 1), folderKind, folderName, out folder));
                 objects.Add(text == null && !makeWithoutText ? null : make(text, folder));
             }
             return Run(workingContext, plcs[0], plcs[1], objects[0], objects[1], leftToRight);
+        }
+
+        /// <summary>A PLC of the project with a system folder of the given kind.</summary>
+        private static ICoreObject AddPlc(ICoreContext coreContext, string name, string folderKind, string folderName, out ICoreObject folder)
+        {
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            plc.SetName(name);
+            folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+            folder.GetCoreAttributes().Subtype = folderKind;
+            folder.SetName(folderName);
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, folder);
+            return plc;
         }
 
         /// <summary>Runs a sync command on one selected pair as the compare editor does: roots and selection as its arguments.</summary>

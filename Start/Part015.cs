@@ -139,14 +139,8 @@ namespace Start
                     foreach (Siemens.Welrator.Lang.Library.SystemLibrary.DOL.IChangeInfoNamedValueType change in e.ChangeInfoNamedValueTypes)
                         Console.WriteLine(e.ChangeReason + ": " + change.ChangedContent + " " + Describe(change.NamedValueType));
                 };
-                var versions = (LibraryVersionService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService");
                 foreach (string[] version in a.Skip(1).Where(arg => arg.Contains("=")).Select(arg => arg.Split('=')))
-                {
-                    versions.StoreLibDisplayVersionForLibGuid(plc, Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryGuidMapper.GetGuid(version[0]), version[1], true);
-                    // the store tells the change of the program information at the end of the transaction
-                    Notifications(plc).Send(Siemens.Automation.ObjectFrame.Notification.NotificationType.Do, Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes.AttributeModified,
-                        Siemens.Welrator.PlcLanguages.Utilities.ProgramInformation.GetProgramInformationObject(plc), "LibraryTaskCardSettingsCurrent");
-                }
+                    StoreLibraryVersion(context, plc, version[0], version[1]);
                 var lookup = (Siemens.Welrator.Lang.Library.SystemLibrary.DOL.INamedValueTypesLookup)source;
                 string[] names = a.Skip(1).Where(arg => !arg.Contains("=")).ToArray();
                 var types = names.Length > 0 ? names.SelectMany(name => lookup.GetNamedValueTypes(name)).ToList() : lookup.GetNamedValueTypes();
@@ -176,6 +170,15 @@ namespace Start
                     Console.WriteLine(type.Key + " " + type.Value);
                 return used.Count == 0 ? 1 : 0;
             });
+        }
+
+        /// <summary>Stores the display version of a library (by name) on a PLC, and the store tells the change of the PLC's program information, as at the end of the transaction.</summary>
+        public static void StoreLibraryVersion(WorkingContext context, ICoreObject plc, string library, string displayVersion)
+        {
+            var versions = (LibraryVersionService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService");
+            versions.StoreLibDisplayVersionForLibGuid(plc, Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryGuidMapper.GetGuid(library), displayVersion, true);
+            Notifications(plc).Send(Siemens.Automation.ObjectFrame.Notification.NotificationType.Do, Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes.AttributeModified,
+                Siemens.Welrator.PlcLanguages.Utilities.ProgramInformation.GetProgramInformationObject(plc), "LibraryTaskCardSettingsCurrent");
         }
 
         /// <summary>A named value type as a file declares it: its name, base type and values.</summary>

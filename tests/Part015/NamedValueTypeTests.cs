@@ -83,18 +83,11 @@ namespace Tests.Part015
             var changes = new System.Collections.Generic.List<string>();
             source.ChangeInfo += (sender, e) => changes.AddRange(e.ChangeInfoNamedValueTypes.Cast<IChangeInfoNamedValueType>().Select(c => e.ChangeReason + " " + c.ChangedContent + " " + Describe(c.NamedValueType)));
             ((Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.INamedValueTypesSource)source).Load();
-            var versions = (LibraryVersionService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryVersionService");
-            Action<ICoreObject> changeTimerToV2 = target =>
-            {
-                versions.StoreLibDisplayVersionForLibGuid(target, LibraryGuidMapper.GetGuid("Timer"), "V2.0", true);
-                Start.Part015.Notifications(target).Send(Siemens.Automation.ObjectFrame.Notification.NotificationType.Do, Siemens.Automation.ObjectFrame.Notification.ModelChangeTypes.AttributeModified,
-                    Siemens.Welrator.PlcLanguages.Utilities.ProgramInformation.GetProgramInformationObject(target), "LibraryTaskCardSettingsCurrent");
-            };
 
-            changeTimerToV2(other);
+            Start.Part015.StoreLibraryVersion(context, other, "Timer", "V2.0");
             Assert.Empty(changes);
 
-            changeTimerToV2(plc);
+            Start.Part015.StoreLibraryVersion(context, plc, "Timer", "V2.0");
             Assert.Equal(new[]
             {
                 "LIBRARY_VERSION_UPDATE ADD Siemens.Simatic.Timer.TimerMode:Pulse,OnDelay,OffDelay,Accumulate",
