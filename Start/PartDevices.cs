@@ -5,7 +5,9 @@ using System.ComponentModel;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
+using Siemens.Automation.Basics.Events;
 using Siemens.Welrator.Hmi.Utah.Common.Base;
+using Siemens.Welrator.Hmi.Utah.Scripting;
 
 namespace Start
 {
@@ -38,11 +40,16 @@ namespace Start
                 foreach (KeyValuePair<string, object> cap in Capabilities(a[0], a[1])) Console.WriteLine(cap.Key + " = " + Show(cap.Value));
                 return 0;
             });
-            Program.Add("device-functions", "<device>", "devices: allowed system functions (built-in and add-in ids)", a =>
+            Program.Add("device-functions", "<device> [add-in.dll ...]", "devices: allowed system functions (built-in, then the loaded add-ins' ids)", a =>
             {
-                Guid[] ids = AllowedSystemFunctions(a[0]);
+                Guid[] ids = AllowedSystemFunctions(a[0], a.Skip(1).ToArray());
                 Console.WriteLine(ids.Length + " allowed system functions");
                 foreach (Guid id in ids) Console.WriteLine("  " + id.ToString("B").ToUpperInvariant());
+                return 0;
+            });
+            Program.Add("device-function-events", "<device> [Property=value ...]", "devices: the function list's delayed events, subscribed through the proxy, after the values set", a =>
+            {
+                foreach (string line in FunctionListEvents(a[0], a.Skip(1).ToArray())) Console.WriteLine(line);
                 return 0;
             });
             Program.Add("device-folders", "<device>", "devices: the project-tree folder filter of a device", a =>
@@ -89,16 +96,7 @@ namespace Start
             object proxy = CreateProxy(device, typeKey, out host);
             Type type = proxy.GetType();
             List<string> lines = new List<string> { Route(device, typeKey) };
-            List<string> names = new List<string>();
-            foreach (string assignment in assignments)
-            {
-                int eq = assignment.IndexOf('=');
-                string name = assignment.Substring(0, eq);
-                PropertyInfo property = type.GetProperty(name);
-                if (property == null || !property.CanWrite) throw new ArgumentException(typeKey + " on " + device + " has no settable property " + name);
-                property.SetValue(proxy, Parse(property.PropertyType, assignment.Substring(eq + 1)), null);
-                names.Add(name);
-            }
+            List<string> names = Assign(proxy, device, typeKey, assignments);
             if (names.Count == 0)
                 names = type.GetProperties(BindingFlags.Public | BindingFlags.Instance).Where(p => p.GetIndexParameters().Length == 0).Select(p => p.Name).OrderBy(n => n, StringComparer.Ordinal).ToList();
             foreach (string name in names)
@@ -113,6 +111,43 @@ namespace Start
                     line += " (stored " + Show(stored) + ", valid " + isValid.Invoke(proxy, new[] { stored }) + ")";
                 lines.Add(line);
             }
+            return lines;
+        }
+
+        /// <summary>Sets each Property=value through the proxy; the names set.</summary>
+        static List<string> Assign(object proxy, string device, string typeKey, string[] assignments)
+        {
+            List<string> names = new List<string>();
+            foreach (string assignment in assignments)
+            {
+                int eq = assignment.IndexOf('=');
+                string name = assignment.Substring(0, eq);
+                PropertyInfo property = proxy.GetType().GetProperty(name);
+                if (property == null || !property.CanWrite) throw new ArgumentException(typeKey + " on " + device + " has no settable property " + name);
+                property.SetValue(proxy, Parse(property.PropertyType, assignment.Substring(eq + 1)), null);
+                names.Add(name);
+            }
+            return names;
+        }
+
+        /// <summary>
+        /// Subscribes to the function list's delayed events through the device proxy, as a function list view does, sets
+        /// each Property=value through the proxy and ends the host's change record; the lines the handlers wrote.
+        /// </summary>
+        public static List<string> FunctionListEvents(string device, string[] assignments)
+        {
+            HmiObject host;
+            object proxy = CreateProxy(device, "Scripting_HmiFunctionList", out host);
+            List<string> lines = new List<string>();
+            foreach (string name in new[] { "DelayedRebuildEvent", "DelayedRedrawEvent" })
+            {
+                string eventName = name;
+                proxy.GetType().GetEvent(name).AddEventHandler(proxy, new RecordDelayEventHandler((sender, e) =>
+                    lines.Add(eventName + " handled: sender is the proxy's host object " + ReferenceEquals(sender, host) + ", FunctionListString " + Show(((HmiFunctionList)sender).FunctionListString))));
+            }
+            Assign(proxy, device, "Scripting_HmiFunctionList", assignments);
+            ((HmiFunctionList)host).EndRecord();
+            if (lines.Count == 0) lines.Add("no delayed event: nothing changed");
             return lines;
         }
 
@@ -144,9 +179,10 @@ namespace Start
             return caps;
         }
 
-        /// <summary>The system functions a device allows: its Scripting_HmiFunctionList proxy's list.</summary>
-        public static Guid[] AllowedSystemFunctions(string device)
+        /// <summary>The system functions a device allows: its Scripting_HmiFunctionList proxy's list, after the host loaded the add-in assemblies.</summary>
+        public static Guid[] AllowedSystemFunctions(string device, params string[] addIns)
         {
+            foreach (string addIn in addIns) Assembly.LoadFrom(addIn);
             string serving;
             Type proxy = ProxyManager.GetProxyType(device, "Scripting_HmiFunctionList", out serving);
             return (Guid[])proxy.GetProperty("AllowedSystemFunctions", BindingFlags.Public | BindingFlags.Static).GetValue(null, null);

@@ -19,9 +19,10 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 
     /// <summary>
     /// Base of the device proxies that forward to typed members of the host object: holds the host object, gives the
-    /// declared defaults and maps colours, fonts and values to what the device supports.
+    /// declared defaults and maps colours, fonts and values to what the device supports. The host keeps it as the host
+    /// object's proxy, an HMI object that answers for the host object.
     /// </summary>
-    public abstract class DeviceProxy : IHmiDeviceProxy
+    public abstract class DeviceProxy : IHmiDeviceProxy, IHmiObject
     {
         private IHmiObject m_BaseHmiObject;
 
@@ -37,6 +38,26 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         }
 
         public abstract IHmiDeviceProxy CreateProxy(IHmiObject hmiObject);
+
+        object IHmiObject.Device
+        {
+            get { return BaseHmiObject.Device; }
+        }
+
+        object IHmiObject.Target
+        {
+            get { return BaseHmiObject.Target; }
+        }
+
+        object IHmiObject.CoreObject
+        {
+            get { return BaseHmiObject.CoreObject; }
+        }
+
+        IContext IHmiObject.Context
+        {
+            get { return BaseHmiObject.Context; }
+        }
 
         /// <summary>The colours the device shows; null for a device that shows every colour.</summary>
         protected virtual IList<Color> ColorPalette

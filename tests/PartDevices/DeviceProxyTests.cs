@@ -3,8 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Linq;
-using System.Reflection;
-using System.Reflection.Emit;
+using System.IO;
 using Siemens.Welrator.Hmi.PL.GraphX.Renderer;
 using Siemens.Welrator.Hmi.Utah.Common.Base;
 using Siemens.Welrator.Hmi.Utah.GraphX;
@@ -67,6 +66,9 @@ namespace Tests.Devices
             Assert.Null(TypeResolver.Resolve("Siemens.Welrator.Hmi.Utah.GraphX.HmiDotNetScreenItem.Unregistered"));
             Assert.Equal(typeof(HmiDotNetScreenItem), proxy.GetType().GetMethod("GetTargetType").Invoke(null, null));
             Assert.True(TypeResolver.IsRegistered("Siemens.Welrator.Hmi.Utah.GraphX.HmiDotNetScreenItem"));
+            // The host keeps the proxy as its object's proxy, which 009's screen item proxy hands on.
+            object item = PartDevices.CreateProxy("StandardTP700P_PE1711", "GraphX_HmiScreenItem", out host);
+            Assert.Same(item, item.GetType().GetProperty("Proxy").GetValue(item, null));
         }
 
         [Fact]
@@ -81,24 +83,27 @@ namespace Tests.Devices
         }
 
         [Fact]
-        public void AllowedSystemFunctionsAreTheBuiltInListPlusLoadedAddIns()
+        public void AllowedSystemFunctionsAreTheBuiltInListThenTheLoadedAddIns()
         {
-            Guid addIn = Guid.NewGuid();
-            AssemblyBuilder assembly = AppDomain.CurrentDomain.DefineDynamicAssembly(new AssemblyName("Siemens.Welrator.Hmi.Device.HMIClient_PE1501.AddIn"), AssemblyBuilderAccess.Run);
-            TypeBuilder type = assembly.DefineDynamicModule("AddIn").DefineType("AddIn.DeviceProxy_Siemens_Welrator_Hmi_Utah_AllowedSystemFunctions", TypeAttributes.Public);
-            FieldBuilder field = type.DefineField("s_Ids", typeof(Guid[]), FieldAttributes.Public | FieldAttributes.Static);
-            MethodBuilder getter = type.DefineMethod("get_AllowedSystemFunctions", MethodAttributes.Public | MethodAttributes.Static | MethodAttributes.SpecialName, typeof(Guid[]), Type.EmptyTypes);
-            ILGenerator il = getter.GetILGenerator();
-            il.Emit(OpCodes.Ldsfld, field);
-            il.Emit(OpCodes.Ret);
-            type.DefineProperty("AllowedSystemFunctions", PropertyAttributes.None, typeof(Guid[]), Type.EmptyTypes).SetGetMethod(getter);
-            type.CreateType().GetField("s_Ids").SetValue(null, new[] { addIn });
-
-            Guid[] pe1501 = PartDevices.AllowedSystemFunctions("HMIClient_PE1501");
-            Assert.Equal(253, pe1501.Length);
-            Assert.Equal(addIn, pe1501[252]);
+            // The add-in dll of tests/PartDevices/AddIn, loaded as the host loads add-ins.
+            string addIn = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Siemens.Welrator.Hmi.Device.HMIClient_PE1501.ExampleAddIn.dll");
+            Guid[] pe1501 = PartDevices.AllowedSystemFunctions("HMIClient_PE1501", addIn);
+            Assert.Equal(254, pe1501.Length);
+            Assert.Equal(new Guid("D0BD4282-714A-4BBB-9E40-61A921C60AF9"), pe1501[252]);
+            Assert.Equal(new Guid("58924E4F-9143-4C2E-A5CF-E5C0A0AEE8C9"), pe1501[253]);
             Assert.Same(pe1501, PartDevices.AllowedSystemFunctions("HMIClient_PE1501"));
+            // The add-in belongs to another device: the panel's list stays its built-in one.
             Assert.Equal(96, PartDevices.AllowedSystemFunctions("KTP900BasicPlusPN_PE1305").Length);
+        }
+
+        [Fact]
+        public void TheFunctionListsDelayedEventsReachHandlersSubscribedThroughTheProxy()
+        {
+            List<string> pe1501 = PartDevices.FunctionListEvents("HMIClient_PE1501", new[] { "FunctionListString=Beep;Stop", "EventName=Click" });
+            Assert.Equal(new[] { "DelayedRebuildEvent", "DelayedRedrawEvent" }, pe1501.Select(l => l.Split(' ')[0]));
+            Assert.All(pe1501, l => Assert.EndsWith("host object True, FunctionListString \"Beep;Stop\"", l));
+            Assert.Equal(new[] { "DelayedRedrawEvent handled: sender is the proxy's host object True, FunctionListString null" },
+                PartDevices.FunctionListEvents("KTP900BasicPlusPN_PE1305", new[] { "PropertyName=Text" }));
         }
 
         [Fact]
