@@ -9,30 +9,12 @@ namespace Tests.Part003
     public class EddlApiWrapperTests
     {
         [Fact]
-        public void CallbackDelegatesCrossToFunctionPointersAndBack()
+        public void TheEngineCallsTheCallbacksBackAcrossFunctionPointers()
         {
-            int seen = 0;
-            eddCallBack cb = (f, h, meta, v) => { seen = (int)f * 1000 + (int)h; return 7; };
-            IntPtr fp = Marshal.GetFunctionPointerForDelegate(cb);
-            var back = Marshal.GetDelegateForFunctionPointer<eddCallBack>(fp);
-            Assert.Equal(7, back(EDD_CALLBACK_FUNC.DD_CB_READ, 42, IntPtr.Zero, IntPtr.Zero));
-            Assert.Equal((int)EDD_CALLBACK_FUNC.DD_CB_READ * 1000 + 42, seen);
-
-            string got = null;
-            DLG_CompilerMessageNotify notify = (level, msg, no, file, line) => got = level + ":" + msg + ":" + no + ":" + file + ":" + line;
-            var notifyBack = Marshal.GetDelegateForFunctionPointer<DLG_CompilerMessageNotify>(Marshal.GetFunctionPointerForDelegate(notify));
-            notifyBack(default(mEDD_CompileLogLevel), "missing item", 12, "a.ddl", 3);
-            Assert.Equal(default(mEDD_CompileLogLevel) + ":missing item:12:a.ddl:3", got);
-
-            EDDL_ATTRID changed = default(EDDL_ATTRID);
-            uint handle = 0;
-            DLG_MetaAttributeChangedNotify attr = (h, id) => { handle = h; changed = id; };
-            var attrBack = Marshal.GetDelegateForFunctionPointer<DLG_MetaAttributeChangedNotify>(Marshal.GetFunctionPointerForDelegate(attr));
-            EDDL_ATTRID some = (EDDL_ATTRID)Enum.GetValues(typeof(EDDL_ATTRID)).GetValue(1);
-            attrBack(9, some);
-            Assert.Equal(9u, handle);
-            Assert.Equal(some, changed);
-            GC.KeepAlive(cb); GC.KeepAlive(notify); GC.KeepAlive(attr);
+            Assert.Equal(new[] { "callback DD_CB_READ (" + (int)EDD_CALLBACK_FUNC.DD_CB_READ + ") on handle 42", "result 0" }, Start.Part003.Callback("DD_CB_READ", "42"));
+            Assert.Equal(new[] { "compiler Error (2) 12 at a.ddl:3: missing item" }, Start.Part003.Notify(new[] { "compiler", "Error", "missing item", "12", "a.ddl", "3" }));
+            Assert.Equal(new[] { "attribute DDA_MANUFACTURER (2) changed on handle 9" }, Start.Part003.Notify(new[] { "attribute", "9", "2" }));
+            Assert.Throws<ArgumentException>(() => Start.Part003.Notify(new[] { "compiler", "Fatal", "x", "1", "a.ddl", "1" }));
         }
 
         [Fact]
