@@ -98,14 +98,23 @@ namespace Start
 
             public string Describe() => Module1.EsDescribe(m_model);
 
-            public void Close()
+            /// <summary>Disposes what lives inside another first (part collections in their screens, style objects in their
+            /// styles), then the screens, styles, custom types and the model; the RESULT of each dispose.</summary>
+            public List<string> Close()
             {
-                foreach (var s in m_screens.Values) s.Dispose();
-                foreach (var s in m_styleObjects.Values) s.Dispose();
-                foreach (var s in m_styles.Values) s.Dispose();
-                foreach (var p in m_parts.Values) p.Dispose();
-                foreach (var c in m_customTypes.Values) c.Dispose();
-                Model.Dispose();
+                var lines = new List<string>();
+                void Dispose(string what, IDisposable d)
+                {
+                    d.Dispose();
+                    lines.Add("dispose " + what + " -> " + Module1.MapCfResultToResult(Module1.LastDisposeStatus));
+                }
+                foreach (var p in m_parts) Dispose("parts " + p.Key, p.Value);
+                foreach (var o in m_styleObjects) Dispose("style-object " + o.Key, o.Value);
+                foreach (var s in m_screens) Dispose("screen " + s.Key, s.Value);
+                foreach (var s in m_styles) Dispose("style " + s.Key, s.Value);
+                foreach (var c in m_customTypes) Dispose("custom-type " + c.Key, c.Value);
+                Dispose("model", Model);
+                return lines;
             }
         }
 
@@ -135,7 +144,7 @@ namespace Start
                     if (r.HasValue) Console.WriteLine(op + " -> " + r.Value);
                 }
                 Console.WriteLine(session.Describe());
-                session.Close();
+                foreach (string line in session.Close()) Console.WriteLine(line);
                 return 0;
             });
         }

@@ -192,12 +192,15 @@ namespace HmiGfx
 
         // ---- What the wrappers call ----
 
+        /// <summary>The status the engine answered the last dispose call with (the wrappers' Dispose drops it).</summary>
+        internal static uint LastDisposeStatus;
+
         internal static uint EsDisposeScreenModel(EsScreenModelHandle_* m)
         {
-            if (Model(m) == null) return CF_INVALID_POINTER;
+            if (Model(m) == null) return LastDisposeStatus = CF_INVALID_POINTER;
             s_models.Remove(m->Id);
             FreeHandle(m);
-            return CF_OK;
+            return LastDisposeStatus = CF_OK;
         }
 
         internal static uint EsSetCurrentStyle(EsScreenModelHandle_* m, EsStyleHandle_* s)
@@ -296,10 +299,10 @@ namespace HmiGfx
 
         internal static uint EsDisposeScreen(EsScreenModelHandle_* m, EsScreenHandle_* s)
         {
-            if (Screen(m, s) == null) return CF_INVALID_POINTER;
+            if (Screen(m, s) == null) return LastDisposeStatus = CF_INVALID_POINTER;
             Model(m).Screens.Remove(s->Id);
             FreeHandle(s);
-            return CF_OK;
+            return LastDisposeStatus = CF_OK;
         }
 
         internal static uint EsRemoveStyleSystemPart(EsScreenModelHandle_* m, EsStyleHandle_* s, int typeId)
@@ -312,11 +315,11 @@ namespace HmiGfx
         internal static uint EsDisposeStyle(EsScreenModelHandle_* m, EsStyleHandle_* s)
         {
             GfxModel model = Model(m);
-            if (Style(m, s) == null) return CF_INVALID_POINTER;
+            if (Style(m, s) == null) return LastDisposeStatus = CF_INVALID_POINTER;
             model.Styles.Remove(s->Id);
             if (model.CurrentStyle == s->Id) model.CurrentStyle = 0;
             FreeHandle(s);
-            return CF_OK;
+            return LastDisposeStatus = CF_OK;
         }
 
         internal static uint EsRemovePropertyFromStyleObject(EsScreenModelHandle_* m, EsStyleHandle_* s, EsStyleObjectHandle_* o, int propertyId)
@@ -329,9 +332,9 @@ namespace HmiGfx
         internal static uint EsDisposeStyleObject(EsScreenModelHandle_* m, EsStyleHandle_* s, EsStyleObjectHandle_* o)
         {
             GfxStyle style = Style(m, s);
-            if (style == null || o == null || !style.Objects.Remove(o->Id)) return CF_INVALID_POINTER;
+            if (style == null || o == null || !style.Objects.Remove(o->Id)) return LastDisposeStatus = CF_INVALID_POINTER;
             FreeHandle(o);
-            return CF_OK;
+            return LastDisposeStatus = CF_OK;
         }
 
         static List<uint> Parts(EsScreenModelHandle_* m, EsScreenHandle_* s, EsPropertyPartCollectionHandle_* c)
@@ -355,10 +358,10 @@ namespace HmiGfx
 
         internal static uint EsDisposePartCollection(EsScreenModelHandle_* m, EsScreenHandle_* s, EsPropertyPartCollectionHandle_* c)
         {
-            if (Parts(m, s, c) == null) return CF_INVALID_POINTER;
+            if (Parts(m, s, c) == null) return LastDisposeStatus = CF_INVALID_POINTER;
             Model(m).PartCollections.Remove(c->Id);
             FreeHandle(c);
-            return CF_OK;
+            return LastDisposeStatus = CF_OK;
         }
 
         internal static uint EsRemoveCustomType(EsScreenModelHandle_* m, EsCustomTypeHandle_* c)
@@ -371,10 +374,10 @@ namespace HmiGfx
         internal static uint EsDisposeCustomType(EsScreenModelHandle_* m, EsCustomTypeHandle_* c)
         {
             GfxModel model = Model(m);
-            if (model == null || c == null) return CF_INVALID_POINTER;
+            if (model == null || c == null) return LastDisposeStatus = CF_INVALID_POINTER;
             model.CustomTypes.Remove(c->Id);
             FreeHandle(c);
-            return CF_OK;
+            return LastDisposeStatus = CF_OK;
         }
     }
 }

@@ -77,7 +77,9 @@ namespace Tests.Part010
             Assert.Contains("style Day parts [] objects", model);
             Assert.Contains(":[1]", model);
             Assert.Contains("[7,5]", model);
-            s.Close();
+            // What lives in a screen or style goes first, while its screen or style handle is still valid.
+            Assert.Equal(new[] { "dispose parts P -> SUCCESS", "dispose style-object Btn -> SUCCESS", "dispose screen Main -> SUCCESS",
+                                 "dispose style Day -> SUCCESS", "dispose custom-type Gauge -> SUCCESS", "dispose model -> SUCCESS" }, s.Close());
         }
 
         [Fact]
