@@ -45,7 +45,7 @@ namespace Start
                 {
                     Item[] items = a.Select(p => new Item(p)).ToArray();
                     if (items.Length == 1) ds.Read(items[0]); else ds.Read(items);
-                    foreach (Item it in items) Console.WriteLine(it.Path + " = " + it.Value);
+                    foreach (Item it in items) Console.WriteLine(it.Path + " = " + (it.Value ?? "(no value)"));
                 }
                 return 0;
             });

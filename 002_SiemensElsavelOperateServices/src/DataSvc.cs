@@ -330,7 +330,7 @@ namespace Siemens.Elsavel.Operate.Services
         for (nIndex = 0; nIndex < items.Length; nIndex++)
         {
           items[nIndex].Value = oDataSvcItems[nIndex].Value;
-          Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.DataSvc, 0, "       " + items[nIndex].Path + " = " + items[nIndex].Value.ToString());
+          Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.DataSvc, 0, "       " + items[nIndex].Path + " = " + items[nIndex].Value);
         }
       }
       catch (TelriVio.DataSvcException ex)

@@ -75,7 +75,7 @@ namespace Siemens.Elsavel.Operate.Services
 		{
 			// ensure there is not any more open connection to the SlTraceSvc
 			// and perform a clean disconnect on the SlTraceSvc
-			m_SlTrace.UnSubscribe(new TelriVio.SlTraceSvcWrapperNewState(this.OnNewState));
+			m_SlTrace?.UnSubscribe(new TelriVio.SlTraceSvcWrapperNewState(this.OnNewState));
 			this.Dispose(false);
 		}
 
@@ -431,7 +431,7 @@ namespace Siemens.Elsavel.Operate.Services
 					m_DataCollectionStartTimer.Dispose();
 					m_DataCollectionStartTimer = null;
 				}
-				m_SlTrace.Dispose();
+				m_SlTrace?.Dispose();
 				m_SlTrace = null;
 			}
 			m_bIsDisposed = true;

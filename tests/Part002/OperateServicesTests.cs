@@ -51,6 +51,11 @@ namespace Tests.Part002
                 var unknown = new Item("/Nck/NoSuchVariable");
                 var ex = Assert.Throws<Siemens.Elsavel.Operate.Services.DataSvcException>(() => ds.Read(unknown));
                 Assert.Contains("not known", ex.Message);
+
+                // Several items with one unknown path: each known item gets its value, the unknown one none.
+                var mixed = new[] { new Item("DB19.DBB22"), new Item("/Nck/NoSuchVariable"), new Item("/Channel/Parameter/R[1]") };
+                ds.Read(mixed);
+                Assert.Equal(new object[] { 7, null, 1.5 }, mixed.Select(i => i.Value).ToArray());
             }
         }
 
@@ -243,6 +248,23 @@ namespace Tests.Part002
                 Assert.True(done.WaitOne(Wait));
                 Assert.Equal(TraceDataRecorderState.Stopped, rec.State);
                 Assert.Equal(5, new System.Xml.XmlDocument { InnerXml = xml }.GetElementsByTagName("r").Count);
+            }
+        }
+
+        [Fact]
+        public void TraceWithoutTheOptionReportsItAndTheStartEnds()
+        {
+            // A process of its own: the test runner swallows exceptions of finalizers, the start does not.
+            string setup = Temp("trace.xml");
+            File.WriteAllText(setup, "<traceSetup/>");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(typeof(Start.Program).Assembly.Location));
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\" nc-trace \"" + setup + "\" 10") { RedirectStandardError = true, UseShellExecute = false };
+            using (var p = System.Diagnostics.Process.Start(psi))
+            {
+                string err = p.StandardError.ReadToEnd();
+                Assert.True(p.WaitForExit(60000));
+                Assert.Equal("OperateMissingOptionException: Elsavel Operate Option P66 missing !\n", err);
+                Assert.Equal(1, p.ExitCode);
             }
         }
 
