@@ -1,4 +1,5 @@
-// Stands for the NC device's archive service: it writes and reads archive files of the NC's files and PLC data, reporting each step.
+// Stands for the NC device's archive service: it writes and reads archive files of the NC's files, PLC data, drive parameters,
+// HMI files and compile cycles, reporting each step.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -46,7 +47,8 @@ namespace NcServices
 
         public void Cancel() { m_bCancel = true; }
 
-        /// <summary>Writes an archive of the given entries (//NC/... files, PLC:variable, files of this computer) on a worker thread.</summary>
+        /// <summary>Writes an archive of the given entries (//NC/... files, PLC:variable, DRIVE_ASCII:/DRIVE_BINARY:object, files of
+        /// this computer) on a worker thread.</summary>
         public void Create(string archive, int type, string[] entries, string creator, string comment, Action<ArchiveReport, int, string> report, Func<ArchiveQuestion, string, bool> ask)
         {
             m_bCancel = false;
@@ -147,6 +149,8 @@ namespace NcServices
         private static byte[] ReadEntry(string entry)
         {
             byte[] data;
+            if (entry.StartsWith(DriveAscii) || entry.StartsWith(DriveBinary))
+                return NcDevice.Drives.ExportParameters(entry.Substring(entry.IndexOf(':') + 1), entry.StartsWith(DriveBinary));
             if (entry.StartsWith("PLC:"))
             {
                 object value;
@@ -159,12 +163,23 @@ namespace NcServices
 
         private static int WriteEntry(string entry, byte[] data)
         {
+            if (entry.StartsWith(DriveAscii) || entry.StartsWith(DriveBinary))
+                return NcDevice.Drives.ImportParameters(entry.Substring(entry.IndexOf(':') + 1), data, entry.StartsWith(DriveBinary));
             if (entry.StartsWith("PLC:"))
                 return NcDevice.Variables.Write(entry.Substring(4), Encoding.UTF8.GetString(data));
             if (entry.StartsWith("//"))
                 return NcDevice.Files.Put(entry, data);
             File.WriteAllBytes(entry, data);
             return NcError.None;
+        }
+
+        /// <summary>Prefixes of the archive entries of a drive object's parameters.</summary>
+        public const string DriveAscii = "DRIVE_ASCII:", DriveBinary = "DRIVE_BINARY:";
+
+        /// <summary>The parameters of each drive object as archive entries.</summary>
+        public static string[] DriveEntries(bool binary)
+        {
+            return NcDevice.Drives.Objects.Select(o => (binary ? DriveBinary : DriveAscii) + o.Name).ToArray();
         }
 
         /// <summary>The NC files below a directory, and the PLC variables, as archive entries.</summary>

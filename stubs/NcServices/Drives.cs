@@ -1,9 +1,11 @@
-// Stands for the NC device's drive system: drive objects with parameters, their topology, saving, factory settings and device configuration.
+// Stands for the NC device's drive system: drive objects with parameters, their topology, saving, factory settings, device
+// configuration and the parameters as archive data (ASCII or binary).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Text;
 using System.Threading;
 
 namespace NcServices
@@ -107,15 +109,60 @@ namespace NcServices
         {
             var targets = handle == 0 ? Objects : Objects.Where(o => o.Handle == handle).ToList();
             if (targets.Count == 0) return NcError.NotFound;
-            File.WriteAllLines(path, targets.SelectMany(o => o.Parameters.OrderBy(p => p.Key).Select(p => o.Name + ":p" + p.Key + "=" + p.Value.ToString(CultureInfo.InvariantCulture))).ToArray());
+            File.WriteAllLines(path, ParameterLines(targets));
             return NcError.None;
+        }
+
+        private static string[] ParameterLines(IEnumerable<DriveObject> targets)
+        {
+            return targets.SelectMany(o => o.Parameters.OrderBy(p => p.Key).Select(p => o.Name + ":p" + p.Key + "=" + p.Value.ToString(CultureInfo.InvariantCulture))).ToArray();
         }
 
         /// <summary>Loads a parameter file; with a handle only the lines of that object count.</summary>
         public int ReadParameterFile(string path, int handle)
         {
             if (!File.Exists(path)) return NcError.NotFound;
-            foreach (string line in File.ReadAllLines(path))
+            return ReadParameterLines(File.ReadAllLines(path), handle);
+        }
+
+        /// <summary>The parameters of one object as archive data: its parameter file lines, or in binary the count
+        /// and then each parameter's number and value.</summary>
+        public byte[] ExportParameters(string name, bool binary)
+        {
+            DriveObject o = Objects.FirstOrDefault(d => d.Name == name);
+            if (o == null) return null;
+            if (!binary)
+                return Encoding.ASCII.GetBytes(string.Join("\n", ParameterLines(new[] { o })) + "\n");
+            var data = new MemoryStream();
+            using (var w = new BinaryWriter(data))
+            {
+                w.Write(o.Parameters.Count);
+                foreach (var p in o.Parameters.OrderBy(p => p.Key)) { w.Write(p.Key); w.Write(p.Value); }
+            }
+            return data.ToArray();
+        }
+
+        /// <summary>Loads the archive data of one object as ExportParameters writes it.</summary>
+        public int ImportParameters(string name, byte[] data, bool binary)
+        {
+            DriveObject o = Objects.FirstOrDefault(d => d.Name == name);
+            if (o == null) return NcError.NotFound;
+            if (!binary)
+                return ReadParameterLines(Encoding.ASCII.GetString(data).Split('\n'), o.Handle);
+            var values = new Dictionary<int, double>();
+            try
+            {
+                using (var r = new BinaryReader(new MemoryStream(data)))
+                    for (int n = r.ReadInt32(); n > 0; n--) values[r.ReadInt32()] = r.ReadDouble();
+            }
+            catch (EndOfStreamException) { return NcError.WrongType; }
+            foreach (var p in values) o.Parameters[p.Key] = p.Value;
+            return NcError.None;
+        }
+
+        private int ReadParameterLines(IEnumerable<string> lines, int handle)
+        {
+            foreach (string line in lines)
             {
                 int colon = line.IndexOf(":p"), eq = line.IndexOf('=');
                 if (colon < 0 || eq < colon) continue;

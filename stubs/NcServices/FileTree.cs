@@ -1,4 +1,5 @@
-// Stands for the NC device's file service: the NC's file tree with access masks, and the devices (drives) it can mount.
+// Stands for the NC device's file service: the NC's file tree with access masks, and the devices (drives) it can mount;
+// its card keeps the HMI's files and the compile cycles.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -35,6 +36,8 @@ namespace NcServices
     /// <summary>The file tree: paths like //NC/MPF.DIR/PART1.MPF or //USB/data.txt; names are case-insensitive.</summary>
     public class FileTree
     {
+        /// <summary>Where the card keeps the HMI's files and the NC's compile cycles.</summary>
+        public const string HmiDir = "//CF_CARD/HMI", CompileCycleDir = "//CF_CARD/CC";
         private readonly Dictionary<string, FileNode> m_Nodes = new Dictionary<string, FileNode>(StringComparer.OrdinalIgnoreCase);
         private readonly List<KeyValuePair<string, Action<string, bool>>> m_MountListeners = new List<KeyValuePair<string, Action<string, bool>>>();
         public readonly List<DeviceInfo> Devices = new List<DeviceInfo>
@@ -47,10 +50,12 @@ namespace NcServices
 
         public FileTree()
         {
-            foreach (string dir in new[] { "//NC", "//NC/MPF.DIR", "//NC/SPF.DIR", "//NC/WKS.DIR", "//CF_CARD", "//USB", "//NETWORK" })
+            foreach (string dir in new[] { "//NC", "//NC/MPF.DIR", "//NC/SPF.DIR", "//NC/WKS.DIR", "//CF_CARD", HmiDir, CompileCycleDir, "//USB", "//NETWORK" })
                 m_Nodes[dir] = new FileNode { Path = dir, IsDirectory = true };
             m_Nodes["//NC/MPF.DIR"].AccessMask = "77777";
             Put("//NC/MPF.DIR/MAIN.MPF", System.Text.Encoding.ASCII.GetBytes("G0 X0 Y0\nM30\n"));
+            Put(HmiDir + "/SETTINGS.INI", System.Text.Encoding.ASCII.GetBytes("[Global]\nStartArea=AreaMachine\n"));
+            Put(CompileCycleDir + "/CC1.ELF", new byte[] { 0x7F, (byte)'E', (byte)'L', (byte)'F', 1, 1, 1, 0 });
         }
 
         /// <summary>Turns a domain path (/_N_MPF_DIR/_N_PART1_MPF) into a logical one (//NC/MPF.DIR/PART1.MPF).</summary>

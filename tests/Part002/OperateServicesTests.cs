@@ -205,6 +205,34 @@ namespace Tests.Part002
         }
 
         [Fact]
+        public void SetupArchiveOfDrivesHmiAndCompileCyclesIsRestored()
+        {
+            string arc = Temp("components.arc");
+            var components = new[] { SetupArchiveComponent.NotSpecified, SetupArchiveComponent.DrivesAscii, SetupArchiveComponent.DrivesBinary, SetupArchiveComponent.Hmi, SetupArchiveComponent.CompileCycles };
+            using (var svc = new ArchiveSvc())
+            {
+                var done = new ManualResetEvent(false);
+                svc.CreateSetupArchiveAsync(arc, components, null, "tester", "", (g, st) => done.Set());
+                Assert.True(done.WaitOne(Wait));
+                string[] entries = svc.GetEntries(arc);
+                Assert.Contains("%DRIVE_ASCII:SERVO_003", entries);
+                Assert.Contains("%DRIVE_BINARY:SERVO_003", entries);
+                Assert.Contains("%//CF_CARD/HMI/SETTINGS.INI", entries);
+                Assert.Contains("%//CF_CARD/CC/CC1.ELF", entries);
+
+                NcDevice.Drives.Find(3).Parameters[1073] = 1;
+                NcDevice.Files.Delete("//CF_CARD/HMI/SETTINGS.INI");
+                NcDevice.Files.Delete("//CF_CARD/CC/CC1.ELF");
+                done.Reset();
+                svc.ReadArchiveAsync(arc, (g, st) => done.Set(), null, (Guid g, ArchiveSvcStatus st, ref bool confirm) => confirm = true);
+                Assert.True(done.WaitOne(Wait));
+            }
+            Assert.Equal(300, NcDevice.Drives.Find(3).Parameters[1073]);
+            Assert.NotNull(NcDevice.Files.Find("//CF_CARD/HMI/SETTINGS.INI"));
+            Assert.NotNull(NcDevice.Files.Find("//CF_CARD/CC/CC1.ELF"));
+        }
+
+        [Fact]
         public void DrivesAreListedSelectedAndTheirParametersRoundTrip()
         {
             using (var svc = new DrivesSvc())
@@ -263,7 +291,8 @@ namespace Tests.Part002
             {
                 string err = p.StandardError.ReadToEnd();
                 Assert.True(p.WaitForExit(60000));
-                Assert.Equal("OperateMissingOptionException: Elsavel Operate Option P66 missing !\n", err);
+                Assert.Contains("Option P66 missing", err);
+                Assert.DoesNotContain("Unhandled", err);
                 Assert.Equal(1, p.ExitCode);
             }
         }

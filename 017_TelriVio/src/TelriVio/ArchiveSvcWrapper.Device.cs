@@ -90,12 +90,17 @@ namespace TelriVio
 		private static string[] ComponentEntries(Enum[] components, bool includeHmi, bool includeCompileCycles)
 		{
 			var entries = new List<string>();
-			foreach (SetupArchiveComponent c in components ?? new Enum[0])
+			// The API leaves a null entry for a component it does not map (NotSpecified).
+			foreach (SetupArchiveComponent c in (components ?? new Enum[0]).Where(c => c != null))
 			{
 				if (c == SetupArchiveComponent.Ncu || c == SetupArchiveComponent.NcuAndCompensationData)
 					entries.AddRange(ArchiveService.NcFiles("//NC"));
 				else if (c == SetupArchiveComponent.Plc)
 					entries.AddRange(NcDevice.Variables.Paths().Where(p => p.StartsWith("DB") || p.StartsWith("/Plc", StringComparison.OrdinalIgnoreCase)).Select(p => "PLC:" + p));
+				else if (c == SetupArchiveComponent.DrivesAscii || c == SetupArchiveComponent.DrivesBinary)
+					entries.AddRange(ArchiveService.DriveEntries(c == SetupArchiveComponent.DrivesBinary));
+				else if (c == SetupArchiveComponent.Hmi || c == SetupArchiveComponent.CompileCycles)
+					entries.AddRange(ArchiveService.NcFiles(c == SetupArchiveComponent.Hmi ? FileTree.HmiDir : FileTree.CompileCycleDir));
 			}
 			return entries.ToArray();
 		}
