@@ -214,6 +214,7 @@ namespace Tests.Part002
                 var done = new ManualResetEvent(false);
                 svc.CreateSetupArchiveAsync(arc, components, null, "tester", "", (g, st) => done.Set());
                 Assert.True(done.WaitOne(Wait));
+                Thread.Sleep(100);   // the service is free again just after its completed callback
                 string[] entries = svc.GetEntries(arc);
                 Assert.Contains("%DRIVE_ASCII:SERVO_003", entries);
                 Assert.Contains("%DRIVE_BINARY:SERVO_003", entries);
