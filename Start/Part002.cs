@@ -29,6 +29,12 @@ namespace Start
             return 1;
         }
 
+        /// <summary>Waits until the HMI infrastructure sees the host running (or not), as it learns from the host process.</summary>
+        static void WaitHmi(bool running)
+        {
+            for (DateTime end = DateTime.Now + Wait; Infrastructure.IsHmiRunning() != running && DateTime.Now < end; ) Thread.Sleep(50);
+        }
+
         static void WriteLog()
         {
             string[] a = (string[])AppDomain.CurrentDomain.GetData("args");
@@ -288,27 +294,38 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("nc-hmi", "[lang <code>] [channel <n>] [area <name>] [ncu <name> <channel>]...", "002: HMI infrastructure (Infrastructure) with the HMI host running: language, resolution, access level, channel, NCU, area", a =>
+            Program.Add("nc-hmi", "[lang <code>] [res <WxH>] [channel <n>] [area <name>] [ncu <name> <channel>] [restart] [shutdown [force]]...", "002: HMI infrastructure (Infrastructure) with the HMI host running: language, resolution, access level, channel, NCU, area; restart or shut down the host", a =>
             {
-                int lang = Array.IndexOf(a, "lang");
-                using (Process host = HmiHost.Start(lang >= 0 ? a[lang + 1] : "eng", "800x600"))
+                int lang = Array.IndexOf(a, "lang"), res = Array.IndexOf(a, "res");
+                HmiHost.Start(lang >= 0 ? a[lang + 1] : "eng", res >= 0 ? a[res + 1] : "800x600");
+                try
                 {
-                    try
+                    ScreenResolution r = Infrastructure.CurrentResolution;
+                    Console.WriteLine("HMI running " + Infrastructure.IsHmiRunning() + ", access level " + Infrastructure.AccessLevel + ", language " + Infrastructure.CurrentLanguage + ", resolution " + r.X + "x" + r.Y);
+                    Infrastructure.SubscribeOperateStateChanged(running => Console.WriteLine("operate state: running " + running));
+                    for (int i = 0; i < a.Length; i++)
                     {
-                        ScreenResolution res = Infrastructure.CurrentResolution;
-                        Console.WriteLine("HMI running " + Infrastructure.IsHmiRunning() + ", access level " + Infrastructure.AccessLevel + ", language " + Infrastructure.CurrentLanguage + ", resolution " + res.X + "x" + res.Y);
-                        for (int i = 0; i + 1 < a.Length; i += 2)
+                        if (a[i] == "channel") Infrastructure.SelectChannel(int.Parse(a[++i]));
+                        else if (a[i] == "area") Infrastructure.SwitchToArea(a[++i]);
+                        else if (a[i] == "ncu") { Infrastructure.SetActiveNcu(a[i + 1], int.Parse(a[i + 2])); i += 2; }
+                        else if (a[i] == "lang" || a[i] == "res") i++;
+                        else if (a[i] == "restart") { Infrastructure.RestartHmi(); WaitHmi(false); WaitHmi(true); }
+                        else if (a[i] == "shutdown")
                         {
-                            if (a[i] == "channel") Infrastructure.SelectChannel(int.Parse(a[i + 1]));
-                            else if (a[i] == "area") Infrastructure.SwitchToArea(a[i + 1]);
-                            else if (a[i] == "ncu") { Infrastructure.SetActiveNcu(a[i + 1], int.Parse(a[i + 2])); i++; }
+                            bool force = i + 1 < a.Length && a[i + 1] == "force";
+                            if (force) i++;
+                            Infrastructure.ShutdownHmi(force);
+                            WaitHmi(false);
                         }
+                    }
+                    if (Infrastructure.IsHmiRunning())
                         Console.WriteLine("NCU " + Infrastructure.ActiveNcu + ", channel " + Infrastructure.ChannelNumber + ", area " + Infrastructure.ActiveArea);
-                    }
-                    finally
-                    {
-                        host.Kill();
-                    }
+                    else
+                        Console.WriteLine("HMI running False, host process running " + (Process.GetProcessesByName("slsmhmihost").Length > 0));
+                }
+                finally
+                {
+                    HmiHost.Stop();
                 }
                 return 0;
             });

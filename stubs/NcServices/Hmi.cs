@@ -1,4 +1,5 @@
-// Stands for the NC device's HMI system manager (areas, channel, NCU), its tool management and its machine control panel (AST) service.
+// Stands for the NC device's HMI system manager (areas, channel, NCU, shutdown and restart of the HMI host), its tool management
+// and its machine control panel (AST) service.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -46,8 +47,11 @@ namespace NcServices
             return SetChannel(channel);
         }
 
-        public void Shutdown(bool force) { Running = false; lock (Log) Log.Add("shutdown force=" + force); }
-        public void Restart() { Running = true; lock (Log) Log.Add("restart"); }
+        /// <summary>Ends the HMI host program.</summary>
+        public void Shutdown(bool force) { Running = false; lock (Log) Log.Add("shutdown force=" + force); HmiHost.Stop(); }
+
+        /// <summary>Ends the HMI host program and starts it again.</summary>
+        public void Restart() { lock (Log) Log.Add("restart"); HmiHost.Restart(); Running = true; }
     }
 
     /// <summary>One tool action at the magazine: what was done with which tool.</summary>

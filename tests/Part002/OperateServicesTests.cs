@@ -340,25 +340,42 @@ namespace Tests.Part002
             }
         }
 
+        static void WaitHmi(bool running)
+        {
+            for (int i = 0; i < 400 && Infrastructure.IsHmiRunning() != running; i++) Thread.Sleep(50);
+            Assert.Equal(running, Infrastructure.IsHmiRunning());
+        }
+
         [Fact]
         public void InfrastructureFollowsTheHmiSystemManager()
         {
-            using (System.Diagnostics.Process host = HmiHost.Start("eng", "800x600"))
+            HmiHost.Start("deu", "1024x768");
+            try
             {
-                try
-                {
-                    Assert.True(Infrastructure.IsHmiRunning());
-                    Infrastructure.SelectChannel(2);
-                    Assert.Equal(2, Infrastructure.ChannelNumber);
-                    Infrastructure.SwitchToArea("AreaDiagnosis");
-                    Assert.Equal("AreaDiagnosis", Infrastructure.ActiveArea);
-                    Assert.Equal("eng", Infrastructure.CurrentLanguage);
-                    Assert.Throws<InfrastructureException>(() => Infrastructure.SelectChannel(9));
-                }
-                finally
-                {
-                    host.Kill();
-                }
+                Assert.True(Infrastructure.IsHmiRunning());
+                Infrastructure.SelectChannel(2);
+                Assert.Equal(2, Infrastructure.ChannelNumber);
+                Infrastructure.SwitchToArea("AreaDiagnosis");
+                Assert.Equal("AreaDiagnosis", Infrastructure.ActiveArea);
+                Assert.Equal("deu", Infrastructure.CurrentLanguage);
+                Assert.Equal(1024, Infrastructure.CurrentResolution.X);
+                Assert.Throws<InfrastructureException>(() => Infrastructure.SelectChannel(9));
+
+                // The host program ends and starts again; the infrastructure follows it.
+                var states = new System.Collections.Concurrent.ConcurrentQueue<bool>();
+                Infrastructure.SubscribeOperateStateChanged(states.Enqueue);
+                Infrastructure.RestartHmi();
+                WaitHmi(false);
+                WaitHmi(true);
+                Assert.Equal("AreaDiagnosis", Infrastructure.ActiveArea);
+                Infrastructure.ShutdownHmi(false);
+                WaitHmi(false);
+                Assert.Equal(new[] { true, false, true, false }, states);
+                Assert.Empty(System.Diagnostics.Process.GetProcessesByName("slsmhmihost"));
+            }
+            finally
+            {
+                HmiHost.Stop();
             }
         }
 
