@@ -51,6 +51,11 @@ namespace Tests.Part002
                 var unknown = new Item("/Nck/NoSuchVariable");
                 var ex = Assert.Throws<Siemens.Elsavel.Operate.Services.DataSvcException>(() => ds.Read(unknown));
                 Assert.Contains("not known", ex.Message);
+
+                // Several items with one unknown path: each known item gets its value, the unknown one none.
+                var mixed = new[] { new Item("DB19.DBB22"), new Item("/Nck/NoSuchVariable"), new Item("/Channel/Parameter/R[1]") };
+                ds.Read(mixed);
+                Assert.Equal(new object[] { 7, null, 1.5 }, mixed.Select(i => i.Value).ToArray());
             }
         }
 
@@ -200,6 +205,35 @@ namespace Tests.Part002
         }
 
         [Fact]
+        public void SetupArchiveOfDrivesHmiAndCompileCyclesIsRestored()
+        {
+            string arc = Temp("components.arc");
+            var components = new[] { SetupArchiveComponent.NotSpecified, SetupArchiveComponent.DrivesAscii, SetupArchiveComponent.DrivesBinary, SetupArchiveComponent.Hmi, SetupArchiveComponent.CompileCycles };
+            using (var svc = new ArchiveSvc())
+            {
+                var done = new ManualResetEvent(false);
+                svc.CreateSetupArchiveAsync(arc, components, null, "tester", "", (g, st) => done.Set());
+                Assert.True(done.WaitOne(Wait));
+                Thread.Sleep(100);   // the service is free again just after its completed callback
+                string[] entries = svc.GetEntries(arc);
+                Assert.Contains("%DRIVE_ASCII:SERVO_003", entries);
+                Assert.Contains("%DRIVE_BINARY:SERVO_003", entries);
+                Assert.Contains("%//CF_CARD/HMI/SETTINGS.INI", entries);
+                Assert.Contains("%//CF_CARD/CC/CC1.ELF", entries);
+
+                NcDevice.Drives.Find(3).Parameters[1073] = 1;
+                NcDevice.Files.Delete("//CF_CARD/HMI/SETTINGS.INI");
+                NcDevice.Files.Delete("//CF_CARD/CC/CC1.ELF");
+                done.Reset();
+                svc.ReadArchiveAsync(arc, (g, st) => done.Set(), null, (Guid g, ArchiveSvcStatus st, ref bool confirm) => confirm = true);
+                Assert.True(done.WaitOne(Wait));
+            }
+            Assert.Equal(300, NcDevice.Drives.Find(3).Parameters[1073]);
+            Assert.NotNull(NcDevice.Files.Find("//CF_CARD/HMI/SETTINGS.INI"));
+            Assert.NotNull(NcDevice.Files.Find("//CF_CARD/CC/CC1.ELF"));
+        }
+
+        [Fact]
         public void DrivesAreListedSelectedAndTheirParametersRoundTrip()
         {
             using (var svc = new DrivesSvc())
@@ -247,6 +281,24 @@ namespace Tests.Part002
         }
 
         [Fact]
+        public void TraceWithoutTheOptionReportsItAndTheStartEnds()
+        {
+            // A process of its own: the test runner swallows exceptions of finalizers, the start does not.
+            string setup = Temp("trace.xml");
+            File.WriteAllText(setup, "<traceSetup/>");
+            string exe = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, Path.GetFileName(typeof(Start.Program).Assembly.Location));
+            var psi = new System.Diagnostics.ProcessStartInfo("mono", "\"" + exe + "\" nc-trace \"" + setup + "\" 10") { RedirectStandardError = true, UseShellExecute = false };
+            using (var p = System.Diagnostics.Process.Start(psi))
+            {
+                string err = p.StandardError.ReadToEnd();
+                Assert.True(p.WaitForExit(60000));
+                Assert.Contains("Option P66 missing", err);
+                Assert.DoesNotContain("Unhandled", err);
+                Assert.Equal(1, p.ExitCode);
+            }
+        }
+
+        [Fact]
         public void TripRecorderWatchesEventsAndWritesItsLog()
         {
             string log = Temp("trip.log");
@@ -288,25 +340,42 @@ namespace Tests.Part002
             }
         }
 
+        static void WaitHmi(bool running)
+        {
+            for (int i = 0; i < 400 && Infrastructure.IsHmiRunning() != running; i++) Thread.Sleep(50);
+            Assert.Equal(running, Infrastructure.IsHmiRunning());
+        }
+
         [Fact]
         public void InfrastructureFollowsTheHmiSystemManager()
         {
-            using (System.Diagnostics.Process host = HmiHost.Start("eng", "800x600"))
+            HmiHost.Start("deu", "1024x768");
+            try
             {
-                try
-                {
-                    Assert.True(Infrastructure.IsHmiRunning());
-                    Infrastructure.SelectChannel(2);
-                    Assert.Equal(2, Infrastructure.ChannelNumber);
-                    Infrastructure.SwitchToArea("AreaDiagnosis");
-                    Assert.Equal("AreaDiagnosis", Infrastructure.ActiveArea);
-                    Assert.Equal("eng", Infrastructure.CurrentLanguage);
-                    Assert.Throws<InfrastructureException>(() => Infrastructure.SelectChannel(9));
-                }
-                finally
-                {
-                    host.Kill();
-                }
+                Assert.True(Infrastructure.IsHmiRunning());
+                Infrastructure.SelectChannel(2);
+                Assert.Equal(2, Infrastructure.ChannelNumber);
+                Infrastructure.SwitchToArea("AreaDiagnosis");
+                Assert.Equal("AreaDiagnosis", Infrastructure.ActiveArea);
+                Assert.Equal("deu", Infrastructure.CurrentLanguage);
+                Assert.Equal(1024, Infrastructure.CurrentResolution.X);
+                Assert.Throws<InfrastructureException>(() => Infrastructure.SelectChannel(9));
+
+                // The host program ends and starts again; the infrastructure follows it.
+                var states = new System.Collections.Concurrent.ConcurrentQueue<bool>();
+                Infrastructure.SubscribeOperateStateChanged(states.Enqueue);
+                Infrastructure.RestartHmi();
+                WaitHmi(false);
+                WaitHmi(true);
+                Assert.Equal("AreaDiagnosis", Infrastructure.ActiveArea);
+                Infrastructure.ShutdownHmi(false);
+                WaitHmi(false);
+                Assert.Equal(new[] { true, false, true, false }, states);
+                Assert.Empty(System.Diagnostics.Process.GetProcessesByName("slsmhmihost"));
+            }
+            finally
+            {
+                HmiHost.Stop();
             }
         }
 
