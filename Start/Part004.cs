@@ -26,7 +26,10 @@ namespace Start
         static readonly TimeSpan c_Wait = TimeSpan.FromSeconds(20);
 
         /// <summary>Loads the project and initialises the engine (resource init, then desktop init, which starts the dispatcher).</summary>
-        public static Engine Init(string project, params string[] args)
+        public static Engine Init(string project, params string[] args) { return Init(project, new InvSrvMngrInitDesktop(), args); }
+
+        /// <summary>Loads the project and initialises the engine with the host's desktop request (its user and whether it sets it).</summary>
+        public static Engine Init(string project, InvSrvMngrInitDesktop desktop, params string[] args)
         {
             string store = Path.Combine(project, "dp.txt");
             if (File.Exists(store)) DpStore.Load(store);
@@ -41,7 +44,7 @@ namespace Start
             string rc = engine.pmeBlResourceInit(string.Join(" ", new[] { "-proj", project }.Concat(args)), ref trace);
             if (rc != null) throw new ArgumentException(rc);
             Console.WriteLine("init: " + trace);
-            engine.pmeBlInitDesktop(new InvSrvMngrInitDesktop());
+            engine.pmeBlInitDesktop(desktop);
             Console.WriteLine("dispatcher: " + PvssManager.s_DispatchRunning);
             return engine;
         }
@@ -55,6 +58,29 @@ namespace Start
             return inv;
         }
 
+        /// <summary>Work the host injects into the engine's dispatcher: prints the thread it runs on.</summary>
+        sealed class Injected : InvBaseFacadeInject
+        {
+            public string m_Text;
+            public readonly ManualResetEvent m_Done = new ManualResetEvent(false);
+            public override void executeBusinessLogic() { Console.WriteLine("injected: " + m_Text + " on " + Thread.CurrentThread.Name); m_Done.Set(); }
+        }
+
+        /// <summary>Imports a file: "type Dp = DpType" starts a datapoint, its "Dp.El = value" lines follow (as in dp.txt).</summary>
+        static void Import(string file)
+        {
+            var imports = new List<ImportDp>();
+            foreach (string line in File.ReadAllLines(file).Select(l => l.Trim()).Where(l => l.Contains("=") && !l.StartsWith("#")))
+            {
+                string key = line.Substring(0, line.IndexOf('=')).Trim(), val = line.Substring(line.IndexOf('=') + 1).Trim();
+                if (key.StartsWith("type ")) imports.Add(new ImportDp(new DpIdentifier(key.Substring(5).Trim()), val));
+                else imports.Last().m_DpVariants.Add(new DpVariant(key, val));
+            }
+            var im = Send(eInvInterface.IDpImport, new InvSrvDpImport { m_ArrImportDp = imports.ToArray() });
+            foreach (ImportDpRpl rpl in im.m_ArrImportDpReply ?? new ImportDpRpl[0]) Console.WriteLine("imported: " + rpl + ", type " + DpStore.DpType(rpl.m_DpIdentifier.Name));
+            foreach (ImportDp d in imports) foreach (string n in DpStore.Names(d.m_DpIdentifier.Name + ".*")) Console.WriteLine(n + " = " + DpStore.Get(n));
+        }
+
         static void Register()
         {
             Program.Add("pvss-lifecycle", "<project> [-arg=value ...]", "004: init the engine from a command line, start the dispatcher, terminate", a =>
@@ -65,20 +91,35 @@ namespace Start
                 Console.WriteLine("after terminate: " + PvssManager.s_DispatchRunning);
                 return 0;
             });
-            Program.Add("pvss-sessions", "<project> <sessions> <remove>", "004: start web sessions (licence-counted), remove some; print the web-client count", a =>
+            Program.Add("pvss-sessions", "<project> <sessions> <remove> [<uncounted sessions> [terminate] [reinit]]", "004: start web sessions (licence-counted unless the facade exempts them), remove some, terminate the web part and reinit it with the sessions left; print the web-client count", a =>
             {
                 Engine engine = Init(a[0]);
                 var guids = new List<Guid>();
-                for (int i = 0; i < int.Parse(a[1]); i++)
+                int counted = int.Parse(a[1]), uncounted = a.Length > 3 ? int.Parse(a[3]) : 0;
+                Action count = () => Console.WriteLine("web clients: " + DpStore.Get(ManagerInfo.OnInit.DotNetMngrDp + ".WebClients"));
+                for (int i = 0; i < counted + uncounted; i++)
                 {
                     var web = new InvSrvMngrInitWeb { m_GuidSession = Guid.NewGuid(), m_IncludeForLicenceCounting = true };
+                    if (i >= counted) Facade.Singleton.m_UncountedSessions.Add((Guid)web.m_GuidSession);
                     engine.pmeBlWithoutOcs(eInvInterface.IMngrInitWeb, web);
                     engine.pmeWcfSessionAdd((Guid)web.m_GuidSession);
                     guids.Add((Guid)web.m_GuidSession);
                 }
-                Console.WriteLine("web clients: " + DpStore.Get(ManagerInfo.OnInit.DotNetMngrDp + ".WebClients"));
-                foreach (Guid g in guids.Take(int.Parse(a[2]))) engine.pmeWcfSessionRemove(g, true);
-                Console.WriteLine("web clients: " + DpStore.Get(ManagerInfo.OnInit.DotNetMngrDp + ".WebClients"));
+                count();
+                foreach (Guid g in guids.Take(int.Parse(a[2])).ToList()) { engine.pmeWcfSessionRemove(g, Facade.Singleton.VerifySessionLicenseCounting(g)); guids.Remove(g); }
+                count();
+                if (a.Contains("terminate"))
+                {
+                    // The web part ends: the host ends its sessions.
+                    engine.pmeBlWithoutOcs(eInvInterface.IMngrTerminateWeb, new InvSrvMngrTerminateWeb());
+                    foreach (Guid g in guids) engine.pmeWcfSessionRemove(g, Facade.Singleton.VerifySessionLicenseCounting(g));
+                    count();
+                }
+                if (a.Contains("reinit"))
+                {
+                    engine.pmeBlWithoutOcs(eInvInterface.IMngrReinitWeb, new InvBaseReinitWeb { m_Sessions = guids.ToArray() });
+                    count();
+                }
                 return 0;
             });
             Program.Add("pvss-throttle", "<project> <facadeWeightMax> <requests>", "004: queue trace requests; print how many the dispatcher ran per time slice", a =>
@@ -91,15 +132,17 @@ namespace Start
                 Console.WriteLine("more allowed: " + engine.pmeMorePvssRequestAllowed());
                 return 0;
             });
-            Program.Add("pvss-dp", "<project> resolve <name> | attrs <dp> | props|runtime <dp> [property...] | write <dp> <property> <value> | tags <dp>... | copy <src> <dst> | subscribe <dp.el> <value> | period <dp.el> <from> <to> | import <file>", "004: datapoint services", a =>
+            Program.Add("pvss-dp", "<project> resolve <name>... | attrs <dp> | props|runtime <dp> [property...] | write (<dp> <property> <value>)... | tags <dp>... | copy <src> <dst> | subscribe dp|dp2|query|manip <what> <step>... | period <dp.el> <from> <to> | import <file> | globals", "004: datapoint services", a =>
             {
                 Init(a[0]);
                 switch (a[1])
                 {
                     case "resolve":
-                        var r = Send(eInvInterface.IDpResolveDp, new InvSrvDpResolve { m_DpIdentifier = new DpIdentifier(a[2]) });
-                        DpIdentifier id = r.m_DpIdentifier;
-                        Console.WriteLine("resolved: " + id + (id.IsEmpty || !DpStore.Exists(id.Name) ? " (no such datapoint)" : ""));
+                        // One name goes as the request's identifier, several as its identifier list.
+                        var r = Send(eInvInterface.IDpResolveDp, a.Length == 3 ? new InvSrvDpResolve { m_DpIdentifier = new DpIdentifier(a[2]) }
+                            : new InvSrvDpResolve { m_DpIdentifiers = a.Skip(2).Select(n => new DpIdentifier(n)).ToArray() });
+                        foreach (DpIdentifier id in a.Length == 3 ? new[] { (DpIdentifier)r.m_DpIdentifier } : (DpIdentifier[])r.m_DpIdentifiers)
+                            Console.WriteLine("resolved: " + id + (id.IsEmpty || !DpStore.Exists(id.Name) ? " (no such datapoint)" : ""));
                         break;
                     case "attrs":
                         var at = Send(eInvInterface.IDp2ReadAttributes, new InvSrvDp2ReadAttributes { m_DpIdentifier = new DpIdentifier(a[2]) });
@@ -113,13 +156,17 @@ namespace Start
                             ? (InvBase)Send(eInvInterface.IDp2ReadProperties1, new InvSrvDp2ReadProperties1 { m_DpId = new DpIdentifier(a[2]), m_PropertyNamesOriginal = names })
                             : Send(eInvInterface.IDp2ReadRuntimeProperties, new InvSrvDp2ReadRuntimeProperties { m_DpId = new DpIdentifier(a[2]), m_PropertyNamesOriginal = names });
                         if (pr.PmEx == null)
-                            foreach (object pe in (System.Collections.IEnumerable)pr.m_PropertiesExtend)
-                                Console.WriteLine("property: " + pe.GetType().GetField("m_PropertyName").GetValue(pe) + " (" + ((Function)pr.m_FunctionType).FunctionId + ")");
+                            foreach (DpVariantProperty p in (DpVariantProperty[])pr.m_DpVariantProperties)
+                                Console.WriteLine("property: " + p.m_PropertyName + " = " + (p.m_DpVariant.HasClientMessage ? p.m_DpVariant.ErrorExpanded
+                                    : p.m_DpVariant.Variant + (a[1] == "runtime" ? " at " + p.m_DpVariant.OnlineStamp.ToString("o") : "")) + " (" + ((Function)pr.m_FunctionType).FunctionId + ")");
                         break;
                     case "write":
-                        // <dp> <property> <value>
-                        Send(eInvInterface.IDp2WriteProperties, new InvSrvDp2WriteProperties { m_DpProperties = new[] { new DpVariantProperty(new DpVariant(a[2], a[4]), a[3]) } });
-                        Console.WriteLine("written: " + a[2] + "." + a[3] + " = " + DpStore.Get(a[2] + "." + a[3]));
+                        // <dp> <property> <value>, repeated for several items
+                        var items = Enumerable.Range(0, (a.Length - 2) / 3).Select(i => new DpVariantProperty(new DpVariant(a[2 + 3 * i], a[4 + 3 * i]), a[3 + 3 * i])).ToArray();
+                        Send(eInvInterface.IDp2WriteProperties, new InvSrvDp2WriteProperties { m_DpProperties = items });
+                        foreach (DpVariantProperty p in items)
+                            Console.WriteLine(p.m_DpVariant.HasClientMessage ? "not written: " + p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName + ": " + p.m_DpVariant.ErrorExpanded
+                                : "written: " + p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName + " = " + DpStore.Get(p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName));
                         break;
                     case "tags":
                         var t = Send(eInvInterface.IDpReadTag, new InvSrvDpReadTag { m_ArrDpId = a.Skip(2).Select(n => new DpIdentifier(n)).ToArray(), m_Keys = new HashSet<string>() });
@@ -137,22 +184,31 @@ namespace Start
                         foreach (DpTimeQualityVariants v in rp.m_DpTimeQualityVariants) Console.WriteLine("period: " + v);
                         break;
                     case "import":
-                        // <file>: "type Dp = DpType" starts a datapoint, its "Dp.El = value" lines follow (as in dp.txt)
-                        var imports = new List<ImportDp>();
-                        foreach (string line in File.ReadAllLines(a[2]).Select(l => l.Trim()).Where(l => l.Contains("=") && !l.StartsWith("#")))
-                        {
-                            string key = line.Substring(0, line.IndexOf('=')).Trim(), val = line.Substring(line.IndexOf('=') + 1).Trim();
-                            if (key.StartsWith("type ")) imports.Add(new ImportDp(new DpIdentifier(key.Substring(5).Trim()), val));
-                            else imports.Last().m_DpVariants.Add(new DpVariant(key, val));
-                        }
-                        var im = Send(eInvInterface.IDpImport, new InvSrvDpImport { m_ArrImportDp = imports.ToArray() });
-                        foreach (ImportDpRpl rpl in im.m_ArrImportDpReply ?? new ImportDpRpl[0]) Console.WriteLine("imported: " + rpl + ", type " + DpStore.DpType(rpl.m_DpIdentifier.Name));
-                        foreach (ImportDp d in imports) foreach (string n in DpStore.Names(d.m_DpIdentifier.Name + ".*")) Console.WriteLine(n + " = " + DpStore.Get(n));
+                        Import(a[2]);
+                        break;
+                    case "globals":
+                        var gl = Send(eInvInterface.IDp2ResolveGlobalDps, new InvSrvDp2ResolveGlobalDps { m_System = SystemLookup.OwnSystem });
+                        foreach (DpIdentifier g in (DpIdentifier[])gl.m_DpIdentifiers) Console.WriteLine("global: " + g);
                         break;
                     case "subscribe":
-                        var cov = Send(eInvInterface.IDpCov, new InvSrvDpCov { m_DpIdentifiers = new[] { new DpIdentifier(a[2]) } });
-                        DpStore.Set(a[2], a[3]);
-                        foreach (object n in cov.m_Notifications) Console.WriteLine("changed: " + n);
+                        // <kind> <what> <step>...: dp <dp.el,...> | dp2 <dp#property,...> | query <sql> | manip <type,...|*>; the steps
+                        // happen in the runtime (<dp.el>=<value>, create:<dp>:<type>, delete:<dp>) or are requests (import:<file>, remove:<key>)
+                        InvBase sub = a[2] == "dp" ? new InvSrvDpCov { m_DpIdentifiers = a[3].Split(',').Select(n => new DpIdentifier(n)).ToArray() }
+                            : a[2] == "dp2" ? new InvSrvDp2Cov { m_DpProperties = a[3].Split(',').Select(n => new DpVariantProperty(new DpVariant(n.Split('#')[0], null), n.Split('#')[1])).ToArray() }
+                            : a[2] == "query" ? new InvSrvDpCovQuery { m_SqlQuery = a[3] }
+                            : (InvBase)new InvSrvDpManip { m_TypeFilter = a[3] == "*" ? null : a[3].Split(',') };
+                        Send(a[2] == "dp" ? eInvInterface.IDpCov : a[2] == "dp2" ? eInvInterface.IDp2Cov : a[2] == "query" ? eInvInterface.IDpCovQuery : eInvInterface.IDpManip, sub);
+                        foreach (string step in a.Skip(4))
+                        {
+                            string[] s = step.Split(new[] { ':' }, 3);
+                            if (s[0] == "create") DpStore.Create(s[1], s[2]);
+                            else if (s[0] == "delete") DpStore.Delete(s[1]);
+                            else if (s[0] == "import") Import(s[1]);
+                            else if (s[0] == "remove" && a[2] == "dp") Console.WriteLine("removed " + s[1] + ": " + (Send(eInvInterface.IDpCovRemove, new InvSubDpCovRemove { Subscription = sub, m_KeySub = int.Parse(s[1]) }).PmEx == null));
+                            else if (s[0] == "remove") Console.WriteLine("removed " + s[1] + ": " + (Send(eInvInterface.IDp2CovRemove, new InvSubDp2CovRemove { Subscription = sub, m_KeySub = int.Parse(s[1]) }).PmEx == null));
+                            else DpStore.Set(step.Substring(0, step.IndexOf('=')), step.Substring(step.IndexOf('=') + 1));
+                        }
+                        foreach (object n in sub.m_Notifications) Console.WriteLine("changed: " + n);
                         break;
                 }
                 return 0;
@@ -197,14 +253,9 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("pvss-func", "<project> read|props <type|semantic> <name> | list | cache", "004: function model: read a function or its property names, list the functions, load them as master data", a =>
+            Program.Add("pvss-func", "<project> read|props <type|semantic> <name> | cache", "004: function model: read a function or its property names, load the functions as master data", a =>
             {
                 Init(a[0]);
-                if (a[1] == "list")
-                {
-                    foreach (FunctionId id in Cache.InternalGetFunctionIds(1u, true, true)) Console.WriteLine("function: " + id);
-                    return 0;
-                }
                 if (a[1] == "cache")
                 {
                     // The master data are the function datapoints' XML values.
@@ -226,25 +277,42 @@ namespace Start
                     foreach (PropertyBase p in ((Function)f.m_Function).Values) Console.WriteLine("property: " + p);
                 return 0;
             });
-            Program.Add("pvss-alert", "<project> <dp.el> <value>", "004: subscribe to alerts, change a value; print the notifications", a =>
+            Program.Add("pvss-alert", "<project> <dp.el>=<value>...", "004: subscribe to alerts, change values in the runtime; print the alerts", a =>
             {
                 Init(a[0]);
                 var al = Send(eInvInterface.IAlertCov, new InvSrvAlertCov());
-                DpStore.Set(a[1], a[2]);
+                foreach (string step in a.Skip(1)) DpStore.Set(step.Substring(0, step.IndexOf('=')), step.Substring(step.IndexOf('=') + 1));
                 foreach (object n in al.m_Notifications) Console.WriteLine("alert: " + n);
                 return 0;
             });
-            Program.Add("pvss-auth", "<project> userid | enabled <user> | context <session>", "004: authorization: user id, user enabled, context check", a =>
+            Program.Add("pvss-auth", "<project> userid <desktop user> [<web user>] | read <web user> <dp>... | enabled <user> | context <session> [<logged-on session>...]", "004: authorization: user id (the desktop's own, or a web request's), read access, user enabled, context check", a =>
             {
-                Init(a[0]);
+                // A desktop that sets its user acts for it; else the manager impersonates each web request's user.
+                bool web = a[1] == "read" || (a[1] == "userid" && a.Length > 3);
+                var desktop = new InvSrvMngrInitDesktop { m_DoSetUserId = !web };
+                if (a[1] == "userid") desktop.ContOperation.m_UserId = ushort.Parse(a[2]);
+                Init(a[0], desktop);
                 switch (a[1])
                 {
-                    case "userid": Console.WriteLine("user id: " + Send(eInvInterface.IAuthGetUserId, new InvSrvAuthGetUserId()).m_Result); break;
+                    case "userid":
+                        var uid = new InvSrvAuthGetUserId();
+                        if (web) uid.ContOperation.m_UserId = ushort.Parse(a[3]);
+                        Console.WriteLine("user id: " + Send(eInvInterface.IAuthGetUserId, uid).m_Result);
+                        break;
+                    case "read":
+                        foreach (string dp in a.Skip(3))
+                        {
+                            var rd = new InvSrvDpResolve { m_DpIdentifier = new DpIdentifier(dp) };
+                            rd.ContOperation.m_UserId = ushort.Parse(a[2]);
+                            if (Send(eInvInterface.IDpResolveDp, rd).PmEx == null) Console.WriteLine("readable: " + rd.m_DpIdentifier);
+                        }
+                        break;
                     case "enabled": Console.WriteLine("enabled: " + Send(eInvInterface.IAuthIsUserEnabled, new InvSrvAuthIsUserEnabled { m_UserId = ushort.Parse(a[2]) }).m_Result); break;
                     case "context":
+                        // The facade signs the contexts it issues and knows the sessions that are logged on.
                         Facade.Singleton.IncludeCcomStackServer = true;
+                        foreach (string s in a.Skip(3)) Facade.Singleton.SessionManager.m_Sessions[Guid.Parse(s)] = "session";
                         Guid g = Guid.Parse(a[2]);
-                        Facade.Singleton.SessionManager.m_Sessions[g] = "session";
                         var ctx = new ContextOperation { SessionId = g, m_Signature = g.ToString("N") };
                         Console.WriteLine("valid: " + Send(eInvInterface.IAuthCheckContext, new InvSrvAuthCheckContext { m_ContextToCheck = ctx }).m_Result);
                         break;
@@ -256,19 +324,25 @@ namespace Start
                 Engine engine = Init(a[0]);
                 var t = new InvSrvMngrTriggerInternals { m_TriggerEnum = (eTrigger)Enum.Parse(typeof(eTrigger), a[1]), m_TriggerArg = a.Length > 2 ? int.Parse(a[2]) : 0 };
                 Send(eInvInterface.IMngrTriggerInternals, t);
-                Thread.Sleep(300); // a trigger that queried the runtime finishes when the answer is back
                 Console.WriteLine("result: " + (t.m_Result is Array r ? r.Length + " items" : t.m_Result));
                 if (eTrigger.UnitTest == t.m_TriggerEnum) foreach (string n in DpStore.Names("Engine_DropperVariant*")) Console.WriteLine(n + " = " + DpStore.Get(n));
                 foreach (string f in Directory.GetFiles(Path.Combine(a[0], "Log"))) Console.WriteLine("file: " + Path.GetFileName(f));
                 return 0;
             });
-            Program.Add("pvss-trace", "<project> <session> <text>", "004: trace a text for a session and mark the trace", a =>
+            Program.Add("pvss-trace", "<project> <session> <text> [level:<n>] [running] [inject:<text>]", "004: trace a text for a session and mark the trace; set the runtime's trace level, signal the running event, inject work into the dispatcher", a =>
             {
                 Engine engine = Init(a[0]);
-                // Trace requests get no reply; the facade hands them to the engine without operation context.
+                // These requests get no reply; the facade hands them to the engine without operation context.
                 engine.pmeBlWithoutOcs(eInvInterface.ITraceTrace, new InvTraceTrace { m_SessionName = a[1], m_Text = a[2] });
                 engine.pmeBlWithoutOcs(eInvInterface.ITraceMark, new InvTraceMark { m_Text = "mark" });
                 foreach (string l in TrcWrp.s_Lines.Where(l => l.StartsWith("TRC") || l.StartsWith("MARK"))) Console.WriteLine(l);
+                foreach (string step in a.Skip(3))
+                {
+                    if (step.StartsWith("level:")) engine.pmeBlWithoutOcs(eInvInterface.IMngrSetEtmTraceLevel, new InvBaseSetEtmTraceLevel { m_Level = int.Parse(step.Substring(6)) });
+                    if (step == "running") engine.pmeBlWithoutOcs(eInvInterface.IMngrSetRunningEvent, new InvBaseSetRunningEvent());
+                    if (step.StartsWith("inject:")) { var inj = new Injected { m_Text = step.Substring(7) }; Facade.Singleton.enqueue(eInvInterface.IMngrInjectNoIfc, inj); inj.m_Done.WaitOne(c_Wait); }
+                }
+                Console.WriteLine("trace level: " + DpStore.s_TraceLevel + ", connected: " + DpStore.s_Connected);
                 return 0;
             });
         }

@@ -33,10 +33,13 @@ internal partial class Module1
     }
   }
 
-  /// <summary>Connects the manager to the runtime.</summary>
-  internal static unsafe void foi(PvssManager* pManager) { DpStore.Connect(); }
+  /// <summary>Connects the manager to the runtime, which tells the engine of each datapoint created or deleted.</summary>
+  internal static unsafe void foi(PvssManager* pManager)
+  {
+    DpStore.Connect(dp => Engine.Singleton.onCreate(Engine.resolveName(dp)), dp => Engine.Singleton.onDelete(Engine.resolveName(dp)));
+  }
   internal static void hir(object level) { DpStore.s_TraceLevel = Convert.ToInt32(level); }
-  internal static ushort iau() { return DpStore.s_UserId; }
+  internal static ushort iau() { return Engine.userIdCurrent(); }
   internal static int ibi(object userId) { return DpStore.IsUserEnabled(Convert.ToUInt16(userId)) ? 1 : 0; }
   internal static void gwa(ulong subscription) { DpStore.Unsubscribe(subscription); }
   internal static void gkj(ulong subscription) { DpStore.Unsubscribe(subscription); }

@@ -1,5 +1,5 @@
 // Stand-in: the SCADA runtime's datapoint store, held in memory: values by element name, aliases, CNS links,
-// change subscriptions, users and each element's value history (every write appends a timestamped value);
+// change subscriptions, alerts, users with their read access, global datapoints, queries and each element's value history (every write appends a timestamped value);
 // it can be loaded from a plain "name = value" file.
 using System;
 using System.Collections.Generic;
@@ -17,13 +17,14 @@ public partial class DpStore
     public static readonly Dictionary<string, string> s_DpTypes = new Dictionary<string, string>(StringComparer.Ordinal);
     public static readonly Dictionary<string, List<KeyValuePair<DateTime, object>>> s_History = new Dictionary<string, List<KeyValuePair<DateTime, object>>>(StringComparer.Ordinal);
     public static readonly HashSet<ushort> s_EnabledUsers = new HashSet<ushort> { 0 };
-    public static ushort s_UserId = 0;
     public static int s_TraceLevel = 0;
     public static string s_ProjectName = "project";
     public static bool s_Connected;
     static ulong s_NextSubscription = 1;
 
-    public static void Connect() { s_Connected = true; }
+    /// <summary>Connects a manager; it is told of each datapoint created (after) and deleted (before the removal).</summary>
+    public static void Connect(Action<string> created, Action<string> deleted) { s_Connected = true; s_Created = created; s_Deleted = deleted; }
+    static Action<string> s_Created, s_Deleted;
 
     /// <summary>The element part of a name: "Dp.El:_original.._value" → "Dp.El".</summary>
     public static string Element(string name)
@@ -48,6 +49,21 @@ public partial class DpStore
     {
         if (Exists(dp)) return false;
         lock (s_Lock) s_DpTypes[Element(dp)] = dpType;
+        s_Created?.Invoke(Element(dp));
+        return true;
+    }
+
+    /// <summary>Deletes the datapoint with its elements; false when it does not exist.</summary>
+    public static bool Delete(string dp)
+    {
+        string d = Element(dp);
+        if (!Exists(d)) return false;
+        s_Deleted?.Invoke(d);
+        lock (s_Lock)
+        {
+            s_DpTypes.Remove(d);
+            foreach (string k in s_Values.Keys.Where(k => k == d || k.StartsWith(d + ".", StringComparison.Ordinal)).ToList()) s_Values.Remove(k);
+        }
         return true;
     }
 
@@ -58,20 +74,35 @@ public partial class DpStore
 
     public static void Set(string name, object value) { Set(name, value, true); }
 
+    /// <summary>The time the runtime last set the element's value (this run), or the time the store was loaded.</summary>
+    public static DateTime Stamp(string name) { lock (s_Lock) return s_Stamps.TryGetValue(Element(name), out DateTime t) ? t : s_Loaded; }
+    static readonly Dictionary<string, DateTime> s_Stamps = new Dictionary<string, DateTime>(StringComparer.Ordinal);
+    static DateTime s_Loaded = DateTime.UtcNow;
+
     public static void Set(string name, object value, bool notify)
     {
         string e = Element(name);
         List<Action<string, object>> callbacks = new List<Action<string, object>>();
+        KeyValuePair<string, object>[] alert = null;
         lock (s_Lock)
         {
+            object old = s_Values.TryGetValue(e, out object o) ? o : null;
             s_Values[e] = value;
+            s_Stamps[e] = DateTime.UtcNow;
             Archive(e, DateTime.UtcNow, value);
             if (notify)
                 foreach (var s in s_Subscriptions.Values)
                     if (s.Item1 == e || Regex.IsMatch(e, "^" + Regex.Escape(s.Item1).Replace("\\*", ".*") + "$")) callbacks.Add(s.Item2);
+            if (notify && s_AlertLimits.TryGetValue(e, out double limit) && Above(old, limit) != Above(value, limit))
+                alert = new[] { new KeyValuePair<string, object>(e + ":_alert_hdl.._value", value), new KeyValuePair<string, object>(e + ":_alert_hdl.._direction", Above(value, limit)) };
         }
         foreach (var cb in callbacks) cb(e, value);
+        if (alert != null) RaiseAlert(alert);
     }
+
+    /// <summary>Alert handling: an element's alert comes when its value rises above its limit and goes when it falls back to it.</summary>
+    public static readonly Dictionary<string, double> s_AlertLimits = new Dictionary<string, double>(StringComparer.Ordinal);
+    static bool Above(object value, double limit) { return double.TryParse(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d) && d > limit; }
 
     static void Archive(string element, DateTime time, object value)
     {
@@ -107,7 +138,55 @@ public partial class DpStore
         lock (s_Lock) { ulong id = s_NextSubscription++; s_Subscriptions[id] = Tuple.Create(Element(pattern), callback); return id; }
     }
 
-    public static void Unsubscribe(ulong id) { lock (s_Lock) s_Subscriptions.Remove(id); }
+    public static void Unsubscribe(ulong id) { lock (s_Lock) { s_Subscriptions.Remove(id); s_AlertSubscriptions.Remove(id); } }
+
+    static readonly Dictionary<ulong, Action<IntPtr>> s_AlertSubscriptions = new Dictionary<ulong, Action<IntPtr>>();
+    /// <summary>Connects to the alerts: each comes as a native alert attribute list (time, refresh flag, its attribute values).</summary>
+    public static ulong SubscribeAlerts(Action<IntPtr> callback) { lock (s_Lock) { ulong id = s_NextSubscription++; s_AlertSubscriptions[id] = callback; return id; } }
+    static unsafe void RaiseAlert(KeyValuePair<string, object>[] items)
+    {
+        List<Action<IntPtr>> callbacks;
+        lock (s_Lock) callbacks = s_AlertSubscriptions.Values.ToList();
+        AlertAttrList* list = NativeHelper.NewAttrList(DateTime.UtcNow, items);
+        try { foreach (var cb in callbacks) cb((IntPtr)list); }
+        finally { NativeHelper.FreeAttrList(list); }
+    }
+
+    /// <summary>Read access: a datapoint listed here may be read by its users only; others are open to every enabled user.</summary>
+    public static readonly Dictionary<string, HashSet<ushort>> s_Access = new Dictionary<string, HashSet<ushort>>(StringComparer.Ordinal);
+    public static bool MayRead(ushort userId, string name)
+    {
+        lock (s_Lock) return s_EnabledUsers.Contains(userId) && (!s_Access.TryGetValue(Element(name).Split('.')[0], out var users) || users.Contains(userId));
+    }
+
+    /// <summary>The datapoints declared global (seen by every system).</summary>
+    public static readonly List<string> s_Globals = new List<string>();
+
+    /// <summary>
+    /// The elements a query selects: "SELECT '[.El]:_config.._attr' FROM 'pattern' [REMOTE 'sys'] [WHERE _DPT = \"Type\" |
+    /// WHERE '[.El]:_config.._attr' &lt;op&gt; number]"; null when the query is not of that form.
+    /// </summary>
+    public static string[] Query(string query)
+    {
+        var m = Regex.Match(query ?? string.Empty, "^SELECT '(?<el>[^:']*)(?<cfg>:[^']*)?' FROM '(?<from>[^']*)'(?: REMOTE '[^']*')?"
+            + "(?: WHERE (?:_DPT = \"(?<type>\\w+)\"|'(?<wel>[^:']*)(?<wcfg>:[^']*)?' (?<op>[<>=]|!=|<=|>=) (?<num>-?[0-9.]+)))?$");
+        if (!m.Success) return null;
+        var result = new List<string>();
+        foreach (string dp in Names(m.Groups["from"].Value).Select(n => n.Split('.')[0]).Concat(s_DpTypes.Keys).Distinct().OrderBy(n => n, StringComparer.Ordinal))
+        {
+            if (!Regex.IsMatch(dp, "^" + Regex.Escape(m.Groups["from"].Value).Replace("\\*", ".*").Replace("\\?", ".") + "$")) continue;
+            if (m.Groups["type"].Success && DpType(dp) != m.Groups["type"].Value) continue;
+            if (m.Groups["op"].Success && !Compare(Get(dp + m.Groups["wel"].Value + m.Groups["wcfg"].Value), m.Groups["op"].Value, double.Parse(m.Groups["num"].Value, System.Globalization.CultureInfo.InvariantCulture))) continue;
+            result.AddRange(m.Groups["el"].Value.Length == 0 ? new[] { dp } : Names(dp + m.Groups["el"].Value));
+        }
+        return result.ToArray();
+    }
+
+    static bool Compare(object value, string op, double num)
+    {
+        if (!double.TryParse(Convert.ToString(value, System.Globalization.CultureInfo.InvariantCulture), System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out double d)) return false;
+        switch (op) { case "<": return d < num; case ">": return d > num; case "<=": return d <= num; case ">=": return d >= num; case "!=": return d != num; default: return d == num; }
+    }
 
     public static string FindByAlias(string alias)
     {
@@ -131,8 +210,8 @@ public partial class DpStore
     public static bool IsUserEnabled(ushort userId) { lock (s_Lock) return s_EnabledUsers.Contains(userId); }
 
     /// <summary>
-    /// Loads lines "Dp.El = value", "type Dp = DpType", "alias Name = Dp.El", "cns View/Path = Dp.El", "user 7" and
-    /// "history 2026-12-01T10:00:00Z Dp.El = value" (a value archived at that time) from a file;
+    /// Loads lines "Dp.El = value", "type Dp = DpType", "alias Name = Dp.El", "cns View/Path = Dp.El", "user 7", "global Dp",
+    /// "alert Dp.El = limit", "access Dp = user..." and "history 2026-12-01T10:00:00Z Dp.El = value" (a value archived at that time) from a file;
     /// values that parse as numbers are stored as numbers.
     /// </summary>
     public static void Load(string file)
@@ -142,12 +221,15 @@ public partial class DpStore
             string line = raw.Trim();
             if (line.Length == 0 || line.StartsWith("#", StringComparison.Ordinal)) continue;
             if (line.StartsWith("user ", StringComparison.Ordinal)) { s_EnabledUsers.Add(ushort.Parse(line.Substring(5).Trim())); continue; }
+            if (line.StartsWith("global ", StringComparison.Ordinal)) { s_Globals.Add(line.Substring(7).Trim()); continue; }
             int eq = line.IndexOf('=');
             if (eq < 0) continue;
             string key = line.Substring(0, eq).Trim(), val = line.Substring(eq + 1).Trim();
             if (key.StartsWith("type ", StringComparison.Ordinal)) s_DpTypes[key.Substring(5).Trim()] = val;
             else if (key.StartsWith("alias ", StringComparison.Ordinal)) s_Aliases[key.Substring(6).Trim()] = val;
             else if (key.StartsWith("cns ", StringComparison.Ordinal)) s_CnsLinks[key.Substring(4).Trim()] = val;
+            else if (key.StartsWith("alert ", StringComparison.Ordinal)) s_AlertLimits[key.Substring(6).Trim()] = double.Parse(val, System.Globalization.CultureInfo.InvariantCulture);
+            else if (key.StartsWith("access ", StringComparison.Ordinal)) s_Access[key.Substring(7).Trim()] = new HashSet<ushort>(val.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries).Select(ushort.Parse));
             else if (key.StartsWith("history ", StringComparison.Ordinal))
             {
                 string[] timeAndName = key.Substring(8).Trim().Split(new[] { ' ' }, 2);

@@ -23,7 +23,7 @@ namespace Siemens.Pvss.Mgr.Intern
                 if (string.IsNullOrEmpty(xml)) continue;
                 Function f;
                 try { f = new Function(new DpIdentifier(systemNumber, name), xml, Function.PeekXmlMaster(xml), Function.eOrigin.Cache); }
-                catch (System.Xml.XmlException) { continue; }
+                catch (Exception e) when (e is System.Xml.XmlException || e is ArgumentException) { TrcWrp.War("function {0} not readable: {1}", name, e.Message); continue; }
                 yield return f;
             }
         }
@@ -73,6 +73,12 @@ namespace Siemens.Pvss.Mgr.Intern
                 Text = new LangText(Siemens.Pvss.Mgr.Mngr.LanguageDef.s_NumberOfLanguages, Convert.ToString(global::DpStore.Get(n))),
             }).ToArray();
             return raw;
+        }
+
+        /// <summary>The global datapoints of a system (the store's "global Dp" lines) that exist.</summary>
+        public static DpIdentifier[] InternalGetGlobalDps(uint systemNumber)
+        {
+            return global::DpStore.s_Globals.Where(global::DpStore.Exists).Select(n => new DpIdentifier(systemNumber, n)).ToArray();
         }
 
         public static string[] GetCmdDefIds(uint systemNumber)

@@ -30,24 +30,23 @@ namespace Siemens.Pvss.Mgr
             {
                 try { m_Eng.pmeBl(m_E1, m_Inv); }
                 catch (PvssMgrException e) { m_Inv.replyOnAbort(e); }
-                catch (Exception e) { TrcWrp.Exc(e, m_Inv, "{0}", e.StackTrace); m_Inv.replyOnAbort(PvssMgrException.Create(e, e.Message)); }
+                catch (Exception e) when (!(e is System.Threading.ThreadAbortException)) { TrcWrp.Exc(e, m_Inv, "{0}", e.StackTrace); m_Inv.replyOnAbort(PvssMgrException.Create(e, e.Message)); }
             }
         }
-        public void enqueueNotify(InvBase inv) { lock (m_Notified) m_Notified.Add(inv); }
+        /// <summary>Queues a notification; it reaches the subscription it was made for.</summary>
+        public void enqueueNotify(InvBase inv) { lock (m_Notified) m_Notified.Add(inv); (inv.m_Owner as InvBase)?.notify(inv); }
         /// <summary>
-        /// Runs a datapoint query ("SELECT '.El:..' FROM 'pattern' ... WHERE _DPT = \"Type\"") against the store; its
-        /// answer (the element values) is handed back to the request later, on the dispatcher thread, by routing the
-        /// request to the engine again. Returns whether the query was accepted.
+        /// Runs a datapoint query (see DpStore.Query) against the runtime; the request waits for its answer (one more
+        /// pending step), which is handed back later, on the dispatcher thread, by routing the request to the engine
+        /// again with the selected elements' values. Returns whether the runtime accepted the query.
         /// </summary>
         public bool doIDpReadQuery(InvBase inv, string query)
         {
-            var m = System.Text.RegularExpressions.Regex.Match(query, "SELECT '(?<el>[^:']*)[^']*' FROM '(?<from>[^']*)'.*_DPT = \"(?<type>\\w+)\"");
-            if (!m.Success) return false;
-            var values = new List<string>();
-            foreach (string dp in DpStore.Names(m.Groups["from"].Value).Select(n => n.Split('.')[0]).Distinct())
-                if (DpStore.DpType(dp) == m.Groups["type"].Value)
-                    foreach (string n in DpStore.Names(dp + m.Groups["el"].Value)) values.Add(Convert.ToString(DpStore.Get(n)));
-            enqueue(new InvContinue(inv, () => { ((dynamic)inv).m_Strings = values.ToArray(); m_Engine.pmeBl(eInvInterface.IMngrTriggerInternals, inv); }));
+            string[] elements = DpStore.Query(query);
+            if (elements == null) return false;
+            inv.increment(false);
+            string[] values = elements.Select(n => Convert.ToString(DpStore.Get(n), System.Globalization.CultureInfo.InvariantCulture)).ToArray();
+            enqueue(new InvContinue(inv, () => { ((dynamic)inv).m_Strings = values; m_Engine.pmeBl(eInvInterface.IMngrTriggerInternals, inv); }));
             return true;
         }
 

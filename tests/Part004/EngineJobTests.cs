@@ -25,7 +25,7 @@ namespace Tests.Part004
         static string Run(params string[] args)
         {
             string exe = Exe;
-            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a + "\"")))
+            var psi = new ProcessStartInfo("mono", "\"" + exe + "\" " + string.Join(" ", Array.ConvertAll(args, a => "\"" + a.Replace("\"", "\\\"") + "\"")))
             { RedirectStandardOutput = true, RedirectStandardError = true, UseShellExecute = false };
             using (var p = Process.Start(psi))
             {
@@ -42,10 +42,13 @@ namespace Tests.Part004
         [Fact]
         public void LifecycleStartsAndStopsTheDispatcher()
         {
-            string o = Run("pvss-lifecycle", Project(), "-timeoutDispatcherStart=10");
+            string proj = Project();
+            string o = Run("pvss-lifecycle", proj, "-timeoutDispatcherStart=10", "-logDispatcher=1");
             Assert.Contains("timeoutDispatcherStart=10", o);
             Assert.Contains("dispatcher: RUNNING", o);
             Assert.Contains("after terminate: STOPPED", o);
+            // The dispatcher log is closed on stop: its time slices are all written.
+            Assert.Contains("| dispatch=", File.ReadAllText(Directory.GetFiles(Path.Combine(proj, "Log"), "Dispatcher_*.log")[0]));
         }
 
         [Fact]
@@ -62,9 +65,8 @@ namespace Tests.Part004
         [Fact]
         public void WebSessionsAreCountedUpAndDown()
         {
-            string o = Run("pvss-sessions", Project(), "3", "1");
-            Assert.Contains("web clients: 3\n", o);
-            Assert.Contains("web clients: 2\n", o);
+            // 3 counted and 2 exempted sessions; one counted is removed; the web part ends and comes back with the 4 left.
+            Assert.Contains("web clients: 3\nweb clients: 2\nweb clients: 0\nweb clients: 2\n", Run("pvss-sessions", Project(), "3", "1", "2", "terminate", "reinit"));
         }
 
         [Fact]
@@ -82,22 +84,47 @@ namespace Tests.Part004
             Assert.Contains("resolved: System1:Pump1.Speed\n", Run("pvss-dp", proj, "resolve", "System1:Pump1.Speed"));
             Assert.Contains("resolved: Pump1\n", Run("pvss-dp", proj, "resolve", "@PumpNorth"));
             Assert.Contains("(no such datapoint)", Run("pvss-dp", proj, "resolve", "System1:Nope.X"));
+            // Several at once: a name-service node, a type property, a property the datapoint lacks.
+            Assert.Contains("resolved: Pump2\nresolved: System1:Pump1.Speed\nresolved: Pump1#Nope (no such datapoint)\n",
+                Run("pvss-dp", proj, "resolve", "System1.Water:Pumps/Pump2", "Pump1#Speed", "Pump1#Nope"));
             Assert.Contains("attributes: function=Type Pump, alias=PumpNorth", Run("pvss-dp", proj, "attrs", "System1:Pump1"));
             Assert.Contains("aborted:", Run("pvss-dp", proj, "attrs", "System1:Nope"));
             string tags = Run("pvss-dp", proj, "tags", "Pump1", "Nope");
             Assert.Contains("Pump1: Location=Hall A, Vendor=Acme", tags);
             Assert.Contains("Nope: error", tags);
             Assert.Contains("Pump3.Speed = 1200", Run("pvss-dp", proj, "copy", "Pump1", "Pump3"));
-            Assert.Contains("written: Pump1.Speed = 1750", Run("pvss-dp", proj, "write", "Pump1", "Speed", "1750"));
-            Assert.Contains("changed: Pump1.Speed=1500", Run("pvss-dp", proj, "subscribe", "Pump1.Speed", "1500"));
         }
 
         [Fact]
-        public void SubscribingToAMissingDatapointIsAborted()
+        public void WritePropertiesChecksEachItem()
         {
-            string o = Run("pvss-dp", Project(), "subscribe", "Nope.X", "1");
-            Assert.Contains("aborted:", o);
-            Assert.DoesNotContain("changed:", o);
+            string o = Run("pvss-dp", Project(), "write", "Pump1", "Speed", "1750", "Nope", "Speed", "1", "Pump2", "", "5", "Valve1", "Position", "40");
+            Assert.Contains("written: Pump1.Speed = 1750\nnot written: Nope.Speed: #525 System1:Nope\nnot written: Pump2.: #1205 Pump2.\nwritten: Valve1.Position = 40\n", o);
+        }
+
+        [Fact]
+        public void SubscriptionsNotifyUntilRemoved()
+        {
+            string proj = Project();
+            string dp = Run("pvss-dp", proj, "subscribe", "dp", "Pump1.Speed,Valve1.Position", "Pump1.Speed=1500", "remove:0", "Pump1.Speed=1600", "Valve1.Position=2", "remove:0");
+            Assert.Contains("removed 0: True\naborted: #1205\nremoved 0: False\nchanged: Pump1.Speed=1500\nchanged: Valve1.Position=2\n", dp);
+            Assert.Contains("changed: Pump2.Speed=5 (Speed)\n", Run("pvss-dp", proj, "subscribe", "dp2", "Pump1#Running,Pump2#Speed", "remove:0", "Pump1.Running=0", "Pump2.Speed=5"));
+            Assert.Contains("aborted: #1205 Pump1.Nope", Run("pvss-dp", proj, "subscribe", "dp2", "Pump1#Nope"));
+            string q = Run("pvss-dp", proj, "subscribe", "query", "SELECT '.Speed:_online.._value' FROM 'Pump*' WHERE _DPT = \"Pump\"", "Pump2.Speed=7", "Valve1.Position=3");
+            Assert.Contains("changed: Pump2.Speed=7\n", q);
+            Assert.DoesNotContain("Valve1", q);
+            Assert.Contains("aborted: #1203", Run("pvss-dp", proj, "subscribe", "query", "SELECT nothing"));
+            Assert.Contains("aborted:", Run("pvss-dp", proj, "subscribe", "dp", "Nope.X", "Nope.X=1"));
+        }
+
+        [Fact]
+        public void DatapointManipulationsAreNotifiedByType()
+        {
+            string proj = Project(), file = Path.Combine(proj, "import.txt");
+            File.WriteAllText(file, "type Pump3 = Pump\nPump3.Speed = 800\ntype Valve2 = Valve\nValve2.Position = 1\n");
+            string o = Run("pvss-dp", proj, "subscribe", "manip", "Pump", "import:" + file, "delete:Pump2", "delete:Valve1");
+            Assert.Contains("changed: created: Pump3 (Pump)\nchanged: deleted: Pump2 (Pump)\n", o);
+            Assert.DoesNotContain("Valve", o.Substring(o.IndexOf("changed:")));
         }
 
         [Fact]
@@ -126,11 +153,11 @@ namespace Tests.Part004
         {
             string proj = Project();
             string all = Run("pvss-dp", proj, "props", "Valve1");
-            Assert.Contains("property: Position (Type Valve)", all);
+            Assert.Contains("property: Position = 35.5 (Type Valve)", all);
             Assert.DoesNotContain("Speed", all);
-            Assert.Contains("property: Speed (Type Pump)\nproperty: Running (Type Pump)\n", Run("pvss-dp", proj, "props", "Pump1", "Speed", "Running"));
+            Assert.Contains("property: Speed = 1200 (Type Pump)\nproperty: Nope = #1205 Pump1.Nope (Type Pump)\nproperty: Running = 1 (Type Pump)\n", Run("pvss-dp", proj, "props", "Pump1", "Speed", "Nope", "Running"));
             Assert.Contains("aborted:", Run("pvss-dp", proj, "props", "Nope"));
-            Assert.Contains("property: Speed (Type Pump)", Run("pvss-dp", proj, "runtime", "Pump1", "Speed"));
+            Assert.Matches("property: Speed = 900 at 20[0-9-]+T[0-9:.]+Z \\(Type Pump\\)", Run("pvss-dp", proj, "runtime", "Pump2", "Speed"));
         }
 
         [Fact]
@@ -145,6 +172,7 @@ namespace Tests.Part004
             string observe = Run("pvss-cns", proj, "observe", "Plant/*", "Pump2.Speed", "950");
             Assert.Contains("filter: Plant/*, notified: 1", observe);
             Assert.Contains("observed: Pump2.Speed=950", observe);
+            Assert.DoesNotContain("observed:", Run("pvss-cns", proj, "observe", "Water/*", "Pump1.Speed", "950"));
             string children = Run("pvss-cns", proj, "children");
             Assert.Contains("child: Node2 Pump", children);
             Assert.Contains("child: Node3 PumpStation", children);
@@ -177,6 +205,10 @@ namespace Tests.Part004
             Assert.Contains("property: Speed:Int32", o);
             Assert.Contains("property: Running:Bool", o);
             Assert.Contains("aborted:", Run("pvss-func", Project(), "read", "type", "Missing"));
+            // A function with a property type the model does not know is left out; the others stay readable.
+            string proj = Project();
+            File.AppendAllText(Path.Combine(proj, "dp.txt"), "_Func_Bad.Xml = <Function name=\"Bad\" kind=\"Type\"><Property name=\"X\" type=\"Nonsense\" /></Function>\n");
+            Assert.Contains("property: Speed:Int32", Run("pvss-func", proj, "read", "type", "Pump"));
             Assert.Contains("properties: Running,Speed", Run("pvss-func", Project(), "props", "type", "Pump"));
             string cache = Run("pvss-func", Project(), "cache");
             Assert.Contains("cached: Type Pump (2 properties)", cache);
@@ -184,19 +216,32 @@ namespace Tests.Part004
         }
 
         [Fact]
-        public void AlertSubscriptionIsNotified()
+        public void AlertsComeAndGoAtTheirLimit()
         {
-            Assert.Contains("alert: Valve1.Position=40", Run("pvss-alert", Project(), "Valve1.Position", "40"));
+            string o = Run("pvss-alert", Project(), "Valve1.Position=85", "Valve1.Position=90", "Pump1.Speed=9999", "Valve1.Position=20");
+            Assert.Matches("alert: [0-9T:.Z-]+: Valve1.Position:_alert_hdl.._value=85, Valve1.Position:_alert_hdl.._direction=True\n"
+                + "alert: [0-9T:.Z-]+: Valve1.Position:_alert_hdl.._value=20, Valve1.Position:_alert_hdl.._direction=False\n$", o);
         }
 
         [Fact]
-        public void AuthorizationUsersAndContexts()
+        public void AuthorizationUsersReadAccessAndContexts()
         {
             string proj = Project();
             Assert.Contains("enabled: True", Run("pvss-auth", proj, "enabled", "7"));
             Assert.Contains("enabled: False", Run("pvss-auth", proj, "enabled", "9"));
-            Assert.Contains("user id: 0", Run("pvss-auth", proj, "userid"));
-            Assert.Contains("valid: True", Run("pvss-auth", proj, "context", Guid.NewGuid().ToString()));
+            Assert.Contains("user id: 7", Run("pvss-auth", proj, "userid", "7"));
+            Assert.Contains("user id: 9", Run("pvss-auth", proj, "userid", "7", "9"));
+            Assert.Contains("readable: System1:Pump1\naborted: #4 0, System1:Valve1\n", Run("pvss-auth", proj, "read", "0", "Pump1", "Valve1"));
+            Assert.Contains("readable: System1:Valve1", Run("pvss-auth", proj, "read", "7", "Valve1"));
+            string g = Guid.NewGuid().ToString();
+            Assert.Contains("valid: True", Run("pvss-auth", proj, "context", g, g));
+            Assert.Contains("valid: False", Run("pvss-auth", proj, "context", g, Guid.NewGuid().ToString()));
+        }
+
+        [Fact]
+        public void GlobalDatapointsAreTheSystemsDeclaredOnes()
+        {
+            Assert.EndsWith("global: Pump1\n", Run("pvss-dp", Project(), "globals"));
         }
 
         [Fact]
@@ -231,11 +276,12 @@ namespace Tests.Part004
         }
 
         [Fact]
-        public void TraceWritesTheSessionText()
+        public void TraceLevelAndInjectedWork()
         {
-            string o = Run("pvss-trace", Project(), "S1", "hello");
+            string o = Run("pvss-trace", Project(), "S1", "hello", "level:3", "inject:work");
             Assert.Contains("TRC: [S1] hello", o);
             Assert.Contains("MARK: mark", o);
+            Assert.Contains("injected: work on Eng#Dispatcher#\ntrace level: 3", o);
         }
     }
 }

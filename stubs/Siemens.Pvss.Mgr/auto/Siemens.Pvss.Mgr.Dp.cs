@@ -46,7 +46,6 @@ namespace Siemens.Pvss.Mgr.Dp
     public partial class InvSrvDp2Cov
     {
         public dynamic ContCall;
-        public dynamic m_DictSrv;
     }
     public partial class InvSubDp2CovRemove
     {

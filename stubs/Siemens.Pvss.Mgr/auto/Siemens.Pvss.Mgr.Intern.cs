@@ -5,7 +5,6 @@ namespace Siemens.Pvss.Mgr.Intern
     {
         public static dynamic InternalGetCommandDefinition(params object[] a) { return null; }
         public static dynamic InternalGetGenConfig(params object[] a) { return null; }
-        public static dynamic InternalGetGlobalDps(params object[] a) { return null; }
     }
     public partial class ContextITrace
     {

@@ -29,15 +29,19 @@ namespace Siemens.Pvss.Mgr
     public partial class SystemLookup
     {
     }
+    /// <summary>The notification to a datapoint manipulation subscription that a datapoint was deleted.</summary>
     public partial class InvNotDpManipDelete
     {
-        public object[] m_CtorArgs;
-        public InvNotDpManipDelete(params object[] a) { m_CtorArgs = a; }
+        public Siemens.Pvss.Types.DpIdentifier m_DpId;
+        public InvNotDpManipDelete(Siemens.Pvss.Mgr.Types.InvBase subscription, Siemens.Pvss.Types.DpIdentifier dpId, Siemens.Pvss.Mgr.Types.PvssMgrException pmEx) : base("InvNotDpManipDelete", subscription) { m_DpId = dpId; m_PmEx = pmEx; }
+        public override string ToString() { return "deleted: " + m_DpId.NameDpId + " (" + m_DpId.NameDpType + ")"; }
     }
+    /// <summary>The notification to a datapoint manipulation subscription that a datapoint was created.</summary>
     public partial class InvNotDpManipCreate
     {
-        public object[] m_CtorArgs;
-        public InvNotDpManipCreate(params object[] a) { m_CtorArgs = a; }
+        public Siemens.Pvss.Types.DpIdentifier m_DpId;
+        public InvNotDpManipCreate(Siemens.Pvss.Mgr.Types.InvBase subscription, Siemens.Pvss.Types.DpIdentifier dpId, Siemens.Pvss.Mgr.Types.PvssMgrException pmEx) : base("InvNotDpManipCreate", subscription) { m_DpId = dpId; m_PmEx = pmEx; }
+        public override string ToString() { return "created: " + m_DpId.NameDpId + " (" + m_DpId.NameDpType + ")"; }
     }
     public partial class Trc_
     {

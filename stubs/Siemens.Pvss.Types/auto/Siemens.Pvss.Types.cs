@@ -44,11 +44,13 @@ namespace Siemens.Pvss.Types
         public object[] m_CtorArgs;
         public LangText(params object[] a) { m_CtorArgs = a; }
     }
+    /// <summary>One alert: its time and its attribute values.</summary>
     public partial class AlertTimeDpVariants
     {
-        public object[] m_CtorArgs;
-        public AlertTimeDpVariants(params object[] a) { m_CtorArgs = a; }
-        public dynamic DpVariants;
+        public AlertTime AlertTime;
+        public DpVariant[] DpVariants;
+        public AlertTimeDpVariants(AlertTime alertTime, DpVariant[] dpVariants) { AlertTime = alertTime; DpVariants = dpVariants; }
+        public override string ToString() { return AlertTime + ": " + string.Join(", ", (object[])DpVariants); }
     }
     public partial class ServiceTexts
     {

@@ -753,8 +753,9 @@ namespace Siemens.Pvss.Mgr.Intern
 
         /// <summary>
         /// The dispatcher thread: connects the manager, signals s_EventStarted, then runs time slices
-        /// until stop leaves RUNNING. Each slice pumps the facade's queued requests, drains the due
-        /// try-again and delayed-delete entries, and feeds the throttler's statistics.
+        /// until stop leaves RUNNING. Each slice pumps the facade's queued requests, runs the due
+        /// try-again entries again and deletes the due delayed-delete work areas, and feeds the
+        /// throttler's statistics. At its end the dispatcher log is closed.
         /// </summary>
         private static void threadDispatcher (object arg)
         {
@@ -762,32 +763,51 @@ namespace Siemens.Pvss.Mgr.Intern
             s_Throttler.processLogDispatch(HelperResources.cClntCnt_LogDispatcher);
             global::Module1.foi(s_pManager);
             s_EventStarted.Set();
-            while (PvssManager.eDispatchRunning.RUNNING == PvssManager.s_DispatchRunning)
+            try
             {
-                DateTime                       stamp                              = DateTime.Now;
-                s_Throttler.updateTimeSlice0();
-                // The facade pumps its queued requests while the throttler allows more; each one
-                // counts into the slice's facade weight, and the pending runtime work is the Pvss weight.
-                int                            loops                              = Facade.Singleton.dispatchQueues(HelperResources.s_DispatchFacadeMaxMs, () =>
+                while (PvssManager.eDispatchRunning.RUNNING == PvssManager.s_DispatchRunning)
                 {
-                    bool more = s_Throttler.isMoreAsynchPvssAllowed();
-                    if (more)
+                    DateTime                       stamp                              = DateTime.Now;
+                    s_Throttler.updateTimeSlice0();
+                    // The facade pumps its queued requests while the throttler allows more; each one
+                    // counts into the slice's facade weight, and the pending runtime work is the Pvss weight.
+                    int                            loops                              = Facade.Singleton.dispatchQueues(HelperResources.s_DispatchFacadeMaxMs, () =>
                     {
-                        s_Throttler.m_CountFacade += 1;
-                        s_Throttler.m_WeightFacade += 1;
+                        bool more = s_Throttler.isMoreAsynchPvssAllowed();
+                        if (more)
+                        {
+                            s_Throttler.m_CountFacade += 1;
+                            s_Throttler.m_WeightFacade += 1;
+                        }
+                        return more;
+                    });
+                    s_Throttler.m_WeightPvss                    = s_Throttler.m_CountPvss;
+                    DateTime                       now                                = DateTime.Now;
+                    s_Throttler.updateTimeSlice1(now.Subtract(stamp), stamp);
+                    foreach (TryAgainHlwaData e in s_TryAgainHlwa.FindAll(d => d.m_Due <= now))
+                    {
+                        s_TryAgainHlwa.Remove(e);
+                        global::ITryAgain.tryAgain(e.m_pHlwa);
                     }
-                    return more;
-                });
-                s_Throttler.m_WeightPvss                    = s_Throttler.m_CountPvss;
-                DateTime                       now                                = DateTime.Now;
-                s_Throttler.updateTimeSlice1(now.Subtract(stamp), stamp);
-                s_TryAgainHlwa.RemoveAll(e => e.m_Due <= now);
-                s_DelayedDeleteHlwa.RemoveAll(e => e.m_Due <= now);
-                s_Throttler.verifyDrift(now, TimeSpan.FromSeconds(10));
-                s_Throttler.updateTimeSlice2(DateTime.Now.Subtract(now), loops);
-                s_MreShutdown.WaitOne(50);
+                    foreach (DelayedDeleteHlwaData e in s_DelayedDeleteHlwa.FindAll(d => d.m_Due <= now))
+                    {
+                        s_DelayedDeleteHlwa.Remove(e);
+                        global::Module1.delete(e.m_pHlwa, 0);
+                    }
+                    s_Throttler.verifyDrift(now, TimeSpan.FromSeconds(10));
+                    s_Throttler.updateTimeSlice2(DateTime.Now.Subtract(now), loops);
+                    s_MreShutdown.WaitOne(50);
+                }
+                dtorManager();
             }
-            dtorManager();
+            finally
+            {
+                if (!object.ReferenceEquals(null, s_Throttler.m_Writer))
+                {
+                    s_Throttler.m_Writer.Close();
+                    s_Throttler.m_Writer = null;
+                }
+            }
         }
 
         internal static void dtorManager ()

@@ -3,7 +3,9 @@ namespace Siemens.Pvss.Mgr.Intern
   using System;
   using System.Collections.Generic;
   using System.Globalization;
+  using System.Linq;
   using System.Text.RegularExpressions;
+  using Siemens.Gms.Mgr.Dp;
   using Siemens.Gms.Mgr.Func;
   using Siemens.Pvss.Mgr.Cns;
   using Siemens.Pvss.Mgr.Dp;
@@ -45,19 +47,46 @@ namespace Siemens.Pvss.Mgr.Intern
       invSrv.m_Result = 0;
     }
 
+    /// <summary>Reads the configured value of each resolved property into the reply.</summary>
     private void contIDp2ReadProperties1(InvSrvDp2ReadProperties1 invSrv)
     {
+      invSrv.m_DpVariantProperties = readPropertyValues(invSrv, invSrv.m_DpId, invSrv.m_FunctionType, invSrv.m_PropertiesExtend, false);
       invSrv.replyWhenDone(false);
     }
 
+    /// <summary>Reads the runtime's online value of each resolved property into the reply.</summary>
     private void contIDp2ReadRuntimeProperties(InvSrvDp2ReadRuntimeProperties invSrv)
     {
+      invSrv.m_DpVariantProperties = readPropertyValues(invSrv, invSrv.m_DpId, invSrv.m_FunctionType, invSrv.m_PropertiesExtend, true);
       invSrv.replyWhenDone(false);
     }
 
     /// <summary>
-    /// Writes each property value to the element its property names below the datapoint, through
-    /// one simple-write dropper, and replies when the dropper is done.
+    /// The value of each property's element: its original (configured) value, or the online value
+    /// with the time the runtime set it. A property that does not resolve carries its message.
+    /// </summary>
+    private static DpVariantProperty[] readPropertyValues(IInvCascadeServer invSrv, DpIdentifier dpId, Function function, PropertyExtend[] properties, bool online)
+    {
+      DpVariantProperty[] result = new DpVariantProperty[properties.Length];
+      for (int i = 0; i < properties.Length; i++)
+      {
+        DpProperty dpp = HelperFunc.ResolveDpProperty(invSrv, online ? eControl.Online : default(eControl), dpId.NameDpIdAndAbove, function, properties[i]);
+        DpVariant dv = new DpVariant(dpp.m_DpIdentifier, (ClientMessageImpl)dpp);
+        if (!dpp.HasClientMessage)
+        {
+          DpIdentifier element = resolveName(online ? "{0}:_online.._value" : "{0}:_original.._value", dpp.m_DpIdentifier.NameElementIdAndAbove);
+          dv = new DpVariant(element, global::DpStore.Get(element.Name));
+          if (online) dv.OnlineStamp = global::DpStore.Stamp(element.Name);
+        }
+        result[i] = new DpVariantProperty(dv, properties[i].m_PropertyName) { m_PropertyBase = dpp.m_PropertyBase };
+      }
+      return result;
+    }
+
+    /// <summary>
+    /// Writes each property value to its property's element, through one simple-write dropper, and
+    /// replies when the dropper is done. An item whose datapoint, type function or property does
+    /// not resolve is not written and carries the message.
     /// </summary>
     private void blIDp2WritePropertiesStatic(InvSrvDp2WriteProperties invSrv, DpVariantProperty[] dpProperties)
     {
@@ -65,11 +94,27 @@ namespace Siemens.Pvss.Mgr.Intern
       DropperHlwaDpSetSimple dropper = new DropperHlwaDpSetSimple(invSrv, DropperHlwaDpSetSimple.HlwaMode.Simple);
       foreach (DpVariantProperty dvp in dpProperties ?? new DpVariantProperty[0])
       {
-        DpIdentifier target = resolveName("{0}.{1}:_original.._value", dvp.m_DpVariant.DpIdentifier.NameDpIdAndAbove, dvp.m_PropertyName);
-        dropper.Add(new DpVariant(target, dvp.m_DpVariant.Variant.Value));
+        DpProperty dpp = resolvePropertyElement(invSrv, dvp, eControl.FuncWrite);
+        if (dpp.HasClientMessage)
+        {
+          dvp.m_DpVariant.SetClientMessageEx(dpp.m_ClientMessage.m_Number, dpp.m_ClientMessage.m_Args);
+          continue;
+        }
+        dropper.Add(new DpVariant(resolveName("{0}:_original.._value", dpp.m_DpIdentifier.NameElementIdAndAbove), dvp.m_DpVariant.Variant.Value));
       }
       dropper.launch(null, null);
       invSrv.replyWhenDone(true);
+    }
+
+    /// <summary>
+    /// The element of a datapoint's property, through the datapoint's type function; a datapoint,
+    /// function or property that does not resolve is the result's message.
+    /// </summary>
+    private static DpProperty resolvePropertyElement(IInvCascadeServer invSrv, DpVariantProperty dvp, eControl control)
+    {
+      Instance instance = new HelperSem(invSrv, eControl.ResolveAttributes, new DpIdentifier[] { dvp.m_DpVariant.DpIdentifier }, new string[] { dvp.m_PropertyName }).m_Instances[0];
+      return null != instance.m_ClientMessageImpl ? new DpProperty(instance.m_DpId, instance.m_ClientMessageImpl)
+        : HelperFunc.ResolveDpProperty(invSrv, control, instance.m_DpId.NameDpIdAndAbove, instance.m_FunctionType, instance.m_PropertiesExtend[0]);
     }
 
     private unsafe void blITreeGetChildsResolveRecursive(DpIdentification* aDpIdsSys, InvSrvTreeGetChilds invSrv, TreeNode parent, Cache.Dict1FunctionId ftIdTypes, Cache.Dict1GenConfig genDict, int numberOfHierarchies)
@@ -154,9 +199,17 @@ namespace Siemens.Pvss.Mgr.Intern
 
   internal partial class HelperAuthorization
   {
-    /// <summary>Refuses the request when the user may not access one of the elements.</summary>
+    /// <summary>Refuses the request when the user it runs for may not read one of the (resolved) elements.</summary>
     internal static void authorizationDpeAccess(IInvCascadeServer invSrv, Siemens.Gms.Security.PlugIn.DPE_AccessType access, params object[] dpIds)
     {
+      ushort userId = Module1.iau();
+      foreach (DpIdentifier dpId in dpIds.OfType<DpIdentifier>())
+      {
+        if (!dpId.IsEmpty && !global::Authorization.isReadable(userId, dpId.Name))
+        {
+          throw PvssMgrException.CreateWithClientMessage(null, (int)PvssMgrErrors.eErrors.ERR_DPE_ACCESS_DENIED, userId, dpId);
+        }
+      }
     }
   }
 }

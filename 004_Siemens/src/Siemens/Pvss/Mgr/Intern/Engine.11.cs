@@ -115,7 +115,18 @@ namespace Siemens.Pvss.Mgr.Intern
     }
     internal static void FunctionClearDp(dynamic invSrv, DpIdentifier dpId) { }
     internal static void FunctionClearDpe(dynamic invSrv, Function function, DpIdentifier dpId) { }
-    internal static dynamic ResolveDpPropertyIntern(dynamic invSrv, eControl control, dynamic dpProperty, string nameDpeAa, bool b, dynamic nameCut, dynamic function) { return dpProperty; }
+    /// <summary>
+    /// The property of one element: the element's identifier and the function's property of the
+    /// (cut) name; a name that is no property of the function is the result's message.
+    /// </summary>
+    internal static Siemens.Gms.Mgr.Dp.DpProperty ResolveDpPropertyIntern(IInvCascadeServer invSrv, eControl control, Siemens.Gms.Mgr.Dp.DpProperty dpProperty, string nameDpeAa, bool mapped, string nameCut, Function function)
+    {
+      var result = new Siemens.Gms.Mgr.Dp.DpProperty(Engine.resolveName(nameDpeAa));
+      PropertyBase pb = null;
+      if (null == function || !function.TryGetValue(nameCut ?? String.Empty, out pb)) result.SetClientMessageEx(ReturnCode.FUNCTION_PROP_NEVER, nameDpeAa);
+      result.m_PropertyBase = pb;
+      return result;
+    }
     internal static dynamic upgrade(dynamic ignoreScaling, DpIdentifier dpId, dynamic raw) { return null; }
     internal static void downgrade(dynamic dv) { }
     internal static dynamic fixCpoBTQ297691(dynamic dictionary, dynamic function, ref StringBuilder sb) { return dictionary; }
@@ -162,7 +173,7 @@ namespace Siemens.Pvss.Types
     internal static unsafe DpIdentifier DpIdMngd(global::NativeDpIdentifier* dpId, object a, object b) { return new DpIdentifier(String.Empty); }
     internal static unsafe void LoadError(DpVariantTime dvt, global::ErrClass* pEc) { }
     internal static unsafe DpVariant DpVariantError(global::NativeDpIdentifier* dpId, global::ErrClass* pEc) { return new DpVariant(String.Empty, null); }
-    internal static unsafe DpVariant DvMngd(global::DpVCItem* item, int indxLt) { return new DpVariant(String.Empty, null); }
+    internal static unsafe DpVariant DvMngd(global::DpVCItem* item, int indxLt) { return new DpVariant(new DpIdentifier(NativeHelper.GetItemName(item)), NativeHelper.GetItemValue(item)); }
     internal static unsafe AlertTime AlertTimeMngd(global::PVSSTime* t) { return new AlertTime(DateTimeUtcMngd(t)); }
   }
 }

@@ -35,7 +35,7 @@ namespace Siemens.Pvss.Mgr.Intern
           case eInvInterface.ICnsResolveViews: blICnsResolveViews((InvSrvCnsResolveViews)iInv); break;
           case eInvInterface.ICnsPersist: blICnsPersist((InvSrvCnsPersist)iInv); break;
           case eInvInterface.ICnsResolveNodes: blICnsResolveNodes((InvSrvCnsResolveNodes)iInv); break;
-          case eInvInterface.ICnsObserve: contSubscribeICnsObserve((InvSrvCnsObserve)iInv, subscribe((InvBase)iInv, "*")); break;
+          case eInvInterface.ICnsObserve: contSubscribeICnsObserve((InvSrvCnsObserve)iInv, subscribeCns((InvSrvCnsObserve)iInv)); break;
           case eInvInterface.ICacheCompleteMaster: blICacheCompleteMaster((InvSrvCacheCompleteMaster)iInv); break;
           case eInvInterface.IDp2ReadAttributes: blIDp2ReadAttributes((InvSrvDp2ReadAttributes)iInv); break;
           case eInvInterface.IDp2ReadProperties1: blIDp2ReadProperties1((InvSrvDp2ReadProperties1)iInv); break;
@@ -43,7 +43,7 @@ namespace Siemens.Pvss.Mgr.Intern
           case eInvInterface.IDp2WriteProperties: blIDp2WriteProperties((InvSrvDp2WriteProperties)iInv); break;
           case eInvInterface.IDp2CopyDp: contIDp2CopyDp((InvSrvDp2CopyDp)iInv); break;
           case eInvInterface.IDp2ResolveGlobalDps: blIDp2ResolveGlobalDps((InvSrvDp2ResolveGlobalDps)iInv); break;
-          case eInvInterface.IDp2Cov: contSubscribeIDp2Cov((InvSrvDp2Cov)iInv, subscribe((InvBase)iInv, null)); break;
+          case eInvInterface.IDp2Cov: contSubscribeIDp2Cov((InvSrvDp2Cov)iInv, subscribeDp2Cov((InvSrvDp2Cov)iInv)); break;
           case eInvInterface.IDp2CovRemove: blIDp2Remove((InvSubDp2CovRemove)iInv); break;
           case eInvInterface.IDpResolveDp: blIDpResolveDp((InvSrvDpResolve)iInv); break;
           case eInvInterface.IDpImport: createImportDps((InvSrvDpImport)iInv); contIDpImport((InvSrvDpImport)iInv); break;
@@ -51,14 +51,14 @@ namespace Siemens.Pvss.Mgr.Intern
           case eInvInterface.IDpReadTag: contIDpReadTag((InvSrvDpReadTag)iInv, readTags((InvSrvDpReadTag)iInv)); break;
           case eInvInterface.IDpReadTagCnsUpwards: blIDpReadTagCnsUpwards((InvSrvDpReadTagCnsUpwards)iInv); break;
           case eInvInterface.IDpReadCnsUpwards: blIDpReadCnsUpwards((InvSrvDpReadCnsUpwards)iInv); break;
-          case eInvInterface.IDpCov: contSubscribeIDpCov((InvSrvDpCov)iInv, subscribe((InvBase)iInv, null)); break;
-          case eInvInterface.IDpCovQuery: contSubscribeIDpCovQuery((InvSrvDpCovQuery)iInv, subscribe((InvBase)iInv, null)); break;
+          case eInvInterface.IDpCov: contSubscribeIDpCov((InvSrvDpCov)iInv, subscribeDpCov((InvSrvDpCov)iInv)); break;
+          case eInvInterface.IDpCovQuery: contSubscribeIDpCovQuery((InvSrvDpCovQuery)iInv, subscribeDpCovQuery((InvSrvDpCovQuery)iInv)); break;
           case eInvInterface.IDpManip: hookSubscribeIDpManip((InvSrvDpManip)iInv); contSubscribeIDpManip((InvSrvDpManip)iInv, null); break;
           case eInvInterface.IDpCovRemove: blIDpRemove((InvSubDpCovRemove)iInv); break;
           case eInvInterface.ITreeGetChilds: blITreeGetChilds((InvSrvTreeGetChilds)iInv); break;
           case eInvInterface.IFuncRead: readFunction((InvSrvFuncRead)iInv); break;
           case eInvInterface.IFuncGetProperties: blIFuncGetProperties((InvSrvFuncGetProperties)iInv); break;
-          case eInvInterface.IAlertCov: contSubscribeIAlertCov((InvSrvAlertCov)iInv, subscribe((InvBase)iInv, "*")); break;
+          case eInvInterface.IAlertCov: contSubscribeIAlertCov((InvSrvAlertCov)iInv, subscribeAlerts((InvSrvAlertCov)iInv)); break;
           case eInvInterface.IAuthGetUserId: blIAuthGetUserId((InvSrvAuthGetUserId)iInv); break;
           case eInvInterface.IAuthIsUserEnabled: blIAuthIsUserEnabled((InvSrvAuthIsUserEnabled)iInv); break;
           case eInvInterface.IAuthCheckContext: blIAuthCheckContext((InvSrvAuthCheckContext)iInv); break;
@@ -77,28 +77,84 @@ namespace Siemens.Pvss.Mgr.Intern
     }
 
     /// <summary>
-    /// Connects a change subscription to the runtime for the request's identifiers (or the given
-    /// pattern); each change reaches the request as a notification. Returns the connect error.
+    /// Connects each of the request's elements to the runtime; each connection is kept under its key
+    /// (its index) with its handle and value, and each change reaches the request as a notification.
+    /// Returns the connect error of a datapoint that does not exist.
     /// </summary>
-    private static PvssMgrException subscribe(InvBase invSrv, string pattern)
+    private static PvssMgrException subscribeDpCov(InvSrvDpCov invSrv)
     {
-      List<string> names = new List<string>();
-      if (null != pattern) names.Add(pattern);
-      else
+      foreach (DpIdentifier id in (DpIdentifier[])invSrv.m_DpIdentifiers)
       {
-        dynamic d = invSrv;
-        IEnumerable<DpIdentifier> ids = (IEnumerable<DpIdentifier>)d.m_DpIdentifiers;
-        if (null != ids) names.AddRange(ids.Select(i => i.NameElementIdAndAbove));
-      }
-      foreach (string name in names)
-      {
-        if (null == pattern && !global::DpStore.Exists(name))
+        string name = id.NameElementIdAndAbove;
+        if (!global::DpStore.Exists(name))
         {
           return PvssMgrException.CreateWithClientMessage(null, (int)PvssMgrErrors.eErrors.ERR_DP_NOT_EXISTING_STATIC_ERROR, new object[] { name });
         }
         ulong handle = global::DpStore.Subscribe(name, (element, value) => invSrv.notify(new DpVariant(element, value)));
-        invSrv.m_Handles.Add(handle);
+        invSrv.m_DictSrv[invSrv.m_DictSrv.Count] = Tuple.Create(handle, new DpVariant[] { new DpVariant(id, global::DpStore.Get(name)) });
       }
+      return null;
+    }
+
+    /// <summary>
+    /// Connects each requested property's element to the runtime, kept under its key (its index);
+    /// each change reaches the request as the property's value. Returns the message of a property
+    /// that does not resolve.
+    /// </summary>
+    private static PvssMgrException subscribeDp2Cov(InvSrvDp2Cov invSrv)
+    {
+      foreach (DpVariantProperty dvp in invSrv.m_DpProperties)
+      {
+        Siemens.Gms.Mgr.Dp.DpProperty dpp = resolvePropertyElement(invSrv, dvp, eControl.Online);
+        if (dpp.HasClientMessage) return PvssMgrException.CreateWithClientMessage(null, dpp.m_ClientMessage);
+        string property = dvp.m_PropertyName;
+        ulong handle = global::DpStore.Subscribe(dpp.m_DpIdentifier.NameElementIdAndAbove, (element, value) => invSrv.notify(new DpVariantProperty(new DpVariant(element, value), property)));
+        invSrv.m_DictSrv[invSrv.m_DictSrv.Count] = Tuple.Create(handle, new DpVariantProperty[] { dvp });
+      }
+      return null;
+    }
+
+    /// <summary>
+    /// Connects the elements the request's query selects; each change comes as the query's values,
+    /// held back while the system's identifiers must be reloaded. A query the runtime refuses is
+    /// the connect error.
+    /// </summary>
+    private static PvssMgrException subscribeDpCovQuery(InvSrvDpCovQuery invSrv)
+    {
+      string[] elements = global::DpStore.Query(invSrv.m_SqlQuery);
+      if (null == elements) return PvssMgrException.CreateWithClientMessage(null, PVSSXMgrCompat.eReadResult.FbbWorkerFailed, "IDp", invSrv.m_SqlQuery);
+      foreach (string name in elements)
+      {
+        invSrv.m_Handles.Add(global::DpStore.Subscribe(name, (element, value) =>
+        {
+          var invNot = new InvNotDpCovQueryValues { m_DpVariants = new DpVariant[] { new DpVariant(element, value) } };
+          if (!SystemRegistry.Singleton.onHotlinkCovQuery(SystemLookup.OwnSystem.SystemNumber, invNot, invSrv)) invSrv.notify(invNot);
+        }));
+      }
+      return null;
+    }
+
+    /// <summary>Connects to the runtime's alerts; each comes to the request converted from its native attribute list.</summary>
+    private static unsafe PvssMgrException subscribeAlerts(InvSrvAlertCov invSrv)
+    {
+      invSrv.m_Handles.Add(global::DpStore.SubscribeAlerts(p => invSrv.notify(resolveDpId(IowaConvert.AtdvMngd((global::AlertAttrList*)p, invSrv.ContOperation.IndexLangText), false))));
+      return null;
+    }
+
+    /// <summary>
+    /// Observes the datapoints linked under name-service nodes: a change is notified when the
+    /// datapoint is linked under a node the observation's filter selects (any node while no filter
+    /// is set).
+    /// </summary>
+    private static PvssMgrException subscribeCns(InvSrvCnsObserve invSrv)
+    {
+      invSrv.m_Handles.Add(global::DpStore.Subscribe("*", (element, value) =>
+      {
+        string dp = element.Split('.')[0];
+        string[] filters = invSrv.m_ArrFilterFull;
+        if (global::DpStore.s_CnsLinks.Any(kv => kv.Value == dp && (null == filters || filters.Any(f => System.Text.RegularExpressions.Regex.IsMatch(kv.Key, "^" + System.Text.RegularExpressions.Regex.Escape(f).Replace("\\*", ".*") + "$")))))
+          invSrv.notify(new DpVariant(element, value));
+      }));
       return null;
     }
 

@@ -50,13 +50,15 @@ namespace Siemens.Pvss.Mgr.Intern
 
     /// <summary>
     /// Resolves a reference given as its parts: the base (system and datapoint), an element or
-    /// property appendix, and the config, detail and attribute. The full name is used for
-    /// messages only.
+    /// property appendix, and the config, detail and attribute. A type property that the full
+    /// name carries ("Dp[.El]#Property") is the element below them.
     /// </summary>
     internal static DpIdentifier resolveNameSmart(string name, string baseName, string appendix, string conf, string details, string attributes)
     {
       string element = baseName ?? String.Empty;
       if (!String.IsNullOrEmpty(appendix)) element += appendix.StartsWith(".", StringComparison.Ordinal) ? appendix : "." + appendix;
+      Group property = DpIdentifier.RegexDpId.Match(name ?? String.Empty).Groups["PropertyAndBelowType"];
+      if (property.Success) element += "." + property.Value;
       if (!String.IsNullOrEmpty(conf)) element += ":" + conf + "." + details + "." + (String.IsNullOrEmpty(attributes) ? "_value" : attributes);
       return resolveName(element);
     }
@@ -68,10 +70,14 @@ namespace Siemens.Pvss.Mgr.Intern
       return null == dp ? new DpIdentifier(name) { _isEmpty = true } : resolveNameSmart(name, dp, null, conf, details, attributes);
     }
 
-    /// <summary>Resolves a CNS node name to the datapoint it links; returns null when there is none.</summary>
+    /// <summary>
+    /// Resolves a CNS node name ("System.View:Tree/Path", the node "View/Tree/Path" of the name
+    /// service) to the datapoint it links; returns null when there is none.
+    /// </summary>
     internal static DpIdentifier resolveCns(string nameCns, Group functionHierarchy, ref string export, ref ClientMessageImpl cmi)
     {
-      string dp = global::DpStore.CnsLinkedDp(nameCns);
+      Match m = DpIdentifier.RegexDpId.Match(nameCns ?? String.Empty);
+      string dp = global::DpStore.CnsLinkedDp(m.Groups["CnsSysDp"].Success ? m.Groups["CnsView"].Value + "/" + m.Groups["CnsTree"].Value : nameCns);
       export = dp;
       return null == dp ? null : resolveName(dp);
     }
@@ -124,11 +130,21 @@ namespace Siemens.Pvss.Mgr.Intern
       Dispatcher.stop(PvssManager.eDispatchRunning.STOPPED, invSrv);
     }
 
-    /// <summary>Creates the authorization component before the dispatcher starts.</summary>
+    /// <summary>
+    /// Creates the authorization component before the dispatcher starts; without web impersonation
+    /// the manager acts for the user of the desktop that sets it.
+    /// </summary>
     private static unsafe void initEarlyAuthorization(bool cacheBasicRequired, bool activateWebImpersonation)
     {
       s_pAuthorization = global::Authorization.create(activateWebImpersonation);
+      if (!activateWebImpersonation) global::Authorization.setUserId(s_pAuthorization, Singleton.m_InvSrvMngrInitDesktop.ContOperation.m_UserId);
       initScopeFilter(cacheBasicRequired);
+    }
+
+    /// <summary>The user the current request runs for: its own user when impersonating web users, else the manager's.</summary>
+    internal static unsafe ushort userIdCurrent()
+    {
+      return global::Authorization.getUserId(s_pAuthorization, null == s_ContextOperationCurrent ? (ushort)0 : s_ContextOperationCurrent.m_UserId);
     }
 
     private static unsafe void initStation(string workstation)
