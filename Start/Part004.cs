@@ -91,7 +91,7 @@ namespace Start
                 Console.WriteLine("after terminate: " + PvssManager.s_DispatchRunning);
                 return 0;
             });
-            Program.Add("pvss-sessions", "<project> <sessions> <remove> [<uncounted sessions> [terminate] [reinit]]", "004: start web sessions (licence-counted unless the facade exempts them), remove some, terminate the web part and reinit it with the sessions left; print the web-client count", a =>
+            Program.Add("pvss-sessions", "<project> <sessions> <remove> [<uncounted sessions> [terminate] [reinit] [dump]]", "004: start web sessions (licence-counted unless the facade exempts them), remove some, terminate the web part and reinit it with the sessions left; print the web-client count; dump the sessions (ReportSessConnSub)", a =>
             {
                 Engine engine = Init(a[0]);
                 var guids = new List<Guid>();
@@ -102,11 +102,17 @@ namespace Start
                     var web = new InvSrvMngrInitWeb { m_GuidSession = Guid.NewGuid(), m_IncludeForLicenceCounting = true };
                     if (i >= counted) Facade.Singleton.m_UncountedSessions.Add((Guid)web.m_GuidSession);
                     engine.pmeBlWithoutOcs(eInvInterface.IMngrInitWeb, web);
+                    Facade.Singleton.SessionManager.m_Sessions[(Guid)web.m_GuidSession] = "web";
                     engine.pmeWcfSessionAdd((Guid)web.m_GuidSession);
                     guids.Add((Guid)web.m_GuidSession);
                 }
                 count();
-                foreach (Guid g in guids.Take(int.Parse(a[2])).ToList()) { engine.pmeWcfSessionRemove(g, Facade.Singleton.VerifySessionLicenseCounting(g)); guids.Remove(g); }
+                foreach (Guid g in guids.Take(int.Parse(a[2])).ToList())
+                {
+                    Facade.Singleton.SessionManager.m_Sessions.Remove(g);
+                    engine.pmeWcfSessionRemove(g, Facade.Singleton.VerifySessionLicenseCounting(g));
+                    guids.Remove(g);
+                }
                 count();
                 if (a.Contains("terminate"))
                 {
@@ -119,6 +125,12 @@ namespace Start
                 {
                     engine.pmeBlWithoutOcs(eInvInterface.IMngrReinitWeb, new InvBaseReinitWeb { m_Sessions = guids.ToArray() });
                     count();
+                }
+                if (a.Contains("dump"))
+                {
+                    // The manager dumps the facade's sessions, connections and subscriptions under the project's Log.
+                    Send(eInvInterface.IMngrTriggerInternals, new InvSrvMngrTriggerInternals { m_TriggerEnum = eTrigger.ReportSessConnSub });
+                    foreach (string f in Directory.GetFiles(Path.Combine(a[0], "Log"), "SessConnSub*")) Console.Write(Path.GetFileName(f) + ":\n" + File.ReadAllText(f));
                 }
                 return 0;
             });
@@ -324,7 +336,7 @@ namespace Start
                 Engine engine = Init(a[0]);
                 var t = new InvSrvMngrTriggerInternals { m_TriggerEnum = (eTrigger)Enum.Parse(typeof(eTrigger), a[1]), m_TriggerArg = a.Length > 2 ? int.Parse(a[2]) : 0 };
                 Send(eInvInterface.IMngrTriggerInternals, t);
-                Console.WriteLine("result: " + (t.m_Result is Array r ? r.Length + " items" : t.m_Result));
+                Console.WriteLine("result: " + (t.m_Result is Array r ? r.Length + " items" + string.Concat(r.Cast<object>().Select(i => "\n  " + i)) : t.m_Result));
                 if (eTrigger.UnitTest == t.m_TriggerEnum) foreach (string n in DpStore.Names("Engine_DropperVariant*")) Console.WriteLine(n + " = " + DpStore.Get(n));
                 foreach (string f in Directory.GetFiles(Path.Combine(a[0], "Log"))) Console.WriteLine("file: " + Path.GetFileName(f));
                 return 0;

@@ -38,10 +38,26 @@ public partial class DpStore
         return cfg >= 0 ? n.Substring(0, cfg) : n;
     }
 
+    /// <summary>
+    /// The key a name's value is stored under: the element for the element's value ("Dp.El", "Dp.El:_original.._value",
+    /// "Dp.El:_online.._value"), else the element with its config attribute ("Dp.El:_general.._string_01").
+    /// </summary>
+    public static string Key(string name)
+    {
+        if (name == null) return null;
+        string n = name;
+        int sys = n.IndexOf(':');
+        if (sys >= 0 && (sys + 1 == n.Length || n[sys + 1] != '_')) n = n.Substring(sys + 1);
+        int cfg = n.IndexOf(':');
+        if (cfg < 0) return n;
+        string c = n.Substring(cfg + 1);
+        return Regex.IsMatch(c, "^_(original|online)\\.[^.]*\\._value$") ? n.Substring(0, cfg) : n.Substring(0, cfg).TrimEnd('.') + ":" + c;
+    }
+
     public static bool Exists(string name)
     {
         string e = Element(name);
-        lock (s_Lock) return s_DpTypes.ContainsKey(e) || s_Values.Keys.Any(k => k == e || k.StartsWith(e + ".", StringComparison.Ordinal));
+        lock (s_Lock) return s_DpTypes.ContainsKey(e) || s_Values.Keys.Any(k => k == e || k.StartsWith(e + ".", StringComparison.Ordinal) || k.StartsWith(e + ":", StringComparison.Ordinal));
     }
 
     /// <summary>Creates the datapoint with its type; false when it exists already.</summary>
@@ -62,14 +78,14 @@ public partial class DpStore
         lock (s_Lock)
         {
             s_DpTypes.Remove(d);
-            foreach (string k in s_Values.Keys.Where(k => k == d || k.StartsWith(d + ".", StringComparison.Ordinal)).ToList()) s_Values.Remove(k);
+            foreach (string k in s_Values.Keys.Where(k => k == d || k.StartsWith(d + ".", StringComparison.Ordinal) || k.StartsWith(d + ":", StringComparison.Ordinal)).ToList()) s_Values.Remove(k);
         }
         return true;
     }
 
     public static object Get(string name)
     {
-        lock (s_Lock) return s_Values.TryGetValue(Element(name), out object v) ? v : null;
+        lock (s_Lock) return s_Values.TryGetValue(Key(name), out object v) ? v : null;
     }
 
     public static void Set(string name, object value) { Set(name, value, true); }
@@ -81,7 +97,7 @@ public partial class DpStore
 
     public static void Set(string name, object value, bool notify)
     {
-        string e = Element(name);
+        string e = Key(name);
         List<Action<string, object>> callbacks = new List<Action<string, object>>();
         KeyValuePair<string, object>[] alert = null;
         lock (s_Lock)
@@ -129,8 +145,9 @@ public partial class DpStore
 
     public static string[] Names(string pattern)
     {
+        // Config attributes are listed only for a pattern that names a config.
         var rx = new Regex("^" + Regex.Escape(pattern).Replace("\\*", ".*").Replace("\\?", ".") + "$");
-        lock (s_Lock) return s_Values.Keys.Where(k => rx.IsMatch(k)).OrderBy(k => k, StringComparer.Ordinal).ToArray();
+        lock (s_Lock) return s_Values.Keys.Where(k => rx.IsMatch(k) && (!k.Contains(":") || pattern.Contains(":"))).OrderBy(k => k, StringComparer.Ordinal).ToArray();
     }
 
     public static ulong Subscribe(string pattern, Action<string, object> callback)
@@ -163,8 +180,8 @@ public partial class DpStore
     public static readonly List<string> s_Globals = new List<string>();
 
     /// <summary>
-    /// The elements a query selects: "SELECT '[.El]:_config.._attr' FROM 'pattern' [REMOTE 'sys'] [WHERE _DPT = \"Type\" |
-    /// WHERE '[.El]:_config.._attr' &lt;op&gt; number]"; null when the query is not of that form.
+    /// The elements a query selects, with the selected config attribute: "SELECT '[.El]:_config.._attr' FROM 'pattern'
+    /// [REMOTE 'sys'] [WHERE _DPT = \"Type\" | WHERE '[.El]:_config.._attr' &lt;op&gt; number]"; null when the query is not of that form.
     /// </summary>
     public static string[] Query(string query)
     {
@@ -176,8 +193,14 @@ public partial class DpStore
         {
             if (!Regex.IsMatch(dp, "^" + Regex.Escape(m.Groups["from"].Value).Replace("\\*", ".*").Replace("\\?", ".") + "$")) continue;
             if (m.Groups["type"].Success && DpType(dp) != m.Groups["type"].Value) continue;
-            if (m.Groups["op"].Success && !Compare(Get(dp + m.Groups["wel"].Value + m.Groups["wcfg"].Value), m.Groups["op"].Value, double.Parse(m.Groups["num"].Value, System.Globalization.CultureInfo.InvariantCulture))) continue;
-            result.AddRange(m.Groups["el"].Value.Length == 0 ? new[] { dp } : Names(dp + m.Groups["el"].Value));
+            // Without an element the datapoint and each of its elements is selected; the condition's element is relative to
+            // the datapoint when it names one, else to the selected item.
+            foreach (string item in m.Groups["el"].Value.Length == 0 ? new[] { dp }.Concat(Names(dp + ".*")) : Names(dp + m.Groups["el"].Value))
+            {
+                string where = (m.Groups["wel"].Value.Length == 0 ? item : dp + m.Groups["wel"].Value) + m.Groups["wcfg"].Value;
+                if (m.Groups["op"].Success && !Compare(Get(where), m.Groups["op"].Value, double.Parse(m.Groups["num"].Value, System.Globalization.CultureInfo.InvariantCulture))) continue;
+                result.Add(item + m.Groups["cfg"].Value);
+            }
         }
         return result.ToArray();
     }
@@ -235,7 +258,7 @@ public partial class DpStore
                 string[] timeAndName = key.Substring(8).Trim().Split(new[] { ' ' }, 2);
                 Archive(timeAndName[1].Trim(), DateTime.Parse(timeAndName[0], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal), Parse(val));
             }
-            else s_Values[key] = Parse(val);
+            else s_Values[Key(key)] = Parse(val);
         }
     }
 

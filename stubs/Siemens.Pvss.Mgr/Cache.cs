@@ -75,6 +75,13 @@ namespace Siemens.Pvss.Mgr.Intern
             return raw;
         }
 
+        /// <summary>The general config of a datapoint (its ":_general" attributes in the store), or null when it has none.</summary>
+        public static GenConfig InternalGetGenConfig(DpIdentifier dpId)
+        {
+            var attributes = global::DpStore.Names(dpId.NameDpIdAndAbove + ":_general*").Select(n => new KeyValuePair<string, object>(n, global::DpStore.Get(n))).ToArray();
+            return attributes.Length == 0 ? null : new GenConfig(dpId, attributes);
+        }
+
         /// <summary>The global datapoints of a system (the store's "global Dp" lines) that exist.</summary>
         public static DpIdentifier[] InternalGetGlobalDps(uint systemNumber)
         {

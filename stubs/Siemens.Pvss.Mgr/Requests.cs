@@ -15,6 +15,8 @@ namespace Siemens.Pvss.Mgr.Dp
 namespace Siemens.Pvss.Mgr.Mngr
 {
     public partial class InvSrvMngrTriggerInternals { public DpIdentifier m_System = new DpIdentifier("System1:"); public eTrigger m_TriggerEnum; public int m_CountExternalNodes; public string[] m_Strings; public System.Collections.Generic.List<FunctionId> m_FunctionIds; }
+    /// <summary>The answer of a query the trigger ran: the selected elements (with their config), beside their values in m_Strings.</summary>
+    public partial class InvSrvMngrTriggerInternals { public DpIdentifier[] m_DpIdentifiers; }
 }
 namespace Siemens.Pvss.Mgr.Tree
 {

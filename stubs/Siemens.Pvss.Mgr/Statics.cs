@@ -5,7 +5,8 @@ namespace Siemens.Pvss.Mgr
 {
     public partial class CmdLineArgs
     {
-        public static string s_Argv0Full = Environment.GetCommandLineArgs()[0];
+        /// <summary>The program's name (with its extension); the shortened form is without.</summary>
+        public static string s_Argv0Full = System.IO.Path.GetFileName(Environment.GetCommandLineArgs()[0]);
         public static string s_Argv0Shortened = System.IO.Path.GetFileNameWithoutExtension(Environment.GetCommandLineArgs()[0]);
         public static bool s_CacheNoCmdDef = false;
         public static bool s_IsLibraryImport = false;

@@ -38,7 +38,7 @@ namespace Siemens.Pvss.Mgr
         /// <summary>
         /// Runs a datapoint query (see DpStore.Query) against the runtime; the request waits for its answer (one more
         /// pending step), which is handed back later, on the dispatcher thread, by routing the request to the engine
-        /// again with the selected elements' values. Returns whether the runtime accepted the query.
+        /// again with the selected elements and their values. Returns whether the runtime accepted the query.
         /// </summary>
         public bool doIDpReadQuery(InvBase inv, string query)
         {
@@ -46,7 +46,8 @@ namespace Siemens.Pvss.Mgr
             if (elements == null) return false;
             inv.increment(false);
             string[] values = elements.Select(n => Convert.ToString(DpStore.Get(n), System.Globalization.CultureInfo.InvariantCulture)).ToArray();
-            enqueue(new InvContinue(inv, () => { ((dynamic)inv).m_Strings = values; m_Engine.pmeBl(eInvInterface.IMngrTriggerInternals, inv); }));
+            Siemens.Pvss.Types.DpIdentifier[] ids = elements.Select(n => new Siemens.Pvss.Types.DpIdentifier(n)).ToArray();
+            enqueue(new InvContinue(inv, () => { ((dynamic)inv).m_Strings = values; ((dynamic)inv).m_DpIdentifiers = ids; m_Engine.pmeBl(eInvInterface.IMngrTriggerInternals, inv); }));
             return true;
         }
 
@@ -84,6 +85,24 @@ namespace Siemens.Pvss.Mgr
             }
             if (n > 0) lock (m_Slices) m_Slices.Add(n);
             return n;
+        }
+
+        /// <summary>Dumps the facade's sessions (counted or not), its queued requests and the live subscriptions of each kind.</summary>
+        public void dumpSessionConnectionSubscription(System.IO.TextWriter tw)
+        {
+            lock (SessionManager.m_Sessions)
+            {
+                tw.WriteLine("Sessions: {0}", SessionManager.m_Sessions.Count);
+                foreach (Guid g in SessionManager.m_Sessions.Keys) tw.WriteLine("  {0} {1}", g, VerifySessionLicenseCounting(g) ? "counted" : "not counted");
+            }
+            lock (m_Queue) tw.WriteLine("Queued requests: {0}", m_Queue.Count);
+            foreach (ContextSubscribeBase ctx in new ContextSubscribeBase[] { ContextIDpCovSubscribe.s_Singleton, ContextIDp2CovSubscribe.s_Singleton, ContextIDpCovQuerySubscribe.s_Singleton,
+                ContextIDpManipSubscribe.s_Singleton, ContextICnsSubscribe.s_Singleton, ContextIAlertSubscribe.s_Singleton })
+                lock (ctx.m_Subscriptions)
+                {
+                    tw.WriteLine("Subscriptions {0}: {1}", ctx.GetType().Name, ctx.m_Subscriptions.Count);
+                    foreach (InvBase s in ctx.m_Subscriptions) tw.WriteLine("  {0}, connections={1}, notifications={2}", s, s.m_Handles.Count, s.m_Notifications.Count);
+                }
         }
 
         /// <summary>Whether a session counts towards the licence's web-client count (sessions count unless marked otherwise).</summary>

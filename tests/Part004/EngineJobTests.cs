@@ -67,6 +67,8 @@ namespace Tests.Part004
         {
             // 3 counted and 2 exempted sessions; one counted is removed; the web part ends and comes back with the 4 left.
             Assert.Contains("web clients: 3\nweb clients: 2\nweb clients: 0\nweb clients: 2\n", Run("pvss-sessions", Project(), "3", "1", "2", "terminate", "reinit"));
+            // ReportSessConnSub dumps the sessions under the project's Log.
+            Assert.Matches("SessConnSub[^/]+\\.txt:\nSessions: 2\n  \\S+ counted\n  \\S+ not counted\n", Run("pvss-sessions", Project(), "2", "1", "1", "dump"));
         }
 
         [Fact]
@@ -261,6 +263,23 @@ namespace Tests.Part004
         {
             // The example's external node "Plant/Hall D/Pump9" has no name-service node.
             Assert.Contains("result: 1 items", Run("pvss-trigger", Project(), "AlarmCheckCNS"));
+        }
+
+        [Fact]
+        public void FunctionChecksReportWhatTheyFind()
+        {
+            string proj = Project();
+            string t = Run("pvss-trigger", proj, "CheckTypeFunction");
+            Assert.Contains("result: 7 items\n  Type Pump: Following is a list of instantiations, which are missing their general config", t);
+            Assert.Contains("\n  Pump2\n  Type Pump: Missing SuppressAlarms property\n  _Func_Valve: missing general config", t);
+            Assert.Contains("\n  Valve1\n", t);
+            Assert.Contains("result: 1 items\n  _Func_PumpStation: missing general config", Run("pvss-trigger", proj, "CheckSemanticFunction"));
+        }
+
+        [Fact]
+        public void HistoricalDevicesAreTheDriverServedElementsWithoutActiveAddress()
+        {
+            Assert.Contains("result: 2 items\n  Pump2.Speed\n  Valve1.Position\n", Run("pvss-trigger", Project(), "AlarmCheckHistoricalDevices"));
         }
 
         [Fact]

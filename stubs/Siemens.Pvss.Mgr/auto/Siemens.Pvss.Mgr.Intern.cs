@@ -4,7 +4,6 @@ namespace Siemens.Pvss.Mgr.Intern
     public partial class Cache
     {
         public static dynamic InternalGetCommandDefinition(params object[] a) { return null; }
-        public static dynamic InternalGetGenConfig(params object[] a) { return null; }
     }
     public partial class ContextITrace
     {

@@ -3,7 +3,6 @@ namespace Siemens.Pvss.Mgr
 {
     public partial class Facade
     {
-        public dynamic dumpSessionConnectionSubscription(params object[] a) { return null; }
         public dynamic onDistManagerSystemNums(params object[] a) { return null; }
     }
 }

@@ -73,12 +73,15 @@ namespace Siemens.Pvss.Types
         public dynamic m_Name;
         public dynamic m_NameSystem;
     }
+    /// <summary>The general config of a datapoint: its "_general" attributes (name and value), raw as the runtime keeps them.</summary>
     public partial class GenConfig
     {
-        public object[] m_CtorArgs;
-        public GenConfig(params object[] a) { m_CtorArgs = a; }
-        public dynamic DpIdentifier;
+        public DpIdentifier DpIdentifier;
+        public System.Collections.Generic.KeyValuePair<string, object>[] m_Attributes;
+        public GenConfig(DpIdentifier dpId, System.Collections.Generic.KeyValuePair<string, object>[] attributes) { DpIdentifier = dpId; m_Attributes = attributes; }
+        public GenConfig(DpIdentifier dpId) : this(dpId, new System.Collections.Generic.KeyValuePair<string, object>[0]) { }
         public dynamic loadDynUnsigned03(params object[] a) { return null; }
+        public static implicit operator byte[](GenConfig g) { return g == null ? null : System.Text.Encoding.UTF8.GetBytes(string.Join("\n", System.Linq.Enumerable.Select(g.m_Attributes, kv => kv.Key + "=" + kv.Value))); }
     }
     public partial class AttributesBase2
     {

@@ -32,14 +32,37 @@ namespace Siemens.Pvss.Mgr.Intern
       return false;
     }
 
-    private void triggerCheckTypeFunctions(InvSrvMngrTriggerInternals invSrv)
+    /// <summary>Runs the type function checks over the system's type functions; what they find (a line each) is the result.</summary>
+    private unsafe void triggerCheckTypeFunctions(InvSrvMngrTriggerInternals invSrv)
     {
-      invSrv.m_Result = Cache.InternalGetFunctionIds(invSrv.m_System._systemNumber, true, false);
+      VisitFmt vf = new VisitFmt();
+      foreach (Function function in Cache.InternalGetFunctionIds(invSrv.m_System._systemNumber, true, false).Select(id => Cache.InternalGetFunction(id, false)).Where(f => null != f))
+      {
+        checkConsistencyTypeFunction(vf, function, null);
+      }
+      invSrv.m_Result = vf.ToString().Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
     }
 
-    private void triggerCheckSemanticFunctions(InvSrvMngrTriggerInternals invSrv)
+    /// <summary>Runs the semantic function checks over the system's semantic functions; what they find (a line each) is the result.</summary>
+    private unsafe void triggerCheckSemanticFunctions(InvSrvMngrTriggerInternals invSrv)
     {
-      invSrv.m_Result = Cache.InternalGetFunctionIds(invSrv.m_System._systemNumber, false, true);
+      VisitFmt vf = new VisitFmt();
+      foreach (Function function in Cache.InternalGetFunctionIds(invSrv.m_System._systemNumber, false, true).Select(id => Cache.InternalGetFunction(id, false)).Where(f => null != f))
+      {
+        checkConsistencySemanticFunction(vf, function, null);
+      }
+      invSrv.m_Result = vf.ToString().Split(new char[] { '\n' }, StringSplitOptions.RemoveEmptyEntries);
+    }
+
+    /// <summary>
+    /// Last step of AlarmCheckHistoricalDevices: of the elements a driver serves (the query's
+    /// answer), the ones whose address config is not active are historical devices; they are the
+    /// result.
+    /// </summary>
+    private static void contCheckAddressConfig(InvSrvMngrTriggerInternals invSrv)
+    {
+      invSrv.m_Result = invSrv.m_DpIdentifiers.Select(id => id.NameElementIdAndAbove)
+        .Where(element => 0 == Convert.ToInt64(global::DpStore.Get(element + Global.s_DpeAddressActive) ?? 0L, CultureInfo.InvariantCulture)).ToArray();
     }
 
     private void triggerFixBeforeDplExport(InvSrvMngrTriggerInternals invSrv)

@@ -102,7 +102,12 @@ namespace Siemens.Pvss.Mgr.Intern
     {
       return null == function ? new List<string>() : new List<string>(function.Keys);
     }
-    internal static void ResolveMmiNamesFromDp(dynamic system, dynamic name, List<DpIdentifier> aggregate, dynamic a, dynamic b, dynamic c, bool d) { }
+    /// <summary>The instances of a type function: the system's datapoints of the datapoint type it names, in name order.</summary>
+    internal static void ResolveMmiNamesFromDp(dynamic system, dynamic name, List<DpIdentifier> aggregate, dynamic a, dynamic b, dynamic c, bool d)
+    {
+      string type = name;
+      aggregate.AddRange(global::DpStore.s_DpTypes.Where(kv => kv.Value == type).Select(kv => kv.Key).OrderBy(k => k, StringComparer.Ordinal).Select(k => Engine.resolveName(k)));
+    }
     internal static Function ConstructFunction(dynamic invSrv, DpIdentifier dpId, string xml, string[] arr, int a, int fId, eXmlTarget target, Function.eOrigin origin)
     {
       return new Function(dpId, xml, arr, origin);

@@ -781,6 +781,13 @@ namespace Siemens.Pvss.Mgr.Intern
 		// arg *invSrv created with operator new
 		internal static void triggerCheckAddressConfig(InvSrvMngrTriggerInternals invSrv)
 		{
+			// The query's answer comes back to the same request: then its elements are checked.
+			if (!ReferenceEquals(null, invSrv.m_Strings))
+			{
+				contCheckAddressConfig(invSrv);
+				return;
+			}
+
 			#region "increment"
 
 			invSrv.increment(true);
