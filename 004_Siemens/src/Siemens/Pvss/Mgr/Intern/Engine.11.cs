@@ -102,7 +102,12 @@ namespace Siemens.Pvss.Mgr.Intern
     {
       return null == function ? new List<string>() : new List<string>(function.Keys);
     }
-    internal static void ResolveMmiNamesFromDp(dynamic system, dynamic name, List<DpIdentifier> aggregate, dynamic a, dynamic b, dynamic c, bool d) { }
+    /// <summary>The instances of a type function: the system's datapoints of the datapoint type it names, in name order.</summary>
+    internal static void ResolveMmiNamesFromDp(dynamic system, dynamic name, List<DpIdentifier> aggregate, dynamic a, dynamic b, dynamic c, bool d)
+    {
+      string type = name;
+      aggregate.AddRange(global::DpStore.s_DpTypes.Where(kv => kv.Value == type).Select(kv => kv.Key).OrderBy(k => k, StringComparer.Ordinal).Select(k => Engine.resolveName(k)));
+    }
     internal static Function ConstructFunction(dynamic invSrv, DpIdentifier dpId, string xml, string[] arr, int a, int fId, eXmlTarget target, Function.eOrigin origin)
     {
       return new Function(dpId, xml, arr, origin);
@@ -115,7 +120,18 @@ namespace Siemens.Pvss.Mgr.Intern
     }
     internal static void FunctionClearDp(dynamic invSrv, DpIdentifier dpId) { }
     internal static void FunctionClearDpe(dynamic invSrv, Function function, DpIdentifier dpId) { }
-    internal static dynamic ResolveDpPropertyIntern(dynamic invSrv, eControl control, dynamic dpProperty, string nameDpeAa, bool b, dynamic nameCut, dynamic function) { return dpProperty; }
+    /// <summary>
+    /// The property of one element: the element's identifier and the function's property of the
+    /// (cut) name; a name that is no property of the function is the result's message.
+    /// </summary>
+    internal static Siemens.Gms.Mgr.Dp.DpProperty ResolveDpPropertyIntern(IInvCascadeServer invSrv, eControl control, Siemens.Gms.Mgr.Dp.DpProperty dpProperty, string nameDpeAa, bool mapped, string nameCut, Function function)
+    {
+      var result = new Siemens.Gms.Mgr.Dp.DpProperty(Engine.resolveName(nameDpeAa));
+      PropertyBase pb = null;
+      if (null == function || !function.TryGetValue(nameCut ?? String.Empty, out pb)) result.SetClientMessageEx(ReturnCode.FUNCTION_PROP_NEVER, nameDpeAa);
+      result.m_PropertyBase = pb;
+      return result;
+    }
     internal static dynamic upgrade(dynamic ignoreScaling, DpIdentifier dpId, dynamic raw) { return null; }
     internal static void downgrade(dynamic dv) { }
     internal static dynamic fixCpoBTQ297691(dynamic dictionary, dynamic function, ref StringBuilder sb) { return dictionary; }
@@ -162,7 +178,7 @@ namespace Siemens.Pvss.Types
     internal static unsafe DpIdentifier DpIdMngd(global::NativeDpIdentifier* dpId, object a, object b) { return new DpIdentifier(String.Empty); }
     internal static unsafe void LoadError(DpVariantTime dvt, global::ErrClass* pEc) { }
     internal static unsafe DpVariant DpVariantError(global::NativeDpIdentifier* dpId, global::ErrClass* pEc) { return new DpVariant(String.Empty, null); }
-    internal static unsafe DpVariant DvMngd(global::DpVCItem* item, int indxLt) { return new DpVariant(String.Empty, null); }
+    internal static unsafe DpVariant DvMngd(global::DpVCItem* item, int indxLt) { return new DpVariant(new DpIdentifier(NativeHelper.GetItemName(item)), NativeHelper.GetItemValue(item)); }
     internal static unsafe AlertTime AlertTimeMngd(global::PVSSTime* t) { return new AlertTime(DateTimeUtcMngd(t)); }
   }
 }
