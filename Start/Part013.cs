@@ -86,8 +86,8 @@ namespace Start
                 if (Guid.TryParse(a[0], out guid))
                 {
                     string name = LibraryGuidMapper.GetName(guid);
-                    Console.WriteLine(name ?? "unknown library " + guid);
-                    return name == null ? 1 : 0;
+                    Console.WriteLine(name != "" ? name : "unknown library " + guid);
+                    return name == "" ? 1 : 0;
                 }
                 guid = LibraryGuidMapper.GetGuid(a[0]);
                 Console.WriteLine(guid == Guid.Empty ? "unknown library " + a[0] : guid.ToString().ToUpperInvariant());

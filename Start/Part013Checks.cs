@@ -178,7 +178,12 @@ namespace Start
             ICommand command = project.Execute(commandId, new NameObjectCollection { ["CheckRepairInfo"] = editor }, selected.ToArray());
             CommandResult result = command.CommandResult;
             Console.WriteLine(commandId + ": " + result.ReturnCode);
-            var checkResult = (CheckAndRepairResult)result.ReturnValue;
+            var checkResult = result.ReturnValue as CheckAndRepairResult;
+            if (checkResult == null)
+            {
+                Console.WriteLine("return value " + result.ReturnValue);
+                return 1;
+            }
             Console.WriteLine("result " + checkResult.Result + (checkResult.ExceptionOccuredDuringRepair ? ", exception during repair" : ""));
             PrintMessage(checkResult.RootMessage, "  ");
             Console.WriteLine("editor output:");

@@ -89,7 +89,7 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisiblePartInverse = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1006);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisibleParts = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1007);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DependsOn = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1008);
-        public static dynamic GenericInterfaceComments { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId GenericInterfaceComments = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1030);
     }
 
     public partial class IECPLInstructionProxyData

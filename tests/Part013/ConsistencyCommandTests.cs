@@ -189,7 +189,56 @@ namespace Tests.Part013
             ICheckConsistencyInfo root = ((CheckAndRepairResult)result.ReturnValue).RootMessage;
             Assert.Equal("Check Consistency (Library)", root.Message);
             Assert.Equal(new[] { "IEC_TIMER", "IEC_COUNTER", "Level" }, root.ChildMessages.Select(m => m.Message.Split(' ').Last()));
-            Assert.Contains(root.ChildMessages[0].ChildMessages, m => m.Message == "Model Checks");
+            ICheckConsistencyInfo modelChecks = root.ChildMessages[0].ChildMessages.Single(m => m.Message == "Model Checks");
+            Assert.Equal("No inconsistencies found", modelChecks.ChildMessages.Single().Message);
+        }
+
+        [Fact]
+        public void UpgradeHookChecksThePlcWithItsBlocksAndFailsOnAnInconsistentOne()
+        {
+            var project = new Part013Project(NewProjectFile());
+            Func<string, bool> upgrade = name => (bool)project.Execute("IECPL.Consistency.DoCheckOnUpgrade", new NameObjectCollection { ["FeedbackContext"] = project.Output.Proxy }, name).CommandResult.ReturnValue;
+
+            Assert.True(upgrade("FB1"));
+            project.Context.RegisterDlc("Tests.UpgradeCheck", () => new UpgradeCheck(), DlcMode.Singleton, typeof(ICheckOnUpgrade));
+
+            Assert.False(upgrade("PLC_1"));
+            StandInMessageCell check = project.Output.Cells.Last();
+            Assert.Equal(new[] { "Main", "FB1", "DB1" }, check.Children.Take(3).Select(c => ((string)c.Text).Split(' ').Last()));
+            Assert.Equal("FB1 keeps an old block version", check.Children[1].Children.Single(c => (string)c.Text == "Upgrade check").Children.Single().Text);
+        }
+
+        /// <summary>An upgrade check that finds FB1 not upgraded.</summary>
+        private sealed class UpgradeCheck : BaseConsistencyProviderDlc, ICheckOnUpgrade
+        {
+            public UpgradeCheck() { ComponentIdentifier = "Upgrade check"; ComponentShortId = "UC"; }
+            public bool CanDo(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
+            public bool DoLowLevel(ISplObjectInfo splObject, ICheckConsistencyService service) { return true; }
+            public bool Do(ISplObjectInfo splObject, ICheckConsistencyService service)
+            {
+                if (splObject.CoreObj.GetName() != "FB1") return true;
+                service.Logger.Add(MessageKind.Error, null, "FB1 keeps an old block version", null);
+                return false;
+            }
+        }
+
+        [Fact]
+        public void StartReportsAnUnknownLibraryGuidAndAnEditorCheckWithoutSelection()
+        {
+            var output = new StringWriter();
+            TextWriter console = Console.Out;
+            Console.SetOut(output);
+            try
+            {
+                Assert.Equal(1, Program.Main(new[] { "plclib-guid", "11111111-2222-3333-4444-555555555555" }));
+                Assert.Equal(1, Program.Main(new[] { "p013-pe-check", NewProjectFile() }));
+            }
+            finally
+            {
+                Console.SetOut(console);
+            }
+            Assert.Contains("unknown library 11111111-2222-3333-4444-555555555555", output.ToString());
+            Assert.Contains("return value InvalidParameters", output.ToString());
         }
 
         [Fact]

@@ -72,13 +72,13 @@ namespace Siemens.Automation.ObjectFrame.Private
             return obj.Proxy;
         }
 
-        /// <summary>Linked objects by relation (null when there are none), only those of the given types.</summary>
+        /// <summary>Linked objects by relation, only those of the given types (an empty collection when there are none).</summary>
         public ICoreObjectCollection TryGetLinkedObjects(object relation, IObjectTypeInfo[] types, object flags)
         {
             string[] names = (types ?? new IObjectTypeInfo[0]).Where(t => t != null).Select(t => t.FullName).ToArray();
             var linked = GetLinkedObjects(relation, GetLinkedObjectsFlags.LookInForwardLinks).Cast<ICoreObject>()
                 .Where(o => names.Any(n => StandInCoreContext.IsDerivedFrom(((StandInCoreObject)StandInProxy.TargetOf(o)).TypeName, n))).ToList();
-            return linked.Count == 0 ? null : StandInCoreObjectCollection.Create(linked);
+            return StandInCoreObjectCollection.Create(linked);
         }
 
         /// <summary>Linked objects by relation, null when there are none.</summary>
