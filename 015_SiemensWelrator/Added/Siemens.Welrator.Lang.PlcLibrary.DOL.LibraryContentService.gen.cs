@@ -26,8 +26,9 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService
 
     public partial class StringExtensions
     {
-        public static string EscapeForLikeQuery(string name) { throw new System.NotImplementedException(); }
-        public static bool Contains(string stringEsVersion, char arg1) { throw new System.NotImplementedException(); }
+        /// <summary>The name as a LIKE pattern that matches only itself: the wildcards (% _), the escape character (\) and the quote (') stand escaped.</summary>
+        public static string EscapeForLikeQuery(string name) { return System.Text.RegularExpressions.Regex.Replace(name, @"[\\%_']", @"\$0"); }
+        public static bool Contains(string text, char value) { return text.IndexOf(value) >= 0; }
     }
 
 }

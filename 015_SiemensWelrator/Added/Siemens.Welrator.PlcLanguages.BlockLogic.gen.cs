@@ -79,12 +79,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
     internal partial class InternalElementNode
     {
-        public void CommonLibInfoIsEqual(global::Siemens.Welrator.PlcLanguages.BlockLogic.InternalElementNode internalElementNode2, bool isLibraryScope) { throw new System.NotImplementedException(); }
     }
 
     internal partial class InternalElementPart
     {
-        public void CommonLibInfoIsEqual(global::Siemens.Welrator.PlcLanguages.BlockLogic.InternalElementPart comparePartInfo, string s7CodeBlockName, bool isLibraryScope) { throw new System.NotImplementedException(); }
     }
 
     internal partial class InternalElementPLCSpezifica
@@ -93,7 +91,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public int ForbidFurthermoreUseEsMajorVersion { get; set; }
         public int ForbidFurthermoreUseEsMinorVersion { get; set; }
         public int ForbidFurthermoreUseEsSpVersion { get; set; }
-        public void CommonLibInfoIsEqual(global::Siemens.Welrator.PlcLanguages.BlockLogic.InternalElementPLCSpezifica checkedInternalElementPLCSpezifica, global::System.Guid versionGuid, string singlePlc, bool isLibraryScope) { throw new System.NotImplementedException(); }
     }
 
     public partial class InternalUtilities
