@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Xunit;
@@ -40,6 +41,8 @@ namespace Tests.Part015
             ICoreObject block = Start.Part015.CopyOrganisationBlock(context, plc, folder, 1, 30, "FUP");
 
             Assert.Equal("Main: OB 30 in Program blocks", Start.Part015.DescribeBlock(block));
+            dynamic scl = Start.Part015.CopyOrganisationBlock(context, plc, folder, 1, 123, "SCL").TryGetBlockBL<object>();
+            Assert.Equal("SCL", string.Join(" ", ((System.Collections.IEnumerable)scl.CompileUnits).Cast<dynamic>().Select(u => (object)u.ProgrammingLanguage)));
             var refused = Assert.ThrowsAny<System.Exception>(() => Start.Part015.CopyOrganisationBlock(context, plc, folder, 1, 31, "GRAPH"));
             Assert.Equal("BlockLogicException: Invalid OB language 'GRAPH' for OB 'Main'", refused.GetType().Name + ": " + refused.Message);
         }
