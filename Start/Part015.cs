@@ -299,8 +299,8 @@ namespace Start
         /// <summary>The target info the hardware configuration keeps for a PLC, with the PLC's access to the system library.</summary>
         public static void AttachTargetInfo(WorkingContext context, ICoreObject plc)
         {
-            var provider = new Siemens.Welrator.Lang.PlcLibrary.DOL.PlcLibServiceProvider(StandInTargetInfo.Of(plc), null, new Siemens.Welrator.Lang.PlcLibrary.DOL.DlcLocater(context));
-            plc.SetExpandoAttribute(StandInTargetInfo.PlcLibraryAttribute, new Siemens.Welrator.Lang.PlcLibrary.DOL.PlcLibTargetAccessor(provider));
+            var service = (PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+            plc.SetExpandoAttribute(StandInTargetInfo.PlcLibraryAttribute, service.CreateTargetAccessor(StandInTargetInfo.Of(plc)));
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = StandInTargetInfo.Of(plc);
         }
 

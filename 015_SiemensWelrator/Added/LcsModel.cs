@@ -38,7 +38,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             SmallIconIndex = source.SmallIconIndex;
             BigIconIndex = source.BigIconIndex;
             TreeSortString = source.TreeSortString;
-            TreeType = source.TreeType;
+            LocalTreeType = source.LocalTreeType;
         }
 
         public InternalNode Parent { get; set; }
@@ -51,7 +51,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public int SmallIconIndex { get; set; }
         public int BigIconIndex { get; set; }
         public string TreeSortString { get; set; }
-        public string TreeType { get; set; }
+        public string LocalTreeType { get; set; }
+
+        /// <summary>The palette (tree) a node is in: its palette node's, "Instructions", "Externals", "Add New DB"...</summary>
+        public string TreeType
+        {
+            get { return LocalTreeType ?? (Parent != null ? Parent.TreeType : null); }
+            set { LocalTreeType = value; }
+        }
 
         public string StringResourceAssembly
         {

@@ -51,14 +51,6 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
         global::Siemens.Welrator.Lang.PlcLibrary.DOL.LibElementVersion Get(global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibraryId instructionGroupId);
     }
 
-    public partial class LibElementVersion
-    {
-        public static global::Siemens.Welrator.Lang.PlcLibrary.DOL.LibElementVersion Empty { get; set; }
-        public static global::Siemens.Welrator.Lang.PlcLibrary.DOL.LibElementVersion Parse(string version) { throw new System.NotImplementedException(); }
-        public bool IsValid { get; set; }
-        public dynamic CompareTo(object value) { throw new System.NotImplementedException(); }
-    }
-
     public enum Mnemonic
     {
         Default,

@@ -48,9 +48,6 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOLExternal
     {
         public string TypeOfCompiler { get; set; }
         public string ConcretePartName { get; set; }
-        public void WithTypeOfCompiler(dynamic typeOfCompiler) { throw new System.NotImplementedException(); }
-        public global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement Find(object arg0, object ctx) { throw new System.NotImplementedException(); }
-        public void WithConcretePartName(string arg0) { throw new System.NotImplementedException(); }
     }
 
     public partial class OBInterfaceType

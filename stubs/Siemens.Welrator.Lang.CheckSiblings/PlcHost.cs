@@ -8,7 +8,7 @@ using Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums;
 namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {
     /// <summary>What the hardware configuration knows of a controller target: its family and its device data.</summary>
-    public sealed class StandInTargetInfo
+    public sealed partial class StandInTargetInfo
     {
         /// <summary>The expando attribute of a controller target that names its PLC family (as the hardware configuration sets it).</summary>
         public const string PlcFamilyAttribute = "PlcFamily";
@@ -33,19 +33,20 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             ICoreObject target = obj?.GetTarget();
             string family = target == null ? null : target.GetExpandoAttribute<string>(PlcFamilyAttribute);
             if (family == null) return null;
-            var info = new StandInTargetInfo(target, EnumConverter.Parse<PlcFamily>(family)) { PlcLibrary = target.GetExpandoAttribute<object>(PlcLibraryAttribute) };
+            var info = new StandInTargetInfo(target, EnumConverter.Parse<PlcFamily>(family));
             foreach (string block in (target.GetExpandoAttribute<string>(SystemBlocksAttribute) ?? string.Empty).Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries))
             {
                 string[] numberVersion = block.Substring(3).Split('=');
                 (block.StartsWith("SFB") ? info.Device.SfbVersionDictionary : info.Device.SfcVersionDictionary)[int.Parse(numberVersion[0])] = int.Parse(numberVersion[1]);
             }
+            info.Device.Features = target.GetExpandoAttribute<string>(FeaturesAttribute);
             return StandInProxy.Create<Siemens.Welrator.Lang.Model.Blocks.ITargetInfoContainer>(info);
         }
 
         public ICoreObject ControllerTarget { get; private set; }
         public StandInPlcVersionInfo VersionInfo { get; private set; }
         public IMDDService MDD { get; private set; }
-        public object PlcLibrary { get; private set; }
+        public object PlcLibrary { get { return ControllerTarget.GetExpandoAttribute<object>(PlcLibraryAttribute); } }
         /// <summary>The environment of the PLC: a PLC of the open project.</summary>
         public object Environment { get { return "Project"; } }
 
@@ -102,10 +103,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     }
 
     /// <summary>Device data of a PLC: its system blocks with their versions; no library defaults, language level or compile attributes.</summary>
-    public sealed class StandInDeviceData
+    public sealed partial class StandInDeviceData
     {
-        public readonly System.Collections.Generic.Dictionary<int, int> SfbVersionDictionary = new System.Collections.Generic.Dictionary<int, int>();
-        public readonly System.Collections.Generic.Dictionary<int, int> SfcVersionDictionary = new System.Collections.Generic.Dictionary<int, int>();
+        public readonly Siemens.Automation.Basics.Collections.Generic.PEDictionary<int, int> SfbVersionDictionary = new Siemens.Automation.Basics.Collections.Generic.PEDictionary<int, int>();
+        public readonly Siemens.Automation.Basics.Collections.Generic.PEDictionary<int, int> SfcVersionDictionary = new Siemens.Automation.Basics.Collections.Generic.PEDictionary<int, int>();
         public object EditAttributes { get { return this; } }
         /// <summary>The numbers the PLC's function blocks and functions may have.</summary>
         public StandInNumberRange FBRange { get; } = new StandInNumberRange { MinValue = 1, MaxValue = 65535 };

@@ -82,7 +82,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     /// The IEC PL object (block logic) of a block: its core object, no time stamps, and the block source data's number
     /// properties under the block logic's property names.
     /// </summary>
-    public sealed class StandInIecplBlock : System.IServiceProvider
+    public sealed partial class StandInIecplBlock : System.IServiceProvider
     {
         private const string Prefix = "PlcLanguages.BlockLogic.Block.IGeneralBlockSourceData.";
 

@@ -3,7 +3,8 @@ namespace Siemens.Welrator.PlcLanguages.Common
 {
     public partial class GuiNodeExtensions
     {
-        public static global::Siemens.Automation.Basics.MultiLanguageString GetResourceText(string toolTipResId, string stringResourceAssembly, string stringResourceName, bool arg3) { throw new System.NotImplementedException(); }
+        /// <summary>The text of the resource id in the named resource of the assembly (none without an id).</summary>
+        public static global::Siemens.Automation.Basics.MultiLanguageString GetResourceText(string toolTipResId, string stringResourceAssembly, string stringResourceName, bool arg3) { return string.IsNullOrEmpty(toolTipResId) ? null : new global::Siemens.Automation.Basics.MultiLanguageString(toolTipResId, stringResourceAssembly, stringResourceName); }
     }
 
 }

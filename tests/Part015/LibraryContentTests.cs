@@ -23,13 +23,14 @@ namespace Tests.Part015
         /// <summary>Runs with the content of the folders (each a list of elements) under an installation root of its own.</summary>
         internal static T WithContent<T>(Func<T> run, params string[] folders)
         {
-            string root = PlatformEnvironment.RootDirectory, own = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
+            string root = PlatformEnvironment.RootDirectory, meta = PlatformEnvironment.MetaDirectory, own = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(own + "Lib/Combining");
             File.WriteAllText(own + "Lib/Combining/content.xml", "<Content><UIContent><UIResource Palette='Instructions'>"
                 + string.Concat(Array.ConvertAll(folders, f => "<UILibFolder><Visualization NameResID='F' />" + f + "</UILibFolder>")) + "</UIResource></UIContent></Content>");
             PlatformEnvironment.RootDirectory = own;
+            PlatformEnvironment.MetaDirectory = own + "Meta/";
             try { return run(); }
-            finally { PlatformEnvironment.RootDirectory = root; }
+            finally { PlatformEnvironment.RootDirectory = root; PlatformEnvironment.MetaDirectory = meta; }
         }
 
         static Siemens.Welrator.PlcLanguages.LibraryService.PlcInfoContainer ReadInProject(params string[] folders)

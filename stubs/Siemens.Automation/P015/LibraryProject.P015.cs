@@ -51,6 +51,8 @@ namespace Siemens.Automation.ObjectFrame.Private
             ICoreObject obj = context.CreateObject(typeId, parent);
             if (context != this) context.EnvironmentRootObject = obj;
             obj.SetName(element.GetAttribute("Name"));
+            Func<ICoreObject, object> logic;
+            if (StandInCoreObject.BusinessLogicFactories.TryGetValue(modelClass.FullName, out logic)) ((StandInCoreObject)StandInProxy.TargetOf(obj)).SetBusinessLogic(1, logic(obj));
             if (parent != null && element.HasAttribute("Relation")) parent.AddLink(RelationOf(element.GetAttribute("Relation"), models), obj);
             foreach (XmlElement value in element.SelectNodes("Value"))
             {

@@ -1,0 +1,86 @@
+extern alias siblings;
+using System;
+using System.Linq;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Lang.PlcLibrary.DOL;
+using Siemens.Welrator.Lang.PlcLibrary.DOLExternal;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+using BlockClass = siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass;
+
+namespace Start
+{
+    /// <summary>015: the library access of a PLC (what the hardware configuration keeps for it): lookups in the system library and its meta data.</summary>
+    public static class Part015Lookup
+    {
+        static void Register()
+        {
+            Program.Add("plclib-lookup", "<plc family> [SFB<n>=<v>|SFC<n>=<v>|feature:<name>=<value>...] <type guid>|<block class>:<number>|OB:<number>...", "015: look library elements up for a PLC with the given system blocks, through the PLC's library access: by type (the version current on the PLC), by block address (e.g. SfbTypeSystemBlock:3) or as an organisation block; prints what each lookup finds", a =>
+            {
+                ICoreObject plc;
+                IPlcLibTargetAccess access = TargetAccess(a[0], a.Skip(1).Where(IsSystemBlock).ToArray(), out plc);
+                var context = new LookupContext(LookupOption.Default);
+                int found = 0;
+                foreach (string criteria in a.Skip(1).Where(c => !IsSystemBlock(c)))
+                {
+                    IPlcLibElement element = access.LookupInLibrary(Criteria(criteria), context);
+                    Console.WriteLine(criteria + ": " + (element == null ? "not found" : Describe(element)));
+                    if (element != null) found++;
+                }
+                return found > 0 ? 0 : 1;
+            });
+        }
+
+        static void RegisterMeta()
+        {
+            Program.Add("plclib-meta", "<plc family> [SFB<n>=<v>|SFC<n>=<v>|feature:<name>=<value>...] [<block class>|OB:<number>|<version guid>...]", "015: the library meta data of a PLC with the given system blocks, through its library access: the library elements its device data forbids; per block class (e.g. FunctionBlock) the numbers the library reserves and its instancable basic types, per OB its help file and tool tip, per element version the engineering version it needs", a =>
+            {
+                ICoreObject plc;
+                IPlcLibMeta meta = TargetAccess(a[0], a.Skip(1).Where(IsSystemBlock).ToArray(), out plc).Meta;
+                Console.WriteLine("forbidden: " + string.Join(" ", meta.DisallowedElements()));
+                foreach (string item in a.Skip(1).Where(i => !IsSystemBlock(i)))
+                {
+                    Guid version;
+                    if (Guid.TryParse(item, out version))
+                        Console.WriteLine(item + " needs engineering version " + meta.RequiredESVersion(new PlcLibElementVersionId(version)));
+                    else if (item.StartsWith("OB:", StringComparison.Ordinal))
+                        Console.WriteLine(item + " help " + meta.GetOBHelpFile(int.Parse(item.Substring(3))) + ", tool tip " + meta.GetOBToolTip(int.Parse(item.Substring(3))));
+                    else
+                    {
+                        var blockClass = (BlockClass)Enum.Parse(typeof(BlockClass), item);
+                        Console.WriteLine(item + " reserved: " + string.Join(" ", meta.GetReservedLibBlockNumbers(blockClass).OrderBy(n => n))
+                            + ", instancable: " + string.Join(" ", meta.GetInstancableBasicTypes(blockClass).Select(t => t.Name + " " + t.Blocktype + " " + t.Number)));
+                    }
+                }
+                return 0;
+            });
+        }
+
+        /// <summary>What the device data of the PLC states: its system blocks (SFB&lt;n&gt;=&lt;version&gt;) and features (feature:&lt;name&gt;=&lt;value&gt;).</summary>
+        static bool IsSystemBlock(string arg) { return (arg.StartsWith("SF", StringComparison.Ordinal) || arg.StartsWith("feature:", StringComparison.Ordinal)) && arg.Contains("="); }
+
+        /// <summary>The lookup criteria a caller gives for the text: a type GUID, a block address or an OB number.</summary>
+        static LookupCriteria Criteria(string text)
+        {
+            Guid type;
+            if (Guid.TryParse(text, out type)) return new PlcLibElementTypeId(type);
+            string[] address = text.Split(':');
+            if (address[0] == "OB") return new LookupOrganizationBlock { LibraryNumber = int.Parse(address[1]) };
+            return new Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserver.LookupByAddress { BlockType = (BlockClass)Enum.Parse(typeof(BlockClass), address[0]), Number = int.Parse(address[1]) };
+        }
+
+        static string Describe(IPlcLibElement element)
+        {
+            return element.DisplayName + " (" + element.PartName + ") type " + element.TypeGuid + " version " + element.VersionGuid + ", " + element.Location
+                + (element.ConcretePart == null ? "" : ", concrete part " + element.ConcretePart.Name + " " + element.ConcretePart.Blocktype + " " + element.ConcretePart.Number);
+        }
+
+        /// <summary>A project with a PLC of the family and the given system blocks, and the library access the hardware configuration keeps for it.</summary>
+        public static IPlcLibTargetAccess TargetAccess(string family, string[] systemBlocks, out ICoreObject plc)
+        {
+            var context = Part015.CreateProject(family, out plc, systemBlocks.Where(b => b.StartsWith("SF", StringComparison.Ordinal)).ToArray());
+            plc.SetExpandoAttribute(StandInTargetInfo.FeaturesAttribute, string.Join(" ", systemBlocks.Where(b => b.StartsWith("feature:", StringComparison.Ordinal)).Select(b => b.Substring(8))));
+            Part015.AttachTargetInfo(context, plc);
+            return (IPlcLibTargetAccess)plc.GetExpandoAttribute<object>(StandInTargetInfo.PlcLibraryAttribute);
+        }
+    }
+}
