@@ -279,7 +279,8 @@ namespace Start
                     Console.WriteLine("no OB " + a[1] + " in the system library for the PLC");
                     return 1;
                 }
-                Console.WriteLine("copied " + DescribeBlock(block) + ", language " + block.GetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>().BlockLanguage);
+                Console.WriteLine("copied " + DescribeBlock(block) + ", language " + block.GetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>().BlockLanguage
+                    + ", compile units: " + string.Join(" ", ((System.Collections.IEnumerable)((dynamic)block.TryGetBlockBL<object>()).CompileUnits).Cast<dynamic>().Select(u => (object)u.ProgrammingLanguage)));
                 return 0;
             });
         }
@@ -298,8 +299,8 @@ namespace Start
         /// <summary>The target info the hardware configuration keeps for a PLC, with the PLC's access to the system library.</summary>
         public static void AttachTargetInfo(WorkingContext context, ICoreObject plc)
         {
-            var provider = new Siemens.Welrator.Lang.PlcLibrary.DOL.PlcLibServiceProvider(StandInTargetInfo.Of(plc), null, new Siemens.Welrator.Lang.PlcLibrary.DOL.DlcLocater(context));
-            plc.SetExpandoAttribute(StandInTargetInfo.PlcLibraryAttribute, new Siemens.Welrator.Lang.PlcLibrary.DOL.PlcLibTargetAccessor(provider));
+            var service = (PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+            plc.SetExpandoAttribute(StandInTargetInfo.PlcLibraryAttribute, service.CreateTargetAccessor(StandInTargetInfo.Of(plc)));
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = StandInTargetInfo.Of(plc);
         }
 
@@ -429,6 +430,7 @@ namespace Start
             context.RegisterDlc("PlcLanguages.Blocklogic.SystemfolderService", () => new StandInIecplSystemfolderService(), DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.EmptyValueCheckService.IECPLSystemfolderService));
             context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService(), typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));
             context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());
+            context.AddCommonService<Siemens.Welrator.PlcLanguages.SettingsService.ISCLInitService>(new Siemens.Welrator.PlcLanguages.SettingsService.StandInSclInitService());
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService));
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
             context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));
