@@ -41,6 +41,33 @@ namespace Start
             public dynamic GetSupportedCompileUnitLanguages(params object[] args) { return new string[0]; }
         }
 
+        /// <summary>What the hardware catalogue tells of a PLC's features beyond the language: whether it holds tag tables online.</summary>
+        public sealed class ExternalFeatureSet : IExternalFeatureSet
+        {
+            public bool IsOnlineTagTableSupported { get; set; }
+        }
+
+        /// <summary>
+        /// The host reads a PLC's target info from its hardware configuration: its kind (classic or not) and feature sets (language
+        /// level 16.0 with standard runtime ids; tag tables online on a PLC that is not classic). It is the PLC info its blocks report.
+        /// </summary>
+        internal static StandInTargetInfoContainer ReadTargetInfo(ICoreObject plc, StandInTargetInfoCache targetInfo, bool classic = false)
+        {
+            var info = (StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(plc);
+            info.IsClassicPLC = classic;
+            info.FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(16, 0), true), new ExternalFeatureSet { IsOnlineTagTableSupported = !classic });
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = info;
+            return info;
+        }
+
+        /// <summary>A new controller target (PLC or PLC device) of a project made by NewProject, with the target info the host reads for it.</summary>
+        internal static ICoreObject NewPlc(ICoreContext coreContext, Siemens.Automation.ObjectFrame.Meta.TypeId type)
+        {
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, type);
+            ReadTargetInfo(plc, (StandInTargetInfoCache)plc.GetWorkingContext().GetCommonService<ITargetInfoCache>());
+            return plc;
+        }
+
         /// <summary>A project with one PLC that uses the given cultures (the first is the project language).</summary>
         public static ICoreObject Project(params string[] cultures)
         {
@@ -108,17 +135,17 @@ namespace Start
 
         /// <summary>A project whose PLC holds one block and a PLC device (online, paired with it) holding its counterpart.</summary>
         internal static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
-            out StandInCodeBlock offline, out StandInCodeBlock online)
+            out StandInCodeBlock offline, out StandInCodeBlock online, bool classic = false)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
-            ICoreObject device = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
             ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
-            ((StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(plc)).SetCompatibilityVersion(Version.Parse(offlineVersion));
-            ((StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(device)).SetCompatibilityVersion(Version.Parse(onlineVersion));
+            ReadTargetInfo(plc, targetInfo, classic).SetCompatibilityVersion(Version.Parse(offlineVersion));
+            ReadTargetInfo(device, targetInfo, classic).SetCompatibilityVersion(Version.Parse(onlineVersion));
             offline = StandInCodeBlock.FromText(offlineText, plc);
             online = StandInCodeBlock.FromText(onlineText, device, OnlineCodeBlockData.TypeId);
             online.Online = true;
@@ -133,10 +160,10 @@ namespace Start
         /// Compares a block of the project with the block of the same name on the PLC device through 014's compare manager
         /// (loaded into the project's working context as the host does): the compare state and the result per compared property.
         /// </summary>
-        public static List<string> CompareOnline(string offlineText, string onlineText, string offlineVersion = "16.0.0", string onlineVersion = "16.0.0")
+        public static List<string> CompareOnline(string offlineText, string onlineText, string offlineVersion = "16.0.0", string onlineVersion = "16.0.0", bool classic = false)
         {
             StandInCodeBlock offline, online;
-            WorkingContext workingContext = OnlineProject(offlineText, onlineText, offlineVersion, onlineVersion, out offline, out online);
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, offlineVersion, onlineVersion, out offline, out online, classic);
             var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
             IIECPLCompareResult result = manager.Compare(offline.CoreObject, online.CoreObject);
             var lines = new List<string> { "scenario: " + result.Scenario, "state: " + FirstName(result.OnlineCompareState) };
@@ -232,24 +259,20 @@ namespace Start
             return Enum.GetNames(value.GetType()).First(name => Enum.Parse(value.GetType(), name).Equals(value));
         }
 
-        /// <summary>The PLC a block reports: its feature sets.</summary>
-        public sealed class StandInPlc
-        {
-            public FeatureSetProvider FeatureSetProvider { get; set; }
-            public bool IsClassicPLC { get; set; }
-        }
-
         /// <summary>Code-level diff of two blocks through 014's block comparer: equality, the network pairs and each pair's edit scripts.</summary>
         public static List<string> CodeDiff(string sourceText, string targetText, params string[] options)
         {
             ICoreObject plc = Project("en-US", "de-DE");
             IFeedbackContext feedback = new StandInFeedbackService().DefaultContext;
+            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Offline, "Project");
+            workingContext.AddCommonService<Siemens.Welrator.PlcLanguages.Blocks.IParserUtilities>(new Siemens.Welrator.PlcLanguages.Blocks.StandInParserUtilities());
             var source = StandInCodeBlock.FromText(sourceText, plc);
             var target = StandInCodeBlock.FromText(targetText, plc);
             foreach (var block in new[] { source, target })
             {
+                block.WorkingContext = workingContext;
                 block.FeedbackContext = feedback;
-                block.PLC = new StandInPlc { FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(15, 1), true)) };
+                block.PLC = new StandInTargetInfoContainer { FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(15, 1), true)) };
             }
             IBlockComparer comparer = new S7CodeBlockComparer();
             NameObjectCollection comparison = null;
@@ -322,11 +345,10 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
+            ReadTargetInfo(plc, targetInfo);
             var left = StandInCodeBlock.FromText(leftText, plc);
             var right = StandInCodeBlock.FromText(rightText, plc);
-            foreach (var block in new[] { left, right })
-                block.PLC = new StandInPlc { FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(16, 0), true)) };
             var provider = new DetailedViewConfigurationProviderDlc();
             ((IDlc)provider).Attach(workingContext);
             var lines = new List<string>();
@@ -366,7 +388,7 @@ namespace Start
             var leftBlocks = new List<StandInCodeBlock>();
             foreach (var texts in new[] { leftTexts, rightTexts })
             {
-                ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+                ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
                 ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
                 folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
                 foreach (string text in texts)
@@ -410,7 +432,7 @@ namespace Start
             workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView.DetailedViewConfigurationProviderDlc",
                 () => new DetailedViewConfigurationProviderDlc(), DlcMode.Singleton, typeof(IDetailedViewConfigurationProvider));
             StandInCoreContext.DeclareType(S7ControllerTargetData.TypeId, typeof(S7ControllerTargetData));
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
             ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
             folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
             Func<string, ICoreObject, StandInCodeBlock> newBlock = (text, parent) =>
@@ -469,7 +491,7 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
             var left = StandInCodeBlock.FromText(leftText, plc);
             var right = StandInCodeBlock.FromText(rightText, plc);
             var processor = new CommandProcessor(workingContext);
@@ -595,11 +617,11 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("p014-compare", "<offline block file> <online block file> [<PLC project version> <device project version>]",
-                "014: compare a block of the project with its counterpart on the PLC device (files as for p014-codediff): compare state and per-property results", a =>
+            Program.Add("p014-compare", "<offline block file> <online block file> [<PLC project version> <device project version> [classic]]",
+                "014: compare a block of the project with its counterpart on the PLC device (files as for p014-codediff; classic: a PLC of the classic kind): compare state and per-property results", a =>
             {
                 var versions = a.Length > 3 ? new[] { a[2], a[3] } : new[] { "16.0.0", "16.0.0" };
-                foreach (var line in CompareOnline(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), versions[0], versions[1]))
+                foreach (var line in CompareOnline(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), versions[0], versions[1], a.Length > 4 && a[4] == "classic"))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -81,7 +81,7 @@ namespace Start
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
             StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
 
             var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
             IIECPLCompareResult result = manager.Compare(StandInTagTable.FromText(leftText, plc).CoreObject, StandInTagTable.FromText(rightText, plc).CoreObject);
@@ -101,7 +101,7 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
 
             var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
             return Lines(manager.Compare(StandInUnit.FromText(leftText, plc).CoreObject, StandInUnit.FromText(rightText, plc).CoreObject));
@@ -117,7 +117,7 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
 
             var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
             return Lines(manager.Compare(StandInDocument.FromText(leftText, plc).CoreObject, StandInDocument.FromText(rightText, plc).CoreObject));

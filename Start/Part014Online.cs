@@ -200,7 +200,7 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
             ICoreObject left = Block(leftText, plc), right = Block(rightText, plc);
             var processor = new CommandProcessor(workingContext);
             CompareCommands(workingContext, processor);

@@ -30,8 +30,8 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
-            ICoreObject device = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject device = Part014.NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
             ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
             onlineService.Pair(plc, device);
             ICoreObject left = leftText == null ? null : (ICoreObject)StandInCodeBlock.FromText(leftText, plc).CoreObject;
@@ -88,7 +88,7 @@ namespace Start
             var managers = new List<StandInUnitManager>();
             for (int i = 1; i <= 2; i++)
             {
-                ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+                ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
                 plc.SetName("PLC_" + i);
                 plcs.Add(plc);
                 managers.Add(StandInUnitManager.For(plc));
@@ -132,8 +132,8 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
-            ICoreObject device = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject device = Part014.NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
             onlineService.Pair(plc, device);
             StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
             StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagData));
@@ -166,7 +166,7 @@ namespace Start
         /// <summary>A PLC of the project with a system folder of the given kind.</summary>
         private static ICoreObject AddPlc(ICoreContext coreContext, string name, string folderKind, string folderName, out ICoreObject folder)
         {
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
             plc.SetName(name);
             folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
             folder.GetCoreAttributes().Subtype = folderKind;

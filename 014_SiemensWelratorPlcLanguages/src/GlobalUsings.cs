@@ -36,3 +36,4 @@ global using FolderParentData = Siemens.Automation.DomainModel.FolderParentData;
 global using ITiaDocumentData = Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.ITiaDocumentData;
 global using AcpRootObject = Siemens.Welrator.Lang.Compare.DOLExternal.HighLevelCompare.AcpRootObject;
 global using IWorkingContextServiceFacade = Siemens.Automation.Utilities.IWorkingContextServiceFacade;
+global using TypeClass = Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.TypeClass;

@@ -12,6 +12,12 @@ namespace Siemens.Welrator.Lang.Platform.DOLExternal.ConstantValueHandling
         DT,
         S7_ANY,
         STRING,
+        BOOL,
+        DEC,
+        HEX,
+        BIN,
+        REAL,
+        TIME,
     }
 
     public partial class S7Any

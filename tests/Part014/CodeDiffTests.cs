@@ -18,5 +18,29 @@ namespace Tests.Part014
             Assert.Contains(lines, l => l.StartsWith("  SourceAndTarget source 2.1 target 1.1"));
             Assert.Contains(lines, l => l.StartsWith("  TargetOnly source 2.3 target 1.4"));
         }
+
+        [Fact]
+        public void StatementListOperandsAreComparedByAddressAndWhitespaceOnRequest()
+        {
+            const string source = "FC 1 STL 2024-05-01T10:00:00\nNETWORK\nA \"Start\"%I0.0\nAN \"Stop\"%I0.1\n= \"Motor\"%Q0.0\nM1: JC M1\n";
+            string target = source.Replace("01T", "02T").Replace("Start", "Begin").Replace("I0.1", "I0.2").Replace("M1: ", "M1:  ");
+
+            // the renamed tag keeps its address (symbols are compared on request); the moved tag differs
+            Assert.Equal(new[] { "equal: False", "network 1 <-> 1", "  SourceAndTarget source 1.2.3 target 1.2.3: BlockCompareFeedback.OPERAND.SourceAndTarget" },
+                Start.Part014.CodeDiff(source, target, "CompareCodeSection"));
+            Assert.Contains("  SourceAndTarget source 1.4.3 target 1.4.3: BlockCompareFeedback.WHITESPACE.SourceAndTarget",
+                Start.Part014.CodeDiff(source, target, "CompareCodeSection", "CheckWhitespace"));
+        }
+
+        [Fact]
+        public void GraphicElementsAreComparedByTypeAndPins()
+        {
+            const string source = "FB 2 LAD 2024-05-01T10:00:00\nNETWORK\nContact \"Start\"%I0.0\nCoil \"Motor\"%Q0.0\nNETWORK\nADD:Int IN1=#a IN2=5 -> OUT=#sum\n";
+
+            Assert.Equal(new[] { "equal: False", "network 1 <-> 1", "network 2 <-> 2", "  SourceAndTarget source 2.1 target 2.1: BlockCompareFeedback.CALL.SourceAndTarget" },
+                Start.Part014.CodeDiff(source, source.Replace("01T", "02T").Replace("Int", "DInt"), "CompareCodeSection"));
+            Assert.Contains("  SourceAndTarget source 1.1.IN.op target 1.1.IN.op: BlockCompareFeedback.OPERAND.SourceAndTarget",
+                Start.Part014.CodeDiff(source, source.Replace("01T", "02T").Replace("I0.0", "I0.3"), "CompareCodeSection"));
+        }
     }
 }

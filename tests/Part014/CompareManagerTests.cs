@@ -21,6 +21,12 @@ namespace Tests.Part014
         }
 
         [Fact]
+        public void PlcOfTheClassicKindMakesTheClassicScenario()
+        {
+            Assert.Equal("scenario: Offline2Online, ClassicPlc", Start.Part014.CompareOnline(Block, Block, classic: true)[0]);
+        }
+
+        [Fact]
         public void DataBlocksAreComparedByTheDataBlockComparer()
         {
             const string dataBlock = "DB 2 SCL 2024-05-01T10:00:00\nNETWORK\nvalue : INT := 1;\n";

@@ -265,28 +265,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public static dynamic GetEnumerator(params object[] args) => null;
     }
 
-    public partial class TypeClass
-    {
-        public static dynamic UDT { get; set; }
-        public static dynamic STRUCT { get; set; }
-        public static dynamic DTL { get; set; }
-        public static dynamic DATE_AND_TIME_L { get; set; }
-        public static dynamic WORD_BLK { get; set; }
-        public static dynamic INT_BLK { get; set; }
-        public static dynamic ANY { get; set; }
-        public static dynamic ALARM { get; set; }
-        public static dynamic BACKUPTRIGGERINFO { get; set; }
-        public static dynamic ERRORTRIGGERINFO { get; set; }
-        public static dynamic WARNINGTRIGGERINFO { get; set; }
-        public static dynamic SHUTDOWNTRIGGERINFO { get; set; }
-        public static dynamic ALARM_UP { get; set; }
-        public static dynamic ERROR { get; set; }
-        public static dynamic WARNING { get; set; }
-        public static dynamic VARIANT { get; set; }
-        public static dynamic VOID { get; set; }
-        public static dynamic INT { get; set; }
-    }
-
     public partial class UnitCompareHelper
     {
         public UnitCompareHelper(params object[] args) { }

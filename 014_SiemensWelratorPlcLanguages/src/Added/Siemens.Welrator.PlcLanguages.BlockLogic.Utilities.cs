@@ -96,25 +96,45 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Utilities
         /// <summary>The scope of the working context in which the host shows the accessible devices.</summary>
         public const string LifeListScope = "LifeList";
         public ICoreObject GetCoreObjectFromBrowsable(IBrowsable browsable, bool includingIgnored = false) => browsable as ICoreObject;
-        public bool IsScopeNotOffline(params object[] args) => false;
+        /// <summary>The scope of the working context of a memory card's PLC.</summary>
+        public const string CardReaderScope = "CardReader";
+        /// <summary>Whether the object is read from a PLC device, or lives among the accessible devices or on a memory card.</summary>
+        public bool IsScopeNotOffline(params object[] args) => args[0] is ICoreObject coreObject && (coreObject.IsOnlineObject() || IsScopeLifeList(coreObject) || IsScopeCardReader(coreObject));
         /// <summary>The controller target (PLC or PLC device) an object belongs to: itself or the nearest parent that is one.</summary>
         public dynamic GetControllerTarget(params object[] args) => (args[0] as ICoreObject)?.GetTarget();
         /// <summary>Whether the object lives in the working context of the accessible devices (life list), not in a project.</summary>
         public bool IsScopeLifeList(params object[] args) => (args[0] as ICoreObject)?.GetWorkingContext()?.Scope == LifeListScope;
+        /// <summary>Whether the object lives in the working context of a memory card's PLC.</summary>
+        public bool IsScopeCardReader(params object[] args) => (args[0] as ICoreObject)?.GetWorkingContext()?.Scope == CardReaderScope;
         /// <summary>Whether the object lives in the working context of a project (not online, not a library).</summary>
         public bool IsScopeProject(params object[] args) => (args[0] as ICoreObject)?.GetWorkingContext()?.Scope == "Project";
         public dynamic GetBusinessLogicBlock(params object[] args) => null;
         public bool IsFailsafeCompliant(params object[] args) => false;
-        public bool IsFailsafeBlock(params object[] args) => false;
-        public bool IsPlusPLC(params object[] args) => false;
-        public dynamic GetTargetInfo(params object[] args) => null;
+        /// <summary>Whether a block (or the block of a core object) is programmed in a fail-safe language.</summary>
+        public bool IsFailsafeBlock(params object[] args)
+        {
+            var block = args[0] as IBlock ?? IecplUtilities.GetIECPLObject(args[0] as ICoreObject) as IBlock;
+            return block != null && (block.Language == ProgrammingLanguage.LAD_Safety || block.Language == ProgrammingLanguage.Descriptive_Safety);
+        }
+        /// <summary>Whether the object's PLC is of a kind other than classic.</summary>
+        public bool IsPlusPLC(params object[] args) => GetTargetInfo(args) is IPLCInfo info && !info.IsClassicPLC;
+        /// <summary>The target info the target info cache of the object's project keeps for its controller target.</summary>
+        public dynamic GetTargetInfo(params object[] args) => IecplUtilities.GetTargetInfo(args);
         dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetIECPLObject(params object[] args) { return IecplUtilities.GetIECPLObject((ICoreObject)args[0]); }
-        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetPlcFeatureSetProvider(params object[] args) { return default; }
-        public dynamic GetCoreObjectFromBrowsable(object arg0, object includingIgnored) { return default; }
-        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsClassicPLC(params object[] args) { return default; }
-        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsInsideLibraryEnvironment(params object[] args) { return default; }
-        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsScopeCardReader(params object[] args) { return default; }
+        dynamic global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.GetPlcFeatureSetProvider(params object[] args) { return GetTargetInfo(args)?.FeatureSetProvider; }
+        public dynamic GetCoreObjectFromBrowsable(object arg0, object includingIgnored) { return arg0 as ICoreObject; }
+        /// <summary>Whether the object's PLC is of the classic kind.</summary>
+        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsClassicPLC(params object[] args) { return GetTargetInfo(args) is IPLCInfo info && info.IsClassicPLC; }
+        /// <summary>Whether the object lies in a library (below a library root).</summary>
+        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsInsideLibraryEnvironment(params object[] args)
+        {
+            for (var coreObject = args[0] as ICoreObject; coreObject != null; coreObject = coreObject.GetParent())
+                if (coreObject.GetObjectType().Id == LibraryData.TypeId)
+                    return true;
+            return false;
+        }
+        bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade.IsScopeCardReader(params object[] args) { return IsScopeCardReader(args); }
         bool global::Siemens.Welrator.PlcLanguages.Utilities.IIecplTargetFacade.IsClassicPLC(params object[] args) { return ((global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade)this).IsClassicPLC(args); }
-        bool global::Siemens.Welrator.PlcLanguages.Online.IIecplWorkingContextScopeFacade.IsScopeCardReader(params object[] args) { return ((global::Siemens.Welrator.PlcLanguages.Utilities.IIecplFacade)this).IsScopeCardReader(args); }
+        bool global::Siemens.Welrator.PlcLanguages.Online.IIecplWorkingContextScopeFacade.IsScopeCardReader(params object[] args) { return IsScopeCardReader(args); }
     }
 }

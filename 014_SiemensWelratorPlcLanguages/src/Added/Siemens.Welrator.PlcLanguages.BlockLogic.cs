@@ -490,7 +490,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
         /// <summary>The PLC-language business logic (block, data type...) of a core object.</summary>
         public static IIECPLObject GetIECPLObject(ICoreObject coreObject) => coreObject?.GetLogicObject<IIECPLObject>();
-        public static dynamic GetTargetInfo(params object[] args) => null;
+        /// <summary>The target info the target info cache of the object's project keeps for its controller target (none outside a PLC).</summary>
+        public static dynamic GetTargetInfo(params object[] args)
+        {
+            ICoreObject target = (args[0] as ICoreObject)?.GetTarget();
+            var cache = target?.GetWorkingContext()?.GetCommonService<ITargetInfoCache>();
+            return cache?.GetTargetInfoContainer(target);
+        }
     }
 
     public enum Mnemonic

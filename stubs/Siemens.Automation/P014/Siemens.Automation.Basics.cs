@@ -109,7 +109,8 @@ namespace Siemens.Automation.Basics
 
     public partial class NameObjectCollection
     {
-        public dynamic Keys { get; set; }
+        /// <summary>The names of the values stored.</summary>
+        public new dynamic Keys { get { return new System.Collections.Generic.List<string>(base.Keys); } set { } }
         /// <summary>The values in the order they were added (also those added by Add).</summary>
         public dynamic AllValues { get { return System.Linq.Enumerable.ToArray(Values); } set { } }
         public NameObjectCollection(params object[] args) { }

@@ -1,4 +1,4 @@
-// Stand-in (part 014, online): the block model a classic block is regenerated into from its uploaded binary: the loadable binary, the block's time stamps and ident manager, and a block interface that keeps the online binary it is handed (the sibling dissects it into members).
+// Stand-in (part 014, online): the block model a classic block is regenerated into from its uploaded binary: the loadable binary, the block's time stamps and ident manager (also the idents of a block's operands), and a block interface that keeps the online binary it is handed (the sibling dissects it into members).
 using System;
 using System.Collections.Generic;
 
@@ -85,17 +85,37 @@ namespace Siemens.Welrator.Lang.Blocks
         public void Dispose() { m_Release?.Invoke(); m_Release = null; }
     }
 
-    /// <summary>The ident manager of a block: the registrations made on it, in order.</summary>
+    /// <summary>The ident manager of a block: the registrations made on it, in order, and the idents of its operands by reference id.</summary>
     public sealed class StandInBlockIdentManager : IdentManager.DOLInternal.Workflow.IIdentManager
     {
         public readonly List<string> Registrations = new List<string>();
+        private readonly List<IdentManager.DOLExternal.Ident.IIdent> m_Idents = new List<IdentManager.DOLExternal.Ident.IIdent>();
+        private readonly Dictionary<string, int> m_RefIds = new Dictionary<string, int>();
 
         public dynamic WorkingContext { get; set; }
 
         dynamic IdentManager.DOLInternal.Workflow.IIdentManager.Register(params object[] args) { return Register((IdentManager.DOLExternal.Workflow.IdentManagerRegisterMode)args[0]); }
 
-        /// <summary>The ident of a reference id: the stand-in keeps no idents.</summary>
-        public IdentManager.DOLExternal.Ident.IIdent Get(object refId) { return null; }
+        /// <summary>The ident of a reference id (null for an unknown one).</summary>
+        public IdentManager.DOLExternal.Ident.IIdent Get(object refId)
+        {
+            int index = Convert.ToInt32(refId) - 1;
+            return index >= 0 && index < m_Idents.Count ? m_Idents[index] : null;
+        }
+
+        /// <summary>The reference id of an operand as the editors write it (a jump label with label), made on first use.</summary>
+        public int Add(string operand, bool label = false)
+        {
+            string key = (label ? ":" : "") + operand;
+            int refId;
+            if (m_RefIds.TryGetValue(key, out refId))
+                return refId;
+            IdentManager.DOLExternal.Ident.IIdent ident = label ? IdentManager.DOLExternal.Ident.StandInAccess.Label(operand, this)
+                : (IdentManager.DOLExternal.Ident.IIdent)IdentManager.DOLExternal.Ident.StandInConstant.TryParse(operand)
+                  ?? IdentManager.DOLExternal.Ident.StandInAccess.Parse(operand, this);
+            m_Idents.Add(ident);
+            return m_RefIds[key] = m_Idents.Count;
+        }
 
         public IDisposable Register(IdentManager.DOLExternal.Workflow.IdentManagerRegisterMode mode)
         {

@@ -1,5 +1,6 @@
 // Stand-in (part 014): a code block as the block editors' object model hands it to the block comparers: header, time stamps,
-// compile units (networks) and an element factory giving the compare elements of a network (SCL lines).
+// compile units (networks), its ident manager and an element factory giving the compare elements of a network (SCL lines,
+// statement list lines, graphic elements).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -27,7 +28,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public dynamic FeedbackContext { get; set; }
         public dynamic Blocktype { get; set; }
         public dynamic FlushFlag { get; set; }
-        public dynamic IdentManager { get; set; }
+        public dynamic IdentManager { get; set; } = new Siemens.Welrator.Lang.Blocks.StandInBlockIdentManager();
         public dynamic PLC { get; set; }
         public dynamic CoreObject { get; set; }
         public dynamic Language { get; set; }
@@ -35,7 +36,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public dynamic LoadableBinary { get; set; }
         public dynamic BlockInterface { get; set; }
         public dynamic CompileUnits { get; set; } = new List<StandInNetwork>();
-        public dynamic WorkingContext { get; set; }
+        private dynamic m_WorkingContext;
+        /// <summary>The working context the block lives in (its ident manager's as well).</summary>
+        public dynamic WorkingContext
+        {
+            get { return m_WorkingContext; }
+            set { m_WorkingContext = value; if (IdentManager != null) IdentManager.WorkingContext = value; }
+        }
         public dynamic CurrentChangeState { get; set; } = ChangeState.NotChanged;
         public dynamic Subtype { get; set; }
         public dynamic Name { get; set; }
@@ -67,6 +74,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 Number = int.Parse(head[1]),
                 Language = language,
                 ControllerTarget = plc,
+                PLC = IecplUtilities.GetTargetInfo(plc),
                 CoreObject = GeneratedCodeHelper.CreateInstance(plc.Context, blockType, plc),
                 TimeStamps = new StandInBlockTimeStamps { CodeModified = modified, LoadRelevantModified = modified },
             };
@@ -231,7 +239,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public dynamic ID { get; set; }
     }
 
-    /// <summary>The element factory of a block: the compare elements of one of its networks.</summary>
+    /// <summary>
+    /// The element factory of a block: the compare elements of one of its networks as its editor gives them (SCL lines,
+    /// statement list lines, graphic elements), operands registered with the block's ident manager.
+    /// </summary>
     public sealed class StandInElementFactory : IElementFactory
     {
         public StandInElementFactory(StandInCodeBlock block) { Block = block; }
@@ -242,7 +253,22 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         {
             var network = (StandInNetwork)args[0];
             int index = ((List<StandInNetwork>)Block.CompileUnits).IndexOf(network) + 1;
-            return network.Lines.Select((line, i) => new StandInSclLine { Text = line, ID = index + "." + (i + 1) }).ToList();
+            var identManager = (Siemens.Welrator.Lang.Blocks.StandInBlockIdentManager)Block.IdentManager;
+            switch (network.ProgrammingLanguage)
+            {
+                case ProgrammingLanguage.STL:
+                case ProgrammingLanguage.FC_STL:
+                    return network.Lines.Select((line, i) => StatementTextEditor.StandInStxLine.Read(line, index + "." + (i + 1), identManager)).ToList();
+                case ProgrammingLanguage.LAD:
+                case ProgrammingLanguage.FC_LAD:
+                case ProgrammingLanguage.LAD_Safety:
+                case ProgrammingLanguage.Descriptive:
+                case ProgrammingLanguage.FC_Descriptive:
+                case ProgrammingLanguage.Descriptive_Safety:
+                    return network.Lines.Select((line, i) => FLGraphicEditor.StandInFlgElement.Read(line, index + "." + (i + 1), identManager)).ToList();
+                default:
+                    return network.Lines.Select((line, i) => new StandInSclLine { Text = line, ID = index + "." + (i + 1) }).ToList();
+            }
         }
     }
 }

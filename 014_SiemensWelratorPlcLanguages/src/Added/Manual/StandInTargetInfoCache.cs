@@ -1,5 +1,5 @@
 // Stand-in (part 014): the target info cache of a project: per controller target (offline PLC or PLC device) the target info
-// it was read with, such as the compatibility (project) version of its software.
+// it was read with, such as the compatibility (project) version of its software, the PLC's kind and feature sets.
 using System;
 using System.Collections.Generic;
 using Siemens.Automation.ObjectFrame;
@@ -22,11 +22,20 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         }
     }
 
-    public sealed class StandInTargetInfoContainer : ITargetInfoContainer
+    /// <summary>The target info of a PLC: its kind (classic or not), feature sets, version info and compatibility version.</summary>
+    public sealed class StandInTargetInfoContainer : ITargetInfoContainer, IPLCInfo
     {
-        public dynamic VersionInfo { get; set; }
+        public dynamic VersionInfo { get; set; } = new StandInPlcVersionInfo();
         public dynamic CompatibilityVersion { get; set; } = new StandInCompatibilityVersion(new Version());
         public event TargetInfoChanged TargetInfoChanged;
+
+        /// <summary>Whether the PLC is of the classic kind (the hardware configuration tells).</summary>
+        public bool IsClassicPLC { get; set; }
+        public dynamic FeatureSetProvider { get; set; }
+        /// <summary>The PLC the info describes.</summary>
+        public StandInTargetInfoContainer PLC { get { return this; } }
+
+        public T GetFeatureSet<T>(params object[] args) { return FeatureSetProvider == null ? default(T) : (T)FeatureSetProvider.GetFeatureSet<T>(); }
 
         /// <summary>The target info was read again with another compatibility version.</summary>
         public void SetCompatibilityVersion(Version version)
@@ -34,6 +43,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             CompatibilityVersion = new StandInCompatibilityVersion(version);
             TargetInfoChanged?.Invoke();
         }
+    }
+
+    /// <summary>What the hardware catalogue says of a PLC's version: whether this engineering supports it and has its IEC languages on.</summary>
+    public sealed class StandInPlcVersionInfo : IPlcVersionInfo, Siemens.Welrator.HwConfiguration.Online.Model.IPlcVersionInfoAllPlcs
+    {
+        public bool IsPlcSupported { get; set; } = true;
+        public bool IsIECPLDisabled { get; set; }
     }
 
     /// <summary>A compatibility version as the target info holds it.</summary>

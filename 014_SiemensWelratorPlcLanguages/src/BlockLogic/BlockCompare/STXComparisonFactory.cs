@@ -238,13 +238,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
                                 if (ComparisonOptions["CheckWhitespace"] != null && segment.Type == SegmentType.White)
                                 {
                                     whitespaceComparison = new STXWhitespaceComparison(segment, ComparisonOptions);
+                                    continue;
                                 }
 								break;
 						}
 
 						// A null comparison adds nothing, and the pending whitespace is dropped
 						// along with it because it is cleared right after. It only survives if the
-						// very next segment yields a comparison.
+						// very next segment (after the whitespace) yields a comparison.
 						AddSegmentComparison(comparison, whitespaceComparison);
 						whitespaceComparison = null;
 					}
