@@ -74,17 +74,30 @@ namespace Start
         /// Compares two tag tables of the project through 014's compare manager (loaded into the project's working context as the
         /// host does): the result per compared property (by the fingerprints of the tables' content, constants and comments).
         /// </summary>
-        public static List<string> TagTableCompare(string leftText, string rightText)
+        public static List<string> TagTableCompare(string leftText, string rightText, bool onDeviceUnderOpenness = false)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
             StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
-            ICoreObject plc = Part014.NewPlc(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+            StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagData));
+            StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.WelratorConstantTagData.TypeId, typeof(Siemens.Automation.DomainModel.WelratorConstantTagData));
+            ICoreObject plc = Part014.NewPlc(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId), rightParent = plc;
+            if (onDeviceUnderOpenness)
+            {
+                // the right table is the left one's counterpart on the PLC device; the project was opened through the automation interface
+                rightParent = Part014.NewPlc(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerOnlineTargetData.TypeId);
+                ((StandInCoreObject)StandInProxy.TargetOf(rightParent)).ReadFromDevice = true;
+                onlineService.Pair(plc, rightParent);
+                workingContext.OpennessModeActive = true;
+            }
+            ICoreObject left = StandInTagTable.FromText(leftText, plc).CoreObject, right = StandInTagTable.FromText(rightText, rightParent).CoreObject;
+            if (onDeviceUnderOpenness)
+                onlineService.Pair(left, right);
 
             var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
-            IIECPLCompareResult result = manager.Compare(StandInTagTable.FromText(leftText, plc).CoreObject, StandInTagTable.FromText(rightText, plc).CoreObject);
+            IIECPLCompareResult result = manager.Compare(left, right);
             var lines = new List<string> { "scenario: " + result.Scenario, "equal: " + ((IECPLCompareResult)result).IsEqual };
             foreach (var property in result.Results)
                 lines.Add(property.Key + ": " + (property.Value ? "equal" : "different"));
@@ -123,6 +136,24 @@ namespace Start
             return Lines(manager.Compare(StandInDocument.FromText(leftText, plc).CoreObject, StandInDocument.FromText(rightText, plc).CoreObject));
         }
 
+        /// <summary>
+        /// Compares a block of the project's PLC with a library type of the project library (made from the type block's text, its
+        /// default version showing that block) through 014's compare manager, as the compare editor does for a PLC with a library.
+        /// </summary>
+        public static List<string> LibraryTypeCompare(string blockText, string typeBlockText)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = Part014.NewPlc(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+            ICoreObject library = Siemens.Welrator.Lang.Model.OOP.StandInLibrary.Create(coreContext, "Project library");
+            ICoreObject type = Siemens.Welrator.Lang.Model.Libraries.StandInLibraryType.Add(library, "V1.0.0", parent => StandInCodeBlock.FromText(typeBlockText, parent).CoreObject);
+
+            var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
+            return Lines(manager.Compare(StandInCodeBlock.FromText(blockText, plc).CoreObject, type));
+        }
+
         /// <summary>The scenario and equality of a compare result, then its result per compared property.</summary>
         private static List<string> Lines(IIECPLCompareResult result)
         {
@@ -153,11 +184,12 @@ namespace Start
 
         public static void Register()
         {
-            Program.Add("p014-tagtablecompare", "<left tag table file> <right tag table file>",
+            Program.Add("p014-tagtablecompare", "<left tag table file> <right tag table file> [openness]",
                 "014: compare two tag tables of the project (first line the table name, then tags name : type %address [// comment] "
-                + "and constants name : type := value [// comment]): the result per compared property", a =>
+                + "and constants name : type := value [// comment]): the result per compared property; openness: the right table is "
+                + "the left's counterpart on the PLC device, in a project opened through the automation interface (compared tag by tag)", a =>
             {
-                foreach (var line in TagTableCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                foreach (var line in TagTableCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Length > 2 && a[2] == "openness"))
                     Console.WriteLine(line);
                 return 0;
             });
@@ -167,6 +199,14 @@ namespace Start
                 + "element <block name> <access> lines): the result per compared property", a =>
             {
                 foreach (var line in UnitCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-librarytypecompare", "<block file> <library type block file>",
+                "014: compare a block of the project with a library type of the project library whose default version shows the block of the second file (files as for p014-codediff): the result per compared property", a =>
+            {
+                foreach (var line in LibraryTypeCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
                     Console.WriteLine(line);
                 return 0;
             });

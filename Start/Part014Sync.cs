@@ -137,10 +137,10 @@ namespace Start
             onlineService.Pair(plc, device);
             StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
             StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagData));
-            ICoreObject offlineTable = StandInTagTable.FromText(tableText, plc).CoreObject, onlineTable = StandInTagTable.FromText(tableText, device).CoreObject;
+            // the device's table holds its tags online (no objects of the store)
+            ICoreObject offlineTable = StandInTagTable.FromText(tableText, plc).CoreObject, onlineTable = StandInTagTable.FromText(tableText.Split('\n')[0], device).CoreObject;
             onlineService.Pair(offlineTable, onlineTable);
-            ICoreObject offlineTag = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.EAMTZTagData.TypeId, offlineTable);
-            offlineTag.SetName(tagName);
+            ICoreObject offlineTag = ((IEnumerable<ICoreObject>)offlineTable.GetChildren()).First(tag => tag.GetName() == tagName);
             return Run(workingContext, offlineTable, onlineTable, offlineTag, Siemens.Automation.DomainServices.StandInOnlineTag.Browse(tagName), false);
         }
 

@@ -24,6 +24,7 @@ namespace Siemens.Welrator.Hwcn.Itf
 {
     public partial class TypeObjectBase
     {
-        public static dynamic TypeObjectToVersionObject { get; set; }
+        /// <summary>The relation of a library type to its versions.</summary>
+        public static dynamic TypeObjectToVersionObject { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1018);
     }
 }

@@ -15,6 +15,7 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Utilities
 {
     public partial class IdentManagerStaticHelper
     {
-        public static dynamic GetBLTag(params object[] args) => null;
+        /// <summary>The business logic of a tag object (null for another object).</summary>
+        public static dynamic GetBLTag(params object[] args) => (args[0] as ICoreObject)?.GetLogicObject<Siemens.Automation.DomainServices.IBLTag>();
     }
 }

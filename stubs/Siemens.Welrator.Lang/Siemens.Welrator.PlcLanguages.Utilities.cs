@@ -183,10 +183,11 @@ namespace Siemens.Welrator.PlcLanguages.Utilities
         T TryLoadDlc<T>(params object[] args);
     }
 
-    public partial class QueryObjectType
+    /// <summary>The kinds of objects a query asks for: tags, or tags and constants.</summary>
+    public enum QueryObjectType
     {
-        public static dynamic Tag { get; set; }
-        public static dynamic TagObject { get; set; }
+        Tag,
+        TagObject,
     }
 
     public partial class QueryParams

@@ -27,6 +27,13 @@ namespace Tests.Part014
         }
 
         [Fact]
+        public void LibraryTypeIsComparedByTheBlockOfItsDefaultVersion()
+        {
+            Assert.Equal(new[] { "scenario: Offline, Library, S7_1200_15000", "equal: True", "Code: equal", "Attributes: equal" }, Start.Part014Diff.LibraryTypeCompare(Block, Block));
+            Assert.Contains("Code: different", Start.Part014Diff.LibraryTypeCompare(Block, Block.Replace("0;", "1;")));
+        }
+
+        [Fact]
         public void DataBlocksAreComparedByTheDataBlockComparer()
         {
             const string dataBlock = "DB 2 SCL 2024-05-01T10:00:00\nNETWORK\nvalue : INT := 1;\n";

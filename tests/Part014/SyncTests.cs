@@ -36,7 +36,7 @@ namespace Tests.Part014
         {
             const string table = "Motors\nstart : Bool %I0.0\n";
 
-            Assert.Equal(new[] { "Compare.SyncLeftToRight Motors: Ok", "left: PLC tags (Default tag table, Motors)", "right: PLC tags (Default tag table, Motors)" },
+            Assert.Equal(new[] { "Compare.SyncLeftToRight Motors: Ok", "left: PLC tags (Default tag table, Motors (start))", "right: PLC tags (Default tag table, Motors (start))" },
                 Start.Part014Sync.SyncTagTable(table, null, true));
             Assert.Equal(new[] { "Compare.SyncRightToLeft Motors: Ok", "Common.Delete: Motors", "left: PLC tags (Default tag table)", "right: PLC tags (Default tag table)" },
                 Start.Part014Sync.SyncTagTable(table, null, false));

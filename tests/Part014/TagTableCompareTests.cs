@@ -17,5 +17,13 @@ namespace Tests.Part014
             Assert.Contains("NamesAndConstants: equal", lines);
             Assert.Contains("CommentsNamesAndTypes: different", lines);
         }
+
+        [Fact]
+        public void UnderOpennessTheDeviceTableIsComparedTagByTag()
+        {
+            Assert.Equal(new[] { "scenario: Offline2Online, S7_1200_15000", "equal: True", "Name: equal" }, Start.Part014Diff.TagTableCompare(Table, Table, true));
+            Assert.Contains("Name: different", Start.Part014Diff.TagTableCompare(Table, Table.Replace("// limit", "// upper limit"), true));
+            Assert.Contains("Name: different", Start.Part014Diff.TagTableCompare(Table, Table.Replace("%MW10", "%MW12"), true));
+        }
     }
 }

@@ -132,20 +132,20 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
     {
         Offline = 0x1,
         Online = 0x2,
+        IsOnline = Online,
         OnlineOffline = Online,
         Offline2Online = Online,
-        Library = 0x4,
+        IsLibrary = 0x4,
+        LibraryCompare = IsLibrary,
+        Library = IsLibrary,
         ClassicPlc = 0x8,
         S7_1200_15000 = 0x10,
         EditorContextCompare = 0x20,
         EditorContextCompareEventual = 0x40,
         Background = 0x80,
         CompareTwoFolders = 0x100,
-        IsLibrary = 0x200,
         Checkpoint = 0x400,
         IsOpennessMode = 0x800,
-        IsOnline = 0x1000,
-        LibraryCompare = 0x2000,
         AssortmentOperation = 0x4000,
         OnlineOnline = 0x8000,
         Online2Memory = 0x10000,
@@ -235,28 +235,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public static string Gen(params object[] args) => string.Join(".", args);
         public static string GenModifyOnly(params object[] args) => string.Join(".", args);
         public static string GenWithoutModify(params object[] args) => string.Join(".", args);
-    }
-
-    internal partial class LibraryTypeComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
-    {
-        public LibraryTypeComparer(params object[] args) : base(new Helper()) { }
-        public LibraryTypeComparer() : base(new Helper()) { }
-    }
-
-
-    internal partial class PlcTagsFolderComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
-    {
-        public PlcTagsFolderComparer(params object[] args) : base(new Helper()) { }
-        public PlcTagsFolderComparer() : base(new Helper()) { }
-    }
-
-    public partial class QueryHandler : IDisposable
-    {
-        public QueryHandler(params object[] args) { }
-        public QueryHandler() { }
-        public dynamic ExecuteQuery(params object[] args) => null;
-        public void Dispose() { }
-        public dynamic Query(params object[] args) => null;
     }
 
     public partial class RightList

@@ -11,6 +11,6 @@ namespace Siemens.Automation.Basics
         public dynamic IsDetached { get { return m_IsDetached; } set { m_IsDetached = value; } }
         public dynamic ParentWorkingContext { get { return m_ParentWorkingContext; } set { m_ParentWorkingContext = value; } }
         public dynamic FingerprintContainerDiscoveryService(params object[] args) { return GetCommonService<object>(); }
-        public dynamic IsOpennessModeActive(params object[] args) { return false; }
+        public dynamic IsOpennessModeActive(params object[] args) { return OpennessModeActive; }
     }
 }

@@ -47,6 +47,7 @@ namespace Siemens.Welrator.Lang.Model.Libraries
             ICoreObject visiblePart = createVisiblePart(version);
             type.SetName(visiblePart.GetName());
             ((StandInCoreObject)StandInProxy.TargetOf(version)).AddLink(CoreLibraryObject.VisibleParts.Id, visiblePart);
+            ((StandInCoreObject)StandInProxy.TargetOf(type)).AddLink(Siemens.Welrator.Hwcn.Itf.TypeObjectBase.TypeObjectToVersionObject, version);
             var versionLogic = StandInProxy.Create<IVersionObject>(new StandInLibraryVersion { CoreObject = version });
             ((StandInCoreObject)StandInProxy.TargetOf(version)).SetBusinessLogic(1, versionLogic);
             ((StandInCoreObject)StandInProxy.TargetOf(type)).SetBusinessLogic(1, StandInProxy.Create<ITypeObject>(new StandInLibraryType { DefaultVersion = versionLogic }));

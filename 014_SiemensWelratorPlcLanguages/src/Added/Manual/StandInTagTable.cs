@@ -1,5 +1,5 @@
-// Sibling-logic stand-in (part 014): a PLC tag table as the tag table editor's business logic: its tags and constants and the
-// fingerprints of its content, constants and comments.
+// Sibling-logic stand-in (part 014): a PLC tag table as the tag table editor's business logic: its tags and constants (also as
+// the table's tag objects) and the fingerprints of its content, constants and comments.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -37,6 +37,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 var entry = new[] { match.Groups["name"].Value, match.Groups["type"].Value,
                     match.Groups["value"].Success ? match.Groups["value"].Value : match.Groups["address"].Value, match.Groups["comment"].Value.Trim() };
                 (match.Groups["value"].Success ? table.Constants : table.Tags).Add(entry);
+                Siemens.Automation.DomainServices.StandInTag.Add(table.CoreObject, entry[0], entry[1], entry[2].Trim(), entry[3]);
             }
             return table;
         }

@@ -245,9 +245,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 						   ? CompareScenarios.ClassicPlc
 						   : CompareScenarios.S7_1200_15000);
 
-			// If we are comparing versions of a master or a user lib instance, we have a change in scenario
+			// If we are comparing versions of a master or a user lib instance, or a library type, we have a change in scenario
 			if (CoreObjectType1 == IECPLComparerObjectTypes.ExternSource ||
 				CoreObjectType2 == IECPLComparerObjectTypes.ExternSource ||
+				CoreObjectType1 == IECPLComparerObjectTypes.LibraryType || CoreObjectType2 == IECPLComparerObjectTypes.LibraryType ||
 				CoreObjectType1 == IECPLComparerObjectTypes.GenericLibraryInstances ||
 				CoreObjectType2 == IECPLComparerObjectTypes.GenericLibraryInstances)
 			{

@@ -17,6 +17,9 @@ namespace Siemens.Automation.Basics
         /// <summary>The environment the context runs in, for callers that hold the context untyped.</summary>
         public WorkingContextEnvironment WorkingContextEnvironment { get { return m_Environment; } }
 
+        /// <summary>Whether the host runs under its automation interface (openness), set when that interface opened the project.</summary>
+        public bool OpennessModeActive { get; set; }
+
         bool IPlatformServiceContainer.IsDetaching { get { return (bool)IsDetaching; } set { IsDetaching = value; } }
         bool IPlatformServiceContainer.IsDetached { get { return (bool)IsDetached; } set { IsDetached = value; } }
 

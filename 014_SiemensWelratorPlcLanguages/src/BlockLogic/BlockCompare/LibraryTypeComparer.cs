@@ -1,0 +1,35 @@
+using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.PlcLanguages.BlockLogic;
+
+namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
+{
+    /// <summary>
+    /// Compares in a library compare: a library type by the object its default version shows, a library version by the object it
+    /// shows, any other object (a master copy's visible part, a PLC's object) as it is; by their fingerprints.
+    /// </summary>
+    internal sealed class LibraryTypeComparer : IECPLComparer
+    {
+        public LibraryTypeComparer(IHelper helper) : base(helper)
+        {
+        }
+
+        internal override void Compare(IECPLCompareResult compareResult)
+        {
+            base.Compare(compareResult);
+            ICoreObject content1 = ContentOf(compareResult.CoreObject1), content2 = ContentOf(compareResult.CoreObject2);
+            if (content1 != null && content2 != null)
+            {
+                CompareFingerprints(compareResult, content1, content2);
+            }
+        }
+
+        private ICoreObject ContentOf(ICoreObject coreObject)
+        {
+            if (coreObject != null && Helper.IsLibraryTypeData(coreObject))
+            {
+                coreObject = Helper.GetDefaultVersionOfLibraryType(coreObject);
+            }
+            return coreObject != null && Helper.IsLibraryVersionData(coreObject) ? IecplLibraryTypeHelper.GetMainVisiblePartOfVersionCoreObject(coreObject) : coreObject;
+        }
+    }
+}
