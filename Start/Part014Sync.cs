@@ -30,8 +30,8 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
-            ICoreObject device = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject device = Part014.NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
             ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
             onlineService.Pair(plc, device);
             ICoreObject left = leftText == null ? null : (ICoreObject)StandInCodeBlock.FromText(leftText, plc).CoreObject;
@@ -88,7 +88,7 @@ namespace Start
             var managers = new List<StandInUnitManager>();
             for (int i = 1; i <= 2; i++)
             {
-                ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+                ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
                 plc.SetName("PLC_" + i);
                 plcs.Add(plc);
                 managers.Add(StandInUnitManager.For(plc));
@@ -132,15 +132,15 @@ namespace Start
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
-            ICoreObject device = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject device = Part014.NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
             onlineService.Pair(plc, device);
             StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
             StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagData));
-            ICoreObject offlineTable = StandInTagTable.FromText(tableText, plc).CoreObject, onlineTable = StandInTagTable.FromText(tableText, device).CoreObject;
+            // the device's table holds its tags online (no objects of the store)
+            ICoreObject offlineTable = StandInTagTable.FromText(tableText, plc).CoreObject, onlineTable = StandInTagTable.FromText(tableText.Split('\n')[0], device).CoreObject;
             onlineService.Pair(offlineTable, onlineTable);
-            ICoreObject offlineTag = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.EAMTZTagData.TypeId, offlineTable);
-            offlineTag.SetName(tagName);
+            ICoreObject offlineTag = ((IEnumerable<ICoreObject>)offlineTable.GetChildren()).First(tag => tag.GetName() == tagName);
             return Run(workingContext, offlineTable, onlineTable, offlineTag, Siemens.Automation.DomainServices.StandInOnlineTag.Browse(tagName), false);
         }
 
@@ -166,7 +166,7 @@ namespace Start
         /// <summary>A PLC of the project with a system folder of the given kind.</summary>
         private static ICoreObject AddPlc(ICoreContext coreContext, string name, string folderKind, string folderName, out ICoreObject folder)
         {
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
             plc.SetName(name);
             folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
             folder.GetCoreAttributes().Subtype = folderKind;

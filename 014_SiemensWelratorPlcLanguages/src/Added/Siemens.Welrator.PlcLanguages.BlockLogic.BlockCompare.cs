@@ -132,20 +132,20 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
     {
         Offline = 0x1,
         Online = 0x2,
+        IsOnline = Online,
         OnlineOffline = Online,
         Offline2Online = Online,
-        Library = 0x4,
+        IsLibrary = 0x4,
+        LibraryCompare = IsLibrary,
+        Library = IsLibrary,
         ClassicPlc = 0x8,
         S7_1200_15000 = 0x10,
         EditorContextCompare = 0x20,
         EditorContextCompareEventual = 0x40,
         Background = 0x80,
         CompareTwoFolders = 0x100,
-        IsLibrary = 0x200,
         Checkpoint = 0x400,
         IsOpennessMode = 0x800,
-        IsOnline = 0x1000,
-        LibraryCompare = 0x2000,
         AssortmentOperation = 0x4000,
         OnlineOnline = 0x8000,
         Online2Memory = 0x10000,
@@ -237,54 +237,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         public static string GenWithoutModify(params object[] args) => string.Join(".", args);
     }
 
-    internal partial class LibraryTypeComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
-    {
-        public LibraryTypeComparer(params object[] args) : base(new Helper()) { }
-        public LibraryTypeComparer() : base(new Helper()) { }
-    }
-
-
-    internal partial class PlcTagsFolderComparer : global::Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLComparer
-    {
-        public PlcTagsFolderComparer(params object[] args) : base(new Helper()) { }
-        public PlcTagsFolderComparer() : base(new Helper()) { }
-    }
-
-    public partial class QueryHandler : IDisposable
-    {
-        public QueryHandler(params object[] args) { }
-        public QueryHandler() { }
-        public dynamic ExecuteQuery(params object[] args) => null;
-        public void Dispose() { }
-        public dynamic Query(params object[] args) => null;
-    }
-
     public partial class RightList
     {
         public static dynamic Count { get; set; }
         public static dynamic GetEnumerator(params object[] args) => null;
-    }
-
-    public partial class TypeClass
-    {
-        public static dynamic UDT { get; set; }
-        public static dynamic STRUCT { get; set; }
-        public static dynamic DTL { get; set; }
-        public static dynamic DATE_AND_TIME_L { get; set; }
-        public static dynamic WORD_BLK { get; set; }
-        public static dynamic INT_BLK { get; set; }
-        public static dynamic ANY { get; set; }
-        public static dynamic ALARM { get; set; }
-        public static dynamic BACKUPTRIGGERINFO { get; set; }
-        public static dynamic ERRORTRIGGERINFO { get; set; }
-        public static dynamic WARNINGTRIGGERINFO { get; set; }
-        public static dynamic SHUTDOWNTRIGGERINFO { get; set; }
-        public static dynamic ALARM_UP { get; set; }
-        public static dynamic ERROR { get; set; }
-        public static dynamic WARNING { get; set; }
-        public static dynamic VARIANT { get; set; }
-        public static dynamic VOID { get; set; }
-        public static dynamic INT { get; set; }
     }
 
     public partial class UnitCompareHelper
