@@ -472,13 +472,14 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             }
             if (Is("-") || Is("+"))
             {
-                ISCLNode sign = Take(SCLNodeType.SIGN);
+                ISCLNode sign = Take(Is("-") ? SCLNodeType.SCL_MINUS : SCLNodeType.SCL_PLUS);
                 ISCLNode operand = Unary();
                 bool isError;
                 ISCLNode constant;
-                // A sign before a literal folds into a signed literal; otherwise the tree manager
-                // builds the unary expression.
-                return m_Tree.BuildTreeForSignedConstExpression(m_SemanticManager, sign, operand, out isError, out constant);
+                // A sign before a literal folds into a signed literal; the tree manager leaves any
+                // other operand to the parser, which builds the unary expression.
+                return m_Tree.BuildTreeForSignedConstExpression(m_SemanticManager, sign, operand, out isError, out constant)
+                    ?? Wrap(SCLNodeType.Expression, sign.TEBase == "-" ? SCL_SYNTAXINFOTYPE.SCL_SYN_UMINUS : SCL_SYNTAXINFOTYPE.SCL_SYN_UPLUS, sign);
             }
             return Primary();
         }

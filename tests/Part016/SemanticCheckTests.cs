@@ -16,10 +16,19 @@ namespace Tests.Part016
             var context = new Dictionary<string, object> { { "CPU", "1500" } };
             foreach (string[] kv in options.Select(o => o.Split('='))) context[kv[0]] = bool.Parse(kv[1]);
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Part016", "scl", file);
-            var c = SclCompilation.Parse(File.ReadAllText(path), context);
+            return CheckSource(File.ReadAllText(path), context);
+        }
+
+        internal static List<string> CheckSource(string source, Dictionary<string, object> context = null)
+        {
+            var c = SclCompilation.Parse(source, context ?? new Dictionary<string, object> { { "CPU", "1500" } });
             c.CheckSemantics();
             return c.Errors.Messages.Select(m => m.Id + "@" + m.Line).ToList();
         }
+
+        /// <summary>A function with the temporary variables "a, b : INT; s : STRING;" and the statements from line 3 on.</summary>
+        static List<string> CheckStatements(string statements) =>
+            CheckSource("FUNCTION \"F\" : VOID\nVAR_TEMP a, b : INT; s : STRING; END_VAR BEGIN\n" + statements + "\nEND_FUNCTION\n");
 
         [Fact]
         public void CleanBlockGivesNoMessage()
@@ -43,6 +52,12 @@ namespace Tests.Part016
         public void ConstantsAreRangeCheckedOnlyInIecMode()
         {
             Assert.DoesNotContain("SCLP_GRM_CONSTANT_OUT_OF_RANGE@15", Check("mixer.scl"));
+        }
+
+        [Fact]
+        public void UnarySignOnAVariableIsChecked()
+        {
+            Assert.Equal(new[] { "SCL80000034@4", "L_TYPE_MISMATCH@4" }, CheckStatements("b := -a * 4; b := +a;\nb := -s;"));
         }
 
         [Fact]

@@ -31,7 +31,7 @@ namespace Tests.Part016
             var c = Parse(Source);
             var nodes = All(c.Root).ToList();
             Assert.Contains(nodes, n => n.ClassType == SCLNodeType.CONST && n.DeepText == "-3");
-            Assert.DoesNotContain(nodes, n => n.ClassType == SCLNodeType.SIGN);
+            Assert.DoesNotContain(nodes, n => n.ClassType == SCLNodeType.SCL_MINUS);
             Assert.Contains(nodes, n => n.ClassType == SCLNodeType.LINECOMMENT && n.TEBase == " note");
             Assert.Contains(nodes, n => n.ClassType == SCLNodeType.MULTILINGUALCOMMENT_INNERSTRING && n.TEBase == "en-US: sum");
             Assert.NotEqual(0, c.Root.LastChild.DeepText.Length);

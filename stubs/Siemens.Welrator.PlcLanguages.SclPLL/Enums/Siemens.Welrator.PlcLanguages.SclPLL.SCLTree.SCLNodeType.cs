@@ -181,7 +181,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.SCLTree
         SCL_PARAM = 175,
         SCL_PLUS = 176,
         SCL_SCLCATALOG_STANDARD_FUNCTIONNAME = 177,
-        SCL_SCLEXPRESSION = 178,
+        SCL_SCLEXPRESSION = Expression,
         SCL_STANDARDFUNCTIONCALL = 179,
         SCL_SUBROUTINECALL = 180,
         SCL_SUB_CALL = 181,
