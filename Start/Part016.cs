@@ -106,6 +106,12 @@ namespace Start
                 SclCompilation c = SclCompilation.Parse(string.Empty, Options(a.Skip(2)));
                 ISclParserTypeSystem ts = c.SemanticManager.ParserTypeSystem;
                 SclTypeNode from = ts.GetSclTypeNode(a[0].ToUpperInvariant()), to = ts.GetSclTypeNode(a[1].ToUpperInvariant());
+                string unknown = from.SplType == null ? a[0] : to.SplType == null ? a[1] : null;
+                if (unknown != null)
+                {
+                    Console.Error.WriteLine(unknown + ": no such type in the type database of " + Name(c.Options.CurrentCpu));
+                    return 2;
+                }
                 foreach (SclTypeNode n in new[] { from, to })
                     Console.WriteLine(n.SplType.Name + ": " + n.TypeCategory + " [" + n.MinValue + ".." + n.MaxValue + "]");
                 Console.WriteLine("implicit " + a[0] + " -> " + a[1] + ": " + ts.IsImplicitOrExtendedConversionPossible(to, from, AssignmentType.StatementAssignment));

@@ -26,9 +26,10 @@ namespace Tests.Part016
             return c.Errors.Messages.Select(m => m.Id + "@" + m.Line).ToList();
         }
 
-        /// <summary>A function with the temporary variables "a, b : INT; s : STRING;" and the statements from line 3 on.</summary>
-        static List<string> CheckStatements(string statements) =>
-            CheckSource("FUNCTION \"F\" : VOID\nVAR_TEMP a, b : INT; s : STRING; END_VAR BEGIN\n" + statements + "\nEND_FUNCTION\n");
+        /// <summary>A function with the temporary variables "a, b : INT; s : STRING; l : LINT;" and the statements from line 3 on.</summary>
+        static List<string> CheckStatements(string statements, string cpu = "1500") =>
+            CheckSource("FUNCTION \"F\" : VOID\nVAR_TEMP a, b : INT; s : STRING; l : LINT; END_VAR BEGIN\n" + statements + "\nEND_FUNCTION\n",
+                new Dictionary<string, object> { { "CPU", cpu } });
 
         [Fact]
         public void CleanBlockGivesNoMessage()
@@ -58,6 +59,12 @@ namespace Tests.Part016
         public void UnarySignOnAVariableIsChecked()
         {
             Assert.Equal(new[] { "SCL80000034@4", "L_TYPE_MISMATCH@4" }, CheckStatements("b := -a * 4; b := +a;\nb := -s;"));
+        }
+
+        [Fact]
+        public void TypeTheCpuLacksIsRefused()
+        {
+            Assert.Contains("STX_SCL_90021@3", CheckStatements("a := l + a;", "1200"));
         }
 
         [Fact]

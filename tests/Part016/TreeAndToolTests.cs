@@ -72,6 +72,7 @@ namespace Tests.Part016
             c.CheckSemantics();
             var sum = (ISCLExpression)All(c.Root).First(n => n.SI == SCL_SYNTAXINFOTYPE.SCL_SYN_ADD);
             Assert.Equal("DINT", sum.SplType.Name);
+            Assert.Equal(2, Start.Program.Main(new[] { "scl-types", "FOO", "INT" }));
         }
 
         [Fact]

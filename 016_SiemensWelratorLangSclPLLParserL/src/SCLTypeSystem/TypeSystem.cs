@@ -2320,7 +2320,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
 
                 retNode = new SclTypeNode(new SclTypeName(), SCL_SYNTAXINFOTYPE.UNDEFINED,
                     TypeCategories.None,
-                    sclTypeSystem.LegacyCommonTypesSupport.CommonTypes.Void, 0, null, null, 0, 0, 0, sclTypeSystem.LegacyCommonTypesSupport.CommonTypes.Void);
+                    sclTypeSystem.LegacyCommonTypesSupport.CommonTypes.Void, 0, null, null, 0, 0, 0, sclTypeSystem.LegacyCommonTypesSupport.CommonTypes.Undef);
             }
 
             return retNode;
