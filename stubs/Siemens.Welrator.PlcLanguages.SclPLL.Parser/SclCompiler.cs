@@ -2,6 +2,7 @@
 using System.Collections.Generic;
 using Siemens.Welrator.Lang.SclPLLParser.Logic;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
+using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
 namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 {
@@ -20,21 +21,30 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             var c = new SclCompilation();
             c.Context = new SclCompileContext(contextInfo);
             c.Errors = new SclErrorSink();
-            // The compiler knows the block interfaces before it reads the code: the first block
-            // of the source is the block being compiled.
+            // The compiler knows the block interfaces before it reads the code.
             SclParser.ReadInterfaces(source, c.Context);
-            c.Context.Block = c.Context.FirstBlock;
-            c.Options = new ParserOption(c.Context);
-            var identCacheChecker = new IdentCacheChecker(c.Context, c.Errors, c.Options);
-            c.SemanticManager = new SemanticManager(c.Errors, identCacheChecker, c.Options);
+            c.SemanticManager = c.ForBlock(c.Context.FirstBlock);
             c.Root = new SclParser(source, c.Context, c.SemanticManager, c.Errors).Parse();
             return c;
         }
 
-        /// <summary>The semantic check of the whole tree.</summary>
+        /// <summary>The compile of one block: its options and semantic manager see it as the block being compiled.</summary>
+        SemanticManager ForBlock(Symbol block)
+        {
+            Context.Block = block;
+            Options = new ParserOption(Context);
+            return new SemanticManager(Errors, new IdentCacheChecker(Context, Errors, Options), Options);
+        }
+
+        /// <summary>The semantic check of each block of the tree, with the compile of that block.</summary>
         public void CheckSemantics()
         {
-            ((IVisitable)Root).DoVisit(new SemanticsVisitor(SemanticManager));
+            for (ISCLNode block = Root.FirstChild; block != null; block = block.NextSib)
+            {
+                if (block.ClassType != SCLNodeType.B_Block) continue;
+                SemanticManager = ForBlock(Context.Globals[block.GetChild(1).TEBase.Trim('"')]);
+                ((IVisitable)block).DoVisit(new SemanticsVisitor(SemanticManager));
+            }
         }
     }
 }

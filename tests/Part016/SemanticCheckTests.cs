@@ -72,6 +72,10 @@ namespace Tests.Part016
         {
             Assert.Equal(new[] { "STL108@11" }, Check("outputs.scl", "IsCompileCall=true"));
             Assert.Empty(Check("outputs.scl"));
+            // The check of a block's outputs is that block's own, also when it is not the first of the source.
+            string second = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Part016", "scl", "outputs.scl"));
+            Assert.Equal(new[] { "STL108@13" }, CheckSource("FUNCTION \"First\" : VOID\nBEGIN\nEND_FUNCTION " + second,
+                new Dictionary<string, object> { { "CPU", "1500" }, { "IsCompileCall", true } }));
         }
     }
 }
