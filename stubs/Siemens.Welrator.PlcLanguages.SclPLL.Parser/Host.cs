@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.SclPLLParser.Logic;
@@ -320,6 +321,34 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
     /// <summary>The value of a literal as the lexer reads it: base prefixes, typed prefixes, booleans.</summary>
     public sealed class SclLiteral
     {
+        static readonly Dictionary<string, string> ShortPrefixes = new Dictionary<string, string> { { "T", "TIME" }, { "LT", "LTIME" }, { "S5T", "S5TIME" }, { "D", "DATE" } };
+        static readonly Regex Duration = new Regex(@"^(?<sign>-)?(?:(?<n>\d+(?:\.\d+)?)(?<unit>D|H|MS|M|S|US|NS))+$", RegexOptions.IgnoreCase);
+        static readonly Dictionary<string, double> UnitMilliseconds = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "D", 86400000 }, { "H", 3600000 }, { "M", 60000 }, { "S", 1000 }, { "MS", 1 }, { "US", 0.001 }, { "NS", 0.000001 },
+        };
+
+        /// <summary>A duration (5s, 1h_30m) or a time of day (12:30:15.5) in milliseconds; null when it is malformed.</summary>
+        static string Milliseconds(string text, bool timeOfDay)
+        {
+            double ms = 0, part;
+            if (timeOfDay)
+            {
+                string[] parts = text.Split(':');
+                for (int i = 0; i < parts.Length; i++)
+                {
+                    if (parts.Length < 2 || parts.Length > 3 || !double.TryParse(parts[i], NumberStyles.Float, CultureInfo.InvariantCulture, out part)) return null;
+                    ms += part * new[] { 3600000, 60000, 1000 }[i];
+                }
+                return ms.ToString("R", CultureInfo.InvariantCulture);
+            }
+            Match match = Duration.Match(text);
+            if (!match.Success) return null;
+            for (int i = 0; i < match.Groups["n"].Captures.Count; i++)
+                ms += double.Parse(match.Groups["n"].Captures[i].Value, CultureInfo.InvariantCulture) * UnitMilliseconds[match.Groups["unit"].Captures[i].Value];
+            return (match.Groups["sign"].Success ? -ms : ms).ToString("R", CultureInfo.InvariantCulture);
+        }
+
         public ISplType Type;
         public bool IsTyped, IsNumber, IsReal;
         public double Value;
@@ -333,17 +362,20 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             int hash = body.IndexOf('#');
             if (hash > 0 && !char.IsDigit(body[0]) && !(body[0] == '-' || body[0] == '+'))
             {
-                string prefix = body.Substring(0, hash);
+                string prefix = body.Substring(0, hash).ToUpperInvariant();
                 ISplType typed;
-                if (SclTypes2.ByName.TryGetValue(prefix, out typed))
+                if (SclTypes2.ByName.TryGetValue(ShortPrefixes.ContainsKey(prefix) ? ShortPrefixes[prefix] : prefix, out typed))
                 {
-                    var inner = Parse(body.Substring(hash + 1));
+                    string value = body.Substring(hash + 1);
+                    var inner = Parse(value);
                     inner.Type = typed;
                     inner.IsTyped = true;
+                    // Durations and times of day are held in milliseconds; a malformed one has no value.
+                    var common = LegacyCommonTypesSupport.CommonTypes;
+                    if (typed == common.Time || typed == common.LTime || typed == common.S5Time) inner.ValueText = Milliseconds(value, false);
+                    if (typed == common.Time_Of_Day) inner.ValueText = Milliseconds(value, true);
                     return inner;
                 }
-                if (prefix.Equals("T", StringComparison.OrdinalIgnoreCase)) { result.Type = LegacyCommonTypesSupport.CommonTypes.Time; result.IsTyped = true; return result; }
-                if (prefix.Equals("D", StringComparison.OrdinalIgnoreCase)) { result.Type = LegacyCommonTypesSupport.CommonTypes.Date; result.IsTyped = true; return result; }
             }
             if (body.Equals("TRUE", StringComparison.OrdinalIgnoreCase) || body.Equals("FALSE", StringComparison.OrdinalIgnoreCase))
             {

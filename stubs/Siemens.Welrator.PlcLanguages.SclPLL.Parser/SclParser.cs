@@ -506,9 +506,6 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 constant.Symbol = m_SemanticManager.IdentCacheChecker.GetConstIdentInfo(constant, new[] { m_SemanticManager.ParserOptions.ArithmeticMax }, out inRange);
                 ISCLNode wrapper = Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.Constant, constant);
                 wrapper.IsSpecifiedConst = constant.IsSpecifiedConst;
-                // A specified constant has its type from the start; the others get theirs from use.
-                if (constant.IsSpecifiedConst && constant.Symbol != null)
-                    ((ISCLExpression)wrapper).SplType = m_Context.LegacyIdentInfoTypeTranslator.TranslateType(constant.Symbol);
                 return wrapper;
             }
             if (Cur.Kind == TokenKind.Ident)
@@ -545,11 +542,25 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             if (t.StartsWith("2#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER_BINARY;
             if (t.StartsWith("8#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER_OCTAL;
             if (t.StartsWith("16#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER_HEXA;
-            if (t.StartsWith("T#") || t.StartsWith("TIME#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_TIME;
-            if (t.StartsWith("D#") || t.StartsWith("DATE#")) return SCL_SYNTAXINFOTYPE.SCL_SYN_DATE;
-            if (t.IndexOf('#') > 0) return SCL_SYNTAXINFOTYPE.SCL_SYN_TYPECONSTANT;
-            return t.Contains(".") || t.Contains("E") ? SCL_SYNTAXINFOTYPE.SCL_SYN_REAL : SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER;
+            SCL_SYNTAXINFOTYPE typed;
+            if (t.IndexOf('#') > 0 && TypedKinds.TryGetValue(t.Substring(0, t.IndexOf('#')), out typed)) return typed;
+            // A typed literal of a type without a literal kind of its own (LINT#5, BOOL#1) is a number of its type.
+            return t.Contains(".") || (t.Contains("E") && t.IndexOf('#') < 0) ? SCL_SYNTAXINFOTYPE.SCL_SYN_REAL : SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER;
         }
+
+        /// <summary>The literal kind of each type prefix (SINT#5, T#2s, WORD#16#FF).</summary>
+        static readonly Dictionary<string, SCL_SYNTAXINFOTYPE> TypedKinds = new Dictionary<string, SCL_SYNTAXINFOTYPE>
+        {
+            { "SINT", SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER8 }, { "INT", SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER16 }, { "DINT", SCL_SYNTAXINFOTYPE.SCL_SYN_SIGNED_INTEGER32 },
+            { "USINT", SCL_SYNTAXINFOTYPE.SCL_SYN_UNSIGNED_INT8 }, { "UINT", SCL_SYNTAXINFOTYPE.SCL_SYN_UNSIGNED_INT16 }, { "UDINT", SCL_SYNTAXINFOTYPE.SCL_SYN_UNSIGNED_INT32 },
+            { "BYTE", SCL_SYNTAXINFOTYPE.SCL_SYN_BYTE }, { "WORD", SCL_SYNTAXINFOTYPE.SCL_SYN_WORD }, { "DWORD", SCL_SYNTAXINFOTYPE.SCL_SYN_DOUBLE_WORD },
+            { "REAL", SCL_SYNTAXINFOTYPE.SCL_SYN_FLOAT32 }, { "LREAL", SCL_SYNTAXINFOTYPE.SCL_SYN_FLOAT64 },
+            { "T", SCL_SYNTAXINFOTYPE.SCL_SYN_TIME }, { "TIME", SCL_SYNTAXINFOTYPE.SCL_SYN_TIME }, { "LT", SCL_SYNTAXINFOTYPE.SCL_SYN_LTIME }, { "LTIME", SCL_SYNTAXINFOTYPE.SCL_SYN_LTIME },
+            { "S5T", SCL_SYNTAXINFOTYPE.SCL_SYN_S5TIME }, { "S5TIME", SCL_SYNTAXINFOTYPE.SCL_SYN_S5TIME }, { "D", SCL_SYNTAXINFOTYPE.SCL_SYN_DATE }, { "DATE", SCL_SYNTAXINFOTYPE.SCL_SYN_DATE },
+            { "TOD", SCL_SYNTAXINFOTYPE.SCL_SYN_TIME_OF_DAY }, { "TIME_OF_DAY", SCL_SYNTAXINFOTYPE.SCL_SYN_TIME_OF_DAY }, { "DT", SCL_SYNTAXINFOTYPE.SCL_SYN_DATETIME },
+            { "DATE_AND_TIME", SCL_SYNTAXINFOTYPE.SCL_SYN_DATETIME }, { "LDT", SCL_SYNTAXINFOTYPE.SCL_SYN_LDATETIME }, { "CHAR", SCL_SYNTAXINFOTYPE.SCL_SYN_CHARACTER },
+            { "WCHAR", SCL_SYNTAXINFOTYPE.SCL_SYN_WCHARACTER }, { "STRING", SCL_SYNTAXINFOTYPE.SCL_SYN_CHARACTER_STRING }, { "WSTRING", SCL_SYNTAXINFOTYPE.SCL_SYN_WCHARACTER_STRING },
+        };
     }
 
     static class NodeKindExtension

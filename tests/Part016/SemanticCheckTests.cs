@@ -68,6 +68,14 @@ namespace Tests.Part016
         }
 
         [Fact]
+        public void TypedLiteralsAreRangeCheckedForTheirType()
+        {
+            var ids = CheckStatements("a := INT#12 + 3; s := 'abc'; l := LINT#5;\na := SINT#200;\nb := WORD#16#1FFFF;\nb := T#5x;");
+            Assert.DoesNotContain(ids, id => id.EndsWith("@3"));
+            Assert.Equal(new[] { "CONST_OUT_OF_RANGE@4", "CONST_OUT_OF_RANGE@5", "CONST_OUT_OF_RANGE@6" }, ids.Where(id => id.StartsWith("CONST")));
+        }
+
+        [Fact]
         public void OutputReadBeforeItIsWrittenWarnsInACompile()
         {
             Assert.Equal(new[] { "STL108@11" }, Check("outputs.scl", "IsCompileCall=true"));

@@ -216,7 +216,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL
         public int SymbolId => Symbol?.SymbolID ?? 0;
     }
 
-    public partial class SCLConst : SCLExpression, ISCLConst
+    public partial class SCLConst : SCLIdent, ISCLConst
     {
         public SCLConst(SCLNodeType classType) : base(classType) { }
     }

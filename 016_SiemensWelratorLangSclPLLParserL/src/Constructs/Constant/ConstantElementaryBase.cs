@@ -7,9 +7,10 @@ using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
 {
     /// <summary>
-    /// Checks an elementary literal (boolean, integer in any radix, bit string, real): the literal's
-    /// syntax kind gives its type, the enclosing expression takes that type, and the value must lie
-    /// in the type's range.
+    /// Checks an elementary literal (boolean, integer in any radix, bit string, real): a literal whose
+    /// form fixes its type (SINT#5, TRUE) gets the type of its syntax kind, the enclosing expression
+    /// takes that type, and the value must lie in the type's range. An untyped literal is typed by
+    /// its use.
     /// </summary>
     class ConstantElementaryBase : ConstantBase
     {
@@ -19,6 +20,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
             if (semanticManager == null || constNode == null)
             {
                 return false;
+            }
+            if (!constNode.IsSpecifiedConst)
+            {
+                return true;
             }
 
             ISplType constType;
@@ -40,12 +45,17 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
         }
 
         /// <summary>
-        /// Gives the literal the type of its syntax kind and hands that type to the enclosing
-        /// expression; a kind without a type is a structural error.
+        /// Gives the literal the type of its syntax kind (a kind that names no type: the type of its
+        /// constant information, as for TRUE or LINT#5) and hands that type to the enclosing
+        /// expression; a literal without a type is a structural error.
         /// </summary>
         protected static bool TryTypeConstant(ISemanticManager semanticManager, ISCLNode constNode, out ISplType constType)
         {
             constType = semanticManager.ParserTypeSystem.GetConstantType(constNode.SI);
+            if (UtilityClass.GetInstance.IsUndefType(constType) && constNode.Symbol != null)
+            {
+                constType = semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(constNode.Symbol);
+            }
             if (UtilityClass.GetInstance.IsUndefType(constType))
             {
                 semanticManager.ErrorHandler.ReportSemanticError(MessageId.STRUCTURAL_ERROR, constNode);
