@@ -25,6 +25,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 case SCLNodeType.SCLVariable:
                     return new SCLExpression(type);
                 case SCLNodeType.Ident:
+                case SCLNodeType.CloseBracket:
                     return new SCLIdent(type);
                 case SCLNodeType.CONST:
                     return new SCLConst(type);
@@ -202,6 +203,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
     sealed class SymbolScope : ISymbolScope
     {
         public ISymbol Owner;
+        public ScopeType Type;
         public string ContextSymbolDisplayName { get; set; }
     }
 
@@ -238,20 +240,44 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 
         public ISymbolScope CreateScope(ScopeType scopeType, int index, ISymbol symbol = null, ISymbol[] dimensions = null)
         {
-            return new SymbolScope { Owner = symbol };
+            return new SymbolScope { Owner = symbol, Type = scopeType };
         }
 
         /// <summary>Looks a name up in the scope's owner, else in the block, else among the file's blocks.</summary>
         public ISymbol GetSymbol(string name, ISymbolScope scope, int uid, XRefAccessKind accessKind, bool isAssignmentInLongSyntax)
         {
             var owner = (scope as SymbolScope)?.Owner as Symbol;
-            if (owner != null) return owner.Members.FirstOrDefault(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase));
+            // An element of an array has the element type.
+            var array = owner?.Type as ISplArrayType;
+            if (array != null && ((SymbolScope)scope).Type == ScopeType.ArrayElement)
+            {
+                return new Symbol(owner.Name + "[]", SymbolKind.Variable, array.ElementType) { Parent = owner, Section = owner.Section, ScopeType = owner.ScopeType };
+            }
+            // A slice (%X3, %B1, %W0, %D0) is the part of the owner's bits it names; a name the owner
+            // does not declare, or a slice beyond its bits, is an invalid symbol that carries its message.
+            int index, width, bits = name.Length > 2 && name[0] == '%' ? "X.......B.......W...............D".IndexOf(char.ToUpperInvariant(name[1])) + 1 : 0;
+            if (bits > 0 && int.TryParse(name.Substring(2), out index) && BitWidths.TryGetValue(owner?.Type?.TypeClass ?? TypeClass.Undef, out width) && (index + 1) * bits <= width)
+                return new Symbol(name, SymbolKind.Variable, SclTypes2.FromTypeClass(bits == 1 ? TypeClass.Bool : bits == 8 ? TypeClass.Byte : bits == 16 ? TypeClass.Word : TypeClass.DWord))
+                    { Parent = owner, Section = owner.Section, ScopeType = owner.ScopeType };
+            if (owner != null)
+                return owner.Members.FirstOrDefault(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase))
+                    ?? new Symbol(name, SymbolKind.Variable, LegacyCommonTypesSupport.CommonTypes.Undef)
+                    {
+                        IsValid = false, Accessibility = Accessibility.eACCESS_PUBLIC_C2,
+                        Message = new PLLMessage(MessageId.STR_UNKNOWN_IDENT.ToString(), null, new object[] { name }, MessageSeverity.Error) { MessageId = MessageId.STR_UNKNOWN_IDENT },
+                    };
             string key = name.TrimStart('#').Trim('"');
             ISymbol local = Block?.Members.FirstOrDefault(m => string.Equals(m.Name, key, StringComparison.OrdinalIgnoreCase));
             if (local != null) return local;
             Symbol global;
             return Globals.TryGetValue(key, out global) ? global : null;
         }
+
+        static readonly Dictionary<TypeClass, int> BitWidths = new Dictionary<TypeClass, int>
+        {
+            { TypeClass.Byte, 8 }, { TypeClass.SInt, 8 }, { TypeClass.USInt, 8 }, { TypeClass.Word, 16 }, { TypeClass.Int, 16 }, { TypeClass.UInt, 16 },
+            { TypeClass.DWord, 32 }, { TypeClass.DInt, 32 }, { TypeClass.UDInt, 32 }, { TypeClass.LWord, 64 }, { TypeClass.LInt, 64 }, { TypeClass.ULInt, 64 },
+        };
 
         public ISymbolComponent[] GetSymbolsForAbsolute(string name, ISymbolScope scope, int uid, XRefAccessKind accessKind, bool isAssignmentInLongSyntax)
         {

@@ -24,7 +24,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 
     public static class SclLexer
     {
-        static readonly string[] Ops = { ":=", "<>", "<=", ">=", "..", "**", "=>", "+", "-", "*", "/", "=", "<", ">", "(", ")", "[", "]", ";", ":", ",", "." };
+        static readonly string[] Ops = { ":=", "+=", "-=", "*=", "/=", "<>", "<=", ">=", "..", "**", "=>", "+", "-", "*", "/", "=", "<", ">", "(", ")", "[", "]", ";", ":", ",", "." };
 
         public static List<Token> Read(string text)
         {
@@ -63,10 +63,10 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                         || (text[i] == '.' && i + 1 < text.Length && char.IsDigit(text[i + 1])))) i++;
                     kind = TokenKind.Number;
                 }
-                else if (char.IsLetter(c) || c == '_' || c == '#' || c == '"')
+                else if (char.IsLetter(c) || c == '_' || c == '#' || c == '"' || c == '%')
                 {
                     if (c == '"') { i++; while (i < text.Length && text[i] != '"') i++; i++; }
-                    else while (i < text.Length && (char.IsLetterOrDigit(text[i]) || text[i] == '_' || text[i] == '#')) i++;
+                    else while (i < text.Length && (char.IsLetterOrDigit(text[i]) || text[i] == '_' || text[i] == '#' || text[i] == '%')) i++;
                     // A typed literal (INT#5, T#2s, 16#FF) runs on over its value.
                     if (text[i - 1] == '#' || (i < text.Length && text[start] != '#' && text.Substring(start, i - start).Contains("#")))
                     {
@@ -252,15 +252,20 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             if (Is("CONSTANT")) { Take(); constant = true; }
             Section sec = section == "VAR_INPUT" ? Section.INPUT : section == "VAR_OUTPUT" ? Section.OUTPUT
                 : section == "VAR_IN_OUT" ? Section.INOUT : section == "VAR_TEMP" ? Section.TEMP : constant ? Section.Constant : Section.STATIC;
-            while (!Is("END_VAR"))
+            Declare(block, sec, constant, "END_VAR");
+        }
+
+        /// <summary>Declarations "a, b : type [:= value];" up to the ender, as members of the owner (none when it is null).</summary>
+        void Declare(Symbol owner, Section section, bool constant, string ender)
+        {
+            while (!Is(ender))
             {
                 if (SkipComment()) continue;
                 var names = new List<string> { Take(SCLNodeType.SCLIdent).TEBase };
                 while (Is(",")) { Take(); names.Add(Take(SCLNodeType.SCLIdent).TEBase); }
                 Expect(":");
-                ISplType type = TypeOf(Cur.Text);
-                Take();
-                if (Is("[")) { while (!Is("]")) Take(); Take(); }
+                var proto = new Symbol(string.Empty, SymbolKind.Variable, null);
+                proto.Type = DeclaredType(proto);
                 string init = null;
                 if (Is(":="))
                 {
@@ -270,17 +275,63 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     init = text.ToString();
                 }
                 Expect(";");
-                foreach (string n in block == null ? new List<string>() : names)
-                {
-                    var symbol = new Symbol(n, constant ? SymbolKind.LocalConst : SymbolKind.Variable, type)
-                    {
-                        Parent = block, Section = sec, ONr = block.Members.Count, DefaultValue = init,
-                        IsConst = constant, ValueText = init, ScopeType = ScopeType.LocalScope,
-                    };
-                    block.Members.Add(symbol);
-                }
+                foreach (string n in owner == null ? new List<string>() : names)
+                    owner.Members.Add(Instance(proto, n, owner, section, constant, init));
             }
             Take();
+        }
+
+        /// <summary>A declared variable of the type that proto holds, with its own copies of the members of a structure.</summary>
+        static Symbol Instance(Symbol proto, string name, Symbol owner, Section section, bool constant, string init)
+        {
+            var symbol = new Symbol(name, constant ? SymbolKind.LocalConst : SymbolKind.Variable, proto.Type)
+            {
+                Parent = owner, Section = section, ONr = owner.Members.Count, DefaultValue = init,
+                IsConst = constant, ValueText = init, ScopeType = ScopeType.LocalScope,
+            };
+            foreach (Symbol member in proto.Members) symbol.Members.Add(Instance(member, member.Name, symbol, section, constant, member.DefaultValue));
+            return symbol;
+        }
+
+        /// <summary>A type: a named one, ARRAY[lo..hi, ...] OF type, or STRUCT whose members go into proto.</summary>
+        ISplType DeclaredType(Symbol proto)
+        {
+            if (Is("ARRAY"))
+            {
+                Take();
+                Expect("[");
+                var dimensions = new List<SplArrayDimension>();
+                do
+                {
+                    if (Is(",")) Take();
+                    var dimension = new SplArrayDimension { LowerBound = Bound() };
+                    Expect("..");
+                    dimension.UpperBound = Bound();
+                    dimensions.Add(dimension);
+                }
+                while (Is(","));
+                Expect("]");
+                Expect("OF");
+                return new SplArrayType(DeclaredType(proto), dimensions.ToArray());
+            }
+            if (Is("STRUCT"))
+            {
+                Take();
+                Declare(proto, Section.STATIC, false, "END_STRUCT");
+                return LegacyCommonTypes.Struct;
+            }
+            ISplType type = TypeOf(Cur.Text);
+            Take();
+            if (Is("[")) { while (!Is("]")) Take(); Take(); }
+            return type;
+        }
+
+        int Bound()
+        {
+            bool negative = Is("-");
+            if (negative) Take();
+            int value = int.Parse(Expect(Cur.Text).TEBase, CultureInfo.InvariantCulture);
+            return negative ? -value : value;
         }
 
         void Statements(params string[] enders)
@@ -402,6 +453,16 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     if (Is(";")) Take(SCLNodeType.Sep);
                     Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.SCL_SYN_ASSIGNMENT_STMT, start);
                 }
+                else if (OperatorAssignments.ContainsKey(Cur.Text))
+                {
+                    // a += b: the operator assignment is an expression of its own kind in the statement.
+                    var kind = OperatorAssignments[Cur.Text];
+                    Take(kind.Key);
+                    Expression();
+                    ISCLNode assignment = Wrap(SCLNodeType.Expression, kind.Value, start);
+                    if (Is(";")) Take(SCLNodeType.Sep);
+                    Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.UNDEFINED, assignment);
+                }
                 else EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_PROCEDURE_CALL_STMT);
             }
         }
@@ -444,6 +505,12 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             { "+", Pair(SCLNodeType.Add, SCL_SYNTAXINFOTYPE.SCL_SYN_ADD) }, { "-", Pair(SCLNodeType.SubExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_SUB) },
             { "*", Pair(SCLNodeType.MultExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_MULT) }, { "/", Pair(SCLNodeType.DividExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_DIV) },
             { "MOD", Pair(SCLNodeType.ModExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_MOD) }, { "**", Pair(SCLNodeType.PowerExpr, SCL_SYNTAXINFOTYPE.SCL_SYN_EXP) },
+        };
+
+        static readonly Dictionary<string, KeyValuePair<SCLNodeType, SCL_SYNTAXINFOTYPE>> OperatorAssignments = new Dictionary<string, KeyValuePair<SCLNodeType, SCL_SYNTAXINFOTYPE>>
+        {
+            { "+=", Pair(SCLNodeType.ARITHMETIC_PL_OP, SCL_SYNTAXINFOTYPE.SCL_SYN_PLUS_ASSIGNMENT) }, { "-=", Pair(SCLNodeType.ARITHMETIC_MI_OP, SCL_SYNTAXINFOTYPE.SCL_SYN_MINUS_ASSIGNMENT) },
+            { "*=", Pair(SCLNodeType.MULTIPLICATION_MUL_OP, SCL_SYNTAXINFOTYPE.SCL_SYN_MULTIPLY_ASSIGNMENT) }, { "/=", Pair(SCLNodeType.MULTIPLICATION_DIV_OP, SCL_SYNTAXINFOTYPE.SCL_SYN_DIVIDE_ASSIGNMENT) },
         };
 
         static KeyValuePair<SCLNodeType, SCL_SYNTAXINFOTYPE> Pair(SCLNodeType t, SCL_SYNTAXINFOTYPE s) => new KeyValuePair<SCLNodeType, SCL_SYNTAXINFOTYPE>(t, s);
@@ -528,9 +595,54 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     Take(SCLNodeType.RightParenthesis);
                     return Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SF_CALL, ident);
                 }
-                return Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.Ident, ident);
+                return Selections(ident, Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.Ident, ident));
             }
             throw new FormatException("line " + Cur.Line + ": expression expected, found '" + Cur.Text + "'");
+        }
+
+        /// <summary>
+        /// Array elements (a[i, j]) and structure members (s.x.y) of a variable: each selection wraps
+        /// the expression so far; the closing bracket holds the element's symbol, a member its own.
+        /// </summary>
+        ISCLNode Selections(ISCLNode ident, ISCLNode expression)
+        {
+            var checker = (IdentCacheChecker)m_SemanticManager.IdentCacheChecker;
+            ISCLNode selected = ident;
+            while (Is("[") || Is("."))
+            {
+                if (Is(".") && m_Tokens[m_Pos + 1].Text.StartsWith("%"))
+                {
+                    // A slice (w.%X3, d.%W1): the access to the part of the variable is an ident of its own.
+                    Take(SCLNodeType.OpeningBracket);
+                    ISCLNode part = Take(SCLNodeType.CloseBracket);
+                    ISplType partOf = null;
+                    checker.IsStructMemberVariableExist(expression, part, null, ref partOf);
+                    expression = Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SCL_SYN_SELSLICE, expression);
+                    selected = part;
+                    continue;
+                }
+                if (Is("."))
+                {
+                    Take(SCLNodeType.Comma);
+                    ISCLNode member = Take(SCLNodeType.IdentMember);
+                    ISplType parentType = null;
+                    checker.IsStructMemberVariableExist(expression, member, null, ref parentType);
+                    expression = Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SCL_SYN_DOT, expression);
+                    selected = member;
+                    continue;
+                }
+                // The indexed variable leads the element; the closing bracket is the element's ident.
+                if (selected == ident) ident.SI = SCL_SYNTAXINFOTYPE.SCL_SYN_INDEXED_ELEMENT;
+                expression.ClassType(SCLNodeType.SCLPrefixedIdent);
+                Take();
+                Expression();
+                while (Is(",")) { Take(SCLNodeType.Sep); Expression(); }
+                ISCLNode close = Expect("]", SCLNodeType.SCLIdent);
+                if (selected.Symbol != null) close.Symbol = checker.GetIdentOnArrayElementAccess(selected.Symbol, close, checker.GetArrayDimensions(close));
+                expression = Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SCL_SYN_IND, expression);
+                selected = close;
+            }
+            return expression;
         }
 
         static SCL_SYNTAXINFOTYPE LiteralKind(string text)

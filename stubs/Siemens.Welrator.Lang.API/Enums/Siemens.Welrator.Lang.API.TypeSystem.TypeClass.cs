@@ -31,7 +31,8 @@ namespace Siemens.Welrator.Lang.API.TypeSystem
         Any_Pointer_Array = 25,
         Any_Reference = 26,
         Any_Type = Any,
-        Aom_Ident_Type = 28,
+        // The derived word types, Aom_Ident_Type to Remote_Type, are one range of their own.
+        Aom_Ident_Type = 612,
         Ar_send = 29,
         Array = 30,
         ArrayDataBlock = 31,
@@ -339,7 +340,7 @@ namespace Siemens.Welrator.Lang.API.TypeSystem
         Reference = 333,
         Remote = 334,
         RemoteReference = 335,
-        Remote_Type = 336,
+        Remote_Type = 613,
         S5COUNTER = 337,
         S5COUNTER_3 = 338,
         S5TIME = S5Time,

@@ -62,3 +62,21 @@ namespace Siemens.Welrator.Lang.API.TypeSystem
         }
     }
 }
+
+namespace Siemens.Welrator.Lang.API.TypeSystem
+{
+    /// <summary>An array type: its element type and the bounds of each dimension.</summary>
+    public partial class SplArrayType : SplType, ISplArrayType
+    {
+        public SplArrayType(ISplType elementType, SplArrayDimension[] dimensions)
+            : base(TypeClass.Array, "ARRAY[" + string.Join(",", System.Array.ConvertAll(dimensions, d => d.LowerBound + ".." + d.UpperBound)) + "] OF " + elementType.Name)
+        {
+            ElementType = elementType;
+            Dimensions = dimensions;
+        }
+
+        public SplArrayDimension[] Dimensions { get; }
+        public bool HasDynamicDimension => false;
+        public ISplType ElementType { get; }
+    }
+}

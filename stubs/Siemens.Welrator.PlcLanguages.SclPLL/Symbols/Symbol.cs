@@ -9,8 +9,11 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2
 {
     public partial class Symbol : ISymbolInternal, IParentSymbolDataSource, IBasicInfo, ITypeInfo, IConstantInfo, IParameterInfo, IBlockInfo, ICompileInfo, IStructuralInfo, IInstructionInfo
     {
+        static int s_NextId;
+
         public Symbol(string name, SymbolKind kind, ISplType type)
         {
+            SymbolID = ++s_NextId;
             Name = name;
             RawName = name;
             DisplayName = name;
@@ -95,7 +98,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2
         public MemberAggregationFlags MemberAggregationFlags { get; set; }
         // structural info
         public ISymbol ReturnParameter { get; set; }
-        public bool IsTOAccessible { get; set; }
+        public bool IsTOAccessible { get; set; } = true;
         public ISymbol[] GetParameters() => Members.Where(m => ((Symbol)m).ParameterInfo != null && ((Symbol)m).Section != Section.STATIC).ToArray();
         public ISymbol[] GetStaticMembers() => Members.Where(m => ((Symbol)m).Section == Section.STATIC).ToArray();
         // instruction info
