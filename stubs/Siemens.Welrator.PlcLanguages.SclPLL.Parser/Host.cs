@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Linq;
+using System.Text.RegularExpressions;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
 using Siemens.Welrator.Lang.SclPLLParser.Logic;
@@ -24,6 +25,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 case SCLNodeType.SCLVariable:
                     return new SCLExpression(type);
                 case SCLNodeType.Ident:
+                case SCLNodeType.CloseBracket:
                     return new SCLIdent(type);
                 case SCLNodeType.CONST:
                     return new SCLConst(type);
@@ -201,6 +203,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
     sealed class SymbolScope : ISymbolScope
     {
         public ISymbol Owner;
+        public ScopeType Type;
         public string ContextSymbolDisplayName { get; set; }
     }
 
@@ -237,20 +240,44 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 
         public ISymbolScope CreateScope(ScopeType scopeType, int index, ISymbol symbol = null, ISymbol[] dimensions = null)
         {
-            return new SymbolScope { Owner = symbol };
+            return new SymbolScope { Owner = symbol, Type = scopeType };
         }
 
         /// <summary>Looks a name up in the scope's owner, else in the block, else among the file's blocks.</summary>
         public ISymbol GetSymbol(string name, ISymbolScope scope, int uid, XRefAccessKind accessKind, bool isAssignmentInLongSyntax)
         {
             var owner = (scope as SymbolScope)?.Owner as Symbol;
-            if (owner != null) return owner.Members.FirstOrDefault(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase));
+            // An element of an array has the element type.
+            var array = owner?.Type as ISplArrayType;
+            if (array != null && ((SymbolScope)scope).Type == ScopeType.ArrayElement)
+            {
+                return new Symbol(owner.Name + "[]", SymbolKind.Variable, array.ElementType) { Parent = owner, Section = owner.Section, ScopeType = owner.ScopeType };
+            }
+            // A slice (%X3, %B1, %W0, %D0) is the part of the owner's bits it names; a name the owner
+            // does not declare, or a slice beyond its bits, is an invalid symbol that carries its message.
+            int index, width, bits = name.Length > 2 && name[0] == '%' ? "X.......B.......W...............D".IndexOf(char.ToUpperInvariant(name[1])) + 1 : 0;
+            if (bits > 0 && int.TryParse(name.Substring(2), out index) && BitWidths.TryGetValue(owner?.Type?.TypeClass ?? TypeClass.Undef, out width) && (index + 1) * bits <= width)
+                return new Symbol(name, SymbolKind.Variable, SclTypes2.FromTypeClass(bits == 1 ? TypeClass.Bool : bits == 8 ? TypeClass.Byte : bits == 16 ? TypeClass.Word : TypeClass.DWord))
+                    { Parent = owner, Section = owner.Section, ScopeType = owner.ScopeType };
+            if (owner != null)
+                return owner.Members.FirstOrDefault(m => string.Equals(m.Name, name, StringComparison.OrdinalIgnoreCase))
+                    ?? new Symbol(name, SymbolKind.Variable, LegacyCommonTypesSupport.CommonTypes.Undef)
+                    {
+                        IsValid = false, Accessibility = Accessibility.eACCESS_PUBLIC_C2,
+                        Message = new PLLMessage(MessageId.STR_UNKNOWN_IDENT.ToString(), null, new object[] { name }, MessageSeverity.Error) { MessageId = MessageId.STR_UNKNOWN_IDENT },
+                    };
             string key = name.TrimStart('#').Trim('"');
             ISymbol local = Block?.Members.FirstOrDefault(m => string.Equals(m.Name, key, StringComparison.OrdinalIgnoreCase));
             if (local != null) return local;
             Symbol global;
             return Globals.TryGetValue(key, out global) ? global : null;
         }
+
+        static readonly Dictionary<TypeClass, int> BitWidths = new Dictionary<TypeClass, int>
+        {
+            { TypeClass.Byte, 8 }, { TypeClass.SInt, 8 }, { TypeClass.USInt, 8 }, { TypeClass.Word, 16 }, { TypeClass.Int, 16 }, { TypeClass.UInt, 16 },
+            { TypeClass.DWord, 32 }, { TypeClass.DInt, 32 }, { TypeClass.UDInt, 32 }, { TypeClass.LWord, 64 }, { TypeClass.LInt, 64 }, { TypeClass.ULInt, 64 },
+        };
 
         public ISymbolComponent[] GetSymbolsForAbsolute(string name, ISymbolScope scope, int uid, XRefAccessKind accessKind, bool isAssignmentInLongSyntax)
         {
@@ -320,6 +347,34 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
     /// <summary>The value of a literal as the lexer reads it: base prefixes, typed prefixes, booleans.</summary>
     public sealed class SclLiteral
     {
+        static readonly Dictionary<string, string> ShortPrefixes = new Dictionary<string, string> { { "T", "TIME" }, { "LT", "LTIME" }, { "S5T", "S5TIME" }, { "D", "DATE" } };
+        static readonly Regex Duration = new Regex(@"^(?<sign>-)?(?:(?<n>\d+(?:\.\d+)?)(?<unit>D|H|MS|M|S|US|NS))+$", RegexOptions.IgnoreCase);
+        static readonly Dictionary<string, double> UnitMilliseconds = new Dictionary<string, double>(StringComparer.OrdinalIgnoreCase)
+        {
+            { "D", 86400000 }, { "H", 3600000 }, { "M", 60000 }, { "S", 1000 }, { "MS", 1 }, { "US", 0.001 }, { "NS", 0.000001 },
+        };
+
+        /// <summary>A duration (5s, 1h_30m) or a time of day (12:30:15.5) in milliseconds; null when it is malformed.</summary>
+        static string Milliseconds(string text, bool timeOfDay)
+        {
+            double ms = 0, part;
+            if (timeOfDay)
+            {
+                string[] parts = text.Split(':');
+                for (int i = 0; i < parts.Length; i++)
+                {
+                    if (parts.Length < 2 || parts.Length > 3 || !double.TryParse(parts[i], NumberStyles.Float, CultureInfo.InvariantCulture, out part)) return null;
+                    ms += part * new[] { 3600000, 60000, 1000 }[i];
+                }
+                return ms.ToString("R", CultureInfo.InvariantCulture);
+            }
+            Match match = Duration.Match(text);
+            if (!match.Success) return null;
+            for (int i = 0; i < match.Groups["n"].Captures.Count; i++)
+                ms += double.Parse(match.Groups["n"].Captures[i].Value, CultureInfo.InvariantCulture) * UnitMilliseconds[match.Groups["unit"].Captures[i].Value];
+            return (match.Groups["sign"].Success ? -ms : ms).ToString("R", CultureInfo.InvariantCulture);
+        }
+
         public ISplType Type;
         public bool IsTyped, IsNumber, IsReal;
         public double Value;
@@ -333,17 +388,20 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             int hash = body.IndexOf('#');
             if (hash > 0 && !char.IsDigit(body[0]) && !(body[0] == '-' || body[0] == '+'))
             {
-                string prefix = body.Substring(0, hash);
+                string prefix = body.Substring(0, hash).ToUpperInvariant();
                 ISplType typed;
-                if (SclTypes2.ByName.TryGetValue(prefix, out typed))
+                if (SclTypes2.ByName.TryGetValue(ShortPrefixes.ContainsKey(prefix) ? ShortPrefixes[prefix] : prefix, out typed))
                 {
-                    var inner = Parse(body.Substring(hash + 1));
+                    string value = body.Substring(hash + 1);
+                    var inner = Parse(value);
                     inner.Type = typed;
                     inner.IsTyped = true;
+                    // Durations and times of day are held in milliseconds; a malformed one has no value.
+                    var common = LegacyCommonTypesSupport.CommonTypes;
+                    if (typed == common.Time || typed == common.LTime || typed == common.S5Time) inner.ValueText = Milliseconds(value, false);
+                    if (typed == common.Time_Of_Day) inner.ValueText = Milliseconds(value, true);
                     return inner;
                 }
-                if (prefix.Equals("T", StringComparison.OrdinalIgnoreCase)) { result.Type = LegacyCommonTypesSupport.CommonTypes.Time; result.IsTyped = true; return result; }
-                if (prefix.Equals("D", StringComparison.OrdinalIgnoreCase)) { result.Type = LegacyCommonTypesSupport.CommonTypes.Date; result.IsTyped = true; return result; }
             }
             if (body.Equals("TRUE", StringComparison.OrdinalIgnoreCase) || body.Equals("FALSE", StringComparison.OrdinalIgnoreCase))
             {

@@ -16,10 +16,20 @@ namespace Tests.Part016
             var context = new Dictionary<string, object> { { "CPU", "1500" } };
             foreach (string[] kv in options.Select(o => o.Split('='))) context[kv[0]] = bool.Parse(kv[1]);
             string path = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Part016", "scl", file);
-            var c = SclCompilation.Parse(File.ReadAllText(path), context);
+            return CheckSource(File.ReadAllText(path), context);
+        }
+
+        internal static List<string> CheckSource(string source, Dictionary<string, object> context = null)
+        {
+            var c = SclCompilation.Parse(source, context ?? new Dictionary<string, object> { { "CPU", "1500" } });
             c.CheckSemantics();
             return c.Errors.Messages.Select(m => m.Id + "@" + m.Line).ToList();
         }
+
+        /// <summary>A function with the temporary variables "a, b : INT; s : STRING; l : LINT;" and the statements from line 3 on.</summary>
+        static List<string> CheckStatements(string statements, string cpu = "1500") =>
+            CheckSource("FUNCTION \"F\" : VOID\nVAR_TEMP a, b : INT; s : STRING; l : LINT; END_VAR BEGIN\n" + statements + "\nEND_FUNCTION\n",
+                new Dictionary<string, object> { { "CPU", cpu } });
 
         [Fact]
         public void CleanBlockGivesNoMessage()
@@ -46,10 +56,46 @@ namespace Tests.Part016
         }
 
         [Fact]
+        public void UnarySignOnAVariableIsChecked()
+        {
+            Assert.Equal(new[] { "SCL80000034@4", "L_TYPE_MISMATCH@4" }, CheckStatements("b := -a * 4; b := +a;\nb := -s;"));
+        }
+
+        [Fact]
+        public void TypeTheCpuLacksIsRefused()
+        {
+            Assert.Contains("STX_SCL_90021@3", CheckStatements("a := l + a;", "1200"));
+        }
+
+        [Fact]
+        public void TypedLiteralsAreRangeCheckedForTheirType()
+        {
+            var ids = CheckStatements("a := INT#12 + 3; s := 'abc'; l := LINT#5;\na := SINT#200;\nb := WORD#16#1FFFF;\nb := T#5x;");
+            Assert.DoesNotContain(ids, id => id.EndsWith("@3"));
+            Assert.Equal(new[] { "CONST_OUT_OF_RANGE@4", "CONST_OUT_OF_RANGE@5", "CONST_OUT_OF_RANGE@6" }, ids.Where(id => id.StartsWith("CONST")));
+        }
+
+        [Fact]
+        public void ArrayElementsMembersSlicesAndOperatorAssignmentsAreChecked()
+        {
+            var ids = CheckSource("FUNCTION \"F\" : VOID\nVAR_TEMP arr : ARRAY[1..10] OF INT; s : STRUCT x : INT; END_STRUCT; i : INT; w : WORD; b : BOOL; END_VAR BEGIN\n"
+                + "arr[i] := arr[2] + s.x; i += arr[1]; b := w.%X3;\narr[11] := 1;\ni := s.z;\nb += 1;\nb := w.%X16;\nEND_FUNCTION\n");
+            Assert.DoesNotContain(ids, id => id.EndsWith("@3"));
+            Assert.Contains("STCPL200513ArrayIndexOutofLimit@4", ids);
+            Assert.Contains("STR_UNKNOWN_IDENT@5", ids);
+            Assert.Contains("STX22911_COMPILER_SEMANTIC_EXPRESSION_OPERAND_H_NOT_COMPATIBLE_WITH_EXPRESSION@6", ids);
+            Assert.Contains("STR_UNKNOWN_IDENT@7", ids);
+        }
+
+        [Fact]
         public void OutputReadBeforeItIsWrittenWarnsInACompile()
         {
             Assert.Equal(new[] { "STL108@11" }, Check("outputs.scl", "IsCompileCall=true"));
             Assert.Empty(Check("outputs.scl"));
+            // The check of a block's outputs is that block's own, also when it is not the first of the source.
+            string second = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Part016", "scl", "outputs.scl"));
+            Assert.Equal(new[] { "STL108@13" }, CheckSource("FUNCTION \"First\" : VOID\nBEGIN\nEND_FUNCTION " + second,
+                new Dictionary<string, object> { { "CPU", "1500" }, { "IsCompileCall", true } }));
         }
     }
 }
