@@ -411,57 +411,20 @@ namespace Start
         }
 
         /// <summary>
-        /// A download to a newer panel through the session, as the host's load service runs it: the connection extension of the
-        /// panel's connection logs in and hands out the check, download and post-download steps, which send what the family's
-        /// download behaviour lists; the user's load choices are the mode (COMPLETE or delta) and the runtime start.
+        /// A download to a newer panel through the session, as the host's load service runs it: the plug-in's session download
+        /// business logic over the panel's connection, through the custom service's connection extension; the user's load
+        /// choices are the mode (COMPLETE or delta) and the runtime start.
         /// </summary>
         public static bool ScsDownload(HmiProjectStandIn project, LoadServiceStandIn load, HmiDeviceStandIn device, string address, string mode, bool startRuntime)
         {
-            IConnection connection = EthernetConnection(device, address);
-            var provider = (IOamConnectionExtensionProvider)project.Load<IServiceProvider>("Siemens.Welrator.Hmi.Transfer.HmiCustomService, " + Assembly011).GetService(typeof(IOamConnectionExtensionProvider));
-            IOamConnectionExtension extension = provider.CreateConnectionExtension("Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiScsConnectionExtensionUnifiedComfort", connection.Node);
-            load.Steps.Add("connect" + (extension.Connect() == 0 ? "" : " failed"));
-            var steps = (IServiceProvider)extension;
-            var session = (IOmsClientSession)steps.GetService(typeof(IOmsClientSession));
-
+            load.CustomService = project.Load<IServiceProvider>("Siemens.Welrator.Hmi.Transfer.HmiCustomService, " + Assembly011);
+            project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessagePersistency, " + Assembly011);
+            project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessageHandlerFactory, " + Assembly011);
+            var dlc = project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.HmiDownloadService.ScsDownloadBusinessLogic, " + Assembly011);
             var arguments = new NameObjectCollection();
             arguments.Add("AdditionalLoadInfo", mode);
-            ICommand command = project.CommandProcessor.CreateCommand("Application.Download", new System.Collections.ArrayList { device.CoreObject }, arguments);
-            ITargetSpecificDownloadBehaviour behaviour = new TargetSpecificDownloadBehaviourFactory().CreateClientSpecificDownloadBehaviour(device.HmiDevice, project.WorkingContext);
-            behaviour.ConnectionAddress = address;
-            behaviour.InitializeDownload(command);
-            behaviour.StartRuntimeAfterDownload = startRuntime;
-            load.Messages.TargetText = device.HmiStationName;
-            var persistency = new PersistencyDlc();
-            project.WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessagePersistency", persistency.Dlc<IServiceProvider>, DlcMode.Singleton, typeof(IServiceProvider));
-            var factory = project.Load<IMessageHandlerFactory>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessageHandlerFactory, " + Assembly011);
-            IMessageHandler messages = factory.CreateDialogMessageHandler(device.CoreObject, load.Messages.Proxy, LoadServiceStandIn.LoadData("HmiOnline", null));
-
-            var checker = (IDownloadChecker)steps.GetService(typeof(IDownloadChecker));
-            checker.CheckBeforeDownload(messages, new HmiDownloadUtils().GetHmiDevice(device.CoreObject), behaviour, connection.Node);
-            load.Steps.Add("check before download, mode " + behaviour.GetDownloadMode());
-            if (load.Messages.Stopping.Any())
-            {
-                load.Steps.Add("stopped by " + string.Join(", ", load.Messages.Stopping.Select(m => m.MessageId)));
-                return false;
-            }
-            bool done = ((IDownloader)steps.GetService(typeof(IDownloader))).Download(messages, behaviour, new List<string>());
-            load.Steps.Add("download" + (done ? "" : " failed"));
-            var post = (IPostDownloader)steps.GetService(typeof(IPostDownloader));
-            if (done && post.Check(messages, behaviour))
-            {
-                done = post.DoPostDownloadAction(messages, behaviour);
-                load.Steps.Add("post download action" + (done ? "" : " failed"));
-            }
-            extension.Disconnect();
-            return done;
-        }
-
-        /// <summary>The host's DLC of the plug-in's message persistency: the user's load answers kept for the next load.</summary>
-        private sealed class PersistencyDlc : HostService
-        {
-            private readonly IMessagePersistency m_Persistency = new MessagePersistency();
-            public object GetService(Type serviceType) { return serviceType == typeof(IMessagePersistency) ? m_Persistency : null; }
+            var choices = new Dictionary<string, string[]> { { "StartRuntimeAfterDownload", new[] { startRuntime.ToString() } } };
+            return load.Download(dlc, device.CoreObject, "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiScsConnectionExtensionUnifiedComfort", EthernetConnection(device, address), "HmiOnline", arguments, choices);
         }
 
         private static int ScsDownloadCommand(string[] a)
@@ -479,7 +442,7 @@ namespace Start
             if (Directory.Exists(folder))
                 foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f))
                     Console.WriteLine("on device: " + file.Substring(folder.Length + 1) + " " + new FileInfo(file).Length + " bytes");
-            Console.WriteLine("runtime: " + (ScsDeviceStandIn.RunningProject ?? "not started"));
+            Console.WriteLine("runtime: " + (ScsDeviceStandIn.RunningProject ?? "not started") + ", last download " + (device["LastDownload"] != null ? "recorded" : "none"));
             Console.WriteLine(done ? "download done" : "download failed");
             return done ? 0 : 1;
         }

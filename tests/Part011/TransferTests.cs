@@ -137,23 +137,34 @@ namespace Tests.Part011
             File.WriteAllText(Path.Combine(generates, "Screens.bin"), "Screen_1");
             File.WriteAllText(Path.Combine(generates, "Recipes.bin"), "Recipe_1");
             File.WriteAllText(Path.Combine(generates, "DownloadTask.xml"), "<DownloadTask ProjectId=\"P-1\"><Section Name=\"PROJECT\"><File Source=\"Generates\\Screens.bin\" Target=\"Project\\Screens.bin\" /></Section>"
-                + "<Section Name=\"RECIPE\"><File Source=\"Generates\\Recipes.bin\" Target=\"Project\\Recipes.bin\" /></Section></DownloadTask>");
+                + "<Section Name=\"RECIPE\"><File Source=\"Generates\\Recipes.bin\" Target=\"Project\\Recipes.bin\" /></Section>"
+                + "<Section Name=\"ADMINDATA\"><File Source=\"Generates\\Recipes.bin\" Target=\"Project\\Users.bin\" /></Section></DownloadTask>");
             string root = NewFolder();
             Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
             ScsDeviceStandIn.RunningProject = null;
 
             var unanswered = new LoadServiceStandIn(project);
-            Assert.False(global::Start.Part011.ScsDownload(project, unanswered, panel, "127.0.0.1", "DELTA", true));
-            Assert.Contains("connect failed", unanswered.Steps);
+            Assert.False(global::Start.Part011.ScsDownload(project, unanswered, panel, "10.0.0.7", "DELTA", true));
+            Assert.StartsWith("refused: ", unanswered.Steps.Last());
             Assert.Null(ScsDeviceStandIn.RunningProject);
 
-            Directory.CreateDirectory(Path.Combine(root, "127.0.0.1"));
+            Directory.CreateDirectory(Path.Combine(root, "10.0.0.7"));
             var load = new LoadServiceStandIn(project);
-            Assert.True(global::Start.Part011.ScsDownload(project, load, panel, "127.0.0.1", "DELTA", true));
-            Assert.Contains("check before download, mode Full", load.Steps);
-            Assert.Equal("Screen_1", File.ReadAllText(Path.Combine(root, "127.0.0.1", "Project", "Screens.bin")));
-            Assert.Equal("Recipe_1", File.ReadAllText(Path.Combine(root, "127.0.0.1", "Project", "Recipes.bin")));
+            Siemens.Automation.DomainServices.ILoadMessageCategoryLine values = load.Messages.Proxy.AddCategoryLine("HMI_RUNTIME_VALUES", "HmiScsDownloadFeedback", "HMI_RUNTIME_VALUES");
+            foreach (string option in new[] { "HMI_TRANSFER_KEEP_OBJECT_VALUES", "HMI_TRANSFER_KEEP_USERMANAGEMENT_VALUES" })
+            {
+                var answer = (LoadServiceStandIn.Message)Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(values.AddMessage(panel.CoreObject, "HmiScsDownloadFeedback", option, null));
+                answer.InputType = Siemens.Welrator.Hmi.Utah.Common.Base.LoadMessageInputType.Boolean;
+                answer.InputValue = bool.TrueString;
+            }
+            Assert.True(global::Start.Part011.ScsDownload(project, load, panel, "10.0.0.7", "DELTA", true));
+            Assert.False(File.Exists(Path.Combine(root, "10.0.0.7", "Project", "Users.bin")));
+            var persistency = (IMessagePersistency)((IServiceProvider)project.WorkingContext.Load("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessagePersistency")).GetService(typeof(IMessagePersistency));
+            Assert.Equal(bool.TrueString, persistency.GetMessageData("Project_HMI_TRANSFER_KEEP_USERMANAGEMENT_VALUES").InputValue);
+            Assert.Equal("Screen_1", File.ReadAllText(Path.Combine(root, "10.0.0.7", "Project", "Screens.bin")));
+            Assert.Equal("Recipe_1", File.ReadAllText(Path.Combine(root, "10.0.0.7", "Project", "Recipes.bin")));
             Assert.Equal("P-1", ScsDeviceStandIn.RunningProject);
+            Assert.NotNull(panel["LastDownload"]);
         }
 
         [Fact]

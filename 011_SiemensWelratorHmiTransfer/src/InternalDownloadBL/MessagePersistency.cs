@@ -9,7 +9,7 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
     /// Keeps the user's answers to download prompts by key. Setting a key again overwrites the
     /// stored answer. After Dispose, reads return null and the next set creates a new dictionary.
     /// </summary>
-    internal class MessagePersistency :IMessagePersistency, IDisposable
+    internal class MessagePersistency : DlcBase, IMessagePersistency, IServiceProvider, IDisposable
     {
         private Dictionary<string, LoadMessageData> persistentMessagesDictionary;
         private bool isComboboxitem;
@@ -64,6 +64,12 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
                 MessageId = messageData.MessageId
             };
             return true;
+        }
+
+        /// <summary>The DLC hands itself out as the persistency of the load messages.</summary>
+        public object GetService(Type serviceType)
+        {
+            return serviceType == typeof(IMessagePersistency) ? this : null;
         }
 
         public bool ResetMessageData()

@@ -267,6 +267,7 @@ namespace Siemens.Welrator.Hmi.Host
             public DeviceContext(IWorkingContext workingContext) { PeWorkingContext = workingContext; }
             public IWorkingContext PeWorkingContext { get; private set; }
             public IDeviceTypeService AccessService<T>() { return StandInProxy.Create<IDeviceTypeService>(this); }
+            public object LoadDlc(string id) { return PeWorkingContext.DlcManager.Load(id); }
             public string GetProjectId(ICoreObject deviceTarget) { return "Project"; }
         }
 

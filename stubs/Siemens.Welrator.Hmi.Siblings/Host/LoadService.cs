@@ -71,18 +71,33 @@ namespace Siemens.Welrator.Hmi.Host
             return StandInProxy.Create<ILoadData>(new LoadDataOf { LoadType = loadType, BusinessLogicLoadInfo = businessLogicLoadInfo });
         }
 
-        /// <summary>Downloads the target through the plug-in's DLC; false as soon as a step fails or a load message stops the load.</summary>
-        public bool Download(IDlc plugin, ICoreObject target, string connectionType, IConnection connection, string loadType, NameObjectCollection arguments)
+        /// <summary>The plug-in's custom online-access service: the online access connects through its connection extensions.</summary>
+        public IServiceProvider CustomService { get; set; }
+
+        /// <summary>
+        /// Downloads the target through the plug-in's DLC; false as soon as a step fails, a load message stops the load or the
+        /// plug-in refuses the load connection. The load information holds the user's choices at the load dialog.
+        /// </summary>
+        public bool Download(IDlc plugin, ICoreObject target, string connectionType, IConnection connection, string loadType, NameObjectCollection arguments, object loadInformation = null)
         {
             ICommand command = m_Project.CommandProcessor.CreateCommand("Application.Download", new ArrayList { target }, arguments);
-            return LastResult = Run(plugin, command, target, connectionType, connection, loadType);
+            try
+            {
+                return LastResult = Run(plugin, command, target, connectionType, connection, loadType, loadInformation);
+            }
+            catch (ArgumentException refused)
+            {
+                Steps.Add("refused: " + refused.Message);
+                return LastResult = false;
+            }
         }
 
-        private bool Run(IDlc plugin, ICommand command, ICoreObject target, string connectionType, IConnection connection, string loadType)
+        private bool Run(IDlc plugin, ICommand command, ICoreObject target, string connectionType, IConnection connection, string loadType, object loadInformation = null)
         {
             CurrentCommand = command;
-            var loadConnection = StandInProxy.Create<ILoadConnection>(new LoadConnectionOf { OfflineTarget = target, ConnectionType = connectionType, Connection = connection });
-            var loadData = StandInProxy.Create<ILoadData>(new LoadDataOf { LoadType = loadType });
+            Messages.TargetText = target.GetName();
+            var loadConnection = StandInProxy.Create<ILoadConnection>(new LoadConnectionOf { OfflineTarget = target, ConnectionType = connectionType, Connection = connection, Load = this });
+            var loadData = StandInProxy.Create<ILoadData>(new LoadDataOf { LoadType = loadType, BusinessLogicLoadInfo = loadInformation });
             var common = StandInProxy.Create<ILoadCommonData>(new object());
             var paths = StandInProxy.Create<IMessagePathFactory>(new MessagePaths(m_Project));
             ILoadMessageHeadline headline = Messages.Proxy;
@@ -163,8 +178,30 @@ namespace Siemens.Welrator.Hmi.Host
             public ICoreObject OfflineTarget { get; set; }
             public string ConnectionType { get; set; }
             public IConnection Connection { get; set; }
+            public LoadServiceStandIn Load { get; set; }
             public IList<string> ConnectionTypes { get { return new List<string> { ConnectionType }; } }
             public IConnection GetConnectionOfConnectionType(string connectionType) { return connectionType == ConnectionType ? Connection : null; }
+            public IOnlineItemAccess OnlineItemAccess { get { return StandInProxy.Create<IOnlineItemAccess>(this); } }
+
+            /// <summary>Connects to the connection's node through the custom service's extension of the type; null when it doesn't connect.</summary>
+            public IConnection Connect(object connectionType, OnlineConnectionModes modes, object arg2)
+            {
+                var provider = (Siemens.Automation.OnlineAccess.OnlineInterface.Custom.IOamConnectionExtensionProvider)Load.CustomService.GetService(typeof(Siemens.Automation.OnlineAccess.OnlineInterface.Custom.IOamConnectionExtensionProvider));
+                var extension = provider.CreateConnectionExtension((string)connectionType, Connection.Node);
+                if (extension == null || extension.Connect() != 0) return null;
+                return StandInProxy.Create<IConnection>(new ExtensionConnectionOf { Node = Connection.Node, Id = (string)connectionType, Extension = extension }, typeof(IServiceProvider));
+            }
+        }
+
+        /// <summary>A connection made through a connection extension: its services are the extension's.</summary>
+        private sealed class ExtensionConnectionOf
+        {
+            public INode Node { get; set; }
+            public string Id { get; set; }
+            public IOamConnectionExtension Extension { get; set; }
+            public object GetService(Type serviceType) { return ((IServiceProvider)Extension).GetService(serviceType); }
+            public void Disconnect() { Extension.Disconnect(); }
+            public void Dispose() { }
         }
 
         private sealed class LoadDataOf
@@ -225,7 +262,7 @@ namespace Siemens.Welrator.Hmi.Host
         public sealed class CategoryLine
         {
             public readonly List<Message> Messages = new List<Message>();
-            public CategoryLine(string name) { Name = name; Proxy = StandInProxy.Create<ILoadMessageCategoryLine>(this); }
+            public CategoryLine(string name) { Name = name; Proxy = StandInProxy.Create<ILoadMessageCategoryLine>(this, typeof(ILoadMessage)); }
             public string Name { get; private set; }
             public ILoadMessageCategoryLine Proxy { get; private set; }
             public IList<ILoadMessage> LoadMessageList { get { return Messages.Select(m => m.Proxy).ToList(); } }
@@ -250,6 +287,7 @@ namespace Siemens.Welrator.Hmi.Host
             public string ServiceId { get; set; }
             public string MessageId { get; set; }
             public string InputValue { get; set; }
+            public LoadMessageInputType InputType { get; set; }
             public LoadMessageStatus ReadyForLoad { get; set; }
             public void SetInputValue(string inputValue, bool notify) { InputValue = inputValue; }
             public override string ToString() { return MessageId + (InputValue != null ? "=" + InputValue : "") + " (" + ReadyForLoad + ")"; }

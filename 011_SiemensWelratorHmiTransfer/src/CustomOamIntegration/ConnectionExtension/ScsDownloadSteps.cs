@@ -8,8 +8,8 @@ using Siemens.Welrator.Hmi.Utah.Common.Base;
 namespace Siemens.Welrator.Hmi.Transfer.CustomOamIntegration.ConnectionExtension
 {
     /// <summary>
-    /// The check before a download to a newer device over the session: the connection address must be valid, then the
-    /// delta state of the project is checked.
+    /// The check before a download to a newer device over the session: the delta state of the project is checked (a delta
+    /// download without its task file becomes a full download).
     /// </summary>
     internal class ScsDownloadChecker : IDownloadChecker
     {
@@ -32,11 +32,6 @@ namespace Siemens.Welrator.Hmi.Transfer.CustomOamIntegration.ConnectionExtension
             if (targetBehaviour == null)
             {
                 throw new ArgumentNullException("targetBehaviour");
-            }
-            if (!targetBehaviour.ValidateConnectionAddress())
-            {
-                messageHandler.Handle(ScsClientTransferMessageCode.ScsClient_Failed_ConnectionAddressInvalid);
-                return;
             }
             targetBehaviour.CheckDeltaDownload();
         }
@@ -127,7 +122,8 @@ namespace Siemens.Welrator.Hmi.Transfer.CustomOamIntegration.ConnectionExtension
                 return true;
             }
             IHmiScsClientSession session = targetBehaviour.GetHmiScsClientSession(m_omsClientSession, messageHandler);
-            return session != null && session.StartRuntime(targetBehaviour.GetProjectId(targetBehaviour.GetProjectType()), messageHandler);
+            return session != null && (session.IsLoggedIn() || session.Login(messageHandler, null))
+                   && session.StartRuntime(targetBehaviour.GetProjectId(targetBehaviour.GetProjectType()), messageHandler);
         }
     }
 }
