@@ -28,15 +28,22 @@ namespace Start
         public sealed class IdbLink
         {
             public ICoreContext Context;
-            public ICoreObject Link, Provider, Consumer, Settings, ConnectionList;
+            public ICoreObject Project, Link, Provider, Consumer, Settings, ConnectionList;
             public ICoreObject[] Connections;
         }
 
-        public static IdbLink NewLink(string connectionString, DatabaseOptions option, int connections)
+        private static readonly Siemens.Automation.ObjectFrame.Meta.TypeId ProjectTypeId = GeneratedCodeHelper.CreateTypeId(3201);
+
+        /// <summary>A link in a project saved with the given version (the add-in's current one by default).</summary>
+        public static IdbLink NewLink(string connectionString, DatabaseOptions option, int connections, string projectVersion = CommonConstants.CurrentVersion)
         {
             var m = new IdbLink();
             m.Context = StandInCoreContext.Create(typeof(LinkData).Assembly);
-            m.Link = LinkData.CreateInstance(m.Context);
+            StandInCoreAttributes.Register();
+            StandInCoreContext.DeclareType(ProjectTypeId, typeof(Siemens.Automation.DomainModel.ProjectData));
+            m.Project = ((StandInCoreContext)StandInProxy.TargetOf(m.Context)).CreateObject(ProjectTypeId, null, "Project");
+            ((ICoreAttributes)m.Project.GetAttributeSet(typeof(ICoreAttributes), true)).Version = projectVersion;
+            m.Link = LinkData.CreateInstance(m.Context, m.Project);
             m.Provider = DatabaseProviderData.CreateInstance(m.Context, m.Link);
             m.Consumer = OPCDAConsumerData.CreateInstance(m.Context, m.Link);
             m.Settings = DatabaseSettingsData.CreateInstance(m.Context, m.Link);
@@ -343,18 +350,24 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-where", "<table> <where> <order-by>", "012: write a settings object's where statement as XML and read it back into another", a =>
+            Program.Add("idb-where", "<table> <where> <order-by> [<version of the project read into> [<field>|<data type>|<condition>|<OPC item>...]]", "012: write a settings object's where statement and SQL connections as XML and read it back into a link of another project", a =>
             {
                 IdbLink m = NewLink("Driver={MySQL ODBC 3.51 Driver};Server=localhost", DatabaseOptions.MySQL, 2);
                 var w = (IWhereStatement)m.Settings.GetAttributeSet(typeof(IWhereStatement), true);
                 w.Where = a[1];
                 w.OrderBy = a[2];
+                var sql = new SQLConnectionList();
+                foreach (string[] c in a.Skip(4).Select(c => c.Split('|')))
+                    sql.Add(new ISQLConnectionData(c[2], c[0], c[1], c[3]));
+                w.SQLConnections = sql;
                 IXPathNavigable xml = WhereStatement.WriteWhereStatementXmlNode(m.Settings, a[0]);
                 Console.WriteLine(((XmlNode)xml).OuterXml);
-                IdbLink other = NewLink("", DatabaseOptions.MySQL, 0);
+                IdbLink other = NewLink("", DatabaseOptions.MySQL, 0, a.Length > 3 ? a[3] : CommonConstants.CurrentVersion);
                 bool ok = WhereStatement.SetWhereStatementCoreObject(other.Settings, xml);
                 var back = (IWhereStatement)other.Settings.GetAttributeSet(typeof(IWhereStatement), false);
-                Console.WriteLine("read back " + ok + ": where '" + back?.Where + "' order by '" + back?.OrderBy + "' from '" + back?.From + "'");
+                Console.WriteLine("read back " + ok + " into a project of version " + (a.Length > 3 ? a[3] : CommonConstants.CurrentVersion) + ": where '" + back?.Where + "' order by '" + back?.OrderBy + "' select '" + back?.Select + "' from '" + back?.From + "'");
+                foreach (ISQLConnectionData c in back?.SQLConnections ?? new SQLConnectionList())
+                    Console.WriteLine("SQL connection " + c.DBFieldName + " | " + c.DataType + " | " + c.Condition + " | " + c.OPC_ItemID);
                 return 0;
             });
 

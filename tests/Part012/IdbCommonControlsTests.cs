@@ -123,11 +123,24 @@ namespace Tests.Part012
         public void WhereStatementXmlIsReadBackIntoSettings()
         {
             Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MySQL, 2);
+            var w = (IWhereStatement)m.Settings.GetAttributeSet(typeof(IWhereStatement), false);
+            w.Where = "Qty > 10";
+            var sql = new SQLConnectionList();
+            sql.Add(new ISQLConnectionData(">", "Qty", "4-byte signed int (VT_I4)", "Plant.Qty"));
+            w.SQLConnections = sql;
             var xml = (XmlNode)Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.WhereStatement.WriteWhereStatementXmlNode(m.Settings, "tank");
-            Assert.Equal("SQLGroup", xml.Name);
-            Assert.NotNull(xml.SelectSingleNode("SQLString/From"));
+            Assert.Equal("tank", CommonHelper.SingletonInstance.DecryptString(xml.SelectSingleNode("SQLString/From").InnerText));
+            Assert.NotEqual("Qty > 10", xml.SelectSingleNode("SQLString/Where").InnerText);
+
             Start.Part012.IdbLink other = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0);
             Assert.True(Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.WhereStatement.SetWhereStatementCoreObject(other.Settings, xml));
+            var back = (IWhereStatement)other.Settings.GetAttributeSet(typeof(IWhereStatement), false);
+            Assert.Equal(new[] { "Qty > 10", "Column1, Column2", "tank" }, new[] { back.Where, back.Select, back.From });
+            Assert.Equal("4-byte signed int (VT_I4)", back.SQLConnections[0].DataType);
+            // A project saved before encryption keeps the texts as they stand.
+            Start.Part012.IdbLink old = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0, "7.2");
+            Assert.True(Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.WhereStatement.SetWhereStatementCoreObject(old.Settings, xml));
+            Assert.Equal(xml.SelectSingleNode("SQLString/Where").InnerText, ((IWhereStatement)old.Settings.GetAttributeSet(typeof(IWhereStatement), false)).Where);
         }
 
         [Fact]

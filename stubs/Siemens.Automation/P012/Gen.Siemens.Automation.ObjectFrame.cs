@@ -5,6 +5,6 @@ namespace Siemens.Automation.ObjectFrame
 {
     public partial interface ICoreAttributes
     {
-        dynamic Version { get; set; }
+        string Version { get; set; }
     }
 }

@@ -738,11 +738,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
             {
                 byte[] byteToEncrypt = System.Text.Encoding.Unicode.GetBytes(inputData);
 
-                PasswordDeriveBytes pwd = new PasswordDeriveBytes(m_Pass, null);
-
-                byte[] salt = new byte[8];
-
-                byte[] key = pwd.CryptDeriveKey("RC2", "MD5", 128, salt);
+                // A 128-bit key derived with MD5 is the MD5 hash of the passphrase's bytes.
+                byte[] key = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(m_Pass));
 
                 //Initialize the RC2CryptoServiceProvider because it is going to be used in the encryption.
                 RC2CryptoServiceProvider rc2 = new RC2CryptoServiceProvider();
@@ -796,11 +793,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
             {
                 byte[] bytedData = Convert.FromBase64String(inputData);
 
-                PasswordDeriveBytes pwd = new PasswordDeriveBytes(m_Pass, null);
-
-                byte[] salt = new byte[8];
-
-                byte[] key = pwd.CryptDeriveKey("RC2", "MD5", 128, salt);
+                // A 128-bit key derived with MD5 is the MD5 hash of the passphrase's bytes.
+                byte[] key = MD5.Create().ComputeHash(Encoding.UTF8.GetBytes(m_Pass));
 
                 //Initialize the RC2CryptoServiceProvider because it is going to be used in the decryption.
                 RC2CryptoServiceProvider rc2 = new RC2CryptoServiceProvider();
