@@ -74,6 +74,15 @@ namespace Start
             return m;
         }
 
+        /// <summary>The business logic the host creates on the provider and settings from the add-in's factories: the property-grid extenders.</summary>
+        public static void AddLogic(IdbLink m)
+        {
+            new ServerCredentialsLogicFactory().CreateBusinessLogicObject(m.Provider, 1);
+            new DatabaseOptionsLogicFactory().CreateBusinessLogicObject(m.Provider, 2);
+            new HiddenPwdConnectionStringLogicFactory().CreateBusinessLogicObject(m.Provider, 3);
+            new ErrorMessageOptionsLogicFactory().CreateBusinessLogicObject(m.Settings, 4);
+        }
+
         static System.Collections.Generic.IEnumerable<Siemens.Automation.UI.Controls.Grid.Grid> Grids(System.Windows.Forms.Control c)
         {
             foreach (System.Windows.Forms.Control k in c.Controls)
@@ -125,6 +134,18 @@ namespace Start
             }
         }
 
+        /// <summary>Saves what the screen shows of a form (Mono paints only the background into DrawToBitmap).</summary>
+        static void Capture(System.Windows.Forms.Form form, string file)
+        {
+            form.Refresh();
+            System.Windows.Forms.Application.DoEvents();
+            using (var bmp = new System.Drawing.Bitmap(form.Width, form.Height))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bmp)) g.CopyFromScreen(form.Location, System.Drawing.Point.Empty, form.Size);
+                bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+        }
+
         static int Count(System.Windows.Forms.Control c) { int n = 0; foreach (System.Windows.Forms.Control k in c.Controls) n += 1 + Count(k); return n; }
 
         static void Register()
@@ -164,6 +185,9 @@ namespace Start
                 object entered = a[0];
                 IPropertyAdapter shown = StandInPropertyAdapter.Create("entered", () => entered, v => entered = v, typeof(object));
                 unit.PropertyValue = a[1];
+                IErrorInfo error = StandInErrorInfo.Create();
+                h.ValidateInput(a[0], error, unit);
+                Console.WriteLine("entered update rate checked: " + error.ErrorState + " " + error.ErrorDescription);
                 h.SetUpdatedRate(unit, rate, a[0]);
                 Console.WriteLine("update rate " + a[0] + " " + a[1] + " stored as " + rate.PropertyValue + " ms, shown as " + h.GetUpdatedRate(unit, rate, shown) + " " + a[1]);
                 Console.WriteLine("file path check: '" + h.ValidateFilePathName(a[2]) + "'");
@@ -173,10 +197,7 @@ namespace Start
             Program.Add("idb-props", "<connection-string> <new-server> <new-user> <ErrorMessage|ChangeAllRows>", "012: the property-grid business logic of a database provider: credentials, database option, hidden-password string, error-message option", a =>
             {
                 IdbLink m = NewLink(a[0], DatabaseOptions.MSSQL, 0);
-                new ServerCredentialsLogicFactory().CreateBusinessLogicObject(m.Provider, 1);
-                new DatabaseOptionsLogicFactory().CreateBusinessLogicObject(m.Provider, 2);
-                new HiddenPwdConnectionStringLogicFactory().CreateBusinessLogicObject(m.Provider, 3);
-                new ErrorMessageOptionsLogicFactory().CreateBusinessLogicObject(m.Settings, 4);
+                AddLogic(m);
                 IPropertyContainer grid = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider);
                 const string ext = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.";
                 foreach (string p in new[] { "IServerCredentialsExt.ServerName", "IServerCredentialsExt.Database", "IServerCredentialsExt.UserName", "IDatabaseAttributesExt.DatabaseOption", "IDatabaseAttributesExt.HiddenPwdConnectionString" })
@@ -193,26 +214,28 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-views", "<csv-file> [screenshot.png]", "012: show the server configuration, column mapping and column browser (CSV header) of a link once in a window", a =>
+            Program.Add("idb-views", "<csv-file> <odbc-connection-string> <table> [screenshot.png]", "012: show a MySQL provider's server configuration, its column mapping (columns of a live table) and a column browser (CSV header) once in a window", a =>
             {
-                IdbLink m = NewLink("Data Source=srv01;Initial Catalog=plant;User ID=sa;Password=pw", DatabaseOptions.MSSQL, 1);
+                IdbLink m = NewLink(ServerConnectionManager.SingletonInstance.SetConnectionString(DatabaseOptions.MySQL, a[1]), DatabaseOptions.MySQL, 1);
+                AddLogic(m);
                 IWorkingContext wc = Siemens.Automation.Basics.StandInWorkingContext.Create();
                 var csv = (ICSVConsumerData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerData), true);
                 csv.CSVPath = Path.GetDirectoryName(Path.GetFullPath(a[0]));
                 ((ICSVConsumerConnectionData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerConnectionData), true)).CsvFileName = Path.GetFileName(a[0]);
                 string[] columns = CommonHelper.SingletonInstance.GelColumnNames(m.Connections[0]);
                 Console.WriteLine("CSV columns " + string.Join(",", columns));
+                ((ITableName)m.Connections[0].GetParent().GetAttributeSet(typeof(ITableName), true)).Table = a[2];
                 var table = new DataTable();
                 table.Columns.Add(CommonConstants.ColumnNameColumn);
                 table.Columns.Add(CommonConstants.DataTypeColumn);
                 foreach (string c in columns) table.Rows.Add(c, "VT_BSTR");
-                using (var form = new System.Windows.Forms.Form { Text = "IDB 012", Width = 900, Height = 700 })
+                using (var form = new System.Windows.Forms.Form { Text = "IDB 012", Width = 1000, Height = 760 })
                 {
                     var views = new System.Windows.Forms.Control[]
                     {
                         new ServerConfiguration(m.Provider),
                         new ColumnMapping(m.Connections[0], wc, "DB_ConnectionResX", false),
-                        new ColumnBrowser(table, m.Connections[0], wc, ServerConnectionManager.SingletonInstance.IdbDataTypeList(DatabaseOptions.MSSQL)),
+                        new ColumnBrowser(table, m.Connections[0], wc, ServerConnectionManager.SingletonInstance.IdbDataTypeList(DatabaseOptions.MySQL)),
                     };
                     var panel = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true };
                     panel.Controls.AddRange(views);
@@ -220,16 +243,10 @@ namespace Start
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
                     foreach (System.Windows.Forms.Control v in views)
-                        Console.WriteLine(v.GetType().Name + " shown " + v.Visible + ", " + Count(v) + " controls, grid rows: "
-                                          + string.Join(" / ", Grids(v).Select(g => string.Join(",", g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value))))));
-                    if (a.Length > 1)
-                    {
-                        using (var bmp = new System.Drawing.Bitmap(form.Width, form.Height))
-                        {
-                            form.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, form.Width, form.Height));
-                            bmp.Save(a[1]);
-                        }
-                    }
+                        Console.WriteLine(v.GetType().Name + " shown " + v.Visible + ", " + Count(v) + " controls, boxes: "
+                                          + string.Join(", ", Descendants<System.Windows.Forms.Control>(v).Where(c => c.Tag is string).Select(c => c.Name + "=" + (c is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)c).Checked.ToString() : c.Text)))
+                                          + "; grid rows: " + string.Join(" / ", Grids(v).Select(g => string.Join(",", g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value))))));
+                    if (a.Length > 3) Capture(form, a[3]);
                     form.Close();
                 }
                 return 0;

@@ -70,6 +70,9 @@ namespace Tests.Part012
             Assert.Equal("90", h.GetUpdatedRate(unit, rate, shown));
 
             unit.PropertyValue = "COM_MilliSecmsResX";
+            IErrorInfo error = StandInErrorInfo.Create();
+            h.ValidateInput("5", error, unit);
+            Assert.Equal(ErrorState.ErrorExists, error.ErrorState);
             h.SetUpdatedRate(unit, rate, "5");
             Assert.Equal("10", rate.PropertyValue);
             Assert.Throws<ArgumentNullException>(() => h.GetUpdatedRate(unit, null, shown));
@@ -117,6 +120,20 @@ namespace Tests.Part012
             string shown = (string)grid[Ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"].PropertyValue;
             Assert.DoesNotContain("secret", shown);
             Assert.Contains("Data Source=srv02;", shown);
+        }
+
+        [Fact]
+        public void ServerConfigurationShowsAndEditsTheProvidersCredentials()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("Data Source=srv01;Initial Catalog=plant;User ID=sa;Password=pw", DatabaseOptions.MSSQL, 0);
+            Start.Part012.AddLogic(m);
+            using (var view = new Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.ServerConfiguration(m.Provider))
+            {
+                Assert.Equal("srv01", view.Controls.Find("ServerTextBox", true)[0].Text);
+                Assert.Equal("sa", view.Controls.Find("UserNameTextBox", true)[0].Text);
+                CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider)[Ext + "IServerCredentialsExt.ServerName"].PropertyValue = "srv02";
+                Assert.Equal("srv02", view.Controls.Find("ServerTextBox", true)[0].Text);
+            }
         }
 
         [Fact]

@@ -1,12 +1,6 @@
 // Stand-in (generated from the callers in part 011): Siemens.Automation.Basics.DataBinding, only the members part 011 uses.
 namespace Siemens.Automation.Basics.DataBinding
 {
-    public partial class ErrorState
-    {
-        public static global::Siemens.Automation.Basics.DataBinding.ErrorState Error { get; set; }
-        public static global::Siemens.Automation.Basics.DataBinding.ErrorState NoError { get; set; }
-        public static global::Siemens.Automation.Basics.DataBinding.ErrorState ErrorWithoutPropertyRollback { get; set; }
-    }
     public partial interface IErrorInfo
     {
         global::Siemens.Automation.Basics.DataBinding.ErrorState ErrorState { get; set; }

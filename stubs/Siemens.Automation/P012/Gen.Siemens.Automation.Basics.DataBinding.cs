@@ -3,20 +3,19 @@ using System;
 
 namespace Siemens.Automation.Basics.DataBinding
 {
-    public partial class ErrorState
+    /// <summary>The state a validation leaves in its error info (the members that parts 011 and 012 name).</summary>
+    public enum ErrorState
     {
-        public static dynamic Invalid { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public static dynamic Valid { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public static dynamic ErrorExists { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        NoError,
+        Error,
+        ErrorWithoutPropertyRollback,
+        Valid,
+        Invalid,
+        ErrorExists
     }
     public partial class PropertyAdapterUpdateEventArgs
     {
-        public dynamic PropertyChangedReason { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-    }
-    public partial class ViewAdapter
-    {
-        public dynamic CreateFacades(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
-        public dynamic Dispose(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
+        public PropertyChangedReason PropertyChangedReason { get; set; }
     }
     public partial class PropertyAdapterUpdateEventArgs
     {
