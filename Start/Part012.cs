@@ -252,7 +252,7 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-browse-opcda", "<prog-id> <item-id>...", "012: install an OPC DA server with the given items on this machine, then list servers and items in the OPC DA browsers", a =>
+            Program.Add("idb-browse-opcda", "<prog-id> <item-id>...", "012: install an OPC DA server with the given items on this machine, then list servers and items in the OPC DA server and item browsers", a =>
             {
                 Opc.Da.Server.Install(a[0], new[] { Opc.Specification.COM_DA_20, Opc.Specification.COM_DA_30 }, a.Skip(1).ToDictionary(i => i, i => typeof(double)));
                 IdbLink m = NewLink("", DatabaseOptions.MySQL, 0);
@@ -261,11 +261,22 @@ namespace Start
                 var found = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Opc.Specification, Opc.Server>>();
                 new OpcDataAccessServer().BrowserOpcServer(found, "localhost");
                 Console.WriteLine("servers " + string.Join(",", found.Select(f => f.Value.Name + "(" + f.Key.ID + ")")));
-                using (var form = new System.Windows.Forms.Form { Width = 800, Height = 600 })
+                using (var form = new System.Windows.Forms.Form { Width = 1000, Height = 600 })
                 {
-                    var browser = new OpcdaItemBrowser(a[0], "localhost", "", connection, wc) { Dock = System.Windows.Forms.DockStyle.Fill };
-                    form.Controls.Add(browser);
+                    var servers = new OpcdaServerBrowser { Dock = System.Windows.Forms.DockStyle.Left, Width = 350 };
+                    string classId = "";
+                    servers.RegisterCallback((server, node, id) =>
+                    {
+                        Console.WriteLine("server clicked: " + server + " on " + node + ", class id " + id);
+                        if (server == a[0]) classId = id;
+                    });
+                    form.Controls.Add(servers);
                     form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    PrintBrowser(servers);
+                    var browser = new OpcdaItemBrowser(a[0], "localhost", classId, connection, wc) { Dock = System.Windows.Forms.DockStyle.Fill };
+                    form.Controls.Add(browser);
+                    browser.BringToFront();
                     System.Windows.Forms.Application.DoEvents();
                     PrintBrowser(browser);
                     form.Close();

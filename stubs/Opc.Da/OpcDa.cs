@@ -18,6 +18,7 @@ namespace Opc
         public static readonly Specification COM_DA_10 = new Specification { ID = "DA1.0" };
         public static readonly Specification COM_DA_20 = new Specification { ID = "DA2.0" };
         public static readonly Specification COM_DA_30 = new Specification { ID = "DA3.0" };
+        public override string ToString() { return ID; }
     }
 
     public partial class URL
@@ -57,9 +58,13 @@ namespace Opc.Da
         public static readonly Dictionary<string, KeyValuePair<Specification[], SortedDictionary<string, Type>>> Installed =
             new Dictionary<string, KeyValuePair<Specification[], SortedDictionary<string, Type>>>(StringComparer.OrdinalIgnoreCase);
 
+        /// <summary>The class id each installed server is registered with.</summary>
+        public static readonly Dictionary<string, Guid> ClassIds = new Dictionary<string, Guid>(StringComparer.OrdinalIgnoreCase);
+
         public static void Install(string progId, Specification[] specifications, IDictionary<string, Type> items)
         {
             Installed[progId] = new KeyValuePair<Specification[], SortedDictionary<string, Type>>(specifications, new SortedDictionary<string, Type>(items, StringComparer.Ordinal));
+            if (!ClassIds.ContainsKey(progId)) ClassIds[progId] = Guid.NewGuid();
         }
 
         private SortedDictionary<string, Type> m_Items;
@@ -72,7 +77,8 @@ namespace Opc.Da
         public void Connect()
         {
             KeyValuePair<Specification[], SortedDictionary<string, Type>> server;
-            if (Url == null || !Installed.TryGetValue(Url.Path ?? string.Empty, out server))
+            // The path is the program id, optionally followed by "/{class id}".
+            if (Url == null || !Installed.TryGetValue((Url.Path ?? string.Empty).Split('/')[0], out server))
                 throw new ConnectFailedException("No OPC DA server " + Url + " on this machine.");
             m_Items = server.Value;
         }
@@ -161,7 +167,7 @@ namespace OpcCom
         public Opc.Server[] GetAvailableServers(Opc.Specification specification, string host, object connectData)
         {
             return Opc.Da.Server.Installed.Where(s => s.Value.Key.Contains(specification))
-                .Select(s => (Opc.Server)new Opc.Da.Server(new Factory(), new Opc.URL { Scheme = "opcda", HostName = host, Path = s.Key }))
+                .Select(s => (Opc.Server)new Opc.Da.Server(new Factory(), new Opc.URL { Scheme = "opcda", HostName = host ?? "localhost", Path = s.Key + "/{" + Opc.Da.Server.ClassIds[s.Key].ToString().ToUpperInvariant() + "}" }) { Name = s.Key })
                 .ToArray();
         }
     }

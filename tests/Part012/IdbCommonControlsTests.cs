@@ -203,6 +203,24 @@ namespace Tests.Part012
             Assert.Contains(found, f => f.Value.Name == "T012.Sim.1" && f.Key.ID == Opc.Specification.COM_DA_20.ID);
             Assert.DoesNotContain(found, f => f.Value.Name == "T012.Sim.1" && f.Key.ID == Opc.Specification.COM_DA_30.ID);
         }
+
+        [Fact]
+        public void OpcDaServerBrowserReportsTheClickedServerWithItsClassId()
+        {
+            Opc.Da.Server.Install("T012.Browse.1", new[] { Opc.Specification.COM_DA_30 }, new System.Collections.Generic.Dictionary<string, Type> { { "A.B", typeof(int) } });
+            var clicked = new System.Collections.Generic.List<string>();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var browser = new OpcdaServerBrowser();
+                browser.RegisterCallback((server, node, classId) => clicked.Add(server + " " + node + " " + classId));
+                form.Controls.Add(browser);
+                form.Show();
+                var tree = (System.Windows.Forms.TreeView)browser.Controls.Find("OPCDAServerBrowserTree", true)[0];
+                System.Windows.Forms.TreeNode local = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().First(n => n.Text == "Local Server");
+                tree.SelectedNode = local.Nodes.Cast<System.Windows.Forms.TreeNode>().First(n => n.Text == "T012.Browse.1");
+            }
+            Assert.Equal("T012.Browse.1 localhost {" + Opc.Da.Server.ClassIds["T012.Browse.1"].ToString().ToUpperInvariant() + "}", clicked.Single());
+        }
     }
 }
 #endif

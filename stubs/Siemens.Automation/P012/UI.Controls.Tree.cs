@@ -38,9 +38,12 @@ namespace Siemens.Automation.UI.Controls
         public bool ShowExpandCollapseArrowAlways
         {
             get { return m_ArrowAlways; }
-            set { m_ArrowAlways = value; if (value && base.Nodes.Count == 0) base.Nodes.Add(new TreeNode(string.Empty)); }
+            set { m_ArrowAlways = value; if (value && base.Nodes.Count == 0) base.Nodes.Add(new Placeholder()); }
         }
         private bool m_ArrowAlways;
+
+        /// <summary>The child that stands for children not yet known; the first real child replaces it.</summary>
+        internal sealed class Placeholder : TreeNode { }
     }
 
     /// <summary>The nodes of a tree or node, seen as host nodes.</summary>
@@ -53,6 +56,7 @@ namespace Siemens.Automation.UI.Controls
         public int Count { get { return m_Inner.Count; } }
         public int Add(TreeNode node)
         {
+            if (m_Inner.Count == 1 && m_Inner[0] is TreeNode.Placeholder) m_Inner.RemoveAt(0);
             int i = m_Inner.Add(node);
             if (m_Tree != null && m_Tree.SelectedNode == null) m_Tree.SelectedNode = node;
             return i;
