@@ -28,15 +28,22 @@ namespace Start
         public sealed class IdbLink
         {
             public ICoreContext Context;
-            public ICoreObject Link, Provider, Consumer, Settings, ConnectionList;
+            public ICoreObject Project, Link, Provider, Consumer, Settings, ConnectionList;
             public ICoreObject[] Connections;
         }
 
-        public static IdbLink NewLink(string connectionString, DatabaseOptions option, int connections)
+        private static readonly Siemens.Automation.ObjectFrame.Meta.TypeId ProjectTypeId = GeneratedCodeHelper.CreateTypeId(3201);
+
+        /// <summary>A link in a project saved with the given version (the add-in's current one by default).</summary>
+        public static IdbLink NewLink(string connectionString, DatabaseOptions option, int connections, string projectVersion = CommonConstants.CurrentVersion)
         {
             var m = new IdbLink();
             m.Context = StandInCoreContext.Create(typeof(LinkData).Assembly);
-            m.Link = LinkData.CreateInstance(m.Context);
+            StandInCoreAttributes.Register();
+            StandInCoreContext.DeclareType(ProjectTypeId, typeof(Siemens.Automation.DomainModel.ProjectData));
+            m.Project = ((StandInCoreContext)StandInProxy.TargetOf(m.Context)).CreateObject(ProjectTypeId, null, "Project");
+            ((ICoreAttributes)m.Project.GetAttributeSet(typeof(ICoreAttributes), true)).Version = projectVersion;
+            m.Link = LinkData.CreateInstance(m.Context, m.Project);
             m.Provider = DatabaseProviderData.CreateInstance(m.Context, m.Link);
             m.Consumer = OPCDAConsumerData.CreateInstance(m.Context, m.Link);
             m.Settings = DatabaseSettingsData.CreateInstance(m.Context, m.Link);
@@ -65,6 +72,15 @@ namespace Start
                 m.Connections[i] = c;
             }
             return m;
+        }
+
+        /// <summary>The business logic the host creates on the provider and settings from the add-in's factories: the property-grid extenders.</summary>
+        public static void AddLogic(IdbLink m)
+        {
+            new ServerCredentialsLogicFactory().CreateBusinessLogicObject(m.Provider, 1);
+            new DatabaseOptionsLogicFactory().CreateBusinessLogicObject(m.Provider, 2);
+            new HiddenPwdConnectionStringLogicFactory().CreateBusinessLogicObject(m.Provider, 3);
+            new ErrorMessageOptionsLogicFactory().CreateBusinessLogicObject(m.Settings, 4);
         }
 
         static System.Collections.Generic.IEnumerable<Siemens.Automation.UI.Controls.Grid.Grid> Grids(System.Windows.Forms.Control c)
@@ -118,6 +134,18 @@ namespace Start
             }
         }
 
+        /// <summary>Saves what the screen shows of a form (Mono paints only the background into DrawToBitmap).</summary>
+        static void Capture(System.Windows.Forms.Form form, string file)
+        {
+            form.Refresh();
+            System.Windows.Forms.Application.DoEvents();
+            using (var bmp = new System.Drawing.Bitmap(form.Width, form.Height))
+            {
+                using (var g = System.Drawing.Graphics.FromImage(bmp)) g.CopyFromScreen(form.Location, System.Drawing.Point.Empty, form.Size);
+                bmp.Save(file, System.Drawing.Imaging.ImageFormat.Png);
+            }
+        }
+
         static int Count(System.Windows.Forms.Control c) { int n = 0; foreach (System.Windows.Forms.Control k in c.Controls) n += 1 + Count(k); return n; }
 
         static void Register()
@@ -157,6 +185,9 @@ namespace Start
                 object entered = a[0];
                 IPropertyAdapter shown = StandInPropertyAdapter.Create("entered", () => entered, v => entered = v, typeof(object));
                 unit.PropertyValue = a[1];
+                IErrorInfo error = StandInErrorInfo.Create();
+                h.ValidateInput(a[0], error, unit);
+                Console.WriteLine("entered update rate checked: " + error.ErrorState + " " + error.ErrorDescription);
                 h.SetUpdatedRate(unit, rate, a[0]);
                 Console.WriteLine("update rate " + a[0] + " " + a[1] + " stored as " + rate.PropertyValue + " ms, shown as " + h.GetUpdatedRate(unit, rate, shown) + " " + a[1]);
                 Console.WriteLine("file path check: '" + h.ValidateFilePathName(a[2]) + "'");
@@ -166,10 +197,7 @@ namespace Start
             Program.Add("idb-props", "<connection-string> <new-server> <new-user> <ErrorMessage|ChangeAllRows>", "012: the property-grid business logic of a database provider: credentials, database option, hidden-password string, error-message option", a =>
             {
                 IdbLink m = NewLink(a[0], DatabaseOptions.MSSQL, 0);
-                new ServerCredentialsLogicFactory().CreateBusinessLogicObject(m.Provider, 1);
-                new DatabaseOptionsLogicFactory().CreateBusinessLogicObject(m.Provider, 2);
-                new HiddenPwdConnectionStringLogicFactory().CreateBusinessLogicObject(m.Provider, 3);
-                new ErrorMessageOptionsLogicFactory().CreateBusinessLogicObject(m.Settings, 4);
+                AddLogic(m);
                 IPropertyContainer grid = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider);
                 const string ext = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.";
                 foreach (string p in new[] { "IServerCredentialsExt.ServerName", "IServerCredentialsExt.Database", "IServerCredentialsExt.UserName", "IDatabaseAttributesExt.DatabaseOption", "IDatabaseAttributesExt.HiddenPwdConnectionString" })
@@ -186,26 +214,28 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-views", "<csv-file> [screenshot.png]", "012: show the server configuration, column mapping and column browser (CSV header) of a link once in a window", a =>
+            Program.Add("idb-views", "<csv-file> <odbc-connection-string> <table> [screenshot.png]", "012: show a MySQL provider's server configuration, its column mapping (columns of a live table) and a column browser (CSV header) once in a window", a =>
             {
-                IdbLink m = NewLink("Data Source=srv01;Initial Catalog=plant;User ID=sa;Password=pw", DatabaseOptions.MSSQL, 1);
+                IdbLink m = NewLink(ServerConnectionManager.SingletonInstance.SetConnectionString(DatabaseOptions.MySQL, a[1]), DatabaseOptions.MySQL, 1);
+                AddLogic(m);
                 IWorkingContext wc = Siemens.Automation.Basics.StandInWorkingContext.Create();
                 var csv = (ICSVConsumerData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerData), true);
                 csv.CSVPath = Path.GetDirectoryName(Path.GetFullPath(a[0]));
                 ((ICSVConsumerConnectionData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerConnectionData), true)).CsvFileName = Path.GetFileName(a[0]);
                 string[] columns = CommonHelper.SingletonInstance.GelColumnNames(m.Connections[0]);
                 Console.WriteLine("CSV columns " + string.Join(",", columns));
+                ((ITableName)m.Connections[0].GetParent().GetAttributeSet(typeof(ITableName), true)).Table = a[2];
                 var table = new DataTable();
                 table.Columns.Add(CommonConstants.ColumnNameColumn);
                 table.Columns.Add(CommonConstants.DataTypeColumn);
                 foreach (string c in columns) table.Rows.Add(c, "VT_BSTR");
-                using (var form = new System.Windows.Forms.Form { Text = "IDB 012", Width = 900, Height = 700 })
+                using (var form = new System.Windows.Forms.Form { Text = "IDB 012", Width = 1000, Height = 760 })
                 {
                     var views = new System.Windows.Forms.Control[]
                     {
                         new ServerConfiguration(m.Provider),
                         new ColumnMapping(m.Connections[0], wc, "DB_ConnectionResX", false),
-                        new ColumnBrowser(table, m.Connections[0], wc, ServerConnectionManager.SingletonInstance.IdbDataTypeList(DatabaseOptions.MSSQL)),
+                        new ColumnBrowser(table, m.Connections[0], wc, ServerConnectionManager.SingletonInstance.IdbDataTypeList(DatabaseOptions.MySQL)),
                     };
                     var panel = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true };
                     panel.Controls.AddRange(views);
@@ -213,22 +243,16 @@ namespace Start
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
                     foreach (System.Windows.Forms.Control v in views)
-                        Console.WriteLine(v.GetType().Name + " shown " + v.Visible + ", " + Count(v) + " controls, grid rows: "
-                                          + string.Join(" / ", Grids(v).Select(g => string.Join(",", g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value))))));
-                    if (a.Length > 1)
-                    {
-                        using (var bmp = new System.Drawing.Bitmap(form.Width, form.Height))
-                        {
-                            form.DrawToBitmap(bmp, new System.Drawing.Rectangle(0, 0, form.Width, form.Height));
-                            bmp.Save(a[1]);
-                        }
-                    }
+                        Console.WriteLine(v.GetType().Name + " shown " + v.Visible + ", " + Count(v) + " controls, boxes: "
+                                          + string.Join(", ", Descendants<System.Windows.Forms.Control>(v).Where(c => c.Tag is string).Select(c => c.Name + "=" + (c is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)c).Checked.ToString() : c.Text)))
+                                          + "; grid rows: " + string.Join(" / ", Grids(v).Select(g => string.Join(",", g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value))))));
+                    if (a.Length > 3) Capture(form, a[3]);
                     form.Close();
                 }
                 return 0;
             });
 
-            Program.Add("idb-browse-opcda", "<prog-id> <item-id>...", "012: install an OPC DA server with the given items on this machine, then list servers and items in the OPC DA browsers", a =>
+            Program.Add("idb-browse-opcda", "<prog-id> <item-id>...", "012: install an OPC DA server with the given items on this machine, then list servers and items in the OPC DA server and item browsers", a =>
             {
                 Opc.Da.Server.Install(a[0], new[] { Opc.Specification.COM_DA_20, Opc.Specification.COM_DA_30 }, a.Skip(1).ToDictionary(i => i, i => typeof(double)));
                 IdbLink m = NewLink("", DatabaseOptions.MySQL, 0);
@@ -237,11 +261,22 @@ namespace Start
                 var found = new System.Collections.Generic.List<System.Collections.Generic.KeyValuePair<Opc.Specification, Opc.Server>>();
                 new OpcDataAccessServer().BrowserOpcServer(found, "localhost");
                 Console.WriteLine("servers " + string.Join(",", found.Select(f => f.Value.Name + "(" + f.Key.ID + ")")));
-                using (var form = new System.Windows.Forms.Form { Width = 800, Height = 600 })
+                using (var form = new System.Windows.Forms.Form { Width = 1000, Height = 600 })
                 {
-                    var browser = new OpcdaItemBrowser(a[0], "localhost", "", connection, wc) { Dock = System.Windows.Forms.DockStyle.Fill };
-                    form.Controls.Add(browser);
+                    var servers = new OpcdaServerBrowser { Dock = System.Windows.Forms.DockStyle.Left, Width = 350 };
+                    string classId = "";
+                    servers.RegisterCallback((server, node, id) =>
+                    {
+                        Console.WriteLine("server clicked: " + server + " on " + node + ", class id " + id);
+                        if (server == a[0]) classId = id;
+                    });
+                    form.Controls.Add(servers);
                     form.Show();
+                    System.Windows.Forms.Application.DoEvents();
+                    PrintBrowser(servers);
+                    var browser = new OpcdaItemBrowser(a[0], "localhost", classId, connection, wc) { Dock = System.Windows.Forms.DockStyle.Fill };
+                    form.Controls.Add(browser);
+                    browser.BringToFront();
                     System.Windows.Forms.Application.DoEvents();
                     PrintBrowser(browser);
                     form.Close();
@@ -343,18 +378,24 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-where", "<table> <where> <order-by>", "012: write a settings object's where statement as XML and read it back into another", a =>
+            Program.Add("idb-where", "<table> <where> <order-by> [<version of the project read into> [<field>|<data type>|<condition>|<OPC item>...]]", "012: write a settings object's where statement and SQL connections as XML and read it back into a link of another project", a =>
             {
                 IdbLink m = NewLink("Driver={MySQL ODBC 3.51 Driver};Server=localhost", DatabaseOptions.MySQL, 2);
                 var w = (IWhereStatement)m.Settings.GetAttributeSet(typeof(IWhereStatement), true);
                 w.Where = a[1];
                 w.OrderBy = a[2];
+                var sql = new SQLConnectionList();
+                foreach (string[] c in a.Skip(4).Select(c => c.Split('|')))
+                    sql.Add(new ISQLConnectionData(c[2], c[0], c[1], c[3]));
+                w.SQLConnections = sql;
                 IXPathNavigable xml = WhereStatement.WriteWhereStatementXmlNode(m.Settings, a[0]);
                 Console.WriteLine(((XmlNode)xml).OuterXml);
-                IdbLink other = NewLink("", DatabaseOptions.MySQL, 0);
+                IdbLink other = NewLink("", DatabaseOptions.MySQL, 0, a.Length > 3 ? a[3] : CommonConstants.CurrentVersion);
                 bool ok = WhereStatement.SetWhereStatementCoreObject(other.Settings, xml);
                 var back = (IWhereStatement)other.Settings.GetAttributeSet(typeof(IWhereStatement), false);
-                Console.WriteLine("read back " + ok + ": where '" + back?.Where + "' order by '" + back?.OrderBy + "' from '" + back?.From + "'");
+                Console.WriteLine("read back " + ok + " into a project of version " + (a.Length > 3 ? a[3] : CommonConstants.CurrentVersion) + ": where '" + back?.Where + "' order by '" + back?.OrderBy + "' select '" + back?.Select + "' from '" + back?.From + "'");
+                foreach (ISQLConnectionData c in back?.SQLConnections ?? new SQLConnectionList())
+                    Console.WriteLine("SQL connection " + c.DBFieldName + " | " + c.DataType + " | " + c.Condition + " | " + c.OPC_ItemID);
                 return 0;
             });
 

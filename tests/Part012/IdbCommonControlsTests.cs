@@ -70,6 +70,9 @@ namespace Tests.Part012
             Assert.Equal("90", h.GetUpdatedRate(unit, rate, shown));
 
             unit.PropertyValue = "COM_MilliSecmsResX";
+            IErrorInfo error = StandInErrorInfo.Create();
+            h.ValidateInput("5", error, unit);
+            Assert.Equal(ErrorState.ErrorExists, error.ErrorState);
             h.SetUpdatedRate(unit, rate, "5");
             Assert.Equal("10", rate.PropertyValue);
             Assert.Throws<ArgumentNullException>(() => h.GetUpdatedRate(unit, null, shown));
@@ -120,14 +123,41 @@ namespace Tests.Part012
         }
 
         [Fact]
+        public void ServerConfigurationShowsAndEditsTheProvidersCredentials()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("Data Source=srv01;Initial Catalog=plant;User ID=sa;Password=pw", DatabaseOptions.MSSQL, 0);
+            Start.Part012.AddLogic(m);
+            using (var view = new Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.ServerConfiguration(m.Provider))
+            {
+                Assert.Equal("srv01", view.Controls.Find("ServerTextBox", true)[0].Text);
+                Assert.Equal("sa", view.Controls.Find("UserNameTextBox", true)[0].Text);
+                CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider)[Ext + "IServerCredentialsExt.ServerName"].PropertyValue = "srv02";
+                Assert.Equal("srv02", view.Controls.Find("ServerTextBox", true)[0].Text);
+            }
+        }
+
+        [Fact]
         public void WhereStatementXmlIsReadBackIntoSettings()
         {
             Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MySQL, 2);
+            var w = (IWhereStatement)m.Settings.GetAttributeSet(typeof(IWhereStatement), false);
+            w.Where = "Qty > 10";
+            var sql = new SQLConnectionList();
+            sql.Add(new ISQLConnectionData(">", "Qty", "4-byte signed int (VT_I4)", "Plant.Qty"));
+            w.SQLConnections = sql;
             var xml = (XmlNode)Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.WhereStatement.WriteWhereStatementXmlNode(m.Settings, "tank");
-            Assert.Equal("SQLGroup", xml.Name);
-            Assert.NotNull(xml.SelectSingleNode("SQLString/From"));
+            Assert.Equal("tank", CommonHelper.SingletonInstance.DecryptString(xml.SelectSingleNode("SQLString/From").InnerText));
+            Assert.NotEqual("Qty > 10", xml.SelectSingleNode("SQLString/Where").InnerText);
+
             Start.Part012.IdbLink other = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0);
             Assert.True(Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.WhereStatement.SetWhereStatementCoreObject(other.Settings, xml));
+            var back = (IWhereStatement)other.Settings.GetAttributeSet(typeof(IWhereStatement), false);
+            Assert.Equal(new[] { "Qty > 10", "Column1, Column2", "tank" }, new[] { back.Where, back.Select, back.From });
+            Assert.Equal("4-byte signed int (VT_I4)", back.SQLConnections[0].DataType);
+            // A project saved before encryption keeps the texts as they stand.
+            Start.Part012.IdbLink old = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0, "7.2");
+            Assert.True(Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.WhereStatement.SetWhereStatementCoreObject(old.Settings, xml));
+            Assert.Equal(xml.SelectSingleNode("SQLString/Where").InnerText, ((IWhereStatement)old.Settings.GetAttributeSet(typeof(IWhereStatement), false)).Where);
         }
 
         [Fact]
@@ -172,6 +202,24 @@ namespace Tests.Part012
             new OpcDataAccessServer().BrowserOpcServer(found, "localhost");
             Assert.Contains(found, f => f.Value.Name == "T012.Sim.1" && f.Key.ID == Opc.Specification.COM_DA_20.ID);
             Assert.DoesNotContain(found, f => f.Value.Name == "T012.Sim.1" && f.Key.ID == Opc.Specification.COM_DA_30.ID);
+        }
+
+        [Fact]
+        public void OpcDaServerBrowserReportsTheClickedServerWithItsClassId()
+        {
+            Opc.Da.Server.Install("T012.Browse.1", new[] { Opc.Specification.COM_DA_30 }, new System.Collections.Generic.Dictionary<string, Type> { { "A.B", typeof(int) } });
+            var clicked = new System.Collections.Generic.List<string>();
+            using (var form = new System.Windows.Forms.Form())
+            {
+                var browser = new OpcdaServerBrowser();
+                browser.RegisterCallback((server, node, classId) => clicked.Add(server + " " + node + " " + classId));
+                form.Controls.Add(browser);
+                form.Show();
+                var tree = (System.Windows.Forms.TreeView)browser.Controls.Find("OPCDAServerBrowserTree", true)[0];
+                System.Windows.Forms.TreeNode local = tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().First(n => n.Text == "Local Server");
+                tree.SelectedNode = local.Nodes.Cast<System.Windows.Forms.TreeNode>().First(n => n.Text == "T012.Browse.1");
+            }
+            Assert.Equal("T012.Browse.1 localhost {" + Opc.Da.Server.ClassIds["T012.Browse.1"].ToString().ToUpperInvariant() + "}", clicked.Single());
         }
     }
 }
