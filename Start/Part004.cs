@@ -331,13 +331,17 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("pvss-trigger", "<project> <trigger> [arg]", "004: maintenance trigger (ReportFunction, CheckTypeFunction, UnitTest 1|2, ...); reports go to <project>/Log", a =>
+            Program.Add("pvss-trigger", "<project> (<trigger> [arg])...", "004: maintenance triggers in turn (ReportFunction, CheckTypeFunction, UnitTest 1|2, FixBeforeDplExport CheckMissingDirty, ...); reports go to <project>/Log", a =>
             {
                 Engine engine = Init(a[0]);
-                var t = new InvSrvMngrTriggerInternals { m_TriggerEnum = (eTrigger)Enum.Parse(typeof(eTrigger), a[1]), m_TriggerArg = a.Length > 2 ? int.Parse(a[2]) : 0 };
-                Send(eInvInterface.IMngrTriggerInternals, t);
-                Console.WriteLine("result: " + (t.m_Result is Array r ? r.Length + " items" + string.Concat(r.Cast<object>().Select(i => "\n  " + i)) : t.m_Result));
-                if (eTrigger.UnitTest == t.m_TriggerEnum) foreach (string n in DpStore.Names("Engine_DropperVariant*")) Console.WriteLine(n + " = " + DpStore.Get(n));
+                for (int i = 1; i < a.Length; i++)
+                {
+                    var t = new InvSrvMngrTriggerInternals { m_TriggerEnum = (eTrigger)Enum.Parse(typeof(eTrigger), a[i]), m_TriggerArg = i + 1 < a.Length && int.TryParse(a[i + 1], out int arg) ? arg : 0 };
+                    if (i + 1 < a.Length && int.TryParse(a[i + 1], out arg)) i++;
+                    Send(eInvInterface.IMngrTriggerInternals, t);
+                    Console.WriteLine("result: " + (t.m_Result is Array r ? r.Length + " items" + string.Concat(r.Cast<object>().Select(o => "\n  " + o)) : t.m_Result));
+                    if (eTrigger.UnitTest == t.m_TriggerEnum) foreach (string n in DpStore.Names("Engine_DropperVariant*")) Console.WriteLine(n + " = " + DpStore.Get(n));
+                }
                 foreach (string f in Directory.GetFiles(Path.Combine(a[0], "Log"))) Console.WriteLine("file: " + Path.GetFileName(f));
                 return 0;
             });

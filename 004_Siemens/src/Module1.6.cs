@@ -1,4 +1,4 @@
-using System; using System.Collections.Generic; using System.IO; using System.Linq; using System.Text; using System.Text.RegularExpressions; using System.Threading.Tasks; using System.Windows; using Siemens.Gms.Comm.RegexLib; using Siemens.Gms.Mgr; using Siemens.Gms.Mgr.Dp; using Siemens.Pvss.Mgr; using Siemens.Pvss.Types; using Siemens.Pvss.Mgr.Intern; using Siemens.Gms.Mgr.Func; using System.Windows.Media; using System.Globalization; using System.Xml;
+using System; using System.Collections.Generic; using System.IO; using System.Linq; using System.Text; using System.Text.RegularExpressions; using System.Threading.Tasks; using Siemens.Gms.Comm.RegexLib; using Siemens.Gms.Mgr; using Siemens.Gms.Mgr.Dp; using Siemens.Pvss.Mgr; using Siemens.Pvss.Types; using Siemens.Pvss.Mgr.Intern; using Siemens.Gms.Mgr.Func; using Siemens.Pvss.Mgr.Dp; using System.Globalization; using System.Xml;
 
 internal partial class Module1 {
 /// <summary>

@@ -8,7 +8,7 @@ using Siemens.Pvss.Types;
 
 internal static partial class Module1
 {
-    internal static void WritePropertyListCell(HlwaReportReplica self, TextWriter wrHtml, XmlWriter wrXml, List<PropertyBase> list, string title, int header, HlwaReportReplica.eStyle style, string xmlElem)
+    internal static unsafe void WritePropertyListCell(HlwaReportReplica* self, TextWriter wrHtml, XmlWriter wrXml, List<PropertyBase> list, string title, int header, HlwaReportReplica.eStyle style, string xmlElem)
     {
         wrHtml.Write("<td>");
         // An empty or null list still writes an empty cell, keeping the table's column count
@@ -26,7 +26,7 @@ internal static partial class Module1
         }
         wrHtml.Write("</td>");
     }
-    internal static string FormatTextRefGroup(HlwaReportReplica self, TextRef tr)
+    internal static unsafe string FormatTextRefGroup(HlwaReportReplica* self, TextRef tr)
     {
         // Returns null when any link of the reference chain is missing, so callers must treat null
         // as "no text group".
@@ -41,7 +41,7 @@ internal static partial class Module1
         // system part cut from the name when there is no config.
         return string.Format(CultureInfo.InvariantCulture, "{0} [{1}]", DpIdentifier.cutSystemPartWhenNoConfig(name), tr.LangTextRef.Index);
     }
-    internal static string GetMultiStateGroupName(HlwaReportReplica self, MultiStateRef msr)
+    internal static unsafe string GetMultiStateGroupName(HlwaReportReplica* self, MultiStateRef msr)
     {
         if (null == msr)
             return null;
@@ -51,7 +51,7 @@ internal static partial class Module1
             return null;
         return DpIdentifier.cutSystemPartWhenNoConfig(msr.TxGroupId.Name);
     }
-    internal static string GetBitStringGroupName(HlwaReportReplica self, BitStringRef bsr)
+    internal static unsafe string GetBitStringGroupName(HlwaReportReplica* self, BitStringRef bsr)
     {
         if (null == bsr)
             return null;
@@ -61,7 +61,7 @@ internal static partial class Module1
             return null;
         return DpIdentifier.cutSystemPartWhenNoConfig(bsr.TxGroupId.Name);
     }
-    internal static void WriteXmlItem(HlwaReportReplica self, XmlWriter wrXml, string name, int header, string xmlElem)
+    internal static unsafe void WriteXmlItem(HlwaReportReplica* self, XmlWriter wrXml, string name, int header, string xmlElem)
     {
         wrXml.WriteStartElement(xmlElem);
         wrXml.WriteAttributeString("n", name);
@@ -69,7 +69,7 @@ internal static partial class Module1
         wrXml.WriteAttributeString("h1", header.ToString());
         wrXml.WriteEndElement();
     }
-    internal static void WriteMapperSection(HlwaReportReplica self, TextWriter wrHtml, XmlWriter wrXml, Mapper mNoCust, DeltaFunction.TakeoverMapper tpA, DeltaFunction.TakeoverMapper tpB, DeltaFunction.TakeoverMapper tpC)
+    internal static unsafe void WriteMapperSection(HlwaReportReplica* self, TextWriter wrHtml, XmlWriter wrXml, Mapper mNoCust, DeltaFunction.TakeoverMapper tpA, DeltaFunction.TakeoverMapper tpB, DeltaFunction.TakeoverMapper tpC)
     {
         string s = null;
         if (null == mNoCust)
@@ -83,7 +83,7 @@ internal static partial class Module1
         }
         hce(self, wrHtml, wrXml, s, null, tpA, tpB, tpC);
     }
-    internal static Dictionary<string, Rule> CreateRuleDictionary(HlwaReportReplica self, Mapper mapper)
+    internal static unsafe Dictionary<string, Rule> CreateRuleDictionary(HlwaReportReplica* self, Mapper mapper)
     {
         Dictionary<string, Rule> ans = new Dictionary<string, Rule>();
         foreach (Rule r in mapper.Values)
@@ -94,7 +94,7 @@ internal static partial class Module1
         }
         return ans;
     }
-    internal static void AddMissingMapperRules(HlwaReportReplica self, Dictionary<string, Rule> dictRules, Mapper mapper)
+    internal static unsafe void AddMissingMapperRules(HlwaReportReplica* self, Dictionary<string, Rule> dictRules, Mapper mapper)
     {
         foreach (Rule r in mapper.Values)
         {
@@ -106,7 +106,7 @@ internal static partial class Module1
             }
         }
     }
-    internal static string FindRuleDescription(HlwaReportReplica self, Mapper mp, string rName)
+    internal static unsafe string FindRuleDescription(HlwaReportReplica* self, Mapper mp, string rName)
     {
         Rule r = null;
         // Returns null when the mapper holds no rule of that name, unlike FormatRuleDescription,
@@ -117,7 +117,7 @@ internal static partial class Module1
         }
         return null;
     }
-    internal static string FormatRuleDescription(HlwaReportReplica self, Rule r)
+    internal static unsafe string FormatRuleDescription(HlwaReportReplica* self, Rule r)
     {
         if (null != r)
         {
@@ -136,7 +136,7 @@ internal static partial class Module1
         // written straight into the report.
         return "null";
     }
-    internal static void WriteRuleListCell(HlwaReportReplica self, TextWriter wrHtml, XmlWriter wrXml, List<Rule> list, string title, int header, HlwaReportReplica.eStyle style, string xmlElem)
+    internal static unsafe void WriteRuleListCell(HlwaReportReplica* self, TextWriter wrHtml, XmlWriter wrXml, List<Rule> list, string title, int header, HlwaReportReplica.eStyle style, string xmlElem)
     {
         wrHtml.Write("<td>");
         if (null != list && 0 != list.Count)
@@ -152,7 +152,7 @@ internal static partial class Module1
         }
         wrHtml.Write("</td>");
     }
-    internal static void WriteRuleListCell(HlwaReportReplica self, TextWriter wrHtml, XmlWriter wrXml, List<string> list, string title, int header, HlwaReportReplica.eStyle style, string xmlElem)
+    internal static unsafe void WriteRuleListCell(HlwaReportReplica* self, TextWriter wrHtml, XmlWriter wrXml, List<string> list, string title, int header, HlwaReportReplica.eStyle style, string xmlElem)
     {
         wrHtml.Write("<td>");
         if (null != list && 0 != list.Count)

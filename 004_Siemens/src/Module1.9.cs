@@ -5,7 +5,7 @@ using System.IO;
 using System.Xml;
 
 using Siemens.Gms.Mgr.Func;
-using Siemens.Gms.Mgr.Func.DeltaFunction;
+using static Siemens.Gms.Mgr.Func.DeltaFunction;
 
 using Siemens.Pvss.Mgr.Intern; // HlwaReportReplica, UpdateCommandRules
 using Siemens.Pvss.Mgr.Mngr; // InvSrvMngrTriggerInternals

@@ -74,9 +74,6 @@ internal partial class Module1
   internal static string hiw() { return Environment.MachineName; }
   internal static unsafe uint hsm(CNSNode* node) { return 1u; }
   internal static unsafe void fhp(std.CnsNodeVector* v) { }
-  internal static unsafe void hcx(HlwaCheckMissingDirty* e, object invSrv, object miss) { }
-  internal static unsafe void hdc(HlwaCheckConsistency* e, object invSrv) { }
-  internal static unsafe void hbd(HlwaReportReplica* e, object invSrv, object system, object a, object b) { }
 }
 
 namespace Siemens.Pvss.Mgr.Intern
@@ -89,11 +86,18 @@ namespace Siemens.Pvss.Mgr.Intern
   [StructLayout(LayoutKind.Sequential, Size = 120)]
   internal struct HlwaCheckConsistency { private long mPadding; }
 
+  /// <summary>Native work areas of the property update, the DP copy read, the DP2 subscription and the distinct language texts of a function.</summary>
+  [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HlwaUpdateProperty { private long mPadding; }
+  [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HlwaDpCopyRead { private long mPadding; }
+  [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HlwaDp2Cov1 { private long mPadding; }
+  [StructLayout(LayoutKind.Sequential, Size = 8)] internal struct HlwaFuncDistinctLangText { private long mPadding; }
+
   /// <summary>Native work area of a replica report (192 bytes).</summary>
   [StructLayout(LayoutKind.Sequential, Size = 192)]
   internal struct HlwaReportReplica
   {
     private long mPadding;
-    internal enum eStyle { Success, Warning, Info }
+    /// <summary>The badge style of a report cell; bool_style_change picks Warning or Info by whether the cell changed.</summary>
+    internal enum eStyle { Success, Warning, Info, bool_style_change }
   }
 }

@@ -1,5 +1,7 @@
 // Stand-in: the function-model library (function ids, functions as property maps with mappers, properties, rules),
-// with a plain XML form: <Function name=".." kind="Type|Semantic"><Property name=".." type=".." /><Mapper name=".."><Rule name=".." property=".." /></Mapper></Function>.
+// with a plain XML form: <Function name=".." kind="Type|Semantic"><Property name=".." type=".." [setting=".." ...] [dirty="setting ..."]>
+// [<CommandRule def=".." id="guid" [label=".."] [dirty="true"]><Override name=".." value=".." /></CommandRule>]</Property>
+// <Mapper name=".." [view=".."]><Rule name=".." property=".." [navigation=".."] /></Mapper></Function>.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -51,7 +53,7 @@ namespace Siemens.Gms.Mgr.Func
         public string Name;
         public string Property;
         public string Destination;
-        public string[] m_Navigation = new string[0];
+        public string m_Navigation = string.Empty;
         public Rule() { }
         public Rule(string name, string property) { Name = name; Property = property; Destination = property; }
     }
@@ -84,11 +86,16 @@ namespace Siemens.Gms.Mgr.Func
             var kind = (string)e.Attribute("kind") == "Semantic" ? FunctionId.eFunction.Semantic : FunctionId.eFunction.Type;
             m_FunctionId = new FunctionId(dpId, (string)e.Attribute("name"), kind);
             foreach (XElement p in e.Elements("Property"))
-                this[(string)p.Attribute("name")] = PropertyBase.Create((string)p.Attribute("name"), (eGmsDataType)Enum.Parse(typeof(eGmsDataType), (string)p.Attribute("type") ?? "Int32"));
+            {
+                var pb = PropertyBase.Create((string)p.Attribute("name"), (eGmsDataType)Enum.Parse(typeof(eGmsDataType), (string)p.Attribute("type") ?? "Int32"));
+                pb.readCustomization(p);
+                this[pb.Name] = pb;
+            }
             foreach (XElement m in e.Elements("Mapper"))
             {
                 var mapper = new Mapper((string)m.Attribute("name"));
-                foreach (XElement r in m.Elements("Rule")) mapper[(string)r.Attribute("name")] = new Rule((string)r.Attribute("name"), (string)r.Attribute("property"));
+                if (m.Attribute("view") != null) mapper.CnsViewType = (eCnsViewType)Enum.Parse(typeof(eCnsViewType), (string)m.Attribute("view"));
+                foreach (XElement r in m.Elements("Rule")) mapper[(string)r.Attribute("name")] = new Rule((string)r.Attribute("name"), (string)r.Attribute("property")) { m_Navigation = (string)r.Attribute("navigation") ?? string.Empty };
                 Mappers = Mappers.Concat(new[] { mapper }).ToArray();
             }
         }
@@ -110,8 +117,9 @@ namespace Siemens.Gms.Mgr.Func
         public string ToXml()
         {
             var e = new XElement("Function", new XAttribute("name", Name ?? ""), new XAttribute("kind", IsSemantic ? "Semantic" : "Type"),
-                Values.Select(p => new XElement("Property", new XAttribute("name", p.Name), new XAttribute("type", p.m_GmsDataType))),
-                Mappers.Select(m => new XElement("Mapper", new XAttribute("name", m.Name ?? ""), m.Values.Select(r => new XElement("Rule", new XAttribute("name", r.Name ?? ""), new XAttribute("property", r.Property ?? ""))))));
+                Values.Select(p => new XElement("Property", new XAttribute("name", p.Name), new XAttribute("type", p.m_GmsDataType), p.writeCustomization())),
+                Mappers.Select(m => new XElement("Mapper", new XAttribute("name", m.Name ?? ""), m.CnsViewType == 0 ? null : new XAttribute("view", m.CnsViewType),
+                    m.Values.Select(r => new XElement("Rule", new XAttribute("name", r.Name ?? ""), new XAttribute("property", r.Property ?? ""), r.m_Navigation.Length == 0 ? null : new XAttribute("navigation", r.m_Navigation))))));
             return e.ToString(SaveOptions.DisableFormatting);
         }
         public override string ToString() { return m_FunctionId?.ToString(); }

@@ -31,13 +31,14 @@ namespace Siemens.Gms.Mgr.Func
     {
         public partial class TakeoverProperty { }
         public partial class TakeoverCommandRule { }
+        public partial class TakeoverMapper { }
     }
 }
 namespace Siemens.Gms.Mgr.Func
 {
     public partial class Function
     {
-        /// <summary>The replicas the function is available in (none unless marked).</summary>
+        /// <summary>The replica levels the function has a master in (the cache sets them from the levels' master XML).</summary>
         public bool[] m_ReplicaAvailable = new bool[0];
         public bool[] ReplicaAvailable { get { return m_ReplicaAvailable; } }
         /// <summary>Marks the replicas as available; a renamed path is reported back.</summary>

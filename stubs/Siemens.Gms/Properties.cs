@@ -19,12 +19,14 @@ namespace Siemens.Gms.Mgr.Func
             PropertyBase p;
             switch (type)
             {
-                case eGmsDataType.Bool: p = new PropertyGmsBool(); break;
-                case eGmsDataType.Int32: case eGmsDataType.Int64: p = new PropertyGmsInt(); break;
-                case eGmsDataType.Uint32: case eGmsDataType.Uint64: p = new PropertyGmsUint(); break;
-                case eGmsDataType.Float: case eGmsDataType.Real: p = new PropertyGmsReal(); break;
-                case eGmsDataType.Map: p = new PropertyGmsEnum(); break;
-                case eGmsDataType.Bit32: case eGmsDataType.Bit64: p = new PropertyGmsBitString(); break;
+                case eGmsDataType.Bool: case eGmsDataType.EGD_BOOL: p = new PropertyGmsBool(); break;
+                case eGmsDataType.Int32: case eGmsDataType.Int64: case eGmsDataType.EGD_INT: p = new PropertyGmsInt(); break;
+                case eGmsDataType.Uint32: case eGmsDataType.Uint64: case eGmsDataType.EGD_UINT: p = new PropertyGmsUint(); break;
+                case eGmsDataType.Float: case eGmsDataType.Real: case eGmsDataType.EGD_REAL32: p = new PropertyGmsReal(); break;
+                case eGmsDataType.Map: case eGmsDataType.EGD_ENUMERATED: p = new PropertyGmsEnum(); break;
+                case eGmsDataType.Bit32: case eGmsDataType.Bit64: case eGmsDataType.EGD_BIT_STRING: p = new PropertyGmsBitString(); break;
+                case eGmsDataType.EGD_DURATION: p = new PropertyGmsDuration(); break;
+                case eGmsDataType.EGD_DATE_TIME: p = new PropertyGmsDateTime(); break;
                 default: p = new PropertyBase(); break;
             }
             p.m_Name = name;

@@ -1,5 +1,6 @@
 // Stand-in: the manager framework's function cache, read from the in-memory datapoint store: a function is the XML
-// value of the datapoint "_Func_<name>.Xml"; type and semantic functions are told apart by the XML's kind.
+// value of the datapoint "_Func_<name>.Xml"; type and semantic functions are told apart by the XML's kind; its master
+// XML per replica level is "_Func_<name>.XmlMaster.<level>".
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -22,10 +23,20 @@ namespace Siemens.Pvss.Mgr.Intern
                 string xml = global::DpStore.Get(name) as string;
                 if (string.IsNullOrEmpty(xml)) continue;
                 Function f;
-                try { f = new Function(new DpIdentifier(systemNumber, name), xml, Function.PeekXmlMaster(xml), Function.eOrigin.Cache); }
+                try { f = new Function(new DpIdentifier(systemNumber, name), xml, Function.PeekXmlMaster(xml), Function.eOrigin.Cache); f.m_ReplicaAvailable = InternalGetXmlMaster(name.Substring(0, name.Length - 4)).Select(m => m != null).ToArray(); }
                 catch (Exception e) when (e is System.Xml.XmlException || e is ArgumentException) { TrcWrp.War("function {0} not readable: {1}", name, e.Message); continue; }
                 yield return f;
             }
+        }
+
+        /// <summary>
+        /// The master XML of a function datapoint at each replica level ("_Func_X.XmlMaster.&lt;level&gt;"); null where the
+        /// level has none.
+        /// </summary>
+        public static string[] InternalGetXmlMaster(string nameFunctionDp)
+        {
+            var levels = global::DpStore.Names(nameFunctionDp + ".XmlMaster.*").ToDictionary(n => int.Parse(n.Substring(n.LastIndexOf('.') + 1)), n => global::DpStore.Get(n) as string);
+            return Enumerable.Range(0, levels.Count == 0 ? 0 : levels.Keys.Max() + 1).Select(l => levels.TryGetValue(l, out string x) && !string.IsNullOrEmpty(x) ? x : null).ToArray();
         }
 
         public static FunctionId[] InternalGetFunctionIds(uint systemNumber, bool types, bool semantics)

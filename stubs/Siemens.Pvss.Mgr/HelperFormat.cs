@@ -15,5 +15,7 @@ namespace Siemens.Pvss.Mgr
             return title + "\n  " + string.Join("\n  ", list.Select(o => o == null ? "null" : o.ToString()));
         }
         public static string String(object o) { return o == null ? "null" : "'" + o + "'"; }
+        /// <summary>The identifier's name; null shows as "null".</summary>
+        public static string DpIdentifierName(Siemens.Pvss.Types.DpIdentifier dpId) { return dpId == null ? "null" : dpId.Name; }
     }
 }

@@ -9,7 +9,7 @@ namespace Siemens.Pvss.Mgr.Dp
     public partial class InvSrvDp2ReadProperties1 { public DpVariantProperty[] m_DpVariantProperties; }
     public partial class InvSrvDp2ReadRuntimeProperties { public DpVariantProperty[] m_DpVariantProperties; }
     /// <summary>A property subscription: the properties to watch; each connection under its key with its handle.</summary>
-    public partial class InvSrvDp2Cov { public DpVariantProperty[] m_DpProperties; public System.Collections.Generic.Dictionary<int, System.Tuple<ulong, DpVariantProperty[]>> m_DictSrv = new System.Collections.Generic.Dictionary<int, System.Tuple<ulong, DpVariantProperty[]>>(); }
+    public partial class InvSrvDp2Cov { public System.Collections.Generic.List<DpVariant> m_ListIndicateAsap; public DpVariantProperty[] m_DpProperties; public System.Collections.Generic.Dictionary<int, System.Tuple<ulong, DpVariantProperty[]>> m_DictSrv = new System.Collections.Generic.Dictionary<int, System.Tuple<ulong, DpVariantProperty[]>>(); }
     public partial class InvNotDpCovQueryValues { public override string ToString() { return string.Join(", ", (object[])(DpVariant[])m_DpVariants); } }
 }
 namespace Siemens.Pvss.Mgr.Mngr

@@ -21,6 +21,7 @@ namespace Siemens.Pvss.Mgr
         /// <summary>Debug lines are kept; they are echoed only when the environment variable TRCWRP_DEBUG is set.</summary>
         public static void Deb(string format, params object[] args) { string t = fmt(format, args); lock (s_Lines) s_Lines.Add("DEB: " + t); if (Environment.GetEnvironmentVariable("TRCWRP_DEBUG") != null) Console.Error.WriteLine("DEB: " + t); }
         public static void Err(string format, params object[] args) { Write("ERR", fmt(format, args)); }
+        public static void Err(string format, string arg0, string arg1) { Write("ERR", fmt(format, new object[] { arg0, arg1 })); }
         public static void Err(object context, string format, params object[] args) { Write("ERR", context + ": " + fmt(format, args)); }
         public static void ErrNoStack(string format, params object[] args) { Write("ERR", fmt(format, args)); }
         public static void War(string format, params object[] args) { Write("WAR", fmt(format, args)); }

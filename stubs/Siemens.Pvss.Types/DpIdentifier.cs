@@ -66,6 +66,13 @@ namespace Siemens.Pvss.Types
             return id;
         }
 
+        /// <summary>The name without its system part ("System1:Dp" gives "Dp") unless it names a config.</summary>
+        public static string cutSystemPartWhenNoConfig(string name)
+        {
+            Match m = s_Parts.Match(name ?? string.Empty);
+            return m.Success && m.Groups["sys"].Success && !m.Groups["cfg"].Success ? name.Substring(m.Groups["sys"].Length + 1) : name;
+        }
+
         public DpIdentifier ToDpId() { return new DpIdentifier(NameDpId) { _systemNumber = _systemNumber }; }
         public DpIdentifier ToConfigType() { return new DpIdentifier(NameConfigTypeAndAbove) { _systemNumber = _systemNumber }; }
         public uint ToSystemNumber() { return _systemNumber; }

@@ -7,7 +7,9 @@ namespace Siemens.Pvss.Types
     public enum eCommonAttributes { }
     public enum eValid { no = 0, yes = 1 }
     public enum eXmlTarget { }
-    public enum eGmsDataType { Bool, Char, Uint32, Int32, Uint64, Int64, Float, Real, Bit32, Bit64, Text, Time, DpId, LangText, Blob, Map }
+    /// <summary>The runtime's data types of PVSS properties, then the GMS data types (EGD_*) of GMS properties.</summary>
+    public enum eGmsDataType { Bool, Char, Uint32, Int32, Uint64, Int64, Float, Real, Bit32, Bit64, Text, Time, DpId, LangText, Blob, Map,
+        EGD_BOOL, EGD_INT, EGD_UINT, EGD_REAL32, EGD_ENUMERATED, EGD_BIT_STRING, EGD_DURATION, EGD_DATE_TIME }
     public enum VariantType
     {
         Bool, UInt8, UInt32, Int32, UInt64, Int64, Float64, Bit32, Bit64, Text, Time64, DPID, LangText, Blob, DynVarSpecific,

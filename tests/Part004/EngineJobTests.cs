@@ -277,6 +277,20 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void CustomizationReportAndDirtyChecksOverTheReplicaLevels()
+        {
+            string proj = Project();
+            string o = Run("pvss-trigger", proj, "ReportCustomization", "CheckMissingDirty", "FixBeforeDplExport", "CheckMissingDirty", "CheckConsistency");
+            Assert.Contains("result: 2 items\n  Type Pump\n  Type Valve\n", o);
+            Assert.Contains("result: 1 items\n  Type Pump: replica 1: Speed: Icon changed without its customization flag\nresult: 1\nresult: 0 items\n", o);
+            Assert.Contains("  _Func_PumpStation: missing general config", o);
+            string xml = File.ReadAllText(Path.Combine(proj, "Log", "Customization_System1.xml"));
+            Assert.Contains("<P1 n=\"Speed [Int32]\">\n      <A1 n=\"RangeMax\" v=\"1500\">\n        <D1 h1=\"1\" v=\"1800\" />", xml.Replace("\r", ""));
+            Assert.Contains("<F n=\"Type Valve\" />", xml);
+            Assert.Contains("<td>RangeMax</td><td>1500</td>", File.ReadAllText(Path.Combine(proj, "Log", "Customization_System1.htm")));
+        }
+
+        [Fact]
         public void HistoricalDevicesAreTheDriverServedElementsWithoutActiveAddress()
         {
             Assert.Contains("result: 2 items\n  Pump2.Speed\n  Valve1.Position\n", Run("pvss-trigger", Project(), "AlarmCheckHistoricalDevices"));

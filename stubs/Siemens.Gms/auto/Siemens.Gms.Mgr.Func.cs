@@ -46,20 +46,15 @@ namespace Siemens.Gms.Mgr.Func
     }
     public partial class PropertyBase
     {
-        public dynamic AlarmFieldSystemReference;
         public dynamic AlarmTableField;
-        public dynamic AlarmTableWorkstation;
         public dynamic AllowedForAny;
         public dynamic HostingFunction;
         public dynamic IsSemanticProperty;
         public dynamic IsTypeProperty;
-        public dynamic LastValueStorageOff;
         public dynamic PvssDataType;
-        public dynamic Usage;
         public dynamic clearHostingFunction(params object[] a) { return null; }
         public static dynamic eTypeChanged;
         public dynamic hasPropertyAbsent(params object[] a) { return null; }
-        public dynamic m_CommandRules;
         public dynamic m_FromPvssType;
         public dynamic m_GroupId;
         public dynamic m_Order;
@@ -85,8 +80,8 @@ namespace Siemens.Gms.Mgr.Func
         public dynamic NeedsBackreference;
         public static dynamic eNavType;
         public dynamic m_AutoInsert;
-        public dynamic m_Name;
-        public dynamic m_Property;
+        public string m_Name { get { return Name; } set { Name = value; } }
+        public string m_Property { get { return Property; } set { Property = value; } }
     }
     public partial class AlarmTable
     {
@@ -96,7 +91,6 @@ namespace Siemens.Gms.Mgr.Func
     }
     public partial class CommandRule
     {
-        public dynamic Values;
         public dynamic m_CommandDefinition;
         public dynamic m_NameCommandDefinition;
     }
@@ -128,7 +122,7 @@ namespace Siemens.Gms.Mgr.Func
         public dynamic Default;
         public dynamic FirstBit;
         public dynamic LastBit;
-        public dynamic MultiStateRefOptional;
+        public Siemens.Pvss.Types.MultiStateRef MultiStateRefOptional;
     }
     public partial class PropertyGmsBool
     {
@@ -247,8 +241,6 @@ namespace Siemens.Gms.Mgr.Func
     }
     public partial class DeltaFunction
     {
-        public object[] m_CtorArgs;
-        public DeltaFunction(params object[] a) { m_CtorArgs = a; }
         public dynamic ApplyDelta(params object[] a) { return null; }
     }
 }

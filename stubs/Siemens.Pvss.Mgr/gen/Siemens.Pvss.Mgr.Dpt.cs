@@ -2,4 +2,6 @@
 namespace Siemens.Pvss.Mgr.Dpt
 {
     internal static class NamespaceMarker_Dpt { }
+    public unsafe partial class InvSrvDpTypeWrite : Siemens.Pvss.Mgr.Types.InvBase { }
+    public unsafe partial class InvSrvDpTypeReadOrCreate : Siemens.Pvss.Mgr.Types.InvBase { }
 }

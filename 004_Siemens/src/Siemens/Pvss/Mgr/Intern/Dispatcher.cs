@@ -755,7 +755,7 @@ namespace Siemens.Pvss.Mgr.Intern
         /// The dispatcher thread: connects the manager, signals s_EventStarted, then runs time slices
         /// until stop leaves RUNNING. Each slice pumps the facade's queued requests, runs the due
         /// try-again entries again and deletes the due delayed-delete work areas, and feeds the
-        /// throttler's statistics. At its end the dispatcher log is closed.
+        /// throttler's statistics; the dispatcher log gets each slice. At its end the log is closed.
         /// </summary>
         private static void threadDispatcher (object arg)
         {
@@ -796,6 +796,10 @@ namespace Siemens.Pvss.Mgr.Intern
                     }
                     s_Throttler.verifyDrift(now, TimeSpan.FromSeconds(10));
                     s_Throttler.updateTimeSlice2(DateTime.Now.Subtract(now), loops);
+                    if (!object.ReferenceEquals(null, s_Throttler.m_Writer))
+                    {
+                        s_Throttler.m_Writer.Flush();
+                    }
                     s_MreShutdown.WaitOne(50);
                 }
                 dtorManager();

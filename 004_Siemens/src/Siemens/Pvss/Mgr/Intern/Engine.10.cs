@@ -65,9 +65,36 @@ namespace Siemens.Pvss.Mgr.Intern
         .Where(element => 0 == Convert.ToInt64(global::DpStore.Get(element + Global.s_DpeAddressActive) ?? 0L, CultureInfo.InvariantCulture)).ToArray();
     }
 
+    /// <summary>
+    /// Before a datapoint list export: in each function's replica levels, a setting that changed from the level below
+    /// but lacks its customization flag gets it, and the level's master (and the function itself when it is that
+    /// level) is written back, so that the export carries the customization; the number of settings fixed is the
+    /// result.
+    /// </summary>
     private void triggerFixBeforeDplExport(InvSrvMngrTriggerInternals invSrv)
     {
-      invSrv.m_Result = 0;
+      int countFixed = 0;
+      DropperHlwaDpSetSimple dropper = new DropperHlwaDpSetSimple(invSrv, DropperHlwaDpSetSimple.HlwaMode.Simple);
+      foreach (FunctionId id in Cache.InternalGetFunctionIds(invSrv.m_System._systemNumber, true, true))
+      {
+        string dp = id.NameDpIdAndAbove;
+        string[] masters = Cache.InternalGetXmlMaster(dp);
+        foreach (Tuple<int, DeltaFunction> step in Module1.replicaDeltas(invSrv, dp))
+        {
+          List<DeltaFunction.TakeoverProperty> missing = step.Item2.m_TakeoversProperty.Values.Where(tp => 0 != tp.MissingDirty).ToList();
+          if (0 == missing.Count) continue;
+          foreach (DeltaFunction.TakeoverProperty tp in missing)
+          {
+            countFixed += Convert.ToString((long)tp.MissingDirty, 2).Count(c => '1' == c);
+            tp.m_PbTo.m_MrDirty |= tp.MissingDirty;
+          }
+          string master = step.Item2.m_To.ToXml();
+          dropper.Add(new DpVariant(resolveName("{0}.XmlMaster.{1}:_original.._value", dp, step.Item1), master));
+          if (masters[step.Item1] == global::DpStore.Get(dp + ".Xml") as string) dropper.Add(new DpVariant(resolveName("{0}{1}", dp, Global.s_DpeXml), master));
+        }
+      }
+      invSrv.m_Result = countFixed;
+      dropper.launch(null, null);
     }
 
     /// <summary>Reads the configured value of each resolved property into the reply.</summary>
