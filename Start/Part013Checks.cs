@@ -60,7 +60,7 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("p013-check", "<project file> <object name>|exclude=<check DLC id> ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags), with the checks the settings exclude, and print the result, the message tree, the output window and the log file", a =>
+            Program.Add("p013-check", "<project file> <object name>|<file.scl>|exclude=<check DLC id> ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags; an SCL file: the block imported from it), with the checks the settings exclude, and print the result, the message tree, the output window and the log file", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistency", a[0], a.Skip(1), ConfirmationResult.Cancel));
             Program.Add("p013-repair", "<project file> <object name> ...", "013: check and repair the selected objects of a project (the user agrees to the repair disclaimer); a repair that fails is rolled back", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistencyAndRepair", a[0], a.Skip(1), ConfirmationResult.Ok));
@@ -251,16 +251,20 @@ namespace Start
             return context;
         }
 
-        /// <summary>Registers every check plug-in of the consistency assembly under its full name with the check interfaces it implements, as the installation registers them.</summary>
+        /// <summary>Registers every check plug-in of the consistency assembly under its full name with the check interfaces it implements
+        /// (the host creates a plug-in whatever its constructor's access), as the installation registers them.</summary>
         internal static void RegisterChecks(WorkingContext context)
         {
             foreach (Type type in typeof(CheckConsistencyManager).Assembly.GetTypes().Where(t => !t.IsAbstract && typeof(IDlc).IsAssignableFrom(t)))
             {
                 Type[] served = CheckInterfaces.Where(i => i.IsAssignableFrom(type)).ToArray();
-                if (served.Length == 0 || type.GetConstructor(Type.EmptyTypes) == null) continue;
+                if (served.Length == 0 || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) continue;
                 Type dlcType = type;
-                context.RegisterDlc(type.FullName, () => (IDlc)Activator.CreateInstance(dlcType), DlcMode.Singleton, served);
+                context.RegisterDlc(type.FullName, () => (IDlc)Activator.CreateInstance(dlcType, true), DlcMode.Singleton, served);
             }
+            // The fingerprint services of the block languages that the fingerprint check is made from.
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.FingerprintContainerDiscoveryService", () => new siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.StandInFingerprintContainerDiscoveryService(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.IFingerprintContainerDiscoveryService));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.FingerprintContainerCheckFactory", () => new siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.StandInFingerprintContainerCheckFactory(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.IFingerprintContainerCheckFactory));
         }
     }
 }
@@ -277,16 +281,20 @@ namespace Start
     using TargetData = siblings::Siemens.Welrator.Lang.Model.Structures.TargetData;
     using IECPLInstructionData = siblings::Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionData;
     using BlockInterfaceBaseData = siblings::Siemens.Welrator.PlcLanguages.Utilities.Toolbox.BlockInterfaceBaseData;
+    using ProgrammingLanguage = siblings::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage;
     using siblings::Siemens.Welrator.HwConfiguration.IPI.Core.Model;
 
     /// <summary>The project the host has open for the consistency commands: a project file, its object store with one PLC
-    /// (program blocks Main, FB1, DB1 in the program blocks folder; tag table Tags in the PLC tags folder), the output
-    /// window and the host services the commands load.</summary>
+    /// (program blocks Main, FB1, DB1 in the program blocks folder, and the blocks imported from SCL files; tag table Tags in
+    /// the PLC tags folder), the output window and the host services the commands load.</summary>
     public sealed class Part013Project
     {
         private static readonly TypeId ProjectTypeId = GeneratedCodeHelper.CreateTypeId(3201);
         private static readonly TypeId FolderTypeId = GeneratedCodeHelper.CreateTypeId(3202);
         private readonly Dictionary<string, ICoreObject> m_Objects = new Dictionary<string, ICoreObject>();
+        private readonly List<StandInBlockLogic> m_Logics = new List<StandInBlockLogic>();
+        private ICoreObject m_Plc;
+        private ICoreObject m_BlocksFolder;
         /// <summary>The release count of the block model; the blocks the project makes are up to date.</summary>
         private const int BlockModelReleaseCount = 5;
 
@@ -361,17 +369,11 @@ namespace Start
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).SetBusinessLogic(1, new StandInPackageContainerSupport()); // no container assigned yet
             ICoreObject blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
             ICoreObject tags = Add(FolderTypeId, plc, "PLC tags", "ControllerTagsFolder");
-            foreach (ICoreObject block in new[] { Add(CodeBlockData.TypeId, blocks, "Main"), Add(CodeBlockData.TypeId, blocks, "FB1"), Add(DataBlockData.TypeId, blocks, "DB1") })
-            {
-                string name = block.GetName();
-                var logic = new StandInBlockLogic(name, name == "Main" ? "OB" : name.Substring(0, 2), 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(plc), CoreObject = block };
-                object businessLogic = s_CreateCodeBlock.Invoke(null, new object[] { logic, new[] { s_BlockInterface } });
-                ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = businessLogic;
-                logic.IdentManager = new siblings::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager(block, businessLogic, context);
-                block.SetExpandoAttribute("ReleaseCount", BlockModelReleaseCount);
-                blocks.AddLink(FolderData.AggregatedElements, block);
-                plc.AddLink(TargetData.InverseTarget, block);
-            }
+            m_Plc = plc;
+            m_BlocksFolder = blocks;
+            AddBlock(CodeBlockData.TypeId, "Main", "OB", ProgrammingLanguage.KOP, null);
+            AddBlock(CodeBlockData.TypeId, "FB1", "FB", ProgrammingLanguage.KOP, null);
+            AddBlock(DataBlockData.TypeId, "DB1", "DB", ProgrammingLanguage.DB, null);
             ICoreObject table = Add(EAMTZTagTableData.TypeId, tags, "Tags");
             tags.AddLink(FolderData.AggregatedElements, table);
             plc.AddLink(TargetData.InverseTarget, table);
@@ -394,10 +396,10 @@ namespace Start
             return Execute(commandId, new NameObjectCollection(), selected);
         }
 
-        /// <summary>Runs a command with arguments on the named objects.</summary>
+        /// <summary>Runs a command with arguments on the named objects (an SCL source file: the block the project imports from it).</summary>
         public ICommand Execute(string commandId, NameObjectCollection arguments, params string[] selected)
         {
-            var selection = selected.Select(name => (object)new StandInSelectionItem(Get(name))).ToList();
+            var selection = selected.Select(name => (object)new StandInSelectionItem(Get(name.EndsWith(".scl", StringComparison.OrdinalIgnoreCase) ? AddSclBlock(name) : name))).ToList();
             return Processor.Execute(Processor.CreateCommand(commandId, selection, arguments));
         }
 
@@ -410,6 +412,41 @@ namespace Start
             ICoreObject obj;
             if (!m_Objects.TryGetValue(name, out obj)) throw new ArgumentException("The project has no object " + name + " (it has " + string.Join(", ", m_Objects.Keys) + ")");
             return obj;
+        }
+
+        /// <summary>Imports a block from an SCL source file as the host does: a code block named as the file, programmed in SCL, its
+        /// source its one network, its interface (the declaration sections before BEGIN) shown as text. Returns its name.</summary>
+        public string AddSclBlock(string file)
+        {
+            string source = File.ReadAllText(file);
+            string[] lines = source.Replace("\r", string.Empty).Split('\n');
+            int first = Array.FindIndex(lines, l => l.TrimStart().StartsWith("VAR", StringComparison.OrdinalIgnoreCase));
+            int begin = Array.FindIndex(lines, l => l.Trim().Equals("BEGIN", StringComparison.OrdinalIgnoreCase));
+            string name = Path.GetFileNameWithoutExtension(file);
+            AddBlock(CodeBlockData.TypeId, name, source.Contains("FUNCTION_BLOCK") ? "FB" : source.Contains("ORGANIZATION_BLOCK") ? "OB" : "FC", ProgrammingLanguage.SCL,
+                first < 0 || begin < first ? null : string.Join("\n", lines.Skip(first).Take(begin - first)),
+                new StandInNewCompileUnit { Xml = source, ProgrammingLanguage = ProgrammingLanguage.SCL });
+            return name;
+        }
+
+        /// <summary>Adds a block to the program blocks of the PLC: its block logic in the language with its networks, its interface
+        /// text when it is shown as text, its ident manager and the fingerprints of its parts.</summary>
+        private void AddBlock(TypeId type, string name, string kind, ProgrammingLanguage language, string textualInterface, params object[] networks)
+        {
+            ICoreObject block = Add(type, m_BlocksFolder, name);
+            var logic = new StandInBlockLogic(name, kind, m_Logics.Count(l => Equals(l.Blocktype, kind)) + 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(m_Plc), CoreObject = block, Language = language, TextualInterface = textualInterface };
+            m_Logics.Add(logic);
+            logic.CompileUnits.AddRange(networks);
+            object businessLogic = s_CreateCodeBlock.Invoke(null, new object[] { logic, new[] { s_BlockInterface } });
+            ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = businessLogic;
+            logic.IdentManager = new siblings::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager(block, businessLogic, Context);
+            logic.FingerprintContainer = new siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.StandInFingerprintContainer(logic);
+            block.SetExpandoAttribute("ReleaseCount", BlockModelReleaseCount);
+            var data = block.GetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>();
+            data.BlockLanguage = language;
+            data.CompileArtifacts = siblings::Siemens.Welrator.Lang.Model.Blocks.CompileNeededFor.CodeOnly; // compiled
+            m_BlocksFolder.AddLink(FolderData.AggregatedElements, block);
+            m_Plc.AddLink(TargetData.InverseTarget, block);
         }
 
         private ICoreObject Add(TypeId type, ICoreObject parent, string name, string subtype = "")

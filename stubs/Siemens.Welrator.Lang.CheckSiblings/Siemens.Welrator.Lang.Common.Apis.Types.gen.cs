@@ -5,11 +5,11 @@ namespace Siemens.Welrator.Lang.Common.Apis.Types
     {
         private readonly System.Collections.IEnumerable m_CompileUnits;
         public STLCheckAndRepairTemplateValues(object compileUnits, bool repair, object logger) { m_CompileUnits = (System.Collections.IEnumerable)compileUnits; }
-        /// <summary>The template parameters of the instructions in the block's STL networks must have values; a block without networks
-        /// has none. The stand-in reads no network.</summary>
+        /// <summary>The template parameters of the instructions in the block's STL networks must have values; a block without STL
+        /// networks has none. The stand-in reads no STL network.</summary>
         public bool Check()
         {
-            if (m_CompileUnits.GetEnumerator().MoveNext()) throw new System.NotSupportedException("The stand-in does not read the networks of a block");
+            foreach (dynamic unit in m_CompileUnits) if (System.Convert.ToString(unit.ProgrammingLanguage) == "AWL") throw new System.NotSupportedException("The stand-in does not read the STL networks of a block");
             return true;
         }
     }

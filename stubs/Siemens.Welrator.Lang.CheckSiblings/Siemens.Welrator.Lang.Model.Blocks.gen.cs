@@ -9,13 +9,13 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         public static dynamic Sources { get; set; }
     }
 
-    public partial class CompileNeededFor
+    public enum CompileNeededFor
     {
-        public static dynamic none { get; set; }
-        public static dynamic Any { get; set; }
-        public static dynamic NoRecompileNeeded { get; set; }
-        public static dynamic symbols { get; set; }
-        public static dynamic CodeOnly { get; set; }
+        none,
+        Any,
+        NoRecompileNeeded,
+        symbols,
+        CodeOnly,
     }
 
     public partial class CoreLibraryObject

@@ -23,7 +23,8 @@ namespace Siemens.Welrator.Lang.PLInternal.BlockInterface
 
     public partial class Utilities
     {
-        public static bool IsTextualView(object coreObject) { throw new System.NotImplementedException(); }
+        /// <summary>Whether the block's interface is shown in the textual view: its block logic keeps the interface as text.</summary>
+        public static bool IsTextualView(object coreObject) { return (global::Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(((global::Siemens.Automation.ObjectFrame.ICoreObject)coreObject).GetBusinessLogicBlock()) as global::Siemens.Automation.ObjectFrame.Private.StandInBlockLogic)?.TextualInterface != null; }
     }
 
 }

@@ -64,6 +64,7 @@ namespace Siemens.Automation.ObjectFrame.Private
             if (!m_FactoryCookies.TryGetValue(factoryName, out cookie))
             {
                 var factory = (IBusinessLogicObjectFactory)GetWorkingContext().DlcManager.Load(factoryName);
+                if (factory == null) return null; // the host has no such factory
                 cookie = BusinessLogic.Count == 0 ? 1 : BusinessLogic.Keys.Max() + 1;
                 m_FactoryCookies[factoryName] = cookie;
                 BusinessLogic[cookie] = factory.CreateBusinessLogicObject(Proxy, cookie);

@@ -105,6 +105,20 @@ namespace Siemens.Welrator.Lang.Consistency.Fingerprints
         }
 
         /// <summary>
+        /// Makes the check from the fingerprint container discovery service and the check factory of the working context.
+        /// </summary>
+        /// <param name="workingContext">The working context.</param>
+        /// <returns>True.</returns>
+        protected override bool Attach(IWorkingContext workingContext)
+        {
+            m_CheckImplementation = new FingerprintsCheckAndRepair(
+                workingContext.FingerprintContainerDiscoveryService(),
+                workingContext.FingerprintContainerCheckFactory());
+            m_GetIECPLObjectOrNullFunc = IecplUtilities.GetIECPLObject;
+            return true;
+        }
+
+        /// <summary>
         /// Clones the DLC.
         /// </summary>
         /// <param name="workingContext">The working context.</param>

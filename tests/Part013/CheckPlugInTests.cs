@@ -1,0 +1,95 @@
+using System;
+using System.IO;
+using System.Linq;
+using Siemens.Automation.CommonServices;
+using Siemens.Automation.CommonServices.FeedbackService;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.PlcLanguages.Consistency;
+using Start;
+using Xunit;
+
+namespace Tests.Part013
+{
+    /// <summary>013: the check plug-ins the host creates whatever their constructor's access (SCL, textual interface editor,
+    /// fingerprints) and the cross-reference check, on blocks imported from SCL files.</summary>
+    public class CheckPlugInTests
+    {
+        private static readonly string s_Dir = Path.Combine(Path.GetTempPath(), "p013-plugins-" + Guid.NewGuid().ToString("N"));
+
+        private static string SclFile(string name, string declarations, string code)
+        {
+            Directory.CreateDirectory(s_Dir);
+            string file = Path.Combine(s_Dir, name + ".scl");
+            File.WriteAllText(file, "FUNCTION_BLOCK \"" + name + "\"\n" + declarations + "\nBEGIN\n" + code + "\nEND_FUNCTION_BLOCK\n");
+            return file;
+        }
+
+        private static Part013Project NewProject(bool repair = false)
+        {
+            var project = new Part013Project(Path.Combine(s_Dir, Guid.NewGuid().ToString("N"), "Plant", "Plant.ap15"));
+            project.Output.Answer = repair ? ConfirmationResult.Ok : ConfirmationResult.Cancel;
+            return project;
+        }
+
+        /// <summary>The messages the named check component logged on the block.</summary>
+        private static string[] Messages(Part013Project project, string command, string selected, string component)
+        {
+            var root = ((CheckAndRepairResult)project.Execute(command, selected).CommandResult.ReturnValue).RootMessage;
+            return root.ChildMessages.First().ChildMessages.Single(c => c.Message == component).ChildMessages
+                       .Select(m => (m.MessageCode == null ? string.Empty : m.MessageCode + " ") + m.Message).ToArray();
+        }
+
+        [Fact]
+        public void SclCheckReportsTheCompilerErrorsOfEachNetworkAndTheRepairFailsWhileTheyStay()
+        {
+            string good = SclFile("Counter", "VAR_INPUT\n  step : INT;\nEND_VAR\nVAR\n  count : DINT;\nEND_VAR", "  count := count + step;");
+            string wrong = SclFile("Valve", "VAR\n  open : BOOL;\nEND_VAR", "  open := missing;\n  open := ;");
+            string unknown = SclFile("Mixer", "VAR\n  open : BOOL;\nEND_VAR", "  open := missing;");
+
+            Assert.Equal(new[] { "No inconsistencies found" }, Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", good, "SCL"));
+            Assert.Equal(new[] { "SCL002 Network 1: the SCL code cannot be read: line 7: expression expected, found ';'" }, Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", wrong, "SCL"));
+            Assert.Equal(new[] { "SCL001 Network 1, line 6: the SCL compiler reports STR_UNKNOWN_IDENT at 'missing'." }, Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", unknown, "SCL").Take(1));
+            Assert.Equal(new[] { "SCL003 The SCL code of the block still has errors when it is compiled again; edit it to remove them." }, Messages(NewProject(true), "IECPL.Consistency.IECPLCheckConsistencyAndRepair", unknown, "SCL"));
+        }
+
+        [Fact]
+        public void TextualInterfaceCheckFindsARepeatedMemberAndAnOpenSectionTheRepairRemovesThem()
+        {
+            string file = SclFile("Tank", "VAR_INPUT\n  level : INT;\n  level : INT;\nVAR\n  full : BOOL;\nEND_VAR", "  full := level > 90;");
+
+            Assert.Equal(new[] { "Member level is declared again in line 3", "Section VAR_INPUT is not closed before line 4" }, Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", file, "TE"));
+
+            Part013Project project = NewProject(true);
+            Assert.Equal(new[] { "Repaired: Member level is declared again in line 3", "Repaired: Section VAR_INPUT is not closed before line 4" }, Messages(project, "IECPL.Consistency.IECPLCheckConsistencyAndRepair", file, "TE"));
+            var logic = (StandInBlockLogic)StandInProxy.TargetOf(project.Get("Tank").GetBusinessLogicBlock());
+            Assert.Equal("VAR_INPUT\n  level : INT;\nEND_VAR\nVAR\n  full : BOOL;\nEND_VAR", logic.TextualInterface);
+        }
+
+        [Fact]
+        public void FingerprintCheckFindsACodeFingerprintThatNoLongerMatchesAndTheRepairComputesItAgain()
+        {
+            string file = SclFile("Pump", "VAR\n  on : BOOL;\nEND_VAR", "  on := TRUE;");
+            Part013Project project = NewProject(true);
+            project.AddSclBlock(file);
+            var network = (StandInNewCompileUnit)((StandInBlockLogic)StandInProxy.TargetOf(project.Get("Pump").GetBusinessLogicBlock())).CompileUnits.Single();
+            network.Xml = network.Xml.Replace("TRUE", "FALSE");
+
+            Assert.Equal(new[] { "FP001 The fingerprints Code do not match the content of the block. " }, Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Pump", "Fingerprints"));
+            Assert.Equal(new[] { "FP001 The fingerprints Code were computed again from the content of the block." }, Messages(project, "IECPL.Consistency.IECPLCheckConsistencyAndRepair", "Pump", "Fingerprints"));
+            Assert.Equal(new[] { "No inconsistencies found" }, Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Pump", "Fingerprints"));
+        }
+
+        [Fact]
+        public void CrossReferenceCheckFindsAPlaceKeptTwiceAndTheRepairKeepsItOnce()
+        {
+            Part013Project project = NewProject(true);
+            var identManager = (Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager)((StandInBlockLogic)StandInProxy.TargetOf(project.Get("FB1").GetBusinessLogicBlock())).IdentManager;
+            var ident = new Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.StandInNamedValueTypeIdent(1, "Siemens.Simatic.Timer.TimerMode", default(Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow.XRefAccessKind), default(Siemens.Welrator.Lang.IdentManager.DOLExternal.Workflow.XRefAccessKind));
+            identManager.Idents.Add(ident);
+
+            Assert.Equal(new[] { "XR001 The cross reference at network 0, element 0 of Siemens.Simatic.Timer.TimerMode is kept more than once." }, Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "FB1", "XRef Check"));
+            Assert.Equal(new[] { "XR001 The repeated cross reference at network 0, element 0 of Siemens.Simatic.Timer.TimerMode was removed.", "No inconsistencies found" }, Messages(project, "IECPL.Consistency.IECPLCheckConsistencyAndRepair", "FB1", "XRef Check"));
+            Assert.Equal(new[] { "XR002 The object keeps no cross references to check." }, Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", "FB1", "XRef Check"));
+        }
+    }
+}
