@@ -122,20 +122,23 @@ namespace Start
                 foreach (string line in project.Output.Lines()) Console.WriteLine("  " + line);
                 return checkResult != null ? 0 : 1;
             });
-            Program.Add("p013-transaction", "[project path]", "013: the transaction checks the framework offers the host: a low- and a high-level proxy per check with transaction messages in the catalogue", a =>
+            Program.Add("p013-transaction", "[<project file> <object name>|<file.scl> ...]", "013: the transaction checks the framework offers the host (a low- and a high-level proxy per check with transaction messages in the catalogue); with objects: the objects a transaction changes in the project (an SCL file: the block the transaction imports from it), checked at the transaction's end, and the findings", a =>
             {
-                WorkingContext context = CreateCheckContext(new MemorySettingsService());
-                var persistence = new StandInCorePersistence { ProjectPath = a.Length > 0 ? a[0] : Environment.CurrentDirectory };
-                context.RegisterDlc(DlcIds.Platform.ObjectFrame.CorePersistence, () => persistence, DlcMode.Singleton);
-                context.AddCommonService<ICommandProcessor>(new CommandProcessor(context));
+                var project = new Part013Project(a.Length > 0 ? a[0] : Path.Combine(Path.GetTempPath(), "p013-transaction", "Project", "Project.ap15"));
+                List<ICoreObject> changed = a.Skip(1).Select(name => project.Get(name.EndsWith(".scl", StringComparison.OrdinalIgnoreCase) ? project.AddSclBlock(name) : name)).ToList();
                 var registration = (IDlc)Activator.CreateInstance(typeof(TransactionConsistencyCheck).GetNestedType("Dlc", BindingFlags.NonPublic), true);
-                registration.Attach(context);
+                registration.Attach(project.Context);
                 var checks = ((ICheckRegistration)registration).GetChecks().ToList();
-                foreach (ICheck check in checks)
-                    Console.WriteLine(check.GetType().Name + " " + check.GetType().GetProperty("DynamicCheckId").GetValue(check, null));
+                foreach (ICheck check in checks) Console.WriteLine(check.GetType().Name + " " + check.DynamicCheckId);
                 Console.WriteLine(checks.Count + " transaction checks");
+                var result = Siemens.Automation.ObjectFrame.ConsistencyService.StandInTransactionConsistencyService.EndTransaction(checks, changed);
+                foreach (ICoreObject obj in changed)
+                {
+                    Console.WriteLine(obj.GetName() + ":");
+                    foreach (var entry in result.Entries.Where(e => Equals(e.CoreObject, obj))) Console.WriteLine("  " + entry.EntryType + " " + entry.Message + " (" + entry.CheckId.Substring(entry.CheckId.LastIndexOf("Proxy.", StringComparison.Ordinal) + 6) + ")");
+                }
                 registration.Detach();
-                return checks.Count == 0 ? 1 : 0;
+                return checks.Count == 0 || result.Entries.Any(e => e.EntryType == Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces.ResultEntryType.Error) ? 1 : 0;
             });
         }
 

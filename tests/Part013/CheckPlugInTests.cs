@@ -5,6 +5,7 @@ using Siemens.Automation.CommonServices;
 using Siemens.Automation.CommonServices.FeedbackService;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Welrator.PlcLanguages.Consistency;
+using Siemens.Welrator.Lang.Consistency.MessageOverview;
 using Start;
 using Xunit;
 
@@ -77,6 +78,40 @@ namespace Tests.Part013
             Assert.Equal(new[] { "FP001 The fingerprints Code do not match the content of the block. " }, Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Pump", "Fingerprints"));
             Assert.Equal(new[] { "FP001 The fingerprints Code were computed again from the content of the block." }, Messages(project, "IECPL.Consistency.IECPLCheckConsistencyAndRepair", "Pump", "Fingerprints"));
             Assert.Equal(new[] { "No inconsistencies found" }, Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Pump", "Fingerprints"));
+        }
+
+        [Fact]
+        public void TransactionChecksRunAtTheTransactionsEndOnTheChangedBlocksTheyConsider()
+        {
+            Part013Project project = NewProject();
+            project.Context.RegisterDlc("Tests.MultiObjectCheck", () => new NameClashCheck(), Siemens.Automation.Basics.DlcMode.Singleton, typeof(IMultiObjectCheckOnTransaction));
+            string mixer = project.AddSclBlock(SclFile("Mixer", "VAR\n  open : BOOL;\nEND_VAR", "  open := missing;"));
+            var registration = (Siemens.Automation.Basics.IDlc)Activator.CreateInstance(typeof(Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck.TransactionConsistencyCheck).GetNestedType("Dlc", System.Reflection.BindingFlags.NonPublic), true);
+            registration.Attach(project.Context);
+
+            var result = Siemens.Automation.ObjectFrame.ConsistencyService.StandInTransactionConsistencyService.EndTransaction(
+                ((Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces.ICheckRegistration)registration).GetChecks(), new[] { project.Get(mixer), project.Get("FB1"), project.Get("DB1") });
+
+            var sclErrors = result.Entries.Where(e => e.CheckId.EndsWith(".TA.SCL.SCL.HL", StringComparison.Ordinal) && e.CoreObject != null).ToList();
+            Assert.Equal(new[] { "Mixer" }, sclErrors.Select(e => e.CoreObject.GetName()).Distinct());
+            Assert.StartsWith("Network 1, line 6: the SCL compiler reports STR_UNKNOWN_IDENT at 'missing'. - ", sclErrors[0].Message);
+            var clash = result.Entries.Single(e => e.CheckId.EndsWith(".CP.Name clash.HL", StringComparison.Ordinal) && e.EntryType == Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces.ResultEntryType.Error);
+            Assert.Equal("Mixer, FB1 - MultiObject", clash.Message);
+        }
+
+        /// <summary>A multi-object transaction check that reports the code blocks changed together.</summary>
+        private sealed class NameClashCheck : BaseConsistencyProviderDlc, IMultiObjectCheckOnTransaction
+        {
+            public NameClashCheck() { ComponentIdentifier = "Name clash"; ComponentShortId = "CP"; }
+            public int ProductId { get { return 34; } }
+            public System.Collections.Generic.IEnumerable<Siemens.Automation.ObjectFrame.Meta.TypeId> SupportedTypes { get { yield return GeneratedCodeHelper.CreateTypeId(3008); } } // code blocks
+            public dynamic CanDo(System.Collections.Generic.IList<SplObjectInfo> splObjectInstances, ICheckConsistencyService consistencyService) { return true; }
+            public bool DoLowLevel(System.Collections.Generic.IEnumerable<ISplObjectInfo> splObjects, ICheckConsistencyService consistencyService) { return true; }
+            public bool Do(System.Collections.Generic.IEnumerable<ISplObjectInfo> splObjects, ICheckConsistencyService consistencyService)
+            {
+                consistencyService.Logger.Add(MessageKind.Error, new CheckConsistencyMessageCode(34, "CP", null, 258, MessageContext.Check), string.Join(", ", splObjects.Select(o => o.CoreObj.GetName())), null);
+                return false;
+            }
         }
 
         [Fact]
