@@ -417,8 +417,9 @@ namespace Start
             return obj;
         }
 
-        /// <summary>Imports a block from an SCL source file as the host does: a code block named as the file, programmed in SCL, its
-        /// source its one network, its interface (the declaration sections before BEGIN) shown as text. Returns its name.</summary>
+        /// <summary>Imports a block from an SCL source file as the host does: the file as an external source of the PLC, and a code
+        /// block made from it, named as the file, programmed in SCL, its source its one network, its interface (the declaration
+        /// sections before BEGIN) shown as text. Returns its name.</summary>
         public string AddSclBlock(string file)
         {
             string source = File.ReadAllText(file);
@@ -426,15 +427,16 @@ namespace Start
             int first = Array.FindIndex(lines, l => l.TrimStart().StartsWith("VAR", StringComparison.OrdinalIgnoreCase));
             int begin = Array.FindIndex(lines, l => l.Trim().Equals("BEGIN", StringComparison.OrdinalIgnoreCase));
             string name = Path.GetFileNameWithoutExtension(file);
-            AddBlock(CodeBlockData.TypeId, name, source.Contains("FUNCTION_BLOCK") ? "FB" : source.Contains("ORGANIZATION_BLOCK") ? "OB" : "FC", ProgrammingLanguage.SCL,
+            ICoreObject block = AddBlock(CodeBlockData.TypeId, name, source.Contains("FUNCTION_BLOCK") ? "FB" : source.Contains("ORGANIZATION_BLOCK") ? "OB" : "FC", ProgrammingLanguage.SCL,
                 first < 0 || begin < first ? null : string.Join("\n", lines.Skip(first).Take(begin - first)),
                 new StandInNewCompileUnit { Xml = source, ProgrammingLanguage = ProgrammingLanguage.SCL });
+            block.AddLink(CodeBlockData.Sources, Add(siblings::Siemens.Welrator.Lang.Model.ExternSource.ExternalSourceData.TypeId, m_Plc, Path.GetFileName(file)));
             return name;
         }
 
         /// <summary>Adds a block to the program blocks of the PLC: its block logic in the language with its networks, its interface
         /// text when it is shown as text, its ident manager and the fingerprints of its parts.</summary>
-        private void AddBlock(TypeId type, string name, string kind, ProgrammingLanguage language, string textualInterface, params object[] networks)
+        private ICoreObject AddBlock(TypeId type, string name, string kind, ProgrammingLanguage language, string textualInterface, params object[] networks)
         {
             ICoreObject block = Add(type, m_BlocksFolder, name);
             var logic = new StandInBlockLogic(name, kind, m_Logics.Count(l => Equals(l.Blocktype, kind)) + 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(m_Plc), CoreObject = block, Language = language, TextualInterface = textualInterface };
@@ -450,6 +452,7 @@ namespace Start
             data.CompileArtifacts = siblings::Siemens.Welrator.Lang.Model.Blocks.CompileNeededFor.CodeOnly; // compiled
             m_BlocksFolder.AddLink(FolderData.AggregatedElements, block);
             m_Plc.AddLink(TargetData.InverseTarget, block);
+            return block;
         }
 
         private ICoreObject Add(TypeId type, ICoreObject parent, string name, string subtype = "")

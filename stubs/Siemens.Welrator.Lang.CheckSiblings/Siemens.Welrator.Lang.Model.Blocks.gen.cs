@@ -6,7 +6,7 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         public const string FullName = "Siemens.Welrator.Lang.Model.Blocks.CodeBlockData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3008);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId IsDerivedFrom = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(2013);
-        public static dynamic Sources { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId Sources = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1031);
     }
 
     public enum CompileNeededFor

@@ -51,6 +51,13 @@ namespace Tests.Part013
             Assert.Equal(new[] { "SCL002 Network 1: the SCL code cannot be read: line 7: expression expected, found ';'" }, Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", wrong, "SCL"));
             Assert.Equal(new[] { "SCL001 Network 1, line 6: the SCL compiler reports STR_UNKNOWN_IDENT at 'missing'." }, Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", unknown, "SCL").Take(1));
             Assert.Equal(new[] { "SCL003 The SCL code of the block still has errors when it is compiled again; edit it to remove them." }, Messages(NewProject(true), "IECPL.Consistency.IECPLCheckConsistencyAndRepair", unknown, "SCL"));
+
+            // The imported block keeps its source; without it the model checks find the SCL block without source.
+            Part013Project project = NewProject();
+            project.AddSclBlock(good);
+            Assert.DoesNotContain(Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Counter", "Model Checks"), m => m.StartsWith("MX023", StringComparison.Ordinal));
+            project.Get("Counter").RemoveLink(Type.GetType("Siemens.Welrator.Lang.Model.Blocks.CodeBlockData, Siemens.Welrator.Lang.CheckSiblings").GetField("Sources").GetValue(null), project.Get("Counter.scl"));
+            Assert.Contains("MX023 The SCL block PLC_1\\Counter has no source or more than one.", Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Counter", "Model Checks"));
         }
 
         [Fact]
