@@ -6,16 +6,16 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         public const string FullName = "Siemens.Welrator.Lang.Model.Blocks.CodeBlockData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3008);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId IsDerivedFrom = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(2013);
-        public static dynamic Sources { get; set; }
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId Sources = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1031);
     }
 
-    public partial class CompileNeededFor
+    public enum CompileNeededFor
     {
-        public static dynamic none { get; set; }
-        public static dynamic Any { get; set; }
-        public static dynamic NoRecompileNeeded { get; set; }
-        public static dynamic symbols { get; set; }
-        public static dynamic CodeOnly { get; set; }
+        none,
+        Any,
+        NoRecompileNeeded,
+        symbols,
+        CodeOnly,
     }
 
     public partial class CoreLibraryObject
