@@ -31,6 +31,10 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     return new SCLConst(type);
                 case SCLNodeType.SCLStatement:
                     return new SCLStatement(type);
+                case SCLNodeType.FunctionCall:
+                    return new SCLFctCall(type);
+                case SCLNodeType.SCL_PARAM:
+                    return new SCLParam(type);
                 case SCLNodeType.SCLSub:
                     return new SCLSub(type);
                 case SCLNodeType.SymPa:
@@ -40,6 +44,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 case SCLNodeType.SCLStatements:
                 case SCLNodeType.CaseElemList:
                 case SCLNodeType.RangeElem:
+                case SCLNodeType.MethodParamList:
                     return new SCLBaseNode(type);
                 default:
                     return new SCLBlank(type);
@@ -128,6 +133,9 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public ISplType TranslateElementType(ISymbol symbol)
         {
             ISplType type = TranslateType(symbol);
+            // The element of a function is its return value.
+            if (type.TypeClass == TypeClass.Function || SclTypes.BuildInFunction.Equals(type))
+                return symbol.StructuralInfo?.ReturnParameter?.TypeInfo.Type ?? LegacyCommonTypesSupport.CommonTypes.Void;
             return (type as ISplArrayType)?.ElementType ?? type;
         }
 
@@ -216,6 +224,26 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public SclCompileContext(Dictionary<string, object> contextInfo)
         {
             ContextInfo = contextInfo;
+            foreach (string name in StandardFunctions) Globals[name] = Function(name, LegacyCommonTypesSupport.CommonTypes.Real);
+        }
+
+        /// <summary>The standard functions the front end knows: arithmetic ones of one input, whose type the result has.</summary>
+        static readonly string[] StandardFunctions = { "ABS", "SQR", "SQRT" };
+
+        static Symbol Function(string name, ISplType type)
+        {
+            var function = new Symbol(name, SymbolKind.Instruction, SclTypes.BuildInFunction);
+            function.Members.Add(new Symbol("IN", SymbolKind.Variable, type) { Parent = function, Section = Section.INPUT });
+            function.ReturnParameter = new Symbol(name, SymbolKind.Variable, type) { Parent = function, Section = Section.RETURN };
+            return function;
+        }
+
+        /// <summary>A standard function as one call uses it: of the type of its first actual parameter where that is a numeric variable.</summary>
+        public ISymbol ForCall(Symbol function, ISymbol firstActual)
+        {
+            double min, max;
+            ISplType type = firstActual?.TypeInfo?.Type;
+            return Function(function.Name, SclTypes2.TryGetRange(type, out min, out max) ? type : function.ReturnParameter.TypeInfo.Type);
         }
 
         public readonly Dictionary<string, Symbol> Globals = new Dictionary<string, Symbol>(StringComparer.OrdinalIgnoreCase);

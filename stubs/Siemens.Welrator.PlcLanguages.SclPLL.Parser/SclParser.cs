@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
@@ -213,10 +214,15 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             bool declared = m_Context.Globals.TryGetValue(name, out block) && !m_InterfaceOnly;
             if (!declared)
             {
-                block = new Symbol(name, SymbolKind.SelfBlock, returnType) { IsBlock = true, ScopeType = ScopeType.GlobalScope };
+                // A block is of its kind's type; a function's return value is its return parameter.
+                TypeClass blockType = kind == "FUNCTION" ? TypeClass.Function : kind == "FUNCTION_BLOCK" ? TypeClass.FunctionBlock : TypeClass.Organization_Block;
+                block = new Symbol(name, SymbolKind.SelfBlock, new SplType(blockType, name)) { IsBlock = true, ScopeType = ScopeType.GlobalScope };
                 m_Context.Globals[name] = block;
                 if (kind == "FUNCTION" && returnType.TypeClass != TypeClass.Void)
-                    block.Members.Add(new Symbol(name, SymbolKind.Variable, returnType) { Parent = block, Section = Section.RETURN, ONr = 0, ScopeType = ScopeType.SCOPE_LOCAL });
+                {
+                    block.ReturnParameter = new Symbol(name, SymbolKind.Variable, returnType) { Parent = block, Section = Section.RETURN, ONr = 0, ScopeType = ScopeType.SCOPE_LOCAL };
+                    block.Members.Add(block.ReturnParameter);
+                }
             }
             m_Context.Block = block;
             while (Is("VAR") || Is("VAR_INPUT") || Is("VAR_OUTPUT") || Is("VAR_IN_OUT") || Is("VAR_TEMP") || SkipComment())
@@ -463,7 +469,12 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     if (Is(";")) Take(SCLNodeType.Sep);
                     Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.UNDEFINED, assignment);
                 }
-                else EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_PROCEDURE_CALL_STMT);
+                else
+                {
+                    // A call whose value is not used is a call statement.
+                    if (start is SCLFctCall) start.ClassType(SCLNodeType.SP_VariableDeclarationItem);
+                    EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_PROCEDURE_CALL_STMT);
+                }
             }
         }
 
@@ -581,23 +592,65 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 ISCLNode ident = Take(SCLNodeType.SCLIdent);
                 ident.SI = SCL_SYNTAXINFOTYPE.SCL_SYN_IDENTIFIER;
                 ((IdentCacheChecker)m_SemanticManager.IdentCacheChecker).IsVariableExist(ident, name.Trim('"').TrimStart('#'), false);
-                if (Is("("))
-                {
-                    Take(SCLNodeType.LeftParenthesis);
-                    while (!Is(")"))
-                    {
-                        ISCLNode param = Cur.Kind == TokenKind.Ident && m_Tokens[m_Pos + 1].Text == ":=" ? Take(SCLNodeType.SymPa) : null;
-                        if (param != null) Take(SCLNodeType.OPERATORTYPE);
-                        Expression();
-                        if (param != null) Wrap(SCLNodeType.ParAs, SCL_SYNTAXINFOTYPE.UNDEFINED, param);
-                        if (Is(",")) Take(SCLNodeType.Sep);
-                    }
-                    Take(SCLNodeType.RightParenthesis);
-                    return Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SF_CALL, ident);
-                }
+                if (Is("(")) return Call(ident);
                 return Selections(ident, Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.Ident, ident));
             }
             throw new FormatException("line " + Cur.Line + ": expression expected, found '" + Cur.Text + "'");
+        }
+
+        /// <summary>
+        /// A call: the callee and its parameter list under the call's sub node, under the call node.
+        /// A standard function is resolved for the type of its first actual parameter. Each actual
+        /// parameter is assigned to its formal one, looked up in the callee; a positional one gets
+        /// the formal of its place, not shown.
+        /// </summary>
+        ISCLNode Call(ISCLNode callee)
+        {
+            var checker = (IdentCacheChecker)m_SemanticManager.IdentCacheChecker;
+            var symbol = callee.Symbol as Symbol;
+            bool standard = symbol != null && SclTypes.BuildInFunction.Equals(symbol.Type);
+            callee.SI = standard ? SCL_SYNTAXINFOTYPE.SCL_SYN_STANDARD_CALL : SCL_SYNTAXINFOTYPE.SCL_SYN_USER_DEFINED_CALL;
+            if (symbol != null) checker.StoreCurrentFunctionRefId(symbol, false, ScopeType.FB);
+            ISCLNode list = Take(SCLNodeType.LeftParenthesis);
+            for (int position = 0; !Is(")"); position++)
+            {
+                bool named = Cur.Kind == TokenKind.Ident && (m_Tokens[m_Pos + 1].Text == ":=" || m_Tokens[m_Pos + 1].Text == "=>");
+                ISCLNode formal = named ? Take(SCLNodeType.SymPa) : null;
+                bool output = named && Is("=>");
+                // The assignment operator of an in/out parameter is a kind of its own.
+                bool inOut = named && symbol != null && checker.IsParameterExist(formal)?.BasicInfo.Section == Section.INOUT;
+                if (named) Take(inOut ? (output ? SCLNodeType.assignOp : SCLNodeType.CLOSE_PAR) : output ? SCLNodeType.OP_PARA : SCLNodeType.COMPARISON);
+                ISCLNode actual = Expression();
+                if (standard && position == 0)
+                {
+                    callee.Symbol = symbol = (Symbol)m_Context.ForCall(symbol, actual.FirstChild is ISCLConst ? null : actual.FirstChild?.Symbol);
+                    checker.RemoveCurrentFunctionRefId();
+                    checker.StoreCurrentFunctionRefId(symbol, false, ScopeType.FB);
+                    if (formal?.Symbol != null) formal.Symbol = symbol.Members.FirstOrDefault(m => m.Name == formal.Symbol.Name) ?? formal.Symbol;
+                }
+                ISymbol[] formals = symbol?.Members.Where(m => m.BasicInfo.Section == Section.INPUT || m.BasicInfo.Section == Section.INOUT || m.BasicInfo.Section == Section.OUTPUT).ToArray();
+                if (!named && formals != null && position < formals.Length)
+                {
+                    formal = m_Creator.Create(SCLNodeType.SymPa);
+                    ((SCLNode)formal).Line = ((SCLNode)actual).Line;
+                    ((ISCLSymPa)formal).Visible = false;
+                    formal.Symbol = formals[position];
+                    actual.InsertBefore(formal);
+                }
+                ISymbol parameter = formal == null || symbol == null ? null : formal.Symbol ?? checker.IsParameterExist(formal);
+                bool known = parameter?.BasicInfo.IsValid == true;
+                if (formal != null) ((ISCLSymPa)formal).ONr = known ? parameter.ParameterInfo.ONr : -1;
+                Section section = known ? parameter.BasicInfo.Section : output ? Section.OUTPUT : Section.INPUT;
+                if (formal != null)
+                    Wrap(SCLNodeType.SCL_PARAM, section == Section.INOUT ? SCL_SYNTAXINFOTYPE.SCL_SYN_ACTUAL_PARAMETERIO
+                        : section == Section.OUTPUT ? SCL_SYNTAXINFOTYPE.SCL_SYN_PARLIST : SCL_SYNTAXINFOTYPE.SCL_SYN_ACTUAL_PARAMETER, formal);
+                if (Is(",")) Take(SCLNodeType.Sep);
+            }
+            Take(SCLNodeType.RightParenthesis);
+            if (symbol != null) checker.RemoveCurrentFunctionRefId();
+            Wrap(SCLNodeType.MethodParamList, SCL_SYNTAXINFOTYPE.UNDEFINED, list);
+            Wrap(SCLNodeType.SCLSub, SCL_SYNTAXINFOTYPE.UNDEFINED, callee).ClassType(SCLNodeType.SP_ExpressionCall);
+            return Wrap(SCLNodeType.FunctionCall, SCL_SYNTAXINFOTYPE.UNDEFINED, callee.Parent).ClassType(SCLNodeType.Expression);
         }
 
         /// <summary>
@@ -631,16 +684,20 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     selected = member;
                     continue;
                 }
-                // The indexed variable leads the element; the closing bracket is the element's ident.
+                // The indexed variable leads the element's ident (no text of its own), then the
+                // indexes; the element's symbol is also on the closing bracket.
                 if (selected == ident) ident.SI = SCL_SYNTAXINFOTYPE.SCL_SYN_INDEXED_ELEMENT;
                 expression.ClassType(SCLNodeType.SCLPrefixedIdent);
+                ISCLNode element = m_Creator.Create(SCLNodeType.SCLIdent);
+                ((SCLNode)element).Line = Cur.Line;
+                m_Tree.AddLast(element);
                 Take();
                 Expression();
                 while (Is(",")) { Take(SCLNodeType.Sep); Expression(); }
-                ISCLNode close = Expect("]", SCLNodeType.SCLIdent);
-                if (selected.Symbol != null) close.Symbol = checker.GetIdentOnArrayElementAccess(selected.Symbol, close, checker.GetArrayDimensions(close));
+                ISCLNode close = Expect("]", SCLNodeType.CloseBracket);
+                if (selected.Symbol != null) element.Symbol = close.Symbol = checker.GetIdentOnArrayElementAccess(selected.Symbol, close, checker.GetArrayDimensions(close));
                 expression = Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SCL_SYN_IND, expression);
-                selected = close;
+                selected = element;
             }
             return expression;
         }
@@ -678,6 +735,10 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
     static class NodeKindExtension
     {
         /// <summary>Gives a built node the kind its place in the statement calls for.</summary>
-        public static void ClassType(this ISCLNode node, SCLNodeType type) => ((SCLNode)node).ClassType = type;
+        public static ISCLNode ClassType(this ISCLNode node, SCLNodeType type)
+        {
+            ((SCLNode)node).ClassType = type;
+            return node;
+        }
     }
 }

@@ -88,6 +88,15 @@ namespace Tests.Part016
         }
 
         [Fact]
+        public void CallsAreCheckedAgainstTheCallee()
+        {
+            Assert.Equal(new[] { "STR_UNKNOWN_IDENT@6", "STP_ERR_2201020@7", "SCP_SCLFunctionReturnValueUnused@8", "STP_SEMA_32093@9" }, CheckSource(
+                "FUNCTION \"Twice\" : INT\nVAR_INPUT v : INT; END_VAR BEGIN \"Twice\" := v * 2; END_FUNCTION\nFUNCTION \"Main\" : VOID\n"
+                + "VAR_TEMP a : INT; r : REAL; flag : BOOL; END_VAR BEGIN\na := \"Twice\"(v := a) + \"Twice\"(a); r := ABS(r);\n"
+                + "a := \"Twice\"(x := flag);\na := \"Twice\"(v := flag);\n\"Twice\"(v := 1);\nr := SQRT(-4.0);\nEND_FUNCTION\n"));
+        }
+
+        [Fact]
         public void OutputReadBeforeItIsWrittenWarnsInACompile()
         {
             Assert.Equal(new[] { "STL108@11" }, Check("outputs.scl", "IsCompileCall=true"));

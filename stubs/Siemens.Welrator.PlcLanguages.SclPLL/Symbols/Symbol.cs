@@ -35,7 +35,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2
         /// <summary>The symbol of the declared type (UDT, FB) of an instance.</summary>
         public ISymbol TypeSymbol { get; set; }
         public List<ISymbol> Members { get; } = new List<ISymbol>();
-        public DataType[] Types { get; set; } = new DataType[0];
+        /// <summary>The data types a multi-type parameter allows; none for a parameter of its own type.</summary>
+        public DataType[] Types { get; set; }
         public bool IsVariable { get; set; } = true;
         public bool IsDbWithExtensionMemory { get; set; }
 
@@ -91,7 +92,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2
         public bool OnlySymbolicAccess { get; set; } = true;
         public string HeaderFamily { get; set; }
         public bool ImplicitRegisterPassing { get; set; }
-        public ClassifierResult FailsafeCallerAuthorization { get; set; }
+        /// <summary>Outside a fail-safe program every block may be called.</summary>
+        public ClassifierResult FailsafeCallerAuthorization { get; set; } = ClassifierResult.Ok;
         // compile info
         public AllocationType AllocationType { get; set; }
         public IIdent Ident { get; set; }

@@ -24,7 +24,9 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL
         public SCLNodeType ClassType { get; set; }
         public SCL_SYNTAXINFOTYPE SI { get; set; }
         public int UId { get; }
-        public string Text { get; set; }
+        string m_Text;
+        /// <summary>The node's text; a token node's text is its base text.</summary>
+        public string Text { get => m_Text ?? TEBase; set => m_Text = value; }
         public string TEBase { get; set; }
         public ISymbol Symbol { get; set; }
         public bool HasError { get; set; }
