@@ -247,7 +247,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             ISplType type;
             if (SclTypes2.ByName.TryGetValue(name, out type)) return type;
             Symbol block;
-            if (m_Context.Globals.TryGetValue(name.Trim('"'), out block)) return new SplType(TypeClass.Fb, block.Name);
+            // A variable of a function block is its local instance, of the type class 016 calls as one.
+            if (m_Context.Globals.TryGetValue(name.Trim('"'), out block)) return new SplType(TypeClass.Function, block.Name);
             throw new FormatException("line " + Cur.Line + ": unknown type '" + name + "'");
         }
 
@@ -295,7 +296,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 Parent = owner, Section = section, ONr = owner.Members.Count, DefaultValue = init,
                 IsConst = constant, ValueText = init, ScopeType = ScopeType.LocalScope,
             };
-            foreach (Symbol member in proto.Members) symbol.Members.Add(Instance(member, member.Name, symbol, section, constant, member.DefaultValue));
+            foreach (Symbol member in proto.Members)
+                symbol.Members.Add(Instance(member, member.Name, symbol, member.Section == Section.STATIC ? section : member.Section, constant, member.DefaultValue));
             return symbol;
         }
 
@@ -327,6 +329,10 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 return LegacyCommonTypes.Struct;
             }
             ISplType type = TypeOf(Cur.Text);
+            // An instance has the block's parameters and static variables.
+            Symbol block;
+            if (m_Context.Globals.TryGetValue(Cur.Text.Trim('"'), out block))
+                proto.Members.AddRange(block.Members.Where(m => m.BasicInfo.Section != Section.TEMP && m.BasicInfo.Section != Section.RETURN));
             Take();
             if (Is("[")) { while (!Is("]")) Take(); Take(); }
             return type;
@@ -609,7 +615,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             var checker = (IdentCacheChecker)m_SemanticManager.IdentCacheChecker;
             var symbol = callee.Symbol as Symbol;
             bool standard = symbol != null && SclTypes.BuildInFunction.Equals(symbol.Type);
-            callee.SI = standard ? SCL_SYNTAXINFOTYPE.SCL_SYN_STANDARD_CALL : SCL_SYNTAXINFOTYPE.SCL_SYN_USER_DEFINED_CALL;
+            callee.SI = standard ? SCL_SYNTAXINFOTYPE.SCL_SYN_STANDARD_CALL : symbol != null && !symbol.IsBlock && symbol.Type.TypeClass == TypeClass.Function
+                ? SCL_SYNTAXINFOTYPE.SCL_SYN_FUNCTIONBLOCK_CALL : SCL_SYNTAXINFOTYPE.SCL_SYN_USER_DEFINED_CALL;
             if (symbol != null) checker.StoreCurrentFunctionRefId(symbol, false, ScopeType.FB);
             ISCLNode list = Take(SCLNodeType.LeftParenthesis);
             for (int position = 0; !Is(")"); position++)

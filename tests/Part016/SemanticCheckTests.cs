@@ -94,6 +94,11 @@ namespace Tests.Part016
                 "FUNCTION \"Twice\" : INT\nVAR_INPUT v : INT; END_VAR BEGIN \"Twice\" := v * 2; END_FUNCTION\nFUNCTION \"Main\" : VOID\n"
                 + "VAR_TEMP a : INT; r : REAL; flag : BOOL; END_VAR BEGIN\na := \"Twice\"(v := a) + \"Twice\"(a); r := ABS(r);\n"
                 + "a := \"Twice\"(x := flag);\na := \"Twice\"(v := flag);\n\"Twice\"(v := 1);\nr := SQRT(-4.0);\nEND_FUNCTION\n"));
+            // A local instance of a function block is called with the block's parameters.
+            Assert.Equal(new[] { "STP_ERR_2201020@5", "STR_UNKNOWN_IDENT@6" }, CheckSource(
+                "FUNCTION_BLOCK \"Motor\"\nVAR_INPUT speed : INT; END_VAR VAR_OUTPUT running : BOOL; END_VAR BEGIN running := speed > 0; END_FUNCTION_BLOCK\n"
+                + "FUNCTION_BLOCK \"Line\" VAR m1 : \"Motor\"; on : BOOL; n : INT; END_VAR BEGIN\nm1(speed := n, running => on); m1(); on := m1.running;\n"
+                + "m1(speed := on);\nm1(rpm := 5);\nEND_FUNCTION_BLOCK\n"));
         }
 
         [Fact]

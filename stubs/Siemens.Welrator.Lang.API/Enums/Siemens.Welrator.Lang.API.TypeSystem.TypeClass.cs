@@ -287,7 +287,7 @@ namespace Siemens.Welrator.Lang.API.TypeSystem
         MultiFb = 280,
         MultiSFB = 281,
         MultiSfb = 282,
-        Multi_Instance_Type = 283,
+        Multi_Instance_Type = Function,
         NRef = 284,
         NTC = 285,
         NoType = 286,
