@@ -42,7 +42,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             for (ISCLNode block = Root.FirstChild; block != null; block = block.NextSib)
             {
                 if (block.ClassType != SCLNodeType.B_Block) continue;
-                SemanticManager = ForBlock(Context.Globals[block.GetChild(1).TEBase.Trim('"')]);
+                SemanticManager = ForBlock(Context.Globals[block.FirstChild.GetNextSibOf(SCLNodeType.SCLIdent).TEBase.Trim('"')]);
                 ((IVisitable)block).DoVisit(new SemanticsVisitor(SemanticManager));
             }
         }

@@ -12,7 +12,7 @@ using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
 namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 {
-    public enum TokenKind { Ident, Number, String, Op, LineComment, BlockComment, End }
+    public enum TokenKind { Ident, Number, String, Op, LineComment, BlockComment, Error, End }
 
     public sealed class Token
     {
@@ -20,6 +20,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public string Text;
         public int Line;
         public int Start;
+        /// <summary>The blanks and line ends before the token.</summary>
+        public string Space = string.Empty;
         public override string ToString() => Kind + " '" + Text + "' line " + Line;
     }
 
@@ -30,7 +32,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public static List<Token> Read(string text)
         {
             var tokens = new List<Token>();
-            int i = 0, line = 1;
+            int i = 0, line = 1, space = 0;
             while (i < text.Length)
             {
                 char c = text[i];
@@ -50,6 +52,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     int end = text.IndexOf("*)", i + 2, StringComparison.Ordinal);
                     i = end < 0 ? text.Length : end + 2;
                     kind = TokenKind.BlockComment;
+                    line += text.Substring(start, i - start).Count(ch => ch == '\n');
                 }
                 else if (c == '\'')
                 {
@@ -79,13 +82,19 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 else
                 {
                     string op = Array.Find(Ops, o => string.CompareOrdinal(text, i, o, 0, o.Length) == 0);
-                    if (op == null) throw new FormatException("line " + line + ": unexpected character '" + c + "'");
-                    i += op.Length;
+                    i += op?.Length ?? 0;
                     kind = TokenKind.Op;
+                    // Characters that start no token are an error token, up to a blank or a name.
+                    if (op == null)
+                    {
+                        while (i < text.Length && !char.IsWhiteSpace(text[i]) && !char.IsLetterOrDigit(text[i]) && Array.Find(Ops, o => o[0] == text[i]) == null) i++;
+                        kind = TokenKind.Error;
+                    }
                 }
-                tokens.Add(new Token { Kind = kind, Text = text.Substring(start, i - start), Line = startLine, Start = start });
+                tokens.Add(new Token { Kind = kind, Text = text.Substring(start, i - start), Line = startLine, Start = start, Space = text.Substring(space, start - space) });
+                space = i;
             }
-            tokens.Add(new Token { Kind = TokenKind.End, Text = string.Empty, Line = line, Start = text.Length });
+            tokens.Add(new Token { Kind = TokenKind.End, Text = string.Empty, Line = line, Start = text.Length, Space = text.Substring(space) });
             return tokens;
         }
     }
@@ -131,27 +140,90 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         Token Cur => m_Tokens[m_Pos];
         bool Is(string text) => Cur.Kind != TokenKind.String && string.Equals(Cur.Text, text, StringComparison.OrdinalIgnoreCase);
 
+        /// <summary>
+        /// Reads blocks; a source that starts with no block is a statement list (as a code editor
+        /// hands it over), read into one statement node that the tree manager then dissolves.
+        /// </summary>
         public ISCLNode Parse()
         {
+            Errors();
+            int first = m_Pos;
+            while (m_Tokens[first].Kind == TokenKind.LineComment || m_Tokens[first].Kind == TokenKind.BlockComment) first++;
+            bool blocks = Array.IndexOf(new[] { "FUNCTION", "FUNCTION_BLOCK", "ORGANIZATION_BLOCK" }, m_Tokens[first].Text.ToUpperInvariant()) >= 0;
+            ISCLNode statements = null;
+            if (!blocks && m_InterfaceOnly) m_Pos = m_Tokens.Count - 1;
+            else if (!blocks)
+            {
+                Statements();
+                statements = Root.FirstChild == null ? null : Wrap(SCLNodeType.SCLStatements, SCL_SYNTAXINFOTYPE.UNDEFINED, Root.FirstChild);
+            }
             while (Cur.Kind != TokenKind.End)
             {
                 if (!SkipComment()) Block();
             }
-            // The end-of-file token has no text; the tree manager drops such trailing nodes.
+            // The end-of-file token has no text; the tree manager drops it with the empty nodes
+            // before it (blanks, line ends). After a statement list it stands before the trailing
+            // line ends, and the statement node goes.
+            Space();
             ISCLNode eof = m_Creator.Create(SCLNodeType.BlankNode);
-            m_Tree.AddLast(eof);
-            m_Tree.RemoveExtraEndOfFileTokenNodes(Root.LastChild);
+            if (statements != null)
+            {
+                m_Tree.AddChildBeforeNewLineAndWhitespace(eof);
+                m_Tree.RemoveExtraRootStmtNode(statements);
+            }
+            else
+            {
+                m_Tree.AddLast(eof);
+                m_Tree.RemoveExtraEndOfFileTokenNodes2(eof);
+            }
             return Root;
+        }
+
+        /// <summary>The blanks and line ends before the current token, as blank and line-end nodes without text.</summary>
+        void Space()
+        {
+            string[] lines = Cur.Space.Split('\n');
+            for (int k = 0; k < lines.Length; k++)
+            {
+                int blanks = lines[k].TrimEnd('\r').Length;
+                SCLNodeType kind = k == lines.Length - 1 ? SCLNodeType.SCLTerminalBlank : k == 0 ? SCLNodeType.NEWLINE : SCLNodeType.EMPTYLINE;
+                if (kind != SCLNodeType.SCLTerminalBlank || blanks > 0)
+                {
+                    var node = (SCLBlank)m_Creator.Create(kind);
+                    node.Line = Cur.Line - lines.Length + 1 + k;
+                    node.Blanks = kind == SCLNodeType.SCLTerminalBlank ? blanks : 0;
+                    m_Tree.AddLast(node);
+                }
+            }
+        }
+
+        /// <summary>Error tokens at the current place: each an error node, reported.</summary>
+        void Errors()
+        {
+            while (Cur.Kind == TokenKind.Error)
+            {
+                Space();
+                ISCLNode error = m_Creator.Create(SCLNodeType.INTERNALERROR);
+                error.TEBase = Cur.Text;
+                ((SCLNode)error).Line = Cur.Line;
+                m_Tree.AddLast(error);
+                m_Errors?.ReportError(MessageId.SYNTAX_ERROR, error, error.TEBase);
+                m_Pos++;
+            }
         }
 
         /// <summary>Appends the current token as a node of the given kind and moves on.</summary>
         ISCLNode Take(SCLNodeType type = SCLNodeType.SCLTokNode)
         {
+            Space();
             ISCLNode node = m_Creator.Create(type);
             node.TEBase = Cur.Text;
             ((SCLNode)node).Line = Cur.Line;
+            // A name takes over the '#' that an error token right before it ends with.
+            if (Cur.Kind == TokenKind.Ident) m_Tree.CheckHashAndAddWithIdentifier(m_SemanticManager, node, Cur.Text);
             m_Tree.AddLast(node);
             m_Pos++;
+            Errors();
             return node;
         }
 
@@ -175,19 +247,31 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             if (m_InterfaceOnly && (Cur.Kind == TokenKind.LineComment || Cur.Kind == TokenKind.BlockComment))
             {
                 m_Pos++;
+                Errors();
                 return true;
             }
             if (Cur.Kind == TokenKind.LineComment)
             {
+                Space();
                 ISCLNode comment = m_Tree.BuildTreeForLineComment(m_SemanticManager, Cur.Text.EndsWith("\n") ? Cur.Text : Cur.Text + "\n");
                 ((SCLNode)comment).Line = Cur.Line;
                 m_Tree.AddLast(comment);
                 m_Pos++;
+                Errors();
                 return true;
             }
             if (Cur.Kind == TokenKind.BlockComment)
             {
-                Take(SCLNodeType.COMMENT);
+                // A comment over several lines is read a line at a time, each appended to it.
+                string[] lines = Cur.Text.Split('\n');
+                Space();
+                ISCLNode comment = m_Creator.Create(SCLNodeType.COMMENT);
+                comment.TEBase = lines[0];
+                ((SCLNode)comment).Line = Cur.Line;
+                m_Tree.AddLast(comment);
+                for (int k = 1; k < lines.Length; k++) m_Tree.AppendTextToLastNode("\n" + lines[k]);
+                m_Pos++;
+                Errors();
                 return true;
             }
             return false;
@@ -462,8 +546,9 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 {
                     Take(SCLNodeType.OPERATORTYPE);
                     Expression();
-                    if (Is(";")) Take(SCLNodeType.Sep);
-                    Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.SCL_SYN_ASSIGNMENT_STMT, start);
+                    ISCLNode assignment = Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.SCL_SYN_ASSIGNMENT_STMT, start);
+                    // The semicolon that ends the assignment is added to the statement built already.
+                    if (Is(";")) m_Tree.AddChildrenToExistingParent(assignment, Take(SCLNodeType.Sep), Root.LastChild);
                 }
                 else if (OperatorAssignments.ContainsKey(Cur.Text))
                 {
@@ -558,6 +643,9 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             {
                 ISCLNode sign = Take(Is("-") ? SCLNodeType.SCL_MINUS : SCLNodeType.SCL_PLUS);
                 ISCLNode operand = Unary();
+                // Blanks between a sign and its operand do not part them; a comment or a line end does.
+                if (!m_Tree.IsCommentInBetween(sign, operand))
+                    while (sign.NextSib != operand) sign.NextSib.Cut();
                 bool isError;
                 ISCLNode constant;
                 // A sign before a literal folds into a signed literal; the tree manager leaves any

@@ -38,6 +38,25 @@ namespace Tests.Part016
         }
 
         [Fact]
+        public void ParserActionsKeepLayoutCommentsAndErrorTokens()
+        {
+            var c = Parse("(* one\n two *)\nFUNCTION \"W\" : VOID\nVAR_TEMP a : INT; END_VAR\nBEGIN\n  a := \u00a7#a;\nEND_FUNCTION\n\n");
+            var nodes = All(c.Root).ToList();
+            Assert.Contains(nodes, n => n.ClassType == SCLNodeType.COMMENT && n.TEBase == "(* one\n two *)");
+            Assert.Contains(nodes, n => n.ClassType == SCLNodeType.SCLIdent && n.TEBase == "#a");
+            Assert.Equal(new[] { "SYNTAX_ERROR 6" }, c.Errors.Messages.Select(m => m.Id + " " + m.Line));
+            Assert.Contains(nodes, n => n.ClassType == SCLNodeType.SCLTerminalBlank && ((ISCLBlank)n).Blanks == 2 && n.DeepText.Length == 0);
+            Assert.Equal(SCLNodeType.Sep, nodes.First(n => n.SI == SCL_SYNTAXINFOTYPE.SCL_SYN_ASSIGNMENT_STMT).LastChild.ClassType);
+            Assert.NotEqual(0, c.Root.LastChild.DeepText.Length);
+            // A statement list is read into one statement node, which is then dissolved.
+            var statements = Parse("x := 1;\nx := - 2;\n\n").Root;
+            Assert.Contains(All(statements), n => n.ClassType == SCLNodeType.CONST && n.DeepText == "-2");
+            Assert.Equal(new[] { SCLNodeType.SCLStatement, SCLNodeType.NEWLINE, SCLNodeType.SCLStatement },
+                new[] { statements.FirstChild, statements.GetChild(1), statements.LastChild }.Select(n => n.ClassType).ToArray());
+            Assert.Equal(3, statements.NoOfBranches);
+        }
+
+        [Fact]
         public void TreeManagerRefusesMissingNodes()
         {
             var c = Parse(Source);

@@ -263,7 +263,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL
     public partial class SCLBlank : SCLNode, ISCLBlank
     {
         public SCLBlank(SCLNodeType classType) : base(classType) { }
-        public int Blanks => (Text ?? string.Empty).Length;
+        /// <summary>The number of blanks a blank node stands for; it has no text of its own.</summary>
+        public int Blanks { get; set; }
     }
 
     public partial class PLLMessage : IPLLMessage
