@@ -2,6 +2,7 @@
 using System;
 using System.Collections.Generic;
 using System.Globalization;
+using System.Linq;
 using System.Text;
 using Siemens.Welrator.Lang.API.TypeSystem;
 using Siemens.Welrator.Lang.Model.Idents;
@@ -11,7 +12,7 @@ using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
 
 namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 {
-    public enum TokenKind { Ident, Number, String, Op, LineComment, BlockComment, End }
+    public enum TokenKind { Ident, Number, String, Op, LineComment, BlockComment, Error, End }
 
     public sealed class Token
     {
@@ -19,6 +20,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public string Text;
         public int Line;
         public int Start;
+        /// <summary>The blanks and line ends before the token.</summary>
+        public string Space = string.Empty;
         public override string ToString() => Kind + " '" + Text + "' line " + Line;
     }
 
@@ -29,7 +32,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public static List<Token> Read(string text)
         {
             var tokens = new List<Token>();
-            int i = 0, line = 1;
+            int i = 0, line = 1, space = 0;
             while (i < text.Length)
             {
                 char c = text[i];
@@ -49,6 +52,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     int end = text.IndexOf("*)", i + 2, StringComparison.Ordinal);
                     i = end < 0 ? text.Length : end + 2;
                     kind = TokenKind.BlockComment;
+                    line += text.Substring(start, i - start).Count(ch => ch == '\n');
                 }
                 else if (c == '\'')
                 {
@@ -78,13 +82,19 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 else
                 {
                     string op = Array.Find(Ops, o => string.CompareOrdinal(text, i, o, 0, o.Length) == 0);
-                    if (op == null) throw new FormatException("line " + line + ": unexpected character '" + c + "'");
-                    i += op.Length;
+                    i += op?.Length ?? 0;
                     kind = TokenKind.Op;
+                    // Characters that start no token are an error token, up to a blank or a name.
+                    if (op == null)
+                    {
+                        while (i < text.Length && !char.IsWhiteSpace(text[i]) && !char.IsLetterOrDigit(text[i]) && Array.Find(Ops, o => o[0] == text[i]) == null) i++;
+                        kind = TokenKind.Error;
+                    }
                 }
-                tokens.Add(new Token { Kind = kind, Text = text.Substring(start, i - start), Line = startLine, Start = start });
+                tokens.Add(new Token { Kind = kind, Text = text.Substring(start, i - start), Line = startLine, Start = start, Space = text.Substring(space, start - space) });
+                space = i;
             }
-            tokens.Add(new Token { Kind = TokenKind.End, Text = string.Empty, Line = line, Start = text.Length });
+            tokens.Add(new Token { Kind = TokenKind.End, Text = string.Empty, Line = line, Start = text.Length, Space = text.Substring(space) });
             return tokens;
         }
     }
@@ -130,27 +140,90 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         Token Cur => m_Tokens[m_Pos];
         bool Is(string text) => Cur.Kind != TokenKind.String && string.Equals(Cur.Text, text, StringComparison.OrdinalIgnoreCase);
 
+        /// <summary>
+        /// Reads blocks; a source that starts with no block is a statement list (as a code editor
+        /// hands it over), read into one statement node that the tree manager then dissolves.
+        /// </summary>
         public ISCLNode Parse()
         {
+            Errors();
+            int first = m_Pos;
+            while (m_Tokens[first].Kind == TokenKind.LineComment || m_Tokens[first].Kind == TokenKind.BlockComment) first++;
+            bool blocks = Array.IndexOf(new[] { "FUNCTION", "FUNCTION_BLOCK", "ORGANIZATION_BLOCK" }, m_Tokens[first].Text.ToUpperInvariant()) >= 0;
+            ISCLNode statements = null;
+            if (!blocks && m_InterfaceOnly) m_Pos = m_Tokens.Count - 1;
+            else if (!blocks)
+            {
+                Statements();
+                statements = Root.FirstChild == null ? null : Wrap(SCLNodeType.SCLStatements, SCL_SYNTAXINFOTYPE.UNDEFINED, Root.FirstChild);
+            }
             while (Cur.Kind != TokenKind.End)
             {
                 if (!SkipComment()) Block();
             }
-            // The end-of-file token has no text; the tree manager drops such trailing nodes.
+            // The end-of-file token has no text; the tree manager drops it with the empty nodes
+            // before it (blanks, line ends). After a statement list it stands before the trailing
+            // line ends, and the statement node goes.
+            Space();
             ISCLNode eof = m_Creator.Create(SCLNodeType.BlankNode);
-            m_Tree.AddLast(eof);
-            m_Tree.RemoveExtraEndOfFileTokenNodes(Root.LastChild);
+            if (statements != null)
+            {
+                m_Tree.AddChildBeforeNewLineAndWhitespace(eof);
+                m_Tree.RemoveExtraRootStmtNode(statements);
+            }
+            else
+            {
+                m_Tree.AddLast(eof);
+                m_Tree.RemoveExtraEndOfFileTokenNodes2(eof);
+            }
             return Root;
+        }
+
+        /// <summary>The blanks and line ends before the current token, as blank and line-end nodes without text.</summary>
+        void Space()
+        {
+            string[] lines = Cur.Space.Split('\n');
+            for (int k = 0; k < lines.Length; k++)
+            {
+                int blanks = lines[k].TrimEnd('\r').Length;
+                SCLNodeType kind = k == lines.Length - 1 ? SCLNodeType.SCLTerminalBlank : k == 0 ? SCLNodeType.NEWLINE : SCLNodeType.EMPTYLINE;
+                if (kind != SCLNodeType.SCLTerminalBlank || blanks > 0)
+                {
+                    var node = (SCLBlank)m_Creator.Create(kind);
+                    node.Line = Cur.Line - lines.Length + 1 + k;
+                    node.Blanks = kind == SCLNodeType.SCLTerminalBlank ? blanks : 0;
+                    m_Tree.AddLast(node);
+                }
+            }
+        }
+
+        /// <summary>Error tokens at the current place: each an error node, reported.</summary>
+        void Errors()
+        {
+            while (Cur.Kind == TokenKind.Error)
+            {
+                Space();
+                ISCLNode error = m_Creator.Create(SCLNodeType.INTERNALERROR);
+                error.TEBase = Cur.Text;
+                ((SCLNode)error).Line = Cur.Line;
+                m_Tree.AddLast(error);
+                m_Errors?.ReportError(MessageId.SYNTAX_ERROR, error, error.TEBase);
+                m_Pos++;
+            }
         }
 
         /// <summary>Appends the current token as a node of the given kind and moves on.</summary>
         ISCLNode Take(SCLNodeType type = SCLNodeType.SCLTokNode)
         {
+            Space();
             ISCLNode node = m_Creator.Create(type);
             node.TEBase = Cur.Text;
             ((SCLNode)node).Line = Cur.Line;
+            // A name takes over the '#' that an error token right before it ends with.
+            if (Cur.Kind == TokenKind.Ident) m_Tree.CheckHashAndAddWithIdentifier(m_SemanticManager, node, Cur.Text);
             m_Tree.AddLast(node);
             m_Pos++;
+            Errors();
             return node;
         }
 
@@ -174,19 +247,31 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             if (m_InterfaceOnly && (Cur.Kind == TokenKind.LineComment || Cur.Kind == TokenKind.BlockComment))
             {
                 m_Pos++;
+                Errors();
                 return true;
             }
             if (Cur.Kind == TokenKind.LineComment)
             {
+                Space();
                 ISCLNode comment = m_Tree.BuildTreeForLineComment(m_SemanticManager, Cur.Text.EndsWith("\n") ? Cur.Text : Cur.Text + "\n");
                 ((SCLNode)comment).Line = Cur.Line;
                 m_Tree.AddLast(comment);
                 m_Pos++;
+                Errors();
                 return true;
             }
             if (Cur.Kind == TokenKind.BlockComment)
             {
-                Take(SCLNodeType.COMMENT);
+                // A comment over several lines is read a line at a time, each appended to it.
+                string[] lines = Cur.Text.Split('\n');
+                Space();
+                ISCLNode comment = m_Creator.Create(SCLNodeType.COMMENT);
+                comment.TEBase = lines[0];
+                ((SCLNode)comment).Line = Cur.Line;
+                m_Tree.AddLast(comment);
+                for (int k = 1; k < lines.Length; k++) m_Tree.AppendTextToLastNode("\n" + lines[k]);
+                m_Pos++;
+                Errors();
                 return true;
             }
             return false;
@@ -213,10 +298,15 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             bool declared = m_Context.Globals.TryGetValue(name, out block) && !m_InterfaceOnly;
             if (!declared)
             {
-                block = new Symbol(name, SymbolKind.SelfBlock, returnType) { IsBlock = true, ScopeType = ScopeType.GlobalScope };
+                // A block is of its kind's type; a function's return value is its return parameter.
+                TypeClass blockType = kind == "FUNCTION" ? TypeClass.Function : kind == "FUNCTION_BLOCK" ? TypeClass.FunctionBlock : TypeClass.Organization_Block;
+                block = new Symbol(name, SymbolKind.SelfBlock, new SplType(blockType, name)) { IsBlock = true, ScopeType = ScopeType.GlobalScope };
                 m_Context.Globals[name] = block;
                 if (kind == "FUNCTION" && returnType.TypeClass != TypeClass.Void)
-                    block.Members.Add(new Symbol(name, SymbolKind.Variable, returnType) { Parent = block, Section = Section.RETURN, ONr = 0, ScopeType = ScopeType.SCOPE_LOCAL });
+                {
+                    block.ReturnParameter = new Symbol(name, SymbolKind.Variable, returnType) { Parent = block, Section = Section.RETURN, ONr = 0, ScopeType = ScopeType.SCOPE_LOCAL };
+                    block.Members.Add(block.ReturnParameter);
+                }
             }
             m_Context.Block = block;
             while (Is("VAR") || Is("VAR_INPUT") || Is("VAR_OUTPUT") || Is("VAR_IN_OUT") || Is("VAR_TEMP") || SkipComment())
@@ -241,7 +331,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             ISplType type;
             if (SclTypes2.ByName.TryGetValue(name, out type)) return type;
             Symbol block;
-            if (m_Context.Globals.TryGetValue(name.Trim('"'), out block)) return new SplType(TypeClass.Fb, block.Name);
+            // A variable of a function block is its local instance, of the type class 016 calls as one.
+            if (m_Context.Globals.TryGetValue(name.Trim('"'), out block)) return new SplType(TypeClass.Function, block.Name);
             throw new FormatException("line " + Cur.Line + ": unknown type '" + name + "'");
         }
 
@@ -289,7 +380,8 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 Parent = owner, Section = section, ONr = owner.Members.Count, DefaultValue = init,
                 IsConst = constant, ValueText = init, ScopeType = ScopeType.LocalScope,
             };
-            foreach (Symbol member in proto.Members) symbol.Members.Add(Instance(member, member.Name, symbol, section, constant, member.DefaultValue));
+            foreach (Symbol member in proto.Members)
+                symbol.Members.Add(Instance(member, member.Name, symbol, member.Section == Section.STATIC ? section : member.Section, constant, member.DefaultValue));
             return symbol;
         }
 
@@ -321,6 +413,10 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 return LegacyCommonTypes.Struct;
             }
             ISplType type = TypeOf(Cur.Text);
+            // An instance has the block's parameters and static variables.
+            Symbol block;
+            if (m_Context.Globals.TryGetValue(Cur.Text.Trim('"'), out block))
+                proto.Members.AddRange(block.Members.Where(m => m.BasicInfo.Section != Section.TEMP && m.BasicInfo.Section != Section.RETURN));
             Take();
             if (Is("[")) { while (!Is("]")) Take(); Take(); }
             return type;
@@ -450,8 +546,9 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 {
                     Take(SCLNodeType.OPERATORTYPE);
                     Expression();
-                    if (Is(";")) Take(SCLNodeType.Sep);
-                    Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.SCL_SYN_ASSIGNMENT_STMT, start);
+                    ISCLNode assignment = Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.SCL_SYN_ASSIGNMENT_STMT, start);
+                    // The semicolon that ends the assignment is added to the statement built already.
+                    if (Is(";")) m_Tree.AddChildrenToExistingParent(assignment, Take(SCLNodeType.Sep), Root.LastChild);
                 }
                 else if (OperatorAssignments.ContainsKey(Cur.Text))
                 {
@@ -463,7 +560,12 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     if (Is(";")) Take(SCLNodeType.Sep);
                     Wrap(SCLNodeType.SCLStatement, SCL_SYNTAXINFOTYPE.UNDEFINED, assignment);
                 }
-                else EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_PROCEDURE_CALL_STMT);
+                else
+                {
+                    // A call whose value is not used is a call statement.
+                    if (start is SCLFctCall) start.ClassType(SCLNodeType.SP_VariableDeclarationItem);
+                    EndStatement(start, SCL_SYNTAXINFOTYPE.SCL_SYN_PROCEDURE_CALL_STMT);
+                }
             }
         }
 
@@ -541,6 +643,9 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             {
                 ISCLNode sign = Take(Is("-") ? SCLNodeType.SCL_MINUS : SCLNodeType.SCL_PLUS);
                 ISCLNode operand = Unary();
+                // Blanks between a sign and its operand do not part them; a comment or a line end does.
+                if (!m_Tree.IsCommentInBetween(sign, operand))
+                    while (sign.NextSib != operand) sign.NextSib.Cut();
                 bool isError;
                 ISCLNode constant;
                 // A sign before a literal folds into a signed literal; the tree manager leaves any
@@ -581,23 +686,66 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 ISCLNode ident = Take(SCLNodeType.SCLIdent);
                 ident.SI = SCL_SYNTAXINFOTYPE.SCL_SYN_IDENTIFIER;
                 ((IdentCacheChecker)m_SemanticManager.IdentCacheChecker).IsVariableExist(ident, name.Trim('"').TrimStart('#'), false);
-                if (Is("("))
-                {
-                    Take(SCLNodeType.LeftParenthesis);
-                    while (!Is(")"))
-                    {
-                        ISCLNode param = Cur.Kind == TokenKind.Ident && m_Tokens[m_Pos + 1].Text == ":=" ? Take(SCLNodeType.SymPa) : null;
-                        if (param != null) Take(SCLNodeType.OPERATORTYPE);
-                        Expression();
-                        if (param != null) Wrap(SCLNodeType.ParAs, SCL_SYNTAXINFOTYPE.UNDEFINED, param);
-                        if (Is(",")) Take(SCLNodeType.Sep);
-                    }
-                    Take(SCLNodeType.RightParenthesis);
-                    return Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SF_CALL, ident);
-                }
+                if (Is("(")) return Call(ident);
                 return Selections(ident, Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.Ident, ident));
             }
             throw new FormatException("line " + Cur.Line + ": expression expected, found '" + Cur.Text + "'");
+        }
+
+        /// <summary>
+        /// A call: the callee and its parameter list under the call's sub node, under the call node.
+        /// A standard function is resolved for the type of its first actual parameter. Each actual
+        /// parameter is assigned to its formal one, looked up in the callee; a positional one gets
+        /// the formal of its place, not shown.
+        /// </summary>
+        ISCLNode Call(ISCLNode callee)
+        {
+            var checker = (IdentCacheChecker)m_SemanticManager.IdentCacheChecker;
+            var symbol = callee.Symbol as Symbol;
+            bool standard = symbol != null && SclTypes.BuildInFunction.Equals(symbol.Type);
+            callee.SI = standard ? SCL_SYNTAXINFOTYPE.SCL_SYN_STANDARD_CALL : symbol != null && !symbol.IsBlock && symbol.Type.TypeClass == TypeClass.Function
+                ? SCL_SYNTAXINFOTYPE.SCL_SYN_FUNCTIONBLOCK_CALL : SCL_SYNTAXINFOTYPE.SCL_SYN_USER_DEFINED_CALL;
+            if (symbol != null) checker.StoreCurrentFunctionRefId(symbol, false, ScopeType.FB);
+            ISCLNode list = Take(SCLNodeType.LeftParenthesis);
+            for (int position = 0; !Is(")"); position++)
+            {
+                bool named = Cur.Kind == TokenKind.Ident && (m_Tokens[m_Pos + 1].Text == ":=" || m_Tokens[m_Pos + 1].Text == "=>");
+                ISCLNode formal = named ? Take(SCLNodeType.SymPa) : null;
+                bool output = named && Is("=>");
+                // The assignment operator of an in/out parameter is a kind of its own.
+                bool inOut = named && symbol != null && checker.IsParameterExist(formal)?.BasicInfo.Section == Section.INOUT;
+                if (named) Take(inOut ? (output ? SCLNodeType.assignOp : SCLNodeType.CLOSE_PAR) : output ? SCLNodeType.OP_PARA : SCLNodeType.COMPARISON);
+                ISCLNode actual = Expression();
+                if (standard && position == 0)
+                {
+                    callee.Symbol = symbol = (Symbol)m_Context.ForCall(symbol, actual.FirstChild is ISCLConst ? null : actual.FirstChild?.Symbol);
+                    checker.RemoveCurrentFunctionRefId();
+                    checker.StoreCurrentFunctionRefId(symbol, false, ScopeType.FB);
+                    if (formal?.Symbol != null) formal.Symbol = symbol.Members.FirstOrDefault(m => m.Name == formal.Symbol.Name) ?? formal.Symbol;
+                }
+                ISymbol[] formals = symbol?.Members.Where(m => m.BasicInfo.Section == Section.INPUT || m.BasicInfo.Section == Section.INOUT || m.BasicInfo.Section == Section.OUTPUT).ToArray();
+                if (!named && formals != null && position < formals.Length)
+                {
+                    formal = m_Creator.Create(SCLNodeType.SymPa);
+                    ((SCLNode)formal).Line = ((SCLNode)actual).Line;
+                    ((ISCLSymPa)formal).Visible = false;
+                    formal.Symbol = formals[position];
+                    actual.InsertBefore(formal);
+                }
+                ISymbol parameter = formal == null || symbol == null ? null : formal.Symbol ?? checker.IsParameterExist(formal);
+                bool known = parameter?.BasicInfo.IsValid == true;
+                if (formal != null) ((ISCLSymPa)formal).ONr = known ? parameter.ParameterInfo.ONr : -1;
+                Section section = known ? parameter.BasicInfo.Section : output ? Section.OUTPUT : Section.INPUT;
+                if (formal != null)
+                    Wrap(SCLNodeType.SCL_PARAM, section == Section.INOUT ? SCL_SYNTAXINFOTYPE.SCL_SYN_ACTUAL_PARAMETERIO
+                        : section == Section.OUTPUT ? SCL_SYNTAXINFOTYPE.SCL_SYN_PARLIST : SCL_SYNTAXINFOTYPE.SCL_SYN_ACTUAL_PARAMETER, formal);
+                if (Is(",")) Take(SCLNodeType.Sep);
+            }
+            Take(SCLNodeType.RightParenthesis);
+            if (symbol != null) checker.RemoveCurrentFunctionRefId();
+            Wrap(SCLNodeType.MethodParamList, SCL_SYNTAXINFOTYPE.UNDEFINED, list);
+            Wrap(SCLNodeType.SCLSub, SCL_SYNTAXINFOTYPE.UNDEFINED, callee).ClassType(SCLNodeType.SP_ExpressionCall);
+            return Wrap(SCLNodeType.FunctionCall, SCL_SYNTAXINFOTYPE.UNDEFINED, callee.Parent).ClassType(SCLNodeType.Expression);
         }
 
         /// <summary>
@@ -631,16 +779,20 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     selected = member;
                     continue;
                 }
-                // The indexed variable leads the element; the closing bracket is the element's ident.
+                // The indexed variable leads the element's ident (no text of its own), then the
+                // indexes; the element's symbol is also on the closing bracket.
                 if (selected == ident) ident.SI = SCL_SYNTAXINFOTYPE.SCL_SYN_INDEXED_ELEMENT;
                 expression.ClassType(SCLNodeType.SCLPrefixedIdent);
+                ISCLNode element = m_Creator.Create(SCLNodeType.SCLIdent);
+                ((SCLNode)element).Line = Cur.Line;
+                m_Tree.AddLast(element);
                 Take();
                 Expression();
                 while (Is(",")) { Take(SCLNodeType.Sep); Expression(); }
-                ISCLNode close = Expect("]", SCLNodeType.SCLIdent);
-                if (selected.Symbol != null) close.Symbol = checker.GetIdentOnArrayElementAccess(selected.Symbol, close, checker.GetArrayDimensions(close));
+                ISCLNode close = Expect("]", SCLNodeType.CloseBracket);
+                if (selected.Symbol != null) element.Symbol = close.Symbol = checker.GetIdentOnArrayElementAccess(selected.Symbol, close, checker.GetArrayDimensions(close));
                 expression = Wrap(SCLNodeType.Expression, SCL_SYNTAXINFOTYPE.SCL_SYN_IND, expression);
-                selected = close;
+                selected = element;
             }
             return expression;
         }
@@ -678,6 +830,10 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
     static class NodeKindExtension
     {
         /// <summary>Gives a built node the kind its place in the statement calls for.</summary>
-        public static void ClassType(this ISCLNode node, SCLNodeType type) => ((SCLNode)node).ClassType = type;
+        public static ISCLNode ClassType(this ISCLNode node, SCLNodeType type)
+        {
+            ((SCLNode)node).ClassType = type;
+            return node;
+        }
     }
 }
