@@ -83,6 +83,37 @@ namespace Start
             new ErrorMessageOptionsLogicFactory().CreateBusinessLogicObject(m.Settings, 4);
         }
 
+        /// <summary>
+        /// Opens the trigger provider dialog on the link's settings and acts as its user: chooses the script language, types each
+        /// expression as the trigger condition and presses Validate, then presses OK. Returns each expression with the messages shown.
+        /// </summary>
+        public static System.Collections.Generic.List<string> TriggerDialog(IdbLink m, string language, params string[] expressions)
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = System.Windows.Forms.Application.OpenForms.OfType<Siemens.Automation.UI.Controls.DialogWindow>().FirstOrDefault(d => d.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                Func<string, System.Windows.Forms.Control> find = name => dialog.Controls.Find(name, true)[0];
+                find("TriggerConditiontextBox").Text = string.Empty;
+                ((System.Windows.Forms.RadioButton)find(language + "RadioButton")).Checked = true;
+                foreach (string expression in expressions)
+                {
+                    find("TriggerConditiontextBox").Text = expression;
+                    Siemens.Automation.UI.Controls.MessageBox.Shown.Clear();
+                    ((System.Windows.Forms.Button)find("ValidateScriptbutton")).PerformClick();
+                    shown.Add(expression + " -> " + string.Join("; ", Siemens.Automation.UI.Controls.MessageBox.Shown));
+                }
+                dialog.OkButton.PerformClick();
+            };
+            timer.Start();
+            new TriggerProvider(Siemens.Automation.Basics.StandInWorkingContext.Create()).TriggerProviderInit(m.Settings);
+            timer.Dispose();
+            return shown;
+        }
+
         static System.Collections.Generic.IEnumerable<Siemens.Automation.UI.Controls.Grid.Grid> Grids(System.Windows.Forms.Control c)
         {
             foreach (System.Windows.Forms.Control k in c.Controls)
@@ -396,6 +427,26 @@ namespace Start
                 Console.WriteLine("read back " + ok + " into a project of version " + (a.Length > 3 ? a[3] : CommonConstants.CurrentVersion) + ": where '" + back?.Where + "' order by '" + back?.OrderBy + "' select '" + back?.Select + "' from '" + back?.From + "'");
                 foreach (ISQLConnectionData c in back?.SQLConnections ?? new SQLConnectionList())
                     Console.WriteLine("SQL connection " + c.DBFieldName + " | " + c.DataType + " | " + c.Condition + " | " + c.OPC_ItemID);
+                return 0;
+            });
+
+            Program.Add("idb-trigger-dialog", "<VBScript|JScript> <prog-id> <item>=<data type>=<test value>... -- <expression>...", "012: install an OPC DA server with the items, open the trigger provider dialog on settings using them, validate each expression through its script control, press OK", a =>
+            {
+                int end = Array.IndexOf(a, "--");
+                string[][] items = a.Skip(2).Take(end - 2).Select(i => i.Split('=')).ToArray();
+                Opc.Da.Server.Install(a[1], new[] { Opc.Specification.COM_DA_30 }, items.ToDictionary(i => i[0], i => typeof(double)));
+                IdbLink m = NewLink("", DatabaseOptions.MySQL, 0);
+                var server = (IOPCServerData)m.Settings.GetAttributeSet(typeof(IOPCServerData), true);
+                server.OPCServer = a[1];
+                server.NodeName = "localhost";
+                var list = new TPConnectionList();
+                for (int i = 0; i < items.Length; i++)
+                    list.Add(new ITPConnectionData { AliasName = "TPVar" + i, TriggerItem = items[i][0], DataType = items[i][1], TriggerValue = items[i][2], TriggerConfirmation = "", AccessRights = AccessTypeOption.ReadWrite });
+                ((ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), true)).TPConnectionList = list;
+                foreach (string line in TriggerDialog(m, a[0], a.Skip(end + 1).ToArray())) Console.WriteLine(line);
+                var back = (ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false);
+                Console.WriteLine("settings after OK: " + back.ScriptingStyle + " '" + back.Expression + "', items "
+                                  + string.Join(",", back.TPConnectionList.Select(t => t.AliasName + "=" + t.TriggerItem + "(" + t.TriggerValue + ")")));
                 return 0;
             });
 

@@ -221,6 +221,24 @@ namespace Tests.Part012
             }
             Assert.Equal("T012.Browse.1 localhost {" + Opc.Da.Server.ClassIds["T012.Browse.1"].ToString().ToUpperInvariant() + "}", clicked.Single());
         }
+
+        [Fact]
+        public void TriggerDialogValidatesConditionsThroughItsScriptControl()
+        {
+            Opc.Da.Server.Install("T012.Trigger.1", new[] { Opc.Specification.COM_DA_30 }, new System.Collections.Generic.Dictionary<string, Type> { { "Tank.Level", typeof(double) } });
+            Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0);
+            var server = (IOPCServerData)m.Settings.GetAttributeSet(typeof(IOPCServerData), false);
+            server.OPCServer = "T012.Trigger.1";
+            server.NodeName = "localhost";
+            var list = new TPConnectionList();
+            list.Add(new ITPConnectionData { AliasName = "TPVar0", TriggerItem = "Tank.Level", DataType = "Vtr8", TriggerValue = "12.5", TriggerConfirmation = "", AccessRights = AccessTypeOption.Readable });
+            ((ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false)).TPConnectionList = list;
+
+            Assert.Equal(new[] { "TPVar0 > 10 -> TP_ValidateScriptMsgBox: TP_ValidateSuccess", "TPVar0 > 20 -> TP_ValidateScriptMsgBox: TP_ValidateFailure" },
+                         Start.Part012.TriggerDialog(m, "VBScript", "TPVar0 > 10", "TPVar0 > 20"));
+            Assert.Contains("TP_ValidateFailure (", Start.Part012.TriggerDialog(m, "JScript", "TPVar0 => 1").Single());
+            Assert.Equal("TPVar0 => 1", ((ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false)).Expression);
+        }
     }
 }
 #endif

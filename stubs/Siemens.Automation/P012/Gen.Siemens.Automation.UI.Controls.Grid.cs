@@ -8,7 +8,8 @@ namespace Siemens.Automation.UI.Controls.Grid
         public dynamic RowHeader { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public GridBody Body { get; } = new GridBody();
         public dynamic GridLayout { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic BaseControl { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The control that shows the grid: the grid itself.</summary>
+        public System.Windows.Forms.Control BaseControl { get { return this; } }
         public dynamic SelectionMode { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class SelectEventArgs

@@ -3,12 +3,6 @@ using System;
 
 namespace Siemens.Automation.UI.Controls
 {
-    public partial class DialogWindow
-    {
-        public dynamic ShowAcknowledgeArea { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic OkButton { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic RejectButton { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-    }
     public partial class SpeedySplitter
     {
         public dynamic MaximumPosition { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
@@ -44,10 +38,6 @@ namespace Siemens.Automation.UI.Controls
     }
     public partial class TreeViewCancelEventArgs
     {
-    }
-    public partial class MessageBox
-    {
-        public static dynamic Show(params object[] args) { return new global::Siemens.Automation.ObjectFrame.Private.StandInBag(); }
     }
     public partial class GroupBox
     {
