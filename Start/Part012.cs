@@ -84,6 +84,34 @@ namespace Start
         }
 
         /// <summary>
+        /// What the host's property grid does when the user enters a value in a cell: a cell with a drop-down editor offers its
+        /// choices and the user picks the value there when it is offered; the value is checked when the property asks for it,
+        /// and only a valid value is written. Returns what the grid showed.
+        /// </summary>
+        public static string GridEdit(IPropertyAdapter cell, object value)
+        {
+            string shown = string.Empty;
+            var editor = cell.TypeEditor as System.Drawing.Design.UITypeEditor;
+            if (editor != null)
+            {
+                object picked = editor.EditValue(null, new StandInEditorService(c =>
+                {
+                    var list = c as System.Windows.Forms.ListBox;
+                    if (list == null) return;
+                    shown = "offered " + string.Join(",", list.Items.Cast<object>()) + "; ";
+                    if (list.Items.Contains(value)) list.SelectedItem = value;
+                }), cell.PropertyValue);
+                if (picked != null && Equals(picked, value)) shown += "picked; ";
+            }
+            var check = cell.GetService(typeof(IPropertyValidateValue)) as IPropertyValidateValue;
+            IErrorInfo error = StandInErrorInfo.Create();
+            if (check != null && !check.ValidateValue(value, null, System.Globalization.CultureInfo.CurrentCulture, error))
+                return shown + "refused, " + error.ErrorState + ": " + error.ErrorDescription;
+            cell.PropertyValue = value;
+            return shown + (check != null ? "checked " + error.ErrorState + ", " : string.Empty) + "now " + cell.PropertyValue;
+        }
+
+        /// <summary>
         /// Opens the trigger provider dialog on the link's settings and acts as its user: chooses the script language, types each
         /// expression as the trigger condition and presses Validate, then presses OK. Returns each expression with the messages shown.
         /// </summary>
@@ -225,23 +253,25 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-props", "<connection-string> <new-server> <new-user> <ErrorMessage|ChangeAllRows>", "012: the property-grid business logic of a database provider: credentials, database option, hidden-password string, error-message option", a =>
+            Program.Add("idb-props", "<MSSQL|MySQL|Oracle|MSAccess> <connection-string> <property>=<value>...", "012: edit a database provider in the property grid (ServerName, Database, UserName, Password, DatabaseOption; ErrorMessageHandlingOption of its settings) through the add-in's business logic", a =>
             {
-                IdbLink m = NewLink(a[0], DatabaseOptions.MSSQL, 0);
+                IdbLink m = NewLink(a[1], (DatabaseOptions)Enum.Parse(typeof(DatabaseOptions), a[0]), 0);
                 AddLogic(m);
                 IPropertyContainer grid = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider);
-                const string ext = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.";
-                foreach (string p in new[] { "IServerCredentialsExt.ServerName", "IServerCredentialsExt.Database", "IServerCredentialsExt.UserName", "IDatabaseAttributesExt.DatabaseOption", "IDatabaseAttributesExt.HiddenPwdConnectionString" })
-                    Console.WriteLine(p + " = " + grid[ext + p]?.PropertyValue);
-                grid[ext + "IServerCredentialsExt.ServerName"].PropertyValue = a[1];
-                grid[ext + "IServerCredentialsExt.UserName"].PropertyValue = a[2];
-                Console.WriteLine("connection string now " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
-                Console.WriteLine("shown as " + grid[ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"]?.PropertyValue);
                 IPropertyContainer settings = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Settings);
-                IPropertyAdapter errorOption = settings[ext + "ModelData.IErrorMessageAttributesExt.ErrorMessageHandlingOption"];
-                Console.WriteLine("error message option " + errorOption.PropertyValue);
-                errorOption.PropertyValue = a[3];
-                Console.WriteLine("error message option set to " + ((IErrorMessage)m.Settings.GetAttributeSet(typeof(IErrorMessage), false)).ErrorMessageHandling);
+                const string ext = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.";
+                Func<string, IPropertyAdapter> cell = p => p == "ErrorMessageHandlingOption" ? settings[ext + "ModelData.IErrorMessageAttributesExt." + p]
+                                                         : grid[ext + (p == "DatabaseOption" ? "IDatabaseAttributesExt." : "IServerCredentialsExt.") + p];
+                foreach (string p in new[] { "ServerName", "Database", "UserName", "DatabaseOption", "ErrorMessageHandlingOption" })
+                    Console.WriteLine(p + " = " + cell(p).PropertyValue);
+                foreach (string[] edit in a.Skip(2).Select(e => e.Split(new[] { '=' }, 2)))
+                {
+                    Console.WriteLine(edit[0] + " := " + edit[1] + ": " + GridEdit(cell(edit[0]), edit[1]));
+                    Console.WriteLine("  connection string " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
+                    Console.WriteLine("  shown as " + grid[ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"].PropertyValue);
+                }
+                Console.WriteLine("database kind " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).DatabaseEnum
+                                  + ", error message option " + ((IErrorMessage)m.Settings.GetAttributeSet(typeof(IErrorMessage), false)).ErrorMessageHandling);
                 return 0;
             });
 
@@ -393,17 +423,26 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-schema", "<odbc-connection-string> [table]", "012: browse a live MySQL/MariaDB database through ODBC: databases, tables, columns, procedures", a =>
+            Program.Add("idb-schema", "<odbc-connection-string> [table]", "012: browse a live MySQL/MariaDB database through ODBC: connection test, tables, procedures with their parameters, columns and foreign keys", a =>
             {
                 ServerConnectionManager s = ServerConnectionManager.SingletonInstance;
                 string cs = s.SetConnectionString(DatabaseOptions.MySQL, a[0]);
                 Console.WriteLine("connection string " + cs);
+                Siemens.Automation.UI.Controls.MessageBox.Shown.Clear();
+                Console.WriteLine("connection test " + s.ConnectServer(DatabaseOptions.MySQL, cs, s.SelectedDatabaseName(cs)) + ": " + string.Join("; ", Siemens.Automation.UI.Controls.MessageBox.Shown));
                 Console.WriteLine("tables " + string.Join(",", s.DatabaseTables(null, DatabaseOptions.MySQL, cs)));
-                Console.WriteLine("procedures " + string.Join(",", s.DatabaseProcs(null, DatabaseOptions.MySQL, cs)));
+                foreach (string proc in s.DatabaseProcs(null, DatabaseOptions.MySQL, cs))
+                    Console.WriteLine("procedure " + proc + "(" + string.Join(", ", s.ProcedureInfo(null, proc, cs, DatabaseOptions.MySQL).Rows.Cast<DataRow>().Select(r => r["Parameter"] + " " + r["Data Type"])) + ")");
                 if (a.Length > 1)
                 {
                     DataTable cols = s.ColumnsList(DatabaseOptions.MySQL, cs, a[1], true);
                     Console.WriteLine("columns " + string.Join(",", cols.Columns.Cast<DataColumn>().Select(c => c.ColumnName + ":" + c.DataType.Name)));
+                    foreach (DataColumn c in cols.Columns)
+                    {
+                        DataTable parent = s.ForeignKeyData(a[1], c.ColumnName, cs, DatabaseOptions.MySQL);
+                        if (parent.PrimaryKey.Length > 0)
+                            Console.WriteLine("foreign key " + c.ColumnName + " -> key " + parent.PrimaryKey[0].ColumnName + " of the parent table with columns " + string.Join(",", parent.Columns.Cast<DataColumn>().Select(k => k.ColumnName)));
+                    }
                     foreach (DataRow r in s.ColumnsDetail(null, a[1], cs, DatabaseOptions.MySQL).Rows) Console.WriteLine("column " + string.Join(" | ", r.ItemArray));
                 }
                 return 0;
