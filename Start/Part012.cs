@@ -373,7 +373,10 @@ namespace Start
                 ua.OPCSelectedServer = a[0];
                 ua.SecurityPolicy = "http://opcfoundation.org/UA/SecurityPolicy#None";
                 ua.MessageSecurityMode = "None";
+                // The settings name the host whose discovery server the server browser asks.
+                ((IOPCUAServerData)m.Settings.GetAttributeSet(typeof(IOPCUAServerData), true)).OPCServer = new Uri(a[0]).Host;
                 ICoreObject connection = OPCUAProviderConnectionData.CreateInstance(m.Context, m.ConnectionList);
+                Siemens.Automation.UI.Controls.MessageBox.Shown.Clear();
                 using (var form = new System.Windows.Forms.Form { Width = 800, Height = 600 })
                 {
                     var servers = new OpcUAServerBrowser(m.Settings) { Dock = System.Windows.Forms.DockStyle.Left };
@@ -383,6 +386,7 @@ namespace Start
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
                     PrintBrowser(servers);
+                    foreach (string shown in Siemens.Automation.UI.Controls.MessageBox.Shown) Console.WriteLine("message " + shown);
                     PrintBrowser(items);
                     form.Close();
                 }

@@ -57,13 +57,28 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.Common
 
         public Node ReadNode(string nodeId) { return Session.ReadNode(nodeId); }
 
-        /// <summary>The servers of this machine that a discovery on the host finds.</summary>
+        /// <summary>
+        /// The servers the discovery server at the URL (opc.tcp://host:4840) knows: only this machine runs one, and it knows the
+        /// servers whose endpoints name this machine.
+        /// </summary>
         public ApplicationDescriptionCollection FindServers(string hostName)
         {
+            if (!IsThisMachine(HostOf(hostName))) throw new ServiceResultException("BadNotConnected: no discovery server at " + hostName);
             var list = new ApplicationDescriptionCollection();
-            foreach (string url in InstalledServers.Servers.Keys)
+            foreach (string url in InstalledServers.Servers.Keys.Where(u => IsThisMachine(HostOf(u))))
                 list.Add(new ApplicationDescription { ApplicationName = new LocalizedText(url), ApplicationType = ApplicationType.Server, DiscoveryUrls = new StringCollection { url } });
             return list;
+        }
+
+        private static string HostOf(string url)
+        {
+            Uri uri;
+            return Uri.TryCreate(url, UriKind.Absolute, out uri) ? uri.Host : string.Empty;
+        }
+
+        private static bool IsThisMachine(string host)
+        {
+            return new[] { "localhost", "127.0.0.1", Environment.MachineName, System.Net.Dns.GetHostName() }.Contains(host, StringComparer.OrdinalIgnoreCase);
         }
     }
 }

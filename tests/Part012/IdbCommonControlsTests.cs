@@ -239,6 +239,28 @@ namespace Tests.Part012
             Assert.Contains("TP_ValidateFailure (", Start.Part012.TriggerDialog(m, "JScript", "TPVar0 => 1").Single());
             Assert.Equal("TPVar0 => 1", ((ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false)).Expression);
         }
+
+        [Fact]
+        public void OpcUaServerBrowserDiscoversTheServersOnTheSettingsHost()
+        {
+            Opc.Ua.InstalledServers.Install("opc.tcp://localhost:48012", new System.Collections.Generic.Dictionary<string, string> { { "Tank/Level", "Double" } });
+            Func<string, string[]> discovered = host =>
+            {
+                Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0);
+                ((IOPCUAServerData)m.Settings.GetAttributeSet(typeof(IOPCUAServerData), true)).OPCServer = host;
+                using (var form = new System.Windows.Forms.Form())
+                {
+                    form.Controls.Add(new OpcUAServerBrowser(m.Settings));
+                    form.Show();
+                    var tree = (System.Windows.Forms.TreeView)form.Controls.Find("OPUAServerBrowserTree", true)[0];
+                    return tree.Nodes[0].Nodes.Cast<System.Windows.Forms.TreeNode>().Single(n => n.Text == "opc.tcp://" + host + ":4840").Nodes.Cast<System.Windows.Forms.TreeNode>().Select(n => n.Text).ToArray();
+                }
+            };
+            Assert.Contains("opc.tcp://localhost:48012", discovered("localhost"));
+            Siemens.Automation.UI.Controls.MessageBox.Shown.Clear();
+            Assert.Empty(discovered("plc9").Where(n => n.Length > 0));
+            Assert.Contains(Siemens.Automation.UI.Controls.MessageBox.Shown, t => t.StartsWith("OPCUA_NoLdsResX"));
+        }
     }
 }
 #endif
