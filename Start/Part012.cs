@@ -373,6 +373,8 @@ namespace Start
                 ua.OPCSelectedServer = a[0];
                 ua.SecurityPolicy = "http://opcfoundation.org/UA/SecurityPolicy#None";
                 ua.MessageSecurityMode = "None";
+                ua.Authentication = OpcUaAuthentication.Anonymous;
+                Console.WriteLine("provider " + ua.OPCSelectedServer + ", " + ua.SecurityPolicy + ", " + ua.MessageSecurityMode + ", authentication " + ua.Authentication);
                 // The settings name the host whose discovery server the server browser asks.
                 ((IOPCUAServerData)m.Settings.GetAttributeSet(typeof(IOPCUAServerData), true)).OPCServer = new Uri(a[0]).Host;
                 ICoreObject connection = OPCUAProviderConnectionData.CreateInstance(m.Context, m.ConnectionList);

@@ -2396,5 +2396,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData
     /// </summary>
     public enum OpcUaAuthentication
     {
+        Anonymous = 0,
+        Login = 1
     }
 }
