@@ -275,10 +275,13 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-views", "<csv-file> <odbc-connection-string> <table> [screenshot.png]", "012: show a MySQL provider's server configuration, its column mapping (columns of a live table) and a column browser (CSV header) once in a window", a =>
+            Program.Add("idb-views", "<csv-file> <odbc-connection-string> <table> <opc-prog-id> <opc-item>[,<opc-item>...] [screenshot-prefix]", "012: show the views of a MySQL provider link (server configuration, column mapping of a live table, column browser of a CSV header, settings, where statement with its add and advanced editors, consumer where statement, OPC DA connection mapping), each once in a window", a =>
             {
+                Opc.Da.Server.Install(a[3], new[] { Opc.Specification.COM_DA_30 }, a[4].Split(',').ToDictionary(i => i, i => typeof(double)));
                 IdbLink m = NewLink(ServerConnectionManager.SingletonInstance.SetConnectionString(DatabaseOptions.MySQL, a[1]), DatabaseOptions.MySQL, 1);
                 AddLogic(m);
+                m.Consumer.GetAttributeSet(typeof(IErrorMessage), true);
+                new ErrorMessageOptionsLogicFactory().CreateBusinessLogicObject(m.Consumer, 5);
                 IWorkingContext wc = Siemens.Automation.Basics.StandInWorkingContext.Create();
                 var csv = (ICSVConsumerData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerData), true);
                 csv.CSVPath = Path.GetDirectoryName(Path.GetFullPath(a[0]));
@@ -286,29 +289,57 @@ namespace Start
                 string[] columns = CommonHelper.SingletonInstance.GelColumnNames(m.Connections[0]);
                 Console.WriteLine("CSV columns " + string.Join(",", columns));
                 ((ITableName)m.Connections[0].GetParent().GetAttributeSet(typeof(ITableName), true)).Table = a[2];
-                var table = new DataTable();
-                table.Columns.Add(CommonConstants.ColumnNameColumn);
-                table.Columns.Add(CommonConstants.DataTypeColumn);
-                foreach (string c in columns) table.Rows.Add(c, "VT_BSTR");
-                using (var form = new System.Windows.Forms.Form { Text = "IDB 012", Width = 1000, Height = 760 })
+                ((ITableName)m.Settings.GetAttributeSet(typeof(ITableName), true)).Table = a[2];
+                ((ITableName)m.Consumer.GetAttributeSet(typeof(ITableName), true)).Table = a[2];
+                var server = (IOPCServerData)m.Settings.GetAttributeSet(typeof(IOPCServerData), true);
+                server.OPCServer = a[3];
+                server.NodeName = "localhost";
+                server.CLSID = "{" + Opc.Da.Server.ClassIds[a[3]].ToString().ToUpperInvariant() + "}";
+                var csvTable = new DataTable();
+                csvTable.Columns.Add(CommonConstants.ColumnNameColumn);
+                csvTable.Columns.Add(CommonConstants.DataTypeColumn);
+                foreach (string c in columns) csvTable.Rows.Add(c, "VT_BSTR");
+                // The columns of the live table, as the where statement editors get them.
+                var dbColumns = new DataTable();
+                dbColumns.Columns.Add("Fieldname");
+                dbColumns.Columns.Add("DB-Datatype");
+                foreach (DataColumn c in ServerConnectionManager.SingletonInstance.ColumnsList(DatabaseOptions.MySQL, m.Provider.GetAttributeSet<IDatabaseProviderConsumerData>().ConnectionStr, a[2], true).Columns)
+                    dbColumns.Rows.Add(c.ColumnName, c.DataType.FullName);
+                var sql = new SQLConnectionList();
+                sql.Add(new ISQLConnectionData("=", (string)dbColumns.Rows[0][0], (string)dbColumns.Rows[0][1], a[4].Split(',')[0]));
+                m.Settings.GetAttributeSet<IWhereStatement>().SQLConnections = sql;
+                ICoreObject opcConnection = OPCDAProviderConnectionData.CreateInstance(m.Context, m.Settings);
+                IPropertyContainer opcItem = CommonHelper.SingletonInstance.RetrievePropertyContainer(opcConnection);
+                var whereTable = new DataTable();
+                foreach (string c in new[] { "Fieldname", "DB-Datatype", "Condition", "OPC-ItemID", "OPC-Datatype" }) whereTable.Columns.Add(c);
+                var views = new Func<System.Windows.Forms.Control>[]
                 {
-                    var views = new System.Windows.Forms.Control[]
+                    () => new ServerConfigHolder(false, false, m.Provider),
+                    () => new ColumnMapping(m.Connections[0], wc, "DB_ConnectionResX", false),
+                    () => new ColumnBrowser(csvTable, m.Connections[0], wc, ServerConnectionManager.SingletonInstance.IdbDataTypeList(DatabaseOptions.MySQL)),
+                    () => new Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.Settings(wc, m.Settings, "DB_SettingsResX"),
+                    () => new WhereStatement(wc, m.Settings, dbColumns),
+                    () => new AddColumnsForWhereStatementControl(wc, m.Settings, dbColumns, dbColumns, whereTable),
+                    () => new AdvancedControlForWhere(m.Settings, dbColumns),
+                    () => new ConsumerWhereStatement(m.Connections[0], wc),
+                    () => new OpcdaConnectionMapping(opcConnection, wc, opcItem[ModelConstants.ColumnName], opcItem[ModelConstants.DataType]),
+                };
+                foreach (Func<System.Windows.Forms.Control> create in views)
+                {
+                    using (var form = new System.Windows.Forms.Form { Text = "IDB 012", Width = 1000, Height = 760 })
                     {
-                        new ServerConfiguration(m.Provider),
-                        new ColumnMapping(m.Connections[0], wc, "DB_ConnectionResX", false),
-                        new ColumnBrowser(table, m.Connections[0], wc, ServerConnectionManager.SingletonInstance.IdbDataTypeList(DatabaseOptions.MySQL)),
-                    };
-                    var panel = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true };
-                    panel.Controls.AddRange(views);
-                    form.Controls.Add(panel);
-                    form.Show();
-                    System.Windows.Forms.Application.DoEvents();
-                    foreach (System.Windows.Forms.Control v in views)
-                        Console.WriteLine(v.GetType().Name + " shown " + v.Visible + ", " + Count(v) + " controls, boxes: "
-                                          + string.Join(", ", Descendants<System.Windows.Forms.Control>(v).Where(c => c.Tag is string).Select(c => c.Name + "=" + (c is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)c).Checked.ToString() : c.Text)))
-                                          + "; grid rows: " + string.Join(" / ", Grids(v).Select(g => string.Join(",", g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value))))));
-                    if (a.Length > 3) Capture(form, a[3]);
-                    form.Close();
+                        System.Windows.Forms.Control v = create();
+                        v.Dock = System.Windows.Forms.DockStyle.Fill;
+                        form.Controls.Add(v);
+                        form.Show();
+                        System.Windows.Forms.Application.DoEvents();
+                        Console.WriteLine(v.GetType().Name + ": " + string.Join(", ", Descendants<System.Windows.Forms.Control>(v)
+                                              .Where(c => (c is System.Windows.Forms.TextBox || c is System.Windows.Forms.ComboBox || c is System.Windows.Forms.ButtonBase || c.Name.StartsWith("Statement")) && c.Visible)
+                                              .Select(c => c.Name + "=" + (c is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)c).Checked.ToString() : c is System.Windows.Forms.RadioButton ? ((System.Windows.Forms.RadioButton)c).Checked.ToString() : c.Text)))
+                                          + "; grid rows: " + string.Join(" / ", Grids(v).Select(g => string.Join(",", g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<System.Windows.Forms.DataGridViewCell>().Select(c => Convert.ToString(c.Value))))))));
+                        if (a.Length > 5) Capture(form, a[5] + "-" + v.GetType().Name + ".png");
+                        form.Close();
+                    }
                 }
                 return 0;
             });

@@ -101,9 +101,16 @@ namespace Tests.Part012
             {
                 c.Open();
                 new OdbcCommand("CREATE TABLE IF NOT EXISTS t012 (id INT PRIMARY KEY, level DOUBLE)", c).ExecuteNonQuery();
+                new OdbcCommand("CREATE TABLE IF NOT EXISTS t012b (n INT PRIMARY KEY, tank INT, FOREIGN KEY (tank) REFERENCES t012(id))", c).ExecuteNonQuery();
+                new OdbcCommand("DROP PROCEDURE IF EXISTS p012", c).ExecuteNonQuery();
+                new OdbcCommand("CREATE PROCEDURE p012(IN minLevel DOUBLE) SELECT id FROM t012 WHERE level > minLevel", c).ExecuteNonQuery();
             }
             Assert.Contains("t012", s.DatabaseTables(null, DatabaseOptions.MySQL, cs));
             Assert.Equal(new[] { "id", "level" }, s.ColumnsList(DatabaseOptions.MySQL, cs, "t012", true).Columns.Cast<System.Data.DataColumn>().Select(col => col.ColumnName));
+            Assert.Equal("id", s.ForeignKeyData("t012b", "tank", cs, DatabaseOptions.MySQL).PrimaryKey.Single().ColumnName);
+            Assert.Equal("minLevel", s.ProcedureInfo(null, "p012", cs, DatabaseOptions.MySQL).Rows[0]["Parameter"]);
+            Assert.True(s.ConnectServer(DatabaseOptions.MySQL, cs, ""));
+            Assert.False(s.ConnectServer(DatabaseOptions.MySQL, cs.Replace("Password=idb", "Password=no"), ""));
         }
 
         [Fact]
@@ -134,6 +141,46 @@ namespace Tests.Part012
                 CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider)[Ext + "IServerCredentialsExt.ServerName"].PropertyValue = "srv02";
                 Assert.Equal("srv02", view.Controls.Find("ServerTextBox", true)[0].Text);
             }
+        }
+
+        [Fact]
+        public void PropertyGridChecksTheValueBeforeItRewritesTheConnectionString()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("Data Source=/tmp/a.mdb", DatabaseOptions.MSAccess, 0);
+            Start.Part012.AddLogic(m);
+            IPropertyContainer grid = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider);
+            Assert.Contains("refused, Invalid", Start.Part012.GridEdit(grid[Ext + "IServerCredentialsExt.Database"], " "));
+            Start.Part012.GridEdit(grid[Ext + "IServerCredentialsExt.Database"], "/tmp/plant.mdb");
+            Assert.Contains("Data Source=/tmp/plant.mdb;", ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
+        }
+
+        [Fact]
+        public void ServerConfigHolderSwitchesTheDatabaseKindByItsRadioButtons()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("Server=db1;Database=plant;User ID=u;Password=p", DatabaseOptions.MySQL, 0);
+            Start.Part012.AddLogic(m);
+            using (var view = new Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.ServerConfigHolder(false, false, m.Provider))
+            {
+                Assert.True(((System.Windows.Forms.RadioButton)view.Controls.Find("MySQLRadioButton", true)[0]).Checked);
+                ((System.Windows.Forms.RadioButton)view.Controls.Find("MSSQLRadioButton", true)[0]).Checked = true;
+            }
+            Assert.Equal(DatabaseOptions.MSSQL, ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).DatabaseEnum);
+        }
+
+        [Fact]
+        public void WhereStatementViewShowsTheSqlOfItsConnections()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MySQL, 1);
+            ((ITableName)m.Settings.GetAttributeSet(typeof(ITableName), true)).Table = "tank";
+            var sql = new SQLConnectionList();
+            sql.Add(new ISQLConnectionData(">", "level", "System.Double", "Plant.Level"));
+            ((IWhereStatement)m.Settings.GetAttributeSet(typeof(IWhereStatement), false)).SQLConnections = sql;
+            var columns = new System.Data.DataTable();
+            columns.Columns.Add("Fieldname");
+            columns.Columns.Add("DB-Datatype");
+            columns.Rows.Add("level", "System.Double");
+            using (var view = new Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.WhereStatement(Siemens.Automation.Basics.StandInWorkingContext.Create(), m.Settings, columns))
+                Assert.Equal("Select Column1 From tank WHERE level > {Plant.Level}", view.Controls.Find("StatementLabel", true)[0].Text.Trim());
         }
 
         [Fact]

@@ -42,21 +42,27 @@ namespace Siemens.Automation.UI.Controls
     public partial class GroupBox
     {
         public dynamic GroupBoxStyle { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The control's text as a multi-language text (shown as its text).</summary>
+        public object MultiLanguageText { get { return m_MultiLanguageText; } set { m_MultiLanguageText = value; Text = System.Convert.ToString(value); } }
+        private object m_MultiLanguageText;
         public dynamic LineColor { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class RadioButton
     {
         public dynamic AreaRectangle { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic LabelLines { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The control's text as a multi-language text (shown as its text).</summary>
+        public object MultiLanguageText { get { return m_MultiLanguageText; } set { m_MultiLanguageText = value; Text = System.Convert.ToString(value); } }
+        private object m_MultiLanguageText;
     }
     public partial class ComboBox
     {
         public dynamic ComoBoxDropDownListWidth { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic DisplayContextMenu { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic ImageList { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The control's text as a multi-language text (shown as its text).</summary>
+        public object MultiLanguageText { get { return m_MultiLanguageText; } set { m_MultiLanguageText = value; Text = System.Convert.ToString(value); } }
+        private object m_MultiLanguageText;
         public dynamic PromptText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic SeparatorsList { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic ShowPromptText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
@@ -68,7 +74,9 @@ namespace Siemens.Automation.UI.Controls
         public dynamic LabelLines { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic SchemaType { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic Style { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The control's text as a multi-language text (shown as its text).</summary>
+        public object MultiLanguageText { get { return m_MultiLanguageText; } set { m_MultiLanguageText = value; Text = System.Convert.ToString(value); } }
+        private object m_MultiLanguageText;
     }
     public partial class Button
     {
@@ -76,7 +84,9 @@ namespace Siemens.Automation.UI.Controls
         public dynamic IconDown { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic IconNormal { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic IconOver { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The control's text as a multi-language text (shown as its text).</summary>
+        public object MultiLanguageText { get { return m_MultiLanguageText; } set { m_MultiLanguageText = value; Text = System.Convert.ToString(value); } }
+        private object m_MultiLanguageText;
     }
     public partial class TextBox
     {
@@ -92,7 +102,9 @@ namespace Siemens.Automation.UI.Controls
         public dynamic AreaRectangle { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic LabelLines { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public dynamic ReadOnly { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic MultiLanguageText { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The control's text as a multi-language text (shown as its text).</summary>
+        public object MultiLanguageText { get { return m_MultiLanguageText; } set { m_MultiLanguageText = value; Text = System.Convert.ToString(value); } }
+        private object m_MultiLanguageText;
     }
     public partial class ErrorProvider
     {

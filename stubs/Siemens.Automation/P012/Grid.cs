@@ -82,3 +82,12 @@ namespace Siemens.Automation.UI.Controls.Grid
         public IList<GridBody> Bodies { get; private set; }
     }
 }
+
+namespace Siemens.Automation.UI.Controls.Grid
+{
+    public partial class Grid
+    {
+        /// <summary>A grid placed without a size shows a few rows and columns.</summary>
+        protected override System.Drawing.Size DefaultSize { get { return new System.Drawing.Size(500, 150); } }
+    }
+}
