@@ -118,12 +118,8 @@ namespace Start
         public static System.Collections.Generic.List<string> TriggerDialog(IdbLink m, string language, params string[] expressions)
         {
             var shown = new System.Collections.Generic.List<string>();
-            var timer = new System.Windows.Forms.Timer { Interval = 100 };
-            timer.Tick += (s, e) =>
+            using (User(dialog =>
             {
-                var dialog = System.Windows.Forms.Application.OpenForms.OfType<Siemens.Automation.UI.Controls.DialogWindow>().FirstOrDefault(d => d.Visible);
-                if (dialog == null) return;
-                timer.Stop();
                 Func<string, System.Windows.Forms.Control> find = name => dialog.Controls.Find(name, true)[0];
                 find("TriggerConditiontextBox").Text = string.Empty;
                 ((System.Windows.Forms.RadioButton)find(language + "RadioButton")).Checked = true;
@@ -135,11 +131,61 @@ namespace Start
                     shown.Add(expression + " -> " + string.Join("; ", Siemens.Automation.UI.Controls.MessageBox.Shown));
                 }
                 dialog.OkButton.PerformClick();
+            }))
+                new TriggerProvider(Siemens.Automation.Basics.StandInWorkingContext.Create()).TriggerProviderInit(m.Settings);
+            return shown;
+        }
+
+        /// <summary>The user of the next dialog that opens: acts in it once it shows.</summary>
+        static IDisposable User(Action<Siemens.Automation.UI.Controls.DialogWindow> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = System.Windows.Forms.Application.OpenForms.OfType<Siemens.Automation.UI.Controls.DialogWindow>().FirstOrDefault(d => d.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                act(dialog);
             };
             timer.Start();
-            new TriggerProvider(Siemens.Automation.Basics.StandInWorkingContext.Create()).TriggerProviderInit(m.Settings);
-            timer.Dispose();
-            return shown;
+            return timer;
+        }
+
+        /// <summary>
+        /// Shows the column browser of a CSV consumer connection and acts as its user: double-clicks the row that adds a column,
+        /// types the name in the dialog that opens and presses OK (Cancel when OK stays disabled). Returns the CSV file's lines.
+        /// </summary>
+        public static string[] AddCsvColumn(string csvFile, string name, string screenshot = null)
+        {
+            IdbLink m = NewLink("", DatabaseOptions.MSSQL, 0);
+            ((ICSVConsumerData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerData), true)).CSVPath = Path.GetDirectoryName(Path.GetFullPath(csvFile));
+            ((ICSVConsumerConnectionData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerConnectionData), true)).CsvFileName = Path.GetFileName(csvFile);
+            ICoreObject connection = CSVConsumerConnectionData.CreateInstance(m.Context, m.ConnectionList);
+            var table = new DataTable();
+            table.Columns.Add(CommonConstants.ColumnNameColumn);
+            table.Columns.Add(CommonConstants.DataTypeColumn);
+            foreach (string c in CommonHelper.SingletonInstance.GelColumnNames(connection)) table.Rows.Add(c, "System.String");
+            table.Rows.Add(Siemens.Welrator.Hmi.WinCCIDB.Common.Resources.COM_AddNewColumnResX, string.Empty);
+            IPropertyContainer item = CommonHelper.SingletonInstance.RetrievePropertyContainer(connection);
+            using (var form = new System.Windows.Forms.Form { Width = 800, Height = 500 })
+            {
+                var browser = new ColumnBrowser(table, connection, Siemens.Automation.Basics.StandInWorkingContext.Create(), item[ModelConstants.ColumnName], item[ModelConstants.DataType], null, ServerConnectionManager.SingletonInstance.DataTypeList(), null);
+                form.Controls.Add(browser);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                System.Windows.Forms.DataGridView grid = Grids(browser).First().View;
+                using (User(dialog =>
+                {
+                    dialog.Controls.Find("NewColumnNameTextBox", true)[0].Text = name;
+                    if (screenshot != null) Capture(dialog, screenshot);
+                    (dialog.OkButton.Enabled ? dialog.OkButton : dialog.RejectButton).PerformClick();
+                }))
+                    typeof(System.Windows.Forms.DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(grid, new object[] { new System.Windows.Forms.DataGridViewCellEventArgs(0, grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>()
+                            .First(r => Convert.ToString(r.Cells[0].Value) == Siemens.Welrator.Hmi.WinCCIDB.Common.Resources.COM_AddNewColumnResX).Index) });
+                form.Close();
+            }
+            return File.ReadAllLines(csvFile);
         }
 
         static System.Collections.Generic.IEnumerable<Siemens.Automation.UI.Controls.Grid.Grid> Grids(System.Windows.Forms.Control c)
@@ -503,6 +549,12 @@ namespace Start
                 Console.WriteLine("read back " + ok + " into a project of version " + (a.Length > 3 ? a[3] : CommonConstants.CurrentVersion) + ": where '" + back?.Where + "' order by '" + back?.OrderBy + "' select '" + back?.Select + "' from '" + back?.From + "'");
                 foreach (ISQLConnectionData c in back?.SQLConnections ?? new SQLConnectionList())
                     Console.WriteLine("SQL connection " + c.DBFieldName + " | " + c.DataType + " | " + c.Condition + " | " + c.OPC_ItemID);
+                return 0;
+            });
+
+            Program.Add("idb-csv-column", "<csv-file> <column name> [screenshot.png]", "012: add a column to a CSV file from the column browser of a CSV consumer connection (the add-column row opens the new-column dialog)", a =>
+            {
+                foreach (string line in AddCsvColumn(a[0], a[1], a.Length > 2 ? a[2] : null)) Console.WriteLine(line);
                 return 0;
             });
 

@@ -308,6 +308,16 @@ namespace Tests.Part012
             Assert.Empty(discovered("plc9").Where(n => n.Length > 0));
             Assert.Contains(Siemens.Automation.UI.Controls.MessageBox.Shown, t => t.StartsWith("OPCUA_NoLdsResX"));
         }
+
+        [Fact]
+        public void ColumnBrowserAddsANamedColumnToTheCsvFile()
+        {
+            System.Globalization.CultureInfo.DefaultThreadCurrentCulture = new System.Globalization.CultureInfo("en-US");
+            string file = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t012-" + Guid.NewGuid().ToString("N") + ".csv");
+            System.IO.File.WriteAllText(file, "Time,Level\n1,2\n");
+            Assert.Equal(new[] { "Time,Level", "1,2" }, Start.Part012.AddCsvColumn(file, "  "));
+            Assert.Equal(new[] { "Time,Level,Flow", "1,2," }, Start.Part012.AddCsvColumn(file, "Flow"));
+        }
     }
 }
 #endif

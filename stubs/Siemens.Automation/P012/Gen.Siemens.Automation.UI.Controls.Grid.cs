@@ -18,8 +18,9 @@ namespace Siemens.Automation.UI.Controls.Grid
     }
     public partial class GridMouseEventArgs
     {
-        public dynamic ColumnIdentifier { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic RowIdentifier { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The column clicked (its name) and the row clicked (the property container of its browsable).</summary>
+        public object ColumnIdentifier { get; set; }
+        public object RowIdentifier { get; set; }
     }
     public partial class Selection
     {

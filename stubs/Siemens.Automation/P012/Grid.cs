@@ -75,6 +75,15 @@ namespace Siemens.Automation.UI.Controls.Grid
             Controls.Add(View);
             Bodies = new List<GridBody> { Body };
             Body.BaseControl = View;
+            View.CellDoubleClick += (s, e) =>
+            {
+                if (e.RowIndex < 0 || Browsables == null || e.RowIndex >= Browsables.Count) return;
+                Body.OnGridMouseDoubleClick(new GridMouseEventArgs(MouseButtons.Left, 2, 0, 0, 0)
+                {
+                    RowIdentifier = (Browsables[e.RowIndex] as IServiceProvider)?.GetService(typeof(IPropertyContainer)),
+                    ColumnIdentifier = e.ColumnIndex >= 0 ? View.Columns[e.ColumnIndex].Name : null,
+                });
+            };
         }
 
         public DataGridView View { get; private set; }
@@ -89,5 +98,13 @@ namespace Siemens.Automation.UI.Controls.Grid
     {
         /// <summary>A grid placed without a size shows a few rows and columns.</summary>
         protected override System.Drawing.Size DefaultSize { get { return new System.Drawing.Size(500, 150); } }
+    }
+}
+
+namespace Siemens.Automation.UI.Controls.Grid
+{
+    public partial class GridBody
+    {
+        internal void OnGridMouseDoubleClick(GridMouseEventArgs e) { GridMouseDoubleClick?.Invoke(this, e); }
     }
 }
