@@ -83,6 +83,111 @@ namespace Start
             new ErrorMessageOptionsLogicFactory().CreateBusinessLogicObject(m.Settings, 4);
         }
 
+        /// <summary>
+        /// What the host's property grid does when the user enters a value in a cell: a cell with a drop-down editor offers its
+        /// choices and the user picks the value there when it is offered; the value is checked when the property asks for it,
+        /// and only a valid value is written. Returns what the grid showed.
+        /// </summary>
+        public static string GridEdit(IPropertyAdapter cell, object value)
+        {
+            string shown = string.Empty;
+            var editor = cell.TypeEditor as System.Drawing.Design.UITypeEditor;
+            if (editor != null)
+            {
+                object picked = editor.EditValue(null, new StandInEditorService(c =>
+                {
+                    var list = c as System.Windows.Forms.ListBox;
+                    if (list == null) return;
+                    shown = "offered " + string.Join(",", list.Items.Cast<object>()) + "; ";
+                    if (list.Items.Contains(value)) list.SelectedItem = value;
+                }), cell.PropertyValue);
+                if (picked != null && Equals(picked, value)) shown += "picked; ";
+            }
+            var check = cell.GetService(typeof(IPropertyValidateValue)) as IPropertyValidateValue;
+            IErrorInfo error = StandInErrorInfo.Create();
+            if (check != null && !check.ValidateValue(value, null, System.Globalization.CultureInfo.CurrentCulture, error))
+                return shown + "refused, " + error.ErrorState + ": " + error.ErrorDescription;
+            cell.PropertyValue = value;
+            return shown + (check != null ? "checked " + error.ErrorState + ", " : string.Empty) + "now " + cell.PropertyValue;
+        }
+
+        /// <summary>
+        /// Opens the trigger provider dialog on the link's settings and acts as its user: chooses the script language, types each
+        /// expression as the trigger condition and presses Validate, then presses OK. Returns each expression with the messages shown.
+        /// </summary>
+        public static System.Collections.Generic.List<string> TriggerDialog(IdbLink m, string language, params string[] expressions)
+        {
+            var shown = new System.Collections.Generic.List<string>();
+            using (User(dialog =>
+            {
+                Func<string, System.Windows.Forms.Control> find = name => dialog.Controls.Find(name, true)[0];
+                find("TriggerConditiontextBox").Text = string.Empty;
+                ((System.Windows.Forms.RadioButton)find(language + "RadioButton")).Checked = true;
+                foreach (string expression in expressions)
+                {
+                    find("TriggerConditiontextBox").Text = expression;
+                    Siemens.Automation.UI.Controls.MessageBox.Shown.Clear();
+                    ((System.Windows.Forms.Button)find("ValidateScriptbutton")).PerformClick();
+                    shown.Add(expression + " -> " + string.Join("; ", Siemens.Automation.UI.Controls.MessageBox.Shown));
+                }
+                dialog.OkButton.PerformClick();
+            }))
+                new TriggerProvider(Siemens.Automation.Basics.StandInWorkingContext.Create()).TriggerProviderInit(m.Settings);
+            return shown;
+        }
+
+        /// <summary>The user of the next dialog that opens: acts in it once it shows.</summary>
+        static IDisposable User(Action<Siemens.Automation.UI.Controls.DialogWindow> act)
+        {
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (s, e) =>
+            {
+                var dialog = System.Windows.Forms.Application.OpenForms.OfType<Siemens.Automation.UI.Controls.DialogWindow>().FirstOrDefault(d => d.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                act(dialog);
+            };
+            timer.Start();
+            return timer;
+        }
+
+        /// <summary>
+        /// Shows the column browser of a CSV consumer connection and acts as its user: double-clicks the row that adds a column,
+        /// types the name in the dialog that opens and presses OK (Cancel when OK stays disabled). Returns the CSV file's lines.
+        /// </summary>
+        public static string[] AddCsvColumn(string csvFile, string name, string screenshot = null)
+        {
+            IdbLink m = NewLink("", DatabaseOptions.MSSQL, 0);
+            ((ICSVConsumerData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerData), true)).CSVPath = Path.GetDirectoryName(Path.GetFullPath(csvFile));
+            ((ICSVConsumerConnectionData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerConnectionData), true)).CsvFileName = Path.GetFileName(csvFile);
+            ICoreObject connection = CSVConsumerConnectionData.CreateInstance(m.Context, m.ConnectionList);
+            var table = new DataTable();
+            table.Columns.Add(CommonConstants.ColumnNameColumn);
+            table.Columns.Add(CommonConstants.DataTypeColumn);
+            foreach (string c in CommonHelper.SingletonInstance.GelColumnNames(connection)) table.Rows.Add(c, "System.String");
+            table.Rows.Add(Siemens.Welrator.Hmi.WinCCIDB.Common.Resources.COM_AddNewColumnResX, string.Empty);
+            IPropertyContainer item = CommonHelper.SingletonInstance.RetrievePropertyContainer(connection);
+            using (var form = new System.Windows.Forms.Form { Width = 800, Height = 500 })
+            {
+                var browser = new ColumnBrowser(table, connection, Siemens.Automation.Basics.StandInWorkingContext.Create(), item[ModelConstants.ColumnName], item[ModelConstants.DataType], null, ServerConnectionManager.SingletonInstance.DataTypeList(), null);
+                form.Controls.Add(browser);
+                form.Show();
+                System.Windows.Forms.Application.DoEvents();
+                System.Windows.Forms.DataGridView grid = Grids(browser).First().View;
+                using (User(dialog =>
+                {
+                    dialog.Controls.Find("NewColumnNameTextBox", true)[0].Text = name;
+                    if (screenshot != null) Capture(dialog, screenshot);
+                    (dialog.OkButton.Enabled ? dialog.OkButton : dialog.RejectButton).PerformClick();
+                }))
+                    typeof(System.Windows.Forms.DataGridView).GetMethod("OnCellDoubleClick", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                        .Invoke(grid, new object[] { new System.Windows.Forms.DataGridViewCellEventArgs(0, grid.Rows.Cast<System.Windows.Forms.DataGridViewRow>()
+                            .First(r => Convert.ToString(r.Cells[0].Value) == Siemens.Welrator.Hmi.WinCCIDB.Common.Resources.COM_AddNewColumnResX).Index) });
+                form.Close();
+            }
+            return File.ReadAllLines(csvFile);
+        }
+
         static System.Collections.Generic.IEnumerable<Siemens.Automation.UI.Controls.Grid.Grid> Grids(System.Windows.Forms.Control c)
         {
             foreach (System.Windows.Forms.Control k in c.Controls)
@@ -194,30 +299,35 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-props", "<connection-string> <new-server> <new-user> <ErrorMessage|ChangeAllRows>", "012: the property-grid business logic of a database provider: credentials, database option, hidden-password string, error-message option", a =>
+            Program.Add("idb-props", "<MSSQL|MySQL|Oracle|MSAccess> <connection-string> <property>=<value>...", "012: edit a database provider in the property grid (ServerName, Database, UserName, Password, DatabaseOption; ErrorMessageHandlingOption of its settings) through the add-in's business logic", a =>
             {
-                IdbLink m = NewLink(a[0], DatabaseOptions.MSSQL, 0);
+                IdbLink m = NewLink(a[1], (DatabaseOptions)Enum.Parse(typeof(DatabaseOptions), a[0]), 0);
                 AddLogic(m);
                 IPropertyContainer grid = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider);
-                const string ext = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.";
-                foreach (string p in new[] { "IServerCredentialsExt.ServerName", "IServerCredentialsExt.Database", "IServerCredentialsExt.UserName", "IDatabaseAttributesExt.DatabaseOption", "IDatabaseAttributesExt.HiddenPwdConnectionString" })
-                    Console.WriteLine(p + " = " + grid[ext + p]?.PropertyValue);
-                grid[ext + "IServerCredentialsExt.ServerName"].PropertyValue = a[1];
-                grid[ext + "IServerCredentialsExt.UserName"].PropertyValue = a[2];
-                Console.WriteLine("connection string now " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
-                Console.WriteLine("shown as " + grid[ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"]?.PropertyValue);
                 IPropertyContainer settings = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Settings);
-                IPropertyAdapter errorOption = settings[ext + "ModelData.IErrorMessageAttributesExt.ErrorMessageHandlingOption"];
-                Console.WriteLine("error message option " + errorOption.PropertyValue);
-                errorOption.PropertyValue = a[3];
-                Console.WriteLine("error message option set to " + ((IErrorMessage)m.Settings.GetAttributeSet(typeof(IErrorMessage), false)).ErrorMessageHandling);
+                const string ext = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.";
+                Func<string, IPropertyAdapter> cell = p => p == "ErrorMessageHandlingOption" ? settings[ext + "ModelData.IErrorMessageAttributesExt." + p]
+                                                         : grid[ext + (p == "DatabaseOption" ? "IDatabaseAttributesExt." : "IServerCredentialsExt.") + p];
+                foreach (string p in new[] { "ServerName", "Database", "UserName", "DatabaseOption", "ErrorMessageHandlingOption" })
+                    Console.WriteLine(p + " = " + cell(p).PropertyValue);
+                foreach (string[] edit in a.Skip(2).Select(e => e.Split(new[] { '=' }, 2)))
+                {
+                    Console.WriteLine(edit[0] + " := " + edit[1] + ": " + GridEdit(cell(edit[0]), edit[1]));
+                    Console.WriteLine("  connection string " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
+                    Console.WriteLine("  shown as " + grid[ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"].PropertyValue);
+                }
+                Console.WriteLine("database kind " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).DatabaseEnum
+                                  + ", error message option " + ((IErrorMessage)m.Settings.GetAttributeSet(typeof(IErrorMessage), false)).ErrorMessageHandling);
                 return 0;
             });
 
-            Program.Add("idb-views", "<csv-file> <odbc-connection-string> <table> [screenshot.png]", "012: show a MySQL provider's server configuration, its column mapping (columns of a live table) and a column browser (CSV header) once in a window", a =>
+            Program.Add("idb-views", "<csv-file> <odbc-connection-string> <table> <opc-prog-id> <opc-item>[,<opc-item>...] [screenshot-prefix]", "012: show the views of a MySQL provider link (server configuration, column mapping of a live table, column browser of a CSV header, settings, where statement with its add and advanced editors, consumer where statement, OPC DA connection mapping), each once in a window", a =>
             {
+                Opc.Da.Server.Install(a[3], new[] { Opc.Specification.COM_DA_30 }, a[4].Split(',').ToDictionary(i => i, i => typeof(double)));
                 IdbLink m = NewLink(ServerConnectionManager.SingletonInstance.SetConnectionString(DatabaseOptions.MySQL, a[1]), DatabaseOptions.MySQL, 1);
                 AddLogic(m);
+                m.Consumer.GetAttributeSet(typeof(IErrorMessage), true);
+                new ErrorMessageOptionsLogicFactory().CreateBusinessLogicObject(m.Consumer, 5);
                 IWorkingContext wc = Siemens.Automation.Basics.StandInWorkingContext.Create();
                 var csv = (ICSVConsumerData)m.Consumer.GetAttributeSet(typeof(ICSVConsumerData), true);
                 csv.CSVPath = Path.GetDirectoryName(Path.GetFullPath(a[0]));
@@ -225,29 +335,57 @@ namespace Start
                 string[] columns = CommonHelper.SingletonInstance.GelColumnNames(m.Connections[0]);
                 Console.WriteLine("CSV columns " + string.Join(",", columns));
                 ((ITableName)m.Connections[0].GetParent().GetAttributeSet(typeof(ITableName), true)).Table = a[2];
-                var table = new DataTable();
-                table.Columns.Add(CommonConstants.ColumnNameColumn);
-                table.Columns.Add(CommonConstants.DataTypeColumn);
-                foreach (string c in columns) table.Rows.Add(c, "VT_BSTR");
-                using (var form = new System.Windows.Forms.Form { Text = "IDB 012", Width = 1000, Height = 760 })
+                ((ITableName)m.Settings.GetAttributeSet(typeof(ITableName), true)).Table = a[2];
+                ((ITableName)m.Consumer.GetAttributeSet(typeof(ITableName), true)).Table = a[2];
+                var server = (IOPCServerData)m.Settings.GetAttributeSet(typeof(IOPCServerData), true);
+                server.OPCServer = a[3];
+                server.NodeName = "localhost";
+                server.CLSID = "{" + Opc.Da.Server.ClassIds[a[3]].ToString().ToUpperInvariant() + "}";
+                var csvTable = new DataTable();
+                csvTable.Columns.Add(CommonConstants.ColumnNameColumn);
+                csvTable.Columns.Add(CommonConstants.DataTypeColumn);
+                foreach (string c in columns) csvTable.Rows.Add(c, "VT_BSTR");
+                // The columns of the live table, as the where statement editors get them.
+                var dbColumns = new DataTable();
+                dbColumns.Columns.Add("Fieldname");
+                dbColumns.Columns.Add("DB-Datatype");
+                foreach (DataColumn c in ServerConnectionManager.SingletonInstance.ColumnsList(DatabaseOptions.MySQL, m.Provider.GetAttributeSet<IDatabaseProviderConsumerData>().ConnectionStr, a[2], true).Columns)
+                    dbColumns.Rows.Add(c.ColumnName, c.DataType.FullName);
+                var sql = new SQLConnectionList();
+                sql.Add(new ISQLConnectionData("=", (string)dbColumns.Rows[0][0], (string)dbColumns.Rows[0][1], a[4].Split(',')[0]));
+                m.Settings.GetAttributeSet<IWhereStatement>().SQLConnections = sql;
+                ICoreObject opcConnection = OPCDAProviderConnectionData.CreateInstance(m.Context, m.Settings);
+                IPropertyContainer opcItem = CommonHelper.SingletonInstance.RetrievePropertyContainer(opcConnection);
+                var whereTable = new DataTable();
+                foreach (string c in new[] { "Fieldname", "DB-Datatype", "Condition", "OPC-ItemID", "OPC-Datatype" }) whereTable.Columns.Add(c);
+                var views = new Func<System.Windows.Forms.Control>[]
                 {
-                    var views = new System.Windows.Forms.Control[]
+                    () => new ServerConfigHolder(false, false, m.Provider),
+                    () => new ColumnMapping(m.Connections[0], wc, "DB_ConnectionResX", false),
+                    () => new ColumnBrowser(csvTable, m.Connections[0], wc, ServerConnectionManager.SingletonInstance.IdbDataTypeList(DatabaseOptions.MySQL)),
+                    () => new Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.Settings(wc, m.Settings, "DB_SettingsResX"),
+                    () => new WhereStatement(wc, m.Settings, dbColumns),
+                    () => new AddColumnsForWhereStatementControl(wc, m.Settings, dbColumns, dbColumns, whereTable),
+                    () => new AdvancedControlForWhere(m.Settings, dbColumns),
+                    () => new ConsumerWhereStatement(m.Connections[0], wc),
+                    () => new OpcdaConnectionMapping(opcConnection, wc, opcItem[ModelConstants.ColumnName], opcItem[ModelConstants.DataType]),
+                };
+                foreach (Func<System.Windows.Forms.Control> create in views)
+                {
+                    using (var form = new System.Windows.Forms.Form { Text = "IDB 012", Width = 1000, Height = 760 })
                     {
-                        new ServerConfiguration(m.Provider),
-                        new ColumnMapping(m.Connections[0], wc, "DB_ConnectionResX", false),
-                        new ColumnBrowser(table, m.Connections[0], wc, ServerConnectionManager.SingletonInstance.IdbDataTypeList(DatabaseOptions.MySQL)),
-                    };
-                    var panel = new System.Windows.Forms.FlowLayoutPanel { Dock = System.Windows.Forms.DockStyle.Fill, AutoScroll = true };
-                    panel.Controls.AddRange(views);
-                    form.Controls.Add(panel);
-                    form.Show();
-                    System.Windows.Forms.Application.DoEvents();
-                    foreach (System.Windows.Forms.Control v in views)
-                        Console.WriteLine(v.GetType().Name + " shown " + v.Visible + ", " + Count(v) + " controls, boxes: "
-                                          + string.Join(", ", Descendants<System.Windows.Forms.Control>(v).Where(c => c.Tag is string).Select(c => c.Name + "=" + (c is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)c).Checked.ToString() : c.Text)))
-                                          + "; grid rows: " + string.Join(" / ", Grids(v).Select(g => string.Join(",", g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => Convert.ToString(r.Cells[0].Value))))));
-                    if (a.Length > 3) Capture(form, a[3]);
-                    form.Close();
+                        System.Windows.Forms.Control v = create();
+                        v.Dock = System.Windows.Forms.DockStyle.Fill;
+                        form.Controls.Add(v);
+                        form.Show();
+                        System.Windows.Forms.Application.DoEvents();
+                        Console.WriteLine(v.GetType().Name + ": " + string.Join(", ", Descendants<System.Windows.Forms.Control>(v)
+                                              .Where(c => (c is System.Windows.Forms.TextBox || c is System.Windows.Forms.ComboBox || c is System.Windows.Forms.ButtonBase || c.Name.StartsWith("Statement")) && c.Visible)
+                                              .Select(c => c.Name + "=" + (c is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)c).Checked.ToString() : c is System.Windows.Forms.RadioButton ? ((System.Windows.Forms.RadioButton)c).Checked.ToString() : c.Text)))
+                                          + "; grid rows: " + string.Join(" / ", Grids(v).Select(g => string.Join(",", g.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Select(r => string.Join("|", r.Cells.Cast<System.Windows.Forms.DataGridViewCell>().Select(c => Convert.ToString(c.Value))))))));
+                        if (a.Length > 5) Capture(form, a[5] + "-" + v.GetType().Name + ".png");
+                        form.Close();
+                    }
                 }
                 return 0;
             });
@@ -312,7 +450,12 @@ namespace Start
                 ua.OPCSelectedServer = a[0];
                 ua.SecurityPolicy = "http://opcfoundation.org/UA/SecurityPolicy#None";
                 ua.MessageSecurityMode = "None";
+                ua.Authentication = OpcUaAuthentication.Anonymous;
+                Console.WriteLine("provider " + ua.OPCSelectedServer + ", " + ua.SecurityPolicy + ", " + ua.MessageSecurityMode + ", authentication " + ua.Authentication);
+                // The settings name the host whose discovery server the server browser asks.
+                ((IOPCUAServerData)m.Settings.GetAttributeSet(typeof(IOPCUAServerData), true)).OPCServer = new Uri(a[0]).Host;
                 ICoreObject connection = OPCUAProviderConnectionData.CreateInstance(m.Context, m.ConnectionList);
+                Siemens.Automation.UI.Controls.MessageBox.Shown.Clear();
                 using (var form = new System.Windows.Forms.Form { Width = 800, Height = 600 })
                 {
                     var servers = new OpcUAServerBrowser(m.Settings) { Dock = System.Windows.Forms.DockStyle.Left };
@@ -322,6 +465,7 @@ namespace Start
                     form.Show();
                     System.Windows.Forms.Application.DoEvents();
                     PrintBrowser(servers);
+                    foreach (string shown in Siemens.Automation.UI.Controls.MessageBox.Shown) Console.WriteLine("message " + shown);
                     PrintBrowser(items);
                     form.Close();
                 }
@@ -362,17 +506,26 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("idb-schema", "<odbc-connection-string> [table]", "012: browse a live MySQL/MariaDB database through ODBC: databases, tables, columns, procedures", a =>
+            Program.Add("idb-schema", "<odbc-connection-string> [table]", "012: browse a live MySQL/MariaDB database through ODBC: connection test, tables, procedures with their parameters, columns and foreign keys", a =>
             {
                 ServerConnectionManager s = ServerConnectionManager.SingletonInstance;
                 string cs = s.SetConnectionString(DatabaseOptions.MySQL, a[0]);
                 Console.WriteLine("connection string " + cs);
+                Siemens.Automation.UI.Controls.MessageBox.Shown.Clear();
+                Console.WriteLine("connection test " + s.ConnectServer(DatabaseOptions.MySQL, cs, s.SelectedDatabaseName(cs)) + ": " + string.Join("; ", Siemens.Automation.UI.Controls.MessageBox.Shown));
                 Console.WriteLine("tables " + string.Join(",", s.DatabaseTables(null, DatabaseOptions.MySQL, cs)));
-                Console.WriteLine("procedures " + string.Join(",", s.DatabaseProcs(null, DatabaseOptions.MySQL, cs)));
+                foreach (string proc in s.DatabaseProcs(null, DatabaseOptions.MySQL, cs))
+                    Console.WriteLine("procedure " + proc + "(" + string.Join(", ", s.ProcedureInfo(null, proc, cs, DatabaseOptions.MySQL).Rows.Cast<DataRow>().Select(r => r["Parameter"] + " " + r["Data Type"])) + ")");
                 if (a.Length > 1)
                 {
                     DataTable cols = s.ColumnsList(DatabaseOptions.MySQL, cs, a[1], true);
                     Console.WriteLine("columns " + string.Join(",", cols.Columns.Cast<DataColumn>().Select(c => c.ColumnName + ":" + c.DataType.Name)));
+                    foreach (DataColumn c in cols.Columns)
+                    {
+                        DataTable parent = s.ForeignKeyData(a[1], c.ColumnName, cs, DatabaseOptions.MySQL);
+                        if (parent.PrimaryKey.Length > 0)
+                            Console.WriteLine("foreign key " + c.ColumnName + " -> key " + parent.PrimaryKey[0].ColumnName + " of the parent table with columns " + string.Join(",", parent.Columns.Cast<DataColumn>().Select(k => k.ColumnName)));
+                    }
                     foreach (DataRow r in s.ColumnsDetail(null, a[1], cs, DatabaseOptions.MySQL).Rows) Console.WriteLine("column " + string.Join(" | ", r.ItemArray));
                 }
                 return 0;
@@ -396,6 +549,32 @@ namespace Start
                 Console.WriteLine("read back " + ok + " into a project of version " + (a.Length > 3 ? a[3] : CommonConstants.CurrentVersion) + ": where '" + back?.Where + "' order by '" + back?.OrderBy + "' select '" + back?.Select + "' from '" + back?.From + "'");
                 foreach (ISQLConnectionData c in back?.SQLConnections ?? new SQLConnectionList())
                     Console.WriteLine("SQL connection " + c.DBFieldName + " | " + c.DataType + " | " + c.Condition + " | " + c.OPC_ItemID);
+                return 0;
+            });
+
+            Program.Add("idb-csv-column", "<csv-file> <column name> [screenshot.png]", "012: add a column to a CSV file from the column browser of a CSV consumer connection (the add-column row opens the new-column dialog)", a =>
+            {
+                foreach (string line in AddCsvColumn(a[0], a[1], a.Length > 2 ? a[2] : null)) Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("idb-trigger-dialog", "<VBScript|JScript> <prog-id> <item>=<data type>=<test value>... -- <expression>...", "012: install an OPC DA server with the items, open the trigger provider dialog on settings using them, validate each expression through its script control, press OK", a =>
+            {
+                int end = Array.IndexOf(a, "--");
+                string[][] items = a.Skip(2).Take(end - 2).Select(i => i.Split('=')).ToArray();
+                Opc.Da.Server.Install(a[1], new[] { Opc.Specification.COM_DA_30 }, items.ToDictionary(i => i[0], i => typeof(double)));
+                IdbLink m = NewLink("", DatabaseOptions.MySQL, 0);
+                var server = (IOPCServerData)m.Settings.GetAttributeSet(typeof(IOPCServerData), true);
+                server.OPCServer = a[1];
+                server.NodeName = "localhost";
+                var list = new TPConnectionList();
+                for (int i = 0; i < items.Length; i++)
+                    list.Add(new ITPConnectionData { AliasName = "TPVar" + i, TriggerItem = items[i][0], DataType = items[i][1], TriggerValue = items[i][2], TriggerConfirmation = "", AccessRights = AccessTypeOption.ReadWrite });
+                ((ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), true)).TPConnectionList = list;
+                foreach (string line in TriggerDialog(m, a[0], a.Skip(end + 1).ToArray())) Console.WriteLine(line);
+                var back = (ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false);
+                Console.WriteLine("settings after OK: " + back.ScriptingStyle + " '" + back.Expression + "', items "
+                                  + string.Join(",", back.TPConnectionList.Select(t => t.AliasName + "=" + t.TriggerItem + "(" + t.TriggerValue + ")")));
                 return 0;
             });
 

@@ -8,7 +8,8 @@ namespace Siemens.Automation.UI.Controls.Grid
         public dynamic RowHeader { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
         public GridBody Body { get; } = new GridBody();
         public dynamic GridLayout { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic BaseControl { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The control that shows the grid: the grid itself.</summary>
+        public System.Windows.Forms.Control BaseControl { get { return this; } }
         public dynamic SelectionMode { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
     }
     public partial class SelectEventArgs
@@ -17,8 +18,9 @@ namespace Siemens.Automation.UI.Controls.Grid
     }
     public partial class GridMouseEventArgs
     {
-        public dynamic ColumnIdentifier { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
-        public dynamic RowIdentifier { get; set; } = new global::Siemens.Automation.ObjectFrame.Private.StandInBag();
+        /// <summary>The column clicked (its name) and the row clicked (the property container of its browsable).</summary>
+        public object ColumnIdentifier { get; set; }
+        public object RowIdentifier { get; set; }
     }
     public partial class Selection
     {
