@@ -173,6 +173,27 @@ namespace Start
         }
 
         /// <summary>
+        /// What the compare manager allows for a project block online with its counterpart on the PLC device, after the compare of
+        /// going online stored its result on the device's block (and again once the project block is changed): monitoring and a
+        /// snapshot of its values; then the shortened and the batch compare of the PLC's pair.
+        /// </summary>
+        public static List<string> Monitoring(string offlineText, string onlineText)
+        {
+            StandInCodeBlock offline, online;
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, "16.0.0", "16.0.0", out offline, out online);
+            AttachStatusAndCompare(workingContext, offline, online);
+            var manager = (IECPLCompareManager)workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
+            ICoreObject block = offline.CoreObject;
+            var lines = new List<string> { "monitoring allowed: " + manager.IsMonitoringAllowed(block), "snapshot allowed: " + manager.IsSnapshotAllowed(block) };
+            offline.CurrentChangeState = Siemens.Welrator.Lang.BlockHandling.DOLExternal.ChangeState.Created;
+            lines.Add("changed in the project: monitoring allowed: " + manager.IsMonitoringAllowed(block) + ", snapshot allowed: " + manager.IsSnapshotAllowed(block));
+            lines.Add("shortened compare: " + FirstName(manager.ShortenedCompare(block, online.CoreObject).OnlineCompareState));
+            var pairs = new List<Tuple<ICoreObject, ICoreObject>> { Tuple.Create(block, (ICoreObject)online.CoreObject) };
+            lines.Add("batch compare: " + string.Join(", ", manager.Compare((ICoreObject)online.ControllerTarget, (ICoreObject)offline.ControllerTarget, pairs).Select(r => FirstName(r.OnlineCompareState))));
+            return lines;
+        }
+
+        /// <summary>
         /// The online/offline status of the block on the PLC device and of the block in the project, as the status business logic
         /// 014's factory DLC makes for each shows it in the trees: compare state, its explanation by project versions, validity.
         /// </summary>
@@ -639,6 +660,14 @@ namespace Start
                 "014: the blocks only the PLC device holds, as the project tree shows them below the PLC (files as for p014-codediff)", a =>
             {
                 foreach (var line in OnlineOnlyBlocks(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).Select(System.IO.File.ReadAllText).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-monitoring", "<offline block file> <online block file>",
+                "014: whether monitoring and a snapshot are allowed for a project block online with its counterpart on the PLC device (files as for p014-codediff), before and after the project block is changed; the shortened and the batch compare of the pair", a =>
+            {
+                foreach (var line in Monitoring(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
                     Console.WriteLine(line);
                 return 0;
             });

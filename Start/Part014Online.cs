@@ -23,6 +23,8 @@ using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Regenerate;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Utilities;
 using Siemens.Welrator.PlcLanguages.Online;
+using Siemens.Welrator.PlcLanguages.Online.RidService;
+using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.RidService;
 
 namespace Start
 {
@@ -58,6 +60,9 @@ namespace Start
                     break;
                 case "legitimation":
                     context.LogLegitimationFailure();
+                    break;
+                case "oms":
+                    online.Get<IOmsFeedbackContext>().LogOmsError(StandInPlcSession.Result(codes[0]));
                     break;
                 case "cardreader":
                     context.LogCardReaderOpenFailure(new CardReaderSlotOpenException { ErrorCode = int.Parse(codes[0]) });
@@ -170,20 +175,81 @@ namespace Start
         }
 
         /// <summary>
-        /// The ident ES of a block on the PLC device (an XML text the device holds under an attribute of the block object), read
-        /// through 014's device-object wrapper and parsed by its block utilities: the object type info, the browsable type and
-        /// the initial values by the block data they belong to.
+        /// A project online with a PLC device (its target info read) whose online blocks made from the texts (files as for
+        /// p014-codediff) live in the project's working context with the PLC languages' compiler description service.
         /// </summary>
-        public static List<string> IdentES(uint attributeId, uint readAttributeId, string identES)
+        private static List<StandInCodeBlock> DeviceBlocks(out ICoreObject device, params string[] blockTexts)
         {
-            var device = new StandInOmsObject { Name = "DB 1" };
-            device.SetAttribute(attributeId, System.Text.Encoding.UTF8.GetBytes(identES));
-            Siemens.Automation.OMSPlus.Managed.Object block = device;
-            var mapper = (SPLOMSPlusObject)SPLOMSPlusObject.Create(ref block, false);
-            byte[] buffer = mapper.TryGetData<byte[]>(readAttributeId).value;
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            workingContext.AddCommonService<ICompilerDescriptionService>(new StandInCompilerDescriptionService());
+            device = Part014.NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            var blocks = new List<StandInCodeBlock>();
+            foreach (string text in blockTexts)
+            {
+                var block = StandInCodeBlock.FromText(text, device, OnlineCodeBlockData.TypeId);
+                block.Online = true;
+                block.WorkingContext = workingContext;
+                ((ICoreObject)block.CoreObject).GetCoreAttributes().Subtype = block.Blocktype.ToString();
+                blocks.Add(block);
+            }
+            return blocks;
+        }
+
+        /// <summary>The runtime id 014's runtime id service (picked for the PLC device) gives each block, or the error it reports.</summary>
+        public static List<string> BlockRids(params string[] blockTexts)
+        {
+            ICoreObject device;
+            List<StandInCodeBlock> blocks = DeviceBlocks(out device, blockTexts);
+            IRidService service = new RidServiceFactory().GetRidService(device);
+            var lines = new List<string> { "service " + service.GetType().Name };
+            foreach (StandInCodeBlock block in blocks)
+            {
+                try
+                {
+                    lines.Add(block.Name + ": rid 0x" + ((uint)service.GetBlockRid(block.CoreObject)).ToString("X8"));
+                }
+                catch (NotSupportedException e)
+                {
+                    lines.Add(block.Name + ": " + e.Message);
+                }
+            }
+            return lines;
+        }
+
+        /// <summary>
+        /// The ident ES of a data block on the PLC device, as 014's block utilities read it: the block's object is found by the
+        /// block's runtime id among the objects of the device's program container, the ident ES it holds (the device keeps the XML
+        /// text under the attribute given; the ident ES is read from its ident ES attribute) is sent as a value and parsed: the
+        /// object type info, the browsable type and the initial values by the block data they belong to.
+        /// </summary>
+        public static List<string> IdentES(uint attributeId, string identES)
+        {
+            ICoreObject device;
+            StandInCodeBlock block = DeviceBlocks(out device, "DB 1 SCL 2026-12-01T08:00:00").Single();
+            var rid = new Siemens.Automation.OMSPlus.Managed.Rid((uint)new RidServiceFactory().GetRidService(device).GetBlockRid(block.CoreObject));
+            var container = new StandInOmsObject { Name = "Program" };
+            foreach (uint number in new uint[] { 1, 2 })
+            {
+                var deviceBlock = new StandInOmsObject { Name = "DB " + number, RID = new Siemens.Automation.OMSPlus.Managed.Rid((uint)rid.RID & 0xFFFF0000 | number) };
+                deviceBlock.SetAttribute(attributeId, System.Text.Encoding.UTF8.GetBytes(identES));
+                container.Children.Add(deviceBlock);
+            }
+            block.DeviceObject = OmsPlusBlockUtilities.FindOMSObjectInContainer(new GuardedObject { ObjectGuarded = container }, rid);
+            object held = OmsPlusBlockUtilities.GetAttributeValue(block.DeviceObject, attributeId);
+            byte[] buffer = OmsPlusBlockUtilities.GetIdentES(block, block.CoreObject) ?? new byte[0];
             var initializer = new Siemens.Automation.Basics.Collections.Generic.PEDictionary<Type, Siemens.Automation.Basics.Collections.Generic.PEDictionary<string, object>>();
             OmsPlusBlockUtilities.GetIdentESFromBuffer(buffer, initializer, out string typeInfo, out string browsableType);
-            var lines = new List<string> { "read " + buffer.Length + " bytes from " + mapper.Name, "object type info: " + (typeInfo ?? "none"), "browsable type: " + browsableType };
+            var lines = new List<string>
+            {
+                "block rid 0x" + ((uint)rid.RID).ToString("X8") + " found among " + OmsPlusBlockUtilities.GetChildObjects(container).Count + " objects: " + block.DeviceObject.Name,
+                "attribute " + attributeId + ": " + (held is byte[] bytes ? bytes.Length + " bytes" : "none"),
+                "ident ES: " + OmsPlusBlockUtilities.SparseArrayGetSize(new StandInOmsValue(buffer)) + " of " + buffer.Length + " bytes other than zero",
+                "object type info: " + (typeInfo ?? "none"), "browsable type: " + browsableType,
+            };
             foreach (var data in initializer.OrderBy(d => d.Key.Name))
                 lines.Add(data.Key.Name + ": " + string.Join(", ", data.Value.OrderBy(v => v.Key).Select(v => v.Key + "=" + Convert.ToString(v.Value, System.Globalization.CultureInfo.InvariantCulture))));
             return lines;
@@ -306,7 +372,7 @@ namespace Start
 
         static void Register()
         {
-            Program.Add("p014-online-feedback", "<connection <service id> <error code>|rejected|legitimation|cardreader <error code>>",
+            Program.Add("p014-online-feedback", "<connection <service id> <error code>|rejected|legitimation|cardreader <error code>|oms <error code>>",
                 "014: an online failure logged through the online feedback context service into the project's feedback service", a =>
             {
                 foreach (var line in OnlineFeedback(a[0], a.Skip(1).ToArray()))
@@ -338,11 +404,18 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("p014-identes", "<attribute id> <ident ES xml file>",
-                "014: the ident ES of a block the PLC device holds under the attribute, read through the device object wrapper and parsed into the block's initial data", a =>
+            Program.Add("p014-blockrid", "<block file>...",
+                "014: the runtime id of each block of a PLC device (files as for p014-codediff; an OB needs a subtype known to the runtime ids), by the runtime id service picked for the device", a =>
             {
-                uint aid = uint.Parse(a[0]);
-                foreach (var line in IdentES(aid, aid, System.IO.File.ReadAllText(a[1])))
+                foreach (var line in BlockRids(a.Select(System.IO.File.ReadAllText).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-identes", "<attribute id> <ident ES xml file>",
+                "014: the ident ES of data block DB 1 on the PLC device, whose object the device holds (with the XML under the attribute given; 7000 is the ident ES attribute), found by the block's runtime id and parsed into the block's initial data", a =>
+            {
+                foreach (var line in IdentES(uint.Parse(a[0]), System.IO.File.ReadAllText(a[1])))
                     Console.WriteLine(line);
                 return 0;
             });

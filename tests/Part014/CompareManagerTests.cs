@@ -21,6 +21,14 @@ namespace Tests.Part014
         }
 
         [Fact]
+        public void MonitoringAndSnapshotNeedAnEqualBlockUnchangedInTheProject()
+        {
+            Assert.Equal(new[] { "monitoring allowed: True", "snapshot allowed: True", "changed in the project: monitoring allowed: False, snapshot allowed: False",
+                "shortened compare: InSync", "batch compare: InSync" }, Start.Part014.Monitoring(Block, Block));
+            Assert.Equal(new[] { "monitoring allowed: False", "snapshot allowed: False" }, Start.Part014.Monitoring(Block, Block.Replace("0;", "1;")).GetRange(0, 2));
+        }
+
+        [Fact]
         public void PlcOfTheClassicKindMakesTheClassicScenario()
         {
             Assert.Equal("scenario: Offline2Online, ClassicPlc", Start.Part014.CompareOnline(Block, Block, classic: true)[0]);
@@ -29,7 +37,7 @@ namespace Tests.Part014
         [Fact]
         public void LibraryTypeIsComparedByTheBlockOfItsDefaultVersion()
         {
-            Assert.Equal(new[] { "scenario: Offline, Library, S7_1200_15000", "equal: True", "Code: equal", "Attributes: equal" }, Start.Part014Diff.LibraryTypeCompare(Block, Block));
+            Assert.Equal(new[] { "scenario: Offline, Library, S7_1200_15000", "equal: True", "Code: equal", "Attributes: equal", "IsInterfaceEqual: equal" }, Start.Part014Diff.LibraryTypeCompare(Block, Block));
             Assert.Contains("Code: different", Start.Part014Diff.LibraryTypeCompare(Block, Block.Replace("0;", "1;")));
         }
 

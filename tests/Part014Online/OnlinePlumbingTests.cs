@@ -10,6 +10,7 @@ namespace Tests.Part014Online
         {
             Assert.Equal(new[] { "message 140 5 Synchronous" }, Start.Part014Online.OnlineFeedback("connection", "140", "5"));
             Assert.Equal(new[] { "message 140 53825 Analysing" }, Start.Part014Online.OnlineFeedback("legitimation"));
+            Assert.Equal(new[] { "message OMS OMS_NOT_FOUND Synchronous" }, Start.Part014Online.OnlineFeedback("oms", "OMS_NOT_FOUND"));
         }
 
         [Fact]

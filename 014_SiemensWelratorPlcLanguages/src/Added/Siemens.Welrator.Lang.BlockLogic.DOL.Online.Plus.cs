@@ -35,6 +35,8 @@ using System.Xml;
 
 namespace Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus
 {
+    using Object = Siemens.Automation.OMSPlus.Managed.Object;
+
     public partial interface IIECPLOnlineExtensionHook
     {
         dynamic GetClassRidForBlock(params object[] args);
@@ -48,16 +50,57 @@ namespace Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus
         dynamic DBnumberDynRange { get; set; }
     }
 
-    public partial class OmsPlusBlockUtilities2
+    /// <summary>The device reads of the block utilities: attribute values, contained objects, a block's ident ES, sparse arrays.</summary>
+    public static partial class OmsPlusBlockUtilities2
     {
-        public static dynamic SparseArrayGetSize(params object[] args) => null;
-        public static dynamic GetChildObjects(params object[] args) => null;
-        public static dynamic GetIdentES(params object[] args) => null;
-        public static dynamic GetAttributeValue(params object[] args) => null;
+        /// <summary>The number of elements of a sparse array value that hold a value other than zero.</summary>
+        public static long SparseArrayGetSize(Value refData)
+        {
+            long size = 0;
+            for (uint i = 0; refData != null && i < refData.ElementCount; i++)
+            {
+                Value element = null;
+                if (refData.GetValue(i, ref element).Succeeded && element?.Content != null && Convert.ToDecimal(element.Content) != 0)
+                    size++;
+            }
+            return size;
+        }
+
+        /// <summary>The objects a device object contains (none for no object).</summary>
+        public static List<Object> GetChildObjects(Object omsPlusObject)
+        {
+            return omsPlusObject == null ? new List<Object>() : new List<Object>(omsPlusObject.GetChildren());
+        }
+
+        /// <summary>The ident ES the device object of an online block holds (null when the block has none or the device none for it).</summary>
+        public static byte[] GetIdentES(IIECPLObject iecplObject, ICoreObject coreObj)
+        {
+            var mapper = (iecplObject as IBlock)?.GetService<IAsDataMapper>();
+            return (mapper as SPLOMSPlus.SPLOMSPlusObject)?.TryGetData<byte[]>((uint)GlobalAID.IdentES).value;
+        }
+
+        /// <summary>The value a device object holds for an attribute (null when it holds none).</summary>
+        public static object GetAttributeValue(Object omsPlusObject, uint attributeID)
+        {
+            var value = new Value();
+            return omsPlusObject != null && omsPlusObject.GetVariable(new Aid(attributeID), value).Succeeded ? value.Content : null;
+        }
     }
 
+    /// <summary>Reports errors of the device online interface as messages of a feedback context.</summary>
     public partial class OmspErrorHandling
     {
-        public dynamic ShowError(params object[] args) => null;
+        private readonly Siemens.Automation.CommonServices.IFeedbackContext m_FeedbackContext;
+
+        public OmspErrorHandling(Siemens.Automation.CommonServices.IFeedbackContext feedbackContext)
+        {
+            m_FeedbackContext = feedbackContext;
+        }
+
+        /// <summary>Logs the error (category OMS, its code as message id) when it is one; the message, or null.</summary>
+        public Siemens.Automation.CommonServices.IMessageCell ShowError(Error omsError)
+        {
+            return omsError != null && omsError.Failed ? m_FeedbackContext?.Log("OMS", (string)omsError.Code, Siemens.Automation.CommonServices.DisplayStrategy.Synchronous) : null;
+        }
     }
 }

@@ -87,9 +87,11 @@ namespace Siemens.Welrator.Lang.BlockLogic
         public Bitset8() { }
     }
 
-    public partial class BlockKind
+    /// <summary>What a block is: a block of the program, or a block that a library's block management generated.</summary>
+    public enum BlockKind
     {
-        public static dynamic LibraryBlock { get; set; }
+        Block,
+        LibraryBlock,
     }
 
     public partial class BlockReader : global::Siemens.Automation.OMSPlus.Managed.IDataInterfaceReader

@@ -191,7 +191,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         IsCodeTimeStampEqual,
         IsInterfaceTimeStampEqual,
         IsCodeLanguageEqual,
-        IsInterfaceEqual,
         ObjectContentPath,
         TagType,
         TagTable,
@@ -282,6 +281,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         InterfaceFingerprint,
         InterfaceModifyTimeStamp,
         ModifyTimeStamp,
+        // the monitoring check reads the interface result under this name
+        IsInterfaceEqual = Interface,
     }
 
     public partial class FeedbackBlocklogic

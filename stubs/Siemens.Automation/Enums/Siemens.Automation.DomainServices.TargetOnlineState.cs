@@ -6,7 +6,8 @@ namespace Siemens.Automation.DomainServices
         CompareMode,
         Online,
         Offline,
-        Ready,
-        Connected,
+        // a target online is connected and ready
+        Ready = Online,
+        Connected = Online,
     }
 }

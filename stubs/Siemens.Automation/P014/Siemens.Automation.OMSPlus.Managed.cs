@@ -78,9 +78,10 @@ namespace Siemens.Automation.OMSPlus.Managed
         public static implicit operator GetVariableRemoteResult(Error error) => new GetVariableRemoteResult();
     }
 
-    public partial class GlobalAID
+    /// <summary>The attribute ids of the device's object model: the ident ES (an XML text describing a block) of a block object.</summary>
+    public enum GlobalAID : uint
     {
-        public static explicit operator uint(GlobalAID value) => default;
+        IdentES = 7000,
     }
 
     public partial class GuardedObject

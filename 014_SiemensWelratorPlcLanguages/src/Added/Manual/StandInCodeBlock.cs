@@ -27,7 +27,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public dynamic Header { get; set; } = new StandInBlockHeader();
         public dynamic FeedbackContext { get; set; }
         public dynamic Blocktype { get; set; }
-        public dynamic FlushFlag { get; set; }
+        public dynamic FlushFlag { get; set; } = false;
         public dynamic IdentManager { get; set; } = new Siemens.Welrator.Lang.Blocks.StandInBlockIdentManager();
         public dynamic PLC { get; set; }
         public dynamic CoreObject { get; set; }
@@ -46,8 +46,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public dynamic CurrentChangeState { get; set; } = ChangeState.NotChanged;
         public dynamic Subtype { get; set; }
         public dynamic Name { get; set; }
-        public dynamic Kind { get; set; }
+        public dynamic Kind { get; set; } = Siemens.Welrator.Lang.BlockLogic.BlockKind.Block;
         public bool Online { get; set; }
+        /// <summary>The object the PLC device holds for an online block.</summary>
+        public Siemens.Automation.OMSPlus.Managed.Object DeviceObject { get; set; }
         public bool ClassicTargetContext { get; set; }
 
         /// <summary>
@@ -96,7 +98,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
         /// <summary>
         /// Code: the language and code lines of all networks; General: the header attributes (type, number, name, title,
-        /// comment, author, family, version); RuntimeEx: what runs on the PLC (type, number, language and code lines, not titles).
+        /// comment, author, family, version); RuntimeEx: what runs on the PLC (type, number, language and code lines, not titles);
+        /// Interface: the declared members.
         /// </summary>
         public override dynamic ComputeFingerprints(params object[] args)
         {
@@ -106,6 +109,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             Put(FingerprintId.Code, code);
             Put(FingerprintId.General, header);
             Put(new FingerprintId("RuntimeEx"), Blocktype + "|" + Number + "|" + Language + "\n" + code);
+            var declarations = BlockInterface as StandInBlockDeclarations;
+            Put(FingerprintId.Interface, declarations == null ? "" : string.Join("\n", declarations.Members.Select(member => member.Text)));
             return null;
         }
 
@@ -114,7 +119,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public bool IsOnlineBlock(params object[] args) { return Online; }
         public bool IsClassicTargetContext(params object[] args) { return ClassicTargetContext; }
         public dynamic GetLanguageService(params object[] args) { return null; }
-        public T GetService<T>(params object[] args) { return this is T ? (T)(object)this : default(T); }
+        /// <summary>The block itself as a service, and an online block's device object as its data mapper.</summary>
+        public T GetService<T>(params object[] args)
+        {
+            Siemens.Automation.OMSPlus.Managed.Object deviceObject = DeviceObject;
+            if (typeof(T) == typeof(Siemens.Welrator.PlcLanguages.Online.RidService.IAsDataMapper) && deviceObject != null)
+                return (T)Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.SPLOMSPlus.SPLOMSPlusObject.Create(ref deviceObject, false);
+            return this is T ? (T)(object)this : default(T);
+        }
         object IServiceProvider.GetService(Type serviceType)
         {
             if (serviceType == typeof(Siemens.Automation.Basics.DataBinding.IPropertyContainerExtender))

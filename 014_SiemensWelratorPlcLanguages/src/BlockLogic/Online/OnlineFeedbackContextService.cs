@@ -30,11 +30,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
     protected override void Attach()
     {
       base.Attach();
-      m_omsErrorHandling = new OmspErrorHandling();
       // The feedback service is loaded in the topmost working context, so it is shared with
       // everything beneath that context.
       m_feedbackServiceDlc = LoadDefaultFeedbackServiceDlc();
       m_feedbackContext = (m_feedbackServiceDlc as IFeedbackService).DefaultContext;
+      m_omsErrorHandling = new OmspErrorHandling(m_feedbackContext);
     }
 
     protected override void PreDetach()

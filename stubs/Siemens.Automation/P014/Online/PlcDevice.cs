@@ -75,10 +75,20 @@ namespace Siemens.Automation.OMSPlus.Managed
         }
     }
 
-    /// <summary>An object of the device (a block...): the attribute values it holds, by attribute id.</summary>
+    public partial class Object
+    {
+        /// <summary>The objects this object contains on the device (a container's blocks...).</summary>
+        public virtual IEnumerable<Object> GetChildren() { return new Object[0]; }
+    }
+
+    /// <summary>An object of the device (a block...): the attribute values it holds, by attribute id, and the objects it contains.</summary>
     public sealed class StandInOmsObject : Object
     {
         private readonly Dictionary<uint, object> m_Attributes = new Dictionary<uint, object>();
+
+        public List<Object> Children { get; } = new List<Object>();
+
+        public override IEnumerable<Object> GetChildren() { return Children; }
 
         public void SetAttribute(uint aid, object value) { m_Attributes[aid] = value; }
 
