@@ -45,17 +45,20 @@ namespace Start
         public sealed class ExternalFeatureSet : IExternalFeatureSet
         {
             public bool IsOnlineTagTableSupported { get; set; }
+            public Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView.Features SupportedFeatures { get; set; }
         }
 
         /// <summary>
         /// The host reads a PLC's target info from its hardware configuration: its kind (classic or not) and feature sets (language
-        /// level 16.0 with standard runtime ids; tag tables online on a PLC that is not classic). It is the PLC info its blocks report.
+        /// level 16.0 with standard runtime ids; tag tables online, units and namespaces on a PLC that is not classic). It is the PLC
+        /// info its blocks report.
         /// </summary>
         internal static StandInTargetInfoContainer ReadTargetInfo(ICoreObject plc, StandInTargetInfoCache targetInfo, bool classic = false)
         {
             var info = (StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(plc);
             info.IsClassicPLC = classic;
-            info.FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(16, 0), true), new ExternalFeatureSet { IsOnlineTagTableSupported = !classic });
+            info.FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(16, 0), true), new ExternalFeatureSet { IsOnlineTagTableSupported = !classic,
+                SupportedFeatures = classic ? Features.None : Features.TagTableRuntime | Features.UnitSupport | Features.Namespace });
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = info;
             return info;
         }
@@ -393,8 +396,10 @@ namespace Start
         }
 
         /// <summary>
-        /// Matching of the blocks of two PLCs of the project, as 014's PLC content matcher does it for the compare editor: for each block
-        /// of the left PLC its counterpart on the right PLC (by name), then the right PLC's blocks without a left counterpart.
+        /// Matching and equality of the blocks of two PLCs of the project (in their program blocks folders), as 014's PLC compare
+        /// provider (the one the host picks for two PLCs) does them for the compare editor: for each block of the left PLC its
+        /// counterpart on the right PLC (by name) and the compare result of the pair, then the right PLC's blocks without a left
+        /// counterpart.
         /// </summary>
         public static List<string> MatchPlcs(string[] leftTexts, string[] rightTexts)
         {
@@ -404,8 +409,11 @@ namespace Start
             WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
             workingContext.AddCommonService<Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.IFolderService>(
                 new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.StandInFolderService());
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView.DetailedViewConfigurationProviderDlc",
+                () => new DetailedViewConfigurationProviderDlc(), DlcMode.Singleton, typeof(IDetailedViewConfigurationProvider));
             StandInCoreContext.DeclareType(S7ControllerTargetData.TypeId, typeof(S7ControllerTargetData));
             var plcs = new List<ICoreObject>();
+            var folders = new List<ICoreObject>();
             var leftBlocks = new List<StandInCodeBlock>();
             foreach (var texts in new[] { leftTexts, rightTexts })
             {
@@ -414,27 +422,53 @@ namespace Start
                 folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
                 foreach (string text in texts)
                 {
-                    var block = StandInCodeBlock.FromText(text, plc);
+                    var block = StandInCodeBlock.FromText(text, folder);
                     ((ICoreObject)block.CoreObject).GetCoreAttributes().Subtype = block.Blocktype.ToString();
                     if (plcs.Count == 0)
                         leftBlocks.Add(block);
                 }
                 plcs.Add(plc);
+                folders.Add(folder);
             }
-            var matcher = new PlcContentMatcher((Siemens.Automation.Basics.Browsing.IBrowsable)plcs[0], (Siemens.Automation.Basics.Browsing.IBrowsable)plcs[1],
-                BlockFilterSetting.All, false, false, Siemens.Welrator.PlcLanguages.BlockLogic.Utilities.IecplUtilitiesFacade.Instance,
-                Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.CoreExtensionFacade.Instance);
+            var provider = new PlcCompareProvider();
             var lines = new List<string>();
+            foreach (var pair in Matches(workingContext, provider, plcs[0], plcs[1], leftBlocks, folders[0]))
+                lines.Add(pair.Item1.StartsWith("only right: ", StringComparison.Ordinal) ? pair.Item1 : pair.Item1 + " -> " + (pair.Item2 == null ? "none" : pair.Item2.GetName() + ": " + pair.Item3));
+            return lines;
+        }
+
+        /// <summary>
+        /// The compare editor's run of a compare provider (attached to the project's working context) on two roots: each left block's
+        /// right counterpart (or none) with the equality of the pair, then the rights without a left counterpart in the left folder.
+        /// </summary>
+        private static List<Tuple<string, ICoreObject, CompareResults>> Matches(WorkingContext workingContext, IDlc provider, ICoreObject leftRoot, ICoreObject rightRoot,
+            IEnumerable<StandInCodeBlock> leftBlocks, ICoreObject leftFolder)
+        {
+            provider.Attach(workingContext);
+            provider.PostAttach();
+            var matching = (IMatching)provider;
+            var equality = (IEquality)provider;
+            matching.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)leftRoot, (Siemens.Automation.Basics.Browsing.IBrowsable)rightRoot, "All", null);
+            equality.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)leftRoot, (Siemens.Automation.Basics.Browsing.IBrowsable)rightRoot, "All", null);
+            var pairs = new List<Tuple<string, ICoreObject, CompareResults>>();
             foreach (var block in leftBlocks)
             {
-                var type = (ObjectType)Enum.Parse(typeof(ObjectType), block.Blocktype.ToString());
-                NameObjectIdPair match = matcher.GetRightMatch((Siemens.Automation.Basics.Browsing.IBrowsable)block.CoreObject, type);
-                lines.Add(block.Name + " -> " + (match.ObjectId == null ? "none" : coreContext.LookupInstance((ObjectId)match.ObjectId).GetName()));
+                var left = (Siemens.Automation.Basics.Browsing.IBrowsable)block.CoreObject;
+                NameObjectIdPair match = matching.GetRightMatch(left);
+                if (match.ObjectId == null)
+                {
+                    pairs.Add(Tuple.Create((string)block.Name, (ICoreObject)null, default(CompareResults)));
+                    continue;
+                }
+                MultiLanguageString details;
+                CompareResults result = equality.LeafEquals(left, match.ObjectId, out details);
+                var browsable = matching.GetRightBrowsable(match.ObjectId);
+                var right = browsable as ICoreObject ?? (ICoreObject)((IServiceProvider)browsable).GetService(typeof(ICoreObject));
+                pairs.Add(Tuple.Create((string)block.Name, right, result));
             }
-            ICoreObject leftFolder = ((IEnumerable<ICoreObject>)plcs[0].GetChildren()).First(child => (string)child.GetCoreAttributes().Subtype == "ProgramBlocksFolder");
-            foreach (NameObjectIdPair unmatched in matcher.GetUnmatchedRights((Siemens.Automation.Basics.Browsing.IBrowsable)leftFolder))
-                lines.Add("only right: " + unmatched.Name);
-            return lines;
+            foreach (NameObjectIdPair unmatched in matching.GetUnmatchedRights((Siemens.Automation.Basics.Browsing.IBrowsable)leftFolder))
+                pairs.Add(Tuple.Create("only right: " + unmatched.Name, (ICoreObject)null, default(CompareResults)));
+            return pairs;
         }
 
         /// <summary>
@@ -467,30 +501,14 @@ namespace Start
             foreach (string text in libraryTexts)
                 Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(library, parent => newBlock(text, parent).CoreObject);
 
-            var provider = new LibraryCompareProvider();
-            ((IDlc)provider).Attach(workingContext);
-            ((IDlc)provider).PostAttach();
-            var matching = (IMatching)provider;
-            var equality = (IEquality)provider;
-            matching.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)plc, (Siemens.Automation.Basics.Browsing.IBrowsable)library, "All", null);
-            equality.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)plc, (Siemens.Automation.Basics.Browsing.IBrowsable)library, "All", null);
             var lines = new List<string>();
-            foreach (var block in blocks)
+            foreach (var pair in Matches(workingContext, new LibraryCompareProvider(), plc, library, blocks, folder))
             {
-                var left = (Siemens.Automation.Basics.Browsing.IBrowsable)block.CoreObject;
-                NameObjectIdPair match = matching.GetRightMatch(left);
-                if (match.ObjectId == null)
-                {
-                    lines.Add(block.Name + " -> none");
-                    continue;
-                }
-                MultiLanguageString details;
-                CompareResults result = equality.LeafEquals(left, match.ObjectId, out details);
-                var masterCopy = (ICoreObject)((IServiceProvider)matching.GetRightBrowsable(match.ObjectId)).GetService(typeof(ICoreObject));
-                lines.Add(block.Name + " -> " + masterCopy.GetObjectType().Name + " " + masterCopy.GetName() + ": " + result);
+                if (pair.Item1.StartsWith("only right: ", StringComparison.Ordinal))
+                    lines.Add("only in library: " + pair.Item1.Substring(12));
+                else
+                    lines.Add(pair.Item1 + " -> " + (pair.Item2 == null ? "none" : pair.Item2.GetObjectType().Name + " " + pair.Item2.GetName() + ": " + pair.Item3));
             }
-            foreach (NameObjectIdPair unmatched in matching.GetUnmatchedRights((Siemens.Automation.Basics.Browsing.IBrowsable)folder))
-                lines.Add("only in library: " + unmatched.Name);
             return lines;
         }
 
@@ -613,7 +631,7 @@ namespace Start
             });
 
             Program.Add("p014-match", "<left PLC block file>... -- <right PLC block file>...",
-                "014: matching of the blocks of two PLCs for the compare editor (files as for p014-codediff): each left block's right counterpart, right-only blocks", a =>
+                "014: matching and equality of the blocks of two PLCs for the compare editor, by the PLC compare provider (files as for p014-codediff): each left block's right counterpart with the compare result, right-only blocks", a =>
             {
                 int split = Array.IndexOf(a, "--");
                 foreach (var line in MatchPlcs(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))

@@ -136,7 +136,7 @@ namespace Start
         /// block interface was handed, and for a code block (its networks as uploaded) each network's STL code and the operands
         /// it references, by the code generator (the start's working context loads it as the host does).
         /// </summary>
-        public static List<string> Regenerate(string binaryHex, int headerLength, string blockClass = "DB", int networks = 0)
+        public static List<string> Regenerate(string binaryHex, int headerLength, string blockClass = "DB", int networks = 0, bool interfaceOnly = false)
         {
             byte[] binary = binaryHex.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(b => Convert.ToByte(b, 16)).ToArray();
             var modified = new DateTime(2026, 12, 1, 8, 0, 0, DateTimeKind.Utc);
@@ -160,10 +160,14 @@ namespace Start
                 block.CompileUnits = compileUnits;
             }
             IRegenerateClassicBlock regenerate = new RegenerateClassicBlock(block);
+            Func<string> interfaceData = () => "interface data: " + (blockInterface.Dissected == null ? "none"
+                : BitConverter.ToString(blockInterface.Dissected.Data).Replace("-", " ") + " at " + new DateTime((long)blockInterface.Dissected.TimeStamp, DateTimeKind.Utc).ToString("u"));
+            if (interfaceOnly)
+                return new List<string> { "interface needs regeneration: " + regenerate.InterfaceNeedsRegeneration(), "interface regenerated: " + regenerate.RegenerateInterface(),
+                    interfaceData(), "interface needs regeneration: " + regenerate.InterfaceNeedsRegeneration(), "body needs regeneration: " + regenerate.BodyNeedsRegeneration() };
             var lines = new List<string> { "body needs regeneration: " + regenerate.BodyNeedsRegeneration() };
             lines.Add("body regenerated: " + regenerate.RegenerateBody(null));
-            lines.Add("interface data: " + (blockInterface.Dissected == null ? "none"
-                : BitConverter.ToString(blockInterface.Dissected.Data).Replace("-", " ") + " at " + new DateTime((long)blockInterface.Dissected.TimeStamp, DateTimeKind.Utc).ToString("u")));
+            lines.Add(interfaceData());
             foreach (StandInCompileUnit network in compileUnits)
                 lines.Add("network " + network.RefID + ": " + string.Join("; ", network.Lines) + " (references " + string.Join(", ", network.XRefs) + ")");
             lines.Add("ident manager registered for " + string.Join(", ", identManager.Registrations) + "; time stamps locked now: " + timeStamps.Lockouts);
@@ -260,14 +264,16 @@ namespace Start
         /// through its command processor before the user picks one: compare to the left selection (none yet), select the left block (then run), compare the right block to
         /// it, and the detailed compare of both that the quick compare hands on.
         /// </summary>
-        public static List<string> CompareEnabled(string leftText, string rightText)
+        public static List<string> CompareEnabled(string leftText, string rightText, bool leftInLibrary = false)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
             ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
-            ICoreObject left = Block(leftText, plc), right = Block(rightText, plc);
+            ICoreObject right = Block(rightText, plc), left = leftInLibrary
+                ? Siemens.Welrator.Lang.Model.Libraries.StandInLibraryType.Add(Siemens.Welrator.Lang.Model.OOP.StandInLibrary.Create(coreContext, "Project library"), "V1.0.0", parent => Block(leftText, parent))
+                : Block(leftText, plc);
             var processor = new CommandProcessor(workingContext);
             CompareCommands(workingContext, processor);
 
@@ -380,10 +386,10 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("p014-compare-enabled", "<left block file> <right block file>",
-                "014: the compare commands' menu entries for two blocks of the project (files as for p014-codediff): hidden, enabled or disabled, before and after the left block is selected", a =>
+            Program.Add("p014-compare-enabled", "<left block file> <right block file> [library]",
+                "014: the compare commands' menu entries for two blocks of the project (files as for p014-codediff; library: the left is a library type of the project library whose default version shows the left block): hidden, enabled or disabled, before and after the left block is selected", a =>
             {
-                foreach (var line in CompareEnabled(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                foreach (var line in CompareEnabled(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Length > 2 && a[2] == "library"))
                     Console.WriteLine(line);
                 return 0;
             });
@@ -396,10 +402,12 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("p014-regenerate", "<binary file (bytes as hex text)> <header length> [<code block class FC|FB|OB> <networks>]",
-                "014: a classic block uploaded from the PLC regenerated from its binary: a data block's interface data handed to the block interface, a code block's STL code by network", a =>
+            Program.Add("p014-regenerate", "<binary file (bytes as hex text)> <header length> [<code block class FC|FB|OB> <networks>] [interface]",
+                "014: a classic block uploaded from the PLC regenerated from its binary: a data block's interface data handed to the block interface, a code block's STL code by network; interface: only the interface regenerated", a =>
             {
-                foreach (var line in a.Length > 3 ? Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1]), a[2], int.Parse(a[3])) : Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1])))
+                bool interfaceOnly = a.Last() == "interface";
+                foreach (var line in a.Length > 3 && a[2] != "interface" ? Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1]), a[2], int.Parse(a[3]), interfaceOnly)
+                    : Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1]), interfaceOnly: interfaceOnly))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -2,17 +2,17 @@ using Xunit;
 
 namespace Tests.Part014
 {
-    /// <summary>014's content matchers pair the blocks of two PLCs, or of a PLC and a library, by name and type for the compare editor.</summary>
+    /// <summary>014's compare providers pair the blocks of two PLCs, or of a PLC and a library, by name and type for the compare editor, and compare the pairs.</summary>
     public class MatchingTests
     {
         [Fact]
-        public void BlocksArePairedByNameAndRightOnlyBlocksListed()
+        public void BlocksOfTwoPlcsArePairedByNameAndComparedAndRightOnlyBlocksListed()
         {
             var lines = Start.Part014.MatchPlcs(
                 new[] { "FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 2 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n" },
                 new[] { "FC 1 SCL 2024-05-02T10:00:00\nNETWORK\n#a := 1;\n", "OB 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n" });
 
-            Assert.Equal(new[] { "FC 1 -> FC 1", "FC 2 -> none", "only right: OB 1" }, lines);
+            Assert.Equal(new[] { "FC 1 -> FC 1: Unequal", "FC 2 -> none", "only right: OB 1" }, lines);
         }
 
         [Fact]

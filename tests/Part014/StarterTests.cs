@@ -37,6 +37,14 @@ namespace Tests.Part014
         }
 
         [Fact]
+        public void ALibraryTypeIsComparedAsTheBlockOfItsDefaultVersionOfOneLanguage()
+        {
+            const string right = "FC 2 SCL 2024-05-02T10:00:00\nNETWORK\n";
+            Assert.Equal("Compare.StartDetailed FC 1 | FC 2: enabled", Start.Part014Online.CompareEnabled("FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n", right, true).Last());
+            Assert.Equal("Compare.StartDetailed FC 1 | FC 2: disabled", Start.Part014Online.CompareEnabled("FC 1 STL 2024-05-01T10:00:00\nNETWORK\n", right, true).Last());
+        }
+
+        [Fact]
         public void CompareOfflineWithOnlineIsOfferedOnlyForABlockWithACounterpartAndOpensTheCompareOfThePair()
         {
             var lines = Start.Part014Online.CompareOnlineCommand("FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n", "FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 1;\n",

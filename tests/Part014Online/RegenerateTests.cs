@@ -21,6 +21,15 @@ namespace Tests.Part014Online
         }
 
         [Fact]
+        public void TheInterfaceAloneIsRegeneratedFromTheInterfaceSectionOfTheBinary()
+        {
+            string binary = File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Part014Online", "fc1.hex"));
+            Assert.Equal(new[] { "interface regenerated: True", "interface data: 01 02 13 24 05 06 07 08 09 0A at 2026-12-01 08:00:00Z" },
+                Start.Part014Online.Regenerate(binary, 36, "FC", 2, true).GetRange(1, 2));
+            Assert.Equal(new[] { "interface regenerated: False", "interface data: none" }, Start.Part014Online.Regenerate(Binary, 78, interfaceOnly: true).GetRange(1, 2));
+        }
+
+        [Fact]
         public void CodeBlockNetworksAreRegeneratedIntoStlWithTheirReferences()
         {
             string binary = File.ReadAllText(Path.Combine(System.AppDomain.CurrentDomain.BaseDirectory, "Part014Online", "fc1.hex"));

@@ -10,16 +10,16 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView
     [System.Flags]
     public enum Features
     {
-        None,
-        BumplessDownload,
-        LowLatency,
-        Simulation,
-        ProDiagAssignedFb,
-        DbAccessibleFromOpcua,
-        DbAccessibleFromWebserver,
-        TagTableRuntime,
-        UnitSupport,
-        Namespace,
-        MultiCore,
+        None = 0,
+        BumplessDownload = 1 << 0,
+        LowLatency = 1 << 1,
+        Simulation = 1 << 2,
+        ProDiagAssignedFb = 1 << 3,
+        DbAccessibleFromOpcua = 1 << 4,
+        DbAccessibleFromWebserver = 1 << 5,
+        TagTableRuntime = 1 << 6,
+        UnitSupport = 1 << 7,
+        Namespace = 1 << 8,
+        MultiCore = 1 << 9,
     }
 }

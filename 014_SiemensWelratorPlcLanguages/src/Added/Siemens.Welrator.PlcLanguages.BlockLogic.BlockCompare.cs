@@ -152,12 +152,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         Offline2Memory = 0x20000,
     }
 
-    public partial class DetailedViewHelper
-    {
-        public static dynamic AreFeaturesSupported(params object[] args) => null;
-        public static dynamic GetPropertyAdapterValueAsString(params object[] args) => null;
-    }
-
     public partial class EnvironmentType
     {
         public static dynamic Library { get; set; }

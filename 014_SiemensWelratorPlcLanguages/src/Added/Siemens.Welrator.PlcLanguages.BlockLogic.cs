@@ -358,6 +358,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial interface IExternalFeatureSet
     {
         bool IsOnlineTagTableSupported { get; set; }
+        /// <summary>The features of the PLC that rows of the detailed compare view may be bound to.</summary>
+        BlockCompare.DetailedView.Features SupportedFeatures { get; }
     }
 
     public partial interface IFingerprintContainerDiscoveryService

@@ -41,7 +41,16 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         public bool IsSupportedElementFromLibrary(ICoreObject coreObject) => coreObject != null && IecplUtilitiesFacade.Instance.GetBusinessLogicBlock(coreObject) is IBlock;
 
-        /// <summary>A library type stands for its inner object (the block it holds); any other object stands for itself.</summary>
-        public ICoreObject GetInnerCoreObjectFromLibraryType(ICoreObject coreObject) => coreObject;
+        /// <summary>
+        /// A library type stands for its inner object (the block its default version shows), a library version for the block it
+        /// shows; any other object stands for itself.
+        /// </summary>
+        public ICoreObject GetInnerCoreObjectFromLibraryType(ICoreObject coreObject)
+        {
+            var helper = new Helper();
+            if (coreObject != null && helper.IsLibraryTypeData(coreObject))
+                coreObject = helper.GetDefaultVersionOfLibraryType(coreObject);
+            return coreObject != null && helper.IsLibraryVersionData(coreObject) ? IecplLibraryTypeHelper.GetMainVisiblePartOfVersionCoreObject(coreObject) : coreObject;
+        }
     }
 }

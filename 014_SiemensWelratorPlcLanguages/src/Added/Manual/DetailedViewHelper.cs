@@ -11,8 +11,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 {
     public partial class DetailedViewHelper
     {
-        /// <summary>A row bound to no feature is supported everywhere; the PLCs of this slice report none of the listed features.</summary>
-        public static bool AreFeaturesSupported(ICoreObject coreObject, Features features) => features == Features.None;
+        /// <summary>Whether the PLC of the object supports all the features a row is bound to (a row bound to none: everywhere).</summary>
+        public static bool AreFeaturesSupported(ICoreObject coreObject, Features features)
+        {
+            var featureSet = (IecplUtilities.GetTargetInfo(coreObject) as IPLCInfo)?.GetFeatureSet<IExternalFeatureSet>();
+            return features == Features.None || featureSet != null && (featureSet.SupportedFeatures & features) == features;
+        }
 
         /// <summary>The value of a row as text (a fingerprint by its data); none without an adapter.</summary>
         public static string GetPropertyAdapterValueAsString(IPropertyAdapter propertyAdapter)

@@ -119,9 +119,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public bool IsOnlineBlock(params object[] args) { return Online; }
         public bool IsClassicTargetContext(params object[] args) { return ClassicTargetContext; }
         public dynamic GetLanguageService(params object[] args) { return null; }
-        /// <summary>The block itself as a service, and an online block's device object as its data mapper.</summary>
+        /// <summary>The block itself as a service, its properties (those of its core object), and an online block's device object as its data mapper.</summary>
         public T GetService<T>(params object[] args)
         {
+            if (typeof(T) == typeof(Siemens.Automation.Basics.DataBinding.IPropertyContainer))
+                return (T)((IServiceProvider)CoreObject).GetService(typeof(T));
             Siemens.Automation.OMSPlus.Managed.Object deviceObject = DeviceObject;
             if (typeof(T) == typeof(Siemens.Welrator.PlcLanguages.Online.RidService.IAsDataMapper) && deviceObject != null)
                 return (T)Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.SPLOMSPlus.SPLOMSPlusObject.Create(ref deviceObject, false);
@@ -156,7 +158,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         {
             m_Values = new Dictionary<string, Func<object>>
             {
-                { "Name", () => block.Name }, { "Number", () => block.Number }, { "Author", () => block.Header.Author },
+                { "Name", () => block.Name }, { "Number", () => block.Number }, { "ProgrammingLanguage", () => block.Language }, { "Author", () => block.Header.Author },
                 { "Family", () => block.Header.Family }, { "Version", () => block.Header.Version }, { "Comment", () => block.Header.Comment },
                 { "CodeModifiedDate", () => block.TimeStamps.CodeModified }, { "InterfaceModifiedDate", () => block.TimeStamps.InterfaceModified },
             };

@@ -1,5 +1,4 @@
 using Siemens.Automation.ObjectFrame;
-using Siemens.Welrator.PlcLanguages.BlockLogic;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 {
@@ -16,20 +15,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         internal override void Compare(IECPLCompareResult compareResult)
         {
             base.Compare(compareResult);
-            ICoreObject content1 = ContentOf(compareResult.CoreObject1), content2 = ContentOf(compareResult.CoreObject2);
+            ICoreObject content1 = DetailedCompareHelper.Instance.GetInnerCoreObjectFromLibraryType(compareResult.CoreObject1);
+            ICoreObject content2 = DetailedCompareHelper.Instance.GetInnerCoreObjectFromLibraryType(compareResult.CoreObject2);
             if (content1 != null && content2 != null)
             {
                 CompareFingerprints(compareResult, content1, content2);
             }
-        }
-
-        private ICoreObject ContentOf(ICoreObject coreObject)
-        {
-            if (coreObject != null && Helper.IsLibraryTypeData(coreObject))
-            {
-                coreObject = Helper.GetDefaultVersionOfLibraryType(coreObject);
-            }
-            return coreObject != null && Helper.IsLibraryVersionData(coreObject) ? IecplLibraryTypeHelper.GetMainVisiblePartOfVersionCoreObject(coreObject) : coreObject;
         }
     }
 }

@@ -40,14 +40,32 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Regenerate
     internal sealed partial class RegenerateClassicBlock
     {
         /// <summary>
-        /// Takes the interface of the block as it stands and remembers its time stamp, so it is not regenerated
-        /// again until the block changes.
+        /// Regenerates the interface of the block from its loadable binary: the interface section (a data block's data right after
+        /// the header, a code block's interface after its code) is handed to the block interface; its time stamp is remembered, so
+        /// it is not regenerated again until the block changes.
         /// </summary>
         private bool InternalRegenerateInterface()
         {
             if (!(m_Block.BlockInterface is IBLBlockInterfaceInternal))
             {
                 return false;
+            }
+
+            var loadableBinary = m_Block.LoadableBinary as IClassicLoadableBinary;
+            var blockInterfaceOnline = m_Block.BlockInterface as IBlockInterfaceOnlineBinary;
+            byte[] clb = loadableBinary?.Binary;
+            if (blockInterfaceOnline != null && clb != null && clb.Length >= c_BlockHeaderLength)
+            {
+                int headerLength = loadableBinary.Header.Length;
+                int codeLength = ConvertToInt(clb, c_OffsetMc7Length, false);
+                bool dataBlock = m_Block.Blocktype == BlockClass.DB;
+                int offset = dataBlock ? headerLength : headerLength + codeLength;
+                int length = dataBlock ? codeLength : ConvertToInt(clb, c_OffsetAsSsbLength, false);
+                if (length <= 0 || offset < headerLength || offset > clb.Length - length)
+                {
+                    return false;
+                }
+                blockInterfaceOnline.DissectOnlineBinary(null, new OnlineBinary(null, null, CopyTo(clb, offset, length), (ulong)m_Block.TimeStamps.StructureModified.Ticks), false);
             }
 
             m_LastInterfaceModified = m_Block.TimeStamps.InterfaceModified;
