@@ -8,6 +8,7 @@ using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Welrator.PlcLanguages.Online;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
+using Siemens.Welrator.Lang.PLInternal.BlockInterface;
 
 namespace Start
 {
@@ -176,7 +177,7 @@ namespace Start
         private static List<string> Lines(bool equal, IEnumerable<IEditScript> scripts)
         {
             var lines = new List<string> { "equal: " + equal };
-            foreach (EditScript script in scripts)
+            foreach (dynamic script in scripts)
                 lines.Add(script.Reason + " source " + (script.SourceObject ?? "-") + " target " + (script.TargetObject ?? "-")
                     + ": " + (script.Description == null ? "" : script.Description.Text));
             return lines;

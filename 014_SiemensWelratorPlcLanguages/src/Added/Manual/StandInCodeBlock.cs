@@ -1,6 +1,6 @@
 // Stand-in (part 014): a code block as the block editors' object model hands it to the block comparers: header, time stamps,
 // compile units (networks), its ident manager and an element factory giving the compare elements of a network (SCL lines,
-// statement list lines, graphic elements).
+// statement list lines, graphic elements); a user data type as its editor hands it to the comparer.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -109,7 +109,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             Put(FingerprintId.Code, code);
             Put(FingerprintId.General, header);
             Put(new FingerprintId("RuntimeEx"), Blocktype + "|" + Number + "|" + Language + "\n" + code);
-            var declarations = BlockInterface as StandInBlockDeclarations;
+            var declarations = BlockInterface as Siemens.Welrator.Lang.PLInternal.BlockInterface.StandInBlockDeclarations;
             Put(FingerprintId.Interface, declarations == null ? "" : string.Join("\n", declarations.Members.Select(member => member.Text)));
             return null;
         }
@@ -138,6 +138,26 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         ICoreObject Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject.CoreObject { get { return CoreObject; } set { CoreObject = value; } }
     }
 
+    /// <summary>A user data type: header, number, name and time stamps of its type object, members in its declarations.</summary>
+    public sealed class StandInUserDataType : IUserDataType
+    {
+        public StandInUserDataType(StandInCodeBlock type)
+        {
+            Header = type.Header;
+            Number = type.Number;
+            TimeStamps = type.TimeStamps;
+            Name = type.Name;
+            CoreObject = type.CoreObject;
+        }
+
+        public dynamic Header { get; set; }
+        public dynamic Number { get; set; }
+        public dynamic TimeStamps { get; set; }
+        public dynamic Name { get; set; }
+        public dynamic FeedbackContext { get; set; }
+        public dynamic CoreObject { get; set; }
+    }
+
     /// <summary>The block source attributes of a block's core object: its type, language and number.</summary>
     public sealed class StandInBlockSource
     {
@@ -148,7 +168,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public dynamic Number { get { return m_Block.Number; } set { m_Block.Number = value; } }
     }
 
-    /// <summary>One fingerprint: a hash of a part of the object's content.</summary>
     /// <summary>The properties a block adds to its core object's property container (general data and time stamps).</summary>
     public sealed class StandInBlockProperties : Siemens.Automation.Basics.DataBinding.IPropertyContainerExtender
     {
@@ -176,47 +195,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 return m_Values.TryGetValue(name, out value) ? StandInPropertyAdapter.Create(name, value, null, typeof(object)) : null;
             }
         }
-    }
-
-    /// <summary>An object's fingerprints by id: each the SHA-1 of the content it stands for, computed when first asked for.</summary>
-    public abstract class StandInFingerprintContainer : IFingerprintContainer, IFingerprintContainerDynamic
-    {
-        private readonly Dictionary<string, StandInFingerprint> m_Fingerprints = new Dictionary<string, StandInFingerprint>();
-
-        /// <summary>The fingerprints computed last (an online block's are those it was read with from the device).</summary>
-        public IEnumerable<IFingerprint> Fingerprints { get { if (m_Fingerprints.Count == 0) ComputeFingerprints(); return m_Fingerprints.Values.ToList(); } }
-
-        public IFingerprint TryGetFingerprint(params object[] args)
-        {
-            StandInFingerprint fingerprint;
-            return m_Fingerprints.TryGetValue(((FingerprintId)args[0]).Name, out fingerprint) ? fingerprint : null;
-        }
-
-        public dynamic ComputeFingerprint(params object[] args)
-        {
-            ComputeFingerprints();
-            return TryGetFingerprint(args[0]);
-        }
-
-        public abstract dynamic ComputeFingerprints(params object[] args);
-
-        protected void Put(FingerprintId id, string content)
-        {
-            using (var sha = System.Security.Cryptography.SHA1.Create())
-                m_Fingerprints[id.Name] = new StandInFingerprint(id, sha.ComputeHash(System.Text.Encoding.UTF8.GetBytes(content ?? "")));
-        }
-
-        protected void Put(FingerprintId id, IEnumerable<string> content) { Put(id, string.Join("\n", content)); }
-    }
-
-    public sealed class StandInFingerprint : IFingerprint
-    {
-        public StandInFingerprint(FingerprintId id, byte[] rawData) { Id = id; RawData = rawData; }
-
-        public FingerprintId Id { get; private set; }
-        public bool IsEnabled { get { return true; } }
-        public bool IsValid { get { return RawData != null; } }
-        public dynamic RawData { get; set; }
     }
 
     public sealed class StandInBlockHeader

@@ -1,5 +1,5 @@
-// Sibling-logic stand-in (part 014): the block interface comparer of the block-interface editor ("BlockInterface.InterfaceComparer"),
-// the declared members of a data block or user data type, and a user data type as its editor hands it to the comparer.
+// Sibling-logic stand-in (part 014): the block interface comparer of the block-interface editor ("BlockInterface.InterfaceComparer")
+// and the declared members of a data block or user data type it compares.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -7,11 +7,9 @@ using System.Text.RegularExpressions;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices;
 using Siemens.Automation.ObjectFrame;
-using Siemens.Welrator.Lang.PLInternal.BlockInterface;
-using Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 
-namespace Siemens.Welrator.PlcLanguages.BlockLogic
+namespace Siemens.Welrator.Lang.PLInternal.BlockInterface
 {
     /// <summary>One declared member: "[RETAIN] name : type [:= initial value];".</summary>
     public sealed class StandInInterfaceMember
@@ -45,24 +43,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public List<StandInInterfaceMember> Members { get; } = new List<StandInInterfaceMember>();
     }
 
-    /// <summary>A user data type: header, number, name and time stamps of its type object, members in its declarations.</summary>
-    public sealed class StandInUserDataType : IUserDataType
+    /// <summary>A difference the comparer found: a member on one side only, or a member changed.</summary>
+    public sealed class StandInInterfaceEditScript : IEditScript
     {
-        public StandInUserDataType(StandInCodeBlock type)
-        {
-            Header = type.Header;
-            Number = type.Number;
-            TimeStamps = type.TimeStamps;
-            Name = type.Name;
-            CoreObject = type.CoreObject;
-        }
-
-        public dynamic Header { get; set; }
-        public dynamic Number { get; set; }
-        public dynamic TimeStamps { get; set; }
-        public dynamic Name { get; set; }
-        public dynamic FeedbackContext { get; set; }
-        public dynamic CoreObject { get; set; }
+        public string Reason { get; set; }
+        public object SourceObject { get; set; }
+        public object TargetObject { get; set; }
+        public IMessageCell Description { get; set; }
     }
 
     /// <summary>
@@ -85,32 +72,33 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 var counterpart = target.FirstOrDefault(m => string.Equals(m.Name, member.Name, StringComparison.OrdinalIgnoreCase));
                 if (counterpart == null)
                 {
-                    scripts.Add(Script(EditReason.SourceOnly, member, null, "ID_MEMBER_ONLY_IN_SOURCE", feedback));
+                    scripts.Add(Script("SourceOnly", member, null, "ID_MEMBER_ONLY_IN_SOURCE", feedback));
                     continue;
                 }
                 if (options["CheckDataTypes"] != null && !string.Equals(member.DataType, counterpart.DataType, StringComparison.OrdinalIgnoreCase))
-                    scripts.Add(Script(EditReason.Modify, member, counterpart, "ID_DIFFERENT_DATATYPE", feedback));
+                    scripts.Add(Script("Modify", member, counterpart, "ID_DIFFERENT_DATATYPE", feedback));
                 if (options["CheckInitialValues"] != null && member.InitialValue != counterpart.InitialValue)
-                    scripts.Add(Script(EditReason.Modify, member, counterpart, "ID_DIFFERENT_INITIALVALUE", feedback));
+                    scripts.Add(Script("Modify", member, counterpart, "ID_DIFFERENT_INITIALVALUE", feedback));
                 if (options["CheckRetainAttributes"] != null && member.Retain != counterpart.Retain)
-                    scripts.Add(Script(EditReason.Modify, member, counterpart, "ID_DIFFERENT_RETAIN", feedback));
+                    scripts.Add(Script("Modify", member, counterpart, "ID_DIFFERENT_RETAIN", feedback));
             }
             foreach (var member in target.Where(m => !source.Any(s => string.Equals(s.Name, m.Name, StringComparison.OrdinalIgnoreCase))))
-                scripts.Add(Script(EditReason.TargetOnly, null, member, "ID_MEMBER_ONLY_IN_TARGET", feedback));
+                scripts.Add(Script("TargetOnly", null, member, "ID_MEMBER_ONLY_IN_TARGET", feedback));
             return scripts;
         }
 
+        /// <summary>The members the block logic of the object declares in its interface.</summary>
         private static List<StandInInterfaceMember> Declarations(ICoreObject coreObject)
         {
-            dynamic block = IecplUtilities.GetIECPLObject(coreObject);
-            var declarations = block == null ? null : block.BlockInterface as StandInBlockDeclarations;
+            object block = coreObject?.GetLogicObject<object>();
+            var declarations = block?.GetType().GetProperty("BlockInterface")?.GetValue(block) as StandInBlockDeclarations;
             return declarations == null ? new List<StandInInterfaceMember>() : declarations.Members;
         }
 
-        private static IEditScript Script(EditReason reason, StandInInterfaceMember source, StandInInterfaceMember target, string messageId, IFeedbackContext feedback)
+        private static IEditScript Script(string reason, StandInInterfaceMember source, StandInInterfaceMember target, string messageId, IFeedbackContext feedback)
         {
             string name = (source ?? target).Name;
-            return new EditScript
+            return new StandInInterfaceEditScript
             {
                 Reason = reason, SourceObject = source?.Text, TargetObject = target?.Text,
                 Description = feedback?.Log("BlockCompareFeedback", messageId, DisplayStrategy.ShortDescription, null, new[] { name }, null),
