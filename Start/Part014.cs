@@ -106,14 +106,16 @@ namespace Start
         }
 
         /// <summary>A project with the services 014 uses (online service, target infos, compare manager) and the model types declared.</summary>
-        internal static WorkingContext NewProject(out ICoreContext coreContext, out StandInSplOnlineService onlineService, out StandInTargetInfoCache targetInfo)
+        internal static WorkingContext NewProject(out ICoreContext coreContext, out StandInSplOnlineService onlineService, out StandInTargetInfoCache targetInfo,
+            WorkingContextEnvironment environment = WorkingContextEnvironment.Offline)
         {
-            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Offline, "Project");
+            var workingContext = new WorkingContext(true, environment, "Project");
             IDlc coreContextDlc = StandInCoreContext.CreateDlc();
             coreContextDlc.Attach(workingContext);
             coreContext = (ICoreContext)coreContextDlc;
             ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).GetCultureManager().AddUsedCulture(CultureInfo.GetCultureInfo("en-US"));
             workingContext.AddCommonService<ICorePersistence>(StandInProjectStore.Create(coreContext, workingContext));
+            workingContext.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => coreContextDlc, DlcMode.Singleton, typeof(ICoreContext));
             onlineService = new StandInSplOnlineService();
             workingContext.AddCommonService<ISplOnlineService>(onlineService);
             var service = onlineService;
@@ -138,12 +140,12 @@ namespace Start
 
         /// <summary>A project whose PLC holds one block and a PLC device (online, paired with it) holding its counterpart.</summary>
         internal static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
-            out StandInCodeBlock offline, out StandInCodeBlock online, bool classic = false)
+            out StandInCodeBlock offline, out StandInCodeBlock online, bool classic = false, WorkingContextEnvironment environment = WorkingContextEnvironment.Offline)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
-            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo, environment);
             ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
             ICoreObject device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
             ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
@@ -203,7 +205,7 @@ namespace Start
         public static List<string> OnlineStatus(string offlineText, string onlineText, string offlineVersion = "16.0.0", string onlineVersion = "16.0.0")
         {
             StandInCodeBlock offline, online;
-            WorkingContext workingContext = OnlineProject(offlineText, onlineText, offlineVersion, onlineVersion, out offline, out online);
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, offlineVersion, onlineVersion, out offline, out online, false, WorkingContextEnvironment.Tia);
             var statuses = AttachStatusAndCompare(workingContext, offline, online);
             var lines = statuses.Select(status => status.Key + ": state " + FirstName(status.Value.CompareState) + ", explanation " + status.Value.StatusDetails.StateExplanation
                 + ", valid " + status.Value.StateValid).ToList();
@@ -212,6 +214,10 @@ namespace Start
             ((IDlc)adapters).Attach(workingContext);
             var result = (IIECPLCompareResult)adapters.GetPropertyAdapter("IECPLCompareResult", (ICoreObject)offline.CoreObject).PropertyValue;
             lines.Add("project IECPLCompareResult: " + (result == null ? "none" : FirstName(result.OnlineCompareState)));
+            // The project tree's status icon of the project block (the project opened in the engineering), from its property container
+            // (the status business logic's adapter).
+            var icon = ((Siemens.Automation.Basics.DataBinding.IPropertyContainer)((IServiceProvider)offline.CoreObject).GetService(typeof(Siemens.Automation.Basics.DataBinding.IPropertyContainer)))["StatusIcon"];
+            lines.Add("project status icon: " + (icon == null ? "none" : !icon.Enable ? "disabled" : FirstName(((PropertyAdapterStatusIcon.StatusIconState)icon.PropertyValue).MainState)));
             return lines;
         }
 
@@ -275,6 +281,36 @@ namespace Start
             foreach (ICoreObject block in service.GetChildren((ICoreObject)offline.ControllerTarget, new[] { OnlineOnlyBlocksExtensionService.OnlineOnlyBlocks }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior)))
                 lines.Add(block.GetName());
             return lines;
+        }
+
+        /// <summary>
+        /// The tag tables only the PLC device holds, as the online-only tag tables extension service adds them below the PLC tags
+        /// folder in the project tree (files as for p014-tagtablecompare): the device holds the counterparts of the project's tables
+        /// (by name) and its further tables.
+        /// </summary>
+        public static List<string> OnlineOnlyTagTables(string[] projectTables, string[] deviceTables)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+            folder.GetCoreAttributes().Subtype = "ControllerTagsFolder";
+            var onDevice = deviceTables.Select(text => StandInTagTable.FromText(text, device).CoreObject).ToList();
+            foreach (string text in projectTables)
+            {
+                ICoreObject table = StandInTagTable.FromText(text, folder).CoreObject, counterpart = onDevice.FirstOrDefault(t => t.GetName() == table.GetName());
+                if (counterpart != null)
+                    onlineService.Pair(table, counterpart);
+            }
+            workingContext.RegisterDlc("PlcLanguages.BlockLogic.OnlineTagTableService", () => new OnlineTagTableService(), DlcMode.Singleton);
+            var service = new OnlineOnlyTagTableExtensionService();
+            return ((System.Collections.IEnumerable)service.GetChildren((Siemens.Automation.Basics.Browsing.IBrowsable)folder, new[] { "TagTableOnlineOnlyChildren" }, null, null,
+                default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior))).Cast<object>().OfType<ICoreObject>().Select(table => table.GetName()).ToList();
         }
 
         /// <summary>The first declared name of an enum value (the states have synonyms).</summary>
@@ -686,6 +722,15 @@ namespace Start
                 "014: whether monitoring and a snapshot are allowed for a project block online with its counterpart on the PLC device (files as for p014-codediff), before and after the project block is changed; the shortened and the batch compare of the pair", a =>
             {
                 foreach (var line in Monitoring(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-onlineonly-tagtables", "<project tag table file>... -- <device tag table file>...",
+                "014: the tag tables only the PLC device holds, as the project tree shows them below the PLC tags folder (files as for p014-tagtablecompare; tables of one name are counterparts)", a =>
+            {
+                int split = Array.IndexOf(a, "--");
+                foreach (var line in OnlineOnlyTagTables(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });

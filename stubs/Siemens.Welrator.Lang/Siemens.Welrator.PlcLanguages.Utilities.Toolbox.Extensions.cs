@@ -49,7 +49,8 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 
         public dynamic GetBaseUnitData(params object[] args) => null;
 
-        public T GetService<T>(params object[] args) => (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject) is { } coreObject ? coreObject.GetLogicObject<T>() : default(T);
+        /// <summary>A service of an object: the object itself when it is one, else its business logic of that kind.</summary>
+        public T GetService<T>(params object[] args) => args[0] is T self ? self : (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject) is { } coreObject ? coreObject.GetLogicObject<T>() : default(T);
 
         public T GetCommonService<T>(params object[] args) => (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject) is { } coreObject ? coreObject.GetCommonService<T>() : default(T);
     }

@@ -2,7 +2,7 @@ using Xunit;
 
 namespace Tests.Part014
 {
-    /// <summary>014's online-only blocks extension lists the device blocks that have no counterpart in the project.</summary>
+    /// <summary>014's online-only extensions list the device blocks and tag tables that have no counterpart in the project.</summary>
     public class OnlineOnlyTests
     {
         [Fact]
@@ -13,6 +13,13 @@ namespace Tests.Part014
             var names = Start.Part014.OnlineOnlyBlocks(block, block, "FB 7 SCL 2024-05-01T10:00:00\nNETWORK\n#y := 2;\n");
 
             Assert.Equal(new[] { "FB 7" }, names);
+        }
+
+        [Fact]
+        public void DeviceTagTablesWithoutProjectCounterpartAreListed()
+        {
+            Assert.Equal(new[] { "Valves" }, Start.Part014.OnlineOnlyTagTables(new[] { "Motors\nstart : Bool %I0.0\n" },
+                new[] { "Motors\nstart : Bool %I0.0\n", "Valves\nv1 : Bool %Q2.0\n" }));
         }
     }
 }

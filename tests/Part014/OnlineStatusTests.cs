@@ -3,7 +3,7 @@ using Xunit;
 namespace Tests.Part014
 {
     /// <summary>The status business logic 014's factory makes for a block (on the PLC device or in the project) and the generic property
-    /// adapter provider read the compare result of the pair.</summary>
+    /// adapter provider read the compare result of the pair; the project block's status icon shows its state.</summary>
     public class OnlineStatusTests
     {
         [Fact]
@@ -18,6 +18,7 @@ namespace Tests.Part014
                 "PLC device: state NotConsistent, explanation OfflineEqualToOnline, valid True",
                 "project: state NotConsistent, explanation OfflineEqualToOnline, valid True",
                 "project IECPLCompareResult: NotConsistent",
+                "project status icon: NotConsistent",
             }, lines);
         }
     }

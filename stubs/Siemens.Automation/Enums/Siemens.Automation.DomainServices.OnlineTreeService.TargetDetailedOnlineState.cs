@@ -10,11 +10,12 @@ namespace Siemens.Automation.DomainServices.OnlineTreeService
         TargetInOfflineModeBecauseNotFullyAccessible = 4,
         None = 5,
         Connecting = 7,
-        COMMUNICATING = 8,
-        CommunicatingRunModeRunning = 9,
-        // The online states form a range (Online..OnlineWithWarningsInLimits); a target that is online without remarks is Ok.
+        // The online states form a range (Online..OnlineWithWarningsInLimits, also read as COMMUNICATING..CommunicatingRunModeRunning);
+        // a target that is online without remarks is Ok.
         Ok = 10,
         Online = Ok,
+        COMMUNICATING = Ok,
         OnlineWithWarningsInLimits = 11,
+        CommunicatingRunModeRunning = OnlineWithWarningsInLimits,
     }
 }

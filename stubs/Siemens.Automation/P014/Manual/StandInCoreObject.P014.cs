@@ -81,6 +81,9 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         /// <summary>The business logic object of the object that is a T.</summary>
         public T GetLogicObject<T>() { return BusinessLogic.Values.OfType<T>().FirstOrDefault(); }
+
+        /// <summary>The unit service of a software unit object: its unit business logic (none for another object).</summary>
+        public T GetUnitService<T>() { return GetLogicObject<T>(); }
     }
 
     /// <summary>The browsable type of an object: its name.</summary>
