@@ -45,17 +45,20 @@ namespace Start
         public sealed class ExternalFeatureSet : IExternalFeatureSet
         {
             public bool IsOnlineTagTableSupported { get; set; }
+            public Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView.Features SupportedFeatures { get; set; }
         }
 
         /// <summary>
         /// The host reads a PLC's target info from its hardware configuration: its kind (classic or not) and feature sets (language
-        /// level 16.0 with standard runtime ids; tag tables online on a PLC that is not classic). It is the PLC info its blocks report.
+        /// level 16.0 with standard runtime ids; tag tables online, units and namespaces on a PLC that is not classic). It is the PLC
+        /// info its blocks report.
         /// </summary>
         internal static StandInTargetInfoContainer ReadTargetInfo(ICoreObject plc, StandInTargetInfoCache targetInfo, bool classic = false)
         {
             var info = (StandInTargetInfoContainer)targetInfo.GetTargetInfoContainer(plc);
             info.IsClassicPLC = classic;
-            info.FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(16, 0), true), new ExternalFeatureSet { IsOnlineTagTableSupported = !classic });
+            info.FeatureSetProvider = new FeatureSetProvider(new ControllerFeatureSet(new Version(16, 0), true), new ExternalFeatureSet { IsOnlineTagTableSupported = !classic,
+                SupportedFeatures = classic ? Features.None : Features.TagTableRuntime | Features.UnitSupport | Features.Namespace });
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = info;
             return info;
         }
@@ -103,14 +106,16 @@ namespace Start
         }
 
         /// <summary>A project with the services 014 uses (online service, target infos, compare manager) and the model types declared.</summary>
-        internal static WorkingContext NewProject(out ICoreContext coreContext, out StandInSplOnlineService onlineService, out StandInTargetInfoCache targetInfo)
+        internal static WorkingContext NewProject(out ICoreContext coreContext, out StandInSplOnlineService onlineService, out StandInTargetInfoCache targetInfo,
+            WorkingContextEnvironment environment = WorkingContextEnvironment.Offline)
         {
-            var workingContext = new WorkingContext(true, WorkingContextEnvironment.Offline, "Project");
+            var workingContext = new WorkingContext(true, environment, "Project");
             IDlc coreContextDlc = StandInCoreContext.CreateDlc();
             coreContextDlc.Attach(workingContext);
             coreContext = (ICoreContext)coreContextDlc;
             ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).GetCultureManager().AddUsedCulture(CultureInfo.GetCultureInfo("en-US"));
             workingContext.AddCommonService<ICorePersistence>(StandInProjectStore.Create(coreContext, workingContext));
+            workingContext.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => coreContextDlc, DlcMode.Singleton, typeof(ICoreContext));
             onlineService = new StandInSplOnlineService();
             workingContext.AddCommonService<ISplOnlineService>(onlineService);
             var service = onlineService;
@@ -135,12 +140,12 @@ namespace Start
 
         /// <summary>A project whose PLC holds one block and a PLC device (online, paired with it) holding its counterpart.</summary>
         internal static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
-            out StandInCodeBlock offline, out StandInCodeBlock online, bool classic = false)
+            out StandInCodeBlock offline, out StandInCodeBlock online, bool classic = false, WorkingContextEnvironment environment = WorkingContextEnvironment.Offline)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
-            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo, environment);
             ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
             ICoreObject device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
             ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
@@ -173,13 +178,34 @@ namespace Start
         }
 
         /// <summary>
+        /// What the compare manager allows for a project block online with its counterpart on the PLC device, after the compare of
+        /// going online stored its result on the device's block (and again once the project block is changed): monitoring and a
+        /// snapshot of its values; then the shortened and the batch compare of the PLC's pair.
+        /// </summary>
+        public static List<string> Monitoring(string offlineText, string onlineText)
+        {
+            StandInCodeBlock offline, online;
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, "16.0.0", "16.0.0", out offline, out online);
+            AttachStatusAndCompare(workingContext, offline, online);
+            var manager = (IECPLCompareManager)workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
+            ICoreObject block = offline.CoreObject;
+            var lines = new List<string> { "monitoring allowed: " + manager.IsMonitoringAllowed(block), "snapshot allowed: " + manager.IsSnapshotAllowed(block) };
+            offline.CurrentChangeState = Siemens.Welrator.Lang.BlockHandling.DOLExternal.ChangeState.Created;
+            lines.Add("changed in the project: monitoring allowed: " + manager.IsMonitoringAllowed(block) + ", snapshot allowed: " + manager.IsSnapshotAllowed(block));
+            lines.Add("shortened compare: " + FirstName(manager.ShortenedCompare(block, online.CoreObject).OnlineCompareState));
+            var pairs = new List<Tuple<ICoreObject, ICoreObject>> { Tuple.Create(block, (ICoreObject)online.CoreObject) };
+            lines.Add("batch compare: " + string.Join(", ", manager.Compare((ICoreObject)online.ControllerTarget, (ICoreObject)offline.ControllerTarget, pairs).Select(r => FirstName(r.OnlineCompareState))));
+            return lines;
+        }
+
+        /// <summary>
         /// The online/offline status of the block on the PLC device and of the block in the project, as the status business logic
         /// 014's factory DLC makes for each shows it in the trees: compare state, its explanation by project versions, validity.
         /// </summary>
         public static List<string> OnlineStatus(string offlineText, string onlineText, string offlineVersion = "16.0.0", string onlineVersion = "16.0.0")
         {
             StandInCodeBlock offline, online;
-            WorkingContext workingContext = OnlineProject(offlineText, onlineText, offlineVersion, onlineVersion, out offline, out online);
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, offlineVersion, onlineVersion, out offline, out online, false, WorkingContextEnvironment.Tia);
             var statuses = AttachStatusAndCompare(workingContext, offline, online);
             var lines = statuses.Select(status => status.Key + ": state " + FirstName(status.Value.CompareState) + ", explanation " + status.Value.StatusDetails.StateExplanation
                 + ", valid " + status.Value.StateValid).ToList();
@@ -188,6 +214,10 @@ namespace Start
             ((IDlc)adapters).Attach(workingContext);
             var result = (IIECPLCompareResult)adapters.GetPropertyAdapter("IECPLCompareResult", (ICoreObject)offline.CoreObject).PropertyValue;
             lines.Add("project IECPLCompareResult: " + (result == null ? "none" : FirstName(result.OnlineCompareState)));
+            // The project tree's status icon of the project block (the project opened in the engineering), from its property container
+            // (the status business logic's adapter).
+            var icon = ((Siemens.Automation.Basics.DataBinding.IPropertyContainer)((IServiceProvider)offline.CoreObject).GetService(typeof(Siemens.Automation.Basics.DataBinding.IPropertyContainer)))["StatusIcon"];
+            lines.Add("project status icon: " + (icon == null ? "none" : !icon.Enable ? "disabled" : FirstName(((PropertyAdapterStatusIcon.StatusIconState)icon.PropertyValue).MainState)));
             return lines;
         }
 
@@ -251,6 +281,36 @@ namespace Start
             foreach (ICoreObject block in service.GetChildren((ICoreObject)offline.ControllerTarget, new[] { OnlineOnlyBlocksExtensionService.OnlineOnlyBlocks }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior)))
                 lines.Add(block.GetName());
             return lines;
+        }
+
+        /// <summary>
+        /// The tag tables only the PLC device holds, as the online-only tag tables extension service adds them below the PLC tags
+        /// folder in the project tree (files as for p014-tagtablecompare): the device holds the counterparts of the project's tables
+        /// (by name) and its further tables.
+        /// </summary>
+        public static List<string> OnlineOnlyTagTables(string[] projectTables, string[] deviceTables)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            StandInCoreContext.DeclareType(Siemens.Automation.DomainModel.EAMTZTagTableData.TypeId, typeof(Siemens.Automation.DomainModel.EAMTZTagTableData));
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
+            folder.GetCoreAttributes().Subtype = "ControllerTagsFolder";
+            var onDevice = deviceTables.Select(text => StandInTagTable.FromText(text, device).CoreObject).ToList();
+            foreach (string text in projectTables)
+            {
+                ICoreObject table = StandInTagTable.FromText(text, folder).CoreObject, counterpart = onDevice.FirstOrDefault(t => t.GetName() == table.GetName());
+                if (counterpart != null)
+                    onlineService.Pair(table, counterpart);
+            }
+            workingContext.RegisterDlc("PlcLanguages.BlockLogic.OnlineTagTableService", () => new OnlineTagTableService(), DlcMode.Singleton);
+            var service = new OnlineOnlyTagTableExtensionService();
+            return ((System.Collections.IEnumerable)service.GetChildren((Siemens.Automation.Basics.Browsing.IBrowsable)folder, new[] { "TagTableOnlineOnlyChildren" }, null, null,
+                default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior))).Cast<object>().OfType<ICoreObject>().Select(table => table.GetName()).ToList();
         }
 
         /// <summary>The first declared name of an enum value (the states have synonyms).</summary>
@@ -372,8 +432,10 @@ namespace Start
         }
 
         /// <summary>
-        /// Matching of the blocks of two PLCs of the project, as 014's PLC content matcher does it for the compare editor: for each block
-        /// of the left PLC its counterpart on the right PLC (by name), then the right PLC's blocks without a left counterpart.
+        /// Matching and equality of the blocks of two PLCs of the project (in their program blocks folders), as 014's PLC compare
+        /// provider (the one the host picks for two PLCs) does them for the compare editor: for each block of the left PLC its
+        /// counterpart on the right PLC (by name) and the compare result of the pair, then the right PLC's blocks without a left
+        /// counterpart.
         /// </summary>
         public static List<string> MatchPlcs(string[] leftTexts, string[] rightTexts)
         {
@@ -383,8 +445,11 @@ namespace Start
             WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
             workingContext.AddCommonService<Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.IFolderService>(
                 new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.Integration.StandInFolderService());
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView.DetailedViewConfigurationProviderDlc",
+                () => new DetailedViewConfigurationProviderDlc(), DlcMode.Singleton, typeof(IDetailedViewConfigurationProvider));
             StandInCoreContext.DeclareType(S7ControllerTargetData.TypeId, typeof(S7ControllerTargetData));
             var plcs = new List<ICoreObject>();
+            var folders = new List<ICoreObject>();
             var leftBlocks = new List<StandInCodeBlock>();
             foreach (var texts in new[] { leftTexts, rightTexts })
             {
@@ -393,27 +458,53 @@ namespace Start
                 folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
                 foreach (string text in texts)
                 {
-                    var block = StandInCodeBlock.FromText(text, plc);
+                    var block = StandInCodeBlock.FromText(text, folder);
                     ((ICoreObject)block.CoreObject).GetCoreAttributes().Subtype = block.Blocktype.ToString();
                     if (plcs.Count == 0)
                         leftBlocks.Add(block);
                 }
                 plcs.Add(plc);
+                folders.Add(folder);
             }
-            var matcher = new PlcContentMatcher((Siemens.Automation.Basics.Browsing.IBrowsable)plcs[0], (Siemens.Automation.Basics.Browsing.IBrowsable)plcs[1],
-                BlockFilterSetting.All, false, false, Siemens.Welrator.PlcLanguages.BlockLogic.Utilities.IecplUtilitiesFacade.Instance,
-                Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.CoreExtensionFacade.Instance);
+            var provider = new PlcCompareProvider();
             var lines = new List<string>();
+            foreach (var pair in Matches(workingContext, provider, plcs[0], plcs[1], leftBlocks, folders[0]))
+                lines.Add(pair.Item1.StartsWith("only right: ", StringComparison.Ordinal) ? pair.Item1 : pair.Item1 + " -> " + (pair.Item2 == null ? "none" : pair.Item2.GetName() + ": " + pair.Item3));
+            return lines;
+        }
+
+        /// <summary>
+        /// The compare editor's run of a compare provider (attached to the project's working context) on two roots: each left block's
+        /// right counterpart (or none) with the equality of the pair, then the rights without a left counterpart in the left folder.
+        /// </summary>
+        private static List<Tuple<string, ICoreObject, CompareResults>> Matches(WorkingContext workingContext, IDlc provider, ICoreObject leftRoot, ICoreObject rightRoot,
+            IEnumerable<StandInCodeBlock> leftBlocks, ICoreObject leftFolder)
+        {
+            provider.Attach(workingContext);
+            provider.PostAttach();
+            var matching = (IMatching)provider;
+            var equality = (IEquality)provider;
+            matching.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)leftRoot, (Siemens.Automation.Basics.Browsing.IBrowsable)rightRoot, "All", null);
+            equality.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)leftRoot, (Siemens.Automation.Basics.Browsing.IBrowsable)rightRoot, "All", null);
+            var pairs = new List<Tuple<string, ICoreObject, CompareResults>>();
             foreach (var block in leftBlocks)
             {
-                var type = (ObjectType)Enum.Parse(typeof(ObjectType), block.Blocktype.ToString());
-                NameObjectIdPair match = matcher.GetRightMatch((Siemens.Automation.Basics.Browsing.IBrowsable)block.CoreObject, type);
-                lines.Add(block.Name + " -> " + (match.ObjectId == null ? "none" : coreContext.LookupInstance((ObjectId)match.ObjectId).GetName()));
+                var left = (Siemens.Automation.Basics.Browsing.IBrowsable)block.CoreObject;
+                NameObjectIdPair match = matching.GetRightMatch(left);
+                if (match.ObjectId == null)
+                {
+                    pairs.Add(Tuple.Create((string)block.Name, (ICoreObject)null, default(CompareResults)));
+                    continue;
+                }
+                MultiLanguageString details;
+                CompareResults result = equality.LeafEquals(left, match.ObjectId, out details);
+                var browsable = matching.GetRightBrowsable(match.ObjectId);
+                var right = browsable as ICoreObject ?? (ICoreObject)((IServiceProvider)browsable).GetService(typeof(ICoreObject));
+                pairs.Add(Tuple.Create((string)block.Name, right, result));
             }
-            ICoreObject leftFolder = ((IEnumerable<ICoreObject>)plcs[0].GetChildren()).First(child => (string)child.GetCoreAttributes().Subtype == "ProgramBlocksFolder");
-            foreach (NameObjectIdPair unmatched in matcher.GetUnmatchedRights((Siemens.Automation.Basics.Browsing.IBrowsable)leftFolder))
-                lines.Add("only right: " + unmatched.Name);
-            return lines;
+            foreach (NameObjectIdPair unmatched in matching.GetUnmatchedRights((Siemens.Automation.Basics.Browsing.IBrowsable)leftFolder))
+                pairs.Add(Tuple.Create("only right: " + unmatched.Name, (ICoreObject)null, default(CompareResults)));
+            return pairs;
         }
 
         /// <summary>
@@ -446,30 +537,14 @@ namespace Start
             foreach (string text in libraryTexts)
                 Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(library, parent => newBlock(text, parent).CoreObject);
 
-            var provider = new LibraryCompareProvider();
-            ((IDlc)provider).Attach(workingContext);
-            ((IDlc)provider).PostAttach();
-            var matching = (IMatching)provider;
-            var equality = (IEquality)provider;
-            matching.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)plc, (Siemens.Automation.Basics.Browsing.IBrowsable)library, "All", null);
-            equality.Initialize((Siemens.Automation.Basics.Browsing.IBrowsable)plc, (Siemens.Automation.Basics.Browsing.IBrowsable)library, "All", null);
             var lines = new List<string>();
-            foreach (var block in blocks)
+            foreach (var pair in Matches(workingContext, new LibraryCompareProvider(), plc, library, blocks, folder))
             {
-                var left = (Siemens.Automation.Basics.Browsing.IBrowsable)block.CoreObject;
-                NameObjectIdPair match = matching.GetRightMatch(left);
-                if (match.ObjectId == null)
-                {
-                    lines.Add(block.Name + " -> none");
-                    continue;
-                }
-                MultiLanguageString details;
-                CompareResults result = equality.LeafEquals(left, match.ObjectId, out details);
-                var masterCopy = (ICoreObject)((IServiceProvider)matching.GetRightBrowsable(match.ObjectId)).GetService(typeof(ICoreObject));
-                lines.Add(block.Name + " -> " + masterCopy.GetObjectType().Name + " " + masterCopy.GetName() + ": " + result);
+                if (pair.Item1.StartsWith("only right: ", StringComparison.Ordinal))
+                    lines.Add("only in library: " + pair.Item1.Substring(12));
+                else
+                    lines.Add(pair.Item1 + " -> " + (pair.Item2 == null ? "none" : pair.Item2.GetObjectType().Name + " " + pair.Item2.GetName() + ": " + pair.Item3));
             }
-            foreach (NameObjectIdPair unmatched in matching.GetUnmatchedRights((Siemens.Automation.Basics.Browsing.IBrowsable)folder))
-                lines.Add("only in library: " + unmatched.Name);
             return lines;
         }
 
@@ -592,7 +667,7 @@ namespace Start
             });
 
             Program.Add("p014-match", "<left PLC block file>... -- <right PLC block file>...",
-                "014: matching of the blocks of two PLCs for the compare editor (files as for p014-codediff): each left block's right counterpart, right-only blocks", a =>
+                "014: matching and equality of the blocks of two PLCs for the compare editor, by the PLC compare provider (files as for p014-codediff): each left block's right counterpart with the compare result, right-only blocks", a =>
             {
                 int split = Array.IndexOf(a, "--");
                 foreach (var line in MatchPlcs(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
@@ -639,6 +714,23 @@ namespace Start
                 "014: the blocks only the PLC device holds, as the project tree shows them below the PLC (files as for p014-codediff)", a =>
             {
                 foreach (var line in OnlineOnlyBlocks(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Skip(2).Select(System.IO.File.ReadAllText).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-monitoring", "<offline block file> <online block file>",
+                "014: whether monitoring and a snapshot are allowed for a project block online with its counterpart on the PLC device (files as for p014-codediff), before and after the project block is changed; the shortened and the batch compare of the pair", a =>
+            {
+                foreach (var line in Monitoring(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-onlineonly-tagtables", "<project tag table file>... -- <device tag table file>...",
+                "014: the tag tables only the PLC device holds, as the project tree shows them below the PLC tags folder (files as for p014-tagtablecompare; tables of one name are counterparts)", a =>
+            {
+                int split = Array.IndexOf(a, "--");
+                foreach (var line in OnlineOnlyTagTables(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -23,6 +23,8 @@ using Siemens.Welrator.PlcLanguages.BlockLogic.Online;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Regenerate;
 using Siemens.Welrator.PlcLanguages.BlockLogic.Utilities;
 using Siemens.Welrator.PlcLanguages.Online;
+using Siemens.Welrator.PlcLanguages.Online.RidService;
+using Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.RidService;
 
 namespace Start
 {
@@ -58,6 +60,9 @@ namespace Start
                     break;
                 case "legitimation":
                     context.LogLegitimationFailure();
+                    break;
+                case "oms":
+                    online.Get<IOmsFeedbackContext>().LogOmsError(StandInPlcSession.Result(codes[0]));
                     break;
                 case "cardreader":
                     context.LogCardReaderOpenFailure(new CardReaderSlotOpenException { ErrorCode = int.Parse(codes[0]) });
@@ -131,7 +136,7 @@ namespace Start
         /// block interface was handed, and for a code block (its networks as uploaded) each network's STL code and the operands
         /// it references, by the code generator (the start's working context loads it as the host does).
         /// </summary>
-        public static List<string> Regenerate(string binaryHex, int headerLength, string blockClass = "DB", int networks = 0)
+        public static List<string> Regenerate(string binaryHex, int headerLength, string blockClass = "DB", int networks = 0, bool interfaceOnly = false)
         {
             byte[] binary = binaryHex.Split((char[])null, StringSplitOptions.RemoveEmptyEntries).Select(b => Convert.ToByte(b, 16)).ToArray();
             var modified = new DateTime(2026, 12, 1, 8, 0, 0, DateTimeKind.Utc);
@@ -155,10 +160,14 @@ namespace Start
                 block.CompileUnits = compileUnits;
             }
             IRegenerateClassicBlock regenerate = new RegenerateClassicBlock(block);
+            Func<string> interfaceData = () => "interface data: " + (blockInterface.Dissected == null ? "none"
+                : BitConverter.ToString(blockInterface.Dissected.Data).Replace("-", " ") + " at " + new DateTime((long)blockInterface.Dissected.TimeStamp, DateTimeKind.Utc).ToString("u"));
+            if (interfaceOnly)
+                return new List<string> { "interface needs regeneration: " + regenerate.InterfaceNeedsRegeneration(), "interface regenerated: " + regenerate.RegenerateInterface(),
+                    interfaceData(), "interface needs regeneration: " + regenerate.InterfaceNeedsRegeneration(), "body needs regeneration: " + regenerate.BodyNeedsRegeneration() };
             var lines = new List<string> { "body needs regeneration: " + regenerate.BodyNeedsRegeneration() };
             lines.Add("body regenerated: " + regenerate.RegenerateBody(null));
-            lines.Add("interface data: " + (blockInterface.Dissected == null ? "none"
-                : BitConverter.ToString(blockInterface.Dissected.Data).Replace("-", " ") + " at " + new DateTime((long)blockInterface.Dissected.TimeStamp, DateTimeKind.Utc).ToString("u")));
+            lines.Add(interfaceData());
             foreach (StandInCompileUnit network in compileUnits)
                 lines.Add("network " + network.RefID + ": " + string.Join("; ", network.Lines) + " (references " + string.Join(", ", network.XRefs) + ")");
             lines.Add("ident manager registered for " + string.Join(", ", identManager.Registrations) + "; time stamps locked now: " + timeStamps.Lockouts);
@@ -170,20 +179,81 @@ namespace Start
         }
 
         /// <summary>
-        /// The ident ES of a block on the PLC device (an XML text the device holds under an attribute of the block object), read
-        /// through 014's device-object wrapper and parsed by its block utilities: the object type info, the browsable type and
-        /// the initial values by the block data they belong to.
+        /// A project online with a PLC device (its target info read) whose online blocks made from the texts (files as for
+        /// p014-codediff) live in the project's working context with the PLC languages' compiler description service.
         /// </summary>
-        public static List<string> IdentES(uint attributeId, uint readAttributeId, string identES)
+        private static List<StandInCodeBlock> DeviceBlocks(out ICoreObject device, params string[] blockTexts)
         {
-            var device = new StandInOmsObject { Name = "DB 1" };
-            device.SetAttribute(attributeId, System.Text.Encoding.UTF8.GetBytes(identES));
-            Siemens.Automation.OMSPlus.Managed.Object block = device;
-            var mapper = (SPLOMSPlusObject)SPLOMSPlusObject.Create(ref block, false);
-            byte[] buffer = mapper.TryGetData<byte[]>(readAttributeId).value;
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            workingContext.AddCommonService<ICompilerDescriptionService>(new StandInCompilerDescriptionService());
+            device = Part014.NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            var blocks = new List<StandInCodeBlock>();
+            foreach (string text in blockTexts)
+            {
+                var block = StandInCodeBlock.FromText(text, device, OnlineCodeBlockData.TypeId);
+                block.Online = true;
+                block.WorkingContext = workingContext;
+                ((ICoreObject)block.CoreObject).GetCoreAttributes().Subtype = block.Blocktype.ToString();
+                blocks.Add(block);
+            }
+            return blocks;
+        }
+
+        /// <summary>The runtime id 014's runtime id service (picked for the PLC device) gives each block, or the error it reports.</summary>
+        public static List<string> BlockRids(params string[] blockTexts)
+        {
+            ICoreObject device;
+            List<StandInCodeBlock> blocks = DeviceBlocks(out device, blockTexts);
+            IRidService service = new RidServiceFactory().GetRidService(device);
+            var lines = new List<string> { "service " + service.GetType().Name };
+            foreach (StandInCodeBlock block in blocks)
+            {
+                try
+                {
+                    lines.Add(block.Name + ": rid 0x" + ((uint)service.GetBlockRid(block.CoreObject)).ToString("X8"));
+                }
+                catch (NotSupportedException e)
+                {
+                    lines.Add(block.Name + ": " + e.Message);
+                }
+            }
+            return lines;
+        }
+
+        /// <summary>
+        /// The ident ES of a data block on the PLC device, as 014's block utilities read it: the block's object is found by the
+        /// block's runtime id among the objects of the device's program container, the ident ES it holds (the device keeps the XML
+        /// text under the attribute given; the ident ES is read from its ident ES attribute) is sent as a value and parsed: the
+        /// object type info, the browsable type and the initial values by the block data they belong to.
+        /// </summary>
+        public static List<string> IdentES(uint attributeId, string identES)
+        {
+            ICoreObject device;
+            StandInCodeBlock block = DeviceBlocks(out device, "DB 1 SCL 2026-12-01T08:00:00").Single();
+            var rid = new Siemens.Automation.OMSPlus.Managed.Rid((uint)new RidServiceFactory().GetRidService(device).GetBlockRid(block.CoreObject));
+            var container = new StandInOmsObject { Name = "Program" };
+            foreach (uint number in new uint[] { 1, 2 })
+            {
+                var deviceBlock = new StandInOmsObject { Name = "DB " + number, RID = new Siemens.Automation.OMSPlus.Managed.Rid((uint)rid.RID & 0xFFFF0000 | number) };
+                deviceBlock.SetAttribute(attributeId, System.Text.Encoding.UTF8.GetBytes(identES));
+                container.Children.Add(deviceBlock);
+            }
+            block.DeviceObject = OmsPlusBlockUtilities.FindOMSObjectInContainer(new GuardedObject { ObjectGuarded = container }, rid);
+            object held = OmsPlusBlockUtilities.GetAttributeValue(block.DeviceObject, attributeId);
+            byte[] buffer = OmsPlusBlockUtilities.GetIdentES(block, block.CoreObject) ?? new byte[0];
             var initializer = new Siemens.Automation.Basics.Collections.Generic.PEDictionary<Type, Siemens.Automation.Basics.Collections.Generic.PEDictionary<string, object>>();
             OmsPlusBlockUtilities.GetIdentESFromBuffer(buffer, initializer, out string typeInfo, out string browsableType);
-            var lines = new List<string> { "read " + buffer.Length + " bytes from " + mapper.Name, "object type info: " + (typeInfo ?? "none"), "browsable type: " + browsableType };
+            var lines = new List<string>
+            {
+                "block rid 0x" + ((uint)rid.RID).ToString("X8") + " found among " + OmsPlusBlockUtilities.GetChildObjects(container).Count + " objects: " + block.DeviceObject.Name,
+                "attribute " + attributeId + ": " + (held is byte[] bytes ? bytes.Length + " bytes" : "none"),
+                "ident ES: " + OmsPlusBlockUtilities.SparseArrayGetSize(new StandInOmsValue(buffer)) + " of " + buffer.Length + " bytes other than zero",
+                "object type info: " + (typeInfo ?? "none"), "browsable type: " + browsableType,
+            };
             foreach (var data in initializer.OrderBy(d => d.Key.Name))
                 lines.Add(data.Key.Name + ": " + string.Join(", ", data.Value.OrderBy(v => v.Key).Select(v => v.Key + "=" + Convert.ToString(v.Value, System.Globalization.CultureInfo.InvariantCulture))));
             return lines;
@@ -194,14 +264,16 @@ namespace Start
         /// through its command processor before the user picks one: compare to the left selection (none yet), select the left block (then run), compare the right block to
         /// it, and the detailed compare of both that the quick compare hands on.
         /// </summary>
-        public static List<string> CompareEnabled(string leftText, string rightText)
+        public static List<string> CompareEnabled(string leftText, string rightText, bool leftInLibrary = false)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
             ICoreObject plc = Part014.NewPlc(coreContext, S7ControllerTargetData.TypeId);
-            ICoreObject left = Block(leftText, plc), right = Block(rightText, plc);
+            ICoreObject right = Block(rightText, plc), left = leftInLibrary
+                ? Siemens.Welrator.Lang.Model.Libraries.StandInLibraryType.Add(Siemens.Welrator.Lang.Model.OOP.StandInLibrary.Create(coreContext, "Project library"), "V1.0.0", parent => Block(leftText, parent))
+                : Block(leftText, plc);
             var processor = new CommandProcessor(workingContext);
             CompareCommands(workingContext, processor);
 
@@ -306,7 +378,7 @@ namespace Start
 
         static void Register()
         {
-            Program.Add("p014-online-feedback", "<connection <service id> <error code>|rejected|legitimation|cardreader <error code>>",
+            Program.Add("p014-online-feedback", "<connection <service id> <error code>|rejected|legitimation|cardreader <error code>|oms <error code>>",
                 "014: an online failure logged through the online feedback context service into the project's feedback service", a =>
             {
                 foreach (var line in OnlineFeedback(a[0], a.Skip(1).ToArray()))
@@ -314,10 +386,10 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("p014-compare-enabled", "<left block file> <right block file>",
-                "014: the compare commands' menu entries for two blocks of the project (files as for p014-codediff): hidden, enabled or disabled, before and after the left block is selected", a =>
+            Program.Add("p014-compare-enabled", "<left block file> <right block file> [library]",
+                "014: the compare commands' menu entries for two blocks of the project (files as for p014-codediff; library: the left is a library type of the project library whose default version shows the left block): hidden, enabled or disabled, before and after the left block is selected", a =>
             {
-                foreach (var line in CompareEnabled(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                foreach (var line in CompareEnabled(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a.Length > 2 && a[2] == "library"))
                     Console.WriteLine(line);
                 return 0;
             });
@@ -330,19 +402,28 @@ namespace Start
                 return 0;
             });
 
-            Program.Add("p014-regenerate", "<binary file (bytes as hex text)> <header length> [<code block class FC|FB|OB> <networks>]",
-                "014: a classic block uploaded from the PLC regenerated from its binary: a data block's interface data handed to the block interface, a code block's STL code by network", a =>
+            Program.Add("p014-regenerate", "<binary file (bytes as hex text)> <header length> [<code block class FC|FB|OB> <networks>] [interface]",
+                "014: a classic block uploaded from the PLC regenerated from its binary: a data block's interface data handed to the block interface, a code block's STL code by network; interface: only the interface regenerated", a =>
             {
-                foreach (var line in a.Length > 3 ? Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1]), a[2], int.Parse(a[3])) : Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1])))
+                bool interfaceOnly = a.Last() == "interface";
+                foreach (var line in a.Length > 3 && a[2] != "interface" ? Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1]), a[2], int.Parse(a[3]), interfaceOnly)
+                    : Regenerate(System.IO.File.ReadAllText(a[0]), int.Parse(a[1]), interfaceOnly: interfaceOnly))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-blockrid", "<block file>...",
+                "014: the runtime id of each block of a PLC device (files as for p014-codediff; an OB needs a subtype known to the runtime ids), by the runtime id service picked for the device", a =>
+            {
+                foreach (var line in BlockRids(a.Select(System.IO.File.ReadAllText).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });
 
             Program.Add("p014-identes", "<attribute id> <ident ES xml file>",
-                "014: the ident ES of a block the PLC device holds under the attribute, read through the device object wrapper and parsed into the block's initial data", a =>
+                "014: the ident ES of data block DB 1 on the PLC device, whose object the device holds (with the XML under the attribute given; 7000 is the ident ES attribute), found by the block's runtime id and parsed into the block's initial data", a =>
             {
-                uint aid = uint.Parse(a[0]);
-                foreach (var line in IdentES(aid, aid, System.IO.File.ReadAllText(a[1])))
+                foreach (var line in IdentES(uint.Parse(a[0]), System.IO.File.ReadAllText(a[1])))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -191,7 +191,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         IsCodeTimeStampEqual,
         IsInterfaceTimeStampEqual,
         IsCodeLanguageEqual,
-        IsInterfaceEqual,
         ObjectContentPath,
         TagType,
         TagTable,
@@ -282,6 +281,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         InterfaceFingerprint,
         InterfaceModifyTimeStamp,
         ModifyTimeStamp,
+        // the monitoring check reads the interface result under this name
+        IsInterfaceEqual = Interface,
     }
 
     public partial class FeedbackBlocklogic
@@ -357,6 +358,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial interface IExternalFeatureSet
     {
         bool IsOnlineTagTableSupported { get; set; }
+        /// <summary>The features of the PLC that rows of the detailed compare view may be bound to.</summary>
+        BlockCompare.DetailedView.Features SupportedFeatures { get; }
     }
 
     public partial interface IFingerprintContainerDiscoveryService
