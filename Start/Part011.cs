@@ -73,6 +73,8 @@ namespace Start
             device["Transfer_ESInterfaces"] = new[] { "Ethernet", "MpiDp", "Usb" };
             device["Transfer_OsUpdateWaitTime"] = 120000;
             device["Transfer_SupportsPackNGo"] = true;
+            device["Transfer_ProSaveCaps"] = "Backup;Restore;License;Options;OSUpdate;BootLoaderUpdate";
+            device["Transfer_RuntimeStartAllowed"] = false;
             device["DeltaTransfer"] = DeltaTransferModeEnum.Active;
             device.TransferMode = mode;
             device.ComputerNameOrIP = "192.168.0.2";
@@ -83,6 +85,23 @@ namespace Start
             device.TypeAttributes["OfficalDeviceName"] = "TP700 Comfort";
             device.TypeAttributes["InternalName"] = "TP700Comfort";
             device.TypeAttributes["InternalVersionString"] = "17.0.0.0";
+            return device;
+        }
+
+        /// <summary>A panel of the family the command line names: "basic" (a basic panel of the basic panels' runtime), else a comfort panel.</summary>
+        public static HmiDeviceStandIn Panel(HmiProjectStandIn project, string name, string family, TransferModeEnum mode)
+        {
+            HmiDeviceStandIn device = ComfortPanel(project, name, mode);
+            if (family != "basic")
+                return device;
+            device["RuntimeCompilerFamily"] = "SmartV3";
+            device["DeviceApplicationType"] = "HmiBasicPanel";
+            device["Transfer_TransferProtocol"] = "SmaRT";
+            device["Transfer_ESInterfaces"] = new[] { "Ethernet", "MpiDp" };
+            device["Transfer_RuntimeStartAllowed"] = true;
+            device.TypeAttributes["DeviceMapping"] = "DeviceMapping_KTP700Basic.xml";
+            device.TypeAttributes["OfficalDeviceName"] = "KTP700 Basic";
+            device.TypeAttributes["InternalName"] = "KTP700Basic";
             return device;
         }
 
@@ -151,7 +170,7 @@ namespace Start
         private static int DownloadCommand(string[] a)
         {
             var project = new HmiProjectStandIn(a[0], a[1]);
-            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.USB);
+            HmiDeviceStandIn device = Panel(project, a[2], a.Length > 5 ? a[5] : "comfort", TransferModeEnum.USB);
             var load = new LoadServiceStandIn(project);
             bool done = Download(project, load, "Siemens.Welrator.Hmi.Transfer.DownloadService", device, EthernetConnection(device, a[3]), "HmiOnline", a.Length > 4 ? a[4] : "COMPLETE");
             Console.WriteLine("device: transfer mode " + device.TransferMode + ", address " + device.ComputerNameOrIP + ", last download " + (device["LastDownload"] != null ? "set" : "none"));
@@ -231,29 +250,98 @@ namespace Start
             return load.LastResult ? 0 : 1;
         }
 
-        /// <summary>Runs a command of the maintenance service on a device's application data through the command processor (arguments as name=value).</summary>
-        public static void MaintenanceCommand(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, params string[] arguments)
+        /// <summary>A plug-in's DLC of the project, loaded (and registered as command target) on first use.</summary>
+        public static T ProjectDlc<T>(HmiProjectStandIn project, string className) where T : class
         {
-            project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.MaintenanceService, " + Assembly011);
+            return (project.WorkingContext.Load(className) ?? project.Load<IDlc>(className + ", " + Assembly011)) as T;
+        }
+
+        /// <summary>The entries of the device's menu that each command target of the plug-in serves.</summary>
+        public static readonly Dictionary<string, string[]> Menus = new Dictionary<string, string[]>
+        {
+            { "Siemens.Welrator.Hmi.Transfer.MaintenanceService", new[] { "Hmi.Simulate", "Hmi.StartRuntime", "Hmi.StopRuntime", "Hmi.Backup", "Hmi.Restore", "Hmi.Licence", "Hmi.Options", "Hmi.OSUpdate", "Hmi.BootLoaderUpdate", "Hmi.BackTransfer" } },
+        };
+
+        /// <summary>A command of a plug-in's command target on a device's application data (arguments as name=value).</summary>
+        private static ICommand DeviceCommand(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, string[] arguments)
+        {
             var collection = new NameObjectCollection();
             foreach (string argument in arguments)
                 collection.Add(argument.Substring(0, argument.IndexOf('=')), argument.Substring(argument.IndexOf('=') + 1));
             if (commandId == "Hmi.StopRuntime")
                 collection.Add("Device", device["ApplicationData"]);
-            project.CommandProcessor.Execute(project.CommandProcessor.CreateCommand(commandId, new System.Collections.ArrayList { device["ApplicationData"] }, collection));
+            return project.CommandProcessor.CreateCommand(commandId, new System.Collections.ArrayList { device["ApplicationData"] }, collection);
+        }
+
+        /// <summary>The state of each entry of a command target's menu of the device, as the host asks them when it shows the menu.</summary>
+        public static Dictionary<string, CommandUi> Menu(HmiProjectStandIn project, string target, HmiDeviceStandIn device, params string[] arguments)
+        {
+            var plugin = ProjectDlc<ICommandTarget>(project, target);
+            var menu = new Dictionary<string, CommandUi>();
+            foreach (string commandId in Menus[target])
+            {
+                menu[commandId] = new CommandUi { Visible = true };
+                plugin.UpdateCommandUI(DeviceCommand(project, device, commandId, arguments), Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandUIUpdate>(menu[commandId]));
+            }
+            return menu;
+        }
+
+        /// <summary>
+        /// Runs a command of a plug-in's command target on a device's application data as the host's menu does: the menu's states
+        /// are asked first, the command runs when its entry is enabled; the menu is returned.
+        /// </summary>
+        public static Dictionary<string, CommandUi> RunCommand(HmiProjectStandIn project, string target, HmiDeviceStandIn device, string commandId, params string[] arguments)
+        {
+            Dictionary<string, CommandUi> menu = Menu(project, target, device, arguments);
+            if (menu[commandId].Enabled)
+                project.CommandProcessor.Execute(DeviceCommand(project, device, commandId, arguments));
+            return menu;
+        }
+
+        /// <summary>A command of the maintenance service (simulation, runtime, maintenance) as the host's menu runs it; its entry is returned.</summary>
+        public static CommandUi MaintenanceCommand(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, params string[] arguments)
+        {
+            return RunCommand(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService", device, commandId, arguments)[commandId];
+        }
+
+        /// <summary>The states of a menu's entries as one line.</summary>
+        public static string MenuLine(Dictionary<string, CommandUi> menu)
+        {
+            return string.Join(", ", menu.Select(e => e.Key + (e.Value.Visible ? e.Value.Enabled ? " enabled" : " disabled" : " hidden")));
+        }
+
+        /// <summary>The processes of the installed runtimes and simulators running now.</summary>
+        private static string RunningRuntimes()
+        {
+            string[] names = new[] { "HmiRtm", "HmiRTmSim", "HmiSRT", "HmiIlRt" }.Where(n => System.Diagnostics.Process.GetProcessesByName(n).Length > 0).ToArray();
+            return names.Length == 0 ? "none" : string.Join(", ", names);
+        }
+
+        /// <summary>Starts the simulation (Hmi.Simulate) or runtime (Hmi.StartRuntime) of a panel, then stops it (Hmi.StopRuntime), each as the host's menu runs it.</summary>
+        private static int StartAndStop(string[] a, string commandId, params string[] arguments)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = Panel(project, a[2], a.Contains("basic") ? "basic" : "comfort", TransferModeEnum.ETHERNET);
+            const string service = "Siemens.Welrator.Hmi.Transfer.MaintenanceService";
+            Dictionary<string, CommandUi> menu = RunCommand(project, service, device, commandId, arguments);
+            Console.WriteLine("menu: " + MenuLine(menu));
+            foreach (string compiled in project.Compiler.Compiled)
+                Console.WriteLine("compiled: " + compiled);
+            foreach (var message in project.Feedback.Messages)
+                Console.WriteLine("message: " + message);
+            System.Threading.Thread.Sleep(300);
+            Console.WriteLine("running: " + RunningRuntimes() + (device["Simulation"] != null ? ", simulation " + device["Simulation"] : ""));
+            Dictionary<string, CommandUi> stop = RunCommand(project, service, device, "Hmi.StopRuntime");
+            Console.WriteLine("menu: " + MenuLine(stop));
+            for (int wait = 0; wait < 20 && RunningRuntimes() != "none"; wait++)
+                System.Threading.Thread.Sleep(100);
+            Console.WriteLine("after stop running: " + RunningRuntimes());
+            return menu[commandId].Enabled ? 0 : 1;
         }
 
         private static int SimulateCommand(string[] a)
         {
-            var project = new HmiProjectStandIn(a[0], a[1]);
-            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.ETHERNET);
-            MaintenanceCommand(project, device, "Hmi.Simulate", a.Skip(3).Select(s => "Simulation=" + s).ToArray());
-            foreach (string compiled in project.Compiler.Compiled)
-                Console.WriteLine("compiled: " + compiled);
-            Console.WriteLine("simulation: " + (device["Simulation"] ?? "not running"));
-            MaintenanceCommand(project, device, "Hmi.StopRuntime");
-            Console.WriteLine("after stop: " + (device["Simulation"] ?? "not running"));
-            return 0;
+            return StartAndStop(a, "Hmi.Simulate", a.Skip(3).Where(s => s != "basic" && s != "comfort").Select(s => "Simulation=" + s).ToArray());
         }
 
         /// <summary>A menu entry's state as the host's command UI keeps it.</summary>
@@ -368,11 +456,12 @@ namespace Start
         private static int MaintenanceCommand(string[] a)
         {
             var project = new HmiProjectStandIn(a[0], a[1]);
-            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.ETHERNET);
+            HmiDeviceStandIn device = Panel(project, a[2], a.Length > 5 ? a[5] : "comfort", TransferModeEnum.ETHERNET);
             string maintenance = a[3].ToUpperInvariant();
             string commandId = maintenance == "BACKUP" ? "Hmi.Backup" : maintenance == "RESTORE" ? "Hmi.Restore" : maintenance == "LICENCE" ? "Hmi.Licence"
                              : maintenance == "OPTIONS" ? "Hmi.Options" : maintenance == "OSUPDATE" ? "Hmi.OSUpdate" : "Hmi.BootLoaderUpdate";
             int journal = ProSaveAutomationExClass.Journal.Count;
+            Console.WriteLine("menu: " + MenuLine(Menu(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService", device)));
             ConnectTargetsUser user = Maintain(project, device, commandId, maintenance, a[4]);
             if (user.Asked != null)
                 Console.WriteLine("connect dialog: " + user.Asked["DialogTitle"] + ", connection type " + string.Join(",", ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values));
@@ -531,18 +620,25 @@ namespace Start
                 return 0;
             });
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
-            Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA]", "011: download of a compiled comfort panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
+            Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [comfort|basic]", "011: download of a compiled comfort or basic panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
             Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked", ScsDownloadCommand);
             Program.Add("p011-offline", "<install> <project> <device> <folder>", "011: offline transfer of a compiled PC station to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
-            Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT]", "011: starts the simulation of a comfort panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
+            Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT] [comfort|basic]", "011: starts the simulation of a comfort or basic panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);
+            Program.Add("p011-runtime", "<install> <project> <device> [comfort|basic]", "011: starts the runtime of a panel on this machine (Hmi.StartRuntime: compile, then the installed runtime) and stops it", a => StartAndStop(a, "Hmi.StartRuntime"));
+            Program.Add("p011-install-runtime", "<folder> [version]", "011: installs the stand-ins of the panels' runtimes and simulators in the folder (registered in the machine's registry, MONO_REGISTRY_PATH under Mono; version: of the basic panels' runtime, default 17.0)", a =>
+            {
+                RuntimeInstallation.Install(a[0], a.Length > 1 ? a[1] : "17.0");
+                Console.WriteLine("runtimes installed in " + Path.GetFullPath(a[0]));
+                return 0;
+            });
             Program.Add("p011-install-tool", "<folder>", "011: installs the maintenance tool stand-in in the folder (registered in the machine's registry, MONO_REGISTRY_PATH under Mono)", a =>
             {
                 ProSaveInstallation.Install(Path.GetFullPath(a[0]));
                 Console.WriteLine("maintenance tool installed in " + Path.GetFullPath(a[0]));
                 return 0;
             });
-            Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address>", "011: device maintenance through the maintenance service and the maintenance tool (needs the tool installed)", MaintenanceCommand);
+            Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address> [comfort|basic]", "011: device maintenance of a comfort or basic panel through the maintenance service and the maintenance tool (needs the tool installed)", MaintenanceCommand);
             Program.Add("p011-compileinfo", "<install> <project> <device> [comfort]", "011: compile information of a panel of the newer runtime (versions, transfer name, folders) as the compile data provider collects it", CompileInfoCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {

@@ -126,6 +126,40 @@ namespace Tests.Part011
             Assert.DoesNotContain("download", unanswered.Steps);
         }
 
+        /// <summary>A project with the compiled output of a basic panel (the compiler's transfer file list and its files).</summary>
+        private static HmiProjectStandIn BasicProject(out HmiDeviceStandIn panel)
+        {
+            var project = new HmiProjectStandIn(Install(), NewFolder());
+            string generates = Path.Combine(project.ProjectFolder, "Basic_1", "Generates");
+            Directory.CreateDirectory(generates);
+            File.WriteAllText(Path.Combine(generates, "pdata.srt"), "Screen_1");
+            File.WriteAllText(Path.Combine(generates, "pdata.pwl"), "Users");
+            File.WriteAllText(Path.Combine(generates, "pdata.files"), "<TransferInfo><Datastore DeviceType=\"panel_ktp700\"><FilesTransfer><File Key=\"pdata.srt\" Destination=\"PROJ\" />"
+                + "<File Key=\"pdata.pwl\" Destination=\"PASS\" /></FilesTransfer></Datastore></TransferInfo>");
+            panel = global::Start.Part011.Panel(project, "Basic_1", "basic", TransferModeEnum.ETHERNET);
+            return project;
+        }
+
+        [Fact]
+        public void BasicPanelDownloadGoesThroughTheTransferDllToThePanelThatAnswersAtTheAddress()
+        {
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = BasicProject(out panel);
+            string root = NewFolder();
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+            Directory.CreateDirectory(Path.Combine(root, "10.0.0.8"));
+            File.WriteAllText(Path.Combine(root, "10.0.0.8", "panel.ini"), "Type=PANEL_KTP700\nVersion=17.0.0.1");
+            var load = new LoadServiceStandIn(project);
+            Assert.True(global::Start.Part011.Download(project, load, "Siemens.Welrator.Hmi.Transfer.DownloadService", panel, global::Start.Part011.EthernetConnection(panel, "10.0.0.8"), "HmiOnline", "COMPLETE"));
+            Assert.Equal("Screen_1", File.ReadAllText(Path.Combine(root, "10.0.0.8", "project", "pdata.srt")));
+            Assert.False(File.Exists(Path.Combine(root, "10.0.0.8", "project", "pdata.pwl")));
+            Assert.DoesNotContain(load.Messages.Lines, l => l.Name == "HMI_TRANSFER_WRONG_DEVICE");
+
+            var unanswered = new LoadServiceStandIn(project);
+            Assert.False(global::Start.Part011.Download(project, unanswered, "Siemens.Welrator.Hmi.Transfer.DownloadService", panel, global::Start.Part011.EthernetConnection(panel, "10.0.0.9"), "HmiOnline", "COMPLETE"));
+            Assert.Contains(unanswered.Messages.Lines, l => l.Name == "TRANSFER_CONNECTION_LOST");
+        }
+
         [Fact]
         public void SessionDownloadToANewerPanelSendsTheTaskFilesSectionsAndStartsItsRuntime()
         {
@@ -186,21 +220,43 @@ namespace Tests.Part011
             Assert.Equal("TransferInfoFileNotFound", load.Messages.Stopping.Single().MessageId);
         }
 
-        [Fact]
-        public void SimulationStartsAfterACleanCompileThroughTheFamilysSimulatorAndStops()
+        /// <summary>Waits (at most two seconds) until a process of the name runs, or no longer runs.</summary>
+        private static bool Running(string name, bool running)
         {
+            for (int wait = 0; wait < 20 && (System.Diagnostics.Process.GetProcessesByName(name).Length > 0) != running; wait++)
+                System.Threading.Thread.Sleep(100);
+            return System.Diagnostics.Process.GetProcessesByName(name).Length > 0;
+        }
+
+        [Fact]
+        public void SimulationAndRuntimeStartTheInstalledProgramOfThePanelsFamilyAfterACleanCompileAndStop()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", NewFolder());
             HmiDeviceStandIn panel;
             HmiProjectStandIn project = Project(NewFolder(), 100, out panel);
-            global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate", "Simulation=SCRIPT");
-            Assert.StartsWith("SimulationScript on ", (string)panel["Simulation"]);
-            global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.StopRuntime");
+            Assert.False(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate").Enabled);
+            string runtimes = NewFolder();
+            RuntimeInstallation.Install(runtimes, "17.0");
+            Assert.True(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate", "Simulation=SCRIPT").Enabled);
+            Assert.StartsWith(Siemens.Automation.ObjectFrame.SimulationType.SimulationScript + " on ", (string)panel["Simulation"]);
+            Assert.True(Running("HmiRtm", true));
+            Assert.True(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.StopRuntime").Enabled);
             Assert.Null(panel["Simulation"]);
+            Assert.False(Running("HmiRtm", false));
 
             File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "pdata.fwc"));
             File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "Recipe1.csv"));
             global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate");
             Assert.Null(panel["Simulation"]);
             Assert.Equal("Panel_1 (no compiled output)", project.Compiler.Compiled.Last());
+
+            HmiDeviceStandIn basic;
+            HmiProjectStandIn basicProject = BasicProject(out basic);
+            Assert.True(global::Start.Part011.MaintenanceCommand(basicProject, basic, "Hmi.StartRuntime").Enabled);
+            Assert.True(Running("HmiSRT", true));
+            Assert.Equal("HmiSRT /f " + Path.Combine(basicProject.ProjectFolder, "Basic_1", "Generates", "pdata.srt") + " /Restart /L" + System.Globalization.CultureInfo.CurrentCulture.LCID, RuntimeInstallation.Started(runtimes).Last());
+            global::Start.Part011.MaintenanceCommand(basicProject, basic, "Hmi.StopRuntime");
+            Assert.False(Running("HmiSRT", false));
         }
 
         [Fact]

@@ -4,6 +4,8 @@ using System.IO;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.Hmi.Transfer.Interfaces;
+using Siemens.Welrator.Hmi.Transfer.OamCustom.Interfaces;
+using Siemens.Welrator.HwConfiguration.Hmi.Model;
 
 namespace Siemens.Welrator.Hmi.Transfer.LifeDeviceProxy
 {
@@ -29,8 +31,8 @@ namespace Siemens.Welrator.Hmi.Transfer.LifeDeviceProxy
 	}
 
 	/// <summary>
-	/// The parameters of one connection: the "Key::Value" entries of the address's extra data, and the paths
-	/// that follow from the device mapping file.
+	/// The parameters of one connection: the "Key::Value" entries of the address's extra data, the transfer mode and
+	/// interface parameters of the address, and the paths (and device type) that follow from the device mapping file.
 	/// </summary>
 	public class ConnectionParameterContainer
 	{
@@ -51,11 +53,69 @@ namespace Siemens.Welrator.Hmi.Transfer.LifeDeviceProxy
 					}
 				}
 			}
+			if (node != null && node.Address != null)
+			{
+				SetTransferMode(node);
+			}
 			if (!string.IsNullOrEmpty(deviceMappingPath))
 			{
 				m_parameters["DeviceMappingPath"] = deviceMappingPath;
 				m_parameters["DeviceMappingFolderPath"] = Path.GetDirectoryName(deviceMappingPath);
+				DeviceMapping deviceMapping = new DeviceMapping(deviceMappingPath);
+				m_parameters["TransferDllPath"] = deviceMapping.TransferDllPath;
+				if (!m_parameters.ContainsKey("DeviceType") && !string.IsNullOrEmpty(deviceMapping.ProSaveDeviceName))
+				{
+					m_parameters["DeviceType"] = deviceMapping.ProSaveDeviceName;
+				}
 			}
+		}
+
+		/// <summary>The transfer mode and its interface parameters, as the address the connection goes to names them.</summary>
+		private void SetTransferMode(INode node)
+		{
+			IOamAddress address = node.Address;
+			IOamLocalBoard board = node.Configuration != null ? node.Configuration.Board : null;
+			switch (address.FamilyName)
+			{
+				case "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiEthernetAddress":
+					m_parameters["TransferMode"] = "ETHERNET";
+					m_parameters["PcNameOrIp"] = ((IHmiEthernetAddress)address).AddressData.ComputerNameOrIpAddress;
+					break;
+				case "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiComAddress":
+					m_parameters["TransferMode"] = "SERIAL";
+					SetSerial(board, ((IHmiComAddress)address).AddressData);
+					break;
+				case "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiPpiComAddress":
+					m_parameters["TransferMode"] = "SERIAL_VIASERIAL-PPICABLE_";
+					SetSerial(board, ((IHmiPpiComAddress)address).AddressData);
+					break;
+				case "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiPpiUsbAddress":
+					m_parameters["TransferMode"] = "SERIAL_VIAUSB-PPICABLE_";
+					break;
+				case "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiUsbAddress":
+					m_parameters["TransferMode"] = "USB";
+					break;
+				case "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiHttpAddress":
+					m_parameters["TransferMode"] = "HTTP";
+					break;
+				case "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiFileAddress":
+					m_parameters["TransferMode"] = "FILE";
+					m_parameters["FilePath"] = ((IHmiFileAddress)address).AddressData;
+					break;
+				case "S7Sps7":
+					ISPS7Address s7Address = (ISPS7Address)address;
+					OamProtocolType protocol = s7Address.RemoteStationAddress.ProtocolType;
+					m_parameters["TransferMode"] = protocol == OamProtocolType.TCPIP ? "S7ETHERNET" : protocol == OamProtocolType.USB ? "S7USB" : "MPI";
+					m_parameters["MpiAddress"] = DownloadUtils.GetS7AddressString(s7Address.RemoteStationAddress);
+					m_parameters["LogDevice"] = DownloadUtils.GetLogDeviceFromOAMConfiguration(node.Configuration);
+					break;
+			}
+		}
+
+		private void SetSerial(IOamLocalBoard board, SerialBaudRateEnum baudRate)
+		{
+			m_parameters["SerialPort"] = board != null ? board.Name + board.Number : null;
+			m_parameters["SerialBaudRate"] = DownloadUtils.MapBaudRate(baudRate);
 		}
 
 		public bool HasParameter(string name)

@@ -86,11 +86,17 @@ namespace Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData
     /// <summary>Basic panels (SmaRT runtime): transfer DLL loader and simulator.</summary>
     internal class SmartRuntimeCompilerFamilyData : RuntimeCompilerFamilyDataBase
     {
-        public override string Processname { get { return "HmiSrt"; } }
+        public override string Processname { get { return "HmiSRT"; } }
 
         protected override string SimulatorProgID { get { return "SiemensHMI.TIA.HmiSrtLoader.0"; } }
 
         protected override string RuntimeType { get { return "RuntimeType::SmaRT"; } }
+
+        /// <summary>The simulator asks for the runtime of the version (and takes that runtime's ProgID).</summary>
+        public override bool IsSimulatorInstalled(string tiaVersion)
+        {
+            return HmiDeviceSimulatorSmart.IsRuntimeSimulatorInstalled(tiaVersion);
+        }
 
         public override IHmiSimulate GetSimulator(IHmiDevice device, IWorkingContext workingContext)
         {

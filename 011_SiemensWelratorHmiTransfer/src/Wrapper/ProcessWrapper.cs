@@ -15,8 +15,9 @@ namespace Siemens.Welrator.Hmi.Transfer.Wrapper
 		}
 		internal static IEnumerable<Process> GetProcessesStartingWith(String processName)
 		{
-			// Prefix match is case-sensitive and sees every process on the machine.
-			return Process.GetProcesses().Where( l => l.ProcessName.StartsWith(processName));
+			// Prefix match is case-sensitive and sees every process on the machine; a process that ends while the list is
+			// read has no name any more and is left out.
+			return Process.GetProcesses().Where( l => { try { return l.ProcessName.StartsWith(processName); } catch (InvalidOperationException) { return false; } });
 		}
 		Process[] IProcessWrapper.GetProcessesByName(string processName)
 		{

@@ -6,8 +6,8 @@ namespace Siemens.Automation.ObjectFrame
         Normal,
         TagSimulator,
         WithDebugger,
-        SimulationStandalone,
-        SimulationTag,
-        SimulationScript,
+        SimulationStandalone = Normal,
+        SimulationTag = TagSimulator,
+        SimulationScript = WithDebugger,
     }
 }

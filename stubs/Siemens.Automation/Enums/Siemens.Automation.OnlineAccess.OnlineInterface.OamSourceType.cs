@@ -1,11 +1,12 @@
 // Stand-in (generated from the callers in part 011): enum Siemens.Automation.OnlineAccess.OnlineInterface.OamSourceType.
 namespace Siemens.Automation.OnlineAccess.OnlineInterface
 {
+    [System.Flags]
     public enum OamSourceType
     {
-        Online,
-        Custom,
-        Offline,
-        SUGGESTED,
+        Online = 1,
+        Custom = 2,
+        Offline = 4,
+        SUGGESTED = 8,
     }
 }

@@ -40,7 +40,7 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     {
         global::Siemens.Automation.OnlineAccess.OnlineInterface.IAddress Address { get; }
         global::Siemens.Automation.OnlineAccess.OnlineInterface.IOamConfiguration Configuration { get; }
-        global::Siemens.Automation.OnlineAccess.OnlineInterface.ISource Source { get; }
+        global::Siemens.Automation.OnlineAccess.OnlineInterface.OamSourceType Source { get; }
         global::System.Collections.Generic.List<object> SupportedConnectionTypes { get; }
     }
     public partial interface INodes : global::System.Collections.Generic.IEnumerable<global::Siemens.Automation.OnlineAccess.OnlineInterface.INode>
@@ -140,10 +140,6 @@ namespace Siemens.Automation.OnlineAccess.OnlineInterface
     }
     public partial interface IPeripheralBase
     {
-    }
-    public partial interface ISource
-    {
-        bool HasFlag(global::Siemens.Automation.OnlineAccess.OnlineInterface.OamSourceType online);
     }
     public partial interface ISPS7Address
     {

@@ -140,3 +140,15 @@ namespace Siemens.Automation.UI.Controls
         }
     }
 }
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+    public sealed partial class StandInCoreObject
+    {
+        /// <summary>Gives the object an attribute set of the type that the model's business logic answers.</summary>
+        public void SetAttributeSet(Type type, IAttributeSet set) { m_Sets[type] = set; }
+
+        /// <summary>Whether the object may not be changed (a write-protected project); false until set.</summary>
+        public bool IsReadOnly { get; set; }
+    }
+}

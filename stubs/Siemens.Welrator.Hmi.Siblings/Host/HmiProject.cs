@@ -167,6 +167,7 @@ namespace Siemens.Welrator.Hmi.Host
             WorkingContext.RegisterDlc("Siemens.Automation.DomainServices.CardReaderService", CardReader.Dlc<Siemens.Automation.DomainServices.ICardReaderService>, DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.ICardReaderService));
             WorkingContext.RegisterDlc("Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeviceProxyMapping", new DeviceProxyMapping(this).Dlc<Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.IDeviceProxyMapping>, DlcMode.Singleton, typeof(Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.IDeviceProxyMapping));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Utah.Framework.ConfigurationService", new Configuration().Dlc<IConfiguration>, DlcMode.Singleton, typeof(IConfiguration));
+            RegisterProjectServices();
             WorkingContext.Load("Siemens.Automation.ObjectFrame.CoreContext");
             CommandProcessor.AddTarget(StandInProxy.Create<ICommandTarget>(Compiler));
             CommandProcessor.AddTarget(StandInProxy.Create<ICommandTarget>(new LoadCommands(this)));
@@ -191,6 +192,7 @@ namespace Siemens.Welrator.Hmi.Host
             var device = new HmiDeviceStandIn(deviceData, name);
             device["ApplicationData"] = applicationData;
             device["Context"] = StandInProxy.Create<IContext>(new DeviceContext(WorkingContext));
+            device.AnswerApplicationAttributes(applicationData);
             ((StandInCoreObject)StandInProxy.TargetOf(deviceData)).AddLink("Siemens.Welrator.Hmi.Utah.Device.HmiDeviceData.HmiApplication", applicationData);
             deviceData.SetBusinessLogic(1, device.HmiDevice);
             Devices.Add(device);
@@ -268,6 +270,13 @@ namespace Siemens.Welrator.Hmi.Host
             public IWorkingContext PeWorkingContext { get; private set; }
             public IDeviceTypeService AccessService<T>() { return StandInProxy.Create<IDeviceTypeService>(this); }
             public object LoadDlc(string id) { return PeWorkingContext.DlcManager.Load(id); }
+
+            /// <summary>The host's error service: each error goes to the feedback service as a message box.</summary>
+            public IErrorService ErrorService { get { return StandInProxy.Create<IErrorService>(this); } }
+            public void AddMessage(object sender, int code, Siemens.Welrator.Hmi.Utah.Common.MessageOutputLevels level, MultiLanguageString text)
+            {
+                ((IFeedbackService)PeWorkingContext.DlcManager.Load("Siemens.Automation.CommonServices.FeedbackService")).DefaultContext.Log("HmiErrorService", text.ResourceId, DisplayStrategy.OnlyMessageBox);
+            }
             public string GetProjectId(ICoreObject deviceTarget) { return "Project"; }
         }
 

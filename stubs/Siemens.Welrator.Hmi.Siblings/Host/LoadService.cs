@@ -159,10 +159,12 @@ namespace Siemens.Welrator.Hmi.Host
             public string DisplayName { get { return Name; } }
         }
 
+        /// <summary>A node of an address the user entered (custom data) at the online dialog.</summary>
         private sealed class NodeOf
         {
             public IAddress Address { get; set; }
             public IOamConfiguration Configuration { get; set; }
+            public OamSourceType Source { get { return OamSourceType.Custom; } }
         }
 
         private sealed class ConnectionOf

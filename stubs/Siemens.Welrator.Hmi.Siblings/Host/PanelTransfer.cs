@@ -1,4 +1,4 @@
-// Stand-in for the ES runtime's panel transfer and the panels behind it (part 011; a device: plain): the panel at an address is the folder <device root>/<address> (setting P011_DEVICE_ROOT, else p011-device in the temp folder); a download copies the device's compiled output into its "project" folder; an offline transfer into a folder named after the device in the folder the user chose; a simulation runs on the compiled output.
+// Stand-in for the ES runtime's panel transfer and the panels behind it (part 011; a device: plain): the panel at an address is the folder <device root>/<address> (setting P011_DEVICE_ROOT, else p011-device in the temp folder); a download copies the device's compiled output into its "project" folder; an offline transfer into a folder named after the device in the folder the user chose; a simulation runs the installed simulator program on the compiled output.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -110,16 +110,29 @@ namespace Siemens.Welrator.Hmi.Host
 
         public void CleanUp() { }
 
-        /// <summary>The device's simulation (the ES runtime's simulator, not rebuilt): it runs on the compiled output, noted in the device's table as Simulation.</summary>
-        public bool CanStartSimulation() { return CompiledFiles.Length > 0; }
+        /// <summary>The simulator program of the comfort panels installed on this machine (see RuntimeInstallation).</summary>
+        private const string s_Simulator = "WelratorHMI.CoRtHmiRTm";
+
+        /// <summary>
+        /// The device's simulation (the ES runtime's simulator, not rebuilt): the installed simulator program runs on the compiled
+        /// output; the simulation is noted in the device's table as Simulation.
+        /// </summary>
+        public bool CanStartSimulation() { return CompiledFiles.Length > 0 && RuntimeInstallation.ProgramOf(s_Simulator) != null; }
 
         public void Simulate(Siemens.Automation.ObjectFrame.SimulationType type, string targetScreen, string certificatePrivateKey)
         {
-            ((IPropertyAccess)m_Device)["Simulation"] = type + (string.IsNullOrEmpty(targetScreen) ? "" : " " + targetScreen) + " on " + Compiled;
+            string simulation = type + (string.IsNullOrEmpty(targetScreen) ? "" : " " + targetScreen) + " on " + Compiled;
+            ((IPropertyAccess)m_Device)["SimulationProcess"] = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo(RuntimeInstallation.ProgramOf(s_Simulator), "/Simulation " + type + " \"" + Compiled + "\"") { UseShellExecute = false });
+            ((IPropertyAccess)m_Device)["Simulation"] = simulation;
         }
 
         public bool IsSimulationRunning() { return ((IPropertyAccess)m_Device)["Simulation"] != null; }
 
-        public void StopSimulationOrRuntime() { ((IPropertyAccess)m_Device)["Simulation"] = null; }
+        public void StopSimulationOrRuntime()
+        {
+            var process = ((IPropertyAccess)m_Device)["SimulationProcess"] as System.Diagnostics.Process;
+            if (process != null && !process.HasExited) process.CloseMainWindow();
+            ((IPropertyAccess)m_Device)["Simulation"] = null;
+        }
     }
 }

@@ -1,0 +1,73 @@
+// Stand-in for the engineering host's project services (part 011): the project manager with the open project, the release management of the project (its compatibility version; the products of a device count as installed when the installation holds the device's mapping file) and the application attributes the HMI model gives an application (its device's runtime family and type).
+using System;
+using System.IO;
+using System.Linq;
+using Siemens.Automation.Basics;
+using Siemens.Automation.CommonServices.ReleaseManagement;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Welrator.HwConfiguration.Hmi.Model;
+
+namespace Siemens.Welrator.Hmi.Host
+{
+    public sealed partial class HmiProjectStandIn
+    {
+        /// <summary>The project's compatibility version.</summary>
+        public Version ProjectVersion { get; set; }
+
+        private void RegisterProjectServices()
+        {
+            ProjectVersion = new Version(17, 0);
+            Siemens.Automation.Basics.WorkingContext.ApplicationWorkingContextInBusinessLogic = WorkingContext;
+            WorkingContext.RegisterDlc("Siemens.Automation.CommonServices.ProjectManager", new ProjectManager(this).Dlc<IProjectManager>, DlcMode.Singleton, typeof(IProjectManager));
+            WorkingContext.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ReleaseManagementService", new ReleaseManagement(this).Dlc<IReleaseManagementService>, DlcMode.Singleton, typeof(IReleaseManagementService));
+        }
+
+        /// <summary>The device an object of the project belongs to (its device data or its application data).</summary>
+        public HmiDeviceStandIn DeviceOf(ICoreObject coreObject)
+        {
+            return Devices.FirstOrDefault(d => Equals(d.CoreObject, coreObject) || Equals(d["ApplicationData"], coreObject));
+        }
+
+        private sealed class ProjectManager : HostService
+        {
+            private readonly HmiProjectStandIn m_Project;
+            public ProjectManager(HmiProjectStandIn project) { m_Project = project; }
+            public string CurrentProjectPath { get { return m_Project.ProjectFolder; } }
+            public ICurrentCoreContextHandler CurrentCoreContextHandler { get { return StandInProxy.Create<ICurrentCoreContextHandler>(this); } }
+            public IProject Project { get { return StandInProxy.Create<IProject>(this); } }
+            public IPersistenceWorkingContext PersistenceWorkingContext { get { return StandInProxy.Create<IPersistenceWorkingContext>(this); } }
+            public IDlcManager DlcManager { get { return m_Project.WorkingContext; } }
+            public event EventHandler<System.ComponentModel.CancelEventArgs> PreArchive;
+        }
+
+        private sealed class ReleaseManagement : HostService
+        {
+            private readonly HmiProjectStandIn m_Project;
+            public ReleaseManagement(HmiProjectStandIn project) { m_Project = project; }
+            public Version ProjectCompatibilityVersion { get { return m_Project.ProjectVersion; } }
+
+            public bool AreProductsInstalled(ICoreObject[] objects)
+            {
+                return objects.All(o =>
+                {
+                    HmiDeviceStandIn device = m_Project.DeviceOf(o);
+                    string mapping, version;
+                    return device != null && device.TypeAttributes.TryGetValue("DeviceMapping", out mapping) && device.TypeAttributes.TryGetValue("TransferVersion", out version)
+                           && File.Exists(Path.Combine(m_Project.InstallFolder, "data", "hmi", "transfer", version, mapping));
+                });
+            }
+        }
+    }
+
+    public partial class HmiDeviceStandIn
+    {
+        /// <summary>The application attributes of the device's application data, as the HMI model answers them from the device.</summary>
+        internal void AnswerApplicationAttributes(ICoreObject applicationData)
+        {
+            ((StandInCoreObject)StandInProxy.TargetOf(applicationData)).SetAttributeSet(typeof(IHmiApplicationAttributes), StandInProxy.Create<IAttributeSet>(this, typeof(IHmiApplicationAttributes)));
+        }
+
+        public string HmiRuntimeId { get { return this["Runtime"] != null ? this["Runtime"].ToString() : null; } }
+    }
+}
