@@ -88,9 +88,11 @@ namespace Start
             return device;
         }
 
-        /// <summary>A panel of the family the command line names: "basic" (a basic panel of the basic panels' runtime), else a comfort panel.</summary>
+        /// <summary>A panel of the family the command line names: "basic" (a basic panel of the basic panels' runtime), "unified" (a panel of the newer runtime), else a comfort panel.</summary>
         public static HmiDeviceStandIn Panel(HmiProjectStandIn project, string name, string family, TransferModeEnum mode)
         {
+            if (family == "unified")
+                return UnifiedPanel(project, name);
             HmiDeviceStandIn device = ComfortPanel(project, name, mode);
             if (family != "basic")
                 return device;
@@ -420,14 +422,23 @@ namespace Start
             return enabled && user.Refused == null ? 0 : 1;
         }
 
-        /// <summary>The user at the host's connect-targets dialog: connects each target to the panel at the address.</summary>
+        /// <summary>
+        /// The user at the host's connect-targets dialog: connects each target to the panel at the address, through the online
+        /// access with the connection type the command asks for (a target that doesn't connect is left out).
+        /// </summary>
         public sealed class ConnectTargetsUser
         {
             private readonly HmiDeviceStandIn m_Device;
             private readonly string m_Address;
+            private readonly IServiceProvider m_CustomService;
             public NameObjectCollection Asked;
 
-            public ConnectTargetsUser(HmiDeviceStandIn device, string address) { m_Device = device; m_Address = address; }
+            public ConnectTargetsUser(HmiProjectStandIn project, HmiDeviceStandIn device, string address)
+            {
+                m_Device = device;
+                m_Address = address;
+                m_CustomService = ProjectDlc<IServiceProvider>(project, "Siemens.Welrator.Hmi.Transfer.HmiCustomService");
+            }
 
             public bool Closed;
 
@@ -437,8 +448,13 @@ namespace Start
             {
                 Asked = command.Arguments;
                 var connections = new Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, Siemens.Automation.OnlineAccess.OnlineInterface.IConnection>();
+                var types = (Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)command.Arguments["TargetConnectionTypes"];
                 foreach (Siemens.Automation.ObjectFrame.ICoreObject target in (System.Collections.IEnumerable)command.CommandObjects)
-                    connections[target] = EthernetConnection(m_Device, m_Address);
+                {
+                    IConnection connection = LoadServiceStandIn.Connect(m_CustomService, types[target], EthernetConnection(m_Device, m_Address).Node);
+                    if (connection != null)
+                        connections[target] = connection;
+                }
                 return new CommandResult(CommandReturnCodes.OK) { ReturnValue = connections };
             }
         }
@@ -446,7 +462,7 @@ namespace Start
         /// <summary>A maintenance command (Hmi.Backup, ...) with its MAINTENANCE argument, the connect dialog answered with the address.</summary>
         public static ConnectTargetsUser Maintain(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, string maintenance, string address)
         {
-            var user = new ConnectTargetsUser(device, address);
+            var user = new ConnectTargetsUser(project, device, address);
             project.CommandProcessor.AddTarget(Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandTarget>(user));
             MaintenanceCommand(project, device, commandId, "MAINTENANCE=" + maintenance);
             user.Closed = true;
@@ -479,6 +495,7 @@ namespace Start
             device["RuntimeCompilerFamily"] = "HmiILRt";
             device["Runtime"] = Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.HmiApplicationRtId.Unified;
             device["Transfer_TransferProtocol"] = "SCS";
+            device["Transfer_GeneralProSaveConnectionID"] = "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiScsConnectionExtensionUnifiedComfort";
             device.TypeAttributes["DeviceMapping"] = "DeviceMapping_MTP700Unified.xml";
             device.TypeAttributes["TransferName"] = "MTP700 Unified";
             device.TypeAttributes["PRCV"] = "1.2.0.0";

@@ -960,7 +960,8 @@ namespace Siemens.Welrator.Hmi.Transfer
 
         /// <summary>
         /// The connect dialog returns open connections keyed by target. Their node is copied into
-        /// the ProSave parameter first, and then every connection is disconnected and disposed.
+        /// the ProSave parameter first; every connection is disconnected and disposed once the
+        /// maintenance ran.
         /// </summary>
         private void ShowTargetConnectionDialogue(ICoreObject coreObject, String maintenanceType)
         {
@@ -976,14 +977,6 @@ namespace Siemens.Welrator.Hmi.Transfer
                     && dictFromTarget2Connection.ContainsKey(hmiAppData))
                 {
                     parameter = new ProSaveParameter(dictFromTarget2Connection[hmiAppData].Node, hmiAppData);
-                }
-                if (dictFromTarget2Connection != null)
-                {
-                    foreach (IConnection connection in dictFromTarget2Connection.Values)
-                    {
-                        connection.Disconnect();
-                        connection.Dispose();
-                    }
                 }
 
                 // For IL devices, the connection from the dialog result replaces the one derived
@@ -1003,6 +996,14 @@ namespace Siemens.Welrator.Hmi.Transfer
                             RuntimeCompilerFamilyDataFactory.Singleton.GetRuntimeCompilerFamilyData(device.RuntimeCompilerFamily)
                                 .GetDeviceMaintenance(device, WorkingContext, parameter);
                     DoMaintenanceAction(maintenanceType, maint, device);
+                }
+                if (dictFromTarget2Connection != null)
+                {
+                    foreach (IConnection connection in dictFromTarget2Connection.Values)
+                    {
+                        connection.Disconnect();
+                        connection.Dispose();
+                    }
                 }
             }
         }

@@ -5,6 +5,7 @@ using Siemens.Automation.CommonServices;
 using Siemens.Welrator.HwConfiguration.Model;
 using Siemens.Welrator.Hmi.Utah.Device;
 using Siemens.Welrator.Hmi.Utah.Device.DeviceDlc;
+using Siemens.Welrator.Hmi.Transfer.ScsFacade;
 using Siemens.Welrator.Hmi.Transfer.Wrapper;
 
 namespace Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData
@@ -157,7 +158,8 @@ namespace Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData
 
         public override IHmiDeviceMaintenance GetDeviceMaintenance(IHmiDevice device, IWorkingContext workingContext, ProSaveParameter parameter)
         {
-            return new HmiDeviceMaintenanceUA(device, workingContext, null, null, parameter);
+            // The session of the connection the user chose (asking for it logs in), and the node it goes to.
+            return new HmiDeviceMaintenanceUA(device, workingContext, ((IServiceProvider)parameter.Connection).GetService(typeof(IOmsClientSession)) as IOmsClientSession, parameter.Connection.Node, parameter);
         }
 
         public override IHmiLoader GetLoader(IHmiDevice device, IWorkingContext workingContext, ICommand command)

@@ -186,13 +186,16 @@ namespace Siemens.Welrator.Hmi.Host
             public IOnlineItemAccess OnlineItemAccess { get { return StandInProxy.Create<IOnlineItemAccess>(this); } }
 
             /// <summary>Connects to the connection's node through the custom service's extension of the type; null when it doesn't connect.</summary>
-            public IConnection Connect(object connectionType, OnlineConnectionModes modes, object arg2)
-            {
-                var provider = (Siemens.Automation.OnlineAccess.OnlineInterface.Custom.IOamConnectionExtensionProvider)Load.CustomService.GetService(typeof(Siemens.Automation.OnlineAccess.OnlineInterface.Custom.IOamConnectionExtensionProvider));
-                var extension = provider.CreateConnectionExtension((string)connectionType, Connection.Node);
-                if (extension == null || extension.Connect() != 0) return null;
-                return StandInProxy.Create<IConnection>(new ExtensionConnectionOf { Node = Connection.Node, Id = (string)connectionType, Extension = extension }, typeof(IServiceProvider));
-            }
+            public IConnection Connect(object connectionType, OnlineConnectionModes modes, object arg2) { return LoadServiceStandIn.Connect(Load.CustomService, (string)connectionType, Connection.Node); }
+        }
+
+        /// <summary>The online access: connects to a node through the custom service's extension of the connection type; null when it doesn't connect.</summary>
+        public static IConnection Connect(IServiceProvider customService, string connectionType, INode node)
+        {
+            var provider = (Siemens.Automation.OnlineAccess.OnlineInterface.Custom.IOamConnectionExtensionProvider)customService.GetService(typeof(Siemens.Automation.OnlineAccess.OnlineInterface.Custom.IOamConnectionExtensionProvider));
+            var extension = provider.CreateConnectionExtension(connectionType, node);
+            if (extension == null || extension.Connect() != 0) return null;
+            return StandInProxy.Create<IConnection>(new ExtensionConnectionOf { Node = node, Id = connectionType, Extension = extension }, typeof(IServiceProvider));
         }
 
         /// <summary>A connection made through a connection extension: its services are the extension's.</summary>
