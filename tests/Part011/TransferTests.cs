@@ -324,6 +324,22 @@ namespace Tests.Part011
             Assert.Equal("MTP700", data["RuntimeAddonFolderName"]);
             Assert.False(data.ContainsKey("RLDFilePath"));
             Assert.Empty(collector.GetCompileData(global::Start.Part011.ComfortPanel(project, "Comfort_1", TransferModeEnum.ETHERNET).CoreObject));
+
+            string install = NewFolder(), transfer = Path.Combine(install, "data", "hmi", "transfer", "V17");
+            Directory.CreateDirectory(Path.Combine(install, "data", "Hmi", "Transfer"));
+            File.WriteAllText(Path.Combine(install, "data", "Hmi", "Transfer", "HMIDeviceModel.opb"), "");
+            Directory.CreateDirectory(Path.Combine(transfer, "images", "MTP700"));
+            Directory.CreateDirectory(Path.Combine(transfer, "MTP700"));
+            File.Copy(Path.Combine(Install(), "data", "hmi", "transfer", "V17", "DeviceMapping_MTP700Unified.xml"), Path.Combine(transfer, "DeviceMapping_MTP700Unified.xml"));
+            File.WriteAllText(Path.Combine(transfer, "images", "MTP700", "MTP700Unified.fwf"), "ReleaseNumber=17.0.2.0");
+            File.WriteAllText(Path.Combine(transfer, "images", "MTP700", "Older.fwf"), "ReleaseNumber=17.0.1.5");
+            File.WriteAllText(Path.Combine(transfer, "MTP700", "rt.ruf"), "PRCV=1.2.0.0\nRTCV=17.0.3.0\nReleaseNumber=17.0.3.1");
+            File.WriteAllText(Path.Combine(transfer, "MTP700", "other.ruf"), "PRCV=1.1.0.0\nRTCV=16.0.0.0\nReleaseNumber=16.0.0.9");
+            project = new HmiProjectStandIn(install, NewFolder());
+            data = project.Load<Siemens.Automation.Archiving.ICompileDataProvider>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.CompileInformationCollector, Siemens.Welrator.Hmi.Transfer").GetCompileData(global::Start.Part011.UnifiedPanel(project, "Unified_1").CoreObject);
+            Assert.Equal(new byte[] { 17, 0, 2, 0 }, (IEnumerable<byte>)data["ImgReleaseNo"]);
+            Assert.Equal(new byte[] { 17, 0, 3, 0 }, (IEnumerable<byte>)data["RTCV"]);
+            Assert.Equal(new byte[] { 17, 0, 3, 1 }, (IEnumerable<byte>)data["RtReleaseNo"]);
         }
 
         [Fact]
