@@ -107,28 +107,54 @@ namespace Start
             return device;
         }
 
-        /// <summary>The user at the transfer archive's dialog: picks a transfer mode by its id, the split size and the target file, or cancels.</summary>
-        public sealed class PackNGoUser : IPackNGoDialogCreator, IPackNGoDialog
+        /// <summary>
+        /// The user at the transfer archive's dialog: picks a transfer mode by its id, the split size and the target file (folder and
+        /// name), then presses Create; without a target file, Cancel. What the dialog showed is kept.
+        /// </summary>
+        public sealed class PackNGoUser
         {
-            public string Mode;
-            internal PackNGoDialogData Shown;
-            IPackNGoDialog IPackNGoDialogCreator.CreateDialog(System.Resources.ResourceManager resourceManager, PackNGoDialogData dialogData) { Shown = dialogData; return this; }
-            public ITransferMode SelectedTransferMode { get; set; }
-            public bool DoPackNGo { get { return TargetFileName != null; } }
-            public SplitSize SplitSize { get; set; }
-            public string TargetFileName { get; set; }
-            public System.Windows.Forms.DialogResult ShowDialog()
+            public string Mode, TargetFileName;
+            public SplitSize SplitSize;
+            public string Shown, Modes, Chosen;
+            /// <summary>Whether the dialog kept Create disabled for the user's input.</summary>
+            public bool Refused;
+
+            /// <summary>Answers the dialog as soon as it shows.</summary>
+            public void Answer()
             {
-                SelectedTransferMode = Shown.TransferModes.FirstOrDefault(m => m.ModeId == Mode) ?? SelectedTransferMode;
-                return DoPackNGo ? System.Windows.Forms.DialogResult.OK : System.Windows.Forms.DialogResult.Cancel;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    PackNGoDialog dialog = System.Windows.Forms.Application.OpenForms.OfType<PackNGoDialog>().FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    Shown = dialog.DeviceDisplayName + " " + dialog.DeviceDisplayType + " " + dialog.DeviceDisplayVersion;
+                    var modes = Controls(dialog).OfType<TransferParameterControl>().SelectMany(c => Controls(c)).OfType<System.Windows.Forms.ComboBox>().First();
+                    Modes = string.Join(",", modes.Items.Cast<ITransferMode>().Select(m => m.ModeId));
+                    if (Mode != null)
+                        modes.SelectedItem = modes.Items.Cast<ITransferMode>().FirstOrDefault(m => m.ModeId == Mode) ?? modes.SelectedItem;
+                    Chosen = dialog.SelectedTransferMode != null ? dialog.SelectedTransferMode.ModeId : null;
+                    var target = Controls(dialog).OfType<TargetFileControl>().Single();
+                    if (TargetFileName != null)
+                    {
+                        var boxes = Controls(target).ToList();
+                        boxes.OfType<System.Windows.Forms.ComboBox>().First(c => c.AccessibleName != "FileSplittingComboBox").Text = Path.GetDirectoryName(Path.GetFullPath(TargetFileName));
+                        boxes.OfType<System.Windows.Forms.TextBox>().First().Text = Path.GetFileNameWithoutExtension(TargetFileName);
+                        boxes.OfType<System.Windows.Forms.ComboBox>().First(c => c.AccessibleName == "FileSplittingComboBox").SelectedIndex = (int)SplitSize;
+                    }
+                    var create = Controls(dialog).OfType<System.Windows.Forms.Button>().First(b => b.AccessibleName == "CreateButton");
+                    Refused = TargetFileName != null && !create.Enabled;
+                    (TargetFileName != null && create.Enabled ? create : Controls(dialog).OfType<System.Windows.Forms.Button>().First(b => b.AccessibleName == "CancelButton")).PerformClick();
+                };
+                timer.Start();
             }
         }
 
-        /// <summary>Packs a device of the project as "Hmi.PackNGo" does: the worker over the device's application data, with the user's dialog choices.</summary>
-        public static void PackNGo(HmiProjectStandIn project, HmiDeviceStandIn device, PackNGoUser user)
+        /// <summary>"Hmi.PackNGo" on a device's application data through the command processor, as the host's menu runs it; the user answers the dialog.</summary>
+        public static Dictionary<string, CommandUi> PackNGo(HmiProjectStandIn project, HmiDeviceStandIn device, PackNGoUser user)
         {
-            var worker = new PackNGoWorker((Siemens.Automation.ObjectFrame.ICoreObject)device["ApplicationData"], project.WorkingContext, new HmiDownloadUtils()) { PackNGoDialogCreator = user };
-            worker.ShowDialog();
+            user.Answer();
+            return RunCommand(project, "Siemens.Welrator.Hmi.Transfer.ExternalTransferService", device, "Hmi.PackNGo");
         }
 
         private static int PackNGoCommand(string[] a)
@@ -136,8 +162,8 @@ namespace Start
             var project = new HmiProjectStandIn(a[0], a[1]);
             HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.Transfer_ETH);
             var user = new PackNGoUser { TargetFileName = a[3], SplitSize = a.Length > 4 ? (SplitSize)Enum.Parse(typeof(SplitSize), a[4]) : SplitSize.none, Mode = a.Length > 5 ? a[5] : null };
-            PackNGo(project, device, user);
-            Console.WriteLine("dialog: " + user.Shown.DeviceName + " " + user.Shown.DeviceType + " " + user.Shown.DeviceVersion + ", modes " + string.Join(",", user.Shown.TransferModes.Select(m => m.ModeId)) + ", chosen " + user.SelectedTransferMode.ModeId);
+            Console.WriteLine("menu: " + MenuLine(PackNGo(project, device, user)));
+            Console.WriteLine("dialog: " + user.Shown + ", modes " + user.Modes + ", chosen " + user.Chosen + (user.Refused ? ", Create stays disabled for the target file: cancelled" : ""));
             foreach (string compiled in project.Compiler.Compiled)
                 Console.WriteLine("compiled: " + compiled);
             foreach (var message in project.Feedback.Messages)
@@ -261,6 +287,7 @@ namespace Start
         /// <summary>The entries of the device's menu that each command target of the plug-in serves.</summary>
         public static readonly Dictionary<string, string[]> Menus = new Dictionary<string, string[]>
         {
+            { "Siemens.Welrator.Hmi.Transfer.ExternalTransferService", new[] { "Hmi.PackNGo" } },
             { "Siemens.Welrator.Hmi.Transfer.MaintenanceService", new[] { "Hmi.Simulate", "Hmi.StartRuntime", "Hmi.StopRuntime", "Hmi.Backup", "Hmi.Restore", "Hmi.Licence", "Hmi.Options", "Hmi.OSUpdate", "Hmi.BootLoaderUpdate", "Hmi.BackTransfer" } },
         };
 

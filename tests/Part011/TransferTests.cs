@@ -96,6 +96,11 @@ namespace Tests.Part011
             Assert.Equal(1440000, new FileInfo(Path.Combine(project.ProjectFolder, "big.z01")).Length);
             Assert.Contains(project.Feedback.Messages, m => m.MessageId == "PACKNGO_FINISHED");
 
+            var refused = new global::Start.Part011.PackNGoUser { TargetFileName = Path.Combine(project.ProjectFolder, "bad|name.zip") };
+            Assert.True(global::Start.Part011.PackNGo(project, panel, refused)["Hmi.PackNGo"].Enabled);
+            Assert.True(refused.Refused);
+            Assert.Equal("PACKNGO_CANCELED", project.Feedback.Messages.Last().MessageId);
+
             File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "pdata.fwc"));
             File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "Recipe1.csv"));
             global::Start.Part011.PackNGo(project, panel, new global::Start.Part011.PackNGoUser { TargetFileName = Path.Combine(project.ProjectFolder, "none.zip") });

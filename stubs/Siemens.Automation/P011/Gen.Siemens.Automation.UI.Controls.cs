@@ -8,13 +8,27 @@ namespace Siemens.Automation.UI.Controls
     }
     public partial class DialogWindow
     {
-        public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; }
+        public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; } = StandardTheme.Theme;
         public virtual global::Siemens.Automation.UI.Controls.IHelpProviderManager HelpProviderManager { get; set; }
     }
     public partial class GroupBox
     {
-        public virtual global::Siemens.Automation.UI.Controls.IEffectiveClientRectangle EffectiveClientRectangle { get; set; }
-        public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; }
+        /// <summary>The area inside the group box's frame and caption.</summary>
+        public virtual global::Siemens.Automation.UI.Controls.IEffectiveClientRectangle EffectiveClientRectangle { get { return global::Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<IEffectiveClientRectangle>(new InsideFrame(this)); } set { } }
+        public virtual global::Siemens.Automation.UI.Controls.ITheme Theme { get; set; } = StandardTheme.Theme;
+
+        private sealed class InsideFrame
+        {
+            private readonly global::System.Windows.Forms.Control m_Box;
+            public InsideFrame(global::System.Windows.Forms.Control box) { m_Box = box; }
+            public global::System.Drawing.Rectangle Area { get { return m_Box.DisplayRectangle; } }
+            public int Left { get { return Area.Left; } }
+            public int Top { get { return Area.Top; } }
+            public int Right { get { return Area.Right; } }
+            public int Bottom { get { return Area.Bottom; } }
+            public int Width { get { return Area.Width; } }
+            public global::System.Drawing.Point Location { get { return Area.Location; } }
+        }
     }
     public partial interface IColor
     {

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host's project services (part 011): the project manager with the open project, the release management of the project (its compatibility version; the products of a device count as installed when the installation holds the device's mapping file) and the application attributes the HMI model gives an application (its device's runtime family and type).
+// Stand-in for the engineering host's project services (part 011): the project manager with the open project, the release management of the project (its compatibility version; the products of a device count as installed when the installation holds the device's mapping file), the character restrictions of names and the application attributes the HMI model gives an application (its device's runtime family and type).
 using System;
 using System.IO;
 using System.Linq;
@@ -7,6 +7,7 @@ using Siemens.Automation.CommonServices.ReleaseManagement;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Welrator.HwConfiguration.Hmi.Model;
+using Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan;
 
 namespace Siemens.Welrator.Hmi.Host
 {
@@ -21,6 +22,26 @@ namespace Siemens.Welrator.Hmi.Host
             Siemens.Automation.Basics.WorkingContext.ApplicationWorkingContextInBusinessLogic = WorkingContext;
             WorkingContext.RegisterDlc("Siemens.Automation.CommonServices.ProjectManager", new ProjectManager(this).Dlc<IProjectManager>, DlcMode.Singleton, typeof(IProjectManager));
             WorkingContext.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ReleaseManagementService", new ReleaseManagement(this).Dlc<IReleaseManagementService>, DlcMode.Singleton, typeof(IReleaseManagementService));
+            WorkingContext.RegisterDlc("Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.CharacterRestriction.CharacterRestrictionService", new CharacterRestriction().Dlc<ICharacterRestrictionService>, DlcMode.Singleton, typeof(ICharacterRestrictionService));
+        }
+
+        /// <summary>The character restrictions of names: their length, and for file names the characters and names a file system refuses.</summary>
+        private sealed class CharacterRestriction : HostService
+        {
+            private static readonly string[] s_Reserved = { "CON", "PRN", "AUX", "NUL", "COM1", "COM2", "COM3", "COM4", "LPT1", "LPT2", "LPT3" };
+
+            public bool CheckCharacterRestrictions(CharacterRestrictionParameters checkParams, out MultiLanguageString errorString)
+            {
+                CharacterRestrictionsObject rules = checkParams.CharacterRestrictionObject;
+                string value = checkParams.ValueToValidate ?? string.Empty;
+                string problem = value.Length > rules.MaxTextLength || value.Length < rules.MinTextLength ? "InvalidLength"
+                               : rules.CRFlags.HasFlag(CharacterRestrictionFlags.AllowedCharacterSets) && value.Any(char.IsControl) ? "InvalidCharacters"
+                               : rules.CRFlags.HasFlag(CharacterRestrictionFlags.RegularExpressionFormat) && rules.RegularExpressionFormat == Siemens.Welrator.Hmi.Utah.Common.Base.PreDefinedRegExpFormat.Filename
+                                 && (value.Length == 0 || value.IndexOfAny("\\/:*?\"<>|".ToCharArray()) >= 0 || value.EndsWith(".") || value.EndsWith(" ") || s_Reserved.Contains(value.ToUpperInvariant())) ? "InvalidFileName"
+                               : null;
+                errorString = problem != null && checkParams.GiveReason ? new MultiLanguageString(problem, typeof(CharacterRestriction), checkParams.PropertyName) : null;
+                return problem == null;
+            }
         }
 
         /// <summary>The device an object of the project belongs to (its device data or its application data).</summary>

@@ -1,9 +1,10 @@
 // Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan.CharacterRestrictionFlags.
 namespace Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan
 {
+    [System.Flags]
     public enum CharacterRestrictionFlags
     {
-        RegularExpressionFormat,
-        AllowedCharacterSets,
+        RegularExpressionFormat = 1,
+        AllowedCharacterSets = 2,
     }
 }
