@@ -251,9 +251,8 @@ namespace Start
         {
             var load = new LoadServiceStandIn(project);
             load.LoadTypes["HmiOffline"] = project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.OfflineDownloadService, " + Assembly011);
-            project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService, " + Assembly011);
             AnswerFolderDialog(folder);
-            project.CommandProcessor.Execute(project.CommandProcessor.CreateCommand("Hmi.OfflineTransfer", new System.Collections.ArrayList { device["ApplicationData"] }));
+            RunCommand(project, "Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService", device, "Hmi.OfflineTransfer");
             return load;
         }
 
@@ -261,7 +260,9 @@ namespace Start
         {
             var project = new HmiProjectStandIn(a[0], a[1]);
             HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.ETHERNET);
-            device["RuntimeCompilerFamily"] = "PcRT";
+            if (!a.Skip(4).Contains("comfort"))
+                device["RuntimeCompilerFamily"] = "PcRT";
+            Console.WriteLine("menu: " + MenuLine(Menu(project, "Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService", device)));
             LoadServiceStandIn load = OfflineTransfer(project, device, Path.GetFullPath(a[3]));
             foreach (string compiled in project.Compiler.Compiled)
                 Console.WriteLine("compiled: " + compiled);
@@ -288,6 +289,7 @@ namespace Start
         public static readonly Dictionary<string, string[]> Menus = new Dictionary<string, string[]>
         {
             { "Siemens.Welrator.Hmi.Transfer.ExternalTransferService", new[] { "Hmi.PackNGo" } },
+            { "Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService", new[] { "Hmi.OfflineTransfer" } },
             { "Siemens.Welrator.Hmi.Transfer.MaintenanceService", new[] { "Hmi.Simulate", "Hmi.StartRuntime", "Hmi.StopRuntime", "Hmi.Backup", "Hmi.Restore", "Hmi.Licence", "Hmi.Options", "Hmi.OSUpdate", "Hmi.BootLoaderUpdate", "Hmi.BackTransfer" } },
         };
 
@@ -666,7 +668,7 @@ namespace Start
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
             Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [comfort|basic]", "011: download of a compiled comfort or basic panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
             Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked", ScsDownloadCommand);
-            Program.Add("p011-offline", "<install> <project> <device> <folder>", "011: offline transfer of a compiled PC station to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
+            Program.Add("p011-offline", "<install> <project> <device> <folder> [comfort]", "011: offline transfer of a compiled PC station (comfort: a comfort panel, which has none) to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
             Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT] [comfort|basic]", "011: starts the simulation of a comfort or basic panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);
             Program.Add("p011-runtime", "<install> <project> <device> [comfort|basic]", "011: starts the runtime of a panel on this machine (Hmi.StartRuntime: compile, then the installed runtime) and stops it", a => StartAndStop(a, "Hmi.StartRuntime"));

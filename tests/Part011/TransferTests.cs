@@ -211,6 +211,7 @@ namespace Tests.Part011
         {
             HmiDeviceStandIn station;
             HmiProjectStandIn project = Project(NewFolder(), 100, out station);
+            Assert.False(global::Start.Part011.Menu(project, "Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService", station)["Hmi.OfflineTransfer"].Enabled);
             station["RuntimeCompilerFamily"] = "PcRT";
             string folder = NewFolder();
             LoadServiceStandIn load = global::Start.Part011.OfflineTransfer(project, station, folder);
@@ -309,6 +310,12 @@ namespace Tests.Part011
                 user = global::Start.Part011.Maintain(project, panel, "Hmi.BootLoaderUpdate", "BOOTLOADERUPDATE", "10.0.0.5");
                 Assert.Equal(new[] { "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiBootloaderClassic" }, ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values.ToArray());
                 Assert.StartsWith("OSUPDATE|PANEL_TP700|ETHERNET|10.0.0.5|/DOWNLOAD_BOOT ", ProSaveAutomationExClass.Journal.Last());
+
+                panel["Transfer_ProSaveCaps"] = "Backup";
+                var menu = global::Start.Part011.Menu(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService", panel);
+                Assert.True(menu["Hmi.Backup"].Enabled);
+                Assert.False(menu["Hmi.Restore"].Enabled);
+                Assert.False(menu["Hmi.StartRuntime"].Enabled);
             }
             finally
             {
