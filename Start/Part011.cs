@@ -186,6 +186,20 @@ namespace Start
             return LoadServiceStandIn.Connection(Siemens.Welrator.Hmi.Transfer.OamCustom.HmiEthernetAddress.CreateFromCustomData(device.HmiDevice, configuration, data), configuration);
         }
 
+        /// <summary>
+        /// The connection the online dialog makes to the device's configured Ethernet connection point (the device's address set
+        /// to the address): the point as the plug-in's address info extension describes it, its address tagged with the device's
+        /// data, on a node of the configuration; null when the extension offers none.
+        /// </summary>
+        public static IConnection ConfiguredConnection(HmiProjectStandIn project, HmiDeviceStandIn device, string connectionType, string address)
+        {
+            device.ComputerNameOrIP = address;
+            var extension = ProjectDlc<Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IAddressInfoExtension>(project, "Siemens.Welrator.Hmi.Transfer.OamCustom.HmiAddressInfoExtension");
+            IOamConfiguration configuration = LoadServiceStandIn.Configuration("Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiEthernetConfiguration", new Board { Name = "Ethernet", Number = 1, BoardType = "OAM_Ethernet" });
+            IConnectionPoint point = extension.GetConnectionPoints((Siemens.Automation.ObjectFrame.ICoreObject)device["ApplicationData"], connectionType, configuration)?.FirstOrDefault();
+            return point == null ? null : LoadServiceStandIn.Connection(point.Address, configuration, OamSourceType.Offline);
+        }
+
         /// <summary>Downloads a device through the plug-in's DLC of that class name, as the host's load service does.</summary>
         public static bool Download(HmiProjectStandIn project, LoadServiceStandIn load, string dlcClass, HmiDeviceStandIn device, Siemens.Automation.OnlineAccess.OnlineInterface.IConnection connection, string loadType, string mode)
         {
@@ -460,10 +474,14 @@ namespace Start
             private readonly HmiDeviceStandIn m_Device;
             private readonly string m_Address;
             private readonly IServiceProvider m_CustomService;
+            private readonly HmiProjectStandIn m_Project;
             public NameObjectCollection Asked;
+            /// <summary>Whether the panel answered at the connection the dialog made.</summary>
+            public bool Connected;
 
             public ConnectTargetsUser(HmiProjectStandIn project, HmiDeviceStandIn device, string address)
             {
+                m_Project = project;
                 m_Device = device;
                 m_Address = address;
                 m_CustomService = ProjectDlc<IServiceProvider>(project, "Siemens.Welrator.Hmi.Transfer.HmiCustomService");
@@ -480,9 +498,11 @@ namespace Start
                 var types = (Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)command.Arguments["TargetConnectionTypes"];
                 foreach (Siemens.Automation.ObjectFrame.ICoreObject target in (System.Collections.IEnumerable)command.CommandObjects)
                 {
-                    IConnection connection = LoadServiceStandIn.Connect(m_CustomService, types[target], EthernetConnection(m_Device, m_Address).Node);
+                    IConnection point = ConfiguredConnection(m_Project, m_Device, types[target], m_Address);
+                    IConnection connection = point != null ? LoadServiceStandIn.Connect(m_CustomService, types[target], point.Node) : null;
                     if (connection != null)
                         connections[target] = connection;
+                    Connected = connection != null;
                 }
                 return new CommandResult(CommandReturnCodes.OK) { ReturnValue = connections };
             }
@@ -509,7 +529,7 @@ namespace Start
             Console.WriteLine("menu: " + MenuLine(Menu(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService", device)));
             ConnectTargetsUser user = Maintain(project, device, commandId, maintenance, a[4]);
             if (user.Asked != null)
-                Console.WriteLine("connect dialog: " + user.Asked["DialogTitle"] + ", connection type " + string.Join(",", ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values));
+                Console.WriteLine("connect dialog: " + user.Asked["DialogTitle"] + ", connection type " + string.Join(",", ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values) + (user.Connected ? ", connected" : ", no panel answers at " + a[4]));
             foreach (var message in project.Feedback.Messages)
                 Console.WriteLine("message: " + message);
             foreach (string command in ProSaveAutomationExClass.Journal.Skip(journal))

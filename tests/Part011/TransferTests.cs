@@ -307,6 +307,11 @@ namespace Tests.Part011
                 Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
 
                 ProSaveInstallation.Install(NewFolder());
+                string root = NewFolder();
+                Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+                Assert.False(global::Start.Part011.Maintain(project, panel, "Hmi.Restore", "RESTORE", "10.0.0.5").Connected);
+                Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
+                Directory.CreateDirectory(Path.Combine(root, "10.0.0.5"));
                 user = global::Start.Part011.Maintain(project, panel, "Hmi.BootLoaderUpdate", "BOOTLOADERUPDATE", "10.0.0.5");
                 Assert.Equal(new[] { "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiBootloaderClassic" }, ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values.ToArray());
                 Assert.StartsWith("OSUPDATE|PANEL_TP700|ETHERNET|10.0.0.5|/DOWNLOAD_BOOT ", ProSaveAutomationExClass.Journal.Last());

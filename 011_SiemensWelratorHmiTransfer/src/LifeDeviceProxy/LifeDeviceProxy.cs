@@ -148,7 +148,10 @@ namespace Siemens.Welrator.Hmi.Transfer.LifeDeviceProxy
 		public ErrorCodeLocal ErrorCode { get; set; }
 	}
 
-	/// <summary>Classic CE panels: the transfer setting is valid when the connection names a transfer mode the panel supports.</summary>
+	/// <summary>
+	/// Classic CE panels: the panel at the connection is asked who it is through the transfer DLL of its device mapping, as the
+	/// basic panels' proxy asks it; the setting is valid when the panel answers.
+	/// </summary>
 	public class LifeDeviceProxyCeClassic : LifeDeviceProxy
 	{
 		internal LifeDeviceProxyCeClassic(ConnectionParameterContainer connectionParameter)
@@ -158,13 +161,7 @@ namespace Siemens.Welrator.Hmi.Transfer.LifeDeviceProxy
 
 		public override bool IsValidTransferSetting(out LifeDeviceInfo info)
 		{
-			info = null;
-			if (!ConnectionParameter.HasParameter("TransferMode"))
-			{
-				return false;
-			}
-			info = new LifeDeviceInfo(ConnectionParameter.GetParameter("DeviceType"), ConnectionParameter.GetParameter("TransferMode"));
-			return true;
+			return new LifeDeviceProxySmaRT(ConnectionParameter).IsValidTransferSetting(out info);
 		}
 	}
 

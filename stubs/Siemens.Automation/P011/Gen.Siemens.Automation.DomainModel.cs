@@ -3,7 +3,7 @@ namespace Siemens.Automation.DomainModel
 {
     public static partial class BaseDeviceItemData
     {
-        public static string LogicalContainer { get; set; }
+        public static string LogicalContainer { get; set; } = "Siemens.Automation.DomainModel.BaseDeviceItemData.LogicalContainer";
         public static object FullName { get; set; }
     }
     public partial class CardReaderSlotData

@@ -82,6 +82,10 @@ namespace Siemens.Welrator.Hmi.Host
             {
                 return StandInProxy.Create<Siemens.Welrator.HwConfiguration.Basics.Meta.IConfigObjectTypeInfo>(new TypeInfoOf(this));
             }
+            if (serviceType == typeof(Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Devices.IHmiApplicationAccess))
+            {
+                return StandInProxy.Create<Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Devices.IHmiApplicationAccess>(new ApplicationAccessOf(this));
+            }
             if (serviceType == typeof(Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigObject))
             {
                 return StandInProxy.Create<Siemens.Welrator.HwConfiguration.Basics.Basics.IConfigObject>(new ConfigObjectOf(this));
@@ -119,6 +123,22 @@ namespace Siemens.Welrator.Hmi.Host
             public string InternalName { get { return Type("InternalName"); } }
             public string InternalVersionString { get { return Type("InternalVersionString"); } }
             public string InternalVersionAndName { get { return InternalName + " " + InternalVersionString; } }
+        }
+
+        /// <summary>The device's application as the hardware configuration keeps it: its type, full-transfer flag and network addresses.</summary>
+        private sealed class ApplicationAccessOf
+        {
+            private readonly HmiDeviceStandIn m_Device;
+            public ApplicationAccessOf(HmiDeviceStandIn device) { m_Device = device; }
+            public Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Devices.IHmiSwApplicationAttributes HmiSwApplicationAttributes { get { return StandInProxy.Create<Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Devices.IHmiSwApplicationAttributes>(this); } }
+            public Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Devices.IHmiNetworkAttributes HmiNetworkAttributes { get { return StandInProxy.Create<Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Devices.IHmiNetworkAttributes>(this); } }
+            public string DeviceApplicationType { get { return m_Device.DeviceApplicationType; } }
+            public bool FullTransfer { get { return m_Device.FullTransfer; } set { m_Device["FullTransfer"] = value; } }
+            public long DeviceIpAddress { get { return m_Device.DeviceIpAddress; } }
+            public long DeviceSecondIpAddress { get { return m_Device.Get<long>("DeviceSecondIpAddress"); } }
+            public bool DeviceIpSuiteViaOtherPath { get { return m_Device.Get<bool>("DeviceIpSuiteViaOtherPath"); } set { m_Device["DeviceIpSuiteViaOtherPath"] = value; } }
+            public bool DeviceSecondIpSuiteViaOtherPath { get { return m_Device.Get<bool>("DeviceSecondIpSuiteViaOtherPath"); } set { m_Device["DeviceSecondIpSuiteViaOtherPath"] = value; } }
+            public string GetProjectId(ICoreObject target) { return m_Device.Context.AccessService<IDeviceTypeService>().GetProjectId(target); }
         }
 
         private sealed class RuntimeSettingsOf
@@ -193,6 +213,10 @@ namespace Siemens.Welrator.Hmi.Host
             device["ApplicationData"] = applicationData;
             device["Context"] = StandInProxy.Create<IContext>(new DeviceContext(WorkingContext));
             device.AnswerApplicationAttributes(applicationData);
+            ICoreObject station = m_CoreContext.CreateObjectOfType("Siemens.Automation.DomainModel.DeviceData", null);
+            station.SetName(name);
+            station.GetAttributeSet(typeof(ICoreAttributes), true);
+            ((StandInCoreObject)StandInProxy.TargetOf(applicationData)).AddLink(Siemens.Automation.DomainModel.BaseDeviceItemData.LogicalContainer, station);
             ((StandInCoreObject)StandInProxy.TargetOf(deviceData)).AddLink("Siemens.Welrator.Hmi.Utah.Device.HmiDeviceData.HmiApplication", applicationData);
             deviceData.SetBusinessLogic(1, device.HmiDevice);
             Devices.Add(device);

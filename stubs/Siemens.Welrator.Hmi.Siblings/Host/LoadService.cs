@@ -55,13 +55,13 @@ namespace Siemens.Welrator.Hmi.Host
         /// <summary>A configuration of a board, as the online access makes it for a configuration type of a custom service.</summary>
         public static IOamConfiguration Configuration(string configurationType, IOamLocalBoard board)
         {
-            return StandInProxy.Create<IOamConfiguration>(new ConfigurationOf { ConfigurationType = configurationType, Board = board, Name = board.Name });
+            return StandInProxy.Create<IOamConfiguration>(new ConfigurationOf { ConfigurationType = configurationType, Board = board, Name = configurationType, DisplayName = board.Name });
         }
 
         /// <summary>A connection to the node at the address (a custom service's address) under the configuration.</summary>
-        public static IConnection Connection(object address, IOamConfiguration configuration)
+        public static IConnection Connection(object address, IOamConfiguration configuration, OamSourceType source = OamSourceType.Custom)
         {
-            var node = StandInProxy.Create<INode>(new NodeOf { Address = StandInProxy.Create<IAddress>(address, address.GetType().GetInterfaces()), Configuration = configuration });
+            var node = StandInProxy.Create<INode>(new NodeOf { Address = StandInProxy.Create<IAddress>(address, address.GetType().GetInterfaces()), Configuration = configuration, Source = source });
             return StandInProxy.Create<IConnection>(new ConnectionOf { Node = node });
         }
 
@@ -156,15 +156,19 @@ namespace Siemens.Welrator.Hmi.Host
             public string ConfigurationType { get; set; }
             public IOamLocalBoard Board { get; set; }
             public string Name { get; set; }
-            public string DisplayName { get { return Name; } }
+            public string DisplayName { get; set; }
+            public IList<string> SupportedProtocolTypes { get { return new List<string>(); } }
+            /// <summary>The nodes the online access keeps for the configuration: none.</summary>
+            public INodes Nodes { get { return StandInProxy.Create<INodes>(this); } }
+            public List<INode> Filter(OamSourceType source) { return new List<INode>(); }
         }
 
-        /// <summary>A node of an address the user entered (custom data) at the online dialog.</summary>
+        /// <summary>A node of an address: one the user entered (custom data) at the online dialog, or one of the configuration (offline).</summary>
         private sealed class NodeOf
         {
             public IAddress Address { get; set; }
             public IOamConfiguration Configuration { get; set; }
-            public OamSourceType Source { get { return OamSourceType.Custom; } }
+            public OamSourceType Source { get; set; }
         }
 
         private sealed class ConnectionOf

@@ -18,6 +18,8 @@ namespace Siemens.Welrator.Hmi.Host
 
         private void RegisterProjectServices()
         {
+            StandInCoreAttributes.Register();
+            WorkingContext.RegisterDlc("Siemens.Automation.DomainServices.OnlineService", new OnlineService(this).Dlc<Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IOnlineService>, DlcMode.Singleton, typeof(Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IOnlineService));
             ProjectVersion = new Version(17, 0);
             Siemens.Automation.Basics.WorkingContext.ApplicationWorkingContextInBusinessLogic = WorkingContext;
             WorkingContext.RegisterDlc("Siemens.Automation.CommonServices.ProjectManager", new ProjectManager(this).Dlc<IProjectManager>, DlcMode.Singleton, typeof(IProjectManager));
@@ -48,6 +50,14 @@ namespace Siemens.Welrator.Hmi.Host
         public HmiDeviceStandIn DeviceOf(ICoreObject coreObject)
         {
             return Devices.FirstOrDefault(d => Equals(d.CoreObject, coreObject) || Equals(d["ApplicationData"], coreObject));
+        }
+
+        /// <summary>The online service: the devices of the project are configured ones, no nodes of the life list.</summary>
+        private sealed class OnlineService : HostService
+        {
+            private readonly HmiProjectStandIn m_Project;
+            public OnlineService(HmiProjectStandIn project) { m_Project = project; }
+            public bool IsLifelistNode(ICoreObject device) { return m_Project.DeviceOf(device) == null; }
         }
 
         private sealed class ProjectManager : HostService
@@ -87,7 +97,11 @@ namespace Siemens.Welrator.Hmi.Host
         internal void AnswerApplicationAttributes(ICoreObject applicationData)
         {
             ((StandInCoreObject)StandInProxy.TargetOf(applicationData)).SetAttributeSet(typeof(IHmiApplicationAttributes), StandInProxy.Create<IAttributeSet>(this, typeof(IHmiApplicationAttributes)));
+            ((StandInCoreObject)StandInProxy.TargetOf(applicationData)).SetAttributeSet(typeof(Siemens.Welrator.HwConfiguration.Model.IConfigBaseData), StandInProxy.Create<IAttributeSet>(this, typeof(Siemens.Welrator.HwConfiguration.Model.IConfigBaseData)));
         }
+
+        /// <summary>The configuration object type of the device (its type's name).</summary>
+        public string ConfigObjectTypeName { get { string type; return TypeAttributes.TryGetValue("ConfigObjectType", out type) ? type : null; } }
 
         public string HmiRuntimeId { get { return this["Runtime"] != null ? this["Runtime"].ToString() : null; } }
     }
