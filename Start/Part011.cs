@@ -73,6 +73,8 @@ namespace Start
             device["Transfer_ESInterfaces"] = new[] { "Ethernet", "MpiDp", "Usb" };
             device["Transfer_OsUpdateWaitTime"] = 120000;
             device["Transfer_SupportsPackNGo"] = true;
+            device["Transfer_ProSaveCaps"] = "Backup;Restore;License;Options;OSUpdate;BootLoaderUpdate";
+            device["Transfer_RuntimeStartAllowed"] = false;
             device["DeltaTransfer"] = DeltaTransferModeEnum.Active;
             device.TransferMode = mode;
             device.ComputerNameOrIP = "192.168.0.2";
@@ -86,28 +88,73 @@ namespace Start
             return device;
         }
 
-        /// <summary>The user at the transfer archive's dialog: picks a transfer mode by its id, the split size and the target file, or cancels.</summary>
-        public sealed class PackNGoUser : IPackNGoDialogCreator, IPackNGoDialog
+        /// <summary>A panel of the family the command line names: "basic" (a basic panel of the basic panels' runtime), "unified" (a panel of the newer runtime), else a comfort panel.</summary>
+        public static HmiDeviceStandIn Panel(HmiProjectStandIn project, string name, string family, TransferModeEnum mode)
         {
-            public string Mode;
-            internal PackNGoDialogData Shown;
-            IPackNGoDialog IPackNGoDialogCreator.CreateDialog(System.Resources.ResourceManager resourceManager, PackNGoDialogData dialogData) { Shown = dialogData; return this; }
-            public ITransferMode SelectedTransferMode { get; set; }
-            public bool DoPackNGo { get { return TargetFileName != null; } }
-            public SplitSize SplitSize { get; set; }
-            public string TargetFileName { get; set; }
-            public System.Windows.Forms.DialogResult ShowDialog()
+            if (family == "unified")
+                return UnifiedPanel(project, name);
+            HmiDeviceStandIn device = ComfortPanel(project, name, mode);
+            if (family != "basic")
+                return device;
+            device["RuntimeCompilerFamily"] = "SmartV3";
+            device["DeviceApplicationType"] = "HmiBasicPanel";
+            device["Transfer_TransferProtocol"] = "SmaRT";
+            device["Transfer_ESInterfaces"] = new[] { "Ethernet", "MpiDp" };
+            device["Transfer_RuntimeStartAllowed"] = true;
+            device.TypeAttributes["DeviceMapping"] = "DeviceMapping_KTP700Basic.xml";
+            device.TypeAttributes["OfficalDeviceName"] = "KTP700 Basic";
+            device.TypeAttributes["InternalName"] = "KTP700Basic";
+            return device;
+        }
+
+        /// <summary>
+        /// The user at the transfer archive's dialog: picks a transfer mode by its id, the split size and the target file (folder and
+        /// name), then presses Create; without a target file, Cancel. What the dialog showed is kept.
+        /// </summary>
+        public sealed class PackNGoUser
+        {
+            public string Mode, TargetFileName;
+            public SplitSize SplitSize;
+            public string Shown, Modes, Chosen;
+            /// <summary>Whether the dialog kept Create disabled for the user's input.</summary>
+            public bool Refused;
+
+            /// <summary>Answers the dialog as soon as it shows.</summary>
+            public void Answer()
             {
-                SelectedTransferMode = Shown.TransferModes.FirstOrDefault(m => m.ModeId == Mode) ?? SelectedTransferMode;
-                return DoPackNGo ? System.Windows.Forms.DialogResult.OK : System.Windows.Forms.DialogResult.Cancel;
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                timer.Tick += (sender, e) =>
+                {
+                    PackNGoDialog dialog = System.Windows.Forms.Application.OpenForms.OfType<PackNGoDialog>().FirstOrDefault();
+                    if (dialog == null) return;
+                    timer.Stop();
+                    Shown = dialog.DeviceDisplayName + " " + dialog.DeviceDisplayType + " " + dialog.DeviceDisplayVersion;
+                    var modes = Controls(dialog).OfType<TransferParameterControl>().SelectMany(c => Controls(c)).OfType<System.Windows.Forms.ComboBox>().First();
+                    Modes = string.Join(",", modes.Items.Cast<ITransferMode>().Select(m => m.ModeId));
+                    if (Mode != null)
+                        modes.SelectedItem = modes.Items.Cast<ITransferMode>().FirstOrDefault(m => m.ModeId == Mode) ?? modes.SelectedItem;
+                    Chosen = dialog.SelectedTransferMode != null ? dialog.SelectedTransferMode.ModeId : null;
+                    var target = Controls(dialog).OfType<TargetFileControl>().Single();
+                    if (TargetFileName != null)
+                    {
+                        var boxes = Controls(target).ToList();
+                        boxes.OfType<System.Windows.Forms.ComboBox>().First(c => c.AccessibleName != "FileSplittingComboBox").Text = Path.GetDirectoryName(Path.GetFullPath(TargetFileName));
+                        boxes.OfType<System.Windows.Forms.TextBox>().First().Text = Path.GetFileNameWithoutExtension(TargetFileName);
+                        boxes.OfType<System.Windows.Forms.ComboBox>().First(c => c.AccessibleName == "FileSplittingComboBox").SelectedIndex = (int)SplitSize;
+                    }
+                    var create = Controls(dialog).OfType<System.Windows.Forms.Button>().First(b => b.AccessibleName == "CreateButton");
+                    Refused = TargetFileName != null && !create.Enabled;
+                    (TargetFileName != null && create.Enabled ? create : Controls(dialog).OfType<System.Windows.Forms.Button>().First(b => b.AccessibleName == "CancelButton")).PerformClick();
+                };
+                timer.Start();
             }
         }
 
-        /// <summary>Packs a device of the project as "Hmi.PackNGo" does: the worker over the device's application data, with the user's dialog choices.</summary>
-        public static void PackNGo(HmiProjectStandIn project, HmiDeviceStandIn device, PackNGoUser user)
+        /// <summary>"Hmi.PackNGo" on a device's application data through the command processor, as the host's menu runs it; the user answers the dialog.</summary>
+        public static Dictionary<string, CommandUi> PackNGo(HmiProjectStandIn project, HmiDeviceStandIn device, PackNGoUser user)
         {
-            var worker = new PackNGoWorker((Siemens.Automation.ObjectFrame.ICoreObject)device["ApplicationData"], project.WorkingContext, new HmiDownloadUtils()) { PackNGoDialogCreator = user };
-            worker.ShowDialog();
+            user.Answer();
+            return RunCommand(project, "Siemens.Welrator.Hmi.Transfer.ExternalTransferService", device, "Hmi.PackNGo");
         }
 
         private static int PackNGoCommand(string[] a)
@@ -115,8 +162,8 @@ namespace Start
             var project = new HmiProjectStandIn(a[0], a[1]);
             HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.Transfer_ETH);
             var user = new PackNGoUser { TargetFileName = a[3], SplitSize = a.Length > 4 ? (SplitSize)Enum.Parse(typeof(SplitSize), a[4]) : SplitSize.none, Mode = a.Length > 5 ? a[5] : null };
-            PackNGo(project, device, user);
-            Console.WriteLine("dialog: " + user.Shown.DeviceName + " " + user.Shown.DeviceType + " " + user.Shown.DeviceVersion + ", modes " + string.Join(",", user.Shown.TransferModes.Select(m => m.ModeId)) + ", chosen " + user.SelectedTransferMode.ModeId);
+            Console.WriteLine("menu: " + MenuLine(PackNGo(project, device, user)));
+            Console.WriteLine("dialog: " + user.Shown + ", modes " + user.Modes + ", chosen " + user.Chosen + (user.Refused ? ", Create stays disabled for the target file: cancelled" : ""));
             foreach (string compiled in project.Compiler.Compiled)
                 Console.WriteLine("compiled: " + compiled);
             foreach (var message in project.Feedback.Messages)
@@ -139,6 +186,20 @@ namespace Start
             return LoadServiceStandIn.Connection(Siemens.Welrator.Hmi.Transfer.OamCustom.HmiEthernetAddress.CreateFromCustomData(device.HmiDevice, configuration, data), configuration);
         }
 
+        /// <summary>
+        /// The connection the online dialog makes to the device's configured Ethernet connection point (the device's address set
+        /// to the address): the point as the plug-in's address info extension describes it, its address tagged with the device's
+        /// data, on a node of the configuration; null when the extension offers none.
+        /// </summary>
+        public static IConnection ConfiguredConnection(HmiProjectStandIn project, HmiDeviceStandIn device, string connectionType, string address)
+        {
+            device.ComputerNameOrIP = address;
+            var extension = ProjectDlc<Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IAddressInfoExtension>(project, "Siemens.Welrator.Hmi.Transfer.OamCustom.HmiAddressInfoExtension");
+            IOamConfiguration configuration = LoadServiceStandIn.Configuration("Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiEthernetConfiguration", new Board { Name = "Ethernet", Number = 1, BoardType = "OAM_Ethernet" });
+            IConnectionPoint point = extension.GetConnectionPoints((Siemens.Automation.ObjectFrame.ICoreObject)device["ApplicationData"], connectionType, configuration)?.FirstOrDefault();
+            return point == null ? null : LoadServiceStandIn.Connection(point.Address, configuration, OamSourceType.Offline);
+        }
+
         /// <summary>Downloads a device through the plug-in's DLC of that class name, as the host's load service does.</summary>
         public static bool Download(HmiProjectStandIn project, LoadServiceStandIn load, string dlcClass, HmiDeviceStandIn device, Siemens.Automation.OnlineAccess.OnlineInterface.IConnection connection, string loadType, string mode)
         {
@@ -151,7 +212,7 @@ namespace Start
         private static int DownloadCommand(string[] a)
         {
             var project = new HmiProjectStandIn(a[0], a[1]);
-            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.USB);
+            HmiDeviceStandIn device = Panel(project, a[2], a.Length > 5 ? a[5] : "comfort", TransferModeEnum.USB);
             var load = new LoadServiceStandIn(project);
             bool done = Download(project, load, "Siemens.Welrator.Hmi.Transfer.DownloadService", device, EthernetConnection(device, a[3]), "HmiOnline", a.Length > 4 ? a[4] : "COMPLETE");
             Console.WriteLine("device: transfer mode " + device.TransferMode + ", address " + device.ComputerNameOrIP + ", last download " + (device["LastDownload"] != null ? "set" : "none"));
@@ -204,9 +265,8 @@ namespace Start
         {
             var load = new LoadServiceStandIn(project);
             load.LoadTypes["HmiOffline"] = project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.OfflineDownloadService, " + Assembly011);
-            project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService, " + Assembly011);
             AnswerFolderDialog(folder);
-            project.CommandProcessor.Execute(project.CommandProcessor.CreateCommand("Hmi.OfflineTransfer", new System.Collections.ArrayList { device["ApplicationData"] }));
+            RunCommand(project, "Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService", device, "Hmi.OfflineTransfer");
             return load;
         }
 
@@ -214,7 +274,9 @@ namespace Start
         {
             var project = new HmiProjectStandIn(a[0], a[1]);
             HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.ETHERNET);
-            device["RuntimeCompilerFamily"] = "PcRT";
+            if (!a.Skip(4).Contains("comfort"))
+                device["RuntimeCompilerFamily"] = "PcRT";
+            Console.WriteLine("menu: " + MenuLine(Menu(project, "Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService", device)));
             LoadServiceStandIn load = OfflineTransfer(project, device, Path.GetFullPath(a[3]));
             foreach (string compiled in project.Compiler.Compiled)
                 Console.WriteLine("compiled: " + compiled);
@@ -231,29 +293,100 @@ namespace Start
             return load.LastResult ? 0 : 1;
         }
 
-        /// <summary>Runs a command of the maintenance service on a device's application data through the command processor (arguments as name=value).</summary>
-        public static void MaintenanceCommand(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, params string[] arguments)
+        /// <summary>A plug-in's DLC of the project, loaded (and registered as command target) on first use.</summary>
+        public static T ProjectDlc<T>(HmiProjectStandIn project, string className) where T : class
         {
-            project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.MaintenanceService, " + Assembly011);
+            return (project.WorkingContext.Load(className) ?? project.Load<IDlc>(className + ", " + Assembly011)) as T;
+        }
+
+        /// <summary>The entries of the device's menu that each command target of the plug-in serves.</summary>
+        public static readonly Dictionary<string, string[]> Menus = new Dictionary<string, string[]>
+        {
+            { "Siemens.Welrator.Hmi.Transfer.ExternalTransferService", new[] { "Hmi.PackNGo" } },
+            { "Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService", new[] { "Hmi.OfflineTransfer" } },
+            { "Siemens.Welrator.Hmi.Transfer.MaintenanceService", new[] { "Hmi.Simulate", "Hmi.StartRuntime", "Hmi.StopRuntime", "Hmi.Backup", "Hmi.Restore", "Hmi.Licence", "Hmi.Options", "Hmi.OSUpdate", "Hmi.BootLoaderUpdate", "Hmi.BackTransfer" } },
+        };
+
+        /// <summary>A command of a plug-in's command target on a device's application data (arguments as name=value).</summary>
+        private static ICommand DeviceCommand(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, string[] arguments)
+        {
             var collection = new NameObjectCollection();
             foreach (string argument in arguments)
                 collection.Add(argument.Substring(0, argument.IndexOf('=')), argument.Substring(argument.IndexOf('=') + 1));
             if (commandId == "Hmi.StopRuntime")
                 collection.Add("Device", device["ApplicationData"]);
-            project.CommandProcessor.Execute(project.CommandProcessor.CreateCommand(commandId, new System.Collections.ArrayList { device["ApplicationData"] }, collection));
+            return project.CommandProcessor.CreateCommand(commandId, new System.Collections.ArrayList { device["ApplicationData"] }, collection);
+        }
+
+        /// <summary>The state of each entry of a command target's menu of the device, as the host asks them when it shows the menu.</summary>
+        public static Dictionary<string, CommandUi> Menu(HmiProjectStandIn project, string target, HmiDeviceStandIn device, params string[] arguments)
+        {
+            var plugin = ProjectDlc<ICommandTarget>(project, target);
+            var menu = new Dictionary<string, CommandUi>();
+            foreach (string commandId in Menus[target])
+            {
+                menu[commandId] = new CommandUi { Visible = true };
+                plugin.UpdateCommandUI(DeviceCommand(project, device, commandId, arguments), Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandUIUpdate>(menu[commandId]));
+            }
+            return menu;
+        }
+
+        /// <summary>
+        /// Runs a command of a plug-in's command target on a device's application data as the host's menu does: the menu's states
+        /// are asked first, the command runs when its entry is enabled; the menu is returned.
+        /// </summary>
+        public static Dictionary<string, CommandUi> RunCommand(HmiProjectStandIn project, string target, HmiDeviceStandIn device, string commandId, params string[] arguments)
+        {
+            Dictionary<string, CommandUi> menu = Menu(project, target, device, arguments);
+            if (menu[commandId].Enabled)
+                project.CommandProcessor.Execute(DeviceCommand(project, device, commandId, arguments));
+            return menu;
+        }
+
+        /// <summary>A command of the maintenance service (simulation, runtime, maintenance) as the host's menu runs it; its entry is returned.</summary>
+        public static CommandUi MaintenanceCommand(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, params string[] arguments)
+        {
+            return RunCommand(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService", device, commandId, arguments)[commandId];
+        }
+
+        /// <summary>The states of a menu's entries as one line.</summary>
+        public static string MenuLine(Dictionary<string, CommandUi> menu)
+        {
+            return string.Join(", ", menu.Select(e => e.Key + (e.Value.Visible ? e.Value.Enabled ? " enabled" : " disabled" : " hidden")));
+        }
+
+        /// <summary>The processes of the installed runtimes and simulators running now.</summary>
+        private static string RunningRuntimes()
+        {
+            string[] names = new[] { "HmiRtm", "HmiRTmSim", "HmiSRT", "HmiIlRt" }.Where(n => System.Diagnostics.Process.GetProcessesByName(n).Length > 0).ToArray();
+            return names.Length == 0 ? "none" : string.Join(", ", names);
+        }
+
+        /// <summary>Starts the simulation (Hmi.Simulate) or runtime (Hmi.StartRuntime) of a panel, then stops it (Hmi.StopRuntime), each as the host's menu runs it.</summary>
+        private static int StartAndStop(string[] a, string commandId, params string[] arguments)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = Panel(project, a[2], a.Contains("basic") ? "basic" : "comfort", TransferModeEnum.ETHERNET);
+            const string service = "Siemens.Welrator.Hmi.Transfer.MaintenanceService";
+            Dictionary<string, CommandUi> menu = RunCommand(project, service, device, commandId, arguments);
+            Console.WriteLine("menu: " + MenuLine(menu));
+            foreach (string compiled in project.Compiler.Compiled)
+                Console.WriteLine("compiled: " + compiled);
+            foreach (var message in project.Feedback.Messages)
+                Console.WriteLine("message: " + message);
+            System.Threading.Thread.Sleep(300);
+            Console.WriteLine("running: " + RunningRuntimes() + (device["Simulation"] != null ? ", simulation " + device["Simulation"] : ""));
+            Dictionary<string, CommandUi> stop = RunCommand(project, service, device, "Hmi.StopRuntime");
+            Console.WriteLine("menu: " + MenuLine(stop));
+            for (int wait = 0; wait < 20 && RunningRuntimes() != "none"; wait++)
+                System.Threading.Thread.Sleep(100);
+            Console.WriteLine("after stop running: " + RunningRuntimes());
+            return menu[commandId].Enabled ? 0 : 1;
         }
 
         private static int SimulateCommand(string[] a)
         {
-            var project = new HmiProjectStandIn(a[0], a[1]);
-            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.ETHERNET);
-            MaintenanceCommand(project, device, "Hmi.Simulate", a.Skip(3).Select(s => "Simulation=" + s).ToArray());
-            foreach (string compiled in project.Compiler.Compiled)
-                Console.WriteLine("compiled: " + compiled);
-            Console.WriteLine("simulation: " + (device["Simulation"] ?? "not running"));
-            MaintenanceCommand(project, device, "Hmi.StopRuntime");
-            Console.WriteLine("after stop: " + (device["Simulation"] ?? "not running"));
-            return 0;
+            return StartAndStop(a, "Hmi.Simulate", a.Skip(3).Where(s => s != "basic" && s != "comfort").Select(s => "Simulation=" + s).ToArray());
         }
 
         /// <summary>A menu entry's state as the host's command UI keeps it.</summary>
@@ -332,14 +465,27 @@ namespace Start
             return enabled && user.Refused == null ? 0 : 1;
         }
 
-        /// <summary>The user at the host's connect-targets dialog: connects each target to the panel at the address.</summary>
+        /// <summary>
+        /// The user at the host's connect-targets dialog: connects each target to the panel at the address, through the online
+        /// access with the connection type the command asks for (a target that doesn't connect is left out).
+        /// </summary>
         public sealed class ConnectTargetsUser
         {
             private readonly HmiDeviceStandIn m_Device;
             private readonly string m_Address;
+            private readonly IServiceProvider m_CustomService;
+            private readonly HmiProjectStandIn m_Project;
             public NameObjectCollection Asked;
+            /// <summary>Whether the panel answered at the connection the dialog made.</summary>
+            public bool Connected;
 
-            public ConnectTargetsUser(HmiDeviceStandIn device, string address) { m_Device = device; m_Address = address; }
+            public ConnectTargetsUser(HmiProjectStandIn project, HmiDeviceStandIn device, string address)
+            {
+                m_Project = project;
+                m_Device = device;
+                m_Address = address;
+                m_CustomService = ProjectDlc<IServiceProvider>(project, "Siemens.Welrator.Hmi.Transfer.HmiCustomService");
+            }
 
             public bool Closed;
 
@@ -349,8 +495,15 @@ namespace Start
             {
                 Asked = command.Arguments;
                 var connections = new Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, Siemens.Automation.OnlineAccess.OnlineInterface.IConnection>();
+                var types = (Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)command.Arguments["TargetConnectionTypes"];
                 foreach (Siemens.Automation.ObjectFrame.ICoreObject target in (System.Collections.IEnumerable)command.CommandObjects)
-                    connections[target] = EthernetConnection(m_Device, m_Address);
+                {
+                    IConnection point = ConfiguredConnection(m_Project, m_Device, types[target], m_Address);
+                    IConnection connection = point != null ? LoadServiceStandIn.Connect(m_CustomService, types[target], point.Node) : null;
+                    if (connection != null)
+                        connections[target] = connection;
+                    Connected = connection != null;
+                }
                 return new CommandResult(CommandReturnCodes.OK) { ReturnValue = connections };
             }
         }
@@ -358,7 +511,7 @@ namespace Start
         /// <summary>A maintenance command (Hmi.Backup, ...) with its MAINTENANCE argument, the connect dialog answered with the address.</summary>
         public static ConnectTargetsUser Maintain(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, string maintenance, string address)
         {
-            var user = new ConnectTargetsUser(device, address);
+            var user = new ConnectTargetsUser(project, device, address);
             project.CommandProcessor.AddTarget(Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandTarget>(user));
             MaintenanceCommand(project, device, commandId, "MAINTENANCE=" + maintenance);
             user.Closed = true;
@@ -368,14 +521,15 @@ namespace Start
         private static int MaintenanceCommand(string[] a)
         {
             var project = new HmiProjectStandIn(a[0], a[1]);
-            HmiDeviceStandIn device = ComfortPanel(project, a[2], TransferModeEnum.ETHERNET);
+            HmiDeviceStandIn device = Panel(project, a[2], a.Length > 5 ? a[5] : "comfort", TransferModeEnum.ETHERNET);
             string maintenance = a[3].ToUpperInvariant();
             string commandId = maintenance == "BACKUP" ? "Hmi.Backup" : maintenance == "RESTORE" ? "Hmi.Restore" : maintenance == "LICENCE" ? "Hmi.Licence"
                              : maintenance == "OPTIONS" ? "Hmi.Options" : maintenance == "OSUPDATE" ? "Hmi.OSUpdate" : "Hmi.BootLoaderUpdate";
             int journal = ProSaveAutomationExClass.Journal.Count;
+            Console.WriteLine("menu: " + MenuLine(Menu(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService", device)));
             ConnectTargetsUser user = Maintain(project, device, commandId, maintenance, a[4]);
             if (user.Asked != null)
-                Console.WriteLine("connect dialog: " + user.Asked["DialogTitle"] + ", connection type " + string.Join(",", ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values));
+                Console.WriteLine("connect dialog: " + user.Asked["DialogTitle"] + ", connection type " + string.Join(",", ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values) + (user.Connected ? ", connected" : ", no panel answers at " + a[4]));
             foreach (var message in project.Feedback.Messages)
                 Console.WriteLine("message: " + message);
             foreach (string command in ProSaveAutomationExClass.Journal.Skip(journal))
@@ -390,6 +544,7 @@ namespace Start
             device["RuntimeCompilerFamily"] = "HmiILRt";
             device["Runtime"] = Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.HmiApplicationRtId.Unified;
             device["Transfer_TransferProtocol"] = "SCS";
+            device["Transfer_GeneralProSaveConnectionID"] = "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiScsConnectionExtensionUnifiedComfort";
             device.TypeAttributes["DeviceMapping"] = "DeviceMapping_MTP700Unified.xml";
             device.TypeAttributes["TransferName"] = "MTP700 Unified";
             device.TypeAttributes["PRCV"] = "1.2.0.0";
@@ -531,18 +686,25 @@ namespace Start
                 return 0;
             });
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
-            Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA]", "011: download of a compiled comfort panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
+            Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [comfort|basic]", "011: download of a compiled comfort or basic panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
             Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked", ScsDownloadCommand);
-            Program.Add("p011-offline", "<install> <project> <device> <folder>", "011: offline transfer of a compiled PC station to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
-            Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT]", "011: starts the simulation of a comfort panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
+            Program.Add("p011-offline", "<install> <project> <device> <folder> [comfort]", "011: offline transfer of a compiled PC station (comfort: a comfort panel, which has none) to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
+            Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT] [comfort|basic]", "011: starts the simulation of a comfort or basic panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);
+            Program.Add("p011-runtime", "<install> <project> <device> [comfort|basic]", "011: starts the runtime of a panel on this machine (Hmi.StartRuntime: compile, then the installed runtime) and stops it", a => StartAndStop(a, "Hmi.StartRuntime"));
+            Program.Add("p011-install-runtime", "<folder> [version]", "011: installs the stand-ins of the panels' runtimes and simulators in the folder (registered in the machine's registry, MONO_REGISTRY_PATH under Mono; version: of the basic panels' runtime, default 17.0)", a =>
+            {
+                RuntimeInstallation.Install(a[0], a.Length > 1 ? a[1] : "17.0");
+                Console.WriteLine("runtimes installed in " + Path.GetFullPath(a[0]));
+                return 0;
+            });
             Program.Add("p011-install-tool", "<folder>", "011: installs the maintenance tool stand-in in the folder (registered in the machine's registry, MONO_REGISTRY_PATH under Mono)", a =>
             {
                 ProSaveInstallation.Install(Path.GetFullPath(a[0]));
                 Console.WriteLine("maintenance tool installed in " + Path.GetFullPath(a[0]));
                 return 0;
             });
-            Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address>", "011: device maintenance through the maintenance service and the maintenance tool (needs the tool installed)", MaintenanceCommand);
+            Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address> [comfort|basic]", "011: device maintenance of a comfort or basic panel through the maintenance service and the maintenance tool (needs the tool installed)", MaintenanceCommand);
             Program.Add("p011-compileinfo", "<install> <project> <device> [comfort]", "011: compile information of a panel of the newer runtime (versions, transfer name, folders) as the compile data provider collects it", CompileInfoCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {

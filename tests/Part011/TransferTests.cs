@@ -96,6 +96,11 @@ namespace Tests.Part011
             Assert.Equal(1440000, new FileInfo(Path.Combine(project.ProjectFolder, "big.z01")).Length);
             Assert.Contains(project.Feedback.Messages, m => m.MessageId == "PACKNGO_FINISHED");
 
+            var refused = new global::Start.Part011.PackNGoUser { TargetFileName = Path.Combine(project.ProjectFolder, "bad|name.zip") };
+            Assert.True(global::Start.Part011.PackNGo(project, panel, refused)["Hmi.PackNGo"].Enabled);
+            Assert.True(refused.Refused);
+            Assert.Equal("PACKNGO_CANCELED", project.Feedback.Messages.Last().MessageId);
+
             File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "pdata.fwc"));
             File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "Recipe1.csv"));
             global::Start.Part011.PackNGo(project, panel, new global::Start.Part011.PackNGoUser { TargetFileName = Path.Combine(project.ProjectFolder, "none.zip") });
@@ -124,6 +129,40 @@ namespace Tests.Part011
             Assert.False(global::Start.Part011.Download(project, unanswered, "Siemens.Welrator.Hmi.Transfer.DownloadService", panel, global::Start.Part011.EthernetConnection(panel, "10.0.0.6"), "HmiOnline", "COMPLETE"));
             Assert.Equal("TRANSFER_CONNECTION_FAILURE", unanswered.Messages.Stopping.Single().MessageId);
             Assert.DoesNotContain("download", unanswered.Steps);
+        }
+
+        /// <summary>A project with the compiled output of a basic panel (the compiler's transfer file list and its files).</summary>
+        private static HmiProjectStandIn BasicProject(out HmiDeviceStandIn panel)
+        {
+            var project = new HmiProjectStandIn(Install(), NewFolder());
+            string generates = Path.Combine(project.ProjectFolder, "Basic_1", "Generates");
+            Directory.CreateDirectory(generates);
+            File.WriteAllText(Path.Combine(generates, "pdata.srt"), "Screen_1");
+            File.WriteAllText(Path.Combine(generates, "pdata.pwl"), "Users");
+            File.WriteAllText(Path.Combine(generates, "pdata.files"), "<TransferInfo><Datastore DeviceType=\"panel_ktp700\"><FilesTransfer><File Key=\"pdata.srt\" Destination=\"PROJ\" />"
+                + "<File Key=\"pdata.pwl\" Destination=\"PASS\" /></FilesTransfer></Datastore></TransferInfo>");
+            panel = global::Start.Part011.Panel(project, "Basic_1", "basic", TransferModeEnum.ETHERNET);
+            return project;
+        }
+
+        [Fact]
+        public void BasicPanelDownloadGoesThroughTheTransferDllToThePanelThatAnswersAtTheAddress()
+        {
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = BasicProject(out panel);
+            string root = NewFolder();
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+            Directory.CreateDirectory(Path.Combine(root, "10.0.0.8"));
+            File.WriteAllText(Path.Combine(root, "10.0.0.8", "panel.ini"), "Type=PANEL_KTP700\nVersion=17.0.0.1");
+            var load = new LoadServiceStandIn(project);
+            Assert.True(global::Start.Part011.Download(project, load, "Siemens.Welrator.Hmi.Transfer.DownloadService", panel, global::Start.Part011.EthernetConnection(panel, "10.0.0.8"), "HmiOnline", "COMPLETE"));
+            Assert.Equal("Screen_1", File.ReadAllText(Path.Combine(root, "10.0.0.8", "project", "pdata.srt")));
+            Assert.False(File.Exists(Path.Combine(root, "10.0.0.8", "project", "pdata.pwl")));
+            Assert.DoesNotContain(load.Messages.Lines, l => l.Name == "HMI_TRANSFER_WRONG_DEVICE");
+
+            var unanswered = new LoadServiceStandIn(project);
+            Assert.False(global::Start.Part011.Download(project, unanswered, "Siemens.Welrator.Hmi.Transfer.DownloadService", panel, global::Start.Part011.EthernetConnection(panel, "10.0.0.9"), "HmiOnline", "COMPLETE"));
+            Assert.Contains(unanswered.Messages.Lines, l => l.Name == "TRANSFER_CONNECTION_LOST");
         }
 
         [Fact]
@@ -172,6 +211,7 @@ namespace Tests.Part011
         {
             HmiDeviceStandIn station;
             HmiProjectStandIn project = Project(NewFolder(), 100, out station);
+            Assert.False(global::Start.Part011.Menu(project, "Siemens.Welrator.Hmi.Transfer.ScadaOfflineTransferService", station)["Hmi.OfflineTransfer"].Enabled);
             station["RuntimeCompilerFamily"] = "PcRT";
             string folder = NewFolder();
             LoadServiceStandIn load = global::Start.Part011.OfflineTransfer(project, station, folder);
@@ -186,21 +226,43 @@ namespace Tests.Part011
             Assert.Equal("TransferInfoFileNotFound", load.Messages.Stopping.Single().MessageId);
         }
 
-        [Fact]
-        public void SimulationStartsAfterACleanCompileThroughTheFamilysSimulatorAndStops()
+        /// <summary>Waits (at most two seconds) until a process of the name runs, or no longer runs.</summary>
+        private static bool Running(string name, bool running)
         {
+            for (int wait = 0; wait < 20 && (System.Diagnostics.Process.GetProcessesByName(name).Length > 0) != running; wait++)
+                System.Threading.Thread.Sleep(100);
+            return System.Diagnostics.Process.GetProcessesByName(name).Length > 0;
+        }
+
+        [Fact]
+        public void SimulationAndRuntimeStartTheInstalledProgramOfThePanelsFamilyAfterACleanCompileAndStop()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", NewFolder());
             HmiDeviceStandIn panel;
             HmiProjectStandIn project = Project(NewFolder(), 100, out panel);
-            global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate", "Simulation=SCRIPT");
-            Assert.StartsWith("SimulationScript on ", (string)panel["Simulation"]);
-            global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.StopRuntime");
+            Assert.False(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate").Enabled);
+            string runtimes = NewFolder();
+            RuntimeInstallation.Install(runtimes, "17.0");
+            Assert.True(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate", "Simulation=SCRIPT").Enabled);
+            Assert.StartsWith(Siemens.Automation.ObjectFrame.SimulationType.SimulationScript + " on ", (string)panel["Simulation"]);
+            Assert.True(Running("HmiRtm", true));
+            Assert.True(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.StopRuntime").Enabled);
             Assert.Null(panel["Simulation"]);
+            Assert.False(Running("HmiRtm", false));
 
             File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "pdata.fwc"));
             File.Delete(Path.Combine(project.ProjectFolder, "Panel_1", "Generates", "Recipe1.csv"));
             global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate");
             Assert.Null(panel["Simulation"]);
             Assert.Equal("Panel_1 (no compiled output)", project.Compiler.Compiled.Last());
+
+            HmiDeviceStandIn basic;
+            HmiProjectStandIn basicProject = BasicProject(out basic);
+            Assert.True(global::Start.Part011.MaintenanceCommand(basicProject, basic, "Hmi.StartRuntime").Enabled);
+            Assert.True(Running("HmiSRT", true));
+            Assert.Equal("HmiSRT /f " + Path.Combine(basicProject.ProjectFolder, "Basic_1", "Generates", "pdata.srt") + " /Restart /L" + System.Globalization.CultureInfo.CurrentCulture.LCID, RuntimeInstallation.Started(runtimes).Last());
+            global::Start.Part011.MaintenanceCommand(basicProject, basic, "Hmi.StopRuntime");
+            Assert.False(Running("HmiSRT", false));
         }
 
         [Fact]
@@ -245,9 +307,20 @@ namespace Tests.Part011
                 Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
 
                 ProSaveInstallation.Install(NewFolder());
+                string root = NewFolder();
+                Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+                Assert.False(global::Start.Part011.Maintain(project, panel, "Hmi.Restore", "RESTORE", "10.0.0.5").Connected);
+                Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
+                Directory.CreateDirectory(Path.Combine(root, "10.0.0.5"));
                 user = global::Start.Part011.Maintain(project, panel, "Hmi.BootLoaderUpdate", "BOOTLOADERUPDATE", "10.0.0.5");
                 Assert.Equal(new[] { "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiBootloaderClassic" }, ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values.ToArray());
                 Assert.StartsWith("OSUPDATE|PANEL_TP700|ETHERNET|10.0.0.5|/DOWNLOAD_BOOT ", ProSaveAutomationExClass.Journal.Last());
+
+                panel["Transfer_ProSaveCaps"] = "Backup";
+                var menu = global::Start.Part011.Menu(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService", panel);
+                Assert.True(menu["Hmi.Backup"].Enabled);
+                Assert.False(menu["Hmi.Restore"].Enabled);
+                Assert.False(menu["Hmi.StartRuntime"].Enabled);
             }
             finally
             {
@@ -268,6 +341,22 @@ namespace Tests.Part011
             Assert.Equal("MTP700", data["RuntimeAddonFolderName"]);
             Assert.False(data.ContainsKey("RLDFilePath"));
             Assert.Empty(collector.GetCompileData(global::Start.Part011.ComfortPanel(project, "Comfort_1", TransferModeEnum.ETHERNET).CoreObject));
+
+            string install = NewFolder(), transfer = Path.Combine(install, "data", "hmi", "transfer", "V17");
+            Directory.CreateDirectory(Path.Combine(install, "data", "Hmi", "Transfer"));
+            File.WriteAllText(Path.Combine(install, "data", "Hmi", "Transfer", "HMIDeviceModel.opb"), "");
+            Directory.CreateDirectory(Path.Combine(transfer, "images", "MTP700"));
+            Directory.CreateDirectory(Path.Combine(transfer, "MTP700"));
+            File.Copy(Path.Combine(Install(), "data", "hmi", "transfer", "V17", "DeviceMapping_MTP700Unified.xml"), Path.Combine(transfer, "DeviceMapping_MTP700Unified.xml"));
+            File.WriteAllText(Path.Combine(transfer, "images", "MTP700", "MTP700Unified.fwf"), "ReleaseNumber=17.0.2.0");
+            File.WriteAllText(Path.Combine(transfer, "images", "MTP700", "Older.fwf"), "ReleaseNumber=17.0.1.5");
+            File.WriteAllText(Path.Combine(transfer, "MTP700", "rt.ruf"), "PRCV=1.2.0.0\nRTCV=17.0.3.0\nReleaseNumber=17.0.3.1");
+            File.WriteAllText(Path.Combine(transfer, "MTP700", "other.ruf"), "PRCV=1.1.0.0\nRTCV=16.0.0.0\nReleaseNumber=16.0.0.9");
+            project = new HmiProjectStandIn(install, NewFolder());
+            data = project.Load<Siemens.Automation.Archiving.ICompileDataProvider>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.CompileInformationCollector, Siemens.Welrator.Hmi.Transfer").GetCompileData(global::Start.Part011.UnifiedPanel(project, "Unified_1").CoreObject);
+            Assert.Equal(new byte[] { 17, 0, 2, 0 }, (IEnumerable<byte>)data["ImgReleaseNo"]);
+            Assert.Equal(new byte[] { 17, 0, 3, 0 }, (IEnumerable<byte>)data["RTCV"]);
+            Assert.Equal(new byte[] { 17, 0, 3, 1 }, (IEnumerable<byte>)data["RtReleaseNo"]);
         }
 
         [Fact]

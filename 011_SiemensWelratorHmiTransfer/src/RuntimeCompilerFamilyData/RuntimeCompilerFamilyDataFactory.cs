@@ -5,6 +5,7 @@ using Siemens.Automation.CommonServices;
 using Siemens.Welrator.HwConfiguration.Model;
 using Siemens.Welrator.Hmi.Utah.Device;
 using Siemens.Welrator.Hmi.Utah.Device.DeviceDlc;
+using Siemens.Welrator.Hmi.Transfer.ScsFacade;
 using Siemens.Welrator.Hmi.Transfer.Wrapper;
 
 namespace Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData
@@ -86,11 +87,17 @@ namespace Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData
     /// <summary>Basic panels (SmaRT runtime): transfer DLL loader and simulator.</summary>
     internal class SmartRuntimeCompilerFamilyData : RuntimeCompilerFamilyDataBase
     {
-        public override string Processname { get { return "HmiSrt"; } }
+        public override string Processname { get { return "HmiSRT"; } }
 
         protected override string SimulatorProgID { get { return "SiemensHMI.TIA.HmiSrtLoader.0"; } }
 
         protected override string RuntimeType { get { return "RuntimeType::SmaRT"; } }
+
+        /// <summary>The simulator asks for the runtime of the version (and takes that runtime's ProgID).</summary>
+        public override bool IsSimulatorInstalled(string tiaVersion)
+        {
+            return HmiDeviceSimulatorSmart.IsRuntimeSimulatorInstalled(tiaVersion);
+        }
 
         public override IHmiSimulate GetSimulator(IHmiDevice device, IWorkingContext workingContext)
         {
@@ -151,7 +158,8 @@ namespace Siemens.Welrator.Hmi.Transfer.RuntimeCompilerFamilyData
 
         public override IHmiDeviceMaintenance GetDeviceMaintenance(IHmiDevice device, IWorkingContext workingContext, ProSaveParameter parameter)
         {
-            return new HmiDeviceMaintenanceUA(device, workingContext, null, null, parameter);
+            // The session of the connection the user chose (asking for it logs in), and the node it goes to.
+            return new HmiDeviceMaintenanceUA(device, workingContext, ((IServiceProvider)parameter.Connection).GetService(typeof(IOmsClientSession)) as IOmsClientSession, parameter.Connection.Node, parameter);
         }
 
         public override IHmiLoader GetLoader(IHmiDevice device, IWorkingContext workingContext, ICommand command)
