@@ -114,7 +114,8 @@ namespace Start
                 }
                 foreach (SclTypeNode n in new[] { from, to })
                     Console.WriteLine(n.SplType.Name + ": " + n.TypeCategory + " [" + n.MinValue + ".." + n.MaxValue + "]");
-                Console.WriteLine("implicit " + a[0] + " -> " + a[1] + ": " + ts.IsImplicitOrExtendedConversionPossible(to, from, AssignmentType.StatementAssignment));
+                // The type database allows a conversion implicitly, or in the extended mode (narrowing ones such as LINT -> INT).
+                Console.WriteLine("implicit or extended " + a[0] + " -> " + a[1] + ": " + ts.IsImplicitOrExtendedConversionPossible(to, from, AssignmentType.StatementAssignment));
                 Console.WriteLine("numeric types of " + Name(c.Options.CurrentCpu) + ": " + string.Join(" ", ts.GetSclTypeNodesOfAnyNum().Select(n => n.SplType.Name)));
                 // The result type of a binary operation: the check types a + b over two variables.
                 foreach (string op in new[] { "+", "*", "AND", "<" })

@@ -197,7 +197,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
                 }
                 else if (exprNode.SI == SCL_SYNTAXINFOTYPE.SF_ExprIndirection)
                 {
-                    symVarNode = GetArrayVariableNode(exprNode.FirstChild);
+                    // An indexed member (s.arr[i]): the array is the member, not the structure.
+                    symVarNode = exprNode.LastChild;
                 }
                 else if (exprNode.SI == SCL_SYNTAXINFOTYPE.SF_Expr)
                 {

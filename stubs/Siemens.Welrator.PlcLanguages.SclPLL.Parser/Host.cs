@@ -279,7 +279,10 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             var array = owner?.Type as ISplArrayType;
             if (array != null && ((SymbolScope)scope).Type == ScopeType.ArrayElement)
             {
-                return new Symbol(owner.Name + "[]", SymbolKind.Variable, array.ElementType) { Parent = owner, Section = owner.Section, ScopeType = owner.ScopeType };
+                var element = new Symbol(owner.Name + "[]", SymbolKind.Variable, array.ElementType) { Parent = owner, Section = owner.Section, ScopeType = owner.ScopeType };
+                // An element of an array of structures (or instances) has the members, as its own.
+                foreach (Symbol member in owner.Members) element.Members.Add(SclParser.Instance(member, member.Name, element, member.Section, member.IsConst, member.DefaultValue));
+                return element;
             }
             // A slice (%X3, %B1, %W0, %D0) is the part of the owner's bits it names; a name the owner
             // does not declare, or a slice beyond its bits, is an invalid symbol that carries its message.

@@ -373,7 +373,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         }
 
         /// <summary>A declared variable of the type that proto holds, with its own copies of the members of a structure.</summary>
-        static Symbol Instance(Symbol proto, string name, Symbol owner, Section section, bool constant, string init)
+        internal static Symbol Instance(Symbol proto, string name, Symbol owner, Section section, bool constant, string init)
         {
             var symbol = new Symbol(name, constant ? SymbolKind.LocalConst : SymbolKind.Variable, proto.Type)
             {

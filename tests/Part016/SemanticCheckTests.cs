@@ -78,13 +78,17 @@ namespace Tests.Part016
         [Fact]
         public void ArrayElementsMembersSlicesAndOperatorAssignmentsAreChecked()
         {
-            var ids = CheckSource("FUNCTION \"F\" : VOID\nVAR_TEMP arr : ARRAY[1..10] OF INT; s : STRUCT x : INT; END_STRUCT; i : INT; w : WORD; b : BOOL; END_VAR BEGIN\n"
-                + "arr[i] := arr[2] + s.x; i += arr[1]; b := w.%X3;\narr[11] := 1;\ni := s.z;\nb += 1;\nb := w.%X16;\nEND_FUNCTION\n");
-            Assert.DoesNotContain(ids, id => id.EndsWith("@3"));
-            Assert.Contains("STCPL200513ArrayIndexOutofLimit@4", ids);
-            Assert.Contains("STR_UNKNOWN_IDENT@5", ids);
-            Assert.Contains("STX22911_COMPILER_SEMANTIC_EXPRESSION_OPERAND_H_NOT_COMPATIBLE_WITH_EXPRESSION@6", ids);
-            Assert.Contains("STR_UNKNOWN_IDENT@7", ids);
+            var ids = CheckSource("FUNCTION \"F\" : VOID\nVAR_TEMP arr : ARRAY[1..10] OF INT; s : STRUCT x : INT; a : ARRAY[1..3] OF INT; END_STRUCT;\n"
+                + "p : ARRAY[1..2] OF STRUCT y : INT; END_STRUCT; i : INT; w : WORD; b : BOOL; END_VAR BEGIN\n"
+                + "arr[i] := arr[2] + s.x; i += arr[1]; b := w.%X3; s.a[i] := p[1].y; w.%X3 := TRUE;\narr[11] := 1;\ni := s.z;\nb += 1;\nb := w.%X16;\n"
+                + "s.a[4] := 1;\ni := p[2].z;\nEND_FUNCTION\n");
+            Assert.DoesNotContain(ids, id => id.EndsWith("@4"));
+            Assert.Contains("STCPL200513ArrayIndexOutofLimit@5", ids);
+            Assert.Contains("STR_UNKNOWN_IDENT@6", ids);
+            Assert.Contains("STX22911_COMPILER_SEMANTIC_EXPRESSION_OPERAND_H_NOT_COMPATIBLE_WITH_EXPRESSION@7", ids);
+            Assert.Contains("STR_UNKNOWN_IDENT@8", ids);
+            Assert.Contains("STCPL200513ArrayIndexOutofLimit@9", ids);
+            Assert.Contains("STR_UNKNOWN_IDENT@10", ids);
         }
 
         [Fact]
