@@ -10,14 +10,17 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         private static readonly Dictionary<string, string[]> s_BaseTypeNames = new Dictionary<string, string[]>();
 
-        /// <summary>Declares a model type as the host's metadata knows it: its id, the model class that names it and the model classes it derives from.</summary>
+        /// <summary>Declares a model type as the host's metadata knows it: its id, the model class that names it and the model classes it derives from
+        /// (the bases that another model assembly declared for the type stay: the metadata of one process only grows).</summary>
         public static void DeclareType(TypeId typeId, Type modelClass, params Type[] baseClasses)
         {
             lock (s_BaseTypeNames)
             {
                 ModelRegistry.TypeNames[typeId.Value] = modelClass.FullName;
                 ModelRegistry.TypeClasses[typeId.Value] = modelClass;
-                s_BaseTypeNames[modelClass.FullName] = baseClasses.Select(t => t.FullName).ToArray();
+                string[] declared;
+                s_BaseTypeNames.TryGetValue(modelClass.FullName, out declared);
+                s_BaseTypeNames[modelClass.FullName] = baseClasses.Select(t => t.FullName).Union(declared ?? new string[0]).ToArray();
             }
         }
 
