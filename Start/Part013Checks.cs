@@ -60,9 +60,9 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("p013-check", "<project file> <object name>|<file.scl>|exclude=<check DLC id> ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags; an SCL file: the block imported from it), with the checks the settings exclude, and print the result, the message tree, the output window and the log file", a =>
+            Program.Add("p013-check", "<project file> <object name>|<file.scl>|exclude=<check DLC id>|type=<file.scl> ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags; the Project library; an SCL file: the block imported from it), with the checks the settings exclude, and print the result, the message tree, the output window and the log file; type=: the block imported from the file made a library type of the project library with an instance on PLC_1 (again: a new version of the type)", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistency", a[0], a.Skip(1), ConfirmationResult.Cancel));
-            Program.Add("p013-repair", "<project file> <object name> ...", "013: check and repair the selected objects of a project (the user agrees to the repair disclaimer); a repair that fails is rolled back", a =>
+            Program.Add("p013-repair", "<project file> <object name>|type=<file.scl> ...", "013: check and repair the selected objects of a project (the user agrees to the repair disclaimer); a repair that fails is rolled back", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistencyAndRepair", a[0], a.Skip(1), ConfirmationResult.Ok));
             Program.Add("p013-pe-check", "<project file> <object name> ...", "013: the program editor's check of the selected objects; the findings go to the editor's check output", a =>
                 RunEditorCommand("IECPL.Consistency.PECheckConsistency", a[0], a.Skip(1)));
@@ -150,7 +150,8 @@ namespace Start
             project.Output.Answer = answer;
             var excluded = selected.Where(s => s.StartsWith("exclude=", StringComparison.Ordinal)).Select(s => s.Substring("exclude=".Length)).ToList();
             if (excluded.Count > 0) project.Settings.SetValue(ExcludesKey(CheckConsistencyModes.IECPLCheckConsistency), string.Join(";", excluded));
-            ICommand command = project.Execute(commandId, selected.Except(selected.Where(s => s.StartsWith("exclude=", StringComparison.Ordinal))).ToArray());
+            foreach (string type in selected.Where(s => s.StartsWith("type=", StringComparison.Ordinal))) project.AddLibraryType(type.Substring("type=".Length));
+            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal)).ToArray());
             CommandResult result = command.CommandResult;
             Console.WriteLine(commandId + ": " + result.ReturnCode);
             var checkResult = result.ReturnValue as CheckAndRepairResult;
@@ -290,7 +291,7 @@ namespace Start
     /// <summary>The project the host has open for the consistency commands: a project file, its object store with one PLC
     /// (program blocks Main, FB1, DB1 in the program blocks folder, and the blocks imported from SCL files; tag table Tags in
     /// the PLC tags folder), the output window and the host services the commands load.</summary>
-    public sealed class Part013Project
+    public sealed partial class Part013Project
     {
         private static readonly TypeId ProjectTypeId = GeneratedCodeHelper.CreateTypeId(3201);
         private static readonly TypeId FolderTypeId = GeneratedCodeHelper.CreateTypeId(3202);
@@ -360,12 +361,14 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.PLCrossRef.MakeConsistencyInfoService", () => new siblings::Siemens.Welrator.PlcLanguages.PLCrossRef.StandInMakeConsistencyInfoService(), DlcMode.Singleton);
             context.AddCommonService<Siemens.Automation.CommonServices.ReleaseManagement.IPackageContainerService>(new StandInPackageContainerService(
                 new StandInPackageContainer("Siemens.Welrator.Lang.S7Basic", "2.0.0.0.0"), new StandInPackageContainer("Siemens.Welrator.Lang.S7Plus", "2.0.0.0.0")));
+            context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ReleaseManagementService", () => StandInProxy.Create<IReleaseManagementService>(new StandInReleaseManagementService(), typeof(IDlc)) as IDlc, DlcMode.Singleton, typeof(IReleaseManagementService));
             ((IWorkingContext)context).DlcManager.Load("Siemens.Automation.ObjectFrame.CoreContext");
             ((IWorkingContext)context).DlcManager.Load(DlcIds.Platform.ObjectFrame.CorePersistence);
 
             ICoreObject project = Add(ProjectTypeId, null, Path.GetFileNameWithoutExtension(projectFile));
             ((StandInRootObjects)Persistence.RootObjects).Add("Project", project);
             ((StandInCoreObject)StandInProxy.TargetOf(project)).RootName = "Project";
+            AddProjectLibrary();
             ICoreObject plc = Add(ControllerTargetData.TypeId, project, "PLC_1");
             plc.SetExpandoAttribute(siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.PlcFamilyAttribute, "S71500");
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc); // as the hardware configuration keeps it
@@ -374,9 +377,9 @@ namespace Start
             ICoreObject tags = Add(FolderTypeId, plc, "PLC tags", "ControllerTagsFolder");
             m_Plc = plc;
             m_BlocksFolder = blocks;
-            AddBlock(CodeBlockData.TypeId, "Main", "OB", ProgrammingLanguage.KOP, null);
-            AddBlock(CodeBlockData.TypeId, "FB1", "FB", ProgrammingLanguage.KOP, null);
-            AddBlock(DataBlockData.TypeId, "DB1", "DB", ProgrammingLanguage.DB, null);
+            AddBlock(CodeBlockData.TypeId, blocks, "Main", "OB", ProgrammingLanguage.KOP, null);
+            AddBlock(CodeBlockData.TypeId, blocks, "FB1", "FB", ProgrammingLanguage.KOP, null);
+            AddBlock(DataBlockData.TypeId, blocks, "DB1", "DB", ProgrammingLanguage.DB, null);
             ICoreObject table = Add(EAMTZTagTableData.TypeId, tags, "Tags");
             tags.AddLink(FolderData.AggregatedElements, table);
             plc.AddLink(TargetData.InverseTarget, table);
@@ -422,23 +425,28 @@ namespace Start
         /// sections before BEGIN) shown as text. Returns its name.</summary>
         public string AddSclBlock(string file)
         {
+            return AddSclBlock(file, m_BlocksFolder).GetName();
+        }
+
+        private ICoreObject AddSclBlock(string file, ICoreObject folder)
+        {
             string source = File.ReadAllText(file);
             string[] lines = source.Replace("\r", string.Empty).Split('\n');
             int first = Array.FindIndex(lines, l => l.TrimStart().StartsWith("VAR", StringComparison.OrdinalIgnoreCase));
             int begin = Array.FindIndex(lines, l => l.Trim().Equals("BEGIN", StringComparison.OrdinalIgnoreCase));
             string name = Path.GetFileNameWithoutExtension(file);
-            ICoreObject block = AddBlock(CodeBlockData.TypeId, name, source.Contains("FUNCTION_BLOCK") ? "FB" : source.Contains("ORGANIZATION_BLOCK") ? "OB" : "FC", ProgrammingLanguage.SCL,
+            ICoreObject block = AddBlock(CodeBlockData.TypeId, folder, name, source.Contains("FUNCTION_BLOCK") ? "FB" : source.Contains("ORGANIZATION_BLOCK") ? "OB" : "FC", ProgrammingLanguage.SCL,
                 first < 0 || begin < first ? null : string.Join("\n", lines.Skip(first).Take(begin - first)),
                 new StandInNewCompileUnit { Xml = source, ProgrammingLanguage = ProgrammingLanguage.SCL });
             block.AddLink(CodeBlockData.Sources, Add(siblings::Siemens.Welrator.Lang.Model.ExternSource.ExternalSourceData.TypeId, m_Plc, Path.GetFileName(file)));
-            return name;
+            return block;
         }
 
-        /// <summary>Adds a block to the program blocks of the PLC: its block logic in the language with its networks, its interface
-        /// text when it is shown as text, its ident manager and the fingerprints of its parts.</summary>
-        private ICoreObject AddBlock(TypeId type, string name, string kind, ProgrammingLanguage language, string textualInterface, params object[] networks)
+        /// <summary>Adds a block to the folder (the program blocks of the PLC, or a library object): its block logic in the language with
+        /// its networks, its interface text when it is shown as text, its ident manager and the fingerprints of its parts.</summary>
+        private ICoreObject AddBlock(TypeId type, ICoreObject folder, string name, string kind, ProgrammingLanguage language, string textualInterface, params object[] networks)
         {
-            ICoreObject block = Add(type, m_BlocksFolder, name);
+            ICoreObject block = Add(type, folder, name);
             var logic = new StandInBlockLogic(name, kind, m_Logics.Count(l => Equals(l.Blocktype, kind)) + 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(m_Plc), CoreObject = block, Language = language, TextualInterface = textualInterface };
             m_Logics.Add(logic);
             logic.CompileUnits.AddRange(networks);
@@ -450,8 +458,10 @@ namespace Start
             var data = block.GetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>();
             data.BlockLanguage = language;
             data.CompileArtifacts = siblings::Siemens.Welrator.Lang.Model.Blocks.CompileNeededFor.CodeOnly; // compiled
-            m_BlocksFolder.AddLink(FolderData.AggregatedElements, block);
+            folder.AddLink(FolderData.AggregatedElements, block);
+            if (block.GetTarget() == null) return block;
             m_Plc.AddLink(TargetData.InverseTarget, block);
+            block.AddLink(CoreObject.Target, m_Plc);
             return block;
         }
 
@@ -459,7 +469,8 @@ namespace Start
         {
             ICoreObject obj = Store.CreateObject(type, parent, name);
             obj.GetAttributeSet<ICoreAttributes>().Subtype = subtype;
-            m_Objects[name] = obj;
+            if (parent == null || obj.GetEnvironment().GetParent() == null) m_Objects[name] = obj; // objects in library objects go by their library object
+
             return obj;
         }
     }

@@ -39,6 +39,8 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         string ComponentShortId { get; }
         int ProductId { get; }
         string GetMessageText(int localId, MessageContext context);
+        /// <summary>The kind the catalogue gives a message's check text (an error when it gives none).</summary>
+        MessageKind GetCheckMessageKind(int localId);
     }
 
     public partial class CheckConsistencyLogger : ICheckConsistencyLogger
@@ -128,7 +130,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
             }
             // A repair message has the class its catalogue entry gives repairs (Success), which the message list shows.
             MessageKind kind = context == MessageContext.Repair || context == MessageContext.Repaired || context == MessageContext.RepairPerformed || context == MessageContext.RepairSuccess
-                ? MessageKind.Success : context == MessageContext.Debug ? MessageKind.Information : MessageKind.Error;
+                ? MessageKind.Success : context == MessageContext.Debug ? MessageKind.Information : MessageProvider.GetCheckMessageKind(localId);
             return BaseLogger.Add(kind, new CheckConsistencyMessageCode(MessageProvider.ProductId, MessageProvider.ComponentShortId, null, localId, context), text, gotoNavigator);
         }
 
@@ -191,7 +193,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
             internal sealed class Entry : Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck.IConsistencyMessage
             {
                 public int ProductId, LocalId;
-                public string ComponentId, ComponentScope, CheckText, RepairText;
+                public string ComponentId, ComponentScope, CheckText, RepairText, CheckClass;
                 public ICheckConsistencyMessageCode Code { get { return new CheckConsistencyMessageCode(ProductId, ComponentId, ComponentScope, LocalId, MessageContext.Check); } }
                 public ConsistencyMessageTags Tags { get; set; }
                 public string Description { get; set; }
@@ -210,6 +212,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
                     ComponentScope = componentScope,
                     LocalId = TranslateLocalId((string)xMessage.Attribute("localId")),
                     CheckText = (string)xMessage.Element(ToXName("C")),
+                    CheckClass = (string)xMessage.Element(ToXName("C"))?.Attribute("class"),
                     RepairText = (string)xMessage.Element(ToXName("R")),
                     Description = ((string)xMessage.Element(ToXName("CDescription")) ?? string.Empty).Trim()
                 };
@@ -238,6 +241,13 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
                     if (text != null) return text.Trim();
                 }
                 return context + " message " + ComponentShortId + localId.ToString("D3", CultureInfo.InvariantCulture);
+            }
+
+            public MessageKind GetCheckMessageKind(int localId)
+            {
+                CatalogueReader.Entry entry;
+                MessageKind kind;
+                return Catalogue.TryGetValue(Key(ProductId, ComponentShortId, localId), out entry) && Enum.TryParse(entry.CheckClass, out kind) ? kind : MessageKind.Error;
             }
 
             public IEnumerable<Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck.IConsistencyMessage> GetMessages(MessageContext context)

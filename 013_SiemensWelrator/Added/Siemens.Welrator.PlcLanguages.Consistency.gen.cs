@@ -183,7 +183,8 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
         Repaired,
         CheckConsistency,
         CheckConsistency_Repairing,
-        RepairPerformed,
+        /// <summary>The context of a message that tells of a repair done: the one the framework counts repairs by.</summary>
+        RepairPerformed = Repair,
     }
 
     /// <summary>The kind of a message, most severe first (the logging level filters and the error counts compare kinds).</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the host's software package containers: the containers the installation defines (name and version), those assigned to a version-controlled object (served by its business logic), and the service that finds the defined ones.
+// Stand-in for the host's software package containers: the containers the installation defines (name and version), those assigned to a version-controlled object (served by its business logic), and the service that finds the defined ones; the release management service, which tells whether the products of controllers are installed.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -50,6 +50,18 @@ namespace Siemens.Welrator.HwConfiguration.IPI.Core.Model
         public dynamic GetPackageContainer(string package, object version)
         {
             return m_Defined.FirstOrDefault(pc => pc.Name == package && pc.Version == Convert.ToString(version));
+        }
+    }
+
+    /// <summary>The release management service: the products of controller targets are installed when the installation (the package
+    /// container service of the working context) defines each package container assigned to them.</summary>
+    public sealed class StandInReleaseManagementService : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase
+    {
+        public bool AreProductsInstalled(Siemens.Automation.ObjectFrame.ICoreObject[] targets)
+        {
+            var installed = WorkingContext.GetCommonService<IPackageContainerService>();
+            return targets.All(target => ((IEnumerable<IPackageContainer>)target.GetService<IPackageContainerSupport>() ?? new IPackageContainer[0])
+                .OfType<StandInPackageContainer>().All(pc => installed.PackageContainerExists(pc.Name, pc.Version)));
         }
     }
 }

@@ -4,13 +4,13 @@ namespace Siemens.Welrator.Lang.Model.Libraries
     public partial class CodeBlockDataByCopyTypeObject
     {
         public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.CodeBlockDataByCopyTypeObject";
-        public static dynamic TypeObjectToVersionObject { get; set; }
+        public static dynamic TypeObjectToVersionObject { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1018); // a library type's versions
     }
 
     public partial class CodeBlockDataByCopyVersionObject
     {
         public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.CodeBlockDataByCopyVersionObject";
-        public static global::Siemens.Automation.ObjectFrame.Meta.RelationId IsTypeOf { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.RelationId IsTypeOf { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1019); // a version's instances
     }
 
     public enum CoreLibObjectState
@@ -56,13 +56,13 @@ namespace Siemens.Welrator.Lang.Model.Libraries
     public partial class UserTypeDataByCopyTypeObject
     {
         public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.UserTypeDataByCopyTypeObject";
-        public static dynamic TypeObjectToVersionObject { get; set; }
+        public static dynamic TypeObjectToVersionObject { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1018); // a library type's versions
     }
 
     public partial class UserTypeDataByCopyVersionObject
     {
         public const string FullName = "Siemens.Welrator.Lang.Model.Libraries.UserTypeDataByCopyVersionObject";
-        public static global::Siemens.Automation.ObjectFrame.Meta.RelationId IsTypeOf { get; set; }
+        public static global::Siemens.Automation.ObjectFrame.Meta.RelationId IsTypeOf { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1019); // a version's instances
     }
 
 }

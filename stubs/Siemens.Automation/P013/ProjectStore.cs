@@ -67,11 +67,19 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>Whether the object is of the model class or of a type derived from it.</summary>
         public bool IsTypeOf(Type modelClass) { return StandInCoreContext.IsDerivedFrom(TypeName, modelClass.FullName); }
 
-        /// <summary>The root object of the object's environment (the project or library it lives in).</summary>
+        /// <summary>The model types whose objects are environments of the objects below them: the library objects (master copies, versions of library types).</summary>
+        public static readonly HashSet<string> EnvironmentTypeNames = new HashSet<string> { "Siemens.Automation.DomainModel.LibraryMasterCopyData",
+            "Siemens.Welrator.Lang.Model.Libraries.CodeBlockDataByCopyVersionObject", "Siemens.Welrator.Lang.Model.Libraries.UserTypeDataByCopyVersionObject" };
+
+        /// <summary>The object's environment: the nearest library object above it, else the root object of the project or library it lives in.</summary>
         public ICoreObject GetEnvironment()
         {
             StandInCoreObject obj = this;
-            while (obj.m_Parent != null) obj = (StandInCoreObject)StandInProxy.TargetOf(obj.m_Parent);
+            while (obj.m_Parent != null)
+            {
+                obj = (StandInCoreObject)StandInProxy.TargetOf(obj.m_Parent);
+                if (EnvironmentTypeNames.Any(n => StandInCoreContext.IsDerivedFrom(obj.TypeName, n))) break;
+            }
             return obj.Proxy;
         }
 

@@ -15,12 +15,13 @@ namespace Siemens.Automation.DomainModel
     {
     }
 
+    /// <summary>The kind of a library root, one object a kind; a kind is its own value.</summary>
     public partial class CoreLibraryRootType
     {
-        public static dynamic System { get; set; }
-        public dynamic Value { get; set; }
-        public static dynamic SystemLibrary { get; set; }
-        public static dynamic ProjectLibrary { get; set; }
+        public static dynamic System { get; set; } = new CoreLibraryRootType();
+        public dynamic Value { get { return this; } }
+        public static dynamic SystemLibrary { get; set; } = new CoreLibraryRootType();
+        public static dynamic ProjectLibrary { get; set; } = new CoreLibraryRootType();
     }
 
     public partial class CreateParams

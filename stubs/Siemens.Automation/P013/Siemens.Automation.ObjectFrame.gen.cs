@@ -8,7 +8,8 @@ namespace Siemens.Automation.ObjectFrame
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DerivesTo = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1002);
         public static dynamic Children { get; set; }
         public static string Parent { get; set; }
-        public static dynamic Target { get; set; }
+        /// <summary>The relation of an object to the controller target it belongs to.</summary>
+        public static dynamic Target { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1020);
     }
 
     public partial class CoreTextAttribute

@@ -1,0 +1,74 @@
+extern alias siblings;
+using System;
+using System.IO;
+using System.Linq;
+using Siemens.Automation.DomainModel;
+using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.Extensions;
+using Siemens.Automation.ObjectFrame.Private;
+using Siemens.Automation.CommonServices.Library.Model;
+using Siemens.Welrator.Lang.Model.Libraries;
+using Libraries = siblings::Siemens.Welrator.Lang.Model.Libraries;
+
+namespace Start
+{
+    /// <summary>The project library of the project the host has open for the consistency commands: a library root of the project's
+    /// store (root name "Library", kind project library) holding the code block library types the user adds, each with its
+    /// versions and their instances in the program blocks of PLC_1.</summary>
+    public sealed partial class Part013Project
+    {
+        private ICoreObject m_Library;
+
+        /// <summary>The project's library, named "Project library".</summary>
+        private void AddProjectLibrary()
+        {
+            // A code block library type keeps its versions as copies of the block (its model type is the code block by-copy type).
+            StandInCoreContext.DeclareType(StandInCodeBlockTypeData.TypeId, typeof(StandInCodeBlockTypeData), typeof(Libraries.CodeBlockDataByCopyTypeObject));
+            StandInCoreLibAttributes.Register();
+            StandInCoreLibObjectAttributes.Register();
+            m_Library = Add(Siemens.Welrator.Lang.Consistency.Commands.LibraryData.TypeId, null, "Project library");
+            ((StandInRootObjects)Persistence.RootObjects).Add("Library", m_Library);
+            ((StandInCoreObject)StandInProxy.TargetOf(m_Library)).RootName = "Library";
+            m_Library.GetAttributeSet<ICoreLibAttributes>().LibraryType = CoreLibraryRootType.ProjectLibrary;
+        }
+
+        /// <summary>Adds the block imported from an SCL file to the project library as a type, as the host does when the user makes a
+        /// type of it and uses it on PLC_1: the type (named as the block), its version V 1.0.0 (final) holding a copy of the block,
+        /// and the version's instance in the program blocks of PLC_1 (named as the block). A type of that name gets a new version
+        /// (V 1.0.1, ...: final, finalized after its others, without instances). Returns the version.</summary>
+        public ICoreObject AddLibraryType(string file)
+        {
+            string name = Path.GetFileNameWithoutExtension(file);
+            ICoreObject type = ((ICoreObjectCollection)m_Library.GetChildren()).Cast<ICoreObject>().FirstOrDefault(t => t.GetName() == name);
+            ICoreObject version;
+            ICoreObject block = null, instance = null;
+            if (type == null)
+            {
+                type = StandInLibraryType.Add(m_Library, "V 1.0.0", added => block = AddSclBlock(file, added));
+                type.GetAttributeSet<ICoreTypeObjectAttributes>().TypeObjectId = Guid.NewGuid();
+                version = ((ICoreObjectCollection)type.GetLinkedObjects(Libraries.CodeBlockDataByCopyTypeObject.TypeObjectToVersionObject)).Cast<ICoreObject>().Single();
+                instance = AddSclBlock(file, m_BlocksFolder);
+                version.AddLink(Libraries.CodeBlockDataByCopyVersionObject.IsTypeOf, instance);
+            }
+            else
+            {
+                var versions = ((ICoreObjectCollection)type.GetLinkedObjects(Libraries.CodeBlockDataByCopyTypeObject.TypeObjectToVersionObject)).Cast<ICoreObject>().ToList();
+                version = Store.CreateObject(((StandInCoreObject)StandInProxy.TargetOf(versions[0])).GetTypeId(), type, "V 1.0." + versions.Count);
+                version.AddLink(CoreLibraryObject.VisibleParts, block = AddSclBlock(file, version));
+                type.AddLink(Libraries.CodeBlockDataByCopyTypeObject.TypeObjectToVersionObject, version);
+                version.GetAttributeSet<IVersionInfo>().VersionGuid = Guid.NewGuid();
+            }
+            string[] number = version.GetName().Substring(2).Split('.');
+            version.GetAttributeSet<IVersionInfo>().Version = new Version(int.Parse(number[0]), int.Parse(number[1]), int.Parse(number[2]));
+            version.GetAttributeSet<IVersionInfo>().FinalizationTime = DateTime.UtcNow;
+            version.GetAttributeSet<ICoreLibObjectAttributes>().State = Libraries.CoreLibObjectState.Final;
+            // The version's block and its instance are of the type and the version.
+            foreach (ICoreObject typed in new[] { block, instance }.Where(o => o != null))
+            {
+                typed.GetAttributeSet<ICoreTypeObjectAttributes>().TypeObjectId = type.GetAttributeSet<ICoreTypeObjectAttributes>().TypeObjectId;
+                typed.GetAttributeSet<ICoreTypeObjectAttributes>().VersionId = (Guid)version.GetAttributeSet<IVersionInfo>().VersionGuid;
+            }
+            return version;
+        }
+    }
+}
