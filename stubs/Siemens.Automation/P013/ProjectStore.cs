@@ -10,14 +10,17 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         private static readonly Dictionary<string, string[]> s_BaseTypeNames = new Dictionary<string, string[]>();
 
-        /// <summary>Declares a model type as the host's metadata knows it: its id, the model class that names it and the model classes it derives from.</summary>
+        /// <summary>Declares a model type as the host's metadata knows it: its id, the model class that names it and the model classes it derives from
+        /// (the bases that another model assembly declared for the type stay: the metadata of one process only grows).</summary>
         public static void DeclareType(TypeId typeId, Type modelClass, params Type[] baseClasses)
         {
             lock (s_BaseTypeNames)
             {
                 ModelRegistry.TypeNames[typeId.Value] = modelClass.FullName;
                 ModelRegistry.TypeClasses[typeId.Value] = modelClass;
-                s_BaseTypeNames[modelClass.FullName] = baseClasses.Select(t => t.FullName).ToArray();
+                string[] declared;
+                s_BaseTypeNames.TryGetValue(modelClass.FullName, out declared);
+                s_BaseTypeNames[modelClass.FullName] = baseClasses.Select(t => t.FullName).Union(declared ?? new string[0]).ToArray();
             }
         }
 
@@ -64,11 +67,19 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>Whether the object is of the model class or of a type derived from it.</summary>
         public bool IsTypeOf(Type modelClass) { return StandInCoreContext.IsDerivedFrom(TypeName, modelClass.FullName); }
 
-        /// <summary>The root object of the object's environment (the project or library it lives in).</summary>
+        /// <summary>The model types whose objects are environments of the objects below them: the library objects (master copies, versions of library types).</summary>
+        public static readonly HashSet<string> EnvironmentTypeNames = new HashSet<string> { "Siemens.Automation.DomainModel.LibraryMasterCopyData",
+            "Siemens.Welrator.Lang.Model.Libraries.CodeBlockDataByCopyVersionObject", "Siemens.Welrator.Lang.Model.Libraries.UserTypeDataByCopyVersionObject" };
+
+        /// <summary>The object's environment: the nearest library object above it, else the root object of the project or library it lives in.</summary>
         public ICoreObject GetEnvironment()
         {
             StandInCoreObject obj = this;
-            while (obj.m_Parent != null) obj = (StandInCoreObject)StandInProxy.TargetOf(obj.m_Parent);
+            while (obj.m_Parent != null)
+            {
+                obj = (StandInCoreObject)StandInProxy.TargetOf(obj.m_Parent);
+                if (EnvironmentTypeNames.Any(n => StandInCoreContext.IsDerivedFrom(obj.TypeName, n))) break;
+            }
             return obj.Proxy;
         }
 
