@@ -63,10 +63,10 @@ namespace Start
             return info;
         }
 
-        /// <summary>A new controller target (PLC or PLC device) of a project made by NewProject, with the target info the host reads for it.</summary>
-        internal static ICoreObject NewPlc(ICoreContext coreContext, Siemens.Automation.ObjectFrame.Meta.TypeId type)
+        /// <summary>A new controller target (PLC or PLC device) of a project made by NewProject (below a station, if given), with the target info the host reads for it.</summary>
+        internal static ICoreObject NewPlc(ICoreContext coreContext, Siemens.Automation.ObjectFrame.Meta.TypeId type, ICoreObject station = null)
         {
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, type);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, type, station);
             ReadTargetInfo(plc, (StandInTargetInfoCache)plc.GetWorkingContext().GetCommonService<ITargetInfoCache>());
             return plc;
         }
@@ -114,7 +114,9 @@ namespace Start
             coreContextDlc.Attach(workingContext);
             coreContext = (ICoreContext)coreContextDlc;
             ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).GetCultureManager().AddUsedCulture(CultureInfo.GetCultureInfo("en-US"));
-            workingContext.AddCommonService<ICorePersistence>(StandInProjectStore.Create(coreContext, workingContext));
+            ICorePersistence store = StandInProjectStore.Create(coreContext, workingContext);
+            workingContext.AddCommonService<ICorePersistence>(store);
+            ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).Persistence = store;
             workingContext.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => coreContextDlc, DlcMode.Singleton, typeof(ICoreContext));
             onlineService = new StandInSplOnlineService();
             workingContext.AddCommonService<ISplOnlineService>(onlineService);
@@ -140,13 +142,13 @@ namespace Start
 
         /// <summary>A project whose PLC holds one block and a PLC device (online, paired with it) holding its counterpart.</summary>
         internal static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
-            out StandInCodeBlock offline, out StandInCodeBlock online, bool classic = false, WorkingContextEnvironment environment = WorkingContextEnvironment.Offline)
+            out StandInCodeBlock offline, out StandInCodeBlock online, bool classic = false, WorkingContextEnvironment environment = WorkingContextEnvironment.Offline, bool inStation = false)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo, environment);
-            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId, inStation ? GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Welrator.HwConfiguration.Model.DeviceData.TypeId) : null);
             ICoreObject device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
             ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
             ReadTargetInfo(plc, targetInfo, classic).SetCompatibilityVersion(Version.Parse(offlineVersion));
@@ -253,15 +255,103 @@ namespace Start
         {
             StandInCodeBlock offline, online;
             WorkingContext workingContext = OnlineProject(offlineText, onlineText, "16.0.0", "16.0.0", out offline, out online);
+            ICoreObject folder = AddProgramBlocksFolder(workingContext, offline, online);
+            var adapters = new PropertyAdapterProvider();
+            ((IDlc)adapters).Attach(workingContext);
+            return StateText((PropertyCompareStateInfo)adapters.GetPropertyAdapter("OnlineOwnCompareState", folder).PropertyValue);
+        }
+
+        private static string StateText(PropertyCompareStateInfo state)
+        {
+            return "state " + FirstName(state.CompareState) + ", explanation " + state.StateExplanation + ", valid " + state.StateValid;
+        }
+
+        /// <summary>The PLC's program blocks folder holding the project block, both blocks online with their status and compare.</summary>
+        private static ICoreObject AddProgramBlocksFolder(WorkingContext workingContext, StandInCodeBlock offline, StandInCodeBlock online)
+        {
             ICoreObject plc = offline.ControllerTarget;
             ICoreObject folder = GeneratedCodeHelper.CreateInstance(plc.Context, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
             folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
             ((StandInCoreObject)StandInProxy.TargetOf(folder)).AddLink(Siemens.Automation.DomainModel.FolderData.AggregatedElements, offline.CoreObject);
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, folder);
             AttachStatusAndCompare(workingContext, offline, online);
+            return folder;
+        }
+
+        /// <summary>
+        /// The PLC tags folders of the project's PLC and of the PLC device with their retentive memory bytes; going online, the host
+        /// compares them (014's compare manager) and keeps the state in the project folder's online data.
+        /// </summary>
+        private static ICoreObject AddTagsFolders(WorkingContext workingContext, ICoreObject plc, ICoreObject device, int projectRetentiveBytes, int deviceRetentiveBytes)
+        {
+            ICoreObject folder = StandInTagsFolder.Add(plc, projectRetentiveBytes).CoreObject, deviceFolder = StandInTagsFolder.Add(device, deviceRetentiveBytes).CoreObject;
+            ((StandInSplOnlineService)workingContext.GetCommonService<ISplOnlineService>()).Pair(folder, deviceFolder);
+            Siemens.Automation.DomainModel.StandInOnlineObjectData.Register();
+            IIECPLCompareResult result = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(folder, deviceFolder);
+            folder.GetAttributeSet<Siemens.Automation.DomainModel.IOnlineObjectData>().CompareState = result.OnlineCompareState;
+            return folder;
+        }
+
+        /// <summary>
+        /// The summary state of the PLC tags folder of the project's PLC (with its retentive memory bytes) online with the PLC device
+        /// (whose tags folder has the device's retentive memory bytes), as the project tree shows it through the generic property
+        /// adapter provider.
+        /// </summary>
+        public static string TagsFolderSummaryState(int projectRetentiveBytes, int deviceRetentiveBytes)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            ICoreObject folder = AddTagsFolders(workingContext, plc, device, projectRetentiveBytes, deviceRetentiveBytes);
             var adapters = new PropertyAdapterProvider();
             ((IDlc)adapters).Attach(workingContext);
-            var state = (PropertyCompareStateInfo)adapters.GetPropertyAdapter("OnlineOwnCompareState", folder).PropertyValue;
-            return "state " + FirstName(state.CompareState) + ", explanation " + state.StateExplanation + ", valid " + state.StateValid;
+            return StateText((PropertyCompareStateInfo)adapters.GetPropertyAdapter("OnlineOwnCompareState", folder).PropertyValue);
+        }
+
+        /// <summary>
+        /// The online tree's software summary state of a station whose PLC is online with the PLC device, as 014's online tree summary
+        /// state provider gives it: the PLC sums up its folders (the program blocks folder with the project block, the PLC tags folder
+        /// with the retentive memory bytes given), each folder its own state. Optionally the chart engineering manages the PLC.
+        /// </summary>
+        public static List<string> OnlineTreeSummary(string offlineText, string onlineText, int projectRetentiveBytes, int deviceRetentiveBytes, bool chartManaged = false)
+        {
+            StandInCodeBlock offline, online;
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, "16.0.0", "16.0.0", out offline, out online, inStation: true);
+            ICoreObject plc = offline.ControllerTarget, station = plc.GetParent();
+            ICoreObject folder = AddProgramBlocksFolder(workingContext, offline, online);
+            AddTagsFolders(workingContext, plc, online.ControllerTarget, projectRetentiveBytes, deviceRetentiveBytes);
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PropertyAdapterProvider", () => new PropertyAdapterProvider(), DlcMode.Singleton,
+                typeof(Siemens.Automation.Basics.DataBinding.IGenericPropertyAdapterProvider));
+            var charts = new Siemens.Welrator.Lang.Online.RequiredServices.StandInCfcPlusFilter();
+            if (chartManaged)
+                charts.Manage(plc);
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.RequiredServices.ICfcPlusFilter", () => charts, DlcMode.Singleton,
+                typeof(Siemens.Automation.DomainServices.OnlineTreeService.ICfcPlusFilterExtended));
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.Online.OnlineTreeSummaryStateProvider", () => new OnlineTreeSummaryStateProvider(), DlcMode.Singleton,
+                typeof(Siemens.Automation.DomainServices.OnlineTreeService.ISummaryStateProvider));
+
+            var provider = ((IWorkingContext)workingContext).DlcResolver.Get<Siemens.Automation.DomainServices.OnlineTreeService.ISummaryStateProvider>();
+            const Siemens.Automation.DomainModel.SummaryStateType software = Siemens.Automation.DomainModel.SummaryStateType.Software;
+            var lines = new List<string>();
+            foreach (ICoreObject node in new[] { station, plc, folder })
+            {
+                var type = ((Siemens.Automation.Basics.Browsing.IBrowsable)node).GetBrowsableType();
+                if (!provider.IsResponsible(software, type))
+                {
+                    lines.Add(type.TypeName + ": none");
+                    continue;
+                }
+                // The online tree shows a node's state while it observes it.
+                Siemens.Automation.DomainModel.ISummaryState state = provider.GetSummaryState(software, node);
+                state.SummaryStateChanged += (sender, e) => { };
+                Siemens.Automation.DomainModel.SummaryState summary = state.GetSummaryState();
+                lines.Add(type.TypeName + ": " + summary.MainState + (summary.OverlayState == Siemens.Automation.DomainModel.OverlayState.Advice ? " (advice)" : ""));
+            }
+            return lines;
         }
 
         /// <summary>
@@ -314,7 +404,7 @@ namespace Start
         }
 
         /// <summary>The first declared name of an enum value (the states have synonyms).</summary>
-        private static string FirstName(Enum value)
+        internal static string FirstName(Enum value)
         {
             return Enum.GetNames(value.GetType()).First(name => Enum.Parse(value.GetType(), name).Equals(value));
         }
@@ -739,6 +829,21 @@ namespace Start
                 "014: summary compare state of the program blocks folder holding the project block (files as for p014-codediff)", a =>
             {
                 Console.WriteLine(FolderSummaryState(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])));
+                return 0;
+            });
+
+            Program.Add("p014-tagsfolder-summary", "<project retentive memory bytes> <device retentive memory bytes>",
+                "014: summary compare state of the PLC tags folder of the project's PLC online with the PLC device, each folder with the retentive memory bytes given", a =>
+            {
+                Console.WriteLine(TagsFolderSummaryState(int.Parse(a[0]), int.Parse(a[1])));
+                return 0;
+            });
+
+            Program.Add("p014-onlinetree", "<offline block file> <online block file> <project retentive memory bytes> <device retentive memory bytes> [charts]",
+                "014: the online tree's software summary state of the station, its PLC and the PLC's program blocks folder, the PLC online with the PLC device (files as for p014-codediff; the PLC tags folders with the retentive memory bytes given; charts: the chart engineering manages the PLC)", a =>
+            {
+                foreach (var line in OnlineTreeSummary(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), int.Parse(a[2]), int.Parse(a[3]), a.Length > 4 && a[4] == "charts"))
+                    Console.WriteLine(line);
                 return 0;
             });
 

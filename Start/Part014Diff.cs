@@ -155,6 +155,34 @@ namespace Start
             return Lines(manager.Compare(StandInCodeBlock.FromText(blockText, plc).CoreObject, type));
         }
 
+        /// <summary>
+        /// Compares the PLC tags folders of two PLCs of the project (or, online, of the project's PLC and the PLC device it is paired
+        /// with) through 014's compare manager: the result per compared property, by the folders' retentive memory bytes.
+        /// </summary>
+        public static List<string> TagsFolderCompare(int leftRetentiveBytes, int rightRetentiveBytes, bool online = false)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = Part014.NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject left = Part014.NewPlc(coreContext, Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+            ICoreObject right = Part014.NewPlc(coreContext, online ? Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerOnlineTargetData.TypeId
+                : Siemens.Welrator.HwConfiguration.Online.Model.S7ControllerTargetData.TypeId);
+            ICoreObject leftFolder = StandInTagsFolder.Add(left, leftRetentiveBytes).CoreObject, rightFolder = StandInTagsFolder.Add(right, rightRetentiveBytes).CoreObject;
+            if (online)
+            {
+                ((StandInCoreObject)StandInProxy.TargetOf(right)).ReadFromDevice = true;
+                onlineService.Pair(left, right);
+                onlineService.Pair(leftFolder, rightFolder);
+            }
+
+            var manager = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager");
+            IIECPLCompareResult result = manager.Compare(leftFolder, rightFolder);
+            List<string> lines = Lines(result);
+            lines.Insert(2, "state: " + Part014.FirstName(result.OnlineCompareState));
+            return lines;
+        }
+
         /// <summary>The scenario and equality of a compare result, then its result per compared property.</summary>
         private static List<string> Lines(IIECPLCompareResult result)
         {
@@ -208,6 +236,14 @@ namespace Start
                 "014: compare a block of the project with a library type of the project library whose default version shows the block of the second file (files as for p014-codediff): the result per compared property", a =>
             {
                 foreach (var line in LibraryTypeCompare(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-tagsfoldercompare", "<left retentive memory bytes> <right retentive memory bytes> [online]",
+                "014: compare the PLC tags folders of two PLCs of the project, each with the retentive memory bytes given (online: the right one is the folder on the PLC device paired with the project's PLC): the compare state and the result per compared property", a =>
+            {
+                foreach (var line in TagsFolderCompare(int.Parse(a[0]), int.Parse(a[1]), a.Length > 2 && a[2] == "online"))
                     Console.WriteLine(line);
                 return 0;
             });

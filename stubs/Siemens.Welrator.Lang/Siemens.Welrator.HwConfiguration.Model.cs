@@ -39,6 +39,7 @@ namespace Siemens.Welrator.HwConfiguration.Model
 {
     public partial class DeviceData
     {
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = new global::Siemens.Automation.ObjectFrame.Meta.TypeId(0x0140006A);
         public static dynamic FullName { get; set; }
     }
 }

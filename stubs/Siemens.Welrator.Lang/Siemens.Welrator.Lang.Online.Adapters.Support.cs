@@ -14,12 +14,17 @@ using Siemens.Welrator.Lang.Toolbox.Extensions;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;
 using System;
+using System.Linq;
 using System.Collections.Generic;
 
 namespace Siemens.Welrator.Lang.Online.Adapters.Support
 {
     public static partial class IBrowsableTypeInfoExtender
     {
-        public static bool IsTypeOf(params object[] args) => false;
+        /// <summary>Whether the browsable type is the type of that full name or a kind of it.</summary>
+        public static bool IsTypeOf(IBrowsableTypeInfo typeInfo, string fullName)
+        {
+            return typeInfo != null && fullName != null && (typeInfo.TypeName == fullName || typeInfo.GetBaseTypes().Any(baseType => IsTypeOf(baseType, fullName)));
+        }
     }
 }

@@ -89,16 +89,18 @@ using System.Linq;
 
 namespace Siemens.Welrator.PlcLanguages.Online
 {
+    /// <summary>Why an object shows its compare state; an advice goes with an explanation (flags).</summary>
+    [System.Flags]
     public enum CompareStateExplanation
     {
-        TargetDisconnected,
-        None,
-        Advice,
-        Unexpected,
-        Unknown,
-        OfflineLessThanOnline,
-        OfflineEqualToOnline,
-        OfflineGreaterThanOnline,
+        None = 0,
+        TargetDisconnected = 1,
+        Advice = 2,
+        Unexpected = 4,
+        Unknown = 8,
+        OfflineLessThanOnline = 16,
+        OfflineEqualToOnline = 32,
+        OfflineGreaterThanOnline = 64,
     }
 
     public partial class CoreExtensions

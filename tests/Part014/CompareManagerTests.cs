@@ -67,6 +67,13 @@ namespace Tests.Part014
         }
 
         [Fact]
+        public void TagsFoldersAreComparedByTheirRetentiveArea()
+        {
+            Assert.Equal(new[] { "scenario: Offline2Online, S7_1200_15000", "equal: False", "state: NotConsistent", "Runtime: different" }, Start.Part014Diff.TagsFolderCompare(16, 8, true));
+            Assert.Contains("Runtime: equal", Start.Part014Diff.TagsFolderCompare(16, 16));
+        }
+
+        [Fact]
         public void DocumentsAreComparedByNameAndContent()
         {
             const string document = "Speeds.xml\n<speeds>\n  <conveyor>12</conveyor>\n</speeds>\n";

@@ -104,10 +104,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
         void SetAttributeValue(Type attributeSet, string attributeName, object attributeValue);
     }
 
-    public partial interface IOnlineObjectData
-    {
-    }
-
     public partial interface IOnlineTargetInfoDataProviderFactory
     {
     }

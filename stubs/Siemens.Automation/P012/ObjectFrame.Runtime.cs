@@ -531,6 +531,8 @@ namespace Siemens.Automation.ObjectFrame.Private
                 var extender = logic.GetService(typeof(IPropertyContainerExtender)) as IPropertyContainerExtender;
                 if (extender != null && extender.Properties.Contains(name)) return extender[name];
             }
+            adapter = FromGenericProviders(name);
+            if (adapter != null) return adapter;
             int dot = name.LastIndexOf('.');
             if (dot <= 0) return null;
             Type setType = ModelRegistry.AttributeSetFactories.Keys.FirstOrDefault(t => t.FullName == name.Substring(0, dot));
@@ -621,6 +623,6 @@ namespace Siemens.Automation.ObjectFrame
         public string Namespace { get { return m_Type.Namespace; } }
         /// <summary>The type id that the generated class holds.</summary>
         public Siemens.Automation.ObjectFrame.Meta.TypeId Id { get { return (Siemens.Automation.ObjectFrame.Meta.TypeId)m_Type.GetField("TypeId").GetValue(null); } }
-        public bool IsTypeOf(object fullName) { return m_Type.FullName == (fullName is System.Type ? ((System.Type)fullName).FullName : (string)fullName); }
+        public bool IsTypeOf(object fullName) { return Private.StandInCoreContext.IsDerivedFrom(m_Type.FullName, fullName is System.Type ? ((System.Type)fullName).FullName : (string)fullName); }
     }
 }

@@ -31,6 +31,7 @@ namespace Siemens.Automation.Basics.DataBinding
 {
     public partial interface IGenericPropertyAdapterProvider
     {
+        IPropertyAdapter GetPropertyAdapter(string propertyName, Siemens.Automation.Basics.Browsing.IBrowsable browsable);
     }
 
     public partial interface IPropertyAdapter

@@ -94,6 +94,8 @@ namespace Siemens.Automation.DomainModel
     public partial interface ISummaryState
     {
         event EventHandler<EventArgs> SummaryStateChanged;
+        SummaryState GetSummaryState();
+        SummaryStateType SummaryStateType { get; }
     }
 
     public partial interface ITagAddress
@@ -133,10 +135,11 @@ namespace Siemens.Automation.DomainModel
     {
     }
 
-    public partial class SummaryState
+    /// <summary>The state an online tree node shows: its main state with an overlay.</summary>
+    public partial struct SummaryState
     {
-        public dynamic MainState { get; set; }
-        public dynamic OverlayState { get; set; }
+        public MainState MainState { get; set; }
+        public OverlayState OverlayState { get; set; }
     }
 
     public partial class TagTableData

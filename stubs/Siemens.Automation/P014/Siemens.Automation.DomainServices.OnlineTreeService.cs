@@ -51,8 +51,11 @@ namespace Siemens.Automation.DomainServices.OnlineTreeService
         dynamic CompareState { get; set; }
     }
 
+    /// <summary>What the online tree asks of a provider of summary states: whether it serves a kind of node, and a node's state.</summary>
     public partial interface ISummaryStateProvider
     {
+        bool IsResponsible(SummaryStateType summaryStateType, IBrowsableTypeInfo browsableTypeInfo);
+        ISummaryState GetSummaryState(SummaryStateType summaryStateType, IBrowsable browsable);
     }
 
     public partial interface ISwControllerTarget

@@ -6,7 +6,7 @@ namespace Siemens.Welrator.Lang.Model
 {
     public static class StandInModelTypes
     {
-        /// <summary>Declares the folder, offline and online block and PLC types to the object store.</summary>
+        /// <summary>Declares the folder, device, offline and online block and PLC types to the object store.</summary>
         public static void Declare()
         {
             Siemens.Automation.DomainModel.FolderData.FullName = typeof(Siemens.Automation.DomainModel.FolderData).FullName;
@@ -17,7 +17,11 @@ namespace Siemens.Welrator.Lang.Model
                 typeof(Types.DOLExternal.OnlineObjectData));
             StandInCoreContext.DeclareType(HwConfiguration.Online.Model.OnlineDataBlockData.TypeId, typeof(HwConfiguration.Online.Model.OnlineDataBlockData),
                 typeof(Types.DOLExternal.OnlineObjectData));
-            StandInCoreContext.DeclareType(HwConfiguration.Online.Model.S7ControllerTargetData.TypeId, typeof(HwConfiguration.Online.Model.S7ControllerTargetData));
+            Siemens.Automation.DomainModel.ControllerTargetData.FullName = typeof(Siemens.Automation.DomainModel.ControllerTargetData).FullName;
+            HwConfiguration.Model.DeviceData.FullName = typeof(HwConfiguration.Model.DeviceData).FullName;
+            StandInCoreContext.DeclareType(HwConfiguration.Model.DeviceData.TypeId, typeof(HwConfiguration.Model.DeviceData));
+            StandInCoreContext.DeclareType(HwConfiguration.Online.Model.S7ControllerTargetData.TypeId, typeof(HwConfiguration.Online.Model.S7ControllerTargetData),
+                typeof(Siemens.Automation.DomainModel.ControllerTargetData));
             StandInCoreContext.DeclareType(HwConfiguration.Online.Model.S7ControllerOnlineTargetData.TypeId, typeof(HwConfiguration.Online.Model.S7ControllerOnlineTargetData),
                 typeof(Types.DOLExternal.OnlineObjectData));
         }

@@ -23,6 +23,14 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         public StandInCultureManager GetCultureManager() { return m_Cultures; }
 
+        /// <summary>The types a model type is declared to derive from (none for a type not declared).</summary>
+        internal static string[] BaseTypeNamesOf(string typeName)
+        {
+            string[] bases;
+            lock (s_BaseTypeNames)
+                return s_BaseTypeNames.TryGetValue(typeName, out bases) ? bases : new string[0];
+        }
+
         /// <summary>The model change notifications of the project store the context belongs to.</summary>
         public object GetNotificationService()
         {

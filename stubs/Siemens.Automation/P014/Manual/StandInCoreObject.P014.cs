@@ -75,8 +75,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         {
             var attributes = (ICoreAttributes)GetAttributeSet(typeof(ICoreAttributes), false);
             string subtype = attributes == null ? null : attributes.Subtype as string;
-            return StandInProxy.Create<Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo>(
-                new StandInBrowsableTypeInfo(string.IsNullOrEmpty(subtype) ? TypeName : TypeName + "." + subtype));
+            return StandInProxy.Create<Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo>(new StandInBrowsableTypeInfo(TypeName, subtype));
         }
 
         /// <summary>The business logic object of the object that is a T.</summary>
@@ -86,12 +85,25 @@ namespace Siemens.Automation.ObjectFrame.Private
         public T GetUnitService<T>() { return GetLogicObject<T>(); }
     }
 
-    /// <summary>The browsable type of an object: its name.</summary>
+    /// <summary>The browsable type of an object: its name (its model type's, refined by a subtype), and the types it is a kind of.</summary>
     public sealed class StandInBrowsableTypeInfo
     {
-        public StandInBrowsableTypeInfo(string typeName) { TypeName = typeName; }
+        private readonly string m_ModelType;
+
+        public StandInBrowsableTypeInfo(string modelType, string subtype)
+        {
+            m_ModelType = modelType;
+            TypeName = string.IsNullOrEmpty(subtype) ? modelType : modelType + "." + subtype;
+        }
 
         public string TypeName { get; private set; }
+
+        /// <summary>A subtype's model type; a model type's declared base types.</summary>
+        public Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo[] GetBaseTypes()
+        {
+            string[] names = TypeName != m_ModelType ? new[] { m_ModelType } : StandInCoreContext.BaseTypeNamesOf(m_ModelType);
+            return names.Select(name => StandInProxy.Create<Siemens.Automation.Basics.Browsing.IBrowsableTypeInfo>(new StandInBrowsableTypeInfo(name, null))).ToArray();
+        }
 
         /// <summary>The property that holds an object's name.</summary>
         public string GetNameOfNameAttribute() { return "Name"; }
