@@ -229,22 +229,59 @@ namespace Start
         /// </summary>
         internal static List<KeyValuePair<string, IOfflineOnlineStatus>> AttachStatusAndCompare(WorkingContext workingContext, StandInCodeBlock offline, StandInCodeBlock online)
         {
+            return AttachStatusAndCompare(workingContext, (ICoreObject)offline.CoreObject, (ICoreObject)online.CoreObject);
+        }
+
+        /// <summary>The host's side of going online for a project object and its counterpart on the PLC device (see above).</summary>
+        internal static List<KeyValuePair<string, IOfflineOnlineStatus>> AttachStatusAndCompare(WorkingContext workingContext, ICoreObject offline, ICoreObject online)
+        {
             const string factoryName = "Welrator.PlcLanguages.OnlineOfflineStatusBLFactory";
             workingContext.RegisterDlc(factoryName, () => (IDlc)Activator.CreateInstance(typeof(OfflineOnlineStatusBusinessLogicFactory), true),
                 DlcMode.Singleton, typeof(Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory), typeof(IOfflineOnlineStatusAccessor));
             var factory = (Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory)workingContext.Load(factoryName);
             var statuses = new List<KeyValuePair<string, IOfflineOnlineStatus>>();
-            foreach (var block in new[] { online, offline })
+            foreach (ICoreObject coreObject in new[] { online, offline })
             {
-                ICoreObject coreObject = block.CoreObject;
                 var logic = factory.CreateBusinessLogicObject(coreObject, 2);
                 ((StandInCoreObject)StandInProxy.TargetOf(coreObject)).SetBusinessLogic(2, logic);
-                statuses.Add(new KeyValuePair<string, IOfflineOnlineStatus>(block.Online ? "PLC device" : "project",
+                statuses.Add(new KeyValuePair<string, IOfflineOnlineStatus>(coreObject == online ? "PLC device" : "project",
                     (IOfflineOnlineStatus)((IServiceProvider)logic).GetService(typeof(IOfflineOnlineStatus))));
             }
-            // Reading the PLC data finished: the blocks are compared, the result goes to the online block.
-            workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline.CoreObject, online.CoreObject);
+            // Reading the PLC data finished: the objects are compared, the result goes to the online object.
+            workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline, online);
             return statuses;
+        }
+
+        /// <summary>
+        /// The compare state of a software unit of the project's PLC online with its counterpart on the PLC device (unit files as for
+        /// p014-unitcompare), as the project tree shows it through the generic property adapter provider: the unit's property
+        /// container (its property extender and its status business logic). Without unit support the PLC shows none.
+        /// </summary>
+        public static string UnitState(string unitText, string deviceUnitText, bool unitsSupported = true)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            ReadTargetInfo(plc, targetInfo).SetCompatibilityVersion(new Version(16, 0, 0));
+            ReadTargetInfo(device, targetInfo).SetCompatibilityVersion(new Version(16, 0, 0));
+            onlineService.Pair(plc, device);
+            var units = new List<ICoreObject>();
+            foreach (ICoreObject target in new[] { plc, device })
+            {
+                ICoreObject unit = unitsSupported ? StandInUnitManager.For(target).AddUnit(target == plc ? unitText : deviceUnitText, target == device).CoreObject
+                    : StandInUnit.FromText(target == plc ? unitText : deviceUnitText, target, target == device).CoreObject;
+                // The host gives a unit object the units' property extender.
+                ((StandInCoreObject)StandInProxy.TargetOf(unit)).SetBusinessLogic(0, new Siemens.Welrator.Lang.ProgUnit.PropertyAdapter.UnitPropertyContainerExtender(unit));
+                units.Add(unit);
+            }
+            onlineService.Pair(units[0], units[1]);
+            AttachStatusAndCompare(workingContext, units[0], units[1]);
+            var adapters = new PropertyAdapterProvider();
+            ((IDlc)adapters).Attach(workingContext);
+            return StateText((PropertyCompareStateInfo)adapters.GetPropertyAdapter("OnlineOwnCompareState", units[0]).PropertyValue);
         }
 
         /// <summary>
@@ -844,6 +881,13 @@ namespace Start
             {
                 foreach (var line in OnlineTreeSummary(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), int.Parse(a[2]), int.Parse(a[3]), a.Length > 4 && a[4] == "charts"))
                     Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-unit-state", "<project unit file> <device unit file> [nounits]",
+                "014: the compare state of a software unit of the project's PLC online with its counterpart on the PLC device, as the project tree shows it (unit files as for p014-unitcompare; nounits: the PLC does not support software units)", a =>
+            {
+                Console.WriteLine(UnitState(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), !(a.Length > 2 && a[2] == "nounits")));
                 return 0;
             });
 

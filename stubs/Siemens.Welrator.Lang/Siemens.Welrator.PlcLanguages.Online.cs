@@ -107,7 +107,8 @@ namespace Siemens.Welrator.PlcLanguages.Online
     {
         /// <summary>A common service of the working context an object lives in.</summary>
         public static T GetCommonService<T>(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) => coreObject.GetCommonService<T>();
-        public static T GetService<T>(params object[] args) => default;
+        /// <summary>A service of an object: the object itself when it is one, else what the object serves (its business logic's services).</summary>
+        public static T GetService<T>(params object[] args) => args[0] is T self ? self : args[0] is System.IServiceProvider provider ? (T)provider.GetService(typeof(T)) : default(T);
         public static T TryLoadDlc<T>(params object[] args) => default;
     }
 

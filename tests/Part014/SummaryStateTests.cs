@@ -26,6 +26,16 @@ namespace Tests.Part014
         }
 
         [Fact]
+        public void UnitShowsItsOnlineCompareOnlyWhereThePlcSupportsUnits()
+        {
+            const string unit = "Conveyor\nauthor Miller\nelement FC 1 public\n";
+
+            Assert.Equal("state NotConsistent, explanation OfflineEqualToOnline, valid True", Start.Part014.UnitState(unit, unit.Replace("public", "private")));
+            Assert.StartsWith("state InSync", Start.Part014.UnitState(unit, unit));
+            Assert.Equal("state ExpecteCoNotNetflagged, explanation Unexpected, valid False", Start.Part014.UnitState(unit, unit, false));
+        }
+
+        [Fact]
         public void TagsFolderShowsTheStateOfItsOnlineCompare()
         {
             Assert.Equal("state NotConsistent, explanation None, valid True", Start.Part014.TagsFolderSummaryState(16, 32));

@@ -15,7 +15,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     /// A software unit as its editor saves it as text: a first line with its name, then "author &lt;name&gt;", "comment &lt;text&gt;"
     /// and "element &lt;block name&gt; &lt;access&gt;" lines (e.g. "element FC 1 public").
     /// </summary>
-    public sealed class StandInUnit : StandInFingerprintContainer, ISplSwUnit
+    public sealed class StandInUnit : StandInFingerprintContainer, ISplSwUnit, IServiceProvider
     {
 
         public ICoreObject CoreObject { get; internal set; }
@@ -30,14 +30,24 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public List<string[]> CodeElements { get; } = new List<string[]>();
 
         public string GetName(params object[] args) { return Name; }
+
+        /// <summary>A unit's property container is its object's.</summary>
+        public object GetService(Type serviceType)
+        {
+            return serviceType == typeof(Siemens.Automation.Basics.DataBinding.IPropertyContainer) ? ((IServiceProvider)CoreObject).GetService(serviceType) : null;
+        }
         public System.Collections.IEnumerable GetCodeElements() { return CodeElements; }
 
-        /// <summary>The unit as the business logic of a new unit object below the PLC (or its program units folder).</summary>
-        public static StandInUnit FromText(string text, ICoreObject plc)
+        /// <summary>The unit as the business logic of a new unit object below the PLC (or its program units folder); on a PLC device, an online unit.</summary>
+        public static StandInUnit FromText(string text, ICoreObject plc, bool online = false)
         {
             string[] lines = text.Replace("\r", "").Split('\n');
-            StandInCoreContext.DeclareType(Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, typeof(Siemens.Welrator.Lang.Model.ProgUnit.UnitData));
-            var unit = new StandInUnit { CoreObject = GeneratedCodeHelper.CreateInstance(plc.Context, Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, plc) };
+            Siemens.Automation.DomainModel.BaseUnitData.FullName = typeof(Siemens.Automation.DomainModel.BaseUnitData).FullName;
+            StandInCoreContext.DeclareType(Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, typeof(Siemens.Welrator.Lang.Model.ProgUnit.UnitData), typeof(Siemens.Automation.DomainModel.BaseUnitData));
+            StandInCoreContext.DeclareType(Siemens.Welrator.HwConfiguration.Online.Model.OnlineUnitData.TypeId, typeof(Siemens.Welrator.HwConfiguration.Online.Model.OnlineUnitData),
+                typeof(Siemens.Automation.DomainModel.BaseUnitData), typeof(Siemens.Welrator.Lang.Types.DOLExternal.OnlineObjectData));
+            var unit = new StandInUnit { CoreObject = GeneratedCodeHelper.CreateInstance(plc.Context,
+                online ? Siemens.Welrator.HwConfiguration.Online.Model.OnlineUnitData.TypeId : Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, plc) };
             unit.CoreObject.SetName(lines[0].Trim());
             ((StandInCoreObject)StandInProxy.TargetOf(unit.CoreObject)).SetBusinessLogic(1, unit);
             foreach (string line in lines.Skip(1).Select(l => l.Trim()).Where(l => l.Length > 0))
@@ -98,10 +108,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return manager;
         }
 
-        /// <summary>A unit made from its text in the program units folder, with its program blocks folder.</summary>
-        public StandInUnit AddUnit(string text)
+        /// <summary>A unit made from its text in the program units folder (an online unit on a PLC device), with its program blocks folder.</summary>
+        public StandInUnit AddUnit(string text, bool online = false)
         {
-            StandInUnit unit = StandInUnit.FromText(text, m_UnitsFolder);
+            StandInUnit unit = StandInUnit.FromText(text, m_UnitsFolder, online);
             unit.Manager = this;
             ICoreObject folder = GeneratedCodeHelper.CreateInstance(m_Plc.Context, Siemens.Automation.DomainModel.FolderData.TypeId, unit.CoreObject);
             folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";

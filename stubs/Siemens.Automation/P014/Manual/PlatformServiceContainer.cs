@@ -44,5 +44,8 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         /// <summary>The core context of the opened project.</summary>
         public ICoreContext ProjectContext { get { return LibraryContext; } }
+
+        /// <summary>Whether the project is opened for reading only.</summary>
+        public bool IsReadOnly { get; set; }
     }
 }
