@@ -440,6 +440,81 @@ namespace Start
                 default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior))).Cast<object>().OfType<ICoreObject>().Select(table => table.GetName()).ToList();
         }
 
+        /// <summary>
+        /// The software units only the PLC device holds, as 014's online unit browsing extension (a DLC the host loads) adds them below
+        /// the program units folder of the PLC in the project tree (unit files as for p014-unitcompare; units of one name are
+        /// counterparts), each with the parent the tree shows for it.
+        /// </summary>
+        public static List<string> OnlineOnlyUnits(string[] projectUnits, string[] deviceUnits)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            StandInUnitManager units = StandInUnitManager.For(plc), deviceUnitManager = StandInUnitManager.For(device);
+            var onDevice = deviceUnits.Select(text => deviceUnitManager.AddUnit(text, true).CoreObject).ToList();
+            foreach (string text in projectUnits)
+            {
+                ICoreObject unit = units.AddUnit(text).CoreObject, counterpart = onDevice.FirstOrDefault(u => u.GetName() == unit.GetName());
+                if (counterpart != null)
+                    onlineService.Pair(unit, counterpart);
+            }
+            Func<ICoreObject, ICoreObject> unitsFolder = target => ((IEnumerable<ICoreObject>)target.GetChildren()).First(child => child.GetCoreSubtype() == "ProgramUnitsFolder");
+            onlineService.Pair(unitsFolder(plc), unitsFolder(device));
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.ProgUnit.Online.OnlineServices.OnlineUnitBrowsingExtensionDlc",
+                () => new Siemens.Welrator.Lang.ProgUnit.Online.OnlineServices.OnlineUnitBrowsingExtensionDlc(), DlcMode.Singleton,
+                typeof(Siemens.Automation.Basics.Browsing.IGenericBrowserBrowsingExtension));
+            var extension = ((IWorkingContext)workingContext).DlcResolver.Get<Siemens.Automation.Basics.Browsing.IGenericBrowserBrowsingExtension>();
+            var lines = new List<string>();
+            foreach (ICoreObject unit in extension.GetChildren((Siemens.Automation.Basics.Browsing.IBrowsable)unitsFolder(plc), new[] { "OnlineOnlyUnits" }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior)))
+            {
+                var parents = extension.GetChildren((Siemens.Automation.Basics.Browsing.IBrowsable)unit, new[] { "OnlineOnlyParent" }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior));
+                lines.Add(unit.GetName() + " (in " + string.Join(", ", ((System.Collections.IEnumerable)parents).Cast<ICoreObject>().Select(p => (p.IsOnlineObject() ? "device " : "project ") + p.GetName())) + ")");
+            }
+            return lines;
+        }
+
+        /// <summary>
+        /// The documents only the PLC device holds in a software unit, as 014's online-only documents extension adds them below the
+        /// unit's PLC data types folder in the project tree (document files as for p014-documentcompare; documents of one name are
+        /// counterparts), each with the parent the tree shows for it.
+        /// </summary>
+        public static List<string> OnlineOnlyDocuments(string[] projectDocuments, string[] deviceDocuments)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            ICoreObject unit = StandInUnitManager.For(plc).AddUnit("Conveyor").CoreObject, deviceUnit = StandInUnitManager.For(device).AddUnit("Conveyor", true).CoreObject;
+            onlineService.Pair(unit, deviceUnit);
+            ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, unit);
+            folder.GetCoreAttributes().Subtype = "ControllerDataTypeFolder";
+            folder.SetName("PLC data types");
+            var onDevice = deviceDocuments.Select(text => StandInDocument.FromText(text, deviceUnit, true).CoreObject).ToList();
+            foreach (string text in projectDocuments)
+            {
+                ICoreObject document = StandInDocument.FromText(text, folder).CoreObject, counterpart = onDevice.FirstOrDefault(d => d.GetName() == document.GetName());
+                if (counterpart != null)
+                    onlineService.Pair(document, counterpart);
+            }
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Documents.DocumentService", () => new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.StandInUnitDocumentService(), DlcMode.Singleton,
+                typeof(Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.IUnitDocumentBrowsableResolver), typeof(Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.ISplDocumentHandleService));
+            var service = new OnlineOnlyDocumentsExtensionService();
+            var lines = new List<string>();
+            foreach (Siemens.Automation.Basics.Browsing.IBrowsable document in service.GetChildren((Siemens.Automation.Basics.Browsing.IBrowsable)folder, new[] { "PLCDataTypesFolderToDocumentBrowsable" }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior)))
+            {
+                var parents = service.GetChildren(document, new[] { "DocumentBrowsableToParent" }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior));
+                lines.Add(document + " (in " + string.Join(", ", ((System.Collections.IEnumerable)parents).Cast<ICoreObject>().Select(p => (p.IsOnlineObject() ? "device " : "project ") + p.GetName())) + ")");
+            }
+            return lines;
+        }
+
         /// <summary>The first declared name of an enum value (the states have synonyms).</summary>
         internal static string FirstName(Enum value)
         {
@@ -858,6 +933,24 @@ namespace Start
             {
                 int split = Array.IndexOf(a, "--");
                 foreach (var line in OnlineOnlyTagTables(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-onlineonly-units", "<project unit file>... -- <device unit file>...",
+                "014: the software units only the PLC device holds, as the project tree shows them below the program units folder, with the parent shown for each (files as for p014-unitcompare; units of one name are counterparts)", a =>
+            {
+                int split = Array.IndexOf(a, "--");
+                foreach (var line in OnlineOnlyUnits(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-onlineonly-documents", "<project document file>... -- <device document file>...",
+                "014: the documents only the PLC device holds in a software unit (Conveyor), as the project tree shows them below the unit's PLC data types folder, with the parent shown for each (files as for p014-documentcompare; documents of one name are counterparts)", a =>
+            {
+                int split = Array.IndexOf(a, "--");
+                foreach (var line in OnlineOnlyDocuments(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });

@@ -17,7 +17,7 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService
 {
     public partial interface ISplDocumentHandleService
     {
-        bool TryGetDocumentHandle(params object[] args);
+        Siemens.Automation.ObjectFrame.ICoreObject TryGetDocumentHandle(object documentId);
     }
 
     public partial interface IUnitDocumentBrowsableResolver

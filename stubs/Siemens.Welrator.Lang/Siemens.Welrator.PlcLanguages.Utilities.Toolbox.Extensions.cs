@@ -47,10 +47,12 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 
         public dynamic GetWorkingContext(params object[] args) => (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject)?.GetWorkingContext();
 
-        public dynamic GetBaseUnitData(params object[] args) => null;
+        /// <summary>The software unit an object lies in (null outside any unit).</summary>
+        public dynamic GetBaseUnitData(params object[] args) => global::Siemens.Automation.DomainServices.ProgUnit.UnitUtilities.GetContainingProgramUnit(args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject);
 
-        /// <summary>A service of an object: the object itself when it is one, else its business logic of that kind.</summary>
-        public T GetService<T>(params object[] args) => args[0] is T self ? self : (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject) is { } coreObject ? coreObject.GetLogicObject<T>() : default(T);
+        /// <summary>A service of an object: the object itself when it is one, else its business logic of that kind (another browsable: what it serves).</summary>
+        public T GetService<T>(params object[] args) => args[0] is T self ? self : (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject) is { } coreObject ? coreObject.GetLogicObject<T>()
+            : args[0] is IServiceProvider provider ? (T)provider.GetService(typeof(T)) : default(T);
 
         public T GetCommonService<T>(params object[] args) => (args[0] as global::Siemens.Automation.ObjectFrame.ICoreObject) is { } coreObject ? coreObject.GetCommonService<T>() : default(T);
     }

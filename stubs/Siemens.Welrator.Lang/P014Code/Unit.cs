@@ -84,7 +84,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     /// folder, each with its own program blocks folder; an object belongs to the nearest unit above it, else to the PLC's
     /// default unit (the PLC itself).
     /// </summary>
-    public sealed class StandInUnitManager : ISplSwUnitManager
+    public sealed class StandInUnitManager : ISplSwUnitManager, ISplSwUnitOnlineCache
     {
         private readonly ICoreObject m_Plc;
         private readonly ICoreObject m_UnitsFolder;
@@ -129,6 +129,35 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         {
             return ((IEnumerable<ICoreObject>)m_UnitsFolder.GetChildren()).Select(child => child.GetLogicObject<ISplSwUnit>())
                 .FirstOrDefault(unit => unit != null && string.Equals(unit.Name, (string)args[0], StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// On a PLC device: its units that have no counterpart in the project (as the online service pairs them), those the
+        /// browsing filter (if any) lets through.
+        /// </summary>
+        public dynamic GetRequestedOnlineOnlys(params object[] args)
+        {
+            var filter = args.Length > 0 ? args[0] as Siemens.Automation.Basics.Browsing.IBrowsingFilter : null;
+            var onlineService = m_Plc.GetCommonService<Siemens.Welrator.PlcLanguages.Online.ISplOnlineService>();
+            return ((IEnumerable<ICoreObject>)m_UnitsFolder.GetChildren())
+                .Where(unit => onlineService.FindOfflineObject(unit) == null && (filter == null || filter.MatchesFilter(unit))).Cast<Siemens.Automation.Basics.Browsing.IBrowsable>().ToList();
+        }
+
+        /// <summary>
+        /// On a PLC device: the code elements of the kind (blocks or tag tables) below one of its units that have no counterpart in the
+        /// project, those the browsing filter (if any) lets through.
+        /// </summary>
+        public dynamic GetOnlineOnlyUnitCodeElements(params object[] args)
+        {
+            var filter = args[2] as Siemens.Automation.Basics.Browsing.IBrowsingFilter;
+            Type[] kinds = (SplUnitCodeElementType)args[1] == SplUnitCodeElementType.TagTables
+                ? new[] { typeof(Siemens.Automation.DomainModel.EAMTZTagTableData), typeof(Siemens.Welrator.Lang.Model.Blocks.OnlineEAMTZTagTableData) }
+                : new[] { typeof(Siemens.Welrator.HwConfiguration.Online.Model.OnlineCodeBlockData), typeof(Siemens.Welrator.HwConfiguration.Online.Model.OnlineDataBlockData) };
+            var onlineService = m_Plc.GetCommonService<Siemens.Welrator.PlcLanguages.Online.ISplOnlineService>();
+            Func<ICoreObject, IEnumerable<ICoreObject>> below = null;
+            below = parent => ((IEnumerable<ICoreObject>)parent.GetChildren()).SelectMany(child => new[] { child }.Concat(below(child)));
+            return below((ICoreObject)((ISplSwUnit)args[0]).CoreObject).Where(element => kinds.Any(kind => element.IsTypeOf(kind)) && onlineService.FindOfflineObject(element) == null
+                && (filter == null || filter.MatchesFilter(element))).Cast<Siemens.Automation.Basics.Browsing.IBrowsable>().ToList();
         }
 
         /// <summary>Arguments: the new unit's name (then its kind and template, unused here).</summary>

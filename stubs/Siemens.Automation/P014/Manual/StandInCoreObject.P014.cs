@@ -34,6 +34,9 @@ namespace Siemens.Automation.ObjectFrame.Private
             return false;
         }
 
+        /// <summary>Whether the object is a controller target (PLC or PLC device).</summary>
+        public bool IsControllerTarget() { return ControllerTargetTypeIds.Contains(m_TypeId.Value); }
+
         /// <summary>Objects are deleted at once; none is in the middle of being deleted.</summary>
         public bool IsDeleting { get { return false; } }
 
