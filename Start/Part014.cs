@@ -803,6 +803,48 @@ namespace Start
         }
 
         /// <summary>
+        /// The quick-compare entries 014's context menu extension adds to the host's context menu of the project navigator (or of the
+        /// libraries) opened on a selection; each selected object "&lt;kind&gt;:&lt;text&gt;": block (in the project's PLC), document (in the
+        /// project's PLC), device-document (on the PLC device), mastercopy and mastercopy-document (master copies of the project
+        /// library showing a block or a document), type (a library type whose version shows the block).
+        /// </summary>
+        public static List<string> QuickCompareMenu(bool library, params string[] selection)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            ICoreObject projectLibrary = Siemens.Welrator.Lang.Model.OOP.StandInLibrary.Create(coreContext, "Project library");
+            var objects = new List<object>();
+            foreach (string entry in selection)
+            {
+                int colon = entry.IndexOf(':');
+                string kind = entry.Substring(0, colon), text = entry.Substring(colon + 1);
+                switch (kind)
+                {
+                    case "block": objects.Add(StandInCodeBlock.FromText(text, plc).CoreObject); break;
+                    case "document": objects.Add(new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.StandInDocumentBrowsable(StandInDocument.FromText(text, plc).CoreObject)); break;
+                    case "device-document": objects.Add(new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.StandInDocumentBrowsable(StandInDocument.FromText(text, device, true).CoreObject)); break;
+                    case "mastercopy": objects.Add(Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(projectLibrary, parent => StandInCodeBlock.FromText(text, parent).CoreObject)); break;
+                    case "mastercopy-document": objects.Add(Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(projectLibrary, parent => StandInDocument.FromText(text, parent).CoreObject)); break;
+                    case "type": objects.Add(Siemens.Welrator.Lang.Model.Libraries.StandInLibraryType.Add(projectLibrary, "V1.0.0", parent => StandInCodeBlock.FromText(text, parent).CoreObject)); break;
+                    default: throw new ArgumentException("no such kind of object: " + kind);
+                }
+            }
+            // The host creates the extensions it finds for the menu and lets each fill the menu opened on the selection.
+            var extension = (Siemens.Automation.FrameApplication.Menu.IDynamicMenuExtension)Activator.CreateInstance(library
+                ? typeof(Siemens.Welrator.Lang.Compare.UI.BlockCompare.QuickCompare.QuickCompareLibraryContextMenuExtension)
+                : typeof(Siemens.Welrator.Lang.Compare.UI.BlockCompare.QuickCompare.QuickCompareProjectNavigatorContextMenuExtension), true);
+            var menu = new Siemens.Automation.FrameApplication.Menu.StandInDynamicMenu(objects);
+            extension.InitializeDynamicMenus(menu);
+            List<string> lines = menu.Lines();
+            return lines.Count == 0 ? new List<string> { "no quick compare entries" } : lines;
+        }
+
+        /// <summary>
         /// Sync of a compare result as the compare editor runs it through the host's command processor: the project block paired
         /// with its counterpart on the PLC device, left to right (download) or right to left (upload). The sync command's result,
         /// then the host's load commands it ran.
@@ -840,6 +882,14 @@ namespace Start
                 "014: sync of a compare result through the host's command processor: the project block (left) and its counterpart on the PLC device (right), synced to the named side (right: download, left: upload); command result and the load commands run", a =>
             {
                 foreach (var line in Sync(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a[2] == "right"))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-quickcompare-menu", "<navigator|library> <kind>:<file>...",
+                "014: the quick-compare entries of the project navigator's (or the libraries') context menu opened on the objects given; kinds: block, document, device-document (files as for p014-codediff / p014-documentcompare), mastercopy, mastercopy-document, type (of the project library)", a =>
+            {
+                foreach (var line in QuickCompareMenu(a[0] == "library", a.Skip(1).Select(entry => entry.Substring(0, entry.IndexOf(':') + 1) + System.IO.File.ReadAllText(entry.Substring(entry.IndexOf(':') + 1))).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });

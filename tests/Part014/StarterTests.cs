@@ -3,9 +3,29 @@ using Xunit;
 
 namespace Tests.Part014
 {
-    /// <summary>Quick compare through the host's command processor: the selection command target and the detailed compare starter.</summary>
+    /// <summary>Quick compare through the host's command processor (the selection command target and the detailed compare starter) and its context menu entries.</summary>
     public class StarterTests
     {
+        private const string Document = "Speeds.xml\n<speeds/>\n";
+
+        [Fact]
+        public void ProjectNavigatorMenuOffersQuickCompareForProjectDocumentsOnly()
+        {
+            var menu = Start.Part014.QuickCompareMenu(false, "document:" + Document, "document:Limits.xml\n");
+
+            Assert.Equal(new[] { "QuickCompareMenuGroupLabel [ICO_PE_TbCompare]",
+                "  IECPL.BlockLogic.QuickCompare.SelectLeftObject QuickCompareSelectLeftObject [ICO_SPL_QuickCmp_SelLeft] oh-hlp:MenuProgPLC/14144 100",
+                "  IECPL.BlockLogic.QuickCompare.CompareToLeftSelection QuickCompareToLeftSelection [ICO_PE_CompareOffUnEqual] oh-hlp:MenuProgPLC/14145 200" }, menu);
+            Assert.Equal(new[] { "no quick compare entries" }, Start.Part014.QuickCompareMenu(false, "document:" + Document, "device-document:" + Document));
+        }
+
+        [Fact]
+        public void LibraryMenuOffersQuickCompareForMasterCopiesOfBlocks()
+        {
+            Assert.Equal(3, Start.Part014.QuickCompareMenu(true, "mastercopy:FC 1 SCL 2024-05-01T10:00:00\nNETWORK\n#a := 0;\n").Count);
+            Assert.Equal(new[] { "no quick compare entries" }, Start.Part014.QuickCompareMenu(true, "mastercopy-document:" + Document));
+        }
+
         [Fact]
         public void CompareToLeftSelectionOpensTheBlockCompareEditorOnBothBlocks()
         {

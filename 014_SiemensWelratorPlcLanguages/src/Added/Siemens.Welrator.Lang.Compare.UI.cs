@@ -48,7 +48,8 @@ namespace Siemens.Welrator.Lang.Compare.UI
 
     public partial class FeatureToggles
     {
-        public static dynamic FeatureNamedValueTypesOfflineDetailedCompare { get; set; }
+        /// <summary>The detailed compare of named value type documents in the project (offline) and in libraries.</summary>
+        public static StandInFeatureToggle FeatureNamedValueTypesOfflineDetailedCompare { get; } = new StandInFeatureToggle("Welrator-Lang-NamedValueTypes-OfflineDetailedCompare");
     }
 
     public partial class FeedbackBuilder

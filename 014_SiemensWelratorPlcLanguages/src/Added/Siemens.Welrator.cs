@@ -117,8 +117,9 @@ namespace Siemens.Welrator
         /// <summary>The program unit the browsed object lies in, or null outside any unit.</summary>
         public static Siemens.Automation.ObjectFrame.ICoreObject GetBaseUnitData(this Siemens.Automation.Basics.Browsing.IBrowsable browsable) => Siemens.Automation.DomainServices.ProgUnit.UnitUtilities.GetContainingProgramUnit(browsable.GetService<Siemens.Automation.ObjectFrame.ICoreObject>());
         public static dynamic GetProjectContext(this Siemens.Automation.Basics.IWorkingContext self, params object[] args) => default;
-        public static T GetService<T>(this global::Siemens.Automation.Basics.Browsing.IBrowsable browsable) => browsable is T t ? t : default;
-        public static bool TryGetService<T>(this global::Siemens.Automation.Basics.Browsing.IBrowsable browsable, out T service) { service = browsable is T t ? t : default; return service != null; }
+        /// <summary>A service of a browsable: the browsable itself when it is one, else what it serves.</summary>
+        public static T GetService<T>(this global::Siemens.Automation.Basics.Browsing.IBrowsable browsable) => browsable is T t ? t : browsable is IServiceProvider provider ? (T)provider.GetService(typeof(T)) : default;
+        public static bool TryGetService<T>(this global::Siemens.Automation.Basics.Browsing.IBrowsable browsable, out T service) { service = browsable.GetService<T>(); return service != null; }
         public static T LoadByDlcId<T>(this global::Siemens.Automation.Basics.IDlcManager dlcManager, object dlcId) => default;
         public static IReadOnlyList<T> GetAll<T>(this global::Siemens.Automation.Basics.IDlcResolver resolver) => new List<T>();
         public static dynamic GetProjectContext(this global::Siemens.Automation.Basics.IWorkingContext workingContext) => workingContext;
