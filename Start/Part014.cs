@@ -63,10 +63,10 @@ namespace Start
             return info;
         }
 
-        /// <summary>A new controller target (PLC or PLC device) of a project made by NewProject, with the target info the host reads for it.</summary>
-        internal static ICoreObject NewPlc(ICoreContext coreContext, Siemens.Automation.ObjectFrame.Meta.TypeId type)
+        /// <summary>A new controller target (PLC or PLC device) of a project made by NewProject (below a station, if given), with the target info the host reads for it.</summary>
+        internal static ICoreObject NewPlc(ICoreContext coreContext, Siemens.Automation.ObjectFrame.Meta.TypeId type, ICoreObject station = null)
         {
-            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, type);
+            ICoreObject plc = GeneratedCodeHelper.CreateInstance(coreContext, type, station);
             ReadTargetInfo(plc, (StandInTargetInfoCache)plc.GetWorkingContext().GetCommonService<ITargetInfoCache>());
             return plc;
         }
@@ -114,7 +114,9 @@ namespace Start
             coreContextDlc.Attach(workingContext);
             coreContext = (ICoreContext)coreContextDlc;
             ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).GetCultureManager().AddUsedCulture(CultureInfo.GetCultureInfo("en-US"));
-            workingContext.AddCommonService<ICorePersistence>(StandInProjectStore.Create(coreContext, workingContext));
+            ICorePersistence store = StandInProjectStore.Create(coreContext, workingContext);
+            workingContext.AddCommonService<ICorePersistence>(store);
+            ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).Persistence = store;
             workingContext.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => coreContextDlc, DlcMode.Singleton, typeof(ICoreContext));
             onlineService = new StandInSplOnlineService();
             workingContext.AddCommonService<ISplOnlineService>(onlineService);
@@ -140,13 +142,13 @@ namespace Start
 
         /// <summary>A project whose PLC holds one block and a PLC device (online, paired with it) holding its counterpart.</summary>
         internal static WorkingContext OnlineProject(string offlineText, string onlineText, string offlineVersion, string onlineVersion,
-            out StandInCodeBlock offline, out StandInCodeBlock online, bool classic = false, WorkingContextEnvironment environment = WorkingContextEnvironment.Offline)
+            out StandInCodeBlock offline, out StandInCodeBlock online, bool classic = false, WorkingContextEnvironment environment = WorkingContextEnvironment.Offline, bool inStation = false)
         {
             ICoreContext coreContext;
             StandInSplOnlineService onlineService;
             StandInTargetInfoCache targetInfo;
             WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo, environment);
-            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId, inStation ? GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Welrator.HwConfiguration.Model.DeviceData.TypeId) : null);
             ICoreObject device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
             ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
             ReadTargetInfo(plc, targetInfo, classic).SetCompatibilityVersion(Version.Parse(offlineVersion));
@@ -227,22 +229,59 @@ namespace Start
         /// </summary>
         internal static List<KeyValuePair<string, IOfflineOnlineStatus>> AttachStatusAndCompare(WorkingContext workingContext, StandInCodeBlock offline, StandInCodeBlock online)
         {
+            return AttachStatusAndCompare(workingContext, (ICoreObject)offline.CoreObject, (ICoreObject)online.CoreObject);
+        }
+
+        /// <summary>The host's side of going online for a project object and its counterpart on the PLC device (see above).</summary>
+        internal static List<KeyValuePair<string, IOfflineOnlineStatus>> AttachStatusAndCompare(WorkingContext workingContext, ICoreObject offline, ICoreObject online)
+        {
             const string factoryName = "Welrator.PlcLanguages.OnlineOfflineStatusBLFactory";
             workingContext.RegisterDlc(factoryName, () => (IDlc)Activator.CreateInstance(typeof(OfflineOnlineStatusBusinessLogicFactory), true),
                 DlcMode.Singleton, typeof(Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory), typeof(IOfflineOnlineStatusAccessor));
             var factory = (Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory)workingContext.Load(factoryName);
             var statuses = new List<KeyValuePair<string, IOfflineOnlineStatus>>();
-            foreach (var block in new[] { online, offline })
+            foreach (ICoreObject coreObject in new[] { online, offline })
             {
-                ICoreObject coreObject = block.CoreObject;
                 var logic = factory.CreateBusinessLogicObject(coreObject, 2);
                 ((StandInCoreObject)StandInProxy.TargetOf(coreObject)).SetBusinessLogic(2, logic);
-                statuses.Add(new KeyValuePair<string, IOfflineOnlineStatus>(block.Online ? "PLC device" : "project",
+                statuses.Add(new KeyValuePair<string, IOfflineOnlineStatus>(coreObject == online ? "PLC device" : "project",
                     (IOfflineOnlineStatus)((IServiceProvider)logic).GetService(typeof(IOfflineOnlineStatus))));
             }
-            // Reading the PLC data finished: the blocks are compared, the result goes to the online block.
-            workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline.CoreObject, online.CoreObject);
+            // Reading the PLC data finished: the objects are compared, the result goes to the online object.
+            workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(offline, online);
             return statuses;
+        }
+
+        /// <summary>
+        /// The compare state of a software unit of the project's PLC online with its counterpart on the PLC device (unit files as for
+        /// p014-unitcompare), as the project tree shows it through the generic property adapter provider: the unit's property
+        /// container (its property extender and its status business logic). Without unit support the PLC shows none.
+        /// </summary>
+        public static string UnitState(string unitText, string deviceUnitText, bool unitsSupported = true)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            ReadTargetInfo(plc, targetInfo).SetCompatibilityVersion(new Version(16, 0, 0));
+            ReadTargetInfo(device, targetInfo).SetCompatibilityVersion(new Version(16, 0, 0));
+            onlineService.Pair(plc, device);
+            var units = new List<ICoreObject>();
+            foreach (ICoreObject target in new[] { plc, device })
+            {
+                ICoreObject unit = unitsSupported ? StandInUnitManager.For(target).AddUnit(target == plc ? unitText : deviceUnitText, target == device).CoreObject
+                    : StandInUnit.FromText(target == plc ? unitText : deviceUnitText, target, target == device).CoreObject;
+                // The host gives a unit object the units' property extender.
+                ((StandInCoreObject)StandInProxy.TargetOf(unit)).SetBusinessLogic(0, new Siemens.Welrator.Lang.ProgUnit.PropertyAdapter.UnitPropertyContainerExtender(unit));
+                units.Add(unit);
+            }
+            onlineService.Pair(units[0], units[1]);
+            AttachStatusAndCompare(workingContext, units[0], units[1]);
+            var adapters = new PropertyAdapterProvider();
+            ((IDlc)adapters).Attach(workingContext);
+            return StateText((PropertyCompareStateInfo)adapters.GetPropertyAdapter("OnlineOwnCompareState", units[0]).PropertyValue);
         }
 
         /// <summary>
@@ -253,15 +292,103 @@ namespace Start
         {
             StandInCodeBlock offline, online;
             WorkingContext workingContext = OnlineProject(offlineText, onlineText, "16.0.0", "16.0.0", out offline, out online);
+            ICoreObject folder = AddProgramBlocksFolder(workingContext, offline, online);
+            var adapters = new PropertyAdapterProvider();
+            ((IDlc)adapters).Attach(workingContext);
+            return StateText((PropertyCompareStateInfo)adapters.GetPropertyAdapter("OnlineOwnCompareState", folder).PropertyValue);
+        }
+
+        private static string StateText(PropertyCompareStateInfo state)
+        {
+            return "state " + FirstName(state.CompareState) + ", explanation " + state.StateExplanation + ", valid " + state.StateValid;
+        }
+
+        /// <summary>The PLC's program blocks folder holding the project block, both blocks online with their status and compare.</summary>
+        private static ICoreObject AddProgramBlocksFolder(WorkingContext workingContext, StandInCodeBlock offline, StandInCodeBlock online)
+        {
             ICoreObject plc = offline.ControllerTarget;
             ICoreObject folder = GeneratedCodeHelper.CreateInstance(plc.Context, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
             folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
             ((StandInCoreObject)StandInProxy.TargetOf(folder)).AddLink(Siemens.Automation.DomainModel.FolderData.AggregatedElements, offline.CoreObject);
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).AddLink(Siemens.Automation.DomainModel.ControllerTargetData.Folders, folder);
             AttachStatusAndCompare(workingContext, offline, online);
+            return folder;
+        }
+
+        /// <summary>
+        /// The PLC tags folders of the project's PLC and of the PLC device with their retentive memory bytes; going online, the host
+        /// compares them (014's compare manager) and keeps the state in the project folder's online data.
+        /// </summary>
+        private static ICoreObject AddTagsFolders(WorkingContext workingContext, ICoreObject plc, ICoreObject device, int projectRetentiveBytes, int deviceRetentiveBytes)
+        {
+            ICoreObject folder = StandInTagsFolder.Add(plc, projectRetentiveBytes).CoreObject, deviceFolder = StandInTagsFolder.Add(device, deviceRetentiveBytes).CoreObject;
+            ((StandInSplOnlineService)workingContext.GetCommonService<ISplOnlineService>()).Pair(folder, deviceFolder);
+            Siemens.Automation.DomainModel.StandInOnlineObjectData.Register();
+            IIECPLCompareResult result = workingContext.LoadDlc<IIECPLCompareManager>("Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.IECPLCompareManager").Compare(folder, deviceFolder);
+            folder.GetAttributeSet<Siemens.Automation.DomainModel.IOnlineObjectData>().CompareState = result.OnlineCompareState;
+            return folder;
+        }
+
+        /// <summary>
+        /// The summary state of the PLC tags folder of the project's PLC (with its retentive memory bytes) online with the PLC device
+        /// (whose tags folder has the device's retentive memory bytes), as the project tree shows it through the generic property
+        /// adapter provider.
+        /// </summary>
+        public static string TagsFolderSummaryState(int projectRetentiveBytes, int deviceRetentiveBytes)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            ICoreObject folder = AddTagsFolders(workingContext, plc, device, projectRetentiveBytes, deviceRetentiveBytes);
             var adapters = new PropertyAdapterProvider();
             ((IDlc)adapters).Attach(workingContext);
-            var state = (PropertyCompareStateInfo)adapters.GetPropertyAdapter("OnlineOwnCompareState", folder).PropertyValue;
-            return "state " + FirstName(state.CompareState) + ", explanation " + state.StateExplanation + ", valid " + state.StateValid;
+            return StateText((PropertyCompareStateInfo)adapters.GetPropertyAdapter("OnlineOwnCompareState", folder).PropertyValue);
+        }
+
+        /// <summary>
+        /// The online tree's software summary state of a station whose PLC is online with the PLC device, as 014's online tree summary
+        /// state provider gives it: the PLC sums up its folders (the program blocks folder with the project block, the PLC tags folder
+        /// with the retentive memory bytes given), each folder its own state. Optionally the chart engineering manages the PLC.
+        /// </summary>
+        public static List<string> OnlineTreeSummary(string offlineText, string onlineText, int projectRetentiveBytes, int deviceRetentiveBytes, bool chartManaged = false)
+        {
+            StandInCodeBlock offline, online;
+            WorkingContext workingContext = OnlineProject(offlineText, onlineText, "16.0.0", "16.0.0", out offline, out online, inStation: true);
+            ICoreObject plc = offline.ControllerTarget, station = plc.GetParent();
+            ICoreObject folder = AddProgramBlocksFolder(workingContext, offline, online);
+            AddTagsFolders(workingContext, plc, online.ControllerTarget, projectRetentiveBytes, deviceRetentiveBytes);
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PropertyAdapterProvider", () => new PropertyAdapterProvider(), DlcMode.Singleton,
+                typeof(Siemens.Automation.Basics.DataBinding.IGenericPropertyAdapterProvider));
+            var charts = new Siemens.Welrator.Lang.Online.RequiredServices.StandInCfcPlusFilter();
+            if (chartManaged)
+                charts.Manage(plc);
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Online.RequiredServices.ICfcPlusFilter", () => charts, DlcMode.Singleton,
+                typeof(Siemens.Automation.DomainServices.OnlineTreeService.ICfcPlusFilterExtended));
+            workingContext.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.Online.OnlineTreeSummaryStateProvider", () => new OnlineTreeSummaryStateProvider(), DlcMode.Singleton,
+                typeof(Siemens.Automation.DomainServices.OnlineTreeService.ISummaryStateProvider));
+
+            var provider = ((IWorkingContext)workingContext).DlcResolver.Get<Siemens.Automation.DomainServices.OnlineTreeService.ISummaryStateProvider>();
+            const Siemens.Automation.DomainModel.SummaryStateType software = Siemens.Automation.DomainModel.SummaryStateType.Software;
+            var lines = new List<string>();
+            foreach (ICoreObject node in new[] { station, plc, folder })
+            {
+                var type = ((Siemens.Automation.Basics.Browsing.IBrowsable)node).GetBrowsableType();
+                if (!provider.IsResponsible(software, type))
+                {
+                    lines.Add(type.TypeName + ": none");
+                    continue;
+                }
+                // The online tree shows a node's state while it observes it.
+                Siemens.Automation.DomainModel.ISummaryState state = provider.GetSummaryState(software, node);
+                state.SummaryStateChanged += (sender, e) => { };
+                Siemens.Automation.DomainModel.SummaryState summary = state.GetSummaryState();
+                lines.Add(type.TypeName + ": " + summary.MainState + (summary.OverlayState == Siemens.Automation.DomainModel.OverlayState.Advice ? " (advice)" : ""));
+            }
+            return lines;
         }
 
         /// <summary>
@@ -313,8 +440,83 @@ namespace Start
                 default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior))).Cast<object>().OfType<ICoreObject>().Select(table => table.GetName()).ToList();
         }
 
+        /// <summary>
+        /// The software units only the PLC device holds, as 014's online unit browsing extension (a DLC the host loads) adds them below
+        /// the program units folder of the PLC in the project tree (unit files as for p014-unitcompare; units of one name are
+        /// counterparts), each with the parent the tree shows for it.
+        /// </summary>
+        public static List<string> OnlineOnlyUnits(string[] projectUnits, string[] deviceUnits)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            StandInUnitManager units = StandInUnitManager.For(plc), deviceUnitManager = StandInUnitManager.For(device);
+            var onDevice = deviceUnits.Select(text => deviceUnitManager.AddUnit(text, true).CoreObject).ToList();
+            foreach (string text in projectUnits)
+            {
+                ICoreObject unit = units.AddUnit(text).CoreObject, counterpart = onDevice.FirstOrDefault(u => u.GetName() == unit.GetName());
+                if (counterpart != null)
+                    onlineService.Pair(unit, counterpart);
+            }
+            Func<ICoreObject, ICoreObject> unitsFolder = target => ((IEnumerable<ICoreObject>)target.GetChildren()).First(child => child.GetCoreSubtype() == "ProgramUnitsFolder");
+            onlineService.Pair(unitsFolder(plc), unitsFolder(device));
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.ProgUnit.Online.OnlineServices.OnlineUnitBrowsingExtensionDlc",
+                () => new Siemens.Welrator.Lang.ProgUnit.Online.OnlineServices.OnlineUnitBrowsingExtensionDlc(), DlcMode.Singleton,
+                typeof(Siemens.Automation.Basics.Browsing.IGenericBrowserBrowsingExtension));
+            var extension = ((IWorkingContext)workingContext).DlcResolver.Get<Siemens.Automation.Basics.Browsing.IGenericBrowserBrowsingExtension>();
+            var lines = new List<string>();
+            foreach (ICoreObject unit in extension.GetChildren((Siemens.Automation.Basics.Browsing.IBrowsable)unitsFolder(plc), new[] { "OnlineOnlyUnits" }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior)))
+            {
+                var parents = extension.GetChildren((Siemens.Automation.Basics.Browsing.IBrowsable)unit, new[] { "OnlineOnlyParent" }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior));
+                lines.Add(unit.GetName() + " (in " + string.Join(", ", ((System.Collections.IEnumerable)parents).Cast<ICoreObject>().Select(p => (p.IsOnlineObject() ? "device " : "project ") + p.GetName())) + ")");
+            }
+            return lines;
+        }
+
+        /// <summary>
+        /// The documents only the PLC device holds in a software unit, as 014's online-only documents extension adds them below the
+        /// unit's PLC data types folder in the project tree (document files as for p014-documentcompare; documents of one name are
+        /// counterparts), each with the parent the tree shows for it.
+        /// </summary>
+        public static List<string> OnlineOnlyDocuments(string[] projectDocuments, string[] deviceDocuments)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            WorkingContext workingContext = NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            ICoreObject unit = StandInUnitManager.For(plc).AddUnit("Conveyor").CoreObject, deviceUnit = StandInUnitManager.For(device).AddUnit("Conveyor", true).CoreObject;
+            onlineService.Pair(unit, deviceUnit);
+            ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, unit);
+            folder.GetCoreAttributes().Subtype = "ControllerDataTypeFolder";
+            folder.SetName("PLC data types");
+            var onDevice = deviceDocuments.Select(text => StandInDocument.FromText(text, deviceUnit, true).CoreObject).ToList();
+            foreach (string text in projectDocuments)
+            {
+                ICoreObject document = StandInDocument.FromText(text, folder).CoreObject, counterpart = onDevice.FirstOrDefault(d => d.GetName() == document.GetName());
+                if (counterpart != null)
+                    onlineService.Pair(document, counterpart);
+            }
+            workingContext.RegisterDlc("Siemens.Welrator.Lang.Documents.DocumentService", () => new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.StandInUnitDocumentService(), DlcMode.Singleton,
+                typeof(Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.IUnitDocumentBrowsableResolver), typeof(Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.ISplDocumentHandleService));
+            var service = new OnlineOnlyDocumentsExtensionService();
+            var lines = new List<string>();
+            foreach (Siemens.Automation.Basics.Browsing.IBrowsable document in service.GetChildren((Siemens.Automation.Basics.Browsing.IBrowsable)folder, new[] { "PLCDataTypesFolderToDocumentBrowsable" }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior)))
+            {
+                var parents = service.GetChildren(document, new[] { "DocumentBrowsableToParent" }, null, null, default(Siemens.Automation.Basics.Browsing.BrowsableCollectionBehavior));
+                lines.Add(document + " (in " + string.Join(", ", ((System.Collections.IEnumerable)parents).Cast<ICoreObject>().Select(p => (p.IsOnlineObject() ? "device " : "project ") + p.GetName())) + ")");
+            }
+            return lines;
+        }
+
         /// <summary>The first declared name of an enum value (the states have synonyms).</summary>
-        private static string FirstName(Enum value)
+        internal static string FirstName(Enum value)
         {
             return Enum.GetNames(value.GetType()).First(name => Enum.Parse(value.GetType(), name).Equals(value));
         }
@@ -601,6 +803,48 @@ namespace Start
         }
 
         /// <summary>
+        /// The quick-compare entries 014's context menu extension adds to the host's context menu of the project navigator (or of the
+        /// libraries) opened on a selection; each selected object "&lt;kind&gt;:&lt;text&gt;": block (in the project's PLC), document (in the
+        /// project's PLC), device-document (on the PLC device), mastercopy and mastercopy-document (master copies of the project
+        /// library showing a block or a document), type (a library type whose version shows the block).
+        /// </summary>
+        public static List<string> QuickCompareMenu(bool library, params string[] selection)
+        {
+            ICoreContext coreContext;
+            StandInSplOnlineService onlineService;
+            StandInTargetInfoCache targetInfo;
+            NewProject(out coreContext, out onlineService, out targetInfo);
+            ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId), device = NewPlc(coreContext, S7ControllerOnlineTargetData.TypeId);
+            ((StandInCoreObject)StandInProxy.TargetOf(device)).ReadFromDevice = true;
+            onlineService.Pair(plc, device);
+            ICoreObject projectLibrary = Siemens.Welrator.Lang.Model.OOP.StandInLibrary.Create(coreContext, "Project library");
+            var objects = new List<object>();
+            foreach (string entry in selection)
+            {
+                int colon = entry.IndexOf(':');
+                string kind = entry.Substring(0, colon), text = entry.Substring(colon + 1);
+                switch (kind)
+                {
+                    case "block": objects.Add(StandInCodeBlock.FromText(text, plc).CoreObject); break;
+                    case "document": objects.Add(new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.StandInDocumentBrowsable(StandInDocument.FromText(text, plc).CoreObject)); break;
+                    case "device-document": objects.Add(new Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.StandInDocumentBrowsable(StandInDocument.FromText(text, device, true).CoreObject)); break;
+                    case "mastercopy": objects.Add(Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(projectLibrary, parent => StandInCodeBlock.FromText(text, parent).CoreObject)); break;
+                    case "mastercopy-document": objects.Add(Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(projectLibrary, parent => StandInDocument.FromText(text, parent).CoreObject)); break;
+                    case "type": objects.Add(Siemens.Welrator.Lang.Model.Libraries.StandInLibraryType.Add(projectLibrary, "V1.0.0", parent => StandInCodeBlock.FromText(text, parent).CoreObject)); break;
+                    default: throw new ArgumentException("no such kind of object: " + kind);
+                }
+            }
+            // The host creates the extensions it finds for the menu and lets each fill the menu opened on the selection.
+            var extension = (Siemens.Automation.FrameApplication.Menu.IDynamicMenuExtension)Activator.CreateInstance(library
+                ? typeof(Siemens.Welrator.Lang.Compare.UI.BlockCompare.QuickCompare.QuickCompareLibraryContextMenuExtension)
+                : typeof(Siemens.Welrator.Lang.Compare.UI.BlockCompare.QuickCompare.QuickCompareProjectNavigatorContextMenuExtension), true);
+            var menu = new Siemens.Automation.FrameApplication.Menu.StandInDynamicMenu(objects);
+            extension.InitializeDynamicMenus(menu);
+            List<string> lines = menu.Lines();
+            return lines.Count == 0 ? new List<string> { "no quick compare entries" } : lines;
+        }
+
+        /// <summary>
         /// Sync of a compare result as the compare editor runs it through the host's command processor: the project block paired
         /// with its counterpart on the PLC device, left to right (download) or right to left (upload). The sync command's result,
         /// then the host's load commands it ran.
@@ -638,6 +882,14 @@ namespace Start
                 "014: sync of a compare result through the host's command processor: the project block (left) and its counterpart on the PLC device (right), synced to the named side (right: download, left: upload); command result and the load commands run", a =>
             {
                 foreach (var line in Sync(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), a[2] == "right"))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-quickcompare-menu", "<navigator|library> <kind>:<file>...",
+                "014: the quick-compare entries of the project navigator's (or the libraries') context menu opened on the objects given; kinds: block, document, device-document (files as for p014-codediff / p014-documentcompare), mastercopy, mastercopy-document, type (of the project library)", a =>
+            {
+                foreach (var line in QuickCompareMenu(a[0] == "library", a.Skip(1).Select(entry => entry.Substring(0, entry.IndexOf(':') + 1) + System.IO.File.ReadAllText(entry.Substring(entry.IndexOf(':') + 1))).ToArray()))
                     Console.WriteLine(line);
                 return 0;
             });
@@ -735,10 +987,50 @@ namespace Start
                 return 0;
             });
 
+            Program.Add("p014-onlineonly-units", "<project unit file>... -- <device unit file>...",
+                "014: the software units only the PLC device holds, as the project tree shows them below the program units folder, with the parent shown for each (files as for p014-unitcompare; units of one name are counterparts)", a =>
+            {
+                int split = Array.IndexOf(a, "--");
+                foreach (var line in OnlineOnlyUnits(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-onlineonly-documents", "<project document file>... -- <device document file>...",
+                "014: the documents only the PLC device holds in a software unit (Conveyor), as the project tree shows them below the unit's PLC data types folder, with the parent shown for each (files as for p014-documentcompare; documents of one name are counterparts)", a =>
+            {
+                int split = Array.IndexOf(a, "--");
+                foreach (var line in OnlineOnlyDocuments(a.Take(split).Select(System.IO.File.ReadAllText).ToArray(), a.Skip(split + 1).Select(System.IO.File.ReadAllText).ToArray()))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
             Program.Add("p014-summary", "<offline block file> <online block file>",
                 "014: summary compare state of the program blocks folder holding the project block (files as for p014-codediff)", a =>
             {
                 Console.WriteLine(FolderSummaryState(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1])));
+                return 0;
+            });
+
+            Program.Add("p014-tagsfolder-summary", "<project retentive memory bytes> <device retentive memory bytes>",
+                "014: summary compare state of the PLC tags folder of the project's PLC online with the PLC device, each folder with the retentive memory bytes given", a =>
+            {
+                Console.WriteLine(TagsFolderSummaryState(int.Parse(a[0]), int.Parse(a[1])));
+                return 0;
+            });
+
+            Program.Add("p014-onlinetree", "<offline block file> <online block file> <project retentive memory bytes> <device retentive memory bytes> [charts]",
+                "014: the online tree's software summary state of the station, its PLC and the PLC's program blocks folder, the PLC online with the PLC device (files as for p014-codediff; the PLC tags folders with the retentive memory bytes given; charts: the chart engineering manages the PLC)", a =>
+            {
+                foreach (var line in OnlineTreeSummary(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), int.Parse(a[2]), int.Parse(a[3]), a.Length > 4 && a[4] == "charts"))
+                    Console.WriteLine(line);
+                return 0;
+            });
+
+            Program.Add("p014-unit-state", "<project unit file> <device unit file> [nounits]",
+                "014: the compare state of a software unit of the project's PLC online with its counterpart on the PLC device, as the project tree shows it (unit files as for p014-unitcompare; nounits: the PLC does not support software units)", a =>
+            {
+                Console.WriteLine(UnitState(System.IO.File.ReadAllText(a[0]), System.IO.File.ReadAllText(a[1]), !(a.Length > 2 && a[2] == "nounits")));
                 return 0;
             });
 

@@ -89,23 +89,26 @@ using System.Linq;
 
 namespace Siemens.Welrator.PlcLanguages.Online
 {
+    /// <summary>Why an object shows its compare state; an advice goes with an explanation (flags).</summary>
+    [System.Flags]
     public enum CompareStateExplanation
     {
-        TargetDisconnected,
-        None,
-        Advice,
-        Unexpected,
-        Unknown,
-        OfflineLessThanOnline,
-        OfflineEqualToOnline,
-        OfflineGreaterThanOnline,
+        None = 0,
+        TargetDisconnected = 1,
+        Advice = 2,
+        Unexpected = 4,
+        Unknown = 8,
+        OfflineLessThanOnline = 16,
+        OfflineEqualToOnline = 32,
+        OfflineGreaterThanOnline = 64,
     }
 
     public partial class CoreExtensions
     {
         /// <summary>A common service of the working context an object lives in.</summary>
         public static T GetCommonService<T>(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) => coreObject.GetCommonService<T>();
-        public static T GetService<T>(params object[] args) => default;
+        /// <summary>A service of an object: the object itself when it is one, else what the object serves (its business logic's services).</summary>
+        public static T GetService<T>(params object[] args) => args[0] is T self ? self : args[0] is System.IServiceProvider provider ? (T)provider.GetService(typeof(T)) : default(T);
         public static T TryLoadDlc<T>(params object[] args) => default;
     }
 

@@ -15,7 +15,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     /// A software unit as its editor saves it as text: a first line with its name, then "author &lt;name&gt;", "comment &lt;text&gt;"
     /// and "element &lt;block name&gt; &lt;access&gt;" lines (e.g. "element FC 1 public").
     /// </summary>
-    public sealed class StandInUnit : StandInFingerprintContainer, ISplSwUnit
+    public sealed class StandInUnit : StandInFingerprintContainer, ISplSwUnit, IServiceProvider
     {
 
         public ICoreObject CoreObject { get; internal set; }
@@ -30,14 +30,24 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public List<string[]> CodeElements { get; } = new List<string[]>();
 
         public string GetName(params object[] args) { return Name; }
+
+        /// <summary>A unit's property container is its object's.</summary>
+        public object GetService(Type serviceType)
+        {
+            return serviceType == typeof(Siemens.Automation.Basics.DataBinding.IPropertyContainer) ? ((IServiceProvider)CoreObject).GetService(serviceType) : null;
+        }
         public System.Collections.IEnumerable GetCodeElements() { return CodeElements; }
 
-        /// <summary>The unit as the business logic of a new unit object below the PLC (or its program units folder).</summary>
-        public static StandInUnit FromText(string text, ICoreObject plc)
+        /// <summary>The unit as the business logic of a new unit object below the PLC (or its program units folder); on a PLC device, an online unit.</summary>
+        public static StandInUnit FromText(string text, ICoreObject plc, bool online = false)
         {
             string[] lines = text.Replace("\r", "").Split('\n');
-            StandInCoreContext.DeclareType(Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, typeof(Siemens.Welrator.Lang.Model.ProgUnit.UnitData));
-            var unit = new StandInUnit { CoreObject = GeneratedCodeHelper.CreateInstance(plc.Context, Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, plc) };
+            Siemens.Automation.DomainModel.BaseUnitData.FullName = typeof(Siemens.Automation.DomainModel.BaseUnitData).FullName;
+            StandInCoreContext.DeclareType(Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, typeof(Siemens.Welrator.Lang.Model.ProgUnit.UnitData), typeof(Siemens.Automation.DomainModel.BaseUnitData));
+            StandInCoreContext.DeclareType(Siemens.Welrator.HwConfiguration.Online.Model.OnlineUnitData.TypeId, typeof(Siemens.Welrator.HwConfiguration.Online.Model.OnlineUnitData),
+                typeof(Siemens.Automation.DomainModel.BaseUnitData), typeof(Siemens.Welrator.Lang.Types.DOLExternal.OnlineObjectData));
+            var unit = new StandInUnit { CoreObject = GeneratedCodeHelper.CreateInstance(plc.Context,
+                online ? Siemens.Welrator.HwConfiguration.Online.Model.OnlineUnitData.TypeId : Siemens.Welrator.Lang.Model.ProgUnit.UnitData.TypeId, plc) };
             unit.CoreObject.SetName(lines[0].Trim());
             ((StandInCoreObject)StandInProxy.TargetOf(unit.CoreObject)).SetBusinessLogic(1, unit);
             foreach (string line in lines.Skip(1).Select(l => l.Trim()).Where(l => l.Length > 0))
@@ -74,7 +84,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     /// folder, each with its own program blocks folder; an object belongs to the nearest unit above it, else to the PLC's
     /// default unit (the PLC itself).
     /// </summary>
-    public sealed class StandInUnitManager : ISplSwUnitManager
+    public sealed class StandInUnitManager : ISplSwUnitManager, ISplSwUnitOnlineCache
     {
         private readonly ICoreObject m_Plc;
         private readonly ICoreObject m_UnitsFolder;
@@ -98,10 +108,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return manager;
         }
 
-        /// <summary>A unit made from its text in the program units folder, with its program blocks folder.</summary>
-        public StandInUnit AddUnit(string text)
+        /// <summary>A unit made from its text in the program units folder (an online unit on a PLC device), with its program blocks folder.</summary>
+        public StandInUnit AddUnit(string text, bool online = false)
         {
-            StandInUnit unit = StandInUnit.FromText(text, m_UnitsFolder);
+            StandInUnit unit = StandInUnit.FromText(text, m_UnitsFolder, online);
             unit.Manager = this;
             ICoreObject folder = GeneratedCodeHelper.CreateInstance(m_Plc.Context, Siemens.Automation.DomainModel.FolderData.TypeId, unit.CoreObject);
             folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
@@ -119,6 +129,35 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         {
             return ((IEnumerable<ICoreObject>)m_UnitsFolder.GetChildren()).Select(child => child.GetLogicObject<ISplSwUnit>())
                 .FirstOrDefault(unit => unit != null && string.Equals(unit.Name, (string)args[0], StringComparison.OrdinalIgnoreCase));
+        }
+
+        /// <summary>
+        /// On a PLC device: its units that have no counterpart in the project (as the online service pairs them), those the
+        /// browsing filter (if any) lets through.
+        /// </summary>
+        public dynamic GetRequestedOnlineOnlys(params object[] args)
+        {
+            var filter = args.Length > 0 ? args[0] as Siemens.Automation.Basics.Browsing.IBrowsingFilter : null;
+            var onlineService = m_Plc.GetCommonService<Siemens.Welrator.PlcLanguages.Online.ISplOnlineService>();
+            return ((IEnumerable<ICoreObject>)m_UnitsFolder.GetChildren())
+                .Where(unit => onlineService.FindOfflineObject(unit) == null && (filter == null || filter.MatchesFilter(unit))).Cast<Siemens.Automation.Basics.Browsing.IBrowsable>().ToList();
+        }
+
+        /// <summary>
+        /// On a PLC device: the code elements of the kind (blocks or tag tables) below one of its units that have no counterpart in the
+        /// project, those the browsing filter (if any) lets through.
+        /// </summary>
+        public dynamic GetOnlineOnlyUnitCodeElements(params object[] args)
+        {
+            var filter = args[2] as Siemens.Automation.Basics.Browsing.IBrowsingFilter;
+            Type[] kinds = (SplUnitCodeElementType)args[1] == SplUnitCodeElementType.TagTables
+                ? new[] { typeof(Siemens.Automation.DomainModel.EAMTZTagTableData), typeof(Siemens.Welrator.Lang.Model.Blocks.OnlineEAMTZTagTableData) }
+                : new[] { typeof(Siemens.Welrator.HwConfiguration.Online.Model.OnlineCodeBlockData), typeof(Siemens.Welrator.HwConfiguration.Online.Model.OnlineDataBlockData) };
+            var onlineService = m_Plc.GetCommonService<Siemens.Welrator.PlcLanguages.Online.ISplOnlineService>();
+            Func<ICoreObject, IEnumerable<ICoreObject>> below = null;
+            below = parent => ((IEnumerable<ICoreObject>)parent.GetChildren()).SelectMany(child => new[] { child }.Concat(below(child)));
+            return below((ICoreObject)((ISplSwUnit)args[0]).CoreObject).Where(element => kinds.Any(kind => element.IsTypeOf(kind)) && onlineService.FindOfflineObject(element) == null
+                && (filter == null || filter.MatchesFilter(element))).Cast<Siemens.Automation.Basics.Browsing.IBrowsable>().ToList();
         }
 
         /// <summary>Arguments: the new unit's name (then its kind and template, unused here).</summary>
