@@ -508,12 +508,46 @@ namespace Start
             }
         }
 
-        /// <summary>A maintenance command (Hmi.Backup, ...) with its MAINTENANCE argument, the connect dialog answered with the address.</summary>
-        public static ConnectTargetsUser Maintain(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, string maintenance, string address)
+        /// <summary>
+        /// The user at a dialog that the host's view manager shows for the plug-in (a maintenance view): reads what it shows,
+        /// then presses OK when it is enabled, else Cancel.
+        /// </summary>
+        public sealed class ViewUser
+        {
+            private System.Windows.Forms.Timer m_Timer;
+            public readonly Dictionary<string, string> Shown = new Dictionary<string, string>();
+            public string ViewId;
+            public bool OkEnabled;
+
+            public void Answer()
+            {
+                m_Timer = new System.Windows.Forms.Timer { Interval = 100 };
+                m_Timer.Tick += (sender, e) =>
+                {
+                    System.Windows.Forms.Form view = System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().FirstOrDefault(f => f.Name.StartsWith("Siemens.Welrator.Hmi.Transfer.UI.", StringComparison.Ordinal));
+                    if (view == null) return;
+                    m_Timer.Stop();
+                    ViewId = view.Name;
+                    foreach (System.Windows.Forms.Control control in Controls(view).Where(c => c is System.Windows.Forms.TextBox || c is System.Windows.Forms.CheckBox))
+                        Shown[control.Name] = control is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)control).Checked.ToString() : control.Text;
+                    var ok = Controls(view).OfType<System.Windows.Forms.Button>().First(b => b.Name == "OK");
+                    OkEnabled = ok.Enabled;
+                    (ok.Enabled ? ok : Controls(view).OfType<System.Windows.Forms.Button>().First(b => b.Name == "Cancel")).PerformClick();
+                };
+                m_Timer.Start();
+            }
+
+            public void Stop() { m_Timer?.Stop(); }
+        }
+
+        /// <summary>A maintenance command (Hmi.Backup, ...) with its MAINTENANCE argument, the connect dialog answered with the address (and the maintenance dialog by the view's user).</summary>
+        public static ConnectTargetsUser Maintain(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, string maintenance, string address, ViewUser view = null)
         {
             var user = new ConnectTargetsUser(project, device, address);
             project.CommandProcessor.AddTarget(Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandTarget>(user));
+            view?.Answer();
             MaintenanceCommand(project, device, commandId, "MAINTENANCE=" + maintenance);
+            view?.Stop();
             user.Closed = true;
             return user;
         }
@@ -527,9 +561,13 @@ namespace Start
                              : maintenance == "OPTIONS" ? "Hmi.Options" : maintenance == "OSUPDATE" ? "Hmi.OSUpdate" : "Hmi.BootLoaderUpdate";
             int journal = ProSaveAutomationExClass.Journal.Count;
             Console.WriteLine("menu: " + MenuLine(Menu(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService", device)));
-            ConnectTargetsUser user = Maintain(project, device, commandId, maintenance, a[4]);
+            // The maintenance of a newer panel shows its dialog (under a display).
+            ViewUser view = device.RuntimeCompilerFamily.StartsWith("HmiILRt") ? new ViewUser() : null;
+            ConnectTargetsUser user = Maintain(project, device, commandId, maintenance, a[4], view);
             if (user.Asked != null)
                 Console.WriteLine("connect dialog: " + user.Asked["DialogTitle"] + ", connection type " + string.Join(",", ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values) + (user.Connected ? ", connected" : ", no panel answers at " + a[4]));
+            if (view != null && view.ViewId != null)
+                Console.WriteLine("dialog " + view.ViewId + ": " + string.Join(", ", view.Shown.Where(e => e.Value != "").Select(e => e.Key + "=" + e.Value.Replace(Environment.NewLine, " "))) + (view.OkEnabled ? ", OK pressed" : ", OK disabled: cancelled"));
             foreach (var message in project.Feedback.Messages)
                 Console.WriteLine("message: " + message);
             foreach (string command in ProSaveAutomationExClass.Journal.Skip(journal))
@@ -704,7 +742,7 @@ namespace Start
                 Console.WriteLine("maintenance tool installed in " + Path.GetFullPath(a[0]));
                 return 0;
             });
-            Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address> [comfort|basic]", "011: device maintenance of a comfort or basic panel through the maintenance service and the maintenance tool (needs the tool installed)", MaintenanceCommand);
+            Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address> [comfort|basic|unified]", "011: device maintenance of a comfort, basic or newer panel through the maintenance service and the maintenance tool (needs the tool installed; a newer panel's maintenance dialog shows under a display: xvfb-run)", MaintenanceCommand);
             Program.Add("p011-compileinfo", "<install> <project> <device> [comfort]", "011: compile information of a panel of the newer runtime (versions, transfer name, folders) as the compile data provider collects it", CompileInfoCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {

@@ -272,7 +272,7 @@ namespace Tests.Part011
             Directory.CreateDirectory(card);
             string image = Path.Combine(dir, "panel.fwf");
             File.WriteAllBytes(image, new byte[] { 0x03, 0xA1, 0x10, 0x20 });
-            var project = new HmiProjectStandIn(dir, dir);
+            var project = new HmiProjectStandIn(Install(), dir);
             Func<Siemens.Automation.Basics.ICommandTarget, global::Start.Part011.OsImageUser> user = plugin => new global::Start.Part011.OsImageUser(project, plugin) { ImagePath = image, KeepSettings = true, LockSettings = true };
             Assert.True(global::Start.Part011.OsImageToCard(project, card, user));
             string written = Path.Combine(card, "WELRATOR.HMI", "Firmware", "panel.fwf");
@@ -286,7 +286,7 @@ namespace Tests.Part011
             global::Start.Part011.OsImageUser refusing = null;
             Assert.False(global::Start.Part011.OsImageToCard(project, Path.Combine(dir, "card2"), user));
             Directory.CreateDirectory(Path.Combine(dir, "card3"));
-            Assert.True(global::Start.Part011.OsImageToCard(new HmiProjectStandIn(dir, dir), Path.Combine(dir, "card3"), p => refusing = user(p)));
+            Assert.True(global::Start.Part011.OsImageToCard(new HmiProjectStandIn(Install(), dir), Path.Combine(dir, "card3"), p => refusing = user(p)));
             Assert.Equal("PDS_Image.CreateOsImage.Dialog.InvalidFile", refusing.Refused);
             Assert.Empty(Directory.GetFiles(Path.Combine(dir, "card3"), "*.fwf", SearchOption.AllDirectories));
         }
@@ -321,6 +321,40 @@ namespace Tests.Part011
                 Assert.True(menu["Hmi.Backup"].Enabled);
                 Assert.False(menu["Hmi.Restore"].Enabled);
                 Assert.False(menu["Hmi.StartRuntime"].Enabled);
+            }
+            finally
+            {
+                ProSaveInstallation.Uninstall();
+            }
+        }
+
+        [Fact]
+        public void NewerPanelMaintenanceShowsThePanelAndItsRunningProjectAndRefusesAnOsUpdateForAnotherType()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", NewFolder());
+            ProSaveInstallation.Install(NewFolder());
+            try
+            {
+                string root = NewFolder(), device = Path.Combine(root, "10.0.0.9");
+                Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+                Directory.CreateDirectory(Path.Combine(device, "Project"));
+                File.WriteAllText(Path.Combine(device, "panel.ini"), "Type=PANEL_MTP700\nArticleNumber=6AV2 128\nVersion=17.0.0.1\nRTCV=17.0.0.1");
+                File.WriteAllText(Path.Combine(device, "Project", "ProjectCharacteristics.rdf"), "ProjectId=P-7\nProjectName=Line 2\nDeviceName=Unified_1\nRuntime=Unified");
+                File.WriteAllText(Path.Combine(device, "runtime.ini"), "Project=P-7");
+                var project = new HmiProjectStandIn(Install(), NewFolder());
+                HmiDeviceStandIn panel = global::Start.Part011.UnifiedPanel(project, "Unified_1");
+                var view = new global::Start.Part011.ViewUser();
+                global::Start.Part011.Maintain(project, panel, "Hmi.Backup", "BACKUP", "10.0.0.9", view);
+                Assert.Equal(new[] { "Line 2", "6AV2 128", "17.0.0.1" }, new[] { view.Shown["ProjectName"], view.Shown["ArticleNumber"], view.Shown["ImageVersion"] });
+                Assert.Equal("BACKUP|PANEL_MTP700|ETHERNET|10.0.0.9|", ProSaveAutomationExClass.Journal.Last());
+
+                int before = ProSaveAutomationExClass.Journal.Count;
+                File.WriteAllText(Path.Combine(device, "panel.ini"), "Type=PANEL_KTP900\nVersion=16.0.0.0");
+                view = new global::Start.Part011.ViewUser();
+                global::Start.Part011.Maintain(project, panel, "Hmi.OSUpdate", "OSUPDATE", "10.0.0.9", view);
+                Assert.Equal("Siemens.Welrator.Hmi.Transfer.UI.MaintenanceDialog.MaintenanceDialogViewOSUpdate", view.ViewId);
+                Assert.False(view.OkEnabled);
+                Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
             }
             finally
             {

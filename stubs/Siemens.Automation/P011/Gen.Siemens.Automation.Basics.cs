@@ -48,7 +48,19 @@ namespace Siemens.Automation.Basics
     }
     public partial class MultiLanguageString
     {
-        public virtual string ToString(global::System.Globalization.CultureInfo currentUICulture) { return default; }
+        /// <summary>The text in the culture: from the resources of its type (formatted with its arguments), else as it reads.</summary>
+        public virtual string ToString(global::System.Globalization.CultureInfo currentUICulture)
+        {
+            string text = null;
+            try
+            {
+                text = ResourceType != null && ResourceId != null ? new global::System.Resources.ResourceManager(ResourceType).GetString(ResourceId, currentUICulture) : null;
+            }
+            catch (global::System.Resources.MissingManifestResourceException)
+            {
+            }
+            return text == null ? ToString() : Arguments.Length == 0 ? text : string.Format(currentUICulture, text, Arguments);
+        }
     }
     public partial class MultilingualText
     {

@@ -3,7 +3,13 @@ namespace Siemens.Automation.FrameApplication
 {
     public partial class DialogFrameUtilities
     {
-        public static global::Siemens.Automation.FrameApplication.IDialogFrameButton GetButton(global::Siemens.Automation.FrameApplication.IDialogFrame dialogFrame, string arg1) { return default; }
+        /// <summary>The button of a dialog frame by its name (the frame's buttons by name); null when it has none of that name.</summary>
+        public static global::Siemens.Automation.FrameApplication.IDialogFrameButton GetButton(global::Siemens.Automation.FrameApplication.IDialogFrame dialogFrame, string arg1)
+        {
+            var buttons = dialogFrame.DialogButtons as global::System.Collections.Generic.IDictionary<string, global::Siemens.Automation.FrameApplication.IDialogFrameButton>;
+            global::Siemens.Automation.FrameApplication.IDialogFrameButton button;
+            return buttons != null && buttons.TryGetValue(arg1, out button) ? button : null;
+        }
     }
     public static partial class HelpProviderManager
     {

@@ -7,8 +7,9 @@ namespace Siemens.Automation.OMSPlus.Managed
     }
     public partial class ClientSession : global::Siemens.Automation.OMSPlus.Managed.Object
     {
-        public virtual global::Siemens.Automation.OMSPlus.Managed.GetVariableRemoteResult GetVariableRemote(global::Siemens.Automation.OMSPlus.Managed.Rid rid, global::Siemens.Automation.OMSPlus.Managed.Aid aid, ref global::Siemens.Automation.OMSPlus.Managed.Value value, ref int maintenanceObjectCount) { return default; }
-        public virtual global::Siemens.Automation.OMSPlus.Managed.Error Explore(global::Siemens.Automation.OMSPlus.Managed.Rid arg0, bool arg1, bool arg2, ref global::Siemens.Automation.OMSPlus.Managed.Object omsObjectDeviceManager, ref int aState) { return default; }
+        /// <summary>A session that reaches no device: each remote call fails (the devices' sessions answer them).</summary>
+        public virtual global::Siemens.Automation.OMSPlus.Managed.GetVariableRemoteResult GetVariableRemote(global::Siemens.Automation.OMSPlus.Managed.Rid rid, global::Siemens.Automation.OMSPlus.Managed.Aid aid, ref global::Siemens.Automation.OMSPlus.Managed.Value value, ref int maintenanceObjectCount) { return new GetVariableRemoteResult { Succeeded = false, Failed = true }; }
+        public virtual global::Siemens.Automation.OMSPlus.Managed.Error Explore(global::Siemens.Automation.OMSPlus.Managed.Rid arg0, bool arg1, bool arg2, ref global::Siemens.Automation.OMSPlus.Managed.Object omsObjectDeviceManager, ref int aState) { return StandInPlcSession.Result("OMS_NOT_FOUND"); }
         public virtual global::Siemens.Automation.OMSPlus.Managed.RemoteFileAccess GetRemoteFileAccess() { return default; }
         public virtual global::Siemens.Automation.OMSPlus.Managed.Error GetVariableRemoteCB(global::Siemens.Automation.OMSPlus.Managed.Rid arg0, global::Siemens.Automation.OMSPlus.Managed.Aid arg1, global::Siemens.Automation.OMSPlus.Managed.ClientSession.GetVariableRemoteCBHandler @delegate) { return default; }
     }
@@ -36,6 +37,13 @@ namespace Siemens.Automation.OMSPlus.Managed
     {
         bool IsClass(uint uintRidClass);
     }
+    /// <summary>The class of a device's object, by its class id.</summary>
+    public sealed class StandInOmsClass : IClassObject
+    {
+        private readonly uint m_Rid;
+        public StandInOmsClass(uint rid) { m_Rid = rid; }
+        public bool IsClass(uint uintRidClass) { return uintRidClass == m_Rid; }
+    }
     public partial interface ICurrentObject
     {
         global::Siemens.Automation.OMSPlus.Managed.IClassObject ClassObject { get; }
@@ -58,11 +66,19 @@ namespace Siemens.Automation.OMSPlus.Managed
     {
         public virtual bool Succeeded { get; set; }
     }
+    /// <summary>Goes through the children of an object, one after the other; the current object is null after the last.</summary>
     public partial class Iterator
     {
-        public virtual global::Siemens.Automation.OMSPlus.Managed.InitForEachChildIteratorResult InitForEachChildIterator(global::Siemens.Automation.OMSPlus.Managed.Object omsObject) { return default; }
+        private global::System.Collections.Generic.IEnumerator<Object> m_Children;
+        public virtual global::Siemens.Automation.OMSPlus.Managed.InitForEachChildIteratorResult InitForEachChildIterator(global::Siemens.Automation.OMSPlus.Managed.Object omsObject)
+        {
+            if (omsObject == null) return new InitForEachChildIteratorResult { Succeeded = false };
+            m_Children = omsObject.GetChildren().GetEnumerator();
+            Next();
+            return new InitForEachChildIteratorResult { Succeeded = true };
+        }
         public virtual global::Siemens.Automation.OMSPlus.Managed.Object CurrentObject { get; set; }
-        public virtual void Next() { }
+        public virtual void Next() { CurrentObject = m_Children != null && m_Children.MoveNext() ? m_Children.Current : null; }
     }
     public partial class LoadFromFileResult
     {
@@ -71,7 +87,13 @@ namespace Siemens.Automation.OMSPlus.Managed
     public partial class Object
     {
         public virtual global::Siemens.Automation.OMSPlus.Managed.Error GetVariable(global::Siemens.Automation.OMSPlus.Managed.Aid arg0, global::Siemens.Automation.OMSPlus.Managed.Value omsValue) { return default; }
-        public virtual global::Siemens.Automation.OMSPlus.Managed.LoadFromFileResult LoadFromFile(string s_HmiDeviceModelPath, ref global::Siemens.Automation.OMSPlus.Managed.Object omsSpecificObjectModel, object none) { return default; }
+        /// <summary>Extends the object model by the model file's types: fails when there is no such file.</summary>
+        public virtual global::Siemens.Automation.OMSPlus.Managed.LoadFromFileResult LoadFromFile(string s_HmiDeviceModelPath, ref global::Siemens.Automation.OMSPlus.Managed.Object omsSpecificObjectModel, object none)
+        {
+            bool loaded = s_HmiDeviceModelPath != null && global::System.IO.File.Exists(s_HmiDeviceModelPath);
+            if (loaded) omsSpecificObjectModel = new Object();
+            return new LoadFromFileResult { Failed = !loaded };
+        }
         public virtual void Dispose() { }
     }
     public partial class RemoteFileAccess

@@ -54,14 +54,14 @@ namespace Siemens.Automation.OMSPlus.Managed
 {
     public partial class Value
     {
-        public virtual Error GetValue(ref string value) { value = Text; return new Error(); }
+        public virtual Error GetValue(ref string value) { if (Text != null) value = Text; return StandInPlcSession.Result(Text == null ? "OMS_VALUE_NOT_AVAILABLE" : null); }
 
-        public virtual Error GetValue(ref bool value) { value = Text == bool.TrueString; return new Error(); }
+        public virtual Error GetValue(ref bool value) { value = Text == bool.TrueString; return StandInPlcSession.Result(Text == null ? "OMS_VALUE_NOT_AVAILABLE" : null); }
 
-        public virtual Error GetValue(ref Value value) { value = this; return new Error(); }
+        public virtual Error GetValue(ref Value value) { value = this; return StandInPlcSession.Result(null); }
 
-        /// <summary>The value as the device sent it.</summary>
-        public string Text { get; set; }
+        /// <summary>The value as the device sent it, as a text.</summary>
+        public string Text { get { return Content as string; } set { Content = value; } }
     }
 }
 

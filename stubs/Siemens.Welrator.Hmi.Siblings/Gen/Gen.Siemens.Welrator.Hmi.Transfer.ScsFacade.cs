@@ -53,16 +53,6 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
     {
         byte[] SubnetId { get; }
     }
-    public partial class OmsClientSession : global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession
-    {
-        public virtual bool TryGetClientSession(out global::Siemens.Automation.OMSPlus.Managed.ClientSession clientSource, global::Siemens.Welrator.Hmi.Transfer.ScsFacade.IMessageHandler messageHandler) { clientSource = default; return default; }
-    }
-    public partial class OmsClientSessionLoginHelper
-    {
-        public OmsClientSessionLoginHelper() { }
-        public OmsClientSessionLoginHelper(string localAddress, string remoteAddress, object addressType) { }
-        public virtual bool Login(object arg0, object arg1, ref global::Siemens.Automation.OMSPlus.Managed.ClientSession omsClientSession, ref global::Siemens.Automation.BrowseOmsLib.Managed.Root omsRoot) { return default; }
-    }
     public enum OmsReturnCode
     {
         ANY_OMS_ERROR,

@@ -1,4 +1,4 @@
-// Stand-in for the session to a newer HMI device (a device: plain): the device at a session address is the folder <P011_DEVICE_ROOT>/<host>; it answers a login while the folder exists, receives the downloaded files and records the runtime start.
+// Stand-in for the session to a newer HMI device (a device: plain): the device at a session address is the folder <P011_DEVICE_ROOT>/<host>; it answers a login while the folder exists, receives the downloaded files and records the runtime start (runtime.ini: Project=<id>); its object model tells the panel as its panel.ini describes it (Type, ArticleNumber, Version of the image, RTCV) and the running project as its ProjectCharacteristics.rdf does.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -70,12 +70,136 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
                 return false;
             }
             RunningProject = projectId;
+            File.WriteAllText(Path.Combine(((OmsClientSession)clientSession).DeviceFolder, "runtime.ini"), "Project=" + projectId);
+            return true;
+        }
+
+        /// <summary>The key=value lines of a file (empty when there is no such file).</summary>
+        public static Dictionary<string, string> Settings(string file)
+        {
+            var settings = new Dictionary<string, string>();
+            if (file != null && File.Exists(file))
+            {
+                foreach (string line in File.ReadAllLines(file))
+                {
+                    int equals = line.IndexOf('=');
+                    if (equals > 0)
+                    {
+                        settings[line.Substring(0, equals).Trim()] = line.Substring(equals + 1).Trim();
+                    }
+                }
+            }
+            return settings;
+        }
+    }
+
+    /// <summary>
+    /// The object model session with the device in a folder: its device manager object describes the panel as its panel.ini
+    /// tells, and the project its runtime runs is an object whose attributes the project's characteristics file holds.
+    /// </summary>
+    public sealed class PanelClientSession : Siemens.Automation.OMSPlus.Managed.ClientSession
+    {
+        /// <summary>The object ids of the device manager and of the running project.</summary>
+        public const uint DeviceManagerRid = 0x1, RunningProjectRid = 0x8A0E0001;
+
+        /// <summary>The running project's attributes, by id, and the keys of its characteristics file that hold them.</summary>
+        private static readonly Dictionary<uint, string> s_ProjectAttributes = new Dictionary<uint, string> { { 15000120, "ProjectName" }, { 15000119, "DeviceName" }, { 15000107, "Runtime" } };
+
+        public PanelClientSession(string folder) { Folder = folder; }
+
+        public string Folder { get; private set; }
+
+        /// <summary>The id of the project the device's runtime runs; null when none runs.</summary>
+        public string RunningProject
+        {
+            get { string project; return ScsDeviceStandIn.Settings(Path.Combine(Folder, "runtime.ini")).TryGetValue("Project", out project) ? project : null; }
+        }
+
+        /// <summary>The device manager: Device, with HardwareDescription/ProductData (type, article number) and Firmware (RTCV) with its Version (build).</summary>
+        public override Siemens.Automation.OMSPlus.Managed.Error Explore(Siemens.Automation.OMSPlus.Managed.Rid rid, bool arg1, bool arg2, ref Siemens.Automation.OMSPlus.Managed.Object omsObject, ref int state)
+        {
+            if (!Equals(rid.RID, DeviceManagerRid))
+            {
+                return Siemens.Automation.OMSPlus.Managed.StandInPlcSession.Result("OMS_NOT_FOUND");
+            }
+            Dictionary<string, string> panel = ScsDeviceStandIn.Settings(Path.Combine(Folder, "panel.ini"));
+            Siemens.Automation.OMSPlus.Managed.StandInOmsObject productData = Node(18238, panel, "Type", 18452, "ArticleNumber", 18457);
+            Siemens.Automation.OMSPlus.Managed.StandInOmsObject firmware = Node(18230, panel, "RTCV", 18808);
+            firmware.Children.Add(Node(18304, panel, "Version", 18306));
+            Siemens.Automation.OMSPlus.Managed.StandInOmsObject hardware = Node(18223, panel);
+            hardware.Children.Add(productData);
+            Siemens.Automation.OMSPlus.Managed.StandInOmsObject device = Node(18216, panel);
+            device.Children.Add(hardware);
+            device.Children.Add(firmware);
+            Siemens.Automation.OMSPlus.Managed.StandInOmsObject manager = Node(0, panel);
+            manager.Children.Add(device);
+            omsObject = manager;
+            state = 0;
+            return Siemens.Automation.OMSPlus.Managed.StandInPlcSession.Result(null);
+        }
+
+        /// <summary>An object of a class whose attributes (id after key) hold the values of the panel's keys it has.</summary>
+        private static Siemens.Automation.OMSPlus.Managed.StandInOmsObject Node(uint classRid, Dictionary<string, string> panel, params object[] keysAndAttributes)
+        {
+            var node = new Siemens.Automation.OMSPlus.Managed.StandInOmsObject { ClassObject = new Siemens.Automation.OMSPlus.Managed.StandInOmsClass(classRid) };
+            for (int i = 0; i < keysAndAttributes.Length; i += 2)
+            {
+                string value;
+                if (panel.TryGetValue((string)keysAndAttributes[i], out value))
+                {
+                    node.SetAttribute((uint)(int)keysAndAttributes[i + 1], value);
+                }
+            }
+            return node;
+        }
+
+        /// <summary>Reads an attribute of the running project from its characteristics file on the device.</summary>
+        public override Siemens.Automation.OMSPlus.Managed.GetVariableRemoteResult GetVariableRemote(Siemens.Automation.OMSPlus.Managed.Rid rid, Siemens.Automation.OMSPlus.Managed.Aid aid, ref Siemens.Automation.OMSPlus.Managed.Value value, ref int count)
+        {
+            string key = null, running = RunningProject, text = null;
+            if (running != null && Equals(rid.RID, RunningProjectRid) && s_ProjectAttributes.TryGetValue(aid.AID, out key))
+            {
+                foreach (string file in Directory.GetFiles(Folder, "ProjectCharacteristics.rdf", SearchOption.AllDirectories))
+                {
+                    Dictionary<string, string> project = ScsDeviceStandIn.Settings(file);
+                    string id;
+                    if (project.TryGetValue("ProjectId", out id) && id == running && project.TryGetValue(key, out text))
+                    {
+                        break;
+                    }
+                }
+            }
+            if (text != null)
+            {
+                value = new Siemens.Automation.OMSPlus.Managed.Value { Text = text };
+            }
+            return new Siemens.Automation.OMSPlus.Managed.GetVariableRemoteResult { Succeeded = text != null, Failed = text == null };
+        }
+    }
+
+    /// <summary>Logs in to the object model of the device at the remote address (its folder exists).</summary>
+    public partial class OmsClientSessionLoginHelper
+    {
+        private readonly string m_RemoteAddress;
+
+        public OmsClientSessionLoginHelper() { }
+
+        public OmsClientSessionLoginHelper(string localAddress, string remoteAddress, object addressType) { m_RemoteAddress = remoteAddress; }
+
+        public virtual bool Login(object arg0, object arg1, ref Siemens.Automation.OMSPlus.Managed.ClientSession omsClientSession, ref Siemens.Automation.BrowseOmsLib.Managed.Root omsRoot)
+        {
+            string folder = ScsDeviceStandIn.FolderOf(m_RemoteAddress);
+            if (omsRoot == null || folder == null || !Directory.Exists(folder))
+            {
+                return false;
+            }
+            omsClientSession = new PanelClientSession(folder);
             return true;
         }
     }
 
     /// <summary>The session to the device at the helper's remote address: logged in while the device's folder is there.</summary>
-    public partial class OmsClientSession
+    public partial class OmsClientSession : IOmsClientSession
     {
         private readonly IOmsConnectionHelper m_Helper;
 
@@ -100,6 +224,17 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
             bool wasLoggedIn = IsLoggedIn;
             IsLoggedIn = false;
             return wasLoggedIn;
+        }
+
+        /// <summary>The object model session with the device, while logged in; a session not logged in reports the failed login.</summary>
+        public virtual bool TryGetClientSession(out Siemens.Automation.OMSPlus.Managed.ClientSession clientSource, IMessageHandler messageHandler)
+        {
+            clientSource = IsLoggedIn ? new PanelClientSession(DeviceFolder) : null;
+            if (clientSource == null && messageHandler != null)
+            {
+                messageHandler.Handle(ScsClientTransferMessageCode.ScsClient_Failed_Login);
+            }
+            return clientSource != null;
         }
     }
 
@@ -156,5 +291,34 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
         public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(m_ClientSession, deltaList.Item1); }
 
         public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { return ScsDeviceStandIn.StartRuntime(m_ClientSession, projectId); }
+    }
+}
+
+namespace Siemens.Automation.OMSPlus.Managed
+{
+    /// <summary>The backup side of a newer device's session: which project its runtime runs.</summary>
+    public partial class HmiScsBackupUAClientSession : IHmiScsBackupClientSession
+    {
+        private readonly Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession m_Session;
+
+        public HmiScsBackupUAClientSession() { }
+
+        public HmiScsBackupUAClientSession(Siemens.Welrator.Hmi.Transfer.ScsFacade.IOmsClientSession omsClientSession) { m_Session = omsClientSession; }
+
+        /// <summary>The object id of the running project; a device that runs none reports it and leaves the id as it was.</summary>
+        public virtual void GetRunnigProjectRid(IMessageHandler messageHandler, ref Rid rid)
+        {
+            ClientSession session;
+            if (m_Session == null || !m_Session.TryGetClientSession(out session, messageHandler))
+            {
+                return;
+            }
+            if (((Siemens.Welrator.Hmi.Transfer.ScsFacade.PanelClientSession)session).RunningProject == null)
+            {
+                messageHandler.Handle(ScsClientTransferMessageCode.HMI_TRANSFER_RUNTIME_NOT_RUNNING);
+                return;
+            }
+            rid = new Rid(Siemens.Welrator.Hmi.Transfer.ScsFacade.PanelClientSession.RunningProjectRid);
+        }
     }
 }
