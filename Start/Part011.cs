@@ -640,8 +640,86 @@ namespace Start
             return done ? 0 : 1;
         }
 
+        /// <summary>
+        /// The host's browser on the system folders (Backup, Image) of the card in a card reader slot: the plug-in's browsing
+        /// extension adds the backup and image files below each folder's node; the files stay observed.
+        /// </summary>
+        public sealed class CardBrowser
+        {
+            private readonly HmiProjectStandIn m_Project;
+            public readonly Dictionary<string, IBrowsableCollection> Folders = new Dictionary<string, IBrowsableCollection>();
+
+            public CardBrowser(HmiProjectStandIn project, string card)
+            {
+                m_Project = project;
+                Siemens.Automation.ObjectFrame.ICoreObject slot = project.AddCardReaderSlot(Path.GetFullPath(card));
+                project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.Browsing.FileSystemObserver, " + Assembly011);
+                project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.Browsing.BrowsingCommandHandling, " + Assembly011);
+                var extension = project.Load<IGenericBrowserBrowsingExtension>("Siemens.Welrator.Hmi.Transfer.Browsing.HmiPDSBrowsingExtension, " + Assembly011);
+                foreach (string folder in new[] { "Backup", "Image" })
+                    Folders[folder] = extension.GetAdditionalChildren(CardReaderStandIn.BrowserNode(CardReaderStandIn.AddSystemFolder(slot, folder, folder + "FolderBelowSystemFolder")), new[] { "Children" }, null, null, null);
+            }
+
+            internal List<Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile> Files(string folder)
+            {
+                return ((IEnumerable<IBrowsable>)Folders[folder]).OfType<Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile>().ToList();
+            }
+
+            /// <summary>Waits (at most ten seconds) until a folder shows the file, or no longer shows it.</summary>
+            public bool Shows(string folder, string file, bool shown)
+            {
+                for (int wait = 0; wait < 100 && Files(folder).Any(f => f.CurrentFile == file) != shown; wait++)
+                    System.Threading.Thread.Sleep(100);
+                return Files(folder).Any(f => f.CurrentFile == file);
+            }
+
+            /// <summary>"Common.Delete" of a file shown, as the host's menu runs it (its state asked first); whether it was enabled.</summary>
+            public bool Delete(IBrowsable file)
+            {
+                var plugin = (ICommandTarget)m_Project.WorkingContext.Load("Siemens.Welrator.Hmi.Transfer.Browsing.BrowsingCommandHandling");
+                ICommand delete = m_Project.CommandProcessor.CreateCommand("Common.Delete", new System.Collections.ArrayList { file });
+                var entry = new CommandUi();
+                plugin.UpdateCommandUI(delete, Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandUIUpdate>(entry));
+                if (entry.Enabled)
+                    m_Project.CommandProcessor.Execute(delete);
+                return entry.Enabled;
+            }
+        }
+
+        private static int BrowseCommand(string[] a)
+        {
+            var browser = new CardBrowser(new HmiProjectStandIn(a[0], a[1]), a[1]);
+            Action show = () =>
+            {
+                foreach (var folder in browser.Folders.Keys)
+                    foreach (var file in browser.Files(folder))
+                        Console.WriteLine(folder + ": " + file.CurrentFile + ", version " + file.Version + ", devices " + (file.SupportedDevices ?? "").Replace("\r\n", ";") + (file.IsReadOnly ? ", read-only" : ""));
+            };
+            show();
+            foreach (string step in a.Skip(2))
+            {
+                string name = Path.GetFileName(step.Substring(step.IndexOf(':') + 1));
+                string folder = new[] { ".brf", ".psb" }.Contains(Path.GetExtension(name).ToLowerInvariant()) ? "Backup" : "Image";
+                if (step.StartsWith("add:"))
+                {
+                    Directory.CreateDirectory(Path.Combine(a[1], folder));
+                    File.Copy(step.Substring(4), Path.Combine(a[1], folder, name), true);
+                    Console.WriteLine("added " + name + " to the card: " + (browser.Shows(folder, name, true) ? "shown in " + folder : "not shown"));
+                }
+                else if (step.StartsWith("delete:"))
+                {
+                    var file = browser.Files(folder).FirstOrDefault(f => f.CurrentFile == name);
+                    bool enabled = file != null && browser.Delete(file);
+                    Console.WriteLine("delete " + name + ": " + (file == null ? "not shown" : !enabled ? "menu disabled" : browser.Shows(folder, name, false) ? "still shown" : "deleted, " + (File.Exists(Path.Combine(a[1], folder, name)) ? "still on the card" : "gone from the card")));
+                }
+            }
+            show();
+            return 0;
+        }
+
         static void Register()
         {
+            Program.Add("p011-browse", "<install> <card folder> [add:<file>|delete:<name>]...", "011: browses the Backup and Image folders of a memory card in a card reader slot (the card is a folder) through the plug-in's browsing extension, adds files to the card while it is observed and deletes shown files (Common.Delete)", BrowseCommand);
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
             {
                 IFileValidator[] validators = { new ComfortBackupFileValidator(), new ComfortImageFileValidator(), new SmaRTBackupFileValidator(), new SmaRTImageFileValidator() };

@@ -363,6 +363,29 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void CardBrowsingShowsValidBackupsAndImagesFollowsAddedFilesAndDeletesOnlyWritableOnes()
+        {
+            string card = NewFolder();
+            Func<string, byte[]> file = versions => new byte[] { 0x03, 0xA1 }.Concat(System.Text.Encoding.ASCII.GetBytes("\n" + versions)).ToArray();
+            Directory.CreateDirectory(Path.Combine(card, "Backup"));
+            Directory.CreateDirectory(Path.Combine(card, "Image"));
+            File.WriteAllBytes(Path.Combine(card, "Backup", "line1.brf"), file("ReleaseNumber=17.0.1.0\nVersionNumber=V17.0.1\nCompatibleDevices=TP700 Comfort"));
+            File.WriteAllText(Path.Combine(card, "Backup", "broken.brf"), "XX");
+            File.WriteAllBytes(Path.Combine(card, "Image", "tp700.fwf"), file("ReleaseNumber=17.0.0.1\nVersionNumber=V17\nCompatibleDevices=TP700 Comfort"));
+            var browser = new global::Start.Part011.CardBrowser(new HmiProjectStandIn(Install(), card), card);
+            Func<string, Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile[]> shown = folder => ((IEnumerable<IBrowsable>)browser.Folders[folder]).OfType<Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile>().ToArray();
+            Assert.Equal(new[] { "line1.brf V17.0.1" }, shown("Backup").Select(f => f.CurrentFile + " " + f.Version));
+
+            File.WriteAllBytes(Path.Combine(card, "Backup", "new.brf"), file("ReleaseNumber=17.0.2.0\nCompatibleDevices=TP700 Comfort"));
+            Assert.True(browser.Shows("Backup", "new.brf", true));
+            Assert.False(browser.Delete(shown("Image").Single()));
+            Assert.True(browser.Delete(shown("Backup").First(f => f.CurrentFile == "line1.brf")));
+            Assert.False(browser.Shows("Backup", "line1.brf", false));
+            Assert.False(File.Exists(Path.Combine(card, "Backup", "line1.brf")));
+            Assert.True(File.Exists(Path.Combine(card, "Image", "tp700.fwf")));
+        }
+
+        [Fact]
         public void CompileInformationOfANewerPanelComesFromItsTypeAndDeviceMappingAndOthersGetNone()
         {
             var project = new HmiProjectStandIn(Install(), NewFolder());

@@ -153,9 +153,9 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
 
         public override IPdsFileWatcher CreatePDSFileWatcher()
         {
-            // The watcher is rooted at the drive root, not the system folder, so it also sees
+            // The watcher is rooted at the card's drive, not the system folder, so it also sees
             // changes outside the folder.
-            return new LocalFileWatcher(System.IO.Path.GetPathRoot(Folder));
+            return new LocalFileWatcher(m_drive);
         }
         #endregion
 
@@ -178,6 +178,7 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
             // Captured before the mapping check so write protection is known even when no
             // directory mapping resolves and Folder stays unset.
             m_readOnlyDrive = slotInfo.IsReadOnly;
+            m_drive = slotInfo.DriveLetter;
 
             var mapping = DMSHelper.ResolveDirectoryPath(Parent);
             if (mapping == null)
@@ -187,9 +188,9 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
 
             string directory = string.Empty;
 
-            // A second character other than ':' means the mapping path has no drive letter and is
-            // placed under the slot's drive, e.g. "E:" and "System" give "E:\System".
-            if (mapping.DirectoryPath.Length >= 2 && mapping.DirectoryPath[1] != ':')
+            // A mapping path that is not rooted (no drive letter) is placed under the slot's drive,
+            // e.g. "E:" and "System" give "E:\System".
+            if (mapping.DirectoryPath.Length >= 2 && !Path.IsPathRooted(mapping.DirectoryPath))
             {
                 directory = Path.GetFullPath(string.Format("{0}\\{1}", slotInfo.DriveLetter, mapping.DirectoryPath));
             }
@@ -198,8 +199,8 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
                 directory = Path.GetFullPath(mapping.DirectoryPath);
             }
 
-            // Folder always ends with a backslash when set here.
-            Folder = directory + @"\";
+            // Folder always ends with a directory separator when set here.
+            Folder = directory + Path.DirectorySeparatorChar;
         }
 
         private void CreateAndAddEntries(IList<HmiPdsFile> entries, string[] files, ICollection<IFileValidator> validators)
@@ -281,6 +282,7 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
         }
 
         private bool m_readOnlyDrive; 
+        private string m_drive;
         #endregion
     }
 }

@@ -4,7 +4,10 @@ namespace Siemens.Automation.Basics.Browsing
     public partial class BrowsableCollection
     {
         public virtual bool IsDisposed { get; set; }
-        public virtual void Remove(global::Siemens.Automation.Basics.Browsing.IBrowsable removeItem) { }
+        public virtual void Remove(global::Siemens.Automation.Basics.Browsing.IBrowsable removeItem)
+        {
+            if (m_Items.Remove(removeItem)) OnChanged();
+        }
     }
     public partial class BrowsableCollectionContainer : global::Siemens.Automation.Basics.Browsing.BrowsableCollection
     {

@@ -1,6 +1,7 @@
 // Stand-in members of the engineering host framework that part 011 uses and the generated partials cannot infer.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Siemens.Automation.Basics
 {
@@ -91,21 +92,42 @@ namespace Siemens.Automation.Basics.Browsing
 
         public object TargetCollection { get; private set; }
 
-        /// <summary>Adds the items of a collection; the collection is disposed afterwards when asked.</summary>
+        /// <summary>
+        /// Adds the items of a collection; the collection is disposed afterwards when asked, else the container keeps it and
+        /// follows its changes (items added to it or removed from it).
+        /// </summary>
         public virtual void AddCollection(BrowsableCollection collection, bool disposeCollection)
         {
             if (collection == null)
             {
                 return;
             }
-            foreach (IBrowsable item in collection)
+            var gathered = new List<IBrowsable>(collection);
+            foreach (IBrowsable item in gathered)
             {
                 Add(item);
             }
             if (disposeCollection)
             {
                 collection.Dispose();
+                return;
             }
+            m_Gathered.Add(collection);
+            collection.CollectionChangedEvent += (sender, e) =>
+            {
+                foreach (IBrowsable item in gathered.Where(i => !collection.Contains(i)).ToList())
+                {
+                    gathered.Remove(item);
+                    Remove(item);
+                }
+                foreach (IBrowsable item in collection.Where(i => !gathered.Contains(i)).ToList())
+                {
+                    gathered.Add(item);
+                    Add(item);
+                }
+            };
         }
+
+        private readonly List<BrowsableCollection> m_Gathered = new List<BrowsableCollection>();
     }
 }

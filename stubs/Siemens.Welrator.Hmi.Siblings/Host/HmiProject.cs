@@ -1,4 +1,4 @@
-// Stand-in for the engineering host with an open HMI project (part 011): its working context and DLCs (core context, command processor, feedback, configuration, device folders, view manager, the ES compiler broker), the HMI devices of the project with their property tables, and the installation folder of the HMI product.
+// Stand-in for the engineering host with an open HMI project (part 011): its working context and DLCs (core context, command processor, feedback, configuration, device folders, directory mapping, main thread synchronizer, view manager, the ES compiler broker), the HMI devices of the project with their property tables, and the installation folder of the HMI product.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -187,6 +187,8 @@ namespace Siemens.Welrator.Hmi.Host
             WorkingContext.RegisterDlc("Siemens.Automation.DomainServices.CardReaderService", CardReader.Dlc<Siemens.Automation.DomainServices.ICardReaderService>, DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.ICardReaderService));
             WorkingContext.RegisterDlc("Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeviceProxyMapping", new DeviceProxyMapping(this).Dlc<Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.IDeviceProxyMapping>, DlcMode.Singleton, typeof(Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.IDeviceProxyMapping));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Utah.Framework.ConfigurationService", new Configuration().Dlc<IConfiguration>, DlcMode.Singleton, typeof(IConfiguration));
+            WorkingContext.RegisterDlc("Siemens.Automation.DomainServices.DirectoryMappingService", new CardReaderStandIn.DirectoryMapping(CardReader).Dlc<Siemens.Automation.DomainServices.Interfaces.IDirectoryMappingService>, DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.Interfaces.IDirectoryMappingService));
+            WorkingContext.RegisterDlc("Siemens.Automation.Basics.Synchronizer.ThreadSynchronizer", new ThreadSynchronizerStandIn().AsDlc, DlcMode.Singleton, typeof(System.ComponentModel.ISynchronizeInvoke));
             WorkingContext.RegisterDlc("Siemens.Automation.FrameApplication.ViewManager", new ViewManagerStandIn().Dlc<Siemens.Automation.FrameApplication.IViewManager>, DlcMode.Singleton, typeof(Siemens.Automation.FrameApplication.IViewManager));
             RegisterProjectServices();
             WorkingContext.Load("Siemens.Automation.ObjectFrame.CoreContext");
