@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.CommonServices.ReleaseManagement;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.OnlineAccess.OnlineInterface.Custom;
@@ -85,6 +86,8 @@ namespace Start
             device.TypeAttributes["OfficalDeviceName"] = "TP700 Comfort";
             device.TypeAttributes["InternalName"] = "TP700Comfort";
             device.TypeAttributes["InternalVersionString"] = "17.0.0.0";
+            device.TypeAttributes["Categories"] = "HMI";
+            device["Transfer_ESBaudRates"] = "9600;19200;38400;115200";
             return device;
         }
 
@@ -228,6 +231,133 @@ namespace Start
             Console.WriteLine("transferred " + load.ProcessState.Progress + " of " + load.ProcessState.Total + " bytes");
             Console.WriteLine(done ? "download done" : "download failed");
             return done ? 0 : 1;
+        }
+
+        /// <summary>
+        /// PC stations (of the SCADA runtime) downloaded in one load, each to the host its target OS path names (a UNC path names
+        /// a host, any other path this machine), each station over a connection to the address.
+        /// </summary>
+        public static LoadServiceStandIn DownloadStations(HmiProjectStandIn project, string address, params KeyValuePair<string, string>[] stationsAndPaths)
+        {
+            var targets = new List<KeyValuePair<Siemens.Automation.ObjectFrame.ICoreObject, IConnection>>();
+            foreach (KeyValuePair<string, string> station in stationsAndPaths)
+            {
+                HmiDeviceStandIn device = ComfortPanel(project, station.Key, TransferModeEnum.ETHERNET);
+                device["RuntimeCompilerFamily"] = "PcRT";
+                device.PathToTargetOS = station.Value;
+                targets.Add(new KeyValuePair<Siemens.Automation.ObjectFrame.ICoreObject, IConnection>(device.CoreObject, EthernetConnection(device, address)));
+            }
+            var load = new LoadServiceStandIn(project);
+            var arguments = new NameObjectCollection();
+            arguments.Add("AdditionalLoadInfo", "COMPLETE");
+            load.Download(project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.DownloadService, " + Assembly011), targets, "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiClassic", "HmiOnline", arguments);
+            return load;
+        }
+
+        private static int StationsCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            LoadServiceStandIn load = DownloadStations(project, a[2], a.Skip(3).Select(s => new KeyValuePair<string, string>(s.Substring(0, s.IndexOf('=')), s.Substring(s.IndexOf('=') + 1))).ToArray());
+            foreach (string step in load.Steps)
+                Console.WriteLine("step: " + step);
+            foreach (var line in load.Messages.Lines)
+                foreach (var message in line.Messages)
+                    Console.WriteLine("load message: " + line.Name + " " + message.Target.GetName() + ": " + message + (message.Parameters is string ? ", stations:" + ((string)message.Parameters).Replace("\n", " ") : ""));
+            Console.WriteLine(load.LastResult ? "download done" : "download failed");
+            return load.LastResult ? 0 : 1;
+        }
+
+        /// <summary>
+        /// The user at the host's online dialog: enters the input into the control the plug-in put in place of the life list
+        /// (Ethernet: another IP address or "name:" a device name, then Try connect; a target folder, then Enter; a baud rate),
+        /// then closes the dialog once the connection is made (at the latest after two seconds).
+        /// </summary>
+        public sealed class OnlineDialogUser
+        {
+            public string Input;
+            public OnlineDialogStandIn Dialog;
+            /// <summary>The controls the dialog showed (their accessible names).</summary>
+            public List<string> Shown = new List<string>();
+
+            public void Answer()
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                int ticks = 0;
+                timer.Tick += (sender, e) =>
+                {
+                    System.Windows.Forms.Form form = System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().FirstOrDefault(f => f.Name == "OnlineDialog");
+                    if (form == null) return;
+                    if (ticks++ == 0)
+                    {
+                        List<System.Windows.Forms.Control> all = Controls(form).ToList();
+                        Shown = all.Where(c => !string.IsNullOrEmpty(c.AccessibleName)).Select(c => c.AccessibleName).ToList();
+                        Enter(name => all.FirstOrDefault(c => c.AccessibleName == name));
+                    }
+                    else if (Dialog.Connection != null || ticks > 20)
+                    {
+                        timer.Stop();
+                        form.Close();
+                    }
+                };
+                timer.Start();
+            }
+
+            private void Enter(Func<string, System.Windows.Forms.Control> named)
+            {
+                if (named("Button_TryConnect") != null)
+                {
+                    bool deviceName = Input.StartsWith("name:", StringComparison.Ordinal);
+                    ((System.Windows.Forms.RadioButton)named(deviceName ? "RadioButton_DeviceName" : "RadioButton_OtherIP")).Checked = true;
+                    named(deviceName ? "TextBox_DeviceName" : "IPAddress_OtherIP").Text = deviceName ? Input.Substring(5) : Input;
+                    ((System.Windows.Forms.Button)named("Button_TryConnect")).PerformClick();
+                }
+                else if (named("ComboBox_TargetFolder") != null)
+                {
+                    named("ComboBox_TargetFolder").Text = Input;
+                    PressEnter(named("ComboBox_TargetFolder"));
+                }
+                else if (named("ComboBox_BaudRate") != null)
+                {
+                    var rates = (System.Windows.Forms.ComboBox)named("ComboBox_BaudRate");
+                    rates.SelectedItem = rates.Items.Cast<object>().FirstOrDefault(r => r.ToString() == Input) ?? rates.SelectedItem;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The host's online dialog for a device on a board configuration of the plug-in's custom service (Ethernet, File, Com,
+        /// Usb, ...): the plug-in's dialog extension puts its control in place of the life list, the user enters the input.
+        /// </summary>
+        public static OnlineDialogUser OnlineDialog(HmiProjectStandIn project, HmiDeviceStandIn device, string board, string input)
+        {
+            string configurationType = "Siemens.Welrator.Hmi.Transfer.HmiCustomService.Hmi" + board + "Configuration";
+            var extension = ProjectDlc<IOnlineDialogExtension>(project, "Siemens.Welrator.Hmi.Transfer.OamCustom.HmiDialogExtension");
+            var addressInfo = ProjectDlc<Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IAddressInfoExtension>(project, "Siemens.Welrator.Hmi.Transfer.OamCustom.HmiAddressInfoExtension");
+            var customService = ProjectDlc<IServiceProvider>(project, "Siemens.Welrator.Hmi.Transfer.HmiCustomService");
+            IOamConfiguration configuration = LoadServiceStandIn.Configuration(configurationType, new Board { Name = board, Number = 1, BoardType = "OAM_" + board });
+            string connectionType = device.RuntimeCompilerFamily.StartsWith("HmiILRt") ? (string)device["Transfer_GeneralProSaveConnectionID"] : "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiClassic";
+            var user = new OnlineDialogUser { Input = input };
+            user.Dialog = new OnlineDialogStandIn(extension, addressInfo, customService, (Siemens.Automation.ObjectFrame.ICoreObject)device["ApplicationData"], configuration, connectionType);
+            user.Answer();
+            if (!user.Dialog.Show()) user.Shown = null;
+            return user;
+        }
+
+        private static int OnlineCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = Panel(project, a[2], a.Length > 5 ? a[5] : "comfort", TransferModeEnum.ETHERNET);
+            device.FileTargetDir = a[3] == "File" ? Path.GetFullPath(a[4]) : null;
+            OnlineDialogUser user = OnlineDialog(project, device, a[3], a.Length > 4 ? a[4] : "");
+            if (user.Shown == null)
+            {
+                Console.WriteLine("the dialog extension offers no control for " + a[3]);
+                return 1;
+            }
+            Console.WriteLine("control: " + string.Join(", ", user.Shown));
+            Console.WriteLine("nodes: " + string.Join(", ", user.Dialog.Nodes));
+            Console.WriteLine((user.Dialog.Connection != null ? "connected" : "not connected") + ", extension changed " + user.Dialog.Changes + " time(s)");
+            return user.Dialog.Connection != null ? 0 : 1;
         }
 
         /// <summary>The user at the folder dialog: picks the folder and presses OK as soon as the dialog shows.</summary>
@@ -719,6 +849,8 @@ namespace Start
 
         static void Register()
         {
+            Program.Add("p011-stations", "<install> <project> <address> <station>=<target OS path>...", "011: downloads several compiled PC stations in one load through the download service, each to the host of its target OS path (a UNC path's host, else this machine); stations sharing a host are reported", StationsCommand);
+            Program.Add("p011-online", "<install> <project> <device> <Ethernet|File> <input> [comfort|basic|unified]", "011: the host's online dialog on a board configuration: the plug-in's dialog extension shows its control in place of the life list, the user enters the input (Ethernet: an IP address or name:<device name>; File: a folder) and the dialog connects to the node the control asks for (under a display: xvfb-run)", OnlineCommand);
             Program.Add("p011-browse", "<install> <card folder> [add:<file>|delete:<name>]...", "011: browses the Backup and Image folders of a memory card in a card reader slot (the card is a folder) through the plug-in's browsing extension, adds files to the card while it is observed and deletes shown files (Common.Delete)", BrowseCommand);
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
             {

@@ -386,6 +386,41 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void OnlineDialogShowsTheEthernetControlAndConnectsToTheAddressTheUserEnters()
+        {
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = Project(NewFolder(), 100, out panel);
+            string root = NewFolder();
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+            Directory.CreateDirectory(Path.Combine(root, "10.0.0.4"));
+            global::Start.Part011.OnlineDialogUser user = global::Start.Part011.OnlineDialog(project, panel, "Ethernet", "10.0.0.4");
+            Assert.Contains("Button_TryConnect", user.Shown);
+            Assert.Equal(new[] { "10.0.0.4" }, user.Dialog.Nodes);
+            Assert.NotNull(user.Dialog.Connection);
+            Assert.Equal(1, user.Dialog.Changes);
+
+            user = global::Start.Part011.OnlineDialog(project, panel, "Ethernet", "10.0.0.44");
+            Assert.Null(user.Dialog.Connection);
+            Assert.Equal(0, user.Dialog.Changes);
+        }
+
+        [Fact]
+        public void StationsLoadedTogetherAreReportedWhenTheyShareTheirTargetHost()
+        {
+            string dir = NewFolder(), root = NewFolder();
+            foreach (string station in new[] { "S1", "S2", "S3" })
+            {
+                Directory.CreateDirectory(Path.Combine(dir, station, "Generates"));
+                File.WriteAllText(Path.Combine(dir, station, "Generates", "pdata.fwc"), station);
+            }
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+            Directory.CreateDirectory(Path.Combine(root, "10.0.0.3"));
+            LoadServiceStandIn load = global::Start.Part011.DownloadStations(new HmiProjectStandIn(Install(), dir), "10.0.0.3",
+                new KeyValuePair<string, string>("S1", @"\\127.0.0.1\rt"), new KeyValuePair<string, string>("S2", @"\\localhost\rt"), new KeyValuePair<string, string>("S3", @"\\127.0.0.2\rt"));
+            Assert.Equal(new[] { "S1 \nS2", "S2 \nS1" }, load.Messages.Lines.Single(l => l.Name == "TRANSFER_TargetHostMultipleTimesUsed").Messages.Select(m => m.Target.GetName() + " " + m.Parameters));
+        }
+
+        [Fact]
         public void CompileInformationOfANewerPanelComesFromItsTypeAndDeviceMappingAndOthersGetNone()
         {
             var project = new HmiProjectStandIn(Install(), NewFolder());

@@ -1,8 +1,13 @@
 // Stand-in (generated from the callers in part 011): Siemens.Automation.CommonServices.ReleaseManagement, only the members part 011 uses.
 namespace Siemens.Automation.CommonServices.ReleaseManagement
 {
+    /// <summary>An extension of the host's online dialog: what it adds to the dialog, asked by property.</summary>
     public partial interface IOnlineDialogExtension
     {
+        event global::System.EventHandler<global::System.EventArgs> DialogExtensionChanged;
+        object GetGenericDialogExtensionProperty(OnlineDialogExtensionProperties property, object[] payloadArguments);
+        void SetupControlToDialogInteraction(IOnlineDialogExtensionControlToDialogInteraction controlToDialogInteractionObject);
+        void DisposeDialogExtension();
     }
     public partial interface IOnlineDialogExtensionControlToDialogInteraction
     {

@@ -22,8 +22,11 @@ namespace Siemens.Automation.DomainModel
     {
         string OamName { get; }
     }
+    /// <summary>A control of the online dialog that a plug-in supplies: it gets the dialog's interaction and the dialog's actions.</summary>
     public partial interface IOnlineDialogCustomUserControl
     {
+        void SetupCustomControlToDialogInteraction(IOnlineDialogCustomUserControlInteraction dialogInteractionObject);
+        object ExecuteAction(OnlineDialogCustomUserControlActions action, object[] payloadArguments);
     }
     public partial interface IOnlineDialogCustomUserControlInteraction
     {

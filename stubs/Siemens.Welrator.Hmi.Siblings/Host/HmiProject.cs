@@ -28,7 +28,7 @@ namespace Siemens.Welrator.Hmi.Host
             this["Target"] = coreObject;
             this["HmiStationName"] = name;
             this["FullName"] = name;
-            HmiDevice = StandInProxy.Create<IHmiDevice>(this, typeof(IServiceProvider), typeof(IDeviceType));
+            HmiDevice = StandInProxy.Create<IHmiDevice>(this, typeof(IServiceProvider), typeof(IDeviceType), typeof(Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeltaOnlineLoad.IHmiDeviceCommon));
             Device = HmiDevice;
         }
 
@@ -123,6 +123,11 @@ namespace Siemens.Welrator.Hmi.Host
             public string InternalName { get { return Type("InternalName"); } }
             public string InternalVersionString { get { return Type("InternalVersionString"); } }
             public string InternalVersionAndName { get { return InternalName + " " + InternalVersionString; } }
+            /// <summary>The catalogue categories of the device type (their resource ids, separated by ';').</summary>
+            public List<DeviceCategory> Categories
+            {
+                get { return Type("Categories").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(id => new DeviceCategory { OfficalCategoryName = new MultiLanguageString(id, (Type)null) }).ToList(); }
+            }
         }
 
         /// <summary>The device's application as the hardware configuration keeps it: its type, full-transfer flag and network addresses.</summary>
@@ -172,6 +177,7 @@ namespace Siemens.Welrator.Hmi.Host
             ProjectFolder = Path.GetFullPath(projectFolder);
             Environment.SetEnvironmentVariable("P011_INSTALL_DIR", InstallFolder);
             AppPaths.Instance = StandInProxy.Create<IInstance>(new Installation(InstallFolder));
+            Siemens.Automation.UI.Theming.ThemeManager.Instance = StandInProxy.Create<IInstance>(new Themes());
 
             WorkingContext = new WorkingContext(true, default(WorkingContextEnvironment), "Project");
             CommandProcessor = new CommandProcessor(WorkingContext);
@@ -262,6 +268,12 @@ namespace Siemens.Welrator.Hmi.Host
             public LoadCommands(HmiProjectStandIn project) { m_Project = project; }
             public bool IsResponsible(ICommand command) { return command.CommandID == "Application.Download" && m_Project.LoadService != null; }
             public CommandResult Execute(ICommand command) { return m_Project.LoadService.Execute(command); }
+        }
+
+        /// <summary>The host's theme manager: its theme is the standard one.</summary>
+        private sealed class Themes
+        {
+            public GetThemeResult GetTheme() { return new GetThemeResult { Color = Siemens.Automation.UI.Controls.StandardTheme.Theme.Color }; }
         }
 
         private sealed class Installation

@@ -44,11 +44,8 @@ namespace Siemens.Welrator.Hmi.Host
         {
             var loadType = (string)command.Arguments["LoadTypes"];
             IDlc plugin;
-            LastResult = LoadTypes.TryGetValue(loadType, out plugin);
-            foreach (ICoreObject target in ((IEnumerable)command.CommandObjects).OfType<ICoreObject>().ToList())
-            {
-                LastResult &= Run(plugin, command, target, null, null, loadType);
-            }
+            LastResult = LoadTypes.TryGetValue(loadType, out plugin)
+                         && Run(plugin, command, ((IEnumerable)command.CommandObjects).OfType<ICoreObject>().Select(t => new KeyValuePair<ICoreObject, IConnection>(t, null)).ToList(), null, loadType);
             return command.CommandResult;
         }
 
@@ -80,10 +77,16 @@ namespace Siemens.Welrator.Hmi.Host
         /// </summary>
         public bool Download(IDlc plugin, ICoreObject target, string connectionType, IConnection connection, string loadType, NameObjectCollection arguments, object loadInformation = null)
         {
-            ICommand command = m_Project.CommandProcessor.CreateCommand("Application.Download", new ArrayList { target }, arguments);
+            return Download(plugin, new[] { new KeyValuePair<ICoreObject, IConnection>(target, connection) }, connectionType, loadType, arguments, loadInformation);
+        }
+
+        /// <summary>Downloads several targets, each over its connection, in one load (each target under an id of its own).</summary>
+        public bool Download(IDlc plugin, IList<KeyValuePair<ICoreObject, IConnection>> targets, string connectionType, string loadType, NameObjectCollection arguments, object loadInformation = null)
+        {
+            ICommand command = m_Project.CommandProcessor.CreateCommand("Application.Download", new ArrayList(targets.Select(t => t.Key).ToList()), arguments);
             try
             {
-                return LastResult = Run(plugin, command, target, connectionType, connection, loadType, loadInformation);
+                return LastResult = Run(plugin, command, targets, connectionType, loadType, loadInformation);
             }
             catch (ArgumentException refused)
             {
@@ -92,28 +95,40 @@ namespace Siemens.Welrator.Hmi.Host
             }
         }
 
-        private bool Run(IDlc plugin, ICommand command, ICoreObject target, string connectionType, IConnection connection, string loadType, object loadInformation = null)
+        private bool Run(IDlc plugin, ICommand command, IList<KeyValuePair<ICoreObject, IConnection>> targets, string connectionType, string loadType, object loadInformation = null)
         {
             CurrentCommand = command;
-            Messages.TargetText = target.GetName();
-            var loadConnection = StandInProxy.Create<ILoadConnection>(new LoadConnectionOf { OfflineTarget = target, ConnectionType = connectionType, Connection = connection, Load = this });
+            Messages.TargetText = string.Join(", ", targets.Select(t => t.Key.GetName()));
             var loadData = StandInProxy.Create<ILoadData>(new LoadDataOf { LoadType = loadType, BusinessLogicLoadInfo = loadInformation });
             var common = StandInProxy.Create<ILoadCommonData>(new object());
             var paths = StandInProxy.Create<IMessagePathFactory>(new MessagePaths(m_Project));
             ILoadMessageHeadline headline = Messages.Proxy;
-            const int id = 1;
+            // The targets of the load by id (1, 2, ...), each with its load connection.
+            var loads = targets.Select((t, index) => new KeyValuePair<int, ILoadConnection>(index + 1,
+                StandInProxy.Create<ILoadConnection>(new LoadConnectionOf { OfflineTarget = t.Key, ConnectionType = connectionType, Connection = t.Value, Load = this }))).ToList();
 
             var check = plugin as ICheckBeforeDownload;
             if (check != null)
             {
-                check.Init(id, command, paths, headline, loadConnection, loadData, common);
                 var needCompile = new List<NeedCompile>();
-                if (Step("check for compile", check.CheckForNeedCompile(id, needCompile)) && needCompile.Count > 0)
+                bool checkForCompile = true;
+                foreach (KeyValuePair<int, ILoadConnection> load in loads)
+                {
+                    check.Init(load.Key, command, paths, headline, load.Value, loadData, common);
+                }
+                foreach (KeyValuePair<int, ILoadConnection> load in loads)
+                {
+                    checkForCompile &= check.CheckForNeedCompile(load.Key, needCompile);
+                }
+                if (Step("check for compile", checkForCompile) && needCompile.Count > 0)
                 {
                     ICommand compile = m_Project.CommandProcessor.CreateCommand("Application.Compile", new ArrayList(needCompile.Select(n => n.CoreObject).Distinct().ToList()));
                     m_Project.CommandProcessor.Execute(compile);
                 }
-                check.CheckBeforeDownload(id);
+                foreach (KeyValuePair<int, ILoadConnection> load in loads)
+                {
+                    check.CheckBeforeDownload(load.Key);
+                }
                 Steps.Add("check before download");
                 if (Messages.Stopping.Any())
                 {
@@ -123,22 +138,28 @@ namespace Siemens.Welrator.Hmi.Host
                 }
             }
             var download = (IDownload)plugin;
-            download.Init(id, command, paths, headline, loadConnection, ProcessState.Proxy, loadData, common);
-            if (download.CanCalculateTotalDownloadSize(id))
+            foreach (KeyValuePair<int, ILoadConnection> load in loads)
             {
-                ProcessState.Total = download.CalculateTotalDownloadSize(id);
+                download.Init(load.Key, command, paths, headline, load.Value, ProcessState.Proxy, loadData, common);
+                if (download.CanCalculateTotalDownloadSize(load.Key))
+                {
+                    ProcessState.Total += download.CalculateTotalDownloadSize(load.Key);
+                }
             }
-            bool done = Step("pre device download", download.PreDeviceDownload(id))
-                        && Step("pre target download", download.PreTargetDownload(id))
-                        && Step("download", download.Download(id))
-                        && Step("post target download", download.PostTargetDownload(id))
-                        && Step("post device download", download.PostDeviceDownload(id));
+            bool done = loads.All(load => Step("pre device download", download.PreDeviceDownload(load.Key))
+                                          && Step("pre target download", download.PreTargetDownload(load.Key))
+                                          && Step("download", download.Download(load.Key))
+                                          && Step("post target download", download.PostTargetDownload(load.Key))
+                                          && Step("post device download", download.PostDeviceDownload(load.Key)));
             download.Dispose();
             var post = plugin as IPostDownload;
             if (done && post != null)
             {
-                post.Init(id, command, paths, headline, loadConnection, ProcessState.Proxy, loadData, common);
-                done = Step("post download check", post.Check(id)) && Step("post download action", post.DoAction(id));
+                foreach (KeyValuePair<int, ILoadConnection> load in loads)
+                {
+                    post.Init(load.Key, command, paths, headline, load.Value, ProcessState.Proxy, loadData, common);
+                }
+                done = loads.All(load => Step("post download check", post.Check(load.Key)) && Step("post download action", post.DoAction(load.Key)));
                 post.Dispose();
             }
             check?.Dispose();
@@ -275,13 +296,13 @@ namespace Siemens.Welrator.Hmi.Host
             public string Name { get; private set; }
             public ILoadMessageCategoryLine Proxy { get; private set; }
             public IList<ILoadMessage> LoadMessageList { get { return Messages.Select(m => m.Proxy).ToList(); } }
-            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, object parameters) { return Add(target, serviceId, messageId); }
-            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, string[] parameters, CheckAgain checkAgain) { return Add(target, serviceId, messageId); }
+            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, object parameters) { return Add(target, serviceId, messageId, parameters); }
+            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, string[] parameters, CheckAgain checkAgain) { return Add(target, serviceId, messageId, parameters); }
             public void AddMessage(ILoadMessage message) { if (!Messages.Any(m => ReferenceEquals(m.Proxy, message))) Messages.Add((Message)StandInProxy.TargetOf(message)); }
             public ILoadMessage LookForMessage(ICoreObject target, string serviceId, string messageId) { return Messages.Where(m => m.MessageId == messageId && Equals(m.Target, target)).Select(m => m.Proxy).FirstOrDefault(); }
-            private ILoadMessage Add(ICoreObject target, string serviceId, string messageId)
+            private ILoadMessage Add(ICoreObject target, string serviceId, string messageId, object parameters)
             {
-                var message = new Message { Target = target, ServiceId = serviceId, MessageId = messageId, ReadyForLoad = LoadMessageStatus.green };
+                var message = new Message { Target = target, ServiceId = serviceId, MessageId = messageId, Parameters = parameters, ReadyForLoad = LoadMessageStatus.green };
                 Messages.Add(message);
                 return message.Proxy;
             }
@@ -295,6 +316,8 @@ namespace Siemens.Welrator.Hmi.Host
             public ICoreObject Target { get; set; }
             public string ServiceId { get; set; }
             public string MessageId { get; set; }
+            /// <summary>The texts the message was added with (a text or several).</summary>
+            public object Parameters { get; set; }
             public string InputValue { get; set; }
             public LoadMessageInputType InputType { get; set; }
             public LoadMessageStatus ReadyForLoad { get; set; }
