@@ -738,7 +738,7 @@ namespace Start
         /// business logic over the panel's connection, through the custom service's connection extension; the user's load
         /// choices are the mode (COMPLETE or delta) and the runtime start.
         /// </summary>
-        public static bool ScsDownload(HmiProjectStandIn project, LoadServiceStandIn load, HmiDeviceStandIn device, string address, string mode, bool startRuntime)
+        public static bool ScsDownload(HmiProjectStandIn project, LoadServiceStandIn load, HmiDeviceStandIn device, string address, string mode, bool startRuntime, string[] addonsToInstall = null, string[] addonsToRemove = null)
         {
             load.CustomService = project.Load<IServiceProvider>("Siemens.Welrator.Hmi.Transfer.HmiCustomService, " + Assembly011);
             project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessagePersistency, " + Assembly011);
@@ -746,7 +746,7 @@ namespace Start
             var dlc = project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.HmiDownloadService.ScsDownloadBusinessLogic, " + Assembly011);
             var arguments = new NameObjectCollection();
             arguments.Add("AdditionalLoadInfo", mode);
-            var choices = new Dictionary<string, string[]> { { "StartRuntimeAfterDownload", new[] { startRuntime.ToString() } } };
+            var choices = new Dictionary<string, string[]> { { "StartRuntimeAfterDownload", new[] { startRuntime.ToString() } }, { "AddonsToInstall", addonsToInstall }, { "AddonsToUnInstall", addonsToRemove } };
             return load.Download(dlc, device.CoreObject, "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiScsConnectionExtensionUnifiedComfort", EthernetConnection(device, address), "HmiOnline", arguments, choices);
         }
 
@@ -755,7 +755,8 @@ namespace Start
             var project = new HmiProjectStandIn(a[0], a[1]);
             HmiDeviceStandIn device = UnifiedPanel(project, a[2]);
             var load = new LoadServiceStandIn(project);
-            bool done = ScsDownload(project, load, device, a[3], a.Length > 4 ? a[4] : "COMPLETE", a.Contains("start"));
+            Func<string, string[]> addons = prefix => a.Where(x => x.StartsWith(prefix)).SelectMany(x => x.Substring(prefix.Length).Split(',')).ToArray();
+            bool done = ScsDownload(project, load, device, a[3], a.Length > 4 ? a[4] : "COMPLETE", a.Contains("start"), addons("addons:"), addons("remove:"));
             foreach (string step in load.Steps)
                 Console.WriteLine("step: " + step);
             foreach (var line in load.Messages.Lines)
@@ -935,7 +936,7 @@ namespace Start
             });
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
             Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [comfort|basic]", "011: download of a compiled comfort or basic panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
-            Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked", ScsDownloadCommand);
+            Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start] [addons:<id>,...] [remove:<id>,...]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked; the add-ons chosen (files named <id>.* in the runtime folder of the installation) are installed on the panel first, those to remove removed", ScsDownloadCommand);
             Program.Add("p011-offline", "<install> <project> <device> <folder> [comfort]", "011: offline transfer of a compiled PC station (comfort: a comfort panel, which has none) to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
             Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT] [comfort|basic]", "011: starts the simulation of a comfort or basic panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);

@@ -177,7 +177,8 @@ namespace Tests.Part011
             File.WriteAllText(Path.Combine(generates, "Recipes.bin"), "Recipe_1");
             File.WriteAllText(Path.Combine(generates, "DownloadTask.xml"), "<DownloadTask ProjectId=\"P-1\"><Section Name=\"PROJECT\"><File Source=\"Generates\\Screens.bin\" Target=\"Project\\Screens.bin\" /></Section>"
                 + "<Section Name=\"RECIPE\"><File Source=\"Generates\\Recipes.bin\" Target=\"Project\\Recipes.bin\" /></Section>"
-                + "<Section Name=\"ADMINDATA\"><File Source=\"Generates\\Recipes.bin\" Target=\"Project\\Users.bin\" /></Section></DownloadTask>");
+                + "<Section Name=\"ADMINDATA\"><File Source=\"Generates\\Users.bin\" Target=\"Project\\Users.bin\" /></Section></DownloadTask>");
+            File.WriteAllText(Path.Combine(generates, "Users.bin"), "Users");
             string root = NewFolder();
             Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
             ScsDeviceStandIn.RunningProject = null;
@@ -204,6 +205,10 @@ namespace Tests.Part011
             Assert.Equal("Recipe_1", File.ReadAllText(Path.Combine(root, "10.0.0.7", "Project", "Recipes.bin")));
             Assert.Equal("P-1", ScsDeviceStandIn.RunningProject);
             Assert.NotNull(panel["LastDownload"]);
+
+            Assert.True(global::Start.Part011.ScsDownload(project, new LoadServiceStandIn(project), panel, "10.0.0.7", "COMPLETE", false, new[] { "WebClient", "SmartServer" }));
+            Assert.True(global::Start.Part011.ScsDownload(project, new LoadServiceStandIn(project), panel, "10.0.0.7", "COMPLETE", false, null, new[] { "WebClient" }));
+            Assert.Equal(new[] { "SmartServer.addon" }, Directory.GetFiles(Path.Combine(root, "10.0.0.7", "Installed")).Select(Path.GetFileName).ToArray());
         }
 
         [Fact]

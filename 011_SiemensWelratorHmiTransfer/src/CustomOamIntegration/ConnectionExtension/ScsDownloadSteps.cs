@@ -8,8 +8,8 @@ using Siemens.Welrator.Hmi.Utah.Common.Base;
 namespace Siemens.Welrator.Hmi.Transfer.CustomOamIntegration.ConnectionExtension
 {
     /// <summary>
-    /// The check before a download to a newer device over the session: the delta state of the project is checked (a delta
-    /// download without its task file becomes a full download).
+    /// The check before a download to a newer device over the session: the behaviour gets the session, the delta state of
+    /// the project is checked (a delta download without its task file becomes a full download).
     /// </summary>
     internal class ScsDownloadChecker : IDownloadChecker
     {
@@ -33,6 +33,8 @@ namespace Siemens.Welrator.Hmi.Transfer.CustomOamIntegration.ConnectionExtension
             {
                 throw new ArgumentNullException("targetBehaviour");
             }
+            // The behaviour keeps the first session it is handed for the later steps (pre-download actions, download).
+            targetBehaviour.GetHmiScsClientSession(m_omsClientSession, messageHandler);
             targetBehaviour.CheckDeltaDownload();
         }
 
