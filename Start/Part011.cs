@@ -5,6 +5,7 @@ using System.IO;
 using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.Basics.Browsing;
+using Siemens.Automation.CommonServices.ReleaseManagement;
 using Siemens.Automation.DomainServices;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Automation.OnlineAccess.OnlineInterface.Custom;
@@ -85,6 +86,8 @@ namespace Start
             device.TypeAttributes["OfficalDeviceName"] = "TP700 Comfort";
             device.TypeAttributes["InternalName"] = "TP700Comfort";
             device.TypeAttributes["InternalVersionString"] = "17.0.0.0";
+            device.TypeAttributes["Categories"] = "HMI";
+            device["Transfer_ESBaudRates"] = "9600;19200;38400;115200";
             return device;
         }
 
@@ -228,6 +231,133 @@ namespace Start
             Console.WriteLine("transferred " + load.ProcessState.Progress + " of " + load.ProcessState.Total + " bytes");
             Console.WriteLine(done ? "download done" : "download failed");
             return done ? 0 : 1;
+        }
+
+        /// <summary>
+        /// PC stations (of the SCADA runtime) downloaded in one load, each to the host its target OS path names (a UNC path names
+        /// a host, any other path this machine), each station over a connection to the address.
+        /// </summary>
+        public static LoadServiceStandIn DownloadStations(HmiProjectStandIn project, string address, params KeyValuePair<string, string>[] stationsAndPaths)
+        {
+            var targets = new List<KeyValuePair<Siemens.Automation.ObjectFrame.ICoreObject, IConnection>>();
+            foreach (KeyValuePair<string, string> station in stationsAndPaths)
+            {
+                HmiDeviceStandIn device = ComfortPanel(project, station.Key, TransferModeEnum.ETHERNET);
+                device["RuntimeCompilerFamily"] = "PcRT";
+                device.PathToTargetOS = station.Value;
+                targets.Add(new KeyValuePair<Siemens.Automation.ObjectFrame.ICoreObject, IConnection>(device.CoreObject, EthernetConnection(device, address)));
+            }
+            var load = new LoadServiceStandIn(project);
+            var arguments = new NameObjectCollection();
+            arguments.Add("AdditionalLoadInfo", "COMPLETE");
+            load.Download(project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.DownloadService, " + Assembly011), targets, "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiClassic", "HmiOnline", arguments);
+            return load;
+        }
+
+        private static int StationsCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            LoadServiceStandIn load = DownloadStations(project, a[2], a.Skip(3).Select(s => new KeyValuePair<string, string>(s.Substring(0, s.IndexOf('=')), s.Substring(s.IndexOf('=') + 1))).ToArray());
+            foreach (string step in load.Steps)
+                Console.WriteLine("step: " + step);
+            foreach (var line in load.Messages.Lines)
+                foreach (var message in line.Messages)
+                    Console.WriteLine("load message: " + line.Name + " " + message.Target.GetName() + ": " + message + (message.Parameters is string ? ", stations:" + ((string)message.Parameters).Replace("\n", " ") : ""));
+            Console.WriteLine(load.LastResult ? "download done" : "download failed");
+            return load.LastResult ? 0 : 1;
+        }
+
+        /// <summary>
+        /// The user at the host's online dialog: enters the input into the control the plug-in put in place of the life list
+        /// (Ethernet: another IP address or "name:" a device name, then Try connect; a target folder, then Enter; a baud rate),
+        /// then closes the dialog once the connection is made (at the latest after two seconds).
+        /// </summary>
+        public sealed class OnlineDialogUser
+        {
+            public string Input;
+            public OnlineDialogStandIn Dialog;
+            /// <summary>The controls the dialog showed (their accessible names).</summary>
+            public List<string> Shown = new List<string>();
+
+            public void Answer()
+            {
+                var timer = new System.Windows.Forms.Timer { Interval = 100 };
+                int ticks = 0;
+                timer.Tick += (sender, e) =>
+                {
+                    System.Windows.Forms.Form form = System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().FirstOrDefault(f => f.Name == "OnlineDialog");
+                    if (form == null) return;
+                    if (ticks++ == 0)
+                    {
+                        List<System.Windows.Forms.Control> all = Controls(form).ToList();
+                        Shown = all.Where(c => !string.IsNullOrEmpty(c.AccessibleName)).Select(c => c.AccessibleName).ToList();
+                        Enter(name => all.FirstOrDefault(c => c.AccessibleName == name));
+                    }
+                    else if (Dialog.Connection != null || ticks > 20)
+                    {
+                        timer.Stop();
+                        form.Close();
+                    }
+                };
+                timer.Start();
+            }
+
+            private void Enter(Func<string, System.Windows.Forms.Control> named)
+            {
+                if (named("Button_TryConnect") != null)
+                {
+                    bool deviceName = Input.StartsWith("name:", StringComparison.Ordinal);
+                    ((System.Windows.Forms.RadioButton)named(deviceName ? "RadioButton_DeviceName" : "RadioButton_OtherIP")).Checked = true;
+                    named(deviceName ? "TextBox_DeviceName" : "IPAddress_OtherIP").Text = deviceName ? Input.Substring(5) : Input;
+                    ((System.Windows.Forms.Button)named("Button_TryConnect")).PerformClick();
+                }
+                else if (named("ComboBox_TargetFolder") != null)
+                {
+                    named("ComboBox_TargetFolder").Text = Input;
+                    PressEnter(named("ComboBox_TargetFolder"));
+                }
+                else if (named("ComboBox_BaudRate") != null)
+                {
+                    var rates = (System.Windows.Forms.ComboBox)named("ComboBox_BaudRate");
+                    rates.SelectedItem = rates.Items.Cast<object>().FirstOrDefault(r => r.ToString() == Input) ?? rates.SelectedItem;
+                }
+            }
+        }
+
+        /// <summary>
+        /// The host's online dialog for a device on a board configuration of the plug-in's custom service (Ethernet, File, Com,
+        /// Usb, ...): the plug-in's dialog extension puts its control in place of the life list, the user enters the input.
+        /// </summary>
+        public static OnlineDialogUser OnlineDialog(HmiProjectStandIn project, HmiDeviceStandIn device, string board, string input)
+        {
+            string configurationType = "Siemens.Welrator.Hmi.Transfer.HmiCustomService.Hmi" + board + "Configuration";
+            var extension = ProjectDlc<IOnlineDialogExtension>(project, "Siemens.Welrator.Hmi.Transfer.OamCustom.HmiDialogExtension");
+            var addressInfo = ProjectDlc<Siemens.Welrator.Hmi.Utah.Device.Dlc.Common.IAddressInfoExtension>(project, "Siemens.Welrator.Hmi.Transfer.OamCustom.HmiAddressInfoExtension");
+            var customService = ProjectDlc<IServiceProvider>(project, "Siemens.Welrator.Hmi.Transfer.HmiCustomService");
+            IOamConfiguration configuration = LoadServiceStandIn.Configuration(configurationType, new Board { Name = board, Number = 1, BoardType = "OAM_" + board });
+            string connectionType = device.RuntimeCompilerFamily.StartsWith("HmiILRt") ? (string)device["Transfer_GeneralProSaveConnectionID"] : "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiClassic";
+            var user = new OnlineDialogUser { Input = input };
+            user.Dialog = new OnlineDialogStandIn(extension, addressInfo, customService, (Siemens.Automation.ObjectFrame.ICoreObject)device["ApplicationData"], configuration, connectionType);
+            user.Answer();
+            if (!user.Dialog.Show()) user.Shown = null;
+            return user;
+        }
+
+        private static int OnlineCommand(string[] a)
+        {
+            var project = new HmiProjectStandIn(a[0], a[1]);
+            HmiDeviceStandIn device = Panel(project, a[2], a.Length > 5 ? a[5] : "comfort", TransferModeEnum.ETHERNET);
+            device.FileTargetDir = a[3] == "File" ? Path.GetFullPath(a[4]) : null;
+            OnlineDialogUser user = OnlineDialog(project, device, a[3], a.Length > 4 ? a[4] : "");
+            if (user.Shown == null)
+            {
+                Console.WriteLine("the dialog extension offers no control for " + a[3]);
+                return 1;
+            }
+            Console.WriteLine("control: " + string.Join(", ", user.Shown));
+            Console.WriteLine("nodes: " + string.Join(", ", user.Dialog.Nodes));
+            Console.WriteLine((user.Dialog.Connection != null ? "connected" : "not connected") + ", extension changed " + user.Dialog.Changes + " time(s)");
+            return user.Dialog.Connection != null ? 0 : 1;
         }
 
         /// <summary>The user at the folder dialog: picks the folder and presses OK as soon as the dialog shows.</summary>
@@ -508,12 +638,46 @@ namespace Start
             }
         }
 
-        /// <summary>A maintenance command (Hmi.Backup, ...) with its MAINTENANCE argument, the connect dialog answered with the address.</summary>
-        public static ConnectTargetsUser Maintain(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, string maintenance, string address)
+        /// <summary>
+        /// The user at a dialog that the host's view manager shows for the plug-in (a maintenance view): reads what it shows,
+        /// then presses OK when it is enabled, else Cancel.
+        /// </summary>
+        public sealed class ViewUser
+        {
+            private System.Windows.Forms.Timer m_Timer;
+            public readonly Dictionary<string, string> Shown = new Dictionary<string, string>();
+            public string ViewId;
+            public bool OkEnabled;
+
+            public void Answer()
+            {
+                m_Timer = new System.Windows.Forms.Timer { Interval = 100 };
+                m_Timer.Tick += (sender, e) =>
+                {
+                    System.Windows.Forms.Form view = System.Windows.Forms.Application.OpenForms.OfType<System.Windows.Forms.Form>().FirstOrDefault(f => f.Name.StartsWith("Siemens.Welrator.Hmi.Transfer.UI.", StringComparison.Ordinal));
+                    if (view == null) return;
+                    m_Timer.Stop();
+                    ViewId = view.Name;
+                    foreach (System.Windows.Forms.Control control in Controls(view).Where(c => c is System.Windows.Forms.TextBox || c is System.Windows.Forms.CheckBox))
+                        Shown[control.Name] = control is System.Windows.Forms.CheckBox ? ((System.Windows.Forms.CheckBox)control).Checked.ToString() : control.Text;
+                    var ok = Controls(view).OfType<System.Windows.Forms.Button>().First(b => b.Name == "OK");
+                    OkEnabled = ok.Enabled;
+                    (ok.Enabled ? ok : Controls(view).OfType<System.Windows.Forms.Button>().First(b => b.Name == "Cancel")).PerformClick();
+                };
+                m_Timer.Start();
+            }
+
+            public void Stop() { m_Timer?.Stop(); }
+        }
+
+        /// <summary>A maintenance command (Hmi.Backup, ...) with its MAINTENANCE argument, the connect dialog answered with the address (and the maintenance dialog by the view's user).</summary>
+        public static ConnectTargetsUser Maintain(HmiProjectStandIn project, HmiDeviceStandIn device, string commandId, string maintenance, string address, ViewUser view = null)
         {
             var user = new ConnectTargetsUser(project, device, address);
             project.CommandProcessor.AddTarget(Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandTarget>(user));
+            view?.Answer();
             MaintenanceCommand(project, device, commandId, "MAINTENANCE=" + maintenance);
+            view?.Stop();
             user.Closed = true;
             return user;
         }
@@ -527,9 +691,13 @@ namespace Start
                              : maintenance == "OPTIONS" ? "Hmi.Options" : maintenance == "OSUPDATE" ? "Hmi.OSUpdate" : "Hmi.BootLoaderUpdate";
             int journal = ProSaveAutomationExClass.Journal.Count;
             Console.WriteLine("menu: " + MenuLine(Menu(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService", device)));
-            ConnectTargetsUser user = Maintain(project, device, commandId, maintenance, a[4]);
+            // The maintenance of a newer panel shows its dialog (under a display).
+            ViewUser view = device.RuntimeCompilerFamily.StartsWith("HmiILRt") ? new ViewUser() : null;
+            ConnectTargetsUser user = Maintain(project, device, commandId, maintenance, a[4], view);
             if (user.Asked != null)
                 Console.WriteLine("connect dialog: " + user.Asked["DialogTitle"] + ", connection type " + string.Join(",", ((Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, string>)user.Asked["TargetConnectionTypes"]).Values) + (user.Connected ? ", connected" : ", no panel answers at " + a[4]));
+            if (view != null && view.ViewId != null)
+                Console.WriteLine("dialog " + view.ViewId + ": " + string.Join(", ", view.Shown.Where(e => e.Value != "").Select(e => e.Key + "=" + e.Value.Replace(Environment.NewLine, " "))) + (view.OkEnabled ? ", OK pressed" : ", OK disabled: cancelled"));
             foreach (var message in project.Feedback.Messages)
                 Console.WriteLine("message: " + message);
             foreach (string command in ProSaveAutomationExClass.Journal.Skip(journal))
@@ -570,7 +738,7 @@ namespace Start
         /// business logic over the panel's connection, through the custom service's connection extension; the user's load
         /// choices are the mode (COMPLETE or delta) and the runtime start.
         /// </summary>
-        public static bool ScsDownload(HmiProjectStandIn project, LoadServiceStandIn load, HmiDeviceStandIn device, string address, string mode, bool startRuntime)
+        public static bool ScsDownload(HmiProjectStandIn project, LoadServiceStandIn load, HmiDeviceStandIn device, string address, string mode, bool startRuntime, string[] addonsToInstall = null, string[] addonsToRemove = null)
         {
             load.CustomService = project.Load<IServiceProvider>("Siemens.Welrator.Hmi.Transfer.HmiCustomService, " + Assembly011);
             project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessagePersistency, " + Assembly011);
@@ -578,7 +746,7 @@ namespace Start
             var dlc = project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.HmiDownloadService.ScsDownloadBusinessLogic, " + Assembly011);
             var arguments = new NameObjectCollection();
             arguments.Add("AdditionalLoadInfo", mode);
-            var choices = new Dictionary<string, string[]> { { "StartRuntimeAfterDownload", new[] { startRuntime.ToString() } } };
+            var choices = new Dictionary<string, string[]> { { "StartRuntimeAfterDownload", new[] { startRuntime.ToString() } }, { "AddonsToInstall", addonsToInstall }, { "AddonsToUnInstall", addonsToRemove } };
             return load.Download(dlc, device.CoreObject, "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiScsConnectionExtensionUnifiedComfort", EthernetConnection(device, address), "HmiOnline", arguments, choices);
         }
 
@@ -587,7 +755,8 @@ namespace Start
             var project = new HmiProjectStandIn(a[0], a[1]);
             HmiDeviceStandIn device = UnifiedPanel(project, a[2]);
             var load = new LoadServiceStandIn(project);
-            bool done = ScsDownload(project, load, device, a[3], a.Length > 4 ? a[4] : "COMPLETE", a.Contains("start"));
+            Func<string, string[]> addons = prefix => a.Where(x => x.StartsWith(prefix)).SelectMany(x => x.Substring(prefix.Length).Split(',')).ToArray();
+            bool done = ScsDownload(project, load, device, a[3], a.Length > 4 ? a[4] : "COMPLETE", a.Contains("start"), addons("addons:"), addons("remove:"));
             foreach (string step in load.Steps)
                 Console.WriteLine("step: " + step);
             foreach (var line in load.Messages.Lines)
@@ -602,8 +771,88 @@ namespace Start
             return done ? 0 : 1;
         }
 
+        /// <summary>
+        /// The host's browser on the system folders (Backup, Image) of the card in a card reader slot: the plug-in's browsing
+        /// extension adds the backup and image files below each folder's node; the files stay observed.
+        /// </summary>
+        public sealed class CardBrowser
+        {
+            private readonly HmiProjectStandIn m_Project;
+            public readonly Dictionary<string, IBrowsableCollection> Folders = new Dictionary<string, IBrowsableCollection>();
+
+            public CardBrowser(HmiProjectStandIn project, string card)
+            {
+                m_Project = project;
+                Siemens.Automation.ObjectFrame.ICoreObject slot = project.AddCardReaderSlot(Path.GetFullPath(card));
+                project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.Browsing.FileSystemObserver, " + Assembly011);
+                project.Load<IDlc>("Siemens.Welrator.Hmi.Transfer.Browsing.BrowsingCommandHandling, " + Assembly011);
+                var extension = project.Load<IGenericBrowserBrowsingExtension>("Siemens.Welrator.Hmi.Transfer.Browsing.HmiPDSBrowsingExtension, " + Assembly011);
+                foreach (string folder in new[] { "Backup", "Image" })
+                    Folders[folder] = extension.GetAdditionalChildren(CardReaderStandIn.BrowserNode(CardReaderStandIn.AddSystemFolder(slot, folder, folder + "FolderBelowSystemFolder")), new[] { "Children" }, null, null, null);
+            }
+
+            internal List<Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile> Files(string folder)
+            {
+                return ((IEnumerable<IBrowsable>)Folders[folder]).OfType<Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile>().ToList();
+            }
+
+            /// <summary>Waits (at most ten seconds) until a folder shows the file, or no longer shows it.</summary>
+            public bool Shows(string folder, string file, bool shown)
+            {
+                for (int wait = 0; wait < 100 && Files(folder).Any(f => f.CurrentFile == file) != shown; wait++)
+                    System.Threading.Thread.Sleep(100);
+                return Files(folder).Any(f => f.CurrentFile == file);
+            }
+
+            /// <summary>"Common.Delete" of a file shown, as the host's menu runs it (its state asked first); whether it was enabled.</summary>
+            public bool Delete(IBrowsable file)
+            {
+                var plugin = (ICommandTarget)m_Project.WorkingContext.Load("Siemens.Welrator.Hmi.Transfer.Browsing.BrowsingCommandHandling");
+                ICommand delete = m_Project.CommandProcessor.CreateCommand("Common.Delete", new System.Collections.ArrayList { file });
+                var entry = new CommandUi();
+                plugin.UpdateCommandUI(delete, Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<ICommandUIUpdate>(entry));
+                if (entry.Enabled)
+                    m_Project.CommandProcessor.Execute(delete);
+                return entry.Enabled;
+            }
+        }
+
+        private static int BrowseCommand(string[] a)
+        {
+            var browser = new CardBrowser(new HmiProjectStandIn(a[0], a[1]), a[1]);
+            Action show = () =>
+            {
+                foreach (var folder in browser.Folders.Keys)
+                    foreach (var file in browser.Files(folder))
+                        Console.WriteLine(folder + ": " + file.CurrentFile + ", version " + file.Version + ", devices " + (file.SupportedDevices ?? "").Replace("\r\n", ";") + (file.IsReadOnly ? ", read-only" : ""));
+            };
+            show();
+            foreach (string step in a.Skip(2))
+            {
+                string name = Path.GetFileName(step.Substring(step.IndexOf(':') + 1));
+                string folder = new[] { ".brf", ".psb" }.Contains(Path.GetExtension(name).ToLowerInvariant()) ? "Backup" : "Image";
+                if (step.StartsWith("add:"))
+                {
+                    Directory.CreateDirectory(Path.Combine(a[1], folder));
+                    File.Copy(step.Substring(4), Path.Combine(a[1], folder, name), true);
+                    Console.WriteLine("added " + name + " to the card: " + (browser.Shows(folder, name, true) ? "shown in " + folder : "not shown"));
+                }
+                else if (step.StartsWith("delete:"))
+                {
+                    var file = browser.Files(folder).FirstOrDefault(f => f.CurrentFile == name);
+                    bool enabled = file != null && browser.Delete(file);
+                    Console.WriteLine("delete " + name + ": " + (file == null ? "not shown" : !enabled ? "menu disabled" : browser.Shows(folder, name, false) ? "still shown" : "deleted, " + (File.Exists(Path.Combine(a[1], folder, name)) ? "still on the card" : "gone from the card")));
+                }
+            }
+            show();
+            return 0;
+        }
+
         static void Register()
         {
+            Program.Add("p011-stations", "<install> <project> <address> <station>=<target OS path>...", "011: downloads several compiled PC stations in one load through the download service, each to the host of its target OS path (a UNC path's host, else this machine); stations sharing a host are reported", StationsCommand);
+            Program.Add("p011-online", "<install> <project> <device> <Ethernet|File> <input> [comfort|basic|unified]", "011: the host's online dialog on a board configuration: the plug-in's dialog extension shows its control in place of the life list, the user enters the input (Ethernet: an IP address or name:<device name>; File: a folder) and the dialog connects to the node the control asks for (under a display: xvfb-run)", OnlineCommand);
+            Program.Add("p011-browse", "<install> <card folder> [add:<file>|delete:<name>]...", "011: browses the Backup and Image folders of a memory card in a card reader slot (the card is a folder) through the plug-in's browsing extension, adds files to the card while it is observed and deletes shown files (Common.Delete)", BrowseCommand);
             Program.Add("p011-validate", "<file>...", "011: which backup/image validators accept each file (name and content)", a =>
             {
                 IFileValidator[] validators = { new ComfortBackupFileValidator(), new ComfortImageFileValidator(), new SmaRTBackupFileValidator(), new SmaRTImageFileValidator() };
@@ -687,7 +936,7 @@ namespace Start
             });
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
             Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [comfort|basic]", "011: download of a compiled comfort or basic panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
-            Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked", ScsDownloadCommand);
+            Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start] [addons:<id>,...] [remove:<id>,...]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked; the add-ons chosen (files named <id>.* in the runtime folder of the installation) are installed on the panel first, those to remove removed", ScsDownloadCommand);
             Program.Add("p011-offline", "<install> <project> <device> <folder> [comfort]", "011: offline transfer of a compiled PC station (comfort: a comfort panel, which has none) to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
             Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT] [comfort|basic]", "011: starts the simulation of a comfort or basic panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);
@@ -704,7 +953,7 @@ namespace Start
                 Console.WriteLine("maintenance tool installed in " + Path.GetFullPath(a[0]));
                 return 0;
             });
-            Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address> [comfort|basic]", "011: device maintenance of a comfort or basic panel through the maintenance service and the maintenance tool (needs the tool installed)", MaintenanceCommand);
+            Program.Add("p011-maintenance", "<install> <project> <device> <BACKUP|RESTORE|LICENCE|OPTIONS|OSUPDATE|BOOTLOADERUPDATE> <address> [comfort|basic|unified]", "011: device maintenance of a comfort, basic or newer panel through the maintenance service and the maintenance tool (needs the tool installed; a newer panel's maintenance dialog shows under a display: xvfb-run)", MaintenanceCommand);
             Program.Add("p011-compileinfo", "<install> <project> <device> [comfort]", "011: compile information of a panel of the newer runtime (versions, transfer name, folders) as the compile data provider collects it", CompileInfoCommand);
             Program.Add("p011-family", "<runtimeCompilerFamily>", "011: the device family data the factory picks (process, SCADA, runtime type)", a =>
             {

@@ -177,7 +177,8 @@ namespace Tests.Part011
             File.WriteAllText(Path.Combine(generates, "Recipes.bin"), "Recipe_1");
             File.WriteAllText(Path.Combine(generates, "DownloadTask.xml"), "<DownloadTask ProjectId=\"P-1\"><Section Name=\"PROJECT\"><File Source=\"Generates\\Screens.bin\" Target=\"Project\\Screens.bin\" /></Section>"
                 + "<Section Name=\"RECIPE\"><File Source=\"Generates\\Recipes.bin\" Target=\"Project\\Recipes.bin\" /></Section>"
-                + "<Section Name=\"ADMINDATA\"><File Source=\"Generates\\Recipes.bin\" Target=\"Project\\Users.bin\" /></Section></DownloadTask>");
+                + "<Section Name=\"ADMINDATA\"><File Source=\"Generates\\Users.bin\" Target=\"Project\\Users.bin\" /></Section></DownloadTask>");
+            File.WriteAllText(Path.Combine(generates, "Users.bin"), "Users");
             string root = NewFolder();
             Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
             ScsDeviceStandIn.RunningProject = null;
@@ -204,6 +205,10 @@ namespace Tests.Part011
             Assert.Equal("Recipe_1", File.ReadAllText(Path.Combine(root, "10.0.0.7", "Project", "Recipes.bin")));
             Assert.Equal("P-1", ScsDeviceStandIn.RunningProject);
             Assert.NotNull(panel["LastDownload"]);
+
+            Assert.True(global::Start.Part011.ScsDownload(project, new LoadServiceStandIn(project), panel, "10.0.0.7", "COMPLETE", false, new[] { "WebClient", "SmartServer" }));
+            Assert.True(global::Start.Part011.ScsDownload(project, new LoadServiceStandIn(project), panel, "10.0.0.7", "COMPLETE", false, null, new[] { "WebClient" }));
+            Assert.Equal(new[] { "SmartServer.addon" }, Directory.GetFiles(Path.Combine(root, "10.0.0.7", "Installed")).Select(Path.GetFileName).ToArray());
         }
 
         [Fact]
@@ -272,7 +277,7 @@ namespace Tests.Part011
             Directory.CreateDirectory(card);
             string image = Path.Combine(dir, "panel.fwf");
             File.WriteAllBytes(image, new byte[] { 0x03, 0xA1, 0x10, 0x20 });
-            var project = new HmiProjectStandIn(dir, dir);
+            var project = new HmiProjectStandIn(Install(), dir);
             Func<Siemens.Automation.Basics.ICommandTarget, global::Start.Part011.OsImageUser> user = plugin => new global::Start.Part011.OsImageUser(project, plugin) { ImagePath = image, KeepSettings = true, LockSettings = true };
             Assert.True(global::Start.Part011.OsImageToCard(project, card, user));
             string written = Path.Combine(card, "WELRATOR.HMI", "Firmware", "panel.fwf");
@@ -286,7 +291,7 @@ namespace Tests.Part011
             global::Start.Part011.OsImageUser refusing = null;
             Assert.False(global::Start.Part011.OsImageToCard(project, Path.Combine(dir, "card2"), user));
             Directory.CreateDirectory(Path.Combine(dir, "card3"));
-            Assert.True(global::Start.Part011.OsImageToCard(new HmiProjectStandIn(dir, dir), Path.Combine(dir, "card3"), p => refusing = user(p)));
+            Assert.True(global::Start.Part011.OsImageToCard(new HmiProjectStandIn(Install(), dir), Path.Combine(dir, "card3"), p => refusing = user(p)));
             Assert.Equal("PDS_Image.CreateOsImage.Dialog.InvalidFile", refusing.Refused);
             Assert.Empty(Directory.GetFiles(Path.Combine(dir, "card3"), "*.fwf", SearchOption.AllDirectories));
         }
@@ -326,6 +331,98 @@ namespace Tests.Part011
             {
                 ProSaveInstallation.Uninstall();
             }
+        }
+
+        [Fact]
+        public void NewerPanelMaintenanceShowsThePanelAndItsRunningProjectAndRefusesAnOsUpdateForAnotherType()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", NewFolder());
+            ProSaveInstallation.Install(NewFolder());
+            try
+            {
+                string root = NewFolder(), device = Path.Combine(root, "10.0.0.9");
+                Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+                Directory.CreateDirectory(Path.Combine(device, "Project"));
+                File.WriteAllText(Path.Combine(device, "panel.ini"), "Type=PANEL_MTP700\nArticleNumber=6AV2 128\nVersion=17.0.0.1\nRTCV=17.0.0.1");
+                File.WriteAllText(Path.Combine(device, "Project", "ProjectCharacteristics.rdf"), "ProjectId=P-7\nProjectName=Line 2\nDeviceName=Unified_1\nRuntime=Unified");
+                File.WriteAllText(Path.Combine(device, "runtime.ini"), "Project=P-7");
+                var project = new HmiProjectStandIn(Install(), NewFolder());
+                HmiDeviceStandIn panel = global::Start.Part011.UnifiedPanel(project, "Unified_1");
+                var view = new global::Start.Part011.ViewUser();
+                global::Start.Part011.Maintain(project, panel, "Hmi.Backup", "BACKUP", "10.0.0.9", view);
+                Assert.Equal(new[] { "Line 2", "6AV2 128", "17.0.0.1" }, new[] { view.Shown["ProjectName"], view.Shown["ArticleNumber"], view.Shown["ImageVersion"] });
+                Assert.Equal("BACKUP|PANEL_MTP700|ETHERNET|10.0.0.9|", ProSaveAutomationExClass.Journal.Last());
+
+                int before = ProSaveAutomationExClass.Journal.Count;
+                File.WriteAllText(Path.Combine(device, "panel.ini"), "Type=PANEL_KTP900\nVersion=16.0.0.0");
+                view = new global::Start.Part011.ViewUser();
+                global::Start.Part011.Maintain(project, panel, "Hmi.OSUpdate", "OSUPDATE", "10.0.0.9", view);
+                Assert.Equal("Siemens.Welrator.Hmi.Transfer.UI.MaintenanceDialog.MaintenanceDialogViewOSUpdate", view.ViewId);
+                Assert.False(view.OkEnabled);
+                Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
+            }
+            finally
+            {
+                ProSaveInstallation.Uninstall();
+            }
+        }
+
+        [Fact]
+        public void CardBrowsingShowsValidBackupsAndImagesFollowsAddedFilesAndDeletesOnlyWritableOnes()
+        {
+            string card = NewFolder();
+            Func<string, byte[]> file = versions => new byte[] { 0x03, 0xA1 }.Concat(System.Text.Encoding.ASCII.GetBytes("\n" + versions)).ToArray();
+            Directory.CreateDirectory(Path.Combine(card, "Backup"));
+            Directory.CreateDirectory(Path.Combine(card, "Image"));
+            File.WriteAllBytes(Path.Combine(card, "Backup", "line1.brf"), file("ReleaseNumber=17.0.1.0\nVersionNumber=V17.0.1\nCompatibleDevices=TP700 Comfort"));
+            File.WriteAllText(Path.Combine(card, "Backup", "broken.brf"), "XX");
+            File.WriteAllBytes(Path.Combine(card, "Image", "tp700.fwf"), file("ReleaseNumber=17.0.0.1\nVersionNumber=V17\nCompatibleDevices=TP700 Comfort"));
+            var browser = new global::Start.Part011.CardBrowser(new HmiProjectStandIn(Install(), card), card);
+            Func<string, Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile[]> shown = folder => ((IEnumerable<IBrowsable>)browser.Folders[folder]).OfType<Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile>().ToArray();
+            Assert.Equal(new[] { "line1.brf V17.0.1" }, shown("Backup").Select(f => f.CurrentFile + " " + f.Version));
+
+            File.WriteAllBytes(Path.Combine(card, "Backup", "new.brf"), file("ReleaseNumber=17.0.2.0\nCompatibleDevices=TP700 Comfort"));
+            Assert.True(browser.Shows("Backup", "new.brf", true));
+            Assert.False(browser.Delete(shown("Image").Single()));
+            Assert.True(browser.Delete(shown("Backup").First(f => f.CurrentFile == "line1.brf")));
+            Assert.False(browser.Shows("Backup", "line1.brf", false));
+            Assert.False(File.Exists(Path.Combine(card, "Backup", "line1.brf")));
+            Assert.True(File.Exists(Path.Combine(card, "Image", "tp700.fwf")));
+        }
+
+        [Fact]
+        public void OnlineDialogShowsTheEthernetControlAndConnectsToTheAddressTheUserEnters()
+        {
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = Project(NewFolder(), 100, out panel);
+            string root = NewFolder();
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+            Directory.CreateDirectory(Path.Combine(root, "10.0.0.4"));
+            global::Start.Part011.OnlineDialogUser user = global::Start.Part011.OnlineDialog(project, panel, "Ethernet", "10.0.0.4");
+            Assert.Contains("Button_TryConnect", user.Shown);
+            Assert.Equal(new[] { "10.0.0.4" }, user.Dialog.Nodes);
+            Assert.NotNull(user.Dialog.Connection);
+            Assert.Equal(1, user.Dialog.Changes);
+
+            user = global::Start.Part011.OnlineDialog(project, panel, "Ethernet", "10.0.0.44");
+            Assert.Null(user.Dialog.Connection);
+            Assert.Equal(0, user.Dialog.Changes);
+        }
+
+        [Fact]
+        public void StationsLoadedTogetherAreReportedWhenTheyShareTheirTargetHost()
+        {
+            string dir = NewFolder(), root = NewFolder();
+            foreach (string station in new[] { "S1", "S2", "S3" })
+            {
+                Directory.CreateDirectory(Path.Combine(dir, station, "Generates"));
+                File.WriteAllText(Path.Combine(dir, station, "Generates", "pdata.fwc"), station);
+            }
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+            Directory.CreateDirectory(Path.Combine(root, "10.0.0.3"));
+            LoadServiceStandIn load = global::Start.Part011.DownloadStations(new HmiProjectStandIn(Install(), dir), "10.0.0.3",
+                new KeyValuePair<string, string>("S1", @"\\127.0.0.1\rt"), new KeyValuePair<string, string>("S2", @"\\localhost\rt"), new KeyValuePair<string, string>("S3", @"\\127.0.0.2\rt"));
+            Assert.Equal(new[] { "S1 \nS2", "S2 \nS1" }, load.Messages.Lines.Single(l => l.Name == "TRANSFER_TargetHostMultipleTimesUsed").Messages.Select(m => m.Target.GetName() + " " + m.Parameters));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 // Stand-in members of the engineering host framework that part 011 uses and the generated partials cannot infer.
 using System;
 using System.Collections.Generic;
+using System.Linq;
 
 namespace Siemens.Automation.Basics
 {
@@ -54,14 +55,14 @@ namespace Siemens.Automation.OMSPlus.Managed
 {
     public partial class Value
     {
-        public virtual Error GetValue(ref string value) { value = Text; return new Error(); }
+        public virtual Error GetValue(ref string value) { if (Text != null) value = Text; return StandInPlcSession.Result(Text == null ? "OMS_VALUE_NOT_AVAILABLE" : null); }
 
-        public virtual Error GetValue(ref bool value) { value = Text == bool.TrueString; return new Error(); }
+        public virtual Error GetValue(ref bool value) { value = Text == bool.TrueString; return StandInPlcSession.Result(Text == null ? "OMS_VALUE_NOT_AVAILABLE" : null); }
 
-        public virtual Error GetValue(ref Value value) { value = this; return new Error(); }
+        public virtual Error GetValue(ref Value value) { value = this; return StandInPlcSession.Result(null); }
 
-        /// <summary>The value as the device sent it.</summary>
-        public string Text { get; set; }
+        /// <summary>The value as the device sent it, as a text.</summary>
+        public string Text { get { return Content as string; } set { Content = value; } }
     }
 }
 
@@ -91,21 +92,42 @@ namespace Siemens.Automation.Basics.Browsing
 
         public object TargetCollection { get; private set; }
 
-        /// <summary>Adds the items of a collection; the collection is disposed afterwards when asked.</summary>
+        /// <summary>
+        /// Adds the items of a collection; the collection is disposed afterwards when asked, else the container keeps it and
+        /// follows its changes (items added to it or removed from it).
+        /// </summary>
         public virtual void AddCollection(BrowsableCollection collection, bool disposeCollection)
         {
             if (collection == null)
             {
                 return;
             }
-            foreach (IBrowsable item in collection)
+            var gathered = new List<IBrowsable>(collection);
+            foreach (IBrowsable item in gathered)
             {
                 Add(item);
             }
             if (disposeCollection)
             {
                 collection.Dispose();
+                return;
             }
+            m_Gathered.Add(collection);
+            collection.CollectionChangedEvent += (sender, e) =>
+            {
+                foreach (IBrowsable item in gathered.Where(i => !collection.Contains(i)).ToList())
+                {
+                    gathered.Remove(item);
+                    Remove(item);
+                }
+                foreach (IBrowsable item in collection.Where(i => !gathered.Contains(i)).ToList())
+                {
+                    gathered.Add(item);
+                    Add(item);
+                }
+            };
         }
+
+        private readonly List<BrowsableCollection> m_Gathered = new List<BrowsableCollection>();
     }
 }

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host with an open HMI project (part 011): its working context and DLCs (core context, command processor, feedback, configuration, device folders, the ES compiler broker), the HMI devices of the project with their property tables, and the installation folder of the HMI product.
+// Stand-in for the engineering host with an open HMI project (part 011): its working context and DLCs (core context, command processor, feedback, configuration, device folders, directory mapping, main thread synchronizer, view manager, the ES compiler broker), the HMI devices of the project with their property tables, and the installation folder of the HMI product.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,7 +28,7 @@ namespace Siemens.Welrator.Hmi.Host
             this["Target"] = coreObject;
             this["HmiStationName"] = name;
             this["FullName"] = name;
-            HmiDevice = StandInProxy.Create<IHmiDevice>(this, typeof(IServiceProvider), typeof(IDeviceType));
+            HmiDevice = StandInProxy.Create<IHmiDevice>(this, typeof(IServiceProvider), typeof(IDeviceType), typeof(Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeltaOnlineLoad.IHmiDeviceCommon));
             Device = HmiDevice;
         }
 
@@ -123,6 +123,11 @@ namespace Siemens.Welrator.Hmi.Host
             public string InternalName { get { return Type("InternalName"); } }
             public string InternalVersionString { get { return Type("InternalVersionString"); } }
             public string InternalVersionAndName { get { return InternalName + " " + InternalVersionString; } }
+            /// <summary>The catalogue categories of the device type (their resource ids, separated by ';').</summary>
+            public List<DeviceCategory> Categories
+            {
+                get { return Type("Categories").Split(new[] { ';' }, StringSplitOptions.RemoveEmptyEntries).Select(id => new DeviceCategory { OfficalCategoryName = new MultiLanguageString(id, (Type)null) }).ToList(); }
+            }
         }
 
         /// <summary>The device's application as the hardware configuration keeps it: its type, full-transfer flag and network addresses.</summary>
@@ -172,6 +177,7 @@ namespace Siemens.Welrator.Hmi.Host
             ProjectFolder = Path.GetFullPath(projectFolder);
             Environment.SetEnvironmentVariable("P011_INSTALL_DIR", InstallFolder);
             AppPaths.Instance = StandInProxy.Create<IInstance>(new Installation(InstallFolder));
+            Siemens.Automation.UI.Theming.ThemeManager.Instance = StandInProxy.Create<IInstance>(new Themes());
 
             WorkingContext = new WorkingContext(true, default(WorkingContextEnvironment), "Project");
             CommandProcessor = new CommandProcessor(WorkingContext);
@@ -187,6 +193,9 @@ namespace Siemens.Welrator.Hmi.Host
             WorkingContext.RegisterDlc("Siemens.Automation.DomainServices.CardReaderService", CardReader.Dlc<Siemens.Automation.DomainServices.ICardReaderService>, DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.ICardReaderService));
             WorkingContext.RegisterDlc("Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.DeviceProxyMapping", new DeviceProxyMapping(this).Dlc<Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.IDeviceProxyMapping>, DlcMode.Singleton, typeof(Siemens.Welrator.HwConfiguration.BusinessLogic.Hmi.Base.IDeviceProxyMapping));
             WorkingContext.RegisterDlc("Siemens.Welrator.Hmi.Utah.Framework.ConfigurationService", new Configuration().Dlc<IConfiguration>, DlcMode.Singleton, typeof(IConfiguration));
+            WorkingContext.RegisterDlc("Siemens.Automation.DomainServices.DirectoryMappingService", new CardReaderStandIn.DirectoryMapping(CardReader).Dlc<Siemens.Automation.DomainServices.Interfaces.IDirectoryMappingService>, DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.Interfaces.IDirectoryMappingService));
+            WorkingContext.RegisterDlc("Siemens.Automation.Basics.Synchronizer.ThreadSynchronizer", new ThreadSynchronizerStandIn().AsDlc, DlcMode.Singleton, typeof(System.ComponentModel.ISynchronizeInvoke));
+            WorkingContext.RegisterDlc("Siemens.Automation.FrameApplication.ViewManager", new ViewManagerStandIn().Dlc<Siemens.Automation.FrameApplication.IViewManager>, DlcMode.Singleton, typeof(Siemens.Automation.FrameApplication.IViewManager));
             RegisterProjectServices();
             WorkingContext.Load("Siemens.Automation.ObjectFrame.CoreContext");
             CommandProcessor.AddTarget(StandInProxy.Create<ICommandTarget>(Compiler));
@@ -259,6 +268,12 @@ namespace Siemens.Welrator.Hmi.Host
             public LoadCommands(HmiProjectStandIn project) { m_Project = project; }
             public bool IsResponsible(ICommand command) { return command.CommandID == "Application.Download" && m_Project.LoadService != null; }
             public CommandResult Execute(ICommand command) { return m_Project.LoadService.Execute(command); }
+        }
+
+        /// <summary>The host's theme manager: its theme is the standard one.</summary>
+        private sealed class Themes
+        {
+            public GetThemeResult GetTheme() { return new GetThemeResult { Color = Siemens.Automation.UI.Controls.StandardTheme.Theme.Color }; }
         }
 
         private sealed class Installation
