@@ -116,7 +116,8 @@ namespace Start
             ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).GetCultureManager().AddUsedCulture(CultureInfo.GetCultureInfo("en-US"));
             ICorePersistence store = StandInProjectStore.Create(coreContext, workingContext);
             workingContext.AddCommonService<ICorePersistence>(store);
-            ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).Persistence = store;
+            // The context's store, as the host hands it to the context, serves its notification service.
+            ((StandInCoreContext)StandInProxy.TargetOf(coreContext)).Persistence = StandInProxy.Create<ICorePersistence>(StandInProxy.TargetOf(store), typeof(IDlc), typeof(IServiceProvider));
             workingContext.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => coreContextDlc, DlcMode.Singleton, typeof(ICoreContext));
             onlineService = new StandInSplOnlineService();
             workingContext.AddCommonService<ISplOnlineService>(onlineService);
