@@ -6,6 +6,7 @@ using Siemens.Welrator.Lang.PlcLibrary.DOL;
 using Siemens.Welrator.Lang.PlcLibrary.DOLExternal;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
 using BlockClass = siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass;
+using Mnemonic = Siemens.Welrator.Lang.PlcLibrary.DOL.Mnemonic;
 
 namespace Start
 {
@@ -56,6 +57,30 @@ namespace Start
         }
 
         /// <summary>What the device data of the PLC states: its system blocks (SFB&lt;n&gt;=&lt;version&gt;) and features (feature:&lt;name&gt;=&lt;value&gt;).</summary>
+        static void RegisterInstructions()
+        {
+            Program.Add("plclib-instructions", "<plc family> [SFB<n>=<v>|SFC<n>=<v>|feature:<name>=<value>...] <language> [<mnemonic>] [<section>...]", "015: the instruction tree an editor of the language shows for a PLC with the given system blocks (sections Basic, Extended, Technology, Communication, Optional of the content's palettes), through the PLC's library access: folders, categories and elements with the versions the PLC's library versions give and the one shown", a =>
+            {
+                ICoreObject plc;
+                var access = (IPlcLibPlcSpecificAccess)((PlcLibTargetAccessor)TargetAccess(a[0], a.Skip(1).Where(IsSystemBlock).ToArray(), out plc)).CurrentVersion;
+                string[] rest = a.Skip(1).Where(i => !IsSystemBlock(i)).ToArray();
+                var language = (siblings::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage)Enum.Parse(typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage), rest[0]);
+                Mnemonic mnemonic = rest.Length > 1 && Enum.IsDefined(typeof(Mnemonic), rest[1]) ? (Mnemonic)Enum.Parse(typeof(Mnemonic), rest[1]) : Mnemonic.Default;
+                var sections = rest.Skip(1).Where(r => Enum.IsDefined(typeof(LibTreeSection), r)).Select(r => (LibTreeSection)Enum.Parse(typeof(LibTreeSection), r)).ToList();
+                IPlcLibInstructionTree tree = access.CreateInstructionTree(language, mnemonic, sections.Count == 0 ? LibTreeSection.All : sections.Aggregate((x, y) => x | y));
+                Action<ILibTreeNode, string> print = null;
+                print = (node, indent) =>
+                {
+                    Console.WriteLine(indent + node.Type + " " + (node.Type == LibTreeNodeType.Section ? node.Section.ToString() : node.Name + " [" + string.Join(" ", node.Languages ?? new string[0]) + "]")
+                        + (node.Versions == null ? "" : " versions " + string.Join(" ", node.Versions)) + (node.DisplayedVersion.IsValid ? " shown " + node.DisplayedVersion : "")
+                        + (node.Type == LibTreeNodeType.Element ? " " + node.VersionId + (node.IsEnabled ? "" : " disabled") : ""));
+                    foreach (ILibTreeNode child in node) print(child, indent + "  ");
+                };
+                foreach (ILibTreeNode section in tree) print(section, "");
+                return tree.Count() == 0 ? 1 : 0;
+            });
+        }
+
         static bool IsSystemBlock(string arg) { return (arg.StartsWith("SF", StringComparison.Ordinal) || arg.StartsWith("feature:", StringComparison.Ordinal)) && arg.Contains("="); }
 
         /// <summary>The lookup criteria a caller gives for the text: a type GUID, a block address or an OB number.</summary>

@@ -167,7 +167,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public List<string> UsingByLibVersionList { get; set; }
         public List<string> UsingByLibMajorVersionList { get; set; }
         public string[,] AdditionalArguments { get; set; }
-        public string[] LibraryVersions { get; set; }
+        private string[] m_LibraryVersions;
+
+        /// <summary>The versions of its library the element version is in: the one that created it and those that use it.</summary>
+        public string[] LibraryVersions
+        {
+            get { return m_LibraryVersions ?? (CreatedByLibVersion == null ? null : new[] { CreatedByLibVersion }.Concat(UsingByLibVersionList).ToArray()); }
+            set { m_LibraryVersions = value; }
+        }
 
         public string CommandId
         {

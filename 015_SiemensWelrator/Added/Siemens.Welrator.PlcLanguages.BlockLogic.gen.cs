@@ -126,16 +126,19 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         NeutralResult,
         NotAllowed,
         CheckMDD,
-        NotVisible,
-        All,
-        Hidden,
         // The device data check (LibraryContentService.CheckMddAttributes) answers NeutralResult when the PLC meets every
-        // requirement and CheckMDD when it does not; its callers read these under the names ok and MDDSchlecht.
+        // requirement and CheckMDD when it does not; its callers read these under the names ok and MDDSchlecht, and an
+        // element the PLC does not support is RemoveElemFromTree, shown disabled (Hidden).
         MDDSchlecht = CheckMDD,
         ok = NeutralResult,
-        RemoveElemFromTree,
-        AddElemToTree,
-        RemoveElemAndChildFromTree,
+        RemoveElemFromTree = CheckMDD,
+        Hidden = CheckMDD,
+        // Filter callbacks keep an element (All, AddElemToTree) or drop it (NotVisible, RemoveElemAndChildFromTree); the content
+        // service drops what a callback answers NotAllowed.
+        All = NeutralResult,
+        AddElemToTree = NeutralResult,
+        NotVisible = NotAllowed,
+        RemoveElemAndChildFromTree = NotAllowed,
     }
 
     public enum LibraryElementNamespace

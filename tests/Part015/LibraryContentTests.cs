@@ -21,12 +21,19 @@ namespace Tests.Part015
         }
 
         /// <summary>Runs with the content of the folders (each a list of elements) under an installation root of its own.</summary>
-        internal static T WithContent<T>(Func<T> run, params string[] folders)
+        internal static T WithContent<T>(Func<T> run, params string[] folders) { return WithResources(run, Resource("Instructions", folders)); }
+
+        /// <summary>A palette of the content with the folders.</summary>
+        internal static string Resource(string palette, params string[] folders)
+        {
+            return "<UIResource Palette='" + palette + "'>" + string.Concat(Array.ConvertAll(folders, f => "<UILibFolder><Visualization NameResID='F' />" + f + "</UILibFolder>")) + "</UIResource>";
+        }
+
+        internal static T WithResources<T>(Func<T> run, string resources)
         {
             string root = PlatformEnvironment.RootDirectory, meta = PlatformEnvironment.MetaDirectory, own = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(own + "Lib/Combining");
-            File.WriteAllText(own + "Lib/Combining/content.xml", "<Content><UIContent><UIResource Palette='Instructions'>"
-                + string.Concat(Array.ConvertAll(folders, f => "<UILibFolder><Visualization NameResID='F' />" + f + "</UILibFolder>")) + "</UIResource></UIContent></Content>");
+            File.WriteAllText(own + "Lib/Combining/content.xml", "<Content><UIContent>" + resources + "</UIContent></Content>");
             PlatformEnvironment.RootDirectory = own;
             PlatformEnvironment.MetaDirectory = own + "Meta/";
             try { return run(); }

@@ -31,18 +31,35 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void AnEditorsInstructionTreeShowsTheElementsOfItsLanguageAndDisablesThoseThePlcLacks()
+        {
+            Func<string, string> named = e => e.Replace("Type='FB'>", "Type='FB' ArgumentValue='E'>");
+            string category = "<UILibCategory><Visualization NameResID='C' />" + named(LibraryContentTests.Element(1, null, "9", null, "S71500")) + named(LibraryContentTests.Element(2, null, null, null, "S71500")).Replace("'SCL'", "'LAD'") + "</UILibCategory>";
+            Func<string, string, string> tree = (language, sfb) => LibraryContentTests.WithResources(() =>
+            {
+                ICoreObject plc;
+                var access = (IPlcLibPlcSpecificAccess)((PlcLibTargetAccessor)Start.Part015Lookup.TargetAccess("S71500", sfb == null ? new string[0] : new[] { sfb }, out plc)).CurrentVersion;
+                var section = access.CreateInstructionTree((Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage)Enum.Parse(typeof(Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage), language), Mnemonic.Default, LibTreeSection.Basic).Single();
+                return section.Section + ": " + string.Join(", ", section.Single().Where(n => n.Type == LibTreeNodeType.Element).Select(n => n.VersionId + " " + string.Join("", n.Versions) + (n.IsEnabled ? "" : " disabled")));
+            }, LibraryContentTests.Resource("Basic Instructions", category));
+
+            Assert.Equal("Basic: 00000000-0000-4000-8000-0000000000a1 V1.0 disabled", tree("SCL", null));
+            Assert.Equal("Basic: 00000000-0000-4000-8000-0000000000a1 V1.0", tree("SCL", "SFB9=1"));
+            Assert.Equal("Basic: 00000000-0000-4000-8000-0000000000a2 V1.0", tree("KOP", null));
+        }
+
+        [Fact]
         public void TheMetaTellsReservedNumbersForbiddenElementsAndNeededVersions()
         {
             string content = LibraryContentTests.Element(1, "10.2.1", null, null, "S71500").Replace("'SFB'", "'FB'").Replace("<NameList>", "<NameList><SpecificName NameKind='FB' Name='100 101' />")
                 + LibraryContentTests.Element(2, null, null, null, "S71500").Replace("</PLC>", "<ForbidFurthermoreUse StartingWithEsVersion='10.0.0'><BooleanFeature Name='NoLegacy' Value='true' /></ForbidFurthermoreUse></PLC>");
-            Func<string, IPlcLibMeta> meta = feature => LibraryContentTests.WithContent(() => { ICoreObject plc; return Start.Part015Lookup.TargetAccess("S71500", new[] { feature }, out plc).Meta; }, content);
+            Func<string, Func<IPlcLibMeta, object>, object> meta = (feature, ask) => LibraryContentTests.WithContent(() => { ICoreObject plc; return ask(Start.Part015Lookup.TargetAccess("S71500", new[] { feature }, out plc).Meta); }, content);
 
-            IPlcLibMeta legacy = meta("feature:NoLegacy=true");
-            Assert.Equal(new[] { 100, 101 }, ((System.Collections.Generic.ICollection<int>)typeof(IPlcLibMeta).GetMethod("GetReservedLibBlockNumbers").Invoke(legacy, new object[] { Class("FunctionBlock") })).OrderBy(n => n));
-            Assert.Equal("00000000-0000-4000-8000-0000000000a2", string.Join(" ", legacy.DisallowedElements()));
-            Assert.Equal(new Version(10, 2, 1), legacy.RequiredESVersion(new PlcLibElementVersionId(new Guid("00000000-0000-4000-8000-0000000000a1"))));
-            Assert.Empty(meta("feature:NoLegacy=false").DisallowedElements());
-            Assert.Contains("Unhandled return-code", Assert.Throws<NotSupportedException>(() => meta("feature:Other=true").DisallowedElements()).Message);
+            Assert.Equal(new[] { 100, 101 }, meta("feature:NoLegacy=true", m => ((System.Collections.Generic.ICollection<int>)typeof(IPlcLibMeta).GetMethod("GetReservedLibBlockNumbers").Invoke(m, new object[] { Class("FunctionBlock") })).OrderBy(n => n)));
+            Assert.Equal("00000000-0000-4000-8000-0000000000a2", meta("feature:NoLegacy=true", m => string.Join(" ", m.DisallowedElements())));
+            Assert.Equal(new Version(10, 2, 1), meta("feature:NoLegacy=true", m => m.RequiredESVersion(new PlcLibElementVersionId(new Guid("00000000-0000-4000-8000-0000000000a1")))));
+            Assert.Equal("", meta("feature:NoLegacy=false", m => string.Join(" ", m.DisallowedElements())));
+            Assert.Contains("Unhandled return-code", Assert.Throws<NotSupportedException>(() => meta("feature:Other=true", m => m.DisallowedElements())).Message);
         }
     }
 }
