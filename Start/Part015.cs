@@ -19,6 +19,8 @@ namespace Start
         static Part015()
         {
             ModelRegistry.Register(typeof(StandInTargetInfo).Assembly);
+            StandInCoreAttributes.Register();
+            StandInCoreContext.DeclareType(siblings::Siemens.Welrator.Lang.Model.Blocks.IECPLLibraryTypeData.TypeId, typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.IECPLLibraryTypeData), typeof(Siemens.Automation.DomainModel.LibraryTypeData));
             StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
             Siemens.Automation.CommonServices.Library.IecplUtilitiesFacade.Instance = new StandInIecplUtilities();
             Siemens.Automation.Basics.DataBinding.CoreExtensionFacade.Instance = Siemens.Automation.Basics.DataBinding.StandInCoreExtensionFacade.Create();

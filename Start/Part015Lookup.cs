@@ -81,6 +81,25 @@ namespace Start
             });
         }
 
+        static void RegisterLibraryElements()
+        {
+            Program.Add("plclib-libelements", "[<version guid>|<type name>...]", "015: look library types up in the system library (<root>/Lib/Combining) by element version or by name, as the library's element lookup does", a =>
+            {
+                ICoreObject plc;
+                var context = Part015.CreateProject("S71500", out plc);
+                var lookup = new LookupLibraryElements(new DlcLocater(context));
+                int found = 0;
+                foreach (string item in a)
+                {
+                    Guid version;
+                    IPLCLibraryElement element = Guid.TryParse(item, out version) ? lookup.LookupInLibrary(new PlcLibElementVersionId(version)) : lookup.LookupInLibrary(item);
+                    Console.WriteLine(item + ": " + (element == null ? "not in the library" : element.CoreObject.GetName() + " (" + element.CoreObject.GetObjectType().Name + "), visible part " + element.Datatype?.GetName()));
+                    if (element != null) found++;
+                }
+                return found > 0 ? 0 : 1;
+            });
+        }
+
         static bool IsSystemBlock(string arg) { return (arg.StartsWith("SF", StringComparison.Ordinal) || arg.StartsWith("feature:", StringComparison.Ordinal)) && arg.Contains("="); }
 
         /// <summary>The lookup criteria a caller gives for the text: a type GUID, a block address or an OB number.</summary>

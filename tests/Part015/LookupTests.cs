@@ -31,6 +31,16 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void TheLibrarysElementLookupFindsLibraryTypesByVersionOrName()
+        {
+            ICoreObject plc;
+            var lookup = new LookupLibraryElements(new DlcLocater(Start.Part015.CreateProject("S71500", out plc)));
+            Assert.Equal("IEC_TIMER", lookup.LookupInLibrary(new PlcLibElementVersionId(new Guid("0b7d6f1e-3a52-4c0b-8e3f-1a2b3c4d5e61"))).Datatype.GetName());
+            Assert.Equal("IEC_COUNTER", lookup.LookupInLibrary("IEC_COUNTER").CoreObject.GetName());
+            Assert.Null(lookup.LookupInLibrary("Main"));
+        }
+
+        [Fact]
         public void AnEditorsInstructionTreeShowsTheElementsOfItsLanguageAndDisablesThoseThePlcLacks()
         {
             Func<string, string> named = e => e.Replace("Type='FB'>", "Type='FB' ArgumentValue='E'>");

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): an opened project's store with its core context, and the object queries run on it (only the form "SELECT ... FROM <type> <alias> [WHERE <alias>.<attribute set>.<property> = $<parameter>|Enum(<enum>.<member>) [AND ...]]", its type named in full or under the namespaces it uses).
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): an opened project's store with its core context, and the object queries run on it (only the form "SELECT ... FROM <type>|TYPES(<type>,...)|DERIVED(<type>) <alias> [WHERE <alias>.<attribute set>.<property> = $<parameter>|Enum(<enum>.<member>) [AND ...]]", its types named in full or under the namespaces it uses).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -112,7 +112,7 @@ namespace Siemens.Automation.ObjectFrame.Private
     /// <summary>A parsed object query with its parameters.</summary>
     public sealed partial class StandInQuery
     {
-        private static readonly Regex s_Form = new Regex(@"\bFROM\s+(?<type>[\w.]+)\s+(?<alias>\w+)\s*(WHERE\s+(?<where>.*?)\s*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
+        private static readonly Regex s_Form = new Regex(@"\bFROM\s+((?<derived>DERIVED)\((?<type>[\w.]+)\)|TYPES\((?<type>[\w.]+)(\s*,\s*(?<type>[\w.]+))*\)|(?<type>[\w.]+))\s+(?<alias>\w+)\s*(WHERE\s+(?<where>.*?)\s*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex s_Condition = new Regex(@"^(?<alias>\w+)\.(?<set>\w+)\.(?<property>\w+)\s*=\s*(\$(?<parameter>\w+)|Enum\(\w+\.(?<member>\w+)\))$", RegexOptions.Singleline);
         /// <summary>The full names the query's type may stand for: as written, or under one of the namespaces the query uses.</summary>
         private readonly HashSet<string> m_TypeNames = new HashSet<string>();
@@ -120,11 +120,18 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>The WHERE conditions: attribute set, property, and the parameter or the enum member's name the value must equal.</summary>
         private readonly List<Tuple<string, string, StandInQueryParameter, string>> m_Conditions = new List<Tuple<string, string, StandInQueryParameter, string>>();
 
+        /// <summary>Whether objects of types derived from the query's type are results too.</summary>
+        private readonly bool m_Derived;
+
         private StandInQuery(Match form, string query)
         {
             TypeName = form.Groups["type"].Value;
-            m_TypeNames.Add(TypeName);
-            foreach (Match usingNamespace in Regex.Matches(query, @"\bUSING\s+(?<namespace>[\w.]+)", RegexOptions.IgnoreCase)) m_TypeNames.Add(usingNamespace.Groups["namespace"].Value + "." + TypeName);
+            m_Derived = form.Groups["derived"].Success;
+            foreach (Capture type in form.Groups["type"].Captures)
+            {
+                m_TypeNames.Add(type.Value);
+                foreach (Match usingNamespace in Regex.Matches(query, @"\bUSING\s+(?<namespace>[\w.]+)", RegexOptions.IgnoreCase)) m_TypeNames.Add(usingNamespace.Groups["namespace"].Value + "." + type.Value);
+            }
             if (!form.Groups["where"].Success) return;
             foreach (string text in Regex.Split(form.Groups["where"].Value, @"\s+AND\s+", RegexOptions.IgnoreCase))
             {
@@ -158,7 +165,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>Whether an object of the store is a result: of the type, with each condition's attribute equal to its parameter's value or enum member.</summary>
         internal bool Matches(StandInCoreObject obj)
         {
-            if (obj.IsDeleted || !m_TypeNames.Contains(obj.TypeName)) return false;
+            if (obj.IsDeleted || !(m_Derived ? m_TypeNames.Any(t => StandInCoreContext.IsDerivedFrom(obj.TypeName, t)) : m_TypeNames.Contains(obj.TypeName))) return false;
             foreach (var condition in m_Conditions)
             {
                 Type setType = obj.SetTypes.Concat(ModelRegistry.AttributeSetFactories.Keys).FirstOrDefault(t => t.Name == condition.Item1);
@@ -177,6 +184,8 @@ namespace Siemens.Automation.ObjectFrame.Private
 
     public sealed partial class StandInCoreContext
     {
+        public IQueryExpression CreateQuery(string text) { return StandInQuery.Create(text); }
+
         /// <summary>Checks that the store can run the query (queries are made by the store, so they can).</summary>
         public void PrepareQuery(IQueryExpression query)
         {
