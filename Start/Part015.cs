@@ -266,7 +266,8 @@ namespace Start
                     return 1;
                 }
                 ICoreObject block = service.CopyPlcLibraryObjectToProject(element, plc, true);
-                Console.WriteLine("copied " + DescribeBlock(block));
+                ICoreObject type = block.GetLinkedObject(Siemens.Automation.ObjectFrame.CoreObject.IsDerivedFrom);
+                Console.WriteLine("copied " + DescribeBlock(block) + ", derived from " + (type == null ? "nothing" : type.GetName() + " (" + type.GetObjectType().Name + ")"));
                 return 0;
             });
             Program.Add("plclib-copy-ob", "<plc family> <library OB number> <number> [<language>]", "015: find an organisation block of the system library for a PLC (classic or unified) by its number and copy it into the PLC's program blocks under the given number, in the given language (KOP unless given)", a =>
@@ -433,7 +434,7 @@ namespace Start
             context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService(), typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));
             context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());
             context.AddCommonService<Siemens.Welrator.PlcLanguages.SettingsService.ISCLInitService>(new Siemens.Welrator.PlcLanguages.SettingsService.StandInSclInitService());
-            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService));
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService), typeof(Siemens.Welrator.PlcLanguages.Utilities.ICopyHook));
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
             context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));
             core.EnvironmentType = Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.EnvironmentType.Project;

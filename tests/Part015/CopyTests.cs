@@ -26,6 +26,7 @@ namespace Tests.Part015
             ICoreObject block = service.CopyPlcLibraryObjectToProject(service.FindPlcLibraryElement("DVER:IEC_TIMER:V1.0", plc, LibraryElementNamespace.Default), plc, true);
 
             Assert.Equal("IEC_TIMER: FB 1 in SystemDataTypeFolder", Start.Part015.DescribeBlock(block));
+            Assert.Equal("IEC_TIMER", block.GetLinkedObject(CoreObject.IsDerivedFrom).GetName());
             var content = (LibraryContentService)plc.GetWorkingContext().DlcManager.Load("Siemens.Welrator.PlcLanguages.BlockLogic.LibraryContentService");
             Assert.Equal("0b7d6f1e-3a52-4c0b-8e3f-1a2b3c4d5e61", content.LibraryVersionService.GetStoredElementVersionGuidByTypeGuid(plc, Guid.Parse("6b0c1b43-7c4c-4b0d-9a0e-2f3b1c9d0a11")), StringComparer.OrdinalIgnoreCase);
         }

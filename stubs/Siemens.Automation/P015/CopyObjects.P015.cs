@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): the store's copy of objects into a parent, with the copy actions registered for an object run on its copy; a block's block logic and its IEC PL expando data.
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): the store's copy of objects into a parent, with the copy actions registered for an object run on its copy and the copy hooks of the working context's DLCs called with each copy; a block's block logic and its IEC PL expando data.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -21,6 +21,28 @@ namespace Siemens.Automation.ObjectFrame.Private
                 return copy;
             }).ToArray();
         }
+
+        /// <summary>The interface of the DLCs the store calls with each copy (OnCopy(action, source, target, copy context)), as they are registered.</summary>
+        private const string CopyHook = "Siemens.Welrator.PlcLanguages.Utilities.ICopyHook";
+
+        /// <summary>Tells the DLCs of the working context that hook into copies of a copy made in this context below the parent.</summary>
+        internal void CallCopyHooks(ICoreObject original, ICoreObject copy, ICoreObject parent)
+        {
+            if (m_WorkingContext == null) return;
+            var filter = new Siemens.Automation.DomainObject.DlcLoadFilter { InterfaceIds = new[] { CopyHook } };
+            foreach (var registration in m_WorkingContext.DlcManager.FindDlcMetaInfos(filter).ToList())
+            {
+                object hook = m_WorkingContext.DlcManager.Load(registration.ServiceId);
+                hook.GetType().GetInterfaces().First(i => i.FullName == CopyHook).GetMethod("OnCopy")
+                    .Invoke(hook, new object[] { null, original, copy, StandInProxy.Create<Extensions.ICopyContext>(new StandInCopyContext { TargetParent = parent }) });
+            }
+        }
+    }
+
+    /// <summary>What the store tells a copy hook of the copy: the parent it copies into.</summary>
+    public sealed partial class StandInCopyContext
+    {
+        public object TargetParent { get; set; }
     }
 
     public sealed partial class StandInCoreObject

@@ -117,6 +117,7 @@ namespace Siemens.Automation.ObjectFrame.Private
             StandInCoreObject copy = m_Context.CreateObjectLike((StandInCoreObject)StandInProxy.TargetOf(source), Proxy);
             Func<ICoreObject, object> logic;
             if (BusinessLogicFactories.TryGetValue(copy.TypeName, out logic)) copy.SetBusinessLogic(copy.BusinessLogic.Count + 1, logic(copy.Proxy));
+            m_Context.CallCopyHooks(source, copy.Proxy, Proxy);
             return copy.Proxy;
         }
 
