@@ -9,8 +9,9 @@ namespace Siemens.Automation.Basics
         Error,
         DoNotProcess,
         Ok,
-        noerror,
-        eOk,
+        // The same success under the names its callers use.
+        noerror = Ok,
+        eOk = Ok,
         Success,
         OK,
         COULD_NOT_HANDLE_COMMAND,

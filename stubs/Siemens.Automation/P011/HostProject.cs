@@ -57,7 +57,7 @@ namespace Siemens.Automation.ObjectFrame.Private
 namespace Siemens.Automation.CommonServices
 {
     /// <summary>One message the feedback service got: its category, id, how it was to be shown and how the user answered.</summary>
-    public sealed class StandInMessage
+    public sealed partial class StandInMessage
     {
         public string Category { get; set; }
         public string MessageId { get; set; }
@@ -108,7 +108,7 @@ namespace Siemens.Automation.CommonServices
             return Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<IMessageCell>(message);
         }
 
-        private sealed class Context
+        private sealed partial class Context
         {
             private readonly StandInFeedbackService m_Service;
             public Context(StandInFeedbackService service) { m_Service = service; }

@@ -94,5 +94,20 @@ namespace Siemens.Automation.CommonServices
     {
         /// <summary>The object that shows message boxes (none while a library closes silently).</summary>
         public object MessageBoxObject { get; set; }
+
+        private sealed partial class Context
+        {
+            /// <summary>A message logged directly with its class and text (kept under the class, the text as its id).</summary>
+            public IMessageCell LogDirect(object messageClass, int arg1, int arg2, Siemens.Automation.Basics.MultiLanguageString message, object arg4, bool arg5, object gotoNavigator)
+            {
+                return m_Service.Add(Convert.ToString(messageClass), Convert.ToString(message), DisplayStrategy.AutoShow);
+            }
+        }
+    }
+
+    public sealed partial class StandInMessage
+    {
+        /// <summary>A message logged delayed is shown now, as the strategy says.</summary>
+        public void FlushDelayed(object feedbackContext, DisplayStrategy strategy) { Strategy = strategy; }
     }
 }
