@@ -1,3 +1,4 @@
+extern alias siblings;
 using System;
 using System.Linq;
 using Siemens.Automation.Basics;
@@ -28,6 +29,30 @@ namespace Start
                 var feedback = (Siemens.Automation.CommonServices.StandInFeedbackService)Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(context.Load("Siemens.Automation.CommonServices.FeedbackService"));
                 foreach (var message in feedback.Messages) Console.WriteLine("output window: " + message);
                 return result.ReturnCode == CommandReturnCodes.Ok ? 0 : 1;
+            });
+        }
+
+        static void RegisterFindAndCopy()
+        {
+            Program.Add("plclib-findcopy", "<plc family> [SFB<n>=<v>|SFC<n>=<v>...] <type name>|<block class>:<number>...", "015: find library types for a PLC with the given system blocks by name or by block class and number (e.g. SfbTypeSystemBlock:3) and copy each into the PLC's program blocks, as a block that calls a library type does; prints each copy and the library type it derives from", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = Part015.CreateProject(a[0], out plc, a.Skip(1).Where(b => b.StartsWith("SF", StringComparison.Ordinal) && b.Contains("=")).ToArray());
+                Part015.AttachTargetInfo(context, plc);
+                ICoreObject folder = Part015.AddBlocks(plc, "Program blocks");
+                var service = (PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+                int copied = 0;
+                foreach (string type in a.Skip(1).Where(b => !b.Contains("=")))
+                {
+                    string[] address = type.Split(':');
+                    ICoreObject copy = address.Length == 2
+                        ? service.FindAndCopyLibraryType((siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass)Enum.Parse(typeof(siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass), address[0]), int.Parse(address[1]), folder, true)
+                        : service.FindAndCopyLibraryType(type, folder, LibraryElementNamespace.Default, true);
+                    ICoreObject derivedFrom = copy == null ? null : copy.GetLinkedObject(Siemens.Automation.ObjectFrame.CoreObject.IsDerivedFrom);
+                    Console.WriteLine(type + ": " + (copy == null ? "no library type for the PLC" : "copied " + Part015.DescribeBlock(copy) + ", derived from " + (derivedFrom == null ? "nothing" : derivedFrom.GetName())));
+                    if (copy != null) copied++;
+                }
+                return copied > 0 ? 0 : 1;
             });
         }
 

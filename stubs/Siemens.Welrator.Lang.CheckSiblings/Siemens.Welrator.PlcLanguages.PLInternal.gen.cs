@@ -29,7 +29,8 @@ namespace Siemens.Welrator.PlcLanguages.PLInternal
             return System.Linq.Enumerable.ToArray(System.Linq.Enumerable.Where(System.Linq.Enumerable.SelectMany(arg3.Split(','), t => store.GetObjectsOfType("Siemens.Welrator.Lang.Model.Blocks." + t.Trim())),
                 o => Equals(o.GetTarget(), controllerTarget) && o.TryGetAttributeSet<global::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>()?.OriginalPartName == originalPartName));
         }
-        public static bool IsBuiltIn(global::Siemens.Automation.ObjectFrame.ICoreObject typeCo) { throw new System.NotImplementedException(); }
+        /// <summary>Whether a library element is built into the language: an instruction with no part (block) of its own to copy.</summary>
+        public static bool IsBuiltIn(global::Siemens.Automation.ObjectFrame.ICoreObject typeCo) { return typeCo.IsTypeOf(global::Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionData.FullName) && typeCo.GetFirstLinkedObject(global::Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionData.VisibleParts) == null; }
         public static bool IsCustomerForbiddenInstruction(global::Siemens.Automation.ObjectFrame.ICoreObject co) { throw new System.NotImplementedException(); }
         public static string GetLibraryPartDisplayName(global::Siemens.Automation.ObjectFrame.ICoreObject libraryPart) { throw new System.NotImplementedException(); }
         public static global::Siemens.Automation.ObjectFrame.ICoreObject GetInstructionFromProxy(global::Siemens.Automation.ObjectFrame.ICoreObject instructionOrProxyData) { throw new System.NotImplementedException(); }

@@ -11,7 +11,7 @@ namespace Tests.Part015
     public class LookupTests
     {
         /// <summary>A block class of the sibling type system (the tests see two types of that name).</summary>
-        static dynamic Class(string name) { return Enum.Parse(typeof(IPlcLibMeta).GetMethod("GetReservedLibBlockNumbers").GetParameters()[0].ParameterType, name); }
+        internal static dynamic Class(string name) { return Enum.Parse(typeof(IPlcLibMeta).GetMethod("GetReservedLibBlockNumbers").GetParameters()[0].ParameterType, name); }
 
         static string Found(IPlcLibTargetAccess access, LookupCriteria criteria)
         {

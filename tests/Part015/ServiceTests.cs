@@ -13,6 +13,22 @@ namespace Tests.Part015
         static readonly Guid Timer = new Guid("0DE300C4-F8C2-44D8-9CD8-97CE98037571");
 
         [Fact]
+        public void ALibraryTypeFoundByNameOrAddressIsCopiedIntoThePlc()
+        {
+            ICoreObject plc;
+            var context = Start.Part015.CreateProject("S71500", out plc, "SFB3=1");
+            Start.Part015.AttachTargetInfo(context, plc);
+            ICoreObject folder = Start.Part015.AddBlocks(plc, "Program blocks");
+            var service = (PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+
+            ICoreObject copy = service.FindAndCopyLibraryType("iec_timer", folder, LibraryElementNamespace.Default, true);
+
+            Assert.Equal("IEC_TIMER: FB 3 in SystemDataTypeFolder", Start.Part015.DescribeBlock(copy));
+            Assert.Equal("IEC_TIMER", ((ICoreObject)service.FindAndCopyLibraryType(LookupTests.Class("SfbTypeSystemBlock"), 3, folder, true)).GetName());
+            Assert.Null(service.FindAndCopyLibraryType("IEC_COUNTER", folder, LibraryElementNamespace.Default, true));
+        }
+
+        [Fact]
         public void AnUpdateToTheLatestVersionsResetsThePlcsVersionsAndTellsTheDlcsThatFollowIt()
         {
             ICoreObject plc;

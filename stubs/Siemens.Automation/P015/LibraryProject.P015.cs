@@ -84,7 +84,7 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         private readonly Dictionary<ICoreObject, ICoreObject> m_LibraryTypeCopies = new Dictionary<ICoreObject, ICoreObject>();
 
-        /// <summary>The project's own copy of a library type (with its content and their links, in a context of its own), made on first use.</summary>
+        /// <summary>The project's own copy of a library type (with its content and their links, in a context of its own, derived from the library's type), made on first use.</summary>
         public ICoreObject GetLibraryTypeCopy(ICoreObject libraryType)
         {
             ICoreObject copy;
@@ -102,6 +102,7 @@ namespace Siemens.Automation.ObjectFrame.Private
                 }
             }
             context.EnvironmentRootObject = copy;
+            copy.AddLink(CoreObject.IsDerivedFrom, libraryType);
             m_LibraryTypeCopies[libraryType] = copy;
             return copy;
         }
