@@ -56,6 +56,32 @@ namespace Start
             });
         }
 
+        static void RegisterInstruction()
+        {
+            Program.Add("plclib-instruction", "<plc family> <instruction version guid> [<compiler>] [op:<selector>...] [card:<name>:<selector>=<operation>...]", "015: what an instruction of the system library offers a PLC, as editors and compilers ask the PLC library service: EN/ENO and whether ENO can be switched off, its private compilers, the compiler of its code blocks, the operations of a selector (for the compiler, Siemens.Welrator.IECPL unless given) and the cardinality of the code block chosen by an operation", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = Part015.CreateProject(a[0], out plc);
+                var element = new Siemens.Welrator.Lang.PlcLibrary.DOL.LookupLibraryElements(new Siemens.Welrator.Lang.PlcLibrary.DOL.DlcLocater(context)).LookupInLibrary(new Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementVersionId(Guid.Parse(a[1])));
+                if (element == null)
+                {
+                    Console.WriteLine("no instruction " + a[1] + " in the system library");
+                    return 1;
+                }
+                var genIf = element.CoreObject.GetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Idents.IGenericInterfaceData>();
+                var service = (Siemens.Welrator.PlcLanguages.PLInternal.IPLCLibraryServiceInternal)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+                string compiler = a.Skip(2).FirstOrDefault(x => !x.Contains(":")) ?? "Siemens.Welrator.IECPL";
+                Console.WriteLine(element.CoreObject.GetName() + ": EN/ENO " + service.GetEnEno(genIf, plc) + ", ENO can be switched off " + service.GetIsEnoDeactivateableFromPLCArray(genIf, plc));
+                Console.WriteLine("private compilers: " + string.Join(" ", service.GetPrivateCompiler(genIf, plc)));
+                Console.WriteLine("compiler of its code blocks: " + string.Join(" ", service.GetTypeOfCompilerForCodeBlock(null, genIf, a[1], plc)));
+                foreach (string selector in a.Skip(2).Where(x => x.StartsWith("op:", StringComparison.Ordinal)).Select(x => x.Substring(3)))
+                    Console.WriteLine("operations " + selector + ": " + string.Join(" ", service.GetTemplateOperations(genIf, selector, null, compiler, a[1], plc)));
+                foreach (string[] card in a.Skip(2).Where(x => x.StartsWith("card:", StringComparison.Ordinal)).Select(x => x.Substring(5).Split(':', '=')))
+                    Console.WriteLine("cardinality " + card[0] + " for " + card[1] + "=" + card[2] + ": " + service.GetTemplateCardinality(genIf, card[0], null, null, new[] { card[1] }, new[] { card[2] }, compiler, plc));
+                return 0;
+            });
+        }
+
         /// <summary>The library versions stored on the PLC for the given libraries, and those the PLC shows.</summary>
         static string Stored(WorkingContext context, ICoreObject plc, System.Collections.Generic.IEnumerable<string> libraries)
         {

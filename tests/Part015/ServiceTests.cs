@@ -29,6 +29,23 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void AnInstructionsGenericInterfaceTellsEnEnoCompilersOperationsAndCardinalities()
+        {
+            ICoreObject plc;
+            var context = Start.Part015.CreateProject("S71500", out plc);
+            const string version = "7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c02";
+            var genIf = new Siemens.Welrator.Lang.PlcLibrary.DOL.LookupLibraryElements(new Siemens.Welrator.Lang.PlcLibrary.DOL.DlcLocater(context)).LookupInLibrary(new Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementVersionId(new Guid(version)))
+                .CoreObject.GetAttributeSet<Siemens.Welrator.Lang.Model.Idents.IGenericInterfaceData>();
+            var service = (Siemens.Welrator.PlcLanguages.PLInternal.IPLCLibraryServiceInternal)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+
+            Assert.True(service.GetEnEno(genIf, plc));
+            Assert.Equal(new[] { "Siemens.Welrator.IECPL" }, service.GetPrivateCompiler(genIf, plc));
+            Assert.Equal(new[] { "CLAMP", "WRAP", "SCALE" }, service.GetTemplateOperations(genIf, "Mode", null, "Siemens.Welrator.IECPL", version, plc));
+            Assert.Equal(3, service.GetTemplateCardinality(genIf, "Inputs", null, null, new[] { "Mode" }, new[] { "SCALE" }, "Siemens.Welrator.IECPL", plc));
+            Assert.Empty(service.GetTemplateOperations(genIf, "Mode", null, "OTHER_COMPILER", version, plc));
+        }
+
+        [Fact]
         public void AnUpdateToTheLatestVersionsResetsThePlcsVersionsAndTellsTheDlcsThatFollowIt()
         {
             ICoreObject plc;

@@ -22,7 +22,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>
         /// Reads the objects a project folder stores (project.xml, when there is one), with the model classes of the given
         /// assemblies: &lt;Object Type="model class" Name=".." [Relation="model class.relation field"] [OwnContext="true"]&gt;
-        /// with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value&lt;/Value&gt;, &lt;Expando Name=".."&gt;text&lt;/Expando&gt; and nested objects
+        /// with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value (an XML document for XML blobs)&lt;/Value&gt;, &lt;Expando Name=".."&gt;text&lt;/Expando&gt; and nested objects
         /// (children, linked from their parent by the relation); the root's EnvironmentType names the kind of environment the objects live in.
         /// </summary>
         public void LoadProjectFile(string folder, params Assembly[] models)
@@ -60,11 +60,22 @@ namespace Siemens.Automation.ObjectFrame.Private
                 StandInAttributeValues.Attach(obj, setType);
                 PropertyInfo property = setType.GetProperty(value.GetAttribute("Property"));
                 Type valueType = value.HasAttribute("Type") ? TypeOf(value.GetAttribute("Type"), models) : property.PropertyType;
-                object v = valueType.IsEnum ? Enum.Parse(valueType, value.InnerText) : valueType == typeof(Guid) ? (object)Guid.Parse(value.InnerText) : Convert.ChangeType(value.InnerText, valueType);
+                MethodInfo fromXml = valueType.GetMethod("SaveFromXmlDocument");
+                object v = fromXml != null ? FromXml(valueType, fromXml, value) : valueType.IsEnum ? Enum.Parse(valueType, value.InnerText) : valueType == typeof(Guid) ? (object)Guid.Parse(value.InnerText) : Convert.ChangeType(value.InnerText, valueType);
                 property.SetValue(obj.GetAttributeSet(setType), v, null);
             }
             foreach (XmlElement expando in element.SelectNodes("Expando")) obj.SetExpandoAttribute(expando.GetAttribute("Name"), expando.InnerText);
             foreach (XmlElement child in element.SelectNodes("Object")) context.Load(child, obj, models);
+        }
+
+        /// <summary>A value of a type kept as an XML document (an XML blob): the document the value element holds.</summary>
+        private static object FromXml(Type valueType, MethodInfo save, XmlElement value)
+        {
+            var document = new XmlDocument();
+            document.LoadXml(value.InnerXml);
+            object v = Activator.CreateInstance(valueType);
+            save.Invoke(v, new object[] { document });
+            return v;
         }
 
         /// <summary>A type by its full name, taken from the model assemblies first.</summary>
