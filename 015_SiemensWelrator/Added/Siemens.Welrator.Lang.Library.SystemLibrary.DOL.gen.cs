@@ -18,11 +18,6 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL
         NamedValueType,
     }
 
-    public partial class DocumentServiceFeatures
-    {
-        public static dynamic None { get; set; }
-    }
-
     public partial interface IChangeInfoNamedValue
     {
     }
@@ -39,11 +34,6 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL
         global::System.Collections.Generic.IList<global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType> GetNamedValueTypes();
         global::System.Collections.Generic.IList<global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType> GetNamedValueTypes(string entityName, string @namespace);
         global::System.Collections.Generic.IList<global::Siemens.Welrator.Lang.Symbols.DOLInternal.SemanticModel.DataProvider.INamedValueType> GetNamedValueTypes(string fqn);
-    }
-
-    public partial interface ISplDocumentServiceTiaFactory
-    {
-        dynamic CreateGlobalService(dynamic none);
     }
 
     public partial class RaiseEvents

@@ -93,7 +93,11 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService
 
         public StandInSplDocumentServiceTiaFactory(string projectFolder) { m_ProjectFolder = projectFolder; }
 
-        public ISplDocumentService CreateGlobalService() { return new StandInSplDocumentService(Path.Combine(m_ProjectFolder, "Documents")); }
+        private ISplDocumentService m_GlobalService;
+
+        /// <summary>The project's one document service (made on first use).</summary>
+        public ISplDocumentService CreateGlobalService() { return m_GlobalService ?? (m_GlobalService = new StandInSplDocumentService(Path.Combine(m_ProjectFolder, "Documents"))); }
+        public ISplDocumentService CreateGlobalService(DocumentServiceFeatures features) { return CreateGlobalService(); }
     }
 }
 

@@ -4,6 +4,12 @@ namespace Siemens.Welrator.Lang.Documents.DOLInternal.TIA.DocumentService
     public partial interface ISplDocumentServiceTiaFactory
     {
         global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.ISplDocumentService CreateGlobalService();
+        global::Siemens.Welrator.Lang.Documents.DOLInternal.DocumentService.ISplDocumentService CreateGlobalService(DocumentServiceFeatures features);
+    }
+
+    public enum DocumentServiceFeatures
+    {
+        None,
     }
 
 }
