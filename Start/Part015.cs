@@ -21,6 +21,8 @@ namespace Start
             ModelRegistry.Register(typeof(StandInTargetInfo).Assembly);
             StandInCoreAttributes.Register();
             StandInCoreContext.DeclareType(siblings::Siemens.Welrator.Lang.Model.Blocks.IECPLLibraryTypeData.TypeId, typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.IECPLLibraryTypeData), typeof(Siemens.Automation.DomainModel.LibraryTypeData));
+            StandInCoreContext.DeclareType(siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.TypeId, typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData), typeof(Siemens.Welrator.Lang.Model.Blocks.GeneralBlockSourceData));
+            StandInCoreContext.DeclareType(siblings::Siemens.Welrator.Lang.Model.Blocks.UserTypeData.TypeId, typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.UserTypeData), typeof(Siemens.Welrator.Lang.Model.Blocks.GeneralBlockSourceData));
             StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
             Siemens.Automation.CommonServices.Library.IecplUtilitiesFacade.Instance = new StandInIecplUtilities();
             Siemens.Automation.Basics.DataBinding.CoreExtensionFacade.Instance = Siemens.Automation.Basics.DataBinding.StandInCoreExtensionFacade.Create();

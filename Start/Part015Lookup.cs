@@ -31,6 +31,24 @@ namespace Start
             });
         }
 
+        static void RegisterCopyToPlc()
+        {
+            Program.Add("plclib-copytoplc", "<plc family> [SFB<n>=<v>|SFC<n>=<v>...] <type guid>|<block class>:<number>|OB:<number>[:<number after copy>[:<language>]]...", "015: look library elements up for a PLC (as plclib-lookup) and copy each into the PLC's program through the PLC's library access (an OB under the number, in the language, KOP unless given); prints where each element then is and its block in the PLC", a =>
+            {
+                ICoreObject plc;
+                IPlcLibTargetAccess access = TargetAccess(a[0], a.Skip(1).Where(IsSystemBlock).ToArray(), out plc);
+                Part015.AddBlocks(plc, "Program blocks");
+                int copied = 0;
+                foreach (string criteria in a.Skip(1).Where(c => !IsSystemBlock(c)))
+                {
+                    IPlcLibElement element = access.CopyToPlc(Criteria(criteria), new LookupContext(LookupOption.Default));
+                    Console.WriteLine(criteria + ": " + (element == null ? "not copied" : Describe(element) + " in " + ((ICoreObject)element.ConcretePart.CoreObject).GetParent().GetName()));
+                    if (element != null) copied++;
+                }
+                return copied > 0 ? 0 : 1;
+            });
+        }
+
         static void RegisterMeta()
         {
             Program.Add("plclib-meta", "<plc family> [SFB<n>=<v>|SFC<n>=<v>|feature:<name>=<value>...] [<block class>|OB:<number>|<version guid>...]", "015: the library meta data of a PLC with the given system blocks, through its library access: the library elements its device data forbids; per block class (e.g. FunctionBlock) the numbers the library reserves and its instancable basic types, per OB its help file and tool tip, per element version the engineering version it needs", a =>
@@ -108,7 +126,8 @@ namespace Start
             Guid type;
             if (Guid.TryParse(text, out type)) return new PlcLibElementTypeId(type);
             string[] address = text.Split(':');
-            if (address[0] == "OB") return new LookupOrganizationBlock { LibraryNumber = int.Parse(address[1]) };
+            if (address[0] == "OB") return new LookupOrganizationBlock { LibraryNumber = int.Parse(address[1]), NumberAfterCopy = address.Length > 2 ? int.Parse(address[2]) : 0,
+                LanguageAfterCopy = (siblings::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage)Enum.Parse(typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage), address.Length > 3 ? address[3] : "KOP"), Pip = 0xFFFE };
             return new Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserver.LookupByAddress { BlockType = (BlockClass)Enum.Parse(typeof(BlockClass), address[0]), Number = int.Parse(address[1]) };
         }
 

@@ -1,15 +1,19 @@
 // Missing own types (Siemens.Welrator.Lang.PlcLibrary.DAC): only the members the parts call. // stubgen
 namespace Siemens.Welrator.Lang.PlcLibrary.DAC
 {
-    public partial class GeneralBlockSourceData
-    {
-        public const string FullName = "Siemens.Welrator.Lang.PlcLibrary.DAC.GeneralBlockSourceData";
-    }
-
     public partial class LookupByLibObject : global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupCriteria
     {
         public dynamic LibElement { get; set; }
         public dynamic InstructionOrProxyOrLibElement { get; set; }
     }
 
+}
+
+namespace Siemens.Welrator.Lang.Model.Blocks
+{
+    /// <summary>The model type all blocks derive from (code blocks, data blocks, data types).</summary>
+    public partial class GeneralBlockSourceData
+    {
+        public const string FullName = "Siemens.Welrator.Lang.Model.Blocks.GeneralBlockSourceData";
+    }
 }

@@ -54,6 +54,23 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public const string FeaturesAttribute = "Features";
 
         public bool IsPlusPLC { get { return new StandInPlcInfo(ControllerTarget).IsPlusPLC; } }
+
+        /// <summary>The PLC's program blocks: its system folder of that name.</summary>
+        public ICoreObject ProgramBlocksFolder { get { return new StandInIecplSystemfolderService().GetSystemfolder(ControllerTarget, "Program blocks"); } }
+
+        /// <summary>The services of the PLC's working context.</summary>
+        public StandInPlcServices Services { get { return new StandInPlcServices(ControllerTarget.GetWorkingContext()); } }
+    }
+
+    /// <summary>The services a PLC's languages reach through it: the DLCs and common services of its working context.</summary>
+    public sealed class StandInPlcServices
+    {
+        private readonly Siemens.Automation.Basics.IWorkingContext m_Context;
+
+        public StandInPlcServices(Siemens.Automation.Basics.IWorkingContext context) { m_Context = context; }
+
+        public T Get<T>() { return m_Context.DlcResolver.Get<T>(); }
+        public object Settings { get { return m_Context.GetCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(); } }
     }
 }
 

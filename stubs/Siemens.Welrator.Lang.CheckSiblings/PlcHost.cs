@@ -51,11 +51,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public object Environment { get { return "Project"; } }
 
         /// <summary>The services the PLC languages keep with the PLC (such as its library lookup cache).</summary>
-        public T TryGetService<T>() { object service; return Services.TryGetValue(typeof(T), out service) ? (T)service : default(T); }
-        public void AddService(object service) { Services[service.GetType()] = service; }
-        public void RemoveService<T>() { Services.Remove(typeof(T)); }
+        public T TryGetService<T>() { object service; return KeptServices.TryGetValue(typeof(T), out service) ? (T)service : default(T); }
+        public void AddService(object service) { KeptServices[service.GetType()] = service; }
+        public void RemoveService<T>() { KeptServices.Remove(typeof(T)); }
 
-        private System.Collections.Generic.Dictionary<Type, object> Services
+        private System.Collections.Generic.Dictionary<Type, object> KeptServices
         {
             get
             {

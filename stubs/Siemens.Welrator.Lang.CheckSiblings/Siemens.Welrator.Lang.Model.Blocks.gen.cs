@@ -77,7 +77,8 @@ namespace Siemens.Welrator.Lang.Model.Blocks
     public partial class GlobalContext
     {
         public static dynamic CurrentContext { get; set; }
-        public static dynamic ForceLibVersion { get; set; }
+        /// <summary>Whether copies into a PLC take the library version even where the PLC keeps another (off unless a job turns it on).</summary>
+        public static bool ForceLibVersion { get; set; }
         public static dynamic ContextType { get; set; }
     }
 

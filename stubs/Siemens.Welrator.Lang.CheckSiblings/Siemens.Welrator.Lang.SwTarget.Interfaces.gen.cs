@@ -3,7 +3,8 @@ namespace Siemens.Welrator.Lang.SwTarget.Interfaces
 {
     public partial class OpnsStaticHelper
     {
-        public static bool IsOpennessMigrationModeActive(global::Siemens.Automation.Basics.IWorkingContext workingContext) { throw new System.NotImplementedException(); }
+        /// <summary>Whether the host migrates a project through its API: the stand-in host opens its projects interactively only.</summary>
+        public static bool IsOpennessMigrationModeActive(global::Siemens.Automation.Basics.IWorkingContext workingContext) { return false; }
     }
 
 }

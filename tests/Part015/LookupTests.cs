@@ -31,6 +31,20 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void ElementsCopiedToThePlcAreItsBlocks()
+        {
+            ICoreObject plc;
+            IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S7300", new string[0], out plc);
+            var ob = new Siemens.Welrator.PlcLanguages.BlockLogic.LookupOrganizationBlock { LibraryNumber = 1, NumberAfterCopy = 5, LanguageAfterCopy = Enum.Parse(typeof(Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage), "SCL"), Pip = 0xFFFE };
+            IPlcLibElement copy = access.CopyToPlc(ob, new LookupContext(LookupOption.Default));
+            Assert.Equal(Location.InPlc + " OB1 OB5 Program blocks", copy.Location + " " + copy.ConcretePart.Name + " " + copy.ConcretePart.Blocktype + copy.ConcretePart.Number + " " + ((ICoreObject)copy.ConcretePart.CoreObject).GetParent().GetName());
+
+            access = Start.Part015Lookup.TargetAccess("S71500", new[] { "SFB3=1" }, out plc);
+            copy = access.CopyToPlc(new PlcLibElementTypeId(new Guid("6b0c1b43-7c4c-4b0d-9a0e-2f3b1c9d0a11")), new LookupContext(LookupOption.Default));
+            Assert.Equal(Location.PLC + " SystemDataTypeFolder", copy.Location + " " + ((ICoreObject)copy.ConcretePart.CoreObject).GetParent().GetName());
+        }
+
+        [Fact]
         public void TheLibrarysElementLookupFindsLibraryTypesByVersionOrName()
         {
             ICoreObject plc;

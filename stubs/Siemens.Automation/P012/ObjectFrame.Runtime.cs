@@ -409,7 +409,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         public event Siemens.Automation.ObjectFrame.Events.CoreObjectEventHandler LinkCreatedEvent;
         public event Siemens.Automation.ObjectFrame.Events.CoreObjectEventHandler LinkDeletedEvent;
         public void Delete() { IsDeleted = true; }
-        public bool IsTypeOf(string typeName) { return TypeName == typeName; }
+        public bool IsTypeOf(string typeName) { return StandInCoreContext.IsDerivedFrom(TypeName, typeName); }
 
         internal IEnumerable<Type> SetTypes { get { return m_Sets.Keys; } }
 

@@ -10,14 +10,15 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         private static readonly Dictionary<string, string[]> s_BaseTypeNames = new Dictionary<string, string[]>();
 
-        /// <summary>Declares a model type as the host's metadata knows it: its id, the model class that names it and the model classes it derives from.</summary>
+        /// <summary>Declares a model type as the host's metadata knows it: its id, the model class that names it and the model classes it derives from (with those declared before).</summary>
         public static void DeclareType(TypeId typeId, Type modelClass, params Type[] baseClasses)
         {
             lock (s_BaseTypeNames)
             {
                 ModelRegistry.TypeNames[typeId.Value] = modelClass.FullName;
                 ModelRegistry.TypeClasses[typeId.Value] = modelClass;
-                s_BaseTypeNames[modelClass.FullName] = baseClasses.Select(t => t.FullName).ToArray();
+                string[] known;
+                s_BaseTypeNames[modelClass.FullName] = baseClasses.Select(t => t.FullName).Union(s_BaseTypeNames.TryGetValue(modelClass.FullName, out known) ? known : new string[0]).ToArray();
             }
         }
 
