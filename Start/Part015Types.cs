@@ -3,6 +3,7 @@ using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Automation.ObjectFrame.BusinessLogic;
 using Siemens.Automation.ObjectFrame.Notification;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Welrator.Lang.Model.Libraries;
@@ -46,6 +47,29 @@ namespace Start
                 IRestrictedSymbolsDataProvider provider = LoadInstructionSymbols();
                 foreach (string symbol in a.Skip(check == RestrictedSymbolsCheckMode.None ? 1 : 0))
                     Console.WriteLine(symbol + (provider.IsRestrictedSymbol(symbol, new SymbolsScope { CheckMode = check }) ? ": reserved instruction name" : ": free"));
+                return 0;
+            });
+        }
+
+        static void RegisterProfileAccessControl()
+        {
+            Program.Add("plclib-profile-acp", "[<profile name>|PLC]...", "015: the access control's root object of instruction profiles, as the access control asks the business logic the instruction profiles' root object support makes on a profile (a profile of each name; PLC: the project's PLC, which is no profile)", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = Part015.CreateProject("S71500", out plc);
+                var support = (IBusinessLogicObjectFactory)Activator.CreateInstance(typeof(Siemens.Welrator.Lang.PlcLibrary.DAC.AcpRootObjectSupport.InstructionProfileRootObjectSupport), true);
+                foreach (string name in a)
+                {
+                    ICoreObject target = plc;
+                    if (name != "PLC")
+                    {
+                        target = ((StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>())).CreateRootObject(InstructionProfileData.TypeId);
+                        target.SetName(name);
+                    }
+                    var provider = (Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider.IAcpRootObjectProvider)((IServiceProvider)support.CreateBusinessLogicObject(target, 1))
+                        .GetService(typeof(Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider.IAcpRootObjectProvider));
+                    Console.WriteLine(target.GetName() + ": access control root " + (provider == null ? "none" : provider.RootObject.Name));
+                }
                 return 0;
             });
         }

@@ -114,3 +114,18 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public IOBType this[string name] { get { return null; } }
     }
 }
+
+namespace Siemens.Welrator.Lang.Umac.UI
+{
+    /// <summary>A feature toggle of the languages: on while its name is among the enabled features (all are; a test may turn one off).</summary>
+    public sealed class StandInFeatureToggle
+    {
+        public static readonly System.Collections.Generic.HashSet<string> Disabled = new System.Collections.Generic.HashSet<string>();
+
+        public StandInFeatureToggle(string name) { Name = name; }
+
+        public string Name { get; private set; }
+
+        public bool IsFeatureEnabled() { return !Disabled.Contains(Name); }
+    }
+}

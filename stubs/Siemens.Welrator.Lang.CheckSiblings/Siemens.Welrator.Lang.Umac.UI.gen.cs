@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Umac.UI
 {
     public partial class FeatureToggles
     {
-        public static dynamic SplModifyOfflinePlcProgram { get; set; }
+        public static StandInFeatureToggle SplModifyOfflinePlcProgram { get; } = new StandInFeatureToggle("Welrator-Lang-SplModifyOfflinePlcProgram");
     }
 
 }

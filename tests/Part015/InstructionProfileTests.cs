@@ -11,6 +11,22 @@ namespace Tests.Part015
     public class InstructionProfileTests
     {
         [Fact]
+        public void AProfileHasTheAccessControlRootOfInstructionProfilesWhileTheFeatureIsOn()
+        {
+            ICoreObject plc, profile;
+            var context = Start.Part015.CreateProject("S71500", out plc);
+            Start.Part015.AddInstructionProfile(context, "Profile_1", out profile);
+            var support = (Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObjectFactory)Activator.CreateInstance(typeof(Siemens.Welrator.Lang.PlcLibrary.DAC.AcpRootObjectSupport.InstructionProfileRootObjectSupport), true);
+            Func<object> root = () => ((IServiceProvider)support.CreateBusinessLogicObject(profile, 1)).GetService(typeof(Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider.IAcpRootObjectProvider));
+
+            Assert.Equal("Siemens.Welrator.Lang.InstructionProfileData", ((Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider.IAcpRootObjectProvider)root()).RootObject.Name);
+            Siemens.Welrator.Lang.Umac.UI.StandInFeatureToggle.Disabled.Add(Siemens.Welrator.Lang.Umac.UI.FeatureToggles.SplModifyOfflinePlcProgram.Name);
+            try { Assert.Null(root()); }
+            finally { Siemens.Welrator.Lang.Umac.UI.StandInFeatureToggle.Disabled.Clear(); }
+            Assert.Throws<ArgumentException>(() => support.CreateBusinessLogicObject(plc, 1));
+        }
+
+        [Fact]
         public void ProfileChangesReachTheListenersUntilTheLastOneLeaves()
         {
             ICoreObject plc, profile;

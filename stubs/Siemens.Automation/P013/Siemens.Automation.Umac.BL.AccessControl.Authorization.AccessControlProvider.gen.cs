@@ -3,7 +3,8 @@ namespace Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlPr
 {
     public partial class AcpRootObjectProviderFactory
     {
-        public static dynamic Create(object arg0) { throw new System.NotImplementedException(); }
+        /// <summary>The provider of the access control root object (the protected objects' root) given.</summary>
+        public static IAcpRootObjectProvider Create(AcpRootObject rootObject) { return new StandInAcpRootObjectProvider(rootObject); }
     }
 
 }
