@@ -49,6 +49,27 @@ namespace Start
             });
         }
 
+        static void RegisterFbTypes()
+        {
+            Program.Add("plclib-fbt", "<plc family> [SFB<n>=<v>|SFC<n>=<v>...] <FB type name>...", "015: the FB types that derive (directly or further down) from an FB type of the system library for a PLC, as the type system asks the FB type hierarchy provider of the library", a =>
+            {
+                ICoreObject plc;
+                TargetAccess(a[0], a.Skip(1).Where(IsSystemBlock).ToArray(), out plc);
+                var context = (Siemens.Automation.Basics.WorkingContext)plc.GetWorkingContext();
+                context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.FbtHierarchyProvider", () => (Siemens.Automation.Basics.IDlc)Activator.CreateInstance(typeof(FbtHierarchyProvider), true), Siemens.Automation.Basics.DlcMode.Singleton, typeof(Siemens.Welrator.Lang.API.TypeSystem.IResponsibleHierarchyProvider));
+                var provider = (FbtHierarchyProvider)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.FbtHierarchyProvider");
+                var library = new LookupLibraryElements(new DlcLocater(context));
+                foreach (string name in a.Skip(1).Where(n => !IsSystemBlock(n)))
+                {
+                    IPLCLibraryElement type = library.LookupInLibrary(name);
+                    if (type == null) { Console.WriteLine(name + ": no type in the library"); continue; }
+                    siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.ISplSwType swType = ((IIECPLObject)type.Datatype.GetIECPLObject()).SwType;
+                    Console.WriteLine(name + ": " + (provider.IsResponsible(swType) ? "derived " + string.Join(" ", provider.GetAllDerivationsOfType(StandInTargetInfo.Of(plc), swType).Select(t => (string)t.Name)) : "no FB type"));
+                }
+                return 0;
+            });
+        }
+
         static void RegisterMeta()
         {
             Program.Add("plclib-meta", "<plc family> [SFB<n>=<v>|SFC<n>=<v>|feature:<name>=<value>...] [<block class>|OB:<number>|<version guid>...]", "015: the library meta data of a PLC with the given system blocks, through its library access: the library elements its device data forbids; per block class (e.g. FunctionBlock) the numbers the library reserves and its instancable basic types, per OB its help file and tool tip, per element version the engineering version it needs", a =>

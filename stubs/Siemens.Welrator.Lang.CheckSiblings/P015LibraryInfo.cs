@@ -129,3 +129,87 @@ namespace Siemens.Welrator.Lang.Umac.UI
         public bool IsFeatureEnabled() { return !Disabled.Contains(Name); }
     }
 }
+
+namespace Siemens.Welrator.PlcLanguages.BlockLogic
+{
+    using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
+
+    public sealed partial class StandInIecplBlock
+    {
+        /// <summary>The block's type in the type system (one per block).</summary>
+        public ISplSwType SwType { get { return StandInSplSwType.Of(CoreObject); } }
+
+        /// <summary>The block's interface: its structural view names the type the block (an FB type) derives from.</summary>
+        public object BlockInterface { get { return new StandInBlockStructure(CoreObject); } }
+    }
+
+    /// <summary>
+    /// A block's type: FB types (block class FBT), FBs and FCs by their class, its runtime id its number. A block's types are the
+    /// same object, so that types compare as the type system's do.
+    /// </summary>
+    public sealed class StandInSplSwType
+    {
+        private readonly ICoreObject m_Block;
+
+        private StandInSplSwType(ICoreObject block) { m_Block = block; }
+
+        public static ISplSwType Of(ICoreObject block)
+        {
+            var type = block.GetExpandoAttribute<StandInSplSwType>("SwType");
+            if (type == null) block.SetExpandoAttribute("SwType", type = new StandInSplSwType(block));
+            return StandInProxy.Create<ISplSwType>(type);
+        }
+
+        private IGeneralBlockSourceData Source { get { return m_Block.GetAttributeSet<IGeneralBlockSourceData>(); } }
+
+        public object Name { get { return m_Block.GetName(); } }
+        public uint Rid { get { return (uint)Source.Number; } }
+
+        public object TypeClass
+        {
+            get
+            {
+                switch (Source.BlockType.ToString())
+                {
+                    case "FBT": case "FbType": return Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.TypeClass.FbType;
+                    case "FB": return Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.TypeClass.Fb;
+                    case "FC": return Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.TypeClass.Fc;
+                    default: return Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.TypeClass.Undef;
+                }
+            }
+        }
+    }
+
+    /// <summary>
+    /// A block's interface as far as its structure tells its base: the type an FB type derives from, which the block's declaration
+    /// names (expando "BaseType": the name of a block of the same store).
+    /// </summary>
+    public sealed class StandInBlockStructure
+    {
+        private readonly ICoreObject m_Block;
+
+        public StandInBlockStructure(ICoreObject block) { m_Block = block; }
+
+        public StandInBlockStructure CreateStructuralView(object elements) { return this; }
+
+        public object Base
+        {
+            get
+            {
+                string name = m_Block.GetExpandoAttribute<string>("BaseType");
+                if (name == null) return null;
+                var store = m_Block.GetWorkingContext().DlcResolver.Get<ICoreContext>();
+                Siemens.Automation.ObjectFrame.Filter.IQueryExpression query = store.CreateQuery("USING Siemens.Welrator.Lang.Model.Blocks SELECT b.OBJECTS FROM CodeBlockData b WHERE b.ICoreAttributes.Name = $name");
+                query.Parameters["name"].Value = name;
+                ICoreObject baseBlock = ((System.Collections.IEnumerable)store.GetCoreObjectCollection(query)).Cast<ICoreObject>().FirstOrDefault();
+                if (baseBlock == null) throw new System.InvalidOperationException("The base type " + name + " of " + m_Block.GetName() + " is not in the store.");
+                return new StandInBaseMember { SplType = StandInSplSwType.Of(baseBlock) };
+            }
+        }
+    }
+
+    public sealed class StandInBaseMember
+    {
+        public ISplSwType SplType { get; set; }
+    }
+}

@@ -29,11 +29,12 @@ namespace Tests.Part015
             return "<UIResource Palette='" + palette + "'>" + string.Concat(Array.ConvertAll(folders, f => "<UILibFolder><Visualization NameResID='F' />" + f + "</UILibFolder>")) + "</UIResource>";
         }
 
-        internal static T WithResources<T>(Func<T> run, string resources)
+        internal static T WithResources<T>(Func<T> run, string resources, string project = null)
         {
             string root = PlatformEnvironment.RootDirectory, meta = PlatformEnvironment.MetaDirectory, own = Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N")) + "/";
             Directory.CreateDirectory(own + "Lib/Combining");
             File.WriteAllText(own + "Lib/Combining/content.xml", "<Content><UIContent>" + resources + "</UIContent></Content>");
+            if (project != null) File.WriteAllText(own + "Lib/Combining/project.xml", "<Project EnvironmentType='ProjectLibraryContext'>" + project + "</Project>");
             PlatformEnvironment.RootDirectory = own;
             PlatformEnvironment.MetaDirectory = own + "Meta/";
             try { return run(); }

@@ -44,6 +44,34 @@ namespace Tests.Part015
             Assert.Equal(Location.PLC + " SystemDataTypeFolder", copy.Location + " " + ((ICoreObject)copy.ConcretePart.CoreObject).GetParent().GetName());
         }
 
+        /// <summary>A library type of the FB type (block class FBT) of the number, deriving from the named one.</summary>
+        static string FbType(int n, string baseType)
+        {
+            string ids = "<Value Set='Siemens.Automation.ObjectFrame.Extensions.ICoreTypeObjectAttributes' Property='TypeObjectId'>00000000-0000-4000-8000-00000000000" + n + "</Value>"
+                + "<Value Set='Siemens.Automation.ObjectFrame.Extensions.ICoreTypeObjectAttributes' Property='VersionId'>00000000-0000-4000-8000-0000000000a" + n + "</Value>";
+            return "<Object Type='Siemens.Welrator.Lang.Model.Blocks.IECPLLibraryTypeData' Name='E" + n + "' OwnContext='true'>" + ids
+                + "<Object Type='Siemens.Welrator.Lang.Model.Blocks.CodeBlockData' Name='E" + n + "' Relation='Siemens.Welrator.Lang.Model.Blocks.CoreLibraryObject.VisibleParts'>" + ids
+                + "<Value Set='Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData' Property='BlockType' Type='Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass'>FBT</Value>"
+                + "<Value Set='Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData' Property='Number'>" + n + "</Value>" + (baseType == null ? "" : "<Expando Name='BaseType'>" + baseType + "</Expando>") + "</Object></Object>";
+        }
+
+        [Fact]
+        public void AnFbTypesDerivationsAreTheTypesDerivingFromItDirectlyOrFurtherDown()
+        {
+            string content = string.Concat(Enumerable.Range(1, 3).Select(n => LibraryContentTests.Element(n, null, null, null, "S71500").Replace("NameKind='LDT' Name='E" + n + "' />", "NameKind='LDT' Name='E" + n + "' /><SpecificName NameKind='FBT' Name='" + n + "' />").Replace("'LibInstruction'", "'LibType'")));
+            string derivations = LibraryContentTests.WithResources(() =>
+            {
+                ICoreObject plc;
+                Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
+                var context = (Siemens.Automation.Basics.WorkingContext)plc.GetWorkingContext();
+                context.RegisterDlc("FbtHierarchyProvider", () => (Siemens.Automation.Basics.IDlc)Activator.CreateInstance(typeof(FbtHierarchyProvider), true), Siemens.Automation.Basics.DlcMode.Singleton, typeof(Siemens.Welrator.Lang.API.TypeSystem.IResponsibleHierarchyProvider));
+                var provider = (FbtHierarchyProvider)context.Load("FbtHierarchyProvider");
+                var type = ((Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)new LookupLibraryElements(new DlcLocater(context)).LookupInLibrary("E1").Datatype.GetIECPLObject()).SwType;
+                return string.Join(" ", provider.GetAllDerivationsOfType(Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc), type).Select(t => (string)t.Name));
+            }, LibraryContentTests.Resource("Instructions", content), FbType(1, null) + FbType(2, "E1") + FbType(3, "E2"));
+            Assert.Equal("E2 E3", derivations);
+        }
+
         [Fact]
         public void TheLibrarysElementLookupFindsLibraryTypesByVersionOrName()
         {
