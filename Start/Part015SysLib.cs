@@ -42,6 +42,37 @@ namespace Start
             });
         }
 
+        static void RegisterGeneration()
+        {
+            Program.Add("plclib-libgen", "[<version guid>:<part name>|<part name>...]", "015: generate the system library: while the library generation runs, the library's generation support registers the block of each library type of the system library (<root>/Lib/Combining) under its reference, then looks each given reference (or part name) up as the generation resolves the blocks' references", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = Part015.CreateProject("S71500", out plc);
+                var syslib = (Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager");
+                var library = (WorkingContext)((IDlc)syslib.LibPersistence).WorkingContext;
+                library.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.PLCLibraryCreationService", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.PLCLibraryCreationService(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Types.DOLInternal.TypeSystem.IPlcLibGenerationSupport));
+                using (Siemens.Welrator.Lang.Toolbox.ApplicationContext.ApplicationContext<Siemens.Welrator.Lang.Toolbox.ApplicationContext.PlcLibraryGeneration>.Enter())
+                {
+                    var generation = library.Get<Siemens.Welrator.Lang.Types.DOLInternal.TypeSystem.IPlcLibGenerationSupport>();
+                    var store = library.Get<ICoreContext>();
+                    foreach (ICoreObject type in (System.Collections.IEnumerable)store.GetCoreObjectCollection(store.CreateQuery("USING Siemens.Automation.DomainModel SELECT t.OBJECTS FROM DERIVED(LibraryTypeData) t")))
+                    {
+                        var element = generation.RegisterLibElement((Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)type.GetFirstLinkedObject(siblings::Siemens.Welrator.Lang.Model.Blocks.CoreLibraryObject.VisibleParts).GetIECPLObject());
+                        Console.WriteLine("registered " + element.DisplayName + " V" + element.Version + " as " + element.VersionGuid + ":" + element.PartName);
+                    }
+                    foreach (string reference in a)
+                    {
+                        string[] parts = reference.Split(':');
+                        Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject block = parts.Length == 2
+                            ? generation.Lookup(new Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementVersionId(Guid.Parse(parts[0])), parts[1])
+                            : generation.LookupByName(reference);
+                        Console.WriteLine(reference + ": " + block.Name + " " + block.Blocktype + " " + block.Number);
+                    }
+                }
+                return 0;
+            });
+        }
+
         /// <summary>A library project's file (XML) as the workflow reads it.</summary>
         static Siemens.Automation.Basics.Xml.SecureXmlDocument LibraryProjectFile(string path)
         {

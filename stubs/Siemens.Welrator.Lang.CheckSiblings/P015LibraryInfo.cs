@@ -213,3 +213,38 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public ISplSwType SplType { get; set; }
     }
 }
+
+namespace Siemens.Welrator.Lang.Toolbox.ApplicationContext
+{
+    public static partial class ApplicationContext<T>
+    {
+        private static int s_Entered;
+
+        /// <summary>The host's application of kind T runs (a library generation) until the result is disposed.</summary>
+        public static System.IDisposable Enter()
+        {
+            s_Entered++;
+            return new Left();
+        }
+
+        private sealed class Left : System.IDisposable
+        {
+            private bool m_Left;
+            public void Dispose() { if (!m_Left) s_Entered--; m_Left = true; }
+        }
+    }
+}
+
+namespace Siemens.Welrator.Lang.Types.DOLInternal.TypeSystem
+{
+    public partial class TypeSystemUtilities
+    {
+        /// <summary>The type system's name of a type written in the classic or the full form (the stand-in type system knows no other spelling of a name).</summary>
+        public static StandInAliasType GetAliasType(bool isClassicPlc, string partName) { return new StandInAliasType { ResolutionName = partName }; }
+    }
+
+    public sealed class StandInAliasType
+    {
+        public string ResolutionName { get; set; }
+    }
+}

@@ -91,7 +91,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         /// <summary>The block logic the PLC languages make for a block (also serving the given block logic interfaces).</summary>
         public static object Create(ICoreObject block, params System.Type[] more)
         {
-            return StandInProxy.Create<IIECPLObject>(new StandInIecplBlock(block), more.Concat(new[] { typeof(System.IServiceProvider) }).ToArray());
+            return StandInProxy.Create<IIECPLObject>(new StandInIecplBlock(block), more.Concat(new[] { typeof(System.IServiceProvider), typeof(Siemens.Automation.ObjectFrame.BusinessLogic.IBusinessLogicObject) }).ToArray());
         }
 
         public static object Create(ICoreObject block) { return Create(block, new System.Type[0]); }

@@ -3,7 +3,6 @@ namespace Siemens.Welrator.Lang.Types.DOLInternal.TypeSystem
 {
     public partial class TypeSystemUtilities
     {
-        public static dynamic GetAliasType(bool isClassicPlc, string partName) { throw new System.NotImplementedException(); }
         public static string PrepareTypeName(string typeName, object isClassicPLC) { throw new System.NotImplementedException(); }
     }
 

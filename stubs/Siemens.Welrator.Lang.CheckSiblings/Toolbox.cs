@@ -74,10 +74,10 @@ namespace Siemens.Welrator.Lang
 
 namespace Siemens.Welrator.Lang.Toolbox.ApplicationContext
 {
-    /// <summary>Whether the host runs a context of kind T (library generation and the like); this host runs none.</summary>
+    /// <summary>Whether the host runs a context of kind T (library generation and the like): while an application of that kind has entered it.</summary>
     public static partial class ApplicationContext<T>
     {
-        public static bool IsRunning { get { return false; } }
+        public static bool IsRunning { get { return s_Entered > 0; } }
     }
 
     public static partial class MockedUnitTestContext

@@ -53,3 +53,34 @@ namespace Tests.Part015
         }
     }
 }
+
+namespace Tests.Part015
+{
+    using Siemens.Automation.ObjectFrame;
+
+    /// <summary>015: while the system library is generated, its blocks are registered and their references resolved.</summary>
+    public class LibraryGenerationTests
+    {
+        [Fact]
+        public void RegisteredBlocksAreFoundByReferenceOrNameAndOthersWereNotImported()
+        {
+            ICoreObject plc;
+            var context = Start.Part015.CreateProject("S71500", out plc);
+            var syslib = (Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager");
+            var library = (WorkingContext)((IDlc)syslib.LibPersistence).WorkingContext;
+            library.RegisterDlc("Generation", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.PLCLibraryCreationService(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Types.DOLInternal.TypeSystem.IPlcLibGenerationSupport));
+            var generation = library.Get<Siemens.Welrator.Lang.Types.DOLInternal.TypeSystem.IPlcLibGenerationSupport>();
+            var timer = new Siemens.Welrator.Lang.PlcLibrary.DOL.LookupLibraryElements(new Siemens.Welrator.Lang.PlcLibrary.DOL.DlcLocater(context)).LookupInLibrary("IEC_TIMER").Datatype;
+            var version = new Siemens.Welrator.Lang.PlcLibrary.DOLExternal.PlcLibElementVersionId(new Guid("0b7d6f1e-3a52-4c0b-8e3f-1a2b3c4d5e61"));
+
+            using (Siemens.Welrator.Lang.Toolbox.ApplicationContext.ApplicationContext<Siemens.Welrator.Lang.Toolbox.ApplicationContext.PlcLibraryGeneration>.Enter())
+            {
+                Assert.Equal(new Version(1, 0, 0), generation.RegisterLibElement((Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)timer.GetIECPLObject()).Version);
+                Assert.Equal("IEC_TIMER", generation.Lookup(version, "iec_timer").Name);
+                Assert.Equal("IEC_TIMER", generation.LookupByName("IEC_TIMER").Name);
+                Assert.Throws<NotSupportedException>(() => generation.Lookup(version, "IEC_COUNTER"));
+                Assert.Throws<ArgumentException>(() => generation.RegisterLibElement((Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)timer.GetIECPLObject()));
+            }
+        }
+    }
+}

@@ -21,9 +21,9 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         /// <summary>
         /// Reads the objects a project folder stores (project.xml, when there is one), with the model classes of the given
-        /// assemblies: &lt;Object Type="model class" Name=".." [Relation="model class.relation field"] [OwnContext="true"]&gt;
+        /// assemblies: &lt;Object Type="model class" Name=".." [Relation="model class.relation field" [Inverse="model class.relation field"]] [OwnContext="true"]&gt;
         /// with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value (an XML document for XML blobs)&lt;/Value&gt;, &lt;Expando Name=".."&gt;text&lt;/Expando&gt; and nested objects
-        /// (children, linked from their parent by the relation); the root's EnvironmentType names the kind of environment the objects live in.
+        /// (children, linked from their parent by the relation and to it by the inverse relation, when given); the root's EnvironmentType names the kind of environment the objects live in.
         /// </summary>
         public void LoadProjectFile(string folder, params Assembly[] models)
         {
@@ -54,6 +54,7 @@ namespace Siemens.Automation.ObjectFrame.Private
             Func<ICoreObject, object> logic;
             if (StandInCoreObject.BusinessLogicFactories.TryGetValue(modelClass.FullName, out logic)) ((StandInCoreObject)StandInProxy.TargetOf(obj)).SetBusinessLogic(1, logic(obj));
             if (parent != null && element.HasAttribute("Relation")) parent.AddLink(RelationOf(element.GetAttribute("Relation"), models), obj);
+            if (parent != null && element.HasAttribute("Inverse")) obj.AddLink(RelationOf(element.GetAttribute("Inverse"), models), parent);
             foreach (XmlElement value in element.SelectNodes("Value"))
             {
                 Type setType = TypeOf(value.GetAttribute("Set"), models);

@@ -57,6 +57,9 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         public void SetFlushFlag(int serviceCookie) { FlushFlags.Add(serviceCookie); }
 
+        /// <summary>The objects the object links to by the relation.</summary>
+        public IEnumerable<ICoreObject> EnumerateLinkedObjects(object relation, bool arg1) { return GetLinkedObjects(relation, GetLinkedObjectsFlags.LookInForwardLinks).Cast<ICoreObject>().ToList(); }
+
         /// <summary>The business logic of the object made by the factory DLC of that name, made once and kept under its cookie.</summary>
         public IBusinessLogicObject GetBusinessLogic(string factoryName)
         {
