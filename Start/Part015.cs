@@ -202,6 +202,47 @@ namespace Start
             library.RegisterDlc("Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueTypesParserServiceFactory", () => new siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueTypesParserServiceFactory(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.INamedValueTypesParserServiceFactory));
         }
 
+        static void RegisterSelection()
+        {
+            Program.Add("plclib-selection", "<plc family> [<namespace>.<name>=<version>...] [clear]", "015: while the system library is generated, the element selection service is the library's version provider: the named value types source of a PLC lists the named value types selected (the versions beginning with the one given); clear: the selection is cleared afterwards and the PLC's library target reset", a =>
+            {
+                ICoreObject plc;
+                Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ISystemLibraryElementSelectionService service;
+                WorkingContext context = CreateGenerationProject(a[0], out plc, out service);
+                var selection = (Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.SystemLibraryElementSelectionService)service;
+                selection.LibraryTargetReset += (sender, e) => Console.WriteLine("library target reset: " + e.Target.Name);
+                using (Siemens.Welrator.Lang.Toolbox.ApplicationContext.ApplicationContext<Siemens.Welrator.Lang.Toolbox.ApplicationContext.PlcLibraryGeneration>.Enter())
+                {
+                    foreach (string[] element in a.Skip(1).Where(e => e.Contains("=")).Select(e => e.Split('=')))
+                        selection.SetSelectedLibraryElementInfo(element[0], element[1]);
+                    var source = ((Siemens.Welrator.Lang.SharedServices.FeatureToggles.INamedValueTypesSourceFactory)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory")).CreateNamedValueTypesSource(SwTargetOf(context, plc));
+                    source.Load();
+                    var types = ((Siemens.Welrator.Lang.Library.SystemLibrary.DOL.INamedValueTypesLookup)source).GetNamedValueTypes();
+                    foreach (var type in types) Console.WriteLine(Describe(type));
+                    if (a.Contains("clear")) selection.ClearAllElements();
+                    source.Shutdown();
+                    return types.Count == 0 ? 1 : 0;
+                }
+            });
+        }
+
+        /// <summary>
+        /// A project (with a PLC of the family) that generates the system library: the project is the system library's, whose
+        /// store and element selection service (its version provider while it is generated) the host hands its working context.
+        /// </summary>
+        public static WorkingContext CreateGenerationProject(string family, out ICoreObject plc, out Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ISystemLibraryElementSelectionService selection)
+        {
+            WorkingContext context = CreateProject(family, out plc);
+            RegisterDocumentLibraryDlcs(context);
+            var syslib = (SysLibResourceManager)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager");
+            var library = (WorkingContext)((IDlc)syslib.LibPersistence).WorkingContext;
+            context.RegisterDlc("Siemens.Automation.ProjectManager.TiaProject", () => (IDlc)library.Get<Siemens.Automation.ProjectManager.ITiaProject>(), DlcMode.Singleton, typeof(Siemens.Automation.ProjectManager.ITiaProject));
+            library.RegisterDlc("Siemens.Automation.ObjectFrame.CorePersistence", () => (IDlc)syslib.LibPersistence, DlcMode.Singleton, typeof(ICorePersistence));
+            selection = new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.SystemLibraryElementSelectionService(context.Get<Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.ISwTargetService>());
+            library.AddCommonService(selection);
+            return context;
+        }
+
         /// <summary>The software target of a PLC.</summary>
         public static Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget SwTargetOf(WorkingContext context, ICoreObject plc)
         {
@@ -413,9 +454,10 @@ namespace Start
             context.RegisterDlc("BlockLogic.ProgramInformationDataFactory", () => new ProgramInformationDataFactory(), DlcMode.Singleton, typeof(IProgramInformationDataFactory));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.MDDServiceFactory", () => new Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.StandInMDDServiceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IMDDServiceFactoryInternal), typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService.IMDDServiceFactory));
             IDlc swTargets = StandInProxy.Create<IDlc>(new Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.StandInSwTargetProvider(typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.ISplSwTarget)),
-                typeof(Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport), typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IDomainToCoreObjectSupport));
+                typeof(Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport), typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IDomainToCoreObjectSupport), typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.ISwTargetService));
             context.RegisterDlc("Siemens.Welrator.Lang.SwTarget.SplSwTargetProvider", () => swTargets, DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IDomainToCoreObjectSupport));
             context.RegisterDlc("Siemens.Welrator.Lang.SwTarget.Legacy.CoreToSplDomainObjectSupport", () => swTargets, DlcMode.Singleton, typeof(Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport));
+            context.RegisterDlc("Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.SwTargetService", () => swTargets, DlcMode.Singleton, typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.ISwTargetService));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IUpdatePlcToLatestVersionNotificationAdapter), typeof(Siemens.Welrator.PlcLanguages.BlockLogic.IUpdatePlcToLatestVersionNotification));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ILibraryVersionProvider));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));

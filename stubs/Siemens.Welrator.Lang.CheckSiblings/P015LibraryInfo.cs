@@ -248,3 +248,12 @@ namespace Siemens.Welrator.Lang.Types.DOLInternal.TypeSystem
         public string ResolutionName { get; set; }
     }
 }
+
+namespace Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget
+{
+    public sealed partial class StandInSwTargetProvider
+    {
+        /// <summary>The software targets handed out so far (the target service's targets).</summary>
+        public System.Collections.Generic.IEnumerable<ISwTarget> Targets { get { return m_Targets.Values; } }
+    }
+}

@@ -291,7 +291,7 @@ namespace Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget
     /// The software target provider: one software target per controller target, and back. The targets are handed out
     /// under ISwTarget and the further domain interfaces the host names.
     /// </summary>
-    public sealed class StandInSwTargetProvider : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase
+    public sealed partial class StandInSwTargetProvider : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase
     {
         private readonly Type[] m_TargetInterfaces;
         private readonly System.Collections.Generic.Dictionary<ICoreObject, ISwTarget> m_Targets = new System.Collections.Generic.Dictionary<ICoreObject, ISwTarget>();

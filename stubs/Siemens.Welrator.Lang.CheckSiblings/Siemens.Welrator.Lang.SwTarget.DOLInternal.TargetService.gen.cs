@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService
 {
     public partial interface ISwTargetService
     {
-        dynamic Targets { get; set; }
+        global::System.Collections.Generic.IEnumerable<global::Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget> Targets { get; }
     }
 
 }

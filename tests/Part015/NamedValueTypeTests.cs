@@ -37,6 +37,26 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void WhileTheLibraryIsGeneratedAPlcGetsTheSelectedNamedValueTypes()
+        {
+            ICoreObject plc;
+            Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ISystemLibraryElementSelectionService service;
+            var context = Start.Part015.CreateGenerationProject("S71500", out plc, out service);
+            var selection = (Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.SystemLibraryElementSelectionService)service;
+            using (Siemens.Welrator.Lang.Toolbox.ApplicationContext.ApplicationContext<Siemens.Welrator.Lang.Toolbox.ApplicationContext.PlcLibraryGeneration>.Enter())
+            {
+                selection.SetSelectedLibraryElementInfo("Siemens.Simatic.Timer.TimerMode", "2");
+                var source = ((INamedValueTypesSourceFactory)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory")).CreateNamedValueTypesSource(Start.Part015.SwTargetOf(context, plc));
+                source.Load();
+                Assert.Equal(new[] { "Siemens.Simatic.Timer.TimerMode:Pulse,OnDelay,OffDelay,Accumulate" }, ((INamedValueTypesLookup)source).GetNamedValueTypes().Select(Describe));
+                int resets = 0;
+                selection.LibraryTargetReset += (sender, e) => resets++;
+                selection.ClearAllElements();
+                Assert.Equal(1, resets);
+            }
+        }
+
+        [Fact]
         public void APlcGetsTheNamedValueTypesOfItsLibraryVersions()
         {
             var factory = SourceFactory("S71500", out var target, out _);

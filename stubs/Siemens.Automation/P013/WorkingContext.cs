@@ -119,6 +119,8 @@ namespace Siemens.Automation.Basics
 
         public bool TryGet<T>(out T service)
         {
+            object common;
+            if (m_Services.TryGetValue(typeof(T), out common)) { service = (T)common; return true; }
             Registration registration = m_Dlcs.Values.FirstOrDefault(r => r.InterfaceIds.Contains(typeof(T).FullName));
             service = registration != null ? (T)(object)LoadById(registration.ServiceId) : default(T);
             return registration != null;

@@ -32,6 +32,10 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         public IQueryExpression CreateQuery(string text) { return StandInQuery.Create(text); }
 
+        /// <summary>The store as the DLC of its working context (it is attached to it already).</summary>
+        public bool Attach(IWorkingContext workingContext) { return workingContext == WorkingContext; }
+        public void PostAttach() { }
+
         public object GetService(Type serviceType)
         {
             return serviceType == typeof(Notification.INotificationService) ? StandInProxy.Create<Notification.INotificationService>(m_Notifications) : null;
