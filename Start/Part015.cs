@@ -478,6 +478,7 @@ namespace Start
             context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService(), typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));
             context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());
             context.AddCommonService<Siemens.Welrator.PlcLanguages.SettingsService.ISCLInitService>(new Siemens.Welrator.PlcLanguages.SettingsService.StandInSclInitService());
+            context.AddCommonService<Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities.IFolderService>(new Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities.StandInFolderService());
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService), typeof(Siemens.Welrator.PlcLanguages.Utilities.ICopyHook));
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
             context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));

@@ -15,7 +15,7 @@ namespace Start
     {
         static void Register()
         {
-            Program.Add("plclib-lookup", "<plc family> [SFB<n>=<v>|SFC<n>=<v>|feature:<name>=<value>...] <type guid>|<block class>:<number>|OB:<number>...", "015: look library elements up for a PLC with the given system blocks, through the PLC's library access: by type (the version current on the PLC), by block address (e.g. SfbTypeSystemBlock:3) or as an organisation block; prints what each lookup finds", a =>
+            Program.Add("plclib-lookup", "<plc family> [SFB<n>=<v>|SFC<n>=<v>|feature:<name>=<value>...] <type guid>[/<part name>]|<block class>:<number>|OB:<number>...", "015: look library elements up for a PLC with the given system blocks, through the PLC's library access: by type (the version current on the PLC; an instruction's implementation by its part name), by block address (e.g. SfbTypeSystemBlock:3) or as an organisation block; prints what each lookup finds", a =>
             {
                 ICoreObject plc;
                 IPlcLibTargetAccess access = TargetAccess(a[0], a.Skip(1).Where(IsSystemBlock).ToArray(), out plc);
@@ -145,7 +145,8 @@ namespace Start
         static LookupCriteria Criteria(string text)
         {
             Guid type;
-            if (Guid.TryParse(text, out type)) return new PlcLibElementTypeId(type);
+            string[] typeAndPart = text.Split('/');
+            if (Guid.TryParse(typeAndPart[0], out type)) return typeAndPart.Length > 1 ? ((LookupCriteria)new PlcLibElementTypeId(type)).WithConcretePartName(typeAndPart[1]) : new PlcLibElementTypeId(type);
             string[] address = text.Split(':');
             if (address[0] == "OB") return new LookupOrganizationBlock { LibraryNumber = int.Parse(address[1]), NumberAfterCopy = address.Length > 2 ? int.Parse(address[2]) : 0,
                 LanguageAfterCopy = (siblings::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage)Enum.Parse(typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.ProgrammingLanguage), address.Length > 3 ? address[3] : "KOP"), Pip = 0xFFFE };

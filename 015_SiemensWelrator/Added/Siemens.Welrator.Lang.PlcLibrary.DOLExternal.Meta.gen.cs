@@ -23,7 +23,8 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOLExternal.Meta
 
     public partial class SecureXmlExtensions
     {
-        public static dynamic CreateStandardXmlReaderSettings() { throw new System.NotImplementedException(); }
+        /// <summary>Reader settings for XML of untrusted origin: no DTD, no resolving of outside resources.</summary>
+        public static System.Xml.XmlReaderSettings CreateStandardXmlReaderSettings() { return new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null }; }
     }
 
 }

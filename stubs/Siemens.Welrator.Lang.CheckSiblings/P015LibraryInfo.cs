@@ -257,3 +257,12 @@ namespace Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget
         public System.Collections.Generic.IEnumerable<ISwTarget> Targets { get { return m_Targets.Values; } }
     }
 }
+
+namespace Siemens.Welrator.Lang.Model.Idents
+{
+    public partial interface IGenericInterfaceData
+    {
+        /// <summary>The library type an instruction proxy in a PLC was made from (its type object id).</summary>
+        global::System.Guid LibraryObjId { get; set; }
+    }
+}

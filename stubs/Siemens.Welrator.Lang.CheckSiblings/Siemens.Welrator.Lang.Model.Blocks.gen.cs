@@ -44,7 +44,8 @@ namespace Siemens.Welrator.Lang.Model.Blocks
                 m_Bytes = stream.ToArray();
             }
         }
-        public dynamic GetStream(dynamic read) { throw new System.NotImplementedException(); }
+        /// <summary>The blob's content to read.</summary>
+        public global::System.IO.Stream GetStream(object mode) { return new global::System.IO.MemoryStream(m_Bytes, false); }
     }
 
     public partial class DataBlockData
@@ -88,14 +89,14 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         public static string FullName { get; set; } = "Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3007);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisiblePartInverse = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1006);
-        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisibleParts = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1007);
+        public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisibleParts = global::Siemens.Automation.DomainModel.LibraryTypeData.VisibleParts; // the library type's relation an instruction inherits
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DependsOn = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1008);
         public static dynamic GenericInterfaceComments { get; set; }
     }
 
     public partial class IECPLInstructionProxyData
     {
-        public static global::Siemens.Automation.ObjectFrame.ICoreObject CreateInstance(dynamic context, global::Siemens.Automation.ObjectFrame.ICoreObject destinationFolder, global::Siemens.Automation.DomainModel.CreateParams createParams) { throw new System.NotImplementedException(); }
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject CreateInstance(global::Siemens.Automation.ObjectFrame.ICoreContext context, global::Siemens.Automation.ObjectFrame.ICoreObject destinationFolder, global::Siemens.Automation.DomainModel.CreateParams createParams) { return global::Siemens.Automation.ObjectFrame.Private.StandInCoreContext.CreateInstance(context, typeof(IECPLInstructionProxyData), destinationFolder, createParams); }
         public const string FullName = "Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionProxyData";
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3006);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DerivesTo = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1003);

@@ -106,17 +106,30 @@ namespace Siemens.Welrator.Lang.Toolbox.ApplicationContext
 
 namespace Siemens.Welrator.Lang.Model.Idents
 {
-    public enum BlockType
+    /// <summary>The block type a block's data states: one of the type system's block classes (the block data holds a block class, and compares with either).</summary>
+    public struct BlockType : global::System.IEquatable<BlockType>
     {
-        Unknown,
-        OB,
-        FB,
-        FC,
-        DB,
-        SFB,
-        SFC,
-        UDT,
-        SDT,
+        private readonly global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass m_Class;
+        private BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass blockClass) { m_Class = blockClass; }
+
+        public static readonly BlockType Unknown = new BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.Unknown);
+        public static readonly BlockType OB = new BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.OB);
+        public static readonly BlockType FB = new BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.FB);
+        public static readonly BlockType FC = new BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.FC);
+        public static readonly BlockType DB = new BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.DB);
+        public static readonly BlockType SFB = new BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.SFB);
+        public static readonly BlockType SFC = new BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.SFC);
+        public static readonly BlockType UDT = new BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.Udt);
+        public static readonly BlockType SDT = new BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.Sdt);
+
+        public static implicit operator global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass(BlockType type) { return type.m_Class; }
+        public static implicit operator BlockType(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass blockClass) { return new BlockType(blockClass); }
+        public static bool operator ==(BlockType left, BlockType right) { return left.m_Class == right.m_Class; }
+        public static bool operator !=(BlockType left, BlockType right) { return left.m_Class != right.m_Class; }
+        public bool Equals(BlockType other) { return m_Class == other.m_Class; }
+        public override bool Equals(object obj) { return obj is BlockType && Equals((BlockType)obj); }
+        public override int GetHashCode() { return m_Class.GetHashCode(); }
+        public override string ToString() { return m_Class.ToString(); }
     }
 }
 

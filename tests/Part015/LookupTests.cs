@@ -44,6 +44,36 @@ namespace Tests.Part015
             Assert.Equal(Location.PLC + " SystemDataTypeFolder", copy.Location + " " + ((ICoreObject)copy.ConcretePart.CoreObject).GetParent().GetName());
         }
 
+        /// <summary>The instruction LIMIT_X of the shipped library project (its blocks LIMIT_INT FC10 and LIMIT_REAL FC11) as an element of one's own content.</summary>
+        internal const string LimitX = "<UILibElement TypeGUID='7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01' Type='FC' ArgumentValue='LIMIT_X'><Visualization NameResID='LIMIT_X' /><Versions>"
+            + "<Version VersionGUID='7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c02' DisplayVersion='V1.0' IsLibraryElement='LibInstruction'><PLCFeature><PLC><Family>S71500</Family><ProgrammingLanguages><Language Name='SCL' /></ProgrammingLanguages>"
+            + "<NameList><SpecificName NameKind='LDT' Name='LIMIT_X' /></NameList></PLC></PLCFeature><CreatedByLibVersion LibGUID='0DE300C4-F8C2-44D8-9CD8-97CE98037571' DisplayVersion='V1.0' /></Version></Versions></UILibElement>";
+
+        /// <summary>Runs with LIMIT_X in the content and the shipped library project.</summary>
+        internal static T WithLimitX<T>(Func<T> run)
+        {
+            var shipped = new System.Xml.XmlDocument();
+            shipped.Load(Siemens.Automation.Basics.PlatformEnvironment.RootDirectory + "Lib/Combining/project.xml");
+            return LibraryContentTests.WithResources(run, LibraryContentTests.Resource("Instructions", LimitX), shipped.DocumentElement.InnerXml);
+        }
+
+        [Fact]
+        public void AnInstructionLookedUpByPartNameHasThatImplementation()
+        {
+            string found = WithLimitX(() =>
+            {
+                ICoreObject plc;
+                IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
+                Func<string, string> part = name =>
+                {
+                    IPlcLibElement e = access.LookupInLibrary(((LookupCriteria)new PlcLibElementTypeId(new Guid("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01"))).WithConcretePartName(name), new LookupContext(LookupOption.Default));
+                    return e.DisplayName + ":" + e.PartName + (e.ConcretePart == null ? "" : " " + e.ConcretePart.Blocktype + e.ConcretePart.Number);
+                };
+                return part("LIMIT_REAL") + ", " + part("LIMIT_INT") + ", " + part("LIMIT_NONE");
+            });
+            Assert.Equal("LIMIT_X:LIMIT_REAL FC11, LIMIT_X:LIMIT_INT FC10, LIMIT_X:", found);
+        }
+
         /// <summary>A library type of the FB type (block class FBT) of the number, deriving from the named one.</summary>
         static string FbType(int n, string baseType)
         {

@@ -124,10 +124,10 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         public ICoreObject GetFirstLinkedObject(object relation) { return GetLinkedObject(relation); }
 
-        /// <summary>A copy of an object (its name and attribute values) made below this one, in this object's context.</summary>
+        /// <summary>A copy of an object (its name and attribute values, with the objects below it) made below this one, in this object's context.</summary>
         public ICoreObject CopyObject(ICoreObject source)
         {
-            StandInCoreObject copy = m_Context.CreateObjectLike((StandInCoreObject)StandInProxy.TargetOf(source), Proxy);
+            StandInCoreObject copy = ((StandInCoreObject)StandInProxy.TargetOf(source)).CopyInto(m_Context, Proxy, new Dictionary<StandInCoreObject, StandInCoreObject>());
             Func<ICoreObject, object> logic;
             if (BusinessLogicFactories.TryGetValue(copy.TypeName, out logic)) copy.SetBusinessLogic(copy.BusinessLogic.Count + 1, logic(copy.Proxy));
             m_Context.CallCopyHooks(source, copy.Proxy, Proxy);

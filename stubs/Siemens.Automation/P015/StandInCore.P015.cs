@@ -57,6 +57,17 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         public void SetFlushFlag(int serviceCookie) { FlushFlags.Add(serviceCookie); }
 
+        /// <summary>Set by the host on the targets it reads from a memory card in a card reader (rather than from the project or a PLC).</summary>
+        public bool ReadFromCardReader { get; set; }
+
+        public bool IsCardReaderTarget() { return ReadFromCardReader; }
+
+        /// <summary>The system folder of a PLC a library part goes to, as the part states it (its expando "SystemBlockFolderName"; none when it states none).</summary>
+        public string GetSystemBlockFolderName() { return GetExpandoAttribute<string>("SystemBlockFolderName"); }
+
+        /// <summary>The object of that name among those the object links to by the relation.</summary>
+        public ICoreObject FindByName(object relation, string name) { return EnumerateLinkedObjects(relation, false).FirstOrDefault(o => o.GetName() == name); }
+
         /// <summary>The objects the object links to by the relation.</summary>
         public IEnumerable<ICoreObject> EnumerateLinkedObjects(object relation, bool arg1) { return GetLinkedObjects(relation, GetLinkedObjectsFlags.LookInForwardLinks).Cast<ICoreObject>().ToList(); }
 
