@@ -26,7 +26,7 @@ namespace Start
             StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
             Siemens.Automation.CommonServices.Library.IecplUtilitiesFacade.Instance = new StandInIecplUtilities();
             Siemens.Automation.Basics.DataBinding.CoreExtensionFacade.Instance = Siemens.Automation.Basics.DataBinding.StandInCoreExtensionFacade.Create();
-            StandInCoreObject.BusinessLogicFactories[siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.FullName] = b => StandInIecplBlock.Create(b, IsOrganisationBlock(b) ? new[] { s_CodeBlock } : new Type[0]);
+            StandInCoreObject.BusinessLogicFactories[siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.FullName] = b => StandInIecplBlock.Create(b, IsOrganisationBlock(b) || IsInstructionBlock(b) ? new[] { s_CodeBlock } : new Type[0]);
         }
 
         /// <summary>The code block logic interface of the PLC library's assembly (the language packages declare one of the same name).</summary>
@@ -37,6 +37,12 @@ namespace Start
         {
             var data = block.TryGetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>();
             return data != null && Equals(data.BlockType, siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.OB);
+        }
+
+        /// <summary>Whether a block is an implementation of an instruction (it holds the interface root of an instruction's block): copied into a PLC it is a code block of the PLC's program.</summary>
+        private static bool IsInstructionBlock(ICoreObject block)
+        {
+            return siblings::Siemens.Welrator.Lang.PLInternal.BlockInterface.InterfaceModelHelper.GetLibraryRootPart(block) != null;
         }
 
         static void Register()
@@ -479,6 +485,9 @@ namespace Start
             context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());
             context.AddCommonService<Siemens.Welrator.PlcLanguages.SettingsService.ISCLInitService>(new Siemens.Welrator.PlcLanguages.SettingsService.StandInSclInitService());
             context.AddCommonService<Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities.IFolderService>(new Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities.StandInFolderService());
+            context.AddCommonService<Siemens.Automation.ReleaseManagement.GlobalizationUtilities.IBlockCompileSupport>(new StandInBlockCompileSupport());
+            context.AddCommonService<Siemens.Welrator.Lang.LibraryBlock.IIECPLSystemfolderService>(new Siemens.Welrator.Lang.LibraryBlock.StandInLibrarySystemfolderService());
+            StandInCoreObject.DlcLocaterOf = o => new Siemens.Welrator.Lang.Toolbox.DlcLocater(o.GetWorkingContext());
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService), typeof(Siemens.Welrator.PlcLanguages.Utilities.ICopyHook));
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
             context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));

@@ -33,7 +33,7 @@ namespace Start
 
         static void RegisterCopyToPlc()
         {
-            Program.Add("plclib-copytoplc", "<plc family> [SFB<n>=<v>|SFC<n>=<v>...] <type guid>|<block class>:<number>|OB:<number>[:<number after copy>[:<language>]]...", "015: look library elements up for a PLC (as plclib-lookup) and copy each into the PLC's program through the PLC's library access (an OB under the number, in the language, KOP unless given); prints where each element then is and its block in the PLC", a =>
+            Program.Add("plclib-copytoplc", "<plc family> [SFB<n>=<v>|SFC<n>=<v>...] <type guid>[/<part name>]|<block class>:<number>|OB:<number>[:<number after copy>[:<language>]]...", "015: look library elements up for a PLC (as plclib-lookup) and copy each into the PLC's program through the PLC's library access (an OB under the number, in the language, KOP unless given; an instruction with the implementation named); prints where each element then is and its block in the PLC", a =>
             {
                 ICoreObject plc;
                 IPlcLibTargetAccess access = TargetAccess(a[0], a.Skip(1).Where(IsSystemBlock).ToArray(), out plc);
@@ -42,7 +42,7 @@ namespace Start
                 foreach (string criteria in a.Skip(1).Where(c => !IsSystemBlock(c)))
                 {
                     IPlcLibElement element = access.CopyToPlc(Criteria(criteria), new LookupContext(LookupOption.Default));
-                    Console.WriteLine(criteria + ": " + (element == null ? "not copied" : Describe(element) + " in " + ((ICoreObject)element.ConcretePart.CoreObject).GetParent().GetName()));
+                    Console.WriteLine(criteria + ": " + (element == null ? "not copied" : Describe(element) + (element.ConcretePart == null ? ", no part copied" : " in " + ((ICoreObject)element.ConcretePart.CoreObject).GetParent().GetName())));
                     if (element != null) copied++;
                 }
                 return copied > 0 ? 0 : 1;

@@ -1,4 +1,4 @@
-// Stand-in for the sibling folder service (Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities): the folder of a PLC that objects of a model type are put in.
+// Stand-in for the sibling folder services (Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities, Siemens.Welrator.Lang.LibraryBlock): the folder of a PLC that objects of a model type are put in, the system folders library parts go to.
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Meta;
 using Siemens.Welrator.PlcLanguages.BlockLogic;
@@ -15,5 +15,14 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities
         }
 
         public dynamic GetAppropriateFolder(ICoreObject scope, dynamic type) { return GetAppropriateFolder(scope.GetTarget() ?? scope, (IObjectTypeInfo)type, true); }
+    }
+}
+
+namespace Siemens.Welrator.Lang.LibraryBlock
+{
+    /// <summary>The system folders of a PLC as the library's blocks ask for them (the folder a library part states it goes to): those of the block logic's system folder service.</summary>
+    public sealed class StandInLibrarySystemfolderService : IIECPLSystemfolderService
+    {
+        public ICoreObject GetSystemfolder(ICoreObject controllerTarget, string systemFolderName) { return new StandInIecplSystemfolderService().GetSystemfolder(controllerTarget, systemFolderName); }
     }
 }

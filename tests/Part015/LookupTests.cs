@@ -74,6 +74,23 @@ namespace Tests.Part015
             Assert.Equal("LIMIT_X:LIMIT_REAL FC11, LIMIT_X:LIMIT_INT FC10, LIMIT_X:", found);
         }
 
+        [Fact]
+        public void AnInstructionCopiedToThePlcBringsTheImplementationNamed()
+        {
+            string copied = WithLimitX(() =>
+            {
+                ICoreObject plc;
+                IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
+                Func<string, string> copy = name =>
+                {
+                    IPlcLibElement e = access.CopyToPlc(((LookupCriteria)new PlcLibElementTypeId(new Guid("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01"))).WithConcretePartName(name), new LookupContext(LookupOption.Default));
+                    return e.Location + (e.ConcretePart == null ? "" : " " + e.ConcretePart.Blocktype + e.ConcretePart.Number + " in " + ((ICoreObject)e.ConcretePart.CoreObject).GetParent().GetName());
+                };
+                return copy("LIMIT_INT") + ", " + copy("LIMIT_NONE");
+            });
+            Assert.Equal(Location.PLC + " FC10 in Program resources, " + Location.NoPlc, copied);
+        }
+
         /// <summary>A library type of the FB type (block class FBT) of the number, deriving from the named one.</summary>
         static string FbType(int n, string baseType)
         {

@@ -157,6 +157,8 @@ namespace Siemens.Automation.ObjectFrame.Private
         {
             m_Name = original.m_Name;
             foreach (var value in original.m_Values) m_Values[value.Key] = value.Value;
+            // expando data the object stores (text and numbers; what the stand-ins keep there for themselves stays with the original)
+            foreach (var value in original.m_Expando.Where(e => e.Value is string || (e.Value != null && e.Value.GetType().IsPrimitive))) m_Expando[value.Key] = value.Value;
             foreach (var set in original.m_Sets.Values.Where(System.Runtime.Remoting.RemotingServices.IsTransparentProxy).Select(System.Runtime.Remoting.RemotingServices.GetRealProxy).OfType<StandInAttributeValues>())
             {
                 ((StandInAttributeValues)System.Runtime.Remoting.RemotingServices.GetRealProxy(StandInAttributeValues.Attach(Proxy, set.SetType))).CopyFrom(set);

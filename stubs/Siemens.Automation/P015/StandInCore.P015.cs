@@ -69,6 +69,8 @@ namespace Siemens.Automation.ObjectFrame.Private
         public ICoreObject FindByName(object relation, string name) { return EnumerateLinkedObjects(relation, false).FirstOrDefault(o => o.GetName() == name); }
 
         /// <summary>The objects the object links to by the relation.</summary>
+        public IEnumerable<ICoreObject> EnumerateLinkedObjects(object relation) { return EnumerateLinkedObjects(relation, false); }
+
         public IEnumerable<ICoreObject> EnumerateLinkedObjects(object relation, bool arg1) { return GetLinkedObjects(relation, GetLinkedObjectsFlags.LookInForwardLinks).Cast<ICoreObject>().ToList(); }
 
         /// <summary>The business logic of the object made by the factory DLC of that name, made once and kept under its cookie.</summary>
