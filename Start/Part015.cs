@@ -39,10 +39,12 @@ namespace Start
             return data != null && Equals(data.BlockType, siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.OB);
         }
 
-        /// <summary>Whether a block is an implementation of an instruction (it holds the interface root of an instruction's block): copied into a PLC it is a code block of the PLC's program.</summary>
+        /// <summary>Whether a block is an implementation of an instruction (its interface root names the compiler it is for): copied into a PLC it is a code block of the PLC's program.</summary>
         private static bool IsInstructionBlock(ICoreObject block)
         {
-            return siblings::Siemens.Welrator.Lang.PLInternal.BlockInterface.InterfaceModelHelper.GetLibraryRootPart(block) != null;
+            ICoreObject root = siblings::Siemens.Welrator.Lang.PLInternal.BlockInterface.InterfaceModelHelper.GetLibraryRootPart(block);
+            var library = root == null ? null : root.TryGetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Structures.IInterfaceLibraryData>();
+            return library != null && library.Compiler != null;
         }
 
         static void Register()

@@ -82,6 +82,23 @@ namespace Start
             });
         }
 
+        static void RegisterUpgradeRoot()
+        {
+            Program.Add("plclib-upgrade-root", "[noconversion] <part name> <version guid>", "015: while the project is converted from an older release, the root of the generated interface of a system library block, found by its name (as a LIKE pattern, with its wildcards taken as they are) and the version of its library type, as the conversion asks the PLC library service for it; without conversion the service refuses", a =>
+            {
+                ICoreObject plc;
+                WorkingContext context = Part015.CreateProject("S71500", out plc);
+                var store = context.GetCommonService<ICorePersistence>();
+                ((Siemens.Automation.ObjectFrame.Private.StandInProjectStore)Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(store)).IsProjectConversionActive = a[0] != "noconversion";
+                string[] args = a.Where(x => x != "noconversion").ToArray();
+                var service = (PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+                ICoreObject root = service.GetInterfaceRootPartForSysLibUpgrade(store, args[0], Guid.Parse(args[1]));
+                Console.WriteLine(root == null ? "no generated interface of " + args[0] + " in version " + args[1]
+                    : "interface root " + root.GetName() + " of " + root.GetParent().GetName() + ", modified " + root.GetAttributeSet<Siemens.Automation.CommonServices.Exceptions.IInterfaceVersionData>().InterfaceModified.ToString("s"));
+                return root == null ? 1 : 0;
+            });
+        }
+
         /// <summary>The library versions stored on the PLC for the given libraries, and those the PLC shows.</summary>
         static string Stored(WorkingContext context, ICoreObject plc, System.Collections.Generic.IEnumerable<string> libraries)
         {

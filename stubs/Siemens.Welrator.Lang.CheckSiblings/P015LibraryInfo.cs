@@ -266,3 +266,12 @@ namespace Siemens.Welrator.Lang.Model.Idents
         global::System.Guid LibraryObjId { get; set; }
     }
 }
+
+namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
+{
+    public sealed partial class StandInWorkingContextFacade
+    {
+        /// <summary>Whether the working context runs under the unit test framework of the languages (its test context is running).</summary>
+        public bool IsUnderTest(object workingContext) { return Siemens.Welrator.Lang.Toolbox.ApplicationContext.UnitTestContext.IsRunning; }
+    }
+}

@@ -209,7 +209,7 @@ namespace RALBENEX.Siemens.Welrator.Lang.Block.Compiler.Internal.Interface
 namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 {
     /// <summary>The toolbox's access to a working context's DLCs and common services.</summary>
-    public sealed class StandInWorkingContextFacade : IWorkingContextDlcFacade, Siemens.Automation.Utilities.IWorkingContextServiceFacade
+    public sealed partial class StandInWorkingContextFacade : IWorkingContextDlcFacade, Siemens.Automation.Utilities.IWorkingContextServiceFacade
     {
         public T LoadDlc<T>(IWorkingContext workingContext, string id) { return (T)(object)workingContext.DlcManager.Load(id); }
         public T TryLoadDlc<T>(dynamic workingContext, string id) { return workingContext == null ? default(T) : LoadDlc<T>((IWorkingContext)workingContext, id); }

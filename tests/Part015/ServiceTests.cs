@@ -46,6 +46,23 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void WhileAProjectIsConvertedABlocksGeneratedInterfaceIsFoundByItsNameTakenAsItIs()
+        {
+            ICoreObject plc;
+            var context = Start.Part015.CreateProject("S71500", out plc);
+            var store = context.GetCommonService<ICorePersistence>();
+            var service = (PLCLibraryService)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+            var version = new Guid("0b7d6f1e-3a52-4c0b-8e3f-1a2b3c4d5e61");
+            Assert.Contains("upgrade only", Assert.ThrowsAny<Exception>(() => service.GetInterfaceRootPartForSysLibUpgrade(store, "IEC_TIMER", version)).Message);
+
+            ((Siemens.Automation.ObjectFrame.Private.StandInProjectStore)Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(store)).IsProjectConversionActive = true;
+
+            Assert.Equal("IEC_TIMER", service.GetInterfaceRootPartForSysLibUpgrade(store, "iec_timer", version).GetParent().GetName());
+            Assert.Null(service.GetInterfaceRootPartForSysLibUpgrade(store, "IEC_TIME_", version));
+            Assert.Null(service.GetInterfaceRootPartForSysLibUpgrade(store, "IEC_TIMER", new Guid("2c3d4e5f-6a7b-4c8d-9e0f-1a2b3c4d5e71")));
+        }
+
+        [Fact]
         public void AnUpdateToTheLatestVersionsResetsThePlcsVersionsAndTellsTheDlcsThatFollowIt()
         {
             ICoreObject plc;

@@ -27,6 +27,8 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// </summary>
         public void LoadProjectFile(string folder, params Assembly[] models)
         {
+            // the store the project was opened with holds the objects read
+            if (Persistence == null && m_WorkingContext != null) Persistence = m_WorkingContext.GetCommonService<ICorePersistence>();
             string file = System.IO.Path.Combine(folder, "project.xml");
             if (!System.IO.File.Exists(file)) return;
             var document = new XmlDocument();

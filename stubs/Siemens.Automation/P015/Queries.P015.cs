@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): an opened project's store with its core context, and the object queries run on it (only the form "SELECT ... FROM <type>|TYPES(<type>,...)|DERIVED(<type>) <alias> [WHERE <alias>.<attribute set>.<property> = $<parameter>|Enum(<enum>.<member>) [AND ...]]", its types named in full or under the namespaces it uses).
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): an opened project's store with its core context, and the object queries run on it (only the form "SELECT ... FROM <type>|TYPES(<type>,...)|DERIVED(<type>) <alias> [WHERE <alias>.<attribute set>.<property> = $<parameter>|Enum(<enum>.<member>)|LIKE(<alias>.<attribute set>.<property>, '<pattern>', <case-sensitive>) [AND ...]]", its types named in full or under the namespaces it uses).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -28,7 +28,8 @@ namespace Siemens.Automation.ObjectFrame.Private
         public ICoreContext LibraryContext { get; private set; }
         public IWorkingContext WorkingContext { get; private set; }
         public bool IsOpen { get { return true; } }
-        public bool IsProjectConversionActive { get { return false; } }
+        /// <summary>Set by the host while it converts (upgrades) the project from an older release.</summary>
+        public bool IsProjectConversionActive { get; set; }
 
         public IQueryExpression CreateQuery(string text) { return StandInQuery.Create(text); }
 
@@ -118,6 +119,9 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         private static readonly Regex s_Form = new Regex(@"\bFROM\s+((?<derived>DERIVED)\((?<type>[\w.]+)\)|TYPES\((?<type>[\w.]+)(\s*,\s*(?<type>[\w.]+))*\)|(?<type>[\w.]+))\s+(?<alias>\w+)\s*(WHERE\s+(?<where>.*?)\s*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
         private static readonly Regex s_Condition = new Regex(@"^(?<alias>\w+)\.(?<set>\w+)\.(?<property>\w+)\s*=\s*(\$(?<parameter>\w+)|Enum\(\w+\.(?<member>\w+)\))$", RegexOptions.Singleline);
+        private static readonly Regex s_Like = new Regex(@"^LIKE\((?<alias>\w+)\.(?<set>\w+)\.(?<property>\w+)\s*,\s*'(?<pattern>(?:[^'\\]|\\.)*)'\s*,\s*(?<case>true|false)\)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
+        /// <summary>The LIKE conditions: attribute set, property and the pattern its text must match (% any text, _ one character, \ takes the next one as it is; case-sensitive when asked).</summary>
+        private readonly List<Tuple<string, string, Regex>> m_Likes = new List<Tuple<string, string, Regex>>();
         /// <summary>The full names the query's type may stand for: as written, or under one of the namespaces the query uses.</summary>
         private readonly HashSet<string> m_TypeNames = new HashSet<string>();
         private readonly Dictionary<string, StandInQueryParameter> m_Parameters = new Dictionary<string, StandInQueryParameter>();
@@ -139,6 +143,13 @@ namespace Siemens.Automation.ObjectFrame.Private
             if (!form.Groups["where"].Success) return;
             foreach (string text in Regex.Split(form.Groups["where"].Value, @"\s+AND\s+", RegexOptions.IgnoreCase))
             {
+                Match like = s_Like.Match(text.Trim());
+                if (like.Success && like.Groups["alias"].Value == form.Groups["alias"].Value)
+                {
+                    string pattern = Regex.Replace(like.Groups["pattern"].Value, @"\\(.)|%|_|[^\\%_]+", m => m.Groups[1].Success ? Regex.Escape(m.Groups[1].Value) : m.Value == "%" ? ".*" : m.Value == "_" ? "." : Regex.Escape(m.Value));
+                    m_Likes.Add(Tuple.Create(like.Groups["set"].Value, like.Groups["property"].Value, new Regex("^" + pattern + "$", RegexOptions.Singleline | (like.Groups["case"].Value.ToLowerInvariant() == "true" ? RegexOptions.None : RegexOptions.IgnoreCase))));
+                    continue;
+                }
                 Match condition = s_Condition.Match(text.Trim());
                 if (!condition.Success || condition.Groups["alias"].Value != form.Groups["alias"].Value) throw new NotSupportedException("The host stand-in does not run the condition " + text);
                 StandInQueryParameter parameter = null;
@@ -170,14 +181,28 @@ namespace Siemens.Automation.ObjectFrame.Private
         internal bool Matches(StandInCoreObject obj)
         {
             if (obj.IsDeleted || !(m_Derived ? m_TypeNames.Any(t => StandInCoreContext.IsDerivedFrom(obj.TypeName, t)) : m_TypeNames.Contains(obj.TypeName))) return false;
+            foreach (var like in m_Likes)
+            {
+                object text = like.Item1 == "ICoreAttributes" && like.Item2 == "Name" ? obj.Proxy.GetName() : Value(obj, like.Item1, like.Item2);
+                if (text == null || !like.Item3.IsMatch(text.ToString())) return false;
+            }
             foreach (var condition in m_Conditions)
             {
-                Type setType = obj.SetTypes.Concat(ModelRegistry.AttributeSetFactories.Keys).FirstOrDefault(t => t.Name == condition.Item1);
-                object set = setType == null ? null : obj.GetAttributeSet(setType, true);
-                object value = set == null ? null : setType.GetProperty(condition.Item2)?.GetValue(set, null);
+                object value = Value(obj, condition.Item1, condition.Item2);
                 if (condition.Item3 != null ? !Equals(value, condition.Item3.Value) : value == null || !value.GetType().IsEnum || value.ToString() != condition.Item4) return false;
             }
             return true;
+        }
+    }
+
+    public sealed partial class StandInQuery
+    {
+        /// <summary>The value of an attribute (by set and property name) of an object of the store; null when it has none.</summary>
+        private static object Value(StandInCoreObject obj, string setName, string property)
+        {
+            Type setType = obj.SetTypes.Concat(ModelRegistry.AttributeSetFactories.Keys).FirstOrDefault(t => t.Name == setName);
+            object set = setType == null ? null : obj.GetAttributeSet(setType, true);
+            return set == null ? null : setType.GetProperty(property)?.GetValue(set, null);
         }
     }
 
