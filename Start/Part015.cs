@@ -19,10 +19,14 @@ namespace Start
         static Part015()
         {
             ModelRegistry.Register(typeof(StandInTargetInfo).Assembly);
+            StandInCoreAttributes.Register();
+            StandInCoreContext.DeclareType(siblings::Siemens.Welrator.Lang.Model.Blocks.IECPLLibraryTypeData.TypeId, typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.IECPLLibraryTypeData), typeof(Siemens.Automation.DomainModel.LibraryTypeData));
+            StandInCoreContext.DeclareType(siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.TypeId, typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData), typeof(Siemens.Welrator.Lang.Model.Blocks.GeneralBlockSourceData));
+            StandInCoreContext.DeclareType(siblings::Siemens.Welrator.Lang.Model.Blocks.UserTypeData.TypeId, typeof(siblings::Siemens.Welrator.Lang.Model.Blocks.UserTypeData), typeof(Siemens.Welrator.Lang.Model.Blocks.GeneralBlockSourceData));
             StandInCoreObject.ControllerTargetTypeIds.Add(Siemens.Welrator.HwConfiguration.Model.S7ControllerTargetData.TypeId.Value);
             Siemens.Automation.CommonServices.Library.IecplUtilitiesFacade.Instance = new StandInIecplUtilities();
             Siemens.Automation.Basics.DataBinding.CoreExtensionFacade.Instance = Siemens.Automation.Basics.DataBinding.StandInCoreExtensionFacade.Create();
-            StandInCoreObject.BusinessLogicFactories[siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.FullName] = b => StandInIecplBlock.Create(b, IsOrganisationBlock(b) ? new[] { s_CodeBlock } : new Type[0]);
+            StandInCoreObject.BusinessLogicFactories[siblings::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.FullName] = b => StandInIecplBlock.Create(b, IsOrganisationBlock(b) || IsInstructionBlock(b) ? new[] { s_CodeBlock } : new Type[0]);
         }
 
         /// <summary>The code block logic interface of the PLC library's assembly (the language packages declare one of the same name).</summary>
@@ -33,6 +37,14 @@ namespace Start
         {
             var data = block.TryGetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>();
             return data != null && Equals(data.BlockType, siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass.OB);
+        }
+
+        /// <summary>Whether a block is an implementation of an instruction (its interface root names the compiler it is for): copied into a PLC it is a code block of the PLC's program.</summary>
+        private static bool IsInstructionBlock(ICoreObject block)
+        {
+            ICoreObject root = siblings::Siemens.Welrator.Lang.PLInternal.BlockInterface.InterfaceModelHelper.GetLibraryRootPart(block);
+            var library = root == null ? null : root.TryGetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Structures.IInterfaceLibraryData>();
+            return library != null && library.Compiler != null;
         }
 
         static void Register()
@@ -198,6 +210,47 @@ namespace Start
             library.RegisterDlc("Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueTypesParserServiceFactory", () => new siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.NamedValueTypesParserServiceFactory(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Parser.Service.INamedValueTypesParserServiceFactory));
         }
 
+        static void RegisterSelection()
+        {
+            Program.Add("plclib-selection", "<plc family> [<namespace>.<name>=<version>...] [clear]", "015: while the system library is generated, the element selection service is the library's version provider: the named value types source of a PLC lists the named value types selected (the versions beginning with the one given); clear: the selection is cleared afterwards and the PLC's library target reset", a =>
+            {
+                ICoreObject plc;
+                Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ISystemLibraryElementSelectionService service;
+                WorkingContext context = CreateGenerationProject(a[0], out plc, out service);
+                var selection = (Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.SystemLibraryElementSelectionService)service;
+                selection.LibraryTargetReset += (sender, e) => Console.WriteLine("library target reset: " + e.Target.Name);
+                using (Siemens.Welrator.Lang.Toolbox.ApplicationContext.ApplicationContext<Siemens.Welrator.Lang.Toolbox.ApplicationContext.PlcLibraryGeneration>.Enter())
+                {
+                    foreach (string[] element in a.Skip(1).Where(e => e.Contains("=")).Select(e => e.Split('=')))
+                        selection.SetSelectedLibraryElementInfo(element[0], element[1]);
+                    var source = ((Siemens.Welrator.Lang.SharedServices.FeatureToggles.INamedValueTypesSourceFactory)context.Load("Siemens.Welrator.Lang.PlcLibrary.DOL.SystemNamedValueTypesSourceFactory")).CreateNamedValueTypesSource(SwTargetOf(context, plc));
+                    source.Load();
+                    var types = ((Siemens.Welrator.Lang.Library.SystemLibrary.DOL.INamedValueTypesLookup)source).GetNamedValueTypes();
+                    foreach (var type in types) Console.WriteLine(Describe(type));
+                    if (a.Contains("clear")) selection.ClearAllElements();
+                    source.Shutdown();
+                    return types.Count == 0 ? 1 : 0;
+                }
+            });
+        }
+
+        /// <summary>
+        /// A project (with a PLC of the family) that generates the system library: the project is the system library's, whose
+        /// store and element selection service (its version provider while it is generated) the host hands its working context.
+        /// </summary>
+        public static WorkingContext CreateGenerationProject(string family, out ICoreObject plc, out Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ISystemLibraryElementSelectionService selection)
+        {
+            WorkingContext context = CreateProject(family, out plc);
+            RegisterDocumentLibraryDlcs(context);
+            var syslib = (SysLibResourceManager)context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager");
+            var library = (WorkingContext)((IDlc)syslib.LibPersistence).WorkingContext;
+            context.RegisterDlc("Siemens.Automation.ProjectManager.TiaProject", () => (IDlc)library.Get<Siemens.Automation.ProjectManager.ITiaProject>(), DlcMode.Singleton, typeof(Siemens.Automation.ProjectManager.ITiaProject));
+            library.RegisterDlc("Siemens.Automation.ObjectFrame.CorePersistence", () => (IDlc)syslib.LibPersistence, DlcMode.Singleton, typeof(ICorePersistence));
+            selection = new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.SystemLibraryElementSelectionService(context.Get<Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.ISwTargetService>());
+            library.AddCommonService(selection);
+            return context;
+        }
+
         /// <summary>The software target of a PLC.</summary>
         public static Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.ISwTarget SwTargetOf(WorkingContext context, ICoreObject plc)
         {
@@ -264,7 +317,8 @@ namespace Start
                     return 1;
                 }
                 ICoreObject block = service.CopyPlcLibraryObjectToProject(element, plc, true);
-                Console.WriteLine("copied " + DescribeBlock(block));
+                ICoreObject type = block.GetLinkedObject(Siemens.Automation.ObjectFrame.CoreObject.IsDerivedFrom);
+                Console.WriteLine("copied " + DescribeBlock(block) + ", derived from " + (type == null ? "nothing" : type.GetName() + " (" + type.GetObjectType().Name + ")"));
                 return 0;
             });
             Program.Add("plclib-copy-ob", "<plc family> <library OB number> <number> [<language>]", "015: find an organisation block of the system library for a PLC (classic or unified) by its number and copy it into the PLC's program blocks under the given number, in the given language (KOP unless given)", a =>
@@ -408,10 +462,11 @@ namespace Start
             context.RegisterDlc("BlockLogic.ProgramInformationDataFactory", () => new ProgramInformationDataFactory(), DlcMode.Singleton, typeof(IProgramInformationDataFactory));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.MDDServiceFactory", () => new Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.StandInMDDServiceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IMDDServiceFactoryInternal), typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService.IMDDServiceFactory));
             IDlc swTargets = StandInProxy.Create<IDlc>(new Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.StandInSwTargetProvider(typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.ISplSwTarget)),
-                typeof(Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport), typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IDomainToCoreObjectSupport));
+                typeof(Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport), typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IDomainToCoreObjectSupport), typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.ISwTargetService));
             context.RegisterDlc("Siemens.Welrator.Lang.SwTarget.SplSwTargetProvider", () => swTargets, DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IDomainToCoreObjectSupport));
             context.RegisterDlc("Siemens.Welrator.Lang.SwTarget.Legacy.CoreToSplDomainObjectSupport", () => swTargets, DlcMode.Singleton, typeof(Siemens.Automation.DomainObject.ObjectFrameLegacy.ICoreToDomainObjectSupport));
-            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IUpdatePlcToLatestVersionNotificationAdapter));
+            context.RegisterDlc("Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.SwTargetService", () => swTargets, DlcMode.Singleton, typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.ISwTargetService));
+            context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IUpdatePlcToLatestVersionNotificationAdapter), typeof(Siemens.Welrator.PlcLanguages.BlockLogic.IUpdatePlcToLatestVersionNotification));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ILibraryVersionProvider));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
             context.RegisterDlc("Siemens.Automation.CommonServices.FeedbackService", () => new Siemens.Automation.CommonServices.StandInFeedbackService().AsDlc(), DlcMode.Singleton, typeof(Siemens.Automation.CommonServices.IFeedbackService));
@@ -431,7 +486,11 @@ namespace Start
             context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService(), typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));
             context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());
             context.AddCommonService<Siemens.Welrator.PlcLanguages.SettingsService.ISCLInitService>(new Siemens.Welrator.PlcLanguages.SettingsService.StandInSclInitService());
-            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService));
+            context.AddCommonService<Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities.IFolderService>(new Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities.StandInFolderService());
+            context.AddCommonService<Siemens.Automation.ReleaseManagement.GlobalizationUtilities.IBlockCompileSupport>(new StandInBlockCompileSupport());
+            context.AddCommonService<Siemens.Welrator.Lang.LibraryBlock.IIECPLSystemfolderService>(new Siemens.Welrator.Lang.LibraryBlock.StandInLibrarySystemfolderService());
+            StandInCoreObject.DlcLocaterOf = o => new Siemens.Welrator.Lang.Toolbox.DlcLocater(o.GetWorkingContext());
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService), typeof(Siemens.Welrator.PlcLanguages.Utilities.ICopyHook));
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
             context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));
             core.EnvironmentType = Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.EnvironmentType.Project;

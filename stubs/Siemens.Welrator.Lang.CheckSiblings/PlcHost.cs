@@ -51,11 +51,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public object Environment { get { return "Project"; } }
 
         /// <summary>The services the PLC languages keep with the PLC (such as its library lookup cache).</summary>
-        public T TryGetService<T>() { object service; return Services.TryGetValue(typeof(T), out service) ? (T)service : default(T); }
-        public void AddService(object service) { Services[service.GetType()] = service; }
-        public void RemoveService<T>() { Services.Remove(typeof(T)); }
+        public T TryGetService<T>() { object service; return KeptServices.TryGetValue(typeof(T), out service) ? (T)service : default(T); }
+        public void AddService(object service) { KeptServices[service.GetType()] = service; }
+        public void RemoveService<T>() { KeptServices.Remove(typeof(T)); }
 
-        private System.Collections.Generic.Dictionary<Type, object> Services
+        private System.Collections.Generic.Dictionary<Type, object> KeptServices
         {
             get
             {
@@ -209,7 +209,7 @@ namespace RALBENEX.Siemens.Welrator.Lang.Block.Compiler.Internal.Interface
 namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions
 {
     /// <summary>The toolbox's access to a working context's DLCs and common services.</summary>
-    public sealed class StandInWorkingContextFacade : IWorkingContextDlcFacade, Siemens.Automation.Utilities.IWorkingContextServiceFacade
+    public sealed partial class StandInWorkingContextFacade : IWorkingContextDlcFacade, Siemens.Automation.Utilities.IWorkingContextServiceFacade
     {
         public T LoadDlc<T>(IWorkingContext workingContext, string id) { return (T)(object)workingContext.DlcManager.Load(id); }
         public T TryLoadDlc<T>(dynamic workingContext, string id) { return workingContext == null ? default(T) : LoadDlc<T>((IWorkingContext)workingContext, id); }
@@ -291,7 +291,7 @@ namespace Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget
     /// The software target provider: one software target per controller target, and back. The targets are handed out
     /// under ISwTarget and the further domain interfaces the host names.
     /// </summary>
-    public sealed class StandInSwTargetProvider : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase
+    public sealed partial class StandInSwTargetProvider : Siemens.Welrator.PlcLanguages.Utilities.Toolbox.DlcBase
     {
         private readonly Type[] m_TargetInterfaces;
         private readonly System.Collections.Generic.Dictionary<ICoreObject, ISwTarget> m_Targets = new System.Collections.Generic.Dictionary<ICoreObject, ISwTarget>();

@@ -21,12 +21,14 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         /// <summary>
         /// Reads the objects a project folder stores (project.xml, when there is one), with the model classes of the given
-        /// assemblies: &lt;Object Type="model class" Name=".." [Relation="model class.relation field"] [OwnContext="true"]&gt;
-        /// with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value&lt;/Value&gt;, &lt;Expando Name=".."&gt;text&lt;/Expando&gt; and nested objects
-        /// (children, linked from their parent by the relation); the root's EnvironmentType names the kind of environment the objects live in.
+        /// assemblies: &lt;Object Type="model class" Name=".." [Relation="model class.relation field" [Inverse="model class.relation field"]] [OwnContext="true"]&gt;
+        /// with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value (an XML document for XML blobs)&lt;/Value&gt;, &lt;Expando Name=".."&gt;text&lt;/Expando&gt; and nested objects
+        /// (children, linked from their parent by the relation and to it by the inverse relation, when given); the root's EnvironmentType names the kind of environment the objects live in.
         /// </summary>
         public void LoadProjectFile(string folder, params Assembly[] models)
         {
+            // the store the project was opened with holds the objects read
+            if (Persistence == null && m_WorkingContext != null) Persistence = m_WorkingContext.GetCommonService<ICorePersistence>();
             string file = System.IO.Path.Combine(folder, "project.xml");
             if (!System.IO.File.Exists(file)) return;
             var document = new XmlDocument();
@@ -54,17 +56,29 @@ namespace Siemens.Automation.ObjectFrame.Private
             Func<ICoreObject, object> logic;
             if (StandInCoreObject.BusinessLogicFactories.TryGetValue(modelClass.FullName, out logic)) ((StandInCoreObject)StandInProxy.TargetOf(obj)).SetBusinessLogic(1, logic(obj));
             if (parent != null && element.HasAttribute("Relation")) parent.AddLink(RelationOf(element.GetAttribute("Relation"), models), obj);
+            if (parent != null && element.HasAttribute("Inverse")) obj.AddLink(RelationOf(element.GetAttribute("Inverse"), models), parent);
             foreach (XmlElement value in element.SelectNodes("Value"))
             {
                 Type setType = TypeOf(value.GetAttribute("Set"), models);
                 StandInAttributeValues.Attach(obj, setType);
                 PropertyInfo property = setType.GetProperty(value.GetAttribute("Property"));
                 Type valueType = value.HasAttribute("Type") ? TypeOf(value.GetAttribute("Type"), models) : property.PropertyType;
-                object v = valueType.IsEnum ? Enum.Parse(valueType, value.InnerText) : valueType == typeof(Guid) ? (object)Guid.Parse(value.InnerText) : Convert.ChangeType(value.InnerText, valueType);
+                MethodInfo fromXml = valueType.GetMethod("SaveFromXmlDocument");
+                object v = fromXml != null ? FromXml(valueType, fromXml, value) : valueType.IsEnum ? Enum.Parse(valueType, value.InnerText) : valueType == typeof(Guid) ? (object)Guid.Parse(value.InnerText) : Convert.ChangeType(value.InnerText, valueType);
                 property.SetValue(obj.GetAttributeSet(setType), v, null);
             }
             foreach (XmlElement expando in element.SelectNodes("Expando")) obj.SetExpandoAttribute(expando.GetAttribute("Name"), expando.InnerText);
             foreach (XmlElement child in element.SelectNodes("Object")) context.Load(child, obj, models);
+        }
+
+        /// <summary>A value of a type kept as an XML document (an XML blob): the document the value element holds.</summary>
+        private static object FromXml(Type valueType, MethodInfo save, XmlElement value)
+        {
+            var document = new XmlDocument();
+            document.LoadXml(value.InnerXml);
+            object v = Activator.CreateInstance(valueType);
+            save.Invoke(v, new object[] { document });
+            return v;
         }
 
         /// <summary>A type by its full name, taken from the model assemblies first.</summary>
@@ -84,7 +98,7 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         private readonly Dictionary<ICoreObject, ICoreObject> m_LibraryTypeCopies = new Dictionary<ICoreObject, ICoreObject>();
 
-        /// <summary>The project's own copy of a library type (with its content and their links, in a context of its own), made on first use.</summary>
+        /// <summary>The project's own copy of a library type (with its content and their links, in a context of its own, derived from the library's type), made on first use.</summary>
         public ICoreObject GetLibraryTypeCopy(ICoreObject libraryType)
         {
             ICoreObject copy;
@@ -102,6 +116,7 @@ namespace Siemens.Automation.ObjectFrame.Private
                 }
             }
             context.EnvironmentRootObject = copy;
+            copy.AddLink(CoreObject.IsDerivedFrom, libraryType);
             m_LibraryTypeCopies[libraryType] = copy;
             return copy;
         }
@@ -111,12 +126,13 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         public ICoreObject GetFirstLinkedObject(object relation) { return GetLinkedObject(relation); }
 
-        /// <summary>A copy of an object (its name and attribute values) made below this one, in this object's context.</summary>
+        /// <summary>A copy of an object (its name and attribute values, with the objects below it) made below this one, in this object's context.</summary>
         public ICoreObject CopyObject(ICoreObject source)
         {
-            StandInCoreObject copy = m_Context.CreateObjectLike((StandInCoreObject)StandInProxy.TargetOf(source), Proxy);
+            StandInCoreObject copy = ((StandInCoreObject)StandInProxy.TargetOf(source)).CopyInto(m_Context, Proxy, new Dictionary<StandInCoreObject, StandInCoreObject>());
             Func<ICoreObject, object> logic;
             if (BusinessLogicFactories.TryGetValue(copy.TypeName, out logic)) copy.SetBusinessLogic(copy.BusinessLogic.Count + 1, logic(copy.Proxy));
+            m_Context.CallCopyHooks(source, copy.Proxy, Proxy);
             return copy.Proxy;
         }
 
@@ -143,6 +159,8 @@ namespace Siemens.Automation.ObjectFrame.Private
         {
             m_Name = original.m_Name;
             foreach (var value in original.m_Values) m_Values[value.Key] = value.Value;
+            // expando data the object stores (text and numbers; what the stand-ins keep there for themselves stays with the original)
+            foreach (var value in original.m_Expando.Where(e => e.Value is string || (e.Value != null && e.Value.GetType().IsPrimitive))) m_Expando[value.Key] = value.Value;
             foreach (var set in original.m_Sets.Values.Where(System.Runtime.Remoting.RemotingServices.IsTransparentProxy).Select(System.Runtime.Remoting.RemotingServices.GetRealProxy).OfType<StandInAttributeValues>())
             {
                 ((StandInAttributeValues)System.Runtime.Remoting.RemotingServices.GetRealProxy(StandInAttributeValues.Attach(Proxy, set.SetType))).CopyFrom(set);

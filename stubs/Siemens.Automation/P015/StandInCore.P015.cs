@@ -57,6 +57,22 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         public void SetFlushFlag(int serviceCookie) { FlushFlags.Add(serviceCookie); }
 
+        /// <summary>Set by the host on the targets it reads from a memory card in a card reader (rather than from the project or a PLC).</summary>
+        public bool ReadFromCardReader { get; set; }
+
+        public bool IsCardReaderTarget() { return ReadFromCardReader; }
+
+        /// <summary>The system folder of a PLC a library part goes to, as the part states it (its expando "SystemBlockFolderName"; none when it states none).</summary>
+        public string GetSystemBlockFolderName() { return GetExpandoAttribute<string>("SystemBlockFolderName"); }
+
+        /// <summary>The object of that name among those the object links to by the relation.</summary>
+        public ICoreObject FindByName(object relation, string name) { return EnumerateLinkedObjects(relation, false).FirstOrDefault(o => o.GetName() == name); }
+
+        /// <summary>The objects the object links to by the relation.</summary>
+        public IEnumerable<ICoreObject> EnumerateLinkedObjects(object relation) { return EnumerateLinkedObjects(relation, false); }
+
+        public IEnumerable<ICoreObject> EnumerateLinkedObjects(object relation, bool arg1) { return GetLinkedObjects(relation, GetLinkedObjectsFlags.LookInForwardLinks).Cast<ICoreObject>().ToList(); }
+
         /// <summary>The business logic of the object made by the factory DLC of that name, made once and kept under its cookie.</summary>
         public IBusinessLogicObject GetBusinessLogic(string factoryName)
         {
@@ -95,5 +111,20 @@ namespace Siemens.Automation.CommonServices
     {
         /// <summary>The object that shows message boxes (none while a library closes silently).</summary>
         public object MessageBoxObject { get; set; }
+
+        private sealed partial class Context
+        {
+            /// <summary>A message logged directly with its class and text (kept under the class, the text as its id).</summary>
+            public IMessageCell LogDirect(object messageClass, int arg1, int arg2, Siemens.Automation.Basics.MultiLanguageString message, object arg4, bool arg5, object gotoNavigator)
+            {
+                return m_Service.Add(Convert.ToString(messageClass), Convert.ToString(message), DisplayStrategy.AutoShow);
+            }
+        }
+    }
+
+    public sealed partial class StandInMessage
+    {
+        /// <summary>A message logged delayed is shown now, as the strategy says.</summary>
+        public void FlushDelayed(object feedbackContext, DisplayStrategy strategy) { Strategy = strategy; }
     }
 }
