@@ -213,8 +213,6 @@ namespace Siemens.Automation.ObjectFrame.Private
 
     public sealed partial class StandInCoreContext
     {
-        public IQueryExpression CreateQuery(string text) { return StandInQuery.Create(text); }
-
         /// <summary>Checks that the store can run the query (queries are made by the store, so they can).</summary>
         public void PrepareQuery(IQueryExpression query)
         {
