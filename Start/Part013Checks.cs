@@ -151,7 +151,9 @@ namespace Start
             var excluded = selected.Where(s => s.StartsWith("exclude=", StringComparison.Ordinal)).Select(s => s.Substring("exclude=".Length)).ToList();
             if (excluded.Count > 0) project.Settings.SetValue(ExcludesKey(CheckConsistencyModes.IECPLCheckConsistency), string.Join(";", excluded));
             foreach (string type in selected.Where(s => s.StartsWith("type=", StringComparison.Ordinal))) project.AddLibraryType(type.Substring("type=".Length));
-            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal)).ToArray());
+            foreach (string[] files in selected.Where(s => s.StartsWith("instruction=", StringComparison.Ordinal)).Select(s => s.Substring("instruction=".Length).Split('=')))
+                project.AddLibraryInstruction(files[0], files[files.Length - 1]);
+            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal) && !s.StartsWith("instruction=", StringComparison.Ordinal)).ToArray());
             CommandResult result = command.CommandResult;
             Console.WriteLine(commandId + ": " + result.ReturnCode);
             var checkResult = result.ReturnValue as CheckAndRepairResult;
@@ -369,11 +371,8 @@ namespace Start
             ((StandInRootObjects)Persistence.RootObjects).Add("Project", project);
             ((StandInCoreObject)StandInProxy.TargetOf(project)).RootName = "Project";
             AddProjectLibrary();
-            ICoreObject plc = Add(ControllerTargetData.TypeId, project, "PLC_1");
-            plc.SetExpandoAttribute(siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.PlcFamilyAttribute, "S71500");
-            ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc); // as the hardware configuration keeps it
-            ((StandInCoreObject)StandInProxy.TargetOf(plc)).SetBusinessLogic(1, new StandInPackageContainerSupport()); // no container assigned yet
-            ICoreObject blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
+            ICoreObject blocks;
+            ICoreObject plc = AddPlc(project, "PLC_1", out blocks);
             ICoreObject tags = Add(FolderTypeId, plc, "PLC tags", "ControllerTagsFolder");
             m_Plc = plc;
             m_BlocksFolder = blocks;
@@ -390,6 +389,17 @@ namespace Start
             target.PostAttach();
             processor.AddTarget((ICommandTarget)target);
             processor.AddTarget(new StandInEditorCommands());
+        }
+
+        /// <summary>Adds an S7-1500 PLC below the parent (the project, or a master copy of the project library) with its program blocks folder.</summary>
+        private ICoreObject AddPlc(ICoreObject parent, string name, out ICoreObject blocks)
+        {
+            ICoreObject plc = Add(ControllerTargetData.TypeId, parent, name);
+            plc.SetExpandoAttribute(siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.PlcFamilyAttribute, "S71500");
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc); // as the hardware configuration keeps it
+            ((StandInCoreObject)StandInProxy.TargetOf(plc)).SetBusinessLogic(1, new StandInPackageContainerSupport()); // no container assigned yet
+            blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
+            return plc;
         }
 
         public WorkingContext Context { get; private set; }
@@ -447,7 +457,8 @@ namespace Start
         private ICoreObject AddBlock(TypeId type, ICoreObject folder, string name, string kind, ProgrammingLanguage language, string textualInterface, params object[] networks)
         {
             ICoreObject block = Add(type, folder, name);
-            var logic = new StandInBlockLogic(name, kind, m_Logics.Count(l => Equals(l.Blocktype, kind)) + 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(m_Plc), CoreObject = block, Language = language, TextualInterface = textualInterface };
+            ICoreObject target = block.GetTarget();
+            var logic = new StandInBlockLogic(name, kind, m_Logics.Count(l => Equals(l.Blocktype, kind)) + 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(target ?? m_Plc), CoreObject = block, Language = language, TextualInterface = textualInterface };
             m_Logics.Add(logic);
             logic.CompileUnits.AddRange(networks);
             object businessLogic = s_CreateCodeBlock.Invoke(null, new object[] { logic, new[] { s_BlockInterface } });
@@ -457,11 +468,13 @@ namespace Start
             block.SetExpandoAttribute("ReleaseCount", BlockModelReleaseCount);
             var data = block.GetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>();
             data.BlockLanguage = language;
+            siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass blockClass;
+            if (Enum.TryParse(kind, out blockClass)) data.BlockType = blockClass;
             data.CompileArtifacts = siblings::Siemens.Welrator.Lang.Model.Blocks.CompileNeededFor.CodeOnly; // compiled
             folder.AddLink(FolderData.AggregatedElements, block);
-            if (block.GetTarget() == null) return block;
-            m_Plc.AddLink(TargetData.InverseTarget, block);
-            block.AddLink(CoreObject.Target, m_Plc);
+            if (target == null) return block;
+            target.AddLink(TargetData.InverseTarget, block);
+            block.AddLink(CoreObject.Target, target);
             return block;
         }
 

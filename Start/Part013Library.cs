@@ -9,6 +9,7 @@ using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Welrator.Lang.Model.Libraries;
 using Libraries = siblings::Siemens.Welrator.Lang.Model.Libraries;
+using ModelBlocks = siblings::Siemens.Welrator.Lang.Model.Blocks;
 
 namespace Start
 {
@@ -22,6 +23,11 @@ namespace Start
         /// <summary>The project's library, named "Project library".</summary>
         private void AddProjectLibrary()
         {
+            StandInCoreContext.DeclareType(LibraryMasterCopyData.TypeId, typeof(LibraryMasterCopyData));
+            StandInCoreContext.DeclareType(ModelBlocks.IECPLInstructionProxyData.TypeId, typeof(ModelBlocks.IECPLInstructionProxyData));
+            // The block model compares blocks by their source data, which it reads in the generic form of its attribute sets.
+            StandInCoreContext.DeclareAttributeSets(typeof(ModelBlocks.CodeBlockData), typeof(ModelBlocks.IGeneralBlockSourceData));
+            if (!StandInCoreObject.GenericAttributeSetInterfaces.Contains(typeof(ModelBlocks.IGenericAttributeSet))) StandInCoreObject.GenericAttributeSetInterfaces.Add(typeof(ModelBlocks.IGenericAttributeSet));
             // A code block library type keeps its versions as copies of the block (its model type is the code block by-copy type).
             StandInCoreContext.DeclareType(StandInCodeBlockTypeData.TypeId, typeof(StandInCodeBlockTypeData), typeof(Libraries.CodeBlockDataByCopyTypeObject));
             StandInCoreLibAttributes.Register();
@@ -69,6 +75,32 @@ namespace Start
                 typed.GetAttributeSet<ICoreTypeObjectAttributes>().VersionId = (Guid)version.GetAttributeSet<IVersionInfo>().VersionGuid;
             }
             return version;
+        }
+
+        /// <summary>Adds a master copy of a PLC to the project library (named as the PLC, PLC_&lt;instruction&gt;) whose program uses a
+        /// library instruction: its program blocks hold the instruction (named as the block imported from the first SCL file) with that
+        /// block as its part, the instruction's proxy derived from it, and the linked copy of the part (the block imported from the
+        /// second file) derived from the proxy, as a library instruction is copied into what uses it. Returns the linked copy.</summary>
+        public ICoreObject AddLibraryInstruction(string partFile, string copyFile)
+        {
+            ICoreObject copy = null;
+            Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(m_Library, masterCopy =>
+            {
+                ICoreObject folder;
+                ICoreObject plc = AddPlc(masterCopy, "PLC_" + Path.GetFileNameWithoutExtension(partFile), out folder);
+                ICoreObject instruction = Add(ModelBlocks.IECPLInstructionData.TypeId, folder, Path.GetFileNameWithoutExtension(partFile));
+                ICoreObject part = AddSclBlock(partFile, instruction);
+                part.GetAttributeSet<ModelBlocks.IGeneralBlockSourceData>().OriginalPartName = part.GetName();
+                instruction.AddLink(ModelBlocks.CoreLibraryObject.Parts, part);
+                ICoreObject proxy = Add(ModelBlocks.IECPLInstructionProxyData.TypeId, folder, instruction.GetName());
+                proxy.AddLink(CoreObject.IsDerivedFrom, instruction);
+                copy = AddSclBlock(copyFile, folder);
+                copy.AddLink(CoreObject.IsDerivedFrom, proxy);
+                copy.GetAttributeSet<ModelBlocks.IGeneralBlockSourceData>().OriginalPartName = part.GetName();
+                ((StandInCoreObject)StandInProxy.TargetOf(copy)).LibElement = true;
+                return plc;
+            });
+            return copy;
         }
     }
 }

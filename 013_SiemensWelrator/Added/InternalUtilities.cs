@@ -11,13 +11,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial class InternalUtilities
     {
         /// <summary>The category of an object by its environment: in a project a block (code or data block) or another offline
-        /// object, in a type's version object a user type element, in a library a library type element.</summary>
+        /// object, in a type's version object a user type element, in a library a library type element, in a master copy a master copy's.</summary>
         public static Category GetTypeCategory(ICoreObject coreObj, bool throwIfUnknown)
         {
             ICoreObject environment = coreObj.GetEnvironment();
             if (environment != null && environment.IsTypeOf(typeof(ProjectData))) return coreObj.IsTypeOf(typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.BlockInterfaceBaseData)) ? Category.Block : Category.Offline;
             if (environment != null && (environment.IsTypeOf(typeof(CodeBlockDataByCopyVersionObject)) || environment.IsTypeOf(typeof(UserTypeDataByCopyVersionObject)))) return Category.Usertype;
             if (environment != null && environment.IsTypeOf(typeof(Siemens.Welrator.Lang.Consistency.Commands.LibraryData))) return Category.LibraryType;
+            if (environment != null && environment.IsTypeOf(LibraryMasterCopyData.FullName)) return Category.MasterCopies;
             throw new InvalidOperationException("The object " + coreObj.GetName() + " lives in no project or library.");
         }
 

@@ -26,10 +26,6 @@ namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks
         public static dynamic Typed { get; set; }
     }
 
-    public partial interface IAttributeSetInfo
-    {
-    }
-
     public partial interface ICompileUnitCommentData
     {
         dynamic Comment { get; set; }

@@ -21,12 +21,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Intl
     {
     }
 
-    public partial interface IAttributeSetInfo
-    {
-        dynamic Attributes { get; set; }
-        string FullName { get; set; }
-    }
-
     public partial class InterfaceCommentsPartData
     {
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.TypeId TypeId = global::Siemens.Automation.ObjectFrame.Private.GeneratedCodeHelper.CreateTypeId(3003);

@@ -14,17 +14,19 @@ namespace Tests.Part013
     {
         private static readonly string s_Dir = Path.Combine(Path.GetTempPath(), "p013-library-" + Guid.NewGuid().ToString("N"));
 
+        private static string Scl(string name, string kind = "FUNCTION_BLOCK")
+        {
+            Directory.CreateDirectory(Path.Combine(s_Dir, kind));
+            string file = Path.Combine(s_Dir, kind, name + ".scl");
+            File.WriteAllText(file, kind + " \"" + name + "\"\nVAR_INPUT\n  speed : INT;\nEND_VAR\nBEGIN\n  speed := speed + 1;\nEND_" + kind + "\n");
+            return file;
+        }
+
         private static Part013Project NewProject(params string[] types)
         {
-            Directory.CreateDirectory(s_Dir);
             var project = new Part013Project(Path.Combine(s_Dir, Guid.NewGuid().ToString("N"), "Plant", "Plant.ap15"));
             project.Output.Answer = ConfirmationResult.Ok;
-            foreach (string type in types)
-            {
-                string file = Path.Combine(s_Dir, type + ".scl");
-                File.WriteAllText(file, "FUNCTION_BLOCK \"" + type + "\"\nVAR_INPUT\n  speed : INT;\nEND_VAR\nBEGIN\n  speed := speed + 1;\nEND_FUNCTION_BLOCK\n");
-                project.AddLibraryType(file);
-            }
+            foreach (string type in types) project.AddLibraryType(Scl(type));
             return project;
         }
 
@@ -57,6 +59,18 @@ namespace Tests.Part013
             Assert.Equal("CC023 The software packages of the controllers that hold instances of the library type Va\u0007lve are not installed; its instances cannot be updated.",
                 Messages(project, "IECPL.Consistency.IECPLCheckConsistencyAndRepair", "Project library").Last());
             Assert.DoesNotContain(Messages(NewProject("Va\u0007lve"), "IECPL.Consistency.IECPLCheckConsistency", "Project library"), m => m.StartsWith("CC", StringComparison.Ordinal));
+        }
+
+        [Fact]
+        public void InstructionLinkedIntoTheLibraryIsComparedWithItsOriginalInTheProjectLibrary()
+        {
+            Part013Project project = NewProject();
+            project.AddLibraryInstruction(Scl("Scale", "FUNCTION"), Scl("Scale", "FUNCTION"));
+            project.AddLibraryInstruction(Scl("Scale", "FUNCTION"), Scl("ScaleCopy"));
+
+            string difference = Assert.Single(Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Project library"), m => m.StartsWith("MX044", StringComparison.Ordinal));
+            Assert.Contains("(ScaleCopy, Siemens.Welrator.Lang.Model.Blocks.CodeBlockData)", difference);
+            Assert.Contains("Property Name: BlockType\n    Property Value Project     : FB\n    Property Value Project Lib : FC", difference.Replace("\r", ""));
         }
     }
 }

@@ -92,6 +92,12 @@ namespace Siemens.Automation.ObjectFrame.Private
             return StandInCoreObjectCollection.Create(linked);
         }
 
+        /// <summary>Linked objects by relation id; by the children relation, the objects made below the object.</summary>
+        public ICoreObjectCollection GetLinkedObjects(RelationId relation)
+        {
+            return relation.Equals(CoreObject.Children) ? GetChildren() : GetLinkedObjects((object)relation);
+        }
+
         /// <summary>Linked objects by relation, null when there are none.</summary>
         public ICoreObjectCollection TryGetLinkedObjects(object relation, object flags)
         {

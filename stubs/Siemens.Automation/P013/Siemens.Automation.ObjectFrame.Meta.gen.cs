@@ -11,6 +11,13 @@ namespace Siemens.Automation.ObjectFrame.Meta
         dynamic Packages { get; set; }
     }
 
+    /// <summary>An attribute set a model type declares: its full name and the infos of its attributes by name.</summary>
+    public partial interface IAttributeSetInfo
+    {
+        string FullName { get; }
+        dynamic Attributes { get; }
+    }
+
     public partial interface IObjectTypeInfo
     {
         dynamic IsTypeOf(object fullName);

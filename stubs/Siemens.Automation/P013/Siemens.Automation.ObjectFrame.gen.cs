@@ -3,10 +3,14 @@ namespace Siemens.Automation.ObjectFrame
 {
     public partial class CoreObject
     {
+        /// <summary>The relation of an object to the library type version it is an instance of is the library type's.</summary>
+        static CoreObject() { IsInstanceOf = global::Siemens.Automation.DomainModel.LibraryTypeData.IsInstanceOf; }
+
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId VisiblePartInverse = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1001);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId IsDerivedFrom = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(2013);
         public static readonly global::Siemens.Automation.ObjectFrame.Meta.RelationId DerivesTo = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1002);
-        public static dynamic Children { get; set; }
+        /// <summary>The relation of an object to the objects made below it.</summary>
+        public static dynamic Children { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1021);
         public static string Parent { get; set; }
         /// <summary>The relation of an object to the controller target it belongs to.</summary>
         public static dynamic Target { get; set; } = new global::Siemens.Automation.ObjectFrame.Meta.RelationId(1020);
