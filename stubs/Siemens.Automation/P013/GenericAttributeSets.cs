@@ -88,6 +88,19 @@ namespace Siemens.Automation.ObjectFrame.Private
         public ICollection Names { get { return m_Names; } }
         public ICollection Values { get { return m_Values; } }
         public object GetAttribute(string attributeName) { int i = m_Names.IndexOf(attributeName); return i < 0 ? null : m_Values[i]; }
+        public Enumerator GetEnumerator() { return new Enumerator(this); }
+
+        /// <summary>The attributes one after another, each by its name and value.</summary>
+        public sealed class Enumerator
+        {
+            private readonly StandInGenericAttributeSet m_Set;
+            private int m_Index = -1;
+            public Enumerator(StandInGenericAttributeSet set) { m_Set = set; }
+            public string Name { get { return m_Set.m_Names[m_Index]; } }
+            public object Value { get { return m_Set.m_Values[m_Index]; } }
+            public void Reset() { m_Index = -1; }
+            public bool MoveNext() { return ++m_Index < m_Set.m_Names.Count; }
+        }
     }
 }
 
