@@ -269,7 +269,8 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>The objects a query of the store selects.</summary>
         public ICoreObjectCollection GetCoreObjectCollection(Siemens.Automation.ObjectFrame.Filter.IQueryExpression query)
         {
-            var types = (StandInTypesQuery)StandInProxy.TargetOf(query);
+            var types = StandInProxy.TargetOf(query) as StandInTypesQuery;
+            if (types == null) return GetCoreObjectCollection(query, null); // a query of another form, run as the store runs it
             return StandInCoreObjectCollection.Create(Objects.Where(o => !o.IsDeleted && types.TypeNames.Any(t => IsDerivedFrom(o.TypeName, t))).Select(o => o.Proxy).ToList());
         }
     }
