@@ -92,6 +92,12 @@ namespace Siemens.Automation.ObjectFrame.Private
             return StandInCoreObjectCollection.Create(linked);
         }
 
+        /// <summary>Linked objects by relation id; by the children relation, the objects made below the object.</summary>
+        public ICoreObjectCollection GetLinkedObjects(RelationId relation)
+        {
+            return relation.Equals(CoreObject.Children) ? GetChildren() : GetLinkedObjects((object)relation);
+        }
+
         /// <summary>Linked objects by relation, null when there are none.</summary>
         public ICoreObjectCollection TryGetLinkedObjects(object relation, object flags)
         {
@@ -264,7 +270,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         public ICoreObjectCollection GetCoreObjectCollection(Siemens.Automation.ObjectFrame.Filter.IQueryExpression query)
         {
             var types = StandInProxy.TargetOf(query) as StandInTypesQuery;
-            if (types == null) return GetCoreObjectCollection(query, null);
+            if (types == null) return GetCoreObjectCollection(query, null); // a query of another form, run as the store runs it
             return StandInCoreObjectCollection.Create(Objects.Where(o => !o.IsDeleted && types.TypeNames.Any(t => IsDerivedFrom(o.TypeName, t))).Select(o => o.Proxy).ToList());
         }
     }
