@@ -243,6 +243,9 @@ namespace Tests.Part011
         public void SimulationAndRuntimeStartTheInstalledProgramOfThePanelsFamilyAfterACleanCompileAndStop()
         {
             Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", NewFolder());
+            // Mono reads the registry's place once a process: no runtime is installed there to begin with.
+            foreach (string progId in new[] { "WelratorHMI.CoRtHmiRTm", "WelratorHMI.CoRtHmiRTmSim.Document", "SiemensHMI.TIA.HmiSrtLoader.17.0" })
+                Microsoft.Win32.Registry.ClassesRoot.DeleteSubKeyTree(progId, false);
             HmiDeviceStandIn panel;
             HmiProjectStandIn project = Project(NewFolder(), 100, out panel);
             Assert.False(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate").Enabled);
