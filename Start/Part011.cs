@@ -754,7 +754,7 @@ namespace Start
         {
             var project = new HmiProjectStandIn(a[0], a[1]);
             HmiDeviceStandIn device = UnifiedPanel(project, a[2]);
-            var load = new LoadServiceStandIn(project);
+            var load = new LoadServiceStandIn(project) { UiLess = a.Contains("uiless") };
             Func<string, string[]> addons = prefix => a.Where(x => x.StartsWith(prefix)).SelectMany(x => x.Substring(prefix.Length).Split(',')).ToArray();
             bool done = ScsDownload(project, load, device, a[3], a.Length > 4 ? a[4] : "COMPLETE", a.Contains("start"), addons("addons:"), addons("remove:"));
             foreach (string step in load.Steps)
@@ -762,6 +762,8 @@ namespace Start
             foreach (var line in load.Messages.Lines)
                 foreach (var message in line.Messages)
                     Console.WriteLine("load message: " + line.Name + " " + message);
+            foreach (var message in project.Feedback.Messages)
+                Console.WriteLine("logged: " + message);
             string folder = ScsDeviceStandIn.FolderOf(a[3]);
             if (Directory.Exists(folder))
                 foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f))
@@ -936,7 +938,7 @@ namespace Start
             });
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
             Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [comfort|basic]", "011: download of a compiled comfort or basic panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
-            Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start] [addons:<id>,...] [remove:<id>,...]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked; the add-ons chosen (files named <id>.* in the runtime folder of the installation) are installed on the panel first, those to remove removed", ScsDownloadCommand);
+            Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start] [addons:<id>,...] [remove:<id>,...] [uiless]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked; the add-ons chosen (files named <id>.* in the runtime folder of the installation) are installed on the panel first, those to remove removed; uiless: the load runs without the user interface (its messages also logged)", ScsDownloadCommand);
             Program.Add("p011-offline", "<install> <project> <device> <folder> [comfort]", "011: offline transfer of a compiled PC station (comfort: a comfort panel, which has none) to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
             Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT] [comfort|basic]", "011: starts the simulation of a comfort or basic panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);

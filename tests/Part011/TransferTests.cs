@@ -175,7 +175,8 @@ namespace Tests.Part011
             Directory.CreateDirectory(generates);
             File.WriteAllText(Path.Combine(generates, "Screens.bin"), "Screen_1");
             File.WriteAllText(Path.Combine(generates, "Recipes.bin"), "Recipe_1");
-            File.WriteAllText(Path.Combine(generates, "DownloadTask.xml"), "<DownloadTask ProjectId=\"P-1\"><Section Name=\"PROJECT\"><File Source=\"Generates\\Screens.bin\" Target=\"Project\\Screens.bin\" /></Section>"
+            File.WriteAllText(Path.Combine(generates, "ProjectCharacteristics.rdf"), "ProjectId=P-1");
+            File.WriteAllText(Path.Combine(generates, "DownloadTask.xml"), "<DownloadTask ProjectId=\"P-1\"><Section Name=\"PROJECT\"><File Source=\"Generates\\Screens.bin\" Target=\"Project\\Screens.bin\" /><File Source=\"Generates\\ProjectCharacteristics.rdf\" Target=\"Project\\ProjectCharacteristics.rdf\" /></Section>"
                 + "<Section Name=\"RECIPE\"><File Source=\"Generates\\Recipes.bin\" Target=\"Project\\Recipes.bin\" /></Section>"
                 + "<Section Name=\"ADMINDATA\"><File Source=\"Generates\\Users.bin\" Target=\"Project\\Users.bin\" /></Section></DownloadTask>");
             File.WriteAllText(Path.Combine(generates, "Users.bin"), "Users");
@@ -209,6 +210,52 @@ namespace Tests.Part011
             Assert.True(global::Start.Part011.ScsDownload(project, new LoadServiceStandIn(project), panel, "10.0.0.7", "COMPLETE", false, new[] { "WebClient", "SmartServer" }));
             Assert.True(global::Start.Part011.ScsDownload(project, new LoadServiceStandIn(project), panel, "10.0.0.7", "COMPLETE", false, null, new[] { "WebClient" }));
             Assert.Equal(new[] { "SmartServer.addon" }, Directory.GetFiles(Path.Combine(root, "10.0.0.7", "Installed")).Select(Path.GetFileName).ToArray());
+        }
+
+        /// <summary>A newer panel whose project's Generates hold the task files (a delta one with the given files), and the panel's folder.</summary>
+        private static HmiProjectStandIn SessionProject(string deltaFiles, out HmiDeviceStandIn panel)
+        {
+            string dir = NewFolder();
+            var project = new HmiProjectStandIn(Install(), dir);
+            panel = global::Start.Part011.UnifiedPanel(project, "Unified_1");
+            string generates = Path.Combine(dir, "Unified_1", "Generates");
+            Directory.CreateDirectory(generates);
+            File.WriteAllText(Path.Combine(generates, "Screens.bin"), "Screen_1");
+            File.WriteAllText(Path.Combine(generates, "DownloadTask.xml"), "<DownloadTask ProjectId=\"P-2\"><Section Name=\"PROJECT\"><File Source=\"Generates\\Screens.bin\" Target=\"Project\\Screens.bin\" /></Section></DownloadTask>");
+            File.WriteAllText(Path.Combine(generates, "DownloadTaskDeltaRT.xml"), "<DownloadTask ProjectId=\"P-2\"><Section Name=\"PROJECT\">" + deltaFiles + "</Section></DownloadTask>");
+            string root = NewFolder();
+            Directory.CreateDirectory(Path.Combine(root, "10.0.0.5"));
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+            return project;
+        }
+
+        [Fact]
+        public void UiLessSessionDownloadAlsoLogsTheMessagesOfTheDownloadAndThePostDownload()
+        {
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = SessionProject("", out panel);
+            var load = new LoadServiceStandIn(project) { UiLess = true };
+            Assert.False(global::Start.Part011.ScsDownload(project, load, panel, "10.0.0.5", "DELTA", false));
+            Assert.Equal("HMI_NO_DELTA_FILES_AVAILABLE", load.Messages.Lines.Single(l => l.Name == "HMI_TRANSFER_ERRORS").Messages.Single().MessageId);
+            Assert.Single(project.Feedback.Messages, m => m.MessageId == "TRANSFER_MESSAGE");
+
+            var dialog = new LoadServiceStandIn(project);
+            Assert.False(global::Start.Part011.ScsDownload(project, dialog, panel, "10.0.0.5", "DELTA", false));
+            Assert.Single(project.Feedback.Messages, m => m.MessageId == "TRANSFER_MESSAGE");
+        }
+
+        [Fact]
+        public void RuntimeStartAfterADeltaWithoutTheProjectIsRefusedAsAnInvalidConfiguration()
+        {
+            HmiDeviceStandIn panel;
+            HmiProjectStandIn project = SessionProject("<File Source=\"Generates\\Screens.bin\" Target=\"Delta\\7\\Project\\Screens.bin\" />", out panel);
+            ScsDeviceStandIn.RunningProject = null;
+            var load = new LoadServiceStandIn(project) { UiLess = true };
+            Assert.False(global::Start.Part011.ScsDownload(project, load, panel, "10.0.0.5", "DELTA", true));
+            Assert.Equal("post download action failed", load.Steps.Last());
+            Assert.Contains(load.Messages.Lines.SelectMany(l => l.Messages), m => m.MessageId == "HMI_TRANSFER_INVALID_CONFIG_OF_PROJECT_PERFORM_FULLDN");
+            Assert.Single(project.Feedback.Messages, m => m.MessageId == "TRANSFER_MESSAGE");
+            Assert.Null(ScsDeviceStandIn.RunningProject);
         }
 
         [Fact]

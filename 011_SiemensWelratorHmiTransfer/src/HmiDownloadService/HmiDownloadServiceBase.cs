@@ -40,12 +40,21 @@ namespace Siemens.Welrator.Hmi.Transfer.HmiDownloadService
             return new ThreadSynchronizeHelper { SynchronizedMethodeCaller = action => action() };
         }
 
-        /// <summary>The dialog message handler of one download, from the host's message handler factory.</summary>
+        /// <summary>
+        /// The message handler of one download, from the host's message handler factory: the dialog's, or without a sync helper
+        /// (a load without the user interface) the UI-less one, which also logs each message at the target's message cell.
+        /// </summary>
         protected IMessageHandler GetMessageHandler(int id, ThreadSynchronizeHelper syncHelper, ICoreObject coreTargetToLoad, IDictionary<int, DownloadData> dataPool)
         {
             DownloadData data = dataPool[id];
             IMessageHandlerFactory factory = ((IDlc)coreTargetToLoad.Context).WorkingContext.DlcManager.Load(s_MessageHandlerFactoryDlc) as IMessageHandlerFactory;
-            return factory == null ? null : factory.CreateDialogMessageHandler(coreTargetToLoad, data.LoadMessageHeadline, data.LoadData);
+            if (factory == null)
+            {
+                return null;
+            }
+            return syncHelper == null
+                ? factory.CreateUiLessMessageHandler(coreTargetToLoad, data.LoadMessageHeadline, data.LoadData, data.MessagePathFactory, coreTargetToLoad as IBrowsable)
+                : factory.CreateDialogMessageHandler(coreTargetToLoad, data.LoadMessageHeadline, data.LoadData);
         }
     }
 }

@@ -138,7 +138,7 @@ namespace Siemens.Welrator.Hmi.Transfer.HmiDownloadService
 
         public void Init(int id, ICommand command, IMessagePathFactory messagePathFactory, ILoadMessageHeadline loadMessageHeadline, ILoadConnection loadConnection, ILoadData loadData, ILoadCommonData loadCommonData, ITargetSpecificDownloadBehaviour targetBehaviour)
         {
-            m_syncHelper = GetSyncHelper(command.WorkingContext);
+            m_syncHelper = command.WorkingContext == null ? null : GetSyncHelper(command.WorkingContext);
             IConnection connection = Connect(id, loadConnection, messagePathFactory, loadMessageHeadline, loadData, null).Connection;
             IHmiEthernetAddress address = connection.Node.Address as IHmiEthernetAddress;
             targetBehaviour.ConnectionAddress = address != null ? address.AddressData.ComputerNameOrIpAddress : null;
@@ -166,8 +166,11 @@ namespace Siemens.Welrator.Hmi.Transfer.HmiDownloadService
     /// <summary>After a session download: the post-download step of the connection (the runtime start the user chose).</summary>
     internal class ScsPostDownload : ScsConnectedPhase, IHmiScsPostDownload
     {
+        private bool m_uiLess;
+
         public void Init(int id, ICommand command, IMessagePathFactory messagePathFactory, ILoadMessageHeadline loadMessageHeadline, ILoadConnection loadConnection, IDomainServiceProcessState domainServiceProcessState, ILoadData loadData, ILoadCommonData loadCommonData, IPostDownload postDownloadBusinessLogic)
         {
+            m_uiLess = command.WorkingContext == null;
             Connect(id, loadConnection, messagePathFactory, loadMessageHeadline, loadData, domainServiceProcessState);
         }
 
@@ -185,7 +188,9 @@ namespace Siemens.Welrator.Hmi.Transfer.HmiDownloadService
         {
             DownloadData data = m_dataPool[id];
             IMessageHandlerFactory factory = ((IDlc)data.TargetToLoad.Context).WorkingContext.DlcManager.Load("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessageHandlerFactory") as IMessageHandlerFactory;
-            return factory.CreatePostDownloadMessageHandler(data.TargetToLoad, data.LoadMessageHeadline, data.LoadData);
+            return m_uiLess
+                ? factory.CreateUiLessPostDownloadMessageHandler(data.TargetToLoad, data.LoadMessageHeadline, data.LoadData, data.MessagePathFactory, data.TargetToLoad as Siemens.Automation.Basics.Browsing.IBrowsable)
+                : factory.CreatePostDownloadMessageHandler(data.TargetToLoad, data.LoadMessageHeadline, data.LoadData);
         }
     }
 }

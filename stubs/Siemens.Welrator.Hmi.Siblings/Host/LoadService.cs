@@ -68,6 +68,9 @@ namespace Siemens.Welrator.Hmi.Host
             return StandInProxy.Create<ILoadData>(new LoadDataOf { LoadType = loadType, BusinessLogicLoadInfo = businessLogicLoadInfo });
         }
 
+        /// <summary>A load run without the user interface (as a program runs it): its command has no working context to hand messages to.</summary>
+        public bool UiLess { get; set; }
+
         /// <summary>The plug-in's custom online-access service: the online access connects through its connection extensions.</summary>
         public IServiceProvider CustomService { get; set; }
 
@@ -84,6 +87,10 @@ namespace Siemens.Welrator.Hmi.Host
         public bool Download(IDlc plugin, IList<KeyValuePair<ICoreObject, IConnection>> targets, string connectionType, string loadType, NameObjectCollection arguments, object loadInformation = null)
         {
             ICommand command = m_Project.CommandProcessor.CreateCommand("Application.Download", new ArrayList(targets.Select(t => t.Key).ToList()), arguments);
+            if (UiLess)
+            {
+                ((Command)command).WorkingContext = null;
+            }
             try
             {
                 return LastResult = Run(plugin, command, targets, connectionType, loadType, loadInformation);
@@ -246,7 +253,8 @@ namespace Siemens.Welrator.Hmi.Host
             public MessagePaths(HmiProjectStandIn project) { m_Project = project; }
             public DisplayStrategy DisplayStrategy { get { return default(DisplayStrategy); } }
             public IFeedbackContext FeedbackContext { get { return m_Project.Feedback.DefaultContext; } }
-            public IMessageCell GetMessageCell(IBrowsable target) { return null; }
+            /// <summary>The cell of the load's output that a target's messages go below.</summary>
+            public IMessageCell GetMessageCell(IBrowsable target) { return StandInProxy.Create<IMessageCell>(new StandInMessage { Category = "Load", MessageId = ((ICoreObject)target).GetName() }); }
         }
 
         /// <summary>The process state of the load: action texts shown and the progress against the total size.</summary>
@@ -321,6 +329,8 @@ namespace Siemens.Welrator.Hmi.Host
             public string InputValue { get; set; }
             public LoadMessageInputType InputType { get; set; }
             public LoadMessageStatus ReadyForLoad { get; set; }
+            /// <summary>The text of the message: its id and the texts it was added with.</summary>
+            public object MessageText { get { var texts = Parameters as string[] ?? new[] { Parameters as string }; return MessageId + ": " + string.Join(" ", texts); } }
             public void SetInputValue(string inputValue, bool notify) { InputValue = inputValue; }
             public override string ToString() { return MessageId + (InputValue != null ? "=" + InputValue : "") + " (" + ReadyForLoad + ")"; }
         }

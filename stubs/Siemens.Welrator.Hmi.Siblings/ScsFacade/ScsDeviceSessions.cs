@@ -1,7 +1,8 @@
-// Stand-in for the session to a newer HMI device (a device: plain): the device at a session address is the folder <P011_DEVICE_ROOT>/<host>; it answers a login while the folder exists, receives the downloaded files and records the runtime start (runtime.ini: Project=<id>); its object model tells the panel as its panel.ini describes it (Type, ArticleNumber, Version of the image, RTCV) and the running project as its ProjectCharacteristics.rdf does.
+// Stand-in for the session to a newer HMI device (a device: plain): the device at a session address is the folder <P011_DEVICE_ROOT>/<host>; it answers a login while the folder exists, receives the downloaded files and records the runtime start (runtime.ini: Project=<id>; a project whose ProjectCharacteristics.rdf is not on it does not start, a delta without files is refused, both reported); its object model tells the panel as its panel.ini describes it (Type, ArticleNumber, Version of the image, RTCV) and the running project as its ProjectCharacteristics.rdf does.
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using Siemens.Welrator.Hmi.Transfer.ScsFacade;
 
 namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
@@ -63,14 +64,21 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
             return session != null && (session.IsLoggedIn || session.Login(messageHandler, null));
         }
 
-        internal static bool StartRuntime(object clientSession, string projectId)
+        /// <summary>Starts the runtime with the project; a project whose characteristics the device does not hold is an invalid configuration.</summary>
+        internal static bool StartRuntime(object clientSession, string projectId, IMessageHandler messageHandler)
         {
             if (!IsLoggedIn(clientSession))
             {
                 return false;
             }
+            string folder = ((OmsClientSession)clientSession).DeviceFolder;
+            if (!Directory.GetFiles(folder, "ProjectCharacteristics.rdf", SearchOption.AllDirectories).Any(file => { string id; return Settings(file).TryGetValue("ProjectId", out id) && id == projectId; }))
+            {
+                messageHandler.Handle(ScsServerTransferMessageCode.OMS_SCS_ERROR_INVALID_CONFIG_OF_PROJECT, new string[0]);
+                return false;
+            }
             RunningProject = projectId;
-            File.WriteAllText(Path.Combine(((OmsClientSession)clientSession).DeviceFolder, "runtime.ini"), "Project=" + projectId);
+            File.WriteAllText(Path.Combine(folder, "runtime.ini"), "Project=" + projectId);
             return true;
         }
 
@@ -288,9 +296,18 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
 
         public virtual bool FullDownload(IEnumerable<KeyValuePair<string, string>> files, IMessageHandler messageHandler) { return ScsDeviceStandIn.Copy(m_ClientSession, files); }
 
-        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler) { return deltaList != null && ScsDeviceStandIn.Copy(m_ClientSession, deltaList.Item1); }
+        /// <summary>Sends the changed files; a delta without files is reported and sends nothing.</summary>
+        public virtual bool DeltaDownload(Tuple<Dictionary<string, string>, string> deltaList, IMessageHandler messageHandler)
+        {
+            if (deltaList != null && deltaList.Item1.Count == 0)
+            {
+                messageHandler.Handle(ScsClientTransferMessageCode.HMI_TRANSFER_NO_DELTA_FILES_AVAILABLE);
+                return false;
+            }
+            return deltaList != null && ScsDeviceStandIn.Copy(m_ClientSession, deltaList.Item1);
+        }
 
-        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { return ScsDeviceStandIn.StartRuntime(m_ClientSession, projectId); }
+        public virtual bool StartRuntime(string projectId, IMessageHandler messageHandler) { return ScsDeviceStandIn.StartRuntime(m_ClientSession, projectId, messageHandler); }
     }
 }
 
