@@ -747,15 +747,29 @@ namespace Start
             var arguments = new NameObjectCollection();
             arguments.Add("AdditionalLoadInfo", mode);
             var choices = new Dictionary<string, string[]> { { "StartRuntimeAfterDownload", new[] { startRuntime.ToString() } }, { "AddonsToInstall", addonsToInstall }, { "AddonsToUnInstall", addonsToRemove } };
-            return load.Download(dlc, device.CoreObject, "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiScsConnectionExtensionUnifiedComfort", EthernetConnection(device, address), "HmiOnline", arguments, choices);
+            return load.Download(dlc, device.CoreObject, (string)device["Transfer_GeneralProSaveConnectionID"], EthernetConnection(device, address), "HmiOnline", arguments, choices);
+        }
+
+        /// <summary>A comfort panel that loads through the session (SCS protocol, the session's plain connection).</summary>
+        public static HmiDeviceStandIn SessionComfortPanel(HmiProjectStandIn project, string name)
+        {
+            HmiDeviceStandIn device = ComfortPanel(project, name, TransferModeEnum.ETHERNET);
+            device["Transfer_TransferProtocol"] = "SCS";
+            device["Transfer_GeneralProSaveConnectionID"] = "Siemens.Welrator.Hmi.Transfer.HmiCustomService.HmiScsConnectionExtension";
+            device.TypeAttributes["PRCV"] = "17.0.0.0";
+            return device;
         }
 
         private static int ScsDownloadCommand(string[] a)
         {
             var project = new HmiProjectStandIn(a[0], a[1]);
-            HmiDeviceStandIn device = UnifiedPanel(project, a[2]);
+            HmiDeviceStandIn device = a.Contains("comfort") ? SessionComfortPanel(project, a[2]) : UnifiedPanel(project, a[2]);
             var load = new LoadServiceStandIn(project) { UiLess = a.Contains("uiless") };
             Func<string, string[]> addons = prefix => a.Where(x => x.StartsWith(prefix)).SelectMany(x => x.Substring(prefix.Length).Split(',')).ToArray();
+            foreach (string ticked in addons("yes:"))
+                load.Messages.Answers[ticked] = bool.TrueString;
+            foreach (string unticked in addons("no:"))
+                load.Messages.Answers[unticked] = bool.FalseString;
             bool done = ScsDownload(project, load, device, a[3], a.Length > 4 ? a[4] : "COMPLETE", a.Contains("start"), addons("addons:"), addons("remove:"));
             foreach (string step in load.Steps)
                 Console.WriteLine("step: " + step);
@@ -938,7 +952,7 @@ namespace Start
             });
             Program.Add("p011-packngo", "<install> <project> <device> <target.zip> [none|disk|smallMail|bigMail|usbStick] [transferModeId]", "011: transfer archive of a compiled comfort panel (compile, file list, config, zip, volumes)", PackNGoCommand);
             Program.Add("p011-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [comfort|basic]", "011: download of a compiled comfort or basic panel to the panel at an Ethernet address (P011_DEVICE_ROOT/<address>) through the download service", DownloadCommand);
-            Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start] [addons:<id>,...] [remove:<id>,...] [uiless]", "011: download of a compiled panel of the newer runtime through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked; the add-ons chosen (files named <id>.* in the runtime folder of the installation) are installed on the panel first, those to remove removed; uiless: the load runs without the user interface (its messages also logged)", ScsDownloadCommand);
+            Program.Add("p011-scs-download", "<install> <project> <device> <address> [COMPLETE|DELTA] [start] [addons:<id>,...] [remove:<id>,...] [uiless] [comfort] [yes:<message id>,...] [no:<message id>,...]", "011: download of a compiled panel of the newer runtime (comfort: a comfort panel over the session) through the session of its connection (check, download, post-download; the panel is P011_DEVICE_ROOT/<address>), the runtime started after it when asked; the add-ons chosen (files named <id>.* in the runtime folder of the installation) are installed on the panel first, those to remove removed; uiless: the load runs without the user interface (its messages also logged); yes/no: the user ticks or unticks these load messages (a runtime change the check asks for is made before the download when ticked)", ScsDownloadCommand);
             Program.Add("p011-offline", "<install> <project> <device> <folder> [comfort]", "011: offline transfer of a compiled PC station (comfort: a comfort panel, which has none) to a folder (Hmi.OfflineTransfer, the folder dialog answered) through the offline download service", OfflineCommand);
             Program.Add("p011-simulate", "<install> <project> <device> [TAG|SCRIPT] [comfort|basic]", "011: starts the simulation of a comfort or basic panel (Hmi.Simulate: compile, then the family's simulator) and stops it (Hmi.StopRuntime)", SimulateCommand);
             Program.Add("p011-osimage", "<image.fwf> <card folder> [keepLicenses] [keepSettings] [lockSettings]", "011: writes a panel OS image to the memory card in a card reader slot (Hmi.CreateOSImageOnCard, the image dialog answered)", OsImageCommand);

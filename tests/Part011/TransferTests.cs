@@ -259,6 +259,31 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void RuntimeChangeTheCheckAsksForIsInstalledBeforeTheDownloadOnlyWhenTheUserTicksIt()
+        {
+            string dir = NewFolder(), root = NewFolder();
+            var project = new HmiProjectStandIn(Install(), dir);
+            HmiDeviceStandIn panel = global::Start.Part011.SessionComfortPanel(project, "Panel_2");
+            Directory.CreateDirectory(Path.Combine(dir, "Panel_2", "Generates"));
+            File.WriteAllText(Path.Combine(dir, "Panel_2", "Generates", "DownloadTask.xml"), "<DownloadTask ProjectId=\"P-3\"><Section Name=\"PROJECT\" /></DownloadTask>");
+            string device = Path.Combine(root, "10.0.0.6");
+            Directory.CreateDirectory(device);
+            File.WriteAllText(Path.Combine(device, "panel.ini"), "RTCV=16.0.0.2");
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", root);
+
+            var declined = new LoadServiceStandIn(project);
+            declined.Messages.Answers["HMI_TRANSFER_RUNTIME_UPGRADE_REQUIRED"] = bool.FalseString;
+            Assert.False(global::Start.Part011.ScsDownload(project, declined, panel, "10.0.0.6", "COMPLETE", false));
+            Assert.False(Directory.Exists(Path.Combine(device, "Installed")));
+
+            var load = new LoadServiceStandIn(project);
+            load.Messages.Answers["HMI_TRANSFER_RUNTIME_UPGRADE_REQUIRED"] = bool.TrueString;
+            Assert.True(global::Start.Part011.ScsDownload(project, load, panel, "10.0.0.6", "COMPLETE", false));
+            Assert.True(File.Exists(Path.Combine(device, "Installed", "TP700Runtime.ruf")));
+            Assert.Equal("17.0.0.1", ScsDeviceStandIn.Settings(Path.Combine(device, "panel.ini"))["RTCV"]);
+        }
+
+        [Fact]
         public void OfflineTransferWritesTheCompiledStationIntoTheChosenFolder()
         {
             HmiDeviceStandIn station;

@@ -1,4 +1,4 @@
-// Stand-in for the device manager client of newer devices (sibling assembly; a device: plain): through a session to the device's manager it installs runtime and add-on files on the device (into its folder's "Installed" folder) and removes add-ons by id; an add-on of the installation is a file named after its id in the runtime's or the add-ons' folder.
+// Stand-in for the device manager client of newer devices (sibling assembly; a device: plain): through a session to the device's manager it installs runtime and add-on files on the device (into its folder's "Installed" folder; a runtime file's RTCV becomes the device's, in its panel.ini) and removes add-ons by id; an add-on of the installation is a file named after its id in the runtime's or the add-ons' folder.
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
@@ -49,6 +49,15 @@ namespace Siemens.Welrator.Hmi.Transfer.DeviceManager
             {
                 File.Copy(file, Path.Combine(Installed, Path.GetFileName(file)), true);
                 messageHandler.Handle(ScsServerTransferMessageCode.ScsServer_Info_GenericMessage, new[] { "installed", Path.GetFileName(file) });
+                string rtcv;
+                if (ScsDeviceStandIn.Settings(file).TryGetValue("RTCV", out rtcv))
+                {
+                    // A runtime update file: the device runs that runtime from now on.
+                    string panel = Path.Combine(m_Session.DeviceFolder, "panel.ini");
+                    Dictionary<string, string> settings = ScsDeviceStandIn.Settings(panel);
+                    settings["RTCV"] = rtcv;
+                    File.WriteAllLines(panel, settings.Select(setting => setting.Key + "=" + setting.Value));
+                }
             }
             return true;
         }

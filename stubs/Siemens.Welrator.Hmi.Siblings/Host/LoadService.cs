@@ -275,6 +275,8 @@ namespace Siemens.Welrator.Hmi.Host
         public sealed class Headline
         {
             public readonly List<CategoryLine> Lines = new List<CategoryLine>();
+            /// <summary>The user's input at the load dialog to the messages of these ids (a ticked box: "True").</summary>
+            public readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
             public Headline() { Proxy = StandInProxy.Create<ILoadMessageHeadline>(this, typeof(ILoadMessage)); }
             public ILoadMessageHeadline Proxy { get; private set; }
             /// <summary>The text of the headline's target (the device loaded).</summary>
@@ -291,7 +293,7 @@ namespace Siemens.Welrator.Hmi.Host
             }
             private ILoadMessageCategoryLine Add(string name)
             {
-                var line = new CategoryLine(name);
+                var line = new CategoryLine(name) { Answers = Answers };
                 Lines.Add(line);
                 return line.Proxy;
             }
@@ -305,7 +307,19 @@ namespace Siemens.Welrator.Hmi.Host
             public ILoadMessageCategoryLine Proxy { get; private set; }
             public IList<ILoadMessage> LoadMessageList { get { return Messages.Select(m => m.Proxy).ToList(); } }
             public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, object parameters) { return Add(target, serviceId, messageId, parameters); }
-            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, string[] parameters, CheckAgain checkAgain) { return Add(target, serviceId, messageId, parameters); }
+            internal Dictionary<string, string> Answers = new Dictionary<string, string>();
+            /// <summary>Adds the message; the user's input to it is given at once, and its check told of it.</summary>
+            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, string[] parameters, CheckAgain checkAgain)
+            {
+                ILoadMessage message = Add(target, serviceId, messageId, parameters);
+                string answer;
+                if (Answers.TryGetValue(messageId, out answer))
+                {
+                    ((Message)StandInProxy.TargetOf(message)).InputValue = answer;
+                    checkAgain?.Invoke(message);
+                }
+                return message;
+            }
             public void AddMessage(ILoadMessage message) { if (!Messages.Any(m => ReferenceEquals(m.Proxy, message))) Messages.Add((Message)StandInProxy.TargetOf(message)); }
             public ILoadMessage LookForMessage(ICoreObject target, string serviceId, string messageId) { return Messages.Where(m => m.MessageId == messageId && Equals(m.Target, target)).Select(m => m.Proxy).FirstOrDefault(); }
             private ILoadMessage Add(ICoreObject target, string serviceId, string messageId, object parameters)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using Siemens.Automation.OnlineAccess.OnlineInterface;
 using Siemens.Welrator.Hmi.Transfer.InternalDownloadBL;
+using Siemens.Welrator.Hmi.Transfer.OamCustom.Interfaces;
 using Siemens.Welrator.Hmi.Transfer.ScsFacade;
 using Siemens.Welrator.Hmi.Utah.Common.Base;
 
@@ -36,6 +37,32 @@ namespace Siemens.Welrator.Hmi.Transfer.CustomOamIntegration.ConnectionExtension
             // The behaviour keeps the first session it is handed for the later steps (pre-download actions, download).
             targetBehaviour.GetHmiScsClientSession(m_omsClientSession, messageHandler);
             targetBehaviour.CheckDeltaDownload();
+            CheckRuntime(messageHandler, device as Siemens.Welrator.Hmi.Utah.Device.IHmiDevice, node);
+        }
+
+        /// <summary>
+        /// The runtime the device has against the one the project is made for (the device mapping's RTCV): another one is
+        /// to be upgraded or downgraded, one of another kind (no version) replaced. Nothing is told while either is unknown.
+        /// </summary>
+        private void CheckRuntime(IMessageHandler messageHandler, Siemens.Welrator.Hmi.Utah.Device.IHmiDevice device, INode node)
+        {
+            IHmiEthernetAddress address = node == null ? null : node.Address as IHmiEthernetAddress;
+            IMaintenanceData deviceData;
+            Version required, installed;
+            if (device == null || address == null || !Version.TryParse(new DeviceMapping(device).RTCV, out required)
+                || !DeviceInfoProvider.GetDeviceInfo(address.AddressData.ComputerNameOrIpAddress, out deviceData) || string.IsNullOrEmpty(deviceData.RuntimeVersion))
+            {
+                return;
+            }
+            string[] versions = { deviceData.RuntimeVersion, required.ToString() };
+            if (!Version.TryParse(deviceData.RuntimeVersion, out installed))
+            {
+                messageHandler.Handle(ScsServerTransferMessageCode.HMI_TRANSFER_RUNTIME_NOT_MATCHED, versions);
+            }
+            else if (installed != required)
+            {
+                messageHandler.Handle(installed < required ? ScsServerTransferMessageCode.HMI_TRANSFER_RUNTIME_UPGRADE_REQUIRED : ScsServerTransferMessageCode.HMI_TRANSFER_RUNTIME_DOWNGRADE_REQUIRED, versions);
+            }
         }
 
         public void CheckAfterPreDownloadAction(IMessageHandler messageHandler, IHmiObject device, ITargetSpecificDownloadBehaviour targetBehaviour)
