@@ -68,6 +68,9 @@ namespace Siemens.Welrator.Hmi.Host
             return StandInProxy.Create<ILoadData>(new LoadDataOf { LoadType = loadType, BusinessLogicLoadInfo = businessLogicLoadInfo });
         }
 
+        /// <summary>A load run without the user interface (as a program runs it): its command has no working context to hand messages to.</summary>
+        public bool UiLess { get; set; }
+
         /// <summary>The plug-in's custom online-access service: the online access connects through its connection extensions.</summary>
         public IServiceProvider CustomService { get; set; }
 
@@ -84,6 +87,10 @@ namespace Siemens.Welrator.Hmi.Host
         public bool Download(IDlc plugin, IList<KeyValuePair<ICoreObject, IConnection>> targets, string connectionType, string loadType, NameObjectCollection arguments, object loadInformation = null)
         {
             ICommand command = m_Project.CommandProcessor.CreateCommand("Application.Download", new ArrayList(targets.Select(t => t.Key).ToList()), arguments);
+            if (UiLess)
+            {
+                ((Command)command).WorkingContext = null;
+            }
             try
             {
                 return LastResult = Run(plugin, command, targets, connectionType, loadType, loadInformation);
@@ -246,7 +253,8 @@ namespace Siemens.Welrator.Hmi.Host
             public MessagePaths(HmiProjectStandIn project) { m_Project = project; }
             public DisplayStrategy DisplayStrategy { get { return default(DisplayStrategy); } }
             public IFeedbackContext FeedbackContext { get { return m_Project.Feedback.DefaultContext; } }
-            public IMessageCell GetMessageCell(IBrowsable target) { return null; }
+            /// <summary>The cell of the load's output that a target's messages go below.</summary>
+            public IMessageCell GetMessageCell(IBrowsable target) { return StandInProxy.Create<IMessageCell>(new StandInMessage { Category = "Load", MessageId = ((ICoreObject)target).GetName() }); }
         }
 
         /// <summary>The process state of the load: action texts shown and the progress against the total size.</summary>
@@ -267,6 +275,8 @@ namespace Siemens.Welrator.Hmi.Host
         public sealed class Headline
         {
             public readonly List<CategoryLine> Lines = new List<CategoryLine>();
+            /// <summary>The user's input at the load dialog to the messages of these ids (a ticked box: "True").</summary>
+            public readonly Dictionary<string, string> Answers = new Dictionary<string, string>();
             public Headline() { Proxy = StandInProxy.Create<ILoadMessageHeadline>(this, typeof(ILoadMessage)); }
             public ILoadMessageHeadline Proxy { get; private set; }
             /// <summary>The text of the headline's target (the device loaded).</summary>
@@ -283,7 +293,7 @@ namespace Siemens.Welrator.Hmi.Host
             }
             private ILoadMessageCategoryLine Add(string name)
             {
-                var line = new CategoryLine(name);
+                var line = new CategoryLine(name) { Answers = Answers };
                 Lines.Add(line);
                 return line.Proxy;
             }
@@ -297,7 +307,19 @@ namespace Siemens.Welrator.Hmi.Host
             public ILoadMessageCategoryLine Proxy { get; private set; }
             public IList<ILoadMessage> LoadMessageList { get { return Messages.Select(m => m.Proxy).ToList(); } }
             public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, object parameters) { return Add(target, serviceId, messageId, parameters); }
-            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, string[] parameters, CheckAgain checkAgain) { return Add(target, serviceId, messageId, parameters); }
+            internal Dictionary<string, string> Answers = new Dictionary<string, string>();
+            /// <summary>Adds the message; the user's input to it is given at once, and its check told of it.</summary>
+            public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, string[] parameters, CheckAgain checkAgain)
+            {
+                ILoadMessage message = Add(target, serviceId, messageId, parameters);
+                string answer;
+                if (Answers.TryGetValue(messageId, out answer))
+                {
+                    ((Message)StandInProxy.TargetOf(message)).InputValue = answer;
+                    checkAgain?.Invoke(message);
+                }
+                return message;
+            }
             public void AddMessage(ILoadMessage message) { if (!Messages.Any(m => ReferenceEquals(m.Proxy, message))) Messages.Add((Message)StandInProxy.TargetOf(message)); }
             public ILoadMessage LookForMessage(ICoreObject target, string serviceId, string messageId) { return Messages.Where(m => m.MessageId == messageId && Equals(m.Target, target)).Select(m => m.Proxy).FirstOrDefault(); }
             private ILoadMessage Add(ICoreObject target, string serviceId, string messageId, object parameters)
@@ -321,6 +343,8 @@ namespace Siemens.Welrator.Hmi.Host
             public string InputValue { get; set; }
             public LoadMessageInputType InputType { get; set; }
             public LoadMessageStatus ReadyForLoad { get; set; }
+            /// <summary>The text of the message: its id and the texts it was added with.</summary>
+            public object MessageText { get { var texts = Parameters as string[] ?? new[] { Parameters as string }; return MessageId + ": " + string.Join(" ", texts); } }
             public void SetInputValue(string inputValue, bool notify) { InputValue = inputValue; }
             public override string ToString() { return MessageId + (InputValue != null ? "=" + InputValue : "") + " (" + ReadyForLoad + ")"; }
         }
