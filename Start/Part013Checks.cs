@@ -153,7 +153,9 @@ namespace Start
             foreach (string type in selected.Where(s => s.StartsWith("type=", StringComparison.Ordinal))) project.AddLibraryType(type.Substring("type=".Length));
             foreach (string[] files in selected.Where(s => s.StartsWith("instruction=", StringComparison.Ordinal)).Select(s => s.Substring("instruction=".Length).Split('=')))
                 project.AddLibraryInstruction(files[0], files[files.Length - 1]);
-            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal) && !s.StartsWith("instruction=", StringComparison.Ordinal)).ToArray());
+            foreach (string[] type in selected.Where(s => s.StartsWith("system=", StringComparison.Ordinal)).Select(s => s.Substring("system=".Length).Split(',')))
+                project.AddSystemLibraryType(type[0], type.Skip(1).ToArray());
+            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal) && !s.StartsWith("instruction=", StringComparison.Ordinal) && !s.StartsWith("system=", StringComparison.Ordinal)).ToArray());
             CommandResult result = command.CommandResult;
             Console.WriteLine(commandId + ": " + result.ReturnCode);
             var checkResult = result.ReturnValue as CheckAndRepairResult;
@@ -340,6 +342,8 @@ namespace Start
             Settings = new MemorySettingsService();
             WorkingContext context = Part013Checks.CreateCheckContext(Settings);
             Context = context;
+            Part015.RegisterLibraryServices(context);
+            context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
             projectFile = Path.GetFullPath(projectFile);
             Directory.CreateDirectory(Path.GetDirectoryName(projectFile));
             Output = new StandInFeedbackContext();
@@ -357,7 +361,8 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Part013LibraryProjects(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
             context.RegisterDlc("Siemens.Welrator.Lang.Consistency.ConsistencyService", () => new Siemens.Welrator.Lang.Consistency.ConsistencyService(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Consistency.Commands.IConsistencyService));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService", () => new StandInProductVersionService(new Version(15, 1)), DlcMode.Singleton);
-            context.AddCommonService(siblings::Siemens.Welrator.PlcLanguages.StringDefs.StandInBlockReleaseState.CreateBlockService(BlockModelReleaseCount));
+            context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInBlockService { ReleaseCount = BlockModelReleaseCount },
+                typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(siblings::Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));
             context.RegisterDlc("Siemens.Welrator.Lang.Common.Apis.BlockLogicExtraction", () => new siblings::Siemens.Welrator.Lang.Common.Apis.Interface.StandInBlockLogicExtraction(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.Common.Apis.Interface.IBlockLogicExtractionInterface));
             context.RegisterDlc("PlcLanguages.IdentManager.IMCheckConsistencyLogicFactory", () => new siblings::Siemens.Welrator.Lang.IdentManager.DOLExternal.Consistency.StandInIMCheckConsistencyLogicFactory(), DlcMode.Singleton);
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.PLCrossRef.MakeConsistencyInfoService", () => new siblings::Siemens.Welrator.PlcLanguages.PLCrossRef.StandInMakeConsistencyInfoService(), DlcMode.Singleton);
@@ -391,7 +396,7 @@ namespace Start
             processor.AddTarget(new StandInEditorCommands());
         }
 
-        /// <summary>Adds an S7-1500 PLC below the parent (the project, or a master copy of the project library) with its program blocks folder.</summary>
+        /// <summary>Adds an S7-1500 PLC below the parent (the project, or a master copy of the project library) with its program blocks folder and its program information.</summary>
         private ICoreObject AddPlc(ICoreObject parent, string name, out ICoreObject blocks)
         {
             ICoreObject plc = Add(ControllerTargetData.TypeId, parent, name);
@@ -399,6 +404,7 @@ namespace Start
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc); // as the hardware configuration keeps it
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).SetBusinessLogic(1, new StandInPackageContainerSupport()); // no container assigned yet
             blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
+            Add(ProgramInformationSourceData.TypeId, plc, name + " program information");
             return plc;
         }
 
@@ -458,14 +464,7 @@ namespace Start
         {
             ICoreObject block = Add(type, folder, name);
             ICoreObject target = block.GetTarget();
-            var logic = new StandInBlockLogic(name, kind, m_Logics.Count(l => Equals(l.Blocktype, kind)) + 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(target ?? m_Plc), CoreObject = block, Language = language, TextualInterface = textualInterface };
-            m_Logics.Add(logic);
-            logic.CompileUnits.AddRange(networks);
-            object businessLogic = s_CreateCodeBlock.Invoke(null, new object[] { logic, new[] { s_BlockInterface } });
-            ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = businessLogic;
-            logic.IdentManager = new siblings::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager(block, businessLogic, Context);
-            logic.FingerprintContainer = new siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.StandInFingerprintContainer(logic);
-            block.SetExpandoAttribute("ReleaseCount", BlockModelReleaseCount);
+            AddBlockLogic(block, kind, language, textualInterface, networks);
             var data = block.GetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>();
             data.BlockLanguage = language;
             siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass blockClass;
@@ -476,6 +475,20 @@ namespace Start
             target.AddLink(TargetData.InverseTarget, block);
             block.AddLink(CoreObject.Target, target);
             return block;
+        }
+
+        /// <summary>The block logic of a block (of the kind, in the language) with its networks, its interface text when it is shown as
+        /// text, its ident manager and the fingerprints of its parts, as the block's language makes it.</summary>
+        private void AddBlockLogic(ICoreObject block, string kind, ProgrammingLanguage language, string textualInterface, params object[] networks)
+        {
+            var logic = new StandInBlockLogic(block.GetName(), kind, m_Logics.Count(l => Equals(l.Blocktype, kind)) + 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(block.GetTarget() ?? m_Plc), CoreObject = block, Language = language, TextualInterface = textualInterface };
+            m_Logics.Add(logic);
+            logic.CompileUnits.AddRange(networks);
+            object businessLogic = s_CreateCodeBlock.Invoke(null, new object[] { logic, new[] { s_BlockInterface } });
+            ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = businessLogic;
+            logic.IdentManager = new siblings::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager(block, businessLogic, Context);
+            logic.FingerprintContainer = new siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.StandInFingerprintContainer(logic);
+            block.SetExpandoAttribute("ReleaseCount", BlockModelReleaseCount);
         }
 
         private ICoreObject Add(TypeId type, ICoreObject parent, string name, string subtype = "")

@@ -1,5 +1,6 @@
 extern alias siblings;
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Siemens.Automation.DomainModel;
@@ -75,6 +76,46 @@ namespace Start
                 typed.GetAttributeSet<ICoreTypeObjectAttributes>().VersionId = (Guid)version.GetAttributeSet<IVersionInfo>().VersionGuid;
             }
             return version;
+        }
+
+        /// <summary>Uses a type of the system library (by name) on PLC_1, whose firmware holds the given system blocks (SFB&lt;n&gt;=&lt;version&gt;),
+        /// as the host does when the user drops the type into the PLC's program: the PLC library service copies the type into the
+        /// project library and its block into the PLC. With an SCL file, the block of the type's copy is the block imported from the
+        /// file (of the same type version and part), as a copy that no longer matches the system library. Returns the type's copy.</summary>
+        public ICoreObject AddSystemLibraryType(string name, params string[] systemBlocksAndFile)
+        {
+            m_Plc.SetExpandoAttribute(siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.SystemBlocksAttribute, string.Join(" ", systemBlocksAndFile.Where(b => b.Contains("="))));
+            Part015.AttachTargetInfo(Context, m_Plc);
+            var service = (Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService)Context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+            var element = service.FindPlcLibraryElement(name, m_Plc, Siemens.Welrator.PlcLanguages.BlockLogic.LibraryElementNamespace.Default);
+            if (element == null) throw new ArgumentException("The system library has no type " + name + " for PLC_1");
+            ICoreObject type = service.CopyPlcLibraryObjectToProject(element, m_Plc, true).GetLinkedObject(CoreObject.IsDerivedFrom);
+            // The copied blocks get the block logic of their language.
+            foreach (ICoreObject copied in Below(m_Library).Concat(Below(m_Plc)).Where(o => o.IsTypeOf(typeof(ModelBlocks.CodeBlockData)) && o.GetBusinessLogicBlock() == null).ToList())
+            {
+                var data = copied.GetAttributeSet<ModelBlocks.IGeneralBlockSourceData>();
+                AddBlockLogic(copied, (string)data.BlockType.ToString(), (ModelBlocks.ProgrammingLanguage)data.BlockLanguage, null);
+            }
+            foreach (string file in systemBlocksAndFile.Where(f => f.EndsWith(".scl", StringComparison.OrdinalIgnoreCase)))
+            {
+                ICoreObject part = type.GetLinkedObject(ModelBlocks.CoreLibraryObject.VisibleParts);
+                ICoreObject block = AddSclBlock(file, type);
+                block.GetAttributeSet<ICoreTypeObjectAttributes>().TypeObjectId = part.GetAttributeSet<ICoreTypeObjectAttributes>().TypeObjectId;
+                block.GetAttributeSet<ICoreTypeObjectAttributes>().VersionId = part.GetAttributeSet<ICoreTypeObjectAttributes>().VersionId;
+                block.GetAttributeSet<ModelBlocks.IGeneralBlockSourceData>().OriginalPartName = part.GetAttributeSet<ModelBlocks.IGeneralBlockSourceData>().OriginalPartName;
+                foreach (object relation in new object[] { ModelBlocks.CoreLibraryObject.VisibleParts, ModelBlocks.CoreLibraryObject.Parts })
+                {
+                    type.RemoveLink(relation, part);
+                    type.AddLink(relation, block);
+                }
+                part.Delete();
+            }
+            return type;
+        }
+
+        private static IEnumerable<ICoreObject> Below(ICoreObject parent)
+        {
+            return ((ICoreObjectCollection)parent.GetChildren()).Cast<ICoreObject>().SelectMany(c => new[] { c }.Concat(Below(c)));
         }
 
         /// <summary>Adds a master copy of a PLC to the project library (named as the PLC, PLC_&lt;instruction&gt;) whose program uses a

@@ -459,6 +459,22 @@ namespace Start
         {
             var context = new WorkingContext(true, WorkingContextEnvironment.Default, scope);
             context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", StandInCoreContext.CreateDlc, DlcMode.Singleton, typeof(ICoreContext));
+            context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
+            context.RegisterDlc("Siemens.Automation.CommonServices.FeedbackService", () => new Siemens.Automation.CommonServices.StandInFeedbackService().AsDlc(), DlcMode.Singleton, typeof(Siemens.Automation.CommonServices.IFeedbackService));
+            context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Siemens.Welrator.ComponentFramework.StandInTiaProjectManager(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
+            context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());
+            RegisterLibraryServices(context);
+            var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
+            context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));
+            core.EnvironmentType = Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.EnvironmentType.Project;
+            plc = AddPlc(context, "PLC_1", family, systemBlocks);
+            return context;
+        }
+
+        /// <summary>The PLC library's DLCs and the services of the block languages they work with, as the host registers them in a
+        /// project's working context (beside its core context, feedback, project manager and settings).</summary>
+        public static void RegisterLibraryServices(WorkingContext context)
+        {
             context.RegisterDlc("BlockLogic.ProgramInformationDataFactory", () => new ProgramInformationDataFactory(), DlcMode.Singleton, typeof(IProgramInformationDataFactory));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.MDDServiceFactory", () => new Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.StandInMDDServiceFactory(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IMDDServiceFactoryInternal), typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService.IMDDServiceFactory));
             IDlc swTargets = StandInProxy.Create<IDlc>(new Siemens.Welrator.Lang.SwTarget.DOLExternal.SwTarget.StandInSwTargetProvider(typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.ISplSwTarget)),
@@ -468,9 +484,6 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.SwTargetService", () => swTargets, DlcMode.Singleton, typeof(Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.ISwTargetService));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.UpdatePlcToLatestVersionNotificationAdapter(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.IUpdatePlcToLatestVersionNotificationAdapter), typeof(Siemens.Welrator.PlcLanguages.BlockLogic.IUpdatePlcToLatestVersionNotification));
             context.RegisterDlc("Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider", () => new Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased.LibraryVersionProvider(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Library.SystemLibrary.DOLInternal.ILibraryVersionProvider));
-            context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
-            context.RegisterDlc("Siemens.Automation.CommonServices.FeedbackService", () => new Siemens.Automation.CommonServices.StandInFeedbackService().AsDlc(), DlcMode.Singleton, typeof(Siemens.Automation.CommonServices.IFeedbackService));
-            context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Siemens.Welrator.ComponentFramework.StandInTiaProjectManager(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.InstructionProfileService", () => new InstructionProfileService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.IInstructionProfileService));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager", () => new SysLibResourceManager(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.ISysLibResourceManagerPrivate));
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.LCSResourceManager", () => new LcsResourceManager(), DlcMode.Singleton, typeof(LcsResourceManager));
@@ -484,18 +497,12 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.TargetInfoCache", () => new StandInTargetInfoContainerCache(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.SwTarget.DOLExternal.ITargetInfoCache));
             context.RegisterDlc("PlcLanguages.Blocklogic.SystemfolderService", () => new StandInIecplSystemfolderService(), DlcMode.Singleton, typeof(Siemens.Automation.DomainServices.EmptyValueCheckService.IECPLSystemfolderService));
             context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new StandInBlockService(), typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));
-            context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());
             context.AddCommonService<Siemens.Welrator.PlcLanguages.SettingsService.ISCLInitService>(new Siemens.Welrator.PlcLanguages.SettingsService.StandInSclInitService());
             context.AddCommonService<Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities.IFolderService>(new Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities.StandInFolderService());
             context.AddCommonService<Siemens.Automation.ReleaseManagement.GlobalizationUtilities.IBlockCompileSupport>(new StandInBlockCompileSupport());
             context.AddCommonService<Siemens.Welrator.Lang.LibraryBlock.IIECPLSystemfolderService>(new Siemens.Welrator.Lang.LibraryBlock.StandInLibrarySystemfolderService());
             StandInCoreObject.DlcLocaterOf = o => new Siemens.Welrator.Lang.Toolbox.DlcLocater(o.GetWorkingContext());
-            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService), typeof(Siemens.Welrator.PlcLanguages.Utilities.ICopyHook));
-            var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
-            context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));
-            core.EnvironmentType = Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions.EnvironmentType.Project;
-            plc = AddPlc(context, "PLC_1", family, systemBlocks);
-            return context;
+            context.RegisterDlc("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService", () => new PLCLibraryService(), DlcMode.Singleton, typeof(IPLCLibraryServicePrivate), typeof(IPLCLibraryService), typeof(IPLCLibraryServiceInternal), typeof(Siemens.Welrator.PlcLanguages.Utilities.ICopyHook));
         }
 
         /// <summary>A PLC of the family in the project: a controller target with its program information object.</summary>

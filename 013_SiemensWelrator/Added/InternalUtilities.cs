@@ -3,6 +3,7 @@
 using System;
 using Siemens.Automation.DomainModel;
 using Siemens.Automation.ObjectFrame;
+using Siemens.Welrator.Lang.Model.Blocks;
 using Siemens.Welrator.Lang.Model.Libraries;
 using Siemens.Welrator.PlcLanguages.Consistency;
 
@@ -11,12 +12,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial class InternalUtilities
     {
         /// <summary>The category of an object by its environment: in a project a block (code or data block) or another offline
-        /// object, in a type's version object a user type element, in a library a library type element, in a master copy a master copy's.</summary>
+        /// object, in a type's version object a user type element, in a system library type or instruction (the library's, or its copy in a
+        /// project's library) a system type's element, in a library a library type element, in a master copy a master copy's.</summary>
         public static Category GetTypeCategory(ICoreObject coreObj, bool throwIfUnknown)
         {
             ICoreObject environment = coreObj.GetEnvironment();
             if (environment != null && environment.IsTypeOf(typeof(ProjectData))) return coreObj.IsTypeOf(typeof(Siemens.Welrator.PlcLanguages.Utilities.Toolbox.BlockInterfaceBaseData)) ? Category.Block : Category.Offline;
             if (environment != null && (environment.IsTypeOf(typeof(CodeBlockDataByCopyVersionObject)) || environment.IsTypeOf(typeof(UserTypeDataByCopyVersionObject)))) return Category.Usertype;
+            if (environment != null && (environment.IsTypeOf(IECPLLibraryTypeData.FullName) || environment.IsTypeOf(IECPLInstructionData.FullName))) return Category.SplTypeClassification;
             if (environment != null && environment.IsTypeOf(typeof(Siemens.Welrator.Lang.Consistency.Commands.LibraryData))) return Category.LibraryType;
             if (environment != null && environment.IsTypeOf(LibraryMasterCopyData.FullName)) return Category.MasterCopies;
             throw new InvalidOperationException("The object " + coreObj.GetName() + " lives in no project or library.");

@@ -72,5 +72,19 @@ namespace Tests.Part013
             Assert.Contains("(ScaleCopy, Siemens.Welrator.Lang.Model.Blocks.CodeBlockData)", difference);
             Assert.Contains("Property Name: BlockType\n    Property Value Project     : FB\n    Property Value Project Lib : FC", difference.Replace("\r", ""));
         }
+
+        [Fact]
+        public void SystemLibraryTypesCopyInTheProjectLibraryIsComparedWithTheSystemLibrary()
+        {
+            Part013Project project = NewProject();
+            project.AddSystemLibraryType("IEC_TIMER", "SFB3=1");
+            Assert.DoesNotContain(Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Project library"), m => m.StartsWith("MX045", StringComparison.Ordinal));
+
+            // The copy's block is one imported from an SCL file.
+            project = NewProject();
+            project.AddSystemLibraryType("IEC_TIMER", "SFB3=1", Scl("IEC_TIMER"));
+            string difference = Assert.Single(Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Project library"), m => m.StartsWith("MX045", StringComparison.Ordinal));
+            Assert.Contains("Property Name: BlockLanguage\n    Property Value Project     : SCL\n    Property Value Project Lib : KOP", difference.Replace("\r", ""));
+        }
     }
 }

@@ -67,9 +67,11 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>Whether the object is of the model class or of a type derived from it.</summary>
         public bool IsTypeOf(Type modelClass) { return StandInCoreContext.IsDerivedFrom(TypeName, modelClass.FullName); }
 
-        /// <summary>The model types whose objects are environments of the objects below them: the library objects (master copies, versions of library types).</summary>
+        /// <summary>The model types whose objects are environments of the objects below them: the library objects (master copies, versions of library types,
+        /// the system library's types).</summary>
         public static readonly HashSet<string> EnvironmentTypeNames = new HashSet<string> { "Siemens.Automation.DomainModel.LibraryMasterCopyData",
-            "Siemens.Welrator.Lang.Model.Libraries.CodeBlockDataByCopyVersionObject", "Siemens.Welrator.Lang.Model.Libraries.UserTypeDataByCopyVersionObject" };
+            "Siemens.Welrator.Lang.Model.Libraries.CodeBlockDataByCopyVersionObject", "Siemens.Welrator.Lang.Model.Libraries.UserTypeDataByCopyVersionObject",
+            "Siemens.Welrator.Lang.Model.Blocks.IECPLLibraryTypeData" };
 
         /// <summary>The object's environment: the nearest library object above it, else the root object of the project or library it lives in.</summary>
         public ICoreObject GetEnvironment()
@@ -276,7 +278,7 @@ namespace Siemens.Automation.ObjectFrame.Private
     }
 
     /// <summary>A query of the store for the objects of some types and the types derived from them:
-    /// "... SELECT target.OBJECTS FROM DERIVED(TYPES(&lt;type&gt;, ...)) target".</summary>
+    /// "... SELECT target.OBJECTS FROM DERIVED(TYPES(&lt;type&gt;, ...)) target" (a query of another form is one of those the store runs).</summary>
     public sealed partial class StandInTypesQuery
     {
         private static readonly System.Text.RegularExpressions.Regex s_Form = new System.Text.RegularExpressions.Regex(@"\bFROM\s+DERIVED\(TYPES\((?<types>[^)]*)\)\)\s+\w+\s*$");
@@ -288,7 +290,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         public static Siemens.Automation.ObjectFrame.Filter.IQueryExpression Create(string text)
         {
             var form = s_Form.Match(text ?? string.Empty);
-            if (!form.Success) throw new NotSupportedException("The host stand-in does not run the query " + text);
+            if (!form.Success) return StandInQuery.Create(text); // a query of another form the store runs
             return StandInProxy.Create<Siemens.Automation.ObjectFrame.Filter.IQueryExpression>(new StandInTypesQuery(form.Groups["types"].Value.Split(',').Select(t => t.Trim()).Where(t => t.Length > 0).ToArray()));
         }
     }

@@ -22,7 +22,7 @@ namespace Siemens.Automation.ObjectFrame.Private
         /// <summary>
         /// Reads the objects a project folder stores (project.xml, when there is one), with the model classes of the given
         /// assemblies: &lt;Object Type="model class" Name=".." [Relation="model class.relation field" [Inverse="model class.relation field"]] [OwnContext="true"]&gt;
-        /// with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value (an XML document for XML blobs)&lt;/Value&gt;, &lt;Expando Name=".."&gt;text&lt;/Expando&gt; and nested objects
+        /// (relations separated by blanks) with &lt;Value Set="attribute set interface" Property=".." [Type="value type"]&gt;value (an XML document for XML blobs)&lt;/Value&gt;, &lt;Expando Name=".."&gt;text&lt;/Expando&gt; and nested objects
         /// (children, linked from their parent by the relation and to it by the inverse relation, when given); the root's EnvironmentType names the kind of environment the objects live in.
         /// </summary>
         public void LoadProjectFile(string folder, params Assembly[] models)
@@ -55,7 +55,7 @@ namespace Siemens.Automation.ObjectFrame.Private
             obj.SetName(element.GetAttribute("Name"));
             Func<ICoreObject, object> logic;
             if (StandInCoreObject.BusinessLogicFactories.TryGetValue(modelClass.FullName, out logic)) ((StandInCoreObject)StandInProxy.TargetOf(obj)).SetBusinessLogic(1, logic(obj));
-            if (parent != null && element.HasAttribute("Relation")) parent.AddLink(RelationOf(element.GetAttribute("Relation"), models), obj);
+            if (parent != null && element.HasAttribute("Relation")) foreach (string relation in element.GetAttribute("Relation").Split(' ')) parent.AddLink(RelationOf(relation, models), obj);
             if (parent != null && element.HasAttribute("Inverse")) obj.AddLink(RelationOf(element.GetAttribute("Inverse"), models), parent);
             foreach (XmlElement value in element.SelectNodes("Value"))
             {
@@ -98,16 +98,21 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         private readonly Dictionary<ICoreObject, ICoreObject> m_LibraryTypeCopies = new Dictionary<ICoreObject, ICoreObject>();
 
-        /// <summary>The project's own copy of a library type (with its content and their links, in a context of its own, derived from the library's type), made on first use.</summary>
+        /// <summary>The project's own copy of a library type (with its content and their links, derived from the library's type), made on first use:
+        /// in the project's library when the store has one, else in a context of its own.</summary>
         public ICoreObject GetLibraryTypeCopy(ICoreObject libraryType)
         {
             ICoreObject copy;
             if (m_LibraryTypeCopies.TryGetValue(libraryType, out copy)) return copy;
-            var context = new StandInCoreContext { m_WorkingContext = m_WorkingContext };
-            context.Proxy = StandInProxy.Create<ICoreContext>(context);
-            TypeContexts.Add(context);
+            StandInCoreObject library = Objects.FirstOrDefault(o => !o.IsDeleted && o.RootName == "Library");
+            var context = library != null ? this : new StandInCoreContext { m_WorkingContext = m_WorkingContext };
+            if (library == null)
+            {
+                context.Proxy = StandInProxy.Create<ICoreContext>(context);
+                TypeContexts.Add(context);
+            }
             var copies = new Dictionary<StandInCoreObject, StandInCoreObject>();
-            copy = ((StandInCoreObject)StandInProxy.TargetOf(libraryType)).CopyInto(context, null, copies).Proxy;
+            copy = ((StandInCoreObject)StandInProxy.TargetOf(libraryType)).CopyInto(context, library?.Proxy, copies).Proxy;
             foreach (var pair in copies)
             {
                 foreach (var link in pair.Key.Links)
@@ -115,7 +120,7 @@ namespace Siemens.Automation.ObjectFrame.Private
                     pair.Value.Links[link.Key] = link.Value.Select(t => (StandInCoreObject)StandInProxy.TargetOf(t)).Where(copies.ContainsKey).Select(t => copies[t].Proxy).ToList();
                 }
             }
-            context.EnvironmentRootObject = copy;
+            if (library == null) context.EnvironmentRootObject = copy;
             copy.AddLink(CoreObject.IsDerivedFrom, libraryType);
             m_LibraryTypeCopies[libraryType] = copy;
             return copy;
