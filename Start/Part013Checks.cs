@@ -60,9 +60,9 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("p013-check", "<project file> <object name>|<file.scl>|exclude=<check DLC id>|type=<file.scl>|instruction=<file.scl>[=<file.scl>] ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags; the Project library; an SCL file: the block imported from it), with the checks the settings exclude, and print the result, the message tree, the output window and the log file; type=: the block imported from the file made a library type of the project library with an instance on PLC_1 (again: a new version of the type); instruction=: a master copy of a PLC in the project library whose program uses a library instruction, the block imported from the first file its part, from the second (default the first) the part's linked copy", a =>
+            Program.Add("p013-check", "<project file> <object name>|<file.scl>|exclude=<check DLC id>|type=<file.scl>|instruction=<file.scl>[=<file.scl>]|system=<type>[,SFB<n>=<v>...][,<file.scl>]|datatype=<name>:<type>[,<type>...][,SFB<n>=<v>...] ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags; the Project library; an SCL file: the block imported from it), with the checks the settings exclude, and print the result, the message tree, the output window and the log file; type=: the block imported from the file made a library type of the project library with an instance on PLC_1 (again: a new version of the type); instruction=: a master copy of a PLC in the project library whose program uses a library instruction, the block imported from the first file its part, from the second (default the first) the part's linked copy; system=: a type of the system library (<root>/Lib/Combining) used on PLC_1 (whose firmware holds the given system blocks), copied into the project library by the PLC library service (with a file: the copy's block is the block imported from it); datatype=: a PLC data type of PLC_1, an instance of a library type, whose library interface has a member of each system library type", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistency", a[0], a.Skip(1), ConfirmationResult.Cancel));
-            Program.Add("p013-repair", "<project file> <object name>|type=<file.scl>|instruction=<file.scl>[=<file.scl>] ...", "013: check and repair the selected objects of a project (the user agrees to the repair disclaimer); a repair that fails is rolled back", a =>
+            Program.Add("p013-repair", "<project file> <object name>|type=<file.scl>|instruction=<file.scl>[=<file.scl>]|system=...|datatype=... ...", "013: check and repair the selected objects of a project (the user agrees to the repair disclaimer); a repair that fails is rolled back", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistencyAndRepair", a[0], a.Skip(1), ConfirmationResult.Ok));
             Program.Add("p013-pe-check", "<project file> <object name> ...", "013: the program editor's check of the selected objects; the findings go to the editor's check output", a =>
                 RunEditorCommand("IECPL.Consistency.PECheckConsistency", a[0], a.Skip(1)));
@@ -155,7 +155,9 @@ namespace Start
                 project.AddLibraryInstruction(files[0], files[files.Length - 1]);
             foreach (string[] type in selected.Where(s => s.StartsWith("system=", StringComparison.Ordinal)).Select(s => s.Substring("system=".Length).Split(',')))
                 project.AddSystemLibraryType(type[0], type.Skip(1).ToArray());
-            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal) && !s.StartsWith("instruction=", StringComparison.Ordinal) && !s.StartsWith("system=", StringComparison.Ordinal)).ToArray());
+            foreach (string[] dataType in selected.Where(s => s.StartsWith("datatype=", StringComparison.Ordinal)).Select(s => s.Substring("datatype=".Length).Split(new[] { ':' }, 2)))
+                project.AddDataType(dataType[0], dataType[1].Split(','));
+            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal) && !s.StartsWith("instruction=", StringComparison.Ordinal) && !s.StartsWith("system=", StringComparison.Ordinal) && !s.StartsWith("datatype=", StringComparison.Ordinal)).ToArray());
             CommandResult result = command.CommandResult;
             Console.WriteLine(commandId + ": " + result.ReturnCode);
             var checkResult = result.ReturnValue as CheckAndRepairResult;
@@ -396,7 +398,7 @@ namespace Start
             processor.AddTarget(new StandInEditorCommands());
         }
 
-        /// <summary>Adds an S7-1500 PLC below the parent (the project, or a master copy of the project library) with its program blocks folder and its program information.</summary>
+        /// <summary>Adds an S7-1500 PLC below the parent (the project, or a master copy of the project library) with its program blocks folder, its PLC data types folder (with the system data types folder) and its program information.</summary>
         private ICoreObject AddPlc(ICoreObject parent, string name, out ICoreObject blocks)
         {
             ICoreObject plc = Add(ControllerTargetData.TypeId, parent, name);
@@ -404,6 +406,8 @@ namespace Start
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc); // as the hardware configuration keeps it
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).SetBusinessLogic(1, new StandInPackageContainerSupport()); // no container assigned yet
             blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
+            ICoreObject dataTypes = Add(FolderTypeId, plc, "PLC data types", "PlcDataTypesFolder");
+            dataTypes.AddLink(FolderData.AggregatedElements, Add(FolderTypeId, dataTypes, "System data types", "SystemDataTypeFolder"));
             Add(ProgramInformationSourceData.TypeId, plc, name + " program information");
             return plc;
         }

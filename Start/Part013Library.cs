@@ -11,6 +11,7 @@ using Siemens.Automation.CommonServices.Library.Model;
 using Siemens.Welrator.Lang.Model.Libraries;
 using Libraries = siblings::Siemens.Welrator.Lang.Model.Libraries;
 using ModelBlocks = siblings::Siemens.Welrator.Lang.Model.Blocks;
+using Intl = siblings::Siemens.Welrator.PlcLanguages.BlockLogic.Intl;
 
 namespace Start
 {
@@ -26,6 +27,10 @@ namespace Start
         {
             StandInCoreContext.DeclareType(LibraryMasterCopyData.TypeId, typeof(LibraryMasterCopyData));
             StandInCoreContext.DeclareType(ModelBlocks.IECPLInstructionProxyData.TypeId, typeof(ModelBlocks.IECPLInstructionProxyData));
+            // PLC data types, and the library interfaces of library blocks with their members.
+            StandInCoreContext.DeclareType(ModelBlocks.UserTypeData.TypeId, typeof(ModelBlocks.UserTypeData), typeof(siblings::Siemens.Welrator.PlcLanguages.Utilities.Toolbox.BlockInterfaceBaseData));
+            StandInCoreContext.DeclareType(Intl.InterfaceVersionRootData.TypeId, typeof(Intl.InterfaceVersionRootData));
+            StandInCoreContext.DeclareType(Intl.InterfacePartData.TypeId, typeof(Intl.InterfacePartData));
             // The block model compares blocks by their source data, which it reads in the generic form of its attribute sets.
             StandInCoreContext.DeclareAttributeSets(typeof(ModelBlocks.CodeBlockData), typeof(ModelBlocks.IGeneralBlockSourceData));
             if (!StandInCoreObject.GenericAttributeSetInterfaces.Contains(typeof(ModelBlocks.IGenericAttributeSet))) StandInCoreObject.GenericAttributeSetInterfaces.Add(typeof(ModelBlocks.IGenericAttributeSet));
@@ -84,12 +89,8 @@ namespace Start
         /// file (of the same type version and part), as a copy that no longer matches the system library. Returns the type's copy.</summary>
         public ICoreObject AddSystemLibraryType(string name, params string[] systemBlocksAndFile)
         {
-            m_Plc.SetExpandoAttribute(siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.SystemBlocksAttribute, string.Join(" ", systemBlocksAndFile.Where(b => b.Contains("="))));
-            Part015.AttachTargetInfo(Context, m_Plc);
             var service = (Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService)Context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
-            var element = service.FindPlcLibraryElement(name, m_Plc, Siemens.Welrator.PlcLanguages.BlockLogic.LibraryElementNamespace.Default);
-            if (element == null) throw new ArgumentException("The system library has no type " + name + " for PLC_1");
-            ICoreObject type = service.CopyPlcLibraryObjectToProject(element, m_Plc, true).GetLinkedObject(CoreObject.IsDerivedFrom);
+            ICoreObject type = service.CopyPlcLibraryObjectToProject(FindSystemLibraryElement(name, systemBlocksAndFile), m_Plc, true).GetLinkedObject(CoreObject.IsDerivedFrom);
             // The copied blocks get the block logic of their language.
             foreach (ICoreObject copied in Below(m_Library).Concat(Below(m_Plc)).Where(o => o.IsTypeOf(typeof(ModelBlocks.CodeBlockData)) && o.GetBusinessLogicBlock() == null).ToList())
             {
@@ -111,6 +112,43 @@ namespace Start
                 part.Delete();
             }
             return type;
+        }
+
+        /// <summary>Adds a PLC data type to the PLC data types of PLC_1, an instance of a library type (its type and version GUIDs), whose
+        /// library interface has a member of each of the given system library types (PLC_1's firmware holds the given system blocks,
+        /// SFB&lt;n&gt;=&lt;version&gt;): the member names the type's block by its part name and version and is an instance of it. Returns the data type.</summary>
+        public ICoreObject AddDataType(string name, params string[] systemTypesAndBlocks)
+        {
+            ICoreObject folder = m_Plc.GetPlcDataTypesFolder();
+            ICoreObject dataType = Add(ModelBlocks.UserTypeData.TypeId, folder, name);
+            folder.AddLink(FolderData.AggregatedElements, dataType);
+            m_Plc.AddLink(siblings::Siemens.Welrator.Lang.Model.Structures.TargetData.InverseTarget, dataType);
+            dataType.AddLink(CoreObject.Target, m_Plc);
+            AddBlockLogic(dataType, "UDT", ModelBlocks.ProgrammingLanguage.NotSet, null);
+            dataType.GetAttributeSet<ICoreTypeObjectAttributes>().TypeObjectId = Guid.NewGuid();
+            dataType.GetAttributeSet<ICoreTypeObjectAttributes>().VersionId = Guid.NewGuid();
+            ICoreObject iface = Store.CreateObject(Intl.InterfaceVersionRootData.TypeId, dataType, name);
+            dataType.AddLink(siblings::Siemens.Welrator.PlcLanguages.Utilities.Toolbox.BlockInterfaceBaseData.CurrentLibraryInterface, iface);
+            foreach (string type in systemTypesAndBlocks.Where(t => !t.Contains("=")))
+            {
+                ICoreObject part = ((ICoreObject)FindSystemLibraryElement(type, systemTypesAndBlocks).CoreObject).GetLinkedObject(ModelBlocks.CoreLibraryObject.Parts);
+                ICoreObject member = Store.CreateObject(Intl.InterfacePartData.TypeId, iface, type);
+                ((siblings::Siemens.Welrator.Lang.Model.Structures.IInterfaceLibraryData)StandInAttributeValues.Attach(member, typeof(siblings::Siemens.Welrator.Lang.Model.Structures.IInterfaceLibraryData))).PartName = part.GetName();
+                member.GetAttributeSet<ICoreTypeObjectAttributes>().VersionId = part.GetAttributeSet<ICoreTypeObjectAttributes>().VersionId;
+                member.AddLink(CoreObject.IsInstanceOf, part);
+            }
+            return dataType;
+        }
+
+        /// <summary>A type of the system library (by name) for PLC_1, whose firmware holds the given system blocks (SFB&lt;n&gt;=&lt;version&gt;), as the PLC library service finds it.</summary>
+        private Siemens.Welrator.PlcLanguages.BlockLogic.IPLCLibraryElement FindSystemLibraryElement(string name, IEnumerable<string> systemBlocks)
+        {
+            m_Plc.SetExpandoAttribute(siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.SystemBlocksAttribute, string.Join(" ", systemBlocks.Where(b => b.Contains("="))));
+            Part015.AttachTargetInfo(Context, m_Plc);
+            var service = (Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService)Context.Load("Siemens.Welrator.PlcLanguages.BlockLogic.PLCLibraryService");
+            var element = service.FindPlcLibraryElement(name, m_Plc, Siemens.Welrator.PlcLanguages.BlockLogic.LibraryElementNamespace.Default);
+            if (element == null) throw new ArgumentException("The system library has no type " + name + " for PLC_1");
+            return element;
         }
 
         private static IEnumerable<ICoreObject> Below(ICoreObject parent)

@@ -86,5 +86,19 @@ namespace Tests.Part013
             string difference = Assert.Single(Messages(project, "IECPL.Consistency.IECPLCheckConsistency", "Project library"), m => m.StartsWith("MX045", StringComparison.Ordinal));
             Assert.Contains("Property Name: BlockLanguage\n    Property Value Project     : SCL\n    Property Value Project Lib : KOP", difference.Replace("\r", ""));
         }
+
+        [Fact]
+        public void RepairCopiesTheSystemTypesADataTypesInterfaceUsesAndItsPlcLacks()
+        {
+            // The interface of the data type uses IEC_TIMER and IEC_COUNTER; PLC_1 holds IEC_COUNTER only.
+            Part013Project project = NewProject();
+            project.AddDataType("Timers", "IEC_TIMER", "IEC_COUNTER", "SFB3=1", "SFB0=1");
+            project.AddSystemLibraryType("IEC_COUNTER", "SFB3=1", "SFB0=1");
+            Func<string, string[]> missing = command => Messages(project, command, "Timers").Where(m => m.StartsWith("MX046", StringComparison.Ordinal)).ToArray();
+
+            Assert.Equal(new[] { "MX046 Error message MX046 (IEC_TIMER)" }, missing("IECPL.Consistency.IECPLCheckConsistency"));
+            Assert.Equal(new[] { "MX046 Debug message MX046 (IEC_TIMER)" }, missing("IECPL.Consistency.IECPLCheckConsistencyAndRepair"));
+            Assert.Empty(missing("IECPL.Consistency.IECPLCheckConsistency"));
+        }
     }
 }
