@@ -60,9 +60,9 @@ namespace Start
                 }
                 return 0;
             });
-            Program.Add("p013-check", "<project file> <object name>|<file.scl>|exclude=<check DLC id>|type=<file.scl>|instruction=<file.scl>[=<file.scl>] ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags; the Project library; an SCL file: the block imported from it), with the checks the settings exclude, and print the result, the message tree, the output window and the log file; type=: the block imported from the file made a library type of the project library with an instance on PLC_1 (again: a new version of the type); instruction=: a master copy of a PLC in the project library whose program uses a library instruction, the block imported from the first file its part, from the second (default the first) the part's linked copy", a =>
+            Program.Add("p013-check", "<project file> <object name>|<file.scl>|exclude=<check DLC id>|type=<file.scl>|instruction=<file.scl>[=<file.scl>]|system=<type>[,SFB<n>=<v>...][,<file.scl>]|datatype=<name>:<type>[,<type>...][,SFB<n>=<v>...] ...", "013: check the selected objects of a project (PLC_1 with its program blocks Main, FB1, DB1 and its tag table Tags; the Project library; an SCL file: the block imported from it), with the checks the settings exclude, and print the result, the message tree, the output window and the log file; type=: the block imported from the file made a library type of the project library with an instance on PLC_1 (again: a new version of the type); instruction=: a master copy of a PLC in the project library whose program uses a library instruction, the block imported from the first file its part, from the second (default the first) the part's linked copy; system=: a type of the system library (<root>/Lib/Combining) used on PLC_1 (whose firmware holds the given system blocks), copied into the project library by the PLC library service (with a file: the copy's block is the block imported from it); datatype=: a PLC data type of PLC_1, an instance of a library type, whose library interface has a member of each system library type", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistency", a[0], a.Skip(1), ConfirmationResult.Cancel));
-            Program.Add("p013-repair", "<project file> <object name>|type=<file.scl>|instruction=<file.scl>[=<file.scl>] ...", "013: check and repair the selected objects of a project (the user agrees to the repair disclaimer); a repair that fails is rolled back", a =>
+            Program.Add("p013-repair", "<project file> <object name>|type=<file.scl>|instruction=<file.scl>[=<file.scl>]|system=...|datatype=... ...", "013: check and repair the selected objects of a project (the user agrees to the repair disclaimer); a repair that fails is rolled back", a =>
                 RunConsistencyCommand("IECPL.Consistency.IECPLCheckConsistencyAndRepair", a[0], a.Skip(1), ConfirmationResult.Ok));
             Program.Add("p013-pe-check", "<project file> <object name> ...", "013: the program editor's check of the selected objects; the findings go to the editor's check output", a =>
                 RunEditorCommand("IECPL.Consistency.PECheckConsistency", a[0], a.Skip(1)));
@@ -153,7 +153,11 @@ namespace Start
             foreach (string type in selected.Where(s => s.StartsWith("type=", StringComparison.Ordinal))) project.AddLibraryType(type.Substring("type=".Length));
             foreach (string[] files in selected.Where(s => s.StartsWith("instruction=", StringComparison.Ordinal)).Select(s => s.Substring("instruction=".Length).Split('=')))
                 project.AddLibraryInstruction(files[0], files[files.Length - 1]);
-            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal) && !s.StartsWith("instruction=", StringComparison.Ordinal)).ToArray());
+            foreach (string[] type in selected.Where(s => s.StartsWith("system=", StringComparison.Ordinal)).Select(s => s.Substring("system=".Length).Split(',')))
+                project.AddSystemLibraryType(type[0], type.Skip(1).ToArray());
+            foreach (string[] dataType in selected.Where(s => s.StartsWith("datatype=", StringComparison.Ordinal)).Select(s => s.Substring("datatype=".Length).Split(new[] { ':' }, 2)))
+                project.AddDataType(dataType[0], dataType[1].Split(','));
+            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal) && !s.StartsWith("instruction=", StringComparison.Ordinal) && !s.StartsWith("system=", StringComparison.Ordinal) && !s.StartsWith("datatype=", StringComparison.Ordinal)).ToArray());
             CommandResult result = command.CommandResult;
             Console.WriteLine(commandId + ": " + result.ReturnCode);
             var checkResult = result.ReturnValue as CheckAndRepairResult;
@@ -340,6 +344,8 @@ namespace Start
             Settings = new MemorySettingsService();
             WorkingContext context = Part013Checks.CreateCheckContext(Settings);
             Context = context;
+            Part015.RegisterLibraryServices(context);
+            context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ServicePackProjectCompatibilityService", () => new Siemens.Welrator.PlcLanguages.LogicalObject.Lib.ProjectCompatibilityService(), DlcMode.Singleton, typeof(Siemens.Welrator.PlcLanguages.LogicalObject.Lib.IProjectCompatibilityServiceEvents));
             projectFile = Path.GetFullPath(projectFile);
             Directory.CreateDirectory(Path.GetDirectoryName(projectFile));
             Output = new StandInFeedbackContext();
@@ -357,7 +363,8 @@ namespace Start
             context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Part013LibraryProjects(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
             context.RegisterDlc("Siemens.Welrator.Lang.Consistency.ConsistencyService", () => new Siemens.Welrator.Lang.Consistency.ConsistencyService(), DlcMode.Singleton, typeof(Siemens.Welrator.Lang.Consistency.Commands.IConsistencyService));
             context.RegisterDlc("Siemens.Automation.CommonServices.ReleaseManagement.ProductVersionService", () => new StandInProductVersionService(new Version(15, 1)), DlcMode.Singleton);
-            context.AddCommonService(siblings::Siemens.Welrator.PlcLanguages.StringDefs.StandInBlockReleaseState.CreateBlockService(BlockModelReleaseCount));
+            context.AddCommonService(StandInProxy.Create<Siemens.Automation.ObjectFrame.Extensions.IBlockService>(new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInBlockService { ReleaseCount = BlockModelReleaseCount },
+                typeof(Siemens.Automation.ObjectFrame.EntityFramework.IBlockServiceInternal), typeof(siblings::Siemens.Welrator.PlcLanguages.StringDefs.IIecplObjectReleaseState)));
             context.RegisterDlc("Siemens.Welrator.Lang.Common.Apis.BlockLogicExtraction", () => new siblings::Siemens.Welrator.Lang.Common.Apis.Interface.StandInBlockLogicExtraction(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.Lang.Common.Apis.Interface.IBlockLogicExtractionInterface));
             context.RegisterDlc("PlcLanguages.IdentManager.IMCheckConsistencyLogicFactory", () => new siblings::Siemens.Welrator.Lang.IdentManager.DOLExternal.Consistency.StandInIMCheckConsistencyLogicFactory(), DlcMode.Singleton);
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.PLCrossRef.MakeConsistencyInfoService", () => new siblings::Siemens.Welrator.PlcLanguages.PLCrossRef.StandInMakeConsistencyInfoService(), DlcMode.Singleton);
@@ -391,7 +398,7 @@ namespace Start
             processor.AddTarget(new StandInEditorCommands());
         }
 
-        /// <summary>Adds an S7-1500 PLC below the parent (the project, or a master copy of the project library) with its program blocks folder.</summary>
+        /// <summary>Adds an S7-1500 PLC below the parent (the project, or a master copy of the project library) with its program blocks folder, its PLC data types folder (with the system data types folder) and its program information.</summary>
         private ICoreObject AddPlc(ICoreObject parent, string name, out ICoreObject blocks)
         {
             ICoreObject plc = Add(ControllerTargetData.TypeId, parent, name);
@@ -399,6 +406,9 @@ namespace Start
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).TargetInfo = siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc); // as the hardware configuration keeps it
             ((StandInCoreObject)StandInProxy.TargetOf(plc)).SetBusinessLogic(1, new StandInPackageContainerSupport()); // no container assigned yet
             blocks = Add(FolderTypeId, plc, "Program blocks", "ProgramBlocksFolder");
+            ICoreObject dataTypes = Add(FolderTypeId, plc, "PLC data types", "PlcDataTypesFolder");
+            dataTypes.AddLink(FolderData.AggregatedElements, Add(FolderTypeId, dataTypes, "System data types", "SystemDataTypeFolder"));
+            Add(ProgramInformationSourceData.TypeId, plc, name + " program information");
             return plc;
         }
 
@@ -458,14 +468,7 @@ namespace Start
         {
             ICoreObject block = Add(type, folder, name);
             ICoreObject target = block.GetTarget();
-            var logic = new StandInBlockLogic(name, kind, m_Logics.Count(l => Equals(l.Blocktype, kind)) + 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(target ?? m_Plc), CoreObject = block, Language = language, TextualInterface = textualInterface };
-            m_Logics.Add(logic);
-            logic.CompileUnits.AddRange(networks);
-            object businessLogic = s_CreateCodeBlock.Invoke(null, new object[] { logic, new[] { s_BlockInterface } });
-            ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = businessLogic;
-            logic.IdentManager = new siblings::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager(block, businessLogic, Context);
-            logic.FingerprintContainer = new siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.StandInFingerprintContainer(logic);
-            block.SetExpandoAttribute("ReleaseCount", BlockModelReleaseCount);
+            AddBlockLogic(block, kind, language, textualInterface, networks);
             var data = block.GetAttributeSet<siblings::Siemens.Welrator.Lang.Model.Blocks.IGeneralBlockSourceData>();
             data.BlockLanguage = language;
             siblings::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass blockClass;
@@ -476,6 +479,20 @@ namespace Start
             target.AddLink(TargetData.InverseTarget, block);
             block.AddLink(CoreObject.Target, target);
             return block;
+        }
+
+        /// <summary>The block logic of a block (of the kind, in the language) with its networks, its interface text when it is shown as
+        /// text, its ident manager and the fingerprints of its parts, as the block's language makes it.</summary>
+        private void AddBlockLogic(ICoreObject block, string kind, ProgrammingLanguage language, string textualInterface, params object[] networks)
+        {
+            var logic = new StandInBlockLogic(block.GetName(), kind, m_Logics.Count(l => Equals(l.Blocktype, kind)) + 1) { PLC = new siblings::Siemens.Welrator.PlcLanguages.BlockLogic.StandInPlcInfo(block.GetTarget() ?? m_Plc), CoreObject = block, Language = language, TextualInterface = textualInterface };
+            m_Logics.Add(logic);
+            logic.CompileUnits.AddRange(networks);
+            object businessLogic = s_CreateCodeBlock.Invoke(null, new object[] { logic, new[] { s_BlockInterface } });
+            ((StandInCoreObject)StandInProxy.TargetOf(block)).BusinessLogicBlock = businessLogic;
+            logic.IdentManager = new siblings::Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager(block, businessLogic, Context);
+            logic.FingerprintContainer = new siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.StandInFingerprintContainer(logic);
+            block.SetExpandoAttribute("ReleaseCount", BlockModelReleaseCount);
         }
 
         private ICoreObject Add(TypeId type, ICoreObject parent, string name, string subtype = "")
