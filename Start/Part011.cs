@@ -782,7 +782,7 @@ namespace Start
             if (Directory.Exists(folder))
                 foreach (string file in Directory.GetFiles(folder, "*", SearchOption.AllDirectories).OrderBy(f => f))
                     Console.WriteLine("on device: " + file.Substring(folder.Length + 1) + " " + new FileInfo(file).Length + " bytes");
-            Console.WriteLine("runtime: " + (ScsDeviceStandIn.RunningProject ?? "not started") + ", last download " + (device["LastDownload"] != null ? "recorded" : "none"));
+            Console.WriteLine("runtime: " + (ScsDeviceStandIn.RunningProject == null ? "not started" : "started " + ScsDeviceStandIn.RunningProject) + ", last download " + (device["LastDownload"] != null ? "recorded" : "none"));
             Console.WriteLine(done ? "download done" : "download failed");
             return done ? 0 : 1;
         }

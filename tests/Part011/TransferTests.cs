@@ -259,13 +259,14 @@ namespace Tests.Part011
         }
 
         [Fact]
-        public void RuntimeChangeTheCheckAsksForIsInstalledBeforeTheDownloadOnlyWhenTheUserTicksIt()
+        public void RuntimeChangeTheCheckAsksForIsInstalledBeforeTheDownloadOnlyWhenTheUserTicksItAndTheComfortRuntimeStarts()
         {
             string dir = NewFolder(), root = NewFolder();
             var project = new HmiProjectStandIn(Install(), dir);
             HmiDeviceStandIn panel = global::Start.Part011.SessionComfortPanel(project, "Panel_2");
             Directory.CreateDirectory(Path.Combine(dir, "Panel_2", "Generates"));
-            File.WriteAllText(Path.Combine(dir, "Panel_2", "Generates", "DownloadTask.xml"), "<DownloadTask ProjectId=\"P-3\"><Section Name=\"PROJECT\" /></DownloadTask>");
+            File.WriteAllText(Path.Combine(dir, "Panel_2", "Generates", "Screens.bin"), "Screen_1");
+            File.WriteAllText(Path.Combine(dir, "Panel_2", "Generates", "DownloadTask.xml"), "<DownloadTask><Section Name=\"PROJECT\"><File Source=\"Screens.bin\" Target=\"Project\\Screens.bin\" /></Section></DownloadTask>");
             string device = Path.Combine(root, "10.0.0.6");
             Directory.CreateDirectory(device);
             File.WriteAllText(Path.Combine(device, "panel.ini"), "RTCV=16.0.0.2");
@@ -274,11 +275,18 @@ namespace Tests.Part011
             var declined = new LoadServiceStandIn(project);
             declined.Messages.Answers["HMI_TRANSFER_RUNTIME_UPGRADE_REQUIRED"] = bool.FalseString;
             Assert.False(global::Start.Part011.ScsDownload(project, declined, panel, "10.0.0.6", "COMPLETE", false));
+            var unanswered = new LoadServiceStandIn(project);
+            Assert.False(global::Start.Part011.ScsDownload(project, unanswered, panel, "10.0.0.6", "COMPLETE", true));
+            Assert.Equal("stopped by HMI_TRANSFER_RUNTIME_UPGRADE_REQUIRED", unanswered.Steps.Last());
             Assert.False(Directory.Exists(Path.Combine(device, "Installed")));
+            Assert.False(Directory.Exists(Path.Combine(device, "Project")));
 
             var load = new LoadServiceStandIn(project);
             load.Messages.Answers["HMI_TRANSFER_RUNTIME_UPGRADE_REQUIRED"] = bool.TrueString;
-            Assert.True(global::Start.Part011.ScsDownload(project, load, panel, "10.0.0.6", "COMPLETE", false));
+            ScsDeviceStandIn.RunningProject = null;
+            Assert.True(global::Start.Part011.ScsDownload(project, load, panel, "10.0.0.6", "COMPLETE", true));
+            Assert.Equal("", ScsDeviceStandIn.RunningProject);
+            Assert.Equal("Screen_1", File.ReadAllText(Path.Combine(device, "Project", "Screens.bin")));
             Assert.True(File.Exists(Path.Combine(device, "Installed", "TP700Runtime.ruf")));
             Assert.Equal("17.0.0.1", ScsDeviceStandIn.Settings(Path.Combine(device, "panel.ini"))["RTCV"]);
         }

@@ -308,7 +308,11 @@ namespace Siemens.Welrator.Hmi.Host
             public IList<ILoadMessage> LoadMessageList { get { return Messages.Select(m => m.Proxy).ToList(); } }
             public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, object parameters) { return Add(target, serviceId, messageId, parameters); }
             internal Dictionary<string, string> Answers = new Dictionary<string, string>();
-            /// <summary>Adds the message; the user's input to it is given at once, and its check told of it.</summary>
+            /// <summary>
+            /// Adds the message; the user's input to it is given at once, and its check told of it. An unanswered message stands as
+            /// its check judges it without an input (one that needs the user's action stops the load); a check that judges only
+            /// an answer (it finds no usable input) leaves it as added.
+            /// </summary>
             public ILoadMessage AddMessage(ICoreObject target, string serviceId, string messageId, string[] parameters, CheckAgain checkAgain)
             {
                 ILoadMessage message = Add(target, serviceId, messageId, parameters);
@@ -316,7 +320,13 @@ namespace Siemens.Welrator.Hmi.Host
                 if (Answers.TryGetValue(messageId, out answer))
                 {
                     ((Message)StandInProxy.TargetOf(message)).InputValue = answer;
+                }
+                try
+                {
                     checkAgain?.Invoke(message);
+                }
+                catch (ArgumentException) when (answer == null)
+                {
                 }
                 return message;
             }
@@ -336,6 +346,8 @@ namespace Siemens.Welrator.Hmi.Host
             public Message() { Proxy = StandInProxy.Create<ILoadMessage>(this); }
             public ILoadMessage Proxy { get; private set; }
             public ICoreObject Target { get; set; }
+            /// <summary>The message above it that holds an input: none (its line takes none).</summary>
+            public object Parent { get { return null; } }
             public string ServiceId { get; set; }
             public string MessageId { get; set; }
             /// <summary>The texts the message was added with (a text or several).</summary>

@@ -1,4 +1,4 @@
-// Stand-in for the session to a newer HMI device (a device: plain): the device at a session address is the folder <P011_DEVICE_ROOT>/<host>; it answers a login while the folder exists, receives the downloaded files and records the runtime start (runtime.ini: Project=<id>; a project whose ProjectCharacteristics.rdf is not on it does not start, a delta without files is refused, both reported); its object model tells the panel as its panel.ini describes it (Type, ArticleNumber, Version of the image, RTCV) and the running project as its ProjectCharacteristics.rdf does.
+// Stand-in for the session to a newer HMI device (a device: plain): the device at a session address is the folder <P011_DEVICE_ROOT>/<host>; it answers a login while the folder exists, receives the downloaded files and records the runtime start (runtime.ini: Project=<id>; a project whose ProjectCharacteristics.rdf is not on it does not start, a session that names no project, a comfort panel's, starts the one loaded over it, a delta without files is refused, both reported); its object model tells the panel as its panel.ini describes it (Type, ArticleNumber, Version of the image, RTCV) and the running project as its ProjectCharacteristics.rdf does.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -49,6 +49,7 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
                 Directory.CreateDirectory(Path.GetDirectoryName(target));
                 File.Copy(file.Key, target, true);
             }
+            session.Loaded = true;
             return true;
         }
 
@@ -64,7 +65,10 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
             return session != null && (session.IsLoggedIn || session.Login(messageHandler, null));
         }
 
-        /// <summary>Starts the runtime with the project; a project whose characteristics the device does not hold is an invalid configuration.</summary>
+        /// <summary>
+        /// Starts the runtime with the project; a project whose characteristics the device does not hold is an invalid configuration.
+        /// A session that names no project (a comfort panel's: its projects carry no id) starts the project loaded over it.
+        /// </summary>
         internal static bool StartRuntime(object clientSession, string projectId, IMessageHandler messageHandler)
         {
             if (!IsLoggedIn(clientSession))
@@ -72,7 +76,8 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
                 return false;
             }
             string folder = ((OmsClientSession)clientSession).DeviceFolder;
-            if (!Directory.GetFiles(folder, "ProjectCharacteristics.rdf", SearchOption.AllDirectories).Any(file => { string id; return Settings(file).TryGetValue("ProjectId", out id) && id == projectId; }))
+            if (string.IsNullOrEmpty(projectId) ? !((OmsClientSession)clientSession).Loaded
+                : !Directory.GetFiles(folder, "ProjectCharacteristics.rdf", SearchOption.AllDirectories).Any(file => { string id; return Settings(file).TryGetValue("ProjectId", out id) && id == projectId; }))
             {
                 messageHandler.Handle(ScsServerTransferMessageCode.OMS_SCS_ERROR_INVALID_CONFIG_OF_PROJECT, new string[0]);
                 return false;
@@ -219,6 +224,9 @@ namespace Siemens.Welrator.Hmi.Transfer.ScsFacade
         public string DeviceFolder { get { return m_Helper == null ? null : ScsDeviceStandIn.FolderOf(m_Helper.RemoteOmsAddressString); } }
 
         public virtual bool IsLoggedIn { get; set; }
+
+        /// <summary>Whether a project was loaded over the session.</summary>
+        public bool Loaded { get; set; }
 
         /// <summary>Logs in when the device answers (its folder exists) and the release check, if given, agrees.</summary>
         public virtual bool Login(object messageHandler, Func<bool> rmCallback)
