@@ -16,6 +16,10 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow
         {
             ExternalContext = new IdentManagerExternalContext { ContextObject = block, ContextBL = blockLogic, ContextType = IdentManagerContextType.Block };
             WorkingContext = workingContext;
+            var logic = Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(blockLogic) as Siemens.Automation.ObjectFrame.Private.StandInBlockLogic;
+            if (logic == null) return;
+            foreach (var unit in logic.CompileUnits.OfType<Siemens.Automation.ObjectFrame.Private.StandInNewCompileUnit>().Where(u => "SCL".Equals(u.ProgrammingLanguage?.ToString())))
+                StandInSclIdents.Read(this, unit.Xml); // the idents the SCL language gives the block as it compiles its source
         }
 
         public IdentManagerExternalContext ExternalContext { get; set; }

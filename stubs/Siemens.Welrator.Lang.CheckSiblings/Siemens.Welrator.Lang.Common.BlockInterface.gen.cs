@@ -7,7 +7,7 @@ namespace Siemens.Welrator.Lang.Common.BlockInterface
         int RefId { get; set; }
         uint[] IdPath { get; set; }
         string Display();
-        dynamic AccessObjects { get; set; }
+        global::System.Collections.Generic.IList<IAccessObject> AccessObjects { get; set; }
         object GetMember();
         dynamic IdentManager { get; set; }
         dynamic IdentState { get; set; }

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.IdentManager.DOL.Utilities
 {
     public partial class AccessPath : System.Collections.Generic.List<object>
     {
-        public AccessPath(object parts) { }
+        public AccessPath(object parts) : base(System.Linq.Enumerable.Cast<object>((System.Collections.IEnumerable)parts)) { }
     }
 
 }

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockInterface
 {
     public partial class Section
     {
-        public static dynamic Return { get; set; }
+        public static dynamic Return { get; set; } = "Return"; // as the interface members name their section
     }
 
 }

@@ -4,9 +4,10 @@ namespace Siemens.Welrator.PlcLanguages.Public.BlockInterface
     public partial class ViewElements
     {
         public static dynamic Both { get; set; }
-        public static dynamic GenericAccessPath { get; set; }
-        public static dynamic DataElementView { get; set; }
-        public static dynamic MemberViewDiagnosisHint { get; set; }
+        // Flags of the elements a member view shows.
+        public static dynamic GenericAccessPath { get; set; } = 1;
+        public static dynamic DataElementView { get; set; } = 2;
+        public static dynamic MemberViewDiagnosisHint { get; set; } = 4;
     }
 
 }

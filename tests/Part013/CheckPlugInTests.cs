@@ -61,6 +61,17 @@ namespace Tests.Part013
         }
 
         [Fact]
+        public void IdentManagerCheckFindsTheInterfaceAccessesThatReachNoMember()
+        {
+            string good = SclFile("Level", "VAR_INPUT\n  level : INT;\nEND_VAR\nVAR\n  hist : Array[0..3] of INT;\n  i : INT;\nEND_VAR", "  #hist[#i] := level;");
+            string wrong = SclFile("Levels", "VAR_INPUT\n  level : INT;\nEND_VAR\nVAR\n  hist : Array[0..3] of INT;\nEND_VAR", "  #hist[#j] := #levl;");
+
+            Assert.Equal(new[] { "No inconsistencies found" }, Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", good, "IdentManager"));
+            Assert.Equal(new[] { "LS869 Interface access 4 (#j) reaches no member, neither by its ID path [ ] nor by its name.", "LS869 Interface access 5 (#levl) reaches no member, neither by its ID path [ ] nor by its name." },
+                Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", wrong, "IdentManager"));
+        }
+
+        [Fact]
         public void TextualInterfaceCheckFindsARepeatedMemberAndAnOpenSectionTheRepairRemovesThem()
         {
             string file = SclFile("Tank", "VAR_INPUT\n  level : INT;\n  level : INT;\nVAR\n  full : BOOL;\nEND_VAR", "  full := level > 90;");

@@ -14,5 +14,6 @@ namespace Siemens.Automation.Basics.Extensions
     {
         public static bool IsNullOrEmpty(this string text) { return string.IsNullOrEmpty(text); }
         public static bool IsNullOrEmpty(this global::Siemens.Automation.ObjectFrame.ICoreObjectCollection objects) { return objects == null || objects.Count == 0; }
+        public static bool IsNullOrEmpty<T>(this global::System.Collections.Generic.ICollection<T> items) { return items == null || items.Count == 0; }
     }
 }

@@ -27,5 +27,8 @@ namespace Siemens.Automation.ObjectFrame.Private
 
         /// <summary>The attribute set of that type when the object has it, else null.</summary>
         public IAttributeSet TryGetAttributeSet(System.Type type) { return GetAttributeSet(type, false); }
+
+        /// <summary>The make level flags the block reached (kept with it as the make sets them); none while it has none.</summary>
+        public object GetMakeLevel() { return GetExpandoAttribute<int>("MakeLevel"); }
     }
 }
