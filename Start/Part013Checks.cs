@@ -148,16 +148,18 @@ namespace Start
         {
             var project = new Part013Project(projectFile);
             project.Output.Answer = answer;
-            var excluded = selected.Where(s => s.StartsWith("exclude=", StringComparison.Ordinal)).Select(s => s.Substring("exclude=".Length)).ToList();
+            string[] options = { "exclude=", "type=", "instruction=", "system=", "datatype=" };
+            Func<string, IEnumerable<string>> valuesOf = option => selected.Where(s => s.StartsWith(option, StringComparison.Ordinal)).Select(s => s.Substring(option.Length));
+            var excluded = valuesOf("exclude=").ToList();
             if (excluded.Count > 0) project.Settings.SetValue(ExcludesKey(CheckConsistencyModes.IECPLCheckConsistency), string.Join(";", excluded));
-            foreach (string type in selected.Where(s => s.StartsWith("type=", StringComparison.Ordinal))) project.AddLibraryType(type.Substring("type=".Length));
-            foreach (string[] files in selected.Where(s => s.StartsWith("instruction=", StringComparison.Ordinal)).Select(s => s.Substring("instruction=".Length).Split('=')))
+            foreach (string type in valuesOf("type=")) project.AddLibraryType(type);
+            foreach (string[] files in valuesOf("instruction=").Select(s => s.Split('=')))
                 project.AddLibraryInstruction(files[0], files[files.Length - 1]);
-            foreach (string[] type in selected.Where(s => s.StartsWith("system=", StringComparison.Ordinal)).Select(s => s.Substring("system=".Length).Split(',')))
+            foreach (string[] type in valuesOf("system=").Select(s => s.Split(',')))
                 project.AddSystemLibraryType(type[0], type.Skip(1).ToArray());
-            foreach (string[] dataType in selected.Where(s => s.StartsWith("datatype=", StringComparison.Ordinal)).Select(s => s.Substring("datatype=".Length).Split(new[] { ':' }, 2)))
+            foreach (string[] dataType in valuesOf("datatype=").Select(s => s.Split(new[] { ':' }, 2)))
                 project.AddDataType(dataType[0], dataType[1].Split(','));
-            ICommand command = project.Execute(commandId, selected.Where(s => !s.StartsWith("exclude=", StringComparison.Ordinal) && !s.StartsWith("type=", StringComparison.Ordinal) && !s.StartsWith("instruction=", StringComparison.Ordinal) && !s.StartsWith("system=", StringComparison.Ordinal) && !s.StartsWith("datatype=", StringComparison.Ordinal)).ToArray());
+            ICommand command = project.Execute(commandId, selected.Where(s => !options.Any(option => s.StartsWith(option, StringComparison.Ordinal))).ToArray());
             CommandResult result = command.CommandResult;
             Console.WriteLine(commandId + ": " + result.ReturnCode);
             var checkResult = result.ReturnValue as CheckAndRepairResult;

@@ -76,12 +76,7 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency
             /// <summary>The member the IDs reach, each among the members of the one before; none when one reaches none.</summary>
             public IMember Find(MemberID id)
             {
-                global::Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.StandInMemberIdent member = null;
-                foreach (uint part in id.Ids)
-                {
-                    member = (member == null ? m_Members : member.Members).Find(m => m.Id == part);
-                    if (member == null) return null;
-                }
+                var member = global::Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.StandInMemberIdent.Find(m_Members, id.Ids);
                 return member == null ? null : new Member(member);
             }
 

@@ -31,6 +31,19 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident
         public StandInMemberIdent Parent { get; set; }
         /// <summary>Its type is declared outside the block (a PLC data type or block, written in quotes).</summary>
         public bool IsExternalType { get { return TypeName.StartsWith("\"", StringComparison.Ordinal); } }
+
+        /// <summary>The member the IDs reach, each among the members of the one before (the first among the given ones); none when one reaches none.</summary>
+        public static StandInMemberIdent Find(IEnumerable<StandInMemberIdent> members, uint[] ids)
+        {
+            StandInMemberIdent member = null;
+            foreach (uint id in ids)
+            {
+                member = members.FirstOrDefault(m => m.Id == id);
+                if (member == null) return null;
+                members = member.Members;
+            }
+            return member;
+        }
     }
 
     /// <summary>One step of an access path: a member's name.</summary>
@@ -68,16 +81,8 @@ namespace Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident
         /// <summary>The member its IDs reach among the members the ident manager holds now; none when they reach none.</summary>
         public object GetMember()
         {
-            if (IdPath == null || IdPath.Length == 0) return null;
-            IEnumerable<StandInMemberIdent> members = ((DOLInternal.Workflow.IdentManager)IdentManager).Idents.OfType<StandInMemberIdent>().Where(m => m.Parent == null);
-            StandInMemberIdent member = null;
-            foreach (uint id in IdPath)
-            {
-                member = members.FirstOrDefault(m => m.Id == id);
-                if (member == null) return null;
-                members = member.Members;
-            }
-            return member;
+            if (IdPath == null) return null;
+            return StandInMemberIdent.Find(((DOLInternal.Workflow.IdentManager)IdentManager).Idents.OfType<StandInMemberIdent>().Where(m => m.Parent == null), IdPath);
         }
     }
 
