@@ -312,6 +312,11 @@ namespace Start
                     Console.WriteLine(p + " = " + cell(p).PropertyValue);
                 foreach (string[] edit in a.Skip(2).Select(e => e.Split(new[] { '=' }, 2)))
                 {
+                    if (cell(edit[0]) == null)
+                    {
+                        Console.Error.WriteLine(edit[0] + ": no such property of the provider or its settings");
+                        return 2;
+                    }
                     Console.WriteLine(edit[0] + " := " + edit[1] + ": " + GridEdit(cell(edit[0]), edit[1]));
                     Console.WriteLine("  connection string " + ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
                     Console.WriteLine("  shown as " + grid[ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"].PropertyValue);
@@ -349,10 +354,19 @@ namespace Start
                 var dbColumns = new DataTable();
                 dbColumns.Columns.Add("Fieldname");
                 dbColumns.Columns.Add("DB-Datatype");
-                foreach (DataColumn c in ServerConnectionManager.SingletonInstance.ColumnsList(DatabaseOptions.MySQL, m.Provider.GetAttributeSet<IDatabaseProviderConsumerData>().ConnectionStr, a[2], true).Columns)
+                string cs = m.Provider.GetAttributeSet<IDatabaseProviderConsumerData>().ConnectionStr;
+                foreach (DataColumn c in ServerConnectionManager.SingletonInstance.ColumnsList(DatabaseOptions.MySQL, cs, a[2], true).Columns)
                     dbColumns.Rows.Add(c.ColumnName, c.DataType.FullName);
                 var sql = new SQLConnectionList();
-                sql.Add(new ISQLConnectionData("=", (string)dbColumns.Rows[0][0], (string)dbColumns.Rows[0][1], a[4].Split(',')[0]));
+                if (dbColumns.Rows.Count == 0)
+                {
+                    // The table gives no columns: the add-in's connection test tells whether the connection is refused.
+                    Siemens.Automation.UI.Controls.MessageBox.Shown.Clear();
+                    ServerConnectionManager.SingletonInstance.ConnectServer(DatabaseOptions.MySQL, cs, ServerConnectionManager.SingletonInstance.RemovePassword(cs, DatabaseOptions.MySQL));
+                    Console.WriteLine("table " + a[2] + " gives no columns: " + string.Join("; ", Siemens.Automation.UI.Controls.MessageBox.Shown));
+                }
+                else
+                    sql.Add(new ISQLConnectionData("=", (string)dbColumns.Rows[0][0], (string)dbColumns.Rows[0][1], a[4].Split(',')[0]));
                 m.Settings.GetAttributeSet<IWhereStatement>().SQLConnections = sql;
                 ICoreObject opcConnection = OPCDAProviderConnectionData.CreateInstance(m.Context, m.Settings);
                 IPropertyContainer opcItem = CommonHelper.SingletonInstance.RetrievePropertyContainer(opcConnection);

@@ -318,6 +318,36 @@ namespace Tests.Part012
             Assert.Equal(new[] { "Time,Level", "1,2" }, Start.Part012.AddCsvColumn(file, "  "));
             Assert.Equal(new[] { "Time,Level,Flow", "1,2," }, Start.Part012.AddCsvColumn(file, "Flow"));
         }
+
+        /// <summary>Runs a command of the start; returns its exit code with what it wrote to the console and to the error output.</summary>
+        static Tuple<int, string> Start012(params string[] args)
+        {
+            var output = new System.IO.StringWriter();
+            System.IO.TextWriter console = Console.Out, error = Console.Error;
+            Console.SetOut(output);
+            Console.SetError(output);
+            try { return Tuple.Create(Start.Program.Main(args), output.ToString()); }
+            finally { Console.SetOut(console); Console.SetError(error); }
+        }
+
+        [Fact]
+        public void PropertyGridEditReportsAnUnknownPropertyName()
+        {
+            Tuple<int, string> run = Start012("idb-props", "MSSQL", "Data Source=a", "Bogus=1");
+            Assert.Equal(2, run.Item1);
+            Assert.Contains("Bogus: no such property", run.Item2);
+        }
+
+        [Fact]
+        public void ViewsOpenWithTheConnectionRefusedMessageWhenTheTableGivesNoColumns()
+        {
+            string csv = System.IO.Path.Combine(System.IO.Path.GetTempPath(), "t012-" + Guid.NewGuid().ToString("N") + ".csv");
+            System.IO.File.WriteAllText(csv, "Time,Qty\n1,2\n");
+            Tuple<int, string> run = Start012("idb-views", csv, "Server=localhost;Database=plant;User ID=idb;Password=no", "t012", "T012.Views.1", "Line.Qty");
+            Assert.Equal(0, run.Item1);
+            Assert.Contains("table t012 gives no columns: DB_ConnectionResX: DB_ConnectionRefusedResX", run.Item2);
+            Assert.Contains("StatementLabel=Select Column1 From t012 WHERE  ", run.Item2);
+        }
     }
 }
 #endif
