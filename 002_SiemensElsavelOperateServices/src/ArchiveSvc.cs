@@ -187,23 +187,26 @@ namespace Siemens.Elsavel.Operate.Services
             // Call wrapper
             try
             {
-                // The client callbacks below are added only after this call returns. If it throws,
-                // none are registered, and the wrapper exception is rethrown as
-                // ArchiveSvcException.
-                m_ArchiveSvcWrapper.ReadArchiveAsync(archive,
-                                                     new SlArchiveNewStatus(OnNewStatus), 
-                                                     m_Server, 
-                                                     false);
-
+                // The client callbacks are added before the wrapper call below, because the wrapper
+                // may report statuses before it returns. If it throws, they are removed again, and
+                // the wrapper exception is rethrown as ArchiveSvcException.
                 // Register client methods
                 m_CompletedCallback     += onArchiveReadCompleted;
                 m_ProgressCallback      += onArchiveReadProgress;
                 // Only the read path keeps a status callback. With null here, the worker answers
                 // the four question requests with true on its own.
                 m_StatusChangedCallback += onArchiveSvcStatusChanged; 
+
+                m_ArchiveSvcWrapper.ReadArchiveAsync(archive,
+                                                     new SlArchiveNewStatus(OnNewStatus), 
+                                                     m_Server, 
+                                                     false);
             }
             catch (WrapperArchiveSvcException ex)
             {
+                m_CompletedCallback     -= onArchiveReadCompleted;
+                m_ProgressCallback      -= onArchiveReadProgress;
+                m_StatusChangedCallback -= onArchiveSvcStatusChanged;
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Reading Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);                                 
                 // The wrapper's error number and the original exception are kept, so callers can
                 // evaluate ErrorNumber without referencing the wrapper assembly.
@@ -284,6 +287,14 @@ namespace Siemens.Elsavel.Operate.Services
                 // wrapper.
                 string[] _additionalFiles = ConvertBackslashesToSlashes(additionalFiles);
 
+                // Register client methods
+                m_CompletedCallback += onArchiveCreateCompleted;
+                m_ProgressCallback  += onArchiveCreateProgress; 
+                // Assigned rather than combined, so no status callback is active for creation.
+                // Overwrite, new filename and confirm requests are then always answered with true
+                // by the worker.
+                m_StatusChangedCallback = null;     // not used
+
                 m_ArchiveSvcWrapper.CreateSetupArchiveAsync(archive,
                                                             _components,
                                                             _additionalFiles,
@@ -292,17 +303,11 @@ namespace Siemens.Elsavel.Operate.Services
                                                             true, 
                                                             creator, 
                                                             comment);
-
-                // Register client methods
-                m_CompletedCallback += onArchiveCreateCompleted;
-                m_ProgressCallback  += onArchiveCreateProgress; 
-                // Assigned rather than combined, so no status callback is active for creation.
-                // Overwrite, new filename and confirm requests are then always answered with true
-                // by the worker.
-                m_StatusChangedCallback = null;     // not used
             }
             catch (WrapperArchiveSvcException ex)
             {
+                m_CompletedCallback -= onArchiveCreateCompleted;
+                m_ProgressCallback  -= onArchiveCreateProgress;
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Creating Setup Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);
                 throw new ArchiveSvcException(ex.Message, ex.ErrorNumber, ex);
             }
@@ -365,17 +370,19 @@ namespace Siemens.Elsavel.Operate.Services
             // Call wrapper
             try
             {
-                m_ArchiveSvcWrapper.CreatePlcUpgradeArchiveAsync(archive, new SlArchiveNewStatus(OnNewStatus), m_Server, true, creator, comment);
-
                 // Register client methods
                 m_CompletedCallback += onArchiveCreateCompleted;
                 m_ProgressCallback += onArchiveCreateProgress;
                 // As with the setup archive, questions during creation are confirmed automatically
                 // with true.
                 m_StatusChangedCallback = null;     // not used
+
+                m_ArchiveSvcWrapper.CreatePlcUpgradeArchiveAsync(archive, new SlArchiveNewStatus(OnNewStatus), m_Server, true, creator, comment);
             }
             catch (WrapperArchiveSvcException ex)
             {
+                m_CompletedCallback -= onArchiveCreateCompleted;
+                m_ProgressCallback -= onArchiveCreateProgress;
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Creating Plc Upgrade Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);
                 throw new ArchiveSvcException(ex.Message, ex.ErrorNumber, ex);
             }
@@ -456,6 +463,13 @@ namespace Siemens.Elsavel.Operate.Services
                 // C:\mydir\a.pcf becomes C:/mydir/a.pcf.
                 string[] _userFiles = ConvertBackslashesToSlashes(userFiles);
 
+                // Register client methods
+                m_CompletedCallback += onArchiveCreateCompleted;
+                m_ProgressCallback += onArchiveCreateProgress;
+                // No status callback, so questions during creation are confirmed automatically
+                // with true.
+                m_StatusChangedCallback = null;     // not used
+
                 m_ArchiveSvcWrapper.CreateUserArchiveAsync(archive,
                                                            _userFiles,
                                                            includeHmi,
@@ -465,16 +479,11 @@ namespace Siemens.Elsavel.Operate.Services
                                                            true,
                                                            creator,
                                                            comment);
-
-                // Register client methods
-                m_CompletedCallback += onArchiveCreateCompleted;
-                m_ProgressCallback += onArchiveCreateProgress;
-                // No status callback, so questions during creation are confirmed automatically
-                // with true.
-                m_StatusChangedCallback = null;     // not used
             }
             catch (WrapperArchiveSvcException ex)
             {
+                m_CompletedCallback -= onArchiveCreateCompleted;
+                m_ProgressCallback -= onArchiveCreateProgress;
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Creating User Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);
                 throw new ArchiveSvcException(ex.Message, ex.ErrorNumber, ex);
             }  
@@ -544,6 +553,13 @@ namespace Siemens.Elsavel.Operate.Services
                 // passed on as null.
                 string[] _components = ConvertBackslashesToSlashes(components);
 
+                // Register client methods
+                m_CompletedCallback += onArchiveCreateCompleted;
+                m_ProgressCallback += onArchiveCreateProgress;
+                // No status callback, so questions during creation are confirmed automatically
+                // with true.
+                m_StatusChangedCallback = null;     // not used
+
                 m_ArchiveSvcWrapper.CreatePaperTapeArchiveAsync(archive,
                                                                 _components,
                                                                 new SlArchiveNewStatus(OnNewStatus),
@@ -552,16 +568,11 @@ namespace Siemens.Elsavel.Operate.Services
                                                                 m_Server,
                                                                 true);
 
-                // Register client methods
-                m_CompletedCallback += onArchiveCreateCompleted;
-                m_ProgressCallback += onArchiveCreateProgress;
-                // No status callback, so questions during creation are confirmed automatically
-                // with true.
-                m_StatusChangedCallback = null;     // not used
-
             }
             catch (WrapperArchiveSvcException ex)
             {
+                m_CompletedCallback -= onArchiveCreateCompleted;
+                m_ProgressCallback -= onArchiveCreateProgress;
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Creating PaperTape Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);
                 throw new ArchiveSvcException(ex.Message, ex.ErrorNumber, ex);
             }  

@@ -110,14 +110,15 @@ namespace NcServices
             });
         }
 
-        /// <summary>Loads an archive back into the NC after the question to read it is confirmed.</summary>
+        /// <summary>Loads an archive back into the NC after the question to read it is confirmed; the job starts at once, so
+        /// the question is asked before the call returns, the loading goes on on a worker thread.</summary>
         public void Read(string archive, Action<ArchiveReport, int, string> report, Func<ArchiveQuestion, string, bool> ask)
         {
             m_bCancel = false;
+            if (!File.Exists(archive)) { report(ArchiveReport.Error, 0, archive + " not found"); report(ArchiveReport.Completed, 100, archive); return; }
+            if (!ask(ArchiveQuestion.ReadArchive, TypeNames[TypeOf(archive)])) { report(ArchiveReport.Canceled, 0, archive); return; }
             ThreadPool.QueueUserWorkItem(state =>
             {
-                if (!File.Exists(archive)) { report(ArchiveReport.Error, 0, archive + " not found"); report(ArchiveReport.Completed, 100, archive); return; }
-                if (!ask(ArchiveQuestion.ReadArchive, TypeNames[TypeOf(archive)])) { report(ArchiveReport.Canceled, 0, archive); return; }
                 var entries = new List<KeyValuePair<string, byte[]>>();
                 string[] lines = File.ReadAllLines(archive);
                 if (TypeOf(archive) == 3)

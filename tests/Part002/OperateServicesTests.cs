@@ -205,6 +205,27 @@ namespace Tests.Part002
         }
 
         [Fact]
+        public void ArchiveReadReportsTheQuestionAskedBeforeTheCallReturns()
+        {
+            string arc = Temp("question.arc");
+            var done = new ManualResetEvent(false);
+            using (var svc = new ArchiveSvc())
+            {
+                svc.CreateUserArchiveAsync(arc, new[] { "//NC/MPF.DIR/MAIN.MPF" }, false, false, "tester", "", (g, st) => done.Set());
+                Assert.True(done.WaitOne(Wait));
+            }
+            done.Reset();
+            var seen = new System.Collections.Generic.List<string>();
+            using (var svc = new ArchiveSvc())
+            {
+                // The NC asks whether to read the archive at once, before ReadArchiveAsync returns.
+                svc.ReadArchiveAsync(arc, (g, st) => done.Set(), (g, p, item) => seen.Add(p + "% " + item), (Guid g, ArchiveSvcStatus st, ref bool confirm) => { seen.Add(st.Request.ToString()); confirm = true; });
+                Assert.True(done.WaitOne(Wait));
+            }
+            Assert.Equal(new[] { "ConfirmReadArchive", "100% //NC/MPF.DIR/MAIN.MPF", "ListCompleted" }, seen);
+        }
+
+        [Fact]
         public void SetupArchiveOfDrivesHmiAndCompileCyclesIsRestored()
         {
             string arc = Temp("components.arc");
