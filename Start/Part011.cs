@@ -597,7 +597,8 @@ namespace Start
 
         /// <summary>
         /// The user at the host's connect-targets dialog: connects each target to the panel at the address, through the online
-        /// access with the connection type the command asks for (a target that doesn't connect is left out).
+        /// access with the connection type the command asks for (a target that doesn't connect is left out); when none connects,
+        /// the dialog is cancelled, as the host's dialog ends without a connection.
         /// </summary>
         public sealed class ConnectTargetsUser
         {
@@ -634,7 +635,7 @@ namespace Start
                         connections[target] = connection;
                     Connected = connection != null;
                 }
-                return new CommandResult(CommandReturnCodes.OK) { ReturnValue = connections };
+                return connections.Count > 0 ? new CommandResult(CommandReturnCodes.OK) { ReturnValue = connections } : new CommandResult(CommandReturnCodes.Aborted);
             }
         }
 

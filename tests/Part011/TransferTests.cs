@@ -451,6 +451,26 @@ namespace Tests.Part011
         }
 
         [Fact]
+        public void NewerPanelMaintenanceWhereNoPanelAnswersEndsWithoutTheTool()
+        {
+            Environment.SetEnvironmentVariable("MONO_REGISTRY_PATH", NewFolder());
+            Environment.SetEnvironmentVariable("P011_DEVICE_ROOT", NewFolder());
+            ProSaveInstallation.Install(NewFolder());
+            try
+            {
+                var project = new HmiProjectStandIn(Install(), NewFolder());
+                HmiDeviceStandIn panel = global::Start.Part011.UnifiedPanel(project, "Unified_1");
+                int before = ProSaveAutomationExClass.Journal.Count;
+                Assert.False(global::Start.Part011.Maintain(project, panel, "Hmi.Backup", "BACKUP", "10.0.0.8").Connected);
+                Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
+            }
+            finally
+            {
+                ProSaveInstallation.Uninstall();
+            }
+        }
+
+        [Fact]
         public void CardBrowsingShowsValidBackupsAndImagesFollowsAddedFilesAndDeletesOnlyWritableOnes()
         {
             string card = NewFolder();
