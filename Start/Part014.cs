@@ -1,3 +1,4 @@
+extern alias lang;
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -661,8 +662,7 @@ namespace Start
                 folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
                 foreach (string text in texts)
                 {
-                    var block = StandInCodeBlock.FromText(text, folder);
-                    ((ICoreObject)block.CoreObject).GetCoreAttributes().Subtype = block.Blocktype.ToString();
+                    var block = NewBlock(text, folder);
                     if (plcs.Count == 0)
                         leftBlocks.Add(block);
                 }
@@ -674,6 +674,15 @@ namespace Start
             foreach (var pair in Matches(workingContext, provider, plcs[0], plcs[1], leftBlocks, folders[0]))
                 lines.Add(pair.Item1.StartsWith("only right: ", StringComparison.Ordinal) ? pair.Item1 : pair.Item1 + " -> " + (pair.Item2 == null ? "none" : pair.Item2.GetName() + ": " + pair.Item3));
             return lines;
+        }
+
+        /// <summary>A block below the parent as the host creates it: a data block as a data block object, any other as a code block object, its block class as subtype.</summary>
+        private static StandInCodeBlock NewBlock(string text, ICoreObject parent)
+        {
+            var block = StandInCodeBlock.FromText(text, parent, text.StartsWith("DB ", StringComparison.Ordinal)
+                ? lang::Siemens.Welrator.Lang.Model.Blocks.DataBlockData.TypeId : lang::Siemens.Welrator.Lang.Model.Blocks.CodeBlockData.TypeId);
+            ((ICoreObject)block.CoreObject).GetCoreAttributes().Subtype = block.Blocktype.ToString();
+            return block;
         }
 
         /// <summary>
@@ -729,16 +738,10 @@ namespace Start
             ICoreObject plc = NewPlc(coreContext, S7ControllerTargetData.TypeId);
             ICoreObject folder = GeneratedCodeHelper.CreateInstance(coreContext, Siemens.Automation.DomainModel.FolderData.TypeId, plc);
             folder.GetCoreAttributes().Subtype = "ProgramBlocksFolder";
-            Func<string, ICoreObject, StandInCodeBlock> newBlock = (text, parent) =>
-            {
-                var block = StandInCodeBlock.FromText(text, parent);
-                ((ICoreObject)block.CoreObject).GetCoreAttributes().Subtype = block.Blocktype.ToString();
-                return block;
-            };
-            var blocks = plcTexts.Select(text => newBlock(text, plc)).ToList();
+            var blocks = plcTexts.Select(text => NewBlock(text, plc)).ToList();
             ICoreObject library = Siemens.Welrator.Lang.Model.OOP.StandInLibrary.Create(coreContext, "Project library");
             foreach (string text in libraryTexts)
-                Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(library, parent => newBlock(text, parent).CoreObject);
+                Siemens.Welrator.Lang.Model.OOP.StandInLibrary.AddMasterCopy(library, parent => NewBlock(text, parent).CoreObject);
 
             var lines = new List<string>();
             foreach (var pair in Matches(workingContext, new LibraryCompareProvider(), plc, library, blocks, folder))

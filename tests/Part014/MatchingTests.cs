@@ -16,6 +16,16 @@ namespace Tests.Part014
         }
 
         [Fact]
+        public void DataBlocksOfTwoPlcsArePairedAndRightOnlyDataBlocksListed()
+        {
+            var lines = Start.Part014.MatchPlcs(
+                new[] { "DB 9 SCL 2024-05-01T10:00:00\n", "DB 4 SCL 2024-05-01T10:00:00\n" },
+                new[] { "DB 9 SCL 2024-05-02T10:00:00\nNETWORK\nx : Int;\n", "DB 7 SCL 2024-05-01T10:00:00\n" });
+
+            Assert.Equal(new[] { "DB 9 -> DB 9: Unequal", "DB 4 -> none", "only right: DB 7" }, lines);
+        }
+
+        [Fact]
         public void BlocksArePairedWithLibraryMasterCopiesAndCompared()
         {
             var lines = Start.Part014.MatchWithLibrary(
