@@ -224,26 +224,85 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         public SclCompileContext(Dictionary<string, object> contextInfo)
         {
             ContextInfo = contextInfo;
-            foreach (string name in StandardFunctions) Globals[name] = Function(name, LegacyCommonTypesSupport.CommonTypes.Real);
+            foreach (var f in StandardFunctions) Globals[f.Key] = Function(f.Key, f.Value, f.Value.Default);
         }
 
-        /// <summary>The standard functions the front end knows: arithmetic ones of one input, whose type the result has.</summary>
-        static readonly string[] StandardFunctions = { "ABS", "SQR", "SQRT" };
+        /// <summary>
+        /// A standard function: its formal inputs ("NAME" of the call's type, "NAME:TYPE" of a type of its own),
+        /// how many of them a call must give, its return type ("*": the call's), the types a call may have and
+        /// the type of a call whose actual parameters fix none.
+        /// </summary>
+        sealed class StandardFunction
+        {
+            public string[] Formals;
+            public int Mandatory;
+            public string Return = "*";
+            public Func<ISplType, bool> Allows;
+            public ISplType Default;
+        }
 
-        static Symbol Function(string name, ISplType type)
+        static string[] Inputs(string prefix, int first, int last) => Enumerable.Range(first, last - first + 1).Select(i => prefix + i).ToArray();
+
+        static StandardFunction Of(Func<ISplType, bool> allows, ISplType defaultType, string returns, params string[] formals) =>
+            new StandardFunction { Formals = formals, Mandatory = formals.Length, Return = returns, Allows = allows, Default = defaultType };
+
+        static readonly ISplCommonTypes Common = LegacyCommonTypesSupport.CommonTypes;
+        static bool Numeric(ISplType t) { double min, max; return SclTypes2.TryGetRange(t, out min, out max); }
+        static bool Real(ISplType t) => t == Common.Real || t == Common.LReal;
+        static bool Bits(ISplType t) => t == Common.Byte || t == Common.Word || t == Common.DWord || t == Common.LWord;
+        static bool Text(ISplType t) => t == Common.String || t == Common.WString;
+        static bool Elementary(ISplType t) => SclTypes2.ByName.ContainsValue(t) && t != Common.Void && t != Common.Pointer && t != Common.Any && t != Common.DTL;
+
+        /// <summary>The standard functions the front end knows: those of 016's function table that every CPU has, by category.</summary>
+        static readonly Dictionary<string, StandardFunction> StandardFunctions = new Dictionary<string, StandardFunction>(StringComparer.OrdinalIgnoreCase)
+        {
+            // arithmetic, logarithmic and trigonometric: one input, whose type the result has
+            { "ABS", Of(Numeric, Common.Real, "*", "IN") }, { "SQR", Of(Numeric, Common.Real, "*", "IN") }, { "SQRT", Of(Numeric, Common.Real, "*", "IN") },
+            { "EXP", Of(Real, Common.Real, "*", "IN") }, { "EXPD", Of(Real, Common.Real, "*", "IN") }, { "LN", Of(Real, Common.Real, "*", "IN") }, { "LOG", Of(Real, Common.Real, "*", "IN") },
+            { "ACOS", Of(Real, Common.Real, "*", "IN") }, { "ASIN", Of(Real, Common.Real, "*", "IN") }, { "ATAN", Of(Real, Common.Real, "*", "IN") },
+            { "COS", Of(Real, Common.Real, "*", "IN") }, { "SIN", Of(Real, Common.Real, "*", "IN") }, { "TAN", Of(Real, Common.Real, "*", "IN") },
+            // bit strings: the value and the count of bits
+            { "ROL", Of(Bits, Common.DWord, "*", "IN", "N:INT") }, { "ROR", Of(Bits, Common.DWord, "*", "IN", "N:INT") },
+            { "SHL", Of(Bits, Common.DWord, "*", "IN", "N:INT") }, { "SHR", Of(Bits, Common.DWord, "*", "IN", "N:INT") },
+            // strings: lengths and positions are numbers
+            { "LEN", Of(Text, Common.String, "INT", "IN") }, { "CONCAT", new StandardFunction { Formals = Inputs("IN", 1, 32), Mandatory = 2, Allows = Text, Default = Common.String } },
+            { "LEFT", Of(Text, Common.String, "*", "IN", "L:INT") }, { "RIGHT", Of(Text, Common.String, "*", "IN", "L:INT") }, { "MID", Of(Text, Common.String, "*", "IN", "L:INT", "P:INT") },
+            { "INSERT", Of(Text, Common.String, "*", "IN1", "IN2", "P:INT") }, { "DELETE", Of(Text, Common.String, "*", "IN", "L:INT", "P:INT") },
+            { "REPLACE", Of(Text, Common.String, "*", "IN1", "IN2", "L:INT", "P:INT") }, { "FIND", Of(Text, Common.String, "INT", "IN1", "IN2") },
+            // selection: the selector (G, K) has its own type, the values the call's
+            { "SEL", Of(Elementary, Common.Int, "*", "G:BOOL", "IN0", "IN1") }, { "LIMIT", Of(Elementary, Common.Int, "*", "MN", "IN", "MX") },
+            { "MAX", new StandardFunction { Formals = Inputs("IN", 1, 32), Mandatory = 2, Allows = Elementary, Default = Common.Int } },
+            { "MIN", new StandardFunction { Formals = Inputs("IN", 1, 32), Mandatory = 2, Allows = Elementary, Default = Common.Int } },
+            { "MUX", new StandardFunction { Formals = new[] { "K:INT" }.Concat(Inputs("IN", 0, 32)).ToArray(), Mandatory = 3, Allows = Elementary, Default = Common.Int } },
+        };
+
+        /// <summary>The function with its inputs in order (the optional ones after the mandatory) and its return value, for a call of the given type.</summary>
+        static Symbol Function(string name, StandardFunction spec, ISplType type)
         {
             var function = new Symbol(name, SymbolKind.Instruction, SclTypes.BuildInFunction);
-            function.Members.Add(new Symbol("IN", SymbolKind.Variable, type) { Parent = function, Section = Section.INPUT });
-            function.ReturnParameter = new Symbol(name, SymbolKind.Variable, type) { Parent = function, Section = Section.RETURN };
+            foreach (string formal in spec.Formals)
+            {
+                string[] nameAndType = formal.Split(':');
+                ISplType own = nameAndType.Length > 1 ? SclTypes2.ByName[nameAndType[1]] : type;
+                function.Members.Add(new Symbol(nameAndType[0], SymbolKind.Variable, own)
+                    { Parent = function, Section = Section.INPUT, ONr = function.Members.Count, IsOptional = function.Members.Count >= spec.Mandatory });
+            }
+            function.ReturnParameter = new Symbol(name, SymbolKind.Variable, spec.Return == "*" ? type : SclTypes2.ByName[spec.Return]) { Parent = function, Section = Section.RETURN };
             return function;
         }
 
-        /// <summary>A standard function as one call uses it: of the type of its first actual parameter where that is a numeric variable.</summary>
-        public ISymbol ForCall(Symbol function, ISymbol firstActual)
+        /// <summary>
+        /// A standard function as one call uses it: of the type of the actual parameter given for one of its
+        /// inputs of the call's type, where that actual is a variable of a type the function allows; null when
+        /// this actual does not fix the call's type.
+        /// </summary>
+        public ISymbol ForCall(Symbol function, ISymbol formal, ISymbol actual)
         {
-            double min, max;
-            ISplType type = firstActual?.TypeInfo?.Type;
-            return Function(function.Name, SclTypes2.TryGetRange(type, out min, out max) ? type : function.ReturnParameter.TypeInfo.Type);
+            StandardFunction spec;
+            ISplType type = actual?.TypeInfo?.Type;
+            if (!StandardFunctions.TryGetValue(function.Name, out spec) || type == null || !spec.Allows(type)) return null;
+            string name = formal?.BasicInfo.DisplayName;
+            return spec.Formals.Contains(name, StringComparer.OrdinalIgnoreCase) ? Function(function.Name, spec, type) : null;
         }
 
         public readonly Dictionary<string, Symbol> Globals = new Dictionary<string, Symbol>(StringComparer.OrdinalIgnoreCase);

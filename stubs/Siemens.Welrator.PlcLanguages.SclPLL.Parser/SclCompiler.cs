@@ -1,5 +1,6 @@
 // Stand-in: the outside SCL compiler's driver: it sets up 016 for one source and hands it the parsed tree.
 using System.Collections.Generic;
+using System.Linq;
 using Siemens.Welrator.Lang.SclPLLParser.Logic;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
 using Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2;
@@ -28,11 +29,15 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
             return c;
         }
 
-        /// <summary>The compile of one block: its options and semantic manager see it as the block being compiled.</summary>
+        /// <summary>
+        /// The compile of one block: its options and semantic manager see it as the block being compiled.
+        /// The compile call is a block's: a source without a block is read with the context's options less the compile call.
+        /// </summary>
         SemanticManager ForBlock(Symbol block)
         {
             Context.Block = block;
-            Options = new ParserOption(Context);
+            var info = (Dictionary<string, object>)Context.ContextInfo;
+            Options = new ParserOption(block != null ? Context : new SclCompileContext(info.Where(o => o.Key != "IsCompileCall").ToDictionary(o => o.Key, o => o.Value)));
             return new SemanticManager(Errors, new IdentCacheChecker(Context, Errors, Options), Options);
         }
 

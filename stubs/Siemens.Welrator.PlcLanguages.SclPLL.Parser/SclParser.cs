@@ -621,6 +621,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
         {
             if (level == Levels.Length) return Unary();
             ISCLNode left = Expression(level + 1);
+            Comments();
             while (Cur.Kind != TokenKind.String && Array.FindIndex(Levels[level], Is) >= 0)
             {
                 var op = Operators[Cur.Text];
@@ -633,6 +634,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 
         ISCLNode Unary()
         {
+            Comments();
             if (Is("NOT"))
             {
                 ISCLNode not = Take(SCLNodeType.Not);
@@ -654,6 +656,12 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     ?? Wrap(SCLNodeType.Expression, sign.TEBase == "-" ? SCL_SYNTAXINFOTYPE.SCL_SYN_UMINUS : SCL_SYNTAXINFOTYPE.SCL_SYN_UPLUS, sign);
             }
             return Primary();
+        }
+
+        /// <summary>Comments between the tokens of an expression, as comment nodes where they stand.</summary>
+        void Comments()
+        {
+            while (SkipComment()) { }
         }
 
         ISCLNode Primary()
@@ -694,7 +702,7 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
 
         /// <summary>
         /// A call: the callee and its parameter list under the call's sub node, under the call node.
-        /// A standard function is resolved for the type of its first actual parameter. Each actual
+        /// A standard function is resolved for the type of the first actual parameter that fixes it. Each actual
         /// parameter is assigned to its formal one, looked up in the callee; a positional one gets
         /// the formal of its place, not shown.
         /// </summary>
@@ -707,8 +715,11 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 ? SCL_SYNTAXINFOTYPE.SCL_SYN_FUNCTIONBLOCK_CALL : SCL_SYNTAXINFOTYPE.SCL_SYN_USER_DEFINED_CALL;
             if (symbol != null) checker.StoreCurrentFunctionRefId(symbol, false, ScopeType.FB);
             ISCLNode list = Take(SCLNodeType.LeftParenthesis);
+            var formalNodes = new List<ISCLNode>();
+            bool typed = false;
             for (int position = 0; !Is(")"); position++)
             {
+                Comments();
                 bool named = Cur.Kind == TokenKind.Ident && (m_Tokens[m_Pos + 1].Text == ":=" || m_Tokens[m_Pos + 1].Text == "=>");
                 ISCLNode formal = named ? Take(SCLNodeType.SymPa) : null;
                 bool output = named && Is("=>");
@@ -716,13 +727,6 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                 bool inOut = named && symbol != null && checker.IsParameterExist(formal)?.BasicInfo.Section == Section.INOUT;
                 if (named) Take(inOut ? (output ? SCLNodeType.assignOp : SCLNodeType.CLOSE_PAR) : output ? SCLNodeType.OP_PARA : SCLNodeType.COMPARISON);
                 ISCLNode actual = Expression();
-                if (standard && position == 0)
-                {
-                    callee.Symbol = symbol = (Symbol)m_Context.ForCall(symbol, actual.FirstChild is ISCLConst ? null : actual.FirstChild?.Symbol);
-                    checker.RemoveCurrentFunctionRefId();
-                    checker.StoreCurrentFunctionRefId(symbol, false, ScopeType.FB);
-                    if (formal?.Symbol != null) formal.Symbol = symbol.Members.FirstOrDefault(m => m.Name == formal.Symbol.Name) ?? formal.Symbol;
-                }
                 ISymbol[] formals = symbol?.Members.Where(m => m.BasicInfo.Section == Section.INPUT || m.BasicInfo.Section == Section.INOUT || m.BasicInfo.Section == Section.OUTPUT).ToArray();
                 if (!named && formals != null && position < formals.Length)
                 {
@@ -731,6 +735,18 @@ namespace Siemens.Welrator.PlcLanguages.SclPLL.Parser
                     ((ISCLSymPa)formal).Visible = false;
                     formal.Symbol = formals[position];
                     actual.InsertBefore(formal);
+                }
+                if (formal != null) formalNodes.Add(formal);
+                ISymbol forCall = standard && !typed ? m_Context.ForCall(symbol, formal?.Symbol, actual.FirstChild is ISCLConst ? null : actual.FirstChild?.Symbol) : null;
+                if (forCall != null)
+                {
+                    // The call's type is fixed: the formals read so far are those of the function of that type.
+                    callee.Symbol = symbol = (Symbol)forCall;
+                    typed = true;
+                    checker.RemoveCurrentFunctionRefId();
+                    checker.StoreCurrentFunctionRefId(symbol, false, ScopeType.FB);
+                    foreach (ISCLNode f in formalNodes.Where(f => f.Symbol != null))
+                        f.Symbol = symbol.Members.FirstOrDefault(m => string.Equals(m.Name, f.Symbol.Name, StringComparison.OrdinalIgnoreCase)) ?? f.Symbol;
                 }
                 ISymbol parameter = formal == null || symbol == null ? null : formal.Symbol ?? checker.IsParameterExist(formal);
                 bool known = parameter?.BasicInfo.IsValid == true;

@@ -106,6 +106,23 @@ namespace Tests.Part016
         }
 
         [Fact]
+        public void StandardFunctionsAreCheckedByTheirCategory()
+        {
+            Assert.Equal(new[] { "STX_1094__ERR__INVALID_PARAM_COUNT_FC@4", "SCL_IDENTIFIER_INVALID_PARAMETER_COUNT@5", "STP_ERR_2201020@6", "STP_SEMA_32091@7" }, CheckSource(
+                "FUNCTION \"F\" : VOID\nVAR_TEMP a, k : INT; x : REAL; s, t : STRING; w : WORD; g : BOOL; END_VAR BEGIN\n"
+                + "x := SIN(x) + EXP(x); k := MAX(a, k) + LIMIT(MN := 0, IN := a, MX := 9) + SEL(g, a, k) + MUX(a, a, k) + LEN(CONCAT(s, t)); w := SHL(IN := w, N := 3);\n"
+                + "k := MAX(a);\nw := SHL(w);\nk := SEL(G := s, IN0 := a, IN1 := k);\nx := ASIN(REAL#2.0);\nEND_FUNCTION\n"));
+        }
+
+        [Fact]
+        public void StatementsWithoutABlockAreReadInACompile()
+        {
+            var c = SclCompilation.Parse("k := a + 2;\n", new Dictionary<string, object> { { "CPU", "1500" }, { "IsCompileCall", true } });
+            c.CheckSemantics();
+            Assert.Equal("k:=a+2;", c.Root.FirstChild.DeepText);
+        }
+
+        [Fact]
         public void OutputReadBeforeItIsWrittenWarnsInACompile()
         {
             Assert.Equal(new[] { "STL108@11" }, Check("outputs.scl", "IsCompileCall=true"));

@@ -57,6 +57,18 @@ namespace Tests.Part016
         }
 
         [Fact]
+        public void CommentsInsideExpressionsAreKept()
+        {
+            var c = Parse("FUNCTION \"F\" : VOID\nVAR_TEMP a, k : INT; END_VAR\nBEGIN\nk := a + (* offset *) 2;\nk := - (* sign *) 3;\nEND_FUNCTION\n");
+            c.CheckSemantics();
+            Assert.Empty(c.Errors.Messages);
+            var nodes = All(c.Root).ToList();
+            Assert.Contains(nodes, n => n.ClassType == SCLNodeType.COMMENT && n.TEBase == "(* offset *)" && n.Parent.SI == SCL_SYNTAXINFOTYPE.SCL_SYN_ADD);
+            // A comment between a sign and its literal keeps them apart.
+            Assert.DoesNotContain(nodes, n => n.ClassType == SCLNodeType.CONST && n.DeepText == "-3");
+        }
+
+        [Fact]
         public void TreeManagerRefusesMissingNodes()
         {
             var c = Parse(Source);
