@@ -264,7 +264,8 @@ namespace Start
         }
 
         /// <summary>Registers every check plug-in of the consistency assembly under its full name with the check interfaces it implements
-        /// (the host creates a plug-in whatever its constructor's access), as the installation registers them.</summary>
+        /// (the host creates a plug-in whatever its constructor's access), as the installation registers them: no singleton, each
+        /// load creates its own instance (the plug-ins clone themselves only for another working context).</summary>
         internal static void RegisterChecks(WorkingContext context)
         {
             foreach (Type type in typeof(CheckConsistencyManager).Assembly.GetTypes().Where(t => !t.IsAbstract && typeof(IDlc).IsAssignableFrom(t)))
@@ -272,7 +273,7 @@ namespace Start
                 Type[] served = CheckInterfaces.Where(i => i.IsAssignableFrom(type)).ToArray();
                 if (served.Length == 0 || type.GetConstructor(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic, null, Type.EmptyTypes, null) == null) continue;
                 Type dlcType = type;
-                context.RegisterDlc(type.FullName, () => (IDlc)Activator.CreateInstance(dlcType, true), DlcMode.Singleton, served);
+                context.RegisterDlc(type.FullName, () => (IDlc)Activator.CreateInstance(dlcType, true), DlcMode.SingletonNever, served);
             }
             // The fingerprint services of the block languages that the fingerprint check is made from.
             context.RegisterDlc("Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.FingerprintContainerDiscoveryService", () => new siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.StandInFingerprintContainerDiscoveryService(), DlcMode.Singleton, typeof(siblings::Siemens.Welrator.PlcLanguages.Fingerprints.Discovery.IFingerprintContainerDiscoveryService));

@@ -18,18 +18,4 @@ namespace Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck
         string Description { get; }
     }
 
-    public partial interface IObjectType
-    {
-    }
-
-    public partial class ObjectReferenceExpression
-    {
-        public ObjectReferenceExpression(global::Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck.TypeIterator iterator) { }
-    }
-
-    public partial class TypeIterator
-    {
-        public TypeIterator(global::Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck.IObjectType rootType, bool arg1, bool arg2) { }
-    }
-
 }

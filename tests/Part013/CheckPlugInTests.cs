@@ -144,5 +144,46 @@ namespace Tests.Part013
             Assert.Equal(new[] { "XR001 The repeated cross reference at network 0, element 0 of Siemens.Simatic.Timer.TimerMode was removed.", "No inconsistencies found" }, Messages(project, "IECPL.Consistency.IECPLCheckConsistencyAndRepair", "FB1", "XRef Check"));
             Assert.Equal(new[] { "XR002 The object keeps no cross references to check." }, Messages(NewProject(), "IECPL.Consistency.IECPLCheckConsistency", "FB1", "XRef Check"));
         }
+
+        [Fact]
+        public void EachSelectedBlockIsCheckedByItsOwnPlugInsAndTheResultIsTheWholeSelections()
+        {
+            string silo = SclFile("Silo", "VAR_INPUT\n  level : INT;\nEND_VAR", "  #level := #levl;");
+            string gate = SclFile("Gate", "VAR\n  open : BOOL;\nEND_VAR", "  open := missing;");
+            string fan = SclFile("Fan", "VAR\n  on : BOOL;\nEND_VAR", "  on := TRUE;");
+
+            // After a block with an ident manager finding, the next block's checks still run.
+            var root = ((CheckAndRepairResult)NewProject().Execute("IECPL.Consistency.IECPLCheckConsistency", silo, gate).CommandResult.ReturnValue).RootMessage;
+            Assert.Equal("SCL001", root.ChildMessages.ElementAt(1).ChildMessages.Single(c => c.Message == "SCL").ChildMessages.First().MessageCode.ToString());
+            Assert.False(((CheckAndRepairResult)NewProject().Execute("IECPL.Consistency.IECPLCheckConsistency", silo, fan).CommandResult.ReturnValue).Result);
+        }
+
+        [Fact]
+        public void IdentManagerChecksRunAtTheTransactionsEndWhenTheCatalogueTagsOneOfItsMessagesForIt()
+        {
+            var entry = ConsistencyMessages.GetProvider(34, "LS").GetMessages(MessageContext.Creation).Single(m => m.Code.LocalId == 869);
+            var tags = entry.GetType().GetProperty("Tags");
+            object shipped = tags.GetValue(entry, null);
+            tags.SetValue(entry, ConsistencyMessageTags.IsTransactionCheck, null); // the catalogue tags LS869 as a transaction check
+            try
+            {
+                Part013Project project = NewProject();
+                var identManager = (Siemens.Welrator.Lang.IdentManager.DOLInternal.Workflow.IdentManager)((StandInBlockLogic)StandInProxy.TargetOf(project.Get("Main").GetBusinessLogicBlock())).IdentManager;
+                var member = new Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.StandInIdent(1, "Count");
+                identManager.Idents.AddRange(new[] { member, new Siemens.Welrator.Lang.IdentManager.DOLExternal.Ident.StandInIdent(2, "Count", member) }); // no back reference
+                var registration = (Siemens.Automation.Basics.IDlc)Activator.CreateInstance(typeof(Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck.TransactionConsistencyCheck).GetNestedType("Dlc", System.Reflection.BindingFlags.NonPublic), true);
+                registration.Attach(project.Context);
+
+                var result = Siemens.Automation.ObjectFrame.ConsistencyService.StandInTransactionConsistencyService.EndTransaction(
+                    ((Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces.ICheckRegistration)registration).GetChecks(), new[] { project.Get("FB1"), project.Get("Main") });
+
+                var found = Assert.Single(result.Entries, e => e.CheckId.Contains(".TA.LS.IdentManager.") && e.EntryType == Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces.ResultEntryType.Error);
+                Assert.StartsWith("Main: Ident 2 refers to ident 1, which lacks the back reference to it.", found.CoreObject.GetName() + ": " + found.Message);
+            }
+            finally
+            {
+                tags.SetValue(entry, shipped, null);
+            }
+        }
     }
 }

@@ -1,5 +1,5 @@
 // Stand-in for the engineering host framework: a command processor that hands commands to the registered command
-// targets, its commands, and an empty project persistence (the host's project store is not rebuilt).
+// targets, its commands, and the project persistence (its queries run on the project's object store).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -70,7 +70,8 @@ namespace Siemens.Automation.ObjectFrame
         public dynamic ProjectPath { get; set; }
         public dynamic IsReadOnly { get; set; } = false;
         public Filter.IQueryExpression CreateQuery(string queryStr) { return Siemens.Automation.ObjectFrame.Private.StandInTypesQuery.Create(queryStr); }
-        public dynamic CreateObjectQuery(object resultExpression, object iterator, object arg2, object arg3) { throw new NotSupportedException("The stand-in project holds no objects to query"); }
+        /// <summary>A query of the objects the iterator walks (their references are its result), as the project's store runs it.</summary>
+        public dynamic CreateObjectQuery(object resultExpression, object iterator, object arg2, object arg3) { return Siemens.Automation.ObjectFrame.Private.StandInTypesQuery.Create((Siemens.Automation.ObjectFrame.Filter.TypeIterator)iterator); }
 
         public IWorkingContext WorkingContext { get; private set; }
         bool IDlc.Attach(IWorkingContext workingContext) { WorkingContext = workingContext; return true; }

@@ -1,4 +1,4 @@
-// Stand-in for the host's project object store as 013's consistency commands read it: model types with the types they derive from, named objects, the model metadata, core attributes (subtype), links filtered by type, the environment and persistence of the objects.
+// Stand-in for the host's project object store as 013's consistency commands read it: model types with the types they derive from (every one from the core object type), named objects, the model metadata, core attributes (subtype), links filtered by type, the environment and persistence of the objects, whether an object is a code block, queries of the objects a type iterator walks.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -24,11 +24,11 @@ namespace Siemens.Automation.ObjectFrame.Private
             }
         }
 
-        /// <summary>Whether a type is the given one or derives from it.</summary>
+        /// <summary>Whether a type is the given one or derives from it (every model type derives from the core object type).</summary>
         internal static bool IsDerivedFrom(string typeName, string baseName)
         {
             if (typeName == null || baseName == null) return false;
-            if (typeName == baseName) return true;
+            if (typeName == baseName || baseName == typeof(CoreObject).FullName) return true;
             string[] bases;
             lock (s_BaseTypeNames)
             {
@@ -57,7 +57,7 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         public IObjectTypeInfo GetObjectType(object fullName)
         {
-            Type modelClass = ModelRegistry.TypeClasses.Values.FirstOrDefault(t => t.FullName == fullName as string);
+            Type modelClass = fullName as string == typeof(CoreObject).FullName ? typeof(CoreObject) : ModelRegistry.TypeClasses.Values.FirstOrDefault(t => t.FullName == fullName as string);
             return modelClass == null ? null : StandInProxy.Create<IObjectTypeInfo>(new StandInObjectTypeInfo(modelClass));
         }
     }
@@ -66,6 +66,9 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         /// <summary>Whether the object is of the model class or of a type derived from it.</summary>
         public bool IsTypeOf(Type modelClass) { return StandInCoreContext.IsDerivedFrom(TypeName, modelClass.FullName); }
+
+        /// <summary>Whether the object is a code block (of the code block type or one derived from it).</summary>
+        public bool IsCodeBlockData() { return StandInCoreContext.IsDerivedFrom(TypeName, "Siemens.Welrator.Lang.Model.Blocks.CodeBlockData"); }
 
         /// <summary>The model types whose objects are environments of the objects below them: the library objects (master copies, versions of library types,
         /// the system library's types).</summary>
@@ -273,8 +276,11 @@ namespace Siemens.Automation.ObjectFrame.Private
         {
             var types = StandInProxy.TargetOf(query) as StandInTypesQuery;
             if (types == null) return GetCoreObjectCollection(query, null); // a query of another form, run as the store runs it
-            return StandInCoreObjectCollection.Create(Objects.Where(o => !o.IsDeleted && types.TypeNames.Any(t => IsDerivedFrom(o.TypeName, t))).Select(o => o.Proxy).ToList());
+            return StandInCoreObjectCollection.Create(Objects.Where(o => !o.IsDeleted && types.TypeNames.Any(t => types.Derived ? IsDerivedFrom(o.TypeName, t) : o.TypeName == t)).Select(o => o.Proxy).ToList());
         }
+
+        /// <summary>The objects a query of the store selects (the store's collections take no flags).</summary>
+        public ICoreObjectCollection GetCoreObjectCollection(Siemens.Automation.ObjectFrame.Filter.IQueryExpression query, object flags, bool arg2) { return GetCoreObjectCollection(query); }
     }
 
     /// <summary>A query of the store for the objects of some types and the types derived from them:
@@ -283,15 +289,24 @@ namespace Siemens.Automation.ObjectFrame.Private
     {
         private static readonly System.Text.RegularExpressions.Regex s_Form = new System.Text.RegularExpressions.Regex(@"\bFROM\s+DERIVED\(TYPES\((?<types>[^)]*)\)\)\s+\w+\s*$");
 
-        private StandInTypesQuery(string[] typeNames) { TypeNames = typeNames; }
+        private StandInTypesQuery(string[] typeNames, bool derived) { TypeNames = typeNames; Derived = derived; }
 
         public string[] TypeNames { get; private set; }
+
+        /// <summary>Whether the objects of the types derived from them are selected too.</summary>
+        public bool Derived { get; private set; }
+
+        /// <summary>The query of the objects the iterator walks: those of its root type (and of the types derived from it).</summary>
+        public static Siemens.Automation.ObjectFrame.Filter.IQueryExpression Create(Siemens.Automation.ObjectFrame.Filter.TypeIterator iterator)
+        {
+            return StandInProxy.Create<Siemens.Automation.ObjectFrame.Filter.IQueryExpression>(new StandInTypesQuery(new[] { ((IObjectTypeInfo)iterator.RootType).FullName }, iterator.Derived));
+        }
 
         public static Siemens.Automation.ObjectFrame.Filter.IQueryExpression Create(string text)
         {
             var form = s_Form.Match(text ?? string.Empty);
             if (!form.Success) return StandInQuery.Create(text); // a query of another form the store runs
-            return StandInProxy.Create<Siemens.Automation.ObjectFrame.Filter.IQueryExpression>(new StandInTypesQuery(form.Groups["types"].Value.Split(',').Select(t => t.Trim()).Where(t => t.Length > 0).ToArray()));
+            return StandInProxy.Create<Siemens.Automation.ObjectFrame.Filter.IQueryExpression>(new StandInTypesQuery(form.Groups["types"].Value.Split(',').Select(t => t.Trim()).Where(t => t.Length > 0).ToArray(), true));
         }
     }
 }
@@ -307,5 +322,37 @@ namespace Siemens.Automation.ObjectFrame.Private
             if (set == null && throwIfMissing) throw new InvalidOperationException(TypeName + " has no attribute set " + typeof(T).Name);
             return (T)set;
         }
+    }
+}
+
+namespace Siemens.Automation.ObjectFrame.Meta
+{
+    /// <summary>A model type as a query walks it (the type info the metadata gives by name).</summary>
+    public partial interface IObjectType
+    {
+    }
+
+    public partial interface IObjectTypeInfo : IObjectType
+    {
+    }
+}
+
+namespace Siemens.Automation.ObjectFrame.Filter
+{
+    /// <summary>Walks the objects of a model type, and with <c>derived</c> those of the types derived from it.</summary>
+    public sealed partial class TypeIterator
+    {
+        public TypeIterator(IObjectType rootType, bool derived, bool arg2) { RootType = rootType; Derived = derived; }
+
+        public IObjectType RootType { get; private set; }
+        public bool Derived { get; private set; }
+    }
+
+    /// <summary>A query result of references to the objects an iterator walks.</summary>
+    public sealed partial class ObjectReferenceExpression
+    {
+        public ObjectReferenceExpression(TypeIterator iterator) { Iterator = iterator; }
+
+        public TypeIterator Iterator { get; private set; }
     }
 }

@@ -850,9 +850,11 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Commands
 
               AddConsistencyCheckUserKHPBlockState(selectedCoreObject, logger);
 
-              // result is replaced on each pass, so after the loop it holds only the result of the
-              // last checked object; the persistence-level result is then merged into it.
-              result = new CheckConsistencyManager(CheckLocator).CheckObject(selectedCoreObject, repair, service, true);
+              // Each object's result is folded in, so one failing object fails the whole selection;
+              // the persistence-level result is then merged in the same way.
+              CheckAndRepairResult objectResult = new CheckConsistencyManager(CheckLocator).CheckObject(selectedCoreObject, repair, service, true);
+              result.Result &= objectResult.Result;
+              result.ExceptionOccuredDuringRepair |= objectResult.ExceptionOccuredDuringRepair;
 
               // The navigator points at the object itself, with a fallback navigator of kind
               // Invalid for the same object.
