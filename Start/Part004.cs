@@ -32,7 +32,7 @@ namespace Start
         public static Engine Init(string project, InvSrvMngrInitDesktop desktop, params string[] args)
         {
             string store = Path.Combine(project, "dp.txt");
-            if (File.Exists(store)) DpStore.Load(store);
+            if (File.Exists(store)) foreach (string refused in DpStore.Load(store)) Console.WriteLine("store: " + refused);
             DpIdentifier.ExistsResolver = DpStore.Exists;
             DpIdentifier.DpTypeResolver = DpStore.DpType;
             Directory.CreateDirectory(Path.Combine(project, "Log"));
@@ -153,8 +153,9 @@ namespace Start
                         // One name goes as the request's identifier, several as its identifier list.
                         var r = Send(eInvInterface.IDpResolveDp, a.Length == 3 ? new InvSrvDpResolve { m_DpIdentifier = new DpIdentifier(a[2]) }
                             : new InvSrvDpResolve { m_DpIdentifiers = a.Skip(2).Select(n => new DpIdentifier(n)).ToArray() });
-                        foreach (DpIdentifier id in a.Length == 3 ? new[] { (DpIdentifier)r.m_DpIdentifier } : (DpIdentifier[])r.m_DpIdentifiers)
-                            Console.WriteLine("resolved: " + id + (id.IsEmpty || !DpStore.Exists(id.Name) ? " (no such datapoint)" : ""));
+                        if (r.PmEx == null)
+                            foreach (DpIdentifier id in a.Length == 3 ? new[] { (DpIdentifier)r.m_DpIdentifier } : (DpIdentifier[])r.m_DpIdentifiers)
+                                Console.WriteLine("resolved: " + id + (id.IsEmpty || !DpStore.Exists(id.Name) ? " (no such datapoint)" : ""));
                         break;
                     case "attrs":
                         var at = Send(eInvInterface.IDp2ReadAttributes, new InvSrvDp2ReadAttributes { m_DpIdentifier = new DpIdentifier(a[2]) });
@@ -175,10 +176,10 @@ namespace Start
                     case "write":
                         // <dp> <property> <value>, repeated for several items
                         var items = Enumerable.Range(0, (a.Length - 2) / 3).Select(i => new DpVariantProperty(new DpVariant(a[2 + 3 * i], a[4 + 3 * i]), a[3 + 3 * i])).ToArray();
-                        Send(eInvInterface.IDp2WriteProperties, new InvSrvDp2WriteProperties { m_DpProperties = items });
-                        foreach (DpVariantProperty p in items)
-                            Console.WriteLine(p.m_DpVariant.HasClientMessage ? "not written: " + p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName + ": " + p.m_DpVariant.ErrorExpanded
-                                : "written: " + p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName + " = " + DpStore.Get(p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName));
+                        if (Send(eInvInterface.IDp2WriteProperties, new InvSrvDp2WriteProperties { m_DpProperties = items }).PmEx == null)
+                            foreach (DpVariantProperty p in items)
+                                Console.WriteLine(p.m_DpVariant.HasClientMessage ? "not written: " + p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName + ": " + p.m_DpVariant.ErrorExpanded
+                                    : "written: " + p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName + " = " + DpStore.Get(p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName));
                         break;
                     case "tags":
                         var t = Send(eInvInterface.IDpReadTag, new InvSrvDpReadTag { m_ArrDpId = a.Skip(2).Select(n => new DpIdentifier(n)).ToArray(), m_Keys = new HashSet<string>() });
@@ -205,6 +206,7 @@ namespace Start
                     case "subscribe":
                         // <kind> <what> <step>...: dp <dp.el,...> | dp2 <dp#property,...> | query <sql> | manip <type,...|*>; the steps
                         // happen in the runtime (<dp.el>=<value>, create:<dp>:<type>, delete:<dp>) or are requests (import:<file>, remove:<key>)
+                        if ((a[2] == "query" || a[2] == "manip") && a.Skip(4).Any(st => st.StartsWith("remove:"))) throw new ArgumentException("remove: the engine has no removal for " + a[2] + " subscriptions (only for dp and dp2)");
                         InvBase sub = a[2] == "dp" ? new InvSrvDpCov { m_DpIdentifiers = a[3].Split(',').Select(n => new DpIdentifier(n)).ToArray() }
                             : a[2] == "dp2" ? new InvSrvDp2Cov { m_DpProperties = a[3].Split(',').Select(n => new DpVariantProperty(new DpVariant(n.Split('#')[0], null), n.Split('#')[1])).ToArray() }
                             : a[2] == "query" ? new InvSrvDpCovQuery { m_SqlQuery = a[3] }

@@ -235,10 +235,12 @@ public partial class DpStore
     /// <summary>
     /// Loads lines "Dp.El = value", "type Dp = DpType", "alias Name = Dp.El", "cns View/Path = Dp.El", "user 7", "global Dp",
     /// "alert Dp.El = limit", "access Dp = user..." and "history 2026-12-01T10:00:00Z Dp.El = value" (a value archived at that time) from a file;
-    /// values that parse as numbers are stored as numbers.
+    /// values that parse as numbers are stored as numbers. A runtime has no datapoint without a type: the values of a datapoint
+    /// without a type line are refused; the refusals are returned.
     /// </summary>
-    public static void Load(string file)
+    public static string[] Load(string file)
     {
+        var dps = new HashSet<string>(StringComparer.Ordinal);
         foreach (string raw in File.ReadAllLines(file))
         {
             string line = raw.Trim();
@@ -258,8 +260,11 @@ public partial class DpStore
                 string[] timeAndName = key.Substring(8).Trim().Split(new[] { ' ' }, 2);
                 Archive(timeAndName[1].Trim(), DateTime.Parse(timeAndName[0], System.Globalization.CultureInfo.InvariantCulture, System.Globalization.DateTimeStyles.AdjustToUniversal | System.Globalization.DateTimeStyles.AssumeUniversal), Parse(val));
             }
-            else s_Values[Key(key)] = Parse(val);
+            else { s_Values[Key(key)] = Parse(val); dps.Add(Element(key).Split('.')[0]); }
         }
+        string[] refused = dps.Where(dp => !s_DpTypes.ContainsKey(dp)).ToArray();
+        foreach (string k in s_Values.Keys.Where(k => refused.Contains(Element(k).Split('.')[0])).ToList()) s_Values.Remove(k);
+        return refused.Select(dp => "datapoint " + dp + " has no type line: not loaded").ToArray();
     }
 
     static object Parse(string val)

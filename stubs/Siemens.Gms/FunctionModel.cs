@@ -1,7 +1,8 @@
 // Stand-in: the function-model library (function ids, functions as property maps with mappers, properties, rules),
 // with a plain XML form: <Function name=".." kind="Type|Semantic"><Property name=".." type=".." [setting=".." ...] [dirty="setting ..."]>
 // [<CommandRule def=".." id="guid" [label=".."] [dirty="true"]><Override name=".." value=".." /></CommandRule>]</Property>
-// <Mapper name=".." [view=".."]><Rule name=".." property=".." [navigation=".."] /></Mapper></Function>.
+// <Mapper name=".." [view=".."]><Rule name=".." property=".." [navigation=".."] [autoInsert="true"] /></Mapper>
+// [<MapperFallback name=".." [view=".."]> (rules as in a mapper) </MapperFallback>]</Function>.
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -54,6 +55,7 @@ namespace Siemens.Gms.Mgr.Func
         public string Property;
         public string Destination;
         public string m_Navigation = string.Empty;
+        public bool m_AutoInsert;
         public Rule() { }
         public Rule(string name, string property) { Name = name; Property = property; Destination = property; }
     }
@@ -74,6 +76,7 @@ namespace Siemens.Gms.Mgr.Func
         public eOrigin m_Origin;
         public Mapper[] Mappers = new Mapper[0];
         public Mapper MapperFallback;
+        public Mapper m_MapperFallback { get { return MapperFallback; } set { MapperFallback = value; } }
 
         public Function() { }
         public Function(Function from) : base(from) { m_FunctionId = from.m_FunctionId; System = from.System; m_Origin = from.m_Origin; Mappers = (Mapper[])from.Mappers.Clone(); MapperFallback = from.MapperFallback; }
@@ -91,13 +94,20 @@ namespace Siemens.Gms.Mgr.Func
                 pb.readCustomization(p);
                 this[pb.Name] = pb;
             }
-            foreach (XElement m in e.Elements("Mapper"))
-            {
-                var mapper = new Mapper((string)m.Attribute("name"));
-                if (m.Attribute("view") != null) mapper.CnsViewType = (eCnsViewType)Enum.Parse(typeof(eCnsViewType), (string)m.Attribute("view"));
-                foreach (XElement r in m.Elements("Rule")) mapper[(string)r.Attribute("name")] = new Rule((string)r.Attribute("name"), (string)r.Attribute("property")) { m_Navigation = (string)r.Attribute("navigation") ?? string.Empty };
-                Mappers = Mappers.Concat(new[] { mapper }).ToArray();
-            }
+            Mappers = e.Elements("Mapper").Select(ReadMapper).ToArray();
+            if (e.Element("MapperFallback") != null) MapperFallback = ReadMapper(e.Element("MapperFallback"));
+        }
+        static Mapper ReadMapper(XElement m)
+        {
+            var mapper = new Mapper((string)m.Attribute("name"));
+            if (m.Attribute("view") != null) mapper.CnsViewType = (eCnsViewType)Enum.Parse(typeof(eCnsViewType), (string)m.Attribute("view"));
+            foreach (XElement r in m.Elements("Rule")) mapper[(string)r.Attribute("name")] = new Rule((string)r.Attribute("name"), (string)r.Attribute("property")) { m_Navigation = (string)r.Attribute("navigation") ?? string.Empty, m_AutoInsert = (bool?)r.Attribute("autoInsert") ?? false };
+            return mapper;
+        }
+        static XElement WriteMapper(string element, Mapper m)
+        {
+            return new XElement(element, new XAttribute("name", m.Name ?? ""), m.CnsViewType == 0 ? null : new XAttribute("view", m.CnsViewType),
+                m.Values.Select(r => new XElement("Rule", new XAttribute("name", r.Name ?? ""), new XAttribute("property", r.Property ?? ""), r.m_Navigation.Length == 0 ? null : new XAttribute("navigation", r.m_Navigation), r.m_AutoInsert ? new XAttribute("autoInsert", true) : null)));
         }
         public FunctionId FunctionId { get { return m_FunctionId; } }
         public string Name { get { return m_FunctionId?.Name; } }
@@ -118,8 +128,7 @@ namespace Siemens.Gms.Mgr.Func
         {
             var e = new XElement("Function", new XAttribute("name", Name ?? ""), new XAttribute("kind", IsSemantic ? "Semantic" : "Type"),
                 Values.Select(p => new XElement("Property", new XAttribute("name", p.Name), new XAttribute("type", p.m_GmsDataType), p.writeCustomization())),
-                Mappers.Select(m => new XElement("Mapper", new XAttribute("name", m.Name ?? ""), m.CnsViewType == 0 ? null : new XAttribute("view", m.CnsViewType),
-                    m.Values.Select(r => new XElement("Rule", new XAttribute("name", r.Name ?? ""), new XAttribute("property", r.Property ?? ""), r.m_Navigation.Length == 0 ? null : new XAttribute("navigation", r.m_Navigation))))));
+                Mappers.Select(m => WriteMapper("Mapper", m)), MapperFallback == null ? null : WriteMapper("MapperFallback", MapperFallback));
             return e.ToString(SaveOptions.DisableFormatting);
         }
         public override string ToString() { return m_FunctionId?.ToString(); }

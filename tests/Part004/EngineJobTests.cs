@@ -105,6 +105,20 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void DatapointWithoutTypeIsNotLoadedAndAnAbortedRequestListsNoResults()
+        {
+            string proj = Project();
+            File.AppendAllText(Path.Combine(proj, "dp.txt"), "Lamp2.On = 1\n");
+            string o = Run("pvss-dp", proj, "write", "Lamp2", "On", "0", "Pump1", "Speed", "1750");
+            Assert.Contains("store: datapoint Lamp2 has no type line: not loaded\n", o);
+            Assert.Contains("not written: Lamp2.On: #525 System1:Lamp2\nwritten: Pump1.Speed = 1750\n", o);
+            // User 0 may not read Valve1: the request aborts and no id is listed.
+            string r = Run("pvss-dp", proj, "resolve", "Valve1");
+            Assert.Contains("aborted: #4 0, System1:Valve1\n", r);
+            Assert.DoesNotContain("resolved:", r);
+        }
+
+        [Fact]
         public void SubscriptionsNotifyUntilRemoved()
         {
             string proj = Project();
@@ -117,6 +131,16 @@ namespace Tests.Part004
             Assert.DoesNotContain("Valve1", q);
             Assert.Contains("aborted: #1203", Run("pvss-dp", proj, "subscribe", "query", "SELECT nothing"));
             Assert.Contains("aborted:", Run("pvss-dp", proj, "subscribe", "dp", "Nope.X", "Nope.X=1"));
+        }
+
+        [Fact]
+        public void RemoveIsRefusedForQueryAndManipulationSubscriptions()
+        {
+            var p = Process.Start(new ProcessStartInfo("mono", "\"" + Exe + "\" pvss-dp \"" + Project() + "\" subscribe manip Pump remove:0") { RedirectStandardError = true, RedirectStandardOutput = true, UseShellExecute = false });
+            string err = p.StandardError.ReadToEnd();
+            p.WaitForExit();
+            Assert.Equal(1, p.ExitCode);
+            Assert.Contains("remove: the engine has no removal for manip subscriptions", err);
         }
 
         [Fact]
@@ -192,7 +216,7 @@ namespace Tests.Part004
         public void NameServiceReadsTagsUpwardsFiltered()
         {
             string proj = Project();
-            File.AppendAllText(Path.Combine(proj, "dp.txt"), "cns Plant/Hall A = HallA\nHallA.Tags.Owner = Works\nHallA.Tags.Location = North\n");
+            File.AppendAllText(Path.Combine(proj, "dp.txt"), "cns Plant/Hall A = HallA\ntype HallA = Hall\nHallA.Tags.Owner = Works\nHallA.Tags.Location = North\n");
             string o = Run("pvss-cns", proj, "tagsup", "Pump1", "Location");
             Assert.Contains("tags upwards: Plant/Hall A/Pump1 -> Pump1: Location=Hall A", o);
             Assert.Contains("tags upwards: Plant/Hall A -> HallA: Location=North", o);
@@ -209,7 +233,7 @@ namespace Tests.Part004
             Assert.Contains("aborted:", Run("pvss-func", Project(), "read", "type", "Missing"));
             // A function with a property type the model does not know is left out; the others stay readable.
             string proj = Project();
-            File.AppendAllText(Path.Combine(proj, "dp.txt"), "_Func_Bad.Xml = <Function name=\"Bad\" kind=\"Type\"><Property name=\"X\" type=\"Nonsense\" /></Function>\n");
+            File.AppendAllText(Path.Combine(proj, "dp.txt"), "type _Func_Bad = _GmsTypeFunction\n_Func_Bad.Xml = <Function name=\"Bad\" kind=\"Type\"><Property name=\"X\" type=\"Nonsense\" /></Function>\n");
             Assert.Contains("property: Speed:Int32", Run("pvss-func", proj, "read", "type", "Pump"));
             Assert.Contains("properties: Running,Speed", Run("pvss-func", Project(), "props", "type", "Pump"));
             string cache = Run("pvss-func", Project(), "cache");
@@ -274,6 +298,19 @@ namespace Tests.Part004
             Assert.Contains("\n  Pump2\n  Type Pump: Missing SuppressAlarms property\n  _Func_Valve: missing general config", t);
             Assert.Contains("\n  Valve1\n", t);
             Assert.Contains("result: 1 items\n  _Func_PumpStation: missing general config", Run("pvss-trigger", proj, "CheckSemanticFunction"));
+        }
+
+        [Fact]
+        public void SemanticCheckListsTheAutoInsertedRulesOfItsMappers()
+        {
+            string proj = Project();
+            File.AppendAllText(Path.Combine(proj, "dp.txt"), "type _Func_Lamp = _GmsTypeFunction\ntype _Func_Zone = _GmsFunction\n"
+                + "_Func_Lamp.Xml = <Function name=\"Lamp\" kind=\"Type\"><Property name=\"On\" type=\"Bool\" /><Mapper name=\"Zone\"><Rule name=\"Light\" property=\"On\" autoInsert=\"true\" /></Mapper></Function>\n"
+                + "_Func_Zone.Xml = <Function name=\"Zone\" kind=\"Semantic\"><Property name=\"Light\" type=\"Bool\" /><MapperFallback name=\"Zone\"><Rule name=\"Light\" property=\"On\" autoInsert=\"true\" /><Rule name=\"Dim\" property=\"On\" /></MapperFallback></Function>\n");
+            string o = Run("pvss-trigger", proj, "CheckSemanticFunction");
+            Assert.Contains("\n  Type Lamp: Mapper=Zone-mapper: Contains auto-inserted rules for the hereafter listed properties.", o);
+            Assert.Contains("\n  Semantic Zone: Mapper=fall back mapper: Contains auto-inserted rules", o);
+            Assert.DoesNotContain("Rule=Dim", o);
         }
 
         [Fact]

@@ -22,7 +22,6 @@ namespace Siemens.Gms.Mgr.Func
         public dynamic m_Domicile;
         public dynamic m_InternalDpes;
         public dynamic m_ManagedType;
-        public dynamic m_MapperFallback;
         public dynamic m_ReadAtLevel;
         public dynamic m_Replica;
         public dynamic m_SubDiscipline;
@@ -79,7 +78,6 @@ namespace Siemens.Gms.Mgr.Func
         public dynamic Navigation;
         public dynamic NeedsBackreference;
         public static dynamic eNavType;
-        public dynamic m_AutoInsert;
         public string m_Name { get { return Name; } set { Name = value; } }
         public string m_Property { get { return Property; } set { Property = value; } }
     }
