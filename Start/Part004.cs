@@ -86,6 +86,7 @@ namespace Start
             Program.Add("pvss-lifecycle", "<project> [-arg=value ...]", "004: init the engine from a command line, start the dispatcher, terminate", a =>
             {
                 Engine engine = Init(a[0], a.Skip(1).ToArray());
+                Thread.Sleep(200); // the manager runs a while (its dispatcher's time slices) before the host terminates it
                 engine.pmeBlWithoutOcs(eInvInterface.IMngrTerminateDesktop, new InvSrvMngrTerminateDesktop());
                 Thread.Sleep(200);
                 Console.WriteLine("after terminate: " + PvssManager.s_DispatchRunning);
