@@ -57,7 +57,7 @@ namespace Start
                     var store = library.Get<ICoreContext>();
                     foreach (ICoreObject type in (System.Collections.IEnumerable)store.GetCoreObjectCollection(store.CreateQuery("USING Siemens.Automation.DomainModel SELECT t.OBJECTS FROM DERIVED(LibraryTypeData) t")))
                     {
-                        var element = generation.RegisterLibElement((Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)type.GetFirstLinkedObject(siblings::Siemens.Welrator.Lang.Model.Blocks.CoreLibraryObject.VisibleParts).GetIECPLObject());
+                        var element = generation.RegisterLibElement((Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)((ICoreObject)type.GetFirstLinkedObject(siblings::Siemens.Welrator.Lang.Model.Blocks.CoreLibraryObject.VisibleParts)).GetIECPLObject());
                         Console.WriteLine("registered " + element.DisplayName + " V" + element.Version + " as " + element.VersionGuid + ":" + element.PartName);
                     }
                     foreach (string reference in a)

@@ -4,7 +4,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
     public partial class LookupByLibObject : global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupCriteria
     {
         public dynamic LibElement { get; set; }
-        public dynamic InstructionOrProxyOrLibElement { get; set; }
+        public global::Siemens.Automation.ObjectFrame.ICoreObject InstructionOrProxyOrLibElement { get; set; }
     }
 
 }

@@ -4,13 +4,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial class IecplUtilities
     {
         /// <summary>The block logic of an object when it is a T, else null.</summary>
-        public static T TryGetBlockBL<T>(global::Siemens.Automation.ObjectFrame.ICoreObject objectToInitialize) { return objectToInitialize.GetIECPLObject() is T logic ? logic : default(T); }
+        public static T TryGetBlockBL<T>(global::Siemens.Automation.ObjectFrame.ICoreObject objectToInitialize) { return global::Siemens.Automation.ObjectFrame.IecplCoreObjectExtensions.GetIECPLObject(objectToInitialize) is T logic ? logic : default(T); }
         /// <summary>The scope ("Project", "Library", ...) of the working context an object lives in.</summary>
         public static string GetCoreScope(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { return coreObject.GetWorkingContext().Scope; }
         /// <summary>The target info of the controller target an object belongs to, or null when it has none or no family.</summary>
         public static global::Siemens.Welrator.Lang.Model.Blocks.ITargetInfoContainer GetTargetInfo(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget) { return StandInTargetInfo.Of(controllerTarget); }
         /// <summary>The IEC PL object (block logic) of a block, or null when it has none.</summary>
-        public static global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject GetIECPLObject(global::Siemens.Automation.ObjectFrame.ICoreObject codeBlock) { return (global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)codeBlock.GetIECPLObject(); }
+        public static global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject GetIECPLObject(global::Siemens.Automation.ObjectFrame.ICoreObject codeBlock) { return (global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)global::Siemens.Automation.ObjectFrame.IecplCoreObjectExtensions.GetIECPLObject(codeBlock); }
         /// <summary>The business logic block of an object (its code block, data block...).</summary>
         public static object GetBusinessLogicBlock(global::Siemens.Automation.ObjectFrame.ICoreObject coreObject) { return coreObject.GetBusinessLogicBlock(); }
     }

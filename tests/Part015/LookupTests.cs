@@ -44,6 +44,17 @@ namespace Tests.Part015
             Assert.Equal(Location.PLC + " SystemDataTypeFolder", copy.Location + " " + ((ICoreObject)copy.ConcretePart.CoreObject).GetParent().GetName());
         }
 
+        [Fact]
+        public void AnOrganisationBlockTheLibraryLacksIsNeitherFoundNorCopied()
+        {
+            ICoreObject plc;
+            IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
+            Start.Part015.AddBlocks(plc, "Program blocks");
+            var ob = new Siemens.Welrator.PlcLanguages.BlockLogic.LookupOrganizationBlock { LibraryNumber = 77, NumberAfterCopy = 6, Pip = 0xFFFE };
+            Assert.Null(access.LookupInLibrary(ob, new LookupContext(LookupOption.Default)));
+            Assert.Null(access.CopyToPlc(ob, new LookupContext(LookupOption.Default)));
+        }
+
         /// <summary>The instruction LIMIT_X of the shipped library project (its blocks LIMIT_INT FC10 and LIMIT_REAL FC11) as an element of one's own content.</summary>
         internal const string LimitX = "<UILibElement TypeGUID='7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01' Type='FC' ArgumentValue='LIMIT_X'><Visualization NameResID='LIMIT_X' /><Versions>"
             + "<Version VersionGUID='7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c02' DisplayVersion='V1.0' IsLibraryElement='LibInstruction'><PLCFeature><PLC><Family>S71500</Family><ProgrammingLanguages><Language Name='SCL' /></ProgrammingLanguages>"

@@ -82,7 +82,6 @@ namespace Siemens.Automation.ObjectFrame
     {
         bool IsTypeOf(object instructionProfileData);
         bool IsDeleted { get; set; }
-        dynamic GetIECPLObject();
         global::Siemens.Automation.ObjectFrame.Meta.IObjectTypeInfo GetObjectType();
         global::Siemens.Automation.Basics.IWorkingContext GetWorkingContext();
         global::Siemens.Automation.ObjectFrame.ICoreObject GetTarget();
@@ -155,6 +154,12 @@ namespace Siemens.Automation.ObjectFrame
         global::Siemens.Automation.ObjectFrame.ICoreObjectCollection GetLinkedObjects(global::Siemens.Automation.ObjectFrame.Meta.RelationId relation, global::Siemens.Automation.ObjectFrame.Meta.IObjectTypeInfo[] types, global::Siemens.Automation.ObjectFrame.GetLinkedObjectsFlags flags);
         bool IsCodeBlockData();
         dynamic GetIECPLExpandoData();
+    }
+
+    public static partial class IecplCoreObjectExtensions
+    {
+        /// <summary>The object's business logic as the PLC languages see it (null: none, or no object).</summary>
+        public static dynamic GetIECPLObject(this ICoreObject coreObject) { return coreObject == null ? null : ((Private.StandInCoreObject)Private.StandInProxy.TargetOf(coreObject)).GetIECPLObject(); }
     }
 
     public partial interface ICoreObjectCollection : System.IDisposable

@@ -606,7 +606,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
                     return null;
                 instructionToCopy = ((IBusinessLogicObject) ConcretePart).CoreObject;
             }
-            var instruction = libSvc.CopyLibraryPartToProject(instructionToCopy, m_InstructionProxy, plc, switchVersion);
+            ICoreObject instruction = libSvc.CopyLibraryPartToProject(instructionToCopy, m_InstructionProxy, plc, switchVersion);
             if (instruction == null)
                 return null;
 
