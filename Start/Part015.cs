@@ -377,11 +377,12 @@ namespace Start
             return folder;
         }
 
-        /// <summary>The block a library element was copied to: its name, block class and number, and the folder it is in.</summary>
+        /// <summary>The block a library element was copied to: its name, block class and number (an object without block source data, as an
+        /// instruction's proxy: its object type), and the folder it is in.</summary>
         public static string DescribeBlock(ICoreObject block)
         {
-            dynamic data = block.GetAttributeSet(s_BlockSourceData);
-            return block.GetName() + ": " + data.BlockType + " " + data.Number + " in " + block.GetParent().GetName();
+            dynamic data = block.TryGetAttributeSet(s_BlockSourceData);
+            return block.GetName() + ": " + (data == null ? block.GetObjectType().Name : data.BlockType + " " + data.Number) + " in " + block.GetParent().GetName();
         }
 
         /// <summary>The library versions of a PLC as the PLC library service exports them (signed XML).</summary>

@@ -32,6 +32,19 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void AnInstructionIsCopiedAsAProxyDerivedFromIt()
+        {
+            string copied = LookupTests.WithLimitX(() =>
+            {
+                ICoreObject plc;
+                PLCLibraryService service = Project(out plc);
+                ICoreObject proxy = service.CopyPlcLibraryObjectToProject(service.FindPlcLibraryElement("LIMIT_X", plc, LibraryElementNamespace.Default), plc, true);
+                return Start.Part015.DescribeBlock(proxy) + ", derived from " + proxy.GetLinkedObject(CoreObject.IsDerivedFrom).GetName();
+            });
+            Assert.Equal("7A1B2C3D-4E5F-4A6B-8C7D-9E0F1A2B3C02: IECPLInstructionProxyData in Program blocks, derived from LIMIT_X", copied);
+        }
+
+        [Fact]
         public void AnOrganisationBlockOfTheSystemLibraryIsCopiedIntoTheProgramBlocksUnderTheNumberGiven()
         {
             ICoreObject plc;
