@@ -276,7 +276,12 @@ namespace Start
                     // The master data are the function datapoints' XML values.
                     var values = DpStore.Names("_Func_*.Xml").Select(n => new DpVariant(n, DpStore.Get(n))).ToArray();
                     var c = Send(eInvInterface.ICacheCompleteMaster, new InvSrvCacheCompleteMaster { m_ArrDpVariant = values, m_CachePart = eCachePart.Complete });
-                    foreach (Function fn in (Function[])c.m_ArrFunction) Console.WriteLine("cached: " + fn.FunctionId + " (" + fn.Count + " properties)");
+                    foreach (Function fn in (Function[])c.m_ArrFunction)
+                    {
+                        Console.WriteLine("cached: " + fn.FunctionId + " (" + fn.Count + " properties)");
+                        // Its mappers as the check left them: each rule's property (after its navigation), auto-inserted ones marked.
+                        foreach (Mapper m in fn.Mappers) Console.WriteLine("  mapper " + m.Name + ": " + string.Join(", ", m.Values.Select(r => r.Name + " -> " + (r.Navigation.Length == 0 ? "" : r.Navigation + ":") + r.Property + (r.m_AutoInsert ? " (auto)" : ""))));
+                    }
                     return 0;
                 }
                 if (a[1] == "props")

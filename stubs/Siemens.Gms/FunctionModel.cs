@@ -1,7 +1,7 @@
 // Stand-in: the function-model library (function ids, functions as property maps with mappers, properties, rules),
-// with a plain XML form: <Function name=".." kind="Type|Semantic"><Property name=".." type=".." [setting=".." ...] [dirty="setting ..."]>
+// with a plain XML form: <Function name=".." kind="Type|Semantic" [defaultProperty=".."]><Property name=".." type=".." [setting=".." ...] [dirty="setting ..."]>
 // [<CommandRule def=".." id="guid" [label=".."] [dirty="true"]><Override name=".." value=".." /></CommandRule>]</Property>
-// <Mapper name=".." [view=".."]><Rule name=".." property=".." [navigation=".."] [autoInsert="true"] /></Mapper>
+// <Mapper name=".." [view=".."]><Rule name=".." property=".." [navigation="Parent"] [autoInsert="true"] /></Mapper>
 // [<MapperFallback name=".." [view=".."]> (rules as in a mapper) </MapperFallback>]</Function>.
 using System;
 using System.Collections.Generic;
@@ -58,6 +58,11 @@ namespace Siemens.Gms.Mgr.Func
         public bool m_AutoInsert;
         public Rule() { }
         public Rule(string name, string property) { Name = name; Property = property; Destination = property; }
+        /// <summary>Where the rule's property lies: an element of the datapoint itself (Child, no navigation) or of its parent datapoint.</summary>
+        public enum eNavType { Child, Parent }
+        public eNavType NavType;
+        public string Navigation { get { return m_Navigation; } }
+        public Rule(string name, string property, string navigation) : this(name, property) { m_Navigation = navigation; NavType = navigation.Length == 0 ? eNavType.Child : (eNavType)Enum.Parse(typeof(eNavType), navigation); }
     }
 
     public partial class Mapper
@@ -79,7 +84,7 @@ namespace Siemens.Gms.Mgr.Func
         public Mapper m_MapperFallback { get { return MapperFallback; } set { MapperFallback = value; } }
 
         public Function() { }
-        public Function(Function from) : base(from) { m_FunctionId = from.m_FunctionId; System = from.System; m_Origin = from.m_Origin; Mappers = (Mapper[])from.Mappers.Clone(); MapperFallback = from.MapperFallback; }
+        public Function(Function from) : base(from) { m_FunctionId = from.m_FunctionId; System = from.System; m_Origin = from.m_Origin; m_DefaultProperty = from.m_DefaultProperty; Mappers = (Mapper[])from.Mappers.Clone(); MapperFallback = from.MapperFallback; }
         /// <summary>Reads a function from its XML (the value of its function datapoint).</summary>
         public Function(DpIdentifier dpId, string xml, string[] peek, eOrigin origin)
         {
@@ -88,6 +93,7 @@ namespace Siemens.Gms.Mgr.Func
             XElement e = XElement.Parse(xml);
             var kind = (string)e.Attribute("kind") == "Semantic" ? FunctionId.eFunction.Semantic : FunctionId.eFunction.Type;
             m_FunctionId = new FunctionId(dpId, (string)e.Attribute("name"), kind);
+            m_DefaultProperty = (string)e.Attribute("defaultProperty");
             foreach (XElement p in e.Elements("Property"))
             {
                 var pb = PropertyBase.Create((string)p.Attribute("name"), (eGmsDataType)Enum.Parse(typeof(eGmsDataType), (string)p.Attribute("type") ?? "Int32"));
@@ -101,7 +107,7 @@ namespace Siemens.Gms.Mgr.Func
         {
             var mapper = new Mapper((string)m.Attribute("name"));
             if (m.Attribute("view") != null) mapper.CnsViewType = (eCnsViewType)Enum.Parse(typeof(eCnsViewType), (string)m.Attribute("view"));
-            foreach (XElement r in m.Elements("Rule")) mapper[(string)r.Attribute("name")] = new Rule((string)r.Attribute("name"), (string)r.Attribute("property")) { m_Navigation = (string)r.Attribute("navigation") ?? string.Empty, m_AutoInsert = (bool?)r.Attribute("autoInsert") ?? false };
+            foreach (XElement r in m.Elements("Rule")) mapper[(string)r.Attribute("name")] = new Rule((string)r.Attribute("name"), (string)r.Attribute("property"), (string)r.Attribute("navigation") ?? string.Empty) { m_AutoInsert = (bool?)r.Attribute("autoInsert") ?? false };
             return mapper;
         }
         static XElement WriteMapper(string element, Mapper m)
@@ -110,6 +116,9 @@ namespace Siemens.Gms.Mgr.Func
                 m.Values.Select(r => new XElement("Rule", new XAttribute("name", r.Name ?? ""), new XAttribute("property", r.Property ?? ""), r.m_Navigation.Length == 0 ? null : new XAttribute("navigation", r.m_Navigation), r.m_AutoInsert ? new XAttribute("autoInsert", true) : null)));
         }
         public FunctionId FunctionId { get { return m_FunctionId; } }
+        /// <summary>The property an empty property name stands for (XML attribute "defaultProperty"), or null.</summary>
+        public string m_DefaultProperty;
+        public string DefaultProperty { get { return m_DefaultProperty; } }
         public string Name { get { return m_FunctionId?.Name; } }
         public int SystemNumber { get { return (int)(m_FunctionId?.SystemNumber ?? 1u); } }
         public bool IsType { get { return m_FunctionId != null && m_FunctionId.IsType; } }
@@ -126,7 +135,7 @@ namespace Siemens.Gms.Mgr.Func
 
         public string ToXml()
         {
-            var e = new XElement("Function", new XAttribute("name", Name ?? ""), new XAttribute("kind", IsSemantic ? "Semantic" : "Type"),
+            var e = new XElement("Function", new XAttribute("name", Name ?? ""), new XAttribute("kind", IsSemantic ? "Semantic" : "Type"), m_DefaultProperty == null ? null : new XAttribute("defaultProperty", m_DefaultProperty),
                 Values.Select(p => new XElement("Property", new XAttribute("name", p.Name), new XAttribute("type", p.m_GmsDataType), p.writeCustomization())),
                 Mappers.Select(m => WriteMapper("Mapper", m)), MapperFallback == null ? null : WriteMapper("MapperFallback", MapperFallback));
             return e.ToString(SaveOptions.DisableFormatting);
@@ -134,13 +143,13 @@ namespace Siemens.Gms.Mgr.Func
         public override string ToString() { return m_FunctionId?.ToString(); }
     }
 
-    /// <summary>The part of a type function that instances need: its id, managed type and default property.</summary>
+    /// <summary>The part of a type function that instances need: its id, managed type and default property (the function's).</summary>
     public partial class ReducedFunction
     {
         public FunctionId FunctionId;
         public string m_ManagedType;
         public string m_DefaultProperty;
-        public ReducedFunction(Function f) { FunctionId = f.FunctionId; m_ManagedType = f.Name; m_DefaultProperty = f.Keys.OrderBy(k => k, StringComparer.Ordinal).FirstOrDefault(); }
+        public ReducedFunction(Function f) { FunctionId = f.FunctionId; m_ManagedType = f.Name; m_DefaultProperty = f.m_DefaultProperty; }
     }
 }
 

@@ -1,14 +1,15 @@
-// Stand-in: the function model's typed properties (ranges, defaults, unit and state texts) and the factory by data type.
+// Stand-in: the function model's typed properties (ranges and defaults from the settings RangeMin, RangeMax, RangeDefault;
+// unit and state texts) and the factory by data type.
 using System;
 using Siemens.Pvss.Types;
 
 namespace Siemens.Gms.Mgr.Func
 {
-    public partial class PropertyGmsBool { public bool Default; public TextRef False; public TextRef True; }
-    public partial class PropertyGmsInt { public int Min = int.MinValue; public int Max = int.MaxValue; public int Default; public TextRef Unit; }
-    public partial class PropertyGmsUint { public uint Min = 0; public uint Max = uint.MaxValue; public uint Default; public TextRef Unit; }
-    public partial class PropertyGmsReal { public double Min = double.MinValue; public double Max = double.MaxValue; public double Default; public TextRef Unit; }
-    public partial class PropertyGmsEnum { public uint Min = 0; public uint Max = uint.MaxValue; public uint Default; public MultiStateRef MultiStateRef; }
+    public partial class PropertyGmsBool { public bool Default { get { return range("RangeDefault", false); } } public TextRef False; public TextRef True; }
+    public partial class PropertyGmsInt { public int Min { get { return range("RangeMin", int.MinValue); } } public int Max { get { return range("RangeMax", int.MaxValue); } } public int Default { get { return range("RangeDefault", 0); } } public TextRef Unit; }
+    public partial class PropertyGmsUint { public uint Min { get { return range("RangeMin", 0u); } } public uint Max { get { return range("RangeMax", uint.MaxValue); } } public uint Default { get { return range("RangeDefault", 0u); } } public TextRef Unit; }
+    public partial class PropertyGmsReal { public double Min { get { return range("RangeMin", double.MinValue); } } public double Max { get { return range("RangeMax", double.MaxValue); } } public double Default { get { return range("RangeDefault", 0.0); } } public TextRef Unit; }
+    public partial class PropertyGmsEnum { public uint Min { get { return range("RangeMin", 0u); } } public uint Max { get { return range("RangeMax", uint.MaxValue); } } public uint Default { get { return range("RangeDefault", 0u); } } public MultiStateRef MultiStateRef; }
     public partial class PropertyGmsBitString { public BitStringRef BitStringRef; }
 
     public partial class PropertyBase

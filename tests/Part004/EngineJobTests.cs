@@ -100,8 +100,8 @@ namespace Tests.Part004
         [Fact]
         public void WritePropertiesChecksEachItem()
         {
-            string o = Run("pvss-dp", Project(), "write", "Pump1", "Speed", "1750", "Nope", "Speed", "1", "Pump2", "", "5", "Valve1", "Position", "40");
-            Assert.Contains("written: Pump1.Speed = 1750\nnot written: Nope.Speed: #525 System1:Nope\nnot written: Pump2.: #1205 Pump2.\nwritten: Valve1.Position = 40\n", o);
+            string o = Run("pvss-dp", Project(), "write", "Pump1", "Speed", "1750", "Nope", "Speed", "1", "Pump2", "Nope", "5", "Valve1", "Position", "40");
+            Assert.Contains("written: Pump1.Speed = 1750\nnot written: Nope.Speed: #525 System1:Nope\nnot written: Pump2.Nope: #1205 Pump2.Nope\nwritten: Valve1.Position = 40\n", o);
         }
 
         [Fact]
@@ -242,6 +242,28 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void CacheChecksATypesMapperByItsRulesNavigation()
+        {
+            string proj = Project(), store = Path.Combine(proj, "dp.txt"), dp = File.ReadAllText(store);
+            Func<string, string> mapper = rule => dp.Replace("</Function>\n_Func_Pump.XmlMaster.0", "<Mapper name=\"PumpStation\">" + rule + "</Mapper></Function>\n_Func_Pump.XmlMaster.0");
+            // A rule navigating to the parent keeps a property Pump lacks; PumpStation's second property gets an empty rule.
+            File.WriteAllText(store, mapper("<Rule name=\"Flow\" property=\"Nope\" navigation=\"Parent\" />").Replace("<Property name=\"Flow\" type=\"Float\" />", "<Property name=\"Flow\" type=\"Float\" /><Property name=\"Pressure\" type=\"Float\" />"));
+            Assert.Contains("cached: Type Pump (2 properties)\n  mapper PumpStation: Flow -> Parent:Nope, Pressure ->  (auto)\n", Run("pvss-func", proj, "cache"));
+            // A rule on the datapoint itself whose property Pump lacks is put back empty.
+            File.WriteAllText(store, mapper("<Rule name=\"Flow\" property=\"Nope\" />"));
+            Assert.Contains("cached: Type Pump (2 properties)\n  mapper PumpStation: Flow ->  (auto)\n", Run("pvss-func", proj, "cache"));
+        }
+
+        [Fact]
+        public void EmptyPropertyNameReadsTheFunctionsDefaultProperty()
+        {
+            string proj = Project(), store = Path.Combine(proj, "dp.txt");
+            Assert.Contains("property: Speed = 1200 (Type Pump)\n", Run("pvss-dp", proj, "props", "Pump1", ""));
+            File.WriteAllText(store, File.ReadAllText(store).Replace(" defaultProperty=\"Position\"", ""));
+            Assert.Contains("property:  = #1205 Valve1. (Type Valve)\n", Run("pvss-dp", proj, "props", "Valve1", ""));
+        }
+
+        [Fact]
         public void AlertsComeAndGoAtTheirLimit()
         {
             string o = Run("pvss-alert", Project(), "Valve1.Position=85", "Valve1.Position=90", "Pump1.Speed=9999", "Valve1.Position=20");
@@ -280,6 +302,14 @@ namespace Tests.Part004
             Assert.Contains("name='F-Pump'", html);
             Assert.Contains("name='F-PumpStation'", html);
             Assert.Contains("name='T-_TxGroup_States'", html);
+        }
+
+        [Fact]
+        public void ReportFunctionShowsThePropertysRangeFromItsFunction()
+        {
+            string proj = Project();
+            Run("pvss-trigger", proj, "ReportFunction");
+            Assert.Contains("<td>Speed</td><td>Int32</td><td>[Int32.Min, 1800](0)</td>", File.ReadAllText(Path.Combine(proj, "Log", "ReportMeta.htm")));
         }
 
         [Fact]

@@ -3,7 +3,6 @@ namespace Siemens.Gms.Mgr.Func
 {
     public partial class Function
     {
-        public dynamic DefaultProperty;
         public dynamic Description;
         public dynamic Discipline;
         public static dynamic FromMetaXml(params object[] a) { return null; }
@@ -16,7 +15,6 @@ namespace Siemens.Gms.Mgr.Func
         public dynamic Type;
         public dynamic ValidUInt32;
         public dynamic incrVersion(params object[] a) { return null; }
-        public dynamic m_DefaultProperty;
         public dynamic m_Description;
         public dynamic m_Discipline;
         public dynamic m_Domicile;
@@ -72,12 +70,7 @@ namespace Siemens.Gms.Mgr.Func
     }
     public partial class Rule
     {
-        public object[] m_CtorArgs;
-        public Rule(params object[] a) { m_CtorArgs = a; }
-        public dynamic NavType;
-        public dynamic Navigation;
         public dynamic NeedsBackreference;
-        public static dynamic eNavType;
         public string m_Name { get { return Name; } set { Name = value; } }
         public string m_Property { get { return Property; } set { Property = value; } }
     }

@@ -81,8 +81,8 @@ namespace Siemens.Pvss.Mgr.Intern
             s3 = null;
             s5 = null;
             s1 = pe.m_PropertyName;
-            // An empty name falls back to the type's default property; with neither, pe is left
-            // unchanged.
+            // An empty name falls back to the type's default property, which pe then names; with
+            // neither, pe is left unchanged.
             if (TRUE_ == string.IsNullOrEmpty(s1))
             {
                 s1 = funcType.m_DefaultProperty;
@@ -90,6 +90,7 @@ namespace Siemens.Pvss.Mgr.Intern
                 {
                     return ;
                 }
+                pe.m_PropertyName = s1;
             }
             if ('@' == s1[0])
             {
