@@ -175,12 +175,17 @@ namespace Start
                                     : p.m_DpVariant.Variant + (a[1] == "runtime" ? " at " + p.m_DpVariant.OnlineStamp.ToString("o") : "")) + " (" + ((Function)pr.m_FunctionType).FunctionId + ")");
                         break;
                     case "write":
-                        // <dp> <property> <value>, repeated for several items
+                        // <dp> <property> <value>, repeated for several items; the host watches which elements the runtime gets
+                        // (one for each item written, in the items' order) and prints their values
                         var items = Enumerable.Range(0, (a.Length - 2) / 3).Select(i => new DpVariantProperty(new DpVariant(a[2 + 3 * i], a[4 + 3 * i]), a[3 + 3 * i])).ToArray();
-                        if (Send(eInvInterface.IDp2WriteProperties, new InvSrvDp2WriteProperties { m_DpProperties = items }).PmEx == null)
+                        var elements = new Queue<string>();
+                        ulong watch = DpStore.Subscribe("*", (e, v) => elements.Enqueue(e));
+                        bool written = Send(eInvInterface.IDp2WriteProperties, new InvSrvDp2WriteProperties { m_DpProperties = items }).PmEx == null;
+                        DpStore.Unsubscribe(watch);
+                        if (written)
                             foreach (DpVariantProperty p in items)
                                 Console.WriteLine(p.m_DpVariant.HasClientMessage ? "not written: " + p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName + ": " + p.m_DpVariant.ErrorExpanded
-                                    : "written: " + p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName + " = " + DpStore.Get(p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName));
+                                    : "written: " + p.m_DpVariant.DpIdentifier + "." + p.m_PropertyName + " = " + DpStore.Get(elements.Dequeue()));
                         break;
                     case "tags":
                         var t = Send(eInvInterface.IDpReadTag, new InvSrvDpReadTag { m_ArrDpId = a.Skip(2).Select(n => new DpIdentifier(n)).ToArray(), m_Keys = new HashSet<string>() });

@@ -105,6 +105,34 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void SemanticFunctionPropertiesOfADatapoint()
+        {
+            // Pump1's general config assigns PumpStation, whose fall-back mapper maps Flow onto Speed; Valve1 has none.
+            string proj = Project();
+            Assert.Contains("property: @Flow = 1200 (Type Pump)\nproperty: @Bad-x = #1215 @Bad-x, System1:Pump1@Bad-x (Type Pump)\n", Run("pvss-dp", proj, "props", "Pump1", "@Flow", "@Bad-x"));
+            Assert.Contains("written: Pump1.@Flow = 1500\nnot written: Valve1.@Flow: #1214 , Valve1@Flow\n", Run("pvss-dp", proj, "write", "Pump1", "@Flow", "1500", "Valve1", "@Flow", "2"));
+        }
+
+        [Fact]
+        public void RulesMapOntoTheTypesPropertyOrAlongTheirNavigation()
+        {
+            // HallFlow navigates to the datapoint above Pump1 in the name service; Valve's type has no Speed for Flow.
+            string proj = Project();
+            File.AppendAllText(Path.Combine(proj, "dp.txt"), "Valve1:_general.._string_02 = PumpStation\ncns Plant/Hall A = HallA\ntype HallA = Hall\nHallA.Total = 3000\ntype _Func_Hall = _GmsTypeFunction\n"
+                + "_Func_Hall.Xml = <Function name=\"Hall\" kind=\"Type\"><Property name=\"Total\" type=\"Float\" /><Mapper name=\"PumpStation\"><Rule name=\"HallFlow\" property=\"Total\" /></Mapper></Function>\n"
+                + "_Func_PumpStation.Xml = <Function name=\"PumpStation\" kind=\"Semantic\"><Property name=\"Flow\" type=\"Float\" /><Property name=\"HallFlow\" type=\"Float\" />"
+                + "<MapperFallback name=\"Pump\"><Rule name=\"Flow\" property=\"Speed\" /><Rule name=\"HallFlow\" navigation=\"Parent\" /></MapperFallback></Function>\n");
+            Assert.Contains("property: @HallFlow = 3000 (Type Pump)\n", Run("pvss-dp", proj, "props", "Pump1", "@HallFlow"));
+            Assert.Contains("property: @Flow = #1213 @Flow, Semantic PumpStation (Type Valve)\n", Run("pvss-dp", proj, "props", "Valve1", "@Flow"));
+        }
+
+        [Fact]
+        public void WriteThroughANameServiceReferencePrintsTheWrittenValue()
+        {
+            Assert.Contains("written: System1.Plant:Hall A/Pump1.Speed = 1300\n", Run("pvss-dp", Project(), "write", "System1.Plant:Hall A/Pump1", "Speed", "1300"));
+        }
+
+        [Fact]
         public void DatapointWithoutTypeIsNotLoadedAndAnAbortedRequestListsNoResults()
         {
             string proj = Project();

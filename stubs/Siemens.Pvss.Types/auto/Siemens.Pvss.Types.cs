@@ -9,9 +9,20 @@ namespace Siemens.Pvss.Types
     public partial class Attributes
     {
         public object[] m_CtorArgs;
-        public Attributes(params object[] a) { m_CtorArgs = a; }
+        /// <summary>
+        /// (alias, managed type, default property, general config): the datapoint of the general config, and the semantic
+        /// function its "_general.._string_02" names (none when empty).
+        /// </summary>
+        public Attributes(params object[] a)
+        {
+            m_CtorArgs = a;
+            GenConfig gc = a.Length > 3 ? a[3] as GenConfig : null;
+            if (gc == null) return;
+            DpIdentifier = gc.DpIdentifier;
+            foreach (var kv in gc.m_Attributes)
+                if (kv.Key.EndsWith(":_general.._string_02", System.StringComparison.Ordinal) && System.Convert.ToString(kv.Value).Length > 0) NameSemanticFunction = System.Convert.ToString(kv.Value);
+        }
         public dynamic DisciplineUInt;
-        public dynamic NameSemanticFunction;
         public dynamic SubDisciplineUInt;
         public dynamic SubTypeUInt;
         public dynamic TypeUInt;

@@ -89,9 +89,10 @@ namespace Siemens.Pvss.Mgr.Intern
 
   partial class HelperFunc
   {
+    /// <summary>The attributes of a datapoint from its general config in the cache (one without a general config assigns no semantic function).</summary>
     internal static Attributes GetAttributesFromCache(dynamic managedType, dynamic defaultProperty, DpIdentifier dpId, dynamic x, ref ClientMessageImpl clientMessage)
     {
-      return new Attributes(Engine.getDpAlias(dpId), managedType, defaultProperty, null);
+      return new Attributes(Engine.getDpAlias(dpId), managedType, defaultProperty, Cache.InternalGetGenConfig(dpId) ?? new GenConfig(dpId));
     }
     /// <summary>The property names of a type function, in name order.</summary>
     internal static List<string> GetAllTypeProperties(Function function, dynamic selection, dynamic filterUsage, string baseName, dynamic contOperation)
@@ -114,9 +115,19 @@ namespace Siemens.Pvss.Mgr.Intern
     }
     internal static Function FunctionTypeMngd(FunctionId functionId) { return Siemens.Pvss.Mgr.Intern.Cache.InternalGetFunction(functionId); }
     internal static PropertyBase ResolvePropertyBase(string nameDpeAa, ref DpIdentifier dpId, int indexLangText, PropertyBase pbFunc, FunctionId functionId, ref string xmlPeek) { return pbFunc; }
-    internal static string MapForRule(dynamic invSrv, eControl control, dynamic cm, dynamic source, string nameDpAa, Function funcType, Function funcSem, Rule rule, ref PropertyBase pbTypeFallback, dynamic pbVerify, ref string nameProperty)
+    /// <summary>
+    /// The element a semantic function's rule maps onto: a rule without navigation its property under nameDpAa; one with
+    /// navigation the rule of the same name in the navigated datapoint, the one linked at the name-service node above
+    /// nameDpAa's ("Parent"). A rule that maps onto nothing gives null and its message on cm.
+    /// </summary>
+    internal static string MapForRule(IInvCascadeServer invSrv, eControl control, IClientMessageEx cm, string source, string nameDpAa, Function funcType, Function funcSem, Rule rule, ref PropertyBase pbTypeFallback, PropertyBase pbVerify, ref string nameProperty)
     {
-      return null == rule ? null : nameDpAa + "." + Convert.ToString(rule.Destination, CultureInfo.InvariantCulture);
+      if (String.IsNullOrEmpty(rule.m_Navigation)) return MapForRuleSimple(invSrv, control, cm, source, nameDpAa, funcType, funcSem, rule, ref pbTypeFallback, pbVerify, ref nameProperty);
+      string dp = global::DpStore.Element(nameDpAa);
+      string path = global::DpStore.s_CnsLinks.Where(kv => kv.Value == dp).Select(kv => kv.Key).OrderBy(k => k, StringComparer.Ordinal).FirstOrDefault();
+      string parent = "Parent" == rule.m_Navigation && null != path && path.Contains("/") ? global::DpStore.CnsLinkedDp(path.Substring(0, path.LastIndexOf('/'))) : null;
+      nameProperty = rule.Name;
+      return MapForRuleRecursive(invSrv, control, cm, source, Engine.resolveName(parent ?? String.Empty), funcSem, ref nameProperty, ref pbTypeFallback, pbVerify);
     }
     internal static void FunctionClearDp(dynamic invSrv, DpIdentifier dpId) { }
     internal static void FunctionClearDpe(dynamic invSrv, Function function, DpIdentifier dpId) { }
