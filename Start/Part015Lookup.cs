@@ -15,13 +15,13 @@ namespace Start
     {
         static void Register()
         {
-            Program.Add("plclib-lookup", "<plc family> [SFB<n>=<v>|SFC<n>=<v>|feature:<name>=<value>...] <type guid>[/<part name>]|<block class>:<number>|OB:<number>...", "015: look library elements up for a PLC with the given system blocks, through the PLC's library access: by type (the version current on the PLC; an instruction's implementation by its part name), by block address (e.g. SfbTypeSystemBlock:3) or as an organisation block; prints what each lookup finds", a =>
+            Program.Add("plclib-lookup", "<plc family> [SFB<n>=<v>|SFC<n>=<v>|feature:<name>=<value>...] [instancable] <type guid>[/<part name>]|name:<type name>[@<version>]|header:<family>,<name>,<author>,<version>[,<interface modified>]|<block class>:<number>|OB:<number>...", "015: look library elements up for a PLC with the given system blocks, through the PLC's library access: by type (the version current on the PLC; an instruction's implementation by its part name), by type name (a block's type external name, or a version guid[:<part name>]; the version asked for when the PLC has it), by classic block header (empty fields: not given), by block address (e.g. SfbTypeSystemBlock:3) or as an organisation block; instancable: only elements with a part to instantiate; prints what each lookup finds", a =>
             {
                 ICoreObject plc;
                 IPlcLibTargetAccess access = TargetAccess(a[0], a.Skip(1).Where(IsSystemBlock).ToArray(), out plc);
-                var context = new LookupContext(LookupOption.Default);
+                var context = new LookupContext(LookupOption.Default) { OnlyInstancablePart = a.Contains("instancable") };
                 int found = 0;
-                foreach (string criteria in a.Skip(1).Where(c => !IsSystemBlock(c)))
+                foreach (string criteria in a.Skip(1).Where(c => !IsSystemBlock(c) && c != "instancable"))
                 {
                     IPlcLibElement element = access.LookupInLibrary(Criteria(criteria), context);
                     Console.WriteLine(criteria + ": " + (element == null ? "not found" : Describe(element)));
@@ -33,7 +33,7 @@ namespace Start
 
         static void RegisterCopyToPlc()
         {
-            Program.Add("plclib-copytoplc", "<plc family> [SFB<n>=<v>|SFC<n>=<v>...] <type guid>[/<part name>]|<block class>:<number>|OB:<number>[:<number after copy>[:<language>]]...", "015: look library elements up for a PLC (as plclib-lookup) and copy each into the PLC's program through the PLC's library access (an OB under the number, in the language, KOP unless given; an instruction with the implementation named); prints where each element then is and its block in the PLC", a =>
+            Program.Add("plclib-copytoplc", "<plc family> [SFB<n>=<v>|SFC<n>=<v>...] <type guid>[/<part name>]|name:<type name>[@<version>]|header:<family>,<name>,<author>,<version>[,<interface modified>]|<block class>:<number>|OB:<number>[:<number after copy>[:<language>]]...", "015: look library elements up for a PLC (as plclib-lookup) and copy each into the PLC's program through the PLC's library access (an OB under the number, in the language, KOP unless given; an instruction with the implementation named); prints where each element then is and its block in the PLC", a =>
             {
                 ICoreObject plc;
                 IPlcLibTargetAccess access = TargetAccess(a[0], a.Skip(1).Where(IsSystemBlock).ToArray(), out plc);
@@ -141,9 +141,21 @@ namespace Start
 
         static bool IsSystemBlock(string arg) { return (arg.StartsWith("SF", StringComparison.Ordinal) || arg.StartsWith("feature:", StringComparison.Ordinal)) && arg.Contains("="); }
 
-        /// <summary>The lookup criteria a caller gives for the text: a type GUID, a block address or an OB number.</summary>
+        /// <summary>The lookup criteria a caller gives for the text: a type GUID, a type name, a classic block header, a block address or an OB number.</summary>
         static LookupCriteria Criteria(string text)
         {
+            if (text.StartsWith("name:", StringComparison.Ordinal))
+            {
+                string[] nameAndVersion = text.Substring(5).Split('@');
+                return new LookupCriteria { TypeName = nameAndVersion[0], ElementVersion = LibElementVersion.Parse(nameAndVersion.Length > 1 ? nameAndVersion[1] : null) };
+            }
+            if (text.StartsWith("header:", StringComparison.Ordinal))
+            {
+                string[] header = text.Substring(7).Split(',');
+                Func<int, string> field = i => i < header.Length && header[i].Length > 0 ? header[i] : null;
+                return new LookupByClassicHeader { Family = field(0), Name = field(1), Author = field(2), Version = field(3),
+                    InterfaceModified = field(4) == null ? default(DateTime) : DateTime.Parse(field(4), System.Globalization.CultureInfo.InvariantCulture) };
+            }
             Guid type;
             string[] typeAndPart = text.Split('/');
             if (Guid.TryParse(typeAndPart[0], out type)) return typeAndPart.Length > 1 ? ((LookupCriteria)new PlcLibElementTypeId(type)).WithConcretePartName(typeAndPart[1]) : new PlcLibElementTypeId(type);

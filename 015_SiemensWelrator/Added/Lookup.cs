@@ -19,6 +19,10 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOLExternal
         /// <summary>The element type looked for, when the lookup is by type id.</summary>
         public PlcLibElementTypeId TypeId { get; set; }
 
+        /// <summary>The element looked for by its type name (or an element version, "&lt;version guid&gt;[:&lt;part name&gt;]"), when the lookup is by type name, in the version wanted (if any).</summary>
+        public string TypeName { get; set; }
+        public Siemens.Welrator.Lang.PlcLibrary.DOL.LibElementVersion ElementVersion { get; set; }
+
         public static implicit operator LookupCriteria(PlcLibElementTypeId typeId) { return new LookupCriteria { TypeId = typeId }; }
     }
 
@@ -40,9 +44,10 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOLExternal
 
     public partial class LookupCriteria
     {
-        /// <summary>The lookup these criteria stand for, run on the PLC's library lookup: by type id, the version current on the PLC.</summary>
+        /// <summary>The lookup these criteria stand for, run on the PLC's library lookup: by type name, else by type id, the version current on the PLC.</summary>
         public virtual IPlcLibElement Find(IPlcLibraryLookup lookup, LookupContext context)
         {
+            if (TypeName != null) return lookup.Find(this, context, TypeName, ElementVersion ?? Siemens.Welrator.Lang.PlcLibrary.DOL.LibElementVersion.Empty);
             return lookup.Find(this, context, TypeId ?? PlcLibElementTypeId.Empty);
         }
 

@@ -157,11 +157,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial class LookupByClassicHeader : global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.LookupCriteria
     {
         public long InterfaceModifiedId { get; set; }
-        public dynamic InterfaceModified { get; set; }
-        public object Family { get; set; }
-        public object Name { get; set; }
-        public object Author { get; set; }
-        public object Version { get; set; }
+        public global::System.DateTime InterfaceModified { get; set; }
+        public string Family { get; set; }
+        public string Name { get; set; }
+        public string Author { get; set; }
+        public string Version { get; set; }
         public dynamic ProjectVersion { get; set; }
     }
 

@@ -1,4 +1,4 @@
-// Stand-in for the sibling block model's attribute sets of a block: its general source data (a block of the stand-in store has never been compiled, so no compile artifacts), a data block's general source data (its kind) and its expando information (the object's expando attributes); and the make consistency information of a PLC.
+// Stand-in for the sibling block model's attribute sets of a block: its general source data (a block of the stand-in store has never been compiled, so no compile artifacts), its classic block header, a data block's general source data (its kind) and its expando information (the object's expando attributes); and the make consistency information of a PLC.
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Private;
 
@@ -18,6 +18,22 @@ namespace Siemens.Welrator.Lang.Model.Blocks
         public object Comment { get; set; }
         /// <summary>What the last compile produced (null: the block was never compiled).</summary>
         public object CompileArtifacts { get; set; }
+        public long InterfaceModifiedId { get; set; }
+    }
+
+    public partial interface IGeneralBlockSourceData
+    {
+        /// <summary>The time id of the last change of the block's interface (0: none recorded).</summary>
+        long InterfaceModifiedId { get; set; }
+    }
+
+    /// <summary>The classic block header of a block: its family, author, name and version (null: none).</summary>
+    public partial interface IPlcHeaderData
+    {
+        string HeaderFamily { get; set; }
+        string HeaderAuthor { get; set; }
+        string HeaderName { get; set; }
+        string HeaderVersion { get; set; }
     }
 
     /// <summary>The general source data of a data block.</summary>

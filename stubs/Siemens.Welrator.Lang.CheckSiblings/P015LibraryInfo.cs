@@ -55,6 +55,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
         public bool IsPlusPLC { get { return new StandInPlcInfo(ControllerTarget).IsPlusPLC; } }
 
+        /// <summary>The PLC's compatibility version: the engineering version of the project it is in.</summary>
+        public Version CompatibilityVersion { get { return global::Siemens.Welrator.PlcLanguages.ToolBox.ProjectVersionConstants.Current; } }
+
         /// <summary>The PLC's program blocks: its system folder of that name.</summary>
         public ICoreObject ProgramBlocksFolder { get { return new StandInIecplSystemfolderService().GetSystemfolder(ControllerTarget, "Program blocks"); } }
 

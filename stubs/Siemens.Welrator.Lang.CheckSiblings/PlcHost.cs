@@ -226,7 +226,7 @@ namespace Siemens.Welrator.ComponentFramework
         {
             if (!System.IO.Directory.Exists(opp.ProjectPath)) throw new System.IO.DirectoryNotFoundException("No project at " + opp.ProjectPath);
             var context = new WorkingContext(false, WorkingContextEnvironment.Default, "Library");
-            context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", StandInCoreContext.CreateDlc, DlcMode.Singleton, typeof(ICoreContext));
+            context.RegisterDlc("Siemens.Automation.ObjectFrame.CoreContext", () => StandInCoreContext.CreateDlc(typeof(Siemens.Welrator.Lang.Toolbox.Compile.IQuerySerializerExceptionControlProvider)), DlcMode.Singleton, typeof(ICoreContext));
             context.AddCommonService(StandInProjectStore.Create(context.Get<ICoreContext>(), context));
             ((StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>())).LoadProjectFile(opp.ProjectPath, GetType().Assembly, typeof(ICoreObject).Assembly);
             var project = new StandInTiaProject(context, opp.ProjectPath);

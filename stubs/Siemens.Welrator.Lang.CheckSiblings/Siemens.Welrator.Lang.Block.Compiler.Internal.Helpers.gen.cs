@@ -3,7 +3,8 @@ namespace Siemens.Welrator.Lang.Block.Compiler.Internal.Helpers
 {
     public static partial class StandInExtensions
     {
-        public static dynamic ToIECPLObject(this global::Siemens.Automation.ObjectFrame.ICoreObject[] self) { throw new System.NotImplementedException(); }
+        /// <summary>The IEC PL objects (block logic) of the core objects, one by one.</summary>
+        public static global::Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject[] ToIECPLObject(this global::Siemens.Automation.ObjectFrame.ICoreObject[] self) { return global::System.Array.ConvertAll(self, global::Siemens.Welrator.PlcLanguages.BlockLogic.IecplUtilities.GetIECPLObject); }
     }
 
     public partial class TargetEnvironment

@@ -17,7 +17,8 @@ namespace Siemens.Welrator.Lang.Blocks.DOLExternal
 
     public partial class TimestampConverter
     {
-        public static long DateTimeToTimeId(object interfaceModified) { throw new System.NotImplementedException(); }
+        /// <summary>The time id of a time stamp (as a block's interface-modified id holds it): its ticks.</summary>
+        public static long DateTimeToTimeId(global::System.DateTime interfaceModified) { return interfaceModified.Ticks; }
     }
 
 }

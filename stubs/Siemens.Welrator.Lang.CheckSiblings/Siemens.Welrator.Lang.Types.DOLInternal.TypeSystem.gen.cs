@@ -3,7 +3,8 @@ namespace Siemens.Welrator.Lang.Types.DOLInternal.TypeSystem
 {
     public partial class TypeSystemUtilities
     {
-        public static string PrepareTypeName(string typeName, object isClassicPLC) { throw new System.NotImplementedException(); }
+        /// <summary>A type name as the type system compares names, without regard to case: upper case, as the library keeps its names (the stand-in type system spells a name alike on classic and other PLCs).</summary>
+        public static string PrepareTypeName(string typeName, bool isClassicPLC) { return typeName.ToUpperInvariant(); }
     }
 
 }

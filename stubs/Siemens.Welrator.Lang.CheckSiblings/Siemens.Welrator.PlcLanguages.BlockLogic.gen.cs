@@ -31,7 +31,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         dynamic Subtype { get; set; }
         global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.ISplSwType SwType { get; set; }
         dynamic BlockInterface { get; set; }
-        dynamic MakeTuple(object internalElementNode);
         dynamic TimeStamps { get; set; }
         dynamic CompileState { get; set; }
     }

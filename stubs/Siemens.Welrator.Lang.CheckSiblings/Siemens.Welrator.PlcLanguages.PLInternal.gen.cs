@@ -3,15 +3,24 @@ namespace Siemens.Welrator.PlcLanguages.PLInternal
 {
     public partial class PlcLibraryPartInformation
     {
-        public PlcLibraryPartInformation(long value, object family, object name, object author, object version, object nONE, int maxValue) { }
-        public dynamic ExtFamily { get; set; }
-        public dynamic ExtProducer { get; set; }
-        public dynamic ExtName { get; set; }
-        public dynamic ExtVersion { get; set; }
-        public dynamic InterfaceModifiedId { get; set; }
+        public string ExtFamily { get; set; }
+        public string ExtProducer { get; set; }
+        public string ExtName { get; set; }
+        public string ExtVersion { get; set; }
+        public long InterfaceModifiedId { get; set; }
         public dynamic Type { get; set; }
-        public dynamic Number { get; set; }
-        public PlcLibraryPartInformation(long arg0, string arg1, string arg2, string arg3, string arg4, object t, int arg6) { }
+        public int Number { get; set; }
+        /// <summary>A library part by its classic block header (family, name, author (producer), version; null: not given), the time id of its interface's last change, and its block type and number.</summary>
+        public PlcLibraryPartInformation(long interfaceModifiedId, string family, string name, string author, string version, object type, int number)
+        {
+            InterfaceModifiedId = interfaceModifiedId;
+            ExtFamily = family;
+            ExtName = name;
+            ExtProducer = author;
+            ExtVersion = version;
+            Type = type;
+            Number = number;
+        }
     }
 
     public partial class PLCLibraryUtilities

@@ -3,7 +3,8 @@ namespace Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserve
 {
     public static partial class StandInExtensions
     {
-        public static string RemoveDoubleQuotes(this string self) { throw new System.NotImplementedException(); }
+        /// <summary>The text without the double quotes that enclose it (as structured text writes a name), else the text as it is.</summary>
+        public static string RemoveDoubleQuotes(this string self) { return self != null && self.Length >= 2 && self[0] == '"' && self[self.Length - 1] == '"' ? self.Substring(1, self.Length - 2) : self; }
     }
 
 }

@@ -3,7 +3,8 @@ namespace Siemens.Welrator.PlcLanguages
 {
     public partial class ProjectVersionUtil
     {
-        public static dynamic ToVersion(object compatibilityVersion) { throw new System.NotImplementedException(); }
+        /// <summary>The engineering version a compatibility version stands for (the stand-in PLC keeps its compatibility version as that version).</summary>
+        public static global::System.Version ToVersion(object compatibilityVersion) { return (global::System.Version)compatibilityVersion; }
     }
 
 }

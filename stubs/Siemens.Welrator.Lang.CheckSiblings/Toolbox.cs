@@ -3,6 +3,7 @@ using System;
 using System.Collections.Generic;
 using System.Globalization;
 using System.Xml;
+using BlockClass = Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass;
 
 namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox
 {
@@ -44,6 +45,21 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox
         }
 
         public static string ParseStringAttribute(this XmlReader reader, string name) { return reader.GetAttribute(name); }
+
+        /// <summary>Whether a block class is one of a function (FC or SFC, in each of the type system's spellings), a block without an instance.</summary>
+        public static bool IsFunction(this BlockClass blockClass)
+        {
+            switch (blockClass)
+            {
+                case BlockClass.FC: case BlockClass.Fc: case BlockClass.FcBlock:
+                case BlockClass.FunctionCall: case BlockClass.FC_PlcLib_Sfx: case BlockClass.Std_FC:
+                case BlockClass.SFC: case BlockClass.Sfc: case BlockClass.SfcTypeSystemBlock:
+                case BlockClass.SyncFunction: case BlockClass.PLC_SFC: case BlockClass.Std_SFC:
+                    return true;
+                default:
+                    return false;
+            }
+        }
 
         public static T ParseAttribute<T>(this XmlReader reader, string name, Func<string, T> parse)
         {

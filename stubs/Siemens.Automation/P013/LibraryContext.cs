@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): the core context as a DLC with its root objects, and expando attributes of core objects.
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): the core context as a DLC (offering further interfaces of the host's core context when asked) with its root objects, and expando attributes of core objects.
 using System.Collections.Generic;
 using System.Linq;
 using Siemens.Automation.Basics;
@@ -12,10 +12,13 @@ namespace Siemens.Automation.ObjectFrame.Private
         private IWorkingContext m_WorkingContext;
 
         /// <summary>A core context that the DLC manager attaches like any other DLC.</summary>
-        public static IDlc CreateDlc()
+        public static IDlc CreateDlc() { return CreateDlc(new System.Type[0]); }
+
+        /// <summary>A core context DLC that also offers the given interfaces of the host's core context (its members are the context's own).</summary>
+        public static IDlc CreateDlc(params System.Type[] interfaces)
         {
             var context = new StandInCoreContext();
-            context.Proxy = StandInProxy.Create<ICoreContext>(context, typeof(IDlc));
+            context.Proxy = StandInProxy.Create<ICoreContext>(context, new[] { typeof(IDlc) }.Concat(interfaces).ToArray());
             return (IDlc)context.Proxy;
         }
 

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): an opened project's store with its core context, and the object queries run on it (only the form "SELECT ... FROM <type>|TYPES(<type>,...)|DERIVED(<type>) <alias> [WHERE <alias>.<attribute set>.<property> = $<parameter>|Enum(<enum>.<member>)|LIKE(<alias>.<attribute set>.<property>, '<pattern>', <case-sensitive>) [AND ...]]", its types named in full or under the namespaces it uses).
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame): an opened project's store with its core context, and the object queries run on it (only the form "SELECT ... FROM <type>|TYPES(<type>,...)|DERIVED(<type>) <alias> [WHERE <alias>.<attribute set>.<property> = $<parameter>|Enum(<enum>.<member>)|<whole number>|LIKE(<alias>.<attribute set>.<property>, '<pattern>', <case-sensitive>) [AND ...]]", its types named in full or under the namespaces it uses).
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -118,14 +118,14 @@ namespace Siemens.Automation.ObjectFrame.Private
     public sealed partial class StandInQuery
     {
         private static readonly Regex s_Form = new Regex(@"\bFROM\s+((?<derived>DERIVED)\((?<type>[\w.]+)\)|TYPES\((?<type>[\w.]+)(\s*,\s*(?<type>[\w.]+))*\)|(?<type>[\w.]+))\s+(?<alias>\w+)\s*(WHERE\s+(?<where>.*?)\s*)?$", RegexOptions.IgnoreCase | RegexOptions.Singleline);
-        private static readonly Regex s_Condition = new Regex(@"^(?<alias>\w+)\.(?<set>\w+)\.(?<property>\w+)\s*=\s*(\$(?<parameter>\w+)|Enum\(\w+\.(?<member>\w+)\))$", RegexOptions.Singleline);
+        private static readonly Regex s_Condition = new Regex(@"^(?<alias>\w+)\.(?<set>\w+)\.(?<property>\w+)\s*=\s*(\$(?<parameter>\w+)|Enum\(\w+\.(?<member>\w+)\)|(?<number>-?\d+))$", RegexOptions.Singleline);
         private static readonly Regex s_Like = new Regex(@"^LIKE\((?<alias>\w+)\.(?<set>\w+)\.(?<property>\w+)\s*,\s*'(?<pattern>(?:[^'\\]|\\.)*)'\s*,\s*(?<case>true|false)\)$", RegexOptions.Singleline | RegexOptions.IgnoreCase);
         /// <summary>The LIKE conditions: attribute set, property and the pattern its text must match (% any text, _ one character, \ takes the next one as it is; case-sensitive when asked).</summary>
         private readonly List<Tuple<string, string, Regex>> m_Likes = new List<Tuple<string, string, Regex>>();
         /// <summary>The full names the query's type may stand for: as written, or under one of the namespaces the query uses.</summary>
         private readonly HashSet<string> m_TypeNames = new HashSet<string>();
         private readonly Dictionary<string, StandInQueryParameter> m_Parameters = new Dictionary<string, StandInQueryParameter>();
-        /// <summary>The WHERE conditions: attribute set, property, and the parameter or the enum member's name the value must equal.</summary>
+        /// <summary>The WHERE conditions: attribute set, property, and the parameter (a whole number's: its value as a long) or the enum member's name the value must equal.</summary>
         private readonly List<Tuple<string, string, StandInQueryParameter, string>> m_Conditions = new List<Tuple<string, string, StandInQueryParameter, string>>();
 
         /// <summary>Whether objects of types derived from the query's type are results too.</summary>
@@ -154,6 +154,7 @@ namespace Siemens.Automation.ObjectFrame.Private
                 if (!condition.Success || condition.Groups["alias"].Value != form.Groups["alias"].Value) throw new NotSupportedException("The host stand-in does not run the condition " + text);
                 StandInQueryParameter parameter = null;
                 if (condition.Groups["parameter"].Success) m_Parameters[condition.Groups["parameter"].Value] = parameter = new StandInQueryParameter();
+                if (condition.Groups["number"].Success) parameter = new StandInQueryParameter { Value = long.Parse(condition.Groups["number"].Value, System.Globalization.CultureInfo.InvariantCulture) };
                 m_Conditions.Add(Tuple.Create(condition.Groups["set"].Value, condition.Groups["property"].Value, parameter, condition.Groups["member"].Value));
             }
         }
@@ -225,5 +226,8 @@ namespace Siemens.Automation.ObjectFrame.Private
             var q = (StandInQuery)StandInProxy.TargetOf(query);
             return StandInCoreObjectCollection.Create(Objects.Concat(TypeContexts.SelectMany(c => c.Objects)).Where(q.Matches).Select(o => o.Proxy).ToList());
         }
+
+        /// <summary>The objects the query selects, without the query serializer's exceptions (the stand-in store raises none).</summary>
+        public ICoreObjectCollection GetCoreObjectCollectionWithoutQuerySerializerException(IQueryExpression query, object flags) { return GetCoreObjectCollection(query, flags); }
     }
 }

@@ -73,7 +73,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
       // type is a function.
       if (ctx.OnlyInstancablePart)
       {
-        if (found.ConcretePart == null || found.ConcretePart.Blocktype.IsFunction())
+        if (found.ConcretePart == null || ((BlockClass)found.ConcretePart.Blocktype).IsFunction())
           return null;
       }
 
