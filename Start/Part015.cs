@@ -447,7 +447,7 @@ namespace Start
         }
 
         /// <summary>
-        /// The host's side for a project: a working context of the project with its core context, one PLC (a controller
+        /// The host's side for a project: a working context of the project with its core context and command processor, one PLC (a controller
         /// target of the family) holding its program information object, and the block logic DLCs that work on them.
         /// </summary>
         public static WorkingContext CreateProject(string family, out ICoreObject plc, params string[] systemBlocks)
@@ -464,6 +464,9 @@ namespace Start
             context.RegisterDlc("Siemens.Automation.CommonServices.FeedbackService", () => new Siemens.Automation.CommonServices.StandInFeedbackService().AsDlc(), DlcMode.Singleton, typeof(Siemens.Automation.CommonServices.IFeedbackService));
             context.RegisterDlc("Siemens.Welrator.ComponentFramework.TiaProjectManager", () => new Siemens.Welrator.ComponentFramework.StandInTiaProjectManager(), DlcMode.Singleton, typeof(Siemens.Welrator.ComponentFramework.ITiaProjectManager));
             context.AddCommonService<Siemens.Automation.CommonServices.SettingsService.ISettingsService>(new Siemens.Automation.CommonServices.SettingsService.MemorySettingsService());
+            var processor = new CommandProcessor(context);
+            processor.AddTarget(StandInProxy.Create<ICommandTarget>(new StandInPropertyCommands()));
+            context.AddCommonService<ICommandProcessor>(processor);
             RegisterLibraryServices(context);
             var core = (StandInCoreContext)StandInProxy.TargetOf(context.Get<ICoreContext>());
             context.AddCommonService(StandInProjectStore.Create(core.Proxy, context));

@@ -58,7 +58,7 @@ namespace Start
 
         static void RegisterInstruction()
         {
-            Program.Add("plclib-instruction", "<plc family> <instruction version guid> [<compiler>] [op:<selector>...] [card:<name>:<selector>=<operation>...]", "015: what an instruction of the system library offers a PLC, as editors and compilers ask the PLC library service: EN/ENO and whether ENO can be switched off, its private compilers, the compiler of its code blocks, the operations of a selector (for the compiler, Siemens.Welrator.IECPL unless given) and the cardinality of the code block chosen by an operation", a =>
+            Program.Add("plclib-instruction", "<plc family> <instruction version guid> [<compiler>] [op:<selector>...] [card:<name>:<selector>=<operation>...] [type:<parameter>[:<other parameter>=<its type>]...]", "015: what an instruction of the system library offers a PLC, as editors and compilers ask the PLC library service: EN/ENO and whether ENO can be switched off, its private compilers, the compiler of its code blocks, the operations of a selector (for the compiler, Siemens.Welrator.IECPL unless given), the cardinality of the code block chosen by an operation and the operand types a template parameter allows (those of code blocks that also allow the other parameter's type)", a =>
             {
                 ICoreObject plc;
                 WorkingContext context = Part015.CreateProject(a[0], out plc);
@@ -78,6 +78,8 @@ namespace Start
                     Console.WriteLine("operations " + selector + ": " + string.Join(" ", service.GetTemplateOperations(genIf, selector, null, compiler, a[1], plc)));
                 foreach (string[] card in a.Skip(2).Where(x => x.StartsWith("card:", StringComparison.Ordinal)).Select(x => x.Substring(5).Split(':', '=')))
                     Console.WriteLine("cardinality " + card[0] + " for " + card[1] + "=" + card[2] + ": " + service.GetTemplateCardinality(genIf, card[0], null, null, new[] { card[1] }, new[] { card[2] }, compiler, plc));
+                foreach (string[] type in a.Skip(2).Where(x => x.StartsWith("type:", StringComparison.Ordinal)).Select(x => x.Substring(5).Split(':', '=')))
+                    Console.WriteLine("types " + type[0] + (type.Length > 2 ? " for " + type[1] + "=" + type[2] : "") + ": " + string.Join(" ", service.GetTemplateParameterTypes(genIf, type[0], type.Length > 2 ? type[1] : null, type.Length > 2 ? type[2] : null, null, plc, compiler, element.CoreObject).Select(t => (string)t.Name)));
                 return 0;
             });
         }

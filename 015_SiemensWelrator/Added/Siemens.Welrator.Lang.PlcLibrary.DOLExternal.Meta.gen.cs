@@ -23,8 +23,8 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOLExternal.Meta
 
     public partial class SecureXmlExtensions
     {
-        /// <summary>Reader settings for XML of untrusted origin: no DTD, no resolving of outside resources.</summary>
-        public static System.Xml.XmlReaderSettings CreateStandardXmlReaderSettings() { return new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null }; }
+        /// <summary>Reader settings for XML of untrusted origin: no DTD, no resolving of outside resources; the readers step from element to element (no whitespace between them).</summary>
+        public static System.Xml.XmlReaderSettings CreateStandardXmlReaderSettings() { return new System.Xml.XmlReaderSettings { DtdProcessing = System.Xml.DtdProcessing.Prohibit, XmlResolver = null, IgnoreWhitespace = true }; }
     }
 
 }

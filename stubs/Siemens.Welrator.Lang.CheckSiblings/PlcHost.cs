@@ -1,9 +1,11 @@
-// Stand-in for the sibling PLC-language and hardware assemblies around a PLC: the target info of a controller target (its library family and device data), the device data (MDD) service factory, the program information data set of the model, the offline check of the block logic utilities.
+// Stand-in for the sibling PLC-language and hardware assemblies around a PLC: the target info of a controller target (its library family, device data and type names resolved by its type system), the device data (MDD) service factory, the program information data set of the model, the offline check of the block logic utilities.
 using System;
+using System.Linq;
 using Siemens.Automation.Basics;
 using Siemens.Automation.ObjectFrame;
 using Siemens.Automation.ObjectFrame.Private;
 using Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums;
+using Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic
 {
@@ -23,8 +25,17 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         {
             ControllerTarget = controllerTarget;
             VersionInfo = new StandInPlcVersionInfo { PlcLibraryFamily = family, ConfigTypeName = family.ToString() };
-            Device = new StandInDeviceData();
+            Device = new StandInDeviceData { IsClassic = family == PlcFamily.S7300 || family == PlcFamily.S7400 };
             MDD = StandInProxy.Create<IMDDService>(Device);
+        }
+
+        /// <summary>The PLC's type system resolves a type name: an elementary data type by its name (any case), a name it does not know to an indefinite type of that name.</summary>
+        public object ResolveType(string text)
+        {
+            string known = Enum.GetNames(typeof(TypeClass)).FirstOrDefault(n => string.Equals(n, text, StringComparison.OrdinalIgnoreCase));
+            TypeClass typeClass = known == null ? TypeClass.Indefinite : (TypeClass)Enum.Parse(typeof(TypeClass), known);
+            bool elementary = typeClass >= TypeClass.Bool && typeClass <= TypeClass.WString;
+            return Siemens.Welrator.Lang.API.SplTypes.GetCompatibilityWrapperFactory().CreateType(elementary ? typeClass : TypeClass.Indefinite, 0u, elementary ? typeClass.AsString(false) : text);
         }
 
         /// <summary>The target info the hardware configuration gives for the controller target of an object (null without a family).</summary>
@@ -102,7 +113,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public dynamic ConfigTypeVersion { get; set; }
     }
 
-    /// <summary>Device data of a PLC: its system blocks with their versions; no library defaults, language level or compile attributes.</summary>
+    /// <summary>Device data of a PLC: its system blocks with their versions and the data types it reaches; no library defaults, language level or compile attributes.</summary>
     public sealed partial class StandInDeviceData
     {
         public readonly Siemens.Automation.Basics.Collections.Generic.PEDictionary<int, int> SfbVersionDictionary = new Siemens.Automation.Basics.Collections.Generic.PEDictionary<int, int>();
@@ -112,6 +123,17 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public StandInNumberRange FBRange { get; } = new StandInNumberRange { MinValue = 1, MaxValue = 65535 };
         public StandInNumberRange FCRange { get; } = new StandInNumberRange { MinValue = 1, MaxValue = 65535 };
         public object CompileAttributes { get { return null; } }
+        /// <summary>Whether the device is a classic PLC (S7-300/400).</summary>
+        public bool IsClassic { get; set; }
+        /// <summary>The data types the PLC reaches, in upper case: those of the type system (from Bool on), for a classic PLC without those only the Plus PLCs have (64-bit, short and unsigned integers, wide characters).</summary>
+        public System.Collections.Generic.ISet<string> AllAndSysReachableDataTypes
+        {
+            get
+            {
+                var plusOnly = new[] { TypeClass.LWord, TypeClass.SInt, TypeClass.LInt, TypeClass.USInt, TypeClass.UInt, TypeClass.UDInt, TypeClass.ULInt, TypeClass.LReal, TypeClass.LTime, TypeClass.WChar, TypeClass.WString };
+                return new System.Collections.Generic.HashSet<string>(Enum.GetValues(typeof(TypeClass)).Cast<TypeClass>().Where(c => c >= TypeClass.Bool && !(IsClassic && plusOnly.Contains(c))).Select(c => c.AsString(false)));
+            }
+        }
         public Siemens.Welrator.PlcLanguages.LibraryService.IMDDLibraryAttributes LibraryAttributes
         {
             get { return StandInProxy.Create<Siemens.Welrator.PlcLanguages.LibraryService.IMDDLibraryAttributes>(this); }

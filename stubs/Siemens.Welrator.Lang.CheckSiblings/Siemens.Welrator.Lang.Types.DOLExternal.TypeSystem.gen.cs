@@ -59,7 +59,7 @@ namespace Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem
 
     public partial interface ISplSwType
     {
-        dynamic TypeClass { get; set; }
+        TypeClass TypeClass { get; set; }
         uint Rid { get; set; }
         dynamic Name { get; set; }
     }
@@ -71,6 +71,16 @@ namespace Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem
         Fc,
         Undef,
         Indefinite,
+        // the elementary data types
+        Bool, Byte, Word, DWord, LWord, SInt, Int, DInt, LInt, USInt, UInt, UDInt, ULInt, Real, LReal, Time, LTime, Char, WChar, String, WString,
+        // PLC data types and system data types
+        Udt, Sdt,
+    }
+
+    public static partial class TypeClassExtensions
+    {
+        /// <summary>The type class's name: as the type system spells it (DInt) when case-sensitive, else in upper case (DINT).</summary>
+        public static string AsString(this TypeClass typeClass, bool providingCaseSensible) { return providingCaseSensible ? typeClass.ToString() : typeClass.ToString().ToUpperInvariant(); }
     }
 
 }

@@ -33,7 +33,8 @@ namespace Siemens.Welrator.PlcLanguages.PLInternal
         public static bool IsBuiltIn(global::Siemens.Automation.ObjectFrame.ICoreObject typeCo) { return typeCo.IsTypeOf(global::Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionData.FullName) && typeCo.GetFirstLinkedObject(global::Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionData.VisibleParts) == null; }
         public static bool IsCustomerForbiddenInstruction(global::Siemens.Automation.ObjectFrame.ICoreObject co) { throw new System.NotImplementedException(); }
         public static string GetLibraryPartDisplayName(global::Siemens.Automation.ObjectFrame.ICoreObject libraryPart) { string name = libraryPart.GetExpandoAttribute<string>("LibraryPartDisplayName"); return string.IsNullOrEmpty(name) ? libraryPart.GetName() : name; } // the name the part shows (its own when it states none)
-        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetInstructionFromProxy(global::Siemens.Automation.ObjectFrame.ICoreObject instructionOrProxyData) { throw new System.NotImplementedException(); }
+        /// <summary>The instruction itself, or for an instruction's proxy (in a PLC) the instruction it derives from.</summary>
+        public static global::Siemens.Automation.ObjectFrame.ICoreObject GetInstructionFromProxy(global::Siemens.Automation.ObjectFrame.ICoreObject instructionOrProxyData) { return instructionOrProxyData.IsTypeOf(global::Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionProxyData.FullName) ? instructionOrProxyData.GetLinkedObject(global::Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionProxyData.IsDerivedFrom) : instructionOrProxyData; }
     }
 
 }

@@ -51,14 +51,26 @@ namespace Siemens.Welrator.PlcLanguages.Utilities.Toolbox
             return text == null ? default(T) : parse(text);
         }
 
-        /// <summary>The names of the child elements of the current element, the reader on each in turn.</summary>
+        /// <summary>
+        /// The names of the child elements of the current element, the reader on each in turn. The caller may leave the reader on
+        /// the child, read it up to its end tag or skip it (onto what follows it); the next child is found from there.
+        /// </summary>
         public static IEnumerable<string> EnumerateSubElements(this XmlReader reader)
         {
-            if (reader.IsEmptyElement) yield break;
             int depth = reader.Depth;
-            while (reader.Read() && reader.Depth > depth)
+            if (reader.IsEmptyElement || !reader.Read()) yield break;
+            var position = reader as IXmlLineInfo;
+            while (true)
             {
-                if (reader.NodeType == XmlNodeType.Element && reader.Depth == depth + 1) yield return reader.Name;
+                while (reader.NodeType != XmlNodeType.Element || reader.Depth != depth + 1)
+                {
+                    if (reader.Depth <= depth || !reader.Read()) yield break;
+                }
+                int line = position == null ? 0 : position.LineNumber, column = position == null ? 0 : position.LinePosition;
+                yield return reader.Name;
+                bool onChild = reader.NodeType == XmlNodeType.Element && reader.Depth == depth + 1 && (position == null || (position.LineNumber == line && position.LinePosition == column));
+                if (onChild) reader.Skip();
+                else if (reader.NodeType == XmlNodeType.EndElement && reader.Depth == depth + 1) reader.Read();
             }
         }
     }

@@ -60,12 +60,32 @@ namespace Tests.Part015
             + "<Version VersionGUID='7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c02' DisplayVersion='V1.0' IsLibraryElement='LibInstruction'><PLCFeature><PLC><Family>S71500</Family><ProgrammingLanguages><Language Name='SCL' /></ProgrammingLanguages>"
             + "<NameList><SpecificName NameKind='LDT' Name='LIMIT_X' /></NameList></PLC></PLCFeature><CreatedByLibVersion LibGUID='0DE300C4-F8C2-44D8-9CD8-97CE98037571' DisplayVersion='V1.0' /></Version></Versions></UILibElement>";
 
-        /// <summary>Runs with LIMIT_X in the content and the shipped library project.</summary>
-        internal static T WithLimitX<T>(Func<T> run)
+        /// <summary>Runs with LIMIT_X in the content and the shipped library project (changed as given).</summary>
+        internal static T WithLimitX<T>(Func<T> run, Func<string, string> change = null)
         {
             var shipped = new System.Xml.XmlDocument();
             shipped.Load(Siemens.Automation.Basics.PlatformEnvironment.RootDirectory + "Lib/Combining/project.xml");
-            return LibraryContentTests.WithResources(run, LibraryContentTests.Resource("Instructions", LimitX), shipped.DocumentElement.InnerXml);
+            return LibraryContentTests.WithResources(run, LibraryContentTests.Resource("Instructions", LimitX), (change ?? (p => p))(shipped.DocumentElement.InnerXml));
+        }
+
+        /// <summary>LIMIT_X's implementations with the types of their template parameters: LIMIT_INT's IN (with a type no PLC knows) and
+        /// OUT, LIMIT_REAL's IN and its LIM of a PLC data type, LIMIT_DINT (FC12, no block of the library) and, for the S7-300 only,
+        /// LIMIT_LINT with the parameters of LIMIT_INT in another order and LIMIT_WORD with parameters of no other.</summary>
+        internal static string Implementations(string project)
+        {
+            Func<string, string, string> types = (name, list) => "<TypeSelector Name=\"" + name + "\"><SelectedTypes>" + list + "</SelectedTypes></TypeSelector>";
+            return project.Replace("<BlockReference Code=\"LIMIT_INT\" Reference=\"FC10\">", "<BlockReference Code=\"LIMIT_INT\" Reference=\"FC10\">" + types("OUT", "INT") + types("IN", "INT SINT RAEL"))
+                .Replace("<BlockReference Code=\"LIMIT_REAL\" Reference=\"FC11\">", "<BlockReference Code=\"LIMIT_REAL\" Reference=\"FC11\">" + types("IN", "REAL")
+                    + "<TypeSelector Name=\"LIM\"><AdvancedType DataTypeRef=\"7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c09\" DataTypeName=\"Limits\" DataType=\"UDT\" DataTypeNumber=\"7\" /></TypeSelector>")
+                .Replace("</Target>", "<BlockReference Code=\"LIMIT_DINT\" Reference=\"FC12\">" + types("IN", "DINT") + "</BlockReference></Target>"
+                    + "<Target Name=\"S7300\"><BlockReference Code=\"LIMIT_LINT\" Reference=\"FC13\">" + types("IN", "LINT") + types("OUT", "LINT") + "</BlockReference>"
+                    + "<BlockReference Code=\"LIMIT_WORD\" Reference=\"FC14\">" + types("IN", "WORD") + types("LO", "WORD") + "</BlockReference></Target>");
+        }
+
+        static string Implementation(IPlcLibTargetAccess access, string name)
+        {
+            IPlcLibElement e = access.LookupInLibrary(((LookupCriteria)new PlcLibElementTypeId(new Guid("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01"))).WithConcretePartName(name), new LookupContext(LookupOption.Default));
+            return e.DisplayName + ":" + e.PartName + (e.ConcretePart == null ? "" : " " + e.ConcretePart.Blocktype + e.ConcretePart.Number);
         }
 
         [Fact]
@@ -75,14 +95,21 @@ namespace Tests.Part015
             {
                 ICoreObject plc;
                 IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
-                Func<string, string> part = name =>
-                {
-                    IPlcLibElement e = access.LookupInLibrary(((LookupCriteria)new PlcLibElementTypeId(new Guid("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01"))).WithConcretePartName(name), new LookupContext(LookupOption.Default));
-                    return e.DisplayName + ":" + e.PartName + (e.ConcretePart == null ? "" : " " + e.ConcretePart.Blocktype + e.ConcretePart.Number);
-                };
-                return part("LIMIT_REAL") + ", " + part("LIMIT_INT") + ", " + part("LIMIT_NONE");
+                return Implementation(access, "LIMIT_REAL") + ", " + Implementation(access, "LIMIT_INT") + ", " + Implementation(access, "LIMIT_NONE");
             });
             Assert.Equal("LIMIT_X:LIMIT_REAL FC11, LIMIT_X:LIMIT_INT FC10, LIMIT_X:", found);
+        }
+
+        [Fact]
+        public void AnImplementationWithoutBlockHasNoPartAndOneOfAnotherFamilyIsTheOneWithItsParameters()
+        {
+            string found = WithLimitX(() =>
+            {
+                ICoreObject plc;
+                IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
+                return Implementation(access, "LIMIT_DINT") + ", " + Implementation(access, "LIMIT_LINT") + ", " + Implementation(access, "LIMIT_WORD");
+            }, Implementations);
+            Assert.Equal("LIMIT_X:LIMIT_DINT, LIMIT_X:LIMIT_INT FC10, LIMIT_X:", found);
         }
 
         [Fact]

@@ -507,7 +507,7 @@ namespace Siemens.Automation.ObjectFrame.Private
 
     /// <summary>
     /// The property container the host gives a core object: adapters named "&lt;attribute-set interface&gt;.&lt;property&gt;"
-    /// that read and write the property of that attribute set, plus the extenders that business logic adds under other names.
+    /// that read and write the property of that attribute set, plus the extenders that business logic is or adds under other names.
     /// </summary>
     public sealed partial class StandInPropertyContainer
     {
@@ -528,7 +528,7 @@ namespace Siemens.Automation.ObjectFrame.Private
             var store = (StandInCoreObject)StandInProxy.TargetOf(m_CoreObject);
             foreach (IServiceProvider logic in store.BusinessLogic.Values.OfType<IServiceProvider>())
             {
-                var extender = logic.GetService(typeof(IPropertyContainerExtender)) as IPropertyContainerExtender;
+                var extender = logic as IPropertyContainerExtender ?? logic.GetService(typeof(IPropertyContainerExtender)) as IPropertyContainerExtender;
                 if (extender != null && extender.Properties.Contains(name)) return extender[name];
             }
             adapter = FromGenericProviders(name);
@@ -553,7 +553,7 @@ namespace Siemens.Automation.ObjectFrame.Private
             var names = new List<string>(store.SetTypes.SelectMany(t => t.GetProperties().Select(p => t.FullName + "." + p.Name)));
             foreach (IServiceProvider logic in store.BusinessLogic.Values.OfType<IServiceProvider>())
             {
-                var extender = logic.GetService(typeof(IPropertyContainerExtender)) as IPropertyContainerExtender;
+                var extender = logic as IPropertyContainerExtender ?? logic.GetService(typeof(IPropertyContainerExtender)) as IPropertyContainerExtender;
                 if (extender != null) names.AddRange(extender.Properties);
             }
             return names.Distinct().ToList();

@@ -47,7 +47,8 @@ namespace Siemens.Automation.CommonServices.Library
 
     public partial class TargetContextUtilities
     {
-        public static dynamic TargetContextToTargetGroup(string targetContext) { throw new System.NotImplementedException(); }
+        /// <summary>The target group of a block's target context: the plus code of S7-1200/1500 programs ("PlusCode") is of the unified PLCs, other code of the classic ones (the values "Unified" and "Classic" of the blocks' target group).</summary>
+        public static dynamic TargetContextToTargetGroup(string targetContext) { return targetContext == "PlusCode" ? "Unified" : "Classic"; }
     }
 
 }

@@ -3,7 +3,8 @@ namespace Siemens.Automation.ObjectFrame.Migration
 {
     public partial class CoreObjectExtensions
     {
-        public static dynamic GetName(dynamic coreObject) { throw new System.NotImplementedException(); }
+        /// <summary>The name of a core object.</summary>
+        public static dynamic GetName(dynamic coreObject) { return ((global::Siemens.Automation.ObjectFrame.ICoreObject)coreObject).GetName(); }
     }
 
 }
