@@ -10,7 +10,7 @@ namespace Siemens.Welrator.Lang.Model.Idents
     {
         public ImplementationDetails(List<PlcFamily> applicableScopes, string dataName, string data, bool isENEN, bool isDeactivableENO)
         {
-            PlcScopes = applicableScopes;
+            PlcScopes = new List<PlcFamily>(applicableScopes);
             PartName = dataName;
             Data = data;
             IsENENO = isENEN;

@@ -113,6 +113,22 @@ namespace Tests.Part015
         }
 
         [Fact]
+        public void APartUnderASecondTargetLeavesTheFirstTargetsOtherPartsToTheirFamilies()
+        {
+            var shipped = new System.Xml.XmlDocument();
+            shipped.Load(Siemens.Automation.Basics.PlatformEnvironment.RootDirectory + "Lib/Combining/project.xml");
+            string s7300 = "<PLC><Family>S7300</Family><ProgrammingLanguages><Language Name='SCL' /></ProgrammingLanguages><NameList><SpecificName NameKind='LDT' Name='LIMIT_X' /></NameList></PLC>";
+            string found = LibraryContentTests.WithResources(() =>
+            {
+                ICoreObject plc;
+                IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S7300", new string[0], out plc);
+                return Implementation(access, "LIMIT_INT") + ", " + Implementation(access, "LIMIT_DINT");
+            }, LibraryContentTests.Resource("Instructions", LimitX.Replace("</PLC>", "</PLC>" + s7300)),
+                shipped.DocumentElement.InnerXml.Replace("</Target>", "<BlockReference Code=\"LIMIT_DINT\" Reference=\"FC12\"><TypeSelector Name=\"IN\"><SelectedTypes>DINT</SelectedTypes></TypeSelector></BlockReference></Target><Target Name=\"S7300\"><BlockReference Code=\"LIMIT_INT\" Reference=\"FC10\" /></Target>"));
+            Assert.Equal("LIMIT_X:LIMIT_INT FC10, LIMIT_X:", found);
+        }
+
+        [Fact]
         public void AnInstructionCopiedToThePlcBringsTheImplementationNamed()
         {
             string copied = WithLimitX(() =>
