@@ -38,7 +38,7 @@ namespace Siemens.Gms.Mgr.Func
         bool flag(string name) { return bool.TryParse(setting(name), out bool b) && b; }
         T choice<T>(string name) where T : struct { return Enum.TryParse(setting(name), out T t) ? t : default(T); }
         /// <summary>A range setting (RangeMin, RangeMax, RangeDefault) in the property's value type; without a readable one, the given value.</summary>
-        protected T range<T>(string name, T none) { try { return setting(name) == null ? none : (T)Convert.ChangeType(setting(name), typeof(T), CultureInfo.InvariantCulture); } catch (Exception e) when (e is FormatException || e is OverflowException) { return none; } }
+        protected T range<T>(string name, T none) { string value = setting(name); try { return value == null ? none : (T)Convert.ChangeType(value, typeof(T), CultureInfo.InvariantCulture); } catch (Exception e) when (e is FormatException || e is OverflowException) { return none; } }
 
         public bool ActivityLog { get { return flag("ActivityLog"); } }
         public string AlarmFieldSystemReference { get { return setting("AlarmFieldSystemReference"); } }

@@ -13,6 +13,11 @@ namespace Siemens.Pvss.Mgr.Intern
   /// <summary>The other halves of the helper classes: CNS, function model, value conversion.</summary>
   partial class HelperCns
   {
+    /// <summary>The CNS path a datapoint is linked at: its first in name order, or null.</summary>
+    internal static string FirstCnsPath(string dp)
+    {
+      return global::DpStore.s_CnsLinks.Where(kv => kv.Value == dp).Select(kv => kv.Key).OrderBy(k => k, StringComparer.Ordinal).FirstOrDefault();
+    }
     /// <summary>For each requested datapoint, the CNS node it is linked under (first path in name order), replied through a follow-up at its index.</summary>
     internal static void ProcessCnsUpwards(dynamic invSrv)
     {
@@ -20,7 +25,7 @@ namespace Siemens.Pvss.Mgr.Intern
       for (int i = 0; i < ids.Length; i++)
       {
         string name = ids[i].Name;
-        string path = global::DpStore.s_CnsLinks.Where(kv => kv.Value == name).Select(kv => kv.Key).OrderBy(k => k, StringComparer.Ordinal).FirstOrDefault();
+        string path = FirstCnsPath(name);
         unsafe
         {
           var fu = new InvBaseReadCnsUpwardsFollowUp((Siemens.Pvss.Mgr.Dp.InvSrvDpReadCnsUpwards)invSrv, i, null);
@@ -122,10 +127,9 @@ namespace Siemens.Pvss.Mgr.Intern
     /// </summary>
     internal static string MapForRule(IInvCascadeServer invSrv, eControl control, IClientMessageEx cm, string source, string nameDpAa, Function funcType, Function funcSem, Rule rule, ref PropertyBase pbTypeFallback, PropertyBase pbVerify, ref string nameProperty)
     {
-      if (String.IsNullOrEmpty(rule.m_Navigation)) return MapForRuleSimple(invSrv, control, cm, source, nameDpAa, funcType, funcSem, rule, ref pbTypeFallback, pbVerify, ref nameProperty);
-      string dp = global::DpStore.Element(nameDpAa);
-      string path = global::DpStore.s_CnsLinks.Where(kv => kv.Value == dp).Select(kv => kv.Key).OrderBy(k => k, StringComparer.Ordinal).FirstOrDefault();
-      string parent = "Parent" == rule.m_Navigation && null != path && path.Contains("/") ? global::DpStore.CnsLinkedDp(path.Substring(0, path.LastIndexOf('/'))) : null;
+      if (Rule.eNavType.Child == rule.NavType) return MapForRuleSimple(invSrv, control, cm, source, nameDpAa, funcType, funcSem, rule, ref pbTypeFallback, pbVerify, ref nameProperty);
+      string path = HelperCns.FirstCnsPath(global::DpStore.Element(nameDpAa));
+      string parent = null != path && path.Contains("/") ? global::DpStore.CnsLinkedDp(path.Substring(0, path.LastIndexOf('/'))) : null;
       nameProperty = rule.Name;
       return MapForRuleRecursive(invSrv, control, cm, source, Engine.resolveName(parent ?? String.Empty), funcSem, ref nameProperty, ref pbTypeFallback, pbVerify);
     }

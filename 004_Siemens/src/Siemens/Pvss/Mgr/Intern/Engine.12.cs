@@ -196,7 +196,7 @@ namespace Siemens.Pvss.Mgr.Intern
       for (int idx = 0; idx < reqs.Length; idx++)
       {
         string name = reqs[idx].Name;
-        string path = global::DpStore.s_CnsLinks.Where(kv => kv.Value == name).Select(kv => kv.Key).OrderBy(k => k, StringComparer.Ordinal).FirstOrDefault();
+        string path = HelperCns.FirstCnsPath(name);
         var nodes = new List<CnsTreeNode>();
         var results = new List<Tuple<ClientMessageImpl, Dictionary<string, string>>>();
         for (string p = path; !String.IsNullOrEmpty(p); p = p.Contains("/") ? p.Substring(0, p.LastIndexOf('/')) : null)
