@@ -84,7 +84,12 @@ namespace NcServices
                 if (NcDevice.Variables.Read(Signals[i], out values[i]) != NcError.None)
                     lock (Records) Errors.Add(new KeyValuePair<double, int>(t, NcError.NotFound));
             int count;
-            lock (Records) { Times.Add(t); Records.Add(values); count = Records.Count; }
+            lock (Records)
+            {
+                // Timer ticks may overlap: a tick that finds the samples complete records nothing.
+                if (MaxSamples > 0 && Records.Count >= MaxSamples) return;
+                Times.Add(t); Records.Add(values); count = Records.Count;
+            }
             if (MaxSamples > 0 && count >= MaxSamples) Stop();
         }
 
