@@ -346,8 +346,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             m_MainThread = Thread.CurrentThread.ManagedThreadId;
             // The content is read on a worker thread so PostAttach returns at once. Every method
             // that touches the tables must first call WaitForReadFinished, or it can see
-            // half-filled dictionaries.
-            m_BackgroundTaskToReadXml = Task.Run(() => ReadXml(null));
+            // half-filled dictionaries. The worker is a thread of its own: a pool task not yet
+            // started would be run inline by the main thread's Wait, and the read's own calls to
+            // WaitForReadFinished would then wait for the read itself.
+            m_BackgroundTaskToReadXml = Task.Factory.StartNew(() => ReadXml(null), TaskCreationOptions.LongRunning);
 
             m_SysLibResourceManager = ((IWorkingContextDlcFacade)WorkingContextExtensionFacade.Instance).LoadDlc<ISysLibResourceManagerPrivate>(WorkingContext, "Siemens.Welrator.PlcLanguages.BlockLogic.SysLibResourceManager");
             // During library generation the attach blocks until the content is fully read.
