@@ -251,15 +251,19 @@ namespace Siemens.Elsavel.Operate.Services
                             new TelriVio.SlEventListWrapper(m_sLang, m_Server, m_nEventlistLength);
                     }
 
-                    m_oSlEvents.Subscribe(new TelriVio.SlNewEvents(OnNewEvents));
                     m_EventsCb += cb;
                     StartBackgroundWorker();
+                    m_oSlEvents.Subscribe(new TelriVio.SlNewEvents(OnNewEvents));
                 }
                 catch (TelriVio.AlarmSvcException e)
                 {
                     // Cleared so that a failed first subscription leaves no client behind, and the
                     // next call tries the wrapper again.
                     m_EventsCb = null;
+                    if (m_BackWorkerSendEvents != null)
+                    {
+                        StopBackgroundWorker();
+                    }
                     Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.AlarmSvc, 0,
                         "Subscribing Events failed, " + e.Message + ", errno: " + e.ErrorNumber);
                     throw new AlarmSvcException(e.Message, e.ErrorNumber, e);
@@ -793,9 +797,14 @@ namespace Siemens.Elsavel.Operate.Services
                 }
                 catch (Exception e)
                 {
-                    throw new AlarmSvcException(e.Message);
+                    Logging.Log(System.Diagnostics.TraceLevel.Error,
+                        SvcEnum.AlarmSvc,
+                        0,
+                        "ReadAlarms - building alarms failed, " + e.Message);
+                    alarms = null;
                 }
 
+                if (alarms != null)
                 try
                 {
                     Logging.Log(System.Diagnostics.TraceLevel.Verbose,
@@ -1103,7 +1112,17 @@ namespace Siemens.Elsavel.Operate.Services
                 {
                     // Clients are called outside the lock, so OnNewEvents can keep queuing while a
                     // client is busy.
-                    m_EventsCb(m_EventsGuid, newAlarms);
+                    try
+                    {
+                        m_EventsCb(m_EventsGuid, newAlarms);
+                    }
+                    catch (Exception ex)
+                    {
+                        Logging.Log(System.Diagnostics.TraceLevel.Warning,
+                            SvcEnum.AlarmSvc,
+                            0,
+                            "BackWorkerSendEvents - update clients failed, Exception = " + ex.Message);
+                    }
                 }
 
                 if (!m_BackWorkerSendEvents.CancellationPending)
@@ -1244,6 +1263,10 @@ namespace Siemens.Elsavel.Operate.Services
                             new TelriVio.SlEventListChanged(OnNewEventList));
                          m_oSlEvents.UnSubscribe(
                             new TelriVio.SlNewEvents(OnNewEvents));
+                        if (m_BackWorkerSendEvents != null)
+                        {
+                            StopBackgroundWorker();
+                        }
                         m_oSlEvents.Dispose();
                         m_oSlEvents = null;
                     }
