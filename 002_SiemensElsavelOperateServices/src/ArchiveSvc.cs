@@ -210,6 +210,7 @@ namespace Siemens.Elsavel.Operate.Services
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Reading Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);                                 
                 // The wrapper's error number and the original exception are kept, so callers can
                 // evaluate ErrorNumber without referencing the wrapper assembly.
+                ResetBusy();
                 throw new ArchiveSvcException(ex.Message, ex.ErrorNumber, ex);
             }  
             
@@ -309,6 +310,7 @@ namespace Siemens.Elsavel.Operate.Services
                 m_CompletedCallback -= onArchiveCreateCompleted;
                 m_ProgressCallback  -= onArchiveCreateProgress;
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Creating Setup Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);
+                ResetBusy();
                 throw new ArchiveSvcException(ex.Message, ex.ErrorNumber, ex);
             }
 
@@ -384,6 +386,7 @@ namespace Siemens.Elsavel.Operate.Services
                 m_CompletedCallback -= onArchiveCreateCompleted;
                 m_ProgressCallback -= onArchiveCreateProgress;
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Creating Plc Upgrade Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);
+                ResetBusy();
                 throw new ArchiveSvcException(ex.Message, ex.ErrorNumber, ex);
             }
 
@@ -485,6 +488,7 @@ namespace Siemens.Elsavel.Operate.Services
                 m_CompletedCallback -= onArchiveCreateCompleted;
                 m_ProgressCallback -= onArchiveCreateProgress;
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Creating User Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);
+                ResetBusy();
                 throw new ArchiveSvcException(ex.Message, ex.ErrorNumber, ex);
             }  
             
@@ -574,6 +578,7 @@ namespace Siemens.Elsavel.Operate.Services
                 m_CompletedCallback -= onArchiveCreateCompleted;
                 m_ProgressCallback -= onArchiveCreateProgress;
                 Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "Creating PaperTape Archive failed, " + ex.Message + ", errno: " + ex.ErrorNumber);
+                ResetBusy();
                 throw new ArchiveSvcException(ex.Message, ex.ErrorNumber, ex);
             }  
             
@@ -667,7 +672,15 @@ namespace Siemens.Elsavel.Operate.Services
             SetBusy();
 
             // Call wrapper
-            m_ArchiveSvcWrapper.GetArchiveEntriesAsync(archive, new SlArchiveEntries(OnEntriesListCompleted));
+            try
+            {
+                m_ArchiveSvcWrapper.GetArchiveEntriesAsync(archive, new SlArchiveEntries(OnEntriesListCompleted));
+            }
+            catch
+            {
+                ResetBusy();
+                throw;
+            }
 
             // Wait for asynchronous response, but block a maximum of 1 minute
             DateTime t1 = DateTime.Now;
@@ -1233,8 +1246,16 @@ namespace Siemens.Elsavel.Operate.Services
                         // bConfirmed starts false, so a client that leaves it untouched answers
                         // no. The callback runs on the worker thread, and any answer is only sent
                         // after it returns.
-                        m_StatusChangedCallback(m_Guid, svcStatus, ref bConfirmed);
-                        Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.ArchiveSvc, 0, "   Archive-BW: reported successfully status = " + svcStatus.Request.ToString());
+                        try
+                        {
+                            m_StatusChangedCallback(m_Guid, svcStatus, ref bConfirmed);
+                            Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.ArchiveSvc, 0, "   Archive-BW: reported successfully status = " + svcStatus.Request.ToString());
+                        }
+                        catch (Exception ex)
+                        {
+                            // Exception in client callback: the worker goes on, a question is answered as set so far
+                            Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "  Archive-BW - Client Callback exception ! Exception = " + ex.Message);
+                        }
 
                         // Answer questions automatically                         
                         if ((svcStatus.Request == ArchiveSvcRequest.ConfirmNcuVersion) ||
@@ -1320,23 +1341,31 @@ namespace Siemens.Elsavel.Operate.Services
             // Trace program flow
             Logging.StepIn(SvcEnum.ArchiveSvc, "ArchiveSvc.OnBackWorkerNewStatusCompleted");
 
-            // Client callback registered for status message ?
-            if (m_CompletedCallback != null)
+            try
             {
-                // Invoke client callback
-                ArchiveSvcStatus svcStatus = (ArchiveSvcStatus)e.Result;
-                // This expects e.Result from the ListCompleted case.
-                Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.ArchiveSvc, 0, "   Archive-BW: reported successfully status = " + svcStatus.Request.ToString());
-                // The completed callback runs before ResetBusy. A new operation started inside it
-                // throws ArchiveSvcBusyException, and its callbacks would be cleared by
-                // ResetCallbacks right after.
-                m_CompletedCallback(m_Guid, svcStatus);
+                // A worker that failed or ended without a completed status has no status to report.
+                if (e.Error != null)
+                    Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.ArchiveSvc, 0, "   Archive-BW: failed, " + e.Error.Message);
+                // Client callback registered for status message ?
+                else if (m_CompletedCallback != null && e.Result != null)
+                {
+                    // Invoke client callback
+                    ArchiveSvcStatus svcStatus = (ArchiveSvcStatus)e.Result;
+                    // This expects e.Result from the ListCompleted case.
+                    Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.ArchiveSvc, 0, "   Archive-BW: reported successfully status = " + svcStatus.Request.ToString());
+                    // The completed callback runs before ResetBusy. A new operation started inside it
+                    // throws ArchiveSvcBusyException, and its callbacks would be cleared by
+                    // ResetCallbacks right after.
+                    m_CompletedCallback(m_Guid, svcStatus);
+                }
             }
-
-            // Instance busy
-            ResetBusy();
-            // Clearing the callbacks stops += from adding them up across operations.
-            ResetCallbacks();
+            finally
+            {
+                // Instance busy
+                ResetBusy();
+                // Clearing the callbacks stops += from adding them up across operations.
+                ResetCallbacks();
+            }
 
             // Trace program flow
             Logging.StepOut(SvcEnum.ArchiveSvc, "ArchiveSvc.OnBackWorkerNewStatusCompleted");
