@@ -286,8 +286,13 @@ namespace Siemens.Elsavel.Operate.Services
       // fires. The returned value lets the caller match the callback to this request.
       m_cbGuid = Guid.NewGuid();   // new object required, otherwise System::ArgumentException!
       m_ReadAsyncCallback = cb;
-      // SetBusy above ensures this worker is idle. RunWorkerAsync on a busy BackgroundWorker would
-      // throw InvalidOperationException.
+      // A worker still finishing an earlier call is replaced, because RunWorkerAsync on a busy
+      // BackgroundWorker would throw InvalidOperationException.
+      if (m_BackWorkerReadAsync.IsBusy)
+      {
+        m_BackWorkerReadAsync = new BackgroundWorker();
+        m_BackWorkerReadAsync.DoWork += new DoWorkEventHandler(BW_ReadAsync);
+      }
       m_BackWorkerReadAsync.RunWorkerAsync(item);
 
       Logging.StepOut(SvcEnum.DataSvc, "DataSvc.ReadAsync");
@@ -363,6 +368,11 @@ namespace Siemens.Elsavel.Operate.Services
 
       m_cbGuid = Guid.NewGuid();   // new object required, otherwise System::ArgumentException!
       m_MultiReadAsyncCallback = cb;
+      if (m_BackWorkerReadAsync.IsBusy)
+      {
+        m_BackWorkerReadAsync = new BackgroundWorker();
+        m_BackWorkerReadAsync.DoWork += new DoWorkEventHandler(BW_ReadAsync);
+      }
       m_BackWorkerReadAsync.RunWorkerAsync(items);
 
       Logging.StepOut(SvcEnum.DataSvc, "DataSvc.ReadAsync");
@@ -418,6 +428,11 @@ namespace Siemens.Elsavel.Operate.Services
 
       m_cbGuid = Guid.NewGuid();   // new object required, otherwise System::ArgumentException!
       m_WriteAsyncCallback = cb;
+      if (m_BackWorkerWriteAsync.IsBusy)
+      {
+        m_BackWorkerWriteAsync = new BackgroundWorker();
+        m_BackWorkerWriteAsync.DoWork += new DoWorkEventHandler(BW_WriteAsync);
+      }
       m_BackWorkerWriteAsync.RunWorkerAsync(item);
 
       Logging.StepOut(SvcEnum.DataSvc, "DataSvc.WriteAsync");
@@ -483,6 +498,11 @@ namespace Siemens.Elsavel.Operate.Services
 
       m_cbGuid = Guid.NewGuid();			// new object required, otherwise System.ArgumentException!
       m_MultiWriteAsyncCallback = cb;
+      if (m_BackWorkerWriteAsync.IsBusy)
+      {
+        m_BackWorkerWriteAsync = new BackgroundWorker();
+        m_BackWorkerWriteAsync.DoWork += new DoWorkEventHandler(BW_WriteAsync);
+      }
       m_BackWorkerWriteAsync.RunWorkerAsync(items);
 
       Logging.StepOut(SvcEnum.DataSvc, "DataSvc.WriteAsync");
@@ -529,6 +549,7 @@ namespace Siemens.Elsavel.Operate.Services
       }
       catch (TelriVio.DataSvcException ex)
       {
+        m_Callback = null;
         ResetBusy();
         throw new Siemens.Elsavel.Operate.Services.DataSvcException(ex.Message, ex.ErrorNumber, ex);
       }
@@ -607,6 +628,7 @@ namespace Siemens.Elsavel.Operate.Services
       }
       catch (TelriVio.DataSvcException ex)
       {
+        m_MultiCallback = null;
         ResetBusy();
         throw new Siemens.Elsavel.Operate.Services.DataSvcException(ex.Message, ex.ErrorNumber, ex);
       }
@@ -1037,12 +1059,16 @@ namespace Siemens.Elsavel.Operate.Services
       }
 
       // The worker is disposed and busy is cleared before the client callback runs, so the
-      // callback may start a new call. If RunAsyncGetVariablelist threw, reading e.Result rethrows
-      // that error here, after busy has already been cleared.
+      // callback may start a new call. If RunAsyncGetVariablelist threw, the error is logged and
+      // the client receives a null result.
       this.ResetBusy();
       if (m_dVariablelistCompleted != null)
       {
-        String result = (String)e.Result;
+        String result = null;
+        if (e.Error != null)
+          Logging.Log(System.Diagnostics.TraceLevel.Error, SvcEnum.DataSvc, 0, "OnGetVariablelistCompleted: " + e.Error.Message);
+        else
+          result = (String)e.Result;
         m_dVariablelistCompleted(m_cbGuid, result);
         // The completion delegate is delivered once and then cleared.
         m_dVariablelistCompleted = null;
