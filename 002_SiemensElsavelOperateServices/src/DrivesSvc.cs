@@ -61,6 +61,7 @@ namespace Siemens.Elsavel.Operate.Services
                 // solely for device config. The wrapper call already in progress is not
                 // interrupted.
                 m_BackgroundWorker.CancelAsync();
+                m_BackgroundWorker.RunWorkerCompleted -= OnDriveListCompleted;
                 m_BackgroundWorker.Dispose();
                 m_BackgroundWorker = null;
             }
@@ -1218,7 +1219,7 @@ namespace Siemens.Elsavel.Operate.Services
 
                     // CancellationPending only selects the log text; the result is 0 whether the
                     // config ran to its end or was stopped.
-                    if (m_BackgroundWorker.CancellationPending)
+                    if (((BackgroundWorker)sender).CancellationPending)
                     {
                         Logging.Log(TraceLevel.Verbose, SvcEnum.DrivesSvc, 0, "   BW: drives device config canceled !");
                     }
