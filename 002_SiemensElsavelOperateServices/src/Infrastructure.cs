@@ -56,6 +56,7 @@ namespace Siemens.Elsavel.Operate.Services
         private static Boolean m_bOperateRunning = false;
 
         private static BackgroundWorker m_BackWorkerAccessLevel = null;
+        private static ManualResetEvent m_evAccessLevelDone = new ManualResetEvent(true);
 
 
         [DllImport("kernel32.dll")]
@@ -1003,7 +1004,8 @@ namespace Siemens.Elsavel.Operate.Services
                 // catch below cannot be reached from this block.
                 m_BackWorkerAccessLevel = new BackgroundWorker();
                 m_BackWorkerAccessLevel.WorkerSupportsCancellation = true;
-                m_BackWorkerAccessLevel.DoWork += new DoWorkEventHandler(m_BackWorkerAccessLevel_DoWork);
+                m_BackWorkerAccessLevel.DoWork += new DoWorkEventHandler(AccessLevelWorker_DoWork);
+                m_evAccessLevelDone.Reset();
                 m_BackWorkerAccessLevel.RunWorkerAsync();
             }
             catch (DataSvcException ex)
@@ -1016,6 +1018,21 @@ namespace Siemens.Elsavel.Operate.Services
             Logging.StepOut(SvcEnum.InfraStruct, "   SubscribeAccesslevel");
         }
 
+
+        /// <summary>
+        /// runs the accesslevel observer and signals when it has returned
+        /// </summary>
+        private static void AccessLevelWorker_DoWork(object sender, DoWorkEventArgs e)
+        {
+            try
+            {
+                m_BackWorkerAccessLevel_DoWork(sender, e);
+            }
+            finally
+            {
+                m_evAccessLevelDone.Set();
+            }
+        }
 
         /// <summary>
         /// observe changes of the accesslevel
@@ -1077,8 +1094,7 @@ namespace Siemens.Elsavel.Operate.Services
                     // This blocks the caller until DoWork returns. Calling it from within an
                     // access-level callback would never finish, because the worker would be
                     // waiting on itself.
-                    while (m_BackWorkerAccessLevel.IsBusy) //do nothing
-                    { Thread.Sleep(50); }
+                    m_evAccessLevelDone.WaitOne();
 
                     m_BackWorkerAccessLevel.Dispose();
                     m_BackWorkerAccessLevel = null;
