@@ -817,8 +817,11 @@ namespace Siemens.Elsavel.Operate.Services
 				m_dTripLogCompleted = null;
 				Logging.Log(TraceLevel.Verbose, SvcEnum.TripSvc, 0, "   client succesfully informed (completed).");
 			}
-			m_BackgroundWorkerGetLog.Dispose();
-			m_BackgroundWorkerGetLog = null;	
+			((BackgroundWorker)sender).Dispose();
+			if (m_BackgroundWorkerGetLog == sender)
+			{
+				m_BackgroundWorkerGetLog = null;
+			}
 			Logging.StepOut(SvcEnum.TripSvc, "TripSvc.OnGetTripLogCompleted");
 		}
 
@@ -843,8 +846,11 @@ namespace Siemens.Elsavel.Operate.Services
 				m_dCrashLogCompleted = null;
 				Logging.Log(TraceLevel.Verbose, SvcEnum.TripSvc, 0, "   client succesfully informed (completed).");
 			}
-			m_BackgroundWorkerGetLog.Dispose();
-			m_BackgroundWorkerGetLog = null;	
+			((BackgroundWorker)sender).Dispose();
+			if (m_BackgroundWorkerGetLog == sender)
+			{
+				m_BackgroundWorkerGetLog = null;
+			}
 			Logging.StepOut(SvcEnum.TripSvc, "TripSvc.OnGetCrashLogCompleted");
 		}
 
