@@ -594,7 +594,7 @@ namespace Siemens.Elsavel.Operate.Services
                                 XmlNode piTargetParent = MakeParentNode(xmlDoc, parentComponent);
                                 portNode.AppendChild(piTargetParent);
                             }
-                            else
+                            else if (components[newIndex].containerId != containerId) // Members of this container are already placed in this node
                             {
                                 // The member that owns the port is passed as the parent, so a port
                                 // that points back to it becomes a parentComponent reference.
@@ -642,16 +642,19 @@ namespace Siemens.Elsavel.Operate.Services
                 int actstart = sTopology.IndexOf("Read target topology", 0); // Start index for read target topology section in file
                 int endstart = sTopology.IndexOf("Read active topology", 0); // Start index for read active topology section in file
 
-                // Only contains the topology section with the target topology button!
-                if (endstart > 0)
+                if (actstart >= 0)
                 {
-                    sTopology = sTopology.Substring(actstart, endstart - actstart); // Cut string into section wirth actual topology between two indeces
+                    // Only contains the topology section with the target topology button!
+                    if (endstart > 0)
+                    {
+                        sTopology = sTopology.Substring(actstart, endstart - actstart); // Cut string into section wirth actual topology between two indeces
+                    }
+                    else
+                    {
+                        sTopology = sTopology.Substring(actstart);
+                    }
+                    components = ReadTopology(sTopology);
                 }
-                else
-                {
-                    sTopology = sTopology.Substring(actstart);
-                }
-                components = ReadTopology(sTopology);
             }
             Logging.StepOut(SvcEnum.DrivesSvc, "XmlTopologyBuilder.MakeComponentsFromFileInfo()");
             return components;
