@@ -477,9 +477,8 @@ internal partial class Module1
       {
         var key = kvTag.Substring(0, posSep);
         var val = kvTag.Substring(posSep + 1);
-        // Dictionary.Add throws on a duplicate key, so a list that repeats a key aborts the parse
-        // rather than keeping the last value.
-        dictKeys.Add(key, val);
+        // A list that repeats a key keeps the last value for that key.
+        dictKeys[key] = val;
       }
       else 
       {	// Separator missing.
