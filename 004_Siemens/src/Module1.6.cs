@@ -451,8 +451,8 @@ unsafe internal static string WriteStringCell(HlwaReportReplica* e, TextWriter w
             } else if (0 == s.Length) {
                 wrHtml.Write("<br/>String::EmptyformatRule</td>");
             } else {
-                // The value is inserted through a format string without HTML encoding.
-                wrHtml.Write("<br/>{0}</td>", s);
+                // The value is HTML-encoded and then inserted through a format string.
+                wrHtml.Write("<br/>{0}</td>", Engine.htmlEncode(s));
             }
             return s;
         }}
