@@ -83,7 +83,15 @@ namespace Siemens.Pvss.Mgr.Intern
 					if (dropCount > 0)
 					{
 						Dispatcher.s_Throttler.m_CountPvss += dropCount;
-						drop(vfTrace);
+						try
+						{
+							drop(vfTrace);
+						}
+						catch
+						{
+							Dispatcher.s_Throttler.m_CountPvss -= dropCount;
+							throw;
+						}
 					}
 					else final(vfTrace);
 				}
