@@ -208,9 +208,9 @@ namespace Siemens.Pvss.Mgr.Intern {
       wrHtml.Write("<table class='alm' cellspacing='0' width='100%'><colgroup><col span='{0}'/></colgroup>", cols.Count);
       {/* determine headers */
         wrHtml.Write("<tr>");
-        // Headers come from at.Keys in the table's own order, while the cells below come from cols
-        // in __OrderedKey order, so headers and cells line up only when both orders agree.
-        foreach(var c in at.Keys) {
+        // Headers come from cols in __OrderedKey order, the same order as the cells below, so
+        // headers and cells line up.
+        foreach(var c in cols) {
           wrHtml.Write("<th>{0}</th>", c);
         }
         wrHtml.Write("</tr>");
