@@ -317,7 +317,10 @@ namespace Siemens.Pvss.Mgr.Intern
                         // New properties come from CreateIndexedProperty, already cloned and set
                         // to indxLangText.
                         value = CreateIndexedProperty(cii, current4, key, Siemens.Pvss.Types.eValid.no, indxLangText);
-                        funcMeta.Add(key, value);
+                        if (!object.ReferenceEquals(null, value))
+                        {
+                            funcMeta.Add(key, value);
+                        }
                     }
                 }
                 while (e4.MoveNext());
@@ -1333,8 +1336,9 @@ namespace Siemens.Pvss.Mgr.Intern
                 propertyBase = pbFuncNew.Clone();
                 if (!object.ReferenceEquals(null, xmlPeek2))
                 {
-                    pbCompareNew.Clone().validateForFunction(4u);
-                    propertyBase.mergeIn(pbCompareNew);
+                    propertyBase2 = pbCompareNew.Clone();
+                    propertyBase2.validateForFunction(4u);
+                    propertyBase.mergeIn(propertyBase2);
                 }
                 if (TRUE_ == pbCompareNew.hasPropertyAbsent())
                 {
@@ -2563,7 +2567,7 @@ namespace Siemens.Pvss.Mgr.Intern
                 {
                     if (!string.IsNullOrEmpty(list[replicaRefs]))
                     {
-                        if (TRUE_ != string.IsNullOrEmpty(list[replicaNew]))
+                        if (replicaNew < list.Length && TRUE_ != string.IsNullOrEmpty(list[replicaNew]))
                         {
                             object[] context3 = new object[]
                             {
@@ -2604,7 +2608,10 @@ namespace Siemens.Pvss.Mgr.Intern
                     // 1 and replicaNew 3 give three entries: entry 0 copied, entry 1 the old XML,
                     // entry 2 null.
                     list = new string[replicaNew];
-                    Array.Copy(invSrv.m_XmlMaster, 0, list, 0, replicaRefs);
+                    if (null != invSrv.m_XmlMaster)
+                    {
+                        Array.Copy(invSrv.m_XmlMaster, 0, list, 0, Math.Min(invSrv.m_XmlMaster.Length, replicaRefs));
+                    }
                     invSrv.m_XmlMaster = list;
                     string temp25 = functionRefs.ToMetaXml();
                     list[replicaRefs] = temp25;
