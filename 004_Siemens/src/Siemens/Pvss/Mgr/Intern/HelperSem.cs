@@ -221,11 +221,13 @@ namespace Siemens.Pvss.Mgr.Intern {
                   FunctionId functionId = null;
                   Function function = HelperFunc.ResolveTypeFunctionForInstance(dpIdentifier, ref functionId);
                   if (!object.ReferenceEquals(null, function)) {
-                     // An item whose property is null gets no entry at all. Positional access
-                     // through resolveDpProperty then sees a shorter list for such batches.
+                     // An item whose property is null gets an empty property list, so positions
+                     // stay aligned and resolveDpProperty uses the function's default property.
                      if (!object.ReferenceEquals(null, dpProperty.PropertyBase)) {
                         PropertyExtend[] propertiesExtend = new PropertyExtend[] { new PropertyExtend(dpProperty.PropertyBase.Name) };
                         this.m_Instances.Add(new Instance(dpIdentifier, i, function, propertiesExtend));
+                     } else {
+                        this.m_Instances.Add(new Instance(dpIdentifier, i, function, new PropertyExtend[0]));
                      }
                   } else {
                      object[] arr = new object[2] { functionId.Name, dpIdentifier };
@@ -844,6 +846,9 @@ namespace Siemens.Pvss.Mgr.Intern {
 
                   cmi = null;
                   Function function = instance.m_FunctionType;
+                  if (object.ReferenceEquals(null, function)) {
+                     continue;
+                  }
                   Attributes attributes = HelperFunc.GetAttributesFromCache(function.m_ManagedType,
                                                                             function.m_DefaultProperty,
                                                                             dpId,
