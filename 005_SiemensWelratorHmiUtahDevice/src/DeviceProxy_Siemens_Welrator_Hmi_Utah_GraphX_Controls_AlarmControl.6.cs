@@ -64,7 +64,7 @@ public partial class DeviceProxy_Siemens_Welrator_Hmi_Utah_GraphX_Controls_Alarm
 if(!TimeBase_IsValid((TimeBase)currentValue))
          {  
             object value_13 = this.GetDefaultValue("TimeBase", out res);
-              if (res != PropertyResults.Ok)
+              if (res == PropertyResults.Ok)
                      { return (TimeBase) value_13; }
          }
         return currentValue;
