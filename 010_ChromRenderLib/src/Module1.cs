@@ -778,11 +778,12 @@ static unsafe partial class Module1
     internal static bool VariantHasType(CCfVariant* _This, ushort vartype, [System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool bTypeOnly)
     {
         // With bTypeOnly, only the low 12 bits of the requested type are compared, so flag bits
-        // above them in vartype are dropped. The stored vt is compared as it is, so a stored value
-        // that carries such flags never matches.
+        // above them in vartype are dropped. The stored vt is masked the same way, so a stored
+        // value that carries such flags still matches its base type.
         if (bTypeOnly)
         {
             vartype = (ushort)(vartype & 0xfff);
+            return vartype == (((CCfVariant*)_This)->vt & 0xfff);
         }
 
         return vartype == ((CCfVariant*)_This)->vt;
