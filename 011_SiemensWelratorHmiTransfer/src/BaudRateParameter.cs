@@ -101,9 +101,9 @@ namespace Siemens.Welrator.Hmi.Transfer
         {
             get
             {
-                // A uint is written as is; any other value must be a SerialBaudRateEnum, or the
+                // A uint or int is written as is; any other value must be a SerialBaudRateEnum, or the
                 // cast throws.
-                if (this.InternalValue is uint)
+                if (this.InternalValue is uint || this.InternalValue is int)
                 {
                     return this.InternalValue.ToString();
                 }
