@@ -235,7 +235,8 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
             var isAlreadyInList = false;
             foreach (var inList in collection)
             {
-                if (((BrowsableFile)inList).CurrentFile == browsableFile.CurrentFile)
+                var inListFile = inList as BrowsableFile;
+                if (inListFile != null && inListFile.CurrentFile == browsableFile.CurrentFile)
                 {
                     isAlreadyInList = true;
                     break;
