@@ -486,6 +486,10 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
             rfa = null;
             connectionService = GetConnectionService();
             omsConnection = null;
+            if (connectionService == null)
+            {
+                return false;
+            }
 
             // Get OMS ParentObjectType
             ICoreObject objectType = OFHelper.GetSpecificParentObjectType(Parent, this.ParentDeviceType);
