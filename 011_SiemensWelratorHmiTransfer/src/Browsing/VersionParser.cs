@@ -30,7 +30,7 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
                 client.TryGetDeviceInfoFromFirmwareFile(dir, out compatibleDeviceTypes, out m_version);
 
                 //Visual formatting
-                m_compatibleDeviceTypes = compatibleDeviceTypes.Replace(";", "\r\n");
+                m_compatibleDeviceTypes = compatibleDeviceTypes != null ? compatibleDeviceTypes.Replace(";", "\r\n") : null;
             }
         }
 
