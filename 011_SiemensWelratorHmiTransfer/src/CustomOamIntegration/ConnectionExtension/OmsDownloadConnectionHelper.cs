@@ -209,7 +209,7 @@ namespace Siemens.Welrator.Hmi.Transfer.CustomOamIntegration.ConnectionExtension
 
             string subnetAddress = this.GetDotedAddress(omsAddress.RemoteStationAddress.SubnetId);
 
-            string gatewayInfo = this.GetRemoteStationAddressInfo(omsAddress.NextS7GatewayAddress);
+            string gatewayInfo = omsAddress.NextS7GatewayAddress != null ? this.GetRemoteStationAddressInfo(omsAddress.NextS7GatewayAddress) : string.Empty;
             // Here the gateway part uses GetRemoteStationAddressInfo, so an IP gateway appears in
             // its ToString form rather than in dotted byte form.
             m_remoteOMSAddressString = String.Format("{0}:{1}:{2}:{3}:", subnetAddress, gatewayInfo, stationPort, connectorID);
