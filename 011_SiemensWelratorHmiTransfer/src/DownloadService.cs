@@ -652,12 +652,15 @@ namespace Siemens.Welrator.Hmi.Transfer
         private void Dispose()
         {
             // Every loader is cleaned up before the maps are released. A null loader stored by a
-            // failed check would throw here.
+            // failed check is skipped.
             if (m_Loader != null)
             {
                 foreach (IHmiLoader h in m_Loader.Values)
                 {
-                    h.CleanUp();
+                    if (h != null)
+                    {
+                        h.CleanUp();
+                    }
                 }
                 m_Loader.Clear();
                 m_Loader = null;
