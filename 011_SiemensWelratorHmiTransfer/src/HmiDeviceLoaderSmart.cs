@@ -495,7 +495,12 @@ namespace Siemens.Welrator.Hmi.Transfer
 					// Removes recipe chunk files, meaning destinations starting with R whose Key
 					// contains ".cnk". Destinations starting with R000 are kept.
 					XmlNodeList cnkNodeList = tempDocument.DocumentElement.SelectNodes("Datastore/FilesTransfer/File[starts-with(@Destination,\"R\") and contains(@Key,\".cnk\") and not(starts-with(@Destination,\"R000\"))]");
+					List<XmlNode> cnkNodes = new List<XmlNode>();
 					foreach (XmlNode node in cnkNodeList)
+					{
+						cnkNodes.Add(node);
+					}
+					foreach (XmlNode node in cnkNodes)
 					{
 						node.ParentNode.RemoveChild(node);
 					}
