@@ -203,11 +203,10 @@ namespace Siemens.Welrator.Hmi.Transfer.HmiDownloadService
             m_dataPool[id].DomainServiceProcessState.ActionInfo = m_resourceManager.GetString("DownloadInfo_Text");
             Tracer.AddLogEntry("PreDownload", m_dataPool[id].ProjectName, m_dataPool[id].DeviceName);
             var messageHandler = (m_dataPool[id].TargetToLoad.WorkingContext().DlcManager.Load("Siemens.Welrator.Hmi.Transfer.InternalDownloadBL.MessageHandlerFactory") as IMessageHandlerFactory)
-                        ?.CreateProgressMessageHandler(m_dataPool[id].DomainServiceProcessState, m_syncHelper.SynchronizedMethodeCaller,
+                        ?.CreateProgressMessageHandler(m_dataPool[id].DomainServiceProcessState, m_syncHelper?.SynchronizedMethodeCaller,
                         m_dataPool[id].MessagePathFactory, m_dataPool[id].TargetToLoad as IBrowsable, m_dataPool[id].LoadData,
                         m_dataPool[id].DownloadBusinessLogic);
             IHmiObject device = this.HmiDownloadUtils.GetHmiDevice(m_dataPool[id].TargetToLoad);
-            var pathToDownloadTaskFile = GetPathToTaskFile(id, targetBehaviour);
 
             // The delta mode must be set before CreatePemFileBeforeDownload runs, because that
             // method creates the key file only for a full IL download.
@@ -215,18 +214,25 @@ namespace Siemens.Welrator.Hmi.Transfer.HmiDownloadService
             {
                 targetBehaviour.SetDownloadMode(DownloadModes.DeltaDownload);
             }
+            var pathToDownloadTaskFile = GetPathToTaskFile(id, targetBehaviour);
             var isToCleanUpPrivateKeyPemFileAfterDownload = CreatePemFileBeforeDownload(targetBehaviour, device);
 
-            if (!File.Exists(pathToDownloadTaskFile))
+            bool success;
+            try
             {
-                messageHandler?.Handle(ScsClientTransferMessageCode.DynamicTransferSourceProjectCorrupted);
-                return false;
+                if (!File.Exists(pathToDownloadTaskFile))
+                {
+                    messageHandler?.Handle(ScsClientTransferMessageCode.DynamicTransferSourceProjectCorrupted);
+                    return false;
+                }
+
+                success = DownloadToTheStorageMedium(id, messageHandler, device, targetBehaviour);
             }
-
-            var success = DownloadToTheStorageMedium(id, messageHandler, device, targetBehaviour);
-
-            // The key file is deleted only if it was created for this download.
-            CleanUpPemFilePostDownload(isToCleanUpPrivateKeyPemFileAfterDownload);
+            finally
+            {
+                // The key file is deleted only if it was created for this download.
+                CleanUpPemFilePostDownload(isToCleanUpPrivateKeyPemFileAfterDownload);
+            }
 
             Tracer.AddLogEntry("PostDownload", m_dataPool[id].ProjectName, m_dataPool[id].DeviceName);
             return success;
