@@ -678,7 +678,7 @@ namespace Siemens.Welrator.Hmi.Transfer.HmiDownloadService
             catLine = loadMessageHeadline.LookForCategoryLine("HMI_RUNTIME_VALUES");
             if (null != catLine)
             {
-                ignoredFiles = AddIgnoredFileTypes(catLine);
+                ignoredFiles = ignoredFiles.Union(AddIgnoredFileTypes(catLine)).ToList();
             }
 
             return ignoredFiles;
