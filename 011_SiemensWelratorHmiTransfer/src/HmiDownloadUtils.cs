@@ -78,7 +78,7 @@ namespace Siemens.Welrator.Hmi.Transfer
 				// A non-null board does not guarantee a connection point, so this can be null when
 				// the extension reports no points.
 				IConnectionPoint connectionPoint = GetConnetionPoint(offlineTarget, onAccPath, connectionBoard);
-				IHmiEthernetAddress address = connectionPoint.Address as IHmiEthernetAddress;
+				IHmiEthernetAddress address = connectionPoint != null ? connectionPoint.Address as IHmiEthernetAddress : null;
 				if (address != null)
 				{
 					if(address.AddressData.IsSimulated)
@@ -171,7 +171,7 @@ namespace Siemens.Welrator.Hmi.Transfer
 			IHmiEthernetAddress address = connectionPoint.Address as IHmiEthernetAddress;
 			// Only a simulated address is replaced; a non-simulated address was entered by the
 			// user and is left as it is.
-			if (address.AddressData.IsSimulated) //if we were simulating, restore the address to MAC address, otherwise leave user entered IP
+			if (address != null && address.AddressData.IsSimulated) //if we were simulating, restore the address to MAC address, otherwise leave user entered IP
 			{
 				string address1 = string.Empty;
 				System.Net.IPAddress res;
