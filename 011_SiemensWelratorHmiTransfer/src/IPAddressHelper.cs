@@ -266,7 +266,7 @@ namespace Siemens.Welrator.Hmi.Transfer
           foreach (ICoreObject device_item in subNode.GetLinkedObjects(DeviceData.DeviceItems))
           {
             // Consider slot position
-            IDeviceItemData configData = subNode.GetAttributeSet(typeof(IDeviceItemData)) as IDeviceItemData;
+            IDeviceItemData configData = device_item.GetAttributeSet(typeof(IDeviceItemData)) as IDeviceItemData;
             if (configData != null)
             {
               // Items whose slot number is below every number seen so far go to the end; all
