@@ -233,11 +233,11 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
                     ShowMessageOnInformationWindowInspector("UPDATEOS_FEEDBACK_UPDATEFAILED_ID");
                     EndProgress();
                     break;
-                // A cancelled OS update logs a notice but does not call EndProgress, so the dialog
-                // stays marked as started.
+                // A cancelled OS update logs a notice and closes the dialog.
                 case ScsClientTransferMessageCode.ScsUpdateOSCanceled:
 
                     ShowMessageOnInformationWindowInspector("UPDATEOS_FEEDBACK_CONNECTIONFAILED_ID");
+                    EndProgress();
                     break;
 
                 default: break;
