@@ -466,8 +466,8 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
         }
         
         /// <summary>
-        /// Reuses one MessageData for all hints. Once an unknown hint sets DoNotShow, nothing
-        /// resets it, so every later hint in the list is hidden too.
+        /// Reuses one MessageData for all hints. An unknown hint sets DoNotShow, and each mapped
+        /// hint clears it again, so only unknown hints are hidden.
         /// </summary>
         private void HandleHints(MessageData messageData)
         {
@@ -486,6 +486,7 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
             if (hints.ContainsKey(hint))
             {
                 messageData.MessageId = hints[hint];
+                messageData.DoNotShow = false;
             }
             else
             {
