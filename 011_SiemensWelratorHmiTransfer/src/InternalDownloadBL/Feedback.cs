@@ -38,11 +38,11 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
         {
             get
             {
-                // Cached on first read, so later Process calls reuse the parameters built from the
-                // first step's texts and value.
+                // Not cached: each Process call builds fresh parameters from the current texts and
+                // value, unless one was assigned through the setter.
                 if (messageCellProgressParam == null)
                 {
-                    messageCellProgressParam = new MessageCellParameters(null, 0, infoText, detailedText, value);
+                    return new MessageCellParameters(null, 0, infoText, detailedText, value);
                 }
                 return messageCellProgressParam;
             }
