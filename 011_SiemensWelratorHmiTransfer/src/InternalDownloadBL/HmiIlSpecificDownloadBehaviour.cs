@@ -330,16 +330,16 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
             if (!string.IsNullOrEmpty(ConnectionAddress))
             {
                 string hostname = Dns.GetHostName();
-                // Only the first address the host name resolves to is compared, which may be IPv6
-                // depending on resolution order.
-                string ipv4Address = Dns.GetHostAddresses(hostname).ElementAt(0).ToString();
+                // Every address the host name resolves to is compared, whatever the resolution
+                // order.
+                IPAddress[] hostAddresses = Dns.GetHostAddresses(hostname);
 
                 // A target counts as local if it is the loopback address, "localhost", this
-                // machine's name or its first resolved address; comparison ignores case.
+                // machine's name or any of its resolved addresses; comparison ignores case.
                 ifTargetIpAddrValid = String.Equals(ConnectionAddress, "127.0.0.1", StringComparison.InvariantCultureIgnoreCase)
                                    || String.Equals(ConnectionAddress, "localhost", StringComparison.InvariantCultureIgnoreCase)
                                    || String.Equals(ConnectionAddress, hostname, StringComparison.InvariantCultureIgnoreCase)
-                                   || String.Equals(ConnectionAddress, ipv4Address, StringComparison.InvariantCultureIgnoreCase);
+                                   || hostAddresses.Any(a => String.Equals(ConnectionAddress, a.ToString(), StringComparison.InvariantCultureIgnoreCase));
             }
             return ifTargetIpAddrValid;
         }
