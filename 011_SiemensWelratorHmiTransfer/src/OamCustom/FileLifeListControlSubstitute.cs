@@ -195,6 +195,7 @@ namespace Siemens.Welrator.Hmi.Transfer.OamCustom
             else if (!PathValidator.IsValid(m_customInputData))
             {
                 m_useTargetFolderInput.BackColor = ThemeManager.Instance.GetTheme().Color.Error;
+                return false;
             }
             else
             {
