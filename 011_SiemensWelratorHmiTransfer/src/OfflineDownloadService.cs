@@ -213,10 +213,10 @@ namespace Siemens.Welrator.Hmi.Transfer
         /// </summary>
         void ICheckBeforeDownload.Dispose()
         {
-            // Every stored loader is cleaned up, so a null entry left by a failed Init would throw
-            // here.
+            // Every stored loader is cleaned up; a null entry left by a failed Init is skipped.
             foreach(IHmiLoader to_clean in this.m_Loader.Values)
-                to_clean.CleanUp();
+                if (to_clean != null)
+                    to_clean.CleanUp();
 
             // A fresh map is assigned rather than cleared so ids can be reused by the next Init.
             this.m_Loader = new Dictionary<int, IHmiLoader>();
