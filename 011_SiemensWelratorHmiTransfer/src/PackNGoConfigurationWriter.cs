@@ -99,9 +99,10 @@ namespace Siemens.Welrator.Hmi.Transfer
             // SelectedTransferMode.
             m_selectedTransferMode = selectedTransferMode;
             
-            // The writer is closed only at the end; an exception in between leaves the file open
-            // and partly written.
+            // The writer is closed in the finally block, also when an exception occurs while writing.
             XmlTextWriter writer = new XmlTextWriter(fileName, Encoding.UTF8);
+            try
+            {
 
             // Make the file readable.
             writer.IndentChar = '\t';
@@ -217,8 +218,11 @@ namespace Siemens.Welrator.Hmi.Transfer
             // End.
             writer.WriteEndElement();
             writer.WriteEndDocument();
-
-            writer.Close();
+            }
+            finally
+            {
+                writer.Close();
+            }
 
             // Write the device type specific configuration, for example the pdata.transfer file for CE devices.
             WriteDeviceTypeSpecificConfiguration();
