@@ -319,9 +319,10 @@ namespace Siemens.Welrator.Hmi.Transfer
         {
 
 
-            // The expression throws if no mode is selected. A parameter event from a mode can
+            // IsValid is false if no mode is selected. A parameter event from a mode can
             // reach this handler before any selection has been made.
-            this.IsValid = (m_transferModeComboBox.SelectedItem as ITransferMode).AreTransferParamsValid;
+            ITransferMode selectedMode = m_transferModeComboBox.SelectedItem as ITransferMode;
+            this.IsValid = selectedMode != null && selectedMode.AreTransferParamsValid;
             if (TransferParameterControlIsValidChanged != null)
             {
                 TransferParameterControlIsValidChanged(this, null);
