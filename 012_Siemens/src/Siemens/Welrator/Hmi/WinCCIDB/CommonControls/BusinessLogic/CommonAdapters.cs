@@ -543,9 +543,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
             // Changing the table makes the previous checkbox value meaningless, so it is cleared
             // before listeners are told to refresh.
             this.PropertyValue = false;
-            // This throws if no handler has been added, since the backing event is invoked without
-            // a null check.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            // Listeners are notified only when a handler has been added.
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            }
         }
 
         /// <summary>
@@ -555,7 +557,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         /// <param name="e">Event Data.</param>
         protected override void ThisAdapterPropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
         {
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            }
         }
 
         #endregion
@@ -1016,14 +1021,20 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
             m_ColumnSet = null;
             // Clearing the cache before notifying makes the refreshed grid query the new table's
             // columns.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            }
         }
 
         private void Invoke_PropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
         {
             // Unlike the table handler this keeps the cached columns and passes (true, true) to
             // the grid.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+            }
         }
 
         #endregion Methods
