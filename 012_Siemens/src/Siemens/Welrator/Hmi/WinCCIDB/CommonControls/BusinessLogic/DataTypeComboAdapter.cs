@@ -197,9 +197,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
             }
             else
             {
-                // This call assumes at least one outer subscriber. If none is subscribed, it
-                // throws NullReferenceException.
-                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+                // With no outer subscriber left, the refresh is not raised.
+                m_PropertyChanged?.Invoke(sender, new PropertyAdapterUpdateEventArgs(true, true));
             }
         }
 
