@@ -399,9 +399,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
     /// <param name="e">Database Mid Object</param>
     private void ConnectionString_PropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
     {
-      // Raises without a null check, so it depends on the add accessor having stored a subscriber
-      // before the connection string changes.
-      m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+      // Raises only when a subscriber is stored, since the connection string subscription can
+      // outlive the last subscriber.
+      EventHandler<PropertyAdapterUpdateEventArgs> handler = m_PropertyChanged;
+      if (handler != null)
+      {
+        handler(sender, new PropertyAdapterUpdateEventArgs(true));
+      }
     }       
     #endregion
   } 
