@@ -91,7 +91,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         {
             // This is raised only when the enum adapter changes, and fresh event arguments are
             // passed on instead of the original ones.
-            m_PropertyChanged.Invoke(sender, new PropertyAdapterUpdateEventArgs());
+            EventHandler<PropertyAdapterUpdateEventArgs> handler = m_PropertyChanged;
+            if (handler != null)
+            {
+                handler.Invoke(sender, new PropertyAdapterUpdateEventArgs());
+            }
         }
 
         /// <summary>
