@@ -88,7 +88,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         /// <param name="e"></param>
         private void ConnectionString_PropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
         {
-            m_PropertyChanged.Invoke(sender, new PropertyAdapterUpdateEventArgs());
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged.Invoke(sender, new PropertyAdapterUpdateEventArgs());
+            }
         }
  
         /// <summary>
