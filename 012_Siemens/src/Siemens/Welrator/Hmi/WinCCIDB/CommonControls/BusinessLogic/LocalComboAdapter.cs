@@ -222,7 +222,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         {
             // A table change clears the cached columns, so the next read queries the new table.
             m_ColumnSet = null;
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            }
         }
 
         private void Invoke_PropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
