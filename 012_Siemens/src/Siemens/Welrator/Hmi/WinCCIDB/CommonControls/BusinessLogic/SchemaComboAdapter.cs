@@ -202,8 +202,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
 
         private void ConnectionList_LinkEvent(object sender, CoreObjectEventArgs e)
         {
-            // Link changes only repaint, because Enable depends on the connection count.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            // Link changes also refresh Enable, because Enable depends on the connection count.
+            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
         }
 
         /// <summary>
@@ -221,7 +221,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
 
         private void SendingOptionAdap_PropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
         {
-            // The second flag is true here, unlike the other notifications, because sending
+            // The second flag is true here, unlike the connection string notification, because sending
             // options change Enable.
             m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
         }
