@@ -230,8 +230,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
                     // dropped. Every kept pair is written back with its own trailing ';'.
                     foreach (var val in connStr.Split(';'))
                     {
-                        if (!string.IsNullOrEmpty(val))
+                        if (!string.IsNullOrWhiteSpace(val))
                         {
+                            if (val.IndexOf("=") < 0)
+                            {
+                                tempst += val + ";";
+                                continue;
+                            }
                             string[] keyvalue = new string[2];
                             // The split is at the first '=', so a value that itself holds '='
                             // keeps the rest intact in keyvalue[1].
@@ -276,7 +281,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         {
             // Every connection-string change is forwarded as the same update arguments the setter
             // uses, whatever the incoming arguments were.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            }
         }
 
         /// <summary>
