@@ -240,7 +240,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         /// </summary>
         private void ConnectionList_LinkEvent(object sender, CoreObjectEventArgs e)
         {
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+            }
         }
 
         /// <summary>
@@ -253,7 +256,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
             // The cache is cleared before the event is raised, so handlers that read TypeConverter
             // get the tables for the new schema or connection.
             m_TablesList = null;
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+            }
         }
 
         /// <summary>
@@ -264,7 +270,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         private void SendingOptionAdap_PropertyChanged(Object sender, PropertyAdapterUpdateEventArgs e)
         {
             // The sending option only affects Enable, so the cached tables stay valid.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+            }
         }
 
         #endregion
