@@ -237,11 +237,21 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
           //// Parse the connection string.
           foreach (string strValue in connectionData.Split(';'))
           {
+            if (strValue.IndexOf("=") < 0)
+            {
+              if (strValue.Trim().Length > 0)
+              {
+                tempConnectionData = tempConnectionData + strValue + ";";
+              }
+
+              continue;
+            }
+
             if (!string.IsNullOrEmpty(strValue))
             {
               // Split the connection string to retrieve data individually
               string[] nameValue = new string[2];
-              // A segment without '=' makes IndexOf return -1 and Substring throw.
+              // Segments without '=' are kept as they are above, so IndexOf finds the separator here.
               nameValue[0] = strValue.Substring(0, strValue.IndexOf("="));
               nameValue[1] = strValue.Substring(strValue.IndexOf("=") + 1);
 
@@ -269,9 +279,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
           // changes nothing.
           if (isOld && !string.IsNullOrEmpty(newValue.ToString()))
           {
-            // Appends to the unparsed original. Example: "Data Source=srv;" with "sa" becomes
+            // Appends to the rebuilt string. Example: "Data Source=srv;" with "sa" becomes
             // "Data Source=srv;User=sa;".
-            tempConnectionData = connectionData + "User" + "=" + newValue + ";";
+            tempConnectionData = tempConnectionData + "User" + "=" + newValue + ";";
           }
 
           propertyContainer[ExtendedProperties.ConnectionStr].PropertyValue = tempConnectionData;
@@ -289,7 +299,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
      // Refreshes the cached ProviderConsumerData so that Enable and the base class see the new
      // database type.
      ProviderConsumerData = (m_CoreObject.GetAttributeSet(typeof(IDatabaseProviderConsumerData))) as IDatabaseProviderConsumerData;
-      m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+      if (m_PropertyChanged != null)
+      {
+        m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+      }
     }
 
     /// <summary>
