@@ -209,6 +209,17 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
                     throw new AutomationException(
                         string.Format(CultureInfo.CreateSpecificCulture("en-US"), "Failed trying to open the {0}: View 'ViewId={1}' could not be found. Check meta definition for the editor.", errorMsg, viewId));
                 }
+
+                // Track the opened frame so it can be closed later and removed when it closes.
+                if (this.m_ViewFrameInstances != null)
+                {
+                    IViewFrame trackedFrame;
+                    if (!this.m_ViewFrameInstances.TryGetValue(coreObject, out trackedFrame) || !ReferenceEquals(trackedFrame, viewFrame))
+                    {
+                        this.m_ViewFrameInstances[coreObject] = viewFrame;
+                        viewFrame.Closed += this.View_Closed;
+                    }
+                }
             }
         }
 
