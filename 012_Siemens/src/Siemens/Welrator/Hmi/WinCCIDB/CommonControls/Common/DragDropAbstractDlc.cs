@@ -138,8 +138,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
             {
                 if (clone.Attach(workingContext))
                 {
-                    // This runs OnPostAttach on the original instance, not on the clone.
-                    OnPostAttach();
+                    // This runs the post-attach step on the clone.
+                    clone.PostAttach();
                     return clone;
                 }
             }
