@@ -97,16 +97,15 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
         {
             add
             {
-                if (m_ThisAdapter != null)
-                {
-                    // The inner handler is subscribed on every add, even for a duplicate, so one
-                    // inner change can raise the outer event several times.
-                    m_ThisAdapter.PropertyChanged += ThisAdapterPropertyChanged;
-                }
-
                 // A handler that is already subscribed is not added again.
                 if (null == m_PropertyChanged || null == m_PropertyChanged.GetInvocationList() || !m_PropertyChanged.GetInvocationList().Contains(value))
                 {
+                    if (null == m_PropertyChanged && m_ThisAdapter != null)
+                    {
+                        // The inner handler is subscribed once, with the first outer handler.
+                        m_ThisAdapter.PropertyChanged += ThisAdapterPropertyChanged;
+                    }
+
                     m_PropertyChanged += value;
                 }
             }
@@ -114,14 +113,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
             {
                 if (null != m_PropertyChanged)
                 {
-                    // Each remove also drops one inner subscription, keeping inner and outer
-                    // counts paired for handlers added once.
                     m_PropertyChanged -= value;
-                }
 
-                if (m_ThisAdapter != null)
-                {
-                    m_ThisAdapter.PropertyChanged -= ThisAdapterPropertyChanged;
+                    if (null == m_PropertyChanged && m_ThisAdapter != null)
+                    {
+                        // The inner handler goes with the last outer handler.
+                        m_ThisAdapter.PropertyChanged -= ThisAdapterPropertyChanged;
+                    }
                 }
             }
         }
@@ -133,9 +131,12 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
         /// <param name="e"></param>
         protected virtual void ThisAdapterPropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
         {
-            // There is no null check here; this relies on the inner subscription existing only
-            // while an outer handler is attached.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            // The outer event is raised only while an outer handler is attached.
+            EventHandler<PropertyAdapterUpdateEventArgs> handler = m_PropertyChanged;
+            if (null != handler)
+            {
+                handler(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            }
         }
 
 
