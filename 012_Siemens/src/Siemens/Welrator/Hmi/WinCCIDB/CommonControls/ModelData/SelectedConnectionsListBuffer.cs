@@ -352,7 +352,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData
             {
                 throw new ArgumentNullException( "array" );
             }
-            Array.Copy ( m_Data, array, m_Count );
+            Array.Copy ( m_Data, 0, array, index, m_Count );
             
             return;
         }
