@@ -158,9 +158,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities.BrowsableGrid
                     }
                 }
             }
-            // An absent item yields 0, the same result as the first item, so membership is tested
-            // with Contains.
-            return 0;
+            // An absent item yields -1, which no item position can have.
+            return -1;
         }
 
         /// <summary>
