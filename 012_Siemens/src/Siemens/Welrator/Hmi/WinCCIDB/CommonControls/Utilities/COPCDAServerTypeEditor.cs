@@ -62,6 +62,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
         string m_OpcServerName = null;
         string m_OpcNodeName = null;
         string m_ClassId = null;
+        object m_EditValue = null;
 
         #endregion
 
@@ -93,6 +94,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
         {
             // The browser is built once and reused until PerformCleanUp disposes it. Its callback
             // is registered only at creation, so it is not registered twice.
+            m_EditValue = value;
             if (m_HostedControl == null)
             {
                 m_OpcServerBrowser = new OpcdaServerBrowser();
@@ -135,8 +137,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 string txtString = string.Empty;
                 if (m_OpcServerBrowser != null)
                 {
-                    // This may be null if the browser never reported a selection, even though the
-                    // default is an empty string.
+                    // If the browser never reported a selection, the value being edited is kept.
+                    if (m_OpcServerName == null)
+                        return m_EditValue;
                     txtString = m_OpcServerName;
 
                     if (m_NodeNamePropAda != null)
