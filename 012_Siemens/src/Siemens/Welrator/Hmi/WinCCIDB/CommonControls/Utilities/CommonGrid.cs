@@ -185,9 +185,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
 
                     // Registers two event handlers, one which tracks selection change and another passed by the caller
                     m_Grid.Body.SelectionManager.Select += SelectionManager_Select;
-                    // The caller's handler is added on every call and never removed here, so
-                    // repeated calls with the same handler make it run more than once per
-                    // selection.
+                    // The caller's handler is removed before it is added, so repeated calls with
+                    // the same handler keep a single subscription.
+                    m_Grid.Body.SelectionManager.Select -= test;
                     m_Grid.Body.SelectionManager.Select += test;
 
                     // m_SelectedIndex is 1-based; 0 means no row. When the previous load had no
