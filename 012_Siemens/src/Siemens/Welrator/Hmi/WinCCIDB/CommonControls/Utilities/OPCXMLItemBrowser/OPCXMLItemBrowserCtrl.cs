@@ -176,12 +176,15 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities.OPCXMLItemBrows
                         }
                     }
                     // If no working context was given, no grid is created and the lines that
-                    // follow will not have a grid to work on.
-                    UpdateGridProperties();
-                    m_ItemBrowserGrid.Body.SelectionManager.Select += new SelectedEventHandler(SelectionManager_Select);
-                    ForBrowsableGridPanel.Controls.Add(m_ItemBrowserGrid);
-                    m_ItemBrowserGrid.BaseControl.Dock = DockStyle.Fill;
-                    DragDropInitialization();
+                    // follow are skipped.
+                    if (m_ItemBrowserGrid != null)
+                    {
+                        UpdateGridProperties();
+                        m_ItemBrowserGrid.Body.SelectionManager.Select += new SelectedEventHandler(SelectionManager_Select);
+                        ForBrowsableGridPanel.Controls.Add(m_ItemBrowserGrid);
+                        m_ItemBrowserGrid.BaseControl.Dock = DockStyle.Fill;
+                        DragDropInitialization();
+                    }
                 }
                 if (m_CoreObject != null)
                 {
