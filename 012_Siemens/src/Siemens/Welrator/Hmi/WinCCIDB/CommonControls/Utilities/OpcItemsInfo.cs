@@ -116,8 +116,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 }
 
                 string AccessRight = string.Empty;
-                // If no access-rights property was reported, the null entry makes this cast throw.
-                switch ((accessRights)hashtableProperties[Property.ACCESSRIGHTS])
+                // If no access-rights property was reported, the access right is unknown.
+                object accessValue = hashtableProperties[Property.ACCESSRIGHTS];
+                switch (accessValue == null ? (accessRights?)null : (accessRights)accessValue)
                 {
                     case accessRights.readable:
                         AccessRight = OpcItemConstants.OpcItemAccessRightReadable;
