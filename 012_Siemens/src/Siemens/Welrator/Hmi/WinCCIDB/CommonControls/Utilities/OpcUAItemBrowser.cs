@@ -1138,6 +1138,15 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 {
                     m_SelectedRowAdap.PropertyChanged -= SelectedRowAdap_PropertyChanged;
                 }
+                if (m_OpcUaHelper != null)
+                {
+                    m_OpcUaHelper.KeepAliveNotification -= Notification_KeepAlive;
+                    m_OpcUaHelper.CertificateValidationNotification -= Notification_ServerCertificate;
+                    if (m_OpcUaHelper.Session != null)
+                    {
+                        m_OpcUaHelper.Disconnect();
+                    }
+                }
 
                 if (components != null)
                 {
