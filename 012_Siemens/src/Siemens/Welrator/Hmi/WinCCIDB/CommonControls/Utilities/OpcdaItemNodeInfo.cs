@@ -45,13 +45,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
             set { m_ItemsBrowsed = value; }
         }
         /// <summary>
-        /// The itemPath argument is never stored, so ItemPath stays null until set through the
-        /// property.
+        /// The itemPath argument is stored in ItemPath.
         /// </summary>
         public OpcdaItemNodeInfo(string nodeName, string itemName, string itemPath, bool nodeExpanded, bool itemBrowsed)
         {
             this.NodeName = nodeName;
             this.ItemName = itemName;
+            this.ItemPath = itemPath;
             this.NodeExpanded = nodeExpanded;
             this.ItemsBrowsed = itemBrowsed;
             this.ItemDataTable = CreateEmptyTable();
