@@ -123,8 +123,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
 
         // Property containers of the rows selected in the item browser grid
         private IPropertyContainer[] m_selectedRowsAdapters;
-        private static bool IsConsumerTagType;
-        private static bool IsProviderTagType;
+        private bool IsConsumerTagType;
+        private bool IsProviderTagType;
         // Provider or consumer configuration object holding the offline project file
         private ICoreObject m_PhProviderConsumerCoreObject;
         // Offline project file used instead of the process historian server
@@ -215,8 +215,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 // for determining whether the coreobject is of type consumer data
                 ICoreObject consumerTagType = CommonHelper.SingletonInstance.ConsumerConfigFromConsumerConnection(m_CoreObject);
 
-                // These flags are static, so the last browser constructed sets them for every
-                // instance in the process.
+                // These flags belong to this browser instance.
                 IsConsumerTagType = CommonHelper.TypeOfProviderConsumer(consumerTagType);
                 IsProviderTagType = CommonHelper.TypeOfProviderConsumer(providerTagType);
                 // The Tag Properties panel is hidden only when both the consumer and the provider
@@ -284,9 +283,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
 
                     TagBrowserGrid.Controls.Add(m_ItemBrowserGrid);
                     m_ItemBrowserGrid.BaseControl.Dock = DockStyle.Fill;
-                    // This also attaches GridDragDrop_BeginDrag, and DragDropInitialization
-                    // attaches it once more. The handler then runs twice per drag, and Dispose
-                    // detaches only one of the two.
+                    // This also attaches GridDragDrop_BeginDrag. DragDropInitialization removes
+                    // it before attaching it again, so the handler runs once per drag.
                     if ((m_ItemBrowserGrid != null) && (m_ItemBrowserGrid.Body != null) && !string.IsNullOrEmpty(m_ConnectionsView) && m_ConnectionsView != "TriggerProviderDialog")
                     {
                         m_ItemBrowserGrid.Body.GridDragDrop.AllowDrag = true;
@@ -299,12 +297,19 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
             if (m_CoreObject != null)
             {
                 // The property container is fetched a second time, and the selected index adapter
-                // is replaced. The handler at the end is attached to this adapter, while
-                // SelectedRowAdap_PropertyChanged stays on the adapter found earlier.
+                // is replaced. Both handlers end up attached to this adapter.
                 IPropertyContainer adapterContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(m_CoreObject);
                 if (container != null)
                 {
+                    if (m_SelectedRowAdap != null)
+                    {
+                        m_SelectedRowAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SelectedRowAdap_PropertyChanged);
+                    }
                     m_SelectedRowAdap = adapterContainer[SelectedIndexPropertyKey];
+                    if (m_SelectedRowAdap != null)
+                    {
+                        m_SelectedRowAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(SelectedRowAdap_PropertyChanged);
+                    }
                 }
             }
             // Expanding the root raises BeforeExpand, which fills in the data sources as soon as
@@ -537,6 +542,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 if (m_ItemBrowserGrid.Body.GridDragDrop != null)
                 {
                     m_ItemBrowserGrid.Body.GridDragDrop.AllowDrag = true;
+                    m_ItemBrowserGrid.Body.GridDragDrop.BeginDrag -= new GridBeginDragEventArgs(GridDragDrop_BeginDrag);
                     m_ItemBrowserGrid.Body.GridDragDrop.BeginDrag += new GridBeginDragEventArgs(GridDragDrop_BeginDrag);
                 }
                 if (m_ItemBrowserGrid.Body.BaseControl != null)
@@ -598,6 +604,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 if (NodeType == "RootNode" && !mydata.RootBrowsed)
                 {
                     m_tagsTreeNodeTag = new PHTreeNodeItem();
+                    m_OffLineXMLDocument = null;
                     m_tagsTreeNodeTag.NodeType = "DataSourceNode";
                     // This node holds the helper's default ids, so a live session can be opened
                     // before any data source is chosen.
@@ -1242,10 +1249,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 }
                 if (m_SelectedRowAdap != null)
                 {
-                    // Only the first adapter's handler is removed here.
-                    // SelectedTagRowAdap_PropertyChanged stays attached to the adapter set later
-                    // in the constructor.
+                    // Both handlers are removed from the adapter set last in the constructor.
                     m_SelectedRowAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SelectedRowAdap_PropertyChanged);
+                    m_SelectedRowAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(SelectedTagRowAdap_PropertyChanged);
                 }
                 if (components != null)
                 {
