@@ -136,8 +136,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
         #region Methods..
 
         /// <summary>
-        /// This method will get the session with the PH server using default 
-        /// DataSource and DataStorage.
+        /// This method will get the session with the PH server using the current
+        /// DataSource (default if none is set) and default DataStorage.
         /// </summary>
         /// <returns>The function returns true if connection is successful.</returns>
         public static bool OpenSession(bool saveCurrentSession)
@@ -153,7 +153,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                     Session.Dispose();
                 }
 
-                Session = PhApi.CreateSession(DssClientId, DsnClientId, DefaultDataSourceName);
+                Session = PhApi.CreateSession(DssClientId, DsnClientId, DataSourceName ?? DefaultDataSourceName);
 
                 // The timeout is in milliseconds, so 30 * 1000 gives 30 seconds. On failure the
                 // new, unconnected session stays in Session and the method returns false.
