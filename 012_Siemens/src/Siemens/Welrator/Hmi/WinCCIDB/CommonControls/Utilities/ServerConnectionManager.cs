@@ -1355,9 +1355,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                                 }
                             case "INTEGRATED SECURITY":
                                 {
-                                    // Any value for this key switches integrated security on,
-                                    // including "false".
-                                    sqlBuilder.IntegratedSecurity = true;
+                                    // Any value other than "false" or "no" switches integrated
+                                    // security on, including "SSPI".
+                                    string integrated = pair[1].Trim().ToUpper(System.Globalization.CultureInfo.CreateSpecificCulture("en-US"));
+                                    sqlBuilder.IntegratedSecurity = integrated != "FALSE" && integrated != "NO";
                                     break;
                                 }
                             case "PROVIDER":
