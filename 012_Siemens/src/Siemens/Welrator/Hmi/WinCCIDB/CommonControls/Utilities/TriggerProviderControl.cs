@@ -726,6 +726,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 // Not a simple type.
                 return false;
             }
+            catch (System.FormatException)
+            {
+                // Text that does not read as a boolean.
+                return false;
+            }
 
             return valuedb;
         }
@@ -776,7 +781,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                     returnstring = string.Empty;
                     break;
                 case CanonicalDataType.Vtbool:
-                    returnstring = "True";
+                    returnstring = "true";
                     break;
                 case CanonicalDataType.Vtvariant:
                     // Unquoted, so the engine reads it as an identifier rather than a text value.
