@@ -351,7 +351,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
         {
             // The combo items were added from this same array in the same order, so an item's
             // index is also its position in the array.
-            m_SelectedConditionOperator = m_LogicalPatternArray[LogicalOpComboBox.SelectedIndex];
+            if (LogicalOpComboBox.SelectedIndex >= 0)
+            {
+                m_SelectedConditionOperator = m_LogicalPatternArray[LogicalOpComboBox.SelectedIndex];
+            }
         }
 
         /// <summary>
