@@ -91,7 +91,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 }
                 // The stored option is parsed with a fixed en-US culture, so the result does not
                 // depend on the user's locale. UpdateUI maps 0 to 3 onto the radio buttons.
-                m_ResultOption = Convert.ToInt32(m_ResultOptionAdapter.PropertyValue, CultureInfo.CreateSpecificCulture("en-US"));
+                if (m_ResultOptionAdapter != null)
+                {
+                    m_ResultOption = Convert.ToInt32(m_ResultOptionAdapter.PropertyValue, CultureInfo.CreateSpecificCulture("en-US"));
+                }
             }
 
             //Update Ascending Descending Combo Box
