@@ -733,11 +733,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                                 }
 
                                 // Guarantee m_CsvColumnsLocalAdap is refreshed when the csv file is changed.
+                                streamWriter.Close();
                                 if (m_CsvColumnsLocalAdap != null)
                                 {
-                                    // The refresh runs before the writer is closed, so the
-                                    // rewritten content may not yet be flushed to the file when
-                                    // the columns are read again.
+                                    // The writer is closed before the refresh, so the rewritten
+                                    // content is in the file when the columns are read again.
                                     m_CsvColumnsLocalAdap.Refresh();
                                 }
 
