@@ -48,10 +48,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 {
                     coreConfigObj = CommonHelper.SingletonInstance.ConsumerConfigFromConsumerConnection(coreObject);
 
-                    // This container comes from the connection object itself, while the second
-                    // constructor reads it from the consumer config object.
+                    // This container comes from the consumer config object, as in the second
+                    // constructor.
                     IPropertyContainer consumerConfigPropContainer =
-                        CommonHelper.SingletonInstance.RetrievePropertyContainer(coreObject);
+                        CommonHelper.SingletonInstance.RetrievePropertyContainer(coreConfigObj);
                     if (null != consumerConfigPropContainer)
                     {
                         //Fetch Table name properties from property container
