@@ -49,6 +49,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
                 if (this.m_ColumnsAdap != null
                     && this.m_ColumnsAdap.ColumnSet != null
                     && !Object.ReferenceEquals(this.m_ColumnsAdap.ColumnSet, null)
+                    && this.m_ColumnsAdap.PropertyValue != null
                     && this.m_ColumnsAdap.ColumnSet.ContainsKey(this.m_ColumnsAdap.PropertyValue.ToString()))
                 {
                     return this.m_ColumnsAdap.ColumnSet[m_ColumnsAdap.PropertyValue.ToString()] as string;
