@@ -154,9 +154,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
             if (this.m_SettingsCoreObject != null)
             {
                 this.m_SettingsPropertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(this.m_SettingsCoreObject);
-                // This checks the item's container, not the settings container it is about to
-                // index, so the three adapters stay null only when the item's container is null.
-                if (this.m_PropertyContainer != null)
+                // This checks the settings container it is about to index, so the three adapters
+                // stay null when the settings container is null.
+                if (this.m_SettingsPropertyContainer != null)
                 {
                     this.m_OpcdaOpcServerConfigAdapter = this.m_SettingsPropertyContainer[OpcServerName];
                     this.m_OpcdaNodeNameConfigAdapter = this.m_SettingsPropertyContainer[OpcNodeName];
