@@ -200,10 +200,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
 
         protected override void Dispose(bool disposing)
         {
-            // Facade and adapter cleanup runs only when components is not null.
-            if (disposing && components != null)
+            // Facade and adapter cleanup runs whenever the control is disposed.
+            if (disposing)
             {
-                components.Dispose();
+                components?.Dispose();
                 if (m_ViewAdapter != null)
                 {
                     m_ViewAdapter.Dispose();
