@@ -1316,7 +1316,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
 
             // Where statement datatable
             this.m_OriginalDataTable = columnNamesDataTable;
-            m_Datatable = columnNamesDataTable;
+            m_Datatable = columnNamesDataTable.Copy();
         }
 
 		/// <summary>
