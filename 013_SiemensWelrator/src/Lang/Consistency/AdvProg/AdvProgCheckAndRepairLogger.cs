@@ -35,14 +35,14 @@ namespace Siemens.Welrator.Lang.Consistency.AdvProg
 
         public void LogCheckError_ConsistencyBetweenCodeElementAndUnit(ISplSwUnitCodeElement codeElement)
         {
-            // Arguments go element name, element id, unit name, unit id. A null codeElement, Unit
-            // or CoreObject throws before anything is logged.
+            // Arguments go element name, element id, unit name, unit id. A null Unit gives empty
+            // unit arguments; a null codeElement or CoreObject throws before anything is logged.
             base.Log((Int32)ConsistencyMessageNumberB.AdvProg_Unit_General_ConsistencyBetweenCodeElementAndUnit,
                 MessageContext.Check,
                 codeElement.Name,
                 codeElement.CoreObject.Id.ToString(),
-                codeElement.Unit.Name,
-                codeElement.Unit.CoreObject.Id.ToString());
+                codeElement.Unit?.Name ?? string.Empty,
+                codeElement.Unit?.CoreObject.Id.ToString() ?? string.Empty);
         }
 
         #endregion
