@@ -84,10 +84,15 @@ namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks
                 checkResult &= this.DoCheckPackageContainerOnProgramInformationObject(coreObject, logger);
             }
 
-            // A failure on the target itself skips the environment check and returns without
-            // repairing, even when repair was requested.
+            // A failure on the target itself skips the environment check; the target is repaired
+            // first when repair was requested.
             if (!checkResult)
             {
+                if (repair)
+                {
+                    DoRepair(coreObject, logger);
+                }
+
                 return false;
             }
 
