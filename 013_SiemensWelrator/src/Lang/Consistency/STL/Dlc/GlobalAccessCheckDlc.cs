@@ -75,9 +75,9 @@ namespace Siemens.Welrator.Lang.Consistency.STL.Dlc
                 return false;
             }
 
-            // GetCodeBlock throws when no business logic block exists, so the null test below
-            // never sees null from it.
-            Siemens.Welrator.PlcLanguages.BlockLogic.ICodeBlock codeBlock = GetCodeBlock(splObject);
+            // The business logic block is read directly so that a missing block is skipped
+            // by the null test below.
+            Siemens.Welrator.PlcLanguages.BlockLogic.ICodeBlock codeBlock = (Siemens.Welrator.PlcLanguages.BlockLogic.ICodeBlock)Siemens.Welrator.PlcLanguages.BlockLogic.IecplUtilities.GetBusinessLogicBlock(splObject.CoreObj);
 
             if (codeBlock == null)
             {
