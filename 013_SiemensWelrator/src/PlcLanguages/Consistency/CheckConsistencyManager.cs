@@ -327,6 +327,10 @@ namespace Siemens.Welrator.PlcLanguages.Consistency
                     }
                 }
             }
+            else
+            {
+                return result;
+            }
 
             if (result.Result == false)
             {
