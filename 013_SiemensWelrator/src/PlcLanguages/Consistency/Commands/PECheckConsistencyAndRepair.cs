@@ -24,7 +24,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Commands
         /// </summary>
         private readonly IMakeInformation m_MakeInformation;
         /// <summary>
-        /// Set only in Execute, and only when the command carries arguments; LogNode reads it to
+        /// Set in Execute on every run, null when the command carries no arguments; LogNode reads it to
         /// choose between the output sink and the message list.
         /// </summary>
         private ICheckRepairInfo m_Info;
@@ -98,11 +98,15 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Commands
                 return result;
             }
 
-            // Any argument set is assumed to hold "CheckRepairInfo". Without arguments, Info keeps
-            // the value left by the previous run of this instance.
+            // Any argument set is assumed to hold "CheckRepairInfo". Without arguments, Info is
+            // cleared so that the findings go to the message list.
             if (command.Arguments.HasKeys)
             {
                 Info = (ICheckRepairInfo)command.Arguments["CheckRepairInfo"];
+            }
+            else
+            {
+                Info = null;
             }
 
             IList<ICoreObject> selectedObjects = GetSelectedCoreObjects(command);            
