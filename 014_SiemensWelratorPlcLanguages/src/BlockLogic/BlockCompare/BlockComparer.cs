@@ -361,17 +361,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
 
                 /// <summary>
-                /// Hashes the core object while Equals compares object ids, so two equal ids hash
-                /// equal only if they share the same core object.
+                /// Hashes the common object id that Equals compares, so equal ids hash equal.
                 /// </summary>
                 public override int GetHashCode()
                 {
-                    if (m_IdObject == null)
-                    {
-                        return 0;
-                    }
-
-                    return m_IdObject.GetHashCode();
+                    return EqualityComparer<CommonObjectId>.Default.GetHashCode(m_ObjectId);
                 }
 
                 /// <summary>
