@@ -385,7 +385,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         {
             if (!this.m_IsMatchingInitialized)
             {
-                new InvalidOperationException("Matching was not correctly initialized yet.");
+                throw new InvalidOperationException("Matching was not correctly initialized yet.");
             }
 
             return this.IsResponsible(left, true);
@@ -400,7 +400,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         {
             if (!this.m_IsMatchingInitialized)
             {
-                new InvalidOperationException("Matching was not correctly initialized yet.");
+                throw new InvalidOperationException("Matching was not correctly initialized yet.");
             }
 
             return this.GetRightMatch(left);
@@ -415,7 +415,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         {
             if (!this.m_IsMatchingInitialized)
             {
-                new InvalidOperationException("Matching was not correctly initialized yet.");
+                throw new InvalidOperationException("Matching was not correctly initialized yet.");
             }
             return this.GetUnmatchedRights(leftContainer);
         }
@@ -429,7 +429,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         {
             if (!this.m_IsMatchingInitialized)
             {
-                new InvalidOperationException("Matching was not correctly initialized yet.");
+                throw new InvalidOperationException("Matching was not correctly initialized yet.");
             }
 
             return this.GetRightBrowsable(rightObjectId);
@@ -490,7 +490,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         {
             if (!this.m_IsEqualityInitialized)
             {
-                new InvalidOperationException("Equality was not correctly initialized yet.");
+                throw new InvalidOperationException("Equality was not correctly initialized yet.");
             }
 
             return this.IsResponsible(left, false);
@@ -509,7 +509,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         {
             if (!this.m_IsEqualityInitialized)
             {
-                new InvalidOperationException("Equality was not correctly initialized yet.");
+                throw new InvalidOperationException("Equality was not correctly initialized yet.");
             }
 
             needCombinedContainerLeafState = false;
@@ -591,7 +591,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         {
             if (!this.m_IsEqualityInitialized)
             {
-                new InvalidOperationException("Equality was not correctly initialized yet.");
+                throw new InvalidOperationException("Equality was not correctly initialized yet.");
             }
 
             // Online results are never read from or written to the cache. They are recomputed on
