@@ -951,10 +951,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             }
 
             // Retrieve Child events from linked controller event OB
-            using (var obEvents = blockCoreObject.GetLinkedObjects(CoreObject.Children, blockCoreObject.Context.Meta.GetObjectType(ControllerEventData.TypeId), GetLinkedObjectsFlags.AllowDeletingObjects))
-            {
-                return new Tuple<ICoreObjectCollection, OBEventInfo>(obEvents, obInfo);
-            }
+            var obEvents = blockCoreObject.GetLinkedObjects(CoreObject.Children, blockCoreObject.Context.Meta.GetObjectType(ControllerEventData.TypeId), GetLinkedObjectsFlags.AllowDeletingObjects);
+            return new Tuple<ICoreObjectCollection, OBEventInfo>(obEvents, obInfo);
         }
 
         public bool IsOnlineReadProtected(ICoreObject coreObject)
