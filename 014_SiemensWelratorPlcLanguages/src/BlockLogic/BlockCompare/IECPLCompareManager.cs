@@ -605,7 +605,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             string serviceIdObject2 = GetCompareHookServiceId(compareResult.CoreObject2);
             if (!String.IsNullOrEmpty(serviceIdObject1))
             {
-                ExecuteCompareHook(compareResult, serviceIdObject1, true);
+                if (String.IsNullOrEmpty(serviceIdObject2) || String.CompareOrdinal(serviceIdObject1, serviceIdObject2) == 0)
+                {
+                    ExecuteCompareHook(compareResult, serviceIdObject1, true);
+                }
                 return;
             }
 
