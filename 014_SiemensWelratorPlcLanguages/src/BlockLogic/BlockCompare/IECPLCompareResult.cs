@@ -236,7 +236,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 			}
 
 			// Compare Scenario
-			Scenario = ((m_IsCoreObject1Online || m_IsCoreObject2Online)
+			Scenario |= ((m_IsCoreObject1Online || m_IsCoreObject2Online)
 				? CompareScenarios.Online
 				: CompareScenarios.Offline)
 					   |
@@ -589,9 +589,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 		/// <inheritdoc />
 		public override int GetHashCode()
 		{
-			// Includes the instance hash, matching ==. The hash of Results follows its entries, so
-			// this value changes whenever a result is set or removed.
-			return base.GetHashCode() ^ (CoreObject1?.GetHashCode() ?? 0) ^ (CoreObject2?.GetHashCode() ?? 0) ^ Results.GetHashCode();
+			// Includes the instance hash, matching ==. Results is left out, so this value stays
+			// the same when a result is set or removed.
+			return base.GetHashCode() ^ (CoreObject1?.GetHashCode() ?? 0) ^ (CoreObject2?.GetHashCode() ?? 0);
 		}
 		#endregion
 
