@@ -1028,7 +1028,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
                     if (unpairedMode)
                     {
                         blockWithDesiredNameInOtherUnit = m_UnitCompareHelper.FindContainingUnitForBlockName(visibleMasterPartTarget.GetName(), targetCommonAncestor, nameService, objectTypes, nameAttributeInfo);
-                        ISplSwUnit targetUnit = m_CoreExtensionFacade.GetUnitService<ISplSwUnit>(source.GetContainingProgramUnit());
+                        ISplSwUnit targetUnit = m_CoreExtensionFacade.GetUnitService<ISplSwUnit>((source ?? sourceRootCo).GetContainingProgramUnit());
                         ISplSwUnit unitContainingYouAreMovingUnit = m_CoreExtensionFacade.GetUnitService<ISplSwUnit>(blockWithDesiredNameInOtherUnit);
                         nameConflictExists = blockWithDesiredNameInOtherUnit != null && unitContainingYouAreMovingUnit != null && targetUnit != null && !unitContainingYouAreMovingUnit.Name.Equals(targetUnit.Name, StringComparison.InvariantCultureIgnoreCase);
                     }
@@ -1281,7 +1281,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             {
                 // enable commands, when no online target was found - keep same behavior as in V13:
                 // in this case we got no file and thus the command should be ENABLED
-                return true;
+                return false;
             }
             var info = m_IecplFacade.GetTargetInfo(controllerTarget);
             // Without target info, IECPL is reported as enabled.
