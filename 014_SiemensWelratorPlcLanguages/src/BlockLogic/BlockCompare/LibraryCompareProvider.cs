@@ -101,9 +101,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
     /// </summary>
     protected override IEnumerable<NameObjectIdPair> GetUnmatchedRights(IBrowsable leftContainer)
     {
-      if (leftContainer == null || Helper.HasDeletedStatus(leftContainer))
+      if (leftContainer == null || Helper.HasDeletedStatus(leftContainer) || m_InvalidRightSide)
         return (IEnumerable<NameObjectIdPair>) null;
-      // Unlike GetRightMatch, this does not check m_InvalidRightSide, so it relies on
+      // Like GetRightMatch, this checks m_InvalidRightSide before relying on
       // m_ContentMatcher having been created.
       return m_ContentMatcher.GetUnmatchedRights(leftContainer);
     }
