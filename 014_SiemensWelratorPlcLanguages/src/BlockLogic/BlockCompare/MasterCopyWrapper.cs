@@ -156,7 +156,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
       {
         // Names outside the list are served by the master copy's own property container. Listed
         // names come from the visible part.
-        if (Properties.Contains(name) == false)
+        if (Properties?.Contains(name) != true)
         {
           return (MasterCopy.GetCoreService(typeof(IPropertyContainer)) as IPropertyContainer)?[name];
         }
@@ -216,7 +216,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
     public override int GetHashCode()
     {
       // Hashes the same object that equality compares, so equal wrappers give equal hash codes.
-      return VisiblePartCoreObject.GetHashCode();
+      return VisiblePartCoreObject?.GetHashCode() ?? 0;
     }
 
     public override bool Equals(object obj)
