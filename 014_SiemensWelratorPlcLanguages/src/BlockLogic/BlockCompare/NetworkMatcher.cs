@@ -144,9 +144,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         /// <summary>
         /// Runs a bottom-up and a top-down exact match on separate clones, so the Matched flags of
-        /// one pass don't affect the other or the originals, and keeps the pairing with the smaller
-        /// total index shift. Returns true only when every network matched in both lists and no
-        /// match moved position.
+        /// one pass don't affect the other, keeps the pairing with the smaller total index shift
+        /// and marks its paired originals matched. Returns true only when every network matched in
+        /// both lists and no match moved position.
         /// </summary>
         private bool MatchIdenticalNetworks()
         {
@@ -187,10 +187,24 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             if (DistanceSum(rightPairs) < DistanceSum(leftPairs))
             {
                 NetworkPairs = rightPairs;
+                MarkPairedNetworksMatched();
                 return matchedAll && !isNotOrdered;
             }
             NetworkPairs = leftPairs;
+            MarkPairedNetworksMatched();
             return matchedAll && !isNotOrdered;
+        }
+
+        private void MarkPairedNetworksMatched()
+        {
+            foreach (INetworkPair pair in NetworkPairs)
+            {
+                if (pair.SourceNetwork > 0 && pair.TargetNetwork > 0)
+                {
+                    m_SourceNetworks[pair.SourceNetwork - 1].Matched = true;
+                    m_TargetNetworks[pair.TargetNetwork - 1].Matched = true;
+                }
+            }
         }
 
         /// <summary>
@@ -379,11 +393,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
                 if (changePercent <= similarityPercentage)
                 {
-                    // Only content equality with the same title and comment counts as equivalent;
-                    // a 0% match with edited comments is paired but still not equivalent.
+                    // Only content equality counts as equivalent, with the same title and comment
+                    // when comments are checked; otherwise a 0% match is paired but not equivalent.
                     bool areEquivalent = changePercent == 0 &&
-                        m_SourceNetworks[sourceIndex].Title == m_TargetNetworks[targetIndex].Title &&
-                        m_SourceNetworks[sourceIndex].Comment == m_TargetNetworks[targetIndex].Comment;
+                        CheckNetworkComments(CheckComments, m_SourceNetworks[sourceIndex], m_TargetNetworks[targetIndex]);
                     SetNetworkPair(NetworkPairs[sourceIndex], sourceIndex + 1, targetIndex + 1, areEquivalent);
                     source.Matched = true;
                     m_TargetNetworks[targetIndex].Matched = true;
