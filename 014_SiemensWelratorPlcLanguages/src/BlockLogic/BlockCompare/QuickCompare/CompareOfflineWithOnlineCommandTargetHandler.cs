@@ -105,13 +105,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.QuickCompare
             {
                 // The wrapper forwards only Enabled back to the real entry, so the inner update
                 // can switch the command off while Text, Icon and Visible stay as set here.
-                using (new CommandUpdateManInTheMiddle((bool b) => updateUi.Enabled = b))
+                using (var manInTheMiddle = new CommandUpdateManInTheMiddle((bool b) => updateUi.Enabled = b))
                 {
                     var offlineBrowsable = GetOfflineBrowsableFromCommandObjects(command.CommandObjects);
                     var commandToExecute = CreateStartDetailedCompareCommand(m_CommandProcessor, m_OfflineOnlinePairService, offlineBrowsable);
                     // The entry stays enabled only if the command processor also finds the
                     // detailed compare command executable for the same pair.
-                    m_CommandProcessor.UpdateUI(updateUi, commandToExecute);
+                    m_CommandProcessor.UpdateUI(manInTheMiddle, commandToExecute);
                 }
             }
 
