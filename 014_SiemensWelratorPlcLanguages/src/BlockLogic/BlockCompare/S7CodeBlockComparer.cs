@@ -157,9 +157,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
                     bool checkCommentTitles = InternalComparisonOptions["CheckCommentsAndTitles"] != null;
                     bool checkEmptyBlocks = InternalComparisonOptions["CheckEmptyBlocks"] != null;
                     m_MatchedNetworks = networkMatcher.MatchNetworks(checkCommentTitles, checkEmptyBlocks);
-                    // After real matching, equality depends on the matcher alone, so the header
-                    // results computed earlier are replaced here.
-                    allEqual = networkMatcher.AllNetworksAreEquivalentAndOrdered;
+                    // After real matching, equality depends on the matcher, which replaces the
+                    // header results computed earlier; the visible header and the project language
+                    // still count.
+                    allEqual = networkMatcher.AllNetworksAreEquivalentAndOrdered && CheckVisibleHeader() && CheckProjectLanguage();
                 }
                 else
                 {
