@@ -201,7 +201,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
 
             var onlineService = OnlineService;
             var targetOfThisObject = thisObject.GetTarget();
-            var onlineState = onlineService.GetOnlineState(targetOfThisObject);
+            var onlineState = (onlineService != null) ? onlineService.GetOnlineState(targetOfThisObject) : TargetOnlineState.Offline;
 
             // Without a partner or an online target, a single-object result is built; a pair
             // result is only built when both exist and the target is online.
