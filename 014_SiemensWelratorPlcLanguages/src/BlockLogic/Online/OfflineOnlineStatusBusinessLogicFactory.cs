@@ -731,7 +731,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
             private class OnlineStateChangedObserver : IOnlineStateChangedObserver
             {
                 private static readonly TargetDetailedOnlineState[] s_OnlineStates =
-                        (TargetDetailedOnlineState[]) Enum.GetValues(typeof (TargetDetailedOnlineState));
+                        new[]
+                        {
+                            TargetDetailedOnlineState.TargetIsConnected,
+                            TargetDetailedOnlineState.TargetIsRedundantStandby,
+                            TargetDetailedOnlineState.TargetOnlineButNotProgrammable,
+                            TargetDetailedOnlineState.TargetServicesDisabled,
+                            TargetDetailedOnlineState.TargetInOfflineModeBecauseNotFullyAccessible
+                        };
 
                 private readonly ICoreObject m_ControllerTargetOffline;
                 private readonly Action<OnlineStateChangedObserver> m_MethodToNotify;
