@@ -152,6 +152,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
 
             foreach (IPropertyAdapter adapter in propertyAdapterValueCache)
             {
+                // Null adapters and adapters for other properties of a child are ignored.
+                if (adapter == null
+                    || (adapter.PropertyName != "Siemens.Automation.DomainModel.IOnlineObjectData.CompareState"
+                        && adapter.PropertyName != "OnlineOwnCompareState"))
+                {
+                    continue;
+                }
+
                 this.CalculateAndSetPropertyCompareStateInfo(adapter.PropertyValue);
 
                 if (this.m_OnlineSummaryState == OnlineCompareState.Changed)
