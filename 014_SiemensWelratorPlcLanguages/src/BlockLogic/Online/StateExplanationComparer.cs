@@ -31,9 +31,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
         return CompareStateExplanation.Unknown;
       }
 
-      // compare on major, minor, build level
-      offline = new Version(offline.Major, offline.Minor, offline.Build);
-      online = new Version(online.Major, online.Minor, online.Build);
+      // compare on major, minor, build level; an undefined build part counts as 0
+      offline = new Version(offline.Major, offline.Minor, Math.Max(offline.Build, 0));
+      online = new Version(online.Major, online.Minor, Math.Max(online.Build, 0));
 
       // The cases rely on CompareTo returning exactly -1, 0 or 1; any other value reaches the
       // default branch and throws.
