@@ -990,12 +990,10 @@ namespace Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus
                                     {
                                         configuredFlags = CompilerFlags.None;
                                     }
-                                    // The IEC check mask is added to or subtracted from the
-                                    // configured flags as plain integers. This gives the intended
-                                    // bit result only if the mask bit is clear before adding, or
-                                    // set before subtracting. The lookup exists only for a
-                                    // repeated IecCheck, and then the Add throws.
-                                    codeBlockData.Add("ConfiguredFlags", (out_bool ? (CompilerFlags)((int)CompilerFlags.IecCheckMask + (int)configuredFlags) : (CompilerFlags)((int)configuredFlags - (int)CompilerFlags.IecCheckMask)));
+                                    // The IEC check mask is set in or cleared from the
+                                    // configured flags with bitwise operations. The lookup exists
+                                    // only for a repeated IecCheck, and then the Add throws.
+                                    codeBlockData.Add("ConfiguredFlags", (out_bool ? (CompilerFlags)((int)CompilerFlags.IecCheckMask | (int)configuredFlags) : (CompilerFlags)((int)configuredFlags & ~(int)CompilerFlags.IecCheckMask)));
                                 }
                                 continue;
                             }
