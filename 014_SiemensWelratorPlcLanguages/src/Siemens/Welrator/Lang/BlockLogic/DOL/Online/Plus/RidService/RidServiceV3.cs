@@ -828,8 +828,12 @@ namespace Siemens.Welrator.Lang.BlockLogic.DOL.Online.Plus.RidService
             }
 
             List<IIECPLOnlineExtensionHook> onlineHooks = new List<IIECPLOnlineExtensionHook>();
-            // The dereferences below assume the object carries block logic.
+            // Objects without block logic get zero, and no hooks are queried.
             IIECPLObject iecplObject = IecplUtilities.GetIECPLObject(coreObject);
+            if (iecplObject == null)
+            {
+                return result;
+            }
 
             var dlcLocater = iecplObject.DlcLocater();
             // Get hooks
