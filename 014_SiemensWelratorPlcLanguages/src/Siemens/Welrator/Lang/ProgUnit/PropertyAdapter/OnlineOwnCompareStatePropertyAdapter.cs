@@ -40,9 +40,12 @@ namespace Siemens.Welrator.Lang.ProgUnit.PropertyAdapter
                         m_OfflineOnlineStatus = CoreExtensions.GetService<IOfflineOnlineStatus>(m_PropertyOwner);
                     }
                     // The cast assumes the status service also implements
-                    // IPropertyContainerExtender. If the service lookup returns null, this line
-                    // throws NullReferenceException.
-                    m_CompareStateAdapter = ((IPropertyContainerExtender)m_OfflineOnlineStatus)[PropertyName];
+                    // IPropertyContainerExtender. If the service lookup returns null, the adapter
+                    // stays unresolved.
+                    if (m_OfflineOnlineStatus != null)
+                    {
+                        m_CompareStateAdapter = ((IPropertyContainerExtender)m_OfflineOnlineStatus)[PropertyName];
+                    }
                 }
                 return m_CompareStateAdapter;
             }
