@@ -153,9 +153,9 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
             foreach (var name in xr.EnumerateSubElements())
             {
 
-               // The scope is matched by substring against the comma or space separated Name list,
+               // The scope is matched exactly against an entry of the comma or space separated Name list,
                // and only the first matching Target is read because of the break below.
-               if (name != "Target" || !xr["Name"].Contains(plcLibraryScope))
+               if (name != "Target" || !xr["Name"].Split(new[] { ',', ' ' }, System.StringSplitOptions.RemoveEmptyEntries).Contains(plcLibraryScope))
                {
                   xr.Skip();
                   continue;
@@ -255,8 +255,19 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
                   }
                }
 
-               // Add throws on a duplicate key, which can still happen if a sequence name collides
-               // after all suffixes are appended.
+               // A sequence name that still collides after all suffixes are appended merges its
+               // families into the existing entry instead of being added again.
+               if (implementations.TryGetValue(dataName, out var existingDetails))
+               {
+                  foreach (var scope in applicableScopes)
+                  {
+                     if (!existingDetails.PlcScopes.Contains(scope))
+                     {
+                        existingDetails.PlcScopes.Add(scope);
+                     }
+                  }
+                  continue;
+               }
                implementations.Add(dataName, details);
             }
          }
