@@ -284,7 +284,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL.DocumentBased
             { new Guid("E2176FF1-67C1-436D-B208-17A691B3D025"), "PtP Communication CP 441" },
             { new Guid("EA02667B-D326-456B-97C8-7A2D58E28E6E"), "MODBUS_TCP" },
             { new Guid("F0192B89-4277-42BC-A584-554005A77B31"), "F_S7Communication" },
-            { new Guid("F02DF45D-7389-4D1A-AE30-9F090555DFC0"), "F_Safety" },
+            { new Guid("F02DF45D-7389-4D1A-AE30-9F090555DFC0"), "F_Shiftandrotate" },
             { new Guid("F057C4AC-7BD7-4626-B7B8-08D98EB56EDB"), "F_Timer" },
             { new Guid("F08D8350-8740-4C21-8CBC-897A59F1000C"), "F_Move" },
             { new Guid("F09B7407-C291-414A-895A-BE16E56C7D34"), "F_PROFIBUSPROFINET" },
