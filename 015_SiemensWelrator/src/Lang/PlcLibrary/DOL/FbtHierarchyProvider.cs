@@ -104,9 +104,9 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
 			{
 				PlcLibElementTypeId typeId = new PlcLibElementTypeId(typeGuid);
 				IPlcLibElement libElementType = lookupScope.LookupInLibrary(typeId, LookupOption.FollowUpRedirectors);
-				// A concrete part already present as a key is skipped, so a type that is itself a
-				// base is never added as a derivation.
-				if (libElementType != null && !fbtBase.ContainsKey(libElementType.ConcretePart.SwType))
+				// Every concrete part is linked to its base, including types that are themselves a
+				// base of another type.
+				if (libElementType != null)
 				{
 					IIECPLObject concretePart = libElementType.ConcretePart;
 					var baseMember = concretePart.BlockInterface.CreateStructuralView(PlcLanguages.Public.BlockInterface.ViewElements.Both).Base;
