@@ -106,6 +106,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
                 var matrix = element.AdditionalArguments;
                 // Maybe there is a better way to find the mnemonic argument
                 var found = false;
+                var hasMnemonic = false;
                 // Row i holds name in column 0 and value in column 1; only rows named for the
                 // mnemonic are checked.
                 for (int i = 0; i <= matrix.GetUpperBound(0); i++)
@@ -116,6 +117,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
                     var v = matrix[i, 1];
                     // A "None" value does not decide anything; the loop goes on to other rows.
                     if (v == @"None") continue;
+                    hasMnemonic = true;
                     
                     // The value must match the enum name exactly, case included.
                     if (v.Equals(mnemonic.ToString()))
@@ -125,7 +127,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
                     }
                 }
                 // Having mnemonic arguments but none matching hides the element.
-                if (!found)
+                if (hasMnemonic && !found)
                     return LCSFilterResults.NotVisible;
             }
 
