@@ -56,8 +56,8 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
         {
             get
             {
-                // Until a merge brings in a new language, the wrapped node's own language array is
-                // returned, not a copy.
+                // Until a merge brings in a new language or replaces the wrapped node, the wrapped
+                // node's own language array is returned, not a copy.
                 return m_GuiNodeLanguagesAreMerged ? m_MergedGuiNodeLanguages : m_Node.FilterElement.ProgrammingLanguages;
             }
         }
@@ -127,7 +127,14 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
                 // On equal versions the earlier node stays, so name, type and library id come from
                 // the first node with the highest version.
                 if (thisVersion < otherVersion)
+                {
+                    if (!m_GuiNodeLanguagesAreMerged)
+                    {
+                        m_MergedGuiNodeLanguages = languages.ToArray();
+                        m_GuiNodeLanguagesAreMerged = true;
+                    }
                     m_Node = node;
+                }
             }
 
             var libraryVersions = node.LibraryVersions;
