@@ -271,7 +271,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
           // as not failsafe. A standard or missing calling block takes any match.
           IPlcLibElement libElement;
           // With TimeStampCanBeOutdated, an outdated PLC block may be accepted.
-          if (TryUseExistingLibElement(inPlc, concretePartCriteria, out libElement, context.HasAny(LookupOption.TimeStampCanBeOutdated)))
+          if (TryUseExistingLibElement(inPlc, concretePartCriteria, out libElement, !context.HasAny(LookupOption.TimeStampCanBeOutdated)))
             return libElement;
         }
       }
