@@ -886,7 +886,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 {
                     m_PrivateCompilerDict.Add(reader.GetAttribute("Name"), reader.GetAttribute("Base"));
                 }
-                reader.Read();
+                if (reader.NodeType == XmlNodeType.Element && reader.Name == "PrivateCompilers" && reader.IsEmptyElement)
+                {
+                    break;
+                }
+                if (!reader.Read())
+                {
+                    break;
+                }
             }
         }
 
