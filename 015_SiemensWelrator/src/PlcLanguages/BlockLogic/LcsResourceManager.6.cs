@@ -558,6 +558,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
         public IDictionary<string, IDictionary<string, List<Guid>>> PlcDuplicateClassicNameHtTypeGuidHt(LibraryElementNamespace libNamespace)
         {
+            WaitForReadFinished();
+
             if (libNamespace == LibraryElementNamespace.Failsafe)
                 return m_PlcFailsafeNsDuplicateClassicNameHtTypeGuidHt;
 
