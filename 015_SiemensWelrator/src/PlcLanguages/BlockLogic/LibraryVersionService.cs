@@ -455,7 +455,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             }
           }
           // Sort displayVersionList
-          displayVersionList.Sort();
+          displayVersionList.Sort(new LibVersionComparer());
           // Find the largest version where element is contained
           for (int index = displayVersionList.Count - 1; index >= 0; index--)
           {
@@ -2323,7 +2323,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
       // A store made while a compile is running is flushed immediately, even without
       // immediateFlush. The public entry points reject such calls, but the flag variant does not
       // check.
-      if (immediateFlush || CompileIsRunning(controllerTarget))
+      if (programInformationData != null && (immediateFlush || CompileIsRunning(controllerTarget)))
       {
         programInformationData.Flush(programInformationData.CoreObject, false);
       }
@@ -3216,7 +3216,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         {
           StoreTaskCardSettings(controllerTarget, elementSettingsDocument, programInformationData, InternalStorageKind.Element);
         }
-        if (immediateFlush)
+        if (immediateFlush && programInformationData != null)
         {
           programInformationData.Flush(programInformationData.CoreObject, false);
         }
