@@ -612,11 +612,16 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                     controllerTarget);
                         }
                     }
-                    // The old block is deleted before the new version is copied, so the number and
-                    // name saved above can be restored on the replacement.
+                    // The new version is copied before the old block is deleted, so a failed copy
+                    // leaves the old block in place; the number and name saved above are then
+                    // restored on the replacement.
+                    ICoreObject newBlock = CopyLibraryPartToProject(partForProxySemantics, newProxy, controllerTarget, false);
+                    if (newBlock == null)
+                    {
+                        return null;
+                    }
                     block.Delete();
-                    // The return value is not checked for null before GetName is called on it.
-                    block = CopyLibraryPartToProject(partForProxySemantics, newProxy, controllerTarget, false);
+                    block = newBlock;
                     if (block.GetName() != name)
                     {
                         block.SetName(name);
