@@ -513,7 +513,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     {
       get  // "false" and attribute "PropertyGridVisibility" are not available for extended properties
       {
-        return false;
+        return true;
       }
     }
 
