@@ -204,9 +204,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         return false;
                     }
 
-                    // The proxy may be null. GetPartFromIECPLInstructionForIDB then throws
-                    // ArgumentNullException instead of returning false.
+                    // The proxy may be null, which counts as no match.
                     ICoreObject instructionProxy = libraryBlock.GetLinkedObject(IECPLInstructionData.VisiblePartInverse);
+                    if (instructionProxy == null)
+                    {
+                        return false;
+                    }
 
                     return GetPartFromIECPLInstructionForIDB(libraryService, instructionProxy, libraryBlock, controllerTarget) != null;
                 default:
@@ -278,10 +281,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
                     // Find the project library's instruction depenendant on the instruction associated with the version object Guid
                     IPLCLibraryElement blockOfInstructionFromTarget = libraryService.FindPlcTypeByVersionGuid(libblockVersionGuid, controllerTarget);
+                    if (blockOfInstructionFromTarget == null)
+                    {
+                        return null;
+                    }
 
                     ICoreObject blockByTypeVersionId = null;
-                    // blockOfInstructionFromTarget is dereferenced unchecked, so a version guid
-                    // unknown in the target throws here.
+                    // A version guid unknown in the target yields null above.
                     using (var projectTypesIterator = blockOfInstructionFromTarget.CoreObject.GetLinkedObjects(CoreLibraryType.DependsOnInverse, GetLinkedObjectsFlags.IgnoreAccessFlags))
                     {
                         // Get the project library type containing in its Dependance-List the linked target library type.
