@@ -190,7 +190,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                 // reduces to "12345678", which has 8 digits and warns.
                 case TypeClass.REAL:
                     isValidRange = true;
-                    if (isValidRange && IsWithinRangeCaseRealValueArray(valueString).Length > 7)
+                    if (isValidRange && valueString != null && IsWithinRangeCaseRealValueArray(valueString).Length > 7)
                     {
                         errorHandler.ReportSemanticWarning(MessageId.SCL_00293, constNode);
                     }
@@ -198,7 +198,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                 // LREAL works the same way with a limit of 17 significant digits.
                 case TypeClass.LREAL:
                     isValidRange = true;
-                    if (isValidRange && IsWithinRangeCaseRealValueArray(valueString).Length > 17)
+                    if (isValidRange && valueString != null && IsWithinRangeCaseRealValueArray(valueString).Length > 17)
                     {
                         errorHandler.ReportSemanticWarning(MessageId.SCL_00293, constNode);
                     }
