@@ -178,9 +178,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
         internal bool ValidateRangeForTOD(string value,Siemens.Welrator.PlcLanguages.SclPLL.ISCLNode constNode)
         {
             bool isWithinRange = false;
-            // constNode is dereferenced on this line, so the null test on the next line comes too
-            // late to guard it.
-            string constNodeBaseText = constNode.TEBase != null? constNode.TEBase:constNode.Text;
+            // constNode may be null, so its base text is read only when the node exists; the null
+            // test on the next line then guards the part checks.
+            string constNodeBaseText = constNode != null ? (constNode.TEBase != null? constNode.TEBase:constNode.Text) : null;
             // The hour, minute, second and fraction parts are checked first, then the total value
             // is compared with the one-day bound.
             if((constNode != null) && !ValidateHoursMinutesSecsMilliSecsForTOD(constNodeBaseText,constNode.SI))
