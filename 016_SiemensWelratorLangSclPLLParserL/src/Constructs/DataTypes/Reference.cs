@@ -136,7 +136,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
             {
                 // Receives the unwrapped right symbol type. CompareArrays dereferences it again if
                 // it is a reference.
-                isValidReferenceAssignment = CompareArrays(leftOperandReferenceType, rightOperandSplType);
+                isValidReferenceAssignment = CompareArrays(leftOperandReferenceType, rightOperandReferenceType);
             }
             return isValidReferenceAssignment;
         }
