@@ -129,16 +129,6 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionLogical
                 return isSuccess = false;
             }
 
-            // untyped constants are not permitted in logical expressions
-            if (leftOperand.SplType.TypeClass == TypeClass.UntypedConstant || rightOperand.SplType.TypeClass == TypeClass.UntypedConstant)
-            {
-                semanticManager.ErrorHandler.ReportSemanticError(
-                    MessageId.STR_SEM_INVALID_OPERAND,
-                    sclNode);
-
-                return false;
-            }
-
             if (!CheckForInvalidOperandForLogicalOperation(semanticManager, leftOperand, rightOperand))
             {
                 return isSuccess = false;
