@@ -213,14 +213,14 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary
             {
                 //SCL accessibility rules and TO's
                 //doing here
-                if (!retaccess.Symbol.StructuralInfo?.IsTOAccessible ?? false)
+                if (!retaccess?.Symbol?.StructuralInfo?.IsTOAccessible ?? false)
                 {
                     semanticManager.ErrorHandler.ReportSemanticError(BlockLogicError.BlockLogicAccessInvalid, pllNode);
                     return true;
                 }
                 //Accessibility violation - check & report error if SCL block is accessing 
                 //a private method/attribute of another FB/FC/... (OB30237)
-                ISymbol symbol = retaccess.Symbol;
+                ISymbol symbol = retaccess?.Symbol;
                 if (symbol != null
                     && symbol.CompileInfo.Ident != null
                     && symbol.CompileInfo.Ident.IdentState == IdentState.Private)
