@@ -67,6 +67,11 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
                 // CheckSemanticsforStatementAssignment receive the inner expression, not the
                 // wrapper. This may be null if no expression sibling exists.
                 rightvalueExpr = TreeTraveller.GetInstance.GetNextSiblingOf(rightvalueExpr.FirstChild, SCLNodeType.EXPRESSIONTYPE) as ISCLExpression;
+                if (rightvalueExpr == null)
+                {
+                    semanticManager.ErrorHandler.ReportSemanticError(MessageId.STxSem_BasicSem_WrongConstruct, sclnode);
+                    return false;
+                }
                 // Reports errors but never stops processing here; checking continues so that other
                 // errors are also reported.
                 CheckFunctionCallsInsideMultipleAssignment(semanticManager, rightvalueExpr);
