@@ -615,11 +615,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
 
         /// <summary>
         /// An array data block may not be assigned to another array data block. Only one side being
-        /// an array data block is allowed. Both symbols must be non-null.
+        /// an array data block is allowed. The left symbol must be non-null; the right may be null.
         /// </summary>
         private bool IsValidArrayDbAssignment(ISymbol leftIdentInfo, ISymbol rightIdentInfo)
         {
             if (UtilityClass.GetInstance.IsArrayDB(leftIdentInfo.TypeInfo.Type)
+                && rightIdentInfo != null
                 && UtilityClass.GetInstance.IsArrayDB(rightIdentInfo.TypeInfo.Type))
             {
                 return false;
