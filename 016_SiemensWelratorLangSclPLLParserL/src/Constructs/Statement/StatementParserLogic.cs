@@ -754,8 +754,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement {
             ISCLExpression conditionalExpression = null;
             // The UNTIL condition is taken from the first statement-expression sibling in the
             // header.
-            conditionalExpression = (ISCLExpression)TreeTraveller.GetInstance.GetNextSiblingOf
-                (repeatStmt.FirstChild.GetChild(0), SCLNodeType.CLNU_XSTMT);
+            if (repeatStmt.FirstChild != null) {
+                conditionalExpression = (ISCLExpression)TreeTraveller.GetInstance.GetNextSiblingOf
+                    (repeatStmt.FirstChild.GetChild(0), SCLNodeType.CLNU_XSTMT);
+            }
 
 
             if (conditionalExpression == null ||
@@ -843,8 +845,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement {
             ISCLExpression conditionalExpression = null;
             // The WHILE condition is taken from the first statement-expression sibling in the
             // header.
-            conditionalExpression = (ISCLExpression)TreeTraveller.GetInstance.GetNextSiblingOf
-                (whileStmt.FirstChild.GetChild(0), SCLNodeType.CLNU_XSTMT);
+            if (whileStmt.FirstChild != null) {
+                conditionalExpression = (ISCLExpression)TreeTraveller.GetInstance.GetNextSiblingOf
+                    (whileStmt.FirstChild.GetChild(0), SCLNodeType.CLNU_XSTMT);
+            }
 
             if (conditionalExpression == null ||
                 whileStmt.FirstChild == null ||
