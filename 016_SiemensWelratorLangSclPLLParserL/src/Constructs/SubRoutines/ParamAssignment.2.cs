@@ -369,14 +369,14 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 }
             }
 
-            // This check runs whatever the two conditions above decided, and it dereferences
+            // This check runs whatever the two conditions above decided, and only when there is a
             // rightSymbol.
             if (m_FormalIdentConditions.Contains(DataTypeConditions.NO_REF_TO_COMP))
             {
                // always write condition
-               if ( UtilityClass.GetInstance.IsArrayDB(rightSymbol.TypeInfo.Type) || (rightNode != null
+               if (rightSymbol != null && (UtilityClass.GetInstance.IsArrayDB(rightSymbol.TypeInfo.Type) || (rightNode != null
                     &&   (rightNode.SplType.TypeClass == TypeClass.Array
-                     &&   CheckIfExtendedTypeIsStruct(semanticManager.LegacyIdentInfoTypeTranslator))))
+                     &&   CheckIfExtendedTypeIsStruct(semanticManager.LegacyIdentInfoTypeTranslator)))))
                {
                     conditionResult = false;
                }
@@ -502,10 +502,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                         instanceType = type as ISclInstanceType;
                     }
                     // Valid when the block allows more than symbolic access. With no block info,
-                    // the symbol must exist. With no block info, this dereferences
-                    // GetRightSymbolInfo without a null check.
+                    // the symbol must exist.
                     if ((objType != null && !objType.OnlySymbolicAccess)
-                       || (objType == null && GetRightSymbolInfo().BasicInfo.IsExisting))
+                       || (objType == null && GetRightSymbolInfo() != null && GetRightSymbolInfo().BasicInfo.IsExisting))
                     {
                         isValidCondition = true;
                     }
