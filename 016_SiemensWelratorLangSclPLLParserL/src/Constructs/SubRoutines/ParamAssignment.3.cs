@@ -321,12 +321,11 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 }
                 else if (GetRightSymbolInfo().BasicInfo.IsValid)
                 {
-                    // IsVoidFC is called but its result is discarded, so the parameter count never
-                    // changes the outcome. Any Temp-section right symbol is accepted as a function
-                    // name.
+                    // A function with parameters is accepted as a function name only if it is a
+                    // void FC. A function without parameters is always accepted.
                     if (ParamAssignmentUtility.GetInstance.GetParamCount(GetRightSymbolInfo()) != 0)
                     {
-                        IsVoidFC(GetRightSymbolInfo(), legacyIdentInfoTypeTranslator);
+                        return IsVoidFC(GetRightSymbolInfo(), legacyIdentInfoTypeTranslator);
                     }
 
                     return true;
