@@ -344,6 +344,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 WarningCheckSafeConversionForClassicAndPlusCPU(semanticManager, paramAssignNode, actualParamExpr, formalParamSymbol, ref isValid, ref isWarningReported);
             }
 
+            if (isValid == false)
+                return isValid;
+
             //To check whether fc input param is assigned to FB input,Output or Inout param.
             if (IsFCInputParamterAssignedToInoutOrOutputParamter(semanticManager, paramAssignNode))
                 return false;
