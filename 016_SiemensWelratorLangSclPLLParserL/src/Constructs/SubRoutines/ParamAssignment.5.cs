@@ -155,6 +155,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 {
                     isValid = true;
                 }
+                else
+                {
+                    isValid = false;
+                }
             }
             else if ((LeftTypeNode.TypeCategory & TypeCategories.AnyDerived) == TypeCategories.AnyDerived)
             {
@@ -201,6 +205,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 if (ParamAssignmentUtility.GetInstance.IsValidSection(LeftSymbolInfoSection))
                 {
                     isValid = true;
+                }
+                else
+                {
+                    isValid = false;
                 }
             }
             else if ((LeftTypeNode.TypeCategory & TypeCategories.AnyDerived) == TypeCategories.AnyDerived)
