@@ -127,7 +127,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                     // The comparison is on the constant's value text, and it is case-sensitive
                     // against "NULL". If the right symbol has no constant info, the result is
                     // null, which does not match, so the assignment is rejected.
-                    if (GetRightSymbolInfo().ConstantInfo?.ValueText == "NULL")
+                    if (GetRightSymbolInfo()?.ConstantInfo?.ValueText == "NULL")
                     {
                         return true;
                     }
