@@ -314,7 +314,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 
         /// <summary>
         /// A null callee skips the TypeClass test because of the null-conditional operator, and it
-        /// then reaches the Equals call on the next step.
+        /// then returns false.
         /// </summary>
         internal bool IsCalleeFCType(Lang.API.TypeSystem.ISplType calleeIdentInfo)
         {
@@ -330,7 +330,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             // Besides functions and system functions, the shared built-in function type also
             // counts as a callee function. The comparison uses that type's identity and not its
             // TypeClass.
-            if ((calleeIdentInfo).Equals(PlcLanguages.SclPLL.SymbolHandlingV2.SclTypes.BuildInFunction))
+            if (calleeIdentInfo != null && (calleeIdentInfo).Equals(PlcLanguages.SclPLL.SymbolHandlingV2.SclTypes.BuildInFunction))
             {
                 return true;
             }
