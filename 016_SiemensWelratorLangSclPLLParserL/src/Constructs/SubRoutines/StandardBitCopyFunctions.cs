@@ -112,6 +112,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 
             // The loop may leave firstVarNode null when no parameter carries one of the two target
             // conditions.
+            if (firstVarNode == null || secondVarNode == null)
+            {
+                semanticManager.ErrorHandler.ReportSemanticError(MessageId.SCL_PLL_00031, currentNode);
+                return false;
+            }
+
             ISplType spltypeFirstVarNode = firstVarNode.Symbol.TypeInfo.Type;
             bool isDynamic = (spltypeFirstVarNode is ISplArrayType) ? ((ISplArrayType)spltypeFirstVarNode).HasDynamicDimension : false;
             ISplType varNodeType = semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(firstVarNode.Symbol);
