@@ -165,7 +165,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 }
             }
 
-            isValid = this.DoInstructionSpecificSemantics(scliNode, semanticManager);
+            isValid = this.DoInstructionSpecificSemantics(scliNode, semanticManager) && isValid;
 
             // The library-specific check runs last and can reject a call that passed every earlier
             // check.
