@@ -202,17 +202,17 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
          // when no actual parameter was undefined.
          foreach (var typeNode in typeNodes)
          {
+            resultOfOperations = true;
             for (int identNum = 0; identNum < multiParamList.Count; identNum++)
             {
                actualExpr = TreeTraveller.GetInstance.GetNextSiblingOf(multiParamList[identNum].FirstChild, SCLNodeType.Expression) as ISCLExpression;
-               // Only untyped actual expressions get a type assigned. A later success sets the
-               // result back to true after an earlier parameter failed.
+               // Only untyped actual expressions get a type assigned. Any failing parameter makes
+               // the candidate fail.
                if (UtilityClass.GetInstance.IsUndefType(actualExpr.SplType))
                {
-                  resultOfOperations = false;
-                  if (semanticManager.ParserTypeSystem.SetTypeForRightExprOfAssignment(semanticManager, typeNode.SplType, actualExpr))
+                  if (!semanticManager.ParserTypeSystem.SetTypeForRightExprOfAssignment(semanticManager, typeNode.SplType, actualExpr))
                   {
-                     resultOfOperations = true;
+                     resultOfOperations = false;
                   }
                }
             }
