@@ -1086,7 +1086,9 @@ namespace Siemens.Elsavel.Operate.Services
 
             bool bHaveNewAlarms = false;
             Alarm[] newAlarms = null;
-            while (!m_BackWorkerSendEvents.CancellationPending)
+            // Its own worker, not the field: a restart puts a new worker there while this one ends.
+            BackgroundWorker worker = (BackgroundWorker)sender;
+            while (!worker.CancellationPending)
             {
                 if (!bHaveNewAlarms)
                 {
@@ -1098,7 +1100,7 @@ namespace Siemens.Elsavel.Operate.Services
                     {
                         // m_bGo carries the wake-up, so a Pulse sent before this thread reaches
                         // Wait is not lost. The loop also guards against spurious wake-ups.
-                        while (!m_bGo)
+                        while (!m_bGo && !worker.CancellationPending)
                         {
                             Monitor.Wait(m_oAlarmEventsLock);
                         }
@@ -1125,7 +1127,7 @@ namespace Siemens.Elsavel.Operate.Services
                     }
                 }
 
-                if (!m_BackWorkerSendEvents.CancellationPending)
+                if (!worker.CancellationPending)
                 {
                     lock (m_oAlarmEventsLock)
                     {   
