@@ -867,16 +867,16 @@ namespace Siemens.Elsavel.Operate.Services
                     0,
                     "   no. of events = " + n.ToString());
 
-                Alarm[] alarmEvents = new Alarm[n];
-                if (n > 0)
-                {
-                    for (int i = 0; i < n; i++)
-                    {
-                        alarmEvents[i] = MakeAlarm(Events[i]);
-                    }
-                }
                 try
                 {
+                    Alarm[] alarmEvents = new Alarm[n];
+                    if (n > 0)
+                    {
+                        for (int i = 0; i < n; i++)
+                        {
+                            alarmEvents[i] = MakeAlarm(Events[i]);
+                        }
+                    }
                     if (m_EventListCb != null)
                     {
                         Logging.Log(System.Diagnostics.TraceLevel.Verbose,
