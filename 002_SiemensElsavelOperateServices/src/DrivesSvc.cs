@@ -62,6 +62,7 @@ namespace Siemens.Elsavel.Operate.Services
                 // interrupted.
                 m_BackgroundWorker.CancelAsync();
                 m_BackgroundWorker.RunWorkerCompleted -= OnDriveListCompleted;
+                m_BackgroundWorker.RunWorkerCompleted -= OnSaveCUsCompleted;
                 m_BackgroundWorker.Dispose();
                 m_BackgroundWorker = null;
             }
