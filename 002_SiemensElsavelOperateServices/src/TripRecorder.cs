@@ -437,6 +437,8 @@ namespace Siemens.Elsavel.Operate.Services
 			if (m_BackgroundWorkerGetLog != null)
 			{
 				m_BackgroundWorkerGetLog.CancelAsync();  		
+				m_BackgroundWorkerGetLog.RunWorkerCompleted -= OnGetTripLogCompleted;
+				m_BackgroundWorkerGetLog.RunWorkerCompleted -= OnGetCrashLogCompleted;
 				m_BackgroundWorkerGetLog.Dispose();  
 				m_BackgroundWorkerGetLog = null;  
 			}
