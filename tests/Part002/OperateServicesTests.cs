@@ -46,6 +46,12 @@ namespace Tests.Part002
                 ds.ReadAsync(new Item("DB19.DBB22"), (g, it, st) => { read = it; done.Set(); });
                 Assert.True(done.WaitOne(Wait));
                 Assert.Equal(7, read.Value);
+
+                // The next read started from a read's callback.
+                done.Reset();
+                ds.ReadAsync(new Item("DB19.DBB22"), (g, it, st) => ds.ReadAsync(new Item("/Channel/Parameter/R[1]"), (g2, it2, st2) => { read = it2; done.Set(); }));
+                Assert.True(done.WaitOne(Wait));
+                Assert.Equal(1.5, read.Value);
                 Thread.Sleep(50);
 
                 var unknown = new Item("/Nck/NoSuchVariable");
@@ -67,6 +73,8 @@ namespace Tests.Part002
             {
                 var seen = new System.Collections.Concurrent.ConcurrentQueue<object>();
                 ItemChanged cb = (g, it, st) => seen.Enqueue(it.Value);
+                // A subscription the NC refuses leaves none behind.
+                Assert.Throws<Siemens.Elsavel.Operate.Services.DataSvcException>(() => ds.Subscribe(cb, new Item("/Nck/NoSuchVariable")));
                 ds.Subscribe(cb, new Item("/Channel/Parameter/R[2]"));
                 writer.Write(new Item("/Channel/Parameter/R[2]", 4.0));
                 for (int i = 0; i < 200 && !seen.Contains(4.0); i++) Thread.Sleep(10);
@@ -109,6 +117,8 @@ namespace Tests.Part002
             {
                 var events = new System.Collections.Concurrent.ConcurrentQueue<Alarm>();
                 al.SubscribeEvents((g, evs) => { foreach (var e in evs) events.Enqueue(e); });
+                // A client that fails stops no delivery to the others.
+                al.SubscribeEvents((g, evs) => { throw new InvalidOperationException("client fault"); });
                 var hmi = al.Sources.First(s => s.Name == "HMI");
                 var alarm = new Alarm(DateTime.Now, "") { Id = 700100, Source = hmi, Parameters = new[] { "p1" } };
                 al.SetAcknowledgeAlarm(ref alarm);
@@ -201,6 +211,14 @@ namespace Tests.Part002
                 svc.ReadArchiveAsync(arc, (g, st) => { result = st; done.Set(); }, null, (Guid g, ArchiveSvcStatus st, ref bool confirm) => confirm = true);
                 Assert.True(done.WaitOne(Wait));
                 Assert.NotNull(NcDevice.Files.Find("//NC/SPF.DIR/SUB1.SPF"));
+
+                // A status callback that fails: the read still completes, and the service takes the next job.
+                Thread.Sleep(100);
+                done.Reset();
+                svc.ReadArchiveAsync(Temp("missing.arc"), (g, st) => { result = st; done.Set(); }, null, (Guid g, ArchiveSvcStatus st, ref bool confirm) => { throw new InvalidOperationException("client fault"); });
+                Assert.True(done.WaitOne(Wait));
+                Thread.Sleep(100);
+                Assert.Contains("%//NC/SPF.DIR/SUB1.SPF", svc.GetEntries(arc));
             }
         }
 
@@ -361,6 +379,12 @@ namespace Tests.Part002
             }
         }
 
+        /// <summary>The context of a UI thread that is busy: what is posted to it does not run.</summary>
+        class HeldContext : SynchronizationContext
+        {
+            public override void Post(SendOrPostCallback d, object state) { }
+        }
+
         static void WaitHmi(bool running)
         {
             for (int i = 0; i < 400 && Infrastructure.IsHmiRunning() != running; i++) Thread.Sleep(50);
@@ -381,6 +405,17 @@ namespace Tests.Part002
                 Assert.Equal("deu", Infrastructure.CurrentLanguage);
                 Assert.Equal(1024, Infrastructure.CurrentResolution.X);
                 Assert.Throws<InfrastructureException>(() => Infrastructure.SelectChannel(9));
+
+                // A UI thread subscribes and unsubscribes the access level; while it waits, nothing posted to it runs.
+                var ui = new Thread(() =>
+                {
+                    SynchronizationContext.SetSynchronizationContext(new HeldContext());
+                    AccessLevelChanged cb = level => { };
+                    Infrastructure.SubscribeAccessLevelChanged(cb);
+                    Infrastructure.UnSubscribeAccessLevelChanged(cb);
+                }) { IsBackground = true };
+                ui.Start();
+                Assert.True(ui.Join(Wait));
 
                 // The host program ends and starts again; the infrastructure follows it.
                 var states = new System.Collections.Concurrent.ConcurrentQueue<bool>();
