@@ -155,7 +155,7 @@ internal partial class Module1
     wrXml.WriteStartElement("A1");
     wrXml.WriteAttributeString("n", setting);
     wrXml.WriteAttributeString("v", HelperFormat.StringAsIs(lowValue));
-    wrHtml.Write("<tr><td>{0}</td><td>{1}</td>", setting, HelperFormat.StringAsIs(lowValue));
+    wrHtml.Write("<tr><td>{0}</td><td>{1}</td>", setting, Engine.htmlEncode(HelperFormat.StringAsIs(lowValue)));
     string before = lowValue;
     for (int i = 1; i < values.Length; i++)
     {
