@@ -101,10 +101,8 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 if (!this.ControlDesignMode_IsValid(retVal))
                 {
                     object defValue = this.GetDefaultValue("ControlDesignMode", out result);
-                    // The default value replaces the stored value only when the lookup result is
-                    // not Ok; when the lookup succeeds, the invalid stored value is returned
-                    // unchanged.
-                    if (result != Siemens.Welrator.Hmi.Utah.Common.Base.PropertyResults.Ok)
+                    // The default value replaces the stored value only when the lookup succeeds.
+                    if (result == Siemens.Welrator.Hmi.Utah.Common.Base.PropertyResults.Ok)
                         retVal = ((Siemens.Welrator.Hmi.Utah.Theming.RTControlModes)(defValue));
                 }
                 return retVal;
