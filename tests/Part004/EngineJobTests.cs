@@ -386,6 +386,18 @@ namespace Tests.Part004
         }
 
         [Fact]
+        public void CustomizationReportShowsTheSettingsTextsAsText()
+        {
+            string proj = Project();
+            string lamp = "<Function name=\"Lamp\" kind=\"Type\"><Property name=\"On\" type=\"Bool\" Icon=\"Pump &amp; Valve.png\" dirty=\"Icon\" /></Function>\n";
+            File.AppendAllText(Path.Combine(proj, "dp.txt"), "type _Func_Lamp = _GmsTypeFunction\n_Func_Lamp.Xml = " + lamp + "_Func_Lamp.XmlMaster.1 = " + lamp
+                + "_Func_Lamp.XmlMaster.0 = <Function name=\"Lamp\" kind=\"Type\"><Property name=\"On\" type=\"Bool\" Icon=\"&lt;none&gt;\" /></Function>\n");
+            Run("pvss-trigger", proj, "ReportCustomization");
+            Assert.Contains("<tr><td>Icon</td><td>&lt;none&gt;</td><td><span class='badge badge-warning'>A</span><br/>Pump &amp; Valve.png</td>",
+                File.ReadAllText(Path.Combine(proj, "Log", "Customization_System1.htm")));
+        }
+
+        [Fact]
         public void HistoricalDevicesAreTheDriverServedElementsWithoutActiveAddress()
         {
             Assert.Contains("result: 2 items\n  Pump2.Speed\n  Valve1.Position\n", Run("pvss-trigger", Project(), "AlarmCheckHistoricalDevices"));
