@@ -55,6 +55,13 @@ namespace Tests.Devices
         }
 
         [Fact]
+        public void AnInvalidStoredModeGivesTheDeclaredDefault()
+        {
+            Assert.Equal("TimeBase = DeviceSetting (stored Server, valid False)", PartDevices.View("HMIClient_PE1501", "GraphX_Controls_AlarmControl", new[] { "TimeBase=Server" })[1]);
+            Assert.Equal("ControlDesignMode = Default (stored Full, valid False)", PartDevices.View("HMIClient_PE1501", "GraphX_Controls_OnlineTableControl", new[] { "ControlDesignMode=Full" })[1]);
+        }
+
+        [Fact]
         public void CreateProxyAndGetTargetTypeRegisterOnceThenResolve()
         {
             HmiObject host;
