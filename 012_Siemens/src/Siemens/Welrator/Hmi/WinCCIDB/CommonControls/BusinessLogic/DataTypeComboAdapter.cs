@@ -206,12 +206,18 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         {
             // Own value changes repaint the field only. The second flag stays false, unlike the
             // refresh raised for column and sending option changes.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            }
         }
 
         private void SendingOptionAdap_PropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
         {
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+            }
         }
     }
 }

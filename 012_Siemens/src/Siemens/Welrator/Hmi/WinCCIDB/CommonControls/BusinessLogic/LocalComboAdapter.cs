@@ -234,7 +234,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
             // Where view, own and consumer changes raise no refresh.
             if (m_ActiveConsumerAdap == null || (ActiveConsumerView)m_ActiveConsumerAdap.PropertyValue != ActiveConsumerView.Where)
             {
-                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+                if (m_PropertyChanged != null)
+                {
+                    m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+                }
             }
         }
 

@@ -316,9 +316,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         PropertyValue = string.Empty;
       }
 
-      // Raises with no null check, so it assumes a subscriber was added before any watched
-      // property changes.
-      m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+      // Raised only while a subscriber is attached; the watched adapters' hooks can outlive it.
+      if (m_PropertyChanged != null)
+      {
+        m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
+      }
     }
     #endregion
   }

@@ -203,7 +203,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         private void ConnectionList_LinkEvent(object sender, CoreObjectEventArgs e)
         {
             // Link changes also refresh Enable, because Enable depends on the connection count.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+            }
         }
 
         /// <summary>
@@ -216,14 +219,20 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
             // A connection string change clears the cached schemas, which forces a new query
             // against the new connection.
             m_SchemaList = null;
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, false));
+            }
         }
 
         private void SendingOptionAdap_PropertyChanged(object sender, PropertyAdapterUpdateEventArgs e)
         {
             // The second flag is true here, unlike the connection string notification, because sending
             // options change Enable.
-            m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+            if (m_PropertyChanged != null)
+            {
+                m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+            }
         }
     }
 }

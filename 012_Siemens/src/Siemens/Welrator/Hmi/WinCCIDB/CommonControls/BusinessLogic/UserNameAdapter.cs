@@ -321,7 +321,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
 
       // This event uses the two-argument form, unlike the other handlers, so subscribers get the
       // extra flag only for authentication changes.
-      m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+      if (m_PropertyChanged != null)
+      {
+        m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true, true));
+      }
     }
     #endregion
   }
