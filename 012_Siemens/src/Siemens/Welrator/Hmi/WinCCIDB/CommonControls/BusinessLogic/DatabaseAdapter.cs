@@ -324,13 +324,19 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         //// Parse the connection string.
         foreach (string strvalue in connectionStrData.Split(';'))
         {
-          // Skips empty segments, such as the one after a trailing ';'.
-          if (!string.IsNullOrEmpty(strvalue))
+          // Skips blank segments, such as the one after a trailing ';'.
+          if (!string.IsNullOrWhiteSpace(strvalue))
           {
+            // A segment with no '=', such as the rest of a value that itself contains ';', is
+            // kept as it is.
+            if (strvalue.IndexOf("=") < 0)
+            {
+              tempConnectionData.Append(strvalue + ";");
+              continue;
+            }
+
             // Split the connection string to retrieve data individually
             string[] nameValue = new string[2];
-            // A segment with no '=' makes IndexOf return -1 and Substring throw; a value that
-            // itself contains ';' is cut into separate pieces.
             nameValue[0] = strvalue.Substring(0, strvalue.IndexOf("="));
             nameValue[1] = strvalue.Substring(strvalue.IndexOf("=") + 1);
 

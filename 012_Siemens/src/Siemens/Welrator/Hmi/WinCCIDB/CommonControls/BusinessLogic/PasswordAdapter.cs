@@ -245,11 +245,18 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
           //// Parse the connection string.
           foreach (string strValue in connectionData.Split(';'))
           {
-            if (!string.IsNullOrEmpty(strValue))
+            if (!string.IsNullOrWhiteSpace(strValue))
             {
+              // A segment without '=', such as the rest of a value that itself contains ';', is
+              // kept as it is.
+              if (strValue.IndexOf("=") < 0)
+              {
+                tempConnectionData += strValue + ";";
+                continue;
+              }
+
               // Split the connection string to retrieve data individually
               string[] nameValue = new string[2];
-              // A segment without '=' makes IndexOf return -1 and Substring throw.
               nameValue[0] = strValue.Substring(0, strValue.IndexOf("="));
               nameValue[1] = strValue.Substring(strValue.IndexOf("=") + 1);
 
@@ -281,15 +288,13 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
           {
             if (m_OptionsAdap != null && m_OptionsAdap.PropertyValue != null && (DatabaseOptions)m_OptionsAdap.PropertyValue == DatabaseOptions.MSAccess)
             {
-              // Appends to the unparsed original string, so the result keeps the original spacing.
-              // Example: "Data Source=a.mdb;" with "pw" becomes "Data Source=a.mdb;Jet
-              // OLEDB:Database Password=pw;". If the original does not end in ';', the new key is
-              // joined to the last value.
-              tempConnectionData = connectionData + "Jet OLEDB:Database Password" + "=" + newValue + ";";
+              // Appends to the rebuilt string. Example: "Data Source=a.mdb" with "pw" becomes
+              // "Data Source=a.mdb;Jet OLEDB:Database Password=pw;".
+              tempConnectionData = tempConnectionData + "Jet OLEDB:Database Password" + "=" + newValue + ";";
             }
             else
             {
-              tempConnectionData = connectionData + "Password" + "=" + newValue + ";";
+              tempConnectionData = tempConnectionData + "Password" + "=" + newValue + ";";
             }
           }
 
