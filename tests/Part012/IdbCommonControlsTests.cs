@@ -21,6 +21,27 @@ namespace Tests.Part012
         private const string Ext = "Siemens.Welrator.Hmi.WinCCIDB.CommonControls.";
 
         [Fact]
+        public void CredentialsAreWrittenIntoConnectionStringsWithoutClosingSeparatorOrWithTrailingBlank()
+        {
+            // connection string tail, credential, value, part of the connection string written
+            foreach (string[] edit in new[]
+            {
+                new[] { "", "UserName", "sa", "Initial Catalog=plant;User=sa;" },
+                new[] { "", "Password", "pw", "Initial Catalog=plant;Password=pw;" },
+                new[] { "; ", "ServerName", "srv02", "Data Source=srv02;" },
+                new[] { "; ", "UserName", "sa", "User=sa;" },
+                new[] { "; ", "Password", "pw", "Password=pw;" },
+                new[] { "; ", "Database", "db2", "Initial Catalog=db2;" },
+            })
+            {
+                Start.Part012.IdbLink m = Start.Part012.NewLink("Data Source=srv01;Initial Catalog=plant" + edit[0], DatabaseOptions.MSSQL, 0);
+                new ServerCredentialsLogicFactory().CreateBusinessLogicObject(m.Provider, 1);
+                CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider)[Ext + "IServerCredentialsExt." + edit[1]].PropertyValue = edit[2];
+                Assert.Contains(edit[3], ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
+            }
+        }
+
+        [Fact]
         public void ModelKeepsAttributesArraysAndLinksOfOneLink()
         {
             Start.Part012.IdbLink m = Start.Part012.NewLink("Driver={MySQL ODBC 3.51 Driver};Server=db1", DatabaseOptions.MySQL, 3);
