@@ -115,15 +115,20 @@ namespace Tests.Part013
             Assert.StartsWith("Network 1, line 6: the SCL compiler reports STR_UNKNOWN_IDENT at 'missing'. - ", sclErrors[0].Message);
             var clash = result.Entries.Single(e => e.CheckId.EndsWith(".CP.Name clash.HL", StringComparison.Ordinal) && e.EntryType == Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces.ResultEntryType.Error);
             Assert.Equal("Mixer, FB1 - MultiObject", clash.Message);
+
+            // A transaction of one block: the multi-object check declines it and does not run.
+            result = Siemens.Automation.ObjectFrame.ConsistencyService.StandInTransactionConsistencyService.EndTransaction(
+                ((Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces.ICheckRegistration)registration).GetChecks(), new[] { project.Get("FB1") });
+            Assert.DoesNotContain(result.Entries, e => e.CheckId.EndsWith(".CP.Name clash.HL", StringComparison.Ordinal) && e.EntryType == Siemens.Automation.ObjectFrame.Consistency.Public.Interfaces.ResultEntryType.Error);
         }
 
-        /// <summary>A multi-object transaction check that reports the code blocks changed together.</summary>
+        /// <summary>A multi-object transaction check that reports the code blocks changed together (two or more).</summary>
         private sealed class NameClashCheck : BaseConsistencyProviderDlc, IMultiObjectCheckOnTransaction
         {
             public NameClashCheck() { ComponentIdentifier = "Name clash"; ComponentShortId = "CP"; }
             public int ProductId { get { return 34; } }
             public System.Collections.Generic.IEnumerable<Siemens.Automation.ObjectFrame.Meta.TypeId> SupportedTypes { get { yield return GeneratedCodeHelper.CreateTypeId(3008); } } // code blocks
-            public dynamic CanDo(System.Collections.Generic.IList<SplObjectInfo> splObjectInstances, ICheckConsistencyService consistencyService) { return true; }
+            public dynamic CanDo(System.Collections.Generic.IList<SplObjectInfo> splObjectInstances, ICheckConsistencyService consistencyService) { return splObjectInstances.Count > 1; }
             public bool DoLowLevel(System.Collections.Generic.IEnumerable<ISplObjectInfo> splObjects, ICheckConsistencyService consistencyService) { return true; }
             public bool Do(System.Collections.Generic.IEnumerable<ISplObjectInfo> splObjects, ICheckConsistencyService consistencyService)
             {

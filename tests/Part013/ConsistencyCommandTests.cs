@@ -132,6 +132,12 @@ namespace Tests.Part013
 
             Assert.Equal(CommandReturnCodes.Successful, result.ReturnCode);
             Assert.Contains("Warning: interface changed - Siemens.Welrator.Lang.Model.Blocks.CodeBlockData Main", editor.Lines);
+
+            // Run again without the editor's output, the findings go to the message list.
+            int lines = editor.Lines.Count;
+            project.Execute("IECPL.Consistency.PECheckConsistency", "Main");
+            Assert.Equal(lines, editor.Lines.Count);
+            Assert.Contains(project.Output.Lines(), l => l.Contains("interface changed - Siemens.Welrator.Lang.Model.Blocks.CodeBlockData Main"));
         }
 
         [Fact]
