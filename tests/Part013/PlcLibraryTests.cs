@@ -55,6 +55,7 @@ namespace Tests.Part013
             Guid modbus = LibraryGuidMapper.GetGuid("MODBUS_TCP");
             Assert.Equal(new Guid("134BE666-DA27-437C-A56A-673B0F5FB38F"), modbus);
             Assert.Equal("MODBUS_TCP", LibraryGuidMapper.GetName(modbus));
+            Assert.Equal("F_Shiftandrotate", LibraryGuidMapper.GetName(LibraryGuidMapper.GetGuid("F_Shiftandrotate")));
             Assert.Equal(Guid.Empty, LibraryGuidMapper.GetGuid("no such library"));
             Assert.Equal(Guid.Empty, LibraryGuidMapper.GetGuid(null));
         }

@@ -160,7 +160,7 @@ namespace Tests.Part015
         public void AnFbTypesDerivationsAreTheTypesDerivingFromItDirectlyOrFurtherDown()
         {
             string content = string.Concat(Enumerable.Range(1, 3).Select(n => LibraryContentTests.Element(n, null, null, null, "S71500").Replace("NameKind='LDT' Name='E" + n + "' />", "NameKind='LDT' Name='E" + n + "' /><SpecificName NameKind='FBT' Name='" + n + "' />").Replace("'LibInstruction'", "'LibType'")));
-            string derivations = LibraryContentTests.WithResources(() =>
+            Func<string, string> derivations = types => LibraryContentTests.WithResources(() =>
             {
                 ICoreObject plc;
                 Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
@@ -169,8 +169,10 @@ namespace Tests.Part015
                 var provider = (FbtHierarchyProvider)context.Load("FbtHierarchyProvider");
                 var type = ((Siemens.Welrator.PlcLanguages.BlockLogic.IIECPLObject)new LookupLibraryElements(new DlcLocater(context)).LookupInLibrary("E1").Datatype.GetIECPLObject()).SwType;
                 return string.Join(" ", provider.GetAllDerivationsOfType(Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc), type).Select(t => (string)t.Name));
-            }, LibraryContentTests.Resource("Instructions", content), FbType(1, null) + FbType(2, "E1") + FbType(3, "E2"));
-            Assert.Equal("E2 E3", derivations);
+            }, LibraryContentTests.Resource("Instructions", content), types);
+            Assert.Equal("E2 E3", derivations(FbType(1, null) + FbType(2, "E1") + FbType(3, "E2")));
+            // A derived type listed before the type between it and E1.
+            Assert.Equal("E3 E2", derivations(FbType(1, null) + FbType(2, "E3") + FbType(3, "E1")));
         }
 
         [Fact]
