@@ -98,6 +98,15 @@ namespace Tests.Part015
                 return Implementation(access, "LIMIT_REAL") + ", " + Implementation(access, "LIMIT_INT") + ", " + Implementation(access, "LIMIT_NONE");
             });
             Assert.Equal("LIMIT_X:LIMIT_REAL FC11, LIMIT_X:LIMIT_INT FC10, LIMIT_X:", found);
+
+            // A target of another family whose name begins with the PLC's family, listed first, is not the PLC's.
+            found = WithLimitX(() =>
+            {
+                ICoreObject plc;
+                IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
+                return Implementation(access, "LIMIT_REAL") + ", " + Implementation(access, "LIMIT_INT");
+            }, p => p.Replace("<Target Name=\"S71500 S71200\"", "<Target Name=\"S71500F\"><BlockReference Code=\"LIMIT_INT\" Reference=\"FC20\" /></Target><Target Name=\"S71500 S71200\""));
+            Assert.Equal("LIMIT_X:LIMIT_REAL FC11, LIMIT_X:LIMIT_INT FC10", found);
         }
 
         [Fact]
