@@ -674,11 +674,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 return null;
             }
             string family = LCSDefines.GetLibraryPLCFamily(controllerTarget);
-            // Takes the first child node whose Name contains the family string, so a family name
-            // that is a substring of another family's name can match the wrong node.
+            // Takes the first child node whose comma or space separated Name list holds the family.
             foreach (XmlNode node in plcArrayDoc.FirstChild.ChildNodes)
             {//Short cut to test if a ContainedCompiler exist
-                if (node.Attributes["Name"].Value.Contains(family))
+                if (node.Attributes["Name"].Value.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries).Contains(family))
                 {
                     // A matching family node with no children counts as having no compiler data,
                     // and null is returned.
@@ -716,7 +715,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 if (tmp.HasChildNodes)
                 {
                     // A null plc enumerates the reference nodes of every family.
-                    if ((plc == null) || (tmp.Attributes["Name"].Value.Contains(plc)))
+                    if ((plc == null) || (tmp.Attributes["Name"].Value.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries).Contains(plc)))
                     {
                         foreach (XmlNode node in tmp.ChildNodes)
                         {
