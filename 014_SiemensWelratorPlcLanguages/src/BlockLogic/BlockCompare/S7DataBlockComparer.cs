@@ -146,8 +146,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 			}
 
 			// A missing "CompareCodeSection" option counts as success. The network step itself
-			// always returns true for data blocks.
-			success = InternalComparisonOptions["CompareCodeSection"] == null || InternalCompareNetworks();
+			// always returns true for data blocks. A differing visible header still
+			// keeps the blocks unequal.
+			success = CheckVisibleHeader() && (InternalComparisonOptions["CompareCodeSection"] == null || InternalCompareNetworks());
 
 			// Options are tested only for presence. An entry stored as false still counts as set,
 			// because only null means absent.

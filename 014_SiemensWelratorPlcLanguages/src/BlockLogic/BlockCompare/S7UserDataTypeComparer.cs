@@ -125,8 +125,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 			}
 
 			// A missing "CompareCodeSection" option counts as success. User data types have no
-			// networks, so that step always returns true.
-			success = InternalComparisonOptions["CompareCodeSection"] == null || InternalCompareNetworks();
+			// networks, so that step always returns true. A differing visible header still
+			// keeps the blocks unequal.
+			success = CheckVisibleHeader() && (InternalComparisonOptions["CompareCodeSection"] == null || InternalCompareNetworks());
 
 			// Options are tested only for presence. An entry with the value false still enables
 			// the check.
