@@ -1,3 +1,4 @@
+using System.Linq;
 using Xunit;
 
 namespace Tests.Part014
@@ -17,6 +18,16 @@ namespace Tests.Part014
             Assert.Contains("network 2 <-> 1", lines);
             Assert.Contains(lines, l => l.StartsWith("  SourceAndTarget source 2.1 target 1.1"));
             Assert.Contains(lines, l => l.StartsWith("  TargetOnly source 2.3 target 1.4"));
+        }
+
+        [Fact]
+        public void IdenticalNetworksKeepThePairingThatShiftsThemLeast()
+        {
+            // the first of two identical networks was deleted: the second pairs with the one that is left
+            var lines = Start.Part014.CodeDiff("FC 1 SCL 2024-05-01T10:00:00\nNETWORK A\n#a := 0;\nNETWORK B\n#b := 1;\nNETWORK A\n#a := 0;\n",
+                "FC 1 SCL 2024-05-02T10:00:00\nNETWORK B\n#b := 1;\nNETWORK A\n#a := 0;\n");
+
+            Assert.Equal(new[] { "network 1 <-> -1", "network 2 <-> 1", "network 3 <-> 2" }, lines.Where(l => l.StartsWith("network")));
         }
 
         [Fact]
