@@ -10,6 +10,7 @@ namespace Tests.Part014
         [InlineData("16.0.0", "16.0.0", "OfflineEqualToOnline")]
         [InlineData("17.0.0", "16.0.0", "OfflineGreaterThanOnline")]
         [InlineData("16.0.0", null, "Unknown")]
+        [InlineData("16.0", "16.0.0", "OfflineEqualToOnline")]
         public void ExplanationFollowsProjectVersionsOfPlcAndDevice(string offline, string online, string explanation)
         {
             Assert.Equal(explanation, Start.Part014.StateExplanation(offline, online).ToString());
