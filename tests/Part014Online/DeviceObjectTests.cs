@@ -24,6 +24,13 @@ namespace Tests.Part014Online
         }
 
         [Fact]
+        public void IecCheckOfTheIdentESSetsOrClearsTheIecCheckFlagOfTheConfiguredFlags()
+        {
+            Assert.Contains("ICodeBlockData: ConfiguredFlags=IecCheckMask", Start.Part014Online.IdentES(7000, IdentES.Replace("</IdentES>", "<IecCheck>true</IecCheck></IdentES>")));
+            Assert.Contains("ICodeBlockData: ConfiguredFlags=None", Start.Part014Online.IdentES(7000, IdentES.Replace("</IdentES>", "<IecCheck>false</IecCheck></IdentES>")));
+        }
+
+        [Fact]
         public void RuntimeIdOfADeviceBlockIsMadeFromItsClassAndNumber()
         {
             Assert.Equal(new[] { "service RidServiceV3", "FC 1: rid 0x8A130001", "UDT 3: rid 0x89FD0003", "PAF 4: rid 0x00000000" },
