@@ -470,9 +470,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                     else if (LeftSymbolInfoSection == Section.OUTPUT || LeftSymbolInfoSection == Section.INPUT)
                     {
                         // The comparison is against the exact text "NULL", so it is
-                        // case-sensitive. The null-conditional operator makes a right side without
-                        // constant info compare unequal, which rejects it.
-                        if (GetRightSymbolInfo().ConstantInfo?.ValueText == "NULL")
+                        // case-sensitive. The null-conditional operators make a right side without
+                        // symbol or constant info compare unequal, which rejects it.
+                        if (GetRightSymbolInfo()?.ConstantInfo?.ValueText == "NULL")
                         {
                             return true;
                         }
