@@ -3,6 +3,7 @@ using System.IO;
 using System.Linq;
 using Siemens.Welrator.Lang.SclPLLParser.Logic;
 using Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes;
+using Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem;
 using Siemens.Welrator.PlcLanguages.SclPLL;
 using Siemens.Welrator.PlcLanguages.SclPLL.Parser;
 using Siemens.Welrator.PlcLanguages.SclPLL.SCLTree;
@@ -104,6 +105,9 @@ namespace Tests.Part016
             var sum = (ISCLExpression)All(c.Root).First(n => n.SI == SCL_SYNTAXINFOTYPE.SCL_SYN_ADD);
             Assert.Equal("DINT", sum.SplType.Name);
             Assert.Equal(2, Start.Program.Main(new[] { "scl-types", "FOO", "INT" }));
+            // The smallest type that holds three values, REAL and TIME_OF_DAY among the candidates.
+            Assert.Equal("REAL", ts.GetResultantTypeBasedOnValueRange("1.5", "2", "3", new List<SclTypeNode> { ts.GetSclTypeNode("REAL") }, ParserInterfaceCallType.ParseStatements).Name);
+            Assert.Equal("TIME_OF_DAY", ts.GetResultantTypeBasedOnValueRange("1000", "2000", "3000", new List<SclTypeNode> { ts.GetSclTypeNode("TOD") }, ParserInterfaceCallType.ParseStatements).Name);
         }
 
         [Fact]
