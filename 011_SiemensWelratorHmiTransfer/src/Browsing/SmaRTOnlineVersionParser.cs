@@ -165,12 +165,12 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
             rfa = null;
             mappingInfo = null;
             // Assigned before any early return so the caller's out value is set on every path.
-            connectionService = GetConnectionService(parent.Context);  // connectionService must not be null
+            connectionService = GetConnectionService(parent.Context);
             omsConnection = null;
 
 			// get the online target data object
 			ICoreObject dataObject = OFHelper.GetSpecificParentObjectType(parent, typeof(Siemens.Automation.DomainModel.OnlineControllerTargetData));
-			if (dataObject == null)
+			if (dataObject == null || connectionService == null)
 			{
 				return false;
 			}
