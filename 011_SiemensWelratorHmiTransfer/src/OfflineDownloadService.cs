@@ -373,7 +373,8 @@ namespace Siemens.Welrator.Hmi.Transfer
         void IDownload.Dispose()
         {
             foreach (IHmiLoader to_clean in this.m_Loader.Values)
-                to_clean.CleanUp();
+                if (to_clean != null)
+                    to_clean.CleanUp();
             // Same reset as the check-phase Dispose; both share the one map, so whichever runs
             // first ends all tasks.
             this.m_Loader = new Dictionary<int, IHmiLoader>();
