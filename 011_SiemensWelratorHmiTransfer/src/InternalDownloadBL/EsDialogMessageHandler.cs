@@ -209,8 +209,7 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
         if (catLine != null)
         {
           // The same MessageData is reused for every hint, and only MessageId or DoNotShow
-          // changes. Once an unknown hint sets DoNotShow, every later hint in the list stays
-          // hidden as well.
+          // changes: an unknown hint is hidden, and each mapped hint is shown again.
           foreach (var hint in messageData.Hints)
           {
             SetMessageDataForHints(hint, ref messageData);
@@ -639,6 +638,7 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
       if (hints.ContainsKey(hint))
       {
         messageData.MessageId = hints[hint];
+        messageData.DoNotShow = false;
       }
       else
       {
