@@ -269,9 +269,8 @@ namespace Siemens.Welrator.Hmi.Transfer.OamCustom
             if (shouldBeSimulatedDevice && isSimulated)
             {
                 string hostName = Dns.GetHostName();
-                // Only the first address the host resolves to is compared, so another local
-                // address of this computer does not count as local.
-                string hostIP = Dns.GetHostAddresses(hostName).ElementAt(0).ToString();
+                // Every address the host resolves to is compared, whatever the resolution order.
+                IPAddress[] hostAddresses = Dns.GetHostAddresses(hostName);
 
                 // The target stays simulated only when it points at this computer, by loopback
                 // address, localhost, host name or host address, compared ignoring case.
@@ -279,7 +278,7 @@ namespace Siemens.Welrator.Hmi.Transfer.OamCustom
                     string.Equals(m_data.ComputerNameOrIpAddress, "127.0.0.1", StringComparison.InvariantCultureIgnoreCase) ||
                     string.Equals(m_data.ComputerNameOrIpAddress, "localhost", StringComparison.InvariantCultureIgnoreCase) ||
                     string.Equals(m_data.ComputerNameOrIpAddress, hostName, StringComparison.InvariantCultureIgnoreCase) ||
-                    string.Equals(m_data.ComputerNameOrIpAddress, hostIP, StringComparison.InvariantCultureIgnoreCase);
+                    hostAddresses.Any(a => string.Equals(m_data.ComputerNameOrIpAddress, a.ToString(), StringComparison.InvariantCultureIgnoreCase));
             }
         }
 
