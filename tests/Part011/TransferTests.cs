@@ -207,6 +207,17 @@ namespace Tests.Part011
             Assert.Equal("P-1", ScsDeviceStandIn.RunningProject);
             Assert.NotNull(panel["LastDownload"]);
 
+            File.WriteAllText(Path.Combine(generates, "Recipes.bin"), "Recipe_2");
+            var keepRecipes = new LoadServiceStandIn(project);
+            foreach (string[] option in new[] { new[] { "HMI_TRANSFER_OVERWRITE", "HMI_TRANSFER_OVERWRITE_RECIPES", bool.FalseString }, new[] { "HMI_RUNTIME_VALUES", "HMI_TRANSFER_KEEP_OBJECT_VALUES", bool.TrueString } })
+            {
+                var answer = (LoadServiceStandIn.Message)Siemens.Automation.ObjectFrame.Private.StandInProxy.TargetOf(keepRecipes.Messages.Proxy.AddCategoryLine(option[0], "HmiScsDownloadFeedback", option[0]).AddMessage(panel.CoreObject, "HmiScsDownloadFeedback", option[1], null));
+                answer.InputType = Siemens.Welrator.Hmi.Utah.Common.Base.LoadMessageInputType.Boolean;
+                answer.InputValue = option[2];
+            }
+            Assert.True(global::Start.Part011.ScsDownload(project, keepRecipes, panel, "10.0.0.7", "DELTA", false));
+            Assert.Equal("Recipe_1", File.ReadAllText(Path.Combine(root, "10.0.0.7", "Project", "Recipes.bin")));
+
             Assert.True(global::Start.Part011.ScsDownload(project, new LoadServiceStandIn(project), panel, "10.0.0.7", "COMPLETE", false, new[] { "WebClient", "SmartServer" }));
             Assert.True(global::Start.Part011.ScsDownload(project, new LoadServiceStandIn(project), panel, "10.0.0.7", "COMPLETE", false, null, new[] { "WebClient" }));
             Assert.Equal(new[] { "SmartServer.addon" }, Directory.GetFiles(Path.Combine(root, "10.0.0.7", "Installed")).Select(Path.GetFileName).ToArray());
