@@ -491,6 +491,8 @@ namespace Tests.Part011
             File.WriteAllBytes(Path.Combine(card, "Backup", "line1.brf"), file("ReleaseNumber=17.0.1.0\nVersionNumber=V17.0.1\nCompatibleDevices=TP700 Comfort"));
             File.WriteAllText(Path.Combine(card, "Backup", "broken.brf"), "XX");
             File.WriteAllBytes(Path.Combine(card, "Image", "tp700.fwf"), file("ReleaseNumber=17.0.0.1\nVersionNumber=V17\nCompatibleDevices=TP700 Comfort"));
+            Directory.CreateDirectory(Path.Combine(card, "Backup", "Line_2"));
+            File.WriteAllText(Path.Combine(card, "Backup", "Line_2", "pdata.fwc"), "compiled project");
             var browser = new global::Start.Part011.CardBrowser(new HmiProjectStandIn(Install(), card), card);
             Func<string, Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile[]> shown = folder => ((IEnumerable<IBrowsable>)browser.Folders[folder]).OfType<Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile>().ToArray();
             Assert.Equal(new[] { "line1.brf V17.0.1" }, shown("Backup").Select(f => f.CurrentFile + " " + f.Version));
@@ -502,6 +504,9 @@ namespace Tests.Part011
             Assert.False(browser.Shows("Backup", "line1.brf", false));
             Assert.False(File.Exists(Path.Combine(card, "Backup", "line1.brf")));
             Assert.True(File.Exists(Path.Combine(card, "Image", "tp700.fwf")));
+
+            File.WriteAllBytes(Path.Combine(card, "Image", "plain.fwf"), file("ReleaseNumber=17.0.0.2\nVersionNumber=V17.0.2"));
+            Assert.True(browser.Shows("Image", "plain.fwf", true));
         }
 
         [Fact]
