@@ -369,6 +369,62 @@ namespace Tests.Part012
             Assert.Contains("table t012 gives no columns: DB_ConnectionResX: DB_ConnectionRefusedResX", run.Item2);
             Assert.Contains("StatementLabel=Select Column1 From t012 WHERE  ", run.Item2);
         }
+
+        [Fact]
+        public void ConnectionStringKeepsTheGivenLogonWhenIntegratedSecurityIsOff()
+        {
+            ServerConnectionManager s = ServerConnectionManager.SingletonInstance;
+            Assert.Contains("Integrated Security=SSPI;", s.SetConnectionString(DatabaseOptions.MSSQL, "Data Source=srv01;Initial Catalog=plant;Integrated Security=SSPI"));
+            string cs = s.SetConnectionString(DatabaseOptions.MSSQL, "Data Source=srv01;Initial Catalog=plant;Integrated Security=false;User ID=sa;Password=pw");
+            Assert.DoesNotContain("Integrated Security", cs);
+            Assert.Contains("User Id=sa; Password=pw;", cs);
+        }
+
+        [Fact]
+        public void TriggerDialogValidatesABooleanItemInJScriptAndATextResult()
+        {
+            Opc.Da.Server.Install("T012.TriggerBool.1", new[] { Opc.Specification.COM_DA_30 }, new System.Collections.Generic.Dictionary<string, Type> { { "Tank.Full", typeof(bool) } });
+            Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MySQL, 0);
+            var server = (IOPCServerData)m.Settings.GetAttributeSet(typeof(IOPCServerData), false);
+            server.OPCServer = "T012.TriggerBool.1";
+            server.NodeName = "localhost";
+            var shown = new System.Collections.Generic.List<string>();
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (o, e) =>
+            {
+                var dialog = System.Windows.Forms.Application.OpenForms.OfType<Siemens.Automation.UI.Controls.DialogWindow>().FirstOrDefault(d => d.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                Func<string, System.Windows.Forms.Control> find = name => dialog.Controls.Find(name, true)[0];
+                // The user clicks the boolean item in the item browser (its callback) and adds it: it becomes TPVar0.
+                System.Windows.Forms.Control control = dialog.Controls.Cast<System.Windows.Forms.Control>().Single(c => c.GetType().Name == "TriggerProviderControl");
+                control.GetType().GetMethod("OpcItemClickCallback").Invoke(control, new object[] { "Tank.Full", "readWritable", "Boolean; True=-1, False=0 (VT_BOOL)", false });
+                ((System.Windows.Forms.Button)find("AddItembutton")).PerformClick();
+                ((System.Windows.Forms.RadioButton)find("JScriptRadioButton")).Checked = true;
+                find("TriggerConditiontextBox").Text = "TPVar0 == true";
+                Siemens.Automation.UI.Controls.MessageBox.Shown.Clear();
+                ((System.Windows.Forms.Button)find("ValidateScriptbutton")).PerformClick();
+                shown.AddRange(Siemens.Automation.UI.Controls.MessageBox.Shown);
+                dialog.OkButton.PerformClick();
+            };
+            using (timer)
+            {
+                timer.Start();
+                new TriggerProvider(Siemens.Automation.Basics.StandInWorkingContext.Create()).TriggerProviderInit(m.Settings);
+            }
+            Assert.Equal(new[] { "TP_ValidateScriptMsgBox: TP_ValidateSuccess" }, shown);
+            // A condition whose result is text is reported as not valid.
+            Assert.Equal(new[] { "\"full\" -> TP_ValidateScriptMsgBox: TP_ValidateFailure" }, Start.Part012.TriggerDialog(m, "VBScript", "\"full\""));
+        }
+
+        [Fact]
+        public void ColumnMappingOfAConsumerShowsTheConsumersTable()
+        {
+            Start.Part012.IdbLink m = Start.Part012.NewLink("", DatabaseOptions.MySQL, 1);
+            ((ITableName)m.Consumer.GetAttributeSet(typeof(ITableName), true)).Table = "t012";
+            using (var view = new Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views.ColumnMapping(m.Connections[0], Siemens.Automation.Basics.StandInWorkingContext.Create(), "DB_ConnectionResX", true))
+                Assert.Equal("t012", view.Controls.Find("TableComboBox", true)[0].Text);
+        }
     }
 }
 #endif
