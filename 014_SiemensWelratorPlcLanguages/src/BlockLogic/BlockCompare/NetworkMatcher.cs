@@ -184,13 +184,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             bool matchedAll = matchedCount == sourceCount && matchedCount == targetCount;
 
             // Ties go to the top-down pairs.
-            if (DistanceSum(rightPairs) < DistanceSum(leftPairs))
-            {
-                NetworkPairs = rightPairs;
-                MarkPairedNetworksMatched();
-                return matchedAll && !isNotOrdered;
-            }
-            NetworkPairs = leftPairs;
+            NetworkPairs = DistanceSum(rightPairs) < DistanceSum(leftPairs) ? rightPairs : leftPairs;
             MarkPairedNetworksMatched();
             return matchedAll && !isNotOrdered;
         }
