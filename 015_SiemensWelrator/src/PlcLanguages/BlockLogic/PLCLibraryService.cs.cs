@@ -677,7 +677,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             // Takes the first child node whose comma or space separated Name list holds the family.
             foreach (XmlNode node in plcArrayDoc.FirstChild.ChildNodes)
             {//Short cut to test if a ContainedCompiler exist
-                if (node.Attributes["Name"].Value.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries).Contains(family))
+                if (Siemens.Welrator.Lang.PlcLibrary.DAC.PlcLibMetaUtilities.PlcScopeNames(node.Attributes["Name"].Value).Contains(family))
                 {
                     // A matching family node with no children counts as having no compiler data,
                     // and null is returned.
@@ -715,7 +715,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 if (tmp.HasChildNodes)
                 {
                     // A null plc enumerates the reference nodes of every family.
-                    if ((plc == null) || (tmp.Attributes["Name"].Value.Split(new[] { ',', ' ' }, StringSplitOptions.RemoveEmptyEntries).Contains(plc)))
+                    if ((plc == null) || (Siemens.Welrator.Lang.PlcLibrary.DAC.PlcLibMetaUtilities.PlcScopeNames(tmp.Attributes["Name"].Value).Contains(plc)))
                     {
                         foreach (XmlNode node in tmp.ChildNodes)
                         {

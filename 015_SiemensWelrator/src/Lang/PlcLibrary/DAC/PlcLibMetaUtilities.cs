@@ -155,7 +155,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
 
                // The scope is matched exactly against an entry of the comma or space separated Name list,
                // and only the first matching Target is read because of the break below.
-               if (name != "Target" || !xr["Name"].Split(new[] { ',', ' ' }, System.StringSplitOptions.RemoveEmptyEntries).Contains(plcLibraryScope))
+               if (name != "Target" || !PlcScopeNames(xr["Name"]).Contains(plcLibraryScope))
                {
                   xr.Skip();
                   continue;
@@ -167,11 +167,29 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
          return register;
       }
 
+      /// <summary>The families of a comma or space separated Name list, for example "S71200, S71500".</summary>
+      internal static string[] PlcScopeNames(string nameList)
+      {
+         return nameList.Split(new[] { ',', ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+      }
+
+      /// <summary>Adds to the details' families those of the given ones that they do not list yet.</summary>
+      private static void AddMissingScopes(IImplementationDetails details, IEnumerable<PlcFamily> scopes)
+      {
+         foreach (var scope in scopes)
+         {
+            if (!details.PlcScopes.Contains(scope))
+            {
+               details.PlcScopes.Add(scope);
+            }
+         }
+      }
+
       private static void ReadImplementationDetails(XmlReader xr, PEDictionary<string, IImplementationDetails> implementations, string partName, string typeOfCompiler, GenericTemplateParameterTypeNames genericTemplateParameterTypeNames, string blockReference)
       {
          // The Name attribute lists several families, for example "S71200, S71500", which split
          // into two entries; each must parse as a PlcFamily.
-         string[] plcScopeNames = xr["Name"].Split(new[] { ',', ' ' }, System.StringSplitOptions.RemoveEmptyEntries);
+         string[] plcScopeNames = PlcScopeNames(xr["Name"]);
          List<PlcFamily> applicableScopes = plcScopeNames.Select(EnumConverter.Parse<PlcFamily>).ToList();//Parse in PLL needs to be expanded to handle all possible sequences of used Types/Letters!
          // A missing or malformed ENENO or DeactENO attribute leaves the flag false because
          // TryParse fails.
@@ -214,13 +232,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
             // family list is merged, which keeps keys unique across targets.
             if (!IsSequence(dataName) && implementations.TryGetValue(dataName, out var libMetaInformation))
             {
-               foreach (var scope in applicableScopes)
-               {
-                  if (!libMetaInformation.PlcScopes.Contains(scope))
-                  {
-                     libMetaInformation.PlcScopes.Add(scope);
-                  }
-               }
+               AddMissingScopes(libMetaInformation, applicableScopes);
                xr.Skip();
                continue;
             }
@@ -259,13 +271,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
                // families into the existing entry instead of being added again.
                if (implementations.TryGetValue(dataName, out var existingDetails))
                {
-                  foreach (var scope in applicableScopes)
-                  {
-                     if (!existingDetails.PlcScopes.Contains(scope))
-                     {
-                        existingDetails.PlcScopes.Add(scope);
-                     }
-                  }
+                  AddMissingScopes(existingDetails, applicableScopes);
                   continue;
                }
                implementations.Add(dataName, details);
