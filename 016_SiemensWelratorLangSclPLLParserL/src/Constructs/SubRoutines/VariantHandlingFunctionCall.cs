@@ -53,8 +53,11 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
       List<ISCLNode> parametersListOfList = GetParametersList(sclIdent);
       // Orders the parameter nodes by their formal parameter number, so index 0, 1, 2... in the
       // array means that formal parameter whatever order the caller wrote them in. Every node must
-      // carry a symbol with ParameterInfo, otherwise the comparer throws.
-      parametersListOfList.Sort((a, b) => a.FirstChild.Symbol.ParameterInfo.ONr.CompareTo(b.FirstChild.Symbol.ParameterInfo.ONr));
+      // carry a symbol with ParameterInfo to be sorted; otherwise the written order is kept.
+      if (parametersListOfList.TrueForAll(p => p?.FirstChild?.Symbol?.ParameterInfo != null))
+      {
+        parametersListOfList.Sort((a, b) => a.FirstChild.Symbol.ParameterInfo.ONr.CompareTo(b.FirstChild.Symbol.ParameterInfo.ONr));
+      }
       ISCLNode[] parametersList = parametersListOfList.ToArray();
 
       // Dispatch is on the display name in upper case with the invariant culture, so "TypeOf",
@@ -360,7 +363,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
       {
         // Nodes without a symbol or without parameter info are skipped, so they do not stop the
         // loop.
-        int? parameterNumber = unknownNode.FirstChild.Symbol?.ParameterInfo?.ONr;
+        int? parameterNumber = unknownNode?.FirstChild?.Symbol?.ParameterInfo?.ONr;
         if (parameterNumber == null)
         {
           continue;
@@ -383,6 +386,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
           default:
             break;
         }
+      }
+
+      if (fxDestinationExpr == null || fxDestinationTypeExpr == null || fxStorageExpression == null)
+      {
+        semanticManager.ErrorHandler.ReportSemanticError(MessageId.SYNTAX_ERROR, SubNode);
+        return isValidParameter = false;
       }
 
       if (((fxDestinationExpr.FirstChild as ISCLBaseNode).SI != SCL_SYNTAXINFOTYPE.IDENT) &&
