@@ -109,8 +109,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.RangeManager
                 }
             }
 
-            // Returns true when the stored set gained no new entry or an overlap was found, so a
-            // fully distinct, non-touching label yields false.
+            // Returns true when the label was taken in (the stored set changed size or a range was
+            // widened); a label that repeats or lies inside an earlier range yields false, which the
+            // caller reports as an overlap.
             return overlapRangeIdentified || boundryCount != incomingRangesList.Count ? true : false;
         }
 
@@ -125,8 +126,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.RangeManager
 
             var constExpression = (ISCLExpression)expr;
 
-            // A leading unary sign is stepped over to reach the literal underneath; the sign
-            // itself is not reapplied to the returned text.
+            // A leading unary sign is stepped over to reach the literal underneath; a minus sign
+            // is reapplied to the returned text.
+            var sign = constExpression.SI == SCL_SYNTAXINFOTYPE.SI_UNARY_MINUS_EXPR ? "-" : string.Empty;
             if (constExpression.SI == SCL_SYNTAXINFOTYPE.SI_UNARY_PLUS_EXPR || constExpression.SI == SCL_SYNTAXINFOTYPE.SI_UNARY_MINUS_EXPR)
             {
                 constExpression = (ISCLExpression)constExpression.FirstChild.GetNextSibOf(SCLNodeType.Constant);
@@ -136,7 +138,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.RangeManager
             {
                 case SCL_SYNTAXINFOTYPE.SI_INT_LITERAL:
                 case SCL_SYNTAXINFOTYPE.SI_NAME:
-                    return constExpression.FirstChild.Symbol.ConstantInfo.ValueText;
+                    return sign + constExpression.FirstChild.Symbol.ConstantInfo.ValueText;
                 default:
                     return string.Empty;
             }
