@@ -411,7 +411,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
         // UDT of the source, unless the target is a data block field.
         if (result && (m_AssignmentType == AssignmentType.ParameterAssignment)) {
           if (IsAlarmType(SourceExtendedType) || IsAlarmType(TargetExtendedType)) {
-            if (GetBaseType(TargetExtendedType).Equals(SourceExtendedType) && TargetExtendedType.TypeClass != (TypeClass)(TypeClassEnum.DataBlockField)) {
+            if (GetBaseType(SourceExtendedType).Equals(TargetExtendedType) && TargetExtendedType.TypeClass != (TypeClass)(TypeClassEnum.DataBlockField)) {
               result = false;
             }
           }
@@ -693,7 +693,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem.ExtendedTypeChe
       ISplType extendedType = GetExtendedType(symbol);
       // Reports the declared node type for plain types and arrays, but only when the node type is
       // known; otherwise it reports the extended type.
-      if ((!IsExtendedTypeCheckNecessary(extendedType) || typeNode.SplType.Equals(SclTypes.Array)) && (typeNode.SplType != null && typeNode.SplType.TypeClass != (TypeClass)TypeClassEnum.Unknown)) {
+      if ((typeNode.SplType != null && typeNode.SplType.TypeClass != (TypeClass)TypeClassEnum.Unknown) && (!IsExtendedTypeCheckNecessary(extendedType) || typeNode.SplType.Equals(SclTypes.Array))) {
         return typeNode.SplType;
       }
       return extendedType;
