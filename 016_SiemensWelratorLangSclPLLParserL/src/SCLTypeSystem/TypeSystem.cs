@@ -194,7 +194,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
                 rightTypeAssignForConst = false;
             }
 
-            if (currentOperation == Operation.Logical)
+            if (currentOperation == Operation.Logical && leftConstIdent != null && rightConstIdent != null)
             {
                 // Literals 0 and 1 on both sides of a logical operation are typed as BOOL instead
                 // of a bit string.
@@ -2340,10 +2340,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
                 (typeCategory & TypeCategories.AnyBit) == TypeCategories.AnyBit ||
                 (typeCategory & TypeCategories.AnyBcdTime) == TypeCategories.AnyBcdTime)
             {
-                //if there is no unary present then return without any further check
+                //if a unary operator is present then it is invalid for this type without any further check
                 if (TreeTraveller.GetInstance.IsExpressionContainsUnaryMinusUnaryPlus(expression))
                 {
-                    return retValue = false;
+                    return retValue = true;
                 }
 
                 ISCLExpression primcExpr = null;
@@ -2354,7 +2354,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.SCLTypeSystem
                     if (string.IsNullOrEmpty(constValue) || constValue.StartsWith("+", StringComparison.Ordinal) ||
                          constValue.StartsWith("-", StringComparison.Ordinal))
                     {
-                        return retValue = false;
+                        return retValue = true;
                     }
                 }
             }
