@@ -81,9 +81,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
                     else
                     {
                         bool isBlockDataType = UtilityClass.GetInstance.IsBlockDataType(semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(symbol).TypeClass);
-                        // A block data type is still usable when its symbol is a variable
-                        // parameter. Otherwise the symbol has no init part, unless it is declared
-                        // with AS.
+                        // A block itself (a symbol of a block data type that is not a variable
+                        // parameter) is still usable. A variable has no init part, unless it is
+                        // declared with AS.
                         if (!isBlockDataType || symbol.ParameterInfo?.IsVariable == true)
                         {
                             if (node.ClassType == SCLNodeType.SCLTree__VariableWithAs)
