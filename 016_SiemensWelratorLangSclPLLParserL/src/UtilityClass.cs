@@ -355,13 +355,13 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
                     }
 
                     // We process only if the leftValueExpr is of not of type pointer/reference  dereferencing because we get these type of errors for derefrencing only
-                    if (expr.SI == SCL_SYNTAXINFOTYPE.ImplicitDereferencing || expr.SI == SCL_SYNTAXINFOTYPE.Dereferencing)
+                    if (expr?.SI == SCL_SYNTAXINFOTYPE.ImplicitDereferencing || expr?.SI == SCL_SYNTAXINFOTYPE.Dereferencing)
                     {
                         // A write through a dereference is never reported as a write to a
                         // self-block input.
                         return false;
                     }
-                    else if (expr.SI == SCL_SYNTAXINFOTYPE.Ident)
+                    else if (expr?.SI == SCL_SYNTAXINFOTYPE.Ident)
                     {
                         if (expr.FirstChild?.Symbol != null)
                         {
