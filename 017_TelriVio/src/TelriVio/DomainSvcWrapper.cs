@@ -31,6 +31,8 @@ namespace TelriVio
 			{
 				// Release managed resources here...
 				DisposeManagedResources();
+				// Native resources are released through DisposeAllResources.
+				DisposeAllResources();
 			}
 			else
 			{
