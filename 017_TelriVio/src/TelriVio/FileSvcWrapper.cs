@@ -305,12 +305,9 @@ namespace TelriVio
 				// Release managed resources here...
 				DisposeManagedResources();
 			}
-			else
-			{
-				// From a finalizer the managed callbacks may already be gone, so nothing here may
-				// rely on other managed objects.
-				DisposeAllResources();
-			}
+			// From a finalizer the managed callbacks may already be gone, so nothing here may
+			// rely on other managed objects.
+			DisposeAllResources();
 		}
 		#endregion
 
