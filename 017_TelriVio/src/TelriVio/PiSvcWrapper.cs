@@ -35,6 +35,8 @@ namespace TelriVio
 			{
 				// Release managed resources here...
 				DisposeManagedResources();
+				// Native resources are released through DisposeAllResources.
+				DisposeAllResources();
 			}
 			else
 			{
