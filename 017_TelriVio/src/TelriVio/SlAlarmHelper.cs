@@ -59,10 +59,13 @@ internal class SlAlarmHelper : IDisposable
                 // The native list must be released in the finally block even when the query fails,
                 // otherwise the buffer allocated by sourcelist leaks.
                 ApiInterface.sourcelist(ref tag, ref status);
-                // On an error the constructor returns early and leaves m_Sources null, so
-                // CompliesToServerSpec would then fail on m_Sources.Length.
+                // On an error the constructor returns early with an empty source list, so
+                // CompliesToServerSpec rejects every event.
                 if (status.type != (int)SlResponse.SL_NO_ERROR)
+                {
+                    m_Sources = new SlSource[0];
                     return;
+                }
 
                 // The count comes from the native block; psSources is read as a contiguous array
                 // of exactly that many entries.
