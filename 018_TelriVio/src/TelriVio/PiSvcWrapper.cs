@@ -18,12 +18,13 @@ namespace TelriVio
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
-            // Explicit Dispose only aborts the connection; deleting the native object happens on
-            // the finalizer path.
+            // Explicit Dispose aborts the connection and deletes the native object; the finalizer
+            // path only deletes the native object.
             if (disposing)
             {
                 // Runs on the caller's thread while managed members are still valid.
                 ConnSrv_Abort();
+                ConnSrv_Delete();
             }
             else
             {
