@@ -31,11 +31,12 @@ namespace TelriVio
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
-            // Explicit Dispose only disconnects; freeing the base happens on the finalizer path.
+            // Explicit Dispose disconnects and frees the base; the finalizer path only frees it.
             if (disposing)
             {
                 // Runs while the managed state is still valid.
                 SlSmBaseDisconnect();
+                SlSmBaseFree();
             }
             else
             {
