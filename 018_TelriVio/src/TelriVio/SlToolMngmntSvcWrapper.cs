@@ -45,6 +45,7 @@ namespace TelriVio
                 // Unregisters before the callback object is destroyed below, so the service does
                 // not call a deleted object.
                 m_pSlToolMngmntSvc->UnregisterNewToolInfoCb(pWrapperCb);
+                m_ToolStatusChangedClientCB = null;
             }
             // Drops the delegate once the native side no longer calls it.
             m_OnNewToolInfoDelegate = null;
