@@ -130,13 +130,14 @@ namespace TelriVio
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
-            // Explicit Dispose stops a running capture; adapter deletion happens on the finalizer
-            // path only.
+            // Explicit Dispose stops a running capture and deletes the adapter; the finalizer
+            // path only deletes the adapter.
             if (disposing)
             {
                 // dispose managed resources
                 // stop pending capture process
                 StopCaptureData();
+                DeleteTraceSvcAdapter();
             }
             else
             {
