@@ -306,12 +306,13 @@ namespace TelriVio
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
-            // Explicit Dispose disconnects and unregisters; the native trip service is deleted
-            // only on the finalizer path.
+            // Explicit Dispose disconnects and unregisters, then deletes the native trip service;
+            // the finalizer path deletes the native trip service only.
             if (disposing)
             {
                 // dispose managed resources
                 DoDisconnectAndUnregister();
+                DeleteTripSvc();
             }
             else
             {
@@ -328,7 +329,7 @@ namespace TelriVio
             // Remove the dispose responsibility from the Garbage Collector 
             // for this object and call Dispose(true) to solve all resources. 
             Dispose(true);
-            // Suppresses finalization, so DeleteTripSvc is not reached after explicit disposal.
+            // Suppresses finalization; DeleteTripSvc was already reached by Dispose(true).
             GC.SuppressFinalize(this);
         }
         #endregion
