@@ -59,6 +59,11 @@ namespace Tests.Part016
         public void UnarySignOnAVariableIsChecked()
         {
             Assert.Equal(new[] { "SCL80000034@4", "L_TYPE_MISMATCH@4" }, CheckStatements("b := -a * 4; b := +a;\nb := -s;"));
+            // A sign on an unsigned or bit string value is invalid for its type: in an assignment, and in the IEC mode on an actual parameter.
+            string unsigned = "FUNCTION \"Take\" : VOID\nVAR_INPUT p : UINT; END_VAR BEGIN END_FUNCTION\nFUNCTION \"F\" : VOID\nVAR_TEMP u : UINT; w : WORD; END_VAR BEGIN\n"
+                + "u := u; w := w; \"Take\"(p := u);\nu := +u;\nw := +w;\n\"Take\"(p := +u);\nEND_FUNCTION\n";
+            Assert.Equal(new[] { "L_ARITHMETIC_EXPR_REQD_OR_UNARYOP_IS_INVALID_FOR_CURRENT_TYPE@6", "L_ARITHMETIC_EXPR_REQD_OR_UNARYOP_IS_INVALID_FOR_CURRENT_TYPE@7" }, CheckSource(unsigned));
+            Assert.Contains("STP_ERR_2201020@8", CheckSource(unsigned, new Dictionary<string, object> { { "CPU", "1500" }, { "IECCheck", true } }));
         }
 
         [Fact]
