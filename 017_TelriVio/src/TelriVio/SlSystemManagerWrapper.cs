@@ -31,27 +31,24 @@ public partial class SlSystemManagerWrapper : IDisposable
     // IDisposable
     protected virtual unsafe void Dispose(bool disposing)
     {
-        // The managed path does all cleanup through CleanUp; the finalizer path only frees the
-        // native adapter.
+        // The managed path cleans up through CleanUp first; both paths then free the native
+        // adapter.
         if (disposing)
             // Dispose, clean up managed objects
             CleanUp();
-        else
+        // Dispose, clean up unmanaged objects
+        // free the pointer
+        if (m_pSystemManager != null)
         {
-            // Dispose, clean up unmanaged objects
-            // free the pointer
-            if (m_pSystemManager != null)
+            SlSystemManagerAdapterClass mySlSystemManagerAdapter = new SlSystemManagerAdapterClass();
+
+            unsafe
             {
-                SlSystemManagerAdapterClass mySlSystemManagerAdapter = new SlSystemManagerAdapterClass();
-
-                unsafe
-                {
-                    mySlSystemManagerAdapter.freeSystemManager(m_pSystemManager);
-                }
-
-                // Nulled so a repeated dispose does not free the adapter twice.
-                m_pSystemManager = null;
+                mySlSystemManagerAdapter.freeSystemManager(m_pSystemManager);
             }
+
+            // Nulled so a repeated dispose does not free the adapter twice.
+            m_pSystemManager = null;
         }
     }
 
