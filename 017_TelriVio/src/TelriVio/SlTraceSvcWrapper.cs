@@ -70,17 +70,16 @@ public partial class SlTraceSvcWrapper : IDisposable
     // IDisposable
     protected virtual unsafe void Dispose(bool disposing)
     {
-        // The finalizer path only disposes the trace adapter; session objects are released in
-        // CleanUp.
+        // Session objects are released in CleanUp; both paths then dispose the trace adapter.
         if (disposing)
             // Dispose, clean up managed objects
             CleanUp();
-        else
+        // Dispose, clean up unmanaged objects  
+        // free the pointer, nulled so a repeated dispose does not free it twice
+        if (m_pSlTrace != null)
         {
-            // Dispose, clean up unmanaged objects  
-            // free the pointer
-            if (m_pSlTrace != null)
-                m_pSlTrace->Dispose();
+            m_pSlTrace->Dispose();
+            m_pSlTrace = null;
         }
     }
 
