@@ -236,15 +236,16 @@ public partial class SlTripSvcWrapper : IDisposable
     // IDisposable
     protected virtual unsafe void Dispose(bool disposing)
     {
-        // The finalizer path dereferences m_pSlQTrpSvc without a null check, so the pointer must
-        // be set before this object can be finalized.
+        // The managed path cleans up through CleanUp first; both paths then dispose the native
+        // trip service, and the pointer is nulled so a repeated dispose does not free it twice.
         if (disposing)
             // Dispose, clean up managed objects
             CleanUp();
-        else
+        if (m_pSlQTrpSvc != null)
         {
             // Dispose, clean up unmanaged objects
             m_pSlQTrpSvc->Dispose();
+            m_pSlQTrpSvc = null;
         }
     }
 
