@@ -66,6 +66,7 @@ public partial class SlToolMngmntSvcWrapper : IDisposable
         // detach the callback from the service
         if (m_ToolStatusChangedClientCB != null)
             Module1.UnadviseNewToolInfo(m_pSlToolMngmntSvc, (ISlNewToolInfoCb*)m_pSlToolMngmntSvcWrapperCb);
+        m_ToolStatusChangedClientCB = null;
 
         m_OnNewToolInfoDelegate = null;
 
