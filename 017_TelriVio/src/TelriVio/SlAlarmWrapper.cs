@@ -42,7 +42,7 @@ public partial class SlAlarmWrapper : IDisposable
 
     /// <summary>
     /// On dispose the managed path runs CleanUp and then always disposes the helper; the finalizer
-    /// path only frees the native event block array.
+    /// path frees the native event block array, and so does the managed path after it.
     /// </summary>
     protected virtual unsafe void Dispose(bool disposing)
     {
@@ -57,7 +57,6 @@ public partial class SlAlarmWrapper : IDisposable
             {
                 m_AlarmHelper.Dispose();
             }
-        else
         {
             // Dispose, clean up unmanaged objects
             // free the pointer

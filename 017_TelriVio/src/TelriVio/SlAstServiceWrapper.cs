@@ -47,16 +47,17 @@ public partial class SlAstServiceWrapper : IDisposable
     // IDisposable
     protected virtual unsafe void Dispose(bool disposing)
     {
-        // The managed path releases everything through CleanUp; the finalizer path only frees the
-        // AST session.
+        // The managed path releases its objects through CleanUp first; both paths then free the
+        // AST session, once.
         if (disposing)
             // Dispose, clean up managed objects
             CleanUp();
-        else
+        if (m_p840slAstSvc != null)
         {
             // Dispose, clean up unmanaged objects
             // free the api objects
             m_p840slAstSvc->freeAstOASession();
+            m_p840slAstSvc = null;
         }
     }
 

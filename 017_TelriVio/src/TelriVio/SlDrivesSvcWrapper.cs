@@ -173,12 +173,11 @@ public partial class SlDrivesSvcWrapper : IDisposable
     // IDisposable
     protected virtual unsafe void Dispose(bool disposing)
     {
-        // The managed path does all cleanup through CleanUp; the finalizer path frees only the raw
-        // native pointers.
+        // The managed path cleans up through CleanUp first; both paths then free the raw native
+        // pointers.
         if (disposing)
             // Dispose, clean up managed objects
             CleanUp();
-        else
         {
             // Dispose, clean up unmanaged objects
             // free the pointers

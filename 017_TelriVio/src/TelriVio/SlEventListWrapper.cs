@@ -66,7 +66,7 @@ public partial class SlEventListWrapper : IDisposable
 
     /// <summary>
     /// On dispose the managed path runs CleanUp and then always disposes the helper; the finalizer
-    /// path only frees the native event array.
+    /// path frees the native event array, and so does the managed path after it.
     /// </summary>
     protected virtual unsafe void Dispose(bool disposing)
     {
@@ -80,7 +80,6 @@ public partial class SlEventListWrapper : IDisposable
             {
                 m_AlarmHelper.Dispose();
             }
-        else
         {
             // Dispose, clean up unmanaged objects
             // free the pointers
