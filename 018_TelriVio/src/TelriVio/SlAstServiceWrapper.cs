@@ -46,10 +46,11 @@ namespace TelriVio
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected virtual void Dispose(bool disposing)
         {
-            // Explicit Dispose frees the service; deletion happens on the finalizer path only.
+            // Explicit Dispose frees the service and deletes it; the finalizer path only deletes it.
             if (disposing)
             {
                 FreeService();
+                DeleteService();
             }
             else
             {
