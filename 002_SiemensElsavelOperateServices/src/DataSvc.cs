@@ -286,14 +286,7 @@ namespace Siemens.Elsavel.Operate.Services
       // fires. The returned value lets the caller match the callback to this request.
       m_cbGuid = Guid.NewGuid();   // new object required, otherwise System::ArgumentException!
       m_ReadAsyncCallback = cb;
-      // A worker still finishing an earlier call is replaced, because RunWorkerAsync on a busy
-      // BackgroundWorker would throw InvalidOperationException.
-      if (m_BackWorkerReadAsync.IsBusy)
-      {
-        m_BackWorkerReadAsync = new BackgroundWorker();
-        m_BackWorkerReadAsync.DoWork += new DoWorkEventHandler(BW_ReadAsync);
-      }
-      m_BackWorkerReadAsync.RunWorkerAsync(item);
+      IdleWorker(ref m_BackWorkerReadAsync, BW_ReadAsync).RunWorkerAsync(item);
 
       Logging.StepOut(SvcEnum.DataSvc, "DataSvc.ReadAsync");
       return m_cbGuid;
@@ -368,12 +361,7 @@ namespace Siemens.Elsavel.Operate.Services
 
       m_cbGuid = Guid.NewGuid();   // new object required, otherwise System::ArgumentException!
       m_MultiReadAsyncCallback = cb;
-      if (m_BackWorkerReadAsync.IsBusy)
-      {
-        m_BackWorkerReadAsync = new BackgroundWorker();
-        m_BackWorkerReadAsync.DoWork += new DoWorkEventHandler(BW_ReadAsync);
-      }
-      m_BackWorkerReadAsync.RunWorkerAsync(items);
+      IdleWorker(ref m_BackWorkerReadAsync, BW_ReadAsync).RunWorkerAsync(items);
 
       Logging.StepOut(SvcEnum.DataSvc, "DataSvc.ReadAsync");
       return m_cbGuid;
@@ -428,12 +416,7 @@ namespace Siemens.Elsavel.Operate.Services
 
       m_cbGuid = Guid.NewGuid();   // new object required, otherwise System::ArgumentException!
       m_WriteAsyncCallback = cb;
-      if (m_BackWorkerWriteAsync.IsBusy)
-      {
-        m_BackWorkerWriteAsync = new BackgroundWorker();
-        m_BackWorkerWriteAsync.DoWork += new DoWorkEventHandler(BW_WriteAsync);
-      }
-      m_BackWorkerWriteAsync.RunWorkerAsync(item);
+      IdleWorker(ref m_BackWorkerWriteAsync, BW_WriteAsync).RunWorkerAsync(item);
 
       Logging.StepOut(SvcEnum.DataSvc, "DataSvc.WriteAsync");
       return m_cbGuid;
@@ -498,12 +481,7 @@ namespace Siemens.Elsavel.Operate.Services
 
       m_cbGuid = Guid.NewGuid();			// new object required, otherwise System.ArgumentException!
       m_MultiWriteAsyncCallback = cb;
-      if (m_BackWorkerWriteAsync.IsBusy)
-      {
-        m_BackWorkerWriteAsync = new BackgroundWorker();
-        m_BackWorkerWriteAsync.DoWork += new DoWorkEventHandler(BW_WriteAsync);
-      }
-      m_BackWorkerWriteAsync.RunWorkerAsync(items);
+      IdleWorker(ref m_BackWorkerWriteAsync, BW_WriteAsync).RunWorkerAsync(items);
 
       Logging.StepOut(SvcEnum.DataSvc, "DataSvc.WriteAsync");
       return m_cbGuid;
@@ -1371,6 +1349,21 @@ namespace Siemens.Elsavel.Operate.Services
       {
         m_nClientDataSent = 0;
       }
+    }
+
+    /// <summary>
+    /// The worker for the next call: one still finishing an earlier call is replaced by a new one
+    /// running the same work, because RunWorkerAsync on a busy BackgroundWorker would throw
+    /// InvalidOperationException.
+    /// </summary>
+    private static BackgroundWorker IdleWorker(ref BackgroundWorker worker, DoWorkEventHandler work)
+    {
+      if (worker.IsBusy)
+      {
+        worker = new BackgroundWorker();
+        worker.DoWork += work;
+      }
+      return worker;
     }
 
     /// <summary>
