@@ -237,21 +237,18 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
           //// Parse the connection string.
           foreach (string strValue in connectionData.Split(';'))
           {
-            if (strValue.IndexOf("=") < 0)
+            if (!string.IsNullOrWhiteSpace(strValue))
             {
-              if (strValue.Trim().Length > 0)
+              // A segment without '=', such as the rest of a value that itself contains ';', is
+              // kept as it is.
+              if (strValue.IndexOf("=") < 0)
               {
                 tempConnectionData = tempConnectionData + strValue + ";";
+                continue;
               }
 
-              continue;
-            }
-
-            if (!string.IsNullOrEmpty(strValue))
-            {
               // Split the connection string to retrieve data individually
               string[] nameValue = new string[2];
-              // Segments without '=' are kept as they are above, so IndexOf finds the separator here.
               nameValue[0] = strValue.Substring(0, strValue.IndexOf("="));
               nameValue[1] = strValue.Substring(strValue.IndexOf("=") + 1);
 
