@@ -34,3 +34,8 @@ namespace Siemens.Automation.Basics.DataBinding
     public partial class TextBoxFacade { }
     public partial class CheckBoxFacade { }
 }
+
+namespace Siemens.Automation.Basics.DataBinding
+{
+    public partial class ComboBoxFacade { }
+}

@@ -17,3 +17,20 @@ namespace Siemens.Automation.Basics
     public partial interface IProjectManager { }
     public partial class NameObjectCollection { }
 }
+
+namespace Siemens.Automation.Basics
+{
+    public partial class AutomationException : Exception { }
+    public partial interface IFrame { }
+    public partial interface IEditorFrameGroup { }
+    public partial interface IActiveView { }
+    public partial class ViewManager
+    {
+        public partial class ApplicationBlock : IDisposable
+        {
+            public ApplicationBlock(IWorkingContext workingContext) { }
+            public void Dispose() { }
+            public void UpdateToolbar() { }
+        }
+    }
+}

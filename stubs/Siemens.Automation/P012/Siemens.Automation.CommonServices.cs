@@ -7,3 +7,8 @@ namespace Siemens.Automation.CommonServices
 {
     internal static class NamespaceP012CommonServices { }
 }
+
+namespace Siemens.Automation.CommonServices
+{
+    public partial class StandardDragDropSupport { }
+}

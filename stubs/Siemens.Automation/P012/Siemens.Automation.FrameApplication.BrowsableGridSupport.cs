@@ -27,3 +27,8 @@ namespace Siemens.Automation.FrameApplication.BrowsableGridSupport.ViewData
     public partial interface IBrowsableProvider { }
     public partial class EmptyBrowsableProvider : IBrowsableProvider { }
 }
+
+namespace Siemens.Automation.FrameApplication.BrowsableGridSupport
+{
+    public partial class BrowsableGridCreator { }
+}

@@ -8,3 +8,8 @@ namespace Siemens.Automation.FrameApplication
     public partial interface IView { }
     public partial interface IViewDomainLogic { }
 }
+
+namespace Siemens.Automation.FrameApplication
+{
+    public partial class CommandHelper { }
+}

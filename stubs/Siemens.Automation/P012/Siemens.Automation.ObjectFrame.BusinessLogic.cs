@@ -8,3 +8,8 @@ namespace Siemens.Automation.ObjectFrame.BusinessLogic
     public partial interface IBusinessLogicObject { }
     public partial interface IBusinessLogicObjectFactory { }
 }
+
+namespace Siemens.Automation.ObjectFrame.BusinessLogic
+{
+    public partial interface IBusinessLogicConnector { }
+}

@@ -7,3 +7,9 @@ namespace Siemens.Automation.ObjectFrame.Events
 {
     public partial class CoreObjectEventArgs : EventArgs { }
 }
+
+namespace Siemens.Automation.ObjectFrame.Events
+{
+    public partial interface ICoreObjectEvents { }
+    public delegate void CoreObjectEventHandler(object sender, CoreObjectEventArgs e);
+}

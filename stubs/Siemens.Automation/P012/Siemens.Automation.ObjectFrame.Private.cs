@@ -6,3 +6,7 @@ using System.Collections.Generic;
 namespace Siemens.Automation.ObjectFrame.Private
 {
 }
+
+namespace Siemens.Automation.ObjectFrame.Private
+{
+}

@@ -16,3 +16,14 @@ namespace Siemens.Automation.UI.Controls.Grid
     public partial class CellPainter { }
     public partial class CellEditor { }
 }
+
+namespace Siemens.Automation.UI.Controls.Grid
+{
+    public delegate void GridBeginDragEventArgs(object sender, Siemens.Automation.UI.Controls.BeginDragEventArgs e);
+    public partial class SelectionDescription { }
+    public partial class Selection { }
+    public partial interface IGridElementAccess { }
+    public partial class ImageCellPainter : CellPainter { }
+    public partial class StringCellPainter : CellPainter { }
+    public partial class StringCellEditor : CellEditor { }
+}

@@ -29,3 +29,12 @@ namespace Siemens.Automation.UI.Controls
     public partial class EditEventArgs : EventArgs { }
     public partial class StyleInfo { }
 }
+
+namespace Siemens.Automation.UI.Controls
+{
+    public partial class ErrorProvider : System.Windows.Forms.ErrorProvider { }
+    public partial class PlatformOpenFileDialog { }
+    public partial class TreeException : Exception { }
+    public delegate void EditEventHandler(object sender, EditEventArgs e);
+    public delegate void MouseDoubleClickEventHandler(object sender, Siemens.Automation.UI.Controls.Grid.GridMouseEventArgs e);
+}
