@@ -1,4 +1,4 @@
-// Stand-in for the host framework's type converters (PDEV) that the device proxies name in [TypeConverter].
+// Stand-in for the host framework's type converters that the device proxies name in [TypeConverter].
 using System.ComponentModel;
 
 namespace Siemens.Automation.Basics

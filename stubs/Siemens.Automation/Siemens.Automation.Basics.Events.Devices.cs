@@ -1,4 +1,4 @@
-// Stand-in for the host framework's delayed-record event delegate (PDEV), forwarded by the device proxies.
+// Stand-in for the host framework's delayed-record event delegate, forwarded by the device proxies.
 using System;
 
 namespace Siemens.Automation.Basics.Events

@@ -2,5 +2,5 @@
 namespace Siemens.Welrator.HMI.Transfer.PowerServerAutomation.Core
 {
     /// <summary>Marks the namespace, which part 011 imports and whose types it does not use.</summary>
-    public static partial class P011NamespaceMarker { }
+    public static partial class NamespaceMarker { }
 }

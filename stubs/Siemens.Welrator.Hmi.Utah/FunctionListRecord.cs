@@ -1,4 +1,4 @@
-// Stand-in for the host's delayed events of a function list (PDEV): the host records the changes made to the list and, when
+// Stand-in for the host's delayed events of a function list: the host records the changes made to the list and, when
 // the record ends, raises DelayedRebuildEvent once if the list's functions changed and DelayedRedrawEvent once if anything else did.
 using System;
 

@@ -1,4 +1,4 @@
-// Stand-in host object types (PDEV) that the device proxies register with the type resolver: plain property bags.
+// Stand-in host object types that the device proxies register with the type resolver: plain property bags.
 using Siemens.Welrator.Hmi.Utah.GraphX;
 
 namespace Siemens.Welrator.Hmi.Utah.GraphX

@@ -1,4 +1,4 @@
-// Stand-in for the host's proxy manager (PDEV): finds the device proxy of a host object by the naming convention
+// Stand-in for the host's proxy manager: finds the device proxy of a host object by the naming convention
 // (type key -> row of the device's DeviceConsts.s_TypeToAssemblyMap -> device assembly -> DeviceProxy_ class).
 using System;
 using System.Collections.Generic;

@@ -1,4 +1,4 @@
-// Stand-in for the HMI object model's script-event attribute (PDEV): marks an event with its script event id.
+// Stand-in for the HMI object model's script-event attribute: marks an event with its script event id.
 using System;
 
 namespace Siemens.Welrator.Hmi.Utah.Common.Base

@@ -1,4 +1,4 @@
-// Stand-in types of the HMI object model and host (PDEV), namespace Siemens.Welrator.Hmi.Utah.GraphX.Controls: only what the device proxies name.
+// Stand-in types of the HMI object model and host, namespace Siemens.Welrator.Hmi.Utah.GraphX.Controls: only what the device proxies name.
 using System;
 using System.Collections;
 using System.Collections.Generic;

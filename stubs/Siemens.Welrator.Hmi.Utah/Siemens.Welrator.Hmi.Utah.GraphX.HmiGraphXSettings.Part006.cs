@@ -1,4 +1,4 @@
-// Stand-in members (PDEV) of the host type HmiGraphXSettings that the device proxies of part 006 read and write; kept in the object's property bag.
+// Stand-in members of the host type HmiGraphXSettings that the device proxies of part 006 read and write; kept in the object's property bag.
 using Siemens.Welrator.Hmi.PL.GraphX.Renderer;
 using Siemens.Welrator.Hmi.Utah.Common.Base.Collections;
 using Siemens.Welrator.Hmi.Utah.Common.Base;

@@ -1,4 +1,4 @@
-// Stand-in members (PDEV) of the host type HmiFunctionList that the device proxies of part 007 read and write; kept in the object's property bag.
+// Stand-in members of the host type HmiFunctionList that the device proxies of part 007 read and write; kept in the object's property bag.
 using Siemens.Welrator.Hmi.Utah.Common.Base.Collections;
 using Siemens.Welrator.Hmi.Utah.Common.Base;
 using Siemens.Welrator.Hmi.Utah.Common;

@@ -1,4 +1,4 @@
-// Stand-in enum of the renderer (PDEV): the window-frame colour slots the device palettes fill. The softkey-bar slots come
+// Stand-in enum of the renderer: the window-frame colour slots the device palettes fill. The softkey-bar slots come
 // first, numbered as the (WindowFrameColor)0..13 keys of the StandardTP700P PE1501 palette use them.
 namespace Siemens.Welrator.Hmi.PL.GraphX.Renderer
 {

@@ -1,4 +1,4 @@
-// Stand-in enum of the HMI object model (PDEV): the members the device proxies name.
+// Stand-in enum of the HMI object model: the members the device proxies name.
 namespace Siemens.Welrator.Hmi.Utah.Common.Base
 {
     public enum AutorangeSourceType

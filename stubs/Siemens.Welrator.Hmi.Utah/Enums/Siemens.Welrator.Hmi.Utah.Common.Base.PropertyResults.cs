@@ -1,4 +1,4 @@
-// Stand-in enum of the HMI object model (PDEV): result of a default-value lookup. Ok = a default was found; every other name the fragments write
+// Stand-in enum of the HMI object model: result of a default-value lookup. Ok = a default was found; every other name the fragments write
 // in their "no default" test is a synonym of DefaultValueNotSet.
 namespace Siemens.Welrator.Hmi.Utah.Common.Base
 {

@@ -1,4 +1,4 @@
-// Stand-in enum of the HMI object model (PDEV): standard script event ids of a screen object.
+// Stand-in enum of the HMI object model: standard script event ids of a screen object.
 namespace Siemens.Welrator.Hmi.Utah.Common.Base
 {
     public partial class ScriptEvent

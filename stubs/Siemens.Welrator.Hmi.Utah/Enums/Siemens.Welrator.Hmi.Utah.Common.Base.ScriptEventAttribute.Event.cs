@@ -1,4 +1,4 @@
-// Stand-in enum of the HMI object model (PDEV): script event ids by name, numbered as the fragments number them.
+// Stand-in enum of the HMI object model: script event ids by name, numbered as the fragments number them.
 namespace Siemens.Welrator.Hmi.Utah.Common.Base
 {
     public partial class ScriptEventAttribute

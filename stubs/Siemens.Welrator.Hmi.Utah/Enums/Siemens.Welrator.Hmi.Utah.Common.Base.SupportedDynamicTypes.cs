@@ -1,4 +1,4 @@
-// Stand-in enum of the HMI object model (PDEV): the kinds of dynamics a property accepts, one flag each; the spellings
+// Stand-in enum of the HMI object model: the kinds of dynamics a property accepts, one flag each; the spellings
 // the fragments use for one kind (NONE/None, TAG/Tag, DT_INT/Int, ...) share its value. (SupportedDynamicTypes)11 = Tag | Text | Lang.
 namespace Siemens.Welrator.Hmi.Utah.Common.Base
 {

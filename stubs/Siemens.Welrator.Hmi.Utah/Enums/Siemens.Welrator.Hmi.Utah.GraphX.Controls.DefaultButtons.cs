@@ -1,4 +1,4 @@
-// Stand-in enum of the HMI object model (PDEV): the keyboard navigation buttons a control offers.
+// Stand-in enum of the HMI object model: the keyboard navigation buttons a control offers.
 namespace Siemens.Welrator.Hmi.Utah.GraphX.Controls
 {
     public enum DefaultButtons

@@ -1,4 +1,4 @@
-// Stand-in enum of the HMI object model (PDEV): a control's runtime design mode. (RTControlModes)0/1 are Default and
+// Stand-in enum of the HMI object model: a control's runtime design mode. (RTControlModes)0/1 are Default and
 // Custom; Local is the name another fragment gives value 1.
 namespace Siemens.Welrator.Hmi.Utah.Theming
 {
