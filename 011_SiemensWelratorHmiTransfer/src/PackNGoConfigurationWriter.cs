@@ -147,9 +147,7 @@ namespace Siemens.Welrator.Hmi.Transfer
 
             // Read the device type attribute.
             writer.WriteAttributeString("DeviceName", m_device.HmiStationName as string);
-            // The "as string" applies to the whole concatenation, so the value is "PE" followed by
-            // the internal version string.
-            writer.WriteAttributeString("DeviceVersion", "PE" + typeInfo.InternalVersionString as string);
+            writer.WriteAttributeString("DeviceVersion", "PE" + typeInfo.InternalVersionString);
             writer.WriteAttributeString("DeviceType", m_device.DeviceApplicationType);
 
             var mapping = new DeviceMapping(Device);
@@ -319,7 +317,7 @@ namespace Siemens.Welrator.Hmi.Transfer
             // The selected mode's id becomes the element name and each parameter id a child
             // element holding its value.
             writer.WriteStartElement(SelectedTransferMode.ModeId);
-            foreach (ITransferParameter param in (SelectedTransferMode as ITransferMode).TransferParameter)
+            foreach (ITransferParameter param in SelectedTransferMode.TransferParameter)
             {
                 writer.WriteStartElement(param.TransferParameterID);
                 writer.WriteString(param.Value);
@@ -403,22 +401,22 @@ namespace Siemens.Welrator.Hmi.Transfer
                     transferParams[0] = "SERIAL";
                     // Find returns null for a missing parameter, and reading Value then throws
                     // NullReferenceException.
-                    ITransferParameter serialParamCom = (SelectedTransferMode as ITransferMode).TransferParameter.Find(param => param.TransferParameterID.Equals("ComPort"));
+                    ITransferParameter serialParamCom = SelectedTransferMode.TransferParameter.Find(param => param.TransferParameterID.Equals("ComPort"));
                     transferParams[1] = serialParamCom.Value;
-                    ITransferParameter serialParamBaud = (SelectedTransferMode as ITransferMode).TransferParameter.Find(param => param.TransferParameterID.Equals("BaudRate"));
+                    ITransferParameter serialParamBaud = SelectedTransferMode.TransferParameter.Find(param => param.TransferParameterID.Equals("BaudRate"));
                     transferParams[2] = serialParamBaud.Value;
                     break;
 
                 case "MpiDp":
                     transferParams[0] = "MPI";
-                    ITransferParameter mpiParam = (SelectedTransferMode as ITransferMode).TransferParameter.Find(param => param.TransferParameterID.Equals("StationAddress"));
+                    ITransferParameter mpiParam = SelectedTransferMode.TransferParameter.Find(param => param.TransferParameterID.Equals("StationAddress"));
                     transferParams[1] = mpiParam.Value;
                     break;
 
                 case "Ethernet":
                     transferParams[0] = "ETHERNET";
                     transferParams[1] = "PCNAME";
-                    ITransferParameter PcNameParam = (SelectedTransferMode as ITransferMode).TransferParameter.Find(param => param.TransferParameterID.Equals("PcNameOrIPaddress"));
+                    ITransferParameter PcNameParam = SelectedTransferMode.TransferParameter.Find(param => param.TransferParameterID.Equals("PcNameOrIPaddress"));
                     transferParams[2] = PcNameParam.Value;
                     break;
 
@@ -432,9 +430,9 @@ namespace Siemens.Welrator.Hmi.Transfer
 
                 case "Http":
                     transferParams[0] = "HTTP";
-                    ITransferParameter httpParam = (SelectedTransferMode as ITransferMode).TransferParameter.Find(param => param.TransferParameterID.Equals("TargetURL"));
+                    ITransferParameter httpParam = SelectedTransferMode.TransferParameter.Find(param => param.TransferParameterID.Equals("TargetURL"));
                     transferParams[1] = httpParam.Value;
-                    ITransferParameter httpParamUser = (SelectedTransferMode as ITransferMode).TransferParameter.Find(param => param.TransferParameterID.Equals("LoginName"));
+                    ITransferParameter httpParamUser = SelectedTransferMode.TransferParameter.Find(param => param.TransferParameterID.Equals("LoginName"));
                     transferParams[2] = httpParamUser.Value;
                     break;
 
