@@ -108,9 +108,7 @@ namespace Siemens.Welrator.Hmi.Transfer
         {
             // A new runtime service is created on every call, and the answer comes from it as is.
             IHmiScsRuntimeService hmiRuntimeService = new HmiScsUARuntimeServiceForSimulation();
-            bool result = hmiRuntimeService.IsSimulationProjectRunning(projectId);
-
-            return result;
+            return hmiRuntimeService.IsSimulationProjectRunning(projectId);
         }
         #endregion Static Methods
 

@@ -143,8 +143,7 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
                 return null;
             }
             object unknownService = dlc.WorkingContext.DlcManager.Load("Siemens.Automation.DomainServices.ConnectionService");
-            IConnectionService connectionService = unknownService as IConnectionService;
-            return connectionService;
+            return unknownService as IConnectionService;
         }
 
 		/// <summary>

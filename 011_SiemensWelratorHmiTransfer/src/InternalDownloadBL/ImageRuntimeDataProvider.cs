@@ -67,8 +67,7 @@ namespace Siemens.Welrator.Hmi.Transfer.InternalDownloadBL
             byte[] requiredPRCV = Array.ConvertAll(prcvs, (input) =>
             {
                 byte temp;
-                var instance = byte.TryParse(input, out temp) ? temp : default(byte);
-                return instance;
+                return byte.TryParse(input, out temp) ? temp : default(byte);
             });
 
             //OMS model file is present only in OMSdb/13.0.0.0 folder. Whereas the other files will be available in Operating Systems folder.
