@@ -83,13 +83,13 @@ namespace Siemens.Welrator.Hmi.Transfer.Browsing
 					{
 						// Example: a stored id whose text after the first four characters is "1A"
 						// parses as hex to 26 and matches dwOpType 26.
-						bool c1 = UInt32.TryParse(devMapping.MyOpType.Remove(0, 4), NumberStyles.HexNumber, null, out storedDec) && storedDec  == dwOpType;
-						bool c2 = UInt32.TryParse(devMapping.MyOpFamily.Remove(0, 4), NumberStyles.HexNumber, null, out storedDec) && storedDec == dwOpFamily;
-						bool c3 = UInt32.TryParse(devMapping.MyOpSubFamily.Remove(0, 4), NumberStyles.HexNumber, null, out storedDec) && storedDec == dwOpSubFamily;
-						bool c4 = UInt32.TryParse(devMapping.MyOpAddId.Remove(0, 4), NumberStyles.HexNumber, null, out storedDec) && storedDec == dwOpAdditionalId;
-						bool c5 = !foundDevices.Contains(devMapping.ProSaveDeviceName);
+						bool opTypeMatches = UInt32.TryParse(devMapping.MyOpType.Remove(0, 4), NumberStyles.HexNumber, null, out storedDec) && storedDec  == dwOpType;
+						bool opFamilyMatches = UInt32.TryParse(devMapping.MyOpFamily.Remove(0, 4), NumberStyles.HexNumber, null, out storedDec) && storedDec == dwOpFamily;
+						bool opSubFamilyMatches = UInt32.TryParse(devMapping.MyOpSubFamily.Remove(0, 4), NumberStyles.HexNumber, null, out storedDec) && storedDec == dwOpSubFamily;
+						bool opAdditionalIdMatches = UInt32.TryParse(devMapping.MyOpAddId.Remove(0, 4), NumberStyles.HexNumber, null, out storedDec) && storedDec == dwOpAdditionalId;
+						bool notFoundYet = !foundDevices.Contains(devMapping.ProSaveDeviceName);
 
-						if (c1 && c2 && c3 && c4 && c5)
+						if (opTypeMatches && opFamilyMatches && opSubFamilyMatches && opAdditionalIdMatches && notFoundYet)
 						{
 							foundDevices.Add(devMapping.ProSaveDeviceName);
 						}
