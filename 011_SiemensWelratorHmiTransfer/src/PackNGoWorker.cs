@@ -827,8 +827,8 @@ namespace Siemens.Welrator.Hmi.Transfer
             FileHeaderEntryComplete fileHeaderEntryComplete;
             fileHeaderEntryComplete = new FileHeaderEntryComplete();
             fileHeaderEntryComplete.archiveFileHeader = new FileHeaderEntry();
-            byte[] data = new byte[0x2e];
-            int read = sourceZipFile.Read(data, 0, 0x2e);
+            byte[] data = new byte[FileHeaderEntry.SizeInBytes];
+            int read = sourceZipFile.Read(data, 0, FileHeaderEntry.SizeInBytes);
             // Central directory file headers start with the bytes 0x50 0x4b 0x01 (the "PK"
             // signature); the walk stops at the first 46-byte block that does not, which is
             // normally the end-of-central-directory record. Each header is followed by a
@@ -839,7 +839,7 @@ namespace Siemens.Welrator.Hmi.Transfer
                 fileHeaderEntryComplete.archiveFileHeader = new FileHeaderEntry(data);
                 // Position is now 46 bytes past the header start, so this recovers where the
                 // header began in the source file.
-                long posFile = sourceZipFile.Position - 46;
+                long posFile = sourceZipFile.Position - FileHeaderEntry.SizeInBytes;
 
                 if (archiveFileHeadersComplete == null)
                 {
@@ -856,7 +856,7 @@ namespace Siemens.Welrator.Hmi.Transfer
                 sourceZipFile.Read(data1, 0, fileHeaderEntryComplete.archiveFileHeader.fileCommentLength);
                 fileHeaderEntryComplete.fileComment = Encoding.Default.GetString(data1);
                 archiveFileHeadersComplete.Add(fileHeaderEntryComplete);
-                read = sourceZipFile.Read(data, 0, 0x2e);
+                read = sourceZipFile.Read(data, 0, FileHeaderEntry.SizeInBytes);
             }
         }
 
@@ -876,7 +876,7 @@ namespace Siemens.Welrator.Hmi.Transfer
             archiveFileHeadersComplete = null;
             archiveCentralDirectory = new EndOfCentralDirectoryRecord();
 
-            int sizeEndOfCentralDirectoryRecord = 22;
+            int sizeEndOfCentralDirectoryRecord = EndOfCentralDirectoryRecord.SizeInBytes;
             long offsetEndheader = (-1) * sizeEndOfCentralDirectoryRecord;
             byte[] data = new byte[sizeEndOfCentralDirectoryRecord];
             bool notfound = true;
