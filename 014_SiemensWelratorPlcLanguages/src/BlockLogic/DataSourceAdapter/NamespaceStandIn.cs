@@ -1,10 +1,10 @@
-// Part 014: types of the block-logic assembly that the first commit uses and does not hold.
+// Part 014: stand-ins for types of the block-logic assembly that this part uses and does not hold.
 using System;
 using System.Collections.Generic;
 
 namespace Siemens.Welrator.PlcLanguages.BlockLogic.DataSourceAdapter
 {
-    // The first commit imports this namespace; no type of it is used.
+    // This part's files import this namespace; no type of it is used.
     internal static class NamespaceStandIn
     {
     }

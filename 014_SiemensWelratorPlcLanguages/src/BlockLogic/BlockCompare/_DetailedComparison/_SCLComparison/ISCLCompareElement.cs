@@ -1,4 +1,4 @@
-// Part 014: types of the block-logic assembly that the first commit uses and does not hold.
+// Part 014: stand-ins for types of the block-logic assembly that this part uses and does not hold.
 using Siemens.Automation.Basics;
 using Siemens.Welrator.PlcLanguages.SCL;
 using System;
