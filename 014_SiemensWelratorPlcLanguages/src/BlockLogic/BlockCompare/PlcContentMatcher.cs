@@ -189,8 +189,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 			{
 				if (unitContentMatcher == null)
 				{
-					IEnumerable<NameObjectIdPair> unMatchedRightObj = new List<NameObjectIdPair>();
-                    return unMatchedRightObj;
+					return new List<NameObjectIdPair>();
 				}
                 
 				return unitContentMatcher.GetUnmatchedRights(leftContainer);

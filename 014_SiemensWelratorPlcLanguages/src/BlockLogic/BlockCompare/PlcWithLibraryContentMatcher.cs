@@ -214,8 +214,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 			{
 				if (unitContentMatcher == null)
 				{
-					List<NameObjectIdPair> source = new List<NameObjectIdPair>();
-					return source;
+					return new List<NameObjectIdPair>();
 				}
 				return unitContentMatcher.GetUnmatchedRights(leftContainer);
 			}

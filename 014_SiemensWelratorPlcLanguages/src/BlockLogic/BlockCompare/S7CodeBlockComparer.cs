@@ -462,8 +462,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
         private IMessageCell GenerateMessageCell(string messageId, string[] attributes, IFeedbackContext feedbackContext)
         {
-            IMessageCell mc = this.GenerateMessageCell(messageId, null, attributes, feedbackContext);
-            return mc;
+            return this.GenerateMessageCell(messageId, null, attributes, feedbackContext);
         }
 
         private IMessageCell GenerateMessageCell(string messageId, object[] parameters, string[] attributes, IFeedbackContext feedbackContext)

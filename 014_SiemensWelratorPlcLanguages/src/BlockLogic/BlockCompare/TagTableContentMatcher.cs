@@ -74,8 +74,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             }
             else
             {
-                IEnumerable<NameObjectIdPair> right = GetUnmatchedRightOnlineTags();
-                return right;
+                return GetUnmatchedRightOnlineTags();
             }
         }
     }

@@ -102,8 +102,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             }
             else
             {
-                IEnumerable<NameObjectIdPair> right = GetUnmatchedRightOnlineTags();
-                return right;
+                return GetUnmatchedRightOnlineTags();
             }
         }
     }

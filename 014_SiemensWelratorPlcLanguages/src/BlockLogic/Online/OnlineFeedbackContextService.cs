@@ -60,8 +60,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
     private IDlc LoadDefaultFeedbackServiceDlc()
     {
       IWorkingContext topWorkingContext = GetTopParentWorkingContext(WorkingContext);
-      IDlc result = topWorkingContext.DlcManager.Load("Siemens.Automation.CommonServices.FeedbackService");
-      return result;
+      return topWorkingContext.DlcManager.Load("Siemens.Automation.CommonServices.FeedbackService");
     }
 
     /// <summary>

@@ -144,8 +144,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
       {
         ICoreObject onlineTarget = splOnlineService.FindOnlineTarget(offlineTarget);
         IWorkingContext workingContext = onlineTarget.GetWorkingContext();
-        IOnlineNotificationRegistryService result = workingContext.DlcManager.Load("Siemens.Welrator.Lang.Online.Notifications.INotificationService") as IOnlineNotificationRegistryService;
-        return result;
+        return workingContext.DlcManager.Load("Siemens.Welrator.Lang.Online.Notifications.INotificationService") as IOnlineNotificationRegistryService;
       });
       return new OnlineOnlyObjectsObserver(offlineTarget, onlineStateProvider, splOnlineService, lazyNotificationRegistryService, swTargetFactory, onlineOnlyObjectProvider);
     }

@@ -587,8 +587,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView
     {
       if (propertyNode.Attributes[EventAttribute] == null)
       {
-        IEnumerable<string> emptyStringCollection = new List<string>();
-        return emptyStringCollection;
+        return new List<string>();
       }
 
       // Unlike types, empty entries are kept: "a;;b" gives "a", "", "b".

@@ -156,8 +156,7 @@ namespace Siemens.Welrator.Lang.ProgUnit.PropertyAdapter
 
         internal virtual IPropertyAdapter CreateIecplCompareResultPropertyAdapter()
         {
-            var adapter = new PropertyAdapterIECPLCompareResult(m_BusinessObject);
-            return adapter;
+            return new PropertyAdapterIECPLCompareResult(m_BusinessObject);
         }
 
         /// <summary>
@@ -167,8 +166,7 @@ namespace Siemens.Welrator.Lang.ProgUnit.PropertyAdapter
         {
             // The business object must be IBrowsable; otherwise the cast throws
             // InvalidCastException when the adapter is created.
-            var adapter = new OnlineOwnCompareStatePropertyAdapter("OnlineOwnCompareState", m_BusinessObject, new PropertyAdapterSummaryState((Automation.Basics.Browsing.IBrowsable)m_BusinessObject), m_CoreExtensionAccessor);
-            return adapter;
+            return new OnlineOwnCompareStatePropertyAdapter("OnlineOwnCompareState", m_BusinessObject, new PropertyAdapterSummaryState((Automation.Basics.Browsing.IBrowsable)m_BusinessObject), m_CoreExtensionAccessor);
         }
 
         /// <summary>
