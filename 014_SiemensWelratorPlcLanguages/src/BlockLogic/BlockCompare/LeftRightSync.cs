@@ -2620,10 +2620,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
 
             foreach (var instantiationData in libraryTypesToInstantiate)
             {
-                var item1 = instantiationData.Item1 as ICoreObject;
+                var libraryObject = instantiationData.Item1 as ICoreObject;
                 // A library type resolves to its default version. Items that are not library
                 // versions after this step are skipped.
-                var versionObject = m_Helper.IsLibraryTypeData(item1) ? m_Helper.GetDefaultVersionOfLibraryType(item1) : item1;
+                var versionObject = m_Helper.IsLibraryTypeData(libraryObject) ? m_Helper.GetDefaultVersionOfLibraryType(libraryObject) : libraryObject;
 
                 if (versionObject != null && m_Helper.IsLibraryVersionData(versionObject))
                 {

@@ -42,10 +42,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
         return;
       // The right root is accepted as a library if its LibraryType matches any one of Instance,
       // TypeIdent or TypeGuid.
-      bool flag1 = MatchingHelper.DeterminePropertyValue<ICoreLibAttributes, CoreLibraryRootType>((ICoreObject) RightRoot, CoreLibraryRootType.Instance, "LibraryType");
-      bool flag2 = MatchingHelper.DeterminePropertyValue<ICoreLibAttributes, CoreLibraryRootType>((ICoreObject) RightRoot, CoreLibraryRootType.TypeIdent, "LibraryType");
-      bool flag3 = MatchingHelper.DeterminePropertyValue<ICoreLibAttributes, CoreLibraryRootType>((ICoreObject) RightRoot, CoreLibraryRootType.TypeGuid, "LibraryType");
-      if (!flag1 && !flag2 && !flag3)
+      bool isInstanceLibrary = MatchingHelper.DeterminePropertyValue<ICoreLibAttributes, CoreLibraryRootType>((ICoreObject) RightRoot, CoreLibraryRootType.Instance, "LibraryType");
+      bool isTypeIdentLibrary = MatchingHelper.DeterminePropertyValue<ICoreLibAttributes, CoreLibraryRootType>((ICoreObject) RightRoot, CoreLibraryRootType.TypeIdent, "LibraryType");
+      bool isTypeGuidLibrary = MatchingHelper.DeterminePropertyValue<ICoreLibAttributes, CoreLibraryRootType>((ICoreObject) RightRoot, CoreLibraryRootType.TypeGuid, "LibraryType");
+      if (!isInstanceLibrary && !isTypeIdentLibrary && !isTypeGuidLibrary)
       {
         // Once this is set, GetRightMatch and GetRightBrowsable return nothing, so every left
         // object ends up unmatched.
