@@ -466,7 +466,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView
                 if (element.Value is ContainerElement containerElem)
                 {
                     var container = new BrowsableCollection();
-                    bool tmp = AddContainer(element, container, compareCriteria);
+                    bool areContainerPropertiesEqual = AddContainer(element, container, compareCriteria);
 
                     if (container.Count > 0)
                     {
@@ -480,7 +480,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare.DetailedView
                             null, null, container));
                     }
 
-                    areAllPropertiesEqual &= tmp;
+                    areAllPropertiesEqual &= areContainerPropertiesEqual;
                 }
                 else if (element.Value is PropertyElement elem)
                 {
