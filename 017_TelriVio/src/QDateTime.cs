@@ -12,7 +12,7 @@ public struct QDateTime
 	/// Copy helper for the 4-byte native QDateTime. The copy is done by native code.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void evm(QDateTime* target, QDateTime* source)
+	public static unsafe void MarshalCopy(QDateTime* target, QDateTime* source)
 	{
 		Module1.elb(target, source);
 	}
@@ -21,7 +21,7 @@ public struct QDateTime
 	/// Releases the native QDateTime through native code.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void evn(QDateTime* value)
+	public static unsafe void MarshalDestroy(QDateTime* value)
 	{
 		Module1.elc(value);
 	}

@@ -12,7 +12,7 @@ public struct QString
 	/// Copy helper for the 4-byte native QString. The copy is done by native code.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void eve(QString* target, QString* source)
+	public static unsafe void MarshalCopy(QString* target, QString* source)
 	{
 		Module1.efx(target, source);
 	}
@@ -21,7 +21,7 @@ public struct QString
 	/// Releases the native QString data through native code.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void evf(QString* value)
+	public static unsafe void MarshalDestroy(QString* value)
 	{
 		Module1.efy(value);
 	}

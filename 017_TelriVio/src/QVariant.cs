@@ -12,7 +12,7 @@ public struct QVariant
 	/// Copy helper for the 16-byte native QVariant. The copy is done by native code.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void evo(QVariant* target, QVariant* source)
+	public static unsafe void MarshalCopy(QVariant* target, QVariant* source)
 	{
 		Module1.ejj(target, source);
 	}
@@ -21,7 +21,7 @@ public struct QVariant
 	/// Destroys the native QVariant contents through native code.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void evp(QVariant* value)
+	public static unsafe void MarshalDestroy(QVariant* value)
 	{
 		Module1.ejk(value);
 	}

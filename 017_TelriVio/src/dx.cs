@@ -12,7 +12,7 @@ internal struct dx
 	/// Copies the 4-byte value raw, with no reference counting.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void evg(dx* target, dx* source)
+	public static unsafe void MarshalCopy(dx* target, dx* source)
 	{
 		*(int*)target = *(int*)source;
 	}

@@ -12,7 +12,7 @@ internal struct ed
 	/// Copies the 4-byte value raw, with no reference counting.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void evh(ed* target, ed* source)
+	public static unsafe void MarshalCopy(ed* target, ed* source)
 	{
 		*(int*)target = *(int*)source;
 	}

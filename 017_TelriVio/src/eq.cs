@@ -12,7 +12,7 @@ internal struct eq
 	/// Destroys the value through native code.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void evj(eq* value)
+	public static unsafe void MarshalDestroy(eq* value)
 	{
 		Module1.dje(value);
 	}

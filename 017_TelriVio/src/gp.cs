@@ -12,13 +12,13 @@ public struct gp
 	/// Copy and destroy helpers for the 4-byte native gp, both done by native code.
 	/// </summary>
 	[SpecialName]
-	public static unsafe void evq(gp* target, gp* source)
+	public static unsafe void MarshalCopy(gp* target, gp* source)
 	{
 		Module1.eha(target, source);
 	}
 
 	[SpecialName]
-	public static unsafe void evr(gp* value)
+	public static unsafe void MarshalDestroy(gp* value)
 	{
 		Module1.ehb(value);
 	}

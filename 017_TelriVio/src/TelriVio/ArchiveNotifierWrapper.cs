@@ -15,16 +15,16 @@ namespace TelriVio
 		private OnNotifyDelegate m_OnNotifyDelegate;
 
 		/// <summary>
-		/// Explicit disposal calls evk, while the finalizer path calls evl instead.
+		/// Explicit disposal calls ReleaseManaged, while the finalizer path calls ReleaseNative instead.
 		/// </summary>
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
-				evk();
+				ReleaseManaged();
 				return;
 			}
-			evl();
+			ReleaseNative();
 		}
 
 		/// <summary>

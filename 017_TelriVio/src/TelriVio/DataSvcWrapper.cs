@@ -104,16 +104,16 @@ namespace TelriVio
 		}
 
 		/// <summary>
-		/// Explicit disposal calls evx, while the finalizer path calls evy.
+		/// Explicit disposal calls ReleaseManaged, while the finalizer path calls ReleaseNative.
 		/// </summary>
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
-				evx();
+				ReleaseManaged();
 				return;
 			}
-			evy();
+			ReleaseNative();
 		}
 
 		public void Dispose()

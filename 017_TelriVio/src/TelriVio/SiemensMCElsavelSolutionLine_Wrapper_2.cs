@@ -13,13 +13,13 @@ using Microsoft.VisualC;
 public struct SlCapSupplementInfo
 {
 	[SpecialName]
-	public static unsafe void evv(SlCapSupplementInfo* target, SlCapSupplementInfo* source)
+	public static unsafe void MarshalCopy(SlCapSupplementInfo* target, SlCapSupplementInfo* source)
 	{
 		Module1.eik(target, source);
 	}
 
 	[SpecialName]
-	public static unsafe void evw(SlCapSupplementInfo* value)
+	public static unsafe void MarshalDestroy(SlCapSupplementInfo* value)
 	{
 		Module1.eil(value);
 	}
@@ -49,7 +49,7 @@ namespace TelriVio
 
 		private string m_sDescriptionWarning;
 
-		private void evs()
+		private void ReleaseManaged()
 		{
 		}
 
@@ -203,16 +203,16 @@ namespace TelriVio
 		}
 
 		/// <summary>
-		/// Explicit disposal calls evt, while the finalizer path calls evu.
+		/// Explicit disposal calls ReleaseManaged, while the finalizer path calls ReleaseNative.
 		/// </summary>
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			if (disposing)
 			{
-				evt();
+				ReleaseManaged();
 				return;
 			}
-			evu();
+			ReleaseNative();
 		}
 
 		public void Dispose()

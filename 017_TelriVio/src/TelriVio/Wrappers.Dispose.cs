@@ -3,20 +3,20 @@ namespace TelriVio
 	// Release paths of the wrappers: the managed rewrite holds no native objects, so they drop the wrapper's links to the device.
 	public partial class ArchiveNotifierWrapper
 	{
-		private void evk() { m_dNotifier = null; m_OnNotifyDelegate = null; }
-		private void evl() { }
+		private void ReleaseManaged() { m_dNotifier = null; m_OnNotifyDelegate = null; }
+		private void ReleaseNative() { }
 	}
 
 	public partial class DataSvcWrapper
 	{
-		private void evx() { CleanUp(); }
-		private void evy() { }
+		private void ReleaseManaged() { CleanUp(); }
+		private void ReleaseNative() { }
 	}
 
 	public partial class ArchiveSvcWrapper
 	{
-		private void evt() { CleanUp(); DeleteDelegateCallbacksForNativeCaller(); }
-		private void evu() { }
+		private void ReleaseManaged() { CleanUp(); DeleteDelegateCallbacksForNativeCaller(); }
+		private void ReleaseNative() { }
 	}
 
 	public partial class DomainSvcWrapper
