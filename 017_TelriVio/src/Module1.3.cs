@@ -275,7 +275,7 @@ internal partial class Module1
 	/// </summary>
 	internal static unsafe void* eex(TelriVio.SlToolMngmntSvcWrapperCb* callback, uint flags)
 	{
-		efi(callback);
+		DestructSlToolMngmntSvcWrapperCb(callback);
 		if ((flags & 1u) != 0)
 		{
 			delete(callback);
@@ -285,7 +285,7 @@ internal partial class Module1
 
 	internal static unsafe void* eey(SlToolMngmntSvc* service, uint flags)
 	{
-		eva(service);
+		DestructSlToolMngmntSvc(service);
 		if ((flags & 1u) != 0)
 		{
 			delete(service);
@@ -362,12 +362,12 @@ internal partial class Module1
 
 	/// <summary>
 	/// Copies the two leading ints and the two trailing ints raw, but copies the string at offset 4
-	/// through evd so that it is handled as a string rather than by raw bytes.
+	/// through CopySlString so that it is handled as a string rather than by raw bytes.
 	/// </summary>
 	internal static unsafe SlToolInfo* efp(SlToolInfo* target, SlToolInfo* source)
 	{
 		*(int*)target = *(int*)source;
-		evd((SlString*)((nint)target + 4), (SlString*)((nint)source + 4));
+		CopySlString((SlString*)((nint)target + 4), (SlString*)((nint)source + 4));
 		*(int*)((nint)target + 8) = *(int*)((nint)source + 8);
 		*(int*)((nint)target + 12) = *(int*)((nint)source + 12);
 		return target;
