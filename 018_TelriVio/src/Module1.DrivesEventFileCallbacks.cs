@@ -1,8 +1,6 @@
 using System;
 using System.Linq;
 
-namespace UNSPECIFIED
-{
 	partial class Module1
 	{
 		/// <summary>
@@ -999,4 +997,3 @@ namespace UNSPECIFIED
 			return handle;
 		}
 	}
-}
