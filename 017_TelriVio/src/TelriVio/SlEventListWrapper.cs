@@ -5,7 +5,7 @@ namespace TelriVio
 /// <summary>
 /// Raw native event list callback; the int argument is passed through from the service unchanged.
 /// </summary>
-public delegate void OnEventListChangedDelegate(int p0);
+public delegate void OnEventListChangedDelegate(int count);
 
 /// <summary>
 /// Handler delegate to receive a eventlist changed on the EventList service interface. &lt;BR>
@@ -24,7 +24,7 @@ public unsafe delegate void OnNewEventsDelegate(SlAeEventList* p0);
 /// This delegate is the same for AlarmWrapper, thus not required here. &lt;BR>
 ///  &lt;BR>
 /// </summary>
-public delegate void SlNewEvents(SlAlarm[] p0);
+public delegate void SlNewEvents(SlAlarm[] newEvents);
 
 /// <summary>
 /// EventList service context helper class, common data for all threads. &lt;BR>

@@ -86,15 +86,15 @@ public unsafe delegate void OnModifiedGUDsArchiveSvcDelegate(int lRequestID, QSt
 /// Raw notification whose arguments are native enums and a QString pointer; SlArchiveNotification
 /// is the managed form.
 /// </summary>
-public unsafe delegate void OnNotifyDelegate(SlSpFunctionCall_Enum p0, SlSpFunctionId_Enum p1, QString* p2);
+public unsafe delegate void OnNotifyDelegate(SlSpFunctionCall_Enum enumCallState, SlSpFunctionId_Enum enumFunctionId, QString* rstrInfo);
 
 public unsafe delegate void OnProgressArchiveSvcDelegate(int lRequestID, int lPercentage, QString* rstrInput);
 
 public delegate void SlArchiveCanceled();
 
-public delegate void SlArchiveEntries(string[] p0);
+public delegate void SlArchiveEntries(string[] entries);
 
-public delegate void SlArchiveNewStatus(ArchiveWrapperStatus p0);
+public delegate void SlArchiveNewStatus(ArchiveWrapperStatus status);
 
 public delegate void SlArchiveNotification(ArchiveAction p0, bool p1, string p2);
 
@@ -120,9 +120,9 @@ public delegate void OnProgressDelegate(int nRequestId, int nProgressDone);
 /// <summary>
 /// The managed list result: path strings and the native error code.
 /// </summary>
-public delegate void SlListCompleted(string[] p0, int p1);
+public delegate void SlListCompleted(string[] paths, int error);
 
-public delegate void SlMounted(string p0);
+public delegate void SlMounted(string mountedPath);
 
 public delegate void SlMultiFuncCompleted(int requestId, int[] errors, string[] paths);
 

@@ -10,31 +10,31 @@ namespace TelriVio
 
     public delegate void SlArchiveCanceled();
 
-    public delegate void SlArchiveEntries(string[] A_0);
+    public delegate void SlArchiveEntries(string[] entries);
 
-    public delegate void SlArchiveNewStatus(ArchiveWrapperStatus A_0);
+    public delegate void SlArchiveNewStatus(ArchiveWrapperStatus status);
 
     public delegate void SlArchiveNotification(ArchiveAction A_0, [MarshalAs(UnmanagedType.U1)] bool A_1, string A_2);
 
     public delegate void SlAstServiceMcpRequest(int requestType, int channelNo);
 
-    public delegate void SlCanceled(int A_0);
+    public delegate void SlCanceled(int nRequestId);
 
-    public delegate void SlCompleted(int A_0);
+    public delegate void SlCompleted(int nRequestId);
 
     public delegate void SlEventListChanged();
 
-    public delegate void SlListCompleted(string[] A_0, int A_1);
+    public delegate void SlListCompleted(string[] paths, int error);
 
-    public delegate void SlMounted(string A_0);
+    public delegate void SlMounted(string mountedPath);
 
     public delegate void SlMultiFuncCompleted(int __unnamed000, int[] errors, string[] paths);
 
     public delegate void SlNewBlockTransferData(byte[] data);
 
-    public delegate void SlNewEvents(SlAlarm[] A_0);
+    public delegate void SlNewEvents(SlAlarm[] newEvents);
 
-    public delegate void SlProgress(int A_0);
+    public delegate void SlProgress(int iProgressPercent);
 
     public delegate void SlProvideBlockTransferData(int error);
 
@@ -54,7 +54,7 @@ namespace TelriVio
 
     public delegate void SlTraceSvcWrapperNewXmlData(string xmlData);
 
-    public delegate void SlUnmounted(string A_0);
+    public delegate void SlUnmounted(string mountedPath);
 
     /// <summary>
     /// One-byte bool marshalling matches a native C++ bool.

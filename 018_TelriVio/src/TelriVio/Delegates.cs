@@ -21,7 +21,7 @@ namespace TelriVio
     public delegate void OnCanceledDelegate(int nRequestId);
     public unsafe delegate void OnAskOverwriteDelegate(int nRequestId, NodeInfo* rSrcNode, NodeInfo* rDestNode);
     public unsafe delegate void OnErrorListCompletedDelegate(int lRequestId, xp* rErrorArray, int errCode);
-    public unsafe delegate void OnNotifyDelegate(SlSpFunctionCall_Enum A_0, SlSpFunctionId_Enum A_1, QString* A_2);
+    public unsafe delegate void OnNotifyDelegate(SlSpFunctionCall_Enum enumCallState, SlSpFunctionId_Enum enumFunctionId, QString* rstrInfo);
     public unsafe delegate void OnMultiDataChangedDelegate(SlCapErrorEnum eError, ux* AdviseResultVector);
     /// <summary>
     /// Archive service callbacks all key on lRequestID; the Ask callbacks expect the handler to
@@ -45,7 +45,7 @@ namespace TelriVio
     public unsafe delegate void OnNewEventsDelegate(abk* A_0);
     public unsafe delegate void OnNewToolInfoDelegate(amt* A_0);
     public delegate void OnAlarmlistChangedDelegate();
-    public delegate void OnEventListChangedDelegate(int A_0);
+    public delegate void OnEventListChangedDelegate(int count);
     public delegate void McpRequestAstServiceDelegate(int lRequestID, int lChannelNo);
     public delegate void OnStatusChangedDelegate([MarshalAs(UnmanagedType.U1)] bool isRecording);
 
