@@ -645,7 +645,7 @@ namespace Siemens.Elsavel.Operate.Services
                 source = new AlarmSource[ids.Length];
                 for (int i = 0; i < ids.Length; i++)
                 {
-                    source[i] = new AlarmSource(ids[i], (String)names[i]);
+                    source[i] = new AlarmSource(ids[i], names[i]);
                 }
             }
             return source;

@@ -757,8 +757,7 @@ namespace Siemens.Elsavel.Operate.Services
     {
       // Not guarded by the busy flag, so it may be called while an async call or subscription
       // holds it.
-      string description = m_oDataSvcWrapper.GetVariableDescription(id, index, (int)area, (int)type, areaIndex, language);
-      return description;
+      return m_oDataSvcWrapper.GetVariableDescription(id, index, (int)area, (int)type, areaIndex, language);
     } // GetVariableDescription
 
     public string[] GetVariableValueDescription (int         id

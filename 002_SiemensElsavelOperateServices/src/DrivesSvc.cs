@@ -323,8 +323,7 @@ namespace Siemens.Elsavel.Operate.Services
 
         public Guid ListDrivesAsync(ListDrivesCompleted onCompleted)
         {
-            Guid cbGuid = ListDrivesAsync(DriveType.NotSpecified, onCompleted);
-            return cbGuid;
+            return ListDrivesAsync(DriveType.NotSpecified, onCompleted);
         }
 
         public Guid ListDrivesAsync(DriveType driveType, ListDrivesCompleted onCompleted)
@@ -1175,7 +1174,7 @@ namespace Siemens.Elsavel.Operate.Services
                 }
                 else
                 {
-                    int r = m_DrivesWrapper.setFactorySettings((int)drive.DriveHandle, drive.DriveObjectName);
+                    int r = m_DrivesWrapper.setFactorySettings(drive.DriveHandle, drive.DriveObjectName);
                     e.Result = r;
                     Logging.Log(TraceLevel.Verbose, SvcEnum.DrivesSvc, 0, "   BW: set factory settings, error = 0x" + r.ToString("X"));
                 }
@@ -1245,7 +1244,7 @@ namespace Siemens.Elsavel.Operate.Services
                 if (args.Length > 2)
                 {
                     Drive drive = (Drive)args[2];
-                    e.Result = m_DrivesWrapper.getASCIIParameterFile(path, (int)drive.DriveHandle);
+                    e.Result = m_DrivesWrapper.getASCIIParameterFile(path, drive.DriveHandle);
                 }
                 else
                 {
@@ -1263,7 +1262,7 @@ namespace Siemens.Elsavel.Operate.Services
                 if (args.Length > 2)
                 {
                     Drive drive = (Drive)args[2];
-                    e.Result = m_DrivesWrapper.putASCIIParameterFile(path, (int)drive.DriveHandle);
+                    e.Result = m_DrivesWrapper.putASCIIParameterFile(path, drive.DriveHandle);
                 }
                 else
                 {

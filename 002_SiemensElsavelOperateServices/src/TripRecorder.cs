@@ -290,8 +290,7 @@ namespace Siemens.Elsavel.Operate.Services
 		/// <returns>async guid.</returns>
 		public Guid GetTripLogAsync(string logFilename, TripLogCompleted onComplete)
 		{
-			Guid g = GetTripLogAsync(logFilename, onComplete, null);
-			return g;
+			return GetTripLogAsync(logFilename, onComplete, null);
 		}
 
 		
@@ -374,8 +373,7 @@ namespace Siemens.Elsavel.Operate.Services
 		/// <returns>async guid.</returns>
 		public Guid GetCrashLogAsync(string crashlogFilename, CrashLogCompleted onCompleted)
 		{
-			Guid g = GetCrashLogAsync(crashlogFilename, onCompleted, null);
-			return g;
+			return GetCrashLogAsync(crashlogFilename, onCompleted, null);
 		}	
 
 

@@ -781,12 +781,12 @@ namespace Siemens.Elsavel.Operate.Services
                 {
                     bDoNotOverWrite = true;
                 }
-                comp.id = (int)idNo;
+                comp.id = idNo;
                 TopologyComponentPort[] ports = comp.ports;
                 Array.Resize(ref ports, comp.ports.Length + 1); // Every found port has his ownd id and his (target) component id where it is linked to.
                 ports[ports.Length - 1] = new TopologyComponentPort();
                 comp.ports = ports;
-                comp.ports[comp.ports.Length-1].portNo = (int)portNo;
+                comp.ports[comp.ports.Length-1].portNo = portNo;
                 comp.ports[comp.ports.Length-1].targetComponentId = int2;
                 comp.ports[comp.ports.Length-1].targetDriveObjName = target_name;
 
