@@ -22,7 +22,7 @@ namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks {
         /// <returns>The return value is flag which indicates if problems
         /// have been found during the check and repair.</returns>
         internal override bool Do(ICoreObject coreObject, bool repair, MxCheckAndRepairLogger logger, ICheckConsistencyService service) {
-            // ambigious block comment category described in TFS bug 4704607
+            // ambigious block comment category
             if (IsAmbigiousCommentCategory(coreObject)) {
                 // An ambiguous category is deleted on repair and the subtype test below is
                 // skipped, because the object no longer exists.
