@@ -322,8 +322,6 @@ private List<ICoreObject> CopyReferencedCalleesAndSetLink(ICoreObject projectLib
 /// Note that this method does not execute <see cref="DoVersionCheckOnElementIfAllowed" />.
 /// <para />
 /// Contract: The version check has to be done by caller.
-/// <para />
-/// Cf. CR-27787.
 /// </summary>
 /// <param name="libraryElement"></param>
 /// <param name="controllerTarget"></param>
@@ -359,9 +357,6 @@ public ICoreObject CopyPlcLibraryObjectToProject(IPLCLibraryElement libraryEleme
 /// Note that this method does not execute <see cref="DoVersionCheckOnElementIfAllowed" />.
 /// <para />
 /// Contract: The version check has to be done by caller.
-/// <para />
-/// Cf. CR-27787.
-///
 /// </remarks>
 /// <param name="libObject"></param>
 /// <param name="scope"></param>
