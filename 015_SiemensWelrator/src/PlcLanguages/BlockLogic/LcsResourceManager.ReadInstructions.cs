@@ -29,7 +29,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         {
             // Goes false once this version is filtered out. After that every child element is
             // skipped without being read, and nothing is registered at the end.
-            bool flag = true;
+            bool isVersionAccepted = true;
             InternalElementNode internalElementNode = null;
             // Filled by the PLCFeature children. CreatedByLibVersion and UsingByLibVersion need it
             // filled first, so PLCFeature has to come before them in the XML.
@@ -40,9 +40,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             {
                 string isLibraryElement;
                 string stringEsVersion;
-                Guid guid;
-                Guid guid2;
-                if (!(reader.NodeType == XmlNodeType.EndElement) & flag)
+                Guid versionGuid;
+                Guid libGuid;
+                if (!(reader.NodeType == XmlNodeType.EndElement) & isVersionAccepted)
                 {
             switch (reader.Name)
             {
@@ -50,10 +50,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                     {
                         // The needed engineering-system version defaults to 11.0.0 when
                         // NeededEsVersion is absent.
-                        int num = 11;
-                        int num2 = 0;
-                        int num3 = 0;
-                        if (!Guid.TryParse(reader.GetAttribute("VersionGUID"), out guid))
+                        int neededEsMajorVersion = 11;
+                        int neededEsMinorVersion = 0;
+                        int neededEsSpVersion = 0;
+                        if (!Guid.TryParse(reader.GetAttribute("VersionGUID"), out versionGuid))
                         {
                             throw new BlockLogicException(string.Concat(new string[]
                             {
@@ -64,7 +64,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 "' is not a GUID!"
                             }));
                         }
-                        PlcLibElementVersionId plcLibElementVersionId = new PlcLibElementVersionId(guid);
+                        PlcLibElementVersionId plcLibElementVersionId = new PlcLibElementVersionId(versionGuid);
                         // Throws for version GUIDs that were removed during development, before
                         // any node is built for them.
                         CheckForDuringDevelopmentRemovedVersionGuids((Guid)plcLibElementVersionId);
@@ -83,30 +83,30 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                             // rejected. int.Parse throws on parts that are not numeric.
                             if (StringExtensions.Contains(stringEsVersion, '.'))
                             {
-                                string[] array = stringEsVersion.Split(new char[]
+                                string[] esVersionParts = stringEsVersion.Split(new char[]
                                 {
                                     '.'
                                 });
-                                if (3 != array.Length)
+                                if (3 != esVersionParts.Length)
                                 {
                                     throw new BlockLogicException("Attribut value '" + stringEsVersion + "' of NeededEsVersion has an invalid format!");
                                 }
-                                num = int.Parse(array[0]);
-                                num2 = int.Parse(array[1]);
-                                num3 = int.Parse(array[2]);
+                                neededEsMajorVersion = int.Parse(esVersionParts[0]);
+                                neededEsMinorVersion = int.Parse(esVersionParts[1]);
+                                neededEsSpVersion = int.Parse(esVersionParts[2]);
                             }
                             else
                             {
-                                num = int.Parse(stringEsVersion);
+                                neededEsMajorVersion = int.Parse(stringEsVersion);
                             }
                         }
                         // Filtering happens only outside library scope and outside the compiler
                         // environment. A version is dropped if it needs a newer engineering system
                         // than the running one, or if it is a LibType excluded by the active
                         // instruction profile, unless profiling is switched off.
-                        if (!this.IsLibraryScope && this.m_WorkingEnvironment != WorkingContextEnvironment.Compiler && (LcsResourceManager.IsVersionOfFutureEs(num, num2, num3, this.m_EsMajorVersion, this.m_EsMinorVersion, this.m_EsSpVersion) || (!this.m_Unprofiled && "LibType" == isLibraryElement && !this.IsAllowedInstruction((Guid)plcLibElementVersionId))))
+                        if (!this.IsLibraryScope && this.m_WorkingEnvironment != WorkingContextEnvironment.Compiler && (LcsResourceManager.IsVersionOfFutureEs(neededEsMajorVersion, neededEsMinorVersion, neededEsSpVersion, this.m_EsMajorVersion, this.m_EsMinorVersion, this.m_EsSpVersion) || (!this.m_Unprofiled && "LibType" == isLibraryElement && !this.IsAllowedInstruction((Guid)plcLibElementVersionId))))
                         {
-                            flag = false;
+                            isVersionAccepted = false;
                         }
                         else
                         {
@@ -117,9 +117,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                             {
                                 internalElementNode = new InternalElementNode(internalStructureNodeElement, this);
                             }
-                            internalElementNode.NeededEsMajorVersion = num;
-                            internalElementNode.NeededEsMinorVersion = num2;
-                            internalElementNode.NeededEsSpVersion = num3;
+                            internalElementNode.NeededEsMajorVersion = neededEsMajorVersion;
+                            internalElementNode.NeededEsMinorVersion = neededEsMinorVersion;
+                            internalElementNode.NeededEsSpVersion = neededEsSpVersion;
                             internalElementNode.VersionGuid = plcLibElementVersionId;
                             internalElementNode.IsLibraryElement = isLibraryElement;
                             internalElementNode.StringResourceAssembly = stringResourceAssembly;
@@ -174,7 +174,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                     case "DerivedFrom":
                         // In this case and the cases that follow, internalElementNode is used
                         // directly. This assumes the <Version> start tag was accepted first.
-                        // Children of a filtered version never get here, because flag is false.
+                        // Children of a filtered version never get here, because isVersionAccepted is false.
                         this.Read_DerivedFrom(reader, internalElementNode);
                         reader.Read();
                         break;
@@ -193,11 +193,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         // context, and throws only when all three fail to load it.
                         if (this.m_WorkingApplicationId == "CreateSysLib" && null == this.m_WorkingContext.DlcManager.Load(internalElementNode.DlcServiceID))
                         {
-                            IWorkingContext workingContext = new WorkingContext(true, WorkingContextEnvironment.Default, "CreateSysLib");
-                            if (null == workingContext.DlcManager.Load(internalElementNode.DlcServiceID))
+                            IWorkingContext defaultWorkingContext = new WorkingContext(true, WorkingContextEnvironment.Default, "CreateSysLib");
+                            if (null == defaultWorkingContext.DlcManager.Load(internalElementNode.DlcServiceID))
                             {
-                                IWorkingContext workingContext2 = new WorkingContext(false, WorkingContextEnvironment.Tia, "CreateSysLib", "Project");
-                                if (null == workingContext2.DlcManager.Load(internalElementNode.DlcServiceID))
+                                IWorkingContext projectWorkingContext = new WorkingContext(false, WorkingContextEnvironment.Tia, "CreateSysLib", "Project");
+                                if (null == projectWorkingContext.DlcManager.Load(internalElementNode.DlcServiceID))
                                 {
                                     throw new BlockLogicException("Error loading DLCServiceID '" + internalElementNode.DlcServiceID + "' !");
                                 }
@@ -207,7 +207,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         break;
                     case "CreatedByLibVersion":
                     {
-                        if (!Guid.TryParse(reader.GetAttribute("LibGUID"), out guid2))
+                        if (!Guid.TryParse(reader.GetAttribute("LibGUID"), out libGuid))
                         {
                             throw new BlockLogicException(string.Concat(new string[]
                             {
@@ -218,12 +218,12 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 "' is not a GUID!"
                             }));
                         }
-                        internalElementNode.LibGuid = guid2;
-                        bool flag2 = false;
+                        internalElementNode.LibGuid = libGuid;
+                        bool switchMinor = false;
                         // SwitchMinor is optional and defaults to false. If it is present it must
                         // parse as a bool.
-                        string text = reader.GetAttribute("SwitchMinor");
-                        if (text != null && !bool.TryParse(text, out flag2))
+                        string switchMinorText = reader.GetAttribute("SwitchMinor");
+                        if (switchMinorText != null && !bool.TryParse(switchMinorText, out switchMinor))
                         {
                             throw new BlockLogicException(string.Concat(new string[]
                             {
@@ -234,27 +234,27 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 "' is not a bool!"
                             }));
                         }
-                        bool flag3;
+                        bool storedSwitchMinor;
                         // The first element of a library fixes its SwitchMinor value. Every later
                         // element with the same LibGUID must carry the same value, or loading
                         // fails.
-                        if (!this.m_LibGuidSwitchMinorHt.TryGetValue(internalElementNode.LibGuid, out flag3))
+                        if (!this.m_LibGuidSwitchMinorHt.TryGetValue(internalElementNode.LibGuid, out storedSwitchMinor))
                         {
-                            this.m_LibGuidSwitchMinorHt.Add(internalElementNode.LibGuid, flag2);
+                            this.m_LibGuidSwitchMinorHt.Add(internalElementNode.LibGuid, switchMinor);
                         }
-                        else if (flag3 != flag2)
+                        else if (storedSwitchMinor != switchMinor)
                         {
                             throw new BlockLogicException("The attribut SwitchMinor of library with LibGUID'" + internalElementNode.LibGuid.ToString() + "' is stored inconsistently!");
                         }
                         // This one library is exempt from the check below that an element's
                         // display version must not exceed its library's display version.
                         Guid versionCheckExemptLibGuid = new Guid("84314C2C-B286-41C2-9A75-32EA79E15D4B");
-                        Guid guid3 = new Guid("E837F24E-1B76-4D6D-8306-434A1DE694BE");
-                        Guid guid4 = new Guid("342626C2-AA94-4924-A24B-A0BA6C303D2B");
-                        Guid guid5 = new Guid("69FC530B-20D1-488B-8274-C4EA2F3BED24");
+                        Guid obsoleteLibGuid1 = new Guid("E837F24E-1B76-4D6D-8306-434A1DE694BE");
+                        Guid obsoleteLibGuid2 = new Guid("342626C2-AA94-4924-A24B-A0BA6C303D2B");
+                        Guid obsoleteLibGuid3 = new Guid("69FC530B-20D1-488B-8274-C4EA2F3BED24");
                         // These library GUIDs are rejected outright, so that outdated library
                         // files stop the load.
-                        if (guid3 == internalElementNode.LibGuid || guid4 == internalElementNode.LibGuid || guid5 == internalElementNode.LibGuid)
+                        if (obsoleteLibGuid1 == internalElementNode.LibGuid || obsoleteLibGuid2 == internalElementNode.LibGuid || obsoleteLibGuid3 == internalElementNode.LibGuid)
                         {
                             throw new BlockLogicException("Library with LibGuid: '" + internalElementNode.LibGuid.ToString() + "' is obsolete. Please remove from library storage \\lib\\spec and get the new one!");
                         }
@@ -264,11 +264,11 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         {
                             throw new BlockLogicException("PLCs missing in library element");
                         }
-                        string text2 = reader.GetAttribute("DisplayVersion");
-                        internalElementNode.CreatedByLibVersion = text2;
-                        int num4;
-                        int num5;
-                        DisplayVersionToMajorMinorVersions(text2, out num4, out num5);
+                        string createdByDisplayVersion = reader.GetAttribute("DisplayVersion");
+                        internalElementNode.CreatedByLibVersion = createdByDisplayVersion;
+                        int createdByMajor;
+                        int createdByMinor;
+                        DisplayVersionToMajorMinorVersions(createdByDisplayVersion, out createdByMajor, out createdByMinor);
                         // CompareDisplayVersions returning a positive value means the element
                         // version is newer than the library that created it. For example, element
                         // "V2.1" with library "V2.0" is rejected.
@@ -276,18 +276,18 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         {
                             throw new BlockLogicException("Element-DisplayVersion: " + internalElementNode.Version + " is higher than Library-DisplayVersion: " + internalElementNode.CreatedByLibVersion);
                         }
-                        this.SaveLibVersionsForLibGuid(internalElementNode.TreeType, num4, num5, internalElementNode.LibGuid, true, internalElementNode.TypeGuid, plcList, internalElementNode.PlcSpecificaHt, libGuidMajorMinorVersionHtPlcContainedLanguageLevelHt);
-                        IDictionary<string, LcsResourceManager.TypeInfoContainer> dictionary;
+                        this.SaveLibVersionsForLibGuid(internalElementNode.TreeType, createdByMajor, createdByMinor, internalElementNode.LibGuid, true, internalElementNode.TypeGuid, plcList, internalElementNode.PlcSpecificaHt, libGuidMajorMinorVersionHtPlcContainedLanguageLevelHt);
+                        IDictionary<string, LcsResourceManager.TypeInfoContainer> typeInfoByPlc;
                         // For a known type GUID, every listed PLC must already have an entry in
                         // the dictionary, or the indexer throws. The first LibGUID recorded for a
                         // type and PLC sticks, and a different LibGUID later is an error.
-                        if (this.TypeGuidPlcHtTypeInfoHt.TryGetValue(internalElementNode.TypeGuid, out dictionary))
+                        if (this.TypeGuidPlcHtTypeInfoHt.TryGetValue(internalElementNode.TypeGuid, out typeInfoByPlc))
                         {
-                            foreach (string text3 in plcList)
+                            foreach (string plc in plcList)
                             {
-                                if (Guid.Empty != dictionary[text3].LibGuid)
+                                if (Guid.Empty != typeInfoByPlc[plc].LibGuid)
                                 {
-                                    if (internalElementNode.LibGuid != dictionary[text3].LibGuid)
+                                    if (internalElementNode.LibGuid != typeInfoByPlc[plc].LibGuid)
                                     {
                                         throw new BlockLogicException(string.Concat(new string[]
                                         {
@@ -296,17 +296,17 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                             " for Type-Guid: ",
                                             internalElementNode.TypeGuid.ToString(),
                                             " and PLC ",
-                                            text3,
+                                            plc,
                                             " not equal with stored Lib-Guid:",
-                                            dictionary[text3].LibGuid.ToString()
+                                            typeInfoByPlc[plc].LibGuid.ToString()
                                         }));
                                     }
                                 }
                                 else
                                 {
-                                    dictionary[text3].LibGuid = internalElementNode.LibGuid;
+                                    typeInfoByPlc[plc].LibGuid = internalElementNode.LibGuid;
                                 }
-                                this.SaveLibVersionsForTypeGuid(num4, num5, internalElementNode.LibGuid, dictionary[text3].LibVersionsList);
+                                this.SaveLibVersionsForTypeGuid(createdByMajor, createdByMinor, internalElementNode.LibGuid, typeInfoByPlc[plc].LibVersionsList);
                             }
                         }
                         reader.Read();
@@ -314,54 +314,54 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                     }
                     case "UsingByLibVersion":
                     {
-                        string[] array2 = reader.ReadString().Split(new char[]
+                        string[] usingByLibVersions = reader.ReadString().Split(new char[]
                         {
                             ' '
                         });
                         // The created-by version must already be set, so CreatedByLibVersion has
                         // to come before UsingByLibVersion. Its first dotted part loses its first
                         // character. For example, "V3.2" gives the major number 3.
-                        string[] array3 = internalElementNode.CreatedByLibVersion.Split(new char[]
+                        string[] createdByVersionParts = internalElementNode.CreatedByLibVersion.Split(new char[]
                         {
                             '.'
                         });
-                        int num6 = int.Parse(array3[0].Remove(0, 1));
+                        int createdByMajorNumber = int.Parse(createdByVersionParts[0].Remove(0, 1));
                         // The value is a space-separated list of dotted versions, for example
                         // "V1.2 V1.3". A token without a dot is the old format and is rejected.
-                        foreach (string text4 in array2)
+                        foreach (string usingByLibVersion in usingByLibVersions)
                         {
-                            if (!StringExtensions.Contains(text4, '.'))
+                            if (!StringExtensions.Contains(usingByLibVersion, '.'))
                             {
-                                throw new BlockLogicException("The value: '" + text4 + "' of the attribut UsingByLibVersion of the Element with VersionGuid '" + internalElementNode.VersionGuid.ToString() + "' has an obsolete format. Look at scheme for current definition. Fix the XML and rebuild the library.");
+                                throw new BlockLogicException("The value: '" + usingByLibVersion + "' of the attribut UsingByLibVersion of the Element with VersionGuid '" + internalElementNode.VersionGuid.ToString() + "' has an obsolete format. Look at scheme for current definition. Fix the XML and rebuild the library.");
                             }
-                            int num7;
-                            int num8;
-                            DisplayVersionToMajorMinorVersions(text4, out num7, out num8);
+                            int usingByMajor;
+                            int usingByMinor;
+                            DisplayVersionToMajorMinorVersions(usingByLibVersion, out usingByMajor, out usingByMinor);
                             // In a SwitchMinor library, the exact created-by version is implied
                             // and must not be listed. Otherwise the whole created-by major version
                             // is implied. The indexer requires that CreatedByLibVersion has
                             // already registered this LibGUID.
                             if (this.m_LibGuidSwitchMinorHt[internalElementNode.LibGuid])
                             {
-                                if (internalElementNode.CreatedByLibVersion == text4)
+                                if (internalElementNode.CreatedByLibVersion == usingByLibVersion)
                                 {
                                     throw new BlockLogicException("The Element with VersionGuid '" + internalElementNode.VersionGuid.ToString() + "' is created in Libraryversion '" + internalElementNode.CreatedByLibVersion + "'. Do not specify this version in UsingByLibVersion, because it is implicitly set.");
                                 }
                             }
-                            else if (num6 == num7)
+                            else if (createdByMajorNumber == usingByMajor)
                             {
-                                throw new BlockLogicException("The Element with VersionGuid '" + internalElementNode.VersionGuid.ToString() + "' is created in Libraryversion '" + array3[0] + "'. Do not specify this major version in UsingByLibVersion, because it is implicitly set.");
+                                throw new BlockLogicException("The Element with VersionGuid '" + internalElementNode.VersionGuid.ToString() + "' is created in Libraryversion '" + createdByVersionParts[0] + "'. Do not specify this major version in UsingByLibVersion, because it is implicitly set.");
                             }
-                            internalElementNode.UsingByLibVersionList.Add(text4);
-                            IDictionary<string, LcsResourceManager.TypeInfoContainer> dictionary2;
-                            if (this.TypeGuidPlcHtTypeInfoHt.TryGetValue(internalElementNode.TypeGuid, out dictionary2))
+                            internalElementNode.UsingByLibVersionList.Add(usingByLibVersion);
+                            IDictionary<string, LcsResourceManager.TypeInfoContainer> usingTypeInfoByPlc;
+                            if (this.TypeGuidPlcHtTypeInfoHt.TryGetValue(internalElementNode.TypeGuid, out usingTypeInfoByPlc))
                             {
-                                foreach (string text5 in plcList)
+                                foreach (string usingPlc in plcList)
                                 {
-                                    this.SaveLibVersionsForTypeGuid(num7, num8, internalElementNode.LibGuid, dictionary2[text5].LibVersionsList);
+                                    this.SaveLibVersionsForTypeGuid(usingByMajor, usingByMinor, internalElementNode.LibGuid, usingTypeInfoByPlc[usingPlc].LibVersionsList);
                                 }
                             }
-                            this.SaveLibVersionsForLibGuid(internalElementNode.TreeType, num7, num8, internalElementNode.LibGuid, false, internalElementNode.TypeGuid, plcList, internalElementNode.PlcSpecificaHt, libGuidMajorMinorVersionHtPlcContainedLanguageLevelHt);
+                            this.SaveLibVersionsForLibGuid(internalElementNode.TreeType, usingByMajor, usingByMinor, internalElementNode.LibGuid, false, internalElementNode.TypeGuid, plcList, internalElementNode.PlcSpecificaHt, libGuidMajorMinorVersionHtPlcContainedLanguageLevelHt);
                         }
                         reader.Read();
                         break;
@@ -379,18 +379,18 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             // Only accepted versions are registered. The first node per version GUID becomes the
             // common-lib-info reference. Later duplicates are checked against it with
             // CommonLibInfoIsEqual.
-            if (flag)
+            if (isVersionAccepted)
             {
-                InternalElementNode internalElementNode2;
-                if (this.VersionGuidCommonLibInfoInternalElementNodeHt.TryGetValue((Guid)internalElementNode.VersionGuid, out internalElementNode2))
+                InternalElementNode commonLibInfoNode;
+                if (this.VersionGuidCommonLibInfoInternalElementNodeHt.TryGetValue((Guid)internalElementNode.VersionGuid, out commonLibInfoNode))
                 {
-                    internalElementNode.CommonLibInfoIsEqual(internalElementNode2, this.IsLibraryScope);
+                    internalElementNode.CommonLibInfoIsEqual(commonLibInfoNode, this.IsLibraryScope);
                     // A node from a regular palette replaces an "Externals" reference, so the
                     // regular entry takes precedence.
-                    if ("Externals" == internalElementNode2.TreeType && "Externals" != internalElementNode.TreeType)
+                    if ("Externals" == commonLibInfoNode.TreeType && "Externals" != internalElementNode.TreeType)
                     {
                         this.VersionGuidCommonLibInfoInternalElementNodeHt[(Guid)internalElementNode.VersionGuid] = internalElementNode;
-                        internalElementNode2 = internalElementNode;
+                        commonLibInfoNode = internalElementNode;
                     }
                     if (this.IsLibraryScope)
                     {
@@ -406,14 +406,14 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         // In library scope, once a version GUID is present outside "Externals",
                         // its "Externals" copies are removed from their tree parents and from the
                         // tracking list. Removal runs backwards so the index stays valid.
-                        if ("Externals" != internalElementNode2.TreeType && this.m_VersionGuidExternalInternalElementNodeListHt.TryGetValue(internalElementNode.VersionGuid, out list))
+                        if ("Externals" != commonLibInfoNode.TreeType && this.m_VersionGuidExternalInternalElementNodeListHt.TryGetValue(internalElementNode.VersionGuid, out list))
                         {
                             for (int j = list.Count; j > 0; j--)
                             {
-                                InternalElementNode internalElementNode3 = list[j - 1];
-                                InternalNode parent = internalElementNode3.Parent;
-                                parent.InternalNodeList.Remove(internalElementNode3);
-                                list.Remove(internalElementNode3);
+                                InternalElementNode externalNode = list[j - 1];
+                                InternalNode parent = externalNode.Parent;
+                                parent.InternalNodeList.Remove(externalNode);
+                                list.Remove(externalNode);
                             }
                             return;
                         }
@@ -469,22 +469,22 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             {
                 if (reader.NodeType == XmlNodeType.Element && reader.Name == "UILibElement")
                 {
-                    string attribute = reader.GetAttribute("Type");
+                    string type = reader.GetAttribute("Type");
                     string helpFile = reader.GetAttribute("HelpFile");
-                    string attribute2 = reader.GetAttribute("CommandID");
-                    string attribute3 = reader.GetAttribute("ArgumentKey");
-                    string attribute4 = reader.GetAttribute("ArgumentValue");
-                    string attribute5 = reader.GetAttribute("DefaultFavourite");
+                    string commandId = reader.GetAttribute("CommandID");
+                    string argumentKey = reader.GetAttribute("ArgumentKey");
+                    string argumentValue = reader.GetAttribute("ArgumentValue");
+                    string defaultFavouriteText = reader.GetAttribute("DefaultFavourite");
                     // DefaultFavourite is -1 when absent. short.Parse throws on values outside the
                     // short range.
-                    short num;
-                    if (attribute5 != null)
+                    short defaultFavourite;
+                    if (defaultFavouriteText != null)
                     {
-                        num = short.Parse(attribute5);
+                        defaultFavourite = short.Parse(defaultFavouriteText);
                     }
                     else
                     {
-                        num = -1;
+                        defaultFavourite = -1;
                     }
                     Guid typeGuid;
                     // A TypeGUID that is missing or malformed aborts the load. A null attribute
@@ -516,9 +516,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 if (reader.NodeType == XmlNodeType.Element && reader.Name == "Version")
                                 {
                                     // An icon index defaults to 0 when its attribute is absent.
-                                    int num2 = smallIconIndex != null ? int.Parse(smallIconIndex) : 0;
-                                    int num3 = bigIconIndex != null ? int.Parse(bigIconIndex) : 0;
-                                    this.Read_Element_Version(reader, internalStructureNodeElement, imageResourceID, stringResourceAssembly, stringResourceName, helpFile, nameResId, num2, num3, sortKey, attribute2, attribute3, attribute4, num, typeGuid, attribute, libGuidMajorMinorVersionHtPlcContainedLanguageLevelHt);
+                                    int smallIcon = smallIconIndex != null ? int.Parse(smallIconIndex) : 0;
+                                    int bigIcon = bigIconIndex != null ? int.Parse(bigIconIndex) : 0;
+                                    this.Read_Element_Version(reader, internalStructureNodeElement, imageResourceID, stringResourceAssembly, stringResourceName, helpFile, nameResId, smallIcon, bigIcon, sortKey, commandId, argumentKey, argumentValue, defaultFavourite, typeGuid, type, libGuidMajorMinorVersionHtPlcContainedLanguageLevelHt);
                                 }
                                 else
                                 {
@@ -557,28 +557,28 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 case "Visualization":
                 {
                     internalStructureNode.NameResId = reader.GetAttribute("NameResID");
-                    string attribute = reader.GetAttribute("SmallIconIndex");
-                    int num;
-                    if (attribute != null)
+                    string iconIndexText = reader.GetAttribute("SmallIconIndex");
+                    int smallIcon;
+                    if (iconIndexText != null)
                     {
-                        num = int.Parse(attribute);
+                        smallIcon = int.Parse(iconIndexText);
                     }
                     else
                     {
-                        num = 0;
+                        smallIcon = 0;
                     }
-                    internalStructureNode.SmallIconIndex = num;
-                    attribute = reader.GetAttribute("BigIconIndex");
-                    int num2;
-                    if (attribute != null)
+                    internalStructureNode.SmallIconIndex = smallIcon;
+                    iconIndexText = reader.GetAttribute("BigIconIndex");
+                    int bigIcon;
+                    if (iconIndexText != null)
                     {
-                        num2 = int.Parse(attribute);
+                        bigIcon = int.Parse(iconIndexText);
                     }
                     else
                     {
-                        num2 = 0;
+                        bigIcon = 0;
                     }
-                    internalStructureNode.BigIconIndex = num2;
+                    internalStructureNode.BigIconIndex = bigIcon;
                     internalStructureNode.TreeSortString = reader.GetAttribute("SortKey");
                     internalStructureNode.ImageResourceID = reader.GetAttribute("ImageResource");
                     reader.Read();
@@ -625,28 +625,28 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 case "Visualization":
                 {
                     internalStructureNode.NameResId = reader.GetAttribute("NameResID");
-                    string attribute = reader.GetAttribute("SmallIconIndex");
-                    int num;
-                    if (attribute != null)
+                    string iconIndexText = reader.GetAttribute("SmallIconIndex");
+                    int smallIcon;
+                    if (iconIndexText != null)
                     {
-                        num = int.Parse(attribute);
+                        smallIcon = int.Parse(iconIndexText);
                     }
                     else
                     {
-                        num = 0;
+                        smallIcon = 0;
                     }
-                    internalStructureNode.SmallIconIndex = num;
-                    attribute = reader.GetAttribute("BigIconIndex");
-                    int num2;
-                    if (attribute != null)
+                    internalStructureNode.SmallIconIndex = smallIcon;
+                    iconIndexText = reader.GetAttribute("BigIconIndex");
+                    int bigIcon;
+                    if (iconIndexText != null)
                     {
-                        num2 = int.Parse(attribute);
+                        bigIcon = int.Parse(iconIndexText);
                     }
                     else
                     {
-                        num2 = 0;
+                        bigIcon = 0;
                     }
-                    internalStructureNode.BigIconIndex = num2;
+                    internalStructureNode.BigIconIndex = bigIcon;
                     internalStructureNode.TreeSortString = reader.GetAttribute("SortKey");
                     internalStructureNode.ImageResourceID = reader.GetAttribute("ImageResource");
                     reader.Read();
@@ -765,7 +765,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             // readers.
             xmlReaderSettings.NameTable = new NameTable();
             XmlReader xmlReader = XmlReader.Create(filename, xmlReaderSettings);
-            bool flag = false;
+            bool contentEnded = false;
             while (xmlReader.NodeType != XmlNodeType.EndElement || !(xmlReader.Name == "Content"))
             {
                 string name = xmlReader.Name;
@@ -776,7 +776,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 else
                 {
                     // Scans UIContent for UIResource sets. Reaching </Content> inside it stops the
-                    // whole read through flag, which guards against a missing </UIContent>.
+                    // whole read through contentEnded, which guards against a missing </UIContent>.
                     while (xmlReader.NodeType != XmlNodeType.EndElement || !(xmlReader.Name == "UIContent"))
                     {
                         if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name == "UIResource")
@@ -785,7 +785,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                         }
                         else if (xmlReader.NodeType == XmlNodeType.EndElement && xmlReader.Name == "Content")
                         {
-                            flag = true;
+                            contentEnded = true;
                             break;
                         }
                         else
@@ -795,7 +795,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                     }
                     xmlReader.Read();
                 }
-                if (flag)
+                if (contentEnded)
                 {
                     break;
                 }

@@ -271,29 +271,29 @@ private List<ICoreObject> CopyReferencedCalleesAndSetLink(ICoreObject projectLib
 {
 	var list = new List<ICoreObject>();
 	var genericAttributeSet = (IGenericAttributeSet)partInLibrary.GetAttributeSet(typeof(IExpandoInformationData));
-	var num = 0;
+	var calleeCount = 0;
 	// The callee count is read only when a first callee entry exists, so parts without callee data
 	// copy nothing and the loop runs zero times.
 	if (genericAttributeSet.GetAttribute("CalleeRef_0") is string)
 	{
-		num = (int)genericAttributeSet.GetAttribute("NumberOfReferencedCallees");
+		calleeCount = (int)genericAttributeSet.GetAttribute("NumberOfReferencedCallees");
 	}
 	var projectInterface = projectLibraryTargetProxy.GetAttributeSet<IGenericInterfaceData>();
-	for (var val = 0; val < num; val++)
+	for (var calleeIndex = 0; calleeIndex < calleeCount; calleeIndex++)
 	{
-		var text = genericAttributeSet.GetAttribute("CalleeRef_" + val) as string;
-		var text2 = genericAttributeSet.GetAttribute("CalleeName_" + val) as string;
+		var calleeRef = genericAttributeSet.GetAttribute("CalleeRef_" + calleeIndex) as string;
+		var calleeName = genericAttributeSet.GetAttribute("CalleeName_" + calleeIndex) as string;
 		var libraryOwnerProxy = partInLibrary.GetLinkedObject(CoreObject.Parent);
 		// Unless the interface version is the CalleeRef marker, the owner is looked up by callee
 		// name, including depends-on links; otherwise the library part's parent is used.
 		if (projectInterface.Version.ToString().ToUpperInvariant() != "CalleeRef".ToUpperInvariant())
 		{
-			libraryOwnerProxy = GetLibraryTargetBlockOwnerProxyIncludingDependOn(libraryOwnerProxy, text2);
+			libraryOwnerProxy = GetLibraryTargetBlockOwnerProxyIncludingDependOn(libraryOwnerProxy, calleeName);
 		}
 		// A callee that cannot be resolved aborts the whole copy, naming its version guid.
 		if (libraryOwnerProxy == null)
 		{
-			throw new BlockLogicException("Could not find needed library element with VersionGuid '" + text + "'!");
+			throw new BlockLogicException("Could not find needed library element with VersionGuid '" + calleeRef + "'!");
 		}
 		var projectOwnerProxy = CopyLibraryObjectToProjectInternal(libraryOwnerProxy, controllerTarget, undertakeVersion);
 		// Only instruction owners get a depends-on link and a part copy; other owners are just
@@ -301,11 +301,11 @@ private List<ICoreObject> CopyReferencedCalleesAndSetLink(ICoreObject projectLib
 		if (libraryOwnerProxy.IsTypeOf(IECPLInstructionData.FullName))
 		{
 			SetDependsOnLink(projectLibraryTargetProxy, projectOwnerProxy);
-			var partFromIECPLInstruction = GetPartFromIECPLInstruction(libraryOwnerProxy, text2, controllerTarget);
-			var result2 = CopyLibraryPartToProject(partFromIECPLInstruction, projectOwnerProxy, controllerTarget, undertakeVersion, out var addToDependentLibObjects2, patchedBlocksFxFromNumHt);
-			if (addToDependentLibObjects2)
+			var partFromIECPLInstruction = GetPartFromIECPLInstruction(libraryOwnerProxy, calleeName, controllerTarget);
+			var copiedPart = CopyLibraryPartToProject(partFromIECPLInstruction, projectOwnerProxy, controllerTarget, undertakeVersion, out var addToDependentLibObjects, patchedBlocksFxFromNumHt);
+			if (addToDependentLibObjects)
 			{
-				list.Add(result2);
+				list.Add(copiedPart);
 			}
 		}
 	}
