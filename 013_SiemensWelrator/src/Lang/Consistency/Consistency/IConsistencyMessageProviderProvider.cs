@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency
 {
     public partial interface IConsistencyMessageProviderProvider
     {
-        global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyMessageProvider GetProvider(int arg0, string frameworkShortId);
+        global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyMessageProvider GetProvider(int productId, string frameworkShortId);
     }
 
 }

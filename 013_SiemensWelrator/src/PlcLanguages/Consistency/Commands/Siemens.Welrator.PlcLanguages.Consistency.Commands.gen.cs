@@ -8,7 +8,7 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Commands
 
     public partial interface ICheckRepairInfo
     {
-        void Output(object arg0, string message);
+        void Output(object type, string message);
     }
 
 }

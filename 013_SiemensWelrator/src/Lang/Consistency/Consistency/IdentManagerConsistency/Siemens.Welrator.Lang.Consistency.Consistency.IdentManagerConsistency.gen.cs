@@ -54,7 +54,7 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency
     /// <summary>A member by the IDs of the members on its path.</summary>
     public partial class MemberID
     {
-        public MemberID(uint[] arg0) { Ids = arg0; }
+        public MemberID(uint[] ids) { Ids = ids; }
         public uint[] Ids { get; private set; }
     }
 

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.NullConvertConsistency
 {
     public partial interface ILogWriter
     {
-        void WriteLine(string arg0);
+        void WriteLine(string line);
     }
 
     public partial interface INullConvertVerifierFactory

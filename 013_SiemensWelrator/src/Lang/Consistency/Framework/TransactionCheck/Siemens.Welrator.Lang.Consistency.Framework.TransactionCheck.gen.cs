@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Consistency.Framework.TransactionCheck
 {
     public partial class ConsistencyMessageProviderProvider : global::Siemens.Welrator.Lang.Consistency.Consistency.IConsistencyMessageProviderProvider
     {
-        public global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyMessageProvider GetProvider(int arg0, string frameworkShortId) { return global::Siemens.Welrator.PlcLanguages.Consistency.ConsistencyMessages.GetProvider(arg0, frameworkShortId); }
+        public global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyMessageProvider GetProvider(int productId, string frameworkShortId) { return global::Siemens.Welrator.PlcLanguages.Consistency.ConsistencyMessages.GetProvider(productId, frameworkShortId); }
     }
 
     public partial interface ICheckDependencyProvider

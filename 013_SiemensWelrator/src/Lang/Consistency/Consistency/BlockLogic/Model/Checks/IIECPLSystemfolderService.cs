@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.Consistency.Consistency.BlockLogic.Model.Checks
 {
     public partial interface IIECPLSystemfolderService
     {
-        dynamic GetSystemfolder(global::Siemens.Automation.ObjectFrame.ICoreObject arg0, string expectedParentSubtype);
+        dynamic GetSystemfolder(global::Siemens.Automation.ObjectFrame.ICoreObject controllerTarget, string expectedParentSubtype);
     }
 
 }
