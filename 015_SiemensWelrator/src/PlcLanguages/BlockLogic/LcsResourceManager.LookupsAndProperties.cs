@@ -575,10 +575,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             PEDictionary<int, Guid> plcNumDict = GetPlcInfo(controllerTarget).SfbNumHtTypeGuidHt;
             foreach (var key in mdd.EditAttributes.SfbVersionDictionary.Keys)
             {
-                Guid num;
-                if (plcNumDict.TryGetValue(key, out num))
+                Guid typeGuid;
+                if (plcNumDict.TryGetValue(key, out typeGuid))
                 {
-                    sfbNumHtTypeGuidHt.Add(key, num);
+                    sfbNumHtTypeGuidHt.Add(key, typeGuid);
                 }
             }
             return sfbNumHtTypeGuidHt;

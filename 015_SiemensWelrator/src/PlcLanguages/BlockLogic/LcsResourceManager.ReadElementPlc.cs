@@ -152,8 +152,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 bool atLeastOneBlocktypeFound = false;
                                 if (internalElementNodeElement.PlcSpecificaHt[plcString].SpecificName.TryGetValue("SDT", out buffer))
                                 {
-                                    int num;
-                                    if (!int.TryParse(buffer, out num))
+                                    int blockNumber;
+                                    if (!int.TryParse(buffer, out blockNumber))
                                     {
                                         throw new BlockLogicException("Name of NameKind SDT must be a number. '" + buffer + "' is no number.");
                                     }
@@ -167,8 +167,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
                                 if (internalElementNodeElement.PlcSpecificaHt[plcString].SpecificName.TryGetValue("UDT", out buffer))
                                 {
-                                    int num;
-                                    if (!int.TryParse(buffer, out num))
+                                    int blockNumber;
+                                    if (!int.TryParse(buffer, out blockNumber))
                                     {
                                         throw new BlockLogicException("Name of NameKind UDT must be a number. '" + buffer + "' is no number.");
                                     }
@@ -181,8 +181,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
 
 
                                 {
-                                    int num;
-                                    if (!int.TryParse(buffer, out num))
+                                    int blockNumber;
+                                    if (!int.TryParse(buffer, out blockNumber))
                                     {
                                         throw new BlockLogicException("Name of NameKind FBT must be a number. '" + buffer + "' is no number.");
                                     }
@@ -215,10 +215,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 string[] EntryArray = buffer.Split(' ');
                                 foreach (string sfbNumEntry in EntryArray)
                                 {
-                                    int num;
-                                    if (int.TryParse(sfbNumEntry, out num))
+                                    int blockNumber;
+                                    if (int.TryParse(sfbNumEntry, out blockNumber))
                                     {
-                                        StoreNumToHt(plcArray, num, c => c.SfbNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
+                                        StoreNumToHt(plcArray, blockNumber, c => c.SfbNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
                                     }
                                     else
                                     {
@@ -232,10 +232,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 string[] EntryArray = buffer.Split(' ');
                                 foreach (string sfcNumEntry in EntryArray)
                                 {
-                                    int num;
-                                    if (int.TryParse(sfcNumEntry, out num))
+                                    int blockNumber;
+                                    if (int.TryParse(sfcNumEntry, out blockNumber))
                                     {
-                                        StoreNumToHt(plcArray, num, c => c.SfcNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
+                                        StoreNumToHt(plcArray, blockNumber, c => c.SfcNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
                                     }
                                     else
                                     {
@@ -250,10 +250,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 string[] EntryArray = buffer.Split(' ');
                                 foreach (string fcNumEntry in EntryArray)
                                 {
-                                    int num;
-                                    if (int.TryParse(fcNumEntry, out num))
+                                    int blockNumber;
+                                    if (int.TryParse(fcNumEntry, out blockNumber))
                                     {
-                                        StoreNumToHt(plcArray, num, c => c.FCNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, false);
+                                        StoreNumToHt(plcArray, blockNumber, c => c.FCNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, false);
                                     }
                                     else
                                     {
@@ -267,10 +267,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 string[] EntryArray = buffer.Split(' ');
                                 foreach (string fbNumEntry in EntryArray)
                                 {
-                                    int num;
-                                    if (int.TryParse(fbNumEntry, out num))
+                                    int blockNumber;
+                                    if (int.TryParse(fbNumEntry, out blockNumber))
                                     {
-                                        StoreNumToHt(plcArray, num, c => c.FBNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, false);
+                                        StoreNumToHt(plcArray, blockNumber, c => c.FBNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, false);
                                     }
                                     else
                                     {
@@ -284,10 +284,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 string[] EntryArray = buffer.Split(' ');
                                 foreach (string sdtNumEntry in EntryArray)
                                 {
-                                    int num;
-                                    if (int.TryParse(sdtNumEntry, out num))
+                                    int blockNumber;
+                                    if (int.TryParse(sdtNumEntry, out blockNumber))
                                     {
-                                        StoreNumToHt(plcArray, num, c => c.SDTNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
+                                        StoreNumToHt(plcArray, blockNumber, c => c.SDTNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
                                     }
                                     else
                                     {
@@ -301,10 +301,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 string[] EntryArray = buffer.Split(' ');
                                 foreach (string udtNumEntry in EntryArray)
                                 {
-                                    int num;
-                                    if (int.TryParse(udtNumEntry, out num))
+                                    int blockNumber;
+                                    if (int.TryParse(udtNumEntry, out blockNumber))
                                     {
-                                        StoreNumToHt(plcArray, num, c => c.UDTNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
+                                        StoreNumToHt(plcArray, blockNumber, c => c.UDTNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
                                     }
                                     else
                                     {
@@ -318,10 +318,10 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                                 string[] EntryArray = buffer.Split(' ');
                                 foreach (string fbtNumEntry in EntryArray)
                                 {
-                                    int num;
-                                    if (int.TryParse(fbtNumEntry, out num))
+                                    int blockNumber;
+                                    if (int.TryParse(fbtNumEntry, out blockNumber))
                                     {
-                                        StoreNumToHt(plcArray, num, c => c.FBTNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
+                                        StoreNumToHt(plcArray, blockNumber, c => c.FBTNumHtTypeGuidHt, internalElementNodeElement.TypeGuid, true);
                                     }
                                     else
                                     {

@@ -189,8 +189,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             // The IEC check attribute always follows the user's new-block default setting,
             // whatever the template had.
             ISettingsService settingsService = parent.GetCommonService<ISettingsService>();
-            bool value1 = settingsService.GetValue<bool>("Welrator/Lang/Frame/NewBlockDefaults/IecCheck");
-            copiedBlock.SetBlockAttribute(BlockAttribute.IecCheck, value1);
+            bool iecCheckDefault = settingsService.GetValue<bool>("Welrator/Lang/Frame/NewBlockDefaults/IecCheck");
+            copiedBlock.SetBlockAttribute(BlockAttribute.IecCheck, iecCheckDefault);
 
             if (language == ProgrammingLanguage.SCL)
             {
@@ -492,8 +492,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             }
 
             ISettingsService settingsService = copiedOB.GetCommonService<ISettingsService>();
-            bool value1 = settingsService.GetValue<bool>("Welrator/Lang/Frame/NewBlockDefaults/IecCheck");
-            copiedBlock.SetBlockAttribute(BlockAttribute.IecCheck, value1);
+            bool iecCheckDefault = settingsService.GetValue<bool>("Welrator/Lang/Frame/NewBlockDefaults/IecCheck");
+            copiedBlock.SetBlockAttribute(BlockAttribute.IecCheck, iecCheckDefault);
 
             // In case programming language of current OB is plus code;
             // OB should generate plus code.

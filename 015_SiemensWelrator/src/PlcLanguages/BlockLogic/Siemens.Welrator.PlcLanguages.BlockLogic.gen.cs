@@ -39,8 +39,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         void SetAbsoluteName(string number);
         bool AutoNumber { get; set; }
         global::Siemens.Automation.UserProjectManagement.DL.IBlockHeader Header { get; set; }
-        void SetBlockAttribute(dynamic iecCheck, bool value1);
-        void SetExpandoBlockAttribute(string arg0, object arg1);
+        void SetBlockAttribute(dynamic attribute, bool value);
+        void SetExpandoBlockAttribute(string name, object value);
         void ExecuteCreateHook(dynamic none);
         global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass Blocktype { get; set; }
         object Subtype { get; set; }
@@ -96,7 +96,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     public partial class InternalUtilities
     {
         public static T GetLanguageService<T>(global::Siemens.Welrator.PlcLanguages.BlockLogic.ICodeBlock codeBlock) { throw new System.NotImplementedException(); }
-        public static dynamic GetTypeCategory(global::Siemens.Automation.ObjectFrame.ICoreObject coreObj, bool arg1) { throw new System.NotImplementedException(); }
+        public static dynamic GetTypeCategory(global::Siemens.Automation.ObjectFrame.ICoreObject coreObj, bool throwIfUnknown) { throw new System.NotImplementedException(); }
         public static dynamic GetAddress(global::Siemens.Automation.ObjectFrame.ICoreObject command) { throw new System.NotImplementedException(); }
         public static string AsString(global::Siemens.Welrator.Lang.Types.DOLExternal.TypeSystem.BlockClass bt) { return bt.ToString(); }
     }

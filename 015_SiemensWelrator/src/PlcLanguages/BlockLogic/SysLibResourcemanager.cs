@@ -505,13 +505,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     }
 
     /// <summary>
-    /// Adds the folder once if it holds at least one "*_content.xml"; a second such file throws.
+    /// Adds the folder once for each "*_content.xml" it holds: firstRun is never cleared, so the throwing branch is not reached.
     /// </summary>
     private static void AddRetrievedLibPath(string pathLib, List<string> paths)
     {
-      string[] files2 = System.IO.Directory.GetFiles(pathLib, "*_content.xml");
+      string[] contentFiles = System.IO.Directory.GetFiles(pathLib, "*_content.xml");
       bool firstRun = true;
-      foreach (string folder in files2)
+      foreach (string contentFile in contentFiles)
       {
         if (firstRun)
         {

@@ -18,7 +18,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
 
     public partial interface IBlockLookup
     {
-        dynamic FindBlockByName(object arg0, string typeName, object nONE);
+        dynamic FindBlockByName(object arg0, string typeName, object blockClass);
         dynamic FindBlocksByAddress(object bt, int number);
     }
 

@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.Meta
 {
     public partial interface IExpandoAttributeAccess
     {
-        dynamic GetExpandoDataRaw(string arg0, string arg1);
+        dynamic GetExpandoDataRaw(string expandoName, string defaultValue);
     }
 
     public partial class InstructionData

@@ -38,12 +38,12 @@ namespace Siemens.Welrator.Lang.Library.SystemLibrary.DOL
 
     public partial class RaiseEvents
     {
-        public static void RaiseEventsAndAggregateExceptions(global::System.Collections.Generic.IEnumerable<global::System.EventHandler<global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs>> subscribers, object arg1, global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs changedNamedValueTypesEventArgs)
+        public static void RaiseEventsAndAggregateExceptions(global::System.Collections.Generic.IEnumerable<global::System.EventHandler<global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs>> subscribers, object sender, global::Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message.ChangedNamedValueTypesEventArgs changedNamedValueTypesEventArgs)
         {
             var exceptions = new global::System.Collections.Generic.List<System.Exception>();
             foreach (var subscriber in subscribers)
             {
-                try { subscriber(arg1, changedNamedValueTypesEventArgs); }
+                try { subscriber(sender, changedNamedValueTypesEventArgs); }
                 catch (System.Exception e) { exceptions.Add(e); }
             }
             if (exceptions.Count > 0) throw new System.AggregateException(exceptions);

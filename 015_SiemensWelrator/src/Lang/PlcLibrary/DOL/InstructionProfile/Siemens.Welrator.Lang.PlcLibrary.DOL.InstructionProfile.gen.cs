@@ -3,7 +3,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL.InstructionProfile
 {
     public partial class AssemblyHelper
     {
-        public static dynamic LoadAssemblyByFileName(string arg0) { throw new System.NotImplementedException(); }
+        public static dynamic LoadAssemblyByFileName(string fileName) { throw new System.NotImplementedException(); }
     }
 
     public partial interface IIconService

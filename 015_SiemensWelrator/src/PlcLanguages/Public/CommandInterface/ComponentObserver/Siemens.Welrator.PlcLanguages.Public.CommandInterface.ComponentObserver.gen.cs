@@ -20,7 +20,7 @@ namespace Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserve
 
     public partial class PlcLibUtilities
     {
-        public static dynamic IsValid(object arg0, global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement found) { throw new System.NotImplementedException(); }
+        public static dynamic IsValid(object targetAccess, global::Siemens.Welrator.Lang.PlcLibrary.DOLExternal.IPlcLibElement found) { throw new System.NotImplementedException(); }
     }
 
 }
