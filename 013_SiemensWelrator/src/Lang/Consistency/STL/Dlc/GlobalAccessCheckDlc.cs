@@ -201,8 +201,7 @@ namespace Siemens.Welrator.Lang.Consistency.STL.Dlc
 
         bool ICheckObject.CanDo(ISplObjectInfo splObject, ICheckConsistencyService checkConsistencyService)
         {
-            bool canDo = CanDoLowLevel(splObject);
-            return canDo;
+            return CanDoLowLevel(splObject);
         }
 
         bool ICheckObject.Do(ISplObjectInfo splObject, bool repair, ICheckConsistencyService service)
