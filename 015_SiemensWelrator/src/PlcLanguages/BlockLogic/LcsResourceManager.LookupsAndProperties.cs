@@ -607,8 +607,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             var plcInfo = GetPlcInfo(controllerTarget);
             var versionGuidVersionInfoHt = plcInfo.VersionGuidVersionInfoHt;
             // The result is presumably null when the version GUID is unknown for this controller.
-            var myVersionInfoContainer = (versionGuidVersionInfoHt.TryGetValue(vGuid));
-            return myVersionInfoContainer;
+            return versionGuidVersionInfoHt.TryGetValue(vGuid);
         }
 
         public IDictionary<Guid, InternalElementNode> VersionGuidCommonLibInfoInternalElementNodeHt

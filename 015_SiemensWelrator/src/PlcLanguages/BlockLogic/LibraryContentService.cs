@@ -603,8 +603,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             {
                 // Several nodes can share one version guid, so duplicates are removed. Null means
                 // the version is unknown, not that it has no dependants.
-                Guid[] uids = internalElementNodes.Select(c => (Guid)c.VersionGuid).Distinct().ToArray();
-                return uids;
+                return internalElementNodes.Select(c => (Guid)c.VersionGuid).Distinct().ToArray();
             }
             return null;
         }

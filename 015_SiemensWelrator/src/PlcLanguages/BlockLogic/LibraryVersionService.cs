@@ -180,8 +180,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     /// <returns>The ProgramInformations.</returns>
     private static ICoreObject GetProgramInformations(ICoreObject controllerTarget)
     {
-      ICoreObject programInformations = ProgramInformation.GetProgramInformationObject(controllerTarget);
-      return programInformations;
+      return ProgramInformation.GetProgramInformationObject(controllerTarget);
     }
 
     /// <summary>
@@ -2614,8 +2613,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
     private static string GetConfigBaseTypeName(ICoreObject controllerTarget)
     {
       var configResult = controllerTarget.TryGetAttributeSet<IConfigBaseData>();
-      string plcName = configResult != null ? configResult.ConfigObjectTypeName : null;
-      return plcName;
+      return configResult != null ? configResult.ConfigObjectTypeName : null;
     }
 
     /// <summary>

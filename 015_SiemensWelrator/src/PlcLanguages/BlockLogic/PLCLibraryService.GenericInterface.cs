@@ -181,8 +181,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 return new List<ISplSwType>();
             }
 
-            var splSwTypes = GetTemplateParameterTypeValues(node, templateParameterName1, templateParameterName2, templateParameterTyp2, filterCodeBlock, genIf.Version.ToString(), controllerTarget, typeOfCompiler, LibraryElementNamespace.RootLibraries, libraryElement);
-            return splSwTypes;
+            return GetTemplateParameterTypeValues(node, templateParameterName1, templateParameterName2, templateParameterTyp2, filterCodeBlock, genIf.Version.ToString(), controllerTarget, typeOfCompiler, LibraryElementNamespace.RootLibraries, libraryElement);
         }
 
         // TIA Bugfix:91433

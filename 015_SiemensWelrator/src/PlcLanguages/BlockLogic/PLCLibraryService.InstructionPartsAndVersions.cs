@@ -823,8 +823,7 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             {
                 return null; // Can not be proxied because is from DependsOn instruction
             }
-            ICoreObject refData = GetRefObject(instructionLibObj, objName);
-            return refData;
+            return GetRefObject(instructionLibObj, objName);
         }
 
         public ICoreObject FindLibraryElementPart(

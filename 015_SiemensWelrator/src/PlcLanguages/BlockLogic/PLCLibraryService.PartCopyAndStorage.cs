@@ -661,15 +661,13 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             // Returns null when no Element exists for this version GUID.
             versionGuid = versionGuid.ToUpperInvariant();
             XmlDocument xmlLibParts = GetLibraryPartInformations(controllerTarget);
-            var partsRoot = (XmlElement)xmlLibParts.SelectSingleNode("//LibraryElements/Element[@VersionGuid='" + versionGuid + "']");
-            return partsRoot;
+            return (XmlElement)xmlLibParts.SelectSingleNode("//LibraryElements/Element[@VersionGuid='" + versionGuid + "']");
         }
 
         private static XmlElement GetLibraryPartNode(XmlElement partRoot, string name)
         {
             // Returns the first Part with the given name, or null when none exists.
-            XmlElement part = partRoot.ChildNodes.OfType<XmlElement>().FirstOrDefault(p => p.Name == "Part" && p.GetAttribute("Name") == name);
-            return part;
+            return partRoot.ChildNodes.OfType<XmlElement>().FirstOrDefault(p => p.Name == "Part" && p.GetAttribute("Name") == name);
         }
     }
 }

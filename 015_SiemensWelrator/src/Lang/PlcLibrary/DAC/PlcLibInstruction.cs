@@ -64,8 +64,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
                 // Concrete-part criteria switch to the copyable construction path.
                 if (concretePartCriteria != null)
                     return CreateCopyable(libAccess, coreLibObj, concretePartCriteria);
-                IPlcLibElement res = new PlcLibInstruction(libAccess, coreLibObj, iecplObject);
-                return res;
+                return new PlcLibInstruction(libAccess, coreLibObj, iecplObject);
             }
 
             // Anything not listed above and not a code block is rejected.

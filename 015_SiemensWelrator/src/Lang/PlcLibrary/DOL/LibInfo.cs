@@ -43,8 +43,7 @@ sealed class LibInfo : IPlcLibraryInfo
     LibBlockRef libRef;
     List<PlcFamily> plcScopes;
     var libInfo = new LibInfo(libElement, out libRef, out plcScopes);
-    var lpElement = new PlcLibElement(libElement, libInfo, libRef, plcScopes);
-    return lpElement;
+    return new PlcLibElement(libElement, libInfo, libRef, plcScopes);
   }
 
   LibInfo(IIECPLObject libElement, out LibBlockRef libRef, out List<PlcFamily> plcScopes)

@@ -42,8 +42,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
             // not repeat the switch.
             var filterMethod = new FilterCallBack(c => Filter(c, langString, mnemonic));
             var nodes        = services.ContentService.GetBasicTree(filterMethod, services.PLC.ControllerTarget);
-            var thisTree     = new LibInstructionTree(nodes, sectionFilter, services, language == ProgrammingLanguage.Unknown);
-            return thisTree;
+            return new LibInstructionTree(nodes, sectionFilter, services, language == ProgrammingLanguage.Unknown);
         }
 
         /// <summary>

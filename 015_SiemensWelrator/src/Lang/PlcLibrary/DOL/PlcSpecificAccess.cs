@@ -614,8 +614,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
         public IPlcLibInstructionTree CreateInstructionTree(ProgrammingLanguage language,
             Mnemonic mnemonic, LibTreeSection sectionFilter = LibTreeSection.All)
         {
-            var ret = LibInstructionTree.Create(m_ServiceProvider, language, mnemonic, sectionFilter);
-            return ret;
+            return LibInstructionTree.Create(m_ServiceProvider, language, mnemonic, sectionFilter);
         }
 
         #region Fields

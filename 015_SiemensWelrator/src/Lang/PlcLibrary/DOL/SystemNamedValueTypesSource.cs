@@ -223,8 +223,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
 
         private IEnumerable<ISystemLibraryElement> GetSystemNamedValueTypeElements()
         {
-            var systemLibraryElements = m_DocumentLibraryElementsInfoProvider.GetSystemLibraryElements(m_SwTarget, LibraryElementKind.UDT);
-            return systemLibraryElements;
+            return m_DocumentLibraryElementsInfoProvider.GetSystemLibraryElements(m_SwTarget, LibraryElementKind.UDT);
         }
 
         /// <summary>
