@@ -102,7 +102,7 @@ unsafe internal static void IndicateAsapItemsAndClear(HlwaDp2Cov1* e, InvSrvDp2C
                 foreach (var item in listPeer) {
                     var arr = new DpVariant[1];
                     arr[0] = item;
-                    gwe(e, arr, null);
+                    IndicateDp2Cov(e, arr, null);
                 }
                 listPeer.Clear();
             }
@@ -375,18 +375,18 @@ unsafe internal static void ProcessCommandRules(HlwaFuncDistinctLangText* e, Com
 /// </summary>
 unsafe internal static void ProcessCommandRule(HlwaFuncDistinctLangText* e, CommandRule crDest) {unchecked{
             if (null != crDest.m_Label) {
-                hab(e, crDest, true);
+                AddCommandRuleLangText(e, crDest, true);
                 foreach (var item in crDest.Values) {
                     if (null != item.m_Label) {
-                        hac(e, item);
+                        AddCommandParameterOverrideLangText(e, item);
                     }
                 }
             }
         }}
 unsafe internal static void ProcessCommandParameterOverride(HlwaFuncDistinctLangText* e, CommandRule crDest, CommandParameterOverride cpoDest) {unchecked{
             if (null != cpoDest.m_Label) {
-                hab(e, crDest, true);
-                hac(e, cpoDest);
+                AddCommandRuleLangText(e, crDest, true);
+                AddCommandParameterOverrideLangText(e, cpoDest);
             }
         }}
 unsafe internal static void ProcessAlarmTableWorkstation(HlwaFuncDistinctLangText* e, AlarmTableWorkstation atwDest) {unchecked{
@@ -396,7 +396,7 @@ unsafe internal static void ProcessAlarmTableWorkstation(HlwaFuncDistinctLangTex
         }}
 unsafe internal static void ProcessAlarmCell(HlwaFuncDistinctLangText* e, AlarmRow arDest, AlarmRow.eColumn columnId, AlarmCell acDest) {unchecked{
             had(e, arDest);
-            hae(e, acDest, columnId);
+            AddAlarmCellLangText(e, acDest, columnId);
         }}
 /// <summary>
 /// Returns the current text of the first item whose key matches; otherwise uint.MaxValue gets its

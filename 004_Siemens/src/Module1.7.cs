@@ -81,7 +81,7 @@ internal static partial class Module1
         {
             s = string.Format(CultureInfo.InvariantCulture, "Mapper {0} [{1} View]", mNoCust.FunctionName, mNoCust.CnsViewType);
         }
-        hce(self, wrHtml, wrXml, s, null, tpA, tpB, tpC);
+        WriteMapperRules(self, wrHtml, wrXml, s, null, tpA, tpB, tpC);
     }
     internal static unsafe Dictionary<string, Rule> CreateRuleDictionary(HlwaReportReplica* self, Mapper mapper)
     {

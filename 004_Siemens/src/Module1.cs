@@ -724,7 +724,7 @@ internal partial class Module1
 
   internal static unsafe void DestroyBi(std.CnsNodeVector* ThisPtr)
   {
-    fhp(ThisPtr);
+    DestroyCnsNodeVector(ThisPtr);
   }
 
   internal static unsafe void ReleaseGt(std.gt* ThisPtr)

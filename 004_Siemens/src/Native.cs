@@ -34,20 +34,20 @@ internal partial class Module1
   }
 
   /// <summary>Connects the manager to the runtime, which tells the engine of each datapoint created or deleted.</summary>
-  internal static unsafe void foi(PvssManager* pManager)
+  internal static unsafe void ConnectManager(PvssManager* pManager)
   {
     DpStore.Connect(dp => Engine.Singleton.onCreate(Engine.resolveName(dp)), dp => Engine.Singleton.onDelete(Engine.resolveName(dp)));
   }
-  internal static void hir(object level) { DpStore.s_TraceLevel = Convert.ToInt32(level); }
-  internal static ushort iau() { return Engine.userIdCurrent(); }
-  internal static int ibi(object userId) { return DpStore.IsUserEnabled(Convert.ToUInt16(userId)) ? 1 : 0; }
-  internal static void gwa(ulong subscription) { DpStore.Unsubscribe(subscription); }
-  internal static void gkj(ulong subscription) { DpStore.Unsubscribe(subscription); }
+  internal static void SetEtmTraceLevel(object level) { DpStore.s_TraceLevel = Convert.ToInt32(level); }
+  internal static ushort UserIdCurrent() { return Engine.userIdCurrent(); }
+  internal static int IsUserEnabled(object userId) { return DpStore.IsUserEnabled(Convert.ToUInt16(userId)) ? 1 : 0; }
+  internal static void DisconnectDp2Cov(ulong subscription) { DpStore.Unsubscribe(subscription); }
+  internal static void DisconnectDpCov(ulong subscription) { DpStore.Unsubscribe(subscription); }
   /// <summary>
   /// Period read: answers each requested element (m_DpIdsForIowa, placed by m_IndxInReply) with the
   /// values the runtime archived in the request's period; an element the runtime does not hold is invalid.
   /// </summary>
-  internal static unsafe void fog(PvssManager* pManager, object invSrv)
+  internal static unsafe void ReadPeriod(PvssManager* pManager, object invSrv)
   {
     var inv = (Siemens.Pvss.Mgr.Dp.InvSrvDpReadPeriod)invSrv;
     DpIdentifier[] ids = inv.m_DpIdsForIowa;
@@ -72,8 +72,8 @@ internal partial class Module1
   internal static uint ibv() { return 1u; }
   internal static string hit() { return DpStore.s_ProjectName; }
   internal static string hiw() { return Environment.MachineName; }
-  internal static unsafe uint hsm(CNSNode* node) { return 1u; }
-  internal static unsafe void fhp(std.CnsNodeVector* v) { }
+  internal static unsafe uint CnsNodeViewId(CNSNode* node) { return 1u; }
+  internal static unsafe void DestroyCnsNodeVector(std.CnsNodeVector* v) { }
 }
 
 namespace Siemens.Pvss.Mgr.Intern

@@ -12,8 +12,8 @@ using Siemens.Pvss.Mgr.Mngr;
 using Siemens.Pvss.Types;
 
 /// <summary>
-/// The native half's maintenance work areas: the consistency check (hdc), the missing-dirty check (hcx) and the
-/// customization report (hbd) over the functions' replica levels, with the report's row, heading and section
+/// The native half's maintenance work areas: the consistency check (CheckConsistency), the missing-dirty check (CheckMissingDirty) and the
+/// customization report (ReportCustomization) over the functions' replica levels, with the report's row, heading and section
 /// helpers that the report writers call. A work area is deleted by the dispatcher some time after its work is done.
 /// </summary>
 internal partial class Module1
@@ -22,7 +22,7 @@ internal partial class Module1
   /// Consistency check: runs the type or semantic function checks over each of the trigger's functions (two progress
   /// steps a function); what they find (a line each) is the result.
   /// </summary>
-  internal static unsafe void hdc(HlwaCheckConsistency* e, InvSrvMngrTriggerInternals invSrv)
+  internal static unsafe void CheckConsistency(HlwaCheckConsistency* e, InvSrvMngrTriggerInternals invSrv)
   {
     VisitFmt vf = new VisitFmt();
     foreach (FunctionId id in invSrv.m_FunctionIds)
@@ -44,7 +44,7 @@ internal partial class Module1
   /// Missing-dirty check: in each queued function, a setting that changed from one replica level to the next but is
   /// not flagged customized on the higher level is missing its dirty flag; those are the result.
   /// </summary>
-  internal static unsafe void hcx(HlwaCheckMissingDirty* e, InvSrvMngrTriggerInternals invSrv, Queue<FunctionId> miss)
+  internal static unsafe void CheckMissingDirty(HlwaCheckMissingDirty* e, InvSrvMngrTriggerInternals invSrv, Queue<FunctionId> miss)
   {
     var found = new List<string>();
     foreach (FunctionId id in miss)
@@ -90,7 +90,7 @@ internal partial class Module1
   /// customization (its lowest level, the base of each row), as HTML and XML under the project's Log ("&lt;name&gt;_&lt;system&gt;.htm/.xml"); the functions
   /// reported are the result.
   /// </summary>
-  internal static unsafe void hbd(HlwaReportReplica* e, InvSrvMngrTriggerInternals invSrv, string system, string nameReport, Queue<string> functions)
+  internal static unsafe void ReportCustomization(HlwaReportReplica* e, InvSrvMngrTriggerInternals invSrv, string system, string nameReport, Queue<string> functions)
   {
     string fname = String.Format(CultureInfo.InvariantCulture, "{0}Log/{1}_{2}", ManagerInfo.s_OnInit.ProjectCurrent.Path, nameReport ?? "Customization", system.TrimEnd(':'));
     var reported = new List<string>();
@@ -207,7 +207,7 @@ internal partial class Module1
   /// A mapper's section: a row for each rule of the steps' mappers, its description on the function without
   /// customization against each step's.
   /// </summary>
-  internal static unsafe void hce(HlwaReportReplica* e, TextWriter wrHtml, XmlWriter wrXml, string head, string description, DeltaFunction.TakeoverMapper tmA, DeltaFunction.TakeoverMapper tmB, DeltaFunction.TakeoverMapper tmC)
+  internal static unsafe void WriteMapperRules(HlwaReportReplica* e, TextWriter wrHtml, XmlWriter wrXml, string head, string description, DeltaFunction.TakeoverMapper tmA, DeltaFunction.TakeoverMapper tmB, DeltaFunction.TakeoverMapper tmC)
   {
     DeltaFunction.TakeoverMapper[] tms = new DeltaFunction.TakeoverMapper[] { tmA, tmB, tmC };
     Mapper low = tms.Where(tm => null != tm).Select(tm => tm.m_From).First();
@@ -228,10 +228,10 @@ internal partial class Module1
 
   // The distinct language texts of a function's command rules and alarm tables, and the immediate indication of a
   // property subscription: native collectors that no job of this build reaches.
-  internal static unsafe void hab(HlwaFuncDistinctLangText* e, CommandRule cr, bool label) { }
-  internal static unsafe void hac(HlwaFuncDistinctLangText* e, CommandParameterOverride cpo) { }
+  internal static unsafe void AddCommandRuleLangText(HlwaFuncDistinctLangText* e, CommandRule cr, bool label) { }
+  internal static unsafe void AddCommandParameterOverrideLangText(HlwaFuncDistinctLangText* e, CommandParameterOverride cpo) { }
   internal static unsafe void had(HlwaFuncDistinctLangText* e, AlarmRow ar) { }
-  internal static unsafe void hae(HlwaFuncDistinctLangText* e, AlarmCell ac, AlarmRow.eColumn column) { }
+  internal static unsafe void AddAlarmCellLangText(HlwaFuncDistinctLangText* e, AlarmCell ac, AlarmRow.eColumn column) { }
   internal static unsafe void haj(HlwaFuncDistinctLangText* e, AlarmRow row) { }
-  internal static unsafe void gwe(HlwaDp2Cov1* e, DpVariant[] arr, object progress) { }
+  internal static unsafe void IndicateDp2Cov(HlwaDp2Cov1* e, DpVariant[] arr, object progress) { }
 }

@@ -761,7 +761,7 @@ namespace Siemens.Pvss.Mgr.Intern
         {
             s_MreShutdown                              = new ManualResetEvent(false);
             s_Throttler.processLogDispatch(HelperResources.cClntCnt_LogDispatcher);
-            global::Module1.foi(s_pManager);
+            global::Module1.ConnectManager(s_pManager);
             s_EventStarted.Set();
             try
             {

@@ -105,7 +105,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			if (dpIds.Count > 0)
 			{
 				invSrv.m_DpIdsForIowa = dpIds.ToArray();
-				Module1.fog(Dispatcher.s_pManager, invSrv);
+				Module1.ReadPeriod(Dispatcher.s_pManager, invSrv);
 			}
 			
 			#region "increment"
@@ -380,7 +380,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			if (boolAlwaysTrue == dp.m_DictSrv.TryGetValue(key, out hlDpCov))
 			{
 				dp.m_DictSrv.Remove(key);
-				Module1.gkj(hlDpCov.Item1);
+				Module1.DisconnectDpCov(hlDpCov.Item1);
 			}
 			else
 			{
@@ -753,7 +753,7 @@ namespace Siemens.Pvss.Mgr.Intern
 
 			if (miss.Count > 0)
 			{
-				// The native block is freed here only if handing over did not complete; once hcx
+				// The native block is freed here only if handing over did not complete; once CheckMissingDirty
 				// returns, the block is not deleted here.
 				HlwaCheckMissingDirty* aStruct = (HlwaCheckMissingDirty*)Module1.@new((uint)sizeof(HlwaCheckMissingDirty));
 				bool handedOver = false;
@@ -763,7 +763,7 @@ namespace Siemens.Pvss.Mgr.Intern
 					// null and no check is started.
 					if (null != aStruct)
 					{
-						Module1.hcx(aStruct, invSrv, miss);
+						Module1.CheckMissingDirty(aStruct, invSrv, miss);
 					}
 					handedOver = true;
 				}

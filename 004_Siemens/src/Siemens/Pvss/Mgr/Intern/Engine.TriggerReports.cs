@@ -180,7 +180,7 @@ namespace Siemens.Pvss.Mgr.Intern
                 // set, so the finally block does not delete the null pointer.
                 if (_dummy != null)
                 {
-                    Module1.hdc(_dummy, invSrv);
+                    Module1.CheckConsistency(_dummy, invSrv);
                 }
                 constructed = true;
             }
@@ -265,7 +265,7 @@ namespace Siemens.Pvss.Mgr.Intern
             {
                 if (_dummyRepInconKeys != null)
                 {
-                    Module1.hbd(_dummyRepInconKeys, invSrv, invSrv.m_System._name, null, repIncongruent);
+                    Module1.ReportCustomization(_dummyRepInconKeys, invSrv, invSrv.m_System._name, null, repIncongruent);
                 }
                 constructed = true;
             }

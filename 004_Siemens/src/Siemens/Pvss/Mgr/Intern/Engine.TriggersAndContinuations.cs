@@ -252,7 +252,7 @@ namespace Siemens.Pvss.Mgr.Intern
     /// <summary>Refuses the request when the user it runs for may not read one of the (resolved) elements.</summary>
     internal static void authorizationDpeAccess(IInvCascadeServer invSrv, Siemens.Gms.Security.PlugIn.DPE_AccessType access, params object[] dpIds)
     {
-      ushort userId = Module1.iau();
+      ushort userId = Module1.UserIdCurrent();
       foreach (DpIdentifier dpId in dpIds.OfType<DpIdentifier>())
       {
         if (!dpId.IsEmpty && !global::Authorization.isReadable(userId, dpId.Name))

@@ -200,7 +200,7 @@ namespace Siemens.Pvss.Types
 
 internal partial struct SystemNumType
 {
-  internal uint htd() { return 1u; }
+  internal uint SystemNumber() { return 1u; }
 }
 
 namespace Siemens.Pvss.Types

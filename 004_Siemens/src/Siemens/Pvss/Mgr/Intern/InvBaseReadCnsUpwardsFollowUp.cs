@@ -43,7 +43,7 @@ namespace Siemens.Pvss.Mgr.Intern
             // A null vector is allowed; it is freed only when present.
             if (null != pV)
             {
-                Module1.fhp(pV);
+                Module1.DestroyCnsNodeVector(pV);
                 Module1.delete(pV, (ulong)(sizeof(std.CnsNodeVector)));
             }
 

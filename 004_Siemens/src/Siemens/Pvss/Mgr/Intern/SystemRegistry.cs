@@ -401,7 +401,7 @@ namespace Siemens.Pvss.Mgr.Intern
     {
       bool fL1Trace = true;
       VisitFmt vf;
-      uint systemNumber = snt->htd();
+      uint systemNumber = snt->SystemNumber();
       SystemInfo sys1L1 = getSys1(systemNumber);
       bool fL1Unresolvable = sys1L1.isReloadRequired(null);
       if (fL1Trace == fL1Unresolvable)
