@@ -184,7 +184,7 @@ internal partial class Module1
     /// </summary>
     internal static unsafe Siemens.Pvss.Types.NetToChar* InitTypesNetToChar(Siemens.Pvss.Types.NetToChar* self, string s)
     {
-        fni(self, s);
+        ConstructTypesNetToChar(self, s);
         return self;
     }
     [return: MarshalAs(UnmanagedType.U1)]
@@ -326,7 +326,7 @@ internal partial class Module1
     internal static unsafe void AppendToGmsSection(PvssManager* manager, string lineToWrite)
     {
         StringBuilder content = new StringBuilder();
-        string path = hiv();
+        string path = ConfigFilePath();
         StreamReader reader = null;
         try
         {
@@ -558,12 +558,12 @@ internal partial class Module1
     /// </summary>
     internal static unsafe DatapointDecision* ConstructDatapointDecision(DatapointDecision* self)
     {
-        hrv((DpIdentifier*)self);
+        ConstructDpIdentifier((DpIdentifier*)self);
         return self;
     }
     internal static unsafe void DestructDatapointDecision(DatapointDecision* self)
     {
-        hrw((DpIdentifier*)self);
+        DestroyDpIdentifier((DpIdentifier*)self);
     }
     [System.Security.SecuritySafeCritical]
     internal static unsafe List<string> GetStringList(StringListRef* self)
@@ -611,21 +611,21 @@ internal partial class Module1
     }
     internal static unsafe DPE_Decision* ConstructDpeDecision(DPE_Decision* self)
     {
-        hrv((DpIdentifier*)self);
+        ConstructDpIdentifier((DpIdentifier*)self);
         return self;
     }
     internal static unsafe void DestructDpeDecision(DPE_Decision* self)
     {
-        hrw((DpIdentifier*)self);
+        DestroyDpIdentifier((DpIdentifier*)self);
     }
     internal static unsafe CommandRightDecision* ConstructCommandRightDecision(CommandRightDecision* self)
     {
-        hrv((DpIdentifier*)self);
+        ConstructDpIdentifier((DpIdentifier*)self);
         return self;
     }
     internal static unsafe void DestructCommandRightDecision(CommandRightDecision* self)
     {
-        hrw((DpIdentifier*)self);
+        DestroyDpIdentifier((DpIdentifier*)self);
     }
     /// <summary>
     /// Elements are 24 bytes apart, counted from the data pointer stored in the first 8 bytes of
@@ -664,11 +664,11 @@ internal partial class Module1
     /// </summary>
     internal static unsafe void DeallocateDpIdentifiers(std.pk* self, DpIdentifier* _Ptr, ulong _Count)
     {
-        fbz((void*)_Ptr, _Count, 40ul);
+        Deallocate((void*)_Ptr, _Count, 40ul);
     }
     internal static unsafe DpIdentifier* AllocateDpIdentifiers(std.pk* self, ulong _Count)
     {
-        return (DpIdentifier*)fby(_Count, 40ul, true);
+        return (DpIdentifier*)Allocate(_Count, 40ul, true);
     }
     internal static unsafe DpIdentifier** DpIdentifierVectorData(std.pj* self)
     {
@@ -708,11 +708,11 @@ internal partial class Module1
     }
     internal static unsafe DpIdentifier* AllocateDpIdentifiersPo(std.po* self, ulong _Count)
     {
-        return (DpIdentifier*)fby(_Count, 40ul, true);
+        return (DpIdentifier*)Allocate(_Count, 40ul, true);
     }
     internal static unsafe void DeallocateDpIdentifiersPo(std.po* self, DpIdentifier* _Ptr, ulong _Count)
     {
-        fbz((void*)_Ptr, _Count, 40ul);
+        Deallocate((void*)_Ptr, _Count, 40ul);
     }
     internal static unsafe std.pn* PmValuesAlt(std.pm* self)
     {
@@ -831,7 +831,7 @@ internal partial class Module1
     }
     internal static unsafe Siemens.Pvss.Mgr.Intern.NetToChar* InitInternNetToChar(Siemens.Pvss.Mgr.Intern.NetToChar* self, string s)
     {
-        fuq(self, s);
+        ConstructInternNetToChar(self, s);
         return self;
     }
     /// <summary>

@@ -158,7 +158,7 @@ internal partial class Module1
 
 
   /// <summary>
-  /// Allocates a 112-byte block and constructs it in place with fdt. If fdt throws, the flag is
+  /// Allocates a 112-byte block and constructs it in place with ConstructHlwaCovQueryViewType. If ConstructHlwaCovQueryViewType throws, the flag is
   /// still false, so the block is freed with the same size before the exception propagates. This
   /// prevents a leak on a failed construction.
   /// </summary>
@@ -170,7 +170,7 @@ internal partial class Module1
       bool constructed = false;
       try
       {
-        fdt(instance);
+        ConstructHlwaCovQueryViewType(instance);
         constructed = true;
       }
       finally
@@ -406,7 +406,7 @@ internal partial class Module1
       bool constructed = false;
       try
       {
-        fee(instance);
+        ConstructHlwaCovIStyleAlias(instance);
         constructed = true;
       }
       finally
@@ -418,7 +418,7 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same pattern with 128 bytes, constructed by fel.
+  /// Same pattern with 128 bytes, constructed by ConstructHlwaCovIStyleReporting.
   /// </summary>
   internal static unsafe void ConstructIStyleReporting()
   {
@@ -428,7 +428,7 @@ internal partial class Module1
       bool constructed = false;
       try
       {
-        fel(instance);
+        ConstructHlwaCovIStyleReporting(instance);
         constructed = true;
       }
       finally
@@ -440,7 +440,7 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same pattern with 216 bytes. The dictionary is passed into the constructor, fes.
+  /// Same pattern with 216 bytes. The dictionary is passed into the constructor, ConstructHlwaCovIStyleFixAtRuntime.
   /// </summary>
   internal static unsafe void ConstructFixDpAtRuntime(global::System.Collections.Generic.Dictionary<string, Siemens.Pvss.Mgr.Intern.CacheFixDpAtRuntime> dictFixDpAtRuntime)
   {
@@ -450,7 +450,7 @@ internal partial class Module1
       bool constructed = false;
       try
       {
-        fes(instance, dictFixDpAtRuntime);
+        ConstructHlwaCovIStyleFixAtRuntime(instance, dictFixDpAtRuntime);
         constructed = true;
       }
       finally
@@ -472,7 +472,7 @@ internal partial class Module1
       bool constructed = false;
       try
       {
-        fez(instance, cacheRequired);
+        ConstructHlwaCovDistManagerSystemNums(instance, cacheRequired);
         constructed = true;
       }
       finally
@@ -484,7 +484,7 @@ internal partial class Module1
   }
 
   /// <summary>
-  /// Same pattern with 96 bytes, constructed by ffg.
+  /// Same pattern with 96 bytes, constructed by ConstructHlwaCovCreateView.
   /// </summary>
   internal static unsafe void ConstructCreateView()
   {
@@ -494,7 +494,7 @@ internal partial class Module1
       bool constructed = false;
       try
       {
-        ffg(instance);
+        ConstructHlwaCovCreateView(instance);
         constructed = true;
       }
       finally
@@ -533,7 +533,7 @@ internal partial class Module1
 
   /// <summary>
   /// Steps 24 bytes, the element size used for CNSNode buffers here, which matches the 24 given to
-  /// fbz.
+  /// Deallocate.
   /// </summary>
   internal static unsafe std.CnsNodePointerHolder* AdvanceCnsPointer(std.CnsNodePointerHolder* _Left)
   {
@@ -868,7 +868,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void DeallocateUintBuffer(std.hq* ThisPtr, uint* _Ptr, ulong _Count)
   {
-    fbz(_Ptr, _Count, 4UL);
+    Deallocate(_Ptr, _Count, 4UL);
   }
 
   internal static unsafe std.hq* CastHdToHq(std.hd* ThisPtr)
@@ -900,7 +900,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe void DeallocateCnsBuffer(std.ht* ThisPtr, CNSNode* _Ptr, ulong _Count)
   {
-    fbz(_Ptr, _Count, 24UL);
+    Deallocate(_Ptr, _Count, 24UL);
   }
 
   internal static unsafe std.hg* CastHfToHgAlt(std.hf* ThisPtr)
@@ -923,7 +923,7 @@ internal partial class Module1
 
   internal static unsafe void DeallocateWideBuffer(std.ie* ThisPtr, char* _Ptr, ulong _Count)
   {
-    fbz(_Ptr, _Count, 2UL);
+    Deallocate(_Ptr, _Count, 2UL);
   }
 
   internal static unsafe std.ie* SelectIeAssign(std.ie* ThisPtr, std.ie* _Right, std._Nil oRet)
@@ -973,7 +973,7 @@ internal partial class Module1
 
   internal static unsafe void DeallocateByteBuffer(std.hm* ThisPtr, sbyte* _Ptr, ulong _Count)
   {
-    fbz(_Ptr, _Count, 1UL);
+    Deallocate(_Ptr, _Count, 1UL);
   }
 
   internal static unsafe std.hc._Bxty* CastGuToHcBxty(std.gu* ThisPtr)
@@ -1008,12 +1008,12 @@ internal partial class Module1
 
   internal static unsafe void DeallocateUintBufferIp(std.ip* ThisPtr, uint* _Ptr, ulong _Count)
   {
-    fbz(_Ptr, _Count, 4UL);
+    Deallocate(_Ptr, _Count, 4UL);
   }
 
   internal static unsafe void DeallocateCnsBufferIq(std.iq* ThisPtr, CNSNode* _Ptr, ulong _Count)
   {
-    fbz(_Ptr, _Count, 24UL);
+    Deallocate(_Ptr, _Count, 24UL);
   }
 
   internal static unsafe std.hb* CastGxToHb(std.gx* ThisPtr)
@@ -1069,7 +1069,7 @@ internal partial class Module1
 
   internal static unsafe void DeallocateWideBufferIj(std.ij* ThisPtr, char* _Ptr, ulong _Count)
   {
-    fbz(_Ptr, _Count, 2UL);
+    Deallocate(_Ptr, _Count, 2UL);
   }
 
   [SpecialName]
@@ -1080,7 +1080,7 @@ internal partial class Module1
 
   internal static unsafe void DeallocateByteBufferIi(std.ii* ThisPtr, sbyte* _Ptr, ulong _Count)
   {
-    fbz(_Ptr, _Count, 1UL);
+    Deallocate(_Ptr, _Count, 1UL);
   }
 
   [SpecialName]
@@ -1102,7 +1102,7 @@ internal partial class Module1
   /// </summary>
   internal static unsafe char* AllocateWideBuffer(std.ie* ThisPtr, ulong _Count)
   {
-    return (char*)fby(_Count, 2UL, true);
+    return (char*)Allocate(_Count, 2UL, true);
   }
 
   /// <summary>
@@ -1115,7 +1115,7 @@ internal partial class Module1
 
   internal static unsafe sbyte* AllocateByteBuffer(std.hm* ThisPtr, ulong _Count)
   {
-    return (sbyte*)fby(_Count, 1UL, true);
+    return (sbyte*)Allocate(_Count, 1UL, true);
   }
 
   internal static unsafe ulong MaxSizeIj(std.ij* _Al)
@@ -1130,12 +1130,12 @@ internal partial class Module1
 
   internal static unsafe char* AllocateWideBufferIj(std.ij* ThisPtr, ulong _Count)
   {
-    return (char*)fby(_Count, 2UL, true);
+    return (char*)Allocate(_Count, 2UL, true);
   }
 
   internal static unsafe sbyte* AllocateByteBufferIi(std.ii* ThisPtr, ulong _Count)
   {
-    return (sbyte*)fby(_Count, 1UL, true);
+    return (sbyte*)Allocate(_Count, 1UL, true);
   }
 
   internal static unsafe ulong MaxSizeIjAlt(std.ij* ThisPtr)
