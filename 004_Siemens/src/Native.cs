@@ -8,7 +8,7 @@ using Siemens.Pvss.Types;
 /// The native half's entry points that the managed engine calls (manager, authorization, project
 /// info, subscriptions, report and check work areas), joined to the runtime's in-memory store.
 /// </summary>
-internal partial class Module1
+internal partial class NativeHalf
 {
   /// <summary>Allocating form of new: fresh zeroed native storage of _Size bytes.</summary>
   internal static unsafe void* @new(ulong _Size)

@@ -16,7 +16,7 @@ using Siemens.Pvss.Types;
 /// customization report (ReportCustomization) over the functions' replica levels, with the report's row, heading and section
 /// helpers that the report writers call. A work area is deleted by the dispatcher some time after its work is done.
 /// </summary>
-internal partial class Module1
+internal partial class NativeHalf
 {
   /// <summary>
   /// Consistency check: runs the type or semantic function checks over each of the trigger's functions (two progress

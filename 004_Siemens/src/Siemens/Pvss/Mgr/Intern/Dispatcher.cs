@@ -761,7 +761,7 @@ namespace Siemens.Pvss.Mgr.Intern
         {
             s_MreShutdown                              = new ManualResetEvent(false);
             s_Throttler.processLogDispatch(HelperResources.cClntCnt_LogDispatcher);
-            global::Module1.ConnectManager(s_pManager);
+            global::NativeHalf.ConnectManager(s_pManager);
             s_EventStarted.Set();
             try
             {
@@ -792,7 +792,7 @@ namespace Siemens.Pvss.Mgr.Intern
                     foreach (DelayedDeleteHlwaData e in s_DelayedDeleteHlwa.FindAll(d => d.m_Due <= now))
                     {
                         s_DelayedDeleteHlwa.Remove(e);
-                        global::Module1.delete(e.m_pHlwa, 0);
+                        global::NativeHalf.delete(e.m_pHlwa, 0);
                     }
                     s_Throttler.verifyDrift(now, TimeSpan.FromSeconds(10));
                     s_Throttler.updateTimeSlice2(DateTime.Now.Subtract(now), loops);

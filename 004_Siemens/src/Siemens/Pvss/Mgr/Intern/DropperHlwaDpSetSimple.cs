@@ -37,7 +37,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			DpVariant[] group;
 			for (Int32 groupId = 0; null != (group = GetForGroup(this, groupId)); groupId++)
 			{
-				global::Module1.DpSet(m_InvSrv, group, HlwaMode.Internal == m_Hlwa);
+				global::NativeHalf.DpSet(m_InvSrv, group, HlwaMode.Internal == m_Hlwa);
 				markForUpdate(group);
 				dropProgress(group.Length);
 			}

@@ -25,7 +25,7 @@ namespace Siemens.Pvss.Mgr.Intern
 		{
 			foreach (Tuple<String, Function> e in this)
 			{
-				global::Module1.DpSet(m_InvSrv, new DpVariant[] { new DpVariant(e.Item1, e.Item2.ToXml()) }, false);
+				global::NativeHalf.DpSet(m_InvSrv, new DpVariant[] { new DpVariant(e.Item1, e.Item2.ToXml()) }, false);
 			}
 			dropProgress(Count);
 			final(vfTrace);

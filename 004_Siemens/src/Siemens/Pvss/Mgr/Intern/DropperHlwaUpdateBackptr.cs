@@ -24,7 +24,7 @@ namespace Siemens.Pvss.Mgr.Intern
     {
       foreach ( AttributesBase1.UpdateBackptr e in this )
       {
-        global::Module1.DpSet( m_InvSrv, e.ToDpVariants(), false );
+        global::NativeHalf.DpSet( m_InvSrv, e.ToDpVariants(), false );
       }
       dropProgress( Count );
       final( vfTrace );

@@ -25,7 +25,7 @@ namespace Siemens.Pvss.Mgr.Intern
       {
         if ( null != e.m_Xml )
         {
-          global::Module1.DpSet( m_InvSrv, new Siemens.Pvss.Types.DpVariant[] { new Siemens.Pvss.Types.DpVariant( e.m_NameDpeAa, e.m_Xml ) }, false );
+          global::NativeHalf.DpSet( m_InvSrv, new Siemens.Pvss.Types.DpVariant[] { new Siemens.Pvss.Types.DpVariant( e.m_NameDpeAa, e.m_Xml ) }, false );
         }
       }
       dropProgress( Count );

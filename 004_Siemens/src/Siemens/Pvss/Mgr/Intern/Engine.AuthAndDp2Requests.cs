@@ -112,18 +112,18 @@ namespace Siemens.Pvss.Mgr.Intern {
 
         unsafe private void blIMngrSetRunningEvent(InvBaseSetRunningEvent invSrv) {
 			
-			global::Module1.ConnectManager(Dispatcher.s_pManager);
+			global::NativeHalf.ConnectManager(Dispatcher.s_pManager);
 			// no return
 		}
 
         private void blIMngrSetEtmTraceLevel(InvBaseSetEtmTraceLevel invSrv) {
-            Module1.SetEtmTraceLevel(invSrv.m_Level);
+            NativeHalf.SetEtmTraceLevel(invSrv.m_Level);
             // no return
         }
 
         private void blIAuthGetUserId(InvSrvAuthGetUserId invSrv) {
             try {
-                UInt16 userId = Module1.UserIdCurrent();
+                UInt16 userId = NativeHalf.UserIdCurrent();
 
                 var invRplAuthGetUserId = new InvRplAuthGetUserId(invSrv, userId, null);
                 Facade.Singleton.enqueueReply1(invRplAuthGetUserId);
@@ -139,7 +139,7 @@ namespace Siemens.Pvss.Mgr.Intern {
         private void blIAuthIsUserEnabled(InvSrvAuthIsUserEnabled invSrv) {
             try {
                 // Only a result of exactly 1 counts as enabled; any other value maps to false.
-                Byte sysEnable = Module1.IsUserEnabled(invSrv.m_UserId) == 1 ? (Byte)1 : (Byte)0;
+                Byte sysEnable = NativeHalf.IsUserEnabled(invSrv.m_UserId) == 1 ? (Byte)1 : (Byte)0;
 
                 var invRplAuthIsUserEnabled = new InvRplAuthIsUserEnabled(invSrv, sysEnable != 0, null);
                 Facade.Singleton.enqueueReply1(invRplAuthIsUserEnabled);
@@ -554,7 +554,7 @@ namespace Siemens.Pvss.Mgr.Intern {
             // Each stored entry holds a native handle in Item1; every handle is released before
             // the generic unsubscribe runs.
             foreach (Tuple<UInt64, DpVariantProperty[]> tuple in invSrv.m_DictSrv.Values) {
-                global::Module1.DisconnectDp2Cov(tuple.Item1);
+                global::NativeHalf.DisconnectDp2Cov(tuple.Item1);
             }
             InvNotifySubscribe<IDp2Reply, ContextIDp2Service, IDp2CovNotify, ContextIDp2CovSubscribe>.onUnsubscribe(invSrv, pmEx);
         }
@@ -574,7 +574,7 @@ namespace Siemens.Pvss.Mgr.Intern {
             // keeps the handle from being released twice.
             if (success == invSrvDp2Cov.m_DictSrv.TryGetValue(key, out tupleFound)) {
                 invSrvDp2Cov.m_DictSrv.Remove(key);
-                global::Module1.DisconnectDp2Cov(tupleFound.Item1);
+                global::NativeHalf.DisconnectDp2Cov(tupleFound.Item1);
 
                 if (pmEx != null) {
                     invSrv.replyOnAbort(pmEx);

@@ -105,7 +105,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			if (dpIds.Count > 0)
 			{
 				invSrv.m_DpIdsForIowa = dpIds.ToArray();
-				Module1.ReadPeriod(Dispatcher.s_pManager, invSrv);
+				NativeHalf.ReadPeriod(Dispatcher.s_pManager, invSrv);
 			}
 			
 			#region "increment"
@@ -380,7 +380,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			if (boolAlwaysTrue == dp.m_DictSrv.TryGetValue(key, out hlDpCov))
 			{
 				dp.m_DictSrv.Remove(key);
-				Module1.DisconnectDpCov(hlDpCov.Item1);
+				NativeHalf.DisconnectDpCov(hlDpCov.Item1);
 			}
 			else
 			{
@@ -416,7 +416,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			invSrv.increment(true);
 
 #endregion
-			DpIdentification*	aDpIdsSys = Module1.hwd();
+			DpIdentification*	aDpIdsSys = NativeHalf.hwd();
 			
 			// The cache locks are taken only for node types below Node6, and the per-system
 			// lookups only from Node2 upward; otherwise null dictionaries are passed on.
@@ -582,9 +582,9 @@ namespace Siemens.Pvss.Mgr.Intern
 		internal static Mngr.ManagerInfo.ProjectInfo getProjectInfo()
 		{
 			bool bAlwaysTrue = true;
-			String path = Module1.his();
+			String path = NativeHalf.his();
 
-			Mngr.ManagerInfo.ProjectInfo ret = new Mngr.ManagerInfo.ProjectInfo(path, Module1.hiu(), 1u == Module1.ibv() ? true : false, Module1.hit(), Module1.hiw(), LanguageDef.s_ArrProject);
+			Mngr.ManagerInfo.ProjectInfo ret = new Mngr.ManagerInfo.ProjectInfo(path, NativeHalf.hiu(), 1u == NativeHalf.ibv() ? true : false, NativeHalf.hit(), NativeHalf.hiw(), LanguageDef.s_ArrProject);
 			
 			if (!ReferenceEquals(null, ret))
 			{
@@ -755,7 +755,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			{
 				// The native block is freed here only if handing over did not complete; once CheckMissingDirty
 				// returns, the block is not deleted here.
-				HlwaCheckMissingDirty* aStruct = (HlwaCheckMissingDirty*)Module1.@new((uint)sizeof(HlwaCheckMissingDirty));
+				HlwaCheckMissingDirty* aStruct = (HlwaCheckMissingDirty*)NativeHalf.@new((uint)sizeof(HlwaCheckMissingDirty));
 				bool handedOver = false;
 				try
 				{
@@ -763,7 +763,7 @@ namespace Siemens.Pvss.Mgr.Intern
 					// null and no check is started.
 					if (null != aStruct)
 					{
-						Module1.CheckMissingDirty(aStruct, invSrv, miss);
+						NativeHalf.CheckMissingDirty(aStruct, invSrv, miss);
 					}
 					handedOver = true;
 				}
@@ -771,7 +771,7 @@ namespace Siemens.Pvss.Mgr.Intern
 				{
 					if (!handedOver)
 					{
-						Module1.delete(aStruct, (uint)sizeof(HlwaCheckMissingDirty));
+						NativeHalf.delete(aStruct, (uint)sizeof(HlwaCheckMissingDirty));
 					}
 				}
 			}

@@ -172,7 +172,7 @@ namespace Siemens.Pvss.Mgr.Intern
 
             // The 120-byte native block is freed here only when construction throws. Once it is
             // constructed, this method never frees it.
-            HlwaCheckConsistency* _dummy = (HlwaCheckConsistency*)Module1.@new(120UL);
+            HlwaCheckConsistency* _dummy = (HlwaCheckConsistency*)NativeHalf.@new(120UL);
             bool constructed = false;
             try
             {
@@ -180,7 +180,7 @@ namespace Siemens.Pvss.Mgr.Intern
                 // set, so the finally block does not delete the null pointer.
                 if (_dummy != null)
                 {
-                    Module1.CheckConsistency(_dummy, invSrv);
+                    NativeHalf.CheckConsistency(_dummy, invSrv);
                 }
                 constructed = true;
             }
@@ -188,7 +188,7 @@ namespace Siemens.Pvss.Mgr.Intern
             {
                 if (!constructed)
                 {
-                    Module1.delete(_dummy, 120UL);
+                    NativeHalf.delete(_dummy, 120UL);
                 }
             }
         }
@@ -259,13 +259,13 @@ namespace Siemens.Pvss.Mgr.Intern
             // The 192-byte native block follows the same rule as the consistency check. It is
             // deleted only if the call below throws, and never by this method once it is
             // constructed.
-            HlwaReportReplica* _dummyRepInconKeys = (HlwaReportReplica*)Module1.@new(192UL);
+            HlwaReportReplica* _dummyRepInconKeys = (HlwaReportReplica*)NativeHalf.@new(192UL);
             bool constructed = false;
             try
             {
                 if (_dummyRepInconKeys != null)
                 {
-                    Module1.ReportCustomization(_dummyRepInconKeys, invSrv, invSrv.m_System._name, null, repIncongruent);
+                    NativeHalf.ReportCustomization(_dummyRepInconKeys, invSrv, invSrv.m_System._name, null, repIncongruent);
                 }
                 constructed = true;
             }
@@ -273,7 +273,7 @@ namespace Siemens.Pvss.Mgr.Intern
             {
                 if (!constructed)
                 {
-                    Module1.delete(_dummyRepInconKeys, 192UL);
+                    NativeHalf.delete(_dummyRepInconKeys, 192UL);
                 }
             }
         }

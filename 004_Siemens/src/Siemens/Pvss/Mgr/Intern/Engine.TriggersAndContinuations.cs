@@ -79,7 +79,7 @@ namespace Siemens.Pvss.Mgr.Intern
       {
         string dp = id.NameDpIdAndAbove;
         string[] masters = Cache.InternalGetXmlMaster(dp);
-        foreach (Tuple<int, DeltaFunction> step in Module1.replicaDeltas(invSrv, dp))
+        foreach (Tuple<int, DeltaFunction> step in NativeHalf.replicaDeltas(invSrv, dp))
         {
           List<DeltaFunction.TakeoverProperty> missing = step.Item2.m_TakeoversProperty.Values.Where(tp => 0 != tp.MissingDirty).ToList();
           if (0 == missing.Count) continue;
@@ -252,7 +252,7 @@ namespace Siemens.Pvss.Mgr.Intern
     /// <summary>Refuses the request when the user it runs for may not read one of the (resolved) elements.</summary>
     internal static void authorizationDpeAccess(IInvCascadeServer invSrv, Siemens.Gms.Security.PlugIn.DPE_AccessType access, params object[] dpIds)
     {
-      ushort userId = Module1.UserIdCurrent();
+      ushort userId = NativeHalf.UserIdCurrent();
       foreach (DpIdentifier dpId in dpIds.OfType<DpIdentifier>())
       {
         if (!dpId.IsEmpty && !global::Authorization.isReadable(userId, dpId.Name))

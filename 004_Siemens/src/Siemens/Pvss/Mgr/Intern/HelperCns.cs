@@ -293,7 +293,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			Pvss.Types.CnsTreeNode cnsTreeNode = HelperCns.FactoryCnsTreeNode(node, indxLangText, dictOm, dictGc);
 			if (yeah == resolveNodesFilter(cnsTreeNode, invSrv))
 			{
-				UInt32 viewId = global::Module1.CnsNodeViewId(node);
+				UInt32 viewId = global::NativeHalf.CnsNodeViewId(node);
 				cnsTreeNode._viewId = viewId;
 				cnsTreeNode._cutNameAssembled = getPath(node);
 				Stack<Pvss.Types.CnsTreeNode.PartDNA> stack = new Stack<Pvss.Types.CnsTreeNode.PartDNA>();

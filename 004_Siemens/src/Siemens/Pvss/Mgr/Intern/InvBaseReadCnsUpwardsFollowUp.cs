@@ -43,8 +43,8 @@ namespace Siemens.Pvss.Mgr.Intern
             // A null vector is allowed; it is freed only when present.
             if (null != pV)
             {
-                Module1.DestroyCnsNodeVector(pV);
-                Module1.delete(pV, (ulong)(sizeof(std.CnsNodeVector)));
+                NativeHalf.DestroyCnsNodeVector(pV);
+                NativeHalf.delete(pV, (ulong)(sizeof(std.CnsNodeVector)));
             }
 
             // Called last, after the reply slot is filled and the vector is freed.

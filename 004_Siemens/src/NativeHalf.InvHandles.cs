@@ -1,4 +1,4 @@
-internal partial class Module1
+internal partial class NativeHalf
 {
     /// <summary>
     /// Looks up the triplet identifiers for dpId. On success the distribution identifier is written

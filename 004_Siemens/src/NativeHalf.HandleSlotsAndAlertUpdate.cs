@@ -8,7 +8,7 @@ using Siemens.Pvss.Types;
 using Siemens.Gms.Mgr.Func;
 using System.Globalization;
 
-internal partial class Module1
+internal partial class NativeHalf
 {
     [global::System.Security.SecurityCritical]
     [global::System.Diagnostics.DebuggerStepThrough]

@@ -1,6 +1,6 @@
 using System; using System.Collections.Generic; using System.IO; using System.Linq; using System.Text; using System.Text.RegularExpressions; using System.Threading.Tasks; using Siemens.Gms.Comm.RegexLib; using Siemens.Gms.Mgr; using Siemens.Gms.Mgr.Dp; using Siemens.Pvss.Mgr; using Siemens.Pvss.Types; using Siemens.Pvss.Mgr.Intern; using Siemens.Gms.Mgr.Func; using Siemens.Pvss.Mgr.Dp; using System.Globalization; using System.Xml;
 
-internal partial class Module1 {
+internal partial class NativeHalf {
 /// <summary>
 /// Compares the flag read from PVSS with the newly compiled setting and plans writes into three
 /// buckets: arr[0] resets the flag to false, arr[1] writes userbit14 with the new absent state,

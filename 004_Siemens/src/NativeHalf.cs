@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using Siemens.Pvss.Types;
 
-internal partial class Module1
+internal partial class NativeHalf
 {
   #region  static functions and members
 

@@ -6,7 +6,7 @@ using Siemens.Gms.Mgr.Func;
 using Siemens.Pvss.Mgr.Intern;
 using Siemens.Pvss.Types;
 
-internal static partial class Module1
+internal static partial class NativeHalf
 {
     internal static unsafe void WritePropertyListCell(HlwaReportReplica* self, TextWriter wrHtml, XmlWriter wrXml, List<PropertyBase> list, string title, int header, HlwaReportReplica.eStyle style, string xmlElem)
     {

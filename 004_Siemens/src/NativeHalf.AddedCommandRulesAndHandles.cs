@@ -12,7 +12,7 @@ using Siemens.Pvss.Mgr.Mngr; // InvSrvMngrTriggerInternals
 using Siemens.Pvss.Types;
 
 
-internal partial class Module1
+internal partial class NativeHalf
 {
     #region Report: added command rules
 

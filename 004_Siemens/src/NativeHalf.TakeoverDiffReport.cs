@@ -15,7 +15,7 @@ using GmsDataType = Siemens.Pvss.Types.eGmsDataType;
 using ReportStyle = Siemens.Pvss.Mgr.Intern.HlwaReportReplica.eStyle;
 
 
-internal partial class Module1
+internal partial class NativeHalf
 {
     /// <summary>
     /// Writes one property's rows of the takeover change report to both the HTML and the XML

@@ -10,7 +10,7 @@ using System.Security;
 
 // Global
 	#region CHECKOBJS
-	internal partial class Module1
+	internal partial class NativeHalf
 	{
         #region GetCascadeServer
         [SecuritySafeCritical]
@@ -254,7 +254,7 @@ using System.Security;
 	#endregion
 
 	#region ACHECKS
-	internal partial class Module1
+	internal partial class NativeHalf
 	{
         #region NotifyObservation
         internal static unsafe void NotifyObservation(Siemens.Pvss.Mgr.Intern.PvssMgrCnsObserver* e, global::Siemens.Pvss.Mgr.Cns.Observation observation, CharString* path, DpMsgManipCNS* msg, CNSNode* cn)

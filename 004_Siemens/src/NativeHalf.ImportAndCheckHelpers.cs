@@ -8,7 +8,7 @@ using Siemens.Pvss.Mgr;
 using Siemens.Pvss.Mgr.Dpt;
 using Siemens.Pvss.Mgr.Intern;
 
-internal partial class Module1
+internal partial class NativeHalf
 {
   /// <summary>
   /// Appends one line to cfDelta for each difference it finds and returns the counter advanced by

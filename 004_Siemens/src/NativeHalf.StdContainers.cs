@@ -14,7 +14,7 @@ using Siemens.Gms.TraceCppLib;
 using Siemens.Pvss.Mgr.Alert;
 using Siemens.Gms.Mgr.Authorization;
 
-internal partial class Module1
+internal partial class NativeHalf
 {
     /// <summary>
     /// Converting one allocator into another keeps no state, so the target pointer is handed back
