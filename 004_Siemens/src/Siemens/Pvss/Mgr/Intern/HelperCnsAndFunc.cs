@@ -149,7 +149,7 @@ namespace Siemens.Pvss.Mgr.Intern
     }
     internal static dynamic upgrade(dynamic ignoreScaling, DpIdentifier dpId, dynamic raw) { return null; }
     internal static void downgrade(dynamic dv) { }
-    internal static dynamic fixCpoBTQ297691(dynamic dictionary, dynamic function, ref StringBuilder sb) { return dictionary; }
+    internal static dynamic fixUndefinedCpo(dynamic dictionary, dynamic function, ref StringBuilder sb) { return dictionary; }
   }
 
   partial class MigrateStatProp

@@ -2698,8 +2698,8 @@ namespace Siemens.Pvss.Mgr.Intern
                 Function[] array3 = new Function[list.Length + 1];
                 int dot = 0;
                 // Levels below replicaNew that have a snapshot are parsed and verified. The first
-                // one found becomes the base and seeds the dictionary through extractCpoBTQ297691;
-                // later ones pass through fixCpoBTQ297691.
+                // one found becomes the base and seeds the dictionary through extractUndefinedCpo;
+                // later ones pass through fixUndefinedCpo.
                 if (0 < replicaNew)
                 {
                     do
@@ -2712,11 +2712,11 @@ namespace Siemens.Pvss.Mgr.Intern
                             if (null == function)
                             {
                                 function = array3[dot];
-                                dictionary = HelperFunc.extractCpoBTQ297691(function);
+                                dictionary = HelperFunc.extractUndefinedCpo(function);
                             }
                             else
                             {
-                                dictionary = HelperFunc.fixCpoBTQ297691(dictionary, array3[dot], ref stringBuilder);
+                                dictionary = HelperFunc.fixUndefinedCpo(dictionary, array3[dot], ref stringBuilder);
                             }
                         }
                         dot++;
@@ -2760,11 +2760,11 @@ namespace Siemens.Pvss.Mgr.Intern
                         if (null == function)
                         {
                             function = function2;
-                            dictionary = HelperFunc.extractCpoBTQ297691(function2);
+                            dictionary = HelperFunc.extractUndefinedCpo(function2);
                         }
                         else
                         {
-                            dictionary = HelperFunc.fixCpoBTQ297691(dictionary, function2, ref stringBuilder);
+                            dictionary = HelperFunc.fixUndefinedCpo(dictionary, function2, ref stringBuilder);
                         }
                         deltaArr[dot] = new Siemens.Gms.Mgr.Func.DeltaFunction(func, function2);
                         func = function2;
@@ -2785,11 +2785,11 @@ namespace Siemens.Pvss.Mgr.Intern
                     }
                     if (null != dictionary)
                     {
-                        HelperFunc.fixCpoBTQ297691(dictionary, functionTop, ref stringBuilder);
+                        HelperFunc.fixUndefinedCpo(dictionary, functionTop, ref stringBuilder);
                     }
                     deltaArr[list.Length] = new Siemens.Gms.Mgr.Func.DeltaFunction(func, functionTop);
                 }
-                // Notes gathered by fixCpoBTQ297691 are traced once, as a single block.
+                // Notes gathered by fixUndefinedCpo are traced once, as a single block.
                 if (null != stringBuilder)
                 {
                     object[] text52 = new object[0];
@@ -2905,7 +2905,7 @@ namespace Siemens.Pvss.Mgr.Intern
         /// whose affected DPE is exactly "Undefined". Each entry is tagged with the function's
         /// replica level, and properties without such rules get no entry.
         /// </summary>
-        private static Dictionary<string, Tuple<Siemens.Pvss.Types.eReplica, List<Siemens.Gms.Mgr.Func.CommandRule>>> extractCpoBTQ297691(Function function)
+        private static Dictionary<string, Tuple<Siemens.Pvss.Types.eReplica, List<Siemens.Gms.Mgr.Func.CommandRule>>> extractUndefinedCpo(Function function)
         {
             Dictionary<string, Tuple<Siemens.Pvss.Types.eReplica, List<Siemens.Gms.Mgr.Func.CommandRule>>> dictionary;
             Siemens.Gms.Mgr.Func.CommandRule commandRule;
