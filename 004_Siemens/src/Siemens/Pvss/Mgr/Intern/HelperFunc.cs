@@ -248,16 +248,16 @@ namespace Siemens.Pvss.Mgr.Intern
         public static void FunctionIndexVerifyProperty(Function funcMeta, Siemens.Pvss.Types.CiInternal cii, int indxLangText)
         {
             List<string> list = null;
-            List<Siemens.Pvss.Types.ConfIndexGroup> list2;
+            List<Siemens.Pvss.Types.ConfIndexGroup> groups;
             Dictionary<string, Siemens.Pvss.Types.ConfIndexGroup> dictionary;
             Siemens.Pvss.Types.ConfIndexGroup confIndexGroup = null;
             string key;
             PropertyBase value;
-            list2 = cii.m_CiCollDynamic.UnsafeValuesSorted(funcMeta.SystemNumber);
+            groups = cii.m_CiCollDynamic.UnsafeValuesSorted(funcMeta.SystemNumber);
             // Keys are FormatProp names; two groups that format to the same key make Add throw
             // ArgumentException.
-            dictionary = new Dictionary<string, Siemens.Pvss.Types.ConfIndexGroup>(list2.Count);
-            List<Siemens.Pvss.Types.ConfIndexGroup>.Enumerator e = list2.GetEnumerator();
+            dictionary = new Dictionary<string, Siemens.Pvss.Types.ConfIndexGroup>(groups.Count);
+            List<Siemens.Pvss.Types.ConfIndexGroup>.Enumerator e = groups.GetEnumerator();
             if (e.MoveNext())
             {
                 do
@@ -305,7 +305,7 @@ namespace Siemens.Pvss.Mgr.Intern
                     while (e3.MoveNext());
                 }
             }
-            List<Siemens.Pvss.Types.ConfIndexGroup>.Enumerator e4 = list2.GetEnumerator();
+            List<Siemens.Pvss.Types.ConfIndexGroup>.Enumerator e4 = groups.GetEnumerator();
             if (e4.MoveNext())
             {
                 do
@@ -344,7 +344,7 @@ namespace Siemens.Pvss.Mgr.Intern
             // latter case the loops below would edit the dictionary they enumerate.
             if (!object.ReferenceEquals(null, funcMeta) && !object.ReferenceEquals(null, funcPvss) && !object.ReferenceEquals(funcMeta, funcPvss))
             {
-                List<string> list2 = null;
+                List<string> namesMissing = null;
                 Dictionary<string, PropertyBase>.ValueCollection.Enumerator e = funcMeta.Values.GetEnumerator();
                 if (e.MoveNext())
                 {
@@ -354,11 +354,11 @@ namespace Siemens.Pvss.Mgr.Intern
                         propertyBase2 = null;
                         if (!funcPvss.TryGetValue(propertyBase.Name, out propertyBase2))
                         {
-                            if (object.ReferenceEquals(null, list2))
+                            if (object.ReferenceEquals(null, namesMissing))
                             {
-                                list2 = new List<string>();
+                                namesMissing = new List<string>();
                             }
-                            list2.Add(propertyBase.Name);
+                            namesMissing.Add(propertyBase.Name);
                         }
                         else
                         {
@@ -389,9 +389,9 @@ namespace Siemens.Pvss.Mgr.Intern
                 }
                 // Removals wait until enumeration of funcMeta.Values has ended, so the enumerator
                 // stays valid.
-                if (!object.ReferenceEquals(null, list2))
+                if (!object.ReferenceEquals(null, namesMissing))
                 {
-                    List<string>.Enumerator e2 = list2.GetEnumerator();
+                    List<string>.Enumerator e2 = namesMissing.GetEnumerator();
                     if (e2.MoveNext())
                     {
                         do
@@ -1137,21 +1137,21 @@ namespace Siemens.Pvss.Mgr.Intern
         internal static void FunctionTypeToInstanceProperties(IInvCascadeServer invSrv, Siemens.Pvss.Types.eContext context, Function funcTypeOld, Function funcTypeNew, Dictionary<string, string> dictUserbit14, Dictionary<string, PropertyBase> pbNewChanged, Siemens.Pvss.Types.DpIdentifier dpId, DropperHlwaUpdateProperty dropperUpdateProperty, List<Siemens.Pvss.Types.DpVariant> listWrite)
         {
             const bool TRUE_ = true;
-            string text;
+            string nameDp;
             PropertyBase metaProperty;
-            string nameDpeAa3;
+            string nameDpeAa;
             object[] context2;
             object[] array;
             object[] array2;
             object[] array3;
             object[] array4;
             IEnumerator<PropertyBase> enumerator;
-            string text2;
+            string nameProperty;
             PropertyBase propertyBase;
             Exception successor;
-            nameDpeAa3 = null;
+            nameDpeAa = null;
             successor = null;
-            text = dpId._name;
+            nameDp = dpId._name;
             Function function = null;
             Mapper mapperOverride = null;
             if (!object.ReferenceEquals(null, funcTypeOld))
@@ -1177,12 +1177,12 @@ namespace Siemens.Pvss.Mgr.Intern
                 while (enumerator.MoveNext())
                 {
                     propertyBase = enumerator.Current;
-                    text2 = propertyBase.Name;
+                    nameProperty = propertyBase.Name;
                     try
                     {
-                        metaProperty = HelperFunc.GetMetaProperty(text2, funcTypeOld, function, mapperOverride);
-                        nameDpeAa3 = text + "." + text2;
-                        HelperFunc.FunctionToInstanceProperty(invSrv, context, metaProperty, propertyBase, null, nameDpeAa3, fiOld, fiNew, dictUserbit14, dropperUpdateProperty);
+                        metaProperty = HelperFunc.GetMetaProperty(nameProperty, funcTypeOld, function, mapperOverride);
+                        nameDpeAa = nameDp + "." + nameProperty;
+                        HelperFunc.FunctionToInstanceProperty(invSrv, context, metaProperty, propertyBase, null, nameDpeAa, fiOld, fiNew, dictUserbit14, dropperUpdateProperty);
                     }
                     catch (InvalidCastException ex)
                     {
@@ -1192,8 +1192,8 @@ namespace Siemens.Pvss.Mgr.Intern
                         {
                             context2 = new object[]
                             {
-                                text2,
-                                text,
+                                nameProperty,
+                                nameDp,
                                 funcTypeNew.m_FunctionId
                             };
                             TrcWrp.War(ex, invSrv, "Failure updating property='{0}' on DP={1} when saving OM={2}\nBeing properly caught, the business logic continues hereafter with the remaining properties.", context2);
@@ -1202,8 +1202,8 @@ namespace Siemens.Pvss.Mgr.Intern
                         {
                             array = new object[]
                             {
-                                text2,
-                                text,
+                                nameProperty,
+                                nameDp,
                                 funcTypeNew.m_FunctionId
                             };
                             TrcWrp.Exc(ex, invSrv, "Failure updating property='{0}' on DP={1} when saving OM={2}\nBeing properly caught, the business logic continues hereafter with the remaining properties.", array);
@@ -1214,8 +1214,8 @@ namespace Siemens.Pvss.Mgr.Intern
                         successor = ex2;
                         array2 = new object[]
                         {
-                            text2,
-                            text,
+                            nameProperty,
+                            nameDp,
                             funcTypeNew.m_FunctionId
                         };
                         TrcWrp.Exc(successor, invSrv, "Failure updating property='{0}' on DP={1} when saving OM={2}\nBeing properly caught, the business logic continues hereafter with the remaining properties.", array2);
@@ -1239,7 +1239,7 @@ namespace Siemens.Pvss.Mgr.Intern
                         {
                             array3 = new object[]
                             {
-                                text,
+                                nameDp,
                                 item,
                                 ":_original.._last_value_storage_off"
                             };
@@ -1249,7 +1249,7 @@ namespace Siemens.Pvss.Mgr.Intern
                         {
                             array4 = new object[]
                             {
-                                text,
+                                nameDp,
                                 item,
                                 ":_original.._last_value_storage_off"
                             };
@@ -1428,17 +1428,17 @@ namespace Siemens.Pvss.Mgr.Intern
             {
                 // The stored XML of the new side wins over that of the old side. A leading '?' is
                 // stripped as in SplitUnion, so "?abc" becomes "abc".
-                string text = null;
+                string xmlStored = null;
                 if (!string.IsNullOrEmpty(xmlPeek2))
                 {
                     string value4 = xmlPeek2;
                     if (0 < xmlPeek2.Length && '?' == value4[0])
                     {
-                        text = value4.Substring(1);
+                        xmlStored = value4.Substring(1);
                     }
                     else
                     {
-                        text = value4;
+                        xmlStored = value4;
                     }
                 }
                 else if (!string.IsNullOrEmpty(xmlPeek))
@@ -1446,30 +1446,30 @@ namespace Siemens.Pvss.Mgr.Intern
                     string value5 = xmlPeek;
                     if (0 < xmlPeek.Length && '?' == value5[0])
                     {
-                        text = value5.Substring(1);
+                        xmlStored = value5.Substring(1);
                     }
                     else
                     {
-                        text = value5;
+                        xmlStored = value5;
                     }
                 }
                 // Stored XML is carried only across a change, and its AllowedForAny flag is
                 // rewritten to match the new property. If the property is not AllowedForAny and
                 // the XML's data type differs, the XML becomes an empty string and 256 is OR-ed
                 // into the context.
-                if (!object.ReferenceEquals(null, pbFuncOld) && !object.ReferenceEquals(null, pbFuncNew) && !string.IsNullOrEmpty(text))
+                if (!object.ReferenceEquals(null, pbFuncOld) && !object.ReferenceEquals(null, pbFuncNew) && !string.IsNullOrEmpty(xmlStored))
                 {
-                    bool flag = PropertyBase.peekXmlForAllowedForGmsAny(text);
+                    bool flag = PropertyBase.peekXmlForAllowedForGmsAny(xmlStored);
                     if (propertyBase.AllowedForAny != flag)
                     {
-                        text = PropertyBase.pokeXmlAllowedForAny(text, propertyBase.AllowedForAny);
+                        xmlStored = PropertyBase.pokeXmlAllowedForAny(xmlStored, propertyBase.AllowedForAny);
                     }
                     if (!propertyBase.AllowedForAny)
                     {
-                        peekXmlForGmsdataType = PropertyBase.peekXmlForGmsdataType(text);
+                        peekXmlForGmsdataType = PropertyBase.peekXmlForGmsdataType(xmlStored);
                         if (propertyBase.GmsDataType != peekXmlForGmsdataType)
                         {
-                            text = string.Empty;
+                            xmlStored = string.Empty;
                             context |= (Siemens.Pvss.Types.eContext)256;
                         }
                     }
@@ -1477,18 +1477,18 @@ namespace Siemens.Pvss.Mgr.Intern
                 else
                 {
                     // Arriving or leaving properties never carry XML.
-                    text = null;
+                    xmlStored = null;
                 }
-                // The branch follows xmlPeek2 and xmlPeek, not text, so XML blanked above still
+                // The branch follows xmlPeek2 and xmlPeek, not xmlStored, so XML blanked above still
                 // selects the longer constructor. The reference property passed is the side whose
                 // XML was read.
                 if (!string.IsNullOrEmpty(xmlPeek2))
                 {
-                    dropperUpdateProperty.Add(new UpdateProperty(nameDpeAa, pbCompareOldDelta, propertyBase, context, text, pbCompareNew));
+                    dropperUpdateProperty.Add(new UpdateProperty(nameDpeAa, pbCompareOldDelta, propertyBase, context, xmlStored, pbCompareNew));
                 }
                 else if (!string.IsNullOrEmpty(xmlPeek))
                 {
-                    dropperUpdateProperty.Add(new UpdateProperty(nameDpeAa, pbCompareOldDelta, propertyBase, context, text, pbCompareOld));
+                    dropperUpdateProperty.Add(new UpdateProperty(nameDpeAa, pbCompareOldDelta, propertyBase, context, xmlStored, pbCompareOld));
                 }
                 else
                 {
@@ -1586,21 +1586,19 @@ namespace Siemens.Pvss.Mgr.Intern
             const bool TRUE_ = true;
             if (TRUE_ == rule.NeedsBackreference)
             {
-                string text = null;
+                string nameProperty = null;
                 Siemens.Pvss.Types.ClientMessageImpl cliMsg = new Siemens.Pvss.Types.ClientMessageImpl();
-                text = null;
-                string text2 = HelperFunc.MapForRule(invSrv, eControl.FuncWrite, cliMsg, null, nameDpAa, funcType, funcSem, rule, ref pbTypeFallback, null, ref text);
-                nameDpeAa = text2;
-                if (!object.ReferenceEquals(null, text2))
+                nameProperty = null;
+                nameDpeAa = HelperFunc.MapForRule(invSrv, eControl.FuncWrite, cliMsg, null, nameDpAa, funcType, funcSem, rule, ref pbTypeFallback, null, ref nameProperty);
+                if (!object.ReferenceEquals(null, nameDpeAa))
                 {
                     // The target datapoint is the text before the first '.', so "Pump1.Speed"
                     // gives "Pump1". A mapped name without a dot would make Substring throw;
                     // MapForRuleAssemble always inserts one.
-                    int num = nameDpeAa.IndexOf('.');
-                    string text3 = text;
-                    string text4 = nameDpeAa.Substring(0, num);
-                    Siemens.Pvss.Types.AttributesBase1.UpdateBackptr evt = new Siemens.Pvss.Types.AttributesBase1.UpdateBackptr(operation, nameDpAa, text4, text3, rule.Name);
-                    hndlString01.updateBackreference(text4, evt);
+                    int indxDot = nameDpeAa.IndexOf('.');
+                    string nameDestination = nameDpeAa.Substring(0, indxDot);
+                    Siemens.Pvss.Types.AttributesBase1.UpdateBackptr evt = new Siemens.Pvss.Types.AttributesBase1.UpdateBackptr(operation, nameDpAa, nameDestination, nameProperty, rule.Name);
+                    hndlString01.updateBackreference(nameDestination, evt);
                 }
             }
         }
@@ -1655,7 +1653,7 @@ namespace Siemens.Pvss.Mgr.Intern
                 // text up to the first '/' and gets "/" plus the stamp, so
                 // "Valve/132000000000000000" becomes "Valve/<now>". Anything after the first '/'
                 // is lost. Without a help only "/<now>" is written.
-                ulong num = (ulong)DateTime.Now.ToFileTime();
+                ulong fileTime = (ulong)DateTime.Now.ToFileTime();
                 if (!object.ReferenceEquals(null, ah.Help))
                 {
                     char[] separator = new char[]
@@ -1666,14 +1664,14 @@ namespace Siemens.Pvss.Mgr.Intern
                     value = new Siemens.Pvss.Types.LangText(string.Format(CultureInfo.InvariantCulture, "{0}/{1}", new object[]
                     {
                         dailyLog,
-                        num
+                        fileTime
                     }));
                 }
                 else
                 {
                     value = new Siemens.Pvss.Types.LangText(string.Format(CultureInfo.InvariantCulture, "/{0}", new object[]
                     {
-                        num
+                        fileTime
                     }));
                 }
             }
@@ -2236,12 +2234,12 @@ namespace Siemens.Pvss.Mgr.Intern
             object[] context;
             PropertyBase propertyBase = null;
             Rule rule;
-            string text;
+            string nameProperty;
             PropertyBase pbTypeFallback;
             object[] context2;
             PropertyBase propertyBase2;
             object[] context3;
-            text = null;
+            nameProperty = null;
             propertyBase = null;
             dpProperty = null;
             try
@@ -2255,8 +2253,8 @@ namespace Siemens.Pvss.Mgr.Intern
                         if (TRUE_ == pe.m_Mapper.TryGetValue(pe.m_PropertyNameCut, out rule))
                         {
                             pbTypeFallback = null;
-                            text = null;
-                            nameDpeAa = HelperFunc.MapForRule(invSrv, control, dpProperty, null, nameDpAa, funcType, pe.m_Function, rule, ref pbTypeFallback, null, ref text);
+                            nameProperty = null;
+                            nameDpeAa = HelperFunc.MapForRule(invSrv, control, dpProperty, null, nameDpAa, funcType, pe.m_Function, rule, ref pbTypeFallback, null, ref nameProperty);
                             if (!object.ReferenceEquals(null, nameDpeAa))
                             {
                                 dpProperty = HelperFunc.ResolveDpPropertyIntern(invSrv, control, dpProperty, nameDpeAa, true, pe.m_PropertyNameCut, pe.m_Function);
