@@ -15,7 +15,7 @@ public unsafe partial struct ScopeFilter
 {
     public int m_CacheRequired;
     public static ScopeFilter* @new() { return (ScopeFilter*)Marshal.AllocHGlobal(sizeof(ScopeFilter)); }
-    public static ScopeFilter* fri(ScopeFilter* p, bool cacheRequired) { p->m_CacheRequired = cacheRequired ? 1 : 0; return p; }
+    public static ScopeFilter* Construct(ScopeFilter* p, bool cacheRequired) { p->m_CacheRequired = cacheRequired ? 1 : 0; return p; }
     public static void delete_(ScopeFilter* p) { if (p != null) Marshal.FreeHGlobal((IntPtr)p); }
 }
 

@@ -353,18 +353,18 @@ namespace Siemens.Pvss.Mgr.Intern
 			const bool auto = true;
 
 			FunctionId functionId;
-			string text;
+			string nameMapper;
 			// A null functionIdType marks the fall-back mapper. The message is then attributed to
 			// the semantic function itself, not to a type function.
 			if (null == functionIdType)
 			{
 				functionId = functionSem.m_FunctionId;
-				text = "fall back mapper";
+				nameMapper = "fall back mapper";
 			}
 			else
 			{
 				functionId = functionIdType;
-				text = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}-mapper", functionSem.Name);
+				nameMapper = string.Format(System.Globalization.CultureInfo.InvariantCulture, "{0}-mapper", functionSem.Name);
 			}
 
 			VisitFmt li = null;
@@ -378,7 +378,7 @@ namespace Siemens.Pvss.Mgr.Intern
 				if (null == li)
 				{
 					vf.Visit("\n", functionId);
-					vf.AppendFormat(": Mapper={0}: Contains auto-inserted rules for the hereafter listed properties. As an auto-inserted rule always falls back to the default destination property, the mapper's behavior might not be as expected.", text);
+					vf.AppendFormat(": Mapper={0}: Contains auto-inserted rules for the hereafter listed properties. As an auto-inserted rule always falls back to the default destination property, the mapper's behavior might not be as expected.", nameMapper);
 					li = vf.Indent(false, 2);
 				}
 
@@ -388,7 +388,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			if (null != li)
 			{
 				vf.AppendFormat("In order to get rid of the above auto-inserted rule(s), proceed as follows:");
-				vf.Newline("  1. Taking the function editor SNI, locate {0}", text);
+				vf.Newline("  1. Taking the function editor SNI, locate {0}", nameMapper);
 				vf.Newline("  2. For each of the above mentioned rules, verify its destination property to be correct");
 			}
 		}
@@ -579,10 +579,10 @@ namespace Siemens.Pvss.Mgr.Intern
 			bool success = false;
 			try
 			{
-				// The ScopeFilter is freed only when fri throws. On success, ownership passes to
+				// The ScopeFilter is freed only when Construct throws. On success, ownership passes to
 				// s_pScopeFilter. If allocation fails, s_pScopeFilter becomes null.
 				if (null != pSF)
-					pResult = ScopeFilter.fri(pSF, cacheRequired);
+					pResult = ScopeFilter.Construct(pSF, cacheRequired);
 
 				success = true;
 			}
