@@ -66,7 +66,7 @@ internal partial class NativeHalf
       inv.m_DpTimeQualityVariants[ii] = reply;
     }
   }
-  internal static unsafe DpIdentification* hwd() { return null; }
+  internal static unsafe DpIdentification* DpIdentificationPtr() { return null; }
   internal static string his() { return HelperResources.getDirLog(); }
   internal static string hiu() { return DpStore.s_ProjectName; }
   internal static uint ibv() { return 1u; }

@@ -416,7 +416,7 @@ namespace Siemens.Pvss.Mgr.Intern
 			invSrv.increment(true);
 
 #endregion
-			DpIdentification*	aDpIdsSys = NativeHalf.hwd();
+			DpIdentification*	aDpIdsSys = NativeHalf.DpIdentificationPtr();
 			
 			// The cache locks are taken only for node types below Node6, and the per-system
 			// lookups only from Node2 upward; otherwise null dictionaries are passed on.
