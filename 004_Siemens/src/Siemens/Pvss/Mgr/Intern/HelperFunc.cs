@@ -1431,26 +1431,24 @@ namespace Siemens.Pvss.Mgr.Intern
                 string xmlStored = null;
                 if (!string.IsNullOrEmpty(xmlPeek2))
                 {
-                    string value4 = xmlPeek2;
-                    if (0 < xmlPeek2.Length && '?' == value4[0])
+                    if (0 < xmlPeek2.Length && '?' == xmlPeek2[0])
                     {
-                        xmlStored = value4.Substring(1);
+                        xmlStored = xmlPeek2.Substring(1);
                     }
                     else
                     {
-                        xmlStored = value4;
+                        xmlStored = xmlPeek2;
                     }
                 }
                 else if (!string.IsNullOrEmpty(xmlPeek))
                 {
-                    string value5 = xmlPeek;
-                    if (0 < xmlPeek.Length && '?' == value5[0])
+                    if (0 < xmlPeek.Length && '?' == xmlPeek[0])
                     {
-                        xmlStored = value5.Substring(1);
+                        xmlStored = xmlPeek.Substring(1);
                     }
                     else
                     {
-                        xmlStored = value5;
+                        xmlStored = xmlPeek;
                     }
                 }
                 // Stored XML is carried only across a change, and its AllowedForAny flag is
@@ -1459,8 +1457,8 @@ namespace Siemens.Pvss.Mgr.Intern
                 // into the context.
                 if (!object.ReferenceEquals(null, pbFuncOld) && !object.ReferenceEquals(null, pbFuncNew) && !string.IsNullOrEmpty(xmlStored))
                 {
-                    bool flag = PropertyBase.peekXmlForAllowedForGmsAny(xmlStored);
-                    if (propertyBase.AllowedForAny != flag)
+                    bool allowedForAnyStored = PropertyBase.peekXmlForAllowedForGmsAny(xmlStored);
+                    if (propertyBase.AllowedForAny != allowedForAnyStored)
                     {
                         xmlStored = PropertyBase.pokeXmlAllowedForAny(xmlStored, propertyBase.AllowedForAny);
                     }
@@ -1512,15 +1510,15 @@ namespace Siemens.Pvss.Mgr.Intern
             PropertyBase propertyBase3;
             // The flag 8 in the context selects the incremental comparison. Without it every
             // property is taken and the result starts true.
-            bool flag = ((int)context & 8) != 0;
-            bool result = !flag;
+            bool incremental = ((int)context & 8) != 0;
+            bool result = !incremental;
             Dictionary<string, PropertyBase>.ValueCollection.Enumerator e = functionNew.Values.GetEnumerator();
             if (e.MoveNext())
             {
                 do
                 {
                     propertyBase2 = e.Current;
-                    if (TRUE_ == flag && !object.ReferenceEquals(null, functionOld))
+                    if (TRUE_ == incremental && !object.ReferenceEquals(null, functionOld))
                     {
                         propertyBase = null;
                         functionOld.TryGetValue(propertyBase2.Name, out propertyBase);
@@ -2082,11 +2080,11 @@ namespace Siemens.Pvss.Mgr.Intern
             Function function = Cache.InternalGetFunction(fi, false);
             if (!object.ReferenceEquals(null, function))
             {
-                bool flag = false;
+                bool fallbackMapper = false;
                 Mapper mapper = function.mapperGet(name);
                 if (object.ReferenceEquals(null, mapper))
                 {
-                    flag = true;
+                    fallbackMapper = true;
                     mapper = funcSem.m_MapperFallback;
                 }
                 if (!object.ReferenceEquals(null, mapper))
@@ -2099,7 +2097,7 @@ namespace Siemens.Pvss.Mgr.Intern
                     // A missing rule is reported as RULE_INCON when the fallback mapper was in
                     // use. It is reported as RULE_CONTACT_TYPE when the type's own mapper lacked
                     // it.
-                    if (TRUE_ == flag)
+                    if (TRUE_ == fallbackMapper)
                     {
                         object[] context = new object[]
                         {
@@ -2124,7 +2122,7 @@ namespace Siemens.Pvss.Mgr.Intern
                     }
                     if (!object.ReferenceEquals(null, invSrv))
                     {
-                        if (TRUE_ == flag)
+                        if (TRUE_ == fallbackMapper)
                         {
                             object[] context3 = new object[]
                             {
