@@ -34,12 +34,12 @@ namespace Siemens.Pvss.Mgr.Intern
 			}
 			// Sorts by datapoint type name, then by record time, so entries of one type stay
 			// together, oldest first.
-			int num = string.CompareOrdinal(m_DpId._nameDpType, that.m_DpId._nameDpType);
-			if (0 == num)
+			int order = string.CompareOrdinal(m_DpId._nameDpType, that.m_DpId._nameDpType);
+			if (0 == order)
 			{
-				num = m_Recorded.CompareTo(that.m_Recorded);
+				order = m_Recorded.CompareTo(that.m_Recorded);
 			}
-			return num;
+			return order;
 		}
 
 		public virtual int CompareTo(object obj)

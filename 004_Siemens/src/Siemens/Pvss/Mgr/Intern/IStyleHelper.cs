@@ -56,16 +56,16 @@ namespace Siemens.Pvss.Mgr.Intern
 
 		public static string GetContext(Siemens.Pvss.Mgr.Types.IInv iInv)
 		{
-			object[] obj = new object[5];
-			obj[0] = SystemLookup.OwnSystem.Name;
-			obj[1] = Siemens.Pvss.Mgr.Mngr.ManagerInfo.OnInit.MngrType;
-			obj[2] = Siemens.Pvss.Mgr.Mngr.ManagerInfo.OnInit.MngrId;
+			object[] args = new object[5];
+			args[0] = SystemLookup.OwnSystem.Name;
+			args[1] = Siemens.Pvss.Mgr.Mngr.ManagerInfo.OnInit.MngrType;
+			args[2] = Siemens.Pvss.Mgr.Mngr.ManagerInfo.OnInit.MngrId;
 			// The counter is static and only grows, so each call yields a different tag within the
 			// process. Example: own system "Sys1", type "X", id 7, third call, client "C" gives
 			// "Sys1XMngr007-3-C".
-			obj[3] = ++s_CountIStyleWriteTag;
-			obj[4] = iInv.ClientName;
-			return string.Format(CultureInfo.InvariantCulture, "{0}{1}Mngr{2:D3}-{3}-{4}", obj);
+			args[3] = ++s_CountIStyleWriteTag;
+			args[4] = iInv.ClientName;
+			return string.Format(CultureInfo.InvariantCulture, "{0}{1}Mngr{2:D3}-{3}-{4}", args);
 		}
 
 		public static void AddInv(string key, uint systemNr, ICascade iCascade)
