@@ -149,7 +149,7 @@ namespace Siemens.Pvss.Mgr.Intern
     }
     internal static dynamic upgrade(dynamic ignoreScaling, DpIdentifier dpId, dynamic raw) { return null; }
     internal static void downgrade(dynamic dv) { }
-    internal static dynamic fixCpoBTQ297691(dynamic dictionary, dynamic function, ref StringBuilder sb) { return dictionary; }
+    internal static dynamic fixUndefinedCpo(dynamic dictionary, dynamic function, ref StringBuilder sb) { return dictionary; }
   }
 
   partial class MigrateStatProp
@@ -200,7 +200,7 @@ namespace Siemens.Pvss.Types
 
 internal partial struct SystemNumType
 {
-  internal uint htd() { return 1u; }
+  internal uint SystemNumber() { return 1u; }
 }
 
 namespace Siemens.Pvss.Types

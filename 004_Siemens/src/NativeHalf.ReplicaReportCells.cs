@@ -6,7 +6,7 @@ using Siemens.Gms.Mgr.Func;
 using Siemens.Pvss.Mgr.Intern;
 using Siemens.Pvss.Types;
 
-internal static partial class Module1
+internal static partial class NativeHalf
 {
     internal static unsafe void WritePropertyListCell(HlwaReportReplica* self, TextWriter wrHtml, XmlWriter wrXml, List<PropertyBase> list, string title, int header, HlwaReportReplica.eStyle style, string xmlElem)
     {
@@ -81,7 +81,7 @@ internal static partial class Module1
         {
             s = string.Format(CultureInfo.InvariantCulture, "Mapper {0} [{1} View]", mNoCust.FunctionName, mNoCust.CnsViewType);
         }
-        hce(self, wrHtml, wrXml, s, null, tpA, tpB, tpC);
+        WriteMapperRules(self, wrHtml, wrXml, s, null, tpA, tpB, tpC);
     }
     internal static unsafe Dictionary<string, Rule> CreateRuleDictionary(HlwaReportReplica* self, Mapper mapper)
     {
