@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.Archiving.IO, only the members part 011 uses.
+// Stand-in: Siemens.Automation.Archiving.IO, only the members part 011 uses.
 namespace Siemens.Automation.Archiving.IO
 {
     /// <summary>Marks the namespace, which part 011 imports and whose types it does not use.</summary>

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.Basics.Browsing, only the members part 011 uses.
+// Stand-in: Siemens.Automation.Basics.Browsing, only the members part 011 uses.
 namespace Siemens.Automation.Basics.Browsing
 {
     public partial class BrowsableCollection

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.Basics.DataBinding): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.Basics.DataBinding): only the members the parts call.
 namespace Siemens.Automation.Basics.DataBinding
 {
     public partial class CoreExtensionFacade

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.Basics.FileService): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.Basics.FileService): only the members the parts call.
 namespace Siemens.Automation.Basics.FileService
 {
     public partial interface IMetaAccess : System.IDisposable

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.Basics.MetaService): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.Basics.MetaService): only the members the parts call.
 namespace Siemens.Automation.Basics.MetaService
 {
     public partial class MetaServiceFacade

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.Basics): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.Basics): only the members the parts call.
 namespace Siemens.Automation.Basics
 {
     public partial class CommandResult

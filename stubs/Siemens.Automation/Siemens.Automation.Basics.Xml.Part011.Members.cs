@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.Basics.Xml, only the members part 011 uses.
+// Stand-in: Siemens.Automation.Basics.Xml, only the members part 011 uses.
 namespace Siemens.Automation.Basics.Xml
 {
     public partial class SecureXmlDocument : global::System.Xml.XmlDocument

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.ComputingService): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.ComputingService): only the members the parts call.
 namespace Siemens.Automation.CommonServices.ComputingService
 {
     public partial interface ICompileUnit

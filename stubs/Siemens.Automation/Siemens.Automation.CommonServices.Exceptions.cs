@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Exceptions): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Exceptions): only the members the parts call.
 namespace Siemens.Automation.CommonServices.Exceptions
 {
     public partial interface IInterfaceVersionData

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.CommonServices.FeedbackService, only the members part 011 uses.
+// Stand-in: Siemens.Automation.CommonServices.FeedbackService, only the members part 011 uses.
 namespace Siemens.Automation.CommonServices.FeedbackService
 {
     public partial interface ILoadCommandExtension

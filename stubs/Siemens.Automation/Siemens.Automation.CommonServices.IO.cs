@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.IO): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.IO): only the members the parts call.
 namespace Siemens.Automation.CommonServices.IO
 {
     public partial class IdentifiedPlcLibraryElementPart : global::Siemens.Automation.Basics.ErrorHandling.IIdentifiedPlcLibraryElementPart

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Library.Model): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Library.Model): only the members the parts call.
 namespace Siemens.Automation.CommonServices.Library.Model
 {
     public partial interface IVersionInfo

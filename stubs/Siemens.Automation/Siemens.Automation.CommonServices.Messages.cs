@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Messages): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.Messages): only the members the parts call.
 namespace Siemens.Automation.CommonServices.Messages
 {
     public partial interface IClassifier

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.ProgressService): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.CommonServices.ProgressService): only the members the parts call.
 namespace Siemens.Automation.CommonServices.ProgressService
 {
     /// <summary>The context of the action that runs now (one a kind, per thread): it is active from when it enters until it leaves.</summary>

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.CommonServices.ReleaseManagement, only the members part 011 uses.
+// Stand-in: Siemens.Automation.CommonServices.ReleaseManagement, only the members part 011 uses.
 namespace Siemens.Automation.CommonServices.ReleaseManagement
 {
     /// <summary>An extension of the host's online dialog: what it adds to the dialog, asked by property.</summary>

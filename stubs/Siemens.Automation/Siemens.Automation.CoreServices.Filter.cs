@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.CoreServices.Filter): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.CoreServices.Filter): only the members the parts call.
 namespace Siemens.Automation.CoreServices.Filter
 {
     public partial interface IQueryEnumerator : System.IDisposable, System.Collections.IEnumerable

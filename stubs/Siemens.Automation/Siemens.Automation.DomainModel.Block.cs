@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.DomainModel.Block): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.DomainModel.Block): only the members the parts call.
 namespace Siemens.Automation.DomainModel.Block
 {
     public partial class DomainModel

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.DomainObject): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.DomainObject): only the members the parts call.
 namespace Siemens.Automation.DomainObject
 {
     public partial class DlcLoadFilter

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.DomainServices.EmptyValueCheckService): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.DomainServices.EmptyValueCheckService): only the members the parts call.
 namespace Siemens.Automation.DomainServices.EmptyValueCheckService
 {
     public partial interface IECPLSystemfolderService

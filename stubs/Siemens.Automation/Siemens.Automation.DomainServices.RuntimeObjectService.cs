@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.DomainServices.RuntimeObjectService): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.DomainServices.RuntimeObjectService): only the members the parts call.
 namespace Siemens.Automation.DomainServices.RuntimeObjectService
 {
     public partial interface IInstanceObject

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.DomainServices.StructureProviderSupport): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.DomainServices.StructureProviderSupport): only the members the parts call.
 namespace Siemens.Automation.DomainServices.StructureProviderSupport
 {
     public partial interface ICoreObjectCheck

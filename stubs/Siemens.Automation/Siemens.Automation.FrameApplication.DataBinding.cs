@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.FrameApplication.DataBinding, only the members part 011 uses.
+// Stand-in: Siemens.Automation.FrameApplication.DataBinding, only the members part 011 uses.
 namespace Siemens.Automation.FrameApplication.DataBinding
 {
     public partial class DirectoryExistsValidator

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.FrameApplication, only the members part 011 uses.
+// Stand-in: Siemens.Automation.FrameApplication, only the members part 011 uses.
 namespace Siemens.Automation.FrameApplication
 {
     public partial class DialogFrameUtilities

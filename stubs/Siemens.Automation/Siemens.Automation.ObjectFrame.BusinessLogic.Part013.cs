@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame.BusinessLogic): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame.BusinessLogic): only the members the parts call.
 namespace Siemens.Automation.ObjectFrame.BusinessLogic
 {
     public partial interface IBusinessLogicConnector

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame.Extensions): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame.Extensions): only the members the parts call.
 namespace Siemens.Automation.ObjectFrame.Extensions
 {
     public partial class BlockCommentCategoryData

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame.Interfaces._ObjectService): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.ObjectFrame.Interfaces._ObjectService): only the members the parts call.
 // An operand's data type of its own kind (a PLC data type, a system data type), named as the library's advanced type selectors name it, and its runtime id.
 namespace Siemens.Automation.ObjectFrame.Interfaces._ObjectService
 {

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.OnlineAccess.OnlineInterface, only the members part 011 uses.
+// Stand-in: Siemens.Automation.OnlineAccess.OnlineInterface, only the members part 011 uses.
 namespace Siemens.Automation.OnlineAccess.OnlineInterface
 {
     public partial class FilterResult

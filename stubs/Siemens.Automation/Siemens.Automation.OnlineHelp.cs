@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.OnlineHelp, only the members part 011 uses.
+// Stand-in: Siemens.Automation.OnlineHelp, only the members part 011 uses.
 namespace Siemens.Automation.OnlineHelp
 {
     public partial class HelpTopicReference

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ProjectManager): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.ProjectManager): only the members the parts call.
 namespace Siemens.Automation.ProjectManager
 {
     public partial interface ITiaProject

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.ReleaseManagement.Framework.ReleaseNotes): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.ReleaseManagement.Framework.ReleaseNotes): only the members the parts call.
 namespace Siemens.Automation.ReleaseManagement.Framework.ReleaseNotes
 {
     public partial class MessageClass

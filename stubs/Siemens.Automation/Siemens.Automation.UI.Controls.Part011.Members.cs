@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.UI.Controls, only the members part 011 uses.
+// Stand-in: Siemens.Automation.UI.Controls, only the members part 011 uses.
 namespace Siemens.Automation.UI.Controls
 {
     public partial class ComboBox

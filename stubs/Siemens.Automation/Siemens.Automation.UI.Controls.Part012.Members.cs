@@ -1,4 +1,4 @@
-// Stand-in (plain) members of Siemens.Automation.UI.Controls that part 012 calls, generated from its build errors.
+// Stand-in (plain) members of Siemens.Automation.UI.Controls that part 012 calls.
 using System;
 
 namespace Siemens.Automation.UI.Controls

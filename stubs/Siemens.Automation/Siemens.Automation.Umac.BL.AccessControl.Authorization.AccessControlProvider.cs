@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider): only the members the parts call.
 namespace Siemens.Automation.Umac.BL.AccessControl.Authorization.AccessControlProvider
 {
     public partial class AcpRootObjectProviderFactory

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.UserProjectManagement.DL): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.UserProjectManagement.DL): only the members the parts call.
 namespace Siemens.Automation.UserProjectManagement.DL
 {
     public partial interface IBlockHeader

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.Utilities.Misc): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.Utilities.Misc): only the members the parts call.
 namespace Siemens.Automation.Utilities.Misc
 {
     public partial interface IByCopyInstanceObject

@@ -1,4 +1,4 @@
-// Stand-in for the engineering host framework (Siemens.Automation.Utilities.ResourceManagerFactory.Resources): only the members the parts call. // stubgen
+// Stand-in for the engineering host framework (Siemens.Automation.Utilities.ResourceManagerFactory.Resources): only the members the parts call.
 using System.Linq;
 
 namespace Siemens.Automation.Utilities.ResourceManagerFactory.Resources

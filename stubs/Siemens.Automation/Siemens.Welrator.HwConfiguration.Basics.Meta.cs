@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.HwConfiguration.Basics.Meta, only the members part 011 uses.
+// Stand-in: Siemens.Welrator.HwConfiguration.Basics.Meta, only the members part 011 uses.
 namespace Siemens.Welrator.HwConfiguration.Basics.Meta
 {
     public partial interface IFeedbackServiceContext

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.DomainServices, only the members part 011 uses.
+// Stand-in: Siemens.Automation.DomainServices, only the members part 011 uses.
 namespace Siemens.Automation.DomainServices
 {
     public partial interface IDomainServiceProcessState

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.OMSPlus.Managed, only the members part 011 uses.
+// Stand-in: Siemens.Automation.OMSPlus.Managed, only the members part 011 uses.
 namespace Siemens.Automation.OMSPlus.Managed
 {
     public partial interface IHmiScsBackupClientSession

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.HMI.Transfer.PowerServerAutomation.Old, only the members part 011 uses.
+// Stand-in: Siemens.Welrator.HMI.Transfer.PowerServerAutomation.Old, only the members part 011 uses.
 namespace Siemens.Welrator.HMI.Transfer.PowerServerAutomation.Old
 {
     /// <summary>Marks the namespace, which part 011 imports and whose types it does not use.</summary>

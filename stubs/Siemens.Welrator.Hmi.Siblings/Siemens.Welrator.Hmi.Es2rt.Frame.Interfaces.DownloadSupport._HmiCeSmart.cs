@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiCeSmart, only the members part 011 uses.
+// Stand-in: Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiCeSmart, only the members part 011 uses.
 namespace Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport._HmiCeSmart
 {
     public partial class CeSmartDownloadTaskManager : global::Siemens.Welrator.Hmi.Es2rt.Frame.Interfaces.DownloadSupport.DownloadTaskManagerBase

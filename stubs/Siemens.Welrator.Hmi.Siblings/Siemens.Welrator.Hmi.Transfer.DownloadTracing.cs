@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011; the download tracer keeps its entries in memory): Siemens.Welrator.Hmi.Transfer.DownloadTracing, only the members part 011 uses.
+// Stand-in (the download tracer keeps its entries in memory): Siemens.Welrator.Hmi.Transfer.DownloadTracing, only the members part 011 uses.
 namespace Siemens.Welrator.Hmi.Transfer.DownloadTracing
 {
     public partial class DownloadTracer

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Utah.Common.Services, only the members part 011 uses; the data of one download keeps what it is made with, the device's name and its project's (the top object's) name.
+// Stand-in: Siemens.Welrator.Hmi.Utah.Common.Services, only the members part 011 uses; the data of one download keeps what it is made with, the device's name and its project's (the top object's) name.
 namespace Siemens.Welrator.Hmi.Utah.Common.Services
 {
     public partial class DownloadData

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Automation.Basics, only the members part 011 uses; a service is asked of the HMI object behind the core object.
+// Stand-in: Siemens.Automation.Basics, only the members part 011 uses; a service is asked of the HMI object behind the core object.
 namespace Siemens.Automation.Basics
 {
     public partial class ServiceProviderHelper

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Base, only the members part 011 uses.
+// Stand-in: Siemens.Welrator.Hmi.Base, only the members part 011 uses.
 namespace Siemens.Welrator.Hmi.Base
 {
     /// <summary>Marks the namespace, which part 011 imports and whose types it does not use.</summary>

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.Hmi.Framework.TaskDialog.Win32, only the members part 011 uses.
+// Stand-in: Siemens.Welrator.Hmi.Framework.TaskDialog.Win32, only the members part 011 uses.
 namespace Siemens.Welrator.Hmi.Framework.TaskDialog.Win32
 {
     public partial interface ILoad

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011; the device lookups and property table read the HMI objects of HmiModel.cs): Siemens.Welrator.Hmi.Utah.Device.Dlc.Common, only the members part 011 uses.
+// Stand-in (the device lookups and property table read the HMI objects of HmiModel.cs): Siemens.Welrator.Hmi.Utah.Device.Dlc.Common, only the members part 011 uses.
 namespace Siemens.Welrator.Hmi.Utah.Device.Dlc.Common
 {
     public partial class DlcCommon

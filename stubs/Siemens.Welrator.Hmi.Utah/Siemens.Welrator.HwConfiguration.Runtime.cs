@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): Siemens.Welrator.HwConfiguration.Runtime, only the members part 011 uses.
+// Stand-in: Siemens.Welrator.HwConfiguration.Runtime, only the members part 011 uses.
 namespace Siemens.Welrator.HwConfiguration.Runtime
 {
     /// <summary>Marks the namespace, which part 011 imports and whose types it does not use.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Automation.ObjectFrame.Extensions): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Automation.ObjectFrame.Extensions): only the members the parts call.
 namespace Siemens.Automation.ObjectFrame.Extensions
 {
     public partial class CallUpdateInfo

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Common.Toolbox): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Common.Toolbox): only the members the parts call.
 namespace Siemens.Welrator.Common.Toolbox
 {
     public partial interface IMakeService : System.IDisposable

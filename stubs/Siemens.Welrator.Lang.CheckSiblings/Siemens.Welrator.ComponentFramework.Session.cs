@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.ComponentFramework.Session): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.ComponentFramework.Session): only the members the parts call.
 namespace Siemens.Welrator.ComponentFramework.Session
 {
     public partial class OpenProjectParams

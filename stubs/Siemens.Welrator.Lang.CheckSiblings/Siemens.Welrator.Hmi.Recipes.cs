@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Hmi.Recipes): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Hmi.Recipes): only the members the parts call.
 namespace Siemens.Welrator.Hmi.Recipes
 {
     public enum ConflictResolution

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl.GetObject): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl.GetObject): only the members the parts call.
 namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl.GetObject
 {
     public partial class InterfaceEditorType

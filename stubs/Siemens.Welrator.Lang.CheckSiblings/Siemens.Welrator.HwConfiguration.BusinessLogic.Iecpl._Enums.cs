@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums): only the members the parts call.
 namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums
 {
     public partial class EnumConverter

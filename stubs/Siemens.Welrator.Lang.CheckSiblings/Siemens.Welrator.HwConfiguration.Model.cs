@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.HwConfiguration.Model): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.HwConfiguration.Model): only the members the parts call.
 namespace Siemens.Welrator.HwConfiguration.Model
 {
     public partial class CoreExtensions

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.API): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.API): only the members the parts call.
 // The type system's factory of types by class, runtime id and name: one type for each, so that types compare as the type system's do.
 namespace Siemens.Welrator.Lang.API
 {

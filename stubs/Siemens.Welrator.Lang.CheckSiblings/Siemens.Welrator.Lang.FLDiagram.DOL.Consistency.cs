@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.FLDiagram.DOL.Consistency): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.FLDiagram.DOL.Consistency): only the members the parts call.
 namespace Siemens.Welrator.Lang.FLDiagram.DOL.Consistency
 {
     public partial interface ISclLogicInstance

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.FLDiagram.DOL.PlusGenerator.Extension): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.FLDiagram.DOL.PlusGenerator.Extension): only the members the parts call.
 namespace Siemens.Welrator.Lang.FLDiagram.DOL.PlusGenerator.Extension
 {
     public partial interface IFLDWire

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.IdentManager.DOL): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.IdentManager.DOL): only the members the parts call.
 namespace Siemens.Welrator.Lang.IdentManager.DOL
 {
     public partial interface IIMCheckConsistencyLogic

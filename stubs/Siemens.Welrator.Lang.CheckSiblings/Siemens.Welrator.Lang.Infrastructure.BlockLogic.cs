@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Infrastructure.BlockLogic): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Infrastructure.BlockLogic): only the members the parts call.
 namespace Siemens.Welrator.Lang.Infrastructure.BlockLogic
 {
     public partial class CopyParams : global::Siemens.Welrator.Lang.IdentManager.DOLInternal.Ident.ICopyParams

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Logic.Core.Model): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Logic.Core.Model): only the members the parts call.
 namespace Siemens.Welrator.Lang.Logic.Core.Model
 {
     /// <summary>A disposable that runs an action when it is disposed (once), or does nothing.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Make.TypeSystem): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Make.TypeSystem): only the members the parts call.
 namespace Siemens.Welrator.Lang.Make.TypeSystem
 {
     /// <summary>Signs an XML document with the SHA-256 hash of its bytes (a closing comment) and checks a signed one.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Model.Libraries): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Model.Libraries): only the members the parts call.
 namespace Siemens.Welrator.Lang.Model.Libraries
 {
     public partial class CodeBlockDataByCopyTypeObject

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Model.SystemConstants): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Model.SystemConstants): only the members the parts call.
 namespace Siemens.Welrator.Lang.Model.SystemConstants
 {
     public partial class BlockAttribute

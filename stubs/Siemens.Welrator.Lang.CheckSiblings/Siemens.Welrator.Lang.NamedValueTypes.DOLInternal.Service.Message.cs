@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message): only the members the parts call.
 namespace Siemens.Welrator.Lang.NamedValueTypes.DOLInternal.Service.Message
 {
     public partial class ChangedNamedValueTypesEventArgs : System.EventArgs

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Platform.DataContext): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Platform.DataContext): only the members the parts call.
 namespace Siemens.Welrator.Lang.Platform.DataContext
 {
     public partial class TargetGroup

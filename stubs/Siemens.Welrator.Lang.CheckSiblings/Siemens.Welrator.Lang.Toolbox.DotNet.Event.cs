@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Toolbox.DotNet.Event): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Toolbox.DotNet.Event): only the members the parts call.
 namespace Siemens.Welrator.Lang.Toolbox.DotNet.Event
 {
     /// <summary>A declaration a source gives: its name and namespace, its kind and the name it is declared under.</summary>

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Toolbox): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.Lang.Toolbox): only the members the parts call.
 namespace Siemens.Welrator.Lang.Toolbox
 {
     public partial class ArrayOfTemplateParameter : System.Collections.Generic.List<global::Siemens.Automation.ObjectFrame.ArchiveService.ArchiveQueries.TemplateParameter>

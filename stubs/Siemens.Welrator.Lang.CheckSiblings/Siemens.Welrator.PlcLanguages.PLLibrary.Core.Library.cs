@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.PLLibrary.Core.Library): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.PLLibrary.Core.Library): only the members the parts call.
 namespace Siemens.Welrator.PlcLanguages.PLLibrary.Core.Library
 {
     /// <summary>Where an object lives (project or library, in the project library, a library instruction linked into the

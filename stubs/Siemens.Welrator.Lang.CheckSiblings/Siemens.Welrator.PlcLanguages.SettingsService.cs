@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.SettingsService): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.SettingsService): only the members the parts call.
 namespace Siemens.Welrator.PlcLanguages.SettingsService
 {
     public partial interface ISCLInitService

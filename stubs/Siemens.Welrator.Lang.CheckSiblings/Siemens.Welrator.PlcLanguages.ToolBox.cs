@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.ToolBox): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.ToolBox): only the members the parts call.
 namespace Siemens.Welrator.PlcLanguages.ToolBox
 {
     public partial class ProjectVersionConstants

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Utilities.Format): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Utilities.Format): only the members the parts call.
 namespace Siemens.Welrator.PlcLanguages.Utilities.Format
 {
     public partial class CheckAndRepairPartContainer

@@ -1,4 +1,4 @@
-// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities): only the members the parts call. // stubgen
+// Stand-in for sibling PLC-language assemblies (Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities): only the members the parts call.
 namespace Siemens.Welrator.PlcLanguages.Utilities.XmlUtilities
 {
     public partial interface IFolderService

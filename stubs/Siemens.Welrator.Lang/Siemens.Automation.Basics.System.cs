@@ -4,7 +4,7 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.Basics.System
 {
-    // The first commit imports this namespace; no type of it is used.
+    // The part imports this namespace and uses no type of it.
     internal static class NamespaceStandIn
     {
     }

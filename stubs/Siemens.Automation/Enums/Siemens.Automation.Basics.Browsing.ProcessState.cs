@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Automation.Basics.Browsing.ProcessState.
+// Stand-in: enum Siemens.Automation.Basics.Browsing.ProcessState.
 namespace Siemens.Automation.Basics.Browsing
 {
     public enum ProcessState

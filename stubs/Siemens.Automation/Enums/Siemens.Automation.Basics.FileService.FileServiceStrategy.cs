@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Automation.Basics.FileService.FileServiceStrategy.
+// Stand-in: enum Siemens.Automation.Basics.FileService.FileServiceStrategy.
 namespace Siemens.Automation.Basics.FileService
 {
     public enum FileServiceStrategy

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Automation.CommonServices.Diagnostics.Es2rtTransferType.
+// Stand-in: enum Siemens.Automation.CommonServices.Diagnostics.Es2rtTransferType.
 namespace Siemens.Automation.CommonServices.Diagnostics
 {
     public enum Es2rtTransferType

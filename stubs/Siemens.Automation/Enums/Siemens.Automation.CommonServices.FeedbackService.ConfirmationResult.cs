@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.
+// Stand-in: enum Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.
 namespace Siemens.Automation.CommonServices.FeedbackService
 {
     public enum ConfirmationResult

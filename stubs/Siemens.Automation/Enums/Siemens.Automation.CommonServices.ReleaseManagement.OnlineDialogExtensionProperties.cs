@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Automation.CommonServices.ReleaseManagement.OnlineDialogExtensionProperties.
+// Stand-in: enum Siemens.Automation.CommonServices.ReleaseManagement.OnlineDialogExtensionProperties.
 namespace Siemens.Automation.CommonServices.ReleaseManagement
 {
     public enum OnlineDialogExtensionProperties

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Automation.DomainModel.OnlineDialogCustomUserControlActions.
+// Stand-in: enum Siemens.Automation.DomainModel.OnlineDialogCustomUserControlActions.
 namespace Siemens.Automation.DomainModel
 {
     public enum OnlineDialogCustomUserControlActions

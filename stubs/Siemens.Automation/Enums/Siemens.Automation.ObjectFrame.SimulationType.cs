@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Automation.ObjectFrame.SimulationType.
+// Stand-in: enum Siemens.Automation.ObjectFrame.SimulationType.
 namespace Siemens.Automation.ObjectFrame
 {
     public enum SimulationType

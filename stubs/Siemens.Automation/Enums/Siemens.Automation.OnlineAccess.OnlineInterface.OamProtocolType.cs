@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Automation.OnlineAccess.OnlineInterface.OamProtocolType.
+// Stand-in: enum Siemens.Automation.OnlineAccess.OnlineInterface.OamProtocolType.
 namespace Siemens.Automation.OnlineAccess.OnlineInterface
 {
     public enum OamProtocolType

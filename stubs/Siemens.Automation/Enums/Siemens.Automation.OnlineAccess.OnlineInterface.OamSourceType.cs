@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Automation.OnlineAccess.OnlineInterface.OamSourceType.
+// Stand-in: enum Siemens.Automation.OnlineAccess.OnlineInterface.OamSourceType.
 namespace Siemens.Automation.OnlineAccess.OnlineInterface
 {
     [System.Flags]

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Framework.TaskDialog.Win32.LoadSettingState.
+// Stand-in: enum Siemens.Welrator.Hmi.Framework.TaskDialog.Win32.LoadSettingState.
 namespace Siemens.Welrator.Hmi.Framework.TaskDialog.Win32
 {
     public enum LoadSettingState

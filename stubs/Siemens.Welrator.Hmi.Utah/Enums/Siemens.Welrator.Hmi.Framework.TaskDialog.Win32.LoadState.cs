@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Framework.TaskDialog.Win32.LoadState.
+// Stand-in: enum Siemens.Welrator.Hmi.Framework.TaskDialog.Win32.LoadState.
 namespace Siemens.Welrator.Hmi.Framework.TaskDialog.Win32
 {
     public enum LoadState

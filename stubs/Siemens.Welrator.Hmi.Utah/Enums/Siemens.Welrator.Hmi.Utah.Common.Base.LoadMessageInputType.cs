@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Utah.Common.Base.LoadMessageInputType.
+// Stand-in: enum Siemens.Welrator.Hmi.Utah.Common.Base.LoadMessageInputType.
 namespace Siemens.Welrator.Hmi.Utah.Common.Base
 {
     public enum LoadMessageInputType

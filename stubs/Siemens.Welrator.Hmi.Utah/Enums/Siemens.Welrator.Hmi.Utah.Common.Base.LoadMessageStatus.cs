@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Utah.Common.Base.LoadMessageStatus.
+// Stand-in: enum Siemens.Welrator.Hmi.Utah.Common.Base.LoadMessageStatus.
 namespace Siemens.Welrator.Hmi.Utah.Common.Base
 {
     public enum LoadMessageStatus

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Utah.Common.MessageOutputLevels.
+// Stand-in: enum Siemens.Welrator.Hmi.Utah.Common.MessageOutputLevels.
 namespace Siemens.Welrator.Hmi.Utah.Common
 {
     public enum MessageOutputLevels

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan.CharacterRestrictionFlags.
+// Stand-in: enum Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan.CharacterRestrictionFlags.
 namespace Siemens.Welrator.Hmi.Utah.Device.DeviceManagers.Scan
 {
     [System.Flags]

@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.Hmi.Utah.Device.StartType.
+// Stand-in: enum Siemens.Welrator.Hmi.Utah.Device.StartType.
 namespace Siemens.Welrator.Hmi.Utah.Device
 {
     public enum StartType

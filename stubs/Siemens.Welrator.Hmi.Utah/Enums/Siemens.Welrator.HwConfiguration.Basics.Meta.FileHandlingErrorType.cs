@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.HwConfiguration.Basics.Meta.FileHandlingErrorType.
+// Stand-in: enum Siemens.Welrator.HwConfiguration.Basics.Meta.FileHandlingErrorType.
 namespace Siemens.Welrator.HwConfiguration.Basics.Meta
 {
     public enum FileHandlingErrorType

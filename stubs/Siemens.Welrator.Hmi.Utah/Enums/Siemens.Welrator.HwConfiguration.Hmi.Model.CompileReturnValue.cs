@@ -1,4 +1,4 @@
-// Stand-in (generated from the callers in part 011): enum Siemens.Welrator.HwConfiguration.Hmi.Model.CompileReturnValue.
+// Stand-in: enum Siemens.Welrator.HwConfiguration.Hmi.Model.CompileReturnValue.
 namespace Siemens.Welrator.HwConfiguration.Hmi.Model
 {
     public enum CompileReturnValue

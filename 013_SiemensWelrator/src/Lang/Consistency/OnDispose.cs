@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.Consistency): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.Lang.Consistency): only the members the parts call.
 namespace Siemens.Welrator.Lang.Consistency
 {
     public partial class OnDispose

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.IdentManager): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.Lang.IdentManager): only the members the parts call.
 namespace Siemens.Welrator.Lang.IdentManager
 {
     public partial class IdentManagerConsistencyLogger : global::Siemens.Welrator.PlcLanguages.Consistency.ConsistencyLoggerBase, global::Siemens.Welrator.Lang.IdentManager.DOL.IdentBl.IIdentManagerConsistencyLogger

@@ -1,4 +1,4 @@
-// Missing own types of the consistency framework: the check DLC base, the provider contract and the check result.
+// Own types of the consistency framework: the check DLC base, the provider contract and the check result.
 using System;
 using Siemens.Automation.Basics;
 

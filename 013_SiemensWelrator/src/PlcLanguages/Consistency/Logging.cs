@@ -1,4 +1,4 @@
-// Missing own types of the consistency framework: the message tree, the check logger and the message providers.
+// Own types of the consistency framework: the message tree, the check logger and the message providers.
 using System;
 using System.Collections.Generic;
 using System.Globalization;

@@ -1,4 +1,4 @@
-// Missing own logic of the library content: what one version of an element has in common wherever the content lists it
+// Own logic of the library content: what one version of an element has in common wherever the content lists it
 // (in several folders, or for several PLC families), checked when the content is read.
 using System;
 using System.Collections;

@@ -1,4 +1,4 @@
-// Missing own type (continued): the instruction profile service follows the profiles of its project and keeps the active one.
+// Own type (continued): the instruction profile service follows the profiles of its project and keeps the active one.
 using System;
 using Siemens.Automation.Basics;
 using Siemens.Automation.CommonServices.Library;

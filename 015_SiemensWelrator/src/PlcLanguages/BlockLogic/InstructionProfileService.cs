@@ -1,4 +1,4 @@
-// Missing own type: the instruction profile service that the library content reads its active profile from.
+// Own type: the instruction profile service that the library content reads its active profile from.
 using System.Collections.Generic;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox;
 using Siemens.Welrator.PlcLanguages.Utilities.Toolbox.Extensions;

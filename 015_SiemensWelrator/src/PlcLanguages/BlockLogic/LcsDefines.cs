@@ -1,4 +1,4 @@
-// Missing own types of the library content service: the defines that the content and version services share.
+// Own types of the library content service: the defines that the content and version services share.
 using Siemens.Automation.ObjectFrame;
 using Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums;
 

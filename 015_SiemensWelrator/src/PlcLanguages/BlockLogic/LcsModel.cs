@@ -1,4 +1,4 @@
-// Missing own types of the library content service: the in-memory model that LcsResourceManager fills from content.xml.
+// Own types of the library content service: the in-memory model that LcsResourceManager fills from content.xml.
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Missing own logic of the PLC library service: its hook on the store's copies, which runs the initialization registered for a copy's
+// Own logic of the PLC library service: its hook on the store's copies, which runs the initialization registered for a copy's
 // source in the copy's context (PlcLibraryServiceCopyInitialization: a library part copied into a PLC gets its IsDerivedFrom link).
 using Siemens.Automation.ObjectFrame;
 

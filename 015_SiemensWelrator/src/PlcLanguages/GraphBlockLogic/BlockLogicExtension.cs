@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.PlcLanguages.GraphBlockLogic): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.PlcLanguages.GraphBlockLogic): only the members the parts call.
 namespace Siemens.Welrator.PlcLanguages.GraphBlockLogic
 {
     public partial class BlockLogicExtension

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.Consistency.AdvProg): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.Lang.Consistency.AdvProg): only the members the parts call.
 namespace Siemens.Welrator.Lang.Consistency.AdvProg
 {
     /// <summary>The core extensions of objects: the unit services (software units, their code elements) an object carries as business logic.</summary>

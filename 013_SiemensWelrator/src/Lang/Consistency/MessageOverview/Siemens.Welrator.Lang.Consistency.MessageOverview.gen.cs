@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.Consistency.MessageOverview): the message code and the validation state of a message file.
+// Own types (Siemens.Welrator.Lang.Consistency.MessageOverview): the message code and the validation state of a message file.
 using System.Collections.Generic;
 using System.Globalization;
 using System.IO;

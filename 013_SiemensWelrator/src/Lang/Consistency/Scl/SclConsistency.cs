@@ -1,4 +1,4 @@
-// Missing own logic of the SCL consistency check: the SCL blocks a check runs on, the consistency manager of the SCL language package
+// Own logic of the SCL consistency check: the SCL blocks a check runs on, the consistency manager of the SCL language package
 // (it compiles each SCL network with the SCL compiler and reports its errors by network), the repair of SCL blocks and the logger
 // facade that turns the manager's problems into messages of the SCL component.
 extern alias sclcompiler;

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.Consistency.Settings): the consistency settings as the settings controls write them.
+// Own types (Siemens.Welrator.Lang.Consistency.Settings): the consistency settings as the settings controls write them.
 using System;
 using System.Collections.Generic;
 using Siemens.Automation.CommonServices.SettingsService;

@@ -1,4 +1,4 @@
-// Missing own views of the consistency settings (Siemens.Welrator.Lang.Consistency.Settings / .MessageOverview): the settings dialog that hosts the
+// Own views of the consistency settings (Siemens.Welrator.Lang.Consistency.Settings / .MessageOverview): the settings dialog that hosts the
 // general and the detailed settings controls, and the message overview dialog; their texts come from IECPLConsistency.
 using System.Linq;
 using System.Windows.Forms;

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.Model.Libraries): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.Lang.Model.Libraries): only the members the parts call.
 namespace Siemens.Welrator.Lang.Model.Libraries
 {
     public partial interface IUserLibraryTypeVersionInfo

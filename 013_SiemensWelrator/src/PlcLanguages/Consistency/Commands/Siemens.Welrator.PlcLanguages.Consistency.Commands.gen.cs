@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.PlcLanguages.Consistency.Commands): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.PlcLanguages.Consistency.Commands): only the members the parts call.
 namespace Siemens.Welrator.PlcLanguages.Consistency.Commands
 {
     public partial class CommandResults

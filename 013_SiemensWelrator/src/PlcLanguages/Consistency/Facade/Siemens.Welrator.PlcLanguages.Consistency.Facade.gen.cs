@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.PlcLanguages.Consistency.Facade): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.PlcLanguages.Consistency.Facade): only the members the parts call.
 using Siemens.Automation.CommonServices.ProgressService;
 
 namespace Siemens.Welrator.PlcLanguages.Consistency.Facade

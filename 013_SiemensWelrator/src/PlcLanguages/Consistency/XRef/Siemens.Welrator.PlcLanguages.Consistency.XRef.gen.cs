@@ -1,4 +1,4 @@
-// Missing own logic of the cross-reference consistency check (Siemens.Welrator.PlcLanguages.Consistency.XRef): the cross references
+// Own logic of the cross-reference consistency check (Siemens.Welrator.PlcLanguages.Consistency.XRef): the cross references
 // of a block are the places of its code that its idents keep; each place is kept once per ident.
 using System.Collections.Generic;
 using System.Linq;

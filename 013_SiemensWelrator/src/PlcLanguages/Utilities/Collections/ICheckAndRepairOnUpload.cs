@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.PlcLanguages.Utilities.Collections): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.PlcLanguages.Utilities.Collections): only the members the parts call.
 namespace Siemens.Welrator.PlcLanguages.Utilities.Collections
 {
     public partial interface ICheckAndRepairOnUpload : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider

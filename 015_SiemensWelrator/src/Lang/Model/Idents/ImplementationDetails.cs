@@ -1,4 +1,4 @@
-// Missing own type of the instructions' generic interface: one implementation (block reference) of an instruction as its
+// Own type of the instructions' generic interface: one implementation (block reference) of an instruction as its
 // implementations XML describes it, with what its selectors tell (types, operations, cardinalities, compiler).
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-// Missing own types of the PLC library contracts (Lang.PlcLibrary.DOLExternal / DOL): lookup options, criteria and context.
+// Own types of the PLC library contracts (Lang.PlcLibrary.DOLExternal / DOL): lookup options, criteria and context.
 using System;
 
 namespace Siemens.Welrator.Lang.PlcLibrary.DOLExternal

@@ -1,4 +1,4 @@
-// Missing own types of the PLC library contracts (Lang.PlcLibrary.DOLExternal): the ids of libraries, element types and versions.
+// Own types of the PLC library contracts (Lang.PlcLibrary.DOLExternal): the ids of libraries, element types and versions.
 using System;
 
 namespace Siemens.Welrator.Lang.PlcLibrary.DOLExternal

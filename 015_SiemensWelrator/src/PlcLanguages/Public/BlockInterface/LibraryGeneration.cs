@@ -1,4 +1,4 @@
-// Missing own types of the library generation: a library block's reference (the version of its library element and its part
+// Own types of the library generation: a library block's reference (the version of its library element and its part
 // name, the key the generation registers it under) and what a lookup of a reference finds.
 using System;
 using Siemens.Automation.ObjectFrame;

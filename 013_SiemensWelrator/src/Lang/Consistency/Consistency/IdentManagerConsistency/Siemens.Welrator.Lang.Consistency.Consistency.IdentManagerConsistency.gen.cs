@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency): only the members the parts call.
 namespace Siemens.Welrator.Lang.Consistency.Consistency.IdentManagerConsistency
 {
     /// <summary>How a member view resolved an access path: to a member, or up to a member whose type it does not show (ignored).</summary>

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.Consistency.STL.Check): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.Lang.Consistency.STL.Check): only the members the parts call.
 namespace Siemens.Welrator.Lang.Consistency.STL.Check
 {
     public partial interface ICompileUnitInternal : global::Siemens.Welrator.Lang.Consistency.STL.Logger.ICompileUnit

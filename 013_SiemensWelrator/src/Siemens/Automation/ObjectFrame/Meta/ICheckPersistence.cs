@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Automation.ObjectFrame.Meta): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Automation.ObjectFrame.Meta): only the members the parts call.
 namespace Siemens.Automation.ObjectFrame.Meta
 {
     public partial interface ICheckPersistence : global::Siemens.Welrator.PlcLanguages.Consistency.IConsistencyProvider

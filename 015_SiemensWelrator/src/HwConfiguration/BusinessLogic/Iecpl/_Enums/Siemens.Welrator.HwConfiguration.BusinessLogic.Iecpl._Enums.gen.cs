@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums): only the members the parts call.
 namespace Siemens.Welrator.HwConfiguration.BusinessLogic.Iecpl._Enums
 {
     public partial interface IPlcLibElementInstanciateInfo

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.HwConfiguration.IPI.Core.Model): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.HwConfiguration.IPI.Core.Model): only the members the parts call.
 namespace Siemens.Welrator.HwConfiguration.IPI.Core.Model
 {
     public partial class ReleaseManagementUtils

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.NamedValueTypes.DOLExternal.DomainObjects): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.Lang.NamedValueTypes.DOLExternal.DomainObjects): only the members the parts call.
 namespace Siemens.Welrator.Lang.NamedValueTypes.DOLExternal.DomainObjects
 {
     public partial interface INamedValueTypesCheck

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserver): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserver): only the members the parts call.
 namespace Siemens.Welrator.PlcLanguages.Public.CommandInterface.ComponentObserver
 {
     public partial interface IPlcLibraryLookup

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Automation.Basics.Context): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Automation.Basics.Context): only the members the parts call.
 namespace Siemens.Automation.Basics.Context
 {
     /// <summary>Makes the predicate that tells which system libraries serve a software target.</summary>

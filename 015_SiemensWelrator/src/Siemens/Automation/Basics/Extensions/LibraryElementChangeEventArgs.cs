@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Automation.Basics.Extensions): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Automation.Basics.Extensions): only the members the parts call.
 namespace Siemens.Automation.Basics.Extensions
 {
     /// <summary>The library elements a software target gains and loses by a change of the system library.</summary>

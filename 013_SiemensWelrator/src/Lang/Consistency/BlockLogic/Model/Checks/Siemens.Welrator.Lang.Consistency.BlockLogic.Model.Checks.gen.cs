@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks): only the members the parts call.
 namespace Siemens.Welrator.Lang.Consistency.BlockLogic.Model.Checks
 {
     public partial class CompileUnitData

@@ -1,4 +1,4 @@
-// Missing own logic (the document-based system library): the document library service, which imports a system library's
+// Own logic (the document-based system library): the document library service, which imports a system library's
 // named-value-type files through the parser, checks them against the library's stored hash and exports them; the provider of
 // the library elements a software target may use; and the factories that make both.
 using System;

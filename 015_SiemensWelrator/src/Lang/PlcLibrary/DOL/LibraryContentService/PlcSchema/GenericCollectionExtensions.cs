@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.PlcSchema): only the members the parts call.
+// Own types of the part (Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.PlcSchema): only the members the parts call.
 namespace Siemens.Welrator.Lang.PlcLibrary.DOL.LibraryContentService.PlcSchema
 {
     internal static partial class GenericCollectionExtensions

@@ -1,4 +1,4 @@
-// Missing own types (Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService): only the members the parts call. // stubgen
+// Own types of the part (Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService): only the members the parts call.
 namespace Siemens.Welrator.Lang.SwTarget.DOLInternal.TargetService.DataService
 {
     public partial interface ISwTargetDataChangeHandler
