@@ -13,7 +13,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
     using UIEnumTypeConverter = Siemens.Welrator.Hmi.Utah.Common.Base.UIEnumTypeConverter;
     using UIEnumComboEditor = Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIEnumComboEditor;
     using DrawingDesign = System.Drawing.Design;
-    using IList_1 = System.Collections.Generic.IList<Siemens.Welrator.Hmi.Utah.GraphX.Controls.SysDiagViewer.ToolbarButtonGridRowData>;
+    using ToolbarButtonRowList = System.Collections.Generic.IList<Siemens.Welrator.Hmi.Utah.GraphX.Controls.SysDiagViewer.ToolbarButtonGridRowData>;
     using UIToolbarButtonDropDownEditor = Siemens.Welrator.Hmi.Utah.GraphX.Controls.UIToolbarButtonDropDownEditor;
     using UITypeEditorInPlace = Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace;
     using Int32 = System.Int32;
@@ -144,11 +144,11 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         [Browsable(true)]
         [Category("Toolbar/Buttons")]
         [Editor(typeof(UIToolbarButtonDropDownEditor), typeof(DrawingDesign.UITypeEditor))]
-        public IList_1 ToolbarButtonSettings
+        public ToolbarButtonRowList ToolbarButtonSettings
         {
             // The "as" cast yields null instead of throwing when the stored value is missing or of
             // another type, so callers must handle a null list.
-            get {return GetIndexedValue("ToolbarButtonSettings", typeof(IList_1)) as IList_1;}
+            get {return GetIndexedValue("ToolbarButtonSettings", typeof(ToolbarButtonRowList)) as ToolbarButtonRowList;}
             // Assigns the list reference to the screen object; later changes to the same list
             // instance are not announced through this setter.
             set {baseHmiObject["ToolbarButtonSettings"] = value;}
