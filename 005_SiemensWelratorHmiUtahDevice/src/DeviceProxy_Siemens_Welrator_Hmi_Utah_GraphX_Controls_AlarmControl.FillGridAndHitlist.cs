@@ -168,7 +168,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         /// </summary>
         public bool GridLineWidth_IsValid(int currentValue)
         {
-            if ((currentValue < (int)0)
+            if ((currentValue < 0)
                         || (currentValue > Int32.MaxValue))
             {
                 return false;
@@ -177,7 +177,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         }
 
         [System.ComponentModel.DefaultValue(typeof(int), "30")]
-        [Range(MinValue = (int)0, MaxValue = (int)10000)]
+        [Range(MinValue = 0, MaxValue = 10000)]
         [PropertyChangedEvent()]
         [SupportedDynamicTypes(SupportedDynamicTypes.Float | SupportedDynamicTypes.Int | SupportedDynamicTypes.String)]
         [System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -206,8 +206,8 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         /// </summary>
         public bool Height_IsValid(int currentValue)
         {
-            if ((currentValue < (int)0)
-                        || (currentValue > (int)10000))
+            if ((currentValue < 0)
+                        || (currentValue > 10000))
             {
                 return false;
             }
@@ -220,13 +220,13 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         /// </summary>
         private int Height_GetNearestLimit(int currentValue)
         {
-            if (currentValue < (int)0)
+            if (currentValue < 0)
             {
-                return (int)0;
+                return 0;
             }
-            if (currentValue > (int)10000)
+            if (currentValue > 10000)
             {
-                return (int)10000;
+                return 10000;
             }
             return currentValue;
         }

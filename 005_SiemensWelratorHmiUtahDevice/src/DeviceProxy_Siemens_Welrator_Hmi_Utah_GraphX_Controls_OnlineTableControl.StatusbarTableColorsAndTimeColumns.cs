@@ -172,7 +172,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
        [Browsable(false)]
        [SupportedDynamicTypesAttribute(SupportedDynamicTypes.ValueRuntimeTags)]
        [Category("UTAH_General")]
-       [DefaultValue((Int32)1)]
+       [DefaultValue(1)]
        public int TabIndex
        {
             get
