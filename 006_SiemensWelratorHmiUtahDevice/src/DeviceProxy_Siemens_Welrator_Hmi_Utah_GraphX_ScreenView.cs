@@ -384,7 +384,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(Siemens.Welrator.Hmi.Utah.GraphX.TabSequence), "TabOrder")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)0))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute(Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes.None)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Misc")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIEnumComboEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -434,7 +434,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(@"Siemens.Welrator.Hmi.Utah.GraphX.HmiScreenUdtVersionInstanceData", ObjectPickerInfo=(Siemens.Welrator.Hmi.Utah.Common.Base.ObjectPickerInfo)((int)5632), ValidationStyle=(Siemens.Welrator.Hmi.Utah.Common.Base.ValidationStyle)((int)1))]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.DependsOn("UseUdt")]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)0))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute(Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes.None)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UserDataType")]
 		[System.ComponentModel.TypeConverterAttribute(typeof(Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandleTypeConverter))]
@@ -445,7 +445,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			set { baseHmiObject["UserDataType"] = value; }
 		}
 		[System.ComponentModel.DefaultValue(typeof(bool), "false")]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)0))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute(Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes.None)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UserDataType")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIBooleanEditor), typeof(System.Drawing.Design.UITypeEditor))]
