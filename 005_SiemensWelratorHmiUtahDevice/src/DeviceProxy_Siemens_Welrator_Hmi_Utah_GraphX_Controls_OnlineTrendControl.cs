@@ -1460,17 +1460,17 @@ namespace Siemens.Welrator.Hmi.Utah.Device
             {
                 // The same fallback as ControlDesignMode. An invalid stored TimeBase is replaced
                 // by the default unless the lookup reports IgnoredDefault.
-                TimeBase base2 = (TimeBase) this.GetIndexedValue("TimeBase", typeof(TimeBase));
+                TimeBase timeBase = (TimeBase) this.GetIndexedValue("TimeBase", typeof(TimeBase));
                 PropertyResults results;
-                if (!this.TimeBase_IsValid(base2))
+                if (!this.TimeBase_IsValid(timeBase))
                 {
                     object defaultValue = base.GetDefaultValue("TimeBase", out results);
                     if (results != PropertyResults.IgnoredDefault)
                     {
-                        base2 = (TimeBase) defaultValue;
+                        timeBase = (TimeBase) defaultValue;
                     }
                 }
-                return base2;
+                return timeBase;
             }
             set
             {
