@@ -73,8 +73,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			get
 			{
-				System.Collections.Hashtable controlEvents = null;
-				return controlEvents;
+				return null;
 			}
 		}
 		/// <summary>
