@@ -65,8 +65,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         /// throws when hmiObject lacks IPropertyAccess.
         /// </summary>
         public override Siemens.Welrator.Hmi.Utah.Device.IHmiDeviceProxy CreateProxy(Siemens.Welrator.Hmi.Utah.Common.Base.IHmiObject hmiObject) {
-            Siemens.Welrator.Hmi.Utah.Device.IHmiDeviceProxy device = new DeviceProxy_Siemens_Welrator_Hmi_Utah_GraphX_TrendView(((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)(hmiObject)));
-            return device;
+            return new DeviceProxy_Siemens_Welrator_Hmi_Utah_GraphX_TrendView(((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)(hmiObject)));
         }
         
         /// <summary>
