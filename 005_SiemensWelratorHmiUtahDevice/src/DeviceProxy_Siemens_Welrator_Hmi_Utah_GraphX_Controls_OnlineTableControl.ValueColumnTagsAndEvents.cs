@@ -38,7 +38,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
             {
                 // A direct unboxing cast, which throws if the stored value is null or boxed as a
                 // type other than Int16.
-                return (Int16) GetIndexedValue((String) "ValueColumnPrecisions", typeof (Int16));
+                return (Int16) GetIndexedValue("ValueColumnPrecisions", typeof (Int16));
             }
         }
 
@@ -89,7 +89,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         {
             get
             {
-                return (Int32) GetIndexedValue((String) "ValueColumnRepos", typeof (Int32));
+                return (Int32) GetIndexedValue("ValueColumnRepos", typeof (Int32));
             }
         }
 
@@ -127,7 +127,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         {
             get
             {
-                return (Boolean) GetIndexedValue((String) "ValueColumnSelectTagName", typeof (Boolean));
+                return (Boolean) GetIndexedValue("ValueColumnSelectTagName", typeof (Boolean));
             }
         }
 
@@ -138,7 +138,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         {
             get
             {
-                return (Boolean) GetIndexedValue((String) "ValueColumnShowIcon", typeof (Boolean));
+                return (Boolean) GetIndexedValue("ValueColumnShowIcon", typeof (Boolean));
             }
         }
 
@@ -149,7 +149,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         {
             get
             {
-                return (Boolean) GetIndexedValue((String) "ValueColumnShowTitleIcon", typeof (Boolean));
+                return (Boolean) GetIndexedValue("ValueColumnShowTitleIcon", typeof (Boolean));
             }
         }
 
@@ -159,7 +159,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         {
             get
             {
-                return (SortMode) GetIndexedValue((String) "ValueColumnSort", typeof (SortMode));
+                return (SortMode) GetIndexedValue("ValueColumnSort", typeof (SortMode));
             }
         }
 
@@ -170,7 +170,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         {
             get
             {
-                return (Int32) GetIndexedValue((String) "ValueColumnSortIndex", typeof (Int32));
+                return (Int32) GetIndexedValue("ValueColumnSortIndex", typeof (Int32));
             }
         }
 
@@ -201,7 +201,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         {
             get
             {
-                return (Boolean) GetIndexedValue((String) "ValueColumnVisible", typeof (Boolean));
+                return (Boolean) GetIndexedValue("ValueColumnVisible", typeof (Boolean));
             }
         }
 
@@ -218,7 +218,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
         {
             get
             {
-                return (Boolean) GetIndexedValue((String) "VerticalGridLines", typeof (Boolean));
+                return (Boolean) GetIndexedValue("VerticalGridLines", typeof (Boolean));
             }
 
             set
@@ -239,7 +239,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
             {
                 // Reads go through GetIndexedValue while writes go straight into baseHmiObject by
                 // the same key, so the key string must match in both accessors.
-                return (Boolean) GetIndexedValue((String) "Visible", typeof (Boolean));
+                return (Boolean) GetIndexedValue("Visible", typeof (Boolean));
             }
 
             set
@@ -262,7 +262,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
                 // The getter clamps the stored value into 0..10000 before returning it, so a
                 // stored -5 reads back as 0 and 12000 reads back as 10000; the raw value is left
                 // unchanged in the underlying object.
-                return Width_GetNearestLimit((Int32) GetIndexedValue((String) "Width", typeof (Int32)));
+                return Width_GetNearestLimit((Int32) GetIndexedValue("Width", typeof (Int32)));
             }
 
             set
