@@ -169,7 +169,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		
 		public DeviceProxy_Siemens_Welrator_Hmi_Utah_GraphX_HmiScreenItem( Siemens.Welrator.Hmi.Utah.GraphX.HmiScreenItem BaseHmiObject ) : base((IPropertyTable)BaseHmiObject)
 		{
-			baseHmiObject = (Siemens.Welrator.Hmi.Utah.GraphX.HmiScreenItem)BaseHmiObject;
+			baseHmiObject = BaseHmiObject;
 		}
 		
 		public override IHmiObject BaseHmiObject { 
@@ -276,7 +276,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		
 		public DeviceProxy_Siemens_Welrator_Hmi_Utah_GraphX_HmiDotNetScreenItem( Siemens.Welrator.Hmi.Utah.GraphX.HmiDotNetScreenItem BaseHmiObject ) : base((IPropertyTable)BaseHmiObject)
 		{
-			baseHmiObject = (Siemens.Welrator.Hmi.Utah.GraphX.HmiDotNetScreenItem)BaseHmiObject;
+			baseHmiObject = BaseHmiObject;
 		}
 		
 		public override IHmiObject BaseHmiObject { 
@@ -363,7 +363,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		
 		public DeviceProxy_Siemens_Welrator_Hmi_Utah_GraphX_HmiScreen( Siemens.Welrator.Hmi.Utah.GraphX.HmiScreen BaseHmiObject ) : base((IPropertyTable)BaseHmiObject)
 		{
-			baseHmiObject = (Siemens.Welrator.Hmi.Utah.GraphX.HmiScreen)BaseHmiObject;
+			baseHmiObject = BaseHmiObject;
 		}
 		
 		public override IHmiObject BaseHmiObject { 

@@ -44,7 +44,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
     public DeviceProxy_Siemens_Welrator_Hmi_Utah_Curve_HmiCurve(Siemens.Welrator.Hmi.Utah.Curve.HmiCurve BaseHmiObject) : 
         base(BaseHmiObject)
     {
-      this.baseHmiObject = ((Siemens.Welrator.Hmi.Utah.Curve.HmiCurve)(BaseHmiObject));
+      this.baseHmiObject = BaseHmiObject;
     }
     public override Siemens.Welrator.Hmi.Utah.Common.Base.IHmiObject BaseHmiObject
     {

@@ -55,9 +55,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
     public DeviceProxy_Siemens_Welrator_Hmi_Utah_Scripting_HmiFunctionList(Siemens.Welrator.Hmi.Utah.Scripting.HmiFunctionList BaseHmiObject) : 
         base(BaseHmiObject)
     {
-      // The cast throws if the argument is some other IHmiObject, so a wrong object fails at
-      // construction rather than on first property access.
-      this.baseHmiObject = ((Siemens.Welrator.Hmi.Utah.Scripting.HmiFunctionList)(BaseHmiObject));
+      this.baseHmiObject = BaseHmiObject;
     }
     public override Siemens.Welrator.Hmi.Utah.Common.Base.IHmiObject BaseHmiObject
     {
