@@ -162,7 +162,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			get { return this.GetIndexedValue("Authorization", typeof(Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle)) as Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle; }
 			// Every setter writes straight through the indexer, with no range or list check in
 			// this class.
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Authorization"] = value; }
+			set { baseHmiObject["Authorization"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -175,7 +175,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// Colours pass through GetNearestColor before they are returned, so the value read may
 			// differ from the one written.
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("BackgroundColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BackgroundColor"] = value; }
+			set { baseHmiObject["BackgroundColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -186,7 +186,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color BorderBackColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("BorderBackColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BorderBackColor"] = value; }
+			set { baseHmiObject["BorderBackColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -197,7 +197,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color BorderColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("BorderColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BorderColor"] = value; }
+			set { baseHmiObject["BorderColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -211,7 +211,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// Reads are clamped, so the grid never shows a width outside the Range. The setter
 			// does not clamp, so the stored value can still be out of range.
 			get { return BorderWidth_GetNearestLimit((System.Int32)this.GetIndexedValue("BorderWidth", typeof(System.Int32))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BorderWidth"] = value; }
+			set { baseHmiObject["BorderWidth"] = value; }
 		}
 		// The bounds are inclusive, 0 and 10 both pass. They must match the Range attribute and
 		// BorderWidth_GetNearestLimit.
@@ -238,7 +238,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Rectangle Bounds
 		{
 			get { return (System.Drawing.Rectangle)this.GetIndexedValue("Bounds", typeof(System.Drawing.Rectangle)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Bounds"] = value; }
+			set { baseHmiObject["Bounds"] = value; }
 		}
 
 		[System.ComponentModel.Browsable(false)]
@@ -256,7 +256,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// The returned array comes from the screen object. Whether it is shared with the
 			// stored value is decided there.
 			get { return this.GetIndexedValue("BufferViewInternalRowOrder", typeof(System.Int32[])) as System.Int32[]; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BufferViewInternalRowOrder"] = value; }
+			set { baseHmiObject["BufferViewInternalRowOrder"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", "Siemens.Welrator.Hmi.Utah.Globalization.HmiText")]
@@ -272,7 +272,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// NoCache marks this text for reads that bypass caching. The "as" cast yields null for
 			// a missing text.
 			get { return this.GetIndexedValue("BusyText", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BusyText"] = value; }
+			set { baseHmiObject["BusyText"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -283,7 +283,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color ButtonBackColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("ButtonBackColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonBackColor"] = value; }
+			set { baseHmiObject["ButtonBackColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.GraphX.UIFillStyleTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -323,7 +323,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 				}
 			
 			return result; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonBackFillStyle"] = value; }
+			set { baseHmiObject["ButtonBackFillStyle"] = value; }
 		}
 		// This accepts exactly the three FillStyle members listed in the Range attribute. A
 		// numeric value cast to FillStyle that is none of them returns false.
@@ -347,7 +347,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color ButtonBorderBackColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("ButtonBorderBackColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonBorderBackColor"] = value; }
+			set { baseHmiObject["ButtonBorderBackColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -358,7 +358,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color ButtonBorderColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("ButtonBorderColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonBorderColor"] = value; }
+			set { baseHmiObject["ButtonBorderColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -371,7 +371,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// The clamp applies only on read; the value passed to the setter is stored unchanged.
 			get { return ButtonBorderWidth_GetNearestLimit((System.Int32)this.GetIndexedValue("ButtonBorderWidth", typeof(System.Int32))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonBorderWidth"] = value; }
+			set { baseHmiObject["ButtonBorderWidth"] = value; }
 		}
 		// The bounds are inclusive, 0..5, and match the Range attribute.
 		public bool ButtonBorderWidth_IsValid(System.Int32 currentValue)
@@ -401,7 +401,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// The read is clamped. Writes are stored as given.
 			get { return ButtonCornerRadius_GetNearestLimit((System.Int32)this.GetIndexedValue("ButtonCornerRadius", typeof(System.Int32))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonCornerRadius"] = value; }
+			set { baseHmiObject["ButtonCornerRadius"] = value; }
 		}
 		// The bounds are inclusive, 0..10, kept in step with the Range attribute and the clamp
 		// below.
@@ -457,7 +457,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 				}
 			
 			return result; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonEdgeStyle"] = value; }
+			set { baseHmiObject["ButtonEdgeStyle"] = value; }
 		}
 		// This set must match the Range list on ButtonEdgeStyle.
 		public bool ButtonEdgeStyle_IsValid(Siemens.Welrator.Hmi.Utah.GraphX.LineStyle currentValue)
@@ -481,7 +481,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color ButtonFirstGradientColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("ButtonFirstGradientColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonFirstGradientColor"] = value; }
+			set { baseHmiObject["ButtonFirstGradientColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -496,7 +496,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// value reaches the caller unchanged, and only ButtonFirstGradientOffset_IsValid can
 			// flag it.
 			get { return (System.Int32)this.GetIndexedValue("ButtonFirstGradientOffset", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonFirstGradientOffset"] = value; }
+			set { baseHmiObject["ButtonFirstGradientOffset"] = value; }
 		}
 		// The bounds are inclusive, 0..15, matching the Range attribute.
 		public bool ButtonFirstGradientOffset_IsValid(System.Int32 currentValue)
@@ -516,7 +516,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color ButtonMiddleGradientColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("ButtonMiddleGradientColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonMiddleGradientColor"] = value; }
+			set { baseHmiObject["ButtonMiddleGradientColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -528,7 +528,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color ButtonSecondGradientColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("ButtonSecondGradientColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonSecondGradientColor"] = value; }
+			set { baseHmiObject["ButtonSecondGradientColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -541,7 +541,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// This is returned without clamping. Check it with ButtonSecondGradientOffset_IsValid.
 			get { return (System.Int32)this.GetIndexedValue("ButtonSecondGradientOffset", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ButtonSecondGradientOffset"] = value; }
+			set { baseHmiObject["ButtonSecondGradientOffset"] = value; }
 		}
 		// The bounds are inclusive, 0..15.
 		public bool ButtonSecondGradientOffset_IsValid(System.Int32 currentValue)
@@ -565,7 +565,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// Column widths are returned unclamped. The valid range of 1..5000 is expressed only
 			// by the Range attribute and BV_ColumnWidth_Date_IsValid.
 			get { return (System.Int32)this.GetIndexedValue("BV_ColumnWidth_Date", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ColumnWidth_Date"] = value; }
+			set { baseHmiObject["BV_ColumnWidth_Date"] = value; }
 		}
 		// The lower bound is 1, so a zero width is rejected. The bounds are inclusive.
 		public bool BV_ColumnWidth_Date_IsValid(System.Int32 currentValue)
@@ -587,7 +587,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 BV_ColumnWidth_Event
 		{
 			get { return (System.Int32)this.GetIndexedValue("BV_ColumnWidth_Event", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ColumnWidth_Event"] = value; }
+			set { baseHmiObject["BV_ColumnWidth_Event"] = value; }
 		}
 		// The range is 1..5000 inclusive, and zero is invalid.
 		public bool BV_ColumnWidth_Event_IsValid(System.Int32 currentValue)
@@ -609,7 +609,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 BV_ColumnWidth_EventSeverity
 		{
 			get { return (System.Int32)this.GetIndexedValue("BV_ColumnWidth_EventSeverity", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ColumnWidth_EventSeverity"] = value; }
+			set { baseHmiObject["BV_ColumnWidth_EventSeverity"] = value; }
 		}
 		// The range is 1..5000 inclusive. The property itself is not browsable, but it can still
 		// be set.
@@ -632,7 +632,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 BV_ColumnWidth_EventState
 		{
 			get { return (System.Int32)this.GetIndexedValue("BV_ColumnWidth_EventState", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ColumnWidth_EventState"] = value; }
+			set { baseHmiObject["BV_ColumnWidth_EventState"] = value; }
 		}
 		// The range is 1..5000 inclusive.
 		public bool BV_ColumnWidth_EventState_IsValid(System.Int32 currentValue)
@@ -654,7 +654,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 BV_ColumnWidth_Number
 		{
 			get { return (System.Int32)this.GetIndexedValue("BV_ColumnWidth_Number", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ColumnWidth_Number"] = value; }
+			set { baseHmiObject["BV_ColumnWidth_Number"] = value; }
 		}
 		// The range is 1..5000 inclusive.
 		public bool BV_ColumnWidth_Number_IsValid(System.Int32 currentValue)
@@ -676,7 +676,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 BV_ColumnWidth_Time
 		{
 			get { return (System.Int32)this.GetIndexedValue("BV_ColumnWidth_Time", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ColumnWidth_Time"] = value; }
+			set { baseHmiObject["BV_ColumnWidth_Time"] = value; }
 		}
 		// The range is 1..5000 inclusive.
 		public bool BV_ColumnWidth_Time_IsValid(System.Int32 currentValue)
@@ -699,7 +699,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String BV_ItemText_Date
 		{
 			get { return this.GetIndexedValue("BV_ItemText_Date", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ItemText_Date"] = value; }
+			set { baseHmiObject["BV_ItemText_Date"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", "Siemens.Welrator.Hmi.Utah.Globalization.HmiText")]
@@ -713,7 +713,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String BV_ItemText_Event
 		{
 			get { return this.GetIndexedValue("BV_ItemText_Event", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ItemText_Event"] = value; }
+			set { baseHmiObject["BV_ItemText_Event"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", "Siemens.Welrator.Hmi.Utah.Globalization.HmiText")]
@@ -727,7 +727,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String BV_ItemText_EventSeverity
 		{
 			get { return this.GetIndexedValue("BV_ItemText_EventSeverity", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ItemText_EventSeverity"] = value; }
+			set { baseHmiObject["BV_ItemText_EventSeverity"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", "Siemens.Welrator.Hmi.Utah.Globalization.HmiText")]
@@ -741,7 +741,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String BV_ItemText_EventState
 		{
 			get { return this.GetIndexedValue("BV_ItemText_EventState", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ItemText_EventState"] = value; }
+			set { baseHmiObject["BV_ItemText_EventState"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", "Siemens.Welrator.Hmi.Utah.Globalization.HmiText")]
@@ -755,7 +755,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// Unlike the other item texts, this one carries no NoCache attribute.
 			get { return this.GetIndexedValue("BV_ItemText_Number", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ItemText_Number"] = value; }
+			set { baseHmiObject["BV_ItemText_Number"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", "Siemens.Welrator.Hmi.Utah.Globalization.HmiText")]
@@ -769,7 +769,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String BV_ItemText_Time
 		{
 			get { return this.GetIndexedValue("BV_ItemText_Time", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ItemText_Time"] = value; }
+			set { baseHmiObject["BV_ItemText_Time"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -781,7 +781,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean BV_ShowItem_Date
 		{
 			get { return (System.Boolean)this.GetIndexedValue("BV_ShowItem_Date", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ShowItem_Date"] = value; }
+			set { baseHmiObject["BV_ShowItem_Date"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -793,7 +793,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean BV_ShowItem_Event
 		{
 			get { return (System.Boolean)this.GetIndexedValue("BV_ShowItem_Event", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ShowItem_Event"] = value; }
+			set { baseHmiObject["BV_ShowItem_Event"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -816,7 +816,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 					return !result;
 				
 				return result; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ShowItem_EventSeverity"] = value; }
+			set { baseHmiObject["BV_ShowItem_EventSeverity"] = value; }
 		}
 		// This mirrors the Range attribute, which lists false as the only allowed value. Keep the
 		// two in step.
@@ -837,7 +837,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean BV_ShowItem_EventState
 		{
 			get { return (System.Boolean)this.GetIndexedValue("BV_ShowItem_EventState", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ShowItem_EventState"] = value; }
+			set { baseHmiObject["BV_ShowItem_EventState"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -849,7 +849,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean BV_ShowItem_Number
 		{
 			get { return (System.Boolean)this.GetIndexedValue("BV_ShowItem_Number", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ShowItem_Number"] = value; }
+			set { baseHmiObject["BV_ShowItem_Number"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -861,7 +861,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean BV_ShowItem_Time
 		{
 			get { return (System.Boolean)this.GetIndexedValue("BV_ShowItem_Time", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["BV_ShowItem_Time"] = value; }
+			set { baseHmiObject["BV_ShowItem_Time"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.Range(new object[] { true})]
@@ -891,7 +891,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// A null result means the stored value is not an IList of BufferViewGridRowData.
 			get { return this.GetIndexedValue("ColumnSettingsBufferView", typeof(System.Collections.Generic.IList<Siemens.Welrator.Hmi.Utah.GraphX.Controls.SysDiagViewer.BufferViewGridRowData>)) as System.Collections.Generic.IList<Siemens.Welrator.Hmi.Utah.GraphX.Controls.SysDiagViewer.BufferViewGridRowData>; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ColumnSettingsBufferView"] = value; }
+			set { baseHmiObject["ColumnSettingsBufferView"] = value; }
 		}
 
 		// NotCloned keeps this dictionary out of object copies, so a copy starts without the
@@ -922,7 +922,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String ComponentInfoText
 		{
 			get { return this.GetIndexedValue("ComponentInfoText", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ComponentInfoText"] = value; }
+			set { baseHmiObject["ComponentInfoText"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -934,7 +934,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// The read is clamped to 0..20, and the stored value is left as written.
 			get { return CornerRadius_GetNearestLimit((System.Int32)this.GetIndexedValue("CornerRadius", typeof(System.Int32))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["CornerRadius"] = value; }
+			set { baseHmiObject["CornerRadius"] = value; }
 		}
 		// The bounds are inclusive, 0..20, and match the Range attribute.
 		public bool CornerRadius_IsValid(System.Int32 currentValue)
@@ -967,7 +967,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// The value is returned as stored, with no check and no default fallback.
 			get { return (Siemens.Welrator.Hmi.Utah.GraphX.LineStyle)this.GetIndexedValue("EdgeStyle", typeof(Siemens.Welrator.Hmi.Utah.GraphX.LineStyle)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["EdgeStyle"] = value; }
+			set { baseHmiObject["EdgeStyle"] = value; }
 		}
 		// EdgeStyle's getter never calls this check, so the method is only useful to callers that
 		// invoke it themselves.
@@ -992,7 +992,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean Enabled
 		{
 			get { return (System.Boolean)this.GetIndexedValue("Enabled", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Enabled"] = value; }
+			set { baseHmiObject["Enabled"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1004,7 +1004,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean EnterButtonVisible
 		{
 			get { return (System.Boolean)this.GetIndexedValue("EnterButtonVisible", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["EnterButtonVisible"] = value; }
+			set { baseHmiObject["EnterButtonVisible"] = value; }
 		}
 
 		[System.ComponentModel.Browsable(false)]
@@ -1022,7 +1022,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean EscButtonVisible
 		{
 			get { return (System.Boolean)this.GetIndexedValue("EscButtonVisible", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["EscButtonVisible"] = value; }
+			set { baseHmiObject["EscButtonVisible"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIEnumComboEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1059,7 +1059,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 				}
 			
 			return result; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["EsPreviewType"] = value; }
+			set { baseHmiObject["EsPreviewType"] = value; }
 		}
 		// This is a one-entry allowed list matching the Range attribute on EsPreviewType.
 		public bool EsPreviewType_IsValid(Siemens.Welrator.Hmi.Utah.GraphX.Controls.SystemDiagnosticPreviewType currentValue)
@@ -1080,7 +1080,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean FitToSize
 		{
 			get { return (System.Boolean)this.GetIndexedValue("FitToSize", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["FitToSize"] = value; }
+			set { baseHmiObject["FitToSize"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1092,7 +1092,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 FitToSizeUpperRows
 		{
 			get { return (System.Int32)this.GetIndexedValue("FitToSizeUpperRows", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["FitToSizeUpperRows"] = value; }
+			set { baseHmiObject["FitToSizeUpperRows"] = value; }
 		}
 		// The range is 1..255 inclusive, so zero rows is invalid.
 		public bool FitToSizeUpperRows_IsValid(System.Int32 currentValue)
@@ -1114,7 +1114,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public Siemens.Welrator.Hmi.Utah.GraphX.FlashingType Flashing
 		{
 			get { return (Siemens.Welrator.Hmi.Utah.GraphX.FlashingType)this.GetIndexedValue("Flashing", typeof(Siemens.Welrator.Hmi.Utah.GraphX.FlashingType)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Flashing"] = value; }
+			set { baseHmiObject["Flashing"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEvent]
@@ -1127,7 +1127,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 Height
 		{
 			get { return (System.Int32)this.GetIndexedValue("Height", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Height"] = value; }
+			set { baseHmiObject["Height"] = value; }
 		}
 		// The range is 0..5000 inclusive. A zero height is allowed, unlike the column widths.
 		public bool Height_IsValid(System.Int32 currentValue)
@@ -1148,7 +1148,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean HomeButtonVisible
 		{
 			get { return (System.Boolean)this.GetIndexedValue("HomeButtonVisible", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["HomeButtonVisible"] = value; }
+			set { baseHmiObject["HomeButtonVisible"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1159,7 +1159,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color InfoArea_BackgroundColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("InfoArea_BackgroundColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_BackgroundColor"] = value; }
+			set { baseHmiObject["InfoArea_BackgroundColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1170,7 +1170,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color InfoArea_DefaultTextColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("InfoArea_DefaultTextColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_DefaultTextColor"] = value; }
+			set { baseHmiObject["InfoArea_DefaultTextColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1182,7 +1182,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color InfoArea_ErrorTextBackgroundColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("InfoArea_ErrorTextBackgroundColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_ErrorTextBackgroundColor"] = value; }
+			set { baseHmiObject["InfoArea_ErrorTextBackgroundColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1194,7 +1194,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color InfoArea_ErrorTextColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("InfoArea_ErrorTextColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_ErrorTextColor"] = value; }
+			set { baseHmiObject["InfoArea_ErrorTextColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1205,7 +1205,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color InfoArea_FocusFrameColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("InfoArea_FocusFrameColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_FocusFrameColor"] = value; }
+			set { baseHmiObject["InfoArea_FocusFrameColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1216,7 +1216,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 InfoArea_FocusFrameWidth
 		{
 			get { return (System.Int32)this.GetIndexedValue("InfoArea_FocusFrameWidth", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_FocusFrameWidth"] = value; }
+			set { baseHmiObject["InfoArea_FocusFrameWidth"] = value; }
 		}
 		// The range is 1..3 inclusive, so a frame width of 0 is rejected.
 		public bool InfoArea_FocusFrameWidth_IsValid(System.Int32 currentValue)
@@ -1240,7 +1240,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// Fonts are passed through GetNearestFont, and the value handed in may already be null
 			// after the "as" cast.
 			get { return GetNearestFont(this.GetIndexedValue("InfoArea_Font", typeof(System.Drawing.Font)) as System.Drawing.Font ); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_Font"] = value; }
+			set { baseHmiObject["InfoArea_Font"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1251,7 +1251,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color InfoArea_SelectionBackgroundColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("InfoArea_SelectionBackgroundColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_SelectionBackgroundColor"] = value; }
+			set { baseHmiObject["InfoArea_SelectionBackgroundColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1262,7 +1262,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color InfoArea_SelectionForegroundColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("InfoArea_SelectionForegroundColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_SelectionForegroundColor"] = value; }
+			set { baseHmiObject["InfoArea_SelectionForegroundColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1272,7 +1272,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean InfoArea_ShowGridLines
 		{
 			get { return (System.Boolean)this.GetIndexedValue("InfoArea_ShowGridLines", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_ShowGridLines"] = value; }
+			set { baseHmiObject["InfoArea_ShowGridLines"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1283,7 +1283,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color InfoArea_TableHeaderBackgroundColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("InfoArea_TableHeaderBackgroundColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_TableHeaderBackgroundColor"] = value; }
+			set { baseHmiObject["InfoArea_TableHeaderBackgroundColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1294,7 +1294,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color InfoArea_TableHeaderTextColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("InfoArea_TableHeaderTextColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InfoArea_TableHeaderTextColor"] = value; }
+			set { baseHmiObject["InfoArea_TableHeaderTextColor"] = value; }
 		}
 
 		[System.ComponentModel.RefreshProperties(System.ComponentModel.RefreshProperties.Repaint)]
@@ -1305,7 +1305,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// The default lists 25 identifiers, jumping from 18 to 25. Any replacement array is
 			// stored as given.
 			get { return this.GetIndexedValue("InspectorViewInternalColumnOrder", typeof(System.Int32[])) as System.Int32[]; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["InspectorViewInternalColumnOrder"] = value; }
+			set { baseHmiObject["InspectorViewInternalColumnOrder"] = value; }
 		}
 
 		[System.ComponentModel.Browsable(false)]
@@ -1324,7 +1324,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 Layer
 		{
 			get { return (System.Int32)this.GetIndexedValue("Layer", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Layer"] = value; }
+			set { baseHmiObject["Layer"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEvent]
@@ -1337,7 +1337,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 Left
 		{
 			get { return (System.Int32)this.GetIndexedValue("Left", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Left"] = value; }
+			set { baseHmiObject["Left"] = value; }
 		}
 		// The range is symmetric, -32767..32767. Note that -32768 is excluded.
 		public bool Left_IsValid(System.Int32 currentValue)
@@ -1358,7 +1358,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 LinesPerDiagEntry
 		{
 			get { return (System.Int32)this.GetIndexedValue("LinesPerDiagEntry", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["LinesPerDiagEntry"] = value; }
+			set { baseHmiObject["LinesPerDiagEntry"] = value; }
 		}
 		// The range is 1..10 inclusive.
 		public bool LinesPerDiagEntry_IsValid(System.Int32 currentValue)
@@ -1380,7 +1380,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Point Location
 		{
 			get { return (System.Drawing.Point)this.GetIndexedValue("Location", typeof(System.Drawing.Point)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Location"] = value; }
+			set { baseHmiObject["Location"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.CharacterRestriction]
@@ -1391,7 +1391,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String Name
 		{
 			get { return this.GetIndexedValue("Name", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Name"] = value; }
+			set { baseHmiObject["Name"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes(Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes.Constant | Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes.Indirect)]
@@ -1412,7 +1412,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Font NavigationPath_Font
 		{
 			get { return GetNearestFont(this.GetIndexedValue("NavigationPath_Font", typeof(System.Drawing.Font)) as System.Drawing.Font ); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["NavigationPath_Font"] = value; }
+			set { baseHmiObject["NavigationPath_Font"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", "Siemens.Welrator.Hmi.Utah.Globalization.HmiText")]
@@ -1426,7 +1426,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String NavigationPath_RootText
 		{
 			get { return this.GetIndexedValue("NavigationPath_RootText", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["NavigationPath_RootText"] = value; }
+			set { baseHmiObject["NavigationPath_RootText"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1437,7 +1437,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color NavigationPath_TextColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("NavigationPath_TextColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["NavigationPath_TextColor"] = value; }
+			set { baseHmiObject["NavigationPath_TextColor"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", "Siemens.Welrator.Hmi.Utah.Globalization.HmiText")]
@@ -1451,7 +1451,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String NavigationpathDiagbufferDetailText
 		{
 			get { return this.GetIndexedValue("NavigationpathDiagbufferDetailText", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["NavigationpathDiagbufferDetailText"] = value; }
+			set { baseHmiObject["NavigationpathDiagbufferDetailText"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAs("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", "Siemens.Welrator.Hmi.Utah.Globalization.HmiText")]
@@ -1465,7 +1465,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.String NavigationpathDiagbufferText
 		{
 			get { return this.GetIndexedValue("NavigationpathDiagbufferText", typeof(System.String)) as System.String; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["NavigationpathDiagbufferText"] = value; }
+			set { baseHmiObject["NavigationpathDiagbufferText"] = value; }
 		}
 
 		[System.ComponentModel.DefaultValue(0)]
@@ -1473,7 +1473,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 PaddingBottom
 		{
 			get { return (System.Int32)this.GetIndexedValue("PaddingBottom", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["PaddingBottom"] = value; }
+			set { baseHmiObject["PaddingBottom"] = value; }
 		}
 
 		[System.ComponentModel.DefaultValue(0)]
@@ -1481,7 +1481,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 PaddingLeft
 		{
 			get { return (System.Int32)this.GetIndexedValue("PaddingLeft", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["PaddingLeft"] = value; }
+			set { baseHmiObject["PaddingLeft"] = value; }
 		}
 
 		[System.ComponentModel.DefaultValue(0)]
@@ -1489,7 +1489,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 PaddingRight
 		{
 			get { return (System.Int32)this.GetIndexedValue("PaddingRight", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["PaddingRight"] = value; }
+			set { baseHmiObject["PaddingRight"] = value; }
 		}
 
 		[System.ComponentModel.DefaultValue(0)]
@@ -1497,7 +1497,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 PaddingTop
 		{
 			get { return (System.Int32)this.GetIndexedValue("PaddingTop", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["PaddingTop"] = value; }
+			set { baseHmiObject["PaddingTop"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIEnumComboEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1509,7 +1509,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public Siemens.Welrator.Hmi.Utah.GraphX.Controls.RTPersistence RTPersistence
 		{
 			get { return (Siemens.Welrator.Hmi.Utah.GraphX.Controls.RTPersistence)this.GetIndexedValue("RTPersistence", typeof(Siemens.Welrator.Hmi.Utah.GraphX.Controls.RTPersistence)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["RTPersistence"] = value; }
+			set { baseHmiObject["RTPersistence"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(".RTSecurity.HmiRTAuthorization", EditorName = "Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIObjectPickerEditor", TypeConverter = "Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandleTypeConverter, Siemens.Welrator.Hmi.Common", ValidationStyle = Siemens.Welrator.Hmi.Utah.Common.Base.ValidationStyle.TypeOnly)]
@@ -1519,7 +1519,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle RTPersistenceAuthorization
 		{
 			get { return this.GetIndexedValue("RTPersistenceAuthorization", typeof(Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle)) as Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["RTPersistenceAuthorization"] = value; }
+			set { baseHmiObject["RTPersistenceAuthorization"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIEnumComboEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1531,7 +1531,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public Siemens.Welrator.Hmi.Utah.GraphX.Controls.RTPersistenceType RTPersistenceType
 		{
 			get { return (Siemens.Welrator.Hmi.Utah.GraphX.Controls.RTPersistenceType)this.GetIndexedValue("RTPersistenceType", typeof(Siemens.Welrator.Hmi.Utah.GraphX.Controls.RTPersistenceType)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["RTPersistenceType"] = value; }
+			set { baseHmiObject["RTPersistenceType"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1541,7 +1541,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean ShowMilliseconds
 		{
 			get { return (System.Boolean)this.GetIndexedValue("ShowMilliseconds", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ShowMilliseconds"] = value; }
+			set { baseHmiObject["ShowMilliseconds"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1552,7 +1552,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean ShowNavigationButtons
 		{
 			get { return (System.Boolean)this.GetIndexedValue("ShowNavigationButtons", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ShowNavigationButtons"] = value; }
+			set { baseHmiObject["ShowNavigationButtons"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1562,7 +1562,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean ShowPathInformation
 		{
 			get { return (System.Boolean)this.GetIndexedValue("ShowPathInformation", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ShowPathInformation"] = value; }
+			set { baseHmiObject["ShowPathInformation"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1585,7 +1585,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 					return !result;
 				
 				return result; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ShowSplittedView"] = value; }
+			set { baseHmiObject["ShowSplittedView"] = value; }
 		}
 		// This matches the single-entry Range list on ShowSplittedView. A caller may pass true,
 		// and this returns false for it.
@@ -1605,7 +1605,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean ShowToolbarBackgroundColor
 		{
 			get { return (System.Boolean)this.GetIndexedValue("ShowToolbarBackgroundColor", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ShowToolbarBackgroundColor"] = value; }
+			set { baseHmiObject["ShowToolbarBackgroundColor"] = value; }
 		}
 
 		// Like ComplexViewToolbar, this is excluded from cloning and is read-only.
@@ -1625,7 +1625,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// The Size value is written as one unit. Width and Height are separate indexed entries
 			// here.
 			get { return (System.Drawing.Size)this.GetIndexedValue("Size", typeof(System.Drawing.Size)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Size"] = value; }
+			set { baseHmiObject["Size"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1637,7 +1637,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean SysDiagBuffButtonVisible
 		{
 			get { return (System.Boolean)this.GetIndexedValue("SysDiagBuffButtonVisible", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["SysDiagBuffButtonVisible"] = value; }
+			set { baseHmiObject["SysDiagBuffButtonVisible"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEvent]
@@ -1648,7 +1648,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 TabIndex
 		{
 			get { return (System.Int32)this.GetIndexedValue("TabIndex", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TabIndex"] = value; }
+			set { baseHmiObject["TabIndex"] = value; }
 		}
 		// The upper bound is 32768, one more than the Left/Top limit. The lower bound is 1.
 		public bool TabIndex_IsValid(System.Int32 currentValue)
@@ -1668,7 +1668,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 TabIndexAlpha
 		{
 			get { return (System.Int32)this.GetIndexedValue("TabIndexAlpha", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TabIndexAlpha"] = value; }
+			set { baseHmiObject["TabIndexAlpha"] = value; }
 		}
 		// Only -1, 0 and 1 pass. The default is -1.
 		public bool TabIndexAlpha_IsValid(System.Int32 currentValue)
@@ -1690,7 +1690,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color TableEvenRowBackColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("TableEvenRowBackColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableEvenRowBackColor"] = value; }
+			set { baseHmiObject["TableEvenRowBackColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1702,7 +1702,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color TableGridlineColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("TableGridlineColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableGridlineColor"] = value; }
+			set { baseHmiObject["TableGridlineColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.GraphX.UIFillStyleTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1737,7 +1737,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 				}
 			
 			return result; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderBackFillStyle"] = value; }
+			set { baseHmiObject["TableHeaderBackFillStyle"] = value; }
 		}
 		// The accepted values are the three FillStyle members named in the Range attribute.
 		public bool TableHeaderBackFillStyle_IsValid(Siemens.Welrator.Hmi.Utah.GraphX.FillStyle currentValue)
@@ -1760,7 +1760,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color TableHeaderBorderBackColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("TableHeaderBorderBackColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderBorderBackColor"] = value; }
+			set { baseHmiObject["TableHeaderBorderBackColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1771,7 +1771,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color TableHeaderBorderColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("TableHeaderBorderColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderBorderColor"] = value; }
+			set { baseHmiObject["TableHeaderBorderColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1784,7 +1784,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// No clamp is applied on read. The range 0..5 is enforced only by the check below.
 			get { return (System.Int32)this.GetIndexedValue("TableHeaderBorderWidth", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderBorderWidth"] = value; }
+			set { baseHmiObject["TableHeaderBorderWidth"] = value; }
 		}
 		public bool TableHeaderBorderWidth_IsValid(System.Int32 currentValue)
 		{
@@ -1804,7 +1804,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// This is returned as stored. The allowed range is 0..10.
 			get { return (System.Int32)this.GetIndexedValue("TableHeaderCornerRadius", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderCornerRadius"] = value; }
+			set { baseHmiObject["TableHeaderCornerRadius"] = value; }
 		}
 		public bool TableHeaderCornerRadius_IsValid(System.Int32 currentValue)
 		{
@@ -1851,7 +1851,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 				}
 			
 			return result; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderEdgeStyle"] = value; }
+			set { baseHmiObject["TableHeaderEdgeStyle"] = value; }
 		}
 		// This is a two-value allowed list, InsetStyle and Solid. Any other LineStyle value
 		// returns false.
@@ -1875,7 +1875,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color TableHeaderFirstGradientColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("TableHeaderFirstGradientColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderFirstGradientColor"] = value; }
+			set { baseHmiObject["TableHeaderFirstGradientColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1888,7 +1888,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// This is returned as stored. The allowed range is 0..15 inclusive.
 			get { return (System.Int32)this.GetIndexedValue("TableHeaderFirstGradientOffset", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderFirstGradientOffset"] = value; }
+			set { baseHmiObject["TableHeaderFirstGradientOffset"] = value; }
 		}
 		public bool TableHeaderFirstGradientOffset_IsValid(System.Int32 currentValue)
 		{
@@ -1910,7 +1910,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Font TableHeaderFont
 		{
 			get { return GetNearestFont(this.GetIndexedValue("TableHeaderFont", typeof(System.Drawing.Font)) as System.Drawing.Font ); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderFont"] = value; }
+			set { baseHmiObject["TableHeaderFont"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1922,7 +1922,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color TableHeaderMiddleGradientColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("TableHeaderMiddleGradientColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderMiddleGradientColor"] = value; }
+			set { baseHmiObject["TableHeaderMiddleGradientColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1974,7 +1974,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color TableHeaderSecondGradientColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("TableHeaderSecondGradientColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderSecondGradientColor"] = value; }
+			set { baseHmiObject["TableHeaderSecondGradientColor"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -1987,7 +1987,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		{
 			// This is returned as stored. The allowed range is 0..15 inclusive.
 			get { return (System.Int32)this.GetIndexedValue("TableHeaderSecondGradientOffset", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["TableHeaderSecondGradientOffset"] = value; }
+			set { baseHmiObject["TableHeaderSecondGradientOffset"] = value; }
 		}
 		public bool TableHeaderSecondGradientOffset_IsValid(System.Int32 currentValue)
 		{
@@ -2022,7 +2022,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public Siemens.Welrator.Hmi.Utah.GraphX.Controls.ToolbarPosition ToolbarAlignment
 		{
 			get { return (Siemens.Welrator.Hmi.Utah.GraphX.Controls.ToolbarPosition)this.GetIndexedValue("ToolbarAlignment", typeof(Siemens.Welrator.Hmi.Utah.GraphX.Controls.ToolbarPosition)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ToolbarAlignment"] = value; }
+			set { baseHmiObject["ToolbarAlignment"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -2033,7 +2033,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Drawing.Color ToolbarBackgroundColor
 		{
 			get { return GetNearestColor((System.Drawing.Color)this.GetIndexedValue("ToolbarBackgroundColor", typeof(System.Drawing.Color))); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ToolbarBackgroundColor"] = value; }
+			set { baseHmiObject["ToolbarBackgroundColor"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes(Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes.Constant | Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes.Indirect)]
@@ -2054,7 +2054,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// A null result means the stored value is missing or not an IList of
 			// ToolbarButtonGridRowData.
 			get { return this.GetIndexedValue("ToolbarButtonSettings", typeof(System.Collections.Generic.IList<Siemens.Welrator.Hmi.Utah.GraphX.Controls.SysDiagViewer.ToolbarButtonGridRowData>)) as System.Collections.Generic.IList<Siemens.Welrator.Hmi.Utah.GraphX.Controls.SysDiagViewer.ToolbarButtonGridRowData>; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ToolbarButtonSettings"] = value; }
+			set { baseHmiObject["ToolbarButtonSettings"] = value; }
 		}
 
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEvent]
@@ -2067,7 +2067,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 Top
 		{
 			get { return (System.Int32)this.GetIndexedValue("Top", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Top"] = value; }
+			set { baseHmiObject["Top"] = value; }
 		}
 		// The range is -32767..32767, the same as Left.
 		public bool Top_IsValid(System.Int32 currentValue)
@@ -2094,7 +2094,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean UpdateButtonVisible
 		{
 			get { return (System.Boolean)this.GetIndexedValue("UpdateButtonVisible", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["UpdateButtonVisible"] = value; }
+			set { baseHmiObject["UpdateButtonVisible"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -2106,7 +2106,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean UseButtonFirstGradient
 		{
 			get { return (System.Boolean)this.GetIndexedValue("UseButtonFirstGradient", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["UseButtonFirstGradient"] = value; }
+			set { baseHmiObject["UseButtonFirstGradient"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -2118,7 +2118,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean UseButtonSecondGradient
 		{
 			get { return (System.Boolean)this.GetIndexedValue("UseButtonSecondGradient", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["UseButtonSecondGradient"] = value; }
+			set { baseHmiObject["UseButtonSecondGradient"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -2128,7 +2128,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean UseDesignColorSchema
 		{
 			get { return (System.Boolean)this.GetIndexedValue("UseDesignColorSchema", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["UseDesignColorSchema"] = value; }
+			set { baseHmiObject["UseDesignColorSchema"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -2140,7 +2140,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean UseTableHeaderFirstGradient
 		{
 			get { return (System.Boolean)this.GetIndexedValue("UseTableHeaderFirstGradient", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["UseTableHeaderFirstGradient"] = value; }
+			set { baseHmiObject["UseTableHeaderFirstGradient"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIBooleanCheckBoxEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -2152,7 +2152,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean UseTableHeaderSecondGradient
 		{
 			get { return (System.Boolean)this.GetIndexedValue("UseTableHeaderSecondGradient", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["UseTableHeaderSecondGradient"] = value; }
+			set { baseHmiObject["UseTableHeaderSecondGradient"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIEnumComboEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -2195,7 +2195,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 				}
 			
 			return result; }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["ViewType"] = value; }
+			set { baseHmiObject["ViewType"] = value; }
 		}
 		// The allowed list here must match the Range attribute on ViewType, which names
 		// SplittedView alone.
@@ -2217,7 +2217,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Boolean Visible
 		{
 			get { return (System.Boolean)this.GetIndexedValue("Visible", typeof(System.Boolean)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Visible"] = value; }
+			set { baseHmiObject["Visible"] = value; }
 		}
 
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UISpinEditorPrxLimits), typeof(System.Drawing.Design.UITypeEditor))]
@@ -2230,7 +2230,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public System.Int32 Width
 		{
 			get { return (System.Int32)this.GetIndexedValue("Width", typeof(System.Int32)); }
-			set { ((Siemens.Welrator.Hmi.Utah.Common.Base.IPropertyAccess)baseHmiObject)["Width"] = value; }
+			set { baseHmiObject["Width"] = value; }
 		}
 		// The range is 0..5000 inclusive, the same as Height.
 		public bool Width_IsValid(System.Int32 currentValue)
