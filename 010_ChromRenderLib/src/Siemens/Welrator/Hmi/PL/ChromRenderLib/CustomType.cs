@@ -26,9 +26,9 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 HmiGfx.Module1.EsDisposeCustomType(m_screenModelHandle, m_CustomTypeHandle);
             }
