@@ -54,7 +54,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
 
         public virtual unsafe HmiGfx.RESULT UnsetProperty(uint elementId, int propertyId)
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsUnsetPropertyFromScreenObject(m_screenModelHandle, m_screenHandle, elementId, (int)propertyId));
+            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsUnsetPropertyFromScreenObject(m_screenModelHandle, m_screenHandle, elementId, propertyId));
         }
 
         /// <summary>
@@ -63,14 +63,12 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe IntPtr GetScreenHandle()
         {
-            IntPtr pScreen = new IntPtr(m_screenHandle);
-            return pScreen;
+            return new IntPtr(m_screenHandle);
         }
 
         public virtual unsafe IntPtr GetScreenModelHandle()
         {
-            IntPtr screenModelHandle = new IntPtr(m_screenModelHandle);
-            return screenModelHandle;
+            return new IntPtr(m_screenModelHandle);
         }
 
         /// <summary>

@@ -31,14 +31,12 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe IntPtr GetStyleHandle()
         {
-            IntPtr pStyle = new IntPtr(m_styleHandle);
-            return pStyle;
+            return new IntPtr(m_styleHandle);
         }
 
         public virtual unsafe IntPtr GetScreenModelHandle()
         {
-            IntPtr screenModelHandle = new IntPtr(m_screenModelHandle);
-            return screenModelHandle;
+            return new IntPtr(m_screenModelHandle);
         }
 
         [HandleProcessCorruptedStateExceptions]
