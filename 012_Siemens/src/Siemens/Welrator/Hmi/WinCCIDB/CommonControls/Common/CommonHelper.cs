@@ -382,7 +382,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
                         
                         if (!string.IsNullOrEmpty(tempStrcurement))
                         {
-                            #region Added For Bug 824163
+                            #region Column names split at the culture's list separator
 
                             var objFileSeparator = new FileSeparator();
                             var separatorItem = objFileSeparator.FindSeparator();
