@@ -378,16 +378,16 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
 
                         var streamReader = new StreamReader(Path.Combine(filePathName, fileName));
                         
-                        var tempStrcurement = streamReader.ReadLine();
+                        var headerLine = streamReader.ReadLine();
                         
-                        if (!string.IsNullOrEmpty(tempStrcurement))
+                        if (!string.IsNullOrEmpty(headerLine))
                         {
                             #region Column names split at the culture's list separator
 
                             var objFileSeparator = new FileSeparator();
                             var separatorItem = objFileSeparator.FindSeparator();
 
-                            string[] colNamesArray = tempStrcurement.Split(separatorItem).Select(
+                            string[] colNamesArray = headerLine.Split(separatorItem).Select(
                                 (string sValue) =>
                                  {
                                      return sValue.Trim();
