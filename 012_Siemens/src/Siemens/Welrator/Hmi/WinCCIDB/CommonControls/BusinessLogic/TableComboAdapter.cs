@@ -174,7 +174,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
                     // A null schema value is passed on as null, not as an empty string.
                     if (m_SchemaAdap != null && m_SchemaAdap.PropertyValue != null)
                     {
-                        schemaVal = (String)m_SchemaAdap.PropertyValue.ToString();
+                        schemaVal = m_SchemaAdap.PropertyValue.ToString();
                     }
                     // Tables are loaded only when the database type holds a real DatabaseOptions
                     // value; otherwise the list stays null and is retried next time.

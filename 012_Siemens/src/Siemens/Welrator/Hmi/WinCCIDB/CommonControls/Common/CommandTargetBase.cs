@@ -283,7 +283,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
             // any call before Attach has created the map, is ignored.
             if (coreObject != null && this.m_ViewFrameInstances != null && this.m_ViewFrameInstances.Keys.Contains<ICoreObject>(coreObject))
             {
-                IViewFrame frame = this.m_ViewFrameInstances[coreObject] as IViewFrame;
+                IViewFrame frame = this.m_ViewFrameInstances[coreObject];
 
                 // For settings views the ancestor frame is closed instead of the view itself.
                 if (isSettings)
@@ -392,7 +392,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
                  this.m_ConsumerConnViews != null &&
                  this.m_ConsumerConnViews.Keys.Contains<IPropertyAdapter>(propertyAdapter))
             {
-                IViewFrame frame = this.m_ConsumerConnViews[propertyAdapter] as IViewFrame;
+                IViewFrame frame = this.m_ConsumerConnViews[propertyAdapter];
             }
         }
 

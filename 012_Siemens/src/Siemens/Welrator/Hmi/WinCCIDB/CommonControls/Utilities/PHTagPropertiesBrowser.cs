@@ -927,8 +927,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                         if (m_PHItemClickCallback != null && TagName != DefaultColumn)
                         {
                             // Remove HypenClient from the DSN and DSS and TagClientID variable values.
-                            DssID = RemoveHyphen(((PHTreeNodeItem)m_tagsTreeNodeTag).DssNodeId.ToString());
-                            DsnID = RemoveHyphen(((PHTreeNodeItem)m_tagsTreeNodeTag).DsnNodeId.ToString());
+                            DssID = RemoveHyphen(m_tagsTreeNodeTag.DssNodeId.ToString());
+                            DsnID = RemoveHyphen(m_tagsTreeNodeTag.DsnNodeId.ToString());
                             TagID = RemoveHyphen(TagClientId);
 
                             // Condition which will get the provider or consumer controls
@@ -939,7 +939,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                             else
                             {
                                 // Concatenate the tag name and the column name first and pass it as argument to the PHProviderControl methods
-                                string strClientId = ((PHTreeNodeItem)m_tagsTreeNodeTag).DataSourceName + backWardSlash + TagName + backWardSlash + m_ColumnNameAdap.PropertyValue.ToString();
+                                string strClientId = m_tagsTreeNodeTag.DataSourceName + backWardSlash + TagName + backWardSlash + m_ColumnNameAdap.PropertyValue.ToString();
                                 m_PHItemClickCallback(strClientId, DssID, DsnID, TagID, m_DataTypeAdap.PropertyValue.ToString());
                             }
                         }
@@ -1007,7 +1007,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                                         if (m_PHItemPropertiesClickCallback != null && m_SelectedRowvalue != DefaultColumn)
                                         {
                                             // Concatenate the tag name and the column name first and pass it as argument to the PHProviderControl methods.
-                                            m_PHItemPropertiesClickCallback(((PHTreeNodeItem)m_tagsTreeNodeTag).DataSourceName + backWardSlash + TagName + backWardSlash + m_ColumnNameAdap.PropertyValue.ToString(), m_DataTypeAdap.PropertyValue.ToString());
+                                            m_PHItemPropertiesClickCallback(m_tagsTreeNodeTag.DataSourceName + backWardSlash + TagName + backWardSlash + m_ColumnNameAdap.PropertyValue.ToString(), m_DataTypeAdap.PropertyValue.ToString());
                                         }                                        
                                     }
                                 }

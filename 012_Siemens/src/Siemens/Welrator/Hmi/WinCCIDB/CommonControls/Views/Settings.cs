@@ -34,26 +34,26 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
       this.m_CoreObject = coreObject;
       this.m_WorkingContext = workingContext;
       // With a null core object no adapters are bound, but the labels are still localized below.
-      if (this.m_CoreObject != (ICoreObject) null)
+      if (this.m_CoreObject != null)
       {
         IPropertyContainer propertyContainer = CommonHelper.SingletonInstance.RetrievePropertyContainer(this.m_CoreObject);
         ICoreObject parent = coreObject.GetParent();
-        if (propertyContainer != null && parent != (ICoreObject) null)
+        if (propertyContainer != null && parent != null)
         {
           // Looks up the provider linked to the parent, not to this object, following backward
           // connections and inheritance with a case-insensitive name match; without a provider
           // both combo boxes stay unbound.
           ICoreObject linkedObject = parent.GetLinkedObject("Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.LinkData.Provider", GetLinkedObjectsFlags.CaseNonSensitive | GetLinkedObjectsFlags.BackwardConnection | GetLinkedObjectsFlags.FollowInheritance);
-          if (linkedObject != (ICoreObject) null)
+          if (linkedObject != null)
           {
             ComboBoxFacade schemaFacade = new ComboBoxFacade(this.ProvComboBox);
             IPropertyAdapter schemaAdapter = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ISchemaName.Schema"];
-            schemaFacade.Adapter = (IPropertyAdapter) new SchemaComboAdapter(linkedObject, schemaAdapter, (IPropertyAdapter) null);
+            schemaFacade.Adapter = new SchemaComboAdapter(linkedObject, schemaAdapter, null);
             ComboBoxFacade tableFacade = new ComboBoxFacade(this.ProvTableComboBox);
             IPropertyAdapter tableAdapter = propertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITableName.Table"];
             // The table adapter also takes the schema adapter, so the table list depends on the
             // schema currently chosen in the first combo box.
-            tableFacade.Adapter = (IPropertyAdapter) new TableComboAdapter(linkedObject, schemaAdapter, tableAdapter, (IPropertyAdapter) null);
+            tableFacade.Adapter = new TableComboAdapter(linkedObject, schemaAdapter, tableAdapter, null);
           }
         }
         // The result of this type check is discarded, so it has no effect on which adapters are
@@ -129,21 +129,21 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
       this.ProvTableComboBox.ComoBoxDropDownListWidth = ComboBoxDropDownListWidth.AutoSize;
       this.ProvTableComboBox.DisplayContextMenu = true;
       this.ProvTableComboBox.FormattingEnabled = true;
-      this.ProvTableComboBox.ImageList = (System.Windows.Forms.ImageList) null;
+      this.ProvTableComboBox.ImageList = null;
       this.ProvTableComboBox.ItemHeight = 12;
       this.ProvTableComboBox.Location = new Point(330, 36);
       this.ProvTableComboBox.MaxDropDownItems = 12;
       this.ProvTableComboBox.MaxLength = 128;
       this.ProvTableComboBox.MouseHover = false;
-      this.ProvTableComboBox.MultiLanguageText = (MultiLanguageString) null;
+      this.ProvTableComboBox.MultiLanguageText = null;
       this.ProvTableComboBox.Name = "ProvTableComboBox";
-      this.ProvTableComboBox.PromptText = (MultiLanguageString) null;
+      this.ProvTableComboBox.PromptText = null;
       this.ProvTableComboBox.SeparatorsList = (System.Collections.Generic.List<int>) resources.GetObject("ProvTableComboBox.SeparatorsList");
       this.ProvTableComboBox.ShowPromptText = false;
       this.ProvTableComboBox.ShowUnitText = false;
       this.ProvTableComboBox.Size = new Size(282, 18);
       this.ProvTableComboBox.TabIndex = 2;
-      this.ProvTableComboBox.UnitText = (MultiLanguageString) null;
+      this.ProvTableComboBox.UnitText = null;
       this.ProvTableLabel.LabelLines = LabelLine.SingleLine;
       this.ProvTableLabel.Location = new Point(12, 36);
       this.ProvTableLabel.Name = "ProvTableLabel";
@@ -156,21 +156,21 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
       this.ProvComboBox.ComoBoxDropDownListWidth = ComboBoxDropDownListWidth.AutoSize;
       this.ProvComboBox.DisplayContextMenu = true;
       this.ProvComboBox.FormattingEnabled = true;
-      this.ProvComboBox.ImageList = (System.Windows.Forms.ImageList) null;
+      this.ProvComboBox.ImageList = null;
       this.ProvComboBox.ItemHeight = 12;
       this.ProvComboBox.Location = new Point(330, 12);
       this.ProvComboBox.MaxDropDownItems = 12;
       this.ProvComboBox.MaxLength = 128;
       this.ProvComboBox.MouseHover = false;
-      this.ProvComboBox.MultiLanguageText = (MultiLanguageString) null;
+      this.ProvComboBox.MultiLanguageText = null;
       this.ProvComboBox.Name = "ProvComboBox";
-      this.ProvComboBox.PromptText = (MultiLanguageString) null;
+      this.ProvComboBox.PromptText = null;
       this.ProvComboBox.SeparatorsList = (System.Collections.Generic.List<int>) resources.GetObject("ProvComboBox.SeparatorsList");
       this.ProvComboBox.ShowPromptText = false;
       this.ProvComboBox.ShowUnitText = false;
       this.ProvComboBox.Size = new Size(282, 18);
       this.ProvComboBox.TabIndex = 1;
-      this.ProvComboBox.UnitText = (MultiLanguageString) null;
+      this.ProvComboBox.UnitText = null;
       this.ProvSchemaLabel.LabelLines = LabelLine.SingleLine;
       this.ProvSchemaLabel.Location = new Point(12, 12);
       this.ProvSchemaLabel.Name = "ProvSchemaLabel";
