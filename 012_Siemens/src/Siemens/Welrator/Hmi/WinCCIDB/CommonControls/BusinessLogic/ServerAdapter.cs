@@ -157,9 +157,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
                 {
                     if (propertyContainer.Properties.Contains(ConnectionStrProperty))
                     {
-                        // Zero is MSAccess in DatabaseOptions, and for it the getter reports an
-                        // empty server name instead of parsing the string.
-                        if (ProviderConsumerData != null && (int)ProviderConsumerData.DatabaseEnum != 0)
+                        // For MSAccess the getter reports an empty server name instead of
+                        // parsing the string.
+                        if (ProviderConsumerData != null && ProviderConsumerData.DatabaseEnum != DatabaseOptions.MSAccess)
                         {
                             if (propertyContainer[ConnectionStrProperty].PropertyValue != null)
                             {
@@ -197,9 +197,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
             get
             {
                 ProviderConsumerData = m_CoreObject.GetAttributeSet(typeof(IDatabaseProviderConsumerData)) as IDatabaseProviderConsumerData;
-                // The control is disabled only for MSAccess (0). With no attribute set it stays
+                // The control is disabled only for MSAccess. With no attribute set it stays
                 // enabled.
-                return (ProviderConsumerData == null || (uint)ProviderConsumerData.DatabaseEnum != 0U);
+                return (ProviderConsumerData == null || ProviderConsumerData.DatabaseEnum != DatabaseOptions.MSAccess);
             }
         }
 

@@ -34,8 +34,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData
     public enum DatabaseOptions
     {
         /// <summary>
-        /// MSAccess must stay 0, because ServerAdapter tests the numeric value 0 to hide and
-        /// disable the server name.
+        /// For MSAccess, ServerAdapter hides and disables the server name.
         /// </summary>
         MSAccess = 0,
         MSSQL = 1,
