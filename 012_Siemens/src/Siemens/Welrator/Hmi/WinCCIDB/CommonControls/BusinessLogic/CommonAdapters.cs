@@ -80,8 +80,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         {
             // Any value is accepted and returned as its string, so entries outside the standard
             // list pass through; a null value throws here.
-            string returnvalue = value.ToString();
-            return returnvalue;
+            return value.ToString();
         }
 
         /// <summary>
@@ -91,8 +90,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         /// <returns> A TypeConverter.StandardValuesCollection containing a standard set of valid values, or null if the data type does not support a standard set of values.</returns>
         public override TypeConverter.StandardValuesCollection GetStandardValues(ITypeDescriptorContext context)
         {
-            TypeConverter.StandardValuesCollection valuescollection = new StandardValuesCollection(m_Items);
-            return valuescollection;
+            return new StandardValuesCollection(m_Items);
         }
 
         /// <summary>

@@ -214,9 +214,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
                 return null;
             }
 
-            IPropertyContainer propertyContainer =
-                ((IServiceProvider)coreObject).GetService(typeof(IPropertyContainer)) as IPropertyContainer;
-            return propertyContainer;
+            return ((IServiceProvider)coreObject).GetService(typeof(IPropertyContainer)) as IPropertyContainer;
         }
 
         /// <summary>

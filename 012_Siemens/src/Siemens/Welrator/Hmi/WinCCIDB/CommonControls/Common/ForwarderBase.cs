@@ -71,8 +71,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
                {
                    // Always empty, so callers that enumerate Properties never discover the
                    // adapter; subclasses override this to publish it.
-                   IList<string> theProp = new List<string>();
-                   return theProp;
+                   return new List<string>();
                }
            }
 

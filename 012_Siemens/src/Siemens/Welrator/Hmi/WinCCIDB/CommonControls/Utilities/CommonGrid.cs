@@ -126,8 +126,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
                 SupportFactory gridSupportFactory = new SupportFactory(m_gridBrowsables, tableData, workingContext);
 
                 // This static overload leaves selection and row count tracking to the caller.
-                Grid grid = BrowsableGridCreator.CreateGrid(workingContext, gridSupportFactory, BrowsableGridSupport.Supports.CellSelection);
-                return grid;
+                return BrowsableGridCreator.CreateGrid(workingContext, gridSupportFactory, BrowsableGridSupport.Supports.CellSelection);
             }
 
             return null;

@@ -1181,8 +1181,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
         {
             // Hyphen is used as a regex pattern. A literal hyphen matches only itself, so every
             // "-" is removed.
-            string strReturn = System.Text.RegularExpressions.Regex.Replace(strConvert, Hyphen, BlankSpace);
-            return strReturn;
+            return System.Text.RegularExpressions.Regex.Replace(strConvert, Hyphen, BlankSpace);
         }
         /// <summary>
         /// Adding rootNode forPHItemBrowser
