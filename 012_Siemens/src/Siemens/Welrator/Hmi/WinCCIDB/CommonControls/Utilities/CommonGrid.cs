@@ -120,10 +120,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
             if ((tableData != null) && (workingContext != null))
             {
                 // fetch the browsable list
-                BrowsableItemCollection m_gridBrowsables = new BrowsableItemCollection(tableData, workingContext);
+                BrowsableItemCollection gridBrowsables = new BrowsableItemCollection(tableData, workingContext);
 
                 // create grid support factory for the grid
-                SupportFactory gridSupportFactory = new SupportFactory(m_gridBrowsables, tableData, workingContext);
+                SupportFactory gridSupportFactory = new SupportFactory(gridBrowsables, tableData, workingContext);
 
                 // This static overload leaves selection and row count tracking to the caller.
                 return BrowsableGridCreator.CreateGrid(workingContext, gridSupportFactory, BrowsableGridSupport.Supports.CellSelection);
@@ -143,10 +143,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
             if ((grid != null) && (grid.Body != null) && (tableData != null) && (workingContext != null))
             {
                 // Sets browsable list
-                BrowsableItemCollection m_gridBrowsables = new BrowsableItemCollection(tableData, workingContext);
+                BrowsableItemCollection gridBrowsables = new BrowsableItemCollection(tableData, workingContext);
 
                 // Creates grid support factory for the grid
-                var gridSupportFactory = new SupportFactory(m_gridBrowsables, tableData, workingContext);
+                var gridSupportFactory = new SupportFactory(gridBrowsables, tableData, workingContext);
 
                 // Updates grid
                 BrowsableGridCreator.UpdateGrid(grid, workingContext, gridSupportFactory, BrowsableGridSupport.Supports.None);
