@@ -31,20 +31,18 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe IntPtr GetStyleHandle()
         {
-            IntPtr pStyle = new IntPtr(m_styleHandle);
-            return pStyle;
+            return new IntPtr(m_styleHandle);
         }
 
         public virtual unsafe IntPtr GetScreenModelHandle()
         {
-            IntPtr screenModelHandle = new IntPtr(m_screenModelHandle);
-            return screenModelHandle;
+            return new IntPtr(m_screenModelHandle);
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 RealDispose();
             }
