@@ -21,7 +21,7 @@ namespace Start
         /// <summary>One host session over one screen model: named wrappers, and the operations run on them.</summary>
         public sealed class Session
         {
-            readonly EsScreenModelHandle_* m_model = Module1.EsCreateScreenModel();
+            readonly EsScreenModelHandle_* m_model = NativeHalf.EsCreateScreenModel();
             readonly ScreenModel Model;
             readonly Dictionary<string, Screen> m_screens = new Dictionary<string, Screen>();
             readonly Dictionary<string, Style> m_styles = new Dictionary<string, Style>();
@@ -41,7 +41,7 @@ namespace Start
             IntPtr Display(string name)
             {
                 if (!m_displays.TryGetValue(name, out IntPtr client))
-                    m_displays[name] = client = new IntPtr(Module1.EsCreateDisplayClient());
+                    m_displays[name] = client = new IntPtr(NativeHalf.EsCreateDisplayClient());
                 return client;
             }
 
@@ -52,30 +52,30 @@ namespace Start
                 switch (a[0])
                 {
                     // set-up, through the engine
-                    case "image": Module1.EsAddImage(m_model, Guid.Parse(a[1])); return null;
-                    case "style": m_styles[a[1]] = new Style(m_model, Module1.EsCreateStyle(m_model, a[1])); return null;
-                    case "system-part": Module1.EsAddStyleSystemPart(m_model, StyleHandle(a[1]), int.Parse(a[2])); return null;
+                    case "image": NativeHalf.EsAddImage(m_model, Guid.Parse(a[1])); return null;
+                    case "style": m_styles[a[1]] = new Style(m_model, NativeHalf.EsCreateStyle(m_model, a[1])); return null;
+                    case "system-part": NativeHalf.EsAddStyleSystemPart(m_model, StyleHandle(a[1]), int.Parse(a[2])); return null;
                     case "style-object":
                     {
                         var st = StyleHandle(a[1]);
-                        m_styleObjects[a[2]] = new StyleObject(m_model, st, Module1.EsCreateStyleObject(m_model, st, Array.ConvertAll(a[3].Split(','), int.Parse)));
+                        m_styleObjects[a[2]] = new StyleObject(m_model, st, NativeHalf.EsCreateStyleObject(m_model, st, Array.ConvertAll(a[3].Split(','), int.Parse)));
                         return null;
                     }
                     case "screen":
                     {
-                        var sh = Module1.EsCreateScreen(m_model, a[1]);
+                        var sh = NativeHalf.EsCreateScreen(m_model, a[1]);
                         m_screens[a[1]] = new Screen(m_model, sh);
-                        foreach (uint id in Ids(a.Length > 2 ? a[2] : "")) Module1.EsAddScreenItem(m_model, sh, id);
+                        foreach (uint id in Ids(a.Length > 2 ? a[2] : "")) NativeHalf.EsAddScreenItem(m_model, sh, id);
                         return null;
                     }
-                    case "prop": Module1.EsSetPropertyOfScreenObject(m_model, ScreenHandle(a[1]), uint.Parse(a[2]), int.Parse(a[3]), a[4]); return null;
+                    case "prop": NativeHalf.EsSetPropertyOfScreenObject(m_model, ScreenHandle(a[1]), uint.Parse(a[2]), int.Parse(a[3]), a[4]); return null;
                     case "parts":
                     {
                         var sh = ScreenHandle(a[1]);
-                        m_parts[a[2]] = new PartCollection(m_model, sh, Module1.EsCreatePartCollection(m_model, sh, Ids(a[3])));
+                        m_parts[a[2]] = new PartCollection(m_model, sh, NativeHalf.EsCreatePartCollection(m_model, sh, Ids(a[3])));
                         return null;
                     }
-                    case "custom-type": m_customTypes[a[1]] = new CustomType(m_model, Module1.EsCreateCustomType(m_model, a[1])); return null;
+                    case "custom-type": m_customTypes[a[1]] = new CustomType(m_model, NativeHalf.EsCreateCustomType(m_model, a[1])); return null;
                     // the jobs, through 010's wrappers
                     case "current-style": return Model.SetCurrentStyle(a[1] == "foreign" ? new ForeignStyle() : (IStyle)m_styles[a[1]]);
                     case "remove-image": return Model.RemoveImage(Guid.Parse(a[1]));
@@ -96,7 +96,7 @@ namespace Start
                 }
             }
 
-            public string Describe() => Module1.EsDescribe(m_model);
+            public string Describe() => NativeHalf.EsDescribe(m_model);
 
             /// <summary>Disposes what lives inside another first (part collections in their screens, style objects in their
             /// styles), then the screens, styles, custom types and the model; the RESULT of each dispose.</summary>
@@ -106,7 +106,7 @@ namespace Start
                 void Dispose(string what, IDisposable d)
                 {
                     d.Dispose();
-                    lines.Add("dispose " + what + " -> " + Module1.MapCfResultToResult(Module1.LastDisposeStatus));
+                    lines.Add("dispose " + what + " -> " + NativeHalf.MapCfResultToResult(NativeHalf.LastDisposeStatus));
                 }
                 foreach (var p in m_parts) Dispose("parts " + p.Key, p.Value);
                 foreach (var o in m_styleObjects) Dispose("style-object " + o.Key, o.Value);
@@ -125,7 +125,7 @@ namespace Start
                 foreach (string s in a)
                 {
                     uint code = s.StartsWith("0x", StringComparison.OrdinalIgnoreCase) ? Convert.ToUInt32(s.Substring(2), 16) : uint.Parse(s);
-                    Console.WriteLine(s + " -> " + HmiGfx.Module1.MapCfResultToResult(code));
+                    Console.WriteLine(s + " -> " + HmiGfx.NativeHalf.MapCfResultToResult(code));
                 }
                 return 0;
             });

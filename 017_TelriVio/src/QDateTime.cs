@@ -14,7 +14,7 @@ public struct QDateTime
 	[SpecialName]
 	public static unsafe void MarshalCopy(QDateTime* target, QDateTime* source)
 	{
-		Module1.elb(target, source);
+		NativeHalf.elb(target, source);
 	}
 
 	/// <summary>
@@ -23,6 +23,6 @@ public struct QDateTime
 	[SpecialName]
 	public static unsafe void MarshalDestroy(QDateTime* value)
 	{
-		Module1.elc(value);
+		NativeHalf.elc(value);
 	}
 }

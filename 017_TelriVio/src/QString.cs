@@ -14,7 +14,7 @@ public struct QString
 	[SpecialName]
 	public static unsafe void MarshalCopy(QString* target, QString* source)
 	{
-		Module1.efx(target, source);
+		NativeHalf.efx(target, source);
 	}
 
 	/// <summary>
@@ -23,6 +23,6 @@ public struct QString
 	[SpecialName]
 	public static unsafe void MarshalDestroy(QString* value)
 	{
-		Module1.efy(value);
+		NativeHalf.efy(value);
 	}
 }

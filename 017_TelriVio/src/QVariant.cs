@@ -14,7 +14,7 @@ public struct QVariant
 	[SpecialName]
 	public static unsafe void MarshalCopy(QVariant* target, QVariant* source)
 	{
-		Module1.ejj(target, source);
+		NativeHalf.ejj(target, source);
 	}
 
 	/// <summary>
@@ -23,6 +23,6 @@ public struct QVariant
 	[SpecialName]
 	public static unsafe void MarshalDestroy(QVariant* value)
 	{
-		Module1.ejk(value);
+		NativeHalf.ejk(value);
 	}
 }

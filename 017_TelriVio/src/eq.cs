@@ -14,6 +14,6 @@ internal struct eq
 	[SpecialName]
 	public static unsafe void MarshalDestroy(eq* value)
 	{
-		Module1.dje(value);
+		NativeHalf.dje(value);
 	}
 }

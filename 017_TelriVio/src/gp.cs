@@ -14,12 +14,12 @@ public struct gp
 	[SpecialName]
 	public static unsafe void MarshalCopy(gp* target, gp* source)
 	{
-		Module1.eha(target, source);
+		NativeHalf.eha(target, source);
 	}
 
 	[SpecialName]
 	public static unsafe void MarshalDestroy(gp* value)
 	{
-		Module1.ehb(value);
+		NativeHalf.ehb(value);
 	}
 }

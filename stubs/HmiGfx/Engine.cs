@@ -8,7 +8,7 @@ using System.Text;
 
 namespace HmiGfx
 {
-    static unsafe partial class Module1
+    static unsafe partial class NativeHalf
     {
         // Status codes of the engine.
         internal const uint CF_OK = 0, CF_SAME_VALUE = 0xCA, CF_INVALID_ARGUMENTS = 0x80000004, CF_INVALID_POINTER = 0x80000006,

@@ -19,17 +19,17 @@ namespace Tests.Part010
         [Fact]
         public void EngineStatusCodesMapToResultAcrossTheThreeRanges()
         {
-            Assert.Equal(RESULT.SUCCESS, Module1.MapCfResultToResult(0));
-            Assert.Equal(RESULT.ERR_SAME_VALUE, Module1.MapCfResultToResult(0xCA));
-            Assert.Equal(RESULT.ERR_FAILED, Module1.MapCfResultToResult(0xCB));
-            Assert.Equal(RESULT.ERR_NOT_SUPPORTED, Module1.MapCfResultToResult(0x80000001));
-            Assert.Equal(RESULT.ERR_FILE_NOT_FOUND, Module1.MapCfResultToResult(0x80000007));
-            Assert.Equal(RESULT.ERR_NO_INIT, Module1.MapCfResultToResult(0x80000008));
-            Assert.Equal(RESULT.ERR_UNKNOWN_IDENTIFIER, Module1.MapCfResultToResult(0x8000000F));
-            Assert.Equal(RESULT.ERR_INCONSISTENT_CONFIGURATION, Module1.MapCfResultToResult(0x80000010));
-            Assert.Equal(RESULT.ERR_FAILED, Module1.MapCfResultToResult(0x8000001E));
-            Assert.Equal(RESULT.ERR_CLASS_NOT_REGISTERED, Module1.MapCfResultToResult(0x80000021));
-            Assert.Equal(RESULT.ERR_FAILED, Module1.MapCfResultToResult(0x80000022));
+            Assert.Equal(RESULT.SUCCESS, NativeHalf.MapCfResultToResult(0));
+            Assert.Equal(RESULT.ERR_SAME_VALUE, NativeHalf.MapCfResultToResult(0xCA));
+            Assert.Equal(RESULT.ERR_FAILED, NativeHalf.MapCfResultToResult(0xCB));
+            Assert.Equal(RESULT.ERR_NOT_SUPPORTED, NativeHalf.MapCfResultToResult(0x80000001));
+            Assert.Equal(RESULT.ERR_FILE_NOT_FOUND, NativeHalf.MapCfResultToResult(0x80000007));
+            Assert.Equal(RESULT.ERR_NO_INIT, NativeHalf.MapCfResultToResult(0x80000008));
+            Assert.Equal(RESULT.ERR_UNKNOWN_IDENTIFIER, NativeHalf.MapCfResultToResult(0x8000000F));
+            Assert.Equal(RESULT.ERR_INCONSISTENT_CONFIGURATION, NativeHalf.MapCfResultToResult(0x80000010));
+            Assert.Equal(RESULT.ERR_FAILED, NativeHalf.MapCfResultToResult(0x8000001E));
+            Assert.Equal(RESULT.ERR_CLASS_NOT_REGISTERED, NativeHalf.MapCfResultToResult(0x80000021));
+            Assert.Equal(RESULT.ERR_FAILED, NativeHalf.MapCfResultToResult(0x80000022));
         }
 
         [Fact]

@@ -15,13 +15,13 @@ public struct SlCapSupplementInfo
 	[SpecialName]
 	public static unsafe void MarshalCopy(SlCapSupplementInfo* target, SlCapSupplementInfo* source)
 	{
-		Module1.eik(target, source);
+		NativeHalf.eik(target, source);
 	}
 
 	[SpecialName]
 	public static unsafe void MarshalDestroy(SlCapSupplementInfo* value)
 	{
-		Module1.eil(value);
+		NativeHalf.eil(value);
 	}
 }
 

@@ -185,19 +185,19 @@ public partial class SlDrivesSvcWrapper : IDisposable
             {
                 // Each pointer is nulled after being freed so a repeated dispose does not free it
                 // twice.
-                Module1.FreeSlQMd(m_pSlQMd);
+                NativeHalf.FreeSlQMd(m_pSlQMd);
                 m_pSlQMd = null;
             }
 
             if (m_pSlQMdCb != null)
             {
-                Module1.FreeSlDrivesSvcCb(m_pSlQMdCb);
+                NativeHalf.FreeSlDrivesSvcCb(m_pSlQMdCb);
                 m_pSlQMdCb = null;
             }
 
             if (m_pTopoAdapter != null)
             {
-                Module1.FreeSlSnxTopoAdapter(m_pTopoAdapter);
+                NativeHalf.FreeSlSnxTopoAdapter(m_pTopoAdapter);
                 m_pTopoAdapter = null;
             }
         }

@@ -65,7 +65,7 @@ public partial class SlToolMngmntSvcWrapper : IDisposable
     {
         // detach the callback from the service
         if (m_ToolStatusChangedClientCB != null)
-            Module1.UnadviseNewToolInfo(m_pSlToolMngmntSvc, (ISlNewToolInfoCb*)m_pSlToolMngmntSvcWrapperCb);
+            NativeHalf.UnadviseNewToolInfo(m_pSlToolMngmntSvc, (ISlNewToolInfoCb*)m_pSlToolMngmntSvcWrapperCb);
         m_ToolStatusChangedClientCB = null;
 
         m_OnNewToolInfoDelegate = null;
@@ -75,16 +75,16 @@ public partial class SlToolMngmntSvcWrapper : IDisposable
         SlToolMngmntSvcWrapperCb* pCallback = m_pSlToolMngmntSvcWrapperCb;
         if (pCallback != null)
         {
-            Module1.DestructSlToolMngmntSvcWrapperCb(pCallback);
-            Module1.delete(pCallback);
+            NativeHalf.DestructSlToolMngmntSvcWrapperCb(pCallback);
+            NativeHalf.delete(pCallback);
             m_pSlToolMngmntSvcWrapperCb = null;
         }
 
         SlToolMngmntSvc* pService = m_pSlToolMngmntSvc;
         if (pService != null)
         {
-            Module1.DestructSlToolMngmntSvc(pService);
-            Module1.delete(pService);
+            NativeHalf.DestructSlToolMngmntSvc(pService);
+            NativeHalf.delete(pService);
             m_pSlToolMngmntSvc = null;
         }
     }

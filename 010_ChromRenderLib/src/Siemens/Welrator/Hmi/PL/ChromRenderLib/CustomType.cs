@@ -22,7 +22,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public unsafe HmiGfx.RESULT RemoveFromModel()
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsRemoveCustomType(m_screenModelHandle, m_CustomTypeHandle));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsRemoveCustomType(m_screenModelHandle, m_CustomTypeHandle));
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -30,7 +30,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         {
             if (disposing)
             {
-                HmiGfx.Module1.EsDisposeCustomType(m_screenModelHandle, m_CustomTypeHandle);
+                HmiGfx.NativeHalf.EsDisposeCustomType(m_screenModelHandle, m_CustomTypeHandle);
             }
             else
             {

@@ -23,7 +23,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe HmiGfx.RESULT RemovePartById(uint partElementId)
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsRemoveItemFromPartCollection(m_screenModelHandle, m_screenHandle, m_partCollectionHandle, partElementId));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsRemoveItemFromPartCollection(m_screenModelHandle, m_screenHandle, m_partCollectionHandle, partElementId));
         }
 
         /// <summary>
@@ -32,7 +32,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe HmiGfx.RESULT SetPosition(uint elementId, uint newPosition)
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsSetPositionInPartCollection(m_screenModelHandle, m_screenHandle, m_partCollectionHandle, elementId, newPosition));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsSetPositionInPartCollection(m_screenModelHandle, m_screenHandle, m_partCollectionHandle, elementId, newPosition));
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -63,7 +63,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
 
         private unsafe void RealDispose()
         {
-            HmiGfx.Module1.EsDisposePartCollection(m_screenModelHandle, m_screenHandle, m_partCollectionHandle);
+            HmiGfx.NativeHalf.EsDisposePartCollection(m_screenModelHandle, m_screenHandle, m_partCollectionHandle);
         }
 
         protected unsafe HmiGfx.EsScreenModelHandle_* m_screenModelHandle = null;

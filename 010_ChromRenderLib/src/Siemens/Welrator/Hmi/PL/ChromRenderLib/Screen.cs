@@ -19,7 +19,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
 
         public virtual unsafe HmiGfx.RESULT RemoveScreenItem(uint elementId)
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsRemoveScreenItem(m_screenModelHandle, m_screenHandle, elementId));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsRemoveScreenItem(m_screenModelHandle, m_screenHandle, elementId));
         }
 
         /// <summary>
@@ -28,7 +28,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe HmiGfx.RESULT SetZPosition(uint elementId, uint newPosition)
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsSetItemZPosition(m_screenModelHandle, m_screenHandle, elementId, newPosition));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsSetItemZPosition(m_screenModelHandle, m_screenHandle, elementId, newPosition));
         }
 
         /// <summary>
@@ -43,18 +43,18 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
             {
                 IntPtr screenHandle = ((IInternalScreen)embeddedScreen).GetScreenHandle();
 
-                result = HmiGfx.Module1.EsSetEmbeddedScreen(m_screenModelHandle, m_screenHandle, (HmiGfx.EsScreenHandle_*)screenHandle.ToPointer(), containerItemElementId);
+                result = HmiGfx.NativeHalf.EsSetEmbeddedScreen(m_screenModelHandle, m_screenHandle, (HmiGfx.EsScreenHandle_*)screenHandle.ToPointer(), containerItemElementId);
             }
             else
             {
-                result = HmiGfx.Module1.EsRemoveEmbeddedScreen(m_screenModelHandle, m_screenHandle, containerItemElementId);
+                result = HmiGfx.NativeHalf.EsRemoveEmbeddedScreen(m_screenModelHandle, m_screenHandle, containerItemElementId);
             }
-            return HmiGfx.Module1.MapCfResultToResult(result);
+            return HmiGfx.NativeHalf.MapCfResultToResult(result);
         }
 
         public virtual unsafe HmiGfx.RESULT UnsetProperty(uint elementId, int propertyId)
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsUnsetPropertyFromScreenObject(m_screenModelHandle, m_screenHandle, elementId, propertyId));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsUnsetPropertyFromScreenObject(m_screenModelHandle, m_screenHandle, elementId, propertyId));
         }
 
         /// <summary>
@@ -77,12 +77,12 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe HmiGfx.RESULT ShowInDisplay(IntPtr pScreenModelClient)
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsShowScreenInDisplay(m_screenModelHandle, m_screenHandle, (HmiGfx.IScreenModelClient *)pScreenModelClient.ToPointer()));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsShowScreenInDisplay(m_screenModelHandle, m_screenHandle, (HmiGfx.IScreenModelClient *)pScreenModelClient.ToPointer()));
         }
 
         public virtual unsafe HmiGfx.RESULT HideFromDisplay(IntPtr pScreenModelClient)
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsHideScreenFromDisplay(m_screenModelHandle, m_screenHandle, (HmiGfx.IScreenModelClient*)pScreenModelClient.ToPointer()));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsHideScreenFromDisplay(m_screenModelHandle, m_screenHandle, (HmiGfx.IScreenModelClient*)pScreenModelClient.ToPointer()));
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe HmiGfx.RESULT Update()
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsUpdateScreenInDisplay(m_screenModelHandle, m_screenHandle));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsUpdateScreenInDisplay(m_screenModelHandle, m_screenHandle));
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -121,7 +121,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
 
         private unsafe void RealDispose()
         {
-            HmiGfx.Module1.EsDisposeScreen(m_screenModelHandle, m_screenHandle);
+            HmiGfx.NativeHalf.EsDisposeScreen(m_screenModelHandle, m_screenHandle);
         }
 
         private unsafe HmiGfx.EsScreenModelHandle_* m_screenModelHandle;

@@ -29,7 +29,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
 
         unsafe private void RealDispose()
         {
-            HmiGfx.Module1.EsDisposeScreenModel(m_screenModelHandle);
+            HmiGfx.NativeHalf.EsDisposeScreenModel(m_screenModelHandle);
         }
 
         /// <summary>
@@ -66,7 +66,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
             try
             {
                 IntPtr styleHandle = ((IInternalStyle)style).GetStyleHandle();
-                return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsSetCurrentStyle(m_screenModelHandle, (HmiGfx.EsStyleHandle_*)styleHandle.ToPointer()));
+                return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsSetCurrentStyle(m_screenModelHandle, (HmiGfx.EsStyleHandle_*)styleHandle.ToPointer()));
             }
             catch (InvalidCastException)
             {
@@ -77,9 +77,9 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         public virtual unsafe HmiGfx.RESULT RemoveImage(Guid imageId)
         {
             // The engine identifies images by CFUUID, so the Guid is converted first.
-            HmiGfx.tagCFUUID cuuid = HmiGfx.Module1.ToCuuid(imageId);
+            HmiGfx.tagCFUUID cuuid = HmiGfx.NativeHalf.ToCuuid(imageId);
 
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsRemoveImage(m_screenModelHandle, cuuid));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsRemoveImage(m_screenModelHandle, cuuid));
         }
 
         public virtual unsafe System.Globalization.CultureInfo CurrentCulture
@@ -92,7 +92,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
                 m_cultureInfo = value;
                 if (value != null)
                 {
-                    HmiGfx.Module1.EsSetLocale(m_screenModelHandle, (uint)value.LCID);
+                    HmiGfx.NativeHalf.EsSetLocale(m_screenModelHandle, (uint)value.LCID);
                 }
             }
         }
@@ -102,7 +102,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         {
             if (disposing)
             {
-                HmiGfx.Module1.EsDisposeScreenModel(m_screenModelHandle);
+                HmiGfx.NativeHalf.EsDisposeScreenModel(m_screenModelHandle);
             }
             else
             {

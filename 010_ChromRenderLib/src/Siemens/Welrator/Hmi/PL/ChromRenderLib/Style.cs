@@ -22,7 +22,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe HmiGfx.RESULT RemoveStyleSystemPart(int typeId)
         {
-            return HmiGfx.Module1.MapCfResultToResult( HmiGfx.Module1.EsRemoveStyleSystemPart(m_screenModelHandle, m_styleHandle, typeId));
+            return HmiGfx.NativeHalf.MapCfResultToResult( HmiGfx.NativeHalf.EsRemoveStyleSystemPart(m_screenModelHandle, m_styleHandle, typeId));
         }
 
         /// <summary>
@@ -68,7 +68,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
 
         private unsafe void RealDispose()
         {
-            HmiGfx.Module1.EsDisposeStyle(m_screenModelHandle, m_styleHandle);
+            HmiGfx.NativeHalf.EsDisposeStyle(m_screenModelHandle, m_styleHandle);
         }
 
         private void CheckDisposed()

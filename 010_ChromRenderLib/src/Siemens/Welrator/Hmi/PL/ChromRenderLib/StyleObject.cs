@@ -23,7 +23,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
         /// </summary>
         public virtual unsafe HmiGfx.RESULT RemoveProperty(int propertyId)
         {
-            return HmiGfx.Module1.MapCfResultToResult(HmiGfx.Module1.EsRemovePropertyFromStyleObject(m_screenModelHandle, m_styleHandle, m_styleObjectHandle, propertyId));
+            return HmiGfx.NativeHalf.MapCfResultToResult(HmiGfx.NativeHalf.EsRemovePropertyFromStyleObject(m_screenModelHandle, m_styleHandle, m_styleObjectHandle, propertyId));
         }
 
         /// <summary>
@@ -65,7 +65,7 @@ namespace Siemens.Welrator.Hmi.PL.ChromRenderLib
 
         private unsafe void RealDispose()
         {
-            HmiGfx.Module1.EsDisposeStyleObject(m_screenModelHandle, m_styleHandle, m_styleObjectHandle);
+            HmiGfx.NativeHalf.EsDisposeStyleObject(m_screenModelHandle, m_styleHandle, m_styleObjectHandle);
         }
 
         private void CheckDisposed()

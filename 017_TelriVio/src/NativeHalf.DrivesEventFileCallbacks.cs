@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 using System.Diagnostics;
 using TelriVio;
 
-internal unsafe partial class Module1
+internal unsafe partial class NativeHalf
 {
     /// <summary>
     /// Binds a save-progress delegate to a native drives callback object. It stores the handle

@@ -1,6 +1,6 @@
 using System;
 
-static unsafe partial class Module1
+static unsafe partial class NativeHalf
 {
 
     internal static void SwapSbyte(sbyte* _Left, sbyte* _Right)

@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 
-	partial class Module1
+	partial class NativeHalf
 	{
 		/// <summary>
 		/// Walks the elements of a category info array, calls fiq on each, then hands the block to

@@ -9,7 +9,7 @@ using System.Threading;
 using h;
 using TelriVio;
 
-internal partial class Module1
+internal partial class NativeHalf
 {
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static unsafe bool dgq()

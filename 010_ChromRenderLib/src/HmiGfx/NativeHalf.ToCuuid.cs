@@ -3,7 +3,7 @@ using System.Runtime.InteropServices;
 
 namespace HmiGfx
 {
-    static unsafe partial class Module1
+    static unsafe partial class NativeHalf
     {
         /// <summary>
         /// Converts a managed Guid to the engine's CFUUID. The 16 bytes are copied over in the GUID record order,

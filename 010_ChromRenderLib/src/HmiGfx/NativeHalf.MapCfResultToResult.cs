@@ -3,7 +3,7 @@ namespace HmiGfx
     /// <summary>
     /// The compiled native half's status mapper: the engine's uint status codes to RESULT.
     /// </summary>
-    static unsafe partial class Module1
+    static unsafe partial class NativeHalf
     {
         /// <summary>
         /// Maps a native status code to a RESULT. Zero means SUCCESS, 0xCA means ERR_SAME_VALUE, and

@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using TelriVio;
 
-internal partial class Module1
+internal partial class NativeHalf
 {
 /// <summary>
 /// This is placement new: it allocates nothing and returns the address it was given.

@@ -13,7 +13,7 @@ using System.Security;
 /// Cdecl and StdCall settings. The stack notes below apply to x86, where uint size parameters also
 /// match a 32-bit size_t.
 /// </summary>
-internal partial class Module1
+internal partial class NativeHalf
 {
     /// <summary>
     /// FixedAddressValueType keeps each of these statics at a single address for its whole

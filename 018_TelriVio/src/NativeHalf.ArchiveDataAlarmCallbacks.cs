@@ -5,7 +5,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 using std;
 
-internal partial class Module1
+internal partial class NativeHalf
 {
 	/// <summary>
 	/// Allocates a normal GC handle with a null target and stores it in the first 4 bytes of the

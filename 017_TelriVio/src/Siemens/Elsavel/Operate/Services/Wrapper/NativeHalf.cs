@@ -7,7 +7,7 @@ using Siemens.Elsavel.Operate.Services.Wrapper;
 
 namespace Siemens.Elsavel.Operate.Services.Wrapper
 {
-    internal partial class Module1
+    internal partial class NativeHalf
     {
         /// <summary>
         /// The handle slot must already hold a GCHandle from the matching Construct call;

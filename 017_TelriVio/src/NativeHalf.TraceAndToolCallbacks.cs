@@ -3,7 +3,7 @@ using System.Diagnostics;
 using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 
-internal partial class Module1
+internal partial class NativeHalf
 {
 	/// <summary>
 	/// Allocates a vector block of 16 header bytes plus 4 bytes per element, aligned to 4. For

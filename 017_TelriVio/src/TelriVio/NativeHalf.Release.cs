@@ -1,7 +1,7 @@
 // Stands for the native glue functions of the C++ bridge that copy and free native objects: the managed rewrite allocates none.
 
 /// <summary>Native glue functions that free native objects; the managed rewrite allocates none, so they release nothing.</summary>
-internal unsafe partial class Module1
+internal unsafe partial class NativeHalf
 {
     public static void eik(SlCapSupplementInfo* target, SlCapSupplementInfo* source) { *target = *source; }
     public static void eil(SlCapSupplementInfo* value) { }
