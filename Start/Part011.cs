@@ -1,4 +1,4 @@
-#if P011
+#if PART011
 using System;
 using System.Collections.Generic;
 using System.IO;
