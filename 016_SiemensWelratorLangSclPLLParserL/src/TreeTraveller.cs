@@ -1252,12 +1252,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
 
             if (parentNode.SI == SCL_SYNTAXINFOTYPE.SF_SymbolSpecConst)
             {
-                bool isExprInd = false;
+                bool isWithinRange = false;
                 ISCLNode symConstNode = parentNode.FirstChild;
                 // The symbol is resolved against the single expected type before the type is
                 // passed up to the parent expressions. The type-setting call relies on this
                 // symbol.
-                symConstNode.Symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(symConstNode, new ISplType[] { type }, out isExprInd, false);
+                symConstNode.Symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(symConstNode, new ISplType[] { type }, out isWithinRange, false);
                 semanticManager.ParserTypeSystem.SetTypeForChildAndItsParentsOfConstExpression(semanticManager, type, symConstNode.Parent as ISCLExpression, parentNode, symConstNode);
                 return true;
             }

@@ -159,14 +159,14 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs
 			}
 			
 			Siemens.Welrator.Lang.API.TypeSystem.ISplType[] splTypes = new Siemens.Welrator.Lang.API.TypeSystem.ISplType[1] { knownExpression.SplType };
-			bool isFailOnReal = false;
+			bool isWithinRange = false;
 			// The known operand's type is passed as the only candidate so the constant lookup
 			// resolves against the other side of the operation.
-			Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(identNode, splTypes, out isFailOnReal, false);
+			Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(identNode, splTypes, out isWithinRange, false);
 			
-			// Both a missing symbol and a lookup that did not set isFailOnReal are reported as no
+			// Both a missing symbol and a constant out of range of the known type are reported as no
 			// valid symbol, and typing stops.
-			if (symbol == null || !isFailOnReal) {
+			if (symbol == null || !isWithinRange) {
 				semanticManager.ErrorHandler.ReportSemanticError(Siemens.Welrator.PlcLanguages.SclPLL.MessageId.COL30_MSG_NoValidSymbol, identNode);
 				return false;
 			}

@@ -652,7 +652,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
                     // conversion mode; extended mode lets out-of-range constants through here.
                     if (constantNode != null && semanticManager.ParserOptions.CurrentTypeConversionMode == TypeConversionMode.StrictMode)
                     {
-                        var constantSymbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(constantNode, new ISplType[] { leftType }, out bool s, false);
+                        var constantSymbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(constantNode, new ISplType[] { leftType }, out bool isWithinRange, false);
                         if (ConstantRangeValidator.IsConstValueOutOfRange(leftType.TypeClass, constantSymbol))
                         {
                             msgId = MessageId.SCLP_GRM_CONSTANT_OUT_OF_RANGE;

@@ -681,13 +681,13 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                     if (constNode.Symbol == null)
                     {
                         ISplType[] type = { ((ISplCommonTypes)LegacyCommonTypesSupport.CommonTypes).Byte };
-                        bool isErrorAlreadyReported;
+                        bool isWithinRange;
 
-                        ISymbol isymbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(constNode, type, out isErrorAlreadyReported, false);
+                        ISymbol isymbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(constNode, type, out isWithinRange, false);
                         constNode.Symbol = isymbol;
-                        // The range error is reported unless the lookup returned a symbol and had
-                        // already reported an error itself, so the error is reported only once.
-                        if (isymbol == null || (!isErrorAlreadyReported))
+                        // The range error is reported when the lookup returned no symbol or the
+                        // constant lies outside the Byte range.
+                        if (isymbol == null || (!isWithinRange))
                         {
                             semanticManager.ErrorHandler.ReportSemanticError(MessageId.SCL_CONST_INTEGER_CONSTANT_OUT_OF_RANGE, actualParameter);
                             errorReported = true;

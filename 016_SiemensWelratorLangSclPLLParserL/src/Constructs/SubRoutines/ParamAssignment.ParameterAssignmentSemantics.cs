@@ -140,8 +140,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                     // when the actual's first child is a literal.
                     if (constValue != null && semanticManager.ParserOptions.CurrentTypeConversionMode == TypeConversionMode.ZERO_CONVERSION)
                     {
-                        bool isImplicitConversionPossible;
-                        var constIdentInfo = semanticManager.IdentCacheChecker.GetConstIdentInfo(constValue, new[] { type }, out isImplicitConversionPossible, false);
+                        bool isWithinRange;
+                        var constIdentInfo = semanticManager.IdentCacheChecker.GetConstIdentInfo(constValue, new[] { type }, out isWithinRange, false);
 
                         // Declared constants are exempt. Only plain literals that fall outside the
                         // IEC type's range are rejected.

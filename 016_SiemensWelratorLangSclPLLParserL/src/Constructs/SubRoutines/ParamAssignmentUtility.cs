@@ -1992,8 +1992,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                             Lang.API.TypeSystem.ISplType[] reqDataTypes = new Lang.API.TypeSystem.ISplType[1];
                             reqDataTypes[0] = semanticManager.LegacyIdentInfoTypeTranslator.GetSplTypefromTypeClass(Lang.API.TypeSystem.TypeClass.TypeKind_Remote);
 
-                            bool isAnyMatchingConstantInCache = true;
-                            PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol tempIdentInfo = semanticManager.IdentCacheChecker.GetConstIdentInfo(primCExpr.FirstChild, reqDataTypes, formalParamType, out isAnyMatchingConstantInCache, true);
+                            bool isWithinRange = true;
+                            PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol tempIdentInfo = semanticManager.IdentCacheChecker.GetConstIdentInfo(primCExpr.FirstChild, reqDataTypes, formalParamType, out isWithinRange, true);
 
                             if (semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(tempIdentInfo).TypeClass != Lang.API.TypeSystem.TypeClass.TypeKind_Remote)
                             {
@@ -2459,12 +2459,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 {
                     reqIdentInfoType[0] = PlcLanguages.SclPLL.TypeSystem.LegacyCommonTypesSupport.CommonTypes.Bool;
                 }
-                bool isAnyMatchingConstantInCache = false;
-                PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol identInfo1 = semanticManager.IdentCacheChecker.GetConstIdentInfo(actualParamExpr.FirstChild, reqIdentInfoType, out isAnyMatchingConstantInCache, false);
+                bool isWithinRange = false;
+                PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol identInfo1 = semanticManager.IdentCacheChecker.GetConstIdentInfo(actualParamExpr.FirstChild, reqIdentInfoType, out isWithinRange, false);
                 // The resolved symbol is stored even when it is null, and the error that follows
                 // is reported on the parent node.
                 actualParamExpr.FirstChild.Symbol = identInfo1;
-                if (identInfo1 == null || !isAnyMatchingConstantInCache)
+                if (identInfo1 == null || !isWithinRange)
                 {
                     semanticManager.ErrorHandler.ReportSemanticError(PlcLanguages.SclPLL.MessageId.GEN_PLLSEM_0019, formalParamNode.Parent);
                     return false;

@@ -237,8 +237,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                     // to resolve is reported as an invalid value.
                     if (constNode != null && ((ISCLNode)constNode).Symbol == null)
                     {
-                        ((ISCLNode)constNode).Symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo((ISCLNode)constNode, new ISplType[] { LegacyCommonTypesSupport.CommonTypes.Word }, out bool result, false);
-                        if (((ISCLNode)constNode).Symbol == null || !result)
+                        ((ISCLNode)constNode).Symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo((ISCLNode)constNode, new ISplType[] { LegacyCommonTypesSupport.CommonTypes.Word }, out bool isWithinRange, false);
+                        if (((ISCLNode)constNode).Symbol == null || !isWithinRange)
                         {
                             semanticManager.ErrorHandler.ReportSemanticError(MessageId.STX_INVALIDPARAMETERVALUE, sclExpression, SCLNodeType.siPWConst.ToString());
                             isSemanticSuccess = false;

@@ -314,11 +314,11 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
          // choose only when formal param is not a bit type. bit type is already taken care of.
          if (actualExpr != null && actualExpr.SI == SCL_SYNTAXINFOTYPE.SCL_IDENTIFIER && !actualExpr.IsSpecifiedConst && actualExpr.FirstChild != null)
          {
-            bool isTypeFromIdentInfo = false;
+            bool isWithinRange = false;
             // The formal candidate type is passed as the only allowed type, so the constant is
             // resolved towards that type.
             var symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(actualExpr.FirstChild,
-                  new ISplType[] { formalParamTypeNode.SplType }, out isTypeFromIdentInfo, false);
+                  new ISplType[] { formalParamTypeNode.SplType }, out isWithinRange, false);
             actualExpr.SplType = symbol.TypeInfo.Type;
             actualTypeNode = semanticManager.ParserTypeSystem.GetSclTypeNode(actualExpr.SplType);
             // The resolved symbol is also stored on the next expression sibling's first child, so

@@ -225,10 +225,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             if (constNode.Symbol == null)
             {
                 ISplType[] constTypes = { ((ISplCommonTypes)LegacyCommonTypesSupport.CommonTypes).Word };
-                bool isConstInByteRange = false;
-                constNode.Symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(constNode, constTypes, out isConstInByteRange, false);
+                bool isWithinRange = false;
+                constNode.Symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(constNode, constTypes, out isWithinRange, false);
 
-                if (constNode.Symbol == null || !isConstInByteRange)
+                if (constNode.Symbol == null || !isWithinRange)
                 {
                     semanticManager.ErrorHandler.ReportSemanticError(MessageId.STX_6501__ERR__SC_UNSUPPORTED_CONST_TYP, sclExpression, SCLNodeType.SICLSYMPARAM.ToString());
                     isSemanticSuccess = false;
