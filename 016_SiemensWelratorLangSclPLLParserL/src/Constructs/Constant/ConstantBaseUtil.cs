@@ -59,9 +59,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
             {
                 return true;
             }
-            Siemens.Welrator.Lang.API.TypeSystem.ISplType sd = typeNode.SplType;
+            Siemens.Welrator.Lang.API.TypeSystem.ISplType splType = typeNode.SplType;
             // A null value fails for every type except DATE, which may continue with no text.
-            if (sd.TypeClass != TypeClass.DATE && val == null)
+            if (splType.TypeClass != TypeClass.DATE && val == null)
             {
                 return false;
             }
@@ -90,7 +90,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
             ISCLBaseNode operation;
             // For date types, any constant node that is not a string, a wide string or NIL is
             // rejected at once.
-            if (sd.TypeClass == TypeClass.DATE || sd.TypeClass == TypeClass.DATE_AND_TIME || sd.TypeClass == TypeClass.DTL)
+            if (splType.TypeClass == TypeClass.DATE || splType.TypeClass == TypeClass.DATE_AND_TIME || splType.TypeClass == TypeClass.DTL)
             {
                 operation = constNode as ISCLBaseNode;
                 if (operation != null && operation.SI != SCL_SYNTAXINFOTYPE.STRING 
@@ -100,7 +100,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                 }
             }
 
-            switch (sd.TypeClass)
+            switch (splType.TypeClass)
             {
                 case TypeClass.SINT:
                     {
@@ -117,9 +117,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
 
                 case TypeClass.USINT:
                     {
-                        byte num1;
+                        byte usintValue;
                         // To check the range of the value.
-                        if (byte.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out num1))
+                        if (byte.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out usintValue))
                         {
                             isValidRange = true;
                         }
@@ -127,9 +127,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     }
                 case TypeClass.INT:
                     {
-                        Int16 num2;
+                        Int16 intValue;
                         // To check the range of the value.
-                        if (short.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out num2))
+                        if (short.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out intValue))
                         {
                             isValidRange = true;
                         }
@@ -137,9 +137,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     }
                 case TypeClass.UINT:
                     {
-                        UInt16 num3;
+                        UInt16 uintValue;
                         // To check the range of the value.
-                        if (ushort.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out num3))
+                        if (ushort.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out uintValue))
                         {
                             isValidRange = true;
                         }
@@ -147,9 +147,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     }
                 case TypeClass.DINT:
                     {
-                        Int32 num4;
+                        Int32 dintValue;
                         // To check the range of the value.
-                        if (int.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out num4))
+                        if (int.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out dintValue))
                         {
                             isValidRange = true;
                         }
@@ -157,9 +157,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     }
                 case TypeClass.UDINT:
                     {
-                        UInt32 num5;
+                        UInt32 udintValue;
                         // To check the range of the value.
-                        if (uint.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out num5))
+                        if (uint.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out udintValue))
                         {
                             isValidRange = true;
                         }
@@ -167,9 +167,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     }
                 case TypeClass.LINT:
                     {
-                        Int64 num6;
+                        Int64 lintValue;
                         // To check the range of the value.
-                        if (long.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out num6))
+                        if (long.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out lintValue))
                         {
                             isValidRange = true;
                         }
@@ -177,9 +177,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     }
                 case TypeClass.ULINT:
                     {
-                        UInt64 num7;
+                        UInt64 ulintValue;
                         // To check the range of the value.
-                        if (ulong.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out num7))
+                        if (ulong.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out ulintValue))
                         {
                             isValidRange = true;
                         }
@@ -204,26 +204,26 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                     }
                     break;
                 case TypeClass.BOOL:
-                    Boolean bool1;
-                    int num8;
+                    Boolean boolValue;
+                    int bitValue;
                     // To check the range of the value.
-                    if (Boolean.TryParse(text, out bool1) ||
-                        (int.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out num8) && (num8 == 0 || num8 == 1)))
+                    if (Boolean.TryParse(text, out boolValue) ||
+                        (int.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out bitValue) && (bitValue == 0 || bitValue == 1)))
                     {
                         isValidRange = true;
                     }
                     break;
 
                 case TypeClass.BYTE:
-                    byte byte1;
-                    if (byte.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out byte1))
+                    byte byteValue;
+                    if (byte.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out byteValue))
                     {
                         isValidRange = true;
                     }
                     break;
                 case TypeClass.WORD:
-                    UInt16 word1;
-                    if (ushort.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out word1))
+                    UInt16 wordValue;
+                    if (ushort.TryParse(text, NumberStyles.Any, CultureInfo.InvariantCulture, out wordValue))
                     {
                         isValidRange = true;
                     }

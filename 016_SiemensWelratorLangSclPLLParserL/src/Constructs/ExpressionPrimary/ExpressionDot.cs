@@ -86,7 +86,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary
             //variant static forms can be accessed only by variant pointer. Check this condition 
             if (memVarNode.ClassType == SCLNodeType.IdentMemory)
             {
-                var xd = true;
+                var isNotVariantHandlingCall = true;
                 var mexpr = node;
                 // The loop climbs past every enclosing expression to the first non-expression
                 // ancestor, which decides the context.
@@ -114,13 +114,13 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary
 
                         if (stdFunCat == StandardFunctionCategory.VariantHandlingFunction)
                         {
-                            xd = false;
+                            isNotVariantHandlingCall = false;
                         }
                     }
                 }
-                // xd stays true unless the callee is a variant handling function; in every other
+                // isNotVariantHandlingCall stays true unless the callee is a variant handling function; in every other
                 // context the memory access is an error.
-                if (xd)
+                if (isNotVariantHandlingCall)
                 {
                     semanticManager.ErrorHandler.ReportSemanticError(MessageId.Scl20021320, memVarNode);
                     return false;

@@ -371,10 +371,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable
             if (IsColonPExists(expression, out colonPNode))
             {
                 ISCLNode parent = null;
-                ISCLNode p = colonPNode;
-                if (p != null)
+                ISCLNode firstColonPNode = colonPNode;
+                if (firstColonPNode != null)
                 {
-                    parent = p.Parent;
+                    parent = firstColonPNode.Parent;
                 }
 
                 //search for a Variable
@@ -389,7 +389,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable
                 {
                     childNode = colonPNode;     //Identifier
                 }
-                else if (p != null && parent != null)
+                else if (firstColonPNode != null && parent != null)
                 {
                     if (parent.ClassType == SCLNodeType.Ident)
                     {
