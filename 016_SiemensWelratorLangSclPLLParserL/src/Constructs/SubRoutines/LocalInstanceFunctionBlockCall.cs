@@ -23,8 +23,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
         {
             // Checking this node is done by the overload that takes the instance ident, so this
             // visit always succeeds.
-            bool bRetVal = true;
-            return bRetVal;
+            return true;
         }
 
         /// <summary>

@@ -16,8 +16,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 
         public override bool DoSemantics(ISemanticManager semanticManager, IVisitable visitableNode)
         {
-            bool result = true;
-            return result;
+            return true;
         }
 		public StandardImplicitConversionFunctionCall()
 			: base() { }
