@@ -380,7 +380,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs
 			}
 			// Bool retyping runs in both directions before deciding, so it also applies when
 			// exactly one side is a specified constant.
-			CheckForBoolTypeSetting((ISemanticManager)semanticManager, leftOperand, rightOperand, isLeftSpecified, isRightSpecified);
+			CheckForBoolTypeSetting(semanticManager, leftOperand, rightOperand, isLeftSpecified, isRightSpecified);
 			if ((isLeftSpecified || isRightSpecified))
 				return true;
 			// With neither side specified, semantics proceed only when an operand is an

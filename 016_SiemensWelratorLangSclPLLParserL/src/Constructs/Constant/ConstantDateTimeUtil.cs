@@ -240,11 +240,11 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
             ISCLExpression tempRightExpression = null;
             // A terminal right side is unwrapped to its primary expression; only terminal or
             // constant right sides are range checked.
-            if ((SCL_SYNTAXINFOTYPE)rightExpression.SI == SCL_SYNTAXINFOTYPE.Terminal)
+            if (rightExpression.SI == SCL_SYNTAXINFOTYPE.Terminal)
             {
                 tempRightExpression = TreeTraveller.GetInstance.GetPrimcExpression(rightExpression);
             }
-            else if ((SCL_SYNTAXINFOTYPE)rightExpression.SI == SCL_SYNTAXINFOTYPE.Constant)
+            else if (rightExpression.SI == SCL_SYNTAXINFOTYPE.Constant)
             {
                 tempRightExpression = rightExpression;
             }

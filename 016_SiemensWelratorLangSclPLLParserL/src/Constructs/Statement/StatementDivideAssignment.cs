@@ -29,7 +29,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
         public override bool DoSemantics(ISemanticManager semanticManager, IVisitable visitableNode)
         {
             bool doSemantics = true;
-            doSemantics = base.DoSemantics(semanticManager, visitableNode, SCL_SYNTAXINFOTYPE.SCL_SYNT_DIV_ASSIGN, (SCLNodeType)SCLNodeType.SclNodeStatAssignDivide);
+            doSemantics = base.DoSemantics(semanticManager, visitableNode, SCL_SYNTAXINFOTYPE.SCL_SYNT_DIV_ASSIGN, SCLNodeType.SclNodeStatAssignDivide);
             // The constant zero check runs only after the shared assignment checks pass, so a
             // statement already rejected gets no second report.
             if (doSemantics)
