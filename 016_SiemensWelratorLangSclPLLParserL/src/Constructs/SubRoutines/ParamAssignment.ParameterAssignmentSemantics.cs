@@ -159,7 +159,6 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 return false;
             }
 
-            //STEP 1b:
             // This code identifies the Right expression's symbol info used in assignments is quite complex hence this call is inevitable
             // Check how the identifier variable(identNode) that is passed as parameter is arrived from FD_Assignment
             Statement.Assignment.GetRightIdentInfoIfAny(semanticManager, actualParamExpr, out calleeSymbol);
@@ -356,17 +355,18 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 && IsFormalTypeBecomesReturnType(GetCalleeIdentInfo().BasicInfo.RawName))
                 m_StandardFunctionCall.BuildInFunctionReturnTypeStack.Push(LeftTypeNode.SplType);
 
-            bool isCallerMultiProcessed;
-            if (IsParameterAssignmentRulesCheckRequired(lefttypeNode, GetCalleeIdentInfo(), out isCallerMultiProcessed) && !IsValidParameterAssignment(semanticManager, paramAssignNode, actualParamExpr))
+            bool isLocalParameterConstant;
+            if (IsParameterAssignmentRulesCheckRequired(lefttypeNode, GetCalleeIdentInfo(), out isLocalParameterConstant) && !IsValidParameterAssignment(semanticManager, paramAssignNode, actualParamExpr))
             {
                 return false;
             }
 
-            // -- v13.0_0.0.0.no.7: FL: Warning 74115 is not issued
-            if (isCallerMultiProcessed && semanticManager.ParserOptions.CurrentCpu == TargetCpu.AS1500)
+            // On a 1500 CPU, a local parameter constant passed to an ANY or VARIANT formal gets the
+            // rule-restriction warning.
+            if (isLocalParameterConstant && semanticManager.ParserOptions.CurrentCpu == TargetCpu.AS1500)
             {
-                var rightType = semanticManager.LegacyIdentInfoTypeTranslator.TranslateExtendedType(GetLeftSymbolInfo());
-                if (rightType.TypeClass == TypeClass.TC_ANY || rightType.TypeClass == TypeClass.TC_VARIANT)
+                var formalExtendedType = semanticManager.LegacyIdentInfoTypeTranslator.TranslateExtendedType(GetLeftSymbolInfo());
+                if (formalExtendedType.TypeClass == TypeClass.TC_ANY || formalExtendedType.TypeClass == TypeClass.TC_VARIANT)
                 {
                     semanticManager.ErrorHandler.ReportSemanticWarning(MessageId.W_RULE_RESTRICTION, paramAssignNode, ((ISCLNode)actualParamExpr).DeepText, GetLeftSymbolInfo().BasicInfo.DisplayName);
                 }
