@@ -964,14 +964,14 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         /// Determines whether there is implicit register parameter passing.
         /// </summary>
         /// <param name="symbol">The DB/FB/FC symbol which is passed to this function.</param>
-        /// <param name="toBeConsidered">if set to <c>true</c> [to be considered].</param>
+        /// <param name="isDataBlockOn1500">set to <c>true</c> when the symbol is a global or local DB and the CPU is AS1500.</param>
         /// <param name="currentCpu">The current Target</param>
         /// <returns>
         ///   <c>true</c> if the implicit register passing is set; otherwise, <c>false</c>.
         /// </returns>
-        internal bool IsImplicitRegisterPassing(ISymbol symbol, out bool toBeConsidered, TargetCpu currentCpu)
+        internal bool IsImplicitRegisterPassing(ISymbol symbol, out bool isDataBlockOn1500, TargetCpu currentCpu)
         {
-            toBeConsidered = false;
+            isDataBlockOn1500 = false;
             if (!this.Is1500CPU(currentCpu))
             {
                 return false;
@@ -987,8 +987,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
                 return false;
             }
 
-            toBeConsidered = true;
-            // toBeConsidered becomes true as soon as the symbol is a global or local DB on AS1500,
+            isDataBlockOn1500 = true;
+            // isDataBlockOn1500 becomes true as soon as the symbol is a global or local DB on AS1500,
             // even if the block info is missing and false is returned.
             return symbol.BlockInfo == null ? false : symbol.BlockInfo.ImplicitRegisterPassing;
         }

@@ -83,12 +83,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.DataTypes
         protected bool IsValidCheckForBlockFBAndBlockFC()
         {
             bool isValid = false;
-            bool isOD;
-            if (!UtilityClass.GetInstance.IsImplicitRegisterPassing(RightSymbol, out isOD, SemanticManager.ParserOptions.CurrentCpu))
+            bool isDataBlockOn1500;
+            if (!UtilityClass.GetInstance.IsImplicitRegisterPassing(RightSymbol, out isDataBlockOn1500, SemanticManager.ParserOptions.CurrentCpu))
             {
-                // The OD-specific error is reported only when implicit register passing fails and
-                // isOD is set.
-                if (isOD)
+                // The error is reported only when implicit register passing is off for a DB on a
+                // 1500 CPU.
+                if (isDataBlockOn1500)
                 {
                     SemanticManager.ErrorHandler.ReportSemanticError(MessageId.SCL80000108, AssignmentNode, RightSymbol.BasicInfo.DisplayName);
                     return isValid = false;

@@ -135,12 +135,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 				callSymbol = SymbolHelper.GetTypeSymbol(callSymbol);
 			}
 
-			bool isError;
+			bool isDataBlockOn1500;
 			// An error here overrides the result of the dispatched check, even if that check
 			// passed.
-			if (callSymbol != null && UtilityClass.GetInstance.IsImplicitRegisterPassing(callSymbol, out isError, semanticManager.ParserOptions.CurrentCpu))
+			if (callSymbol != null && UtilityClass.GetInstance.IsImplicitRegisterPassing(callSymbol, out isDataBlockOn1500, semanticManager.ParserOptions.CurrentCpu))
 			{
-				if (isError)
+				if (isDataBlockOn1500)
 				{
 					semanticManager.ErrorHandler.ReportSemanticError(BlockLogicError.BL_NO_IMPLICIT_PASSING_OF_REGISTERS, subNode);
 					return false;

@@ -51,7 +51,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 			}
 			// Callees taking EN through implicit register passing use the old enable syntax, which
 			// is no longer accepted for this CPU.
-			if (symbol != null && UtilityClass.GetInstance.IsImplicitRegisterPassing(symbol, out bool isensheck, semanticManager.ParserOptions.CurrentCpu) && isensheck)
+			if (symbol != null && UtilityClass.GetInstance.IsImplicitRegisterPassing(symbol, out bool isDataBlockOn1500, semanticManager.ParserOptions.CurrentCpu) && isDataBlockOn1500)
 			{
 				semanticManager.ErrorHandler.ReportSemanticError(BlockLogicError.BL_EN_OLD_SYNTAX, iSCLIdent);
 				return false;
