@@ -1767,12 +1767,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
         /// </summary>
         private bool IsConversionWithoutWarning(ISemanticManager semanticManager,PlcLanguages.SclPLL.ISCLExpression actualParamExpr, SCLTypeSystem.SclTypeNode formalTypeNode, SCLTypeSystem.SclTypeNode actualTypeNode)
         {
-            bool isExistingInTruthTable = false;
+            bool isWarningReported = false;
             if (semanticManager.ParserOptions.CurrentCpu == TargetCpu.AS300400)
             {
                 return true;
             }
-            return Constructs.Statement.Assignment.IsSafeConversionPlusCPU(semanticManager, null, actualParamExpr, formalTypeNode, actualTypeNode, out isExistingInTruthTable);
+            return Constructs.Statement.Assignment.IsSafeConversionPlusCPU(semanticManager, null, actualParamExpr, formalTypeNode, actualTypeNode, out isWarningReported);
         }
 
         /// <summary>
