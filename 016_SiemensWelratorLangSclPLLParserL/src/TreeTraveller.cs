@@ -998,9 +998,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
             // between the first child's next sibling and the start node's last child, then a dot,
             // then everything from the start node's next sibling up to lastnode, and finally the
             // deep text of lastnode. Blank nodes are written out as the matching number of spaces.
-            string texbase = string.Concat(startnode.FirstChild.LastChild.TEBase + AddBlankstoTEBase(lastNodebtw, startnode.LastChild) + "."
+            return string.Concat(startnode.FirstChild.LastChild.TEBase + AddBlankstoTEBase(lastNodebtw, startnode.LastChild) + "."
                                             + AddBlankstoTEBase(startnode.NextSib, lastnode), lastnode.DeepText);
-            return texbase;
         }
 
         /// <summary>Checks the tree for address identifier.</summary>
@@ -1055,9 +1054,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
             // Both runs end at lastnode. The first run starts at the sibling after startnode's
             // parent, and the second starts at the sibling after the grandparent. Spacing is
             // rebuilt from blank nodes and not copied from the source text.
-            string texbase = string.Concat(startnode.TEBase + AddBlankstoTEBase(prefixedNode, lastnode) +
+            return string.Concat(startnode.TEBase + AddBlankstoTEBase(prefixedNode, lastnode) +
                                             AddBlankstoTEBase(address.NextSib, lastnode), lastnode.DeepText);
-            return texbase;
         }
 
         /// <summary>Determines whether nonstandard parameters are present in identifier node or not.</summary>
