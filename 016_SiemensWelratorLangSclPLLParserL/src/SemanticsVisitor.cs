@@ -38,15 +38,15 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
 
             Siemens.Welrator.PlcLanguages.SclPLL.ISCLBaseNode treeannot = (tree as Siemens.Welrator.PlcLanguages.SclPLL.ISCLBaseNode);
 
-            bool voperate = false;
+            bool isValid = false;
 
             ISclTreeNodeOperator iNodeOp;
             if (m_SemanticManager.TryGetSemanticHandler(treeannot, out iNodeOp))
             {
-                voperate = iNodeOp.DoSemantics(m_SemanticManager, visitableNode);
+                isValid = iNodeOp.DoSemantics(m_SemanticManager, visitableNode);
             }
             // A missing handler counts as a failed check, and the parent is flagged either way.
-            if (!voperate)
+            if (!isValid)
                 m_SemanticManager.AddParentToErrorNodes(treeannot);
 
             if (tree != null)

@@ -465,24 +465,24 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
             // false.
             if (semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(selfBlock).TypeClass == TypeClass.FB_Type)
             {
-                ISymbol parant = SymbolHelper.GetParentSymbol(symbol);
-                if (parant != null)
+                ISymbol parentSymbol = SymbolHelper.GetParentSymbol(symbol);
+                if (parentSymbol != null)
                 {
                     // When the direct parent is not a DB, the chain is followed up to its root.
                     // When the parent is a DB, that parent's type is used directly.
-                    if (semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(parant).TypeClass != TypeClass.DB_Type)
+                    if (semanticManager.LegacyIdentInfoTypeTranslator.TranslateType(parentSymbol).TypeClass != TypeClass.DB_Type)
                     {
-                        while (parant != null)
+                        while (parentSymbol != null)
                         {
-                            symbol = parant;
-                            parant = SymbolHelper.GetParentSymbol(symbol);
+                            symbol = parentSymbol;
+                            parentSymbol = SymbolHelper.GetParentSymbol(symbol);
                         }
 
                         symbol = SymbolHelper.GetTypeSymbol(symbol);
                     }
                     else
                     {
-                        symbol = SymbolHelper.GetTypeSymbol(parant);
+                        symbol = SymbolHelper.GetTypeSymbol(parentSymbol);
                     }
                 }
                 else

@@ -73,21 +73,21 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             // This starts true, so a caller rule whose type matches neither callee branch is
             // accepted. A null rule, by contrast, is rejected.
             bool isValid = true;
-            object type1 = GetRuleType(ParameterToPointerTypeForCaller, CallerIdentInfoType);
+            object ruleType = GetRuleType(ParameterToPointerTypeForCaller, CallerIdentInfoType);
             
-            if (type1 == null)
+            if (ruleType == null)
             {
                 return false;
             }
             // The FB/FC callee split has to come before the section lookup, because each callee
             // kind owns its own section map.
-            if (type1.GetType() == typeof(ParameterToPointerTypeForFBCallee))
+            if (ruleType.GetType() == typeof(ParameterToPointerTypeForFBCallee))
             {
-                isValid = CheckParameterToPointerTypeParamAssignmentForFBCallee(semanticManager, type1 as ParameterToPointerTypeForFBCallee);
+                isValid = CheckParameterToPointerTypeParamAssignmentForFBCallee(semanticManager, ruleType as ParameterToPointerTypeForFBCallee);
             }
-            else if (type1.GetType() == typeof(ParameterToPointerTypeForFCCallee))
+            else if (ruleType.GetType() == typeof(ParameterToPointerTypeForFCCallee))
             {
-                isValid = CheckParameterToPointerTypeParamAssignmentForFCCallee(semanticManager, type1 as ParameterToPointerTypeForFCCallee);
+                isValid = CheckParameterToPointerTypeParamAssignmentForFCCallee(semanticManager, ruleType as ParameterToPointerTypeForFCCallee);
             }
             return isValid;
         }
@@ -104,19 +104,19 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             {
                 return false;
             }
-            object type1 = GetRuleType(ParameterToPointerTypeForFBCallee, CalleeIdentInfoType);
+            object ruleType = GetRuleType(ParameterToPointerTypeForFBCallee, CalleeIdentInfoType);
             
-            if (type1 == null)
+            if (ruleType == null)
             {
                 return false;
             }
-            if (type1.GetType() == typeof(RulesForFBToFB))
+            if (ruleType.GetType() == typeof(RulesForFBToFB))
             {
-                isValid = CheckParameterToPointerTypeFBToFB(semanticManager, type1 as RulesForFBToFB);
+                isValid = CheckParameterToPointerTypeFBToFB(semanticManager, ruleType as RulesForFBToFB);
             }
-            else if (type1.GetType() == typeof(RulesForFBToFC))
+            else if (ruleType.GetType() == typeof(RulesForFBToFC))
             {
-                isValid = CheckParameterToPointerTypeFBToFC(semanticManager, type1 as RulesForFBToFC);
+                isValid = CheckParameterToPointerTypeFBToFC(semanticManager, ruleType as RulesForFBToFC);
             }
             return isValid;
         }
@@ -131,19 +131,19 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             {
                 return false;
             }
-            object type1 = GetRuleType(ParameterToPointerTypeForFCCallee, CalleeIdentInfoType);
+            object ruleType = GetRuleType(ParameterToPointerTypeForFCCallee, CalleeIdentInfoType);
             
-            if (type1 == null)
+            if (ruleType == null)
             {
                 return false;
             }
-            if (type1.GetType() == typeof(RulesForFCToFB))
+            if (ruleType.GetType() == typeof(RulesForFCToFB))
             {
-                isValid = CheckParameterToPointerTypeFCToFB(semanticManager, type1 as RulesForFCToFB);
+                isValid = CheckParameterToPointerTypeFCToFB(semanticManager, ruleType as RulesForFCToFB);
             }
-            else if (type1.GetType() == typeof(RulesForFCToFC))
+            else if (ruleType.GetType() == typeof(RulesForFCToFC))
             {
-                isValid = CheckParameterToPointerTypeFCToFC(semanticManager, type1 as RulesForFCToFC);
+                isValid = CheckParameterToPointerTypeFCToFC(semanticManager, ruleType as RulesForFCToFC);
             }
             return isValid;
         }
@@ -791,19 +791,19 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 return false;
             }
             bool isValid = true;
-            object type1 = GetRuleType(ParameterToRemoteTypeForCaller, CallerIdentInfoType);
+            object ruleType = GetRuleType(ParameterToRemoteTypeForCaller, CallerIdentInfoType);
             
-            if (type1 == null)
+            if (ruleType == null)
             {
                 return false;
             }
-            if (type1.GetType() == typeof(ParameterToRemoteTypeForFBCallee))
+            if (ruleType.GetType() == typeof(ParameterToRemoteTypeForFBCallee))
             {
-                isValid = CheckParameterToRemoteTypeParamAssignmentForFBCallee(semanticManager, type1 as ParameterToRemoteTypeForFBCallee);
+                isValid = CheckParameterToRemoteTypeParamAssignmentForFBCallee(semanticManager, ruleType as ParameterToRemoteTypeForFBCallee);
             }
-            else if (type1.GetType() == typeof(ParameterToRemoteTypeForFCCallee))
+            else if (ruleType.GetType() == typeof(ParameterToRemoteTypeForFCCallee))
             {
-                isValid = CheckParameterToRemoteTypeParamAssignmentForFCCallee(semanticManager, type1 as ParameterToRemoteTypeForFCCallee);
+                isValid = CheckParameterToRemoteTypeParamAssignmentForFCCallee(semanticManager, ruleType as ParameterToRemoteTypeForFCCallee);
             }
             return isValid;
         }
@@ -814,19 +814,19 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             {
                 return false;
             }
-            object type1 = GetRuleType(ParameterToRemoteTypeForFBCallee, CalleeIdentInfoType);
+            object ruleType = GetRuleType(ParameterToRemoteTypeForFBCallee, CalleeIdentInfoType);
             
-            if (type1 == null)
+            if (ruleType == null)
             {
                 return false;
             }
-            if (type1.GetType() == typeof(RulesForFBToFB))
+            if (ruleType.GetType() == typeof(RulesForFBToFB))
             {
-                isValid = CheckParameterToRemoteTypeFBToFB(semanticManager, type1 as RulesForFBToFB);
+                isValid = CheckParameterToRemoteTypeFBToFB(semanticManager, ruleType as RulesForFBToFB);
             }
-            else if (type1.GetType() == typeof(RulesForFBToFC))
+            else if (ruleType.GetType() == typeof(RulesForFBToFC))
             {
-                isValid = CheckParameterToRemoteTypeFBToFC(semanticManager, type1 as RulesForFBToFC);
+                isValid = CheckParameterToRemoteTypeFBToFC(semanticManager, ruleType as RulesForFBToFC);
             }
             return isValid;
         }
@@ -837,19 +837,19 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
             {
                 return false;
             }
-            object type1 = GetRuleType(ParameterToRemoteTypeForFCCallee, CalleeIdentInfoType);
+            object ruleType = GetRuleType(ParameterToRemoteTypeForFCCallee, CalleeIdentInfoType);
            
-            if (type1 == null)
+            if (ruleType == null)
             {
                 return false;
             }
-            if (type1.GetType() == typeof(RulesForFCToFB))
+            if (ruleType.GetType() == typeof(RulesForFCToFB))
             {
-                isValid = CheckParameterToRemoteTypeFCToFB(semanticManager, type1 as RulesForFCToFB);
+                isValid = CheckParameterToRemoteTypeFCToFB(semanticManager, ruleType as RulesForFCToFB);
             }
-            else if (type1.GetType() == typeof(RulesForFCToFC))
+            else if (ruleType.GetType() == typeof(RulesForFCToFC))
             {
-                isValid = CheckParameterToRemoteTypeFCToFC(semanticManager, type1 as RulesForFCToFC);
+                isValid = CheckParameterToRemoteTypeFCToFC(semanticManager, ruleType as RulesForFCToFC);
             }
             return isValid;
         }

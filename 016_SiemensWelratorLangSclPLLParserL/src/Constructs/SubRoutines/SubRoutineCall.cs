@@ -1887,7 +1887,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
         {
             bool isSuccess = true;
             ISCLSymPa formalIdentNode = null;
-            ISCLExpression params1 = null;
+            ISCLExpression actualParamExpr = null;
             // multiParamList drives the loop, so multiTypeFormalParamSymbols must be at least as
             // long.
             for (int paramIter = 0; paramIter < multiParamList.Count; paramIter++)
@@ -1896,8 +1896,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                 // Every pair is checked, even after one fails.
                 ParamAssignment paramAssignment = GetParamAssignmentClassObject(semanticManager, multiTypeFormalParamSymbols[paramIter]);
                 formalIdentNode = TreeTraveller.GetInstance.GetNextSiblingOf(multiParamList[paramIter].FirstChild, SCLNodeType.SCL_SYMPAR) as ISCLSymPa;
-                params1 = TreeTraveller.GetInstance.GetNextSiblingOf(multiParamList[paramIter].FirstChild, SCLNodeType.ExpressionChild) as ISCLExpression;
-                if (!paramAssignment.DoParameterAssignmentSemantics(semanticManager, multiParamList[paramIter] as ISCLBaseNode, formalIdentNode, params1 , multiTypeFormalParamSymbols[paramIter], true, maxSizedType))
+                actualParamExpr = TreeTraveller.GetInstance.GetNextSiblingOf(multiParamList[paramIter].FirstChild, SCLNodeType.ExpressionChild) as ISCLExpression;
+                if (!paramAssignment.DoParameterAssignmentSemantics(semanticManager, multiParamList[paramIter] as ISCLBaseNode, formalIdentNode, actualParamExpr , multiTypeFormalParamSymbols[paramIter], true, maxSizedType))
                 {
                     isSuccess = false;
                 }

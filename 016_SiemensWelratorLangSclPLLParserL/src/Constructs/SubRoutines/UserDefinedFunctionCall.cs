@@ -89,17 +89,17 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 		{
 			// The call is only valid as the right side of an assignment or as a standalone
 			// statement parsed as a declaration item.
-			ISCLNode parent2 = parent.Parent;
-			if (parent2 == null || (parent2.ClassType != SCLNodeType.SP_Assignment && parent2.ClassType != SCLNodeType.SP_VariableDeclarationItem))
+			ISCLNode grandParent = parent.Parent;
+			if (grandParent == null || (grandParent.ClassType != SCLNodeType.SP_Assignment && grandParent.ClassType != SCLNodeType.SP_VariableDeclarationItem))
 			{
 				semanticManager.ErrorHandler.ReportSemanticError(MessageId.STP_SclExpressionCall, pllNode);
 				return true;
 			}
 			ISplType elementType = semanticManager.LegacyIdentInfoTypeTranslator.TranslateElementType(symbol);
-			if (parent2.ClassType == SCLNodeType.SP_Assignment)
+			if (grandParent.ClassType == SCLNodeType.SP_Assignment)
 			{
-				(parent2 as ISCLExpression).SplType = elementType;
-				parent2.IsSpecifiedConst = true;
+				(grandParent as ISCLExpression).SplType = elementType;
+				grandParent.IsSpecifiedConst = true;
 				// Pointer, Any, Variant and Reference results cannot be assigned from a function,
 				// so these return types are rejected here.
 				if (elementType.TypeClass == TypeClass.Pointer || elementType.TypeClass == TypeClass.Any || elementType.TypeClass == TypeClass.Variant || elementType.TypeClass == TypeClass.Reference)
@@ -108,7 +108,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 					return true;
 				}
 			}
-			else if (parent2.ClassType == SCLNodeType.SP_VariableDeclarationItem && elementType.TypeClass != TypeClass.Void)
+			else if (grandParent.ClassType == SCLNodeType.SP_VariableDeclarationItem && elementType.TypeClass != TypeClass.Void)
 			{
 				semanticManager.ErrorHandler.ReportSemanticError(MessageId.SCP_SCLFunctionReturnValueUnused, subNode);
 				return true;

@@ -27,12 +27,12 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable
 
             // The node must be an identifier whose parent is an expression; anything else is an
             // internal error, not a user error.
-            var vbanode = visitableNode as ISCLNode;
+            var visitedNode = visitableNode as ISCLNode;
             var exprNode = visitableNode as ISCLIdent;
             ISCLExpression parent = null;
             if (null == exprNode)
             {
-                semanticManager.ErrorHandler.ReportSemanticError(MessageId.SysBugErrorCode, vbanode);
+                semanticManager.ErrorHandler.ReportSemanticError(MessageId.SysBugErrorCode, visitedNode);
                 return false;
             }
             else
@@ -42,7 +42,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Variable
 
                 if (null == parent)
                 {
-                    semanticManager.ErrorHandler.ReportSemanticError(MessageId.SysBugErrorCode, vbanode);
+                    semanticManager.ErrorHandler.ReportSemanticError(MessageId.SysBugErrorCode, visitedNode);
                     return false;
                 }
             }
