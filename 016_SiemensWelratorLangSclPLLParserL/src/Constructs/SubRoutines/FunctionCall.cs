@@ -212,9 +212,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 		private bool ProcessNonGenericOptionalParameters(ISemanticManager semanticManager, ISCLIdent subNode)
 		{
 			//Report error if any mandatory parameters are missing
-			bool retVal = this.CheckForAnyMissingMandatoryParameters(subNode, semanticManager);
-
-			return retVal;
+			return this.CheckForAnyMissingMandatoryParameters(subNode, semanticManager);
 		}
 
 		/// <summary>
