@@ -159,14 +159,14 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs
 			}
 			
 			Siemens.Welrator.Lang.API.TypeSystem.ISplType[] splTypes = new Siemens.Welrator.Lang.API.TypeSystem.ISplType[1] { knownExpression.SplType };
-			bool isFailOnReal = false;
+			bool isWithinRange = false;
 			// The known operand's type is passed as the only candidate so the constant lookup
 			// resolves against the other side of the operation.
-			Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(identNode, splTypes, out isFailOnReal, false);
+			Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(identNode, splTypes, out isWithinRange, false);
 			
-			// Both a missing symbol and a lookup that did not set isFailOnReal are reported as no
+			// Both a missing symbol and a constant out of range of the known type are reported as no
 			// valid symbol, and typing stops.
-			if (symbol == null || !isFailOnReal) {
+			if (symbol == null || !isWithinRange) {
 				semanticManager.ErrorHandler.ReportSemanticError(Siemens.Welrator.PlcLanguages.SclPLL.MessageId.COL30_MSG_NoValidSymbol, identNode);
 				return false;
 			}
@@ -380,7 +380,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs
 			}
 			// Bool retyping runs in both directions before deciding, so it also applies when
 			// exactly one side is a specified constant.
-			CheckForBoolTypeSetting((ISemanticManager)semanticManager, leftOperand, rightOperand, isLeftSpecified, isRightSpecified);
+			CheckForBoolTypeSetting(semanticManager, leftOperand, rightOperand, isLeftSpecified, isRightSpecified);
 			if ((isLeftSpecified || isRightSpecified))
 				return true;
 			// With neither side specified, semantics proceed only when an operand is an
