@@ -738,7 +738,7 @@ namespace Siemens.Elsavel.Operate.Services
             Array.Resize(ref target, 0);
             while (true)
             {
-                int portNo, idNo, int2;
+                int portNo, idNo, targetComponentId;
                 TopologyComponent comp = null;
                 Boolean bDoNotOverWrite = false;
 
@@ -751,7 +751,7 @@ namespace Siemens.Elsavel.Operate.Services
                 }
                 localIndex = GetPortOrIdValue(localIndex, sTopo, out portNo);
                 localIndex = sTopo.IndexOf(", ID: ", localIndex) + 6;
-                localIndex = GetPortOrIdValue(localIndex, sTopo, out int2);
+                localIndex = GetPortOrIdValue(localIndex, sTopo, out targetComponentId);
                 // The +6 also skips the single space after "Comp:".
                 localIndex = sTopo.IndexOf("Comp:", localIndex) + 6;
                 string target_comp;
@@ -761,8 +761,8 @@ namespace Siemens.Elsavel.Operate.Services
                 localIndex = sTopo.IndexOf("Source DO - name:", localIndex) + 18;
                 localIndex = GetValue(localIndex, sTopo, out target_comp);
                 // The source drive object name is the text before ", ID:" on that line.
-                int dummy = target_comp.IndexOf(", ID:");
-                string name = target_comp.Substring(0, dummy);
+                int nameLength = target_comp.IndexOf(", ID:");
+                string name = target_comp.Substring(0, nameLength);
                 localIndex = sTopo.IndexOf("Component ID     :", localIndex) + 18;
                 localIndex = GetValue(localIndex, sTopo, out target_comp);
                 idNo = Convert.ToInt32(target_comp);
@@ -787,7 +787,7 @@ namespace Siemens.Elsavel.Operate.Services
                 ports[ports.Length - 1] = new TopologyComponentPort();
                 comp.ports = ports;
                 comp.ports[comp.ports.Length-1].portNo = portNo;
-                comp.ports[comp.ports.Length-1].targetComponentId = int2;
+                comp.ports[comp.ports.Length-1].targetComponentId = targetComponentId;
                 comp.ports[comp.ports.Length-1].targetDriveObjName = target_name;
 
                 // The rest of the componentdata is only read with the first port of the component!
