@@ -28,7 +28,7 @@ namespace TelriVio
 
     public delegate void SlMounted(string mountedPath);
 
-    public delegate void SlMultiFuncCompleted(int __unnamed000, int[] errors, string[] paths);
+    public delegate void SlMultiFuncCompleted(int requestId, int[] errors, string[] paths);
 
     public delegate void SlNewBlockTransferData(byte[] data);
 
