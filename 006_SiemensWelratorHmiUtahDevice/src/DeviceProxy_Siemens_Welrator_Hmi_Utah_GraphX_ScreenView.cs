@@ -92,7 +92,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		public bool ActiveLayer_IsValid(int currentValue) { return currentValue >= 0 && currentValue <= 31; }
 		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(".RTSecurity.HmiRTAuthorization")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("Authorization")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorInPlace.UIObjectPickerEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -105,7 +105,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "0xC0C0C0")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_General")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -119,7 +119,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(".Globalization.HmiImage", EditorName="Siemens.Welrator.Hmi.Utah.Globalization.UIImageBrowserEditor, Siemens.Welrator.Hmi.Globalization.Snapins.Scan")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAsAttribute("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle", ".Globalization.HmiImage")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Appearance")]
 		[System.ComponentModel.Editor(@"Siemens.Welrator.Hmi.Utah.Globalization.UIImageBrowserEditor, Siemens.Welrator.Hmi.Globalization.Snapins.Scan", typeof(System.Drawing.Design.UITypeEditor))]
@@ -130,7 +130,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(Siemens.Welrator.Hmi.Utah.GraphX.BackPictureAlignment), "Normal")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Appearance")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIEnumComboEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -142,7 +142,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[Siemens.Welrator.Hmi.Utah.Common.Base.HandleAsAttribute("Siemens.Welrator.Hmi.Utah.Common.Base.HmiObjectHandle")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.TextCategoryAttribute(CategoryName="HMIScreenTC_Screen01")]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_General")]
@@ -155,7 +155,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(bool), "true")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("Authorization")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIBooleanEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -167,7 +167,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(bool), "false")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Misc")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIBooleanEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -177,7 +177,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(System.Drawing.Color), "0x000000")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Appearance")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIColorEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -190,7 +190,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(Siemens.Welrator.Hmi.Utah.GraphX.FillStyle), "Solid")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Appearance")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.GraphX.UIFillStyleTypeEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -201,7 +201,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(Siemens.Welrator.Hmi.Utah.GraphX.FillStyleAlignment), "Normal")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Appearance")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIEnumComboEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -237,7 +237,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(int), "600")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[RangeAttribute(MinValue=1, MaxValue=10000)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Layout")]
@@ -366,7 +366,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		[System.ComponentModel.DefaultValue(typeof(System.Drawing.Size), "640,480")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.IgnoreForScriptingAttribute]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(false)]
 		public System.Drawing.Size Size {
 			// Size is hidden from the grid, while Width and Height are shown. The default of 640
@@ -396,7 +396,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// shown depends on it.
 			set { baseHmiObject["TabSequence"] = value; }
 		}
-		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(".GraphX.HmiScreen", ScopeInfos=new string[] {@"HmiObjectPickerTreeViewOnlyTemplates,TreeView"}, Subtype="Template", ValidationStyle=(Siemens.Welrator.Hmi.Utah.Common.Base.ValidationStyle)((int)2))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(".GraphX.HmiScreen", ScopeInfos=new string[] {@"HmiObjectPickerTreeViewOnlyTemplates,TreeView"}, Subtype="Template", ValidationStyle=(Siemens.Welrator.Hmi.Utah.Common.Base.ValidationStyle)2)]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.IgnoreForScriptingAttribute]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute]
@@ -412,7 +412,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			// the grid and ignored for scripting.
 			set { baseHmiObject["Template"] = value; }
 		}
-		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(".Cycles.HmiCycle", ObjectPickerInfo=(Siemens.Welrator.Hmi.Utah.Common.Base.ObjectPickerInfo)((int)6), ValidationStyle=(Siemens.Welrator.Hmi.Utah.Common.Base.ValidationStyle)((int)1))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(".Cycles.HmiCycle", ObjectPickerInfo=(Siemens.Welrator.Hmi.Utah.Common.Base.ObjectPickerInfo)6, ValidationStyle=(Siemens.Welrator.Hmi.Utah.Common.Base.ValidationStyle)1)]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Misc")]
@@ -424,7 +424,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(bool), "false")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Designs")]
 		[System.ComponentModel.Editor(typeof(Siemens.Welrator.Hmi.Utah.Common.UI.UITypeEditorLibrary.UIBooleanEditor), typeof(System.Drawing.Design.UITypeEditor))]
@@ -432,7 +432,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 			get { return (bool)this.GetIndexedValue("UseDesignColorSchema", typeof(bool)); }
 			set { baseHmiObject["UseDesignColorSchema"] = value; }
 		}
-		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(@"Siemens.Welrator.Hmi.Utah.GraphX.HmiScreenUdtVersionInstanceData", ObjectPickerInfo=(Siemens.Welrator.Hmi.Utah.Common.Base.ObjectPickerInfo)((int)5632), ValidationStyle=(Siemens.Welrator.Hmi.Utah.Common.Base.ValidationStyle)((int)1))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.ApplicableType(@"Siemens.Welrator.Hmi.Utah.GraphX.HmiScreenUdtVersionInstanceData", ObjectPickerInfo=(Siemens.Welrator.Hmi.Utah.Common.Base.ObjectPickerInfo)5632, ValidationStyle=(Siemens.Welrator.Hmi.Utah.Common.Base.ValidationStyle)1)]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.DependsOn("UseUdt")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute(Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes.None)]
 		[System.ComponentModel.Browsable(true)]
@@ -458,7 +458,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(bool), "true")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Misc")]
 		public bool Visible {
@@ -487,7 +487,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device
 		}
 		[System.ComponentModel.DefaultValue(typeof(int), "800")]
 		[Siemens.Welrator.Hmi.Utah.Common.Base.PropertyChangedEventAttribute]
-		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)((int)11))]
+		[Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypesAttribute((Siemens.Welrator.Hmi.Utah.Common.Base.SupportedDynamicTypes)11)]
 		[RangeAttribute(MinValue=1, MaxValue=10500)]
 		[System.ComponentModel.Browsable(true)]
 		[System.ComponentModel.Category("UTAH_Layout")]
