@@ -124,9 +124,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
         {
             if (m_CoreObject.GetAttributeSet(typeof(IDatabaseProviderConsumerData), shouldThrow: false) is IDatabaseProviderConsumerData databaseProviderConsumerData)
             {
-                // A DatabaseEnum of 0 is the type that picks a file, so it gets the multi-line
+                // MSAccess is the type that picks a file, so it gets the multi-line
                 // drop-down editor; any other value gets the plain drop-down editor.
-                if ((m_CoreObject.GetAttributeSet(typeof(IDatabaseProviderConsumerData)) as IDatabaseProviderConsumerData).DatabaseEnum == 0)
+                if ((m_CoreObject.GetAttributeSet(typeof(IDatabaseProviderConsumerData)) as IDatabaseProviderConsumerData).DatabaseEnum == DatabaseOptions.MSAccess)
                 {
                     DatabaseTextBox.TypeEditorStyle = TextBoxEditorStyle.MultiLineDropDownEditor;
                 }
@@ -144,9 +144,9 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Views
         private void DatabaseTextBox_DropDown(object sender, DropDownDialogEventArgs e)
         {
             DatabaseTextBox.Focus();
-            // The file dialog opens only for DatabaseEnum 0; for other types the drop-down only
+            // The file dialog opens only for MSAccess; for other types the drop-down only
             // moves focus.
-            if (m_CoreObject.GetAttributeSet(typeof(IDatabaseProviderConsumerData), shouldThrow: false) != null && 0 == (m_CoreObject.GetAttributeSet(typeof(IDatabaseProviderConsumerData)) as IDatabaseProviderConsumerData).DatabaseEnum)
+            if (m_CoreObject.GetAttributeSet(typeof(IDatabaseProviderConsumerData), shouldThrow: false) != null && DatabaseOptions.MSAccess == (m_CoreObject.GetAttributeSet(typeof(IDatabaseProviderConsumerData)) as IDatabaseProviderConsumerData).DatabaseEnum)
             {
                 PlatformOpenFileDialog platformOpenFileDialog = new PlatformOpenFileDialog();
                 platformOpenFileDialog.Filter = "MS Access files (*.mdb,*.accdb)|*.mdb;*.accdb";
