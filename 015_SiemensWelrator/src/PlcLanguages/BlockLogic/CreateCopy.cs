@@ -232,7 +232,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic {
                     if (curPart == null) {
                         //When a Part is null, we add a link with null and remove it.
                         //If we do not this link do not expanded on the onlinepart.
-                        //see PLRI.tfs, Bug 243533 - Execution of Machine fails with zero FB instances
                         copy.AddLink(InterfaceVersionRootData.UsedParts, copy);
                         copy.RemoveLink(InterfaceVersionRootData.UsedParts, copy);
                         continue;

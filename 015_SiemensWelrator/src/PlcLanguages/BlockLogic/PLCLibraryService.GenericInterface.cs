@@ -184,7 +184,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return GetTemplateParameterTypeValues(node, templateParameterName1, templateParameterName2, templateParameterTyp2, filterCodeBlock, genIf.Version.ToString(), controllerTarget, typeOfCompiler, LibraryElementNamespace.RootLibraries, libraryElement);
         }
 
-        // TIA Bugfix:91433
         // @Purpose: Diese Enumerable gibt die PLC-DataTypes zurück die dem Parameter templateParameterName1 entsprechen. Falls der templateParameterName2 nicht null ist müssen auch die verknüpften 
         //           PLC-DataTypes von templateParameterName2 zurückgegeben werden.
         //           Die Enumeration bezieht sich auf alle Operationen und Parameter die den angegebenen Filter-Bedingungen entsprechen. 
@@ -532,7 +531,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
             return (xmlNode != null);
         }
 
-        // TIA Bugfix:91433
         // @Purpose: Prüfung, ob Code-Block im IECPL-StandardInstruction hinterlegt ist
         //           Rückgabewert gibt Auskunft darüber, ob die Prüfung geklappt hat und das Ergebnis. Ist die Prüfung nicht erfolgt, mit dem Flag isChecked wird dies kenntlich gemacht.
         //           Beim ersten Aufruf wird dann mit dem prüfenden Call in GetPartFromIECPLInstruction die MDD/GenIF- Datentypen geprüft.
@@ -751,7 +749,6 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
                 return new List<string>();
             }
 
-            // TIA Bugfix:88323
             // @Purpose: Determine all private compiler
             // Attribute "ContainedCompiler" is needed to support Scl libraries without compiled block (e.g. instruction blocks are filter out)
             string compilerList = node.Attributes["ContainedCompiler"]?.Value ??
