@@ -1472,7 +1472,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic
         /// <summary>
         /// Gets the name of the type for error message.
         /// Main goal are 2 error codes:
-        /// For index node in array,All derived word types are allowed in Extended Syntax mode and disallowed in Standard Syntax mode(JIRA ticket - CP-27723)
+        /// For index node in array,All derived word types are allowed in Extended Syntax mode and disallowed in Standard Syntax mode
         /// 1)VHS0044 - invalid types in index node
         /// 2)VHS0313 - invalid types in bc node
         /// </summary>

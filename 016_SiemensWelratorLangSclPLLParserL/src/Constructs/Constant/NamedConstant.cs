@@ -40,7 +40,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                 semanticManager.ErrorHandler.ReportSemanticError(MessageId.STRUCTURAL_ERROR, constNode);
                 return false;
             }
-            //Bug 888774 :taking datatypeseen as SclType by default and if later it is decided that constant
+            //taking datatypeseen as SclType by default and if later it is decided that constant
             //is of structured type then updating the type
             parent.SplType = SclTypes.Type;
             // Named constants always count as specified, so the parent type is not inferred from

@@ -42,7 +42,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Constant
                 semanticManager.ErrorHandler.ReportSemanticError(MessageId.STRUCTURAL_ERROR, constNode);
                 return false;
             }
-            //Bug 888774 :taking datatypeseen as SclType by default and if later it is decided that constant
+            //taking datatypeseen as SclType by default and if later it is decided that constant
             //is of structured type then updating the type
             parent.SplType = SclTypes.Type;
             // Type constants always count as specified.

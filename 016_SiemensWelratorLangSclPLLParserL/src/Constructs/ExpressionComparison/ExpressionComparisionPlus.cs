@@ -539,7 +539,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionComparis
                 return retVal;
             }
 
-            //Bugfix 66785: Error not shown if comparing multi-dimensional arrays with dynamic dimensions e.g. Array[1..5,*] and Array[1..5,*] is user defined type.
+            //Multi-dimensional arrays with dynamic dimensions, e.g. Array[1..5,*] against a user defined Array[1..5,*], are decided in the loop below.
             retVal = true;
             int rightDimension = rightValueExprIndexCount;
 

@@ -73,7 +73,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionPrimary
             {
                 return false;
             }
-            #region Fix for Bug 396180: Static forms cannot be accessed using instance calls
+            #region Static forms cannot be accessed using instance calls
             // if symbol is static and expression is of the form x.y, report an error.
             if ((memVarNode.Symbol != null) 
                 && !memVarNode.Symbol.IsInstanceCallConsistent())

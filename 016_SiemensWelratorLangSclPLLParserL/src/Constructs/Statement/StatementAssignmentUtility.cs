@@ -84,7 +84,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
                 return false;
             }
 
-            /* BatchReport Part3 Defect_ID 345946 Start */
+            /* Validity check of the right side's ident node: start */
             ISCLNode rigtNode = null;
             // The primary expression is only a probe. When it exists, the ident node found under
             // the right expression replaces it before the assignment validity check.
@@ -100,7 +100,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
                     return false;
                 }
             }
-            /* BatchReport Part3 Defect_ID 345946 End */
+            /* Validity check of the right side's ident node: end */
 
             ISCLNode leftVarNodeIdent = null;
             // The left ident node is resolved here only for the extended type checker further
@@ -206,7 +206,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
                     }
                 }
 
-                /* BatchReport Part2 Defect_ID 341312 : An error message is raised 
+                /* An error message is raised 
                  * if right or left value of an assignment is any and the memory 
                  * area of the associated value is different */
                 if (!DBAnyDBLoadMemoryCheck(semanticManager, rightvalueExpr, leftTypeNode, rightSymbol))
@@ -674,7 +674,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.Statement
                 stdFunCall.CheckFunctionCategoryTableAndInitialize(semanticManager.ParserOptions);
                 if (stdFunCall.FunNameToFunCategoryMapTable.TryGetValue(sName, out funCategory))
                 {
-                    // Defect_ID 347471: Identifer and its subrange assignment check.
+                    // Identifer and its subrange assignment check.
                     if (funCategory == StandardFunctionCategory.AbsoluteIndexedAccessingFunction)
                     {
                         return true;

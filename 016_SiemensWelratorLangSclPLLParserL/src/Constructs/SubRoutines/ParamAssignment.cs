@@ -654,7 +654,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
                     break;
 
                 case SCL_SYNTAXINFOTYPE.IDENTFUNC:
-                    // Defect fix 382463 - Ignore function calls for param assignments. 
+                    // Ignore function calls for param assignments. 
                     // They are handled in the CallStatementListNode - handling special cases like LOW_BOUND etc.,
                     status = true;
                     break;
