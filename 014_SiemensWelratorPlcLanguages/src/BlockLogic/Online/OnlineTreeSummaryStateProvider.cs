@@ -281,16 +281,16 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.Online
             {
                 return;
             }
-            ICoreObject parent2 = parent.GetParent();
-            if (!(parent2 is IBrowsable))
+            ICoreObject grandParent = parent.GetParent();
+            if (!(grandParent is IBrowsable))
             {
                 return;
             }
             // The folder-to-device map exists so a deletion can be resolved after the folder
             // object is gone. A second folder under the same device overwrites the
             // controller-target entry.
-            m_ProgramToDevice[programFolder.Id] = parent2.Id;
-            m_DeviceToControllerTarget[parent2.Id] = parent;
+            m_ProgramToDevice[programFolder.Id] = grandParent.Id;
+            m_DeviceToControllerTarget[grandParent.Id] = parent;
         }
 
         private void RemoveDeviceControllerProgramFolderRelation(ObjectId changedObjectId)
