@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Opc.Security
 {
-    internal static class NamespaceP012Security { }
+    internal static class NamespaceSecurity { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.Basics.Collections
 {
-    internal static class NamespaceP012Collections { }
+    internal static class NamespaceCollections { }
 }

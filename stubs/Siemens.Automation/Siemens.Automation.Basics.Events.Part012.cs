@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.Basics.Events
 {
-    internal static class NamespaceP012Events { }
+    internal static class NamespaceEvents { }
 }

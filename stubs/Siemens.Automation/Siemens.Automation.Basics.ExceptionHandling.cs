@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.Basics.ExceptionHandling
 {
-    internal static class NamespaceP012ExceptionHandling { }
+    internal static class NamespaceExceptionHandling { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.Basics.RefreshService
 {
-    internal static class NamespaceP012RefreshService { }
+    internal static class NamespaceRefreshService { }
 }

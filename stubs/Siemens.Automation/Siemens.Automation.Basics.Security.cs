@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.Basics.Security
 {
-    internal static class NamespaceP012Security { }
+    internal static class NamespaceSecurity { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.Basics.Services
 {
-    internal static class NamespaceP012Services { }
+    internal static class NamespaceServices { }
 }

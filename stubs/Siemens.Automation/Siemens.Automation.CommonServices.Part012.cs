@@ -5,7 +5,7 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.CommonServices
 {
-    internal static class NamespaceP012CommonServices { }
+    internal static class NamespaceCommonServices { }
 }
 
 namespace Siemens.Automation.CommonServices

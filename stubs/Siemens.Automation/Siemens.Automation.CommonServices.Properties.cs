@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.CommonServices.Properties
 {
-    internal static class NamespaceP012Properties { }
+    internal static class NamespaceProperties { }
 }

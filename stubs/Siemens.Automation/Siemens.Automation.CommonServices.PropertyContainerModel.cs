@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.CommonServices.PropertyContainerModel
 {
-    internal static class NamespaceP012PropertyContainerModel { }
+    internal static class NamespacePropertyContainerModel { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.CommonServices.Resources
 {
-    internal static class NamespaceP012Resources { }
+    internal static class NamespaceResources { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.CommonServices.TypeValidation
 {
-    internal static class NamespaceP012TypeValidation { }
+    internal static class NamespaceTypeValidation { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.CommonServices.UI.Controls.VisualStyle
 {
-    internal static class NamespaceP012VisualStyle { }
+    internal static class NamespaceVisualStyle { }
 }

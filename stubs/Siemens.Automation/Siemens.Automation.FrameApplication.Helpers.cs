@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.FrameApplication.Helpers
 {
-    internal static class NamespaceP012Helpers { }
+    internal static class NamespaceHelpers { }
 }

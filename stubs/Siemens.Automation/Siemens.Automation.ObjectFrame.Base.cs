@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Base
 {
-    internal static class NamespaceP012Base { }
+    internal static class NamespaceBase { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.CommonCommands
 {
-    internal static class NamespaceP012CommonCommands { }
+    internal static class NamespaceCommonCommands { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Data
 {
-    internal static class NamespaceP012Data { }
+    internal static class NamespaceData { }
 }

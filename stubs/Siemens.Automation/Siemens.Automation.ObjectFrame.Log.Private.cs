@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Log.Private
 {
-    internal static class NamespaceP012LogPrivate { }
+    internal static class NamespaceLogPrivate { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Logging
 {
-    internal static class NamespaceP012Logging { }
+    internal static class NamespaceLogging { }
 }

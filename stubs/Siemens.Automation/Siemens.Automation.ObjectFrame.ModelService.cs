@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.ModelService
 {
-    internal static class NamespaceP012ModelService { }
+    internal static class NamespaceModelService { }
 }

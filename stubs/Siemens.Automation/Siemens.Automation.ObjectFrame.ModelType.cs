@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.ModelType
 {
-    internal static class NamespaceP012ModelType { }
+    internal static class NamespaceModelType { }
 }

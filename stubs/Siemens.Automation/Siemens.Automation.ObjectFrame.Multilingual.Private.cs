@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Multilingual.Private
 {
-    internal static class NamespaceP012MultilingualPrivate { }
+    internal static class NamespaceMultilingualPrivate { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Multilingual
 {
-    internal static class NamespaceP012Multilingual { }
+    internal static class NamespaceMultilingual { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Private.RelationIds
 {
-    internal static class NamespaceP012RelationIds { }
+    internal static class NamespaceRelationIds { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Private.TypeIds
 {
-    internal static class NamespaceP012TypeIds { }
+    internal static class NamespaceTypeIds { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Runtime
 {
-    internal static class NamespaceP012Runtime { }
+    internal static class NamespaceRuntime { }
 }

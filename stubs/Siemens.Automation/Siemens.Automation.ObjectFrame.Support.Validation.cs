@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Support.Validation
 {
-    internal static class NamespaceP012Validation { }
+    internal static class NamespaceValidation { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.ObjectFrame.Support
 {
-    internal static class NamespaceP012Support { }
+    internal static class NamespaceSupport { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.UI
 {
-    internal static class NamespaceP012UI { }
+    internal static class NamespaceUI { }
 }

@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.ProcessHistorian.Api
 {
-    internal static class NamespaceP012Api { }
+    internal static class NamespaceApi { }
 }

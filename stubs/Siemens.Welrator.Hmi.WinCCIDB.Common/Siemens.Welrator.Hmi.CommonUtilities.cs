@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Welrator.Hmi.CommonUtilities
 {
-    internal static class NamespaceP012CommonUtilities { }
+    internal static class NamespaceCommonUtilities { }
 }

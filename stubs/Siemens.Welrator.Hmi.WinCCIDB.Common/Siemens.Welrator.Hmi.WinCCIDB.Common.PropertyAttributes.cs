@@ -5,5 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Welrator.Hmi.WinCCIDB.Common.PropertyAttributes
 {
-    internal static class NamespaceP012PropertyAttributes { }
+    internal static class NamespacePropertyAttributes { }
 }
