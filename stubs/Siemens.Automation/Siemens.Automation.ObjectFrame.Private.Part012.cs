@@ -6,7 +6,3 @@ using System.Collections.Generic;
 namespace Siemens.Automation.ObjectFrame.Private
 {
 }
-
-namespace Siemens.Automation.ObjectFrame.Private
-{
-}
