@@ -164,7 +164,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs
 			// resolves against the other side of the operation.
 			Siemens.Welrator.PlcLanguages.SclPLL.SymbolHandlingV2.ISymbol symbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(identNode, splTypes, out isWithinRange, false);
 			
-			// Both a missing symbol and a constant out of range of the known type are reported as no
+			// Both a missing symbol and a constant the lookup did not find within range are reported as no
 			// valid symbol, and typing stops.
 			if (symbol == null || !isWithinRange) {
 				semanticManager.ErrorHandler.ReportSemanticError(Siemens.Welrator.PlcLanguages.SclPLL.MessageId.COL30_MSG_NoValidSymbol, identNode);

@@ -685,8 +685,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.SubRoutines
 
                         ISymbol isymbol = semanticManager.IdentCacheChecker.GetConstIdentInfo(constNode, type, out isWithinRange, false);
                         constNode.Symbol = isymbol;
-                        // The range error is reported when the lookup returned no symbol or the
-                        // constant lies outside the Byte range.
+                        // The range error is reported when the lookup returned no symbol or did not
+                        // find the constant within range.
                         if (isymbol == null || (!isWithinRange))
                         {
                             semanticManager.ErrorHandler.ReportSemanticError(MessageId.SCL_CONST_INTEGER_CONSTANT_OUT_OF_RANGE, actualParameter);
