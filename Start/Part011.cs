@@ -851,7 +851,10 @@ namespace Start
                 if (step.StartsWith("add:"))
                 {
                     Directory.CreateDirectory(Path.Combine(a[1], folder));
-                    File.Copy(step.Substring(4), Path.Combine(a[1], folder, name), true);
+                    // copied under a name the plug-in ignores and renamed when whole (Mono, unlike Windows, lets the plug-in read a file still being written)
+                    File.Copy(step.Substring(4), Path.Combine(a[1], folder, name + ".part"), true);
+                    File.Delete(Path.Combine(a[1], folder, name));
+                    File.Move(Path.Combine(a[1], folder, name + ".part"), Path.Combine(a[1], folder, name));
                     Console.WriteLine("added " + name + " to the card: " + (browser.Shows(folder, name, true) ? "shown in " + folder : "not shown"));
                 }
                 else if (step.StartsWith("delete:"))

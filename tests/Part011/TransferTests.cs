@@ -497,7 +497,10 @@ namespace Tests.Part011
             Func<string, Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile[]> shown = folder => ((IEnumerable<IBrowsable>)browser.Folders[folder]).OfType<Siemens.Welrator.Hmi.Transfer.Browsing.Interfaces.IPdsFile>().ToArray();
             Assert.Equal(new[] { "line1.brf V17.0.1" }, shown("Backup").Select(f => f.CurrentFile + " " + f.Version));
 
-            File.WriteAllBytes(Path.Combine(card, "Backup", "new.brf"), file("ReleaseNumber=17.0.2.0\nCompatibleDevices=TP700 Comfort"));
+            // A file is added whole: written beside the card and moved onto it (Mono, unlike Windows, lets the plug-in read a file still being written).
+            string staging = NewFolder();
+            Action<string, byte[]> add = (path, data) => { File.WriteAllBytes(Path.Combine(staging, "file"), data); File.Move(Path.Combine(staging, "file"), path); };
+            add(Path.Combine(card, "Backup", "new.brf"), file("ReleaseNumber=17.0.2.0\nCompatibleDevices=TP700 Comfort"));
             Assert.True(browser.Shows("Backup", "new.brf", true));
             Assert.False(browser.Delete(shown("Image").Single()));
             Assert.True(browser.Delete(shown("Backup").First(f => f.CurrentFile == "line1.brf")));
@@ -505,7 +508,7 @@ namespace Tests.Part011
             Assert.False(File.Exists(Path.Combine(card, "Backup", "line1.brf")));
             Assert.True(File.Exists(Path.Combine(card, "Image", "tp700.fwf")));
 
-            File.WriteAllBytes(Path.Combine(card, "Image", "plain.fwf"), file("ReleaseNumber=17.0.0.2\nVersionNumber=V17.0.2"));
+            add(Path.Combine(card, "Image", "plain.fwf"), file("ReleaseNumber=17.0.0.2\nVersionNumber=V17.0.2"));
             Assert.True(browser.Shows("Image", "plain.fwf", true));
         }
 
