@@ -64,8 +64,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.RangeManager
             // The cast requires the caller to pass a List; any other collection throws
             // InvalidCastException here.
             var incomingRangesList = (List<Range<T>>)incomingRanges;
-            // The count from before merging is saved so that a change in the stored set's size can
-            // later be reported as a collision.
+            // The count from before merging is saved so that a change in the stored set's size
+            // shows that the label was taken in.
             var boundryCount = incomingRangesList.Count;
 
             incomingRangesList.AddRange(rangesToBeAdded);
@@ -126,9 +126,10 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.RangeManager
 
             var constExpression = (ISCLExpression)expr;
 
-            // A leading unary sign is stepped over to reach the literal underneath; a minus sign
-            // is reapplied to the returned text.
-            var sign = constExpression.SI == SCL_SYNTAXINFOTYPE.SI_UNARY_MINUS_EXPR ? "-" : string.Empty;
+            // A leading unary sign is stepped over to reach the literal underneath; it is counted
+            // with a sign in the constant's own text, so the returned text carries the sign of both.
+            uint unaryPlusCount = 0;
+            uint unaryMinusCount = constExpression.SI == SCL_SYNTAXINFOTYPE.SI_UNARY_MINUS_EXPR ? 1u : 0u;
             if (constExpression.SI == SCL_SYNTAXINFOTYPE.SI_UNARY_PLUS_EXPR || constExpression.SI == SCL_SYNTAXINFOTYPE.SI_UNARY_MINUS_EXPR)
             {
                 constExpression = (ISCLExpression)constExpression.FirstChild.GetNextSibOf(SCLNodeType.Constant);
@@ -138,7 +139,7 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.RangeManager
             {
                 case SCL_SYNTAXINFOTYPE.SI_INT_LITERAL:
                 case SCL_SYNTAXINFOTYPE.SI_NAME:
-                    return sign + constExpression.FirstChild.Symbol.ConstantInfo.ValueText;
+                    return TreeTraveller.GetInstance.GetConstValue(constExpression.FirstChild, ref unaryPlusCount, ref unaryMinusCount);
                 default:
                     return string.Empty;
             }
