@@ -634,8 +634,8 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData
         /// </summary>
         DatabaseOptions DatabaseEnum
         {
-            // The numeric value is tested against 0 (MSAccess) by ServerAdapter. Changing this
-            // sends a fresh default connection string through ServerAdapter's handler.
+            // ServerAdapter hides the server name for MSAccess. Changing this sends a fresh
+            // default connection string through ServerAdapter's handler.
             get;
             set;
         }
