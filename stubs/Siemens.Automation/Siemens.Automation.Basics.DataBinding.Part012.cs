@@ -33,9 +33,5 @@ namespace Siemens.Automation.Basics.DataBinding
     public partial class ViewAdapter { }
     public partial class TextBoxFacade { }
     public partial class CheckBoxFacade { }
-}
-
-namespace Siemens.Automation.Basics.DataBinding
-{
     public partial class ComboBoxFacade { }
 }

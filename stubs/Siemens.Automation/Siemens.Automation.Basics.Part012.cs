@@ -16,10 +16,6 @@ namespace Siemens.Automation.Basics
     public partial class CommandResult { }
     public partial interface IProjectManager { }
     public partial class NameObjectCollection { }
-}
-
-namespace Siemens.Automation.Basics
-{
     public partial class AutomationException : Exception { }
     public partial interface IFrame { }
     public partial interface IEditorFrameGroup { }

@@ -25,10 +25,6 @@ namespace Siemens.Automation.CommonServices.ClipboardService
         object ResolveObject(Siemens.Automation.Basics.IWorkingContext workingContext, System.Xml.XmlReader objectDescription, IClipboardTypeDescriptor clipboardType);
         object ResolveObject(Siemens.Automation.Basics.IWorkingContext workingContext, IClipboardFormattable sourceObject, IClipboardTypeDescriptor clipboardType);
     }
-}
-
-namespace Siemens.Automation.CommonServices.ClipboardService
-{
     public partial interface IClipboardService { }
     public partial interface IClipboardTarget { }
     public partial interface IIndependentFormatter { }

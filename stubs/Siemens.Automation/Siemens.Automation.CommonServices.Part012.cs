@@ -5,10 +5,5 @@ using System.Collections.Generic;
 
 namespace Siemens.Automation.CommonServices
 {
-    internal static class NamespaceCommonServices { }
-}
-
-namespace Siemens.Automation.CommonServices
-{
     public partial class StandardDragDropSupport { }
 }

@@ -20,15 +20,11 @@ namespace Siemens.Automation.FrameApplication.BrowsableGridSupport
         [Flags]
         public enum Supports { None = 0, Commit = 1, CellSelection = 2, AddNewRow = 4 }
     }
+    public partial class BrowsableGridCreator { }
 }
 
 namespace Siemens.Automation.FrameApplication.BrowsableGridSupport.ViewData
 {
     public partial interface IBrowsableProvider { }
     public partial class EmptyBrowsableProvider : IBrowsableProvider { }
-}
-
-namespace Siemens.Automation.FrameApplication.BrowsableGridSupport
-{
-    public partial class BrowsableGridCreator { }
 }

@@ -7,9 +7,5 @@ namespace Siemens.Automation.FrameApplication
 {
     public partial interface IView { }
     public partial interface IViewDomainLogic { }
-}
-
-namespace Siemens.Automation.FrameApplication
-{
     public partial class CommandHelper { }
 }

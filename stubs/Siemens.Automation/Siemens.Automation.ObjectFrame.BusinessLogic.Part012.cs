@@ -7,9 +7,5 @@ namespace Siemens.Automation.ObjectFrame.BusinessLogic
 {
     public partial interface IBusinessLogicObject { }
     public partial interface IBusinessLogicObjectFactory { }
-}
-
-namespace Siemens.Automation.ObjectFrame.BusinessLogic
-{
     public partial interface IBusinessLogicConnector { }
 }

@@ -6,10 +6,6 @@ using System.Collections.Generic;
 namespace Siemens.Automation.ObjectFrame.Events
 {
     public partial class CoreObjectEventArgs : EventArgs { }
-}
-
-namespace Siemens.Automation.ObjectFrame.Events
-{
     public partial interface ICoreObjectEvents { }
     public delegate void CoreObjectEventHandler(object sender, CoreObjectEventArgs e);
 }

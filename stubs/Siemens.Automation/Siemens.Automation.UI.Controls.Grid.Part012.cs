@@ -15,10 +15,6 @@ namespace Siemens.Automation.UI.Controls.Grid
     public partial interface IViewData { }
     public partial class CellPainter { }
     public partial class CellEditor { }
-}
-
-namespace Siemens.Automation.UI.Controls.Grid
-{
     public delegate void GridBeginDragEventArgs(object sender, Siemens.Automation.UI.Controls.BeginDragEventArgs e);
     public partial class SelectionDescription { }
     public partial class Selection { }

@@ -28,10 +28,6 @@ namespace Siemens.Automation.UI.Controls
     public partial class DropDownDialogEventArgs : EventArgs { }
     public partial class EditEventArgs : EventArgs { }
     public partial class StyleInfo { }
-}
-
-namespace Siemens.Automation.UI.Controls
-{
     public partial class ErrorProvider : System.Windows.Forms.ErrorProvider { }
     public partial class PlatformOpenFileDialog { }
     public partial class TreeException : Exception { }
