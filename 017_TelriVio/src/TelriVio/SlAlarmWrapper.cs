@@ -80,7 +80,7 @@ public partial class SlAlarmWrapper : IDisposable
     {
         // Do not change this code. Put cleanup code in Dispose(ByVal disposing As Boolean) above.
         Dispose(true);
-        // Finalization is suppressed because CleanUp has already released the native objects.
+        // Finalization is suppressed because Dispose(true) has already released the native objects (CleanUp, then the event block array).
         GC.SuppressFinalize(this);
     }
 }
