@@ -1,9 +1,0 @@
-// Stand-in for the host framework types of Siemens.Automation.Basics.Events used by part 012: only the members it calls.
-using System;
-using System.Collections;
-using System.Collections.Generic;
-
-namespace Siemens.Automation.Basics.Events
-{
-    internal static class NamespaceEvents { }
-}

@@ -1,6 +1,0 @@
-// Stand-in: Siemens.Welrator.Hmi.Transfer.TransferProxies, only the members part 011 uses.
-namespace Siemens.Welrator.Hmi.Transfer.TransferProxies
-{
-    /// <summary>Marks the namespace, which part 011 imports and whose types it does not use.</summary>
-    public static partial class NamespaceMarker { }
-}
