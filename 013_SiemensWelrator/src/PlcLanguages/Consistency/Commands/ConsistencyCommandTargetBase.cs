@@ -1143,8 +1143,8 @@ namespace Siemens.Welrator.PlcLanguages.Consistency.Commands
       {
         return m_ReleaseManagementService.ProjectCompatibilityVersion;
       }
-      // -1.-1.-1.-1 is returned when the release management service could not be loaded.
-      return new Version(-1, -1, -1, -1);
+      // 0.0, the lowest version, is returned when the release management service could not be loaded.
+      return new Version();
     }
 
     private Dictionary<MessageClass, bool> SaveMessageListSettings(IFeedbackContext feedbackContext)
