@@ -36,6 +36,7 @@ namespace Siemens.Welrator.Lang.Platform.DOLExternal.ConstantValueHandling
         public dynamic hours { get; set; }
         public dynamic minutes { get; set; }
         public dynamic seconds { get; set; }
+        public dynamic nanoseconds { get; set; }
     }
 
     public partial class S7DateTime

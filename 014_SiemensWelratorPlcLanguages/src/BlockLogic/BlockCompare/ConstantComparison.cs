@@ -134,8 +134,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
             }
 
             bool isEqual;
-            // DTL compares only down to whole seconds, while the plain date-and-time branch also
-            // compares milliseconds and weekday.
+            // DTL compares down to its nanoseconds, while the plain date-and-time branch compares
+            // milliseconds and weekday.
             if (lhs.DataType == TypeClass.DTL)
             {
                 S7DateLTime rhsVal = rhs.DateAndLTimeVal;
@@ -145,7 +145,8 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic.BlockCompare
                           && lhsVal.day == rhsVal.day
                           && lhsVal.hours == rhsVal.hours
                           && lhsVal.minutes == rhsVal.minutes
-                          && lhsVal.seconds == rhsVal.seconds;
+                          && lhsVal.seconds == rhsVal.seconds
+                          && lhsVal.nanoseconds == rhsVal.nanoseconds;
             }
             else if (lhs.DataType == TypeClass.DATE_AND_TIME_L)
 			{			
