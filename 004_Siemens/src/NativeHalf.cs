@@ -246,10 +246,9 @@ internal partial class NativeHalf
         }
         else
         {
-          // This flag is overwritten, not OR-ed, for each row. Only the outcome of the last row
-          // that reaches this point counts. An earlier new or changed row can be cleared by a
-          // later unchanged one.
-          bDoCheckBiDirectionalResolvability = (0 != string.CompareOrdinal(CacheAggrGMS.m_RefViewName, dpViewName)) ? true : false;
+          // This flag is OR-ed for each row, so a new or changed row earlier in the batch is not
+          // cleared by a later unchanged one.
+          bDoCheckBiDirectionalResolvability |= (0 != string.CompareOrdinal(CacheAggrGMS.m_RefViewName, dpViewName)) ? true : false;
           // The stored name is replaced whether or not it differs. The ordinal comparison treats a
           // change in letter case as a change.
           CacheAggrGMS.m_RefViewName = dpViewName;
@@ -357,10 +356,10 @@ internal partial class NativeHalf
           {
             var lastViewtype = CacheViewGms.m_ViewType;
             // A type change forces the check only when the old type was not the default value.
-            // Moving from the default type to a real type updates the cache silently. When the
-            // type is unchanged, the flag carries over from earlier pairs.
+            // Moving from the default type to a real type, or an unchanged type, updates the cache
+            // silently, and the flag carries over from earlier pairs.
             if (lastViewtype != vt)
-              bDoCheckBiDirectionalResolvability = default(eCnsViewType) != lastViewtype;
+              bDoCheckBiDirectionalResolvability |= default(eCnsViewType) != lastViewtype;
             CacheViewGms.m_ViewType = vt;
             // The root is updated on every hit, but a change of root alone never sets the check
             // flag.
