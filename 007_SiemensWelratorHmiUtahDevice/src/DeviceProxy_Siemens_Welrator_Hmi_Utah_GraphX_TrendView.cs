@@ -841,7 +841,7 @@ namespace Siemens.Welrator.Hmi.Utah.Device {
         public bool ColumnsMoveable {
             // The getter is fixed and never reads the stored object. There is no setter.
             get {
-                return true;
+                return false;
             }
         }
         

@@ -52,6 +52,9 @@ namespace Tests.Devices
             proxy.BorderColor = Color.Red;
             Assert.Equal(Color.Red, (Color)proxy.BorderColor);
             Assert.Equal(new[] { "BorderWidth = 10 (stored 12, valid False)" }, PartDevices.View("StandardTP700P_PE1501", "GraphX_Controls_SysDiagControl", new[] { "BorderWidth=12" }).Skip(1).ToArray());
+            // A value the device fixes is the one its range admits.
+            dynamic trend = PartDevices.CreateProxy("KTP900BasicPlusPN_PE1305", "GraphX_TrendView", out host);
+            Assert.True((bool)trend.ColumnsMoveable_IsValid(trend.ColumnsMoveable));
         }
 
         [Fact]
