@@ -545,8 +545,8 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionComparis
 
             // The loop starts after the dimensions already indexed in the expression, so a[1]
             // against b[1] on two-dimensional arrays compares only the remaining dimension. The
-            // right-hand position advances in step with the left.
-            for (int leftDimension = leftValueExprIndexCount; leftDimension < leftDimensionCount; leftDimension++)
+            // right-hand position advances in step with the left and stays within the right array.
+            for (int leftDimension = leftValueExprIndexCount; leftDimension < leftDimensionCount && rightDimension < rightDimensionCount; leftDimension++)
             {
                 bool leftHasDynamicDimension = (leftValueSymbol.TypeInfo.Type is ISplArrayType) ? ((ISplArrayType)leftValueSymbol.TypeInfo.Type).HasDynamicDimension : false;
                 bool rightHasDynamicDimension = (rightValueSymbol.TypeInfo.Type is ISplArrayType) ? ((ISplArrayType)rightValueSymbol.TypeInfo.Type).HasDynamicDimension : false;
@@ -575,18 +575,9 @@ namespace Siemens.Welrator.Lang.SclPLLParser.Logic.Constructs.ExpressionComparis
                     }
                 }
 
-                // Both indexes are stepped back by one when non-zero, so starting at dimension 2
-                // reads dimension 1. Dimension 0 and dimension 1 therefore both read entry 0.
+                // Each pass reads its own dimension entry on both sides.
                 int leftIndex = leftDimension;
                 int rightIndex = rightDimension;
-                if (leftIndex != 0)
-                {
-                    leftIndex--;
-                }
-                if (rightIndex != 0)
-                {
-                    rightIndex--;
-                }
                 if ((leftValueDimensions[leftIndex].HighBound - leftValueDimensions[leftIndex].LowBound) !=
                     (rightValueDimensions[rightIndex].HighBound - rightValueDimensions[rightIndex].LowBound))
                 {
