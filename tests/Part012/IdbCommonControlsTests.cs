@@ -306,6 +306,24 @@ namespace Tests.Part012
                          Start.Part012.TriggerDialog(m, "VBScript", "TPVar0 > 10", "TPVar0 > 20"));
             Assert.Contains("TP_ValidateFailure (", Start.Part012.TriggerDialog(m, "JScript", "TPVar0 => 1").Single());
             Assert.Equal("TPVar0 => 1", ((ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false)).Expression);
+            // Opened again and closed with OK, the dialog shows the stored language and keeps it.
+            bool jscriptShown = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (o, e) =>
+            {
+                var dialog = System.Windows.Forms.Application.OpenForms.OfType<Siemens.Automation.UI.Controls.DialogWindow>().FirstOrDefault(d => d.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                jscriptShown = ((System.Windows.Forms.RadioButton)dialog.Controls.Find("JScriptRadioButton", true)[0]).Checked;
+                dialog.OkButton.PerformClick();
+            };
+            using (timer)
+            {
+                timer.Start();
+                new TriggerProvider(Siemens.Automation.Basics.StandInWorkingContext.Create()).TriggerProviderInit(m.Settings);
+            }
+            Assert.True(jscriptShown);
+            Assert.Equal(ScriptingLanguage.JScript, ((ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false)).ScriptingStyle);
         }
 
         [Fact]

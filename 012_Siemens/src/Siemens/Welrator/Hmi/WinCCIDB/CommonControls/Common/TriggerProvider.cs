@@ -417,11 +417,11 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Common
             m_TriggerProvControl.NodeName = m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerData.NodeName"].PropertyValue as string;
             m_TriggerProvControl.ClsId = m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.IOPCServerData.CLSID"].PropertyValue as string;
             m_TriggerProvControl.TransSecItem = m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerSettingsData.TransactionSecItem"].PropertyValue as string;
-            // Only a string value is parsed. If the property holds the enum itself, "as string"
-            // gives null and the control keeps its own default.
-            if (!string.IsNullOrEmpty(m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerSettingsData.ScriptingStyle"].PropertyValue as string))
+            // The property holds the enum itself or its name; both are parsed from their text. An
+            // empty value leaves the control at its own default.
+            if (!string.IsNullOrEmpty(Convert.ToString(m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerSettingsData.ScriptingStyle"].PropertyValue, CultureInfo.InvariantCulture)))
             {
-                m_TriggerProvControl.ScriptLanguage = (ScriptingLanguage)Enum.Parse(typeof(ScriptingLanguage), m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerSettingsData.ScriptingStyle"].PropertyValue as string);
+                m_TriggerProvControl.ScriptLanguage = (ScriptingLanguage)Enum.Parse(typeof(ScriptingLanguage), Convert.ToString(m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerSettingsData.ScriptingStyle"].PropertyValue, CultureInfo.InvariantCulture));
             }
             m_TriggerProvControl.TriggerExpression = m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerSettingsData.Expression"].PropertyValue as string;
             TPConnectionList tPConnectList = m_PropertyContainer["Siemens.Welrator.Hmi.WinCCIDB.CommonControls.ModelData.ITriggerSettingsData.TPConnectionList"].PropertyValue as TPConnectionList;
