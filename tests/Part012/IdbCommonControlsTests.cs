@@ -358,6 +358,30 @@ namespace Tests.Part012
             Assert.Equal(new[] { "Time,Level,Flow", "1,2," }, Start.Part012.AddCsvColumn(file, "Flow"));
         }
 
+        [Fact]
+        public void GridRefreshShowsTheTableOfItsLastLoad()
+        {
+            var context = Siemens.Automation.Basics.StandInWorkingContext.Create();
+            Func<string, System.Data.DataTable> table = name =>
+            {
+                var t = new System.Data.DataTable();
+                t.Columns.Add(CommonConstants.ColumnNameColumn);
+                t.Columns.Add(CommonConstants.DataTypeColumn);
+                t.Rows.Add(name, "System.String");
+                return t;
+            };
+            var plain = new CommonGrid(context, false);
+            var grid = plain.CreateGrid(table("Level"));
+            plain.RefreshGrid();
+            Assert.Equal("Level", grid.View.Rows[0].Cells[0].Value);
+            var wizard = new CommonGrid(context, false);
+            ICoreObject connection = Start.Part012.NewLink("", DatabaseOptions.MySQL, 1).Connections[0];
+            grid = wizard.CreateGrid(table("Level"), context, connection, "Siemens.Welrator.Hmi.WinCCIDB.Database.DBProviderMappingView");
+            wizard.UpdateGrid(grid, table("Temp"), context, connection);
+            wizard.RefreshGrid();
+            Assert.Equal("Temp", grid.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single().Cells[0].Value);
+        }
+
         /// <summary>Runs a command of the start; returns its exit code with what it wrote to the console and to the error output.</summary>
         static Tuple<int, string> Start012(params string[] args)
         {

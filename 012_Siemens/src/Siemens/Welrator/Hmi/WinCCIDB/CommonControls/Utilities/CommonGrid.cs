@@ -88,6 +88,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
             {
                 // fetch the browsable list
                 m_GridBrowsables = new BrowsableItemCollection(tableData, m_WorkingContext);
+                m_Data = tableData;
 
                 // create grid support factory for the grid
                 SupportFactory gridSupportFactory = new SupportFactory(m_GridBrowsables, tableData, m_WorkingContext);
@@ -276,6 +277,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
             {
                 // Fetches the browsable list
                 m_GridBrowsables = new BrowsableItemCollection(tableInfo, workingContext, coreObj);
+                m_Data = tableInfo;
 
                 // Creates grid support factory for the grid
                 SupportFactory gridSupportFactory = new SupportFactory(m_GridBrowsables, tableInfo, workingContext, connectionsView);
@@ -315,6 +317,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.Utilities
             {
                 // Sets browsable list
                 m_GridBrowsables = new BrowsableItemCollection(tableInfo, workingContext, coreObj);
+                m_Data = tableInfo;
 
                 // Creates grid support factory for the grid
                 var gridSupportFactory = new SupportFactory(m_GridBrowsables, tableInfo, workingContext, m_ConnectionsView);
