@@ -141,9 +141,15 @@ namespace Tests.Part012
             new ServerCredentialsLogicFactory().CreateBusinessLogicObject(m.Provider, 1);
             new HiddenPwdConnectionStringLogicFactory().CreateBusinessLogicObject(m.Provider, 2);
             IPropertyContainer grid = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider);
+            // The password cell hears each change of the connection string once, however often its subscriber is added.
+            int told = 0;
+            EventHandler<PropertyAdapterUpdateEventArgs> count = (s, e) => told++;
+            grid[Ext + "IServerCredentialsExt.Password"].PropertyChanged += count;
+            grid[Ext + "IServerCredentialsExt.Password"].PropertyChanged += count;
 
             grid[Ext + "IServerCredentialsExt.ServerName"].PropertyValue = "srv02";
 
+            Assert.Equal(1, told);
             Assert.Contains("Data Source=srv02;", ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
             string shown = (string)grid[Ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"].PropertyValue;
             Assert.DoesNotContain("secret", shown);

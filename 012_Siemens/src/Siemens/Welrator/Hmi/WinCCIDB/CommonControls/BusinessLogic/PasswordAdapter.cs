@@ -58,6 +58,10 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
     {
       add
       {
+        // The watched adapters are hooked with the first subscriber only, so one change runs the
+        // handler once.
+        bool hooked = m_PropertyChanged != null;
+
         // Skips a delegate that is already subscribed, so the password cell is not refreshed twice
         // for one change.
         if (m_PropertyChanged == null || (m_PropertyChanged.GetInvocationList() != null && !m_PropertyChanged.GetInvocationList().Contains(value)))
@@ -68,22 +72,22 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         // The database type, Windows authentication, blank password and connection string all
         // route to one handler, since each can change whether the password is enabled or must be
         // cleared.
-        if (m_OptionsAdap != null)
+        if (!hooked && m_OptionsAdap != null)
         {
           m_OptionsAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(PasswordEmpty_PropertyChanged);
         }
 
-        if (m_WindowsAuthAdap != null)
+        if (!hooked && m_WindowsAuthAdap != null)
         {
           m_WindowsAuthAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(PasswordEmpty_PropertyChanged);
         }
 
-        if (m_BlankPwdAdap != null)
+        if (!hooked && m_BlankPwdAdap != null)
         {
           m_BlankPwdAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(PasswordEmpty_PropertyChanged);
         }
 
-        if (m_ConnStrAdap != null)
+        if (!hooked && m_ConnStrAdap != null)
         {
           m_ConnStrAdap.PropertyChanged += new EventHandler<PropertyAdapterUpdateEventArgs>(PasswordEmpty_PropertyChanged);
         }
@@ -96,22 +100,23 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
           m_PropertyChanged -= value;
         }
 
-        if (m_OptionsAdap != null)
+        // The watched adapters are unhooked when the last subscriber has gone.
+        if (m_PropertyChanged == null && m_OptionsAdap != null)
         {
           m_OptionsAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(PasswordEmpty_PropertyChanged);
         }
 
-        if (m_WindowsAuthAdap != null)
+        if (m_PropertyChanged == null && m_WindowsAuthAdap != null)
         {
           m_WindowsAuthAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(PasswordEmpty_PropertyChanged);
         }
 
-        if (m_BlankPwdAdap != null)
+        if (m_PropertyChanged == null && m_BlankPwdAdap != null)
         {
           m_BlankPwdAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(PasswordEmpty_PropertyChanged);
         }
 
-        if (m_ConnStrAdap != null)
+        if (m_PropertyChanged == null && m_ConnStrAdap != null)
         {
           m_ConnStrAdap.PropertyChanged -= new EventHandler<PropertyAdapterUpdateEventArgs>(PasswordEmpty_PropertyChanged);
         }
@@ -321,7 +326,7 @@ namespace Siemens.Welrator.Hmi.WinCCIDB.CommonControls.BusinessLogic
         PropertyValue = string.Empty;
       }
 
-      // Raised only while a subscriber is attached; the watched adapters' hooks can outlive it.
+      // Raised only while a subscriber is attached.
       if (m_PropertyChanged != null)
       {
         m_PropertyChanged(sender, new PropertyAdapterUpdateEventArgs(true));
