@@ -141,9 +141,15 @@ namespace Tests.Part012
             new ServerCredentialsLogicFactory().CreateBusinessLogicObject(m.Provider, 1);
             new HiddenPwdConnectionStringLogicFactory().CreateBusinessLogicObject(m.Provider, 2);
             IPropertyContainer grid = CommonHelper.SingletonInstance.RetrievePropertyContainer(m.Provider);
+            // The password cell hears each change of the connection string once, however often its subscriber is added.
+            int told = 0;
+            EventHandler<PropertyAdapterUpdateEventArgs> count = (s, e) => told++;
+            grid[Ext + "IServerCredentialsExt.Password"].PropertyChanged += count;
+            grid[Ext + "IServerCredentialsExt.Password"].PropertyChanged += count;
 
             grid[Ext + "IServerCredentialsExt.ServerName"].PropertyValue = "srv02";
 
+            Assert.Equal(1, told);
             Assert.Contains("Data Source=srv02;", ((IDatabaseProviderConsumerData)m.Provider.GetAttributeSet(typeof(IDatabaseProviderConsumerData), false)).ConnectionStr);
             string shown = (string)grid[Ext + "IDatabaseAttributesExt.HiddenPwdConnectionString"].PropertyValue;
             Assert.DoesNotContain("secret", shown);
@@ -306,6 +312,24 @@ namespace Tests.Part012
                          Start.Part012.TriggerDialog(m, "VBScript", "TPVar0 > 10", "TPVar0 > 20"));
             Assert.Contains("TP_ValidateFailure (", Start.Part012.TriggerDialog(m, "JScript", "TPVar0 => 1").Single());
             Assert.Equal("TPVar0 => 1", ((ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false)).Expression);
+            // Opened again and closed with OK, the dialog shows the stored language and keeps it.
+            bool jscriptShown = false;
+            var timer = new System.Windows.Forms.Timer { Interval = 100 };
+            timer.Tick += (o, e) =>
+            {
+                var dialog = System.Windows.Forms.Application.OpenForms.OfType<Siemens.Automation.UI.Controls.DialogWindow>().FirstOrDefault(d => d.Visible);
+                if (dialog == null) return;
+                timer.Stop();
+                jscriptShown = ((System.Windows.Forms.RadioButton)dialog.Controls.Find("JScriptRadioButton", true)[0]).Checked;
+                dialog.OkButton.PerformClick();
+            };
+            using (timer)
+            {
+                timer.Start();
+                new TriggerProvider(Siemens.Automation.Basics.StandInWorkingContext.Create()).TriggerProviderInit(m.Settings);
+            }
+            Assert.True(jscriptShown);
+            Assert.Equal(ScriptingLanguage.JScript, ((ITriggerSettingsData)m.Settings.GetAttributeSet(typeof(ITriggerSettingsData), false)).ScriptingStyle);
         }
 
         [Fact]
@@ -338,6 +362,30 @@ namespace Tests.Part012
             System.IO.File.WriteAllText(file, "Time,Level\n1,2\n");
             Assert.Equal(new[] { "Time,Level", "1,2" }, Start.Part012.AddCsvColumn(file, "  "));
             Assert.Equal(new[] { "Time,Level,Flow", "1,2," }, Start.Part012.AddCsvColumn(file, "Flow"));
+        }
+
+        [Fact]
+        public void GridRefreshShowsTheTableOfItsLastLoad()
+        {
+            var context = Siemens.Automation.Basics.StandInWorkingContext.Create();
+            Func<string, System.Data.DataTable> table = name =>
+            {
+                var t = new System.Data.DataTable();
+                t.Columns.Add(CommonConstants.ColumnNameColumn);
+                t.Columns.Add(CommonConstants.DataTypeColumn);
+                t.Rows.Add(name, "System.String");
+                return t;
+            };
+            var plain = new CommonGrid(context, false);
+            var grid = plain.CreateGrid(table("Level"));
+            plain.RefreshGrid();
+            Assert.Equal("Level", grid.View.Rows[0].Cells[0].Value);
+            var wizard = new CommonGrid(context, false);
+            ICoreObject connection = Start.Part012.NewLink("", DatabaseOptions.MySQL, 1).Connections[0];
+            grid = wizard.CreateGrid(table("Level"), context, connection, "Siemens.Welrator.Hmi.WinCCIDB.Database.DBProviderMappingView");
+            wizard.UpdateGrid(grid, table("Temp"), context, connection);
+            wizard.RefreshGrid();
+            Assert.Equal("Temp", grid.View.Rows.Cast<System.Windows.Forms.DataGridViewRow>().Single().Cells[0].Value);
         }
 
         /// <summary>Runs a command of the start; returns its exit code with what it wrote to the console and to the error output.</summary>
