@@ -1303,9 +1303,9 @@ namespace Siemens.Welrator.Hmi.Transfer
 
         private bool AskUserStopRunningSimulationsAndRuntimes()
         {
-            return !((WorkingContext.DlcManager.Load("Siemens.Automation.CommonServices.FeedbackService", true) as IFeedbackService)
+            return (WorkingContext.DlcManager.Load("Siemens.Automation.CommonServices.FeedbackService", true) as IFeedbackService)
                 .DefaultContext.Log("HmiDownloadFeedback", "SIMULATION_RUNS_ACTUALLY_ASK_TO_CLOSE",
-                DisplayStrategy.Confirm, null).ConfirmationResult == FeedbackService.ConfirmationResult.Yes);
+                DisplayStrategy.Confirm, null).ConfirmationResult == FeedbackService.ConfirmationResult.Yes;
         }
         #region Private Types
         private enum StartActions

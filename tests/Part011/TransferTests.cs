@@ -345,6 +345,10 @@ namespace Tests.Part011
             Assert.True(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate", "Simulation=SCRIPT").Enabled);
             Assert.StartsWith(Siemens.Automation.ObjectFrame.SimulationType.SimulationScript + " on ", (string)panel["Simulation"]);
             Assert.True(Running("HmiRtm", true));
+            // Closing the project while it runs asks the user first: No keeps it running and the project open.
+            project.Feedback.Answers["SIMULATION_RUNS_ACTUALLY_ASK_TO_CLOSE"] = Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.No;
+            Assert.Equal(Siemens.Automation.Basics.PreDetachResults.Esrt_Standby, global::Start.Part011.ProjectDlc<Siemens.Automation.Basics.IDlc>(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService").CanUnload);
+            Assert.NotNull(panel["Simulation"]);
             Assert.True(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.StopRuntime").Enabled);
             Assert.Null(panel["Simulation"]);
             Assert.False(Running("HmiRtm", false));
@@ -359,6 +363,8 @@ namespace Tests.Part011
             HmiProjectStandIn basicProject = BasicProject(out basic);
             Assert.True(global::Start.Part011.MaintenanceCommand(basicProject, basic, "Hmi.StartRuntime").Enabled);
             Assert.True(Running("HmiSRT", true));
+            Assert.Equal(Siemens.Automation.Basics.PreDetachResults.Ok, global::Start.Part011.ProjectDlc<Siemens.Automation.Basics.IDlc>(basicProject, "Siemens.Welrator.Hmi.Transfer.MaintenanceService").CanUnload);
+            Assert.False(Running("HmiSRT", false));
             Assert.Equal("HmiSRT /f " + Path.Combine(basicProject.ProjectFolder, "Basic_1", "Generates", "pdata.srt") + " /Restart /L" + System.Globalization.CultureInfo.CurrentCulture.LCID, RuntimeInstallation.Started(runtimes).Last());
             global::Start.Part011.MaintenanceCommand(basicProject, basic, "Hmi.StopRuntime");
             Assert.False(Running("HmiSRT", false));
