@@ -983,7 +983,7 @@ namespace Siemens.Welrator.Hmi.Transfer
                 // from the node.
                 IHmiDevice device = DownloadUtils.GetCurrentDevice(coreObject);
                 if (device.RuntimeCompilerFamily.StartsWith("HmiILRt")
-                    && dictFromTarget2Connection != null)
+                    && parameter != null)
                 {
                     ProSaveParameter ilParameter = new ProSaveParameter(dictFromTarget2Connection[hmiAppData]);
                     parameter.Connection = ilParameter.Connection;

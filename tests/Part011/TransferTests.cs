@@ -480,10 +480,25 @@ namespace Tests.Part011
                 int before = ProSaveAutomationExClass.Journal.Count;
                 Assert.False(global::Start.Part011.Maintain(project, panel, "Hmi.Backup", "BACKUP", "10.0.0.8").Connected);
                 Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
+                // A dialog that ends with OK but no connection for the panel ends the maintenance the same way.
+                project.CommandProcessor.AddTarget(Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<Siemens.Automation.Basics.ICommandTarget>(new ConnectedToNone()));
+                global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Backup", "MAINTENANCE=BACKUP");
+                Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
             }
             finally
             {
                 ProSaveInstallation.Uninstall();
+            }
+        }
+
+        /// <summary>The connect-targets dialog closed with OK without connecting any target.</summary>
+        private sealed class ConnectedToNone
+        {
+            public bool IsResponsible(Siemens.Automation.Basics.ICommand command) { return command.CommandID == "Application.ConnectTargetsDialog"; }
+
+            public Siemens.Automation.Basics.CommandResult Execute(Siemens.Automation.Basics.ICommand command)
+            {
+                return new Siemens.Automation.Basics.CommandResult(Siemens.Automation.Basics.CommandReturnCodes.OK) { ReturnValue = new Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, IConnection>() };
             }
         }
 
