@@ -983,7 +983,7 @@ namespace Siemens.Welrator.Hmi.Transfer
                 // from the node.
                 IHmiDevice device = DownloadUtils.GetCurrentDevice(coreObject);
                 if (device.RuntimeCompilerFamily.StartsWith("HmiILRt")
-                    && dictFromTarget2Connection != null)
+                    && parameter != null)
                 {
                     ProSaveParameter ilParameter = new ProSaveParameter(dictFromTarget2Connection[hmiAppData]);
                     parameter.Connection = ilParameter.Connection;
@@ -1303,9 +1303,9 @@ namespace Siemens.Welrator.Hmi.Transfer
 
         private bool AskUserStopRunningSimulationsAndRuntimes()
         {
-            return !((WorkingContext.DlcManager.Load("Siemens.Automation.CommonServices.FeedbackService", true) as IFeedbackService)
+            return (WorkingContext.DlcManager.Load("Siemens.Automation.CommonServices.FeedbackService", true) as IFeedbackService)
                 .DefaultContext.Log("HmiDownloadFeedback", "SIMULATION_RUNS_ACTUALLY_ASK_TO_CLOSE",
-                DisplayStrategy.Confirm, null).ConfirmationResult == FeedbackService.ConfirmationResult.Yes);
+                DisplayStrategy.Confirm, null).ConfirmationResult == FeedbackService.ConfirmationResult.Yes;
         }
         #region Private Types
         private enum StartActions

@@ -345,6 +345,10 @@ namespace Tests.Part011
             Assert.True(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Simulate", "Simulation=SCRIPT").Enabled);
             Assert.StartsWith(Siemens.Automation.ObjectFrame.SimulationType.SimulationScript + " on ", (string)panel["Simulation"]);
             Assert.True(Running("HmiRtm", true));
+            // Closing the project while it runs asks the user first: No keeps it running and the project open.
+            project.Feedback.Answers["SIMULATION_RUNS_ACTUALLY_ASK_TO_CLOSE"] = Siemens.Automation.CommonServices.FeedbackService.ConfirmationResult.No;
+            Assert.Equal(Siemens.Automation.Basics.PreDetachResults.Esrt_Standby, global::Start.Part011.ProjectDlc<Siemens.Automation.Basics.IDlc>(project, "Siemens.Welrator.Hmi.Transfer.MaintenanceService").CanUnload);
+            Assert.NotNull(panel["Simulation"]);
             Assert.True(global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.StopRuntime").Enabled);
             Assert.Null(panel["Simulation"]);
             Assert.False(Running("HmiRtm", false));
@@ -359,6 +363,8 @@ namespace Tests.Part011
             HmiProjectStandIn basicProject = BasicProject(out basic);
             Assert.True(global::Start.Part011.MaintenanceCommand(basicProject, basic, "Hmi.StartRuntime").Enabled);
             Assert.True(Running("HmiSRT", true));
+            Assert.Equal(Siemens.Automation.Basics.PreDetachResults.Ok, global::Start.Part011.ProjectDlc<Siemens.Automation.Basics.IDlc>(basicProject, "Siemens.Welrator.Hmi.Transfer.MaintenanceService").CanUnload);
+            Assert.False(Running("HmiSRT", false));
             Assert.Equal("HmiSRT /f " + Path.Combine(basicProject.ProjectFolder, "Basic_1", "Generates", "pdata.srt") + " /Restart /L" + System.Globalization.CultureInfo.CurrentCulture.LCID, RuntimeInstallation.Started(runtimes).Last());
             global::Start.Part011.MaintenanceCommand(basicProject, basic, "Hmi.StopRuntime");
             Assert.False(Running("HmiSRT", false));
@@ -474,10 +480,25 @@ namespace Tests.Part011
                 int before = ProSaveAutomationExClass.Journal.Count;
                 Assert.False(global::Start.Part011.Maintain(project, panel, "Hmi.Backup", "BACKUP", "10.0.0.8").Connected);
                 Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
+                // A dialog that ends with OK but no connection for the panel ends the maintenance the same way.
+                project.CommandProcessor.AddTarget(Siemens.Automation.ObjectFrame.Private.StandInProxy.Create<Siemens.Automation.Basics.ICommandTarget>(new ConnectedToNone()));
+                global::Start.Part011.MaintenanceCommand(project, panel, "Hmi.Backup", "MAINTENANCE=BACKUP");
+                Assert.Equal(before, ProSaveAutomationExClass.Journal.Count);
             }
             finally
             {
                 ProSaveInstallation.Uninstall();
+            }
+        }
+
+        /// <summary>The connect-targets dialog closed with OK without connecting any target.</summary>
+        private sealed class ConnectedToNone
+        {
+            public bool IsResponsible(Siemens.Automation.Basics.ICommand command) { return command.CommandID == "Application.ConnectTargetsDialog"; }
+
+            public Siemens.Automation.Basics.CommandResult Execute(Siemens.Automation.Basics.ICommand command)
+            {
+                return new Siemens.Automation.Basics.CommandResult(Siemens.Automation.Basics.CommandReturnCodes.OK) { ReturnValue = new Dictionary<Siemens.Automation.ObjectFrame.ICoreObject, IConnection>() };
             }
         }
 
