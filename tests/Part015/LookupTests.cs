@@ -215,11 +215,15 @@ namespace Tests.Part015
         [Fact]
         public void TheMetaTellsReservedNumbersForbiddenElementsAndNeededVersions()
         {
-            string content = LibraryContentTests.Element(1, "10.2.1", null, null, "S71500").Replace("'SFB'", "'FB'").Replace("<NameList>", "<NameList><SpecificName NameKind='FB' Name='100 101' />")
+            string content = LibraryContentTests.Element(1, "10.2.1", null, null, "S71500").Replace("'SFB'", "'FB'").Replace("<NameList>", "<NameList><SpecificName NameKind='FB' Name='100 101' /><SpecificName NameKind='UDT' Name='7' />")
                 + LibraryContentTests.Element(2, null, null, null, "S71500").Replace("</PLC>", "<ForbidFurthermoreUse StartingWithEsVersion='10.0.0'><BooleanFeature Name='NoLegacy' Value='true' /></ForbidFurthermoreUse></PLC>");
             Func<string, Func<IPlcLibMeta, object>, object> meta = (feature, ask) => LibraryContentTests.WithContent(() => { ICoreObject plc; return ask(Start.Part015Lookup.TargetAccess("S71500", new[] { feature }, out plc).Meta); }, content);
+            Func<string, object> reserved = blockClass => meta("feature:NoLegacy=true", m => ((System.Collections.Generic.ICollection<int>)typeof(IPlcLibMeta).GetMethod("GetReservedLibBlockNumbers").Invoke(m, new object[] { Class(blockClass) })).OrderBy(n => n));
 
-            Assert.Equal(new[] { 100, 101 }, meta("feature:NoLegacy=true", m => ((System.Collections.Generic.ICollection<int>)typeof(IPlcLibMeta).GetMethod("GetReservedLibBlockNumbers").Invoke(m, new object[] { Class("FunctionBlock") })).OrderBy(n => n)));
+            Assert.Equal(new[] { 100, 101 }, reserved("FunctionBlock"));
+            // The library's UDT numbers are reserved for UDTs; it reserves no data block numbers.
+            Assert.Equal(new[] { 7 }, reserved("UDT"));
+            Assert.Empty((System.Collections.Generic.IEnumerable<int>)reserved("GlobalDataBlock"));
             Assert.Equal("00000000-0000-4000-8000-0000000000a2", meta("feature:NoLegacy=true", m => string.Join(" ", m.DisallowedElements())));
             Assert.Equal(new Version(10, 2, 1), meta("feature:NoLegacy=true", m => m.RequiredESVersion(new PlcLibElementVersionId(new Guid("00000000-0000-4000-8000-0000000000a1")))));
             Assert.Equal("", meta("feature:NoLegacy=false", m => string.Join(" ", m.DisallowedElements())));

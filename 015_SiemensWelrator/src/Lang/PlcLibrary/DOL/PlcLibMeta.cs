@@ -32,7 +32,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
 		}
 
 		/// <summary>
-		/// Only FC, global DB and FB have reserved numbers; any other class gets an empty array.
+		/// Only FC, UDT and FB have reserved numbers; any other class gets an empty array.
 		/// </summary>
 		ICollection<int> IPlcLibMeta.GetReservedLibBlockNumbers(BlockClass blockType)
 		{
@@ -40,8 +40,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
 			{
 				case BlockClass.FunctionCall:
 					return PlcInfo.FCNumHtTypeGuidHt.Keys;
-				case BlockClass.GlobalDataBlock:
-					// Global data blocks map to the UDT number table, not a data block table.
+				case BlockClass.UDT:
 					return PlcInfo.UDTNumHtTypeGuidHt.Keys;
 				case BlockClass.FunctionBlock:
 					return PlcInfo.FBNumHtTypeGuidHt.Keys;
