@@ -131,8 +131,9 @@ namespace Siemens.Welrator.PlcLanguages.BlockLogic
         public bool IsValid { get; private set; } = true;
         public void Invalidate() { IsValid = false; }
 
-        /// <summary>The PLC the block is in.</summary>
+        /// <summary>The PLC the block is in, and its controller target.</summary>
         public object PLC { get { return StandInBlockPlc.Of(CoreObject.GetTarget()); } }
+        public ICoreObject ControllerTarget { get { return CoreObject.GetTarget(); } }
         public object TimeStamps { get { return null; } }
 
         public IList<string> Properties { get { return new[] { Prefix + "Number", Prefix + "AutoNumber" }; } }

@@ -144,14 +144,18 @@ namespace Tests.Part015
             {
                 ICoreObject plc;
                 IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
+                IPlcLibElement last = null;
                 Func<string, string> copy = name =>
                 {
-                    IPlcLibElement e = access.CopyToPlc(((LookupCriteria)new PlcLibElementTypeId(new Guid("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01"))).WithConcretePartName(name), new LookupContext(LookupOption.Default));
+                    IPlcLibElement e = last = access.CopyToPlc(((LookupCriteria)new PlcLibElementTypeId(new Guid("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01"))).WithConcretePartName(name), new LookupContext(LookupOption.Default));
                     return e.Location + (e.ConcretePart == null ? "" : " " + e.ConcretePart.Blocktype + e.ConcretePart.Number + " in " + ((ICoreObject)e.ConcretePart.CoreObject).GetParent().GetName());
                 };
-                return copy("LIMIT_INT") + ", " + copy("LIMIT_NONE");
+                string copies = copy("LIMIT_INT");
+                // The copy as an instruction of the PLC made from the PLC's target info, its proxy and its block: its implementations and tool tip.
+                var inPlc = new Siemens.Welrator.Lang.PlcLibrary.DAC.PlcLibInstruction(Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc), (ICoreObject)((IServiceProvider)last).GetService(typeof(Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionProxyData)), last.ConcretePart);
+                return copies + ", " + copy("LIMIT_NONE") + ", " + inPlc.PartName + ": " + string.Join(" ", ((IPlcLibInstruction)inPlc).Implementations.Keys.OrderBy(k => k)) + " [" + inPlc.ToolTip + "]";
             });
-            Assert.Equal(Location.PLC + " FC10 in Program resources, " + Location.NoPlc, copied);
+            Assert.Equal(Location.PLC + " FC10 in Program resources, " + Location.NoPlc + ", LIMIT_INT: LIMIT_INT LIMIT_REAL []", copied);
         }
 
         /// <summary>A library type of the FB type (block class FBT) of the number, deriving from the named one.</summary>

@@ -191,6 +191,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DAC
         public PlcLibInstruction(IPLCInfo plc, ICoreObject instructionProxy, IIECPLObject libElement)
             : base(plc, libElement)
         {
+            m_LibAccess = ((PlcLibTargetAccessor) plc.PlcLibrary).ServiceProvider;
             m_InstructionProxy = instructionProxy;
             m_Instruction = instructionProxy.GetLinkedObject(CoreObject.IsDerivedFrom);
             m_PartName = libElement.Name;

@@ -36,7 +36,7 @@ namespace Siemens.Welrator.Lang.PlcLibrary.DOL
       m_ServiceProvider = serviceProvider;
     }
 
-    private IPlcLibServiceProvider ServiceProvider { get { return m_ServiceProvider; } }
+    internal IPlcLibServiceProvider ServiceProvider { get { return m_ServiceProvider; } }
 
     private IPlcLibPlcSpecificAccess PlcSpecificAccess { get { return m_ServiceProvider.PlcSpecific; } }
     private IPlcLibMetaInternal Meta { get { return m_ServiceProvider.Meta; } }
