@@ -144,14 +144,18 @@ namespace Tests.Part015
             {
                 ICoreObject plc;
                 IPlcLibTargetAccess access = Start.Part015Lookup.TargetAccess("S71500", new string[0], out plc);
+                IPlcLibElement last = null;
                 Func<string, string> copy = name =>
                 {
-                    IPlcLibElement e = access.CopyToPlc(((LookupCriteria)new PlcLibElementTypeId(new Guid("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01"))).WithConcretePartName(name), new LookupContext(LookupOption.Default));
+                    IPlcLibElement e = last = access.CopyToPlc(((LookupCriteria)new PlcLibElementTypeId(new Guid("7a1b2c3d-4e5f-4a6b-8c7d-9e0f1a2b3c01"))).WithConcretePartName(name), new LookupContext(LookupOption.Default));
                     return e.Location + (e.ConcretePart == null ? "" : " " + e.ConcretePart.Blocktype + e.ConcretePart.Number + " in " + ((ICoreObject)e.ConcretePart.CoreObject).GetParent().GetName());
                 };
-                return copy("LIMIT_INT") + ", " + copy("LIMIT_NONE");
+                string copies = copy("LIMIT_INT");
+                // The copy as an instruction of the PLC made from the PLC's target info, its proxy and its block: its implementations and tool tip.
+                var inPlc = new Siemens.Welrator.Lang.PlcLibrary.DAC.PlcLibInstruction(Siemens.Welrator.PlcLanguages.BlockLogic.StandInTargetInfo.Of(plc), (ICoreObject)((IServiceProvider)last).GetService(typeof(Siemens.Welrator.Lang.Model.Blocks.IECPLInstructionProxyData)), last.ConcretePart);
+                return copies + ", " + copy("LIMIT_NONE") + ", " + inPlc.PartName + ": " + string.Join(" ", ((IPlcLibInstruction)inPlc).Implementations.Keys.OrderBy(k => k)) + " [" + inPlc.ToolTip + "]";
             });
-            Assert.Equal(Location.PLC + " FC10 in Program resources, " + Location.NoPlc, copied);
+            Assert.Equal(Location.PLC + " FC10 in Program resources, " + Location.NoPlc + ", LIMIT_INT: LIMIT_INT LIMIT_REAL []", copied);
         }
 
         /// <summary>A library type of the FB type (block class FBT) of the number, deriving from the named one.</summary>
@@ -215,11 +219,15 @@ namespace Tests.Part015
         [Fact]
         public void TheMetaTellsReservedNumbersForbiddenElementsAndNeededVersions()
         {
-            string content = LibraryContentTests.Element(1, "10.2.1", null, null, "S71500").Replace("'SFB'", "'FB'").Replace("<NameList>", "<NameList><SpecificName NameKind='FB' Name='100 101' />")
+            string content = LibraryContentTests.Element(1, "10.2.1", null, null, "S71500").Replace("'SFB'", "'FB'").Replace("<NameList>", "<NameList><SpecificName NameKind='FB' Name='100 101' /><SpecificName NameKind='UDT' Name='7' />")
                 + LibraryContentTests.Element(2, null, null, null, "S71500").Replace("</PLC>", "<ForbidFurthermoreUse StartingWithEsVersion='10.0.0'><BooleanFeature Name='NoLegacy' Value='true' /></ForbidFurthermoreUse></PLC>");
             Func<string, Func<IPlcLibMeta, object>, object> meta = (feature, ask) => LibraryContentTests.WithContent(() => { ICoreObject plc; return ask(Start.Part015Lookup.TargetAccess("S71500", new[] { feature }, out plc).Meta); }, content);
+            Func<string, object> reserved = blockClass => meta("feature:NoLegacy=true", m => ((System.Collections.Generic.ICollection<int>)typeof(IPlcLibMeta).GetMethod("GetReservedLibBlockNumbers").Invoke(m, new object[] { Class(blockClass) })).OrderBy(n => n));
 
-            Assert.Equal(new[] { 100, 101 }, meta("feature:NoLegacy=true", m => ((System.Collections.Generic.ICollection<int>)typeof(IPlcLibMeta).GetMethod("GetReservedLibBlockNumbers").Invoke(m, new object[] { Class("FunctionBlock") })).OrderBy(n => n)));
+            Assert.Equal(new[] { 100, 101 }, reserved("FunctionBlock"));
+            // The library's UDT numbers are reserved for UDTs; it reserves no data block numbers.
+            Assert.Equal(new[] { 7 }, reserved("UDT"));
+            Assert.Empty((System.Collections.Generic.IEnumerable<int>)reserved("GlobalDataBlock"));
             Assert.Equal("00000000-0000-4000-8000-0000000000a2", meta("feature:NoLegacy=true", m => string.Join(" ", m.DisallowedElements())));
             Assert.Equal(new Version(10, 2, 1), meta("feature:NoLegacy=true", m => m.RequiredESVersion(new PlcLibElementVersionId(new Guid("00000000-0000-4000-8000-0000000000a1")))));
             Assert.Equal("", meta("feature:NoLegacy=false", m => string.Join(" ", m.DisallowedElements())));
