@@ -291,9 +291,12 @@ namespace Siemens.Elsavel.Operate.Services
 		{
 			Logging.StepIn(SvcEnum.TraceDataRecorder, "TraceDataRecorder.UnSubscribe(NewXmlData onNewData)");
 			m_dNewXmlData -= onNewData;
-			// The service subscription is dropped completely, even if other handlers are still in
-			// m_dNewXmlData.
-			m_SlTrace.UnSubscribe();
+			// The service subscription, with its finish callback, is dropped only when no XML or
+			// binary handler is left, since OnStartDataCollection waits for that callback while any is.
+			if ((m_dNewXmlData == null) && (m_dNewBinaryData == null))
+			{
+				m_SlTrace.UnSubscribe();
+			}
 			Logging.StepOut(SvcEnum.TraceDataRecorder, "TraceDataRecorder.UnSubscribe");
 		}
 
@@ -301,7 +304,10 @@ namespace Siemens.Elsavel.Operate.Services
 		{
 			Logging.StepIn(SvcEnum.TraceDataRecorder, "TraceDataRecorder.UnSubscribe(NewBinaryData onNewData)");
 			m_dNewBinaryData -= onNewData;
-			m_SlTrace.UnSubscribe();
+			if ((m_dNewXmlData == null) && (m_dNewBinaryData == null))
+			{
+				m_SlTrace.UnSubscribe();
+			}
 			Logging.StepOut(SvcEnum.TraceDataRecorder, "TraceDataRecorder.UnSubscribe");
 		}
 

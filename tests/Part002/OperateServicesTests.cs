@@ -311,6 +311,10 @@ namespace Tests.Part002
                 var done = new ManualResetEvent(false);
                 string xml = null;
                 rec.Subscribe((NewXmlData)(x => xml = x));
+                // A second handler leaving keeps the first one's data and the completion coming.
+                NewXmlData other = x => { };
+                rec.Subscribe(other);
+                rec.UnSubscribe(other);
                 rec.Subscribe(() => done.Set(), e => done.Set());
                 rec.Start();
                 Assert.True(done.WaitOne(Wait));
