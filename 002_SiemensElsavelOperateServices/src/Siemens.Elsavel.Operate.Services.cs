@@ -609,9 +609,10 @@ namespace Siemens.Elsavel.Operate.Services
 					newState = TraceDataRecorderState.Stopped;
 					Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.TraceDataRecorder, 0, "   new state = Stopped");
 					// Only a stop that follows Recording means a trace was captured and its data
-					// can be fetched. Stops reached from other states only report the state
-					// change.
-					if (oldState == TraceDataRecorderState.Recording)
+					// can be fetched. The stop that a pending Reset asked for while waiting for the
+					// trigger also schedules the collection, which finishes the reset. Other stops
+					// only report the state change.
+					if ((oldState == TraceDataRecorderState.Recording) || ((oldState == TraceDataRecorderState.WaitingForTrigger) && (m_bResetPending == true)))
 					{
 						bdataAvailable = true;
 					}
