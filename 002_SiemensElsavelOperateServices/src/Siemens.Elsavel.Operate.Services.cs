@@ -755,10 +755,13 @@ namespace Siemens.Elsavel.Operate.Services
 					Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.TraceDataRecorder, 0, "   wait till all data is available ...");
 					lock (m_oAllDataReceived)
 					{
-						// Blocks this timer thread until OnNewDataFinished pulses. The check above
-						// and this wait are not under the same lock. So if the finish pulse
-						// arrives between them, it is lost and this wait does not return.
-						Monitor.Wait(m_oAllDataReceived);
+						// Blocks this timer thread until OnNewDataFinished pulses. The flag is checked
+						// again under the lock it is set under, so a finish pulse that arrived after
+						// the check above is not waited for.
+						if (m_bAsyncDataCollectionFinished == false)
+						{
+							Monitor.Wait(m_oAllDataReceived);
+						}
 					}
 				}
 				Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.TraceDataRecorder, 0, "   ... recorded data available.");
