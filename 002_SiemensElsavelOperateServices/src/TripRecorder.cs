@@ -810,7 +810,12 @@ namespace Siemens.Elsavel.Operate.Services
 			// The busy flag is cleared before the client is told, so the completion callback finds
 			// the instance no longer busy.
 			ResetBusy();
-			if (m_dTripLogCompleted != null) 
+			// A failed export is logged and not reported as completed.
+			if (e.Error != null)
+			{
+				Logging.Log(TraceLevel.Error, SvcEnum.TripSvc, 0, "   getting the trip log failed, " + e.Error.Message);
+			}
+			else if (m_dTripLogCompleted != null) 
 			{
 				m_dTripLogCompleted(m_Guid);
 				// Cleared after the call, so each completion callback runs only once per request.
@@ -840,7 +845,11 @@ namespace Siemens.Elsavel.Operate.Services
 			}
 			// Same order as the trip handler: busy is cleared before the client is informed.
 			ResetBusy();
-			if (m_dCrashLogCompleted != null) 
+			if (e.Error != null)
+			{
+				Logging.Log(TraceLevel.Error, SvcEnum.TripSvc, 0, "   getting the crash log failed, " + e.Error.Message);
+			}
+			else if (m_dCrashLogCompleted != null) 
 			{
 				m_dCrashLogCompleted(m_Guid);
 				m_dCrashLogCompleted = null;

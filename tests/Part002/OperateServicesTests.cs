@@ -352,6 +352,10 @@ namespace Tests.Part002
                 trip.Write("spindle stopped");
                 trip.Stop();
                 trip.GetTripLog(log);
+                // An export that fails on the way is not reported as completed.
+                var completed = new ManualResetEvent(false);
+                trip.GetTripLogAsync(Temp("no-such-dir/trip.log"), g => completed.Set());
+                Assert.False(completed.WaitOne(2000));
             }
             Assert.Contains("[tester/0] spindle stopped", File.ReadAllText(log));
         }
