@@ -311,26 +311,33 @@ namespace Siemens.Elsavel.Operate.Services
 
         private void OnSlMounted(string drivePath)
         {
-            // The path goes through a single field that the worker reads later. A second mount
-            // before the worker runs replaces it.
-            m_sMountedDrive = drivePath;
-            // RunWorkerAsync throws InvalidOperationException while this worker is still busy, so
-            // a new mount notice cannot start it until the previous client delegate has returned.
-            m_BackWorkerMounted.RunWorkerAsync();
+            // The path goes to the worker as its argument, so a second mount cannot replace it.
+            // RunWorkerAsync throws InvalidOperationException while a worker is still busy, so a
+            // mount notice that comes while the previous client delegate runs gets a new worker.
+            if (m_BackWorkerMounted.IsBusy)
+            {
+                m_BackWorkerMounted = new BackgroundWorker();
+                m_BackWorkerMounted.DoWork += new DoWorkEventHandler(OnDoBackgroundMounted);
+            }
+            m_BackWorkerMounted.RunWorkerAsync(drivePath);
         }
 
         private void OnSlUnmounted(string drivePath)
         {
-            // As with mounting, the path is shared through one field read by the unmount worker.
-            m_sUnmountedDrive = drivePath;
-            m_BackWorkerUnmounted.RunWorkerAsync();
+            // As with mounting, the path is the worker's argument and a busy worker is replaced.
+            if (m_BackWorkerUnmounted.IsBusy)
+            {
+                m_BackWorkerUnmounted = new BackgroundWorker();
+                m_BackWorkerUnmounted.DoWork += new DoWorkEventHandler(OnDoBackgroundUnmounted);
+            }
+            m_BackWorkerUnmounted.RunWorkerAsync(drivePath);
         }
 
         private void OnDoBackgroundMounted(object sender, DoWorkEventArgs e)
         {
             if (m_dDriveMounted != null)
             {
-                m_dDriveMounted(m_sMountedDrive);
+                m_dDriveMounted((string)e.Argument);
             }
         }
 
@@ -338,7 +345,7 @@ namespace Siemens.Elsavel.Operate.Services
         {
             if (m_dDriveUnmounted != null)
             {
-                m_dDriveUnmounted(m_sUnmountedDrive);
+                m_dDriveUnmounted((string)e.Argument);
             }
         }
         #endregion
@@ -353,8 +360,6 @@ namespace Siemens.Elsavel.Operate.Services
         private long m_lFreeSpace;                      //!< number of bytes
         private long m_lUsedSpace;                      //!< number of bytes
         private bool m_bRegistered;                     //!< status of this objects subscription
-        private string m_sMountedDrive;                 //!< drive mounted
-        private string m_sUnmountedDrive;               //!< unmounted drive
         private DeviceMounted m_dDriveMounted;          //!< client to be called after a device was mounted
         private DeviceUnMounted m_dDriveUnmounted;      //!< client to be called after a device was unmounted
         private BackgroundWorker m_BackWorkerMounted;   //!< background thread

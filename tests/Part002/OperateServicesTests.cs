@@ -186,6 +186,20 @@ namespace Tests.Part002
             Assert.True(dev.FreeSpace > 0);
             dev.UnSubscribe();
             NcDevice.Files.SetMounted("USB", false);
+
+            // A mount notice while the client still handles the previous one reaches it too.
+            var gate = new ManualResetEvent(false);
+            var paths = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            var dev2 = new Device("USB");
+            dev2.Subscribe(p => { paths.Enqueue(p); gate.WaitOne(Wait); }, p => { });
+            NcDevice.Files.SetMounted("USB", true);
+            NcDevice.Files.SetMounted("USB", false);
+            NcDevice.Files.SetMounted("USB", true);
+            gate.Set();
+            for (int i = 0; i < 100 && paths.Count < 2; i++) Thread.Sleep(10);
+            Assert.Equal(new[] { "//USB", "//USB" }, paths);
+            dev2.UnSubscribe();
+            NcDevice.Files.SetMounted("USB", false);
         }
 
         [Fact]
