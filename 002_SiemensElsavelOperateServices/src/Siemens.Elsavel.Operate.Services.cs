@@ -84,7 +84,7 @@ namespace Siemens.Elsavel.Operate.Services
 			Logging.StepIn(SvcEnum.TraceDataRecorder, "TraceDataRecorder.Dispose");
 			// ensure there is not any more open connection to the SlTraceSvc
 			// and perform a clean disconnect on the SlTraceSvc
-			m_SlTrace.UnSubscribe(new TelriVio.SlTraceSvcWrapperNewState(this.OnNewState));
+			m_SlTrace?.UnSubscribe(new TelriVio.SlTraceSvcWrapperNewState(this.OnNewState));
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 			Logging.StepOut(SvcEnum.TraceDataRecorder, "TraceDataRecorder.Dispose");

@@ -334,6 +334,7 @@ namespace Tests.Part002
                 Assert.True(done.WaitOne(Wait));
                 Assert.Equal(TraceDataRecorderState.Stopped, rec.State);
                 Assert.Equal(5, new System.Xml.XmlDocument { InnerXml = xml }.GetElementsByTagName("r").Count);
+                rec.Dispose();   // the using disposes it once more
             }
         }
 
