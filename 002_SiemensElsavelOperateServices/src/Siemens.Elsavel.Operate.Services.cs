@@ -84,7 +84,7 @@ namespace Siemens.Elsavel.Operate.Services
 			Logging.StepIn(SvcEnum.TraceDataRecorder, "TraceDataRecorder.Dispose");
 			// ensure there is not any more open connection to the SlTraceSvc
 			// and perform a clean disconnect on the SlTraceSvc
-			m_SlTrace.UnSubscribe(new TelriVio.SlTraceSvcWrapperNewState(this.OnNewState));
+			m_SlTrace?.UnSubscribe(new TelriVio.SlTraceSvcWrapperNewState(this.OnNewState));
 			this.Dispose(true);
 			GC.SuppressFinalize(this);
 			Logging.StepOut(SvcEnum.TraceDataRecorder, "TraceDataRecorder.Dispose");
@@ -291,9 +291,12 @@ namespace Siemens.Elsavel.Operate.Services
 		{
 			Logging.StepIn(SvcEnum.TraceDataRecorder, "TraceDataRecorder.UnSubscribe(NewXmlData onNewData)");
 			m_dNewXmlData -= onNewData;
-			// The service subscription is dropped completely, even if other handlers are still in
-			// m_dNewXmlData.
-			m_SlTrace.UnSubscribe();
+			// The service subscription, with its finish callback, is dropped only when no XML or
+			// binary handler is left, since OnStartDataCollection waits for that callback while any is.
+			if ((m_dNewXmlData == null) && (m_dNewBinaryData == null))
+			{
+				m_SlTrace.UnSubscribe();
+			}
 			Logging.StepOut(SvcEnum.TraceDataRecorder, "TraceDataRecorder.UnSubscribe");
 		}
 
@@ -301,7 +304,10 @@ namespace Siemens.Elsavel.Operate.Services
 		{
 			Logging.StepIn(SvcEnum.TraceDataRecorder, "TraceDataRecorder.UnSubscribe(NewBinaryData onNewData)");
 			m_dNewBinaryData -= onNewData;
-			m_SlTrace.UnSubscribe();
+			if ((m_dNewXmlData == null) && (m_dNewBinaryData == null))
+			{
+				m_SlTrace.UnSubscribe();
+			}
 			Logging.StepOut(SvcEnum.TraceDataRecorder, "TraceDataRecorder.UnSubscribe");
 		}
 
@@ -603,9 +609,10 @@ namespace Siemens.Elsavel.Operate.Services
 					newState = TraceDataRecorderState.Stopped;
 					Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.TraceDataRecorder, 0, "   new state = Stopped");
 					// Only a stop that follows Recording means a trace was captured and its data
-					// can be fetched. Stops reached from other states only report the state
-					// change.
-					if (oldState == TraceDataRecorderState.Recording)
+					// can be fetched. The stop that a pending Reset asked for while waiting for the
+					// trigger also schedules the collection, which finishes the reset. Other stops
+					// only report the state change.
+					if ((oldState == TraceDataRecorderState.Recording) || ((oldState == TraceDataRecorderState.WaitingForTrigger) && (m_bResetPending == true)))
 					{
 						bdataAvailable = true;
 					}
@@ -748,10 +755,13 @@ namespace Siemens.Elsavel.Operate.Services
 					Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.TraceDataRecorder, 0, "   wait till all data is available ...");
 					lock (m_oAllDataReceived)
 					{
-						// Blocks this timer thread until OnNewDataFinished pulses. The check above
-						// and this wait are not under the same lock. So if the finish pulse
-						// arrives between them, it is lost and this wait does not return.
-						Monitor.Wait(m_oAllDataReceived);
+						// Blocks this timer thread until OnNewDataFinished pulses. The flag is checked
+						// again under the lock it is set under, so a finish pulse that arrived after
+						// the check above is not waited for.
+						if (m_bAsyncDataCollectionFinished == false)
+						{
+							Monitor.Wait(m_oAllDataReceived);
+						}
 					}
 				}
 				Logging.Log(System.Diagnostics.TraceLevel.Verbose, SvcEnum.TraceDataRecorder, 0, "   ... recorded data available.");

@@ -186,6 +186,20 @@ namespace Tests.Part002
             Assert.True(dev.FreeSpace > 0);
             dev.UnSubscribe();
             NcDevice.Files.SetMounted("USB", false);
+
+            // A mount notice while the client still handles the previous one reaches it too.
+            var gate = new ManualResetEvent(false);
+            var paths = new System.Collections.Concurrent.ConcurrentQueue<string>();
+            var dev2 = new Device("USB");
+            dev2.Subscribe(p => { paths.Enqueue(p); gate.WaitOne(Wait); }, p => { });
+            NcDevice.Files.SetMounted("USB", true);
+            NcDevice.Files.SetMounted("USB", false);
+            NcDevice.Files.SetMounted("USB", true);
+            gate.Set();
+            for (int i = 0; i < 100 && paths.Count < 2; i++) Thread.Sleep(10);
+            Assert.Equal(new[] { "//USB", "//USB" }, paths);
+            dev2.UnSubscribe();
+            NcDevice.Files.SetMounted("USB", false);
         }
 
         [Fact]
@@ -311,11 +325,16 @@ namespace Tests.Part002
                 var done = new ManualResetEvent(false);
                 string xml = null;
                 rec.Subscribe((NewXmlData)(x => xml = x));
+                // A second handler leaving keeps the first one's data and the completion coming.
+                NewXmlData other = x => { };
+                rec.Subscribe(other);
+                rec.UnSubscribe(other);
                 rec.Subscribe(() => done.Set(), e => done.Set());
                 rec.Start();
                 Assert.True(done.WaitOne(Wait));
                 Assert.Equal(TraceDataRecorderState.Stopped, rec.State);
                 Assert.Equal(5, new System.Xml.XmlDocument { InnerXml = xml }.GetElementsByTagName("r").Count);
+                rec.Dispose();   // the using disposes it once more
             }
         }
 
@@ -348,6 +367,10 @@ namespace Tests.Part002
                 trip.Write("spindle stopped");
                 trip.Stop();
                 trip.GetTripLog(log);
+                // An export that fails on the way is not reported as completed.
+                var completed = new ManualResetEvent(false);
+                trip.GetTripLogAsync(Temp("no-such-dir/trip.log"), g => completed.Set());
+                Assert.False(completed.WaitOne(2000));
             }
             Assert.Contains("[tester/0] spindle stopped", File.ReadAllText(log));
         }
