@@ -1355,7 +1355,7 @@ namespace Siemens.Elsavel.Operate.Services
     /// running the same work, because RunWorkerAsync on a busy BackgroundWorker would throw
     /// InvalidOperationException.
     /// </summary>
-    private static BackgroundWorker IdleWorker(ref BackgroundWorker worker, DoWorkEventHandler work)
+    internal static BackgroundWorker IdleWorker(ref BackgroundWorker worker, DoWorkEventHandler work)
     {
       if (worker.IsBusy)
       {

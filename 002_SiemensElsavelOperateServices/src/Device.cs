@@ -314,23 +314,13 @@ namespace Siemens.Elsavel.Operate.Services
             // The path goes to the worker as its argument, so a second mount cannot replace it.
             // RunWorkerAsync throws InvalidOperationException while a worker is still busy, so a
             // mount notice that comes while the previous client delegate runs gets a new worker.
-            if (m_BackWorkerMounted.IsBusy)
-            {
-                m_BackWorkerMounted = new BackgroundWorker();
-                m_BackWorkerMounted.DoWork += new DoWorkEventHandler(OnDoBackgroundMounted);
-            }
-            m_BackWorkerMounted.RunWorkerAsync(drivePath);
+            DataSvc.IdleWorker(ref m_BackWorkerMounted, new DoWorkEventHandler(OnDoBackgroundMounted)).RunWorkerAsync(drivePath);
         }
 
         private void OnSlUnmounted(string drivePath)
         {
             // As with mounting, the path is the worker's argument and a busy worker is replaced.
-            if (m_BackWorkerUnmounted.IsBusy)
-            {
-                m_BackWorkerUnmounted = new BackgroundWorker();
-                m_BackWorkerUnmounted.DoWork += new DoWorkEventHandler(OnDoBackgroundUnmounted);
-            }
-            m_BackWorkerUnmounted.RunWorkerAsync(drivePath);
+            DataSvc.IdleWorker(ref m_BackWorkerUnmounted, new DoWorkEventHandler(OnDoBackgroundUnmounted)).RunWorkerAsync(drivePath);
         }
 
         private void OnDoBackgroundMounted(object sender, DoWorkEventArgs e)
